@@ -1,0 +1,18 @@
+using System.Windows.Controls;
+using System.Windows;
+using DevExpress.Office.Internal;
+using DevExpress.Xpf.Editors;
+using DevExpress.XtraSpreadsheet.Internal;
+using DevExpress.XtraSpreadsheet.Forms;
+
+namespace DevExpress.Xpf.Spreadsheet.Forms {
+	public partial class ConditionalFormattingBetweenRuleControl : UserControl {
+		public ConditionalFormattingBetweenRuleControl(ConditionalFormattingBetweenRuleViewModel viewModel) {
+			InitializeComponent();
+			this.DataContext = viewModel;
+			// Must follow InitializeComponent, which creates edtStyle. This sizes the combo from
+			// Styles.
+			WidthMeasurer.SetDesiredWidth(edtStyle, viewModel.Styles);
+		}
+	}
+}

@@ -1,0 +1,78 @@
+using System;
+using System.Runtime.InteropServices;
+using SciChart.Core.Helpers;
+
+/// <summary>
+/// Wraps a native marker object and frees it only when this wrapper owns it.
+/// </summary>
+internal class MarkerHandle : IDisposable
+{
+	private HandleRef handle;
+
+	protected bool ownsHandle;
+
+	internal MarkerHandle(IntPtr pointer, bool ownsMemory)
+	{
+		this.ownsHandle = ownsMemory;
+		// HandleRef keeps this wrapper alive during native calls.
+		this.handle = new HandleRef(this, pointer);
+	}
+
+	/// <summary>
+	/// A null instance yields a zero handle.
+	/// </summary>
+	internal static HandleRef GetHandle(MarkerHandle instance)
+	{
+		HandleRef result;
+		if (instance != null)
+		{
+			result = instance.handle;
+		}
+		else
+		{
+			result = new HandleRef(null, IntPtr.Zero);
+		}
+		return result;
+	}
+
+	~MarkerHandle()
+	{
+		FinalizerDebugHelper.DebugFinalizer(this);
+		Dispose(false);
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+	}
+
+	protected virtual void Dispose(bool disposing)
+	{
+		// The lock ensures the marker is freed at most once.
+		lock (this)
+		{
+			if (this.handle.Handle != IntPtr.Zero)
+			{
+				if (this.ownsHandle)
+				{
+					this.ownsHandle = false;
+					NativeBindings.nuz(this.handle);
+				}
+				this.handle = new HandleRef(null, IntPtr.Zero);
+			}
+		}
+	}
+
+	/// <summary>
+	/// Creates and owns a new native marker.
+	/// </summary>
+	public MarkerHandle()
+		: this(NativeBindings.nuy(), true)
+	{
+		if (NativeBindings.ExceptionState.HasNoPendingException)
+		{
+			throw NativeBindings.ExceptionState.TakePendingException();
+		}
+	}
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Wraps one native object; releases it at most once, from Dispose or the finalizer, and only if
+/// this wrapper owns it.
+/// </summary>
+internal class NativeHandleOwnerFive : IDisposable {
+  private HandleRef handle;
+  protected bool OwnsHandle;
+
+  internal NativeHandleOwnerFive(IntPtr cPtr, bool cMemoryOwn) {
+    OwnsHandle = cMemoryOwn;
+    handle = new HandleRef(this, cPtr);
+  }
+
+  /// <summary>
+  /// A null wrapper maps to a zero handle rather than throwing.
+  /// </summary>
+  internal static HandleRef GetCPtr(NativeHandleOwnerFive obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.handle;
+  }
+
+  ~NativeHandleOwnerFive() {
+    SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer<NativeHandleOwnerFive>(this);
+    Dispose(false);
+  }
+
+  public void Dispose() {
+    Dispose(true);
+    GC.SuppressFinalize(this);
+  }
+
+  virtual protected void Dispose(bool disposing) {
+    lock(this) {
+      // Zeroing the handle and clearing ownership under the lock make repeat calls do nothing.
+      if(handle.Handle != IntPtr.Zero) {
+        if (OwnsHandle) {
+          OwnsHandle = false;
+          NativeBindings.DeleteNativeHandleOwnerFive(handle);
+        }
+
+        handle = new HandleRef(null, IntPtr.Zero);
+      }
+    }
+  }
+  public NativeHandleOwnerFive() : this(NativeBindings.NewNativeHandleOwnerFive(), true) {
+    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  }
+}

@@ -1,0 +1,50 @@
+using System;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// Wraps one native object; releases it at most once, from Dispose or the finalizer, and only if
+/// this wrapper owns it.
+/// </summary>
+internal class NativeHandleOwnerFour : IDisposable {
+  private HandleRef handle;
+  protected bool OwnsHandle;
+
+  internal NativeHandleOwnerFour(IntPtr cPtr, bool cMemoryOwn) {
+    OwnsHandle = cMemoryOwn;
+    handle = new HandleRef(this, cPtr);
+  }
+
+  /// <summary>
+  /// A null wrapper maps to a zero handle rather than throwing.
+  /// </summary>
+  internal static HandleRef GetCPtr(NativeHandleOwnerFour obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.handle;
+  }
+
+  ~NativeHandleOwnerFour() {
+    SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer<NativeHandleOwnerFour>(this);
+    Dispose(false);
+  }
+
+  public void Dispose() {
+    Dispose(true);
+    GC.SuppressFinalize(this);
+  }
+
+  virtual protected void Dispose(bool disposing) {
+    lock(this) {
+      // Zeroing the handle and clearing ownership under the lock make repeat calls do nothing.
+      if(handle.Handle != IntPtr.Zero) {
+        if (OwnsHandle) {
+          OwnsHandle = false;
+          NativeBindings.DeleteNativeHandleOwnerFour(handle);
+        }
+
+        handle = new HandleRef(null, IntPtr.Zero);
+      }
+    }
+  }
+  public NativeHandleOwnerFour() : this(NativeBindings.NewNativeHandleOwnerFour(), true) {
+    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  }
+}

@@ -1,0 +1,5 @@
+internal enum ChannelKind
+{
+    Primary = 1,
+    Secondary = 2
+}

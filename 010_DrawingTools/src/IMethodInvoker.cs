@@ -1,0 +1,4 @@
+internal interface IMethodInvoker
+{
+    object Invoke(object target, object[] arguments);
+}

@@ -1,0 +1,7 @@
+internal enum TaggedKind
+{
+    Empty,
+    Text,
+    Number,
+    Binary
+}

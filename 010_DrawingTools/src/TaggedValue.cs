@@ -1,0 +1,5 @@
+internal struct TaggedValue
+{
+    public TaggedKind Kind;
+    public object Payload;
+}

@@ -1,0 +1,14 @@
+namespace A
+{
+    /// <summary>
+    /// Winding rules that decide which regions of a tessellated contour are inside.
+    /// </summary>
+    enum IPC : int
+    {
+        EvenOdd = 0,
+        NonZero,
+        Positive,
+        Negative,
+        AbsGeqTwo,
+    }
+}

@@ -1,0 +1,12 @@
+namespace A
+{
+    /// <summary>
+    /// The kinds of output the tessellator produces.
+    /// </summary>
+    enum JPC : int
+    {
+        Polygons = 0,
+        ConnectedPolygons = 1,
+        BoundaryContours = 2
+    }
+}

@@ -1,0 +1,12 @@
+namespace A
+{
+    /// <summary>
+    /// Orientation choices: keep the original order, clockwise or counterclockwise.
+    /// </summary>
+    enum KPC : int
+    {
+        Original = 0,
+        Clockwise = 1,
+        CounterClockwise = 2
+    }
+}

@@ -1,0 +1,11 @@
+namespace A
+{
+    /// <summary>
+    /// A tessellator input vertex: a position plus its user data.
+    /// </summary>
+    struct LPC
+    {
+        public UOC Position;
+        public object Data;
+    }
+}

@@ -1,0 +1,12 @@
+namespace A
+{
+    using ShaderBytecode = SharpDX.D3DCompiler.ShaderBytecode;
+    /// <summary>
+    /// Provides compiled shader code by name, as bytecode or as raw bytes.
+    /// </summary>
+    interface NPC
+    {
+        ShaderBytecode GetShaderBytecode(string name);
+        byte[] GetShaderBytes(string name);
+    }
+}

@@ -1,0 +1,17 @@
+namespace A
+{
+    /// <summary>
+    /// Technique indices into the effect, used by SetInputLayout.
+    /// </summary>
+    enum RPC : int
+    {
+        Technique0 = 0,
+        Technique1,
+        Technique2,
+        Technique3,
+        Technique4,
+        Technique5,
+        Technique6,
+        Technique7
+    }
+}

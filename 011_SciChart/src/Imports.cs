@@ -1,0 +1,4 @@
+global using System;
+global using System.Runtime.InteropServices;
+global using SharpDX;
+global using SciChart.Drawing.DirectX.Common;

@@ -1,0 +1,479 @@
+using SciChart.Drawing.Common;
+using SharpDX;
+using SharpDX.Direct3D;
+using SharpDX.Direct3D11;
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Media;
+using Color = SharpDX.Color;
+using Rect = System.Windows.Rect;
+using Vector4 = SharpDX.Vector4;
+namespace SciChart.Drawing.DirectX;
+
+internal class BrushGeometryWriter : VertexBatch
+{
+    private readonly int textureLevel;
+
+    public BrushGeometryWriter(int capacity, Device device, global::SharpDX.Direct3D11.Effect effect)
+        : base(capacity, device, effect)
+    {
+    }
+
+    public void AddImageQuad(ITexture2D texture, ITexture2D paletteTexture, Rect bounds, int packedColor, int flags, float level, float range, float offset, float outlineStart, float outlineEnd)
+    {
+        float num = (float)bounds.Left;
+        float num2 = (float)bounds.Right;
+        float num3 = (float)bounds.Top;
+        float num4 = (float)bounds.Bottom;
+        // A quad needs 6 vertices; flushing first keeps all six in the same batch so one draw call
+        // can cover them.
+        if (RemainingCapacity <= 6)
+        {
+            Flush();
+            MapVertexBuffer();
+        }
+
+        int startVertexLocation = VertexWriteIndex;
+        SeriesRenderParams input = default(SeriesRenderParams);
+        // The shader gets the reciprocal of range, so a range of zero yields infinity here instead
+        // of an exception.
+        input.Highlight = new Vector4(level, 1f / range, offset, 0f);
+        Color color = new Color(packedColor);
+        // Channels go into Ambient in B, G, R order, the reverse of the R, G, B order the brush
+        // methods below use; the shader on Slot13 reads them in that order.
+        input.Ambient = new Vector4((float)(int)color.B / 255f, (float)(int)color.G / 255f, (float)(int)color.R / 255f, Math.Min((float)(int)color.A / 255f, 1f));
+        input.Outline = new Vector4(outlineStart, outlineEnd, 0f, 0f);
+        input.Scalar6 = num;
+        // Height is stored as Top minus Bottom, so a normal WPF rect with Top 10 and Bottom 50
+        // gives -40; the quad's origin is the bottom-left corner (Scalar6, Scalar7).
+        input.Scalar5 = num3 - num4;
+        input.Scalar4 = num2 - num;
+        input.Scalar7 = num4;
+        // Palette size and its reciprocals, e.g. 256x1 gives (256, 1, 0.00390625, 1).
+        input.Opacity = new Vector4(paletteTexture.Width, paletteTexture.Height, 1f / paletteTexture.Width, 1f / paletteTexture.Height);
+        input.Scalar2 = (float)ViewSize.Width;
+        input.Scalar3 = (float)ViewSize.Height;
+        input.Scalar0 = (float)Math.PI;
+        // Two triangles, (L,B) (R,B) (L,T) and (L,T) (R,B) (R,T), covering the rectangle as a
+        // TriangleList.
+        WriteFloatPair(num, num4);
+        WriteFloatPair(num2, num4);
+        WriteFloatPair(num, num3);
+        WriteFloatPair(num, num3);
+        WriteFloatPair(num2, num4);
+        WriteFloatPair(num2, num3);
+        // The fill texture may be null, but the palette texture is always dereferenced and must be
+        // a DirectXTexture.
+        ShaderResourceView pse = ((texture == null) ? null : ((DirectXTexture)texture).GetShaderView());
+        RenderItems.Add(new DrawCall
+        {
+            vertices = ShaderSlot.Slot13,
+            topology = PrimitiveTopology.TriangleList,
+            vertexOffset = startVertexLocation,
+            vertexCount = 6,
+            layout = input,
+            FillTexture = pse,
+            StrokeTexture = ((DirectXTexture)paletteTexture).GetShaderView()
+        });
+    }
+
+    public void AddTextureRect(ITexture2D texture, Rect bounds, bool useAlternateShader)
+    {
+        // Only DirectXTexture can supply a shader view, so any other ITexture2D is rejected.
+        DirectXTexture directXTexture = texture as DirectXTexture;
+        if (directXTexture == null)
+        {
+            throw new ArgumentException();
+        }
+
+        float num = (float)bounds.Left;
+        float num2 = (float)bounds.Right;
+        float num3 = (float)bounds.Top;
+        float num4 = (float)bounds.Bottom;
+        if (RemainingCapacity <= 6)
+        {
+            Flush();
+            MapVertexBuffer();
+        }
+
+        int startVertexLocation = VertexWriteIndex;
+        SeriesRenderParams input = default(SeriesRenderParams);
+        input.Scalar7 = num4;
+        input.Scalar6 = num;
+        input.Scalar5 = num3 - num4;
+        input.Scalar4 = num2 - num;
+        input.Scalar3 = (float)ViewSize.Height;
+        input.Scalar2 = (float)ViewSize.Width;
+        input.Scalar0 = (float)Math.PI;
+        WriteFloatPair(num, num4);
+        WriteFloatPair(num2, num4);
+        WriteFloatPair(num, num3);
+        WriteFloatPair(num, num3);
+        WriteFloatPair(num2, num4);
+        WriteFloatPair(num2, num3);
+        RenderItems.Add(new DrawCall
+        {
+            vertices = ((!useAlternateShader) ? ShaderSlot.Slot10 : ShaderSlot.Slot11),
+            topology = PrimitiveTopology.TriangleList,
+            vertexOffset = startVertexLocation,
+            vertexCount = 6,
+            layout = input,
+            FillTexture = ((DirectXTexture)texture).GetShaderView()
+        });
+    }
+
+    public void AddBrushLine(IBrush2D brush, System.Windows.Point start, System.Windows.Point end, double angle)
+    {
+        if (!(brush is ColorBrush) && !(brush is TextureBrush))
+        {
+            throw new System.ArgumentException();
+        }
+
+        // Endpoints are normalised to a min/max box, so the quad covers the bounding rectangle of
+        // the line, not a thin strip along it.
+        float num = (float)Math.Min(start.X, end.X);
+        float num2 = (float)Math.Max(start.X, end.X);
+        float num3 = (float)Math.Min(start.Y, end.Y);
+        float num4 = (float)Math.Max(start.Y, end.Y);
+        // With angle exactly zero, left and right are swapped. For start.X 10 and end.X 30, num
+        // becomes 30 and num2 10, so per-primitive mapping gets a width of -20 and the texture is
+        // mirrored horizontally.
+        if (angle == 0.0)
+        {
+            float num5 = num;
+            num = num2;
+            num2 = num5;
+        }
+
+        if (RemainingCapacity <= 6)
+        {
+            Flush();
+            MapVertexBuffer();
+        }
+
+        int startVertexLocation = VertexWriteIndex;
+        SeriesRenderParams input = default(SeriesRenderParams);
+        input.Scalar3 = (float)ViewSize.Height;
+        input.Scalar2 = (float)ViewSize.Width;
+        if (brush is ColorBrush)
+        {
+            System.Windows.Media.Color color = ((ColorBrush)brush).Color;
+            // Alpha is capped by the brush opacity: A of 255 with Opacity 0.5 gives 0.5.
+            input.Ambient = new Vector4((float)(int)color.R / 255f, (float)(int)color.G / 255f, (float)(int)color.B / 255f, Math.Min((float)(int)color.A / 255f, (float)((ColorBrush)brush).Opacity));
+        }
+
+        // Per-primitive texture placement is set only for PerPrimitive mapping; other mappings
+        // leave these scalars at zero.
+        if (brush is TextureBrush && ((TextureBrush)brush).TextureMapping == TextureMappingMode.PerPrimitive)
+        {
+            input.Scalar6 = num;
+            input.Scalar7 = num3;
+            input.Scalar4 = num2 - num;
+            input.Scalar5 = num4 - num3;
+            input.Scalar0 = (float)angle;
+        }
+
+        WriteFloatPair(num, num3);
+        WriteFloatPair(num2, num3);
+        WriteFloatPair(num, num4);
+        WriteFloatPair(num, num4);
+        WriteFloatPair(num2, num3);
+        WriteFloatPair(num2, num4);
+        RenderItems.Add(new DrawCall
+        {
+            vertices = ((brush is ColorBrush) ? ShaderSlot.Slot8 : (((TextureBrush)brush).TextureMapping != 0) ? ShaderSlot.Slot12 : ShaderSlot.Slot9),
+            topology = PrimitiveTopology.TriangleList,
+            vertexOffset = startVertexLocation,
+            vertexCount = 6,
+            layout = input,
+            FillTexture = ((!(brush is TextureBrush)) ? null : ((TextureBrush)brush).CreateTexture(ViewSize, textureLevel, 0.0))
+        });
+    }
+
+    public void AddBrushPolyline(IBrush2D brush, IEnumerable<System.Windows.Point> points, double textureOffset = 0)
+    {
+        if (!(brush is ColorBrush) && !(brush is TextureBrush))
+        {
+            throw new System.ArgumentException();
+        }
+
+        // Vertices can only be written while the vertex buffer is mapped.
+        DataStream stream = VertexStream;
+        if (stream == null)
+        {
+            throw new InvalidOperationException();
+        }
+
+        SeriesRenderParams input = default(SeriesRenderParams);
+        input.Scalar2 = (float)ViewSize.Width;
+        input.Scalar3 = (float)ViewSize.Height;
+        input.Scalar0 = (float)Math.PI;
+        if (brush is ColorBrush)
+        {
+            System.Windows.Media.Color color = ((ColorBrush)brush).Color;
+            input.Ambient = new Vector4((float)(int)color.R / 255f, (float)(int)color.G / 255f, (float)(int)color.B / 255f, Math.Min((float)(int)color.A / 255f, (float)((ColorBrush)brush).Opacity));
+        }
+
+        // The sequence is enumerated once here, so lazy inputs are not read twice.
+        List<System.Windows.Point> list = points.ToList();
+        // Four or more points are needed, so a lone triangle and empty input draw nothing.
+        if (list.Count <= 3)
+        {
+            return;
+        }
+
+        PointBuffer pointBuffer = new PointBuffer();
+        PointVertex[] array = new PointVertex[list.Count];
+        for (int i = 0; i < list.Count; i++)
+        {
+            array[i].Position = default(VertexData);
+            array[i].Position.X = (float)list[i].X;
+            array[i].Position.Y = (float)list[i].Y;
+            array[i].Position.Z = 0f;
+        }
+
+        pointBuffer.SetVertices(array);
+        // Even-odd filling means self-overlapping regions alternate between filled and empty.
+        pointBuffer.Triangulate(PrimitiveKind.Triangles, FillMode.EvenOdd, 3);
+        // Three vertices per triangle, since indices are expanded below into a plain TriangleList.
+        int num = pointBuffer.TriangleCount * 3;
+        // The flush is decided once for the whole polygon, so all its triangles land in one draw
+        // call.
+        if (num > RemainingCapacity)
+        {
+            Flush();
+            MapVertexBuffer();
+        }
+
+        int startVertexLocation = VertexWriteIndex;
+        for (int j = 0; j < num; j++)
+        {
+            int num2 = pointBuffer.Indices[j];
+            WriteFloatPair(pointBuffer.Vertices[num2].Position.X, pointBuffer.Vertices[num2].Position.Y);
+        }
+
+        RenderItems.Add(new DrawCall
+        {
+            vertices = ((brush is ColorBrush) ? ShaderSlot.Slot8 : ShaderSlot.Slot9),
+            topology = PrimitiveTopology.TriangleList,
+            vertexOffset = startVertexLocation,
+            vertexCount = num,
+            layout = input,
+            FillTexture = ((!(brush is TextureBrush)) ? null : ((TextureBrush)brush).CreateTexture(ViewSize, textureLevel, textureOffset))
+        });
+    }
+
+    public void AddClippedBrushPolyline(IBrush2D brush, IEnumerable<System.Windows.Point> points, double baseline, double secondaryValue, bool option)
+    {
+        if (!(brush is ColorBrush) && !(brush is TextureBrush))
+        {
+            throw new System.ArgumentException();
+        }
+
+        DataStream stream = VertexStream;
+        if (stream == null)
+        {
+            throw new InvalidOperationException();
+        }
+
+        SeriesRenderParams input = new SeriesRenderParams
+        {
+            Scalar3 = (float)ViewSize.Height,
+            Scalar2 = (float)ViewSize.Width
+        };
+        if (brush is ColorBrush)
+        {
+            System.Windows.Media.Color color = ((ColorBrush)brush).Color;
+            input.Ambient = new Vector4((float)(int)color.R / 255f, (float)(int)color.G / 255f, (float)(int)color.B / 255f, Math.Min((float)(int)color.A / 255f, (float)((ColorBrush)brush).Opacity));
+        }
+
+        // The previous point lives outside the batch loop, so after a flush the next segment still
+        // joins to the last point written.
+        IEnumerator<System.Windows.Point> enumerator = points.GetEnumerator();
+        System.Windows.Point? nullable = default(System.Windows.Point?);
+        bool flag;
+        do
+        {
+            flag = false;
+            int startVertexLocation = VertexWriteIndex;
+            int num3 = 0;
+            while (enumerator.MoveNext())
+            {
+                System.Windows.Point current = enumerator.Current;
+                if (nullable.HasValue)
+                {
+                    // Checked before writing, so a segment's 6 vertices never straddle a flush;
+                    // the draw call below covers only what was written so far.
+                    if (RemainingCapacity <= 6)
+                    {
+                        flag = true;
+                        break;
+                    }
+
+                    // Points must have non-decreasing X; a step backwards throws.
+                    if (current.X < nullable.Value.X)
+                    {
+                        throw new System.ArgumentException(StringResources.GetString(34317));
+                    }
+
+                    // Both ends below the baseline: a quad from the segment down to the baseline.
+                    if (current.Y < baseline && nullable.Value.Y < baseline)
+                    {
+                        WritePoint(nullable.Value);
+                        WritePoint(current);
+                        WriteFloatPair((float)current.X, (float)baseline);
+                        WriteFloatPair((float)nullable.Value.X, (float)nullable.Value.Y);
+                        WriteFloatPair((float)current.X, (float)baseline);
+                        WriteFloatPair((float)nullable.Value.X, (float)baseline);
+                    }
+                    else if (current.Y >= baseline && nullable.Value.Y < baseline)
+                    {
+                        // The crossing X by linear interpolation: previous (0,0), current (10,20),
+                        // baseline 5 gives 0 + 10*5/20 = 2.5.
+                        double num = nullable.Value.X + (current.X - nullable.Value.X) * (baseline - nullable.Value.Y) / (current.Y - nullable.Value.Y);
+                        // One triangle on the previous point's side of the crossing and one on the
+                        // current point's side; each has two corners on the baseline.
+                        WritePoint(nullable.Value);
+                        WriteDoublePair(num, baseline);
+                        WriteDoublePair(nullable.Value.X, baseline);
+                        WriteDoublePair(num, baseline);
+                        WriteDoublePair(current.X, baseline);
+                        WriteDoublePair(current.X, current.Y);
+                    }
+                    else if (current.Y >= baseline && nullable.Value.Y >= baseline)
+                    {
+                        // Both ends at or above the baseline: the same quad, mirrored about the
+                        // baseline.
+                        WriteDoublePair(nullable.Value.X, baseline);
+                        WritePoint(current);
+                        WritePoint(nullable.Value);
+                        WriteDoublePair(nullable.Value.X, baseline);
+                        WriteDoublePair(current.X, baseline);
+                        WritePoint(current);
+                    }
+                    else
+                    {
+                        // The crossing in the other direction, with the same interpolation written
+                        // with both signs flipped.
+                        double num2 = nullable.Value.X + (current.X - nullable.Value.X) * (nullable.Value.Y - baseline) / (nullable.Value.Y - current.Y);
+                        WriteDoublePair(nullable.Value.X, baseline);
+                        WriteDoublePair(num2, baseline);
+                        WritePoint(nullable.Value);
+                        WriteDoublePair(num2, baseline);
+                        WritePoint(current);
+                        WriteDoublePair(current.X, baseline);
+                    }
+
+                    // Every segment writes exactly 6 vertices, whichever case applied.
+                    num3 += 6;
+                }
+
+                nullable = current;
+            }
+
+            // A batch with no segments, such as empty or single-point input, adds no draw call.
+            if (num3 != 0)
+            {
+                RenderItems.Add(new DrawCall
+                {
+                    vertices = ((!(brush is ColorBrush)) ? ShaderSlot.Slot9 : ShaderSlot.Slot8),
+                    topology = PrimitiveTopology.TriangleList,
+                    vertexOffset = startVertexLocation,
+                    vertexCount = num3,
+                    layout = input,
+                    FillTexture = ((!(brush is TextureBrush)) ? null : ((TextureBrush)brush).CreateTexture(ViewSize, textureLevel, 0.0))
+                });
+            }
+
+            // After flushing, the loop resumes from the enumerator's current position in a fresh
+            // buffer.
+            if (flag)
+            {
+                Flush();
+                MapVertexBuffer();
+            }
+        }
+        while (flag);
+    }
+
+    public void AddBrushSegments(IBrush2D brush, IEnumerable<Tuple<System.Windows.Point, System.Windows.Point>> segments, double angle = 0, bool flag = false)
+    {
+        if (!(brush is ColorBrush) && !(brush is TextureBrush))
+        {
+            throw new System.ArgumentException();
+        }
+
+        DataStream stream = VertexStream;
+        if (stream == null)
+        {
+            throw new InvalidOperationException();
+        }
+
+        SeriesRenderParams input = default(SeriesRenderParams);
+        input.Scalar3 = (float)ViewSize.Height;
+        input.Scalar2 = (float)ViewSize.Width;
+        if (brush is ColorBrush)
+        {
+            System.Windows.Media.Color color = ((ColorBrush)brush).Color;
+            input.Ambient = new Vector4((float)(int)color.R / 255f, (float)(int)color.G / 255f, (float)(int)color.B / 255f, Math.Min((float)(int)color.A / 255f, (float)((ColorBrush)brush).Opacity));
+        }
+
+        // Each pair of consecutive segments is joined by a quad, so n segments give n-1 quads.
+        IEnumerator<Tuple<System.Windows.Point, System.Windows.Point>> enumerator = segments.GetEnumerator();
+        Tuple<System.Windows.Point, System.Windows.Point> tuple = enumerator.Current;
+        bool bufferFull;
+        do
+        {
+            bufferFull = false;
+            int startVertexLocation = VertexWriteIndex;
+            int num = 0;
+            while (enumerator.MoveNext())
+            {
+                Tuple<System.Windows.Point, System.Windows.Point> current = enumerator.Current;
+                if (tuple != null)
+                {
+                    if (RemainingCapacity <= 6)
+                    {
+                        bufferFull = true;
+                        break;
+                    }
+
+                    // Triangles (a1, a2, b1) and (b1, b2, a2) join segment a to the next segment
+                    // b.
+                    WriteDoublePair(tuple.Item1.X, tuple.Item1.Y);
+                    WriteDoublePair(tuple.Item2.X, tuple.Item2.Y);
+                    WriteDoublePair(current.Item1.X, current.Item1.Y);
+                    WriteDoublePair(current.Item1.X, current.Item1.Y);
+                    WriteDoublePair(current.Item2.X, current.Item2.Y);
+                    WriteDoublePair(tuple.Item2.X, tuple.Item2.Y);
+                    num += 6;
+                }
+
+                tuple = current;
+            }
+
+            // Fewer than two segments write nothing, so no draw call is queued.
+            if (num != 0)
+            {
+                RenderItems.Add(new DrawCall
+                {
+                    vertices = ((!(brush is ColorBrush)) ? ShaderSlot.Slot9 : ShaderSlot.Slot8),
+                    topology = PrimitiveTopology.TriangleList,
+                    vertexOffset = startVertexLocation,
+                    vertexCount = num,
+                    layout = input,
+                    FillTexture = ((!(brush is TextureBrush)) ? null : ((TextureBrush)brush).CreateTexture(ViewSize, textureLevel, 0.0))
+                });
+            }
+
+            if (bufferFull)
+            {
+                Flush();
+                MapVertexBuffer();
+            }
+        }
+        while (bufferFull);
+    }
+}

@@ -1,0 +1,92 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+
+using SharpDX.D3DCompiler;
+
+namespace SciChart.Drawing.DirectX
+{
+    /// <summary>
+    /// Singleton that loads every embedded shader resource once, when the type is first used.
+    /// Compiled ".fxobj" resources become ShaderBytecode and ".fx" resources are kept as raw bytes.
+    /// </summary>
+    internal class ProxyGenerators : IShaderProvider
+    {
+        private readonly IDictionary<string, ShaderBytecode> CodeProxies = new Dictionary<string, ShaderBytecode>();
+        private readonly IDictionary<string, byte[]> SharedCodeProxies = new Dictionary<string, byte[]>();
+
+        private ProxyGenerators()
+        {
+            GenerateCodeProxies();
+            GenerateSharedCodeProxies();
+        }
+        /// <summary>
+        /// Static initialisation runs the constructor. A failing resource load therefore surfaces
+        /// as a TypeInitializationException on first access.
+        /// </summary>
+        private static readonly IShaderProvider _instance = new ProxyGenerators();
+        internal static IShaderProvider ShaderProvider
+        {
+            get
+            {
+                return _instance;
+            }
+        }
+        private void GenerateCodeProxies()
+        {
+            var assembly = typeof(ProxyGenerators).Assembly;
+            // The extension match is case-insensitive because it compares the invariant upper-case
+            // form.
+            var codeResources = assembly.GetManifestResourceNames().Where(s => s.ToUpper(CultureInfo.InvariantCulture).EndsWith(".FXOBJ"));
+            foreach (var resourceName in codeResources)
+            {
+                string name = resourceName;
+                string scrippedname = name.Substring(0, name.Length - 6);
+
+                int pos = scrippedname.LastIndexOf(".", StringComparison.InvariantCulture);
+                // The key keeps the extension: "A.B.Line.fxobj" gives "Line.fxobj". Dictionary.Add
+                // throws if two resources produce the same key.
+                string key = name.Substring(pos + 1, name.Length - pos - 1);
+                using (var stream = assembly.GetManifestResourceStream(resourceName))
+                {
+                    var byteCode = ShaderBytecode.FromStream(stream);
+                    CodeProxies.Add(key, byteCode);
+                }
+            }
+        }
+
+        private void GenerateSharedCodeProxies()
+        {
+            var assembly = typeof(ProxyGenerators).Assembly;
+            var codeResources = assembly.GetManifestResourceNames().Where(s => s.ToUpper(CultureInfo.InvariantCulture).EndsWith(".FX"));
+            foreach (var resourceName in codeResources)
+            {
+                string name = resourceName;
+                string scrippedname = name.Substring(0, name.Length - 6);
+
+                int pos = scrippedname.LastIndexOf(".", StringComparison.InvariantCulture);
+                string key = name.Substring(pos + 1, name.Length - pos - 1);
+                using (var stream = assembly.GetManifestResourceStream(resourceName))
+                {
+                    var byteCode = new byte[stream.Length];
+                    stream.Read(byteCode, 0, (int)stream.Length);
+                    SharedCodeProxies.Add(key, byteCode);
+                }
+            }
+        }
+
+        public ShaderBytecode GetCodeProxy(string key)
+        {
+            // Throws KeyNotFoundException for a key that was not loaded.
+            return CodeProxies[key];
+        }
+
+        public byte[] GetSharedCode(string key)
+        {
+            return SharedCodeProxies[key];
+        }
+    }
+}

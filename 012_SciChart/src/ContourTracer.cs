@@ -1,0 +1,648 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Linq;
+using System.Threading.Tasks;
+using System.Windows;
+
+internal class ContourTracer
+{
+    /// <summary>
+    /// Marks an endpoint already shared with the neighbouring segment, so it is emitted once. Real
+    /// endpoints lie at 0.5 or more on both axes, so (-1, -1) never matches one.
+    /// </summary>
+    private readonly Point _usedPoint = new Point(-1d, -1d);
+    private readonly double[,] _data;
+    private readonly int _columnCount;
+    private readonly int _rowCount;
+    /// <summary>
+    /// Holds the marching-squares case of each cell: one entry per cell, so one fewer row and
+    /// column than _data. It is created on the first call and kept, so later calls see the cases
+    /// from the previous level.
+    /// </summary>
+    private int[,] _cellCases;
+    private bool _useParallel;
+
+    public ContourTracer(double[,] data)
+    {
+        _data = data;
+        _rowCount = data.GetLength(0);
+        _columnCount = data.GetLength(1);
+    }
+
+    /// <summary>
+    /// Vertex i of the grid sits at coordinate i + 0.5, so the cell at column 2 spans x from 2.5 to
+    /// 3.5, and likewise for rows.
+    /// </summary>
+    private static readonly double LowerOffset = 0.5;
+    private static readonly double UpperOffset = 1.5;
+    public bool UseParallel { get { return _useParallel; } set { _useParallel = value; } }
+
+    /// <summary>
+    /// Traces every contour at one level. Calls are not independent: the case table from the
+    /// previous call decides which cells this call evaluates.
+    /// </summary>
+    public IEnumerable<IEnumerable<LabelPlacement2>> ExtractContours(double level, bool joinSorted)
+    {
+        // Must run before joining, because joining rewrites segment endpoints in place and marks
+        // shared ones with _usedPoint.
+        var overIsoMap = BuildSegments(level);
+
+        return JoinSegments(overIsoMap, joinSorted);
+    }
+
+    private ThreadSafeLabelList BuildSegments(double level)
+    {
+        // On later calls a cell is evaluated again only if its stored case was nonzero. A cell
+        // whose corners were all at or below an earlier level is never revisited.
+        var isFirstPass = _cellCases == null;
+        if (isFirstPass)
+            _cellCases = new int[_rowCount - 1, _columnCount - 1];
+
+        var overIsoMapData = new ThreadSafeLabelList();
+
+        if (UseParallel)
+            Parallel.For(0, _rowCount - 1, ProcessRow);
+        else
+            for (var row = 0; row < _rowCount - 1; row++)
+                ProcessRow(row);
+
+        return overIsoMapData;
+
+        void ProcessRow(int row)
+        {
+            // Grid rows are read bottom-up. With 5 data rows, cell row 0 reads data rows 3 and 4,
+            // and cell row 3 reads data rows 0 and 1.
+            var dataRow = _rowCount - row - 2;
+            for (var column = 0; column < _columnCount - 1; column++)
+            {
+                var caseIndex = 0;
+                if (!(_cellCases[row, column] > 0 | isFirstPass)) continue;
+
+                var current = _data[dataRow, column];
+                var nextColumn = _data[dataRow, column + 1];
+                var nextRow = _data[dataRow + 1, column];
+                var diagonal = _data[dataRow + 1, column + 1];
+                // Bit weights: nextRow 1, diagonal 2, nextColumn 4, current 8. A corner equal to
+                // the level counts as below, so a flat grid at the level produces no segments.
+                if (nextRow > level)
+                    caseIndex |= 1;
+                if (diagonal > level)
+                    caseIndex |= 2;
+                if (nextColumn > level)
+                    caseIndex |= 4;
+                if (current > level)
+                    caseIndex |= 8;
+                _cellCases[row, column] = caseIndex;
+                // Case 0 (all corners below) and case 15 (all above) have no crossing. The case is
+                // still stored, so case-15 cells are revisited on the next call.
+                if (caseIndex <= 0 || caseIndex >= 15) continue;
+
+                var item = CreateSegment(caseIndex, row, column, level, current, nextColumn, diagonal, nextRow);
+                overIsoMapData.Add(item);
+
+                // A saddle cell yields two segments. The saddle object itself carries the first,
+                // and its StartPoint/EndPoint are added as a separate plain segment.
+                if (!(item is DetailedLabelPlacement detailed)) continue;
+                overIsoMapData.Add(new LabelPlacement2 {AnchorPoint = detailed.StartPoint, TargetPoint = detailed.EndPoint});
+            }
+        }
+    }
+
+    private LabelPlacement2 CreateSegment(int caseIndex, int row, int column, double level, double current,
+        double nextColumn, double diagonal, double nextRow)
+    {
+        var start = EdgeSide.mvm;
+        var end = EdgeSide.mvm;
+        var secondStart = EdgeSide.mvm;
+        var secondEnd = EdgeSide.mvm;
+        var isSaddle = false;
+        // Saddle cells are ambiguous. The mean of the four corners chooses which pair of edges
+        // each of the two segments connects.
+        var isCenterAbove = (current + diagonal + nextColumn + nextRow) / 4d > level;
+        switch (caseIndex)
+        {
+            case 1:
+                start = EdgeSide.mvn;
+                end = EdgeSide.mvm;
+                break;
+            case 2:
+                start = EdgeSide.mvo;
+                end = EdgeSide.mvm;
+                break;
+            case 3:
+                start = EdgeSide.mvn;
+                end = EdgeSide.mvo;
+                break;
+            case 4:
+                start = EdgeSide.mvp;
+                end = EdgeSide.mvo;
+                break;
+            case 5:
+                isSaddle = true;
+                start = EdgeSide.mvm;
+                end = isCenterAbove ? EdgeSide.mvo : EdgeSide.mvn;
+                secondStart = isCenterAbove ? EdgeSide.mvn : EdgeSide.mvo;
+                secondEnd = EdgeSide.mvp;
+                break;
+            case 6:
+                start = EdgeSide.mvm;
+                end = EdgeSide.mvp;
+                break;
+            case 7:
+                start = EdgeSide.mvp;
+                end = EdgeSide.mvn;
+                break;
+            case 8:
+                start = EdgeSide.mvp;
+                end = EdgeSide.mvn;
+                break;
+            case 9:
+                start = EdgeSide.mvm;
+                end = EdgeSide.mvp;
+                break;
+            case 10:
+                isSaddle = true;
+                start = EdgeSide.mvm;
+                end = isCenterAbove ? EdgeSide.mvn : EdgeSide.mvo;
+                secondStart = isCenterAbove ? EdgeSide.mvo : EdgeSide.mvn;
+                secondEnd = EdgeSide.mvp;
+                break;
+            case 11:
+                start = EdgeSide.mvp;
+                end = EdgeSide.mvo;
+                break;
+            case 12:
+                start = EdgeSide.mvn;
+                end = EdgeSide.mvo;
+                break;
+            case 13:
+                start = EdgeSide.mvo;
+                end = EdgeSide.mvm;
+                break;
+            case 14:
+                start = EdgeSide.mvn;
+                end = EdgeSide.mvm;
+                break;
+        }
+        // Only saddles get the detailed type, which the caller uses to emit the second segment.
+        var overIsoLineSegment = isSaddle ? new DetailedLabelPlacement() : new LabelPlacement2();
+        overIsoLineSegment.AnchorPoint = GetEdgePoint(start, column, row, level, current, nextColumn, diagonal, nextRow);
+        overIsoLineSegment.TargetPoint = GetEdgePoint(end, column, row, level, current, nextColumn, diagonal, nextRow);
+        if (isSaddle)
+        {
+            var temp = (DetailedLabelPlacement) overIsoLineSegment;
+            temp.StartPoint = GetEdgePoint(secondStart, column, row, level, current, nextColumn, diagonal, nextRow);
+            temp.EndPoint = GetEdgePoint(secondEnd, column, row, level, current, nextColumn, diagonal, nextRow);
+        }
+
+        return overIsoLineSegment;
+    }
+
+    private Point GetEdgePoint(EdgeSide side, int column, int row, double level, double current, double nextColumn,
+        double diagonal, double nextRow)
+    {
+        var vertexX = 0.0;
+        var vertexY = (double) 0;
+        switch (side)
+        {
+            case EdgeSide.mvm:
+                vertexY = row + LowerOffset;
+                // Edge between nextRow and diagonal, lying on the lower y line of the cell.
+                vertexX = Interpolate(nextRow, diagonal, level, column + LowerOffset, column + UpperOffset);
+                break;
+            case EdgeSide.mvn:
+                // Edge between current (at row + 1.5) and nextRow (at row + 0.5). This matches the
+                // bottom-up row read above.
+                vertexY = Interpolate(current, nextRow, level, row + UpperOffset, row + LowerOffset);
+                vertexX = column + LowerOffset;
+                break;
+            case EdgeSide.mvo:
+                vertexY = Interpolate(nextColumn, diagonal, level, row + UpperOffset, row + LowerOffset);
+                vertexX = column + UpperOffset;
+                break;
+            case EdgeSide.mvp:
+                vertexY = row + UpperOffset;
+                vertexX = Interpolate(current, nextColumn, level, column + LowerOffset, column + UpperOffset);
+                break;
+        }
+
+        return new Point(vertexX, vertexY);
+    }
+
+    /// <summary>
+    /// Linear interpolation of where the level falls between two corner values. With values 1 and
+    /// 3, level 2 and positions 0.5 to 1.5, the result is 1.0. The chosen edges always have one
+    /// corner above the level and one not, so the two values differ.
+    /// </summary>
+    private double Interpolate(double startValue, double endValue, double level, double startPosition, double endPosition)
+    {
+        return (level - startValue) * (endPosition - startPosition) / (endValue - startValue) + startPosition;
+    }
+
+    private IEnumerable<IEnumerable<LabelPlacement2>> JoinSegments(IEnumerable<LabelPlacement2> segments, bool joinSorted)
+    {
+        if (!joinSorted)
+            return LinkSegments(segments);
+        return JoinSortedSegments(segments);
+    }
+
+    /// <summary>
+    /// Greedy linking. Each segment is compared only with the first and last segment of each
+    /// existing chain, and it joins the first chain that matches. Chains are never merged with each
+    /// other afterwards, so one contour can end up in several chains.
+    /// </summary>
+    private IEnumerable<IEnumerable<LabelPlacement2>> LinkSegments(IEnumerable<LabelPlacement2> segments)
+    {
+        var enumerable = new List<LinkedList<LabelPlacement2>>();
+        foreach (var overIsoLineSegment in segments)
+        {
+            var flag = false;
+            foreach (var linkedList in enumerable)
+            {
+                if (linkedList.First.Value.AnchorPoint.Equals(overIsoLineSegment.AnchorPoint))
+                {
+                    // The shared point is already present on the neighbour, so it is marked here
+                    // to avoid emitting it twice.
+                    overIsoLineSegment.AnchorPoint = _usedPoint;
+                    linkedList.AddFirst(overIsoLineSegment);
+                    flag = true;
+                    break;
+                }
+
+                if (linkedList.First.Value.AnchorPoint.Equals(overIsoLineSegment.TargetPoint))
+                {
+                    overIsoLineSegment.TargetPoint = _usedPoint;
+                    linkedList.AddFirst(overIsoLineSegment);
+                    flag = true;
+                    break;
+                }
+
+                if (linkedList.First.Value.TargetPoint.Equals(overIsoLineSegment.AnchorPoint))
+                {
+                    // The chain's head is flipped so that its shared point becomes its target,
+                    // keeping the head's outer point at the front.
+                    var anchorPoint = linkedList.First.Value.AnchorPoint;
+                    linkedList.First.Value.AnchorPoint = linkedList.First.Value.TargetPoint;
+                    linkedList.First.Value.TargetPoint = anchorPoint;
+                    flag = true;
+                    linkedList.AddFirst(overIsoLineSegment);
+                    overIsoLineSegment.AnchorPoint = _usedPoint;
+                    break;
+                }
+
+                if (linkedList.First.Value.TargetPoint.Equals(overIsoLineSegment.TargetPoint))
+                {
+                    var anchorPoint2 = linkedList.First.Value.AnchorPoint;
+                    linkedList.First.Value.AnchorPoint = linkedList.First.Value.TargetPoint;
+                    linkedList.First.Value.TargetPoint = anchorPoint2;
+                    flag = true;
+                    linkedList.AddFirst(overIsoLineSegment);
+                    overIsoLineSegment.TargetPoint = _usedPoint;
+                    break;
+                }
+
+                if (linkedList.Last.Value.AnchorPoint.Equals(overIsoLineSegment.AnchorPoint))
+                {
+                    overIsoLineSegment.AnchorPoint = _usedPoint;
+                    linkedList.AddLast(overIsoLineSegment);
+                    flag = true;
+                    break;
+                }
+
+                if (linkedList.Last.Value.AnchorPoint.Equals(overIsoLineSegment.TargetPoint))
+                {
+                    overIsoLineSegment.TargetPoint = _usedPoint;
+                    linkedList.AddLast(overIsoLineSegment);
+                    flag = true;
+                    break;
+                }
+
+                if (linkedList.Last.Value.TargetPoint.Equals(overIsoLineSegment.AnchorPoint))
+                {
+                    overIsoLineSegment.AnchorPoint = _usedPoint;
+                    linkedList.AddLast(overIsoLineSegment);
+                    flag = true;
+                    break;
+                }
+
+                if (linkedList.Last.Value.TargetPoint.Equals(overIsoLineSegment.TargetPoint))
+                {
+                    overIsoLineSegment.TargetPoint = _usedPoint;
+                    linkedList.AddLast(overIsoLineSegment);
+                    flag = true;
+                    break;
+                }
+            }
+
+            if (flag) continue;
+            var linkedList2 = new LinkedList<LabelPlacement2>();
+            linkedList2.AddFirst(overIsoLineSegment);
+            enumerable.Add(linkedList2);
+        }
+
+        return enumerable;
+    }
+
+    private IEnumerable<IEnumerable<LabelPlacement2>> JoinSortedSegments(IEnumerable<LabelPlacement2> segments)
+    {
+        var list = new List<LabelPlacement2>();
+        foreach (var item in segments)
+            list.Add(item);
+        var list2 = BuildChains(list);
+        MarkSharedEndpoints(list2);
+        return list2;
+    }
+
+    /// <summary>
+    /// Within each chain, marks the point a segment shares with its predecessor, so every vertex is
+    /// emitted once. The last segment of a chain is left untouched.
+    /// </summary>
+    private void MarkSharedEndpoints(IEnumerable<IEnumerable<LabelPlacement2>> chains)
+    {
+        foreach (var enumerable in chains)
+        {
+            LabelPlacement2 current = null;
+            var last = enumerable.Last();
+            foreach (var overIsoLineSegment in enumerable)
+            {
+                var previous = current;
+                current = overIsoLineSegment;
+                if (previous == null)
+                    continue;
+                if (current.Equals(last))
+                    continue;
+
+                if (!previous.AnchorPoint.Equals(_usedPoint) && previous.AnchorPoint.Equals(current.AnchorPoint))
+                {
+                    current.AnchorPoint = _usedPoint;
+                    continue;
+                }
+
+                if (!previous.AnchorPoint.Equals(_usedPoint) && previous.AnchorPoint.Equals(current.TargetPoint))
+                {
+                    // The predecessor is flipped so that its unshared point comes first,
+                    // preserving path order.
+                    var anchorPoint = previous.AnchorPoint;
+                    previous.AnchorPoint = previous.TargetPoint;
+                    previous.TargetPoint = anchorPoint;
+                    current.TargetPoint = _usedPoint;
+                    continue;
+                }
+
+                if (!previous.TargetPoint.Equals(_usedPoint) && previous.TargetPoint.Equals(current.AnchorPoint))
+                {
+                    current.AnchorPoint = _usedPoint;
+                    continue;
+                }
+
+                if (previous.TargetPoint.Equals(_usedPoint))
+                    continue;
+                if (previous.TargetPoint.Equals(current.TargetPoint))
+                    current.TargetPoint = _usedPoint;
+            }
+        }
+    }
+
+    /// <summary>
+    /// Sorts all endpoints by X only, then pairs consecutive equal points. Each pair is a shared
+    /// vertex that links two segment indices into an index chain.
+    /// </summary>
+    private List<List<LabelPlacement2>> BuildChains(List<LabelPlacement2> segments)
+    {
+        var result = new List<List<LabelPlacement2>>();
+        if (segments.Count == 0)
+            return result;
+
+        var list = new List<Tuple<Point, int>>();
+        for (var i = 0; i < segments.Count; i++)
+        {
+            list.Add(new Tuple<Point, int>(segments[i].AnchorPoint, i));
+            list.Add(new Tuple<Point, int>(segments[i].TargetPoint, i));
+        }
+
+        var source = from tp in list
+            orderby tp.Item1.X
+            select tp;
+        var list2 = source.ToList();
+        var list3 = new List<LinkedList<int>>();
+        for (var j = 0; j < list2.Count - 1; j++)
+        {
+            var point = list2[j].Item1;
+            if (!point.Equals(list2[j + 1].Item1))
+                continue;
+            var item = list2[j].Item2;
+            var item2 = list2[j + 1].Item2;
+            var flag = false;
+            foreach (var linkedList in list3)
+            {
+                if (linkedList.First.Value == item)
+                {
+                    linkedList.AddFirst(item2);
+                    flag = true;
+                    break;
+                }
+
+                if (linkedList.First.Value == item2)
+                {
+                    linkedList.AddFirst(item);
+                    flag = true;
+                    break;
+                }
+
+                if (linkedList.Last.Value == item)
+                {
+                    linkedList.AddLast(item2);
+                    flag = true;
+                    break;
+                }
+
+                if (linkedList.Last.Value != item2)
+                    continue;
+                linkedList.AddLast(item);
+                flag = true;
+                break;
+            }
+
+            if (!flag)
+            {
+                var linkedList2 = new LinkedList<int>();
+                linkedList2.AddFirst(item);
+                linkedList2.AddLast(item2);
+                list3.Add(linkedList2);
+            }
+
+            // Skips the second point of the pair just consumed, so a point is never paired twice.
+            j++;
+        }
+
+        var num = 0;
+        foreach (var linkedList3 in list3)
+        {
+            result.Add(new List<LabelPlacement2>());
+            LabelPlacement2 current = null;
+            foreach (var index in linkedList3)
+            {
+                var previous = current;
+                current = segments[index];
+                if (previous != null)
+                {
+                    // Orients the previous segment so that its target faces the current segment,
+                    // whichever end of the current segment they share.
+                    if (previous.AnchorPoint.Equals(current.AnchorPoint))
+                    {
+                        var anchorPoint = previous.AnchorPoint;
+                        previous.AnchorPoint = previous.TargetPoint;
+                        previous.TargetPoint = anchorPoint;
+                    }
+                    else if (previous.AnchorPoint.Equals(current.TargetPoint))
+                    {
+                        var anchorPoint = previous.AnchorPoint;
+                        previous.AnchorPoint = previous.TargetPoint;
+                        previous.TargetPoint = anchorPoint;
+                    }
+                }
+
+                // Segments with both ends already marked would add no points, so they are left out
+                // of the chain.
+                if (current.AnchorPoint.Equals(_usedPoint) && current.TargetPoint.Equals(_usedPoint))
+                    continue;
+
+                result[num].Add(current);
+            }
+
+            num++;
+        }
+
+        // Joins neighbouring chains whose ends touch, reversing one when needed, and restarts
+        // after every merge. It stops after a full pass with no merge, or when one chain remains.
+        // Only chains adjacent in the list are compared.
+        var flag2 = true;
+        while (flag2)
+        {
+            var count = result.Count;
+            flag2 = count > 1;
+            for (var k = 1; k < count; k++)
+            {
+                var overIsoLineSegment2 = result[k - 1].First();
+                var overIsoLineSegment3 = result[k - 1].Last();
+                var overIsoLineSegment4 = result[k].First();
+                var overIsoLineSegment5 = result[k].Last();
+
+                if (IsConnected(overIsoLineSegment3, overIsoLineSegment4))
+                {
+                    result[k - 1].AddRange(result[k]);
+                    flag2 = true;
+                    result.Remove(result[k]);
+                    break;
+                }
+
+                if (IsConnected(overIsoLineSegment3, overIsoLineSegment5))
+                {
+                    for (var l = result[k].Count - 1; l >= 0; l--)
+                        result[k - 1].Add(result[k][l]);
+                    flag2 = true;
+                    result.Remove(result[k]);
+                    break;
+                }
+
+                if (IsConnected(overIsoLineSegment2, overIsoLineSegment4))
+                {
+                    var enumerable = new List<LabelPlacement2>(result[k].Count + result[k - 1].Count);
+                    for (var m = result[k].Count - 1; m >= 0; m--)
+                        enumerable.Add(result[k][m]);
+                    enumerable.AddRange(result[k - 1]);
+                    result[k - 1] = enumerable;
+                    flag2 = true;
+                    result.Remove(result[k]);
+                    Trace.WriteLine("CONNECT 2");
+                    break;
+                }
+
+                if (IsConnected(overIsoLineSegment2, overIsoLineSegment5))
+                {
+                    var enumerable2 = new List<LabelPlacement2>(result[k].Count + result[k - 1].Count);
+                    enumerable2.AddRange(result[k]);
+                    enumerable2.AddRange(result[k - 1]);
+                    result[k - 1] = enumerable2;
+                    flag2 = true;
+                    result.Remove(result[k]);
+                    Trace.WriteLine("CONNECT 1");
+                    break;
+                }
+
+                flag2 = false;
+            }
+        }
+
+        return result;
+    }
+
+    /// <summary>
+    /// Only unmarked ends of the first segment count. A marked end on the other segment can never
+    /// equal a real point.
+    /// </summary>
+    private bool IsConnected(LabelPlacement2 segment, LabelPlacement2 other)
+    {
+        if (!segment.AnchorPoint.Equals(_usedPoint) &&
+            (segment.AnchorPoint.Equals(other.AnchorPoint) || segment.AnchorPoint.Equals(other.TargetPoint)))
+            return true;
+
+        return !segment.TargetPoint.Equals(_usedPoint) &&
+               (segment.TargetPoint.Equals(other.AnchorPoint) || segment.TargetPoint.Equals(other.TargetPoint));
+    }
+
+    /// <summary>
+    /// Maps grid coordinates into bounds. swapAxes exchanges grid x and y before scaling, and the
+    /// flips mirror within width or height. Marked endpoints produce no point.
+    /// </summary>
+    public IEnumerable<IEnumerable<Point>> ProjectToScreen(IEnumerable<IEnumerable<LabelPlacement2>> contours, Rect bounds,
+        double maxHeight, double xScale, double yScale, bool flipX, bool flipY, bool swapAxes)
+    {
+        var x = bounds.X;
+        var width = bounds.Width;
+        // When the y axis is flipped without swapping, the top is clamped to 0 or more.
+        var y = !swapAxes & flipY ? Math.Max(0.0, bounds.Y) : bounds.Y;
+        // The flip reflects across the clamped height, so a height of 300 with maxHeight 200
+        // reflects across 200.
+        var height = Math.Min(bounds.Height, maxHeight);
+        var enumerable = new List<List<Point>>();
+        var num = 0;
+        foreach (var enumerable2 in contours)
+        {
+            enumerable.Add(new List<Point>());
+            foreach (var overIsoLineSegment in enumerable2)
+            {
+                var anchorPoint = overIsoLineSegment.AnchorPoint;
+                if (!anchorPoint.Equals(_usedPoint))
+                {
+                    var num3 = (swapAxes ? anchorPoint.Y : anchorPoint.X) * xScale;
+                    var num5 = (swapAxes ? anchorPoint.X : anchorPoint.Y) * yScale;
+                    // With swapAxes the flags act on the swapped axes: flipY mirrors the
+                    // horizontal value and flipX the vertical one.
+                    num3 = (swapAxes ? flipY : flipX) ? width - num3 : num3;
+                    num5 = (swapAxes ? flipX : flipY) ? height - num5 : num5;
+                    num5 += y;
+                    num3 += x;
+                    enumerable[num].Add(new Point(num3, num5));
+                }
+
+                var targetPoint = overIsoLineSegment.TargetPoint;
+                if (targetPoint.Equals(_usedPoint))
+                    continue;
+
+                var num7 = (swapAxes ? targetPoint.Y : targetPoint.X) * xScale;
+                var num9 = (swapAxes ? targetPoint.X : targetPoint.Y) * yScale;
+                num7 = (swapAxes ? flipY : flipX) ? width - num7 : num7;
+                num9 = (swapAxes ? flipX : flipY) ? height - num9 : num9;
+                num9 += y;
+                num7 += x;
+                enumerable[num].Add(new Point(num7, num9));
+            }
+
+            num++;
+        }
+
+        return enumerable;
+    }
+}

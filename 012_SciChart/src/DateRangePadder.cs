@@ -1,0 +1,41 @@
+using SciChart.Charting.Visuals.Axes;
+using SciChart.Core.Extensions;
+using SciChart.Data.Model;
+using System;
+
+internal static class DateRangePadder
+{
+    public static IRange PadRange(IAxisCore axisCore, IRange range)
+    {
+        // Only zero-width ranges are widened. A null or non-empty range is returned as it is.
+        if ((range != null) && range.IsZero)
+        {
+            if (axisCore is DateTimeAxis)
+            {
+                // A DateTime range is padded by one day of ticks on each side.
+                TimeSpan span1 = TimeSpan.FromDays(1.0);
+                long ticks = span1.Ticks;
+                range = RangeFactory.NewRange(range.Min.ToDouble() - ticks, range.Max.ToDouble() + ticks);
+            }
+            else
+            {
+                TimeSpan span2;
+                if (axisCore is TimeSpanAxis)
+                {
+                    span2 = TimeSpan.FromSeconds(1.0);
+                }
+                else
+                {
+                    // Other axes grow by 1% on each side, and the same range instance is returned.
+                    range.GrowBy(_growFraction, _growFraction);
+                    return range;
+                }
+                long num2 = span2.Ticks;
+                range = RangeFactory.NewRange(range.Min.ToDouble() - num2, range.Max.ToDouble() + num2);
+            }
+        }
+        return range;
+    }
+
+    private static double _growFraction = 0.01;
+}

@@ -1,0 +1,12 @@
+namespace SciChart.Charting.Common.Helpers
+{
+    public enum FrameworkVisibility
+    {
+        /// <summary>
+        /// All is zero and therefore the default value.
+        /// </summary>
+        All = 0,
+        Wpf = 1,
+        Silverlight = 2,
+    }
+}

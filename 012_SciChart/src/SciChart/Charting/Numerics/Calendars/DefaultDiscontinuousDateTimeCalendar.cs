@@ -1,0 +1,9 @@
+namespace SciChart.Charting.Numerics.Calendars
+{
+    public class DefaultDiscontinuousDateTimeCalendar : DiscontinuousDateTimeCalendarBase
+    {
+        public DefaultDiscontinuousDateTimeCalendar()
+        {
+        }
+    }
+}

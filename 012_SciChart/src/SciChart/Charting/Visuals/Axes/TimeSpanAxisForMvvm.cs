@@ -1,0 +1,14 @@
+namespace SciChart.Charting.Visuals.Axes
+{
+    /// <summary>
+    /// Axis whose default style is looked up by this type.
+    /// </summary>
+    public class TimeSpanAxisForMvvm : TimeSpanAxis
+    {
+        public TimeSpanAxisForMvvm()
+        {
+            // A theme must supply a style keyed by this type.
+            DefaultStyleKey = typeof(TimeSpanAxisForMvvm);
+        }
+    }
+}

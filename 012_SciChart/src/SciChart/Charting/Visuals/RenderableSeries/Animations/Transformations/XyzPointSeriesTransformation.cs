@@ -1,0 +1,25 @@
+using System;
+using System.Collections.Generic;
+
+using SciChart.Charting.Model.DataSeries;
+
+namespace SciChart.Charting.Visuals.RenderableSeries.Animations.Transformations
+{
+    /// <summary>
+    /// Bubble sizes always grow linearly from zero, whatever the axis type.
+    /// </summary>
+    public class XyzPointSeriesTransformation : Point2DSeriesTransformation<XyzPointSeries>
+    {
+        public XyzPointSeriesTransformation(IRenderableSeries renderSeries) : base(renderSeries)
+        {
+        }
+
+        protected override void TransformInternal(XyzPointSeries pointSeries, double currentProgress, int pointSeriesIndex, int originalIndex)
+        {
+            if (RenderableSeries.DataSeries is IXyzDataSeries series)
+            {
+                ((IList<IComparable>)pointSeries.ZPoints)[pointSeriesIndex] = Convert.ToDouble(series.ZValues[originalIndex]) * currentProgress;
+            }
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace SciChart.Charting.Visuals.RenderableSeries
+{
+    /// <summary>
+    /// Uniform heatmap series for view models; the default style comes from the theme keyed on this
+    /// type.
+    /// </summary>
+    public class FastUniformHeatmapRenderableSeriesForMvvm : FastUniformHeatmapRenderableSeries
+    {
+        public FastUniformHeatmapRenderableSeriesForMvvm()
+        {
+            // WPF requires a DefaultStyleKey in order to locate the default control template. Please be careful to
+            // not change the DefaultStyleKey
+            this.DefaultStyleKey = (typeof(FastUniformHeatmapRenderableSeriesForMvvm));
+        }
+    }
+}

@@ -1,0 +1,67 @@
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace SciChart.Charting.Visuals.RenderableSeries
+{
+    /// <summary>
+    /// Defines a LegendPlaceholder for a <see cref="SciChartSurface"/> that fills with the <see cref="LegendModifier"/>
+    /// LegendViewModel -> IEnumerable bindings. For instance:
+    /// 
+    /// <code>
+    /// <s:LegendPlaceholder ItemsSource="{Binding ElementName=sciChart, Path=RenderableSeries}">
+    ///    <s:LegendPlaceholder.Resources>
+    ///        <DataTemplate DataType="{x:Type s:FastLineRenderableSeries}">
+    ///             <Border BorderBrush="Black" BorderThickness="1" Padding="3" Margin="0,0,8,8">
+    ///                 <!-- Bind to d:LineRenderableSeries fields in your data model -->
+    ///                 <Grid Background="#88FFFFFF">
+    ///                        <Grid.ColumnDefinitions>
+    ///                            <ColumnDefinition Width="Auto"></ColumnDefinition>
+    ///                            <ColumnDefinition Width="100"></ColumnDefinition>
+    ///                        </Grid.ColumnDefinitions>
+    ///                        <Grid.RowDefinitions>
+    ///                            <RowDefinition></RowDefinition>
+    ///                            <RowDefinition></RowDefinition>
+    ///                        </Grid.RowDefinitions>
+    ///                        <TextBlock Grid.Column="0" Grid.Row="0" VerticalAlignment="Center" Text="{Binding DataSeries.TextData}" FontWeight="Light" Margin="0,0,5,0"/>
+    ///                        <TextBlock Grid.Column="1" Grid.Row="0" HorizontalAlignment="Center" Text="{Binding StrokeThickness}" FontWeight="Light" Margin="0,0,5,0"/>
+    ///                        <ComboBox Grid.Column="0" Grid.ColumnSpan="2" Grid.Row="1" Background="Transparent" SelectedItem="{Binding StrokeDashArray}" ItemsSource="{x:Static s:LineStyles.AllStyles}">
+    ///                            <ComboBox.ItemTemplate>
+    ///                                <DataTemplate>
+    ///                                    <Path Height="20" Width="100" Stroke="Black" StrokeThickness="2" StrokeDashArray="{Binding}" Stretch="Fill" RenderOptions.EdgeMode="Aliased">
+    ///                                        <Path.Data>
+    ///                                            <PathGeometry>
+    ///                                                <PathFigure StartPoint="0,0">
+    ///                                                    <LineSegment Point="1,0" />
+    ///                                                </PathFigure>
+    ///                                            </PathGeometry>
+    ///                                        </Path.Data>
+    ///                                    </Path>
+    ///                                </DataTemplate>
+    ///                            </ComboBox.ItemTemplate>
+    ///                        </ComboBox>
+    ///                    </Grid>
+    ///                </Border>
+    ///             </DataTemplate>
+    ///         </LegendPlaceholder.Resources>
+    ///     </s:LegendPlaceholder>
+    /// </code>
+    /// 
+    /// </summary>    
+    public class Legend3DPlaceholder : LegendPlaceholder
+    {
+        /// <summary>
+        /// The base constructor runs first and sets the key to LegendPlaceholder, and this line
+        /// then replaces it. Without it, this control would pick up the plain legend template
+        /// instead of its own.
+        /// </summary>
+        public Legend3DPlaceholder()
+        {
+            // A style keyed by Legend3DPlaceholder must exist in the theme resources, or the
+            // control has no template and draws nothing. Subclasses of this type must set their
+            // own key in the same way, or they share this template.
+            this.DefaultStyleKey = typeof (Legend3DPlaceholder);
+        }
+    }
+}

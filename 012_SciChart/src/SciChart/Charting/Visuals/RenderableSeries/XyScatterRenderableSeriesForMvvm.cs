@@ -1,0 +1,15 @@
+namespace SciChart.Charting.Visuals.RenderableSeries
+{
+    /// <summary>
+    /// Scatter series for view models; the default style is resolved from the theme by this type.
+    /// </summary>
+    public class XyScatterRenderableSeriesForMvvm : XyScatterRenderableSeries
+    {
+        public XyScatterRenderableSeriesForMvvm()
+        {
+            // WPF requires a DefaultStyleKey in order to locate the default control template. Please be careful to
+            // not change the DefaultStyleKey
+            this.DefaultStyleKey = (typeof(XyScatterRenderableSeriesForMvvm));
+        }
+    }
+}

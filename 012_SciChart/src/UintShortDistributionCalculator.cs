@@ -1,0 +1,350 @@
+using SciChart.Charting.Model.DataSeries;
+using SciChart.Data.Model;
+using System;
+
+internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalculator<uint, short>
+{
+	private const double fEpsilon = 0.000125;
+
+	private bool _isLazyCalc;
+
+	private double _xStep = 1.0;
+
+	public bool IsAscending
+	{
+		get
+		{
+			return base.DataIsSortedAscending;
+		}
+		set
+		{
+			base.DataIsSortedAscending = value;
+		}
+	}
+
+	public bool IsEvenlySpaced
+	{
+		get
+		{
+			return base.DataIsEvenlySpaced;
+		}
+		set
+		{
+			base.DataIsEvenlySpaced = value;
+		}
+	}
+
+	internal double CurrentSpacing
+	{
+		get
+		{
+			return this._xStep;
+		}
+	}
+
+	public UintShortDistributionCalculator(bool isLazyCalc)
+	{
+		this.IsAscending = true;
+		this.IsEvenlySpaced = true;
+		base.MinXSpacing = double.MaxValue;
+		this._isLazyCalc = isLazyCalc;
+	}
+
+	public override void OnAppend(ISciList<uint> xValues, ISciList<short> yValues, int appendedCount, bool acceptsUnsortedData)
+	{
+		ISciList<uint> xValues2 = xValues;
+		ISciList<short> yValues2 = yValues;
+		int appendedCount2 = appendedCount;
+		this.CalcParams(xValues2, yValues2, appendedCount2);
+		if (!acceptsUnsortedData && !this.IsAscending)
+		{
+			throw new InvalidOperationException(StringResources.GetString(110266));
+		}
+	}
+
+	private void CalcParams(ISciList<uint> xValues, ISciList<short> yValues, int appendedCount)
+	{
+		int num = xValues.Count;
+		int i = num - appendedCount;
+		if (this.IsAscending)
+		{
+			bool isSortedAscending = appendedCount == 1 || xValues.IsSortedAscending(i, appendedCount);
+			// The appended block must also not start below the last existing point; a sorted block
+			// alone is not enough.
+			bool followsPrevious = num <= 1 || i <= 0 || xValues[i] >= xValues[i - 1];
+			this.IsAscending = isSortedAscending & followsPrevious;
+		}
+		double minSpacing = 1.0;
+		// Tolerance scales with the current step, so for a step of 10 two gaps may differ by up to
+		// 0.00125 and still count as equal.
+		double epsilon = this._xStep * 0.000125;
+		bool isEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(i, appendedCount, epsilon, out minSpacing);
+		if (appendedCount > 1)
+		{
+			base.MinXSpacing = ((minSpacing < base.MinXSpacing) ? minSpacing : base.MinXSpacing);
+		}
+		if (!isEvenlySpaced)
+		{
+			this.IsEvenlySpaced = false;
+		}
+		// When a block of two or more lands after existing data, its internal spacing must match
+		// the step already established.
+		if (num > appendedCount && appendedCount >= 2 && Math.Abs(this._xStep - minSpacing) > epsilon)
+		{
+			this.IsEvenlySpaced = false;
+		}
+		if (i > 0)
+		{
+			double leftX = GetNumXValue(xValues[i - 1]);
+			double num2 = GetNumXValue(xValues[i]) - leftX;
+			// With only two points there is no earlier step to compare against, so only a zero gap
+			// (duplicate X) breaks even spacing.
+			if (num <= 2)
+			{
+				if (num2 == 0.0)
+				{
+					this.IsEvenlySpaced = false;
+				}
+			}
+			else if (Math.Abs(num2 - this._xStep) > epsilon)
+			{
+				this.IsEvenlySpaced = false;
+			}
+			// The step follows the newest gap only while the series is still evenly spaced; once
+			// uneven, the last good step is kept.
+			this._xStep = ((!this.IsEvenlySpaced) ? this._xStep : num2);
+			// Zero gaps from duplicate X values are excluded so MinXSpacing never collapses to 0.
+			base.MinXSpacing = ((num2 < base.MinXSpacing && num2 != 0.0) ? num2 : base.MinXSpacing);
+		}
+		// The appended block is the whole series, so the step comes from the block's own spacing.
+		if (i == 0)
+		{
+			this._xStep = ((!this.IsEvenlySpaced) ? this._xStep : minSpacing);
+		}
+		this.CheckHasSpecialValues(yValues, i, appendedCount);
+	}
+
+	public override void OnInsert(ISciList<uint> xValues, ISciList<short> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
+	{
+		ISciList<uint> xValues2 = xValues;
+		ISciList<short> yValues2 = yValues;
+		int indexWhereInserted2 = indexWhereInserted;
+		int insertedCount2 = insertedCount;
+		this.CalcParams(xValues2, yValues2, indexWhereInserted2, insertedCount2);
+		if (!acceptsUnsortedData && !this.IsAscending)
+		{
+			throw new InvalidOperationException(StringResources.GetString(109740));
+		}
+	}
+
+	private void CalcParams(ISciList<uint> xValues, ISciList<short> yValues, int indexWhereInserted, int insertedCount)
+	{
+		int i = indexWhereInserted + insertedCount - 1;
+		if (this.IsAscending)
+		{
+			bool isSortedAscending;
+			// An inserted block stays sorted only if it is sorted itself and fits between its left
+			// and right neighbours.
+			if ((insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount)) && (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1]) && (i >= xValues.Count - 1 || xValues[i] <= xValues[i + 1]))
+			{
+				isSortedAscending = true;
+			}
+			else
+			{
+				isSortedAscending = false;
+			}
+			this.IsAscending = isSortedAscending;
+		}
+		double minSpacing = 1.0;
+		double epsilon = this._xStep * 0.000125;
+		bool isEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, epsilon, out minSpacing);
+		if (insertedCount > 1)
+		{
+			base.MinXSpacing = ((minSpacing < base.MinXSpacing) ? minSpacing : base.MinXSpacing);
+		}
+		if (!isEvenlySpaced)
+		{
+			this.IsEvenlySpaced = false;
+		}
+		if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(this._xStep - minSpacing) > epsilon)
+		{
+			this.IsEvenlySpaced = false;
+		}
+		if (indexWhereInserted > 0)
+		{
+			double leftX = GetNumXValue(xValues[indexWhereInserted - 1]);
+			double num2 = GetNumXValue(xValues[indexWhereInserted]) - leftX;
+			if (xValues.Count <= 2)
+			{
+				if (num2 == 0.0)
+				{
+					this.IsEvenlySpaced = false;
+				}
+			}
+			else if (Math.Abs(num2 - this._xStep) > epsilon)
+			{
+				this.IsEvenlySpaced = false;
+			}
+			this._xStep = ((!this.IsEvenlySpaced) ? this._xStep : num2);
+			base.MinXSpacing = ((num2 < base.MinXSpacing && num2 != 0.0) ? num2 : base.MinXSpacing);
+		}
+		// The right seam is checked like the left one, because an insert splits an existing gap
+		// into two.
+		if (i < xValues.Count - 1)
+		{
+			double leftX2 = GetNumXValue(xValues[i]);
+			double num3 = GetNumXValue(xValues[i + 1]) - leftX2;
+			if (xValues.Count <= 2)
+			{
+				if (num3 == 0.0)
+				{
+					this.IsEvenlySpaced = false;
+				}
+			}
+			else if (Math.Abs(num3 - this._xStep) > epsilon)
+			{
+				this.IsEvenlySpaced = false;
+			}
+			this._xStep = ((!this.IsEvenlySpaced) ? this._xStep : num3);
+			base.MinXSpacing = ((num3 < base.MinXSpacing && num3 != 0.0) ? num3 : base.MinXSpacing);
+		}
+		// The insert covered the whole series, so neither seam exists and the step comes from the
+		// block.
+		if (indexWhereInserted == 0 && i >= xValues.Count - 1)
+		{
+			this._xStep = ((!this.IsEvenlySpaced) ? this._xStep : minSpacing);
+		}
+		this.CheckHasSpecialValues(yValues, indexWhereInserted, insertedCount);
+	}
+
+	/// <summary>
+	/// In the lazy mode the update path is reused, so cleared flags can be recomputed over the
+	/// whole series.
+	/// </summary>
+	private void CheckHasSpecialValues(ISciList<short> yValues, int startIndex, int updatedCount)
+	{
+		if (this._isLazyCalc)
+		{
+			this.CheckSpecialValuesOnUpdate(yValues, startIndex, updatedCount);
+			return;
+		}
+		// Flags only move from false to true here: new points can add NaN or boundary values but
+		// cannot remove existing ones.
+		if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
+		{
+			RangeFlags valueProperties = ValueScanner.ScanFlags<short>(yValues.ItemsArray, startIndex, updatedCount);
+			this.DataContainsNaN = valueProperties.ContainsNaN;
+			this.DataContainsBoundaryValues = valueProperties.ContainsBoundaryValues;
+			return;
+		}
+		if (!this.DataContainsNaN)
+		{
+			this.DataContainsNaN = yValues.ContainsNaN(startIndex, updatedCount);
+		}
+		if (!this.DataContainsBoundaryValues)
+		{
+			this.DataContainsBoundaryValues = yValues.ContainsBoundaryValues(startIndex, updatedCount);
+		}
+	}
+
+	public override void OnUpdate(ISciList<short> yValues, int indexWhereUpdated, int updatedCount, bool acceptsUnsortedData)
+	{
+		this.CheckSpecialValuesOnUpdate(yValues, indexWhereUpdated, updatedCount);
+	}
+
+	/// <summary>
+	/// An update can overwrite the only NaN or boundary value, so any flag already set is rechecked
+	/// over the whole series, while flags that are clear only need the changed range.
+	/// </summary>
+	private void CheckSpecialValuesOnUpdate(ISciList<short> yValues, int startIndex, int updatedCount)
+	{
+		if (this.DataContainsNaN && this.DataContainsBoundaryValues)
+		{
+			RangeFlags allProperties = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
+			this.DataContainsNaN = allProperties.ContainsNaN;
+			this.DataContainsBoundaryValues = allProperties.ContainsBoundaryValues;
+			return;
+		}
+		if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
+		{
+			RangeFlags rangeProperties = ValueScanner.ScanFlags<short>(yValues.ItemsArray, startIndex, updatedCount);
+			this.DataContainsNaN = rangeProperties.ContainsNaN;
+			this.DataContainsBoundaryValues = rangeProperties.ContainsBoundaryValues;
+			return;
+		}
+		if (this.DataContainsNaN)
+		{
+			this.DataContainsNaN = yValues.ContainsNaN(0, yValues.Count);
+		}
+		else
+		{
+			this.DataContainsNaN = yValues.ContainsNaN(startIndex, updatedCount);
+		}
+		if (this.DataContainsBoundaryValues)
+		{
+			this.DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, yValues.Count);
+		}
+		else
+		{
+			this.DataContainsBoundaryValues = yValues.ContainsBoundaryValues(startIndex, updatedCount);
+		}
+	}
+
+	public override void OnRemove(ISciList<uint> xValues, ISciList<short> yValues, bool acceptsUnsortedData)
+	{
+		ISciList<uint> xValues2 = xValues;
+		ISciList<short> yValues2 = yValues;
+		this.CalcParams(xValues2, yValues2);
+		if (!acceptsUnsortedData && !this.IsAscending)
+		{
+			throw new InvalidOperationException(StringResources.GetString(111254));
+		}
+	}
+
+	/// <summary>
+	/// Removal can drop the point that set the step or the smallest gap, so spacing is recomputed
+	/// over all remaining points rather than adjusted.
+	/// </summary>
+	private void CalcParams(ISciList<uint> xValues, ISciList<short> yValues)
+	{
+		double epsilon = this._xStep * 0.000125;
+		base.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out double minSpacing);
+		// This replaces MinXSpacing outright with the value from the full scan, unlike append and
+		// insert, which only ever lower it.
+		base.MinXSpacing = minSpacing;
+		if (this.DataContainsNaN && this.DataContainsBoundaryValues)
+		{
+			RangeFlags valueProperties = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
+			this.DataContainsNaN = valueProperties.ContainsNaN;
+			this.DataContainsBoundaryValues = valueProperties.ContainsBoundaryValues;
+		}
+		else
+		{
+			if (this.DataContainsNaN)
+			{
+				this.DataContainsNaN = yValues.ContainsNaN(0, yValues.Count);
+			}
+			if (this.DataContainsBoundaryValues)
+			{
+				this.DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, yValues.Count);
+			}
+		}
+	}
+
+	public override void Clear()
+	{
+		base.Clear();
+		this._xStep = 1.0;
+		// MaxValue makes the first real spacing win the minimum comparison.
+		base.MinXSpacing = double.MaxValue;
+	}
+
+	/// <summary>
+	/// Widening to double before subtracting avoids uint wrap-around, so 3 minus 5 gives -2 instead
+	/// of 4294967294.
+	/// </summary>
+	private static double GetNumXValue(uint xValue)
+	{
+		return xValue;
+	}
+}

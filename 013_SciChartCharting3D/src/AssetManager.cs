@@ -1,0 +1,24 @@
+using SciChart.Charting3D.Interop;
+using SciChart.Data.IO;
+
+namespace SciChart.Charting3D
+{
+    public static class AssetManager
+    {   
+        public static Texture2D GetTexture(SciChartTextureTemplate texture)
+        {
+            // The template enum is cast to the native enum by value, so their numeric values must
+            // stay aligned.
+            var nativeTexture = BrateZaEngine3D.GetTemplateTexture((eBRATETORTexture)texture);
+            var tex = new Texture2D(nativeTexture, true);
+            return tex;
+        }
+        
+        public static SELLAVEXIndexedMesh GetMesh(SciChartMeshTemplate mesh)
+        {
+            var nativeMesh = BrateZaEngine3D.GetTemplateMesh((eBRATETORMesh)mesh);
+            return nativeMesh;
+        }
+    }
+    
+}

@@ -1,0 +1,17 @@
+namespace SciChart.Charting3D.Interop {
+using SciChart.Charting3D.Native;
+
+public enum eAxisCubeWall {
+  AxisWallLeft,
+  AxisWallRight,
+  AxisWallFront,
+  AxisWallBack,
+  AxisWallTop,
+  AxisWallBottom,
+  /// <summary>
+  /// AxisWallCount is not a wall; it equals the number of walls (6) and serves as a bound.
+  /// </summary>
+  AxisWallCount
+}
+
+}

@@ -1,0 +1,10 @@
+namespace SciChart.Charting3D.Interop
+{
+	public enum eAxisPlaneDrawTitlesMode
+	{
+		AxisPlaneDrawTitlesBoth,
+		AxisPlaneDrawTitlesHidden,
+		AxisPlaneDrawTitlesLocalX,
+		AxisPlaneDrawTitlesLocalY
+	}
+}

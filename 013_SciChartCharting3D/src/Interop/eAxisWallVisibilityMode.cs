@@ -1,0 +1,13 @@
+namespace SciChart.Charting3D.Interop {
+using SciChart.Charting3D.Native;
+
+public enum eAxisWallVisibilityMode {
+  AxisWallVisibilityOneSide,
+  AxisWallVisibilityBackfaceCulled,
+  /// <summary>
+  /// Manual leaves wall visibility to explicit settings instead of side or backface rules.
+  /// </summary>
+  AxisWallVisibilityManual
+}
+
+}

@@ -1,0 +1,9 @@
+namespace SciChart.Charting3D.Interop
+{
+	public enum eBRATETORAxisTitleRotationMode
+	{
+		AxisTitleRotationAuto,
+		AxisTitleRotationVertical,
+		AxisTitleRotationHorizontal
+	}
+}

@@ -1,0 +1,8 @@
+namespace SciChart.Charting3D.Interop
+{
+	public enum eBRATETORFreeSurfacePaletteMinMaxMode
+	{
+		BRATETOR_FREE_SURFACE_PALETTE_MIN_MAX_MODE_RELATIVE,
+		BRATETOR_FREE_SURFACE_PALETTE_MIN_MAX_MODE_ABSOLUTE
+	}
+}

@@ -1,0 +1,8 @@
+namespace SciChart.Charting3D.Interop
+{
+	public enum eBRATETORTickLabelOrientationMode
+	{
+		TickLabelOrientationAuto,
+		TickLabelOrientationHorizontal
+	}
+}

@@ -1,0 +1,9 @@
+namespace SciChart.Charting3D.Interop
+{
+	public enum eBRATETORWaterfallPaletteMode
+	{
+		BRATETOR_WATERFALL_PALETTE_MODE_NONE,
+		BRATETOR_WATERFALL_PALETTE_MODE_Y_AXIS,
+		BRATETOR_WATERFALL_PALETTE_MODE_Z_AXIS
+	}
+}

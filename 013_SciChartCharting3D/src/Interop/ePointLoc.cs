@@ -1,0 +1,9 @@
+namespace SciChart.Charting3D.Interop
+{
+	public enum ePointLoc
+	{
+		ptFront,
+		ptBack,
+		ptCoplanar
+	}
+}

@@ -1,0 +1,17 @@
+namespace SciChart.Charting3D.Interop
+{
+	/// <summary>
+	/// Members start at 1, KEEP at 1 and DECR at 8.
+	/// </summary>
+	public enum eSELLAVEXStencilOp
+	{
+		SELLAVEX_STENCIL_OP_KEEP = 1,
+		SELLAVEX_STENCIL_OP_ZERO,
+		SELLAVEX_STENCIL_OP_REPLACE,
+		SELLAVEX_STENCIL_OP_INCR_SAT,
+		SELLAVEX_STENCIL_OP_DECR_SAT,
+		SELLAVEX_STENCIL_OP_INVERT,
+		SELLAVEX_STENCIL_OP_INCR,
+		SELLAVEX_STENCIL_OP_DECR
+	}
+}

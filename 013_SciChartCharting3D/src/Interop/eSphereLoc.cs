@@ -1,0 +1,9 @@
+namespace SciChart.Charting3D.Interop
+{
+	public enum eSphereLoc
+	{
+		sphereFront,
+		sphereBack,
+		sphereCoplanar
+	}
+}

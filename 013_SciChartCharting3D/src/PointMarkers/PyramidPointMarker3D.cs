@@ -1,0 +1,35 @@
+using System.Windows;
+
+namespace SciChart.Charting3D.PointMarkers
+{
+    using Interop;
+
+    /// <summary>
+    /// Implements a PyramidPointMarker on a surface-mesh or point-cloud series
+    /// </summary>
+    /// <seealso cref="SciChart.Charting3D.PointMarkers.BaseMeshPointMarker3D" />
+    public class PyramidPointMarker3D : BaseMeshPointMarker3D
+    {
+        /// <summary>
+        /// PyramidPointMarker3D constructor
+        /// </summary>
+        public PyramidPointMarker3D()
+        {
+            // Selects the Pyramid-specific default style instead of the base class key.
+            DefaultStyleKey = typeof(PyramidPointMarker3D);
+        }
+
+        /// <summary>
+        /// Gets the points mesh.
+        /// </summary>
+        /// <value>
+        /// The points mesh.
+        /// </value>
+        public override SELLAVEXIndexedMesh PointsMesh
+        {
+            // Mesh is looked up from the AssetManager on every get rather than stored on this
+            // marker.
+            get { return AssetManager.GetMesh(SciChartMeshTemplate.Pyramid); }
+        }
+    }
+}

@@ -1,0 +1,33 @@
+namespace SciChart.Charting3D
+{
+	/// <summary>
+	/// Same values as eSELLAVEXTextureFormat up to PVRTC_RGBA_2BPP at 32, without the depth and UNORM
+	/// formats.
+	/// </summary>
+	public enum TextureFormat
+	{
+		TEXTUREFORMAT_NONE,
+		TEXTUREFORMAT_R8G8B8,
+		TEXTUREFORMAT_A8R8G8B8,
+		TEXTUREFORMAT_A8B8G8R8,
+		TEXTUREFORMAT_A32B32G32R32F,
+		TEXTUREFORMAT_A16B16G16R16F,
+		TEXTUREFORMAT_R32G32F,
+		TEXTUREFORMAT_R16G16F,
+		TEXTUREFORMAT_R32F,
+		TEXTUREFORMAT_R16F,
+		TEXTUREFORMAT_A8,
+		TEXTUREFORMAT_DXT1,
+		TEXTUREFORMAT_DXT5,
+		TEXTUREFORMAT_ETC1,
+		TEXTUREFORMAT_PVRTC_RGB_4BPP,
+		TEXTUREFORMAT_PVRTC_RGBA_4BPP,
+		TEXTUREFORMAT_PVRTC_RGB_2BPP,
+		TEXTUREFORMAT_PVRTC_RGBA_2BPP = 32,
+		/// <summary>
+		/// END here is 33, while END in eSELLAVEXTextureFormat is 0x401, so the two END values must not
+		/// be cast into each other.
+		/// </summary>
+		TEXTUREFORMAT_END
+	}
+}

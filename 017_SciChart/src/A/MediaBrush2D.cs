@@ -1,0 +1,192 @@
+using System;
+using System.Windows;
+using System.Windows.Media;
+using SciChart.Core.Extensions;
+using SciChart.Drawing.Common;
+
+namespace A {
+    /// <summary>
+    /// Wraps a WPF brush with an opacity for drawing. It compares equal by Opacity and Color only.
+    /// </summary>
+    internal class MediaBrush2D : IBrush2D, IPathColor, IDisposable, IEquatable<IPathColor> {
+        // Fields
+        private readonly double _opacity;
+        private readonly TextureMappingMode _mappingMode;
+        private Color _color;
+        private int _colorCode;
+        private bool _isTransparent;
+        private bool _alphaBlend;
+        private Brush _innerBrush;
+
+        // Constructors
+        public MediaBrush2D(Color color, double opacity) {
+            // Only this constructor sets Color, IsTransparent and AlphaBlend. The brush
+            // constructor leaves them at their defaults: transparent black, false and false.
+            this.Color = color;
+            this.IsTransparent = (this.Color.A == 0);
+            this.AlphaBlend = true;
+            this.InnerBrush = new SolidColorBrush(color) {
+                Opacity = opacity
+            };
+            this._opacity = opacity;
+        }
+
+        public MediaBrush2D(Brush brush, double opacity, TextureMappingMode mappingMode = TextureMappingMode.PerScreen) {
+            // The brush is cloned so that scaling its opacity does not change the caller's brush.
+            // For example, a brush at 0.5 with an opacity of 0.4 ends up at 0.2.
+            this.InnerBrush = brush.Clone();
+            this.InnerBrush.Opacity *= opacity;
+            this._opacity = this.InnerBrush.Opacity;
+            this._mappingMode = mappingMode;
+        }
+
+
+        // Properties
+        public double Opacity {
+            get {
+                return this._opacity;
+            }
+        }
+
+        public Color Color {
+            get {
+                return this._color;
+            }
+            private set {
+                this._color = value;
+            }
+        }
+
+        public int ColorCode {
+            get {
+                return this._colorCode;
+            }
+            private set {
+                this._colorCode = value;
+            }
+        }
+
+        public bool IsTransparent {
+            get {
+                return this._isTransparent;
+            }
+            private set {
+                this._isTransparent = value;
+            }
+        }
+
+        public bool AlphaBlend {
+            get {
+                return this._alphaBlend;
+            }
+            private set {
+                this._alphaBlend = value;
+            }
+        }
+
+        public Brush InnerBrush {
+            get {
+                return this._innerBrush;
+            }
+            private set {
+                this._innerBrush = value;
+            }
+        }
+
+        // Methods
+        public Brush GetTransformedBrush(Rect rect, Rect viewport, double angle) {
+            Brush brush = this.InnerBrush.Clone();
+            LinearGradientBrush linearGradientBrush = brush as LinearGradientBrush;
+            RadialGradientBrush radialGradientBrush = brush as RadialGradientBrush;
+            if (linearGradientBrush != null || radialGradientBrush != null) {
+                // A radial gradient reuses the linear logic, treating Center as the start and
+                // GradientOrigin as the end.
+                Point point = (linearGradientBrush != null) ? linearGradientBrush.StartPoint : radialGradientBrush.Center;
+                Point point2 = (linearGradientBrush != null) ? linearGradientBrush.EndPoint : radialGradientBrush.GradientOrigin;
+                if (Math.Abs(angle) > double.Epsilon) {
+                    // The angle must match exactly within double.Epsilon. A quarter turn swaps X
+                    // and Y, a half turn swaps the two points, and three quarters does both. Other
+                    // angles leave the points as they are.
+                    if (Math.Abs(angle - 1.5707963267948966) < double.Epsilon || Math.Abs(angle - 4.71238898038469) < double.Epsilon) {
+                        point = new Point(point.Y, point.X);
+                        point2 = new Point(point2.Y, point2.X);
+                    }
+                    if (Math.Abs(angle - 3.141592653589793) < double.Epsilon || Math.Abs(angle - 4.71238898038469) < double.Epsilon) {
+                        Point point3 = point;
+                        point = point2;
+                        point2 = point3;
+                    }
+                }
+                double width = viewport.Width;
+                double height = viewport.Height;
+                // Gives the fraction of the viewport by which the rect is offset. For example, an
+                // offset of 50 in a length of 200 gives 0.25. A zero offset divides length by
+                // zero, which is infinity, and 100 divided by infinity is 0.
+                double value = this.GetRelativeOffset(Math.Abs(viewport.Top - rect.Top), height);
+                double value2 = this.GetRelativeOffset(Math.Abs(viewport.Left - rect.Left), width);
+                double num = rect.Height / height;
+                double num2 = rect.Width / width;
+                // Scales a point by the rect-to-viewport ratio and shifts it by the offset. For
+                // example, a ratio of 0.5, a point of 1 and an offset of 0.25 gives 0.25.
+                double x = this.ScaleAndShift(num2, point.X, value2);
+                double y = this.ScaleAndShift(num, point.Y, value);
+                double x2 = this.ScaleAndShift(num2, point2.X, value2);
+                double y2 = this.ScaleAndShift(num, point2.Y, value);
+                point = new Point(x, y);
+                point2 = new Point(x2, y2);
+                if (linearGradientBrush != null) {
+                    linearGradientBrush.StartPoint = point;
+                    linearGradientBrush.EndPoint = point2;
+                } else {
+                    radialGradientBrush.Center = point;
+                    radialGradientBrush.GradientOrigin = point2;
+                    // The radii are scaled by the same ratios as the points, so the circle's
+                    // extent stays in proportion to the sub-rect.
+                    radialGradientBrush.RadiusX *= num2;
+                    radialGradientBrush.RadiusY *= num;
+                }
+            }
+            // The brush is frozen before it is returned, so callers cannot change it afterwards.
+            brush.Freeze();
+            return brush;
+        }
+
+        private double GetRelativeOffset(double offset, double length) {
+            return 100 / (length / offset) / 100;
+        }
+
+        private double ScaleAndShift(double scale, double value, double offset) {
+            return scale * value - offset;
+        }
+
+        public void Dispose() {
+        }
+
+        public bool Equals(IPathColor other) {
+            return EqualsCore(other as MediaBrush2D);
+        }
+
+        public override bool Equals(object obj) {
+            return EqualsCore(obj as MediaBrush2D);
+        }
+
+        protected bool EqualsCore(MediaBrush2D other) {
+            if (other == null) {
+                return false;
+            }
+            double a = this.Opacity;
+            if (a.Equals(other.Opacity)) {
+                Color b = this.Color;
+                return b.Equals(other.Color);
+            }
+            return false;
+        }
+
+        /// <summary>
+        /// Uses the same fields as EqualsCore, so objects that are equal always hash equally.
+        /// </summary>
+        public override int GetHashCode() {
+            return this.Opacity.GetHashCode() * 397 ^ this.Color.GetHashCode();
+        }
+    }
+}

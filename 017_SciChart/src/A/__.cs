@@ -1,0 +1,111 @@
+namespace A {
+  internal interface SMC {
+    int T {
+      get;
+    }
+
+    RDC AB(byte[] buffer, int offset);
+    void BB(byte[] buffer, int offset, RDC item, int count);
+    void CB(byte[] buffer, int offset, RDC item);
+    void DB(byte[] buffer, int offset, RDC[] items, int count, byte[] flags, int flagsOffset, bool enabled, int stride);
+  }
+
+  internal interface TMC {
+    int I {
+      get;
+    }
+    QDC J(float[] buffer, int offset);
+    void M(float[] buffer, int offset, QDC item, int count);
+    void O(float[] buffer, int offset, QDC item);
+    void S(float[] buffer, int offset, QDC[] items, int count, byte[] flags, int flagsOffset, bool enabled, int stride);
+  }
+
+  internal sealed class UQC
+  {
+    internal static readonly UQC D;
+  }
+
+  internal interface VKC {
+    void CB();
+    void DB(double x, double y, YCC.XCC kind);
+    void EB(int value);
+    /// <summary>
+    /// x and y are passed by ref, so an implementation can both read the caller's values and
+    /// overwrite them.
+    /// </summary>
+    YCC.XCC FB(ref double x, ref double y);
+    DLC GB();
+    ELC HB();
+    FLC IB();
+    void GB(DLC value);
+    void HB(ELC value);
+    void IB(FLC value);
+    void JB(double value);
+    void KB(double value);
+    void LB(double value);
+    void MB(double value);
+    void NB(double value);
+    double JB();
+    double KB();
+    double MB();
+    double NB();
+    void OB(bool value);
+    bool OB();
+    void PB(double value);
+    double PB();
+  }
+
+  internal sealed class VQC
+  {
+    internal static readonly VQC D;
+  }
+
+  internal interface WKC {
+    /// <summary>
+    /// The default of 0 is copied into each call site at compile time, so changing it affects
+    /// callers only once they are rebuilt.
+    /// </summary>
+    void YE(int value = 0);
+    /// <summary>
+    /// Being out parameters, x and y must be assigned by every implementation before it returns.
+    /// </summary>
+    YCC.XCC ZE(out double x, out double y);
+  }
+
+  internal sealed class WQC
+  {
+    internal static readonly WQC D;
+  }
+
+  internal interface XDC {
+    double S(double value);
+  }
+
+  internal sealed class XQC
+  {
+    internal static readonly XQC D;
+  }
+
+  internal sealed class YQC
+  {
+    internal static readonly YQC D;
+  }
+
+  internal interface ZFC {
+    int M();
+
+    /// <summary>
+    /// IndexerName makes the indexer compile to a property named O instead of Item, so other .NET
+    /// languages and reflection see it under that name.
+    /// </summary>
+    [System.Runtime.CompilerServices.IndexerName("O")]
+    RDC this[int index] {
+      get;
+    }
+  }
+
+  internal sealed class ZQC
+  {
+    internal static readonly ZQC D;
+  }
+}

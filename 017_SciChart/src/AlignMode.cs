@@ -1,0 +1,7 @@
+internal enum AlignMode
+{
+    Left,
+    Right,
+    Center,
+    Justify,
+}

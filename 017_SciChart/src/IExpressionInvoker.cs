@@ -1,0 +1,4 @@
+internal interface IExpressionInvoker
+{
+    object Invoke(object target, object[] arguments);
+}

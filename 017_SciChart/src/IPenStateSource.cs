@@ -1,0 +1,7 @@
+/// <summary>
+/// Exposes the PenOptions behind a pen.
+/// </summary>
+internal interface IPenStateSource
+{
+    PenOptions Inner { get; }
+}

@@ -1,0 +1,8 @@
+internal enum PrimitiveTopology
+{
+    Draft,
+    Low,
+    Medium,
+    High,
+    Ultra,
+}

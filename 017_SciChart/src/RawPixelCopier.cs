@@ -1,0 +1,53 @@
+using System;
+using System.Text;
+
+/// <summary>
+/// Nearest-neighbour copy from a 32-bit source that keeps the source alpha.
+/// </summary>
+class RawPixelCopier : IEffect
+{
+    const int c_iBits = 8;
+    const int c_iENT = 256;
+    const int c_iENT2 = 255;
+
+    public RawPixelCopier(ReaderBase r_refSrc, IPathSink r_xxff)
+        : base(r_refSrc, r_xxff, null) {}
+
+    public override void CopyRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
+    {
+        PixelSurface r_whSrc = (PixelSurface)uvf().msq;
+
+        // Each pixel is read as 4 bytes, so any other depth would misalign every offset.
+        if (r_whSrc.Depth != 32)
+            throw new NotSupportedException(ResourceStore.GetString(20733));
+
+        IPathSink xxff = uvp();
+        xxff.pbj(r_iStartX + uvj(), r_iStartY + uvk(), r_iCount);
+        byte[] pixels = r_whSrc.GetPixels();
+        RgbaColor color = default(RgbaColor);
+
+        while (true)
+        {
+            int iI, ii;
+            xxff.pbk(out iI, out ii); // transform screen to image to get row and column in image
+
+            // Truncating the 24.8 coordinates picks the pixel whose cell contains the sample
+            // point.
+            int ji = r_whSrc.GetPixelOffset(iI >> 8, ii >> 8);
+
+            // Source bytes are stored blue, green, red, alpha.
+            color.ByteBlue = pixels[ji++];
+            color.ByteGreen = pixels[ji++];
+            color.ByteRed = pixels[ji++];
+            color.ByteAlpha = pixels[ji++];
+
+            r_pDest[r_iDestIndex] = color;
+            r_iDestIndex++;		// move to the next pixel of the destination
+
+            xxff.pbl();
+
+            if (--r_iCount == 0) // if processed entire row then exit loop
+                break;
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace SciChart.StockAnalysis.Indicators.Alligator.Renderers
+{
+    internal sealed class SharedInstanceA
+    {
+        /// <summary>
+        /// Instance is never assigned, so it always reads null.
+        /// </summary>
+        internal static readonly SharedInstanceA Instance;
+    }
+}

@@ -1,0 +1,8 @@
+internal enum TextAlign
+{
+    Line,
+    Column,
+    Band,
+    Candle,
+    Scatter,
+}

@@ -1,0 +1,210 @@
+/// <summary>
+/// Bilinear sampler that blends toward a fixed background colour wherever taps fall outside the
+/// source image.
+/// </summary>
+class TileSampler : IEffect
+{
+    private RgbaColor _brush;
+    const int c_iBits = 8;
+    const int c_iENT = 256;
+    const int c_iENT2 = 255;
+
+    public TileSampler(ReaderBase r_refSrc, IColorValue r_wRrush, IPathSink r_xxff)
+        : base(r_refSrc, r_xxff, null)
+    {
+        _brush = r_wRrush.ToRgba();
+    }
+
+    public IColorValue GetSource()
+    {
+        return _brush;
+    }
+
+    public void SetSource(IColorValue r_wRrush)
+    {
+        _brush = r_wRrush.ToRgba();
+    }
+
+    public override void SampleTiledRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
+    {
+        PixelSurface r_whSrc = (PixelSurface)uvf().msq;
+        int ji;
+        byte[] j;
+
+        // An identity transform means screen and image pixels coincide, so the row is copied
+        // straight across with no interpolation.
+        if (this.wnv.GetType() == typeof(ChainedSource)
+            && ((ChainedSource)this.wnv).pbn().GetType() == typeof(AffineTransform)
+            && ((AffineTransform)((ChainedSource)this.wnv).pbn()).IsIdentity())
+        {
+            j = r_whSrc.GetPixelsAt(r_iStartX, r_iStartY, out ji);
+            do
+            {
+                // Source bytes are blue, green, red, alpha, and alpha is kept, unlike the opaque
+                // samplers.
+                r_pDest[r_iDestIndex].ByteBlue = j[ji++];
+                r_pDest[r_iDestIndex].ByteGreen = j[ji++];
+                r_pDest[r_iDestIndex].ByteRed = j[ji++];
+                r_pDest[r_iDestIndex].ByteAlpha = j[ji++];
+                r_iDestIndex++;
+            } while (--r_iCount != 0);
+            return;
+        }
+
+        uvp().pbj(r_iStartX + uvj(), r_iStartY + uvk(), r_iCount);
+        int[] colors = new int[4];
+        int iRed = _brush.ByteRed;
+        int iGreen = _brush.ByteGreen;
+        int iBlue = _brush.ByteBlue;
+        int iAlpha = _brush.ByteAlpha;
+        int iPixelSize = uvf().msq.GetBitsPerPixel();
+        int iMaxX = r_whSrc.Width - 1;
+        int iMaxY = r_whSrc.Height - 1;
+        IPathSink xxff = uvp();
+
+        do
+        {
+            int iI, ii;
+            xxff.pbk(out iI, out ii); // transform screen to image to get row and column in image
+            iI -= uvh();
+            ii -= uvi();
+
+            int iX = iI >> 8;
+            int iY = ii >> 8;
+            int iVal;
+
+            // The strict upper bounds keep the right and lower neighbours (iX + 1 and iY + 1)
+            // inside the image, so no bounds check is needed per tap.
+            if (iX >= 0 && iY >= 0 && iX < iMaxX && iY < iMaxY)
+            {
+                colors[0] = colors[1] = colors[2] = colors[3] = 32768;
+                iI &= c_iENT2;
+                ii &= c_iENT2;
+
+                j = r_whSrc.GetPixelsAt(iX, iY, out ji);
+                iVal = (c_iENT - iI) * (c_iENT - ii);
+                // A weight of at most 255 adds at most 255 * 255 = 65025, which is under one unit
+                // after the shift by 16, so such a tap is skipped without changing the result.
+                if (iVal > c_iENT2)
+                {
+                    colors[0] += iVal * j[ji + 2];
+                    colors[1] += iVal * j[ji + 1];
+                    colors[2] += iVal * j[ji];
+                    colors[3] += iVal * j[ji + 3];
+                }
+
+                iVal = iI * (c_iENT - ii);
+                if (iVal > c_iENT2)
+                {
+                    // The step is taken only when this tap is used; the lower row is then fetched
+                    // afresh, so a skipped tap leaves nothing misaligned.
+                    ji += iPixelSize;
+                    colors[0] += iVal * j[ji + 2];
+                    colors[1] += iVal * j[ji + 1];
+                    colors[2] += iVal * j[ji];
+                    colors[3] += iVal * j[ji + 3];
+                }
+
+                iVal = (c_iENT - iI) * ii;
+                iY++;
+                if (iVal > c_iENT2)
+                {
+                    j = r_whSrc.GetPixelsAt(iX, iY, out ji);
+                    colors[0] += iVal * j[ji + 2];
+                    colors[1] += iVal * j[ji + 1];
+                    colors[2] += iVal * j[ji];
+                    colors[3] += iVal * j[ji + 3];
+                }
+
+                iVal = iI * ii;
+                if (iVal > c_iENT2)
+                {
+                    j = r_whSrc.GetPixelsAt(iX + 1, iY, out ji);
+                    colors[0] += iVal * j[ji + 2];
+                    colors[1] += iVal * j[ji + 1];
+                    colors[2] += iVal * j[ji];
+                    colors[3] += iVal * j[ji + 3];
+                }
+
+                colors[0] >>= 16;
+                colors[1] >>= 16;
+                colors[2] >>= 16;
+                colors[3] >>= 16;
+            }
+            else if (iX < -1 || iY < -1 || iX > iMaxX || iY > iMaxY)
+            {
+                colors[0] = iRed;
+                colors[1] = iGreen;
+                colors[2] = iBlue;
+                colors[3] = iAlpha;
+            }
+            else
+            {
+                // The block straddles the border: taps inside read the image and taps outside read
+                // the background, each weighted as usual.
+                colors[0] = colors[1] = colors[2] = colors[3] = 32768;
+                iI &= c_iENT2;
+                ii &= c_iENT2;
+
+                iVal = (c_iENT - iI) * (c_iENT - ii);
+                if (iVal > c_iENT2)
+                    BlendEdgeSample(colors, iRed, iGreen, iBlue, iAlpha, r_whSrc, iMaxX, iMaxY, iX, iY, iVal);
+
+                // iX and iY are stepped through the four corners in the order the weights are
+                // computed; the increments and decrements must stay paired.
+                iX++;
+                iVal = iI * (c_iENT - ii);
+                if (iVal > c_iENT2)
+                    BlendEdgeSample(colors, iRed, iGreen, iBlue, iAlpha, r_whSrc, iMaxX, iMaxY, iX, iY, iVal);
+
+                iX--;
+                iY++;
+                iVal = (c_iENT - iI) * ii;
+                if (iVal > c_iENT2)
+                    BlendEdgeSample(colors, iRed, iGreen, iBlue, iAlpha, r_whSrc, iMaxX, iMaxY, iX, iY, iVal);
+
+                iX++;
+                iVal = iI * ii;
+                if (iVal > c_iENT2)
+                    BlendEdgeSample(colors, iRed, iGreen, iBlue, iAlpha, r_whSrc, iMaxX, iMaxY, iX, iY, iVal);
+
+                colors[0] >>= 16;
+                colors[1] >>= 16;
+                colors[2] >>= 16;
+                colors[3] >>= 16;
+            }
+
+            r_pDest[r_iDestIndex].ByteRed = (byte)colors[0];
+            r_pDest[r_iDestIndex].ByteGreen = (byte)colors[1];
+            r_pDest[r_iDestIndex].ByteBlue = (byte)colors[2];
+            r_pDest[r_iDestIndex].ByteAlpha = (byte)colors[3];
+            r_iDestIndex++;       // move to the next pixel of the destination
+
+            xxff.pbl();
+        } while (--r_iCount != 0);
+    }
+
+    /// <summary>
+    /// Adds one weighted tap, taking the background colour when (iX, iY) is off the image.
+    /// </summary>
+    private void BlendEdgeSample(int[] colors, int iRed, int iGreen, int iBlue, int iAlpha, Surface surface, int iMaxX, int iMaxY, int iX, int iY, int iWeight)
+    {
+        // The unsigned casts make negative coordinates compare as huge, so one test per axis
+        // covers both sides.
+        if ((uint)iX > (uint)iMaxX || (uint)iY > (uint)iMaxY)
+        {
+            colors[0] += iRed * iWeight;
+            colors[1] += iGreen * iWeight;
+            colors[2] += iBlue * iWeight;
+            colors[3] += iAlpha * iWeight;
+            return;
+        }
+
+        int ji = surface.GetPixelOffset(iX, iY);
+        byte[] pixels = surface.GetPixels();
+        colors[0] += iWeight * pixels[ji + 2];
+        colors[1] += iWeight * pixels[ji + 1];
+        colors[2] += iWeight * pixels[ji];
+        colors[3] += iWeight * pixels[ji + 3];
+    }
+}

@@ -1,0 +1,7 @@
+internal enum TokenKind
+{
+    Idle,
+    Starting,
+    Running,
+    Stopping,
+}

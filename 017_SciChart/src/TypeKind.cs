@@ -1,0 +1,8 @@
+internal enum TypeKind
+{
+    Lowest,
+    Low,
+    Normal,
+    High,
+    Highest,
+}

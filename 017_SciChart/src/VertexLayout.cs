@@ -1,0 +1,6 @@
+internal enum VertexLayout
+{
+    Left,
+    Center,
+    Right,
+}
