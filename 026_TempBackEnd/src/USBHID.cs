@@ -169,13 +169,19 @@ namespace TempBackEnd
                         // MessageBox is shown from the listener thread, and the loop ends only
                         // after OK. Exceptions other than IOException are swallowed and reading
                         // continues.
-                        if (System.Windows.MessageBox.Show("Device disconnected", "Confirmation", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error) == System.Windows.MessageBoxResult.OK)
+                        if (ConfirmDisconnected())
                         {
                             break;
                         }
                     }
                 }
             }
+        }
+
+        // Kept apart from the listener loop so the loop runs where no WPF runtime is loaded.
+        private static bool ConfirmDisconnected()
+        {
+            return System.Windows.MessageBox.Show("Device disconnected", "Confirmation", System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error) == System.Windows.MessageBoxResult.OK;
         }
     }
 }
