@@ -6,7 +6,7 @@ using Microsoft.VisualBasic.CompilerServices;
 
 namespace TORSATRA.UI.Common.WPFControls
 {
-    internal class CellHighlightConverter : IMultiValueConverter
+    public class CellHighlightConverter : IMultiValueConverter
     {
         #region " VARIABLES "
 
