@@ -65,7 +65,8 @@ namespace TempBackEnd
             I2CAddress_IQS242 = 0x44,
             I2CAddress_IQS252 = 0x44,
             I2CAddress_IQS914 = 0x44,
-            I2CAddress_IQS915 = 0x44
+            I2CAddress_IQS915 = 0x44,
+            I2CAddress_IQS266 = 0x44
         }
 
         public enum I2C_RDYPIN
@@ -101,7 +102,8 @@ namespace TempBackEnd
             LED_OFF = 0,
             LED_GREEN = 1,
             LED_RED = 2,
-            LED_ORANGE = 3
+            LED_ORANGE = 3,
+            LED_WHITE = 4
         }
 
         public enum I2C_POLL
@@ -139,11 +141,14 @@ namespace TempBackEnd
             ICType_RENRATIX127 = 2,
             ICType_RENRATIX126 = 3,
             ICType_RENRATIX145 = 4,
-            ICType_RENRATIX200 = 5
+            ICType_RENRATIX200 = 5,
+            ICType_IQS266 = 6,
+            ICType_HIDL = 7
         }
 
         public enum IO_NR
         {
+            IONr1 = 1,
             IONr2 = 2,
             IONr4 = 4,
             IONr5 = 5,
@@ -178,7 +183,8 @@ namespace TempBackEnd
             CommsSpeed_Fast = 1,
             CommsSpeed_Medium = 2,
             CommsSpeed_Slow = 3,
-            CommsSpeed_Custom = 4
+            CommsSpeed_Custom = 4,
+            CommsSpeed_HID_HS = 5
         }
 
         public enum COMMS_TYPE
@@ -190,7 +196,8 @@ namespace TempBackEnd
             CommsType_UART_1WIRE = 6,
             CommsType_158 = 7,
             CommsType_OW = 8,
-            CommsType_I2C_poll = 9
+            CommsType_I2C_poll = 9,
+            CommsType_HID = 10
         }
 
         /// <summary>
