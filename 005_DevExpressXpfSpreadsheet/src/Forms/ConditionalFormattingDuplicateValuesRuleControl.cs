@@ -4,7 +4,6 @@ using DevExpress.Office.Internal;
 using DevExpress.Xpf.Editors;
 using DevExpress.XtraSpreadsheet.Internal;
 using DevExpress.XtraSpreadsheet.Forms;
-using DevExpress.XtraSpreadsheet.Localization;
 
 namespace DevExpress.Xpf.Spreadsheet.Forms {
 	public partial class ConditionalFormattingDuplicateValuesRuleControl : UserControl {

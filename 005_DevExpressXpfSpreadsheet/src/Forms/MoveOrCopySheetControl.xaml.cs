@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using DevExpress.XtraSpreadsheet.Forms;
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Settings;
 using DevExpress.Xpf.Core;
 using DevExpress.Xpf.Core.Native;
 namespace DevExpress.Xpf.Spreadsheet.Forms {

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using DevExpress.XtraSpreadsheet.Forms;
 using DevExpress.Xpf.Editors;
 using System.Windows.Input;
-using DevExpress.Xpf.Editors.Helpers;
 using DevExpress.Xpf.Core;
 
 namespace DevExpress.Xpf.Spreadsheet.Forms {

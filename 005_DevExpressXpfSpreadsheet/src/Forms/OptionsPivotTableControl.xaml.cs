@@ -2,7 +2,6 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.XtraSpreadsheet.Forms;
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Helpers;
 
 namespace DevExpress.Xpf.Spreadsheet.Forms {
 	public partial class OptionsPivotTableControl : UserControl {

@@ -1,6 +1,5 @@
 using System.Windows;
 using DevExpress.Xpf.Bars;
-using DevExpress.Xpf.Printing;
 
 namespace DevExpress.Xpf.Spreadsheet.Services {
 	#region ISpreadsheetContextMenuService

@@ -1,6 +1,5 @@
 using System.Windows;
 using DevExpress.Xpf.Bars;
-using DevExpress.Xpf.Ribbon;
 using DevExpress.XtraSpreadsheet;
 
 namespace DevExpress.XtraSpreadsheet.Services {
