@@ -171,7 +171,7 @@ public class DoubleNativeList : IDisposable, IEnumerable, IList<double>, ICollec
     /// Native constructors report failure through a pending-exception slot rather than by throwing,
     /// so it must be checked and rethrown right after the call.
     /// </summary>
-    public DoubleNativeList() : this(LicensingNative.NewDoubleList(), true)
+    public DoubleNativeList() : this(LicensingNative.new_Vectord__SWIG_0(), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
@@ -181,7 +181,7 @@ public class DoubleNativeList : IDisposable, IEnumerable, IList<double>, ICollec
     /// GetHandle(other) is evaluated before any field of this object is set, so the copy is made
     /// before this wrapper exists.
     /// </summary>
-    public DoubleNativeList(DoubleNativeList other) : this(LicensingNative.NewDoubleListCopy(GetHandle(other)), true)
+    public DoubleNativeList(DoubleNativeList other) : this(LicensingNative.new_Vectord__SWIG_1(GetHandle(other)), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
@@ -190,7 +190,7 @@ public class DoubleNativeList : IDisposable, IEnumerable, IList<double>, ICollec
     /// <summary>
     /// Starts with room for capacity elements while Count stays 0.
     /// </summary>
-    public DoubleNativeList(int capacity) : this(LicensingNative.NewDoubleListWithCapacity(capacity), true)
+    public DoubleNativeList(int capacity) : this(LicensingNative.new_Vectord__SWIG_2(capacity), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();

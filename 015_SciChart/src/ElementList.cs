@@ -226,21 +226,21 @@ public class ElementList :  IDisposable, IEnumerable, IEnumerable<Profile> {
   /// Native creation signals errors only through the pending exception state, which has to be
   /// checked immediately after the call.
   /// </summary>
-  public ElementList() : this(LicensingNative.bcj(), true) {
+  public ElementList() : this(LicensingNative.new_VectorContracts__SWIG_0(), true) {
     if (LicensingNative.PendingExceptionState.IsPendingException) throw LicensingNative.PendingExceptionState.TakePendingException();
   }
 
   /// <summary>
   /// GetHandle(other) runs before the native copy, so other must not have been disposed.
   /// </summary>
-  public ElementList(ElementList other) : this(LicensingNative.bck(GetHandle(other)), true) {
+  public ElementList(ElementList other) : this(LicensingNative.new_VectorContracts__SWIG_1(GetHandle(other)), true) {
     if (LicensingNative.PendingExceptionState.IsPendingException) throw LicensingNative.PendingExceptionState.TakePendingException();
   }
 
   /// <summary>
   /// Any native rejection of capacity surfaces through the check below.
   /// </summary>
-  public ElementList(int capacity) : this(LicensingNative.bcl(capacity), true) {
+  public ElementList(int capacity) : this(LicensingNative.new_VectorContracts__SWIG_2(capacity), true) {
     if (LicensingNative.PendingExceptionState.IsPendingException) throw LicensingNative.PendingExceptionState.TakePendingException();
   }
 

@@ -128,7 +128,7 @@ public class NativeApi
     /// </summary>
     public static int ValidateKey(string key, string product, string host, out bool isValid)
     {
-        int result = LicensingNative.ValidateKey(key, product, host, out isValid);
+        int result = LicensingNative.Verify(key, product, host, out isValid);
         // The pending-exception check must run straight after the native call, so an error raised
         // inside it is rethrown on this thread rather than lost.
         if (LicensingNative.PendingExceptionState.IsPendingException)

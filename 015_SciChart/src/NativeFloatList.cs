@@ -42,13 +42,13 @@ public class NativeFloatList : IDisposable, IList<float>
                 // The flag is cleared before the native delete so that a reentrant Dispose cannot
                 // free the same block again.
                 ownsHandle = false;
-                LicensingNative.delete_FloatList(swigCPtr);
+                LicensingNative.delete_Vectorf(swigCPtr);
             }
             swigCPtr = new HandleRef(null, IntPtr.Zero);
         }
     }
 
-    public NativeFloatList() : this(LicensingNative.new_FloatList__SWIG_0(), true)
+    public NativeFloatList() : this(LicensingNative.new_Vectorf__SWIG_0(), true)
     {
         // Native construction reports failure through pending-exception state rather than a return
         // code. This check turns that state into a managed throw before the object is used.
@@ -56,13 +56,13 @@ public class NativeFloatList : IDisposable, IList<float>
             throw LicensingNative.PendingExceptionState.TakePendingException();
     }
 
-    public NativeFloatList(NativeFloatList other) : this(LicensingNative.new_FloatList__SWIG_1(getCPtr(other)), true)
+    public NativeFloatList(NativeFloatList other) : this(LicensingNative.new_Vectorf__SWIG_1(getCPtr(other)), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
     }
 
-    public NativeFloatList(int capacity) : this(LicensingNative.new_FloatList__SWIG_2(capacity), true)
+    public NativeFloatList(int capacity) : this(LicensingNative.new_Vectorf__SWIG_2(capacity), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
@@ -315,26 +315,26 @@ public class NativeFloatList : IDisposable, IList<float>
 
     //Clears the entire list
     public void Clear() {
-        LicensingNative.FloatList_Clear(swigCPtr);
+        LicensingNative.Vectorf_Clear(swigCPtr);
     }
 
     /// <summary> Adds an item to the end of the list</summary>
     public void Add(float x) {
-        LicensingNative.FloatList_Add(swigCPtr, x);
+        LicensingNative.Vectorf_Add(swigCPtr, x);
     }
 
     private uint size() {
-        uint ret = LicensingNative.FloatList_size(swigCPtr);
+        uint ret = LicensingNative.Vectorf_size(swigCPtr);
         return ret;
     }
 
     private uint capacity() {
-        uint ret = LicensingNative.FloatList_capacity(swigCPtr);
+        uint ret = LicensingNative.Vectorf_capacity(swigCPtr);
         return ret;
     }
 
     private void reserve(uint n) {
-        LicensingNative.FloatList_reserve(swigCPtr, n);
+        LicensingNative.Vectorf_reserve(swigCPtr, n);
     }
 
     /// <summary>
@@ -342,40 +342,40 @@ public class NativeFloatList : IDisposable, IList<float>
     /// pending native exception.
     /// </summary>
     private float getitemcopy(int index) {
-        float ret = LicensingNative.FloatList_getitemcopy(swigCPtr, index);
+        float ret = LicensingNative.Vectorf_getitemcopy(swigCPtr, index);
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
         return ret;
     }
 
     private float getitem(int index) {
-        float ret = LicensingNative.FloatList_getitem(swigCPtr, index);
+        float ret = LicensingNative.Vectorf_getitem(swigCPtr, index);
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
         return ret;
     }
 
     private void setitem(int index, float val) {
-        LicensingNative.FloatList_setitem(swigCPtr, index, val);
+        LicensingNative.Vectorf_setitem(swigCPtr, index, val);
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
     }
 
     /// <summary> Adds the elements of the source list to the end of the list. </summary>
     public void AppendList(NativeFloatList values) {
-        LicensingNative.FloatList_AddRange(swigCPtr, NativeFloatList.getCPtr(values));
+        LicensingNative.Vectorf_AddRange(swigCPtr, NativeFloatList.getCPtr(values));
     }
 
     /// <summary> Returns a new list holding count elements starting at index. </summary>
     public NativeFloatList GetRange(int index, int count) {
         // The returned list owns its new native block, and the caller must dispose it.
-        NativeFloatList ret = new NativeFloatList(LicensingNative.FloatList_DoGetRange(swigCPtr, index, count), true);
+        NativeFloatList ret = new NativeFloatList(LicensingNative.Vectorf_GetRange(swigCPtr, index, count), true);
         return ret;
     }
 
     /// <summary>Inserts an item at the specified index.</summary>
     public void Insert(int index, float x) {
-        LicensingNative.FloatList_Insert(swigCPtr, index, x);
+        LicensingNative.Vectorf_Insert(swigCPtr, index, x);
     }
 
     /// <summary> Range insert before the element at posistion index. Copy all elements from
@@ -383,47 +383,47 @@ public class NativeFloatList : IDisposable, IList<float>
     /// <param name="index">Index to perform range insert at. </param>
     /// <param name="source">The list to copy from. </param>
     public void InsertRange(int index, NativeFloatList source) {
-        LicensingNative.FloatList_InsertRange(swigCPtr, index, NativeFloatList.getCPtr(source));
+        LicensingNative.Vectorf_InsertRange(swigCPtr, index, NativeFloatList.getCPtr(source));
     }
 
     /// <summary> Removes the element at the specified index. </summary>
     public void RemoveAt(int index) {
-        LicensingNative.FloatList_RemoveAt(swigCPtr, index);
+        LicensingNative.Vectorf_RemoveAt(swigCPtr, index);
     }
 
     /// <summary> Removes range of element from list. </summary>
     public void RemoveRange(int index, int count) {
-        LicensingNative.FloatList_RemoveRange(swigCPtr, index, count);
+        LicensingNative.Vectorf_RemoveRange(swigCPtr, index, count);
     }
 
     /// <summary> Creates a list containing count copies of the value. </summary>
     public static NativeFloatList Repeat(float value, int count) {
-        NativeFloatList ret = new NativeFloatList(LicensingNative.FloatList_Repeat(value, count), true);
+        NativeFloatList ret = new NativeFloatList(LicensingNative.Vectorf_Repeat(value, count), true);
         return ret;
     }
 
     //Reverses the order of the elements in the list.
     public void Reverse() {
-        LicensingNative.FloatList_Reverse__SWIG_0(swigCPtr);
+        LicensingNative.Vectorf_Reverse__SWIG_0(swigCPtr);
     }
 
     //Reverses the order of count elements starting at index.
     public void ReverseRange(int index, int count) {
-        LicensingNative.FloatList_Reverse__SWIG_1(swigCPtr, index, count);
+        LicensingNative.Vectorf_Reverse__SWIG_1(swigCPtr, index, count);
     }
 
     //Overwrites the elements starting at index with the elements of the source list.
     public void SetRange(int index, NativeFloatList values) {
-        LicensingNative.FloatList_SetRange(swigCPtr, index, NativeFloatList.getCPtr(values));
+        LicensingNative.Vectorf_SetRange(swigCPtr, index, NativeFloatList.getCPtr(values));
     }
 
     public int IndexOf(float value) {
-        int ret = LicensingNative.FloatList_FindIndex(swigCPtr, value);
+        int ret = LicensingNative.Vectorf_IndexOf(swigCPtr, value);
         return ret;
     }
 
     public int LastIndexOf(float value) {
-        int ret = LicensingNative.FloatList_LastIndexOf(swigCPtr, value);
+        int ret = LicensingNative.Vectorf_LastIndexOf(swigCPtr, value);
         return ret;
     }
 

@@ -162,7 +162,7 @@ public class NativeIntList : IDisposable, IEnumerable, IList<int>, ICollection<i
     /// Native errors are not thrown across the boundary. They are recorded as a pending exception,
     /// which must be taken and rethrown here, or the object would look valid with a bad handle.
     /// </summary>
-    public NativeIntList() : this(LicensingNative.CreateIntList(), true)
+    public NativeIntList() : this(LicensingNative.new_Vectori__SWIG_0(), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
         {
@@ -174,7 +174,7 @@ public class NativeIntList : IDisposable, IEnumerable, IList<int>, ICollection<i
     /// GetHandle(other) runs before any constructor body, so a problem with other surfaces from the
     /// native copy call or as a pending exception, not as ArgumentNullException.
     /// </summary>
-    public NativeIntList(NativeIntList other) : this(LicensingNative.CopyIntList(GetHandle(other)), true)
+    public NativeIntList(NativeIntList other) : this(LicensingNative.new_Vectori__SWIG_1(GetHandle(other)), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
         {
@@ -186,7 +186,7 @@ public class NativeIntList : IDisposable, IEnumerable, IList<int>, ICollection<i
     /// Same pending-exception check as the default constructor; a rejected capacity is reported
     /// here.
     /// </summary>
-    public NativeIntList(int capacity) : this(LicensingNative.CreateIntListWithCapacity(capacity), true)
+    public NativeIntList(int capacity) : this(LicensingNative.new_Vectori__SWIG_2(capacity), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
         {

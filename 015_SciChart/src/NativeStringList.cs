@@ -37,26 +37,26 @@ public class NativeStringList : IDisposable, IList<string>
                 // The flag is cleared before the delete so that the native block is freed at most
                 // once.
                 ownsHandle = false;
-                LicensingNative.delete_StringList(swigCPtr);
+                LicensingNative.delete_Vectorstr(swigCPtr);
             }
             swigCPtr = new HandleRef(null, IntPtr.Zero);
         }
     }
 
-    public NativeStringList() : this(LicensingNative.new_StringList__SWIG_0(), true)
+    public NativeStringList() : this(LicensingNative.new_Vectorstr__SWIG_0(), true)
     {
         // This surfaces a native construction failure as a managed exception.
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
     }
 
-    public NativeStringList(NativeStringList other) : this(LicensingNative.new_StringList__SWIG_1(getCPtr(other)), true)
+    public NativeStringList(NativeStringList other) : this(LicensingNative.new_Vectorstr__SWIG_1(getCPtr(other)), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
     }
 
-    public NativeStringList(int capacity) : this(LicensingNative.new_StringList__SWIG_2(capacity), true)
+    public NativeStringList(int capacity) : this(LicensingNative.new_Vectorstr__SWIG_2(capacity), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
@@ -296,26 +296,26 @@ public class NativeStringList : IDisposable, IList<string>
 
     //Clears the entire list
     public void Clear() {
-        LicensingNative.StringList_Clear(swigCPtr);
+        LicensingNative.Vectorstr_Clear(swigCPtr);
     }
 
     /// <summary> Adds an item to the end of the list</summary>
     public void Add(string x) {
-        LicensingNative.StringList_Add(swigCPtr, x);
+        LicensingNative.Vectorstr_Add(swigCPtr, x);
     }
 
     private uint size() {
-        uint ret = LicensingNative.StringList_size(swigCPtr);
+        uint ret = LicensingNative.Vectorstr_size(swigCPtr);
         return ret;
     }
 
     private uint capacity() {
-        uint ret = LicensingNative.StringList_capacity(swigCPtr);
+        uint ret = LicensingNative.Vectorstr_capacity(swigCPtr);
         return ret;
     }
 
     private void reserve(uint n) {
-        LicensingNative.StringList_reserve(swigCPtr, n);
+        LicensingNative.Vectorstr_reserve(swigCPtr, n);
     }
 
     /// <summary>
@@ -323,40 +323,40 @@ public class NativeStringList : IDisposable, IList<string>
     /// pending exceptions.
     /// </summary>
     private string getitemcopy(int index) {
-        string ret = LicensingNative.StringList_getitemcopy(swigCPtr, index);
+        string ret = LicensingNative.Vectorstr_getitemcopy(swigCPtr, index);
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
         return ret;
     }
 
     private string getitem(int index) {
-        string ret = LicensingNative.StringList_getitem(swigCPtr, index);
+        string ret = LicensingNative.Vectorstr_getitem(swigCPtr, index);
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
         return ret;
     }
 
     private void setitem(int index, string val) {
-        LicensingNative.StringList_setitem(swigCPtr, index, val);
+        LicensingNative.Vectorstr_setitem(swigCPtr, index, val);
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
     }
 
     /// <summary> Adds the elements of the source list to the end of the list. </summary>
     public void AppendList(NativeStringList values) {
-        LicensingNative.StringList_AddRange(swigCPtr, NativeStringList.getCPtr(values));
+        LicensingNative.Vectorstr_AddRange(swigCPtr, NativeStringList.getCPtr(values));
     }
 
     /// <summary> Returns a new list holding count elements starting at index. </summary>
     public NativeStringList GetRange(int index, int count) {
         // The caller owns and must dispose the returned list.
-        NativeStringList ret = new NativeStringList(LicensingNative.StringList_DoGetRange(swigCPtr, index, count), true);
+        NativeStringList ret = new NativeStringList(LicensingNative.Vectorstr_GetRange(swigCPtr, index, count), true);
         return ret;
     }
 
     /// <summary>Inserts an item at the specified index.</summary>
     public void Insert(int index, string x) {
-        LicensingNative.StringList_Insert(swigCPtr, index, x);
+        LicensingNative.Vectorstr_Insert(swigCPtr, index, x);
     }
 
     /// <summary> Range insert before the element at posistion index. Copy all elements from
@@ -364,47 +364,47 @@ public class NativeStringList : IDisposable, IList<string>
     /// <param name="index">Index to perform range insert at. </param>
     /// <param name="source">The list to copy from. </param>
     public void InsertRange(int index, NativeStringList source) {
-        LicensingNative.StringList_InsertRange(swigCPtr, index, NativeStringList.getCPtr(source));
+        LicensingNative.Vectorstr_InsertRange(swigCPtr, index, NativeStringList.getCPtr(source));
     }
 
     /// <summary> Removes the element at the specified index. </summary>
     public void RemoveAt(int index) {
-        LicensingNative.StringList_RemoveAt(swigCPtr, index);
+        LicensingNative.Vectorstr_RemoveAt(swigCPtr, index);
     }
 
     /// <summary> Removes range of element from list. </summary>
     public void RemoveRange(int index, int count) {
-        LicensingNative.StringList_RemoveRange(swigCPtr, index, count);
+        LicensingNative.Vectorstr_RemoveRange(swigCPtr, index, count);
     }
 
     /// <summary> Creates a list containing count copies of the value. </summary>
     public static NativeStringList Repeat(string value, int count) {
-        NativeStringList ret = new NativeStringList(LicensingNative.StringList_Repeat(value, count), true);
+        NativeStringList ret = new NativeStringList(LicensingNative.Vectorstr_Repeat(value, count), true);
         return ret;
     }
 
     //Reverses the order of the elements in the list.
     public void Reverse() {
-        LicensingNative.StringList_Reverse__SWIG_0(swigCPtr);
+        LicensingNative.Vectorstr_Reverse__SWIG_0(swigCPtr);
     }
 
     //Reverses the order of count elements starting at index.
     public void ReverseRange(int index, int count) {
-        LicensingNative.StringList_Reverse__SWIG_1(swigCPtr, index, count);
+        LicensingNative.Vectorstr_Reverse__SWIG_1(swigCPtr, index, count);
     }
 
     //Overwrites the elements starting at index with the elements of the source list.
     public void SetRange(int index, NativeStringList values) {
-        LicensingNative.StringList_SetRange(swigCPtr, index, NativeStringList.getCPtr(values));
+        LicensingNative.Vectorstr_SetRange(swigCPtr, index, NativeStringList.getCPtr(values));
     }
 
     public int IndexOf(string value) {
-        int ret = LicensingNative.StringList_FindIndex(swigCPtr, value);
+        int ret = LicensingNative.Vectorstr_IndexOf(swigCPtr, value);
         return ret;
     }
 
     public int LastIndexOf(string value) {
-        int ret = LicensingNative.StringList_LastIndexOf(swigCPtr, value);
+        int ret = LicensingNative.Vectorstr_LastIndexOf(swigCPtr, value);
         return ret;
     }
 

@@ -160,7 +160,7 @@ public class NativeUIntList : IDisposable, IEnumerable, IList<uint>, ICollection
     /// Native failures are stored as a pending exception instead of crossing the boundary. They
     /// must be taken and thrown here, or the caller receives a wrapper around a failed allocation.
     /// </summary>
-    public NativeUIntList() : this(LicensingNative.CreateUIntList(), true)
+    public NativeUIntList() : this(LicensingNative.new_Vectorui__SWIG_0(), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
         {
@@ -172,7 +172,7 @@ public class NativeUIntList : IDisposable, IEnumerable, IList<uint>, ICollection
     /// GetHandle(other) is evaluated before the body, so problems with other are reported by the
     /// native call or the pending-exception check.
     /// </summary>
-    public NativeUIntList(NativeUIntList other) : this(LicensingNative.CopyUIntList(GetHandle(other)), true)
+    public NativeUIntList(NativeUIntList other) : this(LicensingNative.new_Vectorui__SWIG_1(GetHandle(other)), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
         {
@@ -184,7 +184,7 @@ public class NativeUIntList : IDisposable, IEnumerable, IList<uint>, ICollection
     /// capacity is an int although elements are uint. A value the native side rejects is reported
     /// through the pending exception.
     /// </summary>
-    public NativeUIntList(int capacity) : this(LicensingNative.CreateUIntListWithCapacity(capacity), true)
+    public NativeUIntList(int capacity) : this(LicensingNative.new_Vectorui__SWIG_2(capacity), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
         {

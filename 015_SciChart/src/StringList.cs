@@ -242,7 +242,7 @@ public class StringList :  IDisposable, IEnumerable, IList<string>, ICollection<
   /// return value. The check must run right after construction so the error is raised here and not
   /// by some later call.
   /// </summary>
-  public StringList() : this(LicensingNative.bbj(), true) {
+  public StringList() : this(LicensingNative.new_Vectorwstr__SWIG_0(), true) {
     if (LicensingNative.PendingExceptionState.IsPendingException) throw LicensingNative.PendingExceptionState.TakePendingException();
   }
 
@@ -250,7 +250,7 @@ public class StringList :  IDisposable, IEnumerable, IList<string>, ICollection<
   /// GetHandle(other) is evaluated before the native copy, so other must still be a live list when
   /// this constructor runs.
   /// </summary>
-  public StringList(StringList other) : this(LicensingNative.bbk(GetHandle(other)), true) {
+  public StringList(StringList other) : this(LicensingNative.new_Vectorwstr__SWIG_1(GetHandle(other)), true) {
     if (LicensingNative.PendingExceptionState.IsPendingException) throw LicensingNative.PendingExceptionState.TakePendingException();
   }
 
@@ -258,7 +258,7 @@ public class StringList :  IDisposable, IEnumerable, IList<string>, ICollection<
   /// Capacity is passed straight to native code, and any rejection arrives through the pending
   /// exception check below.
   /// </summary>
-  public StringList(int capacity) : this(LicensingNative.bbl(capacity), true) {
+  public StringList(int capacity) : this(LicensingNative.new_Vectorwstr__SWIG_2(capacity), true) {
     if (LicensingNative.PendingExceptionState.IsPendingException) throw LicensingNative.PendingExceptionState.TakePendingException();
   }
 

@@ -171,7 +171,7 @@ public class UInt64NativeList : IDisposable, IEnumerable, IList<ulong>, ICollect
     /// Native constructors report failure through a pending-exception slot rather than by throwing,
     /// so it must be checked and rethrown right after the call.
     /// </summary>
-    public UInt64NativeList() : this(LicensingNative.NewUInt64List(), true)
+    public UInt64NativeList() : this(LicensingNative.new_Vectorul__SWIG_0(), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
@@ -181,7 +181,7 @@ public class UInt64NativeList : IDisposable, IEnumerable, IList<ulong>, ICollect
     /// GetHandle(other) is evaluated before any field of this object is set, so the copy is made
     /// before this wrapper exists.
     /// </summary>
-    public UInt64NativeList(UInt64NativeList other) : this(LicensingNative.NewUInt64ListCopy(GetHandle(other)), true)
+    public UInt64NativeList(UInt64NativeList other) : this(LicensingNative.new_Vectorul__SWIG_1(GetHandle(other)), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();
@@ -190,7 +190,7 @@ public class UInt64NativeList : IDisposable, IEnumerable, IList<ulong>, ICollect
     /// <summary>
     /// Starts with room for capacity elements while Count stays 0.
     /// </summary>
-    public UInt64NativeList(int capacity) : this(LicensingNative.NewUInt64ListWithCapacity(capacity), true)
+    public UInt64NativeList(int capacity) : this(LicensingNative.new_Vectorul__SWIG_2(capacity), true)
     {
         if (LicensingNative.PendingExceptionState.IsPendingException)
             throw LicensingNative.PendingExceptionState.TakePendingException();

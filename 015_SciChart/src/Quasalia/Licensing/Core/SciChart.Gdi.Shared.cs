@@ -260,6 +260,8 @@ namespace A { internal sealed class MethodProxy38 {
   } }
 namespace A { internal sealed class LicenseFromCodeProxy {
     internal static readonly LicenseFromCodeProxy Instance;
+    // The licence is read by the absent licensing library; none is made here.
+    internal SFB Invoke(Quasalia.Licensing.Core.ILicenceFactory factory, string licenseCode, string validationKey) => null;
   } }
 namespace A { internal sealed class MethodProxy39 {
     internal static readonly MethodProxy39 Instance;
@@ -278,6 +280,8 @@ namespace A { internal sealed class MethodProxy43 {
   } }
 namespace A { internal sealed class LicenseFromStorageProxy {
     internal static readonly LicenseFromStorageProxy Instance;
+    // The licence is read by the absent licensing library; none is made here.
+    internal SFB Invoke(Quasalia.Licensing.Core.ILicenceFactory factory, Quasalia.Licensing.Core.ILicenseStorageStrategy storageStrategy, string validationKey) => null;
   } }
 namespace A { internal sealed class MethodProxy44 {
     internal static readonly MethodProxy44 Instance;

@@ -44,7 +44,7 @@ public class LicensingMethodResultOutStringRetBool : IDisposable {
         if(swigCMemOwn) {
           // Ownership is cleared before the free so the release cannot run twice.
           swigCMemOwn = false;
-          SciChartNativeBindings.gqc(swigCPtr);
+          SciChartNativeBindings.delete_LicensingMethodResultOutStringRetBool(swigCPtr);
         }
         // The handle is zeroed for non-owned wrappers too, so later calls pass a zero pointer.
         swigCPtr = new HandleRef(null, IntPtr.Zero);
@@ -54,12 +54,12 @@ public class LicensingMethodResultOutStringRetBool : IDisposable {
 
   public bool ReturnValue {
     set {
-      SciChartNativeBindings.gpx(swigCPtr, value);
+      SciChartNativeBindings.LicensingMethodResultOutStringRetBool_ReturnValue_set(swigCPtr, value);
       if (SciChartNativeBindings.ExceptionDispatcher.HasNoPendingException)
         { throw SciChartNativeBindings.ExceptionDispatcher.TakePendingException(); }
     } 
     get {
-      bool ret = SciChartNativeBindings.gpy(swigCPtr);
+      bool ret = SciChartNativeBindings.LicensingMethodResultOutStringRetBool_ReturnValue_get(swigCPtr);
       if (SciChartNativeBindings.ExceptionDispatcher.HasNoPendingException)
         { throw SciChartNativeBindings.ExceptionDispatcher.TakePendingException(); }
       return ret;
@@ -68,12 +68,12 @@ public class LicensingMethodResultOutStringRetBool : IDisposable {
 
   public string OutString {
     set {
-      SciChartNativeBindings.gpz(swigCPtr, value);
+      SciChartNativeBindings.LicensingMethodResultOutStringRetBool_OutString_set(swigCPtr, value);
       if (SciChartNativeBindings.ExceptionDispatcher.HasNoPendingException)
         { throw SciChartNativeBindings.ExceptionDispatcher.TakePendingException(); }
     } 
     get {
-      string ret = SciChartNativeBindings.gqa(swigCPtr);
+      string ret = SciChartNativeBindings.LicensingMethodResultOutStringRetBool_OutString_get(swigCPtr);
       if (SciChartNativeBindings.ExceptionDispatcher.HasNoPendingException)
         { throw SciChartNativeBindings.ExceptionDispatcher.TakePendingException(); }
       return ret;
@@ -83,7 +83,7 @@ public class LicensingMethodResultOutStringRetBool : IDisposable {
   /// <summary>
   /// The new native object is owned by this wrapper and is freed on Dispose or finalization.
   /// </summary>
-  public LicensingMethodResultOutStringRetBool() : this(SciChartNativeBindings.gqb(), true) {
+  public LicensingMethodResultOutStringRetBool() : this(SciChartNativeBindings.new_LicensingMethodResultOutStringRetBool(), true) {
     if (SciChartNativeBindings.ExceptionDispatcher.HasNoPendingException)
       { throw SciChartNativeBindings.ExceptionDispatcher.TakePendingException(); }
   }

@@ -1,0 +1,24 @@
+using System;
+
+namespace SciChart.Core.Extensions
+{
+    public static class DoubleExtensions
+    {
+        /// <summary>
+        /// False for NaN and for both infinities.
+        /// </summary>
+        public static bool IsRealNumber(this double value)
+        {
+            return !double.IsNaN(value) && !double.IsInfinity(value);
+        }
+
+        /// <summary>
+        /// Steps the value up by the given number of units in the last place.
+        /// </summary>
+        internal static double rsu(this double value, long ulps)
+        {
+            var bits = BitConverter.DoubleToInt64Bits(value);
+            return BitConverter.Int64BitsToDouble(value >= 0 ? bits + ulps : bits - ulps);
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+using System.Windows;
+using System.Windows.Input;
+
+namespace SciChart.Core.Utility.Mouse
+{
+    public interface IPublishMouseEvents
+    {
+        event MouseEventHandler MouseMove;
+    }
+
+    public interface IMousePositionProvider
+    {
+        Point GetPosition(IPublishMouseEvents source, MouseEventArgs e);
+    }
+
+    /// <summary>
+    /// Modifier keys held with a mouse action; several can be combined.
+    /// </summary>
+    [Flags]
+    public enum MouseModifier
+    {
+        None = 0,
+        Alt = 1,
+        Ctrl = 2,
+        Shift = 4,
+    }
+}
