@@ -9,6 +9,13 @@ namespace SciChart.Core.Utility.Mouse
         event MouseEventHandler MouseMove;
     }
 
+    /// <summary>
+    /// Marks an element whose touch events the chart listens to.
+    /// </summary>
+    public interface IPublishTouchEvents
+    {
+    }
+
     public interface IMousePositionProvider
     {
         Point GetPosition(IPublishMouseEvents source, MouseEventArgs e);
