@@ -39,8 +39,8 @@ namespace TreeSettingsModule.Views
         private async void WriteToChipButton_Click(object sender, RoutedEventArgs e)
         {
             DeviceWrapper CT210 = DeviceDictionary.GetDevDict(1);
-            CT210_constants.IO_NR IO_7 = CT210_constants.IO_NR.IO_7;
-            CT210_constants.IO_STATE CLEAR = CT210_constants.IO_STATE.CLEAR;
+            CT210_constants.IO_NR IO_7 = CT210_constants.IO_NR.IONr7;
+            CT210_constants.IO_STATE CLEAR = CT210_constants.IO_STATE.IOState_LOW;
 
             // Runs only on the first write after leaving off mode, and before the normal write
             // below.

@@ -106,9 +106,9 @@ namespace ButtonsModule.Views
             await Task.Delay(250);
             // After OffMode is written, IO_7 is driven high, with 250 ms pauses before it, after
             // it and after the IO read, and only then is the chip read back.
-            CT.WriteIO(CT210_constants.IO_NR.IO_7, CT210_constants.IO_STATE.HIGH);
+            CT.WriteIO(CT210_constants.IO_NR.IONr7, CT210_constants.IO_STATE.IOState_HIGH);
             await Task.Delay(250);
-            CT.ReadIO(CT210_constants.IO_NR.IO_7);
+            CT.ReadIO(CT210_constants.IO_NR.IONr7);
             await Task.Delay(250);
             await TreeSettingsView.settings.ReadTreeFromChip();
         }

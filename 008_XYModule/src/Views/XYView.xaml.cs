@@ -42,8 +42,8 @@ namespace XYModule.Views
 
             // Any running stream is stopped before the device is set up again.
             nextdev.StopStreaming();
-            nextdev.SetICType(CT210_constants.IC_TYPE.HIDL);
-            nextdev.SetupComms(CT210_constants.COMMS_TYPE.HID, CT210_constants.COMMS_SPEED.HID_HS);
+            nextdev.SetICType(CT210_constants.IC_TYPE.ICType_HIDL);
+            nextdev.SetupComms(CT210_constants.COMMS_TYPE.CommsType_HID, CT210_constants.COMMS_SPEED.CommsSpeed_HID_HS);
             nextdev.EventMode(2, 100, 100, 20);
             nextdev.PowerOn();
             // Leaves a short pause after power-on before the stream is set up.
