@@ -163,7 +163,7 @@ namespace EthInterfaces
 
 				var createdConnected = DateTime.FromFileTimeUtc(((long) connectHigh << 32) | connectLow);
 
-				var uptime = DateTime.Now.Subtract(createdConnected);
+				var uptime = DateTime.UtcNow.Subtract(createdConnected);
 
 				temp.Add(new NetworkConnection()
 				{

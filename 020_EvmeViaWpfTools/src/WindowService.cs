@@ -20,7 +20,7 @@ namespace EvmeVia.WpfTools
         /// Set to null to skip the title bar image; FormatTitleBar then leaves the default title
         /// brush.
         /// </summary>
-        public string TitleBarImageUri { get; set; } = "pack://application:,,,/EvmeVia.WpfTools.MahApps;component/Media/title_background_narrow.PNG";
+        public string TitleBarImageUri { get; set; } = "pack://application:,,,/EvmeVia.WpfTools;component/Media/title_background_narrow.PNG";
 
         public WindowService(Window mainWindow)
         {
