@@ -204,6 +204,58 @@ namespace ScopeModule
 		public int counter;
 
 		/// <summary>
+		/// Starts with a 500-point window and a 0 to 500 vertical axis. Each channel's series takes its
+		/// option colour; its long-term average is the dashed series of the same colour.
+		/// </summary>
+		public ScopeModel()
+		{
+			channels = new BlockingCollection<int[]>();
+			AmountofPoints = OptionsModel.options.scope_points;
+			amount_of_points = AmountofPoints;
+			ScopeMin = 0;
+			ScopeMax = 500;
+
+			yaxis = new LinearAxis
+			{
+				Position = AxisPosition.Left,
+				IsZoomEnabled = false,
+				IsPanEnabled = false,
+				Minimum = ScopeMin,
+				Maximum = ScopeMax,
+				MajorGridlineStyle = LineStyle.Solid
+			};
+			xaxis = new LinearAxis
+			{
+				Position = AxisPosition.Bottom,
+				IsZoomEnabled = false,
+				IsPanEnabled = false,
+				Minimum = 0,
+				Maximum = AmountofPoints
+			};
+
+			line_series0 = new LineSeries { Title = "CH0" };
+			line_series1 = new LineSeries { Title = "CH1" };
+			line_series2 = new LineSeries { Title = "CH2" };
+			line_series3 = new LineSeries { Title = "CH3" };
+			line_series4 = new LineSeries { Title = "CH4" };
+			line_series5 = new LineSeries { Title = "CH5" };
+			line_series6 = new LineSeries { Title = "CH6" };
+			line_series0_lta = new LineSeries { Title = "CH0 LTA", LineStyle = LineStyle.Dash };
+			line_series1_lta = new LineSeries { Title = "CH1 LTA", LineStyle = LineStyle.Dash };
+			line_series2_lta = new LineSeries { Title = "CH2 LTA", LineStyle = LineStyle.Dash };
+			line_series3_lta = new LineSeries { Title = "CH3 LTA", LineStyle = LineStyle.Dash };
+			line_series4_lta = new LineSeries { Title = "CH4 LTA", LineStyle = LineStyle.Dash };
+			line_series5_lta = new LineSeries { Title = "CH5 LTA", LineStyle = LineStyle.Dash };
+			line_series6_lta = new LineSeries { Title = "CH6 LTA", LineStyle = LineStyle.Dash };
+
+			ScopePlotModel = new PlotModel { Title = "Scope" };
+			ScopePlotModel.Axes.Add(yaxis);
+			ScopePlotModel.Axes.Add(xaxis);
+			createSeries();
+			UpdateColors();
+		}
+
+		/// <summary>
 		/// yaxis and ScopePlotModel must already exist, or this throws. Only the upper bound
 		/// changes.
 		/// </summary>

@@ -226,14 +226,14 @@ namespace TreeSettingsModule
 
         /// <summary>
         /// Takes the registers from the "#define NAME 0xXX" lines of a .h file as the export writes
-        /// it; other lines and unknown names are passed over. No file (null) changes nothing.
+        /// it; other lines and unknown names are passed over. No file (null) changes nothing. The
+        /// file is read before this returns, as the demo buttons use the values without awaiting.
         /// </summary>
-        public async Task ReadHFile(string filename)
+        public Task ReadHFile(string filename)
         {
             if (filename == null)
-                return;
-            string[] lines = await Task.Run(() => File.ReadAllLines(filename));
-            foreach (string line in lines)
+                return Task.CompletedTask;
+            foreach (string line in File.ReadAllLines(filename))
             {
                 string[] words = line.Split(new[] { ' ', '\t' }, StringSplitOptions.RemoveEmptyEntries);
                 if (words.Length < 3 || words[0] != "#define")
@@ -243,6 +243,7 @@ namespace TreeSettingsModule
                     registers[index] = Convert.ToByte(words[2], 16);
             }
             OnPropertyChanged(string.Empty);
+            return Task.CompletedTask;
         }
 
         /// <summary>

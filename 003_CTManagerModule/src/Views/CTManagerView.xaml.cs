@@ -16,17 +16,14 @@ using ScopeModule.Views;
 using EventsModule;
 using XYModule;
 using XYModule.Views;
-using TreeSettingsModule.ViewModels;
 using Microsoft.Win32;
 using System.IO;
 using System.Windows.Media.Animation;
 using TempBackEnd;
-using CTManagerModule.ViewModels;
 using TreeSettingsModule;
 using TreeSettingsModule.Views;
-using Logging;
-using LoggingModel = Logging.LoggingModel;
-using LoggingView = Logging.LoggingView;
+using LoggingModel = CTManagerModule.LoggingModel;
+using LoggingView = CTManagerModule.Views.LoggingView;
 using System.Collections;
 
 namespace CTManagerModule.Views
@@ -440,7 +437,7 @@ namespace CTManagerModule.Views
                         if (LoggingModel.loggingModel.LogTouch)
                             logdata.Add(((byte)touch).ToString("X"));
                         
-                        log.log_msgs.Add(logdata.ToArray());
+                        Logging.log.log_msgs.Add(logdata.ToArray());
                     }
 
 
@@ -739,34 +736,34 @@ namespace CTManagerModule.Views
             }
 
             //Comms
-            CT210_constants.COMMS_SPEED CommsSpeed = CT210_constants.COMMS_SPEED.MED;
+            CT210_constants.COMMS_SPEED CommsSpeed = CT210_constants.COMMS_SPEED.CommsSpeed_Medium;
 
             if (CTManagerModel.ctManModel.CommsSpeed_Slow)
             {
-                CommsSpeed = CT210_constants.COMMS_SPEED.SLOW;
+                CommsSpeed = CT210_constants.COMMS_SPEED.CommsSpeed_Slow;
             }
 
             if (CTManagerModel.ctManModel.CommsSpeed_Medium)
             {
-                CommsSpeed = CT210_constants.COMMS_SPEED.MED;
+                CommsSpeed = CT210_constants.COMMS_SPEED.CommsSpeed_Medium;
             }
 
             if (CTManagerModel.ctManModel.CommsSpeed_Fast)
             {
-                CommsSpeed = CT210_constants.COMMS_SPEED.FAST;
+                CommsSpeed = CT210_constants.COMMS_SPEED.CommsSpeed_Fast;
             }
 
             //I2C 
-            CT210_constants.I2C_PULLUP PullUp = CT210_constants.I2C_PULLUP.ENABLE;
+            CT210_constants.I2C_PULLUP PullUp = CT210_constants.I2C_PULLUP.I2CPullUps_Enabled;
 
             if (CTManagerModel.ctManModel.PullUp_Enabled)
             {
-                PullUp = CT210_constants.I2C_PULLUP.ENABLE;
+                PullUp = CT210_constants.I2C_PULLUP.I2CPullUps_Enabled;
             }
 
             if (CTManagerModel.ctManModel.PullUp_Disabled)
             {
-                PullUp = CT210_constants.I2C_PULLUP.DISABLE;
+                PullUp = CT210_constants.I2C_PULLUP.I2CPullUps_Disabled;
             }
 
             DeviceWrapper CT = DeviceDictionary.GetDevDict(1);
@@ -778,19 +775,19 @@ namespace CTManagerModule.Views
             CT.PowerOff();
 
             await Task.Delay(100);
-            CT.SetICType(CT210_constants.IC_TYPE.IQS266);
+            CT.SetICType(CT210_constants.IC_TYPE.ICType_IQS266);
 
-            CT.SetupComms(CT210_constants.COMMS_TYPE.I2C6960_3KP, CommsSpeed);
+            CT.SetupComms(CT210_constants.COMMS_TYPE.CommsType_I2C, CommsSpeed);
             CT.SetDUTVoltage(Voltage);
             CT.SetLSVoltage();
             // I2C settings - RDY pin enabled, no stop condition, 0x44 address, port 0, 8-bit address
-            CT.ConfigI2C(CT210_constants.I2C_TYPE.ADDRers, PullUp, CT210_constants.I2C_ADDRESS._0x44, CT210_constants.I2C_RDYPIN.ENABLE, CT210_constants.I2C_STOP.DISABLE, CT210_constants.I2C_POLL.DISABLE, CT210_constants.I2C_FASTLEVELSHIFTERS.DISABLE, CT210_constants.I2C_PORTNUM._0, CT210_constants.I2C_ADDRSIZE._8bit);
+            CT.ConfigI2C(CT210_constants.I2C_TYPE.I2CType_Ready_Active_Low, PullUp, CT210_constants.I2C_ADDRESS.I2CAddress_IQS266, CT210_constants.I2C_RDYPIN.I2CRdyPin_Pin6, CT210_constants.I2C_STOP.I2CStop_NoStop, CT210_constants.I2C_POLL.I2CPolling_Disabled, CT210_constants.I2C_FASTLEVELSHIFTERS.I2CFastLevelshifters_Disabled, CT210_constants.I2C_PORTNUM.I2CPortNum_2, CT210_constants.I2C_ADDRSIZE.I2CAddrSize_8bit);
 
             await Task.Delay(100);
             CT.EventMode(2, 240, 2000, 60);
             await Task.Delay(100);
             //Setup UI
-            CT.WriteIO(CT210_constants.IO_NR.IO1, CT210_constants.IO_STATE.HIGH);
+            CT.WriteIO(CT210_constants.IO_NR.IONr1, CT210_constants.IO_STATE.IOState_HIGH);
 
             await Task.Delay(100);
 
@@ -919,27 +916,27 @@ namespace CTManagerModule.Views
         {
             DeviceWrapper dev = DeviceDictionary.GetDevDict(1);
 
-            dev.setLed(CT210_constants.LED_COLOURS.WHITE);
+            dev.setLed(CT210_constants.LED_COLOURS.LED_WHITE);
 
             await Task.Delay(200);
 
-            dev.setLed(CT210_constants.LED_COLOURS.OFF);
+            dev.setLed(CT210_constants.LED_COLOURS.LED_OFF);
 
             await Task.Delay(200);
 
-            dev.setLed(CT210_constants.LED_COLOURS.WHITE);
+            dev.setLed(CT210_constants.LED_COLOURS.LED_WHITE);
 
             await Task.Delay(200);
 
-            dev.setLed(CT210_constants.LED_COLOURS.OFF);
+            dev.setLed(CT210_constants.LED_COLOURS.LED_OFF);
 
             await Task.Delay(200);
 
-            dev.setLed(CT210_constants.LED_COLOURS.WHITE);
+            dev.setLed(CT210_constants.LED_COLOURS.LED_WHITE);
 
             await Task.Delay(200);
 
-            dev.setLed(CT210_constants.LED_COLOURS.OFF);
+            dev.setLed(CT210_constants.LED_COLOURS.LED_OFF);
         }
         
 
