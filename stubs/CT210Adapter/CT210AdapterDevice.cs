@@ -60,8 +60,9 @@ namespace CT210Adapter
                         new Thread(SendStreamFrames) { IsBackground = true }.Start();
                     }
                     break;
-                case 0x0D:
-                    streaming = false;
+                case 0x0D: // no frame follows the reply to Stop Streaming
+                    lock (streamLock)
+                        streaming = false;
                     break;
             }
             return reply;
@@ -79,6 +80,7 @@ namespace CT210Adapter
         public byte SysFlags, Events, TrackpadFlags, X, Y, Prox, Touch;
 
         private volatile bool streaming;
+        private readonly object streamLock = new object();
 
         /// <summary>
         /// Part 0 holds the 7 counts and 7 LTA values (little-endian, from byte 4) and the system
@@ -112,9 +114,14 @@ namespace CT210Adapter
 
         private void SendStreamFrames()
         {
-            for (int part = 0; streaming; part ^= 1)
+            for (int part = 0; ; part ^= 1)
             {
-                Replies.Add(StreamFrame(part));
+                lock (streamLock)
+                {
+                    if (!streaming)
+                        return;
+                    Replies.Add(StreamFrame(part));
+                }
                 Thread.Sleep(5);
             }
         }
