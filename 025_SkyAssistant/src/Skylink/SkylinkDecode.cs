@@ -98,6 +98,8 @@ namespace SkyAssistant.Skylink
                     // Removes from index 0, so any bytes before the header are dropped too. A
                     // frame with a bad checksum is removed as well.
                     dataBuffer.RemoveRange(0, msgSize);
+                    // The next frame now starts at index 0, so the scan goes on from there.
+                    i = -1;
                 }
                 else
                 {

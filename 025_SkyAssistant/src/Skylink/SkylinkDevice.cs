@@ -93,7 +93,31 @@ namespace SkyAssistant.Skylink
         GPS = 21,
         UWB = 22,
         RTK = 23,
-        RADIO = 30
+        RADIO = 30,
+        PLATFORM_RADIO = RADIO
+    }
+
+    /// <summary>
+    /// Module types (a heartbeat's dev_id) and radio models (a radio heartbeat's product_ver) by
+    /// the names MainWindow uses, with the values of PRODUCT_TYPE and PRODUCT_ID_RADIO.
+    /// </summary>
+    enum Message
+    {
+        MOD_TYPE_RANGE_SENSOR = (int)PRODUCT_TYPE.RANGE_SENSOR,
+        MOD_TYPE_FLOW_SENSOR = (int)PRODUCT_TYPE.OPTICALFLOW,
+        MOD_TYPE_RTK = (int)PRODUCT_TYPE.RTK,
+        MOD_TYPE_RADIO = (int)PRODUCT_TYPE.RADIO,
+
+        MOD_RADIO_VER_DEFAULT = (int)PRODUCT_ID_RADIO.RADIO_NRF,
+        MOD_RADIO_VER_LR24 = (int)PRODUCT_ID_RADIO.RADIO_LR24,
+        MOD_RADIO_VER_LR900 = (int)PRODUCT_ID_RADIO.RADIO_LR900,
+        MOD_RADIO_VER_LR868_F = (int)PRODUCT_ID_RADIO.RADIO_LR868_F,
+        MOD_RADIO_VER_TRS = (int)PRODUCT_ID_RADIO.RADIO_TRS,
+        MOD_RADIO_VER_LR24_F = (int)PRODUCT_ID_RADIO.RADIO_LR24_F,
+        MOD_RADIO_VER_LR24_P = (int)PRODUCT_ID_RADIO.RADIO_LR24_P,
+        MOD_RADIO_VER_LR24_P100 = (int)PRODUCT_ID_RADIO.RADIO_LR24_P2,
+        MOD_RADIO_VER_MSTAR24_BASE = (int)PRODUCT_ID_RADIO.RADIO_MSTAR24_TX,
+        MOD_RADIO_VER_MSTAR24_RX_F = (int)PRODUCT_ID_RADIO.RADIO_MSTAR24_RX_F,
     }
 
     enum PRODUCT_ID_OPTICALFLOW
@@ -190,6 +214,24 @@ namespace SkyAssistant.Skylink
 
         RADIO_MSTAR24_TX = 0x30,
         RADIO_MSTAR24_RX_F,
+    }
+
+    /// <summary>
+    /// Radio models by the names the radio window uses, each with the value of the
+    /// PRODUCT_ID_RADIO model whose settings page it shows.
+    /// </summary>
+    enum RADIO_TYPE
+    {
+        NRF = (int)PRODUCT_ID_RADIO.RADIO_NRF,
+        HM_24_H = (int)PRODUCT_ID_RADIO.RADIO_LR24,
+        LR900 = (int)PRODUCT_ID_RADIO.RADIO_LR900,
+        LR86 = (int)PRODUCT_ID_RADIO.RADIO_LR868_F,
+        TRS = (int)PRODUCT_ID_RADIO.RADIO_TRS,
+        HM_24_F = (int)PRODUCT_ID_RADIO.RADIO_LR24_F,
+        HM_24_U2 = (int)PRODUCT_ID_RADIO.RADIO_LR24_P,
+        HM_24_P2 = (int)PRODUCT_ID_RADIO.RADIO_LR24_P2,
+        MSTAR24_TX = (int)PRODUCT_ID_RADIO.RADIO_MSTAR24_TX,
+        MSTAR24_RX_F4 = (int)PRODUCT_ID_RADIO.RADIO_MSTAR24_RX_F,
     }
     /// <summary>
     /// GET commands take the odd values 1, 3, 5 and 7, and each SET takes the even value after its
