@@ -1,4 +1,4 @@
-using Quasalia.Licensing.Core.Decoder;
+using static Quasalia.Licensing.Core.Decoder;
 using SciChart.LicensingWizard.Services;
 using SciChart.Wpf.UI.Reactive.Traits;
 using System;

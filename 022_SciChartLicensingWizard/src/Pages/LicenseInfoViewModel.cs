@@ -1,4 +1,4 @@
-using Quasalia.Licensing.Core.Decoder;
+using static Quasalia.Licensing.Core.Decoder;
 using SciChart.Wpf.UI.Reactive.Observability;
 using System;
 namespace SciChart.LicensingWizard.Pages

@@ -1,4 +1,4 @@
-using Quasalia.Licensing.Core.Decoder;
+using static Quasalia.Licensing.Core.Decoder;
 using System;
 using System.Windows.Data;
 using System.Windows.Media;

@@ -1,3 +1,4 @@
+using SciChart.Charting.Common.Helpers;
 using SciChart.LicensingWizard.Services;
 using SciChart.Wpf.UI.Reactive;
 using SciChart.Wpf.UI.Reactive.Observability;

@@ -2,6 +2,7 @@ using System;
 using System.Reactive.Linq;
 using log4net;
 using SciChart.Charting.Common.Extensions;
+using SciChart.Charting.Common.Helpers;
 using SciChart.LicensingWizard.Properties;
 using SciChart.LicensingWizard.Services;
 using SciChart.Wpf.UI.Reactive;
