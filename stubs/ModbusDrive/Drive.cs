@@ -19,7 +19,7 @@ namespace ModbusDrive
         public const int CaptureFrames = 1000;
 
         /// <summary>Defaults of the drive parameters P0.00-P0.09 (8192-8201).</summary>
-        public static readonly ushort[] ParameterDefaults = { 0, 1, 0, 3, 0, 0, 0, 0, 0, 50 };
+        public static readonly ushort[] ParameterDefaults = { 0, 1, 0, 3, 3000, 300, 400, 200, 0, 50 };
 
         private readonly SerialPort port;
         private readonly List<byte> received = new List<byte>();

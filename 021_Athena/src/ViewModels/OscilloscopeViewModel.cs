@@ -49,6 +49,25 @@ namespace Athena.ViewModels
         private readonly SqlSugarScope sqlSugar;
         private readonly ModbusFactory modbus;
         private CancellationTokenSource captureCts;
+        public OscilloscopeViewModel(SqlSugarScope sqlSugar, ModbusFactory modbus)
+        {
+            this.sqlSugar = sqlSugar;
+            this.modbus = modbus;
+            TrigerModes = new List<TrigerMode>
+            {
+                new TrigerMode { Value = 0, Name = "Free run" },
+                new TrigerMode { Value = 1, Name = "Rising edge" },
+                new TrigerMode { Value = 2, Name = "Falling edge" },
+            };
+            Colors = new List<string> { "Red", "Orange", "Yellow", "Green", "Cyan", "Purple", "Black" };
+            SelectChangeCmd = new DelegateCommand(SelectChange);
+            VisibleChangeCmd = new DelegateCommand(VisibleChange);
+            LimitChangeCmd = new DelegateCommand(LimitChange);
+            StartCmd = new DelegateCommand(Start);
+            StopCmd = new DelegateCommand(Stop);
+            ChannelSelectionChangedCmd = new DelegateCommand(OnChannelSelectionChanged);
+            Init();
+        }
         private void LimitChange()
         {
             // This assumes exactly eight channels and eight Y axes, matched by index.

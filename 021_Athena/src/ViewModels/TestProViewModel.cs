@@ -1,4 +1,5 @@
 using Athena.Common;
+using Athena.Common.Helper;
 using Athena.Common.Table;
 using Athena.Properties;
 using HandyControl.Controls;
