@@ -52,7 +52,22 @@ namespace SciChart.Wpf.UI.Bootstrap
 
         public IEnumerable<Type> DiscoverAttributedTypes<TAttribute>() where TAttribute : Attribute
         {
-            return _assemblies.SelectMany(a => a.GetTypes()).Where(t => t.IsDefined(typeof(TAttribute), false));
+            return _assemblies.SelectMany(LoadableTypes).Where(t => t.IsDefined(typeof(TAttribute), false));
+        }
+
+        /// <summary>
+        /// The assembly's types, less those whose base types' assemblies cannot be loaded.
+        /// </summary>
+        private static IEnumerable<Type> LoadableTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(t => t != null);
+            }
         }
     }
 

@@ -29,9 +29,10 @@ namespace SciChart.Wpf.UI.Reactive
         /// <summary>
         /// Disposes the subscription when the trait is disposed.
         /// </summary>
-        public static void DisposeWith(this IDisposable disposable, ViewModelTrait trait)
+        public static T DisposeWith<T>(this T disposable, ViewModelTrait trait) where T : IDisposable
         {
             trait.Add(disposable);
+            return disposable;
         }
     }
 }
