@@ -37,14 +37,9 @@ namespace SciChart.LicensingWizard.Tests
         public void OnlineActivationShowsTheServersRefusal()
         {
             var main = _container.Resolve<MainViewModel>();
-            var home = (HomePageViewModel)main.CurrentPage;
-            home.OptionActivate = true;
-            home.NextCommand.Execute(null);
-            var page = Assert.IsType<ActivationPageViewModel>(main.CurrentPage);
-
-            page.UserName = "bob";
-            page.Password = "secret";
-            WaitFor(() => page.IsValidUser == false && page.UserLookupInProgressMessage == null);
+            var page = LookUpUserOnPage<ActivationPageViewModel>(main, home => home.OptionActivate = true);
+            // The server finds no such account, so the page does not offer to activate.
+            Assert.False(page.ActivateCommand.CanExecute(null));
 
             page.SerialKey = Guid.NewGuid().ToString();
             page.ActivateCommand.Execute(null);
@@ -58,14 +53,8 @@ namespace SciChart.LicensingWizard.Tests
         public void OnlineDeactivationIsRefused()
         {
             var main = _container.Resolve<MainViewModel>();
-            var home = (HomePageViewModel)main.CurrentPage;
-            home.OptionDeactivate = true;
-            home.NextCommand.Execute(null);
-            var page = Assert.IsType<DeactivationPageViewModel>(main.CurrentPage);
-
-            page.UserName = "bob";
-            page.Password = "secret";
-            WaitFor(() => page.IsValidUser == false && page.UserLookupInProgressMessage == null);
+            var page = LookUpUserOnPage<DeactivationPageViewModel>(main, home => home.OptionDeactivate = true);
+            Assert.False(page.DeactivateCommand.CanExecute(null));
 
             page.DeactivateCommand.Execute(null);
             WaitFor(() => main.Exception != null);
@@ -144,6 +133,23 @@ namespace SciChart.LicensingWizard.Tests
 
             var error = Assert.Throws<AggregateException>(() => client.HelloAsync().Wait());
             Assert.Equal("We were unable to reach the Activation Server at vendor.example. Please try again later", error.InnerException.Message);
+        }
+
+        /// <summary>
+        /// Chooses the option on the home page, opens the next page and waits for the server's
+        /// answer to the user lookup there.
+        /// </summary>
+        private static TPage LookUpUserOnPage<TPage>(MainViewModel main, Action<HomePageViewModel> chooseOption) where TPage : ActivationPageViewModel
+        {
+            var home = (HomePageViewModel)main.CurrentPage;
+            chooseOption(home);
+            home.NextCommand.Execute(null);
+            var page = Assert.IsType<TPage>(main.CurrentPage);
+
+            page.UserName = "bob";
+            page.Password = "secret";
+            WaitFor(() => page.IsValidUser == false && page.UserLookupInProgressMessage == null);
+            return page;
         }
     }
 }
