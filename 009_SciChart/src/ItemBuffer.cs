@@ -118,7 +118,7 @@ internal sealed class ItemBuffer<T> : BufferBase<T>
     /// <summary>
     /// An index at or beyond Count returns default(T) instead of throwing.
     /// </summary>
-    protected override T ReadAt(int index)
+    protected override T GetItemAt(int index)
     {
         if (index < Count)
         {
@@ -128,7 +128,7 @@ internal sealed class ItemBuffer<T> : BufferBase<T>
         return default(T);
     }
 
-    protected override void WriteAt(int index, T value)
+    protected override void SetItemAt(int index, T value)
     {
         if (index >= Count)
         {
@@ -345,7 +345,7 @@ internal sealed class ItemBuffer<T> : BufferBase<T>
     /// The loop runs at most once. Example: Count 10, index 2, count 3: Count becomes 7, items 5..9
     /// move to 2..6, and slots 7..9 are cleared so they hold no references.
     /// </summary>
-    protected override void RemoveRangeAt(int index, int count)
+    protected override void RemoveItemsAt(int index, int count)
     {
         var num = Count - count;
         Count = num;

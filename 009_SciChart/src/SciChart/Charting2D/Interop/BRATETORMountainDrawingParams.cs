@@ -152,7 +152,7 @@ public class BRATETORMountainDrawingParams : IDisposable {
 
   public BRATETORPen linesPen {
     set {
-      NativeBindings.BRATETORMountainDrawingParams_linesPen_set(swigCPtr, BRATETORPen.whc(value));
+      NativeBindings.BRATETORMountainDrawingParams_linesPen_set(swigCPtr, BRATETORPen.getCPtr(value));
       if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     // The wrapper returned here does not own the pen; it stays valid only while the native params
@@ -168,7 +168,7 @@ public class BRATETORMountainDrawingParams : IDisposable {
 
   public BRATETORBrush fillBrush {
     set {
-      NativeBindings.BRATETORMountainDrawingParams_fillBrush_set(swigCPtr, BRATETORBrush.lfw(value));
+      NativeBindings.BRATETORMountainDrawingParams_fillBrush_set(swigCPtr, BRATETORBrush.getCPtr(value));
       if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
@@ -182,7 +182,7 @@ public class BRATETORMountainDrawingParams : IDisposable {
 
   public BRATETORPalette m_pPalette {
     set {
-      NativeBindings.BRATETORMountainDrawingParams_m_pPalette_set(swigCPtr, BRATETORPalette.wpk(value));
+      NativeBindings.BRATETORMountainDrawingParams_m_pPalette_set(swigCPtr, BRATETORPalette.GetHandleRef(value));
       if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
@@ -205,7 +205,7 @@ public class BRATETORMountainDrawingParams : IDisposable {
       if (swigCMemOwn) throw new System.ObjectDisposedException(ResourceStrings.GetString(37687));
       throw new System.NullReferenceException();
     }
-    NativeBindings.BRATETORMountainDrawingParams_SetLinesPen(swigCPtr, BRATETORPen.whc(_pPen));
+    NativeBindings.BRATETORMountainDrawingParams_SetLinesPen(swigCPtr, BRATETORPen.getCPtr(_pPen));
     if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
@@ -214,7 +214,7 @@ public class BRATETORMountainDrawingParams : IDisposable {
       if (swigCMemOwn) throw new System.ObjectDisposedException(ResourceStrings.GetString(37680));
       throw new System.NullReferenceException();
     }
-    NativeBindings.BRATETORMountainDrawingParams_SetFillBrush(swigCPtr, BRATETORBrush.lfw(_pBrush));
+    NativeBindings.BRATETORMountainDrawingParams_SetFillBrush(swigCPtr, BRATETORBrush.getCPtr(_pBrush));
     if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
@@ -223,7 +223,7 @@ public class BRATETORMountainDrawingParams : IDisposable {
       if (swigCMemOwn) throw new System.ObjectDisposedException(ResourceStrings.GetString(37693));
       throw new System.NullReferenceException();
     }
-    NativeBindings.BRATETORMountainDrawingParams_SetPalette(swigCPtr, BRATETORPalette.wpk(_pPalette));
+    NativeBindings.BRATETORMountainDrawingParams_SetPalette(swigCPtr, BRATETORPalette.GetHandleRef(_pPalette));
     if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 

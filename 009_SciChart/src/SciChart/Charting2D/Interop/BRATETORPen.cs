@@ -25,7 +25,7 @@ namespace SciChart.Charting2D.Interop {
         /// A null wrapper gives a zero handle, so native calls get a null pointer instead of
         /// failing here.
         /// </summary>
-        internal static global::System.Runtime.InteropServices.HandleRef GetHandle(BRATETORPen obj) {
+        internal static global::System.Runtime.InteropServices.HandleRef getCPtr(BRATETORPen obj) {
             if (obj != null) {
                 return obj.bmg;
             } else {

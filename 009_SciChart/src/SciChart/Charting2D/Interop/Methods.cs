@@ -129,6 +129,13 @@ public class ResamplingArgs : IDisposable {
     return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
+  /// <summary>
+  /// The name the core library's wrappers use for GetHandle.
+  /// </summary>
+  internal static HandleRef getCPtr(ResamplingArgs obj) {
+    return GetHandle(obj);
+  }
+
   ~ResamplingArgs() {
     SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
     Dispose(false);

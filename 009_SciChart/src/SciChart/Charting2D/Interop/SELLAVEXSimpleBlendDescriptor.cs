@@ -153,7 +153,7 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
         throw new global::System.ObjectDisposedException(ResourceStrings.GetString(37607));
       throw new global::System.NullReferenceException();
     }
-    NativeBindings.SELLAVEXSimpleBlendDescriptor_Fill(swigCPtr, SELLAVEXBlendDescriptor.GetCPtr(_srcBlendDescriptor));
+    NativeBindings.SELLAVEXSimpleBlendDescriptor_Fill(swigCPtr, SELLAVEXBlendDescriptor.GetHandle(_srcBlendDescriptor));
     // Native errors raised while filling are rethrown here as managed exceptions.
     if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }

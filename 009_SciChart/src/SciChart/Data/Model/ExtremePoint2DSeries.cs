@@ -8,12 +8,12 @@ namespace SciChart.Data.Model
     /// </summary>
     public class ExtremePoint2DSeries : Point2DSeries, IExtremePointSeries
     {
-        private readonly SciList<ColoredVertex> _vertices;
+        private readonly ItemBuffer<ColoredVertex> _vertices;
         private ColoredVertex[] _verticesUnderlying;
 
         public ExtremePoint2DSeries(int capacity) : base(capacity)
         {
-            _vertices = new SciList<ColoredVertex>(capacity);
+            _vertices = new ItemBuffer<ColoredVertex>(capacity);
         }
         
         public ISciList<ColoredVertex> Vertices

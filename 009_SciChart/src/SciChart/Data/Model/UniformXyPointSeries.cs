@@ -1,4 +1,5 @@
 using System;
+using SciChart.Charting.Numerics.CoordinateCalculators;
 using SciChart.Core.Extensions;
 
 namespace SciChart.Data.Model
@@ -155,6 +156,13 @@ namespace SciChart.Data.Model
         {
             YValues.Clear(releaseMemory);
             Indexes.Clear(releaseMemory);
+        }
+
+        /// <summary>
+        /// Y values stay data values here; the series' renderer converts them as it draws.
+        /// </summary>
+        public void ApplyYCalc(ICoordinateCalculator<double> yCalc)
+        {
         }
 
         public void Concat(IPointSeries other, bool fifoMode, double minX)

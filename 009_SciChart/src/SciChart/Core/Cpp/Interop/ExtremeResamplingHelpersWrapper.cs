@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using SciChart.Charting2D.Interop;
 
 namespace SciChart.Core.Cpp.Interop
 {

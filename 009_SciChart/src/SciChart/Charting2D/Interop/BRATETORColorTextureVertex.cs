@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace SciChart.Charting2D.Interop {
+
+/// <summary>
+/// Managed wrapper over a native coloured, textured vertex.
+/// </summary>
+public class BRATETORColorTextureVertex : IDisposable {
+  private HandleRef swigCPtr;
+  protected bool swigCMemOwn;
+
+  internal BRATETORColorTextureVertex(IntPtr cPtr, bool cMemoryOwn) {
+    swigCMemOwn = cMemoryOwn;
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef getCPtr(BRATETORColorTextureVertex obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  ~BRATETORColorTextureVertex() {
+    Dispose(false);
+  }
+
+  public void Dispose() {
+    Dispose(true);
+    GC.SuppressFinalize(this);
+  }
+
+  /// <summary>
+  /// Frees the native object once, and only when this wrapper owns it.
+  /// </summary>
+  protected virtual void Dispose(bool disposing) {
+    lock(this) {
+      if (swigCPtr.Handle != IntPtr.Zero) {
+        if (swigCMemOwn) {
+          swigCMemOwn = false;
+          NativeMethods.delete_BRATETORColorTextureVertex(swigCPtr);
+        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+      }
+    }
+  }
+}
+
+}
