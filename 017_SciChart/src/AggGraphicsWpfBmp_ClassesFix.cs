@@ -99,7 +99,7 @@ internal class TextureBase : ITexture2D
 
     public void SetData(int[] colorData)
     {
-        Guard.ArgumentNotNull(colorData, "colorData");
+        Guard.NotNull(colorData, "colorData");
 
         // copy pixels from buffer
         // We need to lock the bitmap using the WriteableBitmapEx GetBitmapContext() extension method:
@@ -113,8 +113,8 @@ internal class TextureBase : ITexture2D
 
     public void SetFloatData(float[] colorData)
     {
-        Guard.ArgumentNotNull(colorData, "colorData");
-        Guard.Argument(colorData.Length, "colorData.Length does not match expected value").IsEqualTo(Width * Height, "colorData.Length does not match expected value");
+        Guard.NotNull(colorData, "colorData");
+        Guard.Expect(colorData.Length).IsEqualTo(Width * Height, "colorData.Length does not match expected value");
     }
 
     public void Dispose()

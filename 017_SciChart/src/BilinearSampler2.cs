@@ -14,7 +14,7 @@ class BilinearSampler2 : IEffect
     {
         // Any source whose GetBitsPerPixel is not 3 is rejected here, so the row loop needs no
         // per-pixel format check.
-        if (r_refSrc.msq.GetBitsPerPixel() != 3)
+        if (r_refSrc.Source.GetBitsPerPixel() != 3)
             throw new NotSupportedException(ResourceStore.GetString(24424));
     }
 
@@ -24,14 +24,14 @@ class BilinearSampler2 : IEffect
         IPathSink xxff = uvp();
         double dX = r_iStartX + uvj();
         double dY = r_iStartY + uvk();
-        xxff.pbj(dX, dY, r_iCount);
+        xxff.BuildCells(dX, dY, r_iCount);
         int iTaps = this.wnw.jne();
         int iTapOffset = this.wnw.jnf();
         int[] weights = this.wnw.jng();
         IPathSink transform = uvp();
         while (true)
         {
-            transform.pbk(out r_iStartX, out r_iStartY);		// transform screen to image to get row and column in image
+            transform.GetFirstPair(out r_iStartX, out r_iStartY);		// transform screen to image to get row and column in image
             r_iStartX -= uvh();
             r_iStartY -= uvi();
             iX = r_iStartX;
@@ -54,7 +54,7 @@ class BilinearSampler2 : IEffect
             int ji;
             // Fetches the top-left tap of the kernel window; swm then advances one column and swn
             // one row, so the loop order must match the window layout.
-            byte[] j = uvf().swl(iCol + iTapOffset, iRow + iTapOffset, iTaps, out ji);
+            byte[] j = uvf().ReadRegion(iCol + iTapOffset, iRow + iTapOffset, iTaps, out ji);
             while (true)
             {
                 int iCols = iTaps;
@@ -71,12 +71,12 @@ class BilinearSampler2 : IEffect
                     if (--iCols == 0)
                         break;
                     iX += 256;
-                    uvf().swm(out ji);
+                    uvf().ReadNext(out ji);
                 }
                 if (--iRows == 0)
                     break;
                 iY += 256;
-                j = uvf().swn(out ji);
+                j = uvf().ReadNextRow(out ji);
             }
 
             iColor0 >>= 14;
@@ -117,7 +117,7 @@ class BilinearSampler2 : IEffect
 
             r_iDestIndex++;		// move to the next pixel of the destination
 
-            transform.pbl();
+            transform.Flush();
 
             if (--r_iCount == 0) // if processed entire row then exit loop
                 break;

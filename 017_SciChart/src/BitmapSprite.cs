@@ -8,7 +8,7 @@ using SciChart.Drawing.Common;
 /// Sprite holding a copy of a bitmap's pixels taken at construction; later changes to the bitmap
 /// are not seen.
 /// </summary>
-internal class BitmapSprite : ISprite2D
+internal class BitmapSprite : ISprite2D, IPathColor
 {
     private readonly WriteableBitmap source;
     private PixelSurface texture;

@@ -4,7 +4,7 @@ internal static class BlockWriter
 
 	public static void WriteBlock(GlyphPainter bmp, byte[] data, int i, RgbaColor spanInfo)
 	{
-		bmp.SetByte(data, i, spanInfo);
+		bmp.BlendPixelInto(data, i, spanInfo);
 		return;
 	}
 	public static void WriteScrambled(GlyphPainter bmp, byte[] data, int i, RgbaColor spanInfo, int alpha)
@@ -19,7 +19,7 @@ internal static class BlockWriter
 			// Scales alpha by (alpha+1)/256 using a shift instead of a divide, e.g. 200 at alpha
 			// 127 gives 25600>>8 = 100.
 			spanInfo.ByteAlpha = (byte)((spanInfo.ByteAlpha * (alpha + 1)) >> 8);
-			bmp.SetByte(data, i, spanInfo);
+			bmp.BlendPixelInto(data, i, spanInfo);
 			break;
 		}
 	}

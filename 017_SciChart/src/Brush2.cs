@@ -4,11 +4,11 @@
 /// </summary>
 internal interface Brush2
 {
-    void Resize(int size);
+    void End(int y);
 
     void Reserve(int size, int count);
 
-    void Reset();
+    void Begin();
 
     int GetLength();
 
@@ -16,11 +16,11 @@ internal interface Brush2
 
     IntVector3 GetOffsets();
 
-    int GetCapacity();
+    int GetCount();
 
     byte[] ToArray();
 
-    void Fill(int start, int count);
+    void CheckValue(int x, int cover);
 
-    void SetValues(int x, int y, int z);
+    void CheckRange(int x, int length, int cover);
 }

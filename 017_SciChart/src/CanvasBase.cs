@@ -145,7 +145,7 @@ abstract class CanvasBase
     {
         this.Paint(new ClipWrapper(canvas, AffineTransform.Translation(location.X, location.Y)), 0, color);
     }
-    public void DrawText(string text, double x, double y, double size = 12d, FontStyle2 style = FontStyle2.Normal, TextAlign align = TextAlign.Left, RgbaColor color = default(RgbaColor), bool useVisitor = false)
+    public void DrawText(string text, double x, double y, double size = 12d, FontStyle2 style = FontStyle2.Left, TextAlign align = TextAlign.Top, RgbaColor color = default(RgbaColor), bool useVisitor = false)
     {
         TextBlock2 stringz = new TextBlock2(text, size, new Vector2(x, y), style, align);
 

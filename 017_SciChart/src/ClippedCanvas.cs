@@ -102,7 +102,7 @@ internal class ClippedCanvas : Canvas3 {
     public void DrawPatch(IColorValue color) {
         // The colour is built before the zero-width check, so it is built even when nothing is
         // drawn.
-        RgbaColor fill = new RgbaColor(color.Red2, color.Green, color.Blue2, color.Alpha);
+        RgbaColor fill = new RgbaColor(color.Red, color.Green, color.Blue, color.Alpha);
         if (Width == 0) {
             return;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows;
+using System.Windows.Media.Imaging;
 using SciChart.Drawing.Common;
 
 /// <summary>

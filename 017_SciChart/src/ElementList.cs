@@ -1,7 +1,7 @@
 /// <summary>
-/// Clamp adjusts x and y in place through ref.
+/// TransformPoint adjusts x and y in place through ref.
 /// </summary>
 internal interface ElementList
 {
-    void Clamp(ref double x, ref double y);
+    void TransformPoint(ref double x, ref double y);
 }

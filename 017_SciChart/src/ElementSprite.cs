@@ -8,7 +8,7 @@ using SciChart.Drawing.Common;
 /// <summary>
 /// ISprite wrapper around FrameworkElement, such as TextBlock or UIElement
 /// </summary>
-internal class ElementSprite : ISprite2D
+internal class ElementSprite : ISprite2D, IPathColor
 {
     private readonly FrameworkElement _wrappedElement;
 

@@ -4,47 +4,47 @@
 /// </summary>
 internal interface Figure : IBitmap
 {
-    int GetRowCount();
+    int PixelStride();
 
-    int GetColumnCount();
+    int AbsRowStride();
 
-    IFloatCodec GetReader();
+    IFloatCodec GetDevice();
 
-    void SetReader(IFloatCodec reader);
+    void SetDevice(IFloatCodec reader);
 
-    int GetStride();
+    int RowStride();
 
-    float[] GetData();
+    float[] GetPixels();
 
     FloatColor GetColor(int x, int y);
 
     void WriteValues(int x, int y, float[] data, int offset);
 
-    void CopyFrom(Figure source);
+    void Draw(Figure source);
 
-    void CopyRegion(Figure source, BoundingRect region, int x, int y);
+    void DrawAt(Figure source, BoundingRect region, int x, int y);
 
-    void SetColor(int x, int y, FloatColor color);
+    void SetPixel(int x, int y, FloatColor color);
 
     void FillColor(int x, int y, FloatColor color, byte alpha);
 
-    void DrawHorizontalLine(int x1, int x2, int y, FloatColor color);
+    void FillPixel(int x, int y, int length, FloatColor color);
 
     void DrawVerticalLine(int x, int y1, int y2, FloatColor color);
 
-    void BlendColor(int x1, int x2, int y, FloatColor color, byte alpha);
+    void FillSpan(int x1, int y, int x2, FloatColor color, byte alpha);
 
     void BlendRow(int x1, int x2, int y, FloatColor color, byte alpha);
 
-    void WriteRowColors(int x1, int x2, int y, FloatColor[] colors, int offset);
+    void WriteColors(int x, int y, int length, FloatColor[] colors, int offset);
 
-    void WriteColumnColors(int x, int y1, int y2, FloatColor[] colors, int offset);
+    void WriteColorRuns(int x, int y, int length, FloatColor[] colors, int offset);
 
-    void ComposeColor(int x1, int x2, int y, FloatColor color, byte[] coverage, int offset);
+    void BlendSpan(int x, int y, int length, FloatColor color, byte[] coverage, int offset);
 
     void OverlayColor(int x, int y1, int y2, FloatColor color, byte[] coverage, int offset);
 
-    void MaskRows(int x1, int x2, int y, FloatColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask);
+    void WriteMasked(int x, int y, int length, FloatColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask);
 
-    void MaskColumns(int x, int y1, int y2, FloatColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask);
+    void BlendMasked(int x, int y, int length, FloatColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask);
 }

@@ -67,6 +67,14 @@ internal struct FloatColor : IColorValue
         }
     }
 
+    int IColorValue.Red { get { return RedByte; } set { RedByte = value; } }
+
+    int IColorValue.Green { get { return GreenByte; } set { GreenByte = value; } }
+
+    int IColorValue.Blue { get { return BlueByte; } set { BlueByte = value; } }
+
+    int IColorValue.Alpha { get { return AlphaByte; } set { AlphaByte = value; } }
+
     public static readonly FloatColor White;
 
     public static readonly FloatColor Black;
@@ -176,7 +184,7 @@ internal struct FloatColor : IColorValue
         return new Quartet<float, float, float, float>(this.BlueChannel, this.GreenChannel, this.RedChannel, this.AlphaChannel).GetHashCode();
     }
 
-    public RgbaColor ToByteColor()
+    public RgbaColor ToRgba()
     {
         return new RgbaColor(this.RedByte, this.GreenByte, this.BlueByte, this.AlphaByte);
     }
@@ -367,7 +375,7 @@ internal struct FloatColor : IColorValue
         return this;
     }
 
-    public RgbaColor LerpTo(RgbaColor target, double fraction)
+    public RgbaColor BlendTowards(RgbaColor target, double fraction)
     {
         FloatColor result = default(FloatColor);
         FloatColor end = target.ToFloatColor();
@@ -377,7 +385,7 @@ internal struct FloatColor : IColorValue
         result.RedChannel = (float)((double)this.RedChannel + (double)(end.RedChannel - this.RedChannel) * fraction);
         result.BlueChannel = (float)((double)this.BlueChannel + (double)(end.BlueChannel - this.BlueChannel) * fraction);
         result.GreenChannel = (float)((double)this.GreenChannel + (double)(end.GreenChannel - this.GreenChannel) * fraction);
-        return result.ToByteColor();
+        return result.ToRgba();
     }
 
     public static IColorValue Transparent()

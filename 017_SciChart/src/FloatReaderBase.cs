@@ -3,11 +3,11 @@
 /// </summary>
 internal interface FloatReaderBase
 {
-    float[] ReadFloats(int x, int y, int count, out int length);
+    float[] ReadRegion(int x, int y, int count, out int length);
 
-    float[] ReadRawFloats(out int length);
+    float[] ReadNext(out int length);
 
-    float[] ReadTailFloats(out int length);
+    float[] ReadNextRow(out int length);
 
-    Figure Surface { get; }
+    Figure Source { get; }
 }

@@ -465,8 +465,8 @@ internal class FontFile
             familyName + ResourceStore.GetString(276921),
             metrics,
             default(Vector2),
-            FontStyle2.Normal,
-            TextAlign.Left
+            FontStyle2.Left,
+            TextAlign.Top
         );
         Bounds padding = metrics.Padding;
         // Shifts the drawing so the box's left edge lands at 10. For example, MinX = -3 gives
@@ -569,8 +569,8 @@ internal class FontFile
                 ResourceStore.GetString(276889),
                 12d,
                 default(Vector2),
-                FontStyle2.Normal,
-                TextAlign.Left
+                FontStyle2.Left,
+                TextAlign.Top
             ),
             location,
             baselineColor
@@ -582,8 +582,8 @@ internal class FontFile
                 ResourceStore.GetString(276949),
                 12d,
                 default(Vector2),
-                FontStyle2.Normal,
-                TextAlign.Left
+                FontStyle2.Left,
+                TextAlign.Top
             ),
             location,
             descentColor
@@ -594,8 +594,8 @@ internal class FontFile
                 ResourceStore.GetString(276959),
                 12d,
                 default(Vector2),
-                FontStyle2.Normal,
-                TextAlign.Left
+                FontStyle2.Left,
+                TextAlign.Top
             ),
             location,
             leadingColor
@@ -606,8 +606,8 @@ internal class FontFile
                 ResourceStore.GetString(276911),
                 12d,
                 default(Vector2),
-                FontStyle2.Normal,
-                TextAlign.Left
+                FontStyle2.Left,
+                TextAlign.Top
             ),
             location,
             spacingColor
@@ -618,8 +618,8 @@ internal class FontFile
                 ResourceStore.GetString(276880),
                 12d,
                 default(Vector2),
-                FontStyle2.Normal,
-                TextAlign.Left
+                FontStyle2.Left,
+                TextAlign.Top
             ),
             location,
             heightColor
@@ -630,8 +630,8 @@ internal class FontFile
                 ResourceStore.GetString(276902),
                 12d,
                 default(Vector2),
-                FontStyle2.Normal,
-                TextAlign.Left
+                FontStyle2.Left,
+                TextAlign.Top
             ),
             location,
             baseColor
@@ -642,8 +642,8 @@ internal class FontFile
                 ResourceStore.GetString(276869),
                 12d,
                 default(Vector2),
-                FontStyle2.Normal,
-                TextAlign.Left
+                FontStyle2.Left,
+                TextAlign.Top
             ),
             location,
             boxColor

@@ -1,9 +1,9 @@
 /// <summary>
-/// A three-way choice: ignore, include or exclude.
+/// Horizontal text alignment: left, center or right.
 /// </summary>
 internal enum FontStyle2
 {
-    Ignore,
-    Include,
-    Exclude,
+    Left,
+    Center,
+    Right,
 }

@@ -1,5 +1,5 @@
 /// <summary>
-/// Converts between RgbaColor values and byte buffers. It is set on a Surface through SetReader.
+/// Converts between RgbaColor values and byte buffers. It is set on a Surface through SetFormat.
 /// </summary>
 internal interface GlyphPainter
 {
@@ -7,9 +7,9 @@ internal interface GlyphPainter
 
     RgbaColor ReadPixel(byte[] buffer, int offset);
 
-    void WritePixels(byte[] buffer, int offset, RgbaColor color, int count);
+    void WritePixelRun(byte[] buffer, int offset, RgbaColor color, int count);
 
-    void FillPixel(byte[] buffer, int offset, RgbaColor color);
+    void BlendPixelInto(byte[] buffer, int offset, RgbaColor color);
 
-    void PackRow(byte[] buffer, int offset, RgbaColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask, int count);
+    void BlendRow(byte[] buffer, int offset, RgbaColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask, int count);
 }

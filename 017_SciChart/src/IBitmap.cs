@@ -1,9 +1,9 @@
 /// <summary>
-/// Width, Height and Depth have no setters. Of these members, only Source can be changed.
+/// Width, Height and Depth have no setters. Of these members, only Offset can be changed.
 /// </summary>
 internal interface IBitmap
 {
-    Vector2 Source { get; set; }
+    Vector2 Offset { get; set; }
 
     int Width { get; }
 
@@ -11,13 +11,13 @@ internal interface IBitmap
 
     int Depth { get; }
 
-    BoundingRect GetRegion();
+    BoundingRect GetBounds();
 
-    int ReadIndex(int index);
+    int GetRowOffset(int row);
 
-    int ReadRange(int start, int count);
+    int GetPixelOffset(int x, int y);
 
-    CanvasBase GetHeader();
+    CanvasBase CreateEditor();
 
-    void Flush();
+    void BumpRevision();
 }

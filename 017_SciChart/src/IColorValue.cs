@@ -1,20 +1,20 @@
 /// <summary>
-/// Offers the origin color as a FloatColor and the current color as an RgbaColor, along with
-/// settable integer bounds.
+/// Offers the colour as a FloatColor and as an RgbaColor, along with settable integer
+/// channels.
 /// </summary>
 internal interface IColorValue
 {
-    FloatColor GetOrigin();
+    FloatColor ToFloatColor();
 
-    RgbaColor GetCurrent();
+    RgbaColor ToRgba();
 
-    RgbaColor Blend(RgbaColor other, double amount);
+    RgbaColor BlendTowards(RgbaColor other, double amount);
 
-    int Left { get; set; }
+    int Red { get; set; }
 
-    int Top { get; set; }
+    int Green { get; set; }
 
-    int Right { get; set; }
+    int Blue { get; set; }
 
-    int Bottom { get; set; }
+    int Alpha { get; set; }
 }

@@ -7,5 +7,5 @@ using SciChart.Drawing.VisualXcceleratorRasterizer;
 /// </summary>
 internal interface IElementSprite : ISprite2D, IVxType, IPathColor
 {
-    BRATETORSprite NativeHandle { get; }
+    BRATETORSprite Sprite { get; }
 }

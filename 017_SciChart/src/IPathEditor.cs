@@ -5,9 +5,9 @@ internal interface IPathEditor
 {
     void Clear();
 
-    int GetCount();
+    int GetPointCount();
 
-    void Add(Vector2 point);
+    void AppendItem(Vector2 point);
 
     Vector2 this[int index] { get; }
 }

@@ -3,5 +3,5 @@
 /// </summary>
 internal interface IPenStateSource
 {
-    PenOptions Inner { get; }
+    PenOptions Options { get; }
 }

@@ -19,9 +19,9 @@ internal class BlockReader : ReaderBase
     private void Init(Surface surface)
     {
         sourceData = surface;
-        buffer = surface.GetData();
+        buffer = surface.GetPixels();
         m_imageWidth = surface.Width;
-        pitch = surface.GetPitch();
+        pitch = surface.GetBitsPerPixel();
     }
 
     public Surface Source
@@ -69,9 +69,9 @@ internal class BlockReader : ReaderBase
             }
         }
 
-        offset = sourceData.GetOffset(x, y);
+        offset = sourceData.GetPixelOffset(x, y);
 
-        return sourceData.GetData();
+        return sourceData.GetPixels();
     }
 
     public byte[] ReadRegion(int x, int y, int width, out int offset)
@@ -84,8 +84,8 @@ internal class BlockReader : ReaderBase
         if (((x >= 0) && (x + width <= sourceData.Width) &&
             ((uint)y < (uint)sourceData.Height)))
         {
-            offset = sourceData.GetOffset(x, y);
-            buffer = sourceData.GetData();
+            offset = sourceData.GetPixelOffset(x, y);
+            buffer = sourceData.GetPixels();
             currentOffset = offset;
             return buffer;
         }
@@ -124,8 +124,8 @@ internal class BlockReader : ReaderBase
         // next ReadRegion.
         if (currentOffset != -1 && (uint)currentY < (uint)sourceData.Height)
         {
-            currentOffset = sourceData.GetOffset(currentX, currentY);
-            sourceData.GetData();
+            currentOffset = sourceData.GetPixelOffset(currentX, currentY);
+            sourceData.GetPixels();
             offset = currentOffset;
             return buffer;
         }
@@ -158,8 +158,8 @@ internal sealed class ChannelBlockReader : BlockReader
     {
         if ((uint)currentX < (uint)sourceData.Width && (uint)currentY < (uint)sourceData.Height)
         {
-            offset = sourceData.GetOffset(currentX, currentY);
-            return sourceData.GetData();
+            offset = sourceData.GetPixelOffset(currentX, currentY);
+            return sourceData.GetPixels();
         }
 
         offset = 0;
@@ -192,9 +192,9 @@ internal sealed class ClampedBlockReader : BlockReader
             y = y < 0 ? 0 : sourceData.Height - 1;
         }
 
-        offset = sourceData.GetOffset(x, y);
+        offset = sourceData.GetPixelOffset(x, y);
 
-        return sourceData.GetData();
+        return sourceData.GetPixels();
     }
 }
 
@@ -223,9 +223,9 @@ internal class FloatBlockReader : FloatReaderBase
     private void Init(Figure figure)
     {
         sourceData = figure;
-        floatBuffer = figure.GetData();
+        floatBuffer = figure.GetPixels();
         m_imageWidth = figure.Width;
-        stride = figure.GetStride();
+        stride = figure.PixelStride();
     }
 
     public Figure Source
@@ -269,9 +269,9 @@ internal class FloatBlockReader : FloatReaderBase
             }
         }
 
-        offset = sourceData.GetOffset(x, y);
+        offset = sourceData.GetPixelOffset(x, y);
 
-        return sourceData.GetData();
+        return sourceData.GetPixels();
     }
 
     public float[] ReadRegion(int x, int y, int width, out int offset)
@@ -284,8 +284,8 @@ internal class FloatBlockReader : FloatReaderBase
         if (((x >= 0) && (x + width <= sourceData.Width) &&
             ((uint)y < (uint)sourceData.Height)))
         {
-            offset = sourceData.GetOffset(x, y);
-            floatBuffer = sourceData.GetData();
+            offset = sourceData.GetPixelOffset(x, y);
+            floatBuffer = sourceData.GetPixels();
             currentOffset = offset;
             return floatBuffer;
         }
@@ -319,7 +319,7 @@ internal class FloatBlockReader : FloatReaderBase
         // clamped until the next ReadRegion.
         if (currentOffset != -1 && (uint)currentY < (uint)sourceData.Height)
         {
-            currentOffset = sourceData.GetOffset(currentX, currentY);
+            currentOffset = sourceData.GetPixelOffset(currentX, currentY);
             offset = currentOffset;
             return floatBuffer;
         }
@@ -352,8 +352,8 @@ internal sealed class FloatChannelBlockReader : FloatBlockReader
     {
         if ((uint)currentX < (uint)sourceData.Width && (uint)currentY < (uint)sourceData.Height)
         {
-            offset = sourceData.GetOffset(currentX, currentY);
-            return sourceData.GetData();
+            offset = sourceData.GetPixelOffset(currentX, currentY);
+            return sourceData.GetPixels();
         }
 
         offset = 0;

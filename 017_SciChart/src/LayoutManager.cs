@@ -214,16 +214,16 @@ internal class FontMetrics
             return null;
         }
 
-        element.Arrange(0);
+        element.SetCursor(0);
         double x, y;
-        Iteration.ElementKind kind = element.Measure(out x, out y);
+        Iteration.ElementKind kind = element.ReadNext(out x, out y);
         Bounds bounds = new Bounds(x, y, x, y);
         // Goes through every point the element yields, growing the bounds until it reports None,
         // to find the pixel size of the glyph.
         while (kind != Iteration.ElementKind.None)
         {
             bounds.ExtendToPoint(x, y);
-            kind = element.Measure(out x, out y);
+            kind = element.ReadNext(out x, out y);
         }
 
         // Fractional widths and heights are truncated when cast to int, so an outline narrower

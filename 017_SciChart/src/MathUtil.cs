@@ -128,6 +128,10 @@ internal static class MathUtil {
     return radians * 57.29577951308232;
   }
 
+  public static double Clamp(double value, double min, double max) {
+    return value < min ? min : value > max ? max : value;
+  }
+
   public static void Swap(ref double first, ref double second) {
     double temp = first;
     first = second;

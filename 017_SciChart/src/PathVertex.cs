@@ -1,8 +1,8 @@
 /// <summary>
-/// Pairs a PathVertexData key with a value stored as object, so value types are boxed.
+/// Pairs a PathVertexData position with a value stored as object, so value types are boxed.
 /// </summary>
 internal struct PathVertex
 {
-    public PathVertexData Key;
+    public PathVertexData Position;
     public object Value;
 }

@@ -55,7 +55,7 @@ internal class PixelRenderer : CanvasBase
 	public override void Paint(Canvas2 canvas, int flags, RgbaColor color)
 	{
 		History history = CurrentOutput;
-		history.rsm();
+		history.Detach();
 		AffineTransform transform = PeekState();
 		// A non-identity transform on the state stack is applied by wrapping the canvas before it
 		// is handed to the output.
@@ -63,15 +63,15 @@ internal class PixelRenderer : CanvasBase
 		{
 			canvas = new ClipWrapper(canvas, transform);
 		}
-		CurrentOutput.rsp(canvas, flags);
+		CurrentOutput.BindWithIndex(canvas, flags);
 		if (CurrentSurface != null)
 		{
 			painter.dwk(CurrentSurface, CurrentOutput, brush, color);
-			Surface.uvh();
+			Surface.BumpRevision();
 			return;
 		}
 		painter.dwl(CurrentMask, CurrentOutput, brush, color.ToFloatColor());
-		CurrentMask.uvh();
+		CurrentMask.BumpRevision();
 	}
 
 	/// <summary>
@@ -98,8 +98,8 @@ internal class PixelRenderer : CanvasBase
 		{
 			transform = transform * AffineTransform.Translation(x, y);
 		}
-		int width = source.osf;
-		int height = source.osg;
+		int width = source.Width;
+		int height = source.Height;
 		path.Reset();
 		path.AddMoveTo(0.0, 0.0);
 		path.AddLineTo(width, 0.0);
@@ -111,12 +111,12 @@ internal class PixelRenderer : CanvasBase
 	private void FillWithShader(Surface source, Shader shader, AffineTransform transform)
 	{
 		// Shifts by the target's origin so the result lines up with the target buffer.
-		if (CurrentSurface.osd.dwu != 0.0 || CurrentSurface.osd.dwv != 0.0)
+		if (CurrentSurface.Offset.X != 0.0 || CurrentSurface.Offset.Y != 0.0)
 		{
-			transform = transform * AffineTransform.Translation(-CurrentSurface.osd.dwu, -CurrentSurface.osd.dwv);
+			transform = transform * AffineTransform.Translation(-CurrentSurface.Offset.X, -CurrentSurface.Offset.Y);
 		}
 		ClipWrapper wrapper = new ClipWrapper(path, transform);
-		Output.rsp(wrapper);
+		Output.Bind(wrapper);
 		ClippedCanvas clipped = new ClippedCanvas(CurrentSurface);
 		painter.dwq(Output, rasterTable, clipped, gradient, shader);
 	}
@@ -127,8 +127,8 @@ internal class PixelRenderer : CanvasBase
 	/// </summary>
 	public override void Paint(Surface source, double x, double y, double angle, double scaleX, double scaleY)
 	{
-		BoundingRect sourceRect = source.uvd();
-		BoundingRect targetRect = CurrentSurface.uvd();
+		BoundingRect sourceRect = source.GetBounds();
+		BoundingRect targetRect = CurrentSurface.GetBounds();
 		sourceRect.Offset((int)x, (int)y);
 		if (!BoundingRect.Intersects(sourceRect, targetRect))
 		{
@@ -160,8 +160,8 @@ internal class PixelRenderer : CanvasBase
 			rotated = false;
 			angle = 0.0;
 		}
-		double originX = source.osd.dwu;
-		double originY = source.osd.dwv;
+		double originX = source.Offset.X;
+		double originY = source.Offset.Y;
 		AffineTransform transform;
 		// Scaling, rotation or a fractional offset uses a sampler over the inverse transform with
 		// transparent outside the source.
@@ -172,7 +172,7 @@ internal class PixelRenderer : CanvasBase
 			inverse.Invert();
 			ChainedSource chain = new ChainedSource(inverse);
 			FloatColor transparent = FloatColor.FromRgba(0f, 0f, 0f, 0f);
-			IEffect effect = new TileSampler(new ChannelBlockReader(source, transparent.ToByteColor()), FloatColor.FromRgba(0f, 0f, 0f, 0f), chain);
+			IEffect effect = new TileSampler(new ChannelBlockReader(source, transparent.ToRgba()), FloatColor.FromRgba(0f, 0f, 0f, 0f), chain);
 			FillWithShader(source, effect, transform);
 			return;
 		}
@@ -181,9 +181,9 @@ internal class PixelRenderer : CanvasBase
 		inverseTransform.Invert();
 		ChainedSource sourceChain = new ChainedSource(inverseTransform);
 		FloatColor empty = FloatColor.FromRgba(0f, 0f, 0f, 0f);
-		ChannelBlockReader reader = new ChannelBlockReader(source, empty.ToByteColor());
+		ChannelBlockReader reader = new ChannelBlockReader(source, empty.ToRgba());
 		IEffect shader;
-		int format = source.ose;
+		int format = source.Depth;
 		// Integer-offset copies choose a shader by the source's bits per pixel; other formats
 		// throw.
 		switch (format)
@@ -201,7 +201,15 @@ internal class PixelRenderer : CanvasBase
 			throw new NotSupportedException();
 		}
 		FillWithShader(source, shader, transform);
-		Surface.uvh();
+		Surface.BumpRevision();
+	}
+
+	/// <summary>
+	/// Drawing a float figure as an image is not supported by this renderer.
+	/// </summary>
+	public override void Paint(Figure figure, double x, double y, double rotation, double scaleX, double scaleY)
+	{
+		throw new NotSupportedException();
 	}
 
 	/// <summary>
@@ -213,16 +221,16 @@ internal class PixelRenderer : CanvasBase
 		BoundingRect rect = new BoundingRect((int)bounds.MinX, (int)bounds.MinY, (int)bounds.MaxX, (int)bounds.MaxY);
 		if (Surface != null)
 		{
-			RgbaColor pixel = color.rbv();
-			byte[] buffer = Surface.uvn();
-			switch (Surface.ose)
+			RgbaColor pixel = color.ToRgba();
+			byte[] buffer = Surface.GetPixels();
+			switch (Surface.Depth)
 			{
 			case 8:
 				// The 8-bit format stores only the blue byte.
 				for (int row = rect.Top; row < rect.Bottom; row++)
 				{
-					int index = Surface.uvf((int)bounds.MinX, row);
-					int step = Surface.uvm();
+					int index = Surface.GetPixelOffset((int)bounds.MinX, row);
+					int step = Surface.GetBitsPerPixel();
 					for (int i = 0; i < rect.Width; i++)
 					{
 						buffer[index] = pixel.ByteBlue;
@@ -233,8 +241,8 @@ internal class PixelRenderer : CanvasBase
 			case 24:
 				for (int row = rect.Top; row < rect.Bottom; row++)
 				{
-					int index = Surface.uvf((int)bounds.MinX, row);
-					int step = Surface.uvm();
+					int index = Surface.GetPixelOffset((int)bounds.MinX, row);
+					int step = Surface.GetBitsPerPixel();
 					for (int i = 0; i < rect.Width; i++)
 					{
 						buffer[index] = pixel.ByteBlue;
@@ -248,8 +256,8 @@ internal class PixelRenderer : CanvasBase
 			case 32:
 				for (int row = rect.Top; row < rect.Bottom; row++)
 				{
-					int index = Surface.uvf((int)bounds.MinX, row);
-					int step = Surface.uvm();
+					int index = Surface.GetPixelOffset((int)bounds.MinX, row);
+					int step = Surface.GetBitsPerPixel();
 					for (int i = 0; i < rect.Width; i++)
 					{
 						buffer[index] = pixel.ByteBlue;
@@ -268,18 +276,18 @@ internal class PixelRenderer : CanvasBase
 		{
 			throw new Exception(ResourceStore.GetString(20747));
 		}
-		FloatColor value = color.rbw();
-		int height = Mask.osg;
-		float[] data = Mask.uvn();
+		FloatColor value = color.ToFloatColor();
+		int height = Mask.Height;
+		float[] data = Mask.GetPixels();
 		// The mask path only handles format 128, written as four floats per pixel.
-		if (Mask.ose != 128)
+		if (Mask.Depth != 128)
 		{
 			throw new NotSupportedException();
 		}
 		for (int row = 0; row < height; row++)
 		{
-			int index = Mask.uvf(rect.Left, row);
-			int step = Mask.rxg();
+			int index = Mask.GetPixelOffset(rect.Left, row);
+			int step = Mask.PixelStride();
 			for (int i = 0; i < rect.Width; i++)
 			{
 				data[index] = value.BlueChannel;

@@ -348,7 +348,7 @@ internal partial class PixelSurface : Surface, IBitmap
     {
         // The bounds rectangle is shifted by the negated position, so a surface offset by (5, 3)
         // reports its pixels as starting at (-5, -3).
-        return new BoundingRect(-(int)this.position.dwu, -(int)this.position.dwv, this.Width - (int)this.position.dwu, this.Height - (int)this.position.dwv);
+        return new BoundingRect(-(int)this.position.X, -(int)this.position.Y, this.Width - (int)this.position.X, this.Height - (int)this.position.Y);
     }
     public GlyphPainter GetFormat()
     {
@@ -358,7 +358,7 @@ internal partial class PixelSurface : Surface, IBitmap
     {
         // A format whose depth differs from a known surface depth is rejected. A null format, or a
         // surface with depth 0, skips the check.
-        if (this.Depth != 0 && format != null && format.wvh != this.Depth)
+        if (this.Depth != 0 && format != null && format.Stride != this.Depth)
         {
             throw new System.NotSupportedException(ResourceStore.GetString(22009));
         }
@@ -480,7 +480,7 @@ internal partial class PixelSurface : Surface, IBitmap
     }
     public RgbaColor GetColor(int x, int y)
     {
-        return this.painter.roy(this.pixels, this.GetPixelOffset(x, y));
+        return this.painter.ReadPixel(this.pixels, this.GetPixelOffset(x, y));
     }
     public int GetRowOffset(int row)
     {
@@ -500,15 +500,15 @@ internal partial class PixelSurface : Surface, IBitmap
     {
         // Only SetPixel subtracts the surface position. The other write methods take raw buffer
         // coordinates.
-        x -= (int)this.position.dwu;
-        y -= (int)this.position.dwv;
-        this.painter.roz(this.GetPixels(), this.GetPixelOffset(x, y), color, 1);
+        x -= (int)this.position.X;
+        y -= (int)this.position.Y;
+        this.painter.WritePixelRun(this.GetPixels(), this.GetPixelOffset(x, y), color, 1);
     }
     public void BlendPixel(int x, int y, int count, RgbaColor color)
     {
         int start;
         byte[] buffer = this.GetPixelsAt(x, y, out start);
-        this.painter.roz(buffer, start, color, count);
+        this.painter.WritePixelRun(buffer, start, color, count);
     }
     public void FillLine(int x1, int y, int x2, RgbaColor color, byte coverage)
     {
@@ -526,12 +526,12 @@ internal partial class PixelSurface : Surface, IBitmap
             int blended = color.ByteAlpha * (coverage + 1) >> 8;
             if (blended == OpaqueAlpha)
             {
-                this.painter.roz(buffer, start, color, count);
+                this.painter.WritePixelRun(buffer, start, color, count);
                 return;
             }
             do
             {
-                this.painter.rpa(buffer, start, new RgbaColor((int)color.ByteRed, (int)color.ByteGreen, (int)color.ByteBlue, blended));
+                this.painter.BlendPixelInto(buffer, start, new RgbaColor((int)color.ByteRed, (int)color.ByteGreen, (int)color.ByteBlue, blended));
                 start += this.bytesPerPixel;
             }
             while (--count != 0);
@@ -551,11 +551,11 @@ internal partial class PixelSurface : Surface, IBitmap
                 int blended = alpha * (mask[maskIndex] + 1) >> 8;
                 if (blended == OpaqueAlpha)
                 {
-                    this.painter.roz(buffer, start, color, 1);
+                    this.painter.WritePixelRun(buffer, start, color, 1);
                 }
                 else
                 {
-                    this.painter.rpa(buffer, start, new RgbaColor((int)color.ByteRed, (int)color.ByteGreen, (int)color.ByteBlue, blended));
+                    this.painter.BlendPixelInto(buffer, start, new RgbaColor((int)color.ByteRed, (int)color.ByteGreen, (int)color.ByteBlue, blended));
                 }
                 start += this.bytesPerPixel;
                 maskIndex++;
@@ -580,11 +580,11 @@ internal partial class PixelSurface : Surface, IBitmap
                 color.ByteAlpha = (byte)((int)color.ByteAlpha * (int)(mask[maskIndex++] + 1) >> 8);
                 if (color.ByteAlpha == OpaqueAlpha)
                 {
-                    this.painter.roz(this.pixels, start, color, 1);
+                    this.painter.WritePixelRun(this.pixels, start, color, 1);
                 }
                 else
                 {
-                    this.painter.rpa(this.pixels, start, color);
+                    this.painter.BlendPixelInto(this.pixels, start, color);
                 }
                 start += rowStride;
                 // The caller's alpha is restored after each pixel, so every mask byte scales the
@@ -603,7 +603,7 @@ internal partial class PixelSurface : Surface, IBitmap
         int start = this.GetPixelOffset(x, y);
         do
         {
-            this.painter.roz(this.pixels, start, colors[colorIndex], 1);
+            this.painter.WritePixelRun(this.pixels, start, colors[colorIndex], 1);
             colorIndex++;
             start += this.bytesPerPixel;
         }
@@ -614,7 +614,7 @@ internal partial class PixelSurface : Surface, IBitmap
         int start = this.GetPixelOffset(x, y);
         do
         {
-            this.painter.roz(this.pixels, start, colors[colorIndex], 1);
+            this.painter.WritePixelRun(this.pixels, start, colors[colorIndex], 1);
             colorIndex++;
             start += this.stride;
         }
@@ -623,7 +623,7 @@ internal partial class PixelSurface : Surface, IBitmap
     public void WriteRows(int x, int y, int count, RgbaColor[] colors, int colorIndex, byte[] mask, int maskIndex, bool singleMask)
     {
         int start = this.GetPixelOffset(x, y);
-        this.painter.rpb(this.pixels, start, colors, colorIndex, mask, maskIndex, singleMask, count);
+        this.painter.BlendRow(this.pixels, start, colors, colorIndex, mask, maskIndex, singleMask, count);
     }
     public void BlendRows(int x, int y, int count, RgbaColor[] colors, int colorIndex, byte[] mask, int maskIndex, bool singleMask)
     {
@@ -665,7 +665,7 @@ internal partial class PixelSurface : Surface, IBitmap
     }
     private bool HasContent(int x, int y)
     {
-        RgbaColor color = this.GetFormat().roy(this.pixels, this.GetPixelOffset(x, y));
+        RgbaColor color = this.GetFormat().ReadPixel(this.pixels, this.GetPixelOffset(x, y));
         // A pixel counts as content when any channel is non-zero, so opaque black counts as
         // content too.
         return color.Alpha != 0 || color.Red2 != 0 || color.Green != 0 || color.Blue2 != 0;
@@ -754,7 +754,7 @@ internal partial class PixelSurface : Surface, IBitmap
             PixelSurface trimmed = new PixelSurface();
             trimmed.CopyRegionFrom(this, bounds);
             this.AdoptFrom(trimmed);
-            this.Offset = new Vector2(-bounds.Left + savedOffset.dwu, -bounds.Top + savedOffset.dwv);
+            this.Offset = new Vector2(-bounds.Left + savedOffset.X, -bounds.Top + savedOffset.Y);
             return;
         }
         this.Release();
@@ -877,7 +877,7 @@ internal partial class PixelSurface : Surface, IBitmap
     /// </summary>
     public double ComputeMinDifference(PixelSurface pattern, out Vector2 location)
     {
-        location = Vector2.dwy;
+        location = Vector2.Zero;
         double best = double.MaxValue;
         if (this.Width < pattern.Width || this.Height < pattern.Height || this.Depth != pattern.Depth)
         {
@@ -932,7 +932,7 @@ internal partial class PixelSurface : Surface, IBitmap
     public BoundingRect GetFullBounds()
     {
         BoundingRect result = new BoundingRect(0, 0, this.Width, this.Height);
-        result.Offset((int)this.Offset.dwu, (int)this.Offset.dwv);
+        result.Offset((int)this.Offset.X, (int)this.Offset.Y);
         return result;
     }
     private void AdoptFrom(PixelSurface source)
@@ -961,8 +961,8 @@ internal partial class PixelSurface : Surface, IBitmap
             canvas.SetClip((IColorValue)new RgbaColor(0, 0, 0, 0));
             // The paint position cancels both the region's corner and the source offset, so the
             // region's top-left pixel lands at (0, 0).
-            int x = -region.Left - (int)source.Offset.dwu;
-            int y = -region.Top - (int)source.Offset.dwv;
+            int x = -region.Left - (int)source.Offset.X;
+            int y = -region.Top - (int)source.Offset.Y;
             canvas.Paint((Surface)source, (double)x, (double)y, 0.0, 1.0, 1.0);
         }
     }
@@ -978,7 +978,7 @@ internal partial class PixelSurface : Surface, IBitmap
         do
         {
             RgbaColor color = colorAt(x, y);
-            this.painter.rpa(buffer, start, color);
+            this.painter.BlendPixelInto(buffer, start, color);
             start += this.bytesPerPixel;
             x++;
         }
@@ -992,11 +992,37 @@ internal partial class PixelSurface : Surface, IBitmap
         do
         {
             RgbaColor color = colorAt(column, y);
-            this.painter.rpa(buffer, start, color);
+            this.painter.BlendPixelInto(buffer, start, color);
             start += this.bytesPerPixel;
             column++;
         }
         while (--count != 0);
+    }
+    public void WriteBytes(int x, int y, byte[] data, int offset)
+    {
+        // Copies one pixel's bytes, depth/8 of them, from data into the pixel at x, y.
+        ArrayOps.CopyBytes(this.pixels, this.GetPixelOffset(x, y), data, offset, this.Depth / 8);
+    }
+    public void FillColor(int x, int y, RgbaColor color, byte alpha)
+    {
+        BlockWriter.WriteScrambled(this.painter, this.pixels, this.GetPixelOffset(x, y), color, alpha);
+    }
+    public void DrawVerticalLine(int x, int y, int count, RgbaColor color)
+    {
+        int start = this.GetPixelOffset(x, y);
+        for (int i = 0; i < count; i++)
+        {
+            this.painter.WritePixelRun(this.pixels, start, color, 1);
+            start += this.stride;
+        }
+    }
+    public void BlendRow(int x, int y1, int y2, RgbaColor color, byte alpha)
+    {
+        // The column counterpart of FillLine: inclusive at both ends, stepping by the stride.
+        for (int y = y1; y <= y2; y++)
+        {
+            this.FillColor(x, y, color, alpha);
+        }
     }
     internal class Renderer : PixelRenderer
     {

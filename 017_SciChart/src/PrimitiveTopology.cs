@@ -1,6 +1,6 @@
 internal enum PrimitiveTopology
 {
-    Draft,
+    Triangle,
     Low,
     Medium,
     High,

@@ -15,21 +15,21 @@ class RawPixelCopier : IEffect
 
     public override void CopyRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
     {
-        PixelSurface r_whSrc = (PixelSurface)uvf().msq;
+        PixelSurface r_whSrc = (PixelSurface)uvf().Source;
 
         // Each pixel is read as 4 bytes, so any other depth would misalign every offset.
         if (r_whSrc.Depth != 32)
             throw new NotSupportedException(ResourceStore.GetString(20733));
 
         IPathSink xxff = uvp();
-        xxff.pbj(r_iStartX + uvj(), r_iStartY + uvk(), r_iCount);
+        xxff.BuildCells(r_iStartX + uvj(), r_iStartY + uvk(), r_iCount);
         byte[] pixels = r_whSrc.GetPixels();
         RgbaColor color = default(RgbaColor);
 
         while (true)
         {
             int iI, ii;
-            xxff.pbk(out iI, out ii); // transform screen to image to get row and column in image
+            xxff.GetFirstPair(out iI, out ii); // transform screen to image to get row and column in image
 
             // Truncating the 24.8 coordinates picks the pixel whose cell contains the sample
             // point.
@@ -44,7 +44,7 @@ class RawPixelCopier : IEffect
             r_pDest[r_iDestIndex] = color;
             r_iDestIndex++;		// move to the next pixel of the destination
 
-            xxff.pbl();
+            xxff.Flush();
 
             if (--r_iCount == 0) // if processed entire row then exit loop
                 break;

@@ -3,11 +3,11 @@
 /// </summary>
 internal interface ReaderBase
 {
-    byte[] ReadBytes(int x, int y, int count, out int length);
+    byte[] ReadRegion(int x, int y, int count, out int length);
 
-    byte[] ReadRawBytes(out int length);
+    byte[] ReadNext(out int length);
 
-    byte[] ReadTailBytes(out int length);
+    byte[] ReadNextRow(out int length);
 
-    Surface Storage { get; }
+    Surface Source { get; }
 }

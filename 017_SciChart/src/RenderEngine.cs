@@ -151,7 +151,7 @@ class RenderEngine
     {
         var options = RenderDiagnostics.Options;
         var useXamlSettings = options != null && options.UseXamlSettings;
-        var settings = VxRenderSettings.GetTwisterRenderSettings(renderSettings, useXamlSettings);
+        var settings = VxRenderSettings.Combine(renderSettings, useXamlSettings);
 
         Settings2D.SafeDispose();
 

@@ -5,26 +5,26 @@ using System.Windows.Media;
 using SciChart.Drawing.Common;
 
 /// <summary>
-/// CreateContext receives the image, its source, the pixel size, and a font sprite cache keyed by
-/// FontCacheKey. The caller supplies that cache.
+/// CreateRenderContext receives the image, its source, the pixel size, and a font sprite cache
+/// keyed by FontCacheKey. The caller supplies that cache.
 /// </summary>
 internal interface RenderSurfaceBase2 : IDisposable
 {
-    bool IsReady { get; }
+    bool IsOpen { get; }
 
-    int Width { get; }
+    int PixelWidth { get; }
 
-    int Height { get; }
+    int PixelHeight { get; }
 
-    IRenderContext2D CreateContext(Image image, ImageSource imageSource, int width, int height, Dictionary<FontCacheKey, ISprite2D> fontCache);
+    IRenderContext2D CreateRenderContext(Image image, ImageSource imageSource, int width, int height, Dictionary<FontCacheKey, ISprite2D> fontCache);
 
-    void Begin();
+    void UpdateTarget();
 
-    void End();
+    void BindTarget();
 
-    void Lock();
+    void CreateTarget();
 
-    void Unlock();
+    void ReleaseTarget();
 
-    void Commit();
+    void ExecuteRender();
 }

@@ -78,6 +78,12 @@ struct RgbaColor : IColorValue
 		}
 	}
 
+	// The static colours Red and Blue take the plain names, so the channels reach IColorValue
+	// through these.
+	int IColorValue.Red { get { return Red2; } set { Red2 = value; } }
+
+	int IColorValue.Blue { get { return Blue2; } set { Blue2 = value; } }
+
 	public RgbaColor(int red, int green, int blue)
 		: this(red, green, blue, 255)
 	{

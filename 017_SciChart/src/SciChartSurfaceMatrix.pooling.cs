@@ -111,6 +111,11 @@
       this.inner.GetFirstPair(out x, out y);
     }
 
+    public void BuildCellsInverse(double x, double y, int length)
+    {
+      this.inner.BuildCellsInverse(x, y, length);
+    }
+
     public void GetSecondPair(out int first, out int second)
     {
       this.inner.GetSecondPair(out first, out second);
@@ -198,7 +203,7 @@
 
     public bool IsDistinctFrom(Vertex2 other)
     {
-      double num = GeometryMath.nks(this.X, this.Y, other.X, other.Y);
+      double num = GeometryMath.Distance(this.X, this.Y, other.X, other.Y);
       // Each call overwrites Distance, which caches the gap to the compared point; coincident
       // points store 1E+14 instead.
       this.Distance = num;

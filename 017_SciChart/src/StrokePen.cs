@@ -75,7 +75,7 @@ internal class StrokePen : IPen2D, IPathColor, IDisposable, IEquatable<IPathColo
 
         // Opacity, SortOrder, ColorCode and IsTransparent are not compared, so pens differing only
         // in those count as the same pen.
-        return Color.Equals(other.Color) && StrokeDashArray.ValidateCollectionsAreEqual(other.StrokeDashArray) &&
+        return Color.Equals(other.Color) && StrokeDashArray.IsEquivalentTo(other.StrokeDashArray) &&
                StrokeThickness.Equals(other.StrokeThickness) && Antialiased == other.Antialiased &&
                StrokeEndLineCap == other.StrokeEndLineCap;
     }

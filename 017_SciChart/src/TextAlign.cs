@@ -1,8 +1,8 @@
 internal enum TextAlign
 {
-    Line,
-    Column,
-    Band,
+    Top,
+    Middle,
+    Bottom,
     Candle,
     Scatter,
 }

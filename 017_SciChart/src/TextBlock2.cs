@@ -162,9 +162,9 @@ internal class TextBlock2 : Canvas2
     /// Moves the caret back to the start of the text and arranges the element of the first character.
     /// </summary>
     /// <param name="offset">Not used.</param>
-    public void Arrange(int offset)
+    public void SetCursor(int offset)
     {
-        // Resets the walk so that Measure starts again from the first character. An empty or null
+        // Resets the walk so that ReadNext starts again from the first character. An empty or null
         // text leaves currentElement unchanged.
         charIndex = 0;
         caret = new Vector2(0, 0);
@@ -176,7 +176,7 @@ internal class TextBlock2 : Canvas2
                 currentElement = font.FindElement(text[charIndex]);
                 if (currentElement != null)
                 {
-                    currentElement.Arrange(0);
+                    currentElement.SetCursor(0);
                 }
             }
         }
@@ -188,7 +188,7 @@ internal class TextBlock2 : Canvas2
     /// <param name="x">The horizontal position, including alignment and origin.</param>
     /// <param name="y">The vertical position, including alignment and origin.</param>
     /// <returns>The kind reported by the current element.</returns>
-    public Iteration.ElementKind Measure(out double x, out double y)
+    public Iteration.ElementKind ReadNext(out double x, out double y)
     {
         x = 0;
         y = 0;
@@ -201,7 +201,7 @@ internal class TextBlock2 : Canvas2
                 Iteration.ElementKind kind = Iteration.ElementKind.None;
                 if (currentElement != null)
                 {
-                    kind = currentElement.Measure(out x, out y);
+                    kind = currentElement.ReadNext(out x, out y);
                 }
 
                 Vector2 size = ComputeExtent();
@@ -259,8 +259,8 @@ internal class TextBlock2 : Canvas2
                     currentElement = font.FindElement(text[charIndex]);
                     if (currentElement != null)
                     {
-                        currentElement.Arrange(0);
-                        kind = currentElement.Measure(out x, out y);
+                        currentElement.SetCursor(0);
+                        kind = currentElement.ReadNext(out x, out y);
                     }
                     else if (text[charIndex] == '\n')
                     {
@@ -429,7 +429,7 @@ internal class TextBlock2 : Canvas2
             if (text[index] == '\n')
             {
                 offset.X = 0;
-                // Matches Measure, where each newline lowers Y by one line height and resets X.
+                // Matches ReadNext, where each newline lowers Y by one line height and resets X.
                 offset.Y -= font.LineHeight;
             }
             else if (index < text.Length - 1)

@@ -68,9 +68,9 @@ internal class TextureBrush : IBrush2D, IPathColor
 
     public int[] CreateIntTexture(Size size)
     {
-        // Outside OneToOne mapping, the first texture is reused whatever size is asked for. In
-        // OneToOne mode it is rebuilt when the size changes.
-        if (_iBitmapData != null && (_textureMode != TextureMappingMode.OneToOne || _size == size))
+        // Outside PerScreen mapping, the first texture is reused whatever size is asked for. In
+        // PerScreen mode it is rebuilt when the size changes.
+        if (_iBitmapData != null && (_textureMode != TextureMappingMode.PerScreen || _size == size))
         {
             return _iBitmapData;
         }
@@ -95,7 +95,7 @@ internal class TextureBrush : IBrush2D, IPathColor
 
     public byte[] CreateByteTexture(Size size)
     {
-        if (_bBitmapData != null && (_textureMode != TextureMappingMode.OneToOne || _size == size))
+        if (_bBitmapData != null && (_textureMode != TextureMappingMode.PerScreen || _size == size))
         {
             return _bBitmapData;
         }
@@ -143,9 +143,9 @@ internal class TextureBrush : IBrush2D, IPathColor
 
     public int GetPixelIndex(int x, int y, Rect boundingBox, double angle)
     {
-        // OneToOne mode ignores the bounding box and uses plane coordinates directly as texture
+        // PerScreen mode ignores the bounding box and uses plane coordinates directly as texture
         // coordinates.
-        if (_textureMode == TextureMappingMode.OneToOne) return GetPixelIndexRotated(x, y, angle);
+        if (_textureMode == TextureMappingMode.PerScreen) return GetPixelIndexRotated(x, y, angle);
         int width = (int)_size.Width;
         int height;
 

@@ -13,9 +13,9 @@ internal static class TextureFormatExtensions
         switch (textureFormat)
         {
             // The default enum value maps to four 8-bit channels.
-            case default(TextureFormats): return eSELLAVEXTextureFormat.eSELLAVEXTextureFormat_R8G8B8A8;
+            case default(TextureFormats): return eSELLAVEXTextureFormat.SELLAVEX_TEXTUREFORMAT_A8B8G8R8;
             // Float maps to a single 32-bit float channel.
-            case TextureFormats.Float: return eSELLAVEXTextureFormat.eSELLAVEXTextureFormat_A32_Float;
+            case TextureFormats.Float: return eSELLAVEXTextureFormat.SELLAVEX_TEXTUREFORMAT_R32F;
             // Any other format has no native equivalent and fails loudly rather than picking one.
             default: throw new InvalidOperationException("Failed to convert TextureFormats." + textureFormat + " to eSELLAVEXTextureFormat");
         }

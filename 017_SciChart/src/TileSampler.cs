@@ -27,15 +27,15 @@ class TileSampler : IEffect
 
     public override void SampleTiledRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
     {
-        PixelSurface r_whSrc = (PixelSurface)uvf().msq;
+        PixelSurface r_whSrc = (PixelSurface)uvf().Source;
         int ji;
         byte[] j;
 
         // An identity transform means screen and image pixels coincide, so the row is copied
         // straight across with no interpolation.
         if (this.wnv.GetType() == typeof(ChainedSource)
-            && ((ChainedSource)this.wnv).pbn().GetType() == typeof(AffineTransform)
-            && ((AffineTransform)((ChainedSource)this.wnv).pbn()).IsIdentity())
+            && ((ChainedSource)this.wnv).Tile().GetType() == typeof(AffineTransform)
+            && ((AffineTransform)((ChainedSource)this.wnv).Tile()).IsIdentity())
         {
             j = r_whSrc.GetPixelsAt(r_iStartX, r_iStartY, out ji);
             do
@@ -51,13 +51,13 @@ class TileSampler : IEffect
             return;
         }
 
-        uvp().pbj(r_iStartX + uvj(), r_iStartY + uvk(), r_iCount);
+        uvp().BuildCells(r_iStartX + uvj(), r_iStartY + uvk(), r_iCount);
         int[] colors = new int[4];
         int iRed = _brush.ByteRed;
         int iGreen = _brush.ByteGreen;
         int iBlue = _brush.ByteBlue;
         int iAlpha = _brush.ByteAlpha;
-        int iPixelSize = uvf().msq.GetBitsPerPixel();
+        int iPixelSize = uvf().Source.GetBitsPerPixel();
         int iMaxX = r_whSrc.Width - 1;
         int iMaxY = r_whSrc.Height - 1;
         IPathSink xxff = uvp();
@@ -65,7 +65,7 @@ class TileSampler : IEffect
         do
         {
             int iI, ii;
-            xxff.pbk(out iI, out ii); // transform screen to image to get row and column in image
+            xxff.GetFirstPair(out iI, out ii); // transform screen to image to get row and column in image
             iI -= uvh();
             ii -= uvi();
 
@@ -180,7 +180,7 @@ class TileSampler : IEffect
             r_pDest[r_iDestIndex].ByteAlpha = (byte)colors[3];
             r_iDestIndex++;       // move to the next pixel of the destination
 
-            xxff.pbl();
+            xxff.Flush();
         } while (--r_iCount != 0);
     }
 

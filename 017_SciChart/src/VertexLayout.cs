@@ -1,6 +1,6 @@
 internal enum VertexLayout
 {
-    Left,
+    ScreenPoints,
     Center,
     Right,
 }

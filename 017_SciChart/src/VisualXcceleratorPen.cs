@@ -67,7 +67,7 @@ internal class VisualXcceleratorPen : DisposableBase, IPen2D, IPathColor, IEquat
 
     public Color Color
     {
-        get { return ColorExtensions.ToColor(BRATETORPen.m_uiColor); }
+        get { return BRATETORPen.m_uiColor.ToColor(); }
     }
 
     public int ColorCode

@@ -32,7 +32,7 @@ internal class VxBrush : DisposableBase, IBrush2D, IPathColor, IEquatable<IPathC
         PenOptions options)
     {
         _options = options;
-        DirectXMode = _options.UseDirectX ? DirectXMode.Dx12 : DirectXMode.Dx9;
+        DirectXMode = _options.UseDirectX ? DirectXMode.DirectX9c : DirectXMode.DirectX11;
 
         _color = brush.ExtractColor();
 
@@ -89,9 +89,9 @@ internal class VxBrush : DisposableBase, IBrush2D, IPathColor, IEquatable<IPathC
             _bratetorBrush = new BRATETORTextureBrush(
                 srcPixels, (uint) aWidth, (uint) aHeight,
                 textureMappingMode == TextureMappingMode.PerPrimitive
-                    ? eBRATETORBrushMappingMode.BRUSH_MAP_TO_PRIMATIVE
-                    : eBRATETORBrushMappingMode.BRUSH_MAP_TO_RENDER_CONTEXT,
-                (float) opacity, textureFormatInternal: eSELLAVEXTextureFormat.TEXF_A8R8G8B8);
+                    ? eBRATETORBrushMappingMode.PerPrimitive
+                    : eBRATETORBrushMappingMode.PerScreen,
+                (float) opacity, _format: eSELLAVEXTextureFormat.SELLAVEX_TEXTUREFORMAT_A8R8G8B8);
         }
 
         RenderEngine.Instance.TrackDisposable(this);

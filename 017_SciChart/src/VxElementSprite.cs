@@ -132,7 +132,7 @@ internal class VxElementSprite : DisposableBase, IElementSprite, IVxType
             // These texture coordinates map the whole texture onto the sprite.
             var texCoord = new SELLAVEXVector4(0f, 0f, 1f, 1f);
             
-            var bratetorSprite = TextureFactory.CreateSprite(bitmapContext.Pixels, bitmapContext.Width, bitmapContext.Height, texCoord, eSELLAVEXTextureFormat.TSRTF_RGBA);
+            var bratetorSprite = TextureFactory.CreateSprite(bitmapContext.Pixels, bitmapContext.Width, bitmapContext.Height, texCoord, eSELLAVEXTextureFormat.SELLAVEX_TEXTUREFORMAT_A8B8G8R8);
             _bratetorSprite = bratetorSprite;
             
             var bratetorTexture = bratetorSprite.GetTexture();

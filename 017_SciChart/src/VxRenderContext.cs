@@ -40,7 +40,7 @@ internal class VxRenderContext : RenderContextBase, IVxRenderContext, IRenderCon
         this.Surface = renderSurface;
         // The viewport size is captured once, at construction. A later resize of the surface is
         // not reflected in this context.
-        _viewportSize = new System.Windows.Size(this.Surface.ActualWidth, this.Surface.ActualHeight);            
+        _viewportSize = new System.Windows.Size(this.Surface.PixelWidth, this.Surface.PixelHeight);            
         _layers = new RenderOperationLayers();
         if (autoBeginDrawing)
         {
@@ -172,7 +172,7 @@ internal class VxRenderContext : RenderContextBase, IVxRenderContext, IRenderCon
 
         if (textureFilteringMode == TextureFiltering.Linear)
         {
-            ((VxElementSprite)sprite).Sprite.SetSamplerMode(BRATETORTextureBrushSamplerMode.UnfilteredBilinear);
+            ((VxElementSprite)sprite).Sprite.SetSamplerMode(BRATETORTextureBrushSamplerMode.Linear);
         }
 
         return sprite;
@@ -184,7 +184,7 @@ internal class VxRenderContext : RenderContextBase, IVxRenderContext, IRenderCon
 
         if (textureFilteringMode == TextureFiltering.Linear)
         {
-            ((VxElementSprite)sprite).Sprite.SetSamplerMode(BRATETORTextureBrushSamplerMode.UnfilteredBilinear);
+            ((VxElementSprite)sprite).Sprite.SetSamplerMode(BRATETORTextureBrushSamplerMode.Linear);
         }
         
         return sprite;
@@ -561,7 +561,7 @@ internal class VxRenderContext : RenderContextBase, IVxRenderContext, IRenderCon
             var pBrushLow = ((IVxBrush)brushLow).BRATETORBrush;
 
             NativeContext.DrawCandlesBatch(
-                BRATETORCandleType.BRATETOR_CT_Candle,
+                BRATETORCandleType.CandleStick,
                 points,
                 count,
                 width,
@@ -607,7 +607,7 @@ internal class VxRenderContext : RenderContextBase, IVxRenderContext, IRenderCon
             uint ohlcFlags = (uint)((showOpenTick ? 0 : 1) | (showCloseTick ? 0 : 2));
 
             NativeContext.DrawCandlesBatch(
-                BRATETORCandleType.BRATETOR_CT_Ohlc,
+                BRATETORCandleType.OHLC,
                 points,
                 count,
                 width,
@@ -779,7 +779,7 @@ internal class VxRenderContext : RenderContextBase, IVxRenderContext, IRenderCon
         // The sampler mode is set on the texture's shared brush, so it persists for later draws of
         // the same texture.
         grayscaleTexture.TextureBrush.SetSamplerMode(
-            filtering == TextureFiltering.Linear ? BRATETORTextureBrushSamplerMode.UnfilteredBilinear : BRATETORTextureBrushSamplerMode.Default);
+            filtering == TextureFiltering.Linear ? BRATETORTextureBrushSamplerMode.Linear : BRATETORTextureBrushSamplerMode.Point);
 
         // A non-uniform layout uses the blurred triangle path.
         if (isUniform)
@@ -816,7 +816,7 @@ internal class VxRenderContext : RenderContextBase, IVxRenderContext, IRenderCon
         }
 
         ddTexture.TextureBrush.SetSamplerMode(
-            filtering == TextureFiltering.Linear ? BRATETORTextureBrushSamplerMode.UnfilteredBilinear : BRATETORTextureBrushSamplerMode.Default);
+            filtering == TextureFiltering.Linear ? BRATETORTextureBrushSamplerMode.Linear : BRATETORTextureBrushSamplerMode.Point);
 
         NativeContext.DrawTrianglesList(points, startIndex, count, ddTexture.TextureBrush);
     }
@@ -842,7 +842,7 @@ internal class VxRenderContext : RenderContextBase, IVxRenderContext, IRenderCon
         // Only the heights texture receives the filtering mode. The gradient texture keeps
         // whatever sampler mode it already has.
         ddHeightTexture.TextureBrush.SetSamplerMode(
-            filtering == TextureFiltering.Linear ? BRATETORTextureBrushSamplerMode.UnfilteredBilinear : BRATETORTextureBrushSamplerMode.Default);
+            filtering == TextureFiltering.Linear ? BRATETORTextureBrushSamplerMode.Linear : BRATETORTextureBrushSamplerMode.Point);
 
         var cMin = (float)colorMapMin;
         var cMax = (float)colorMapMax;
@@ -909,22 +909,22 @@ internal class VxRenderContext : RenderContextBase, IVxRenderContext, IRenderCon
         var iv = obj as IPenStateSource;
         // An object with no cached context state is treated as incompatible, so the caller
         // recreates it.
-        if (iv?.ContextCache == null)
+        if (iv?.Options == null)
         {
             return false;
         }
 
         // If either version is missing, the object is treated as incompatible rather than equal.
         // This holds even when both versions are missing.
-        if (!RenderEngine.Instance.InitVersion.HasValue || !iv.ContextCache.OptionalColor.HasValue)
+        if (!RenderEngine.Instance.InitVersion.HasValue || !iv.Options.OptionalColor.HasValue)
         {
             return false;
         }
 
         // Both the init version and the DirectX mode must match the current engine. A change of
         // either one invalidates every resource created earlier.
-        return iv.ContextCache.OptionalColor == RenderEngine.Instance.InitVersion &&
-            iv.ContextCache.UseDirectX == RenderEngine.Instance.IsDirectX9cMode;
+        return iv.Options.OptionalColor == RenderEngine.Instance.InitVersion &&
+            iv.Options.UseDirectX == RenderEngine.Instance.IsDirectX9cMode;
     }
 
     public override void DrawPixelsVertically(int xLeft, int xRight, int[] yCoordinates, IList<int> pixelColorsArgb,

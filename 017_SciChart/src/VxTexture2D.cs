@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 using SciChart.Charting2D.Interop;
 using SciChart.Core.Framework;
 using SciChart.Drawing.Common;
@@ -34,7 +35,7 @@ internal class VxTexture2D : DisposableBase, ITexture2D, IVxType, IPenStateSourc
         _options = options;
         _textureFormat = textureFormat;
 
-        DirectXMode = _options.UseDirectX ? DirectXMode.Dx12 : DirectXMode.Dx9;
+        DirectXMode = _options.UseDirectX ? DirectXMode.DirectX9c : DirectXMode.DirectX11;
 
         _texture = new SELLAVEXTexture();
         _texture.Create((uint) width, (uint) height, 1, TextureFormatInternal, IntPtr.Zero, false);
@@ -51,6 +52,33 @@ internal class VxTexture2D : DisposableBase, ITexture2D, IVxType, IPenStateSourc
     }
 
     PenOptions IPenStateSource.Options => _options;
+
+    public void SetData(int[] colorData)
+    {
+        FillPixels(colorData);
+    }
+
+    public void SetFloatData(float[] floatData)
+    {
+        FillPixels(floatData);
+    }
+
+    /// <summary>
+    /// Recreates the native texture from the pinned array, which holds Width * Height pixels of
+    /// the texture's format.
+    /// </summary>
+    private void FillPixels(Array data)
+    {
+        GCHandle handle = GCHandle.Alloc(data, GCHandleType.Pinned);
+        try
+        {
+            _texture.Create((uint)Width, (uint)Height, 1, _textureFormat.ToRenderFormat(), handle.AddrOfPinnedObject(), false);
+        }
+        finally
+        {
+            handle.Free();
+        }
+    }
 
     public int Width => _width;
 

@@ -12,8 +12,8 @@ class WeightedBlendSampler : IEffect
 
 	public override void SampleBlendRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
 	{
-		uvp().pbj(r_iStartX + uvj(), r_iStartY + uvk(), r_iCount);
-		PixelSurface r_refSrc = (PixelSurface)uvf().msq;
+		uvp().BuildCells(r_iStartX + uvj(), r_iStartY + uvk(), r_iCount);
+		PixelSurface r_refSrc = (PixelSurface)uvf().Source;
 		IPathSink xxff = uvp();
 
 		int ji;
@@ -23,7 +23,7 @@ class WeightedBlendSampler : IEffect
 		while (true)
 		{
 			int iI, ii;
-			xxff.pbk(out iI, out ii);        // transform screen to image to get row and column in image
+			xxff.GetFirstPair(out iI, out ii);        // transform screen to image to get row and column in image
 			iI -= uvh();
 			ii -= uvi();
 
@@ -78,7 +78,7 @@ class WeightedBlendSampler : IEffect
 			r_pDest[r_iDestIndex] = color;
 			r_iDestIndex++;       // move to the next pixel of the destination
 
-			xxff.pbl();
+			xxff.Flush();
 
 			if (--r_iCount == 0) // if processed entire row then exit loop
 				break;

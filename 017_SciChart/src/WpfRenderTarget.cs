@@ -26,7 +26,7 @@ internal abstract class WpfRenderTarget : RenderSurfaceBase2, IDisposable
 
     public int PixelHeight { get; private set; }
 
-    public bool HasTarget
+    public bool IsOpen
     {
         get
         {

@@ -40,6 +40,17 @@ public class BRATETORBrush : IDisposable {
       swigCPtr = new HandleRef(null, IntPtr.Zero);
     }
   }
+
+  public float GetOpacity() {
+    float ret = NativeBindings.BRATETORBrush_GetOpacity(swigCPtr);
+    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    return ret;
+  }
+
+  public void SetOpacity(float _fOpacity) {
+    NativeBindings.BRATETORBrush_SetOpacity(swigCPtr, _fOpacity);
+    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  }
 }
 
 }
@@ -48,4 +59,10 @@ internal partial class NativeBindings
 {
   [DllImport("BrateZaEngine2D", EntryPoint="CSharp_delete_BRATETORBrush")]
   public static extern void delete_BRATETORBrush(HandleRef jarg1);
+
+  [DllImport("BrateZaEngine2D", EntryPoint="CSharp_BRATETORBrush_GetOpacity")]
+  public static extern float BRATETORBrush_GetOpacity(HandleRef jarg1);
+
+  [DllImport("BrateZaEngine2D", EntryPoint="CSharp_BRATETORBrush_SetOpacity")]
+  public static extern void BRATETORBrush_SetOpacity(HandleRef jarg1, float jarg2);
 }

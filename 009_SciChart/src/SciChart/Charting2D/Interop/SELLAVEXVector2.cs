@@ -23,6 +23,17 @@ public class SELLAVEXVector2 : IDisposable {
     return getCPtr(obj);
   }
 
+  /// <summary>
+  /// A new owned vector (0, 0) on every read.
+  /// </summary>
+  public static SELLAVEXVector2 Zero {
+    get { return new SELLAVEXVector2(0f, 0f); }
+  }
+
+  public SELLAVEXVector2(float _x, float _y) : this(NativeBindings.new_SELLAVEXVector2(_x, _y), true) {
+    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  }
+
   ~SELLAVEXVector2() {
     Dispose(false);
   }
@@ -51,4 +62,7 @@ internal partial class NativeBindings
 {
   [DllImport("BrateZaEngine2D", EntryPoint="CSharp_delete_SELLAVEXVector2")]
   public static extern void delete_SELLAVEXVector2(HandleRef jarg1);
+
+  [DllImport("BrateZaEngine2D", EntryPoint="CSharp_new_SELLAVEXVector2")]
+  public static extern IntPtr new_SELLAVEXVector2(float jarg1, float jarg2);
 }

@@ -163,5 +163,81 @@ namespace SciChart.Drawing.Common
         void DisposePenBrush();
 
         #endregion NEW
+
+        #region Drawing calls of RenderContextBase
+
+        RenderOperationLayers Layers { get; }
+
+        IBrush2D CreateBrush(Color color, double opacity = 1.0, bool? alphaBlend = null);
+
+        IBrush2D CreateBrush(Brush brush, double opacity = 1.0, TextureMappingMode textureMappingMode = TextureMappingMode.PerScreen);
+
+        IPen2D CreatePen(Color color, bool antiAliasing, float strokeThickness, double opacity = 1.0, double[] strokeDashArray = null, PenLineCap strokeEndLineCap = PenLineCap.Round);
+
+        ISprite2D CreateSprite(FrameworkElement fe);
+
+        ISprite2D CreateSprite(WriteableBitmap spriteContent);
+
+        ITexture2D CreateTexture(int width, int height, TextureFormats textureFormat = TextureFormats.Bgra8);
+
+        bool IsCompatibleType<T>(T obj);
+
+        IExtremeRenderContext2D AsExtremeRenderContext();
+
+        void SetPrimitivesCachingEnabled(bool bEnabled);
+
+        void DisposeResourceAfterDraw(IDisposable disposable);
+
+        void Clear();
+
+        IPathDrawingContext BeginLine(IPen2D pen, double startX, double startY);
+
+        IPathDrawingContext BeginPolygon(IBrush2D brush, double startX, double startY, double gradientRotationAngle = 0.0);
+
+        IPathDrawingContext BeginSpriteBatch(ISprite2D sprite, double centerX, double centerY, double? width = null, double? height = null);
+
+        void DrawLine(IPen2D pen, Point pt1, Point pt2);
+
+        void DrawLines(IPen2D pen, IEnumerable<Point> points);
+
+        void FillPolygon(IBrush2D brush, IEnumerable<Point> points, double gradientRotationAngle = 0.0);
+
+        void FillRectangle(IBrush2D brush, Point pt1, Point pt2, double gradientRotationAngle = 0.0);
+
+        void FillRectangle(int color, Point pt1, Point pt2);
+
+        void FillArea(IBrush2D brush, IEnumerable<Tuple<Point, Point>> lines, bool isVerticalChart = false, double gradientRotationAngle = 0.0);
+
+        void DrawEllipse(IPen2D strokePen, IBrush2D fillBrush, Point center, double width, double height);
+
+        void DrawEllipses(IPen2D strokePen, IBrush2D fillBrush, IEnumerable<Point> centres, double width, double height);
+
+        void DrawSprite(ISprite2D srcSprite, Point destPoint);
+
+        void DrawSprite(ISprite2D srcSprite, Rect srcRect, Point destPoint);
+
+        void DrawSprites(ISprite2D sprite2D, IEnumerable<Point> points);
+
+        void DrawSprites(ISprite2D sprite2D, Rect srcRect, IEnumerable<Point> points);
+
+        void DrawSprites(ISprite2D sprite2D, IEnumerable<Rect> dstRects);
+
+        void DrawTexture(ITexture2D texture, Rect viewportRect, TextureFiltering filtering = TextureFiltering.Point);
+
+        void DrawTexture(ITexture2D texture, Rect viewportRect, TextureFiltering filtering, bool isUniform);
+
+        void DrawHeightTextureContours(ITexture2D texture, ITexture2D heightsTexture, Rect viewportRect, Color color, float thickness, float interval, float offset, float zmin, float zmax);
+
+        void DrawPixelsVertically(int xLeft, int xRight, int yStartBottom, int yEndTop, IList<int> pixelColorsArgb, double opacity, bool yAxisIsFlipped);
+
+        void DrawPixelsVertically(int xLeft, int xRight, int[] yCoordinates, IList<int> pixelColorsArgb, double opacity, bool isUniform, bool yAxisIsFlipped);
+
+        Size MeasureText(string text, float fontSize, FontFamily fontFamily, FontWeight fontWeight, FontStyle fontStyle);
+
+        void DrawText(Point topLeft, string text, float fontSize, FontFamily fontFamily, FontWeight fontWeight, FontStyle fontStyle, Color foreColor);
+
+        void DrawText(Rect dstBoundingRect, Color foreColor, float fontSize, string text, FontFamily fontFamily, FontWeight fontWeight, FontStyle fontStyle);
+
+        #endregion
     }
 }

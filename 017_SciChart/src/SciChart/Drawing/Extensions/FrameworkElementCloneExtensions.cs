@@ -14,7 +14,7 @@ namespace SciChart.Drawing.Extensions
         /// </summary>
         internal static FrameworkElement CloneElement(this FrameworkElement element)
         {
-            JDB.I(element, "element");
+            Guard.NotNull(element, "element");
             FrameworkElement instance = Activator.CreateInstance(element.GetType()) as FrameworkElement;
             Type type = instance.GetType();
             foreach (PropertyInfo info in element.GetType().GetProperties())

@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Media;
 using System.Windows.Shapes;
 using SciChart.Drawing.Common;
+using SciChart.Drawing.XamlRasterizer;
 using SciChart.Drawing.Utility;
 
 namespace SciChart.Drawing.RenderContext2D
@@ -19,7 +20,7 @@ namespace SciChart.Drawing.RenderContext2D
         private readonly XamlRenderContext2D _renderContext;
         private PointCollection _points;
         private Point _startPoint;
-        private XamlPen2D _pen;
+        private XamlPen _pen;
         private Size _renderSufaceSize;
 
         public XamlPath2D(IPen2D pen, XamlRenderContext2D renderContext, double startX, double startY)
@@ -35,7 +36,7 @@ namespace SciChart.Drawing.RenderContext2D
 
         public IPathDrawingContext Begin(IPathColor color, double x, double y)
         {
-            _pen = (XamlPen2D)color;
+            _pen = (XamlPen)color;
             _renderSufaceSize = _renderContext.ViewportSize;
             _points = new PointCollection();
             _startPoint = new Point(x, y);
@@ -49,7 +50,7 @@ namespace SciChart.Drawing.RenderContext2D
             // Each segment is clipped to the viewport before it is stored. The clipped start point
             // is added only for the first segment, and later segments rely on the previous end
             // point.
-            var betweenPointsClipping = RenderContextBase.ClipLineBetweenPoints(ref _startPoint, ref point, _renderSufaceSize);
+            var betweenPointsClipping = RenderContextBase.ClipLine(ref _startPoint, ref point, _renderSufaceSize);
             
             if (_points.Count == 0)
             {

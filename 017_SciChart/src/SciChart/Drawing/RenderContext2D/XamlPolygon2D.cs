@@ -5,6 +5,7 @@ using System.Windows.Media;
 using System.Windows.Shapes;
 using SciChart.Data.Utility;
 using SciChart.Drawing.Common;
+using SciChart.Drawing.XamlRasterizer;
 
 namespace SciChart.Drawing.RenderContext2D
 {
@@ -16,7 +17,7 @@ namespace SciChart.Drawing.RenderContext2D
 	{
 		private readonly XamlRenderContext2D _renderContext2D;
 		private readonly double _gradientRotationAngle;
-		private XamlBrush2D _brush;
+		private XamlBrush _brush;
 		private PointCollection _points;
 		
 		/// <summary>
@@ -70,7 +71,7 @@ namespace SciChart.Drawing.RenderContext2D
 
 		public IPathDrawingContext Begin(IPathColor color, double x, double y)
 		{
-			_brush = (XamlBrush2D)color;
+			_brush = (XamlBrush)color;
 			
 			_points = new PointCollection();
 			_points.Add(new Point(x, y));
@@ -97,7 +98,7 @@ namespace SciChart.Drawing.RenderContext2D
 			_viewportRect = _viewportRect.IsEmpty ? new Rect(_renderContext2D.ViewportSize) : _viewportRect;
 
 			_polygonRect = _polygonRect.IsEmpty ? CalculateBounds(_points) : _polygonRect;
-			Brush brush = this._brush.BuildBrush(_viewportRect, _polygonRect, _gradientRotationAngle);
+			Brush brush = this._brush.StretchBrushToViewportSize(_viewportRect, _polygonRect, _gradientRotationAngle);
 
 			var polygon = new Polygon{StrokeThickness = 0, Points = _points, Fill = brush};
 			

@@ -14,6 +14,7 @@ using SciChart.Core.Extensions;
 using SciChart.Core.Utility;
 using SciChart.Data.Numerics;
 using SciChart.Drawing.Common;
+using SciChart.Drawing.XamlRasterizer;
 using SciChart.Drawing.Utility;
 
 namespace SciChart.Drawing.RenderContext2D
@@ -79,7 +80,7 @@ namespace SciChart.Drawing.RenderContext2D
         public override IBrush2D CreateBrush(Color color, double opacity = 1.0, bool? alphaBlend = null)
         {
             // The colour is rebuilt channel by channel. The alphaBlend argument is ignored.
-            return new XamlBrush2D(Color.FromArgb(color.A, color.R, color.G, color.B), opacity);
+            return new XamlBrush(Color.FromArgb(color.A, color.R, color.G, color.B), opacity);
         }
 
         public override IBrush2D CreateBrush(Brush brush, double opacity = 1, TextureMappingMode textureMappingMode = TextureMappingMode.PerScreen)
@@ -88,7 +89,7 @@ namespace SciChart.Drawing.RenderContext2D
             // screen.
             textureMappingMode = TextureMappingMode.PerScreen;
             // Clone argument in order to protect, since the same brush is being used in level markers for both line and text.
-            return new XamlBrush2D(brush.CloneCurrentValue(), opacity, textureMappingMode);
+            return new XamlBrush(brush.CloneCurrentValue(), opacity, textureMappingMode);
         }
 
         /// <summary>
@@ -105,7 +106,7 @@ namespace SciChart.Drawing.RenderContext2D
             double[] strokeDashArray = null, PenLineCap strokeEndLineCap = PenLineCap.Round)
         {
             // The strokeEndLineCap argument is not passed on to the pen.
-            return new XamlPen2D(color, antiAliasing, strokeThickness, opacity, strokeDashArray);
+            return new XamlPen(color, antiAliasing, strokeThickness, opacity, strokeDashArray);
         }
 
         /// <summary>
@@ -294,8 +295,8 @@ namespace SciChart.Drawing.RenderContext2D
             {
                 var ellipse = new Ellipse();
                 ellipse.StrokeThickness = strokePen.StrokeThickness;
-                ellipse.Stroke = ((XamlPen2D)strokePen).InnerBrush;
-                ellipse.Fill = ((XamlBrush2D)fillBrush).InnerBrush;
+                ellipse.Stroke = ((XamlPen)strokePen).InnerBrush;
+                ellipse.Fill = ((XamlBrush)fillBrush).InnerBrush;
                 ellipse.Width = width;
                 ellipse.Height = height;
                 Canvas.SetLeft(ellipse, (center.X - width * 0.5));
@@ -350,7 +351,7 @@ namespace SciChart.Drawing.RenderContext2D
         public override bool IsCompatibleType<T>(T obj)
         {
             // Sprites are not included in the types this check accepts.
-            return obj is XamlTexture2D || obj is XamlPen2D || obj is XamlBrush2D;
+            return obj is XamlTexture2D || obj is XamlPen || obj is XamlBrush;
         }
 
         /// <summary>

@@ -189,7 +189,7 @@ namespace SciChart.Drawing.VisualXcceleratorRasterizer
                     {
                         Initialize();
                     }
-                    return _rasterizer.GetVxRenderContext(SurfaceSettings, _renderWriteableBitmap, _width, _height, FontCache);
+                    return _rasterizer.CreateRenderContext(Image, _renderWriteableBitmap, _width, _height, FontCache);
                 }
             }
 

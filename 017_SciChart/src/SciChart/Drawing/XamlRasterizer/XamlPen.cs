@@ -58,6 +58,17 @@ namespace SciChart.Drawing.XamlRasterizer
 
         public double StrokeDashArrayItemPassedLength { get; set; }
 
+        /// <summary>
+        /// Starts the pattern over at its first item with the given dash array.
+        /// </summary>
+        public void Reset(double[] strokeDashArray)
+        {
+            StrokeDashArray = strokeDashArray;
+            HasDashes = strokeDashArray != null && strokeDashArray.Length >= 2;
+            StrokeDashArrayIndex = 0;
+            StrokeDashArrayItemPassedLength = 0d;
+        }
+
         public float StrokeThickness { get; private set; }
 
         public bool Antialiased { get; private set; }

@@ -1,0 +1,256 @@
+using System;
+
+/// <summary>
+/// A surface that passes every call on to the surface it wraps. The pixel writes go through
+/// virtual methods, so a derived canvas such as ClippedCanvas can change them. The spans of
+/// DrawHorizontalSpan and DrawVerticalSpan are given as first and last pixel when called through
+/// the Surface members, and as first pixel and count when they reach the wrapped surface.
+/// </summary>
+internal abstract class Canvas3 : Surface
+{
+    /// <summary>
+    /// The wrapped surface.
+    /// </summary>
+    protected Surface vdw;
+
+    protected Canvas3(Surface surface)
+    {
+        vdw = surface;
+    }
+
+    public virtual void OnSurfaceChanged(Surface newDrawingSurface)
+    {
+        vdw = newDrawingSurface;
+    }
+
+    public virtual int Width
+    {
+        get { return vdw.Width; }
+    }
+
+    public virtual int Height
+    {
+        get { return vdw.Height; }
+    }
+
+    public int Depth
+    {
+        get { return vdw.Depth; }
+    }
+
+    public Vector2 Offset
+    {
+        get { return vdw.Offset; }
+        set { vdw.Offset = value; }
+    }
+
+    public BoundingRect GetBounds()
+    {
+        return vdw.GetBounds();
+    }
+
+    public int GetRowOffset(int row)
+    {
+        return vdw.GetRowOffset(row);
+    }
+
+    public int GetPixelOffset(int x, int y)
+    {
+        return vdw.GetPixelOffset(x, y);
+    }
+
+    public CanvasBase CreateEditor()
+    {
+        return vdw.CreateEditor();
+    }
+
+    public void BumpRevision()
+    {
+        vdw.BumpRevision();
+    }
+
+    public int GetBitsPerPixel()
+    {
+        return vdw.GetBitsPerPixel();
+    }
+
+    public int GetAbsoluteStride()
+    {
+        return vdw.GetAbsoluteStride();
+    }
+
+    public GlyphPainter GetFormat()
+    {
+        return vdw.GetFormat();
+    }
+
+    public void SetFormat(GlyphPainter format)
+    {
+        vdw.SetFormat(format);
+    }
+
+    public int GetStride()
+    {
+        return vdw.GetStride();
+    }
+
+    public byte[] GetPixels()
+    {
+        return vdw.GetPixels();
+    }
+
+    public RgbaColor GetColor(int x, int y)
+    {
+        return ReadPatch(x, y);
+    }
+
+    public virtual RgbaColor ReadPatch(int x, int y)
+    {
+        return vdw.GetColor(x, y);
+    }
+
+    public virtual void WriteBytes(int x, int y, byte[] data, int offset)
+    {
+        vdw.WriteBytes(x, y, data, offset);
+    }
+
+    public void DrawSurface(Surface source)
+    {
+        vdw.DrawSurface(source);
+    }
+
+    public void DrawSurface(Surface source, BoundingRect region, int x, int y)
+    {
+        BlitRegion(source, region, x, y);
+    }
+
+    public virtual void BlitRegion(Surface source, BoundingRect region, int offsetX, int offsetY)
+    {
+        vdw.DrawSurface(source, region, offsetX, offsetY);
+    }
+
+    public void SetPixel(int x, int y, RgbaColor color)
+    {
+        DrawPatchAt(x, y, color);
+    }
+
+    public virtual void DrawPatchAt(int x, int y, RgbaColor color)
+    {
+        vdw.SetPixel(x, y, color);
+    }
+
+    public void FillColor(int x, int y, RgbaColor color, byte alpha)
+    {
+        vdw.FillColor(x, y, color, alpha);
+    }
+
+    public void BlendPixel(int x, int y, int count, RgbaColor color)
+    {
+        DrawHorizontalSpan(x, y, x + count - 1, color);
+    }
+
+    public virtual void DrawHorizontalSpan(int x, int y, int length, RgbaColor color)
+    {
+        vdw.BlendPixel(x, y, length, color);
+    }
+
+    public void DrawVerticalLine(int x, int y, int count, RgbaColor color)
+    {
+        DrawVerticalSpan(x, y, y + count - 1, color);
+    }
+
+    public virtual void DrawVerticalSpan(int x, int y, int length, RgbaColor color)
+    {
+        vdw.DrawVerticalLine(x, y, length, color);
+    }
+
+    public void FillLine(int x1, int y, int x2, Func<int, int, RgbaColor> colorFunction, byte alpha)
+    {
+        vdw.FillLine(x1, y, x2, colorFunction, alpha);
+    }
+
+    public void FillLine(int x1, int y, int x2, RgbaColor color, byte alpha)
+    {
+        DrawHorizontalLine(x1, y, x2, color, alpha);
+    }
+
+    public virtual void DrawHorizontalLine(int x1, int y, int x2, RgbaColor color, byte alpha)
+    {
+        vdw.FillLine(x1, y, x2, color, alpha);
+    }
+
+    public void BlendRow(int x1, int x2, int y, RgbaColor color, byte alpha)
+    {
+        DrawVerticalLine(x1, x2, y, color, alpha);
+    }
+
+    public virtual void DrawVerticalLine(int x, int y1, int y2, RgbaColor color, byte alpha)
+    {
+        vdw.BlendRow(x, y1, y2, color, alpha);
+    }
+
+    public void WriteColors(int x, int y, int count, RgbaColor[] colors, int offset)
+    {
+        DrawRowPatches(x, y, count, colors, offset);
+    }
+
+    public virtual void DrawRowPatches(int x, int y, int length, RgbaColor[] colors, int offset)
+    {
+        vdw.WriteColors(x, y, length, colors, offset);
+    }
+
+    public void WriteColorRange(int x, int y, int count, RgbaColor[] colors, int offset)
+    {
+        DrawColumnPatches(x, y, count, colors, offset);
+    }
+
+    public virtual void DrawColumnPatches(int x, int y, int length, RgbaColor[] colors, int offset)
+    {
+        vdw.WriteColorRange(x, y, length, colors, offset);
+    }
+
+    public void BlendLine(int x, int y, int count, Func<int, int, RgbaColor> colorFunction, byte[] coverage, int offset)
+    {
+        vdw.BlendLine(x, y, count, colorFunction, coverage, offset);
+    }
+
+    public void BlendLine(int x, int y, int count, RgbaColor color, byte[] coverage, int offset)
+    {
+        WriteRowBytes(x, y, count, color, coverage, offset);
+    }
+
+    public virtual void WriteRowBytes(int x, int y, int length, RgbaColor color, byte[] data, int offset)
+    {
+        vdw.BlendLine(x, y, length, color, data, offset);
+    }
+
+    public void BlendSpan(int x, int y, int count, RgbaColor color, byte[] coverage, int offset)
+    {
+        WriteColumnBytes(x, y, count, color, coverage, offset);
+    }
+
+    public virtual void WriteColumnBytes(int x, int y, int length, RgbaColor color, byte[] data, int offset)
+    {
+        vdw.BlendSpan(x, y, length, color, data, offset);
+    }
+
+    public void WriteRows(int x, int y, int count, RgbaColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask)
+    {
+        WriteRowPatches(x, y, count, colors, colorOffset, mask, maskOffset, useMask);
+    }
+
+    public virtual void WriteRowPatches(int x, int y, int length, RgbaColor[] colors, int colorOffset, byte[] data, int dataOffset, bool flag)
+    {
+        vdw.WriteRows(x, y, length, colors, colorOffset, data, dataOffset, flag);
+    }
+
+    public void BlendRows(int x, int y, int count, RgbaColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask)
+    {
+        WriteColumnPatches(x, y, count, colors, colorOffset, mask, maskOffset, useMask);
+    }
+
+    public virtual void WriteColumnPatches(int x, int y, int length, RgbaColor[] colors, int colorOffset, byte[] data, int dataOffset, bool flag)
+    {
+        vdw.BlendRows(x, y, length, colors, colorOffset, data, dataOffset, flag);
+    }
+}
