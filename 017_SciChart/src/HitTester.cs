@@ -26,6 +26,21 @@ internal class HitTester : Brush2 {
     public int GetCount() {
         return 1;
     }
+    public void Reserve(int minX, int maxX) {
+    }
+    public int GetLength() {
+        return 0;
+    }
+    // A hit test keeps no runs or coverages to read back.
+    public IntVector3 GetDimensions() {
+        throw new System.NotSupportedException();
+    }
+    public IntVector3 GetOffsets() {
+        throw new System.NotSupportedException();
+    }
+    public byte[] ToArray() {
+        throw new System.NotSupportedException();
+    }
     public bool IsHit() {
         return hit;
     }
