@@ -110,7 +110,7 @@ namespace TouchSocket.Modbus
 
         public Task CloseAsync(string msg = null)
         {
-            port?.Close();
+            ClosePort();
             return Task.CompletedTask;
         }
 
@@ -132,8 +132,25 @@ namespace TouchSocket.Modbus
 
         public void Dispose()
         {
+            ClosePort();
             port?.Dispose();
             port = null;
+        }
+
+        private void ClosePort()
+        {
+            if (!Online)
+                return;
+            try
+            {
+                // A pseudo-terminal keeps its settings after the close, and its next open with the
+                // same parity is refused: leave it without parity (the next open sets it again).
+                port.Parity = Parity.None;
+            }
+            catch (IOException)
+            {
+            }
+            port.Close();
         }
 
         private static byte[] BuildFrame(ModbusRequest request)
