@@ -83,7 +83,7 @@ namespace IT_480.Common
         /// <returns>変換後の文字列</returns>
         public static string TempConvertRoundWithErrorMark(ChannelData.DataSet data, int round)
         {
-            TempConverter converter = new TempConverter();
+            TempTextConverter converter = new TempTextConverter();
             // This uses TempConverter, so a NaN value gives an empty string, and a range-over NaN
             // shows as "*" alone.
             var value = (string)converter.Convert(data.Data, null, null, System.Globalization.CultureInfo.CurrentCulture);
@@ -213,9 +213,10 @@ namespace IT_480.Common
 
 
     /// <summary>
-    /// 温度のConvertクラス
+    /// The temperature text of TempConverter, in a class of its own that does not implement WPF's
+    /// IValueConverter, so that the exports format temperatures where WPF is absent (tests under Mono).
     /// </summary>
-    public class TempConverter : IValueConverter
+    public class TempTextConverter
     {
         /// <summary>
         /// 温度単位の取得
@@ -269,7 +270,13 @@ namespace IT_480.Common
                 return double.IsNaN(fDbl) ? string.Empty : string.Format(IT_480.Properties.Resources.TempDataFormatPrograma, fDbl);
             }
         }
+    }
 
+    /// <summary>
+    /// 温度のConvertクラス
+    /// </summary>
+    public class TempConverter : TempTextConverter, IValueConverter
+    {
         /// <summary>
         /// ValueをTargetTypeに変換
         /// </summary>

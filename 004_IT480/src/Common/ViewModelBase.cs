@@ -81,7 +81,7 @@ namespace IT_480.Common
         /// </summary>
         public void MessageBoxError(ErrorManager.Error errorType)
         {
-            if (errorType != ErrorManager.Error.OK)
+            if (errorType != ErrorManager.Error.NoError)
             {
                 MessageBoxContent msgBoxContent = new MessageBoxContent();
                 msgBoxContent.Message = ErrorManager.SelectErrorMessage(errorType);
@@ -94,7 +94,7 @@ namespace IT_480.Common
 
         public void MessageBoxError(ErrorManager.Error errorType, List<string> portList)
         {
-            if (errorType != ErrorManager.Error.OK)
+            if (errorType != ErrorManager.Error.NoError)
             {
                 string erroMesage = string.Empty;
                 // Each port is followed by a comma, including the last; for ports A and B the text

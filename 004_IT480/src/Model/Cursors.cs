@@ -1,5 +1,4 @@
 using System;
-using IT_480.Manager;
 
 namespace IT_480.Model
 {

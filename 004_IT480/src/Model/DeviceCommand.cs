@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using ErrorManager;
+using static IT_480.Model.ErrorManager;
 
 namespace IT_480.Model
 {

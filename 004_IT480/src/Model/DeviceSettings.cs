@@ -1,4 +1,3 @@
-using IT_480.Manager;
 using IT_480.Common;
 using System.Collections.Generic;
 
@@ -69,7 +68,7 @@ namespace IT_480.Model
         {
             // Existing devices are removed first so the list from these settings replaces them
             // rather than adding to them.
-            DeviceManager.RemoveAllDevice();
+            Manager.DeviceManager.RemoveAllDevice();
             //追加
 
             for (int i = 0; i < DevInfoList.Count; i++)
@@ -77,7 +76,7 @@ namespace IT_480.Model
                 // A new ComInfo is made for each entry. The port is not opened here.
                 var com = new ComInfo(DevInfoList[i].PortName);
 
-                DeviceManager.Devices.Add(
+                Manager.DeviceManager.Devices.Add(
                     new DeviceManager.DeviceChannel
                         (DevInfoList[i].Ch,
                          new Device(com)
@@ -101,7 +100,7 @@ namespace IT_480.Model
             // keeping their order.
             DevInfoList.Clear();
 
-            foreach (var devCh in DeviceManager.Devices)
+            foreach (var devCh in Manager.DeviceManager.Devices)
             {
                 DeviceManager.DeviceChannelInfo deviceChannelInfo = new DeviceManager.DeviceChannelInfo();
                 deviceChannelInfo.Ch = devCh.Ch;

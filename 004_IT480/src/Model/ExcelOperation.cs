@@ -8,7 +8,6 @@ using ClosedXML;
 using ClosedXML.Excel;
 
 
-using IT_480.Manager;
 
 namespace IT_480.Model
 {
@@ -45,7 +44,7 @@ namespace IT_480.Model
                                 int i;
                                 double d;
                                 DateTime dt = new DateTime();
-                                using (var row = ws.Row(y))
+                                var row = ws.Row(y);
                                 {
                                     if (Int32.TryParse(s, out i))
                                     {
@@ -64,8 +63,6 @@ namespace IT_480.Model
                                     {
                                         row.Cell(x).SetValue(s);
                                     }
-
-                                    row.Dispose();
                                 }
                             }
                         }
@@ -83,9 +80,6 @@ namespace IT_480.Model
                 }
                 finally
                 {
-                    // worksheet を明示的破棄しないとファイル上書き保存でアクセスエラーが発生する
-                    ws.Dispose();
-
                     // wbを明示的に破棄
                     wb.Dispose();
 

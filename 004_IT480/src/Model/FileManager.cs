@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
-using IT_480.Manager;
 using IT_480.Properties;
 using IT_480.Common;
 using System.Xml.Serialization;

@@ -3,7 +3,6 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 
-using IT_480.Manager;
 
 
 namespace IT_480.Model

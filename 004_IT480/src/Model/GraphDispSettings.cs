@@ -1,7 +1,6 @@
 using Microsoft.Practices.Prism.Mvvm;
 using System;
 using System.Windows.Media;
-using IT_480.Manager;
 
 namespace IT_480.Model
 {

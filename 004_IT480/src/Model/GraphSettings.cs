@@ -1,6 +1,5 @@
 using Microsoft.Practices.Prism.Mvvm;
 using System.Windows.Media;
-using IT_480.Manager;
 
 namespace IT_480.Model
 {

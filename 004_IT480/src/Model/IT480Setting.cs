@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using ErrorManager;
+using static IT_480.Model.ErrorManager;
 using IT_480.Common;
 using IT_480.ViewModel;
 

@@ -14,7 +14,10 @@ namespace IT_480.Model
     {
         private static string softwareName = string.Empty;
         private static string splashImagePath = string.Empty;
-        private static Visibility hLogoVisibility = Visibility.Visible;
+        // Kept as a bool and the XML opened in a method of its own, so that the name can be read
+        // where WPF is absent (tests under Mono): there the resource cannot be opened and the
+        // defaults stay.
+        private static bool hLogoVisible = true;
 
         /// <summary>
         /// Gets or sets the string you want to display to the title bar
@@ -55,8 +58,7 @@ namespace IT_480.Model
         /// </summary>
         public static Visibility HLogoVisibility
         {
-            get { return hLogoVisibility; }
-            private set { hLogoVisibility = value; }
+            get { return hLogoVisible ? Visibility.Visible : Visibility.Collapsed; }
         }
 
         /// <summary>
@@ -67,14 +69,14 @@ namespace IT_480.Model
             // Defaults are set first, so any caught failure below still leaves usable branding.
             SoftwareName = IT_480.Properties.Resources.SoftwareName;
             SplashImagePath = @"splashscreen/with-logo.png";
-            HLogoVisibility = Visibility.Visible;
+            hLogoVisible = true;
             try
             {
                 // Read the embedded XML resource file.
-                System.Windows.Resources.StreamResourceInfo sr = System.Windows.Application.GetContentStream(new Uri("/DataAcquisition;component/OEMSettings.xml", UriKind.Relative));
-                if (sr != null)
+                Stream stream = OpenOemSettings();
+                if (stream != null)
                 {
-                    XDocument xd = XDocument.Load(sr.Stream);
+                    XDocument xd = XDocument.Load(stream);
                     if (xd != null)
                     {
                         // A missing element throws a NullReferenceException, which is caught.
@@ -84,7 +86,7 @@ namespace IT_480.Model
                         SplashImagePath = xd.Root.Element("SplashImagePath").Value;
                         // The corner logo is hidden only when the resource file loaded without
                         // error.
-                        HLogoVisibility = Visibility.Collapsed;
+                        hLogoVisible = false;
                     }
                 }
             }
@@ -100,6 +102,15 @@ namespace IT_480.Model
             catch (NullReferenceException)
             {
             }
+        }
+
+        /// <summary>
+        /// Opens the embedded XML resource file, or gives null when there is none.
+        /// </summary>
+        private static Stream OpenOemSettings()
+        {
+            System.Windows.Resources.StreamResourceInfo sr = System.Windows.Application.GetContentStream(new Uri("/DataAcquisition;component/OEMSettings.xml", UriKind.Relative));
+            return sr == null ? null : sr.Stream;
         }
     }
 }

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using ErrorManager;
+using static IT_480.Model.ErrorManager;
 
 namespace IT_480.Model
 {

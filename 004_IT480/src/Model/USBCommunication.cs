@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
-using IT_480.Manager;
 using System.IO.Ports;
 using System.Windows;
 
@@ -91,9 +90,18 @@ namespace IT_480.Model
             catch (System.ObjectDisposedException)
             {
                 //ポートの切断に失敗した場合
-                MessageBox.Show(comInfo.PortName.ToString());
+                ShowPortMessage(comInfo.PortName.ToString());
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Shows the port name in a message box; a method of its own, so that Close runs where WPF is
+        /// absent (tests under Mono) as long as no box is shown.
+        /// </summary>
+        private static void ShowPortMessage(string portName)
+        {
+            MessageBox.Show(portName);
         }
 
         /// <summary>

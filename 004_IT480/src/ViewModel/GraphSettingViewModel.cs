@@ -953,9 +953,9 @@ namespace IT_480.ViewModel
             // LatestIndex counts samples in the span plus one for the starting point; e.g. 2
             // minutes at a rate of 10 s gives 120 / 10 + 1 = 13. Rate is the seconds between
             // samples here and must not be zero.
-            if (TimeUnit == (int)DataAcqSettingEnum.GraphTimeUnit.hour) setting.Display.LatestIndex = (setting.Display.LatestSpan * 3600 / rate) + 1;
-            else if (TimeUnit == (int)DataAcqSettingEnum.GraphTimeUnit.minute) setting.Display.LatestIndex = (setting.Display.LatestSpan * 60 / rate) + 1;
-            else if (TimeUnit == (int)DataAcqSettingEnum.GraphTimeUnit.second) setting.Display.LatestIndex = (setting.Display.LatestSpan / rate) + 1;
+            if (TimeUnit == (int)DataAcqSettingEnum.GraphTimeUnit.Hour) setting.Display.LatestIndex = (setting.Display.LatestSpan * 3600 / rate) + 1;
+            else if (TimeUnit == (int)DataAcqSettingEnum.GraphTimeUnit.Minitue) setting.Display.LatestIndex = (setting.Display.LatestSpan * 60 / rate) + 1;
+            else if (TimeUnit == (int)DataAcqSettingEnum.GraphTimeUnit.Second) setting.Display.LatestIndex = (setting.Display.LatestSpan / rate) + 1;
 
             // Y RanyeType setting
             if (YRangeAuto == true) setting.Display.RangeTypeY = GraphDispSettings.YRangeType.All;

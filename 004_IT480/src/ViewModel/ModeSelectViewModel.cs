@@ -370,6 +370,20 @@ namespace IT_480.ViewModel
             // Values are copied into the existing instance rather than replacing it, so holders of
             // DataAcqDisplaySettings.Instance see the loaded values.
             dataAcqDisplaySettings.CopyData(DataAcqDisplaySettings.Instance);
+
+            // The devices of the last run come back on the ports SaveDeviceSetting stored.
+            var deviceFileName = appfolder + "\\" + OemSettingFile.SoftwareName + DeviceSettings.DeviceSetFileName;
+            if (File.Exists(deviceFileName))
+            {
+                try
+                {
+                    ((DeviceSettings)Utility.DeSerialize(deviceFileName, typeof(DeviceSettings))).CopyData();
+                }
+                catch (InvalidOperationException)
+                {
+                    base.MessageBoxError(ErrorManager.Error.LoadFileError);
+                }
+            }
         }
         #endregion
     }
