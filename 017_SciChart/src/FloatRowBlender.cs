@@ -6,6 +6,14 @@ internal sealed class FloatRowBlender : FloatCodecBase, IFloatCodec
     #region Pixel access and blending
 
     /// <summary>
+    /// Reads the pixel at the given offset, stored blue, green, red, alpha
+    /// </summary>
+    public FloatColor ReadPixel(float[] buf, int offset)
+    {
+        return new FloatColor(buf[offset + 2], buf[offset + 1], buf[offset], buf[offset + 3]);
+    }
+
+    /// <summary>
     /// Sets a run of pixels to the same color
     /// </summary>
     public void FillFloatPixels(float[] buf, int offset, FloatColor col, int count)

@@ -63,7 +63,7 @@ internal sealed class History : IRenderSession
     /// <summary>
     /// Clips every edge added later to the box (x1, y1)-(x2, y2), in pixels.
     /// </summary>
-    public void axi(double x1, double y1, double x2, double y2)
+    public void SetRect(double x1, double y1, double x2, double y2)
     {
         Detach();
         clipping = true;
@@ -75,7 +75,7 @@ internal sealed class History : IRenderSession
 
     public void axh(Bounds bounds)
     {
-        axi(bounds.MinX, bounds.MinY, bounds.MaxX, bounds.MaxY);
+        SetRect(bounds.MinX, bounds.MinY, bounds.MaxX, bounds.MaxY);
     }
 
     /// <summary>

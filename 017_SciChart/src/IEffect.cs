@@ -75,12 +75,11 @@ internal abstract class IEffect : Shader
     }
 
     /// <summary>
-    /// Each pixel takes the source pixel its centre maps into, decoded by the source's format.
+    /// Each pixel takes the source pixel its centre maps into.
     /// </summary>
     public override void SampleTiledRow(RgbaColor[] span, int index, int x, int y, int count)
     {
         IPathSink interpolator = uvp();
-        GlyphPainter format = uvf().Source.GetFormat();
         interpolator.BuildCells(x + uvj(), y + uvk(), count);
         do
         {
@@ -89,9 +88,17 @@ internal abstract class IEffect : Shader
             int offset;
             interpolator.GetFirstPair(out sourceX, out sourceY);
             byte[] pixels = uvf().ReadRegion(sourceX >> SubpixelShift, sourceY >> SubpixelShift, 1, out offset);
-            span[index++] = format.ReadPixel(pixels, offset);
+            span[index++] = ReadSample(pixels, offset);
             interpolator.Flush();
         }
         while (--count != 0);
+    }
+
+    /// <summary>
+    /// The colour of the source pixel at offset, decoded by the source's format.
+    /// </summary>
+    protected virtual RgbaColor ReadSample(byte[] pixels, int offset)
+    {
+        return uvf().Source.GetFormat().ReadPixel(pixels, offset);
     }
 }

@@ -1,5 +1,5 @@
 /// <summary>
-/// Float counterpart of GlyphPainter. It is set on a Figure through SetReader.
+/// Float counterpart of GlyphPainter. It is set on a Figure through SetDevice.
 /// </summary>
 internal interface IFloatCodec
 {
@@ -7,9 +7,9 @@ internal interface IFloatCodec
 
     FloatColor ReadPixel(float[] buffer, int offset);
 
-    void WritePixels(float[] buffer, int offset, FloatColor color, int count);
+    void FillFloatPixels(float[] buffer, int offset, FloatColor color, int count);
 
-    void FillPixel(float[] buffer, int offset, FloatColor color);
+    void BlendFloatPixel(float[] buffer, int offset, FloatColor color);
 
-    void PackRow(float[] buffer, int offset, FloatColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask, int count);
+    void BlendFloatRow(float[] buffer, int offset, FloatColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask, int count);
 }

@@ -7,20 +7,8 @@ internal sealed class LinearShader : IEffect
     {
     }
 
-    public override void SampleTiledRow(RgbaColor[] span, int index, int x, int y, int count)
+    protected override RgbaColor ReadSample(byte[] pixels, int offset)
     {
-        IPathSink interpolator = uvp();
-        interpolator.BuildCells(x + uvj(), y + uvk(), count);
-        do
-        {
-            int sourceX;
-            int sourceY;
-            int offset;
-            interpolator.GetFirstPair(out sourceX, out sourceY);
-            byte[] pixels = uvf().ReadRegion(sourceX >> 8, sourceY >> 8, 1, out offset);
-            span[index++] = new RgbaColor(pixels[offset + 2], pixels[offset + 1], pixels[offset], 255);
-            interpolator.Flush();
-        }
-        while (--count != 0);
+        return new RgbaColor(pixels[offset + 2], pixels[offset + 1], pixels[offset], 255);
     }
 }

@@ -1,3 +1,5 @@
+using System;
+
 /// <summary>
 /// Fills what a rasteriser covers: with one colour on a byte or float surface, or with the
 /// colours a shader generates for each run.
@@ -9,26 +11,7 @@ internal sealed class Painter
     /// </summary>
     public void dwk(Surface surface, History rasterizer, Brush2 scanline, RgbaColor color)
     {
-        if (!rasterizer.IsActive())
-        {
-            return;
-        }
-
-        scanline.Reserve(rasterizer.GetWidth(), rasterizer.GetDepth());
-        while (rasterizer.Matches(scanline))
-        {
-            int y = scanline.GetLength();
-            byte[] covers = scanline.ToArray();
-            IntVector3 run = scanline.GetDimensions();
-            for (int i = scanline.GetCount(); i > 0; i--)
-            {
-                surface.BlendLine(run.X, y, run.Y, color, covers, run.Z);
-                if (i > 1)
-                {
-                    run = scanline.GetOffsets();
-                }
-            }
-        }
+        ForEachRun(rasterizer, scanline, (x, y, length, covers, coverIndex) => surface.BlendLine(x, y, length, color, covers, coverIndex));
     }
 
     /// <summary>
@@ -36,26 +19,7 @@ internal sealed class Painter
     /// </summary>
     public void dwl(Figure mask, History rasterizer, Brush2 scanline, FloatColor color)
     {
-        if (!rasterizer.IsActive())
-        {
-            return;
-        }
-
-        scanline.Reserve(rasterizer.GetWidth(), rasterizer.GetDepth());
-        while (rasterizer.Matches(scanline))
-        {
-            int y = scanline.GetLength();
-            byte[] covers = scanline.ToArray();
-            IntVector3 run = scanline.GetDimensions();
-            for (int i = scanline.GetCount(); i > 0; i--)
-            {
-                mask.BlendSpan(run.X, y, run.Y, color, covers, run.Z);
-                if (i > 1)
-                {
-                    run = scanline.GetOffsets();
-                }
-            }
-        }
+        ForEachRun(rasterizer, scanline, (x, y, length, covers, coverIndex) => mask.BlendSpan(x, y, length, color, covers, coverIndex));
     }
 
     /// <summary>
@@ -64,6 +28,20 @@ internal sealed class Painter
     /// </summary>
     public void dwq(History rasterizer, RasterTable scanline, ClippedCanvas target, Gradient allocator, Shader shader)
     {
+        ForEachRun(rasterizer, scanline, (x, y, length, covers, coverIndex) =>
+        {
+            RgbaColor[] colors = allocator.Allocate(length);
+            shader.SampleTiledRow(colors, 0, x, y, length);
+            target.WriteRows(x, y, length, colors, 0, covers, coverIndex, false);
+        });
+    }
+
+    /// <summary>
+    /// Sweeps the rasteriser row by row and hands each coverage run to draw: its first pixel, row,
+    /// length, and the coverages from coverIndex on.
+    /// </summary>
+    private static void ForEachRun(History rasterizer, Brush2 scanline, Action<int, int, int, byte[], int> draw)
+    {
         if (!rasterizer.IsActive())
         {
             return;
@@ -77,9 +55,7 @@ internal sealed class Painter
             IntVector3 run = scanline.GetDimensions();
             for (int i = scanline.GetCount(); i > 0; i--)
             {
-                RgbaColor[] colors = allocator.Allocate(run.Y);
-                shader.SampleTiledRow(colors, 0, run.X, y, run.Y);
-                target.WriteRows(run.X, y, run.Y, colors, 0, covers, run.Z, false);
+                draw(run.X, y, run.Y, covers, run.Z);
                 if (i > 1)
                 {
                     run = scanline.GetOffsets();

@@ -218,7 +218,7 @@ internal partial class PixelSurface : Surface, IBitmap
     public CanvasBase CreateEditor()
     {
         PixelSurface.Renderer renderer = new PixelSurface.Renderer(this);
-        renderer.Output.axi(0.0, 0.0, (double)this.Width, (double)this.Height);
+        renderer.Output.SetRect(0.0, 0.0, (double)this.Width, (double)this.Height);
         return renderer;
     }
     public void DrawSurface(Surface source)

@@ -7,21 +7,9 @@ internal sealed class RadialShader : IEffect
     {
     }
 
-    public override void SampleTiledRow(RgbaColor[] span, int index, int x, int y, int count)
+    protected override RgbaColor ReadSample(byte[] pixels, int offset)
     {
-        IPathSink interpolator = uvp();
-        interpolator.BuildCells(x + uvj(), y + uvk(), count);
-        do
-        {
-            int sourceX;
-            int sourceY;
-            int offset;
-            interpolator.GetFirstPair(out sourceX, out sourceY);
-            byte[] pixels = uvf().ReadRegion(sourceX >> 8, sourceY >> 8, 1, out offset);
-            byte grey = pixels[offset];
-            span[index++] = new RgbaColor(grey, grey, grey, 255);
-            interpolator.Flush();
-        }
-        while (--count != 0);
+        byte grey = pixels[offset];
+        return new RgbaColor(grey, grey, grey, 255);
     }
 }

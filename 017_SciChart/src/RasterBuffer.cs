@@ -27,7 +27,7 @@ internal class RasterBuffer : Figure, IBitmap {
             return revision;
         }
     }
-    public void IncrementRevision() {
+    public void BumpRevision() {
         revision++;
     }
     private Vector2 origin = new Vector2(0d, 0d);
@@ -39,8 +39,8 @@ internal class RasterBuffer : Figure, IBitmap {
     public RasterBuffer(Figure source, IFloatCodec codec) {
         int offset;
         float[] pixels, expandedPixels;
-        Configure(source.Width, source.Height, source.RowStride(), source.BitDepth, source.PixelStride());
-        offset = source.GetIndex(0, 0);
+        Configure(source.Width, source.Height, source.RowStride(), source.Depth, source.PixelStride());
+        offset = source.GetPixelOffset(0, 0);
         pixels = source.GetPixels();
         // The copy keeps the source layout, including the leading offset, so the same index
         // arithmetic stays valid.
@@ -64,13 +64,13 @@ internal class RasterBuffer : Figure, IBitmap {
         int offset;
         float[] pixels;
         Configure(source.Width, source.Height, source.RowStride(), bitDepth, step);
-        offset = source.GetIndex(0, 0);
+        offset = source.GetPixelOffset(0, 0);
         pixels = source.GetPixels();
         SetPixels(pixels, offset + startOffset);
         SetDevice(codec);
     }
     public void LoadFrom(Figure source, IFloatCodec codec) {
-        LoadRegion(source, codec, source.PixelStride(), 0, source.BitDepth);
+        LoadRegion(source, codec, source.PixelStride(), 0, source.Depth);
     }
     public Boolean TryLoadRegion(Figure source, int left, int top, int right, int bottom) {
         int offset;
@@ -89,14 +89,14 @@ internal class RasterBuffer : Figure, IBitmap {
             return false;
         }
 
-        Configure(sub_rect.Width, sub_rect.Height, source.RowStride(), source.BitDepth, source.PixelStride());
-        offset = source.GetIndex(sub_rect.Left, sub_rect.Top);
+        Configure(sub_rect.Width, sub_rect.Height, source.RowStride(), source.Depth, source.PixelStride());
+        offset = source.GetPixelOffset(sub_rect.Left, sub_rect.Top);
         pixels = source.GetPixels();
         SetPixels(pixels, offset);
         return true;
     }
     public void SetAlphaChannel(byte alpha) {
-        if (BitDepth == 32) {
+        if (Depth == 32) {
             int numPixels = Width * Height;
             float[] pixels = GetPixelsWithBase(out int offset);
 
@@ -104,7 +104,7 @@ internal class RasterBuffer : Figure, IBitmap {
                 pixels[offset + i * 4 + 3] = alpha;
             }
         } else {
-            throw new Exception(ResourceStore.GetString(22493) + BitDepth.ToString() + ResourceStore.GetString(22368));
+            throw new Exception(ResourceStore.GetString(22493) + Depth.ToString() + ResourceStore.GetString(22368));
         }
     }
     private void Clear() {
@@ -129,7 +129,7 @@ internal class RasterBuffer : Figure, IBitmap {
         pixelData = new float[rowStride * pixelHeight];
         BuildOffsets();
     }
-    public CanvasBase CreateCursor() {
+    public CanvasBase CreateEditor() {
         RasterCursor cursor = new RasterCursor(this);
         cursor.Output.SetRect(0d, 0d, Width, Height);
         return cursor;
@@ -140,14 +140,14 @@ internal class RasterBuffer : Figure, IBitmap {
     protected void DrawRegion(Figure source, BoundingRect rect, int offsetX, int offsetY) {
         // Both buffers must be tightly packed, one float per 32 bits of depth per pixel, because
         // the copy paths below step through pixels by that count rather than by PixelStride.
-        if (PixelStride() != BitDepth / 32 || source.PixelStride() != source.BitDepth / 32) {
+        if (PixelStride() != Depth / 32 || source.PixelStride() != source.Depth / 32) {
             throw new Exception(ResourceStore.GetString(22273));
         }
-        if (BitDepth == source.BitDepth) {
+        if (Depth == source.Depth) {
             // Despite the name, this is a float count: one row of the rectangle, for example a
             // width of 10 at 128 bits gives 10 * 4 = 40 floats.
             int num_bytes = rect.Width * PixelStride();
-            int sourceOffset = source.GetIndex(rect.Left, rect.Top);
+            int sourceOffset = source.GetPixelOffset(rect.Left, rect.Top);
             float[] sourcePixels = source.GetPixels();
             float[] targetPixels = GetPixelsAt(rect.Left + offsetX, rect.Top + offsetY, out int targetOffset);
 
@@ -164,10 +164,10 @@ internal class RasterBuffer : Figure, IBitmap {
         bool converted = false;
         // The only supported depth conversion is 24 to 32 bits: three channels are copied and the
         // fourth is set to 255. Every other mismatch falls through to the NotImplementedException.
-        if (source.BitDepth == 24 && BitDepth == 32) {
+        if (source.Depth == 24 && Depth == 32) {
             int width = rect.Width;
             for (int i = rect.Top; i < rect.Bottom; i++) {
-                int sourceOffset = source.GetIndex(rect.Left, rect.Top + i);
+                int sourceOffset = source.GetPixelOffset(rect.Left, rect.Top + i);
                 float[] sourcePixels = source.GetPixels();
                 float[] targetPixels = GetPixelsAt(rect.Left + offsetX, rect.Top + i + offsetY, out int targetOffset);
                 for (int n = 0; n < width; n++) {
@@ -183,9 +183,9 @@ internal class RasterBuffer : Figure, IBitmap {
         if (!converted) {
             throw new NotImplementedException(string.Concat(
                 ResourceStore.GetString(18678),
-                source.BitDepth.ToString(),
+                source.Depth.ToString(),
                 ResourceStore.GetString(18639),
-                BitDepth.ToString(),
+                Depth.ToString(),
                 ResourceStore.GetString(18642)));
         }
     }
@@ -209,7 +209,7 @@ internal class RasterBuffer : Figure, IBitmap {
         srcRect.Offset(-x, -y);
         DrawRegion(source, srcRect, x, y);
     }
-    public Vector2 Origin {
+    public Vector2 Offset {
         get {
             return origin;
         }
@@ -236,7 +236,7 @@ internal class RasterBuffer : Figure, IBitmap {
     public int PixelStride() {
         return pixelStep;
     }
-    public int BitDepth {
+    public int Depth {
         get {
             return bitsPerPixel;
         }
@@ -248,7 +248,7 @@ internal class RasterBuffer : Figure, IBitmap {
         return device;
     }
     public void SetDevice(IFloatCodec codec) {
-        if (codec != null && codec.BitDepth != BitDepth) {
+        if (codec != null && codec.Stride != Depth) {
             throw new NotSupportedException(ResourceStore.GetString(18654));
         }
         device = codec;
@@ -256,7 +256,7 @@ internal class RasterBuffer : Figure, IBitmap {
 
     /// <summary>
     /// Despite their names, columnOffsets holds a start offset for each row (indexed by y) and
-    /// rowOffsets holds an offset for each pixel (indexed by x). GetIndex adds both to
+    /// rowOffsets holds an offset for each pixel (indexed by x). GetPixelOffset adds both to
     /// originOffset.
     /// </summary>
     private void BuildOffsets() {
@@ -348,21 +348,21 @@ internal class RasterBuffer : Figure, IBitmap {
         return pixelData;
     }
     public float[] GetPixelsAt(int x, int y, out int offset) {
-        offset = GetIndex(x, y);
+        offset = GetPixelOffset(x, y);
         return pixelData;
     }
     public FloatColor GetColor(int x, int y) {
-        return device.ReadColor(pixelData, GetIndex(x, y));
+        return device.ReadPixel(pixelData, GetPixelOffset(x, y));
     }
     public virtual void SetPixel(int x, int y, FloatColor color) {
         x -= (int)origin.X;
         y -= (int)origin.Y;
-        device.FillColor(GetPixels(), GetIndex(x, y), color, 1);
+        device.FillFloatPixels(GetPixels(), GetPixelOffset(x, y), color, 1);
     }
-    public int GetColumnIndex(int y) {
+    public int GetRowOffset(int y) {
         return originOffset + columnOffsets[y];
     }
-    public int GetIndex(int x, int y) {
+    public int GetPixelOffset(int x, int y) {
         return originOffset + columnOffsets[y] + rowOffsets[x];
     }
     public void FillPixel(
@@ -373,7 +373,7 @@ internal class RasterBuffer : Figure, IBitmap {
     ) {
         int offset;
         float[] pixels = GetPixelsAt(x, y, out offset);
-        device.FillColor(pixels, offset, color, length);
+        device.FillFloatPixels(pixels, offset, color, length);
     }
     public void FillSpan(
     int x1,
@@ -399,14 +399,14 @@ internal class RasterBuffer : Figure, IBitmap {
         // meaning full alpha and cover 255, takes the plain fill path.
         alpha = color.AlphaChannel * (cover * 0.003921569f);
         if (alpha == 1.0f) {
-            device.FillColor(pixels, offset, color, run);
+            device.FillFloatPixels(pixels, offset, color, run);
             return;
         }
 
         // The do/while loop runs at least once, so x2 must not be less than x1. Otherwise run is
         // zero or negative and the loop does not stop where intended.
         do {
-            device.BlendColor(pixels, offset, new FloatColor(color.RedChannel, color.GreenChannel, color.BlueChannel, alpha));
+            device.BlendFloatPixel(pixels, offset, new FloatColor(color.RedChannel, color.GreenChannel, color.BlueChannel, alpha));
             offset += pixelStep;
         } while (--run != 0);
     }
@@ -433,10 +433,10 @@ internal class RasterBuffer : Figure, IBitmap {
             float alpha = color.AlphaChannel * (covers[coverIndex] * 0.003921569f);
 
             if (alpha == 1.0f) {
-                device.FillColor(pixels, offset, color, 1);
+                device.FillFloatPixels(pixels, offset, color, 1);
             }
             else {
-                device.BlendColor(pixels, offset, new FloatColor(color.RedChannel, color.GreenChannel, color.BlueChannel, alpha));
+                device.BlendFloatPixel(pixels, offset, new FloatColor(color.RedChannel, color.GreenChannel, color.BlueChannel, alpha));
             }
 
             offset += pixelStep;
@@ -444,10 +444,10 @@ internal class RasterBuffer : Figure, IBitmap {
         } while (--length != 0);
     }
     public void WriteColors(int x, int y, int length, FloatColor[] colors, int colorIndex) {
-        int dst_offset = GetIndex(x, y);
+        int dst_offset = GetPixelOffset(x, y);
 
         do {
-            device.FillColor(pixelData, dst_offset, colors[colorIndex], 1);
+            device.FillFloatPixels(pixelData, dst_offset, colors[colorIndex], 1);
             colorIndex++;
             dst_offset += pixelStep;
         } while (--length != 0);
@@ -459,10 +459,10 @@ internal class RasterBuffer : Figure, IBitmap {
     FloatColor[] colors,
     int colorIndex
     ) {
-        int dst_offset = GetIndex(x, y);
+        int dst_offset = GetPixelOffset(x, y);
 
         do {
-            device.FillColor(pixelData, dst_offset, colors[colorIndex], 1);
+            device.FillFloatPixels(pixelData, dst_offset, colors[colorIndex], 1);
             colorIndex++;
             // This steps by the row stride, so the colours are written down a column rather than
             // along a row.
@@ -479,8 +479,8 @@ internal class RasterBuffer : Figure, IBitmap {
     int coverIndex,
     Boolean uniformCover
     ) {
-        int initial_dst_offset = GetIndex(x, y);
-        device.WriteSpan(pixelData, initial_dst_offset, colors, colorIndex, covers, coverIndex, uniformCover, length);
+        int initial_dst_offset = GetPixelOffset(x, y);
+        device.BlendFloatRow(pixelData, initial_dst_offset, colors, colorIndex, covers, coverIndex, uniformCover, length);
     }
     public void BlendMasked(
     int x,
@@ -492,7 +492,7 @@ internal class RasterBuffer : Figure, IBitmap {
     int coverIndex,
     Boolean uniformCover
     ) {
-        int offset = GetIndex(x, y);
+        int offset = GetPixelOffset(x, y);
         // BlendMasked also walks vertically, but uses the absolute stride, so on a flipped buffer
         // it moves in the opposite direction from WriteColorRuns.
         int chunk = AbsRowStride();
@@ -523,8 +523,32 @@ internal class RasterBuffer : Figure, IBitmap {
             ++colorIndex;
         } while (--length != 0);
     }
+    public void WriteValues(int x, int y, float[] data, int offset) {
+        // Copies one pixel, its four float channels, from data into the pixel at x, y.
+        Array.Copy(data, offset, pixelData, GetPixelOffset(x, y), 4);
+    }
+    public void FillColor(int x, int y, FloatColor color, byte cover) {
+        RasterOps.BlendColor(device, pixelData, GetPixelOffset(x, y), color, cover);
+    }
+    public void DrawVerticalLine(int x, int y, int length, FloatColor color) {
+        int offset = GetPixelOffset(x, y);
+        for (int i = 0; i < length; i++) {
+            device.FillFloatPixels(pixelData, offset, color, 1);
+            offset += rowStride;
+        }
+    }
+    public void BlendRow(int x, int y1, int y2, FloatColor color, byte cover) {
+        for (int y = y1; y <= y2; y++) {
+            FillColor(x, y, color, cover);
+        }
+    }
+    public void OverlayColor(int x, int y, int length, FloatColor color, byte[] covers, int coverIndex) {
+        for (int i = 0; i < length; i++) {
+            FillColor(x, y + i, color, covers[coverIndex + i]);
+        }
+    }
     private Boolean IsVisiblePixel(int x, int y) {
-        FloatColor color = GetDevice().ReadColor(pixelData, GetIndex(x, y));
+        FloatColor color = GetDevice().ReadPixel(pixelData, GetPixelOffset(x, y));
         return color.AlphaByte != 0 || color.RedByte != 0 || color.GreenByte != 0 || color.BlueByte != 0;
     }
     /// <summary>
@@ -587,13 +611,13 @@ internal class RasterBuffer : Figure, IBitmap {
     /// </summary>
     public void ApplyViewport() {
         BoundingRect visible_rect;
-        Vector2 saved_offset = Origin;
-        Origin = new Vector2(0d, 0d);
+        Vector2 saved_offset = Offset;
+        Offset = new Vector2(0d, 0d);
         ComputeBounds(out visible_rect);
 
         // When the buffer is already tight, the origin is put back unchanged and no copy is made.
         if ((visible_rect.Width == Width) && (visible_rect.Height == Height)) {
-            Origin = saved_offset;
+            Offset = saved_offset;
             return;
         }
 
@@ -605,7 +629,7 @@ internal class RasterBuffer : Figure, IBitmap {
             MoveTo(copy);
             // The new origin is shifted by the trimmed top-left corner, so content keeps its place
             // in the figure's coordinates.
-            Origin = new Vector2(-visible_rect.Left + saved_offset.X, -visible_rect.Top + saved_offset.Y);
+            Offset = new Vector2(-visible_rect.Left + saved_offset.X, -visible_rect.Top + saved_offset.Y);
         }
         else {
             Clear();
@@ -621,13 +645,13 @@ internal class RasterBuffer : Figure, IBitmap {
 
         BoundingRect rect = new BoundingRect(x, y, w, h);
 
-        rect.Offset((int)Origin.X, (int)Origin.Y);
+        rect.Offset((int)Offset.X, (int)Offset.Y);
         return rect;
     }
     private void MoveTo(RasterBuffer source) {
         BoundingRect visible_rect = source.GetVisibleRect();
         MoveFrom(source, visible_rect);
-        Origin = source.Origin;
+        Offset = source.Offset;
     }
     private void MoveFrom(RasterBuffer source, BoundingRect rect) {
         if (source == this) {
@@ -637,16 +661,16 @@ internal class RasterBuffer : Figure, IBitmap {
         Clear();
         // Here the stride is computed as width * depth / 8 floats, not width * depth / 32 as in
         // the other constructor paths.
-        Allocate(rect.Width, rect.Height, rect.Width * source.BitDepth / 8, source.BitDepth);
+        Allocate(rect.Width, rect.Height, rect.Width * source.Depth / 8, source.Depth);
         SetDevice(source.GetDevice());
 
         if ((pixelHeight != 0) && (pixelWidth != 0)) {
-            CanvasBase drawingContext = CreateCursor();
+            CanvasBase drawingContext = CreateEditor();
             // The new buffer is cleared to fully transparent before the source is painted onto it
             // at the given offset.
             drawingContext.SetClip(new FloatColor(0f, 0f, 0f, 0f));
-            var convert_offsetX = -rect.Left - (int)source.Origin.X;
-            var convert_offsetY = -rect.Top - (int)source.Origin.Y;
+            var convert_offsetX = -rect.Left - (int)source.Offset.X;
+            var convert_offsetY = -rect.Top - (int)source.Offset.Y;
             drawingContext.Paint((Figure)source, convert_offsetX, convert_offsetY, 0d, 1d, 1d);
         }
     }

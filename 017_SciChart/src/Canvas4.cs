@@ -1,0 +1,244 @@
+/// <summary>
+/// The float counterpart of Canvas3: a figure that passes every call on to the figure it wraps,
+/// with the pixel writes going through virtual methods that ClippedCanvas2 changes. The spans of
+/// FillHorizontalSpan and FillVerticalSpan are given as first and last pixel when called through
+/// the Figure members, and as first pixel and count when they reach the wrapped figure.
+/// </summary>
+internal abstract class Canvas4 : Figure
+{
+    /// <summary>
+    /// The wrapped figure.
+    /// </summary>
+    protected Figure vdw;
+
+    protected Canvas4(Figure figure)
+    {
+        vdw = figure;
+    }
+
+    public virtual void Resize(Figure figure)
+    {
+        vdw = figure;
+    }
+
+    public int Width
+    {
+        get { return vdw.Width; }
+    }
+
+    public int Height
+    {
+        get { return vdw.Height; }
+    }
+
+    public int Depth
+    {
+        get { return vdw.Depth; }
+    }
+
+    public Vector2 Offset
+    {
+        get { return vdw.Offset; }
+        set { vdw.Offset = value; }
+    }
+
+    public BoundingRect GetBounds()
+    {
+        return vdw.GetBounds();
+    }
+
+    public int GetRowOffset(int row)
+    {
+        return vdw.GetRowOffset(row);
+    }
+
+    public int GetPixelOffset(int x, int y)
+    {
+        return vdw.GetPixelOffset(x, y);
+    }
+
+    public CanvasBase CreateEditor()
+    {
+        return vdw.CreateEditor();
+    }
+
+    public void BumpRevision()
+    {
+        vdw.BumpRevision();
+    }
+
+    public int PixelStride()
+    {
+        return vdw.PixelStride();
+    }
+
+    public int AbsRowStride()
+    {
+        return vdw.AbsRowStride();
+    }
+
+    public IFloatCodec GetDevice()
+    {
+        return vdw.GetDevice();
+    }
+
+    public void SetDevice(IFloatCodec codec)
+    {
+        vdw.SetDevice(codec);
+    }
+
+    public int RowStride()
+    {
+        return vdw.RowStride();
+    }
+
+    public float[] GetPixels()
+    {
+        return vdw.GetPixels();
+    }
+
+    public FloatColor GetColor(int x, int y)
+    {
+        return GetPixel(x, y);
+    }
+
+    public virtual FloatColor GetPixel(int x, int y)
+    {
+        return vdw.GetColor(x, y);
+    }
+
+    public void WriteValues(int x, int y, float[] data, int offset)
+    {
+        SetPixelRow(x, y, data, offset);
+    }
+
+    public virtual void SetPixelRow(int x, int y, float[] values, int offset)
+    {
+        vdw.WriteValues(x, y, values, offset);
+    }
+
+    public void Draw(Figure source)
+    {
+        vdw.Draw(source);
+    }
+
+    public void DrawAt(Figure source, BoundingRect region, int x, int y)
+    {
+        CopyRegion(source, region, x, y);
+    }
+
+    public virtual void CopyRegion(Figure source, BoundingRect sourceRect, int destX, int destY)
+    {
+        vdw.DrawAt(source, sourceRect, destX, destY);
+    }
+
+    public virtual void SetPixel(int x, int y, FloatColor color)
+    {
+        vdw.SetPixel(x, y, color);
+    }
+
+    public void FillColor(int x, int y, FloatColor color, byte alpha)
+    {
+        vdw.FillColor(x, y, color, alpha);
+    }
+
+    public void FillPixel(int x, int y, int length, FloatColor color)
+    {
+        FillHorizontalSpan(x, y, x + length - 1, color);
+    }
+
+    public virtual void FillHorizontalSpan(int x, int y, int length, FloatColor color)
+    {
+        vdw.FillPixel(x, y, length, color);
+    }
+
+    public void DrawVerticalLine(int x, int y, int length, FloatColor color)
+    {
+        FillVerticalSpan(x, y, y + length - 1, color);
+    }
+
+    public virtual void FillVerticalSpan(int x, int y, int length, FloatColor color)
+    {
+        vdw.DrawVerticalLine(x, y, length, color);
+    }
+
+    public void FillSpan(int x1, int y, int x2, FloatColor color, byte alpha)
+    {
+        DrawHorizontalSpan(x1, y, x2, color, alpha);
+    }
+
+    public virtual void DrawHorizontalSpan(int x1, int y, int x2, FloatColor color, byte alpha)
+    {
+        vdw.FillSpan(x1, y, x2, color, alpha);
+    }
+
+    public void BlendRow(int x, int y1, int y2, FloatColor color, byte alpha)
+    {
+        DrawVerticalSpan(x, y1, y2, color, alpha);
+    }
+
+    public virtual void DrawVerticalSpan(int x, int y1, int y2, FloatColor color, byte alpha)
+    {
+        vdw.BlendRow(x, y1, y2, color, alpha);
+    }
+
+    public void WriteColors(int x, int y, int length, FloatColor[] colors, int offset)
+    {
+        ReadRowPixels(x, y, length, colors, offset);
+    }
+
+    public virtual void ReadRowPixels(int x, int y, int count, FloatColor[] pixels, int offset)
+    {
+        vdw.WriteColors(x, y, count, pixels, offset);
+    }
+
+    public void WriteColorRuns(int x, int y, int length, FloatColor[] colors, int offset)
+    {
+        ReadColumnPixels(x, y, length, colors, offset);
+    }
+
+    public virtual void ReadColumnPixels(int x, int y, int count, FloatColor[] pixels, int offset)
+    {
+        vdw.WriteColorRuns(x, y, count, pixels, offset);
+    }
+
+    public void BlendSpan(int x, int y, int length, FloatColor color, byte[] coverage, int offset)
+    {
+        WriteRowBytes(x, y, length, color, coverage, offset);
+    }
+
+    public virtual void WriteRowBytes(int x, int y, int count, FloatColor color, byte[] data, int offset)
+    {
+        vdw.BlendSpan(x, y, count, color, data, offset);
+    }
+
+    public void OverlayColor(int x, int y, int length, FloatColor color, byte[] coverage, int offset)
+    {
+        WriteColumnBytes(x, y, length, color, coverage, offset);
+    }
+
+    public virtual void WriteColumnBytes(int x, int y, int count, FloatColor color, byte[] data, int offset)
+    {
+        vdw.OverlayColor(x, y, count, color, data, offset);
+    }
+
+    public void WriteMasked(int x, int y, int length, FloatColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask)
+    {
+        ReadRegion(x, y, length, colors, colorOffset, mask, maskOffset, useMask);
+    }
+
+    public virtual void ReadRegion(int x, int y, int count, FloatColor[] pixels, int pixelOffset, byte[] alpha, int alphaOffset, bool flag)
+    {
+        vdw.WriteMasked(x, y, count, pixels, pixelOffset, alpha, alphaOffset, flag);
+    }
+
+    public void BlendMasked(int x, int y, int length, FloatColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask)
+    {
+        WriteRegion(x, y, length, colors, colorOffset, mask, maskOffset, useMask);
+    }
+
+    public virtual void WriteRegion(int x, int y, int count, FloatColor[] pixels, int pixelOffset, byte[] alpha, int alphaOffset, bool flag)
+    {
+        vdw.BlendMasked(x, y, count, pixels, pixelOffset, alpha, alphaOffset, flag);
+    }
+}
