@@ -14,7 +14,8 @@ namespace SciChart.Drawing.Common
 {
     /// <summary>
     /// Base of the render surfaces: a control holding a grid with the image the frames are copied
-    /// to and a panel for messages over it. InvalidateElement marks the surface dirty; on the next
+    /// to, the canvas a context that draws elements puts in the grid's second slot, and a panel for
+    /// messages over both. InvalidateElement marks the surface dirty; on the next
     /// render tick a dirty, drawable surface raises Draw, and Rendered when the handlers are done.
     /// </summary>
     public abstract class RenderSurfaceBase : ContentControl, IRenderSurface2D
@@ -37,6 +38,7 @@ namespace SciChart.Drawing.Common
         protected RenderSurfaceBase()
         {
             _grid.Children.Add(_image);
+            _grid.Children.Add(new Canvas());
             _grid.Children.Add(_messages);
             Content = _grid;
             Loaded += OnRenderSurfaceBaseLoaded;
