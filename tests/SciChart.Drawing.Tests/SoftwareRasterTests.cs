@@ -45,6 +45,35 @@ public class SoftwareRasterTests
     }
 
     [Fact]
+    public void EdgeAcrossAPixelCoversItInPart()
+    {
+        PixelSurface surface = NewSurface();
+        surface.CreateEditor().PaintDefault(Rectangle(2.5, 2, 6, 3), RgbaColor.Red);
+
+        // Half of pixel (2, 2) is covered, so the colour is blended in at about half alpha.
+        Assert.InRange(surface.GetColor(2, 2).Alpha, 126, 130);
+        Assert.Equal(255, surface.GetColor(3, 2).Alpha);
+    }
+
+    [Fact]
+    public void StrokedCornerIsMitred()
+    {
+        PixelSurface surface = NewSurface();
+        PathEditor corner = new PathEditor();
+        corner.AddMoveTo(2, 2.5);
+        corner.AddLineTo(8.5, 2.5);
+        corner.AddLineTo(8.5, 9);
+
+        surface.CreateEditor().PaintDefault(new Transform(corner, 1), RgbaColor.Blue);
+
+        // The outer corner of a mitred join fills pixel (8, 2) to its edges.
+        Assert.Equal(RgbaColor.Blue, surface.GetColor(8, 2));
+        Assert.Equal(RgbaColor.Blue, surface.GetColor(8, 5));
+        Assert.Equal(0, surface.GetColor(9, 2).Alpha);
+        Assert.Equal(0, surface.GetColor(8, 1).Alpha);
+    }
+
+    [Fact]
     public void TransformedPathIsClippedToTheBounds()
     {
         PixelSurface surface = NewSurface();
