@@ -13,7 +13,7 @@ class RawPixelCopier : IEffect
     public RawPixelCopier(ReaderBase r_refSrc, IPathSink r_xxff)
         : base(r_refSrc, r_xxff, null) {}
 
-    public override void CopyRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
+    public override void SampleTiledRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
     {
         PixelSurface r_whSrc = (PixelSurface)uvf().Source;
 

@@ -130,9 +130,9 @@ internal sealed class StrokeTextLayout : Canvas2
 
     /// <summary>
     /// The glyph argument is not used. This restarts the text from index 0 and loads the table
-    /// offsets, and it must run before NextStroke.
+    /// offsets, and it must run before ReadNext.
     /// </summary>
-    public void SetGlyph(int glyph)
+    public void SetCursor(int glyph)
     {
         this.state = StrokeTextLayout.ReadState.Ready;
         if (this.fontData == null)
@@ -257,7 +257,7 @@ internal sealed class StrokeTextLayout : Canvas2
     /// State machine. Ready checks the font, Scanning picks the next character, Emitting yields a
     /// Line at the glyph start, and Finished walks the glyph deltas.
     /// </summary>
-    public Iteration.ElementKind NextStroke(out double x, out double y)
+    public Iteration.ElementKind ReadNext(out double x, out double y)
     {
         x = 0.0;
         y = 0.0;

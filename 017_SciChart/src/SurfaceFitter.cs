@@ -101,7 +101,7 @@ internal sealed class SurfaceFitter : ElementList
 
     public bool IsFitted() { return isReady; }
 
-    public void Transform(ref double x, ref double y)
+    public void TransformPoint(ref double x, ref double y)
     {
         double x1 = x;
         double y1 = y;

@@ -2,11 +2,11 @@ using System.Windows;
 using System.Windows.Media;
 
 /// <summary>
-/// MeasureText only returns a size. LayoutText also takes a color because it produces sprites.
+/// MeasureText only returns a size. CreateTextLayout also takes a color because it produces sprites.
 /// </summary>
 internal interface TextMeasurerBase
 {
     Size MeasureText(string text, float fontSize, FontFamily fontFamily, FontWeight fontWeight, FontStyle fontStyle);
 
-    TextLayoutBase LayoutText(string text, Color color, float fontSize, FontFamily fontFamily, FontWeight fontWeight, FontStyle fontStyle);
+    TextLayoutBase CreateTextLayout(string text, Color color, float fontSize, FontFamily fontFamily, FontWeight fontWeight, FontStyle fontStyle);
 }

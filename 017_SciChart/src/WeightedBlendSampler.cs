@@ -10,7 +10,7 @@ class WeightedBlendSampler : IEffect
     public WeightedBlendSampler(ReaderBase r_refSrc, IPathSink r_xxff)
         : base(r_refSrc, r_xxff, null){}
 
-	public override void SampleBlendRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
+	public override void SampleTiledRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
 	{
 		uvp().BuildCells(r_iStartX + uvj(), r_iStartY + uvk(), r_iCount);
 		PixelSurface r_refSrc = (PixelSurface)uvf().Source;
