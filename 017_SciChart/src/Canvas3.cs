@@ -6,67 +6,15 @@ using System;
 /// DrawHorizontalSpan and DrawVerticalSpan are given as first and last pixel when called through
 /// the Surface members, and as first pixel and count when they reach the wrapped surface.
 /// </summary>
-internal abstract class Canvas3 : Surface
+internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 {
-    /// <summary>
-    /// The wrapped surface.
-    /// </summary>
-    protected Surface vdw;
-
-    protected Canvas3(Surface surface)
+    protected Canvas3(Surface surface) : base(surface)
     {
-        vdw = surface;
     }
 
     public virtual void OnSurfaceChanged(Surface newDrawingSurface)
     {
         vdw = newDrawingSurface;
-    }
-
-    public virtual int Width
-    {
-        get { return vdw.Width; }
-    }
-
-    public virtual int Height
-    {
-        get { return vdw.Height; }
-    }
-
-    public int Depth
-    {
-        get { return vdw.Depth; }
-    }
-
-    public Vector2 Offset
-    {
-        get { return vdw.Offset; }
-        set { vdw.Offset = value; }
-    }
-
-    public BoundingRect GetBounds()
-    {
-        return vdw.GetBounds();
-    }
-
-    public int GetRowOffset(int row)
-    {
-        return vdw.GetRowOffset(row);
-    }
-
-    public int GetPixelOffset(int x, int y)
-    {
-        return vdw.GetPixelOffset(x, y);
-    }
-
-    public CanvasBase CreateEditor()
-    {
-        return vdw.CreateEditor();
-    }
-
-    public void BumpRevision()
-    {
-        vdw.BumpRevision();
     }
 
     public int GetBitsPerPixel()

@@ -4,67 +4,15 @@
 /// FillHorizontalSpan and FillVerticalSpan are given as first and last pixel when called through
 /// the Figure members, and as first pixel and count when they reach the wrapped figure.
 /// </summary>
-internal abstract class Canvas4 : Figure
+internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 {
-    /// <summary>
-    /// The wrapped figure.
-    /// </summary>
-    protected Figure vdw;
-
-    protected Canvas4(Figure figure)
+    protected Canvas4(Figure figure) : base(figure)
     {
-        vdw = figure;
     }
 
     public virtual void Resize(Figure figure)
     {
         vdw = figure;
-    }
-
-    public int Width
-    {
-        get { return vdw.Width; }
-    }
-
-    public int Height
-    {
-        get { return vdw.Height; }
-    }
-
-    public int Depth
-    {
-        get { return vdw.Depth; }
-    }
-
-    public Vector2 Offset
-    {
-        get { return vdw.Offset; }
-        set { vdw.Offset = value; }
-    }
-
-    public BoundingRect GetBounds()
-    {
-        return vdw.GetBounds();
-    }
-
-    public int GetRowOffset(int row)
-    {
-        return vdw.GetRowOffset(row);
-    }
-
-    public int GetPixelOffset(int x, int y)
-    {
-        return vdw.GetPixelOffset(x, y);
-    }
-
-    public CanvasBase CreateEditor()
-    {
-        return vdw.CreateEditor();
-    }
-
-    public void BumpRevision()
-    {
-        vdw.BumpRevision();
     }
 
     public int PixelStride()
