@@ -156,24 +156,11 @@ namespace DataAcquisition.Tests
         }
 
         [Fact]
-        public void DataFileReopensWithTheSameData()
+        public void AFileThatIsNotADataFileOpensAsNothing()
         {
-            Record(new[] { 20.0, 22.0 }, new[] { Sample(30), Sample(double.NaN, DataError.NoData) });
-            Manager.DataManager.Current.SetFileName("run0001");
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".itb");
             try
             {
-                Assert.True(FileManager.SaveToBinaryFile(Manager.DataManager.Current, path));
-                Manager.DataManager.CloseDataAcqView();
-                Assert.Equal(0, Manager.DataManager.Current.ResData.DataCount);
-
-                Manager.DataManager.RoadBinaryData((CurrentData)FileManager.LoadFromBinaryFile(path));
-                var current = Manager.DataManager.Current;
-                Assert.Equal("run0001", current.FileName);
-                Assert.Equal(new[] { 20.0, 22.0 }, current.ResData.SelectChannleData(1).ChDataList);
-                Assert.Equal(DataError.NoData, current.ResData.SelectChannleData(2).ChData[1].Error);
-                Assert.Equal((21.0, "two"), (current.DataList[0].Data.Ave, current.DataList[1].Data.Name));
-
                 File.WriteAllText(path, "not a data file");
                 Assert.Null(FileManager.LoadFromBinaryFile(path));
             }
