@@ -1,6 +1,5 @@
 using System.Windows;
 using IT_480.Model;
-using IT_480.ViewModel;
 
 namespace IT_480
 {
@@ -35,8 +34,7 @@ namespace IT_480
             }
 
             new SplashScreen(OemSettingFile.SplashImagePath).Show(true);
-            var window = new Window { DataContext = new ModeSelectViewModel(), Title = OemSettingFile.SoftwareName };
-            window.Show();
+            new View.ModeSelectView().Show();
         }
     }
 }

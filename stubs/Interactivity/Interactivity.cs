@@ -264,6 +264,36 @@ namespace System.Windows.Interactivity
         }
     }
 
+    /// <summary>Runs a command when its trigger fires, if the command can run.</summary>
+    public sealed class InvokeCommandAction : TriggerAction<DependencyObject>
+    {
+        public static readonly DependencyProperty CommandProperty =
+            DependencyProperty.Register("Command", typeof(Input.ICommand), typeof(InvokeCommandAction), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty CommandParameterProperty =
+            DependencyProperty.Register("CommandParameter", typeof(object), typeof(InvokeCommandAction), new PropertyMetadata(null));
+
+        public Input.ICommand Command
+        {
+            get { return (Input.ICommand)this.GetValue(CommandProperty); }
+            set { this.SetValue(CommandProperty, value); }
+        }
+
+        public object CommandParameter
+        {
+            get { return this.GetValue(CommandParameterProperty); }
+            set { this.SetValue(CommandParameterProperty, value); }
+        }
+
+        protected override void Invoke(object parameter)
+        {
+            if (this.Command != null && this.Command.CanExecute(this.CommandParameter))
+            {
+                this.Command.Execute(this.CommandParameter);
+            }
+        }
+    }
+
     public static class Interaction
     {
         private static readonly DependencyProperty TriggersProperty =

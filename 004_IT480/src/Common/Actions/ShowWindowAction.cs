@@ -22,7 +22,7 @@ namespace IT_480.Common.Actions
 
         public static readonly DependencyProperty IsModalProperty =
             DependencyProperty.Register("IsModal", typeof(bool), typeof(ShowWindowAction),
-            new UIPropertyMetadata(null));
+            new UIPropertyMetadata(false));
 
         public bool IsModal
         {
