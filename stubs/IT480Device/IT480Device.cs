@@ -2,9 +2,10 @@
 // here). Start() makes a pseudo-terminal pair with socat; the program opens PortName (115200 8N1)
 // and the stand-in answers on the other end. A request is "CMD[,p1[,p2]]\r", the reply
 // "CMD,err[,params]\r" with err 0 for success, 1 for a parameter that is not a number, 2 for a
-// value out of range, 3 for a command the device cannot run now. Set values are kept; the
+// value out of range, 99 for a command it does not know. Set values are kept; the
 // temperature, ambient temperature and error flags are what the test sets. A Silent device reads
-// and never answers.
+// and never answers. Under Mono a SerialPort opens a pseudo-terminal only with ptymodem.c (beside
+// this file) preloaded: the test project builds it and sets LD_PRELOAD for its test host.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
