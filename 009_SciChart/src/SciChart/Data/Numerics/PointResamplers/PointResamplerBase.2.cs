@@ -7,7 +7,7 @@ namespace SciChart.Data.Numerics.PointResamplers
     /// <summary>
     /// Optimized class to perform resampling of data in two lists, XColumn and YColumn.
     /// </summary>
-    public abstract class PointResamplerBase<TX, TY> : PointResamplerBase, IPointResampler<TX, TY>
+    public abstract partial class PointResamplerBase<TX, TY> : PointResamplerBase, IPointResampler<TX, TY>
         where TX : IComparable
         where TY : IComparable
     {

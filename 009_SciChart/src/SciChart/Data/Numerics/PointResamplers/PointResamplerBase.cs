@@ -5,7 +5,7 @@ using SciChart.Data.Model;
 
 namespace SciChart.Data.Numerics.PointResamplers
 {
-    public abstract class PointResamplerBase
+    public abstract partial class PointResamplerBase
     {
         internal static bool ShouldResample(ResamplingMode resamplingMode, IndexRange indexRange, int requestedPointsCount)
         {

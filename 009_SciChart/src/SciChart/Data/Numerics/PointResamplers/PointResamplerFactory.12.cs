@@ -14,6 +14,46 @@ namespace SciChart.Data.Numerics.PointResamplers
         private partial class SingleUInt16Resampler : PointResamplerBase<float, ushort>
         {
             /// <summary>
+            /// Copies ranges too small to thin; otherwise resamples by the mode, Auto resolved from the
+            /// data as the other resamplers do.
+            /// </summary>
+            public sealed override void Execute(IList<float> xValues, IList<ushort> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
+            {
+                var pointRange = resamplingParams.PointRange;
+                var viewportWidth = resamplingParams.ViewportWidth;
+                var isCategoryData = resamplingParams.IsCategoryData;
+                pointSeries.Clear(false);
+                if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
+                {
+                    CopyPoints(xValues, yValues, pointRange, isCategoryData, pointSeries);
+                    return;
+                }
+
+                if (resamplingMode == ResamplingMode.Auto)
+                {
+                    if (isCategoryData)
+                        resamplingMode = ResamplingMode.MinMax;
+                    else if (!resamplingParams.IsSortedData)
+                        resamplingMode = ResamplingMode.None;
+                    else if (resamplingParams.IsEvenlySpacedData)
+                        resamplingMode = ResamplingMode.MinMax;
+                    else
+                        resamplingMode = ResamplingMode.MinMaxWithUnevenSpacing;
+                }
+
+                switch (resamplingMode)
+                {
+                    case ResamplingMode.None: CopyPoints(xValues, yValues, pointRange, false, pointSeries); break;
+                    case ResamplingMode.MinMax: ResampleMinMax(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries, false); break;
+                    case ResamplingMode.MinOrMax: ResampleMinMax(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries, true); break;
+                    case ResamplingMode.MinMaxWithUnevenSpacing: ResampleWithUnevenSpacing(xValues, yValues, pointRange, viewportWidth, isCategoryData, resamplingParams.VisibleRange, pointSeries); break;
+                    case ResamplingMode.Max: ResampleMax(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries); break;
+                    case ResamplingMode.Min: ResampleMin(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries); break;
+                    case ResamplingMode.Mid: ResampleMid(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries); break;
+                }
+            }
+
+            /// <summary>
             /// Keeps the minimum Y of each bucket of discardAmount consecutive points. The X comes
             /// from the bucket's last point, while the stored index is the index of the minimum.
             /// </summary>

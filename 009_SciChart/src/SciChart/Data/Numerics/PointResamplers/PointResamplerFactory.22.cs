@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using SciChart.Core.Extensions;
 using SciChart.Data.Extensions;
 using SciChart.Data.Model;
-using SciChart.Data.Model.Metadata;
 using SciChart.Data.Utility;
 
 namespace SciChart.Data.Numerics.PointResamplers

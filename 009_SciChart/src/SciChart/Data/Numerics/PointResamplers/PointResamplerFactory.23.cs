@@ -5,8 +5,6 @@ using SciChart.Core;
 using SciChart.Core.Extensions;
 using SciChart.Data.Extensions;
 using SciChart.Data.Model;
-using SciChart.Data.Model.DataSeries;
-using SciChart.Data.Numerics.MinMax;
 
 namespace SciChart.Data.Numerics.PointResamplers
 {

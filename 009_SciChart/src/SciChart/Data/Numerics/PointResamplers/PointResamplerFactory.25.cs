@@ -125,7 +125,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // X is taken from the last sample of the bucket, while yIndexMax marks where
                     // the maximum occurred.
                     double x = isCategoryData ? i : ConvertUInt32(xValues[i]);
-                    PointSeriesHelpers.SetPoint(pointSeries, yIndexMax, x, max);
+                    PointSeriesExtensions.AddPoint(pointSeries, yIndexMax, x, max);
 
                     // Resetting to double.MinValue makes the first sample of the next bucket
                     // always become its max and its index.
@@ -176,7 +176,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     }
 
                     double x = isCategoryData ? i : ConvertUInt32(xValues[i]);
-                    PointSeriesHelpers.SetPoint(pointSeries, yIndexMin, x, min);
+                    PointSeriesExtensions.AddPoint(pointSeries, yIndexMin, x, min);
 
                     min = double.MaxValue;
                     j = 0;
@@ -220,7 +220,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     double x = isCategoryData ? i : ConvertUInt32(xValues[i]);
                     // Emits the midpoint of the bucket's range at its last index. For example, min
                     // 10 and max 30 give 20.
-                    PointSeriesHelpers.SetPoint(pointSeries, i, x, 0.5 * (max + min));
+                    PointSeriesExtensions.AddPoint(pointSeries, i, x, 0.5 * (max + min));
                     // Both extremes are reset so the next bucket starts fresh at its first sample.
                     min = double.MaxValue;
                     max = double.MinValue;

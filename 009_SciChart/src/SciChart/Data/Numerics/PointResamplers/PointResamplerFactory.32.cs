@@ -205,7 +205,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         // With category data, x is the sample index itself and not the stored x
                         // value.
                         double x = isCategoryData ? index : ConvertX(xValues[index]);
-                        PointSeriesHelpers.SetPoint(pointSeries, maxYIndex, x, maxY);
+                        PointSeriesExtensions.AddPoint(pointSeries, maxYIndex, x, maxY);
                         // Only the running maximum is reset here. maxYIndex is overwritten at the
                         // first point of the next cluster, because any y is at least
                         // double.MinValue.
@@ -249,7 +249,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     if (++clusterCount >= pointsPerCluster)
                     {
                         double x = isCategoryData ? index : ConvertX(xValues[index]);
-                        PointSeriesHelpers.SetPoint(pointSeries, minYIndex, x, minY);
+                        PointSeriesExtensions.AddPoint(pointSeries, minYIndex, x, minY);
                         minY = double.MaxValue;
                         clusterCount = 0;
                     }
@@ -287,7 +287,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         double x = isCategoryData ? index : ConvertX(xValues[index]);
                         double y = 0.5 * (maxY + minY);
                         // The point takes the index and x of the cluster's last sample.
-                        PointSeriesHelpers.SetPoint(pointSeries, index, x, y);
+                        PointSeriesExtensions.AddPoint(pointSeries, index, x, y);
                         minY = double.MaxValue;
                         maxY = double.MinValue;
                         clusterCount = 0;

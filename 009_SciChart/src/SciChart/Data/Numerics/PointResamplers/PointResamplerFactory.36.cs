@@ -6,7 +6,6 @@ using SciChart.Data.Model;
 
 namespace SciChart.Data.Numerics.PointResamplers
 {
-    [Obsolete("The PointResamplerFactory is now obsolete, having been replaced with the ExtremeResamplersFactory. Using this class may result in slower or incorrect behaviour in SciChart", false)]
     public partial class PointResamplerFactory : IPointResamplerFactory
     {
         private partial class UInt64ToUInt32Resampler : PointResamplerBase<ulong, uint>

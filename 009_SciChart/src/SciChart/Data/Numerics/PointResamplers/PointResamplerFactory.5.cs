@@ -14,6 +14,46 @@ namespace SciChart.Data.Numerics.PointResamplers
         /// </summary>
         private partial class DoubleShortResampler : PointResamplerBase<double, short>
         {
+            /// <summary>
+            /// Copies ranges too small to thin; otherwise resamples by the mode, Auto resolved from the
+            /// data as the other resamplers do.
+            /// </summary>
+            public sealed override void Execute(IList<double> xValues, IList<short> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
+            {
+                var pointRange = resamplingParams.PointRange;
+                var viewportWidth = resamplingParams.ViewportWidth;
+                var isCategoryData = resamplingParams.IsCategoryData;
+                pointSeries.Clear(false);
+                if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
+                {
+                    CopyPoints(xValues, yValues, pointRange, isCategoryData, pointSeries);
+                    return;
+                }
+
+                if (resamplingMode == ResamplingMode.Auto)
+                {
+                    if (isCategoryData)
+                        resamplingMode = ResamplingMode.MinMax;
+                    else if (!resamplingParams.IsSortedData)
+                        resamplingMode = ResamplingMode.None;
+                    else if (resamplingParams.IsEvenlySpacedData)
+                        resamplingMode = ResamplingMode.MinMax;
+                    else
+                        resamplingMode = ResamplingMode.MinMaxWithUnevenSpacing;
+                }
+
+                switch (resamplingMode)
+                {
+                    case ResamplingMode.None: CopyPoints(xValues, yValues, pointRange, false, pointSeries); break;
+                    case ResamplingMode.MinMax: ResampleMinMax(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries, false); break;
+                    case ResamplingMode.MinOrMax: ResampleMinMax(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries, true); break;
+                    case ResamplingMode.MinMaxWithUnevenSpacing: ResampleWithRange(xValues, yValues, pointRange, viewportWidth, isCategoryData, resamplingParams.VisibleRange, pointSeries); break;
+                    case ResamplingMode.Max: ResampleMax(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries); break;
+                    case ResamplingMode.Min: ResampleMin(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries); break;
+                    case ResamplingMode.Mid: ResampleMid(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries); break;
+                }
+            }
+
             #region Max
 
             /// <summary>

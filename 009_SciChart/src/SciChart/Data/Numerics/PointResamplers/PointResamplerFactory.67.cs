@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using SciChart.Core.Extensions;
-using SciChart.Core.Model;
+using JetBrains.Annotations;
 using SciChart.Data.Extensions;
 using SciChart.Data.Model;
 

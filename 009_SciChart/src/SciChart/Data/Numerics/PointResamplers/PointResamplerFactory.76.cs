@@ -22,7 +22,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 var yArr = yValues;
                 // Cleared first so every path below, including the early return, fills an empty
                 // series.
-                pointSeries.Clear(suspendUpdates: false);
+                pointSeries.Clear(false);
 
                 // When resampling is not worth it (per ShouldResample) the raw points are copied,
                 // keeping the category flag, and the mode is not consulted.
@@ -365,7 +365,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 var viewportWidth = resamplingParams.ViewportWidth;
                 var xArr = xValues;
                 var yArr = yValues;
-                pointSeries.Clear(suspendUpdates: false);
+                pointSeries.Clear(false);
 
                 // The same dispatch as the long-Y resampler, but over unsigned 64-bit Y values.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, indexRange, viewportWidth))

@@ -82,7 +82,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             if (!needResample)
             {
-                ResamplingNone(unCheckedList.RawArray, pointSeries, pointRange);
+                ResamplingNone(unCheckedList.Items, pointSeries, pointRange);
             }
             else
             {
@@ -90,11 +90,11 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // or a null bound falls back to the unbounded path.
                 if (!(resamplingParams.YMin is byte) || !(resamplingParams.YMax is byte))
                 {
-                    ResamplingUniform(xStart, xStep, unCheckedList.RawArray, pointSeries, pointRange, viewportWidth);
+                    ResamplingUniform(xStart, xStep, unCheckedList.Items, pointSeries, pointRange, viewportWidth);
                 }
                 else
                 {
-                    ResamplingUniformMinMaxRange(xStart, xStep, unCheckedList.RawArray, (byte) resamplingParams.YMin, (byte) resamplingParams.YMax, pointSeries, pointRange, viewportWidth);
+                    ResamplingUniformMinMaxRange(xStart, xStep, unCheckedList.Items, (byte) resamplingParams.YMin, (byte) resamplingParams.YMax, pointSeries, pointRange, viewportWidth);
                 }
             }
         }

@@ -79,7 +79,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             if (!isBinning)
             {
                 ExecuteNoResampling(
-                    column.irv,
+                    column.Items,
                     pointSeries,
                     pointRange);
                 return;
@@ -92,7 +92,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 ExecuteResampleFiniteOnly(
                     xStart,
                     xStep,
-                    column.irv,
+                    column.Items,
                     yMin,
                     yMax,
                     pointSeries,
@@ -104,7 +104,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             ExecuteResampleMetadataOnly(
                 xStart,
                 xStep,
-                column.irv,
+                column.Items,
                 pointSeries,
                 pointRange,
                 viewportWidth);

@@ -80,7 +80,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             if (!needResample)
             {
-                ResamplingNone(unCheckedList.RawArray, pointSeries, pointRange);
+                ResamplingNone(unCheckedList.Items, pointSeries, pointRange);
             }
             else
             {
@@ -88,11 +88,11 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // bound takes the unbounded path.
                 if (!(resamplingParams.YMin is sbyte) || !(resamplingParams.YMax is sbyte))
                 {
-                    ResamplingUniform(xStart, xStep, unCheckedList.RawArray, pointSeries, pointRange, viewportWidth);
+                    ResamplingUniform(xStart, xStep, unCheckedList.Items, pointSeries, pointRange, viewportWidth);
                 }
                 else
                 {
-                    ResamplingUniformMinMaxRange(xStart, xStep, unCheckedList.RawArray, (sbyte) resamplingParams.YMin, (sbyte) resamplingParams.YMax, pointSeries, pointRange, viewportWidth);
+                    ResamplingUniformMinMaxRange(xStart, xStep, unCheckedList.Items, (sbyte) resamplingParams.YMin, (sbyte) resamplingParams.YMax, pointSeries, pointRange, viewportWidth);
                 }
             }
         }

@@ -68,7 +68,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             if (!isBinning)
             {
                 ExecuteNoResampling(
-                    column.irv,
+                    column.Items,
                     pointSeries,
                     pointRange);
                 return;
@@ -81,7 +81,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 ExecuteResampleFiniteOnly(
                     xStart,
                     xStep,
-                    column.irv,
+                    column.Items,
                     yMin,
                     yMax,
                     pointSeries,
@@ -93,7 +93,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             ExecuteResampleMetadataOnly(
                 xStart,
                 xStep,
-                column.irv,
+                column.Items,
                 pointSeries,
                 pointRange,
                 viewportWidth);
