@@ -138,11 +138,17 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
         }
 
+        protected delegate void GroupResampler(IList<TX> xValues, IList<TY> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries);
+
+        protected delegate void UnevenResampler(IList<TX> xValues, IList<TY> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IRange visibleRange, IPointSeries pointSeries);
+
         /// <summary>
-        /// The mode switch for resamplers without helpers of their own, as the other resamplers'
-        /// Execute runs it: ranges too small to thin are copied, Auto picks a mode from the data.
+        /// The mode switch of Execute, as the resamplers run it: ranges too small to thin are copied,
+        /// Auto picks a mode from the data. A resampler passes the Max, Min, Mid and uneven-spacing
+        /// routines it has of its own; the shared ones stand in for the others.
         /// </summary>
-        protected void ResampleByMode(IList<TX> xValues, IList<TY> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
+        protected void ResampleByMode(IList<TX> xValues, IList<TY> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries,
+            GroupResampler max = null, GroupResampler min = null, GroupResampler mid = null, UnevenResampler uneven = null)
         {
             var pointRange = resamplingParams.PointRange;
             var viewportWidth = resamplingParams.ViewportWidth;
@@ -170,16 +176,16 @@ namespace SciChart.Data.Numerics.PointResamplers
                     ResampleMinMax(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries, resamplingMode == ResamplingMode.MinOrMax);
                     break;
                 case ResamplingMode.MinMaxWithUnevenSpacing:
-                    ResampleWithUnevenSpacing(xValues, yValues, pointRange, viewportWidth, isCategoryData, resamplingParams.VisibleRange, pointSeries);
+                    (uneven ?? ResampleWithUnevenSpacing)(xValues, yValues, pointRange, viewportWidth, isCategoryData, resamplingParams.VisibleRange, pointSeries);
                     break;
                 case ResamplingMode.Max:
-                    ResampleMax(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries);
+                    (max ?? ResampleMax)(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries);
                     break;
                 case ResamplingMode.Min:
-                    ResampleMin(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries);
+                    (min ?? ResampleMin)(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries);
                     break;
                 case ResamplingMode.Mid:
-                    ResampleMid(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries);
+                    (mid ?? ResampleMid)(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries);
                     break;
                 case ResamplingMode.None:
                     CopyPoints(xValues, yValues, pointRange, false, pointSeries);

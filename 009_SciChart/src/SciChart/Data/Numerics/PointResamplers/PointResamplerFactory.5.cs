@@ -15,43 +15,12 @@ namespace SciChart.Data.Numerics.PointResamplers
         private partial class DoubleShortResampler : PointResamplerBase<double, short>
         {
             /// <summary>
-            /// Copies ranges too small to thin; otherwise resamples by the mode, Auto resolved from the
-            /// data as the other resamplers do.
+            /// Runs the mode switch of its base with its own routines.
             /// </summary>
             public sealed override void Execute(IList<double> xValues, IList<short> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
             {
-                var pointRange = resamplingParams.PointRange;
-                var viewportWidth = resamplingParams.ViewportWidth;
-                var isCategoryData = resamplingParams.IsCategoryData;
-                pointSeries.Clear(false);
-                if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
-                {
-                    CopyPoints(xValues, yValues, pointRange, isCategoryData, pointSeries);
-                    return;
-                }
-
-                if (resamplingMode == ResamplingMode.Auto)
-                {
-                    if (isCategoryData)
-                        resamplingMode = ResamplingMode.MinMax;
-                    else if (!resamplingParams.IsSortedData)
-                        resamplingMode = ResamplingMode.None;
-                    else if (resamplingParams.IsEvenlySpacedData)
-                        resamplingMode = ResamplingMode.MinMax;
-                    else
-                        resamplingMode = ResamplingMode.MinMaxWithUnevenSpacing;
-                }
-
-                switch (resamplingMode)
-                {
-                    case ResamplingMode.None: CopyPoints(xValues, yValues, pointRange, false, pointSeries); break;
-                    case ResamplingMode.MinMax: ResampleMinMax(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries, false); break;
-                    case ResamplingMode.MinOrMax: ResampleMinMax(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries, true); break;
-                    case ResamplingMode.MinMaxWithUnevenSpacing: ResampleWithRange(xValues, yValues, pointRange, viewportWidth, isCategoryData, resamplingParams.VisibleRange, pointSeries); break;
-                    case ResamplingMode.Max: ResampleMax(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries); break;
-                    case ResamplingMode.Min: ResampleMin(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries); break;
-                    case ResamplingMode.Mid: ResampleMid(xValues, yValues, pointRange, viewportWidth, isCategoryData, pointSeries); break;
-                }
+                ResampleByMode(xValues, yValues, resamplingParams, resamplingMode, pointSeries, ResampleMax, ResampleMin, ResampleMid,
+                    uneven: (x, y, range, width, isCategory, visibleRange, series) => ResampleWithRange(x, y, range, width, isCategory, visibleRange, series));
             }
 
             #region Max
