@@ -24,6 +24,11 @@ internal abstract class BufferBase<T> : ISciList<T>, IList
 
     public int Count { get; protected set; }
 
+    public bool HasValues
+    {
+        get { return Count > 0; }
+    }
+
     public bool IsReadOnly
     {
         get { return false; }

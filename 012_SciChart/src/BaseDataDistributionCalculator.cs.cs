@@ -2,7 +2,6 @@ using System;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Core.Extensions;
 using SciChart.Core.Helpers;
-using SciChart.Core.Model;
 using SciChart.Data.Model;
 using SciChart.Data.Numerics;
 using SciChart.Drawing.Utility;
@@ -233,8 +232,8 @@ internal sealed class SpacingCalculator3 : BaseDataDistributionCalculator<byte, 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var result = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, index, count);
-            DataContainsNaN = result.DoesContainsNaN;
-            DataContainsBoundaryValues = result.DoesContainsBoundaryValues;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
@@ -263,16 +262,16 @@ internal sealed class SpacingCalculator3 : BaseDataDistributionCalculator<byte, 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var dataDistributionResult = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = dataDistributionResult.DoesContainsNaN;
-            DataContainsBoundaryValues = dataDistributionResult.DoesContainsBoundaryValues;
+            DataContainsNaN = dataDistributionResult.ContainsNaN;
+            DataContainsBoundaryValues = dataDistributionResult.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var result = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, index, count);
-            DataContainsNaN = result.DoesContainsNaN;
-            DataContainsBoundaryValues = result.DoesContainsBoundaryValues;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
@@ -323,8 +322,8 @@ internal sealed class SpacingCalculator3 : BaseDataDistributionCalculator<byte, 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var dataAnalysisResult = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = dataAnalysisResult.DoesContainsNaN;
-            DataContainsBoundaryValues = dataAnalysisResult.DoesContainsBoundaryValues;
+            DataContainsNaN = dataAnalysisResult.ContainsNaN;
+            DataContainsBoundaryValues = dataAnalysisResult.ContainsBoundaryValues;
             return;
         }
 

@@ -260,8 +260,8 @@ internal sealed class ByteDistributionCalculator : BaseDataDistributionCalculato
             if (!DataContainsBoundaryValues)
             {
                 RangeFlags minMax = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, startIndex, count);
-                DataContainsNaN = minMax.IsNaN;
-                DataContainsBoundaryValues = minMax.IsBoundary;
+                DataContainsNaN = minMax.ContainsNaN;
+                DataContainsBoundaryValues = minMax.ContainsBoundaryValues;
                 return;
             }
         }
@@ -297,8 +297,8 @@ internal sealed class ByteDistributionCalculator : BaseDataDistributionCalculato
             if (DataContainsBoundaryValues)
             {
                 RangeFlags minMax = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, 0, yValues.Count);
-                DataContainsNaN = minMax.IsNaN;
-                DataContainsBoundaryValues = minMax.IsBoundary;
+                DataContainsNaN = minMax.ContainsNaN;
+                DataContainsBoundaryValues = minMax.ContainsBoundaryValues;
                 return;
             }
         }
@@ -308,8 +308,8 @@ internal sealed class ByteDistributionCalculator : BaseDataDistributionCalculato
             if (!DataContainsBoundaryValues)
             {
                 RangeFlags minMax = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-                DataContainsNaN = minMax.IsNaN;
-                DataContainsBoundaryValues = minMax.IsBoundary;
+                DataContainsNaN = minMax.ContainsNaN;
+                DataContainsBoundaryValues = minMax.ContainsBoundaryValues;
                 return;
             }
         }
@@ -360,8 +360,8 @@ internal sealed class ByteDistributionCalculator : BaseDataDistributionCalculato
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags minMax = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = minMax.IsNaN;
-            DataContainsBoundaryValues = minMax.IsBoundary;
+            DataContainsNaN = minMax.ContainsNaN;
+            DataContainsBoundaryValues = minMax.ContainsBoundaryValues;
             return;
         }
         // The return means the boundary flag is not rechecked when only the NaN flag was set.

@@ -237,8 +237,8 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = flags.DataContainsNaN;
-            DataContainsBoundaryValues = flags.DataContainsBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -273,16 +273,16 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             flags = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = flags.DataContainsNaN;
-            DataContainsBoundaryValues = flags.DataContainsBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             flags = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = flags.DataContainsNaN;
-            DataContainsBoundaryValues = flags.DataContainsBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -333,8 +333,8 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = flags.DataContainsNaN;
-            DataContainsBoundaryValues = flags.DataContainsBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -54,7 +54,7 @@ internal sealed class ByteUlongSpacingCalculator : BaseDataDistributionCalculato
         // unsorted data when the call fails.
         if (acceptsUnsortedData == false && DataIsSortedAscending == false)
         {
-            throw new InvalidOperationException(Strings.UNSORTED_DATA);
+            throw new InvalidOperationException(UnsortedAppendWarning);
         }
     }
 
@@ -141,7 +141,7 @@ internal sealed class ByteUlongSpacingCalculator : BaseDataDistributionCalculato
 
         if (acceptsUnsortedData == false && XSortedAscending == false)
         {
-            throw new InvalidOperationException(Strings.UNSORTED_DATA);
+            throw new InvalidOperationException(UnsortedInsertWarning);
         }
     }
 
@@ -306,7 +306,7 @@ internal sealed class ByteUlongSpacingCalculator : BaseDataDistributionCalculato
 
         if (acceptsUnsortedData == false && XSortedAscending == false)
         {
-            throw new InvalidOperationException(Strings.UNSORTED_DATA);
+            throw new InvalidOperationException(UnsortedDataMessage);
         }
     }
 

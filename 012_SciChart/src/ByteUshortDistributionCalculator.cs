@@ -1,6 +1,5 @@
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Core.Framework;
-using SciChart.Core.Model;
 using SciChart.Data.Model;
 using System;
 using System.Collections.Generic;
@@ -68,7 +67,7 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
     int startIndex = count - appendedCount;
     if (this.IsDataSortedAscending)
     {
-      bool appendedSorted = appendedCount == 1 || xValues.IsSortedAscending<byte>(startIndex, appendedCount);
+      bool appendedSorted = appendedCount == 1 || xValues.IsSortedAscending(startIndex, appendedCount);
       // The join with already-stored points can break ordering even when the new block is sorted;
       // a first append (startIndex 0) or a single-point series has no join to check.
       bool joinSorted = count <= 1 || startIndex <= 0 || ((IList<byte>) xValues)[startIndex] >= ((IList<byte>) xValues)[startIndex - 1];
@@ -78,7 +77,7 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
     // Tolerance scales with the current spacing, e.g. a spacing of 8 allows a drift of 0.001
     // before points count as uneven.
     double tolerance = this._spacing * SpacingTolerance;
-    bool evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced<byte>(startIndex, appendedCount, tolerance, out spacing);
+    bool evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, tolerance, out spacing);
     if (appendedCount > 1)
       this.MinXSpacing = spacing < this.MinXSpacing ? spacing : this.MinXSpacing;
     if (!evenlySpaced)
@@ -126,7 +125,7 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
     int lastIndex = insertIndex + insertedCount - 1;
     if (this.IsDataSortedAscending)
     {
-      bool insertedSorted = insertedCount == 1 || xValues.IsSortedAscending<byte>(insertIndex, insertedCount);
+      bool insertedSorted = insertedCount == 1 || xValues.IsSortedAscending(insertIndex, insertedCount);
       // Both edges of the inserted block must fit their neighbours; an edge at the start or end of
       // the list has no neighbour and passes.
       this.IsDataSortedAscending = insertedSorted
@@ -135,7 +134,7 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
     }
     double spacing = 1.0;
     double tolerance = this._spacing * SpacingTolerance;
-    bool evenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced<byte>(insertIndex, insertedCount, tolerance, out spacing);
+    bool evenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(insertIndex, insertedCount, tolerance, out spacing);
     if (insertedCount > 1)
       this.MinXSpacing = spacing < this.MinXSpacing ? spacing : this.MinXSpacing;
     if (!evenlySpaced)
@@ -195,8 +194,8 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
     if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
     {
       RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, startIndex, count);
-      this.DataContainsNaN = flags.xgh;
-      this.DataContainsBoundaryValues = flags.xgi;
+      this.DataContainsNaN = flags.ContainsNaN;
+      this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
       return;
     }
     // A flag already set stays set on add, because adding points cannot remove existing missing or
@@ -219,15 +218,15 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
     {
       RangeFlags allFlags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, ((ICollection<ushort>) yValues).Count);
-      this.DataContainsNaN = allFlags.xgh;
-      this.DataContainsBoundaryValues = allFlags.xgi;
+      this.DataContainsNaN = allFlags.ContainsNaN;
+      this.DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
       return;
     }
     if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
     {
       RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, startIndex, count);
-      this.DataContainsNaN = flags.xgh;
-      this.DataContainsBoundaryValues = flags.xgi;
+      this.DataContainsNaN = flags.ContainsNaN;
+      this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
       return;
     }
     // A set flag needs a full rescan to clear, while a clear flag can only become set by the
@@ -255,13 +254,13 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
     double tolerance = this._spacing * SpacingTolerance;
     // Removal can change any step, so spacing and MinXSpacing are recomputed over the full
     // remaining series rather than adjusted.
-    this.DataIsEvenlySpaced = xValues.IsEvenlySpaced<byte>(0, ((ICollection<byte>) xValues).Count, tolerance, out spacing);
+    this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<byte>) xValues).Count, tolerance, out spacing);
     this.MinXSpacing = spacing;
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
     {
       RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, ((ICollection<ushort>) yValues).Count);
-      this.DataContainsNaN = flags.xgh;
-      this.DataContainsBoundaryValues = flags.xgi;
+      this.DataContainsNaN = flags.ContainsNaN;
+      this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
       return;
     }
     // Removing points can only clear flags, so only flags that are currently set need a full

@@ -102,7 +102,7 @@ internal static class CalendarTickHelper2
 
     private static DateTime GetFirstDateOfTheMonth(IDiscontinuousDateTimeCalendar calendar, DateTime val)
     {
-        int monthDay = (int)ValueSwapper.kgy(val.Day, 7d) + 1;
+        int monthDay = (int)ValueSwapper.RoundDownToMultiple(val.Day, 7d) + 1;
 
         if (monthDay == 29)
             monthDay = 22;
@@ -114,7 +114,7 @@ internal static class CalendarTickHelper2
 
     private static DateTime GetLastDateOfTheMonth(IDiscontinuousDateTimeCalendar calendar, DateTime val)
     {
-        var current = new DateTime(val.Year, val.Month, (int)ValueSwapper.kgy(val.Day, 7d) + 1);
+        var current = new DateTime(val.Year, val.Month, (int)ValueSwapper.RoundDownToMultiple(val.Day, 7d) + 1);
         var result = current.AddDays(7);
 
         if (current.Day != 22 && current.Day != 29)

@@ -181,7 +181,7 @@ internal sealed class CategoryCoordinateCalculator : CoordinateCalculatorBase, I
     
     private IComparable GetRoundCategory(int index)
     {
-        index = ValueSwapper.Clip(index, 0, Categories.Count - 1);
+        index = ValueSwapper.Clamp(index, 0, Categories.Count - 1);
         return (IComparable)Categories[index];
     }
     
@@ -193,7 +193,7 @@ internal sealed class CategoryCoordinateCalculator : CoordinateCalculatorBase, I
         {
             // The value is converted to the runtime type of the first category so that FindIndex
             // compares values of the same type.
-            dataValue = NumericTypes.ConvertToCorrectType(dataValue.ToDouble(), Categories[0].GetType());
+            dataValue = NumericTypes.AsComparable(dataValue.ToDouble(), Categories[0].GetType());
             result = Categories.FindIndex(IsUniform, dataValue, mode);
         }
 

@@ -1,6 +1,5 @@
 using System;
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Core.Utility.Mutability;
 using SciChart.Data.Model;
 
 internal sealed class SeriesDistributionCalculator12 : BaseDataDistributionCalculator<ushort, uint>
@@ -120,8 +119,8 @@ internal sealed class SeriesDistributionCalculator12 : BaseDataDistributionCalcu
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var valuesInfo = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, startIdx, count);
-            DataContainsNaN = valuesInfo.containsNaN;
-            DataContainsBoundaryValues = valuesInfo.containsBoundaryValues;
+            DataContainsNaN = valuesInfo.ContainsNaN;
+            DataContainsBoundaryValues = valuesInfo.ContainsBoundaryValues;
             return;
         }
 
@@ -221,16 +220,16 @@ internal sealed class SeriesDistributionCalculator12 : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var valuesInfo = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = valuesInfo.containsNaN;
-            DataContainsBoundaryValues = valuesInfo.containsBoundaryValues;
+            DataContainsNaN = valuesInfo.ContainsNaN;
+            DataContainsBoundaryValues = valuesInfo.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var valuesInfo = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = valuesInfo.containsNaN;
-            DataContainsBoundaryValues = valuesInfo.containsBoundaryValues;
+            DataContainsNaN = valuesInfo.ContainsNaN;
+            DataContainsBoundaryValues = valuesInfo.ContainsBoundaryValues;
             return;
         }
 
@@ -268,8 +267,8 @@ internal sealed class SeriesDistributionCalculator12 : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var valuesInfo = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = valuesInfo.containsNaN;
-            DataContainsBoundaryValues = valuesInfo.containsBoundaryValues;
+            DataContainsNaN = valuesInfo.ContainsNaN;
+            DataContainsBoundaryValues = valuesInfo.ContainsBoundaryValues;
             return;
         }
         // Removal can only clear a flag, so only flags that are true are rechecked, over the full

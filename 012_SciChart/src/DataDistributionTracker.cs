@@ -133,8 +133,8 @@ internal sealed class DataDistributionTracker : BaseDataDistributionCalculator<d
 		if (!base.DataContainsNaN && !base.DataContainsBoundaryValues)
 		{
 			RangeFlags flags = ValueScanner.ScanFlags<float>(yValues.ItemsArray, indexWhereInserted, insertedCount);
-			base.DataContainsNaN = flags.xgh;
-			base.DataContainsBoundaryValues = flags.xgi;
+			base.DataContainsNaN = flags.ContainsNaN;
+			base.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
 			return;
 		}
 		// Flags are only ever raised here, never cleared, because adding points cannot remove
@@ -254,15 +254,15 @@ internal sealed class DataDistributionTracker : BaseDataDistributionCalculator<d
 		if (base.DataContainsNaN && base.DataContainsBoundaryValues)
 		{
 			RangeFlags allFlags = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yList.Count);
-			base.DataContainsNaN = allFlags.xgh;
-			base.DataContainsBoundaryValues = allFlags.xgi;
+			base.DataContainsNaN = allFlags.ContainsNaN;
+			base.DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
 			return;
 		}
 		if (!base.DataContainsNaN && !base.DataContainsBoundaryValues)
 		{
 			RangeFlags flags = ValueScanner.ScanFlags<float>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-			base.DataContainsNaN = flags.xgh;
-			base.DataContainsBoundaryValues = flags.xgi;
+			base.DataContainsNaN = flags.ContainsNaN;
+			base.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
 			return;
 		}
 		// A set flag is recomputed over all points; an unset one only needs checking in the
@@ -309,8 +309,8 @@ internal sealed class DataDistributionTracker : BaseDataDistributionCalculator<d
 		if (base.DataContainsNaN && base.DataContainsBoundaryValues)
 		{
 			RangeFlags flags = ValueScanner.ScanFlags<float>(ystart.ItemsArray, 0, yList.Count);
-			base.DataContainsNaN = flags.xgh;
-			base.DataContainsBoundaryValues = flags.xgi;
+			base.DataContainsNaN = flags.ContainsNaN;
+			base.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
 			return;
 		}
 		// Only flags that are currently set can change, since removing points can clear a flag but

@@ -207,8 +207,8 @@ internal sealed class DataDistributionTracker3 : BaseDataDistributionCalculator<
         // With neither flag set, one combined scan of the new range sets both.
         if (!this.DataContainsNaN && !this.DataContainsBoundaryValues) {
             RangeFlags flags = ValueScanner.ScanFlags<int>(yValues.ItemsArray, index, count);
-            this.DataContainsNaN = flags.xgh;
-            this.DataContainsBoundaryValues = flags.xgi;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -235,15 +235,15 @@ internal sealed class DataDistributionTracker3 : BaseDataDistributionCalculator<
         // rescan to clear it; a false flag only needs the updated range.
         if (this.DataContainsNaN && this.DataContainsBoundaryValues) {
             RangeFlags allFlags = ValueScanner.ScanFlags<int>(yValues.ItemsArray, 0, totalCount);
-            this.DataContainsNaN = allFlags.xgh;
-            this.DataContainsBoundaryValues = allFlags.xgi;
+            this.DataContainsNaN = allFlags.ContainsNaN;
+            this.DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
         if (!this.DataContainsNaN && !this.DataContainsBoundaryValues) {
             RangeFlags rangeFlags = ValueScanner.ScanFlags<int>(yValues.ItemsArray, index, count);
-            this.DataContainsNaN = rangeFlags.xgh;
-            this.DataContainsBoundaryValues = rangeFlags.xgi;
+            this.DataContainsNaN = rangeFlags.ContainsNaN;
+            this.DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -281,8 +281,8 @@ internal sealed class DataDistributionTracker3 : BaseDataDistributionCalculator<
 
         if (this.DataContainsNaN && this.DataContainsBoundaryValues) {
             RangeFlags flags = ValueScanner.ScanFlags<int>(yValues.ItemsArray, 0, yCount);
-            this.DataContainsNaN = flags.xgh;
-            this.DataContainsBoundaryValues = flags.xgi;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

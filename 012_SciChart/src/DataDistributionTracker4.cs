@@ -217,8 +217,8 @@ internal sealed class DataDistributionTracker4 : BaseDataDistributionCalculator<
         if (DataContainsNaN == false && DataContainsBoundaryValues == false)
         {
             RangeFlags flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -252,8 +252,8 @@ internal sealed class DataDistributionTracker4 : BaseDataDistributionCalculator<
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags allFlags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = allFlags.xgh;
-            DataContainsBoundaryValues = allFlags.xgi;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -262,8 +262,8 @@ internal sealed class DataDistributionTracker4 : BaseDataDistributionCalculator<
         if (DataContainsNaN == false && DataContainsBoundaryValues == false)
         {
             RangeFlags flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, insertionIndex, count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -303,8 +303,8 @@ internal sealed class DataDistributionTracker4 : BaseDataDistributionCalculator<
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

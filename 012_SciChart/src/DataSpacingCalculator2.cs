@@ -227,8 +227,8 @@ internal sealed class DataSpacingCalculator2 : BaseDataDistributionCalculator<in
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, startIndex, count);
-            DataContainsBoundaryValues = flags.xgi;
-            DataContainsNaN = flags.xgh;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
             return;
         }
         // A flag already raised is left as it is, since added values cannot remove existing ones.
@@ -257,15 +257,15 @@ internal sealed class DataSpacingCalculator2 : BaseDataDistributionCalculator<in
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, 0, ((ICollection<decimal>)yValues).Count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags rangeFlags = ValueScanner.ScanFlags(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = rangeFlags.xgh;
-            DataContainsBoundaryValues = rangeFlags.xgi;
+            DataContainsNaN = rangeFlags.ContainsNaN;
+            DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
         // A raised flag needs a full rescan to be cleared; a lowered one needs only the changed
@@ -312,8 +312,8 @@ internal sealed class DataSpacingCalculator2 : BaseDataDistributionCalculator<in
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, 0, ((ICollection<decimal>)yValues).Count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
         if (DataContainsNaN)

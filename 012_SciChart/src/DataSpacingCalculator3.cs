@@ -5,7 +5,6 @@ using SciChart.Data.Numerics;
 using SciChart.Data.Model;
 using SciChart.Charting.Model.DataSeries;
 
-using SciChart.Charting.Extensions;
 using SciChart.Core.Extensions;
 using SciChart.Charting.Common.Extensions;
 
@@ -146,7 +145,7 @@ internal sealed class DataSpacingCalculator3 : BaseDataDistributionCalculator<ui
         if (DataContainsNaN == false && DataContainsBoundaryValues == false)
         {
             var calc = ValueScanner.ScanFlags<long>(yValues.ItemsArray, oldIndex, appendedCount);
-            DataContainsNaN = calc.MayContainNaN;
+            DataContainsNaN = calc.ContainsNaN;
             DataContainsBoundaryValues = calc.ContainsBoundaryValues;
             return;
         }
@@ -275,7 +274,7 @@ internal sealed class DataSpacingCalculator3 : BaseDataDistributionCalculator<ui
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var calc = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = calc.MayContainNaN;
+            DataContainsNaN = calc.ContainsNaN;
             DataContainsBoundaryValues = calc.ContainsBoundaryValues;
             return;
         }
@@ -284,7 +283,7 @@ internal sealed class DataSpacingCalculator3 : BaseDataDistributionCalculator<ui
         if (DataContainsNaN == false && DataContainsBoundaryValues == false)
         {
             var calc = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = calc.MayContainNaN;
+            DataContainsNaN = calc.ContainsNaN;
             DataContainsBoundaryValues = calc.ContainsBoundaryValues;
             return;
         }
@@ -334,7 +333,7 @@ internal sealed class DataSpacingCalculator3 : BaseDataDistributionCalculator<ui
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var calc = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = calc.MayContainNaN; 
+            DataContainsNaN = calc.ContainsNaN; 
             DataContainsBoundaryValues = calc.ContainsBoundaryValues;
             return;
         }

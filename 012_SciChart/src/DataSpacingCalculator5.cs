@@ -296,8 +296,8 @@ internal sealed class DataSpacingCalculator5 : BaseDataDistributionCalculator<sh
         if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
         {
             var yFlags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, indexWhereModified, countModified);
-            this.DataContainsNaN = yFlags.HasNaN;
-            this.DataContainsBoundaryValues = yFlags.HasBoundaryValues;
+            this.DataContainsNaN = yFlags.ContainsNaN;
+            this.DataContainsBoundaryValues = yFlags.ContainsBoundaryValues;
 
             return;
         }
@@ -322,8 +322,8 @@ internal sealed class DataSpacingCalculator5 : BaseDataDistributionCalculator<sh
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
         {
             var allFlags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
-            this.DataContainsNaN = allFlags.HasNaN;
-            this.DataContainsBoundaryValues = allFlags.HasBoundaryValues;
+            this.DataContainsNaN = allFlags.ContainsNaN;
+            this.DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
 
             return;
         }
@@ -331,8 +331,8 @@ internal sealed class DataSpacingCalculator5 : BaseDataDistributionCalculator<sh
         if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
         {
             var updatedFlags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            this.DataContainsNaN = updatedFlags.HasNaN;
-            this.DataContainsBoundaryValues = updatedFlags.HasBoundaryValues;
+            this.DataContainsNaN = updatedFlags.ContainsNaN;
+            this.DataContainsBoundaryValues = updatedFlags.ContainsBoundaryValues;
 
             return;
         }
@@ -390,8 +390,8 @@ internal sealed class DataSpacingCalculator5 : BaseDataDistributionCalculator<sh
         {
             var data = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
 
-            this.DataContainsNaN = data.HasNaN;
-            this.DataContainsBoundaryValues = data.HasBoundaryValues;
+            this.DataContainsNaN = data.ContainsNaN;
+            this.DataContainsBoundaryValues = data.ContainsBoundaryValues;
 
             return;
         }

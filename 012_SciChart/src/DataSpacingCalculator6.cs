@@ -260,8 +260,8 @@ internal sealed class DataSpacingCalculator6 : BaseDataDistributionCalculator<sh
         {
             var result = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
 
-            DataContainsNaN = result.NaN;
-            DataContainsBoundaryValues = result.Boundaries;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
 
             return;
         }
@@ -291,8 +291,8 @@ internal sealed class DataSpacingCalculator6 : BaseDataDistributionCalculator<sh
         {
             var result = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, 0, yValues.Count);
 
-            DataContainsNaN = result.NaN;
-            DataContainsBoundaryValues = result.Boundaries;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
 
             return;
         }
@@ -301,8 +301,8 @@ internal sealed class DataSpacingCalculator6 : BaseDataDistributionCalculator<sh
         {
             var result = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
 
-            DataContainsNaN = result.NaN;
-            DataContainsBoundaryValues = result.Boundaries;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
 
             return;
         }
@@ -348,8 +348,8 @@ internal sealed class DataSpacingCalculator6 : BaseDataDistributionCalculator<sh
         {
             var result = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, 0, yValues.Count);
 
-            DataContainsNaN = result.NaN;
-            DataContainsBoundaryValues = result.Boundaries;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
 
             return;
         }

@@ -1,7 +1,6 @@
 using System;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Core;
-using SciChart.Core.Model;
 using SciChart.Core.Utility;
 using SciChart.Data.Model;
 using SciChart.Data.Utility;
@@ -152,7 +151,7 @@ internal sealed class DataSpacingCalculator7 : BaseDataDistributionCalculator<Da
         {
             var nanTestInfo = ValueScanner.ScanFlags<float>(yValues.ItemsArray, startIndex, count);
             this.DataContainsNaN = nanTestInfo.ContainsNaN;
-            this.DataContainsBoundaryValues = nanTestInfo.ContainsBoundary;
+            this.DataContainsBoundaryValues = nanTestInfo.ContainsBoundaryValues;
             return;
         }
 
@@ -294,7 +293,7 @@ internal sealed class DataSpacingCalculator7 : BaseDataDistributionCalculator<Da
         {
             var nanTestInfo = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yValues.Count);
             this.DataContainsNaN = nanTestInfo.ContainsNaN;
-            this.DataContainsBoundaryValues = nanTestInfo.ContainsBoundary;
+            this.DataContainsBoundaryValues = nanTestInfo.ContainsBoundaryValues;
             return;
         }
 
@@ -302,7 +301,7 @@ internal sealed class DataSpacingCalculator7 : BaseDataDistributionCalculator<Da
         {
             var rangeTestInfo = ValueScanner.ScanFlags<float>(yValues.ItemsArray, indexWhereInserted, insertedCount);
             this.DataContainsNaN = rangeTestInfo.ContainsNaN;
-            this.DataContainsBoundaryValues = rangeTestInfo.ContainsBoundary;
+            this.DataContainsBoundaryValues = rangeTestInfo.ContainsBoundaryValues;
             return;
         }
 
@@ -359,7 +358,7 @@ internal sealed class DataSpacingCalculator7 : BaseDataDistributionCalculator<Da
         {
             var nanTestInfo = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yValues.Count);
             this.DataContainsNaN = nanTestInfo.ContainsNaN;
-            this.DataContainsBoundaryValues = nanTestInfo.ContainsBoundary;
+            this.DataContainsBoundaryValues = nanTestInfo.ContainsBoundaryValues;
             return;
         }
 

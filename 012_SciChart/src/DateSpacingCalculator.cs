@@ -1,7 +1,6 @@
 using System;
 
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Data.Common;
 using SciChart.Data.Model;
 
 /// <summary>
@@ -280,8 +279,8 @@ internal sealed class DateSpacingCalculator : BaseDataDistributionCalculator<Dat
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags rangeFlags = ValueScanner.ScanFlags<double>(yValues.ItemsArray, index, range);
-            DataContainsNaN = rangeFlags.HasNaNs;
-            DataContainsBoundaryValues = rangeFlags.HasBoundaryValues;
+            DataContainsNaN = rangeFlags.ContainsNaN;
+            DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
         if (!DataContainsNaN)
@@ -307,15 +306,15 @@ internal sealed class DateSpacingCalculator : BaseDataDistributionCalculator<Dat
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags rangeFlags = ValueScanner.ScanFlags<double>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = rangeFlags.HasNaNs;
-            DataContainsBoundaryValues = rangeFlags.HasBoundaryValues;
+            DataContainsNaN = rangeFlags.ContainsNaN;
+            DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags rangeFlags = ValueScanner.ScanFlags<double>(yValues.ItemsArray, index, range);
-            DataContainsNaN = rangeFlags.HasNaNs;
-            DataContainsBoundaryValues = rangeFlags.HasBoundaryValues;
+            DataContainsNaN = rangeFlags.ContainsNaN;
+            DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
         DataContainsNaN = DataContainsNaN
@@ -350,8 +349,8 @@ internal sealed class DateSpacingCalculator : BaseDataDistributionCalculator<Dat
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags rangeFlags = ValueScanner.ScanFlags<double>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = rangeFlags.HasNaNs;
-            DataContainsBoundaryValues = rangeFlags.HasBoundaryValues;
+            DataContainsNaN = rangeFlags.ContainsNaN;
+            DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
         // Only flags that are already set are rescanned, because removing points cannot add a NaN

@@ -2,7 +2,6 @@ using System;
 
 
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Charting.Model.DataSeries.DataDistributionCalculator;
 using SciChart.Charting.Numerics;
 using SciChart.Data.Model;
 
@@ -225,8 +224,8 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var containsInfo = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, indexWhereInserted, insertedCount);
-            DataContainsNaN = containsInfo.xgh;
-            DataContainsBoundaryValues = containsInfo.xgi;
+            DataContainsNaN = containsInfo.ContainsNaN;
+            DataContainsBoundaryValues = containsInfo.ContainsBoundaryValues;
             return;
         }
 
@@ -250,16 +249,16 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var containsInfo = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = containsInfo.xgh;
-            DataContainsBoundaryValues = containsInfo.xgi;
+            DataContainsNaN = containsInfo.ContainsNaN;
+            DataContainsBoundaryValues = containsInfo.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var containsInfo = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = containsInfo.xgh;
-            DataContainsBoundaryValues = containsInfo.xgi;
+            DataContainsNaN = containsInfo.ContainsNaN;
+            DataContainsBoundaryValues = containsInfo.ContainsBoundaryValues;
             return;
         }
 
@@ -304,8 +303,8 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var containsInfo = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = containsInfo.xgh;
-            DataContainsBoundaryValues = containsInfo.xgi;
+            DataContainsNaN = containsInfo.ContainsNaN;
+            DataContainsBoundaryValues = containsInfo.ContainsBoundaryValues;
             return;
         }
 

@@ -319,8 +319,8 @@ internal sealed class DateTimeDecimalDistributionCalculator : BaseDataDistributi
         if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, startIndex, count);
-            this.DataContainsNaN = flags.xgh;
-            this.DataContainsBoundaryValues = flags.xgi;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -356,16 +356,16 @@ internal sealed class DateTimeDecimalDistributionCalculator : BaseDataDistributi
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
         {
             RangeFlags allFlags = ValueScanner.ScanFlags(yValues.ItemsArray, 0, totalCount);
-            this.DataContainsNaN = allFlags.xgh;
-            this.DataContainsBoundaryValues = allFlags.xgi;
+            this.DataContainsNaN = allFlags.ContainsNaN;
+            this.DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
         if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
         {
             RangeFlags rangeFlags = ValueScanner.ScanFlags(yValues.ItemsArray, startIndex, count);
-            this.DataContainsNaN = rangeFlags.xgh;
-            this.DataContainsBoundaryValues = rangeFlags.xgi;
+            this.DataContainsNaN = rangeFlags.ContainsNaN;
+            this.DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -429,8 +429,8 @@ internal sealed class DateTimeDecimalDistributionCalculator : BaseDataDistributi
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, 0, totalCount);
-            this.DataContainsNaN = flags.xgh;
-            this.DataContainsBoundaryValues = flags.xgi;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
         }
         else if (this.DataContainsNaN)
         {

@@ -143,8 +143,8 @@ internal sealed class DateTimeDistributionCalculator : BaseDataDistributionCalcu
         if (DataContainsNaN == false && !DataContainsBoundaryValues)
         {
             var minMax = ValueScanner.ScanFlags<int>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = minMax.IsMaxSet;
-            DataContainsBoundaryValues = minMax.IsMinSet;
+            DataContainsNaN = minMax.ContainsNaN;
+            DataContainsBoundaryValues = minMax.ContainsBoundaryValues;
             return;
         }
 
@@ -268,16 +268,16 @@ internal sealed class DateTimeDistributionCalculator : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var minMax = ValueScanner.ScanFlags<int>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = minMax.IsMaxSet;
-            DataContainsBoundaryValues = minMax.IsMinSet;
+            DataContainsNaN = minMax.ContainsNaN;
+            DataContainsBoundaryValues = minMax.ContainsBoundaryValues;
             return;
         }
 
         if (DataContainsNaN == false && DataContainsBoundaryValues == false)
         {
             var minMax = ValueScanner.ScanFlags<int>(yValues.ItemsArray, indexWhereInserted, insertedCount);
-            DataContainsNaN = minMax.IsMaxSet;
-            DataContainsBoundaryValues = minMax.IsMinSet;
+            DataContainsNaN = minMax.ContainsNaN;
+            DataContainsBoundaryValues = minMax.ContainsBoundaryValues;
             return;
         }
 
@@ -330,8 +330,8 @@ internal sealed class DateTimeDistributionCalculator : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var minMax = ValueScanner.ScanFlags<int>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = minMax.IsMaxSet;
-            DataContainsBoundaryValues = minMax.IsMinSet;
+            DataContainsNaN = minMax.ContainsNaN;
+            DataContainsBoundaryValues = minMax.ContainsBoundaryValues;
             return;
         }
 

@@ -284,7 +284,7 @@ internal sealed class DateTimeDistributionCalculator3 :
                 var checkRange =
                     ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, indexWhereExtended, extendedCount);
                 DataContainsNaN = checkRange.ContainsNaN;
-                DataContainsBoundaryValues = checkRange.ContainsBoundaries;
+                DataContainsBoundaryValues = checkRange.ContainsBoundaryValues;
                 return;
             }
         }
@@ -324,7 +324,7 @@ internal sealed class DateTimeDistributionCalculator3 :
             var checkRange =
                 ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = checkRange.ContainsNaN;
-            DataContainsBoundaryValues = checkRange.ContainsBoundaries;
+            DataContainsBoundaryValues = checkRange.ContainsBoundaryValues;
             return;
         }
 
@@ -335,7 +335,7 @@ internal sealed class DateTimeDistributionCalculator3 :
             var checkRange =
                 ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
             DataContainsNaN = checkRange.ContainsNaN;
-            DataContainsBoundaryValues = checkRange.ContainsBoundaries;
+            DataContainsBoundaryValues = checkRange.ContainsBoundaryValues;
             return;
         }
 
@@ -397,7 +397,7 @@ internal sealed class DateTimeDistributionCalculator3 :
         {
             var check = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = check.ContainsNaN;
-            DataContainsBoundaryValues = check.ContainsBoundaries;
+            DataContainsBoundaryValues = check.ContainsBoundaryValues;
             return;
         }
 

@@ -231,7 +231,7 @@ internal sealed class DateTimeLongDistributionCalculator : BaseDataDistributionC
         {
             var visitedData = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereUpdatedOrInserted, count);
             DataContainsNaN = visitedData.ContainsNaN;
-            DataContainsBoundaryValues = visitedData.ContainsInfinityValues;
+            DataContainsBoundaryValues = visitedData.ContainsBoundaryValues;
             return;
         }
 
@@ -255,7 +255,7 @@ internal sealed class DateTimeLongDistributionCalculator : BaseDataDistributionC
         {
             var allData = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = allData.ContainsNaN;
-            DataContainsBoundaryValues = allData.ContainsInfinityValues;
+            DataContainsBoundaryValues = allData.ContainsBoundaryValues;
             return;
         }
 
@@ -264,7 +264,7 @@ internal sealed class DateTimeLongDistributionCalculator : BaseDataDistributionC
             // recalculate in place
             var visitData = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
             DataContainsNaN = visitData.ContainsNaN;
-            DataContainsBoundaryValues = visitData.ContainsInfinityValues;
+            DataContainsBoundaryValues = visitData.ContainsBoundaryValues;
             return;
         }
 
@@ -306,7 +306,7 @@ internal sealed class DateTimeLongDistributionCalculator : BaseDataDistributionC
         {
             var visitData = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = visitData.ContainsNaN;
-            DataContainsBoundaryValues = visitData.ContainsInfinityValues;
+            DataContainsBoundaryValues = visitData.ContainsBoundaryValues;
         }
         else if (DataContainsNaN)
         {

@@ -162,8 +162,8 @@ internal sealed class DateTimeShortDistributionCalculator : BaseDataDistribution
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {                
             RangeFlags flags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, start, appendedCount);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -200,16 +200,16 @@ internal sealed class DateTimeShortDistributionCalculator : BaseDataDistribution
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             flags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             flags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, start, count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -364,8 +364,8 @@ internal sealed class DateTimeShortDistributionCalculator : BaseDataDistribution
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -204,8 +204,8 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var flags = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -229,16 +229,16 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var allFlags = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = allFlags.HasNaN;
-            DataContainsBoundaryValues = allFlags.HasBoundaryValues;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var flags = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -266,8 +266,8 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var flags = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
         }
         else if (DataContainsNaN)
         {

@@ -119,8 +119,8 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
     if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
     {
       var accumulator = ValueScanner.ScanFlags<short>(yValues.ItemsArray, yStartIndex, updatedCount);
-      this.DataContainsNaN = accumulator.ValuesContainNaN;
-      this.DataContainsBoundaryValues = accumulator.ValuesContainBoundaryValues;
+      this.DataContainsNaN = accumulator.ContainsNaN;
+      this.DataContainsBoundaryValues = accumulator.ContainsBoundaryValues;
       return;
     }
     // Flags already set stay set here, since adding values cannot remove a NaN or boundary value.
@@ -140,15 +140,15 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
     {
       var accumulator = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
-      this.DataContainsNaN = accumulator.ValuesContainNaN;
-      this.DataContainsBoundaryValues = accumulator.ValuesContainBoundaryValues;
+      this.DataContainsNaN = accumulator.ContainsNaN;
+      this.DataContainsBoundaryValues = accumulator.ContainsBoundaryValues;
       return;
     }
     if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
     {
       var accumulator = ValueScanner.ScanFlags<short>(yValues.ItemsArray, yIndexFrom, updatedCount);
-      this.DataContainsNaN = accumulator.ValuesContainNaN;
-      this.DataContainsBoundaryValues = accumulator.ValuesContainBoundaryValues;
+      this.DataContainsNaN = accumulator.ContainsNaN;
+      this.DataContainsBoundaryValues = accumulator.ContainsBoundaryValues;
       return;
     }
     // A set flag is rechecked over the whole list because the update may have cleared it; a clear
@@ -232,8 +232,8 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
     {
       var accumulator = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
-      this.DataContainsNaN = accumulator.ValuesContainNaN;
-      this.DataContainsBoundaryValues = accumulator.ValuesContainBoundaryValues;
+      this.DataContainsNaN = accumulator.ContainsNaN;
+      this.DataContainsBoundaryValues = accumulator.ContainsBoundaryValues;
       return;
     }
     // Once only the NaN flag is set, a rescan for NaN is all that is needed; removal cannot add

@@ -138,8 +138,8 @@ internal sealed class DecimalUlongDistributionCalculator : BaseDataDistributionC
         if (this.DataContainsNaN == false && this.DataContainsBoundaryValues == false)
         {
             var flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            this.DataContainsNaN = flags.UshortNaNFlag;
-            this.DataContainsBoundaryValues = flags.UshortGreaterThanFlag;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -269,16 +269,16 @@ internal sealed class DecimalUlongDistributionCalculator : BaseDataDistributionC
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
         {
             var flagsFullRange = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yValues.Count);
-            this.DataContainsNaN = flagsFullRange.UshortNaNFlag;
-            this.DataContainsBoundaryValues = flagsFullRange.UshortGreaterThanFlag;
+            this.DataContainsNaN = flagsFullRange.ContainsNaN;
+            this.DataContainsBoundaryValues = flagsFullRange.ContainsBoundaryValues;
             return;
         }
 
         if (this.DataContainsNaN == false && this.DataContainsBoundaryValues == false)
         {
             var flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            this.DataContainsNaN = flags.UshortNaNFlag;
-            this.DataContainsBoundaryValues = flags.UshortGreaterThanFlag;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -325,8 +325,8 @@ internal sealed class DecimalUlongDistributionCalculator : BaseDataDistributionC
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
         {
             var flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yValues.Count);
-            this.DataContainsNaN = flags.UshortNaNFlag;
-            this.DataContainsBoundaryValues = flags.UshortGreaterThanFlag;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using SciChart.Charting.Extensions;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Core.Extensions;
 using SciChart.Data.Model;

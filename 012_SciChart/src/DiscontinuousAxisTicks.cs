@@ -126,7 +126,7 @@ internal static class DiscontinuousAxisTicks
 			{
 				if (timeRange.IsValueWithinRange(minDate.TimeOfDay))
 				{
-					offsetFromDate = timeRange.Min + ValueSwapper.kgy((minDate.TimeOfDay - timeRange.Min).ToDouble(),
+					offsetFromDate = timeRange.Min + ValueSwapper.RoundDownToMultiple((minDate.TimeOfDay - timeRange.Min).ToDouble(),
 													 thresholdSeconds)
 											 .ToTimeSpan();
 				}
@@ -167,11 +167,11 @@ internal static class DiscontinuousAxisTicks
 				{
 					screenValueOffsetTicks =
 						ticksPerDay +
-						(int)(ValueSwapper.kgx((screenDate.TimeOfDay - timeRange.Min).ToDouble(), thresholdNorm) / thresholdNorm);
+						(int)(ValueSwapper.RoundDownToMultiple((screenDate.TimeOfDay - timeRange.Min).ToDouble(), thresholdNorm) / thresholdNorm);
 				}
 
 				ticksPerDay +=
-					(int)(ValueSwapper.kgx(timeRange.Diff.ToDouble(), thresholdNorm) / thresholdNorm);
+					(int)(ValueSwapper.RoundDownToMultiple(timeRange.Diff.ToDouble(), thresholdNorm) / thresholdNorm);
 			}
 
 			// Total ticks equal ticks per day times whole days, plus the ticks into the current

@@ -34,8 +34,8 @@ internal sealed class DiscontinuousCalculator : CoordinateCalculatorBase, IDisco
         Size = size;
         _size = size + ViewportOffset;
         _calendar = calendar;
-        _viewportDataRangeMin = _calendar.GetDiffBetweenValues(DateTime.MinValue, DoubleExtensions.ToDateTime(visibleMin), true);
-        _viewportDataRangeMax = _calendar.GetDiffBetweenValues(DateTime.MinValue, DoubleExtensions.ToDateTime(visibleMax), true);
+        _viewportDataRangeMin = _calendar.GetDiffBetweenValues(DateTime.MinValue, IComparableExtensions.ToDateTime(visibleMin), true);
+        _viewportDataRangeMax = _calendar.GetDiffBetweenValues(DateTime.MinValue, IComparableExtensions.ToDateTime(visibleMax), true);
         VisibleMin = visibleMin;
         VisibleMax = visibleMax;
         _dpScale = _size/(_viewportDataRangeMax - _viewportDataRangeMin);
@@ -66,7 +66,7 @@ internal sealed class DiscontinuousCalculator : CoordinateCalculatorBase, IDisco
 
     public double GetExactCoordinate(double dataValue)
     {
-        var viewPortSecondsDiff = _calendar.GetDiffBetweenValues(DateTime.MinValue, DoubleExtensions.ToDateTime(dataValue), true);
+        var viewPortSecondsDiff = _calendar.GetDiffBetweenValues(DateTime.MinValue, IComparableExtensions.ToDateTime(dataValue), true);
         return _size - (_viewportDataRangeMax - viewPortSecondsDiff)*_dpScale + CoordinatesOffset;
     }
 
@@ -77,7 +77,7 @@ internal sealed class DiscontinuousCalculator : CoordinateCalculatorBase, IDisco
 
     public override double GetCoordinate(double dataValue)
     {
-        var dataDiff = _calendar.GetDiffBetweenValues(DateTime.MinValue, DoubleExtensions.ToDateTime(dataValue), false);
+        var dataDiff = _calendar.GetDiffBetweenValues(DateTime.MinValue, IComparableExtensions.ToDateTime(dataValue), false);
         return _size - (_viewportDataRangeMax - dataDiff)*_dpScale + CoordinatesOffset;
     }
 
@@ -87,7 +87,7 @@ internal sealed class DiscontinuousCalculator : CoordinateCalculatorBase, IDisco
 
         for (int i = 0; i < count; i++)
         {
-            var viewPortSecondsDiff = _calendar.GetDiffBetweenValues(DateTime.MinValue, DoubleExtensions.ToDateTime(dataValues[i]), false);
+            var viewPortSecondsDiff = _calendar.GetDiffBetweenValues(DateTime.MinValue, IComparableExtensions.ToDateTime(dataValues[i]), false);
             coordinates[i] = _size - (_viewportDataRangeMax - viewPortSecondsDiff) * _dpScale + realOffset;
         }
     }
@@ -104,8 +104,8 @@ internal sealed class DiscontinuousCalculator : CoordinateCalculatorBase, IDisco
         double diff = (_viewportDataRangeMax - _viewportDataRangeMin) * (pixels - CoordinatesOffset) * _viewportUnitsInCoordinate + _viewportDataRangeMin - startDiff;
         diff = -diff;
 
-        double newViewportMin = _calendar.GetValueByOffset(DoubleExtensions.ToDateTime(((Range<double>)inputRange).Min), diff).ToDouble();
-        double newViewportMax = _calendar.GetValueByOffset(DoubleExtensions.ToDateTime(((Range<double>)inputRange).Max), diff).ToDouble();
+        double newViewportMin = _calendar.GetValueByOffset(IComparableExtensions.ToDateTime(((Range<double>)inputRange).Min), diff).ToDouble();
+        double newViewportMax = _calendar.GetValueByOffset(IComparableExtensions.ToDateTime(((Range<double>)inputRange).Max), diff).ToDouble();
         return new DoubleRange(newViewportMin, newViewportMax);
     }
 

@@ -1,6 +1,5 @@
 using System;
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Charting.Model.DataSeries.Hints;
 using SciChart.Core.Extensions;
 using SciChart.Data.Model;
 
@@ -174,8 +173,8 @@ internal sealed class DistributionCalculator : BaseDataDistributionCalculator<do
         {
             var flags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
 
-            this.DataContainsNaN = flags.HasNaN;
-            this.DataContainsBoundaryValues = flags.HasBoundaryValues;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
 
             return;
         }
@@ -203,8 +202,8 @@ internal sealed class DistributionCalculator : BaseDataDistributionCalculator<do
         {
             var flags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
 
-            this.DataContainsNaN = flags.HasNaN;
-            this.DataContainsBoundaryValues = flags.HasBoundaryValues;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
 
             return;
         }
@@ -213,8 +212,8 @@ internal sealed class DistributionCalculator : BaseDataDistributionCalculator<do
         {
             var flags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
 
-            this.DataContainsNaN = flags.HasNaN;
-            this.DataContainsBoundaryValues = flags.HasBoundaryValues;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
 
             return;
         }
@@ -264,8 +263,8 @@ internal sealed class DistributionCalculator : BaseDataDistributionCalculator<do
         {
             var flags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
 
-            this.DataContainsNaN = flags.HasNaN;
-            this.DataContainsBoundaryValues = flags.HasBoundaryValues;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
 
             return;
         }

@@ -178,8 +178,8 @@ internal sealed class DistributionCalculator2 : BaseDataDistributionCalculator<s
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = flags.HasNaNs;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -202,16 +202,16 @@ internal sealed class DistributionCalculator2 : BaseDataDistributionCalculator<s
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var allFlags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, totalCount);
-            DataContainsNaN = allFlags.HasNaNs;
-            DataContainsBoundaryValues = allFlags.HasBoundaryValues;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = flags.HasNaNs;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -254,8 +254,8 @@ internal sealed class DistributionCalculator2 : BaseDataDistributionCalculator<s
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, totalCount);
-            DataContainsNaN = flags.HasNaNs;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -282,8 +282,8 @@ internal sealed class DistributionSpacingTracker : BaseDataDistributionCalculato
                     RangeFlags valuesBounds = ValueScanner
                         .ScanFlags<ushort>
                         (yValues.ItemsArray, indexWhereInserted, insertedCount);
-                    DataContainsNaN = valuesBounds.HasNaN;
-                    DataContainsBoundaryValues = valuesBounds.HasBoundaryValues;
+                    DataContainsNaN = valuesBounds.ContainsNaN;
+                    DataContainsBoundaryValues = valuesBounds.ContainsBoundaryValues;
                     return;
                 }
             }
@@ -311,16 +311,16 @@ internal sealed class DistributionSpacingTracker : BaseDataDistributionCalculato
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags valuesBounds = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = valuesBounds.HasNaN;
-            DataContainsBoundaryValues = valuesBounds.HasBoundaryValues;
+            DataContainsNaN = valuesBounds.ContainsNaN;
+            DataContainsBoundaryValues = valuesBounds.ContainsBoundaryValues;
             return;
         }
 
         if (DataContainsNaN == false && DataContainsBoundaryValues == false)
         {
             RangeFlags updatedBounds = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = updatedBounds.HasNaN;
-            DataContainsBoundaryValues = updatedBounds.HasBoundaryValues;
+            DataContainsNaN = updatedBounds.ContainsNaN;
+            DataContainsBoundaryValues = updatedBounds.ContainsBoundaryValues;
             return;
         }
 
@@ -370,8 +370,8 @@ internal sealed class DistributionSpacingTracker : BaseDataDistributionCalculato
             RangeFlags valuesBounds = ValueScanner
                 .ScanFlags<ushort>
                 (yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = valuesBounds.HasNaN;
-            DataContainsBoundaryValues = valuesBounds.HasBoundaryValues;
+            DataContainsNaN = valuesBounds.ContainsNaN;
+            DataContainsBoundaryValues = valuesBounds.ContainsBoundaryValues;
             return;
         }
         if (DataContainsNaN)

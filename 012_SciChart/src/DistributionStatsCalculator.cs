@@ -222,8 +222,8 @@ internal sealed class DistributionStatsCalculator : BaseDataDistributionCalculat
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -250,16 +250,16 @@ internal sealed class DistributionStatsCalculator : BaseDataDistributionCalculat
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags allFlags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = allFlags.xgh;
-            DataContainsBoundaryValues = allFlags.xgi;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -304,8 +304,8 @@ internal sealed class DistributionStatsCalculator : BaseDataDistributionCalculat
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
         

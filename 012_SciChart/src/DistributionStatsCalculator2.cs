@@ -1,14 +1,10 @@
 using System;
 
-using SciChart.Charting.Extensions;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Core;
 using SciChart.Core.Extensions;
 using SciChart.Core.Framework;
 using SciChart.Core.Helpers;
-using SciChart.Core.Model.Data.Statistics;
-using SciChart.Core.Utility.ArrayUtil;
-using SciChart.Core.Utility.Mutability;
 using SciChart.Data.Model;
 
 internal sealed class DistributionStatsCalculator2 : BaseDataDistributionCalculator<sbyte, ulong>
@@ -259,8 +255,8 @@ internal sealed class DistributionStatsCalculator2 : BaseDataDistributionCalcula
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var stats = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = stats.HasNan;
-            DataContainsBoundaryValues = stats.HasInfinity;
+            DataContainsNaN = stats.ContainsNaN;
+            DataContainsBoundaryValues = stats.ContainsBoundaryValues;
             return;
         }
 
@@ -287,8 +283,8 @@ internal sealed class DistributionStatsCalculator2 : BaseDataDistributionCalcula
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var stats = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = stats.HasNan;
-            DataContainsBoundaryValues = stats.HasInfinity;
+            DataContainsNaN = stats.ContainsNaN;
+            DataContainsBoundaryValues = stats.ContainsBoundaryValues;
             return;
         }
 
@@ -297,8 +293,8 @@ internal sealed class DistributionStatsCalculator2 : BaseDataDistributionCalcula
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var stats = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = stats.HasNan;
-            DataContainsBoundaryValues = stats.HasInfinity;
+            DataContainsNaN = stats.ContainsNaN;
+            DataContainsBoundaryValues = stats.ContainsBoundaryValues;
             return;
         }
 
@@ -339,8 +335,8 @@ internal sealed class DistributionStatsCalculator2 : BaseDataDistributionCalcula
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var stats = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = stats.HasNan;
-            DataContainsBoundaryValues = stats.HasInfinity;
+            DataContainsNaN = stats.ContainsNaN;
+            DataContainsBoundaryValues = stats.ContainsBoundaryValues;
             return;
         }
 

@@ -262,8 +262,8 @@ internal sealed class DistributionTracker2 : BaseDataDistributionCalculator<int,
             if (!DataContainsBoundaryValues)
             {
                 RangeFlags flags = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, startFrom, appendedCount);
-                DataContainsNaN = flags.HasNaN;
-                DataContainsBoundaryValues = flags.HasBoundaryValues;
+                DataContainsNaN = flags.ContainsNaN;
+                DataContainsBoundaryValues = flags.ContainsBoundaryValues;
                 return;
             }
         }
@@ -289,8 +289,8 @@ internal sealed class DistributionTracker2 : BaseDataDistributionCalculator<int,
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags allFlags = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = allFlags.HasNaN;
-            DataContainsBoundaryValues = allFlags.HasBoundaryValues;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
         if (!DataContainsNaN)
@@ -298,8 +298,8 @@ internal sealed class DistributionTracker2 : BaseDataDistributionCalculator<int,
             if (!DataContainsBoundaryValues)
             {
                 RangeFlags flags = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-                DataContainsNaN = flags.HasNaN;
-                DataContainsBoundaryValues = flags.HasBoundaryValues;
+                DataContainsNaN = flags.ContainsNaN;
+                DataContainsBoundaryValues = flags.ContainsBoundaryValues;
                 return;
             }
         }
@@ -357,8 +357,8 @@ internal sealed class DistributionTracker2 : BaseDataDistributionCalculator<int,
             if (DataContainsBoundaryValues)
             {
                 RangeFlags flags = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, 0, yValues.Count);
-                DataContainsNaN = flags.HasNaN;
-                DataContainsBoundaryValues = flags.HasBoundaryValues;
+                DataContainsNaN = flags.ContainsNaN;
+                DataContainsBoundaryValues = flags.ContainsBoundaryValues;
                 return;
             }
         }

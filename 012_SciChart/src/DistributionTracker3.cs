@@ -220,8 +220,8 @@ internal sealed class DistributionTracker3 : BaseDataDistributionCalculator<long
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags _range = ValueScanner.ScanFlags<double>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = _range.IsNaN;
-            DataContainsBoundaryValues = _range.IsInfinity;
+            DataContainsNaN = _range.ContainsNaN;
+            DataContainsBoundaryValues = _range.ContainsBoundaryValues;
             return;
         }
 
@@ -251,16 +251,16 @@ internal sealed class DistributionTracker3 : BaseDataDistributionCalculator<long
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags _range = ValueScanner.ScanFlags<double>(yValues.ItemsArray, 0, _y.Count);
-            DataContainsNaN = _range.IsNaN;
-            DataContainsBoundaryValues = _range.IsInfinity;
+            DataContainsNaN = _range.ContainsNaN;
+            DataContainsBoundaryValues = _range.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags range = ValueScanner.ScanFlags<double>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = range.IsNaN;
-            DataContainsBoundaryValues = range.IsInfinity;
+            DataContainsNaN = range.ContainsNaN;
+            DataContainsBoundaryValues = range.ContainsBoundaryValues;
             return;
         }
 
@@ -312,8 +312,8 @@ internal sealed class DistributionTracker3 : BaseDataDistributionCalculator<long
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags _range = ValueScanner.ScanFlags<double>(yValues.ItemsArray, 0, _y.Count);
-            DataContainsNaN = _range.IsNaN;
-            DataContainsBoundaryValues = _range.IsInfinity;
+            DataContainsNaN = _range.ContainsNaN;
+            DataContainsBoundaryValues = _range.ContainsBoundaryValues;
             return;
         }
 

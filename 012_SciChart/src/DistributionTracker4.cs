@@ -145,7 +145,7 @@ internal sealed class DistributionTracker4 : BaseDataDistributionCalculator<shor
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var result = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereAdded, addedCount);
-            DataContainsNaN = result.ContainsNaNs;
+            DataContainsNaN = result.ContainsNaN;
             DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
@@ -177,7 +177,7 @@ internal sealed class DistributionTracker4 : BaseDataDistributionCalculator<shor
         {
             // both flags may have been cleared by the update, perform full check
             var result = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = result.ContainsNaNs;
+            DataContainsNaN = result.ContainsNaN;
             DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
@@ -186,7 +186,7 @@ internal sealed class DistributionTracker4 : BaseDataDistributionCalculator<shor
         {
             // only the updated range may have introduced NaN or boundary values
             var result = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = result.ContainsNaNs;
+            DataContainsNaN = result.ContainsNaN;
             DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
@@ -335,7 +335,7 @@ internal sealed class DistributionTracker4 : BaseDataDistributionCalculator<shor
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var result = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = result.ContainsNaNs;
+            DataContainsNaN = result.ContainsNaN;
             DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }

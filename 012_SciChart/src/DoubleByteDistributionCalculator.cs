@@ -339,8 +339,8 @@ internal sealed class DoubleByteDistributionCalculator : BaseDataDistributionCal
             {
                 // Fast path - when neither value is known to be present yet
                 var flags = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, startIndex, count);
-                this.DataContainsNaN = flags.xgh;
-                this.DataContainsBoundaryValues = flags.xgi;
+                this.DataContainsNaN = flags.ContainsNaN;
+                this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
                 return;
             }
         }
@@ -386,8 +386,8 @@ internal sealed class DoubleByteDistributionCalculator : BaseDataDistributionCal
         {
             // Both values were present - they may have been overwritten, so rescan all values
             var allFlags = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, 0, yList.Count);
-            this.DataContainsNaN = allFlags.xgh;
-            this.DataContainsBoundaryValues = allFlags.xgi;
+            this.DataContainsNaN = allFlags.ContainsNaN;
+            this.DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -397,8 +397,8 @@ internal sealed class DoubleByteDistributionCalculator : BaseDataDistributionCal
             {
                 // Fast path - when neither value is known to be present yet
                 var flags = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, startIndex, count);
-                this.DataContainsNaN = flags.xgh;
-                this.DataContainsBoundaryValues = flags.xgi;
+                this.DataContainsNaN = flags.ContainsNaN;
+                this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
                 return;
             }
         }
@@ -433,8 +433,8 @@ internal sealed class DoubleByteDistributionCalculator : BaseDataDistributionCal
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
         {
             var flags = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, 0, yList.Count);
-            this.DataContainsNaN = flags.xgh;
-            this.DataContainsBoundaryValues = flags.xgi;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

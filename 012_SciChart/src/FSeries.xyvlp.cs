@@ -273,8 +273,8 @@ internal sealed class FloatShortDistributionCalculator : BaseDataDistributionCal
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -304,16 +304,16 @@ internal sealed class FloatShortDistributionCalculator : BaseDataDistributionCal
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags allFlags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = allFlags.HasNaN;
-            DataContainsBoundaryValues = allFlags.HasBoundaryValues;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags rangeFlags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = rangeFlags.HasNaN;
-            DataContainsBoundaryValues = rangeFlags.HasBoundaryValues;
+            DataContainsNaN = rangeFlags.ContainsNaN;
+            DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -364,8 +364,8 @@ internal sealed class FloatShortDistributionCalculator : BaseDataDistributionCal
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -2,7 +2,6 @@ using System;
 
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Core.Extensions;
-using SciChart.Data.Common;
 using SciChart.Data.Model;
 
 internal sealed class IntULongCalculator : BaseDataDistributionCalculator<int, ulong>
@@ -233,8 +232,8 @@ internal sealed class IntULongCalculator : BaseDataDistributionCalculator<int, u
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -262,16 +261,16 @@ internal sealed class IntULongCalculator : BaseDataDistributionCalculator<int, u
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var allFlags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = allFlags.HasNaN;
-            DataContainsBoundaryValues = allFlags.HasBoundaryValues;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var rangeFlags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = rangeFlags.HasNaN;
-            DataContainsBoundaryValues = rangeFlags.HasBoundaryValues;
+            DataContainsNaN = rangeFlags.ContainsNaN;
+            DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -311,8 +310,8 @@ internal sealed class IntULongCalculator : BaseDataDistributionCalculator<int, u
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -1,7 +1,6 @@
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Core.Extensions;
 using SciChart.Data.Model;
-using SciChart.Data.Model.DataSeries.DataDistributionCalculation;
 using System;
 
 /// <summary>
@@ -271,8 +270,8 @@ internal sealed class LongDataDistributionCalculator : BaseDataDistributionCalcu
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var res = ValueScanner.ScanFlags<long>(yValues.ItemsArray, index, count);
-            DataContainsNaN = res.Nan;
-            DataContainsBoundaryValues = res.Bound;
+            DataContainsNaN = res.ContainsNaN;
+            DataContainsBoundaryValues = res.ContainsBoundaryValues;
             return;
         }
 
@@ -315,8 +314,8 @@ internal sealed class LongDataDistributionCalculator : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var res = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = res.Nan;
-            DataContainsBoundaryValues = res.Bound;
+            DataContainsNaN = res.ContainsNaN;
+            DataContainsBoundaryValues = res.ContainsBoundaryValues;
             return;
         }
 
@@ -324,8 +323,8 @@ internal sealed class LongDataDistributionCalculator : BaseDataDistributionCalcu
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var res = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = res.Nan;
-            DataContainsBoundaryValues = res.Bound;
+            DataContainsNaN = res.ContainsNaN;
+            DataContainsBoundaryValues = res.ContainsBoundaryValues;
             return;
         }
 
@@ -378,8 +377,8 @@ internal sealed class LongDataDistributionCalculator : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var res = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = res.Nan;
-            DataContainsBoundaryValues = res.Bound;
+            DataContainsNaN = res.ContainsNaN;
+            DataContainsBoundaryValues = res.ContainsBoundaryValues;
             return;
         }
 

@@ -220,8 +220,8 @@ internal sealed class SeriesDistributionCalculator7 : BaseDataDistributionCalcul
 		if (!DataContainsNaN && !DataContainsBoundaryValues)
 		{
 			RangeFlags minMaxResult = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, startIndex, count);
-			DataContainsNaN = minMaxResult.xgh;
-			DataContainsBoundaryValues = minMaxResult.xgi;
+			DataContainsNaN = minMaxResult.ContainsNaN;
+			DataContainsBoundaryValues = minMaxResult.ContainsBoundaryValues;
 			return;
 		}
 
@@ -254,16 +254,16 @@ internal sealed class SeriesDistributionCalculator7 : BaseDataDistributionCalcul
 		if (TEMP_DataContainsNaN && TEMP_DataContainsBoundaryValues)
 		{
 			minMaxResult = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yList.Count);
-			DataContainsNaN = minMaxResult.xgh;
-			DataContainsBoundaryValues = minMaxResult.xgi;
+			DataContainsNaN = minMaxResult.ContainsNaN;
+			DataContainsBoundaryValues = minMaxResult.ContainsBoundaryValues;
 			return;
 		}
 
 		if (!TEMP_DataContainsNaN && !TEMP_DataContainsBoundaryValues)
 		{
 			minMaxResult = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-			DataContainsNaN = minMaxResult.xgh;
-			DataContainsBoundaryValues = minMaxResult.xgi;
+			DataContainsNaN = minMaxResult.ContainsNaN;
+			DataContainsBoundaryValues = minMaxResult.ContainsBoundaryValues;
 			return;
 		}
 
@@ -315,8 +315,8 @@ internal sealed class SeriesDistributionCalculator7 : BaseDataDistributionCalcul
 		if (DataContainsNaN && DataContainsBoundaryValues)
 		{
 			RangeFlags minMaxResult = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yList.Count);
-			DataContainsNaN = minMaxResult.xgh;
-			DataContainsBoundaryValues = minMaxResult.xgi;
+			DataContainsNaN = minMaxResult.ContainsNaN;
+			DataContainsBoundaryValues = minMaxResult.ContainsBoundaryValues;
 			return;
 		}
 

@@ -10,7 +10,7 @@ using SciChart.Core.Extensions;
 /// </summary>
 internal class NativeIndexCalculator : IIndexCalculator, IDisposable
 {
-    private BufferPool<double> _indicesBuffer;
+    private ArrayBufferPool<double> _indicesBuffer;
     private IndexMapper _linearIndexCalculator;
     private bool _isDisposed;
 
@@ -41,11 +41,11 @@ internal class NativeIndexCalculator : IIndexCalculator, IDisposable
 
         if (_indicesBuffer == null)
         {
-            _indicesBuffer = new BufferPool<double>();
+            _indicesBuffer = new ArrayBufferPool<double>();
         }
 
         var count = indices.Count;
-        double[] indicesContent = _indicesBuffer.GetBufferWithCapacity(count);
+        double[] indicesContent = _indicesBuffer.Rent(count);
         if (firstItemType == typeof (double))
         {
             // Each slot is written by exactly one iteration, so the parallel fill needs no
@@ -65,7 +65,7 @@ internal class NativeIndexCalculator : IIndexCalculator, IDisposable
         // Done before the buffer goes back to the pool, so the mapper has its data before the
         // array can be reused.
         this._linearIndexCalculator.SetData(indicesContent, count);
-        _indicesBuffer.Dispose(indicesContent, false);                      
+        _indicesBuffer.Return(indicesContent, false);                      
     }
 
     private void CheckIsNotDisposed()

@@ -289,8 +289,8 @@ internal sealed class NumericDataDistributionCalculator : BaseDataDistributionCa
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, start, count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -319,8 +319,8 @@ internal sealed class NumericDataDistributionCalculator : BaseDataDistributionCa
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, 0, yList.Count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -329,8 +329,8 @@ internal sealed class NumericDataDistributionCalculator : BaseDataDistributionCa
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, start, count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -379,8 +379,8 @@ internal sealed class NumericDataDistributionCalculator : BaseDataDistributionCa
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, 0, yList.Count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

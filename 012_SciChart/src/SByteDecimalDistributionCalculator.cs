@@ -237,8 +237,8 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, indexWhereModified, modifiedCount);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -266,8 +266,8 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags allFlags = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, 0, yValuesCount);
-            DataContainsNaN = allFlags.xgh;
-            DataContainsBoundaryValues = allFlags.xgi;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -275,8 +275,8 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -321,8 +321,8 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, 0, yValuesCount);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -204,8 +204,8 @@ internal sealed class SByteDistributionCalculator : BaseDataDistributionCalculat
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var result = ValueScanner.ScanFlags<double>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = result.ContainsNaNValues;
-            DataContainsBoundaryValues = result.ContainsMinOrMaxBoundary;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
@@ -226,16 +226,16 @@ internal sealed class SByteDistributionCalculator : BaseDataDistributionCalculat
         {
             // both flags are set, so the whole series is scanned again
             var result = ValueScanner.ScanFlags<double>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = result.ContainsNaNValues;
-            DataContainsBoundaryValues = result.ContainsMinOrMaxBoundary;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var result = ValueScanner.ScanFlags<double>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = result.ContainsNaNValues;
-            DataContainsBoundaryValues = result.ContainsMinOrMaxBoundary;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
@@ -292,8 +292,8 @@ internal sealed class SByteDistributionCalculator : BaseDataDistributionCalculat
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var result = ValueScanner.ScanFlags<double>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = result.ContainsNaNValues;
-            DataContainsBoundaryValues = result.ContainsMinOrMaxBoundary;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 

@@ -259,8 +259,8 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
                 if (DataContainsBoundaryValues == false)
                 {
                     var h1 = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-                    DataContainsNaN = h1.HasNaN;
-                    DataContainsBoundaryValues = h1.HasBoundaryValues;
+                    DataContainsNaN = h1.ContainsNaN;
+                    DataContainsBoundaryValues = h1.ContainsBoundaryValues;
                     return;
                 }
             }
@@ -289,16 +289,16 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var allFlags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = allFlags.HasNaN;
-            DataContainsBoundaryValues = allFlags.HasBoundaryValues;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var rangeFlags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = rangeFlags.HasNaN;
-            DataContainsBoundaryValues = rangeFlags.HasBoundaryValues;
+            DataContainsNaN = rangeFlags.ContainsNaN;
+            DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -359,8 +359,8 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
             if (DataContainsBoundaryValues)
             {
                 var h1 = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-                DataContainsNaN = h1.HasNaN;
-                DataContainsBoundaryValues = h1.HasBoundaryValues;
+                DataContainsNaN = h1.ContainsNaN;
+                DataContainsBoundaryValues = h1.ContainsBoundaryValues;
                 return;
             }
         }

@@ -310,7 +310,7 @@ internal sealed class SByteShortDistributionCalculator : BaseDataDistributionCal
         {
             var result = ValueScanner.ScanFlags<short>(yValuesList.ItemsArray, indexWhereInserted, appendedOrInsertedCount);
             this.DataContainsNaN = result.ContainsNaN;
-            this.DataContainsBoundaryValues = result.ContainsBoundary;
+            this.DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
@@ -351,7 +351,7 @@ internal sealed class SByteShortDistributionCalculator : BaseDataDistributionCal
         {
             var result = ValueScanner.ScanFlags<short>(yValuesList.ItemsArray, 0, yValuesList.Count);
             this.DataContainsNaN = result.ContainsNaN;
-            this.DataContainsBoundaryValues = result.ContainsBoundary;
+            this.DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
@@ -359,7 +359,7 @@ internal sealed class SByteShortDistributionCalculator : BaseDataDistributionCal
         {
             var scanningResult = ValueScanner.ScanFlags<short>(yValuesList.ItemsArray, indexWhereUpdated, updatedCount);
             this.DataContainsNaN = scanningResult.ContainsNaN;
-            this.DataContainsBoundaryValues = scanningResult.ContainsBoundary;
+            this.DataContainsBoundaryValues = scanningResult.ContainsBoundaryValues;
             return;
         }
 
@@ -419,7 +419,7 @@ internal sealed class SByteShortDistributionCalculator : BaseDataDistributionCal
         {
             var result = ValueScanner.ScanFlags<short>(yValuesList.ItemsArray, 0, yValuesList.Count);
             this.DataContainsNaN = result.ContainsNaN;
-            this.DataContainsBoundaryValues = result.ContainsBoundary;
+            this.DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 

@@ -168,8 +168,8 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
         {
             // One pass fills both flags, cheaper than two separate scans.
             var result = ValueScanner.ScanFlags(yValues.ItemsArray, startIndex, updatedCount);
-            DataContainsNaN = result.DataContainsNaN;
-            DataContainsBoundaryValues = result.DataContainsBoundaryValues;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
@@ -293,8 +293,8 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var result = ValueScanner.ScanFlags(yValues.ItemsArray, 0, count);
-            DataContainsNaN = result.DataContainsNaN;
-            DataContainsBoundaryValues = result.DataContainsBoundaryValues;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
@@ -302,8 +302,8 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var result = ValueScanner.ScanFlags(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = result.DataContainsNaN;
-            DataContainsBoundaryValues = result.DataContainsBoundaryValues;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
@@ -348,8 +348,8 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var r = ValueScanner.ScanFlags(yValues.ItemsArray, 0, count);
-            DataContainsNaN = r.DataContainsNaN;
-            DataContainsBoundaryValues = r.DataContainsBoundaryValues;
+            DataContainsNaN = r.ContainsNaN;
+            DataContainsBoundaryValues = r.ContainsBoundaryValues;
             return;
         }
 

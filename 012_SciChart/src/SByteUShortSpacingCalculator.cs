@@ -161,8 +161,8 @@ internal sealed class SByteUShortSpacingCalculator : BaseDataDistributionCalcula
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, index, count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
         // A flag that is already set stays set, because adding points cannot remove a missing or
@@ -186,15 +186,15 @@ internal sealed class SByteUShortSpacingCalculator : BaseDataDistributionCalcula
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags allFlags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yList.Count);
-            DataContainsNaN = allFlags.HasNaN;
-            DataContainsBoundaryValues = allFlags.HasBoundaryValues;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, index, count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
         DataContainsNaN = DataContainsNaN ? yValues.ContainsNaN(0, yList.Count) : yValues.ContainsNaN(index, count);
@@ -223,8 +223,8 @@ internal sealed class SByteUShortSpacingCalculator : BaseDataDistributionCalcula
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yList.Count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
         // Removal can only clear flags, never set them, so only flags that are currently set are

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Data.Common;
 using SciChart.Data.Model;
 
 internal sealed class DataDistributionTracker2 : BaseDataDistributionCalculator<float, long>
@@ -123,7 +122,7 @@ internal sealed class DataDistributionTracker2 : BaseDataDistributionCalculator<
         {
             var info = ValueScanner.ScanFlags<long>(yValues.ItemsArray, startFromIndex, addedCount);
             DataContainsNaN = info.ContainsNaN;
-            DataContainsBoundaryValues = info.ContainsUnspecifiedValues;
+            DataContainsBoundaryValues = info.ContainsBoundaryValues;
             return;
         }
 
@@ -228,7 +227,7 @@ internal sealed class DataDistributionTracker2 : BaseDataDistributionCalculator<
         {
             var info = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, totalCount);
             DataContainsNaN = info.ContainsNaN;
-            DataContainsBoundaryValues = info.ContainsUnspecifiedValues;
+            DataContainsBoundaryValues = info.ContainsBoundaryValues;
             return;
         }
 
@@ -236,7 +235,7 @@ internal sealed class DataDistributionTracker2 : BaseDataDistributionCalculator<
         {
             var info = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexFrom, count);
             DataContainsNaN = info.ContainsNaN;
-            DataContainsBoundaryValues = info.ContainsUnspecifiedValues;
+            DataContainsBoundaryValues = info.ContainsBoundaryValues;
             return;
         }
 
@@ -288,7 +287,7 @@ internal sealed class DataDistributionTracker2 : BaseDataDistributionCalculator<
         {
             var checkResult = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yCount);
             DataContainsNaN = checkResult.ContainsNaN;
-            DataContainsBoundaryValues = checkResult.ContainsUnspecifiedValues;
+            DataContainsBoundaryValues = checkResult.ContainsBoundaryValues;
             return;
         }
 

@@ -278,8 +278,8 @@ internal sealed class SeriesDistributionCalculator : BaseDataDistributionCalcula
             var arr = yValues.ItemsArray;
             var mm = ValueScanner.ScanFlags<uint>(arr, start, count);
 
-            DataContainsNaN = mm.HasNan;
-            DataContainsBoundaryValues = mm.HasInfinity;
+            DataContainsNaN = mm.ContainsNaN;
+            DataContainsBoundaryValues = mm.ContainsBoundaryValues;
             return;
         }
 
@@ -322,8 +322,8 @@ internal sealed class SeriesDistributionCalculator : BaseDataDistributionCalcula
         {
             var arr = yValues.ItemsArray;
             var mm = ValueScanner.ScanFlags<uint>(arr, 0, ((ICollection<uint>)yValues).Count);
-            DataContainsNaN = mm.HasNan;
-            DataContainsBoundaryValues = mm.HasInfinity;
+            DataContainsNaN = mm.ContainsNaN;
+            DataContainsBoundaryValues = mm.ContainsBoundaryValues;
             return;
         }
 
@@ -379,8 +379,8 @@ internal sealed class SeriesDistributionCalculator : BaseDataDistributionCalcula
         {
             var arr = yValues.ItemsArray;
             var mm = ValueScanner.ScanFlags<uint>(arr, 0, ((ICollection<uint>)yValues).Count);
-            DataContainsNaN = mm.HasNan;
-            DataContainsBoundaryValues = mm.HasInfinity;
+            DataContainsNaN = mm.ContainsNaN;
+            DataContainsBoundaryValues = mm.ContainsBoundaryValues;
         }
         else if (this.DataContainsNaN)
         {

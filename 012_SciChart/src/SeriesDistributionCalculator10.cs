@@ -291,8 +291,8 @@ sealed class SeriesDistributionCalculator10 : BaseDataDistributionCalculator<ulo
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var minMaxResult = ValueScanner.ScanFlags<short>(yValues.ItemsArray, indexWhereInserted, insertedCount);
-            this.DataContainsNaN = minMaxResult.HasNaN;
-            this.DataContainsBoundaryValues = minMaxResult.HasBoundaryValues;
+            this.DataContainsNaN = minMaxResult.ContainsNaN;
+            this.DataContainsBoundaryValues = minMaxResult.ContainsBoundaryValues;
             return;
         }
 
@@ -321,8 +321,8 @@ sealed class SeriesDistributionCalculator10 : BaseDataDistributionCalculator<ulo
 		if (DataContainsNaN && DataContainsBoundaryValues)
 		{
             var minMaxResult = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
-			this.DataContainsNaN = minMaxResult.HasNaN;
-			this.DataContainsBoundaryValues = minMaxResult.HasBoundaryValues;
+			this.DataContainsNaN = minMaxResult.ContainsNaN;
+			this.DataContainsBoundaryValues = minMaxResult.ContainsBoundaryValues;
 			return;
 		}
 
@@ -330,8 +330,8 @@ sealed class SeriesDistributionCalculator10 : BaseDataDistributionCalculator<ulo
 		if (!DataContainsNaN && !DataContainsBoundaryValues)
 		{
             var blockResult = ValueScanner.ScanFlags<short>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-			this.DataContainsNaN = blockResult.HasNaN;
-			this.DataContainsBoundaryValues = blockResult.HasBoundaryValues;
+			this.DataContainsNaN = blockResult.ContainsNaN;
+			this.DataContainsBoundaryValues = blockResult.ContainsBoundaryValues;
 			return;
 		}
 
@@ -371,8 +371,8 @@ sealed class SeriesDistributionCalculator10 : BaseDataDistributionCalculator<ulo
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var minMaxResult = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
-            this.DataContainsNaN = minMaxResult.HasNaN;
-            this.DataContainsBoundaryValues = minMaxResult.HasBoundaryValues;
+            this.DataContainsNaN = minMaxResult.ContainsNaN;
+            this.DataContainsBoundaryValues = minMaxResult.ContainsBoundaryValues;
             return;
         }
 

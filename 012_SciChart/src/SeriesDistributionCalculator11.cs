@@ -211,8 +211,8 @@ internal sealed class SeriesDistributionCalculator11 : BaseDataDistributionCalcu
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags a = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, index, count);
-            DataContainsNaN = a.containsNaN;
-            DataContainsBoundaryValues = a.containsBoundaryValues;
+            DataContainsNaN = a.ContainsNaN;
+            DataContainsBoundaryValues = a.ContainsBoundaryValues;
             return;
         }
 
@@ -237,16 +237,16 @@ internal sealed class SeriesDistributionCalculator11 : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags a = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = a.containsNaN;
-            DataContainsBoundaryValues = a.containsBoundaryValues;
+            DataContainsNaN = a.ContainsNaN;
+            DataContainsBoundaryValues = a.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags a = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, index, count);
-            DataContainsNaN = a.containsNaN;
-            DataContainsBoundaryValues = a.containsBoundaryValues;
+            DataContainsNaN = a.ContainsNaN;
+            DataContainsBoundaryValues = a.ContainsBoundaryValues;
             return;
         }
 
@@ -285,8 +285,8 @@ internal sealed class SeriesDistributionCalculator11 : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags a = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = a.containsNaN;
-            DataContainsBoundaryValues = a.containsBoundaryValues;
+            DataContainsNaN = a.ContainsNaN;
+            DataContainsBoundaryValues = a.ContainsBoundaryValues;
             return;
         }
 

@@ -244,8 +244,8 @@ internal sealed class SeriesDistributionCalculator13 : BaseDataDistributionCalcu
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var values = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, appIndex, appendedCount);
-            DataContainsNaN = values.NanDetected;
-            DataContainsBoundaryValues = values.BoundaryValuesDetected;
+            DataContainsNaN = values.ContainsNaN;
+            DataContainsBoundaryValues = values.ContainsBoundaryValues;
             return;
         }
 
@@ -267,16 +267,16 @@ internal sealed class SeriesDistributionCalculator13 : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var allValues = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = allValues.NanDetected;
-            DataContainsBoundaryValues = allValues.BoundaryValuesDetected;
+            DataContainsNaN = allValues.ContainsNaN;
+            DataContainsBoundaryValues = allValues.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var values = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, index, count);
-            DataContainsNaN = values.NanDetected;
-            DataContainsBoundaryValues = values.BoundaryValuesDetected;
+            DataContainsNaN = values.ContainsNaN;
+            DataContainsBoundaryValues = values.ContainsBoundaryValues;
             return;
         }
 
@@ -319,8 +319,8 @@ internal sealed class SeriesDistributionCalculator13 : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var values = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = values.NanDetected;
-            DataContainsBoundaryValues = values.BoundaryValuesDetected;
+            DataContainsNaN = values.ContainsNaN;
+            DataContainsBoundaryValues = values.ContainsBoundaryValues;
             return;
         }
 

@@ -207,8 +207,8 @@ internal sealed class SeriesDistributionCalculator14 : BaseDataDistributionCalcu
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<float>(yValues.ItemsArray, index, count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -238,16 +238,16 @@ internal sealed class SeriesDistributionCalculator14 : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags allFlags = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yList.Count);
-            DataContainsNaN = allFlags.HasNaN;
-            DataContainsBoundaryValues = allFlags.HasBoundaryValues;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags rangeFlags = ValueScanner.ScanFlags<float>(yValues.ItemsArray, index, count);
-            DataContainsNaN = rangeFlags.HasNaN;
-            DataContainsBoundaryValues = rangeFlags.HasBoundaryValues;
+            DataContainsNaN = rangeFlags.ContainsNaN;
+            DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -286,8 +286,8 @@ internal sealed class SeriesDistributionCalculator14 : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yList.Count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -179,8 +179,8 @@ internal sealed class SeriesDistributionCalculator2 : BaseDataDistributionCalcul
     if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
     {
       RangeFlags flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, index, count);
-      this.DataContainsNaN = flags.xgh;
-      this.DataContainsBoundaryValues = flags.xgi;
+      this.DataContainsNaN = flags.ContainsNaN;
+      this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
       return;
     }
     // Once a flag is set, adding values cannot clear it, so only the unset flag is checked on the
@@ -211,15 +211,15 @@ internal sealed class SeriesDistributionCalculator2 : BaseDataDistributionCalcul
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
     {
       RangeFlags allFlags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, totalCount);
-      this.DataContainsNaN = allFlags.xgh;
-      this.DataContainsBoundaryValues = allFlags.xgi;
+      this.DataContainsNaN = allFlags.ContainsNaN;
+      this.DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
       return;
     }
     if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
     {
       RangeFlags rangeFlags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, index, count);
-      this.DataContainsNaN = rangeFlags.xgh;
-      this.DataContainsBoundaryValues = rangeFlags.xgi;
+      this.DataContainsNaN = rangeFlags.ContainsNaN;
+      this.DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
       return;
     }
     if (this.DataContainsNaN)
@@ -259,8 +259,8 @@ internal sealed class SeriesDistributionCalculator2 : BaseDataDistributionCalcul
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
     {
       RangeFlags flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yCount);
-      this.DataContainsNaN = flags.xgh;
-      this.DataContainsBoundaryValues = flags.xgi;
+      this.DataContainsNaN = flags.ContainsNaN;
+      this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
       return;
     }
     // Flags that are unset stay unset after removal, so only set flags need a full rescan.

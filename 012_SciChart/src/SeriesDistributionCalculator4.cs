@@ -4,7 +4,6 @@ using System.Text;
 using SciChart.Charting.Common.Extensions;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Data.Model;
-using SciChart.Data.Utility.Extensions;
 
 // The steps of this calculation:
 // On append:
@@ -265,8 +264,8 @@ internal sealed class SeriesDistributionCalculator4 : BaseDataDistributionCalcul
         {
             RangeFlags valueContainerInserted = ValueScanner.ScanFlags<float>(yValues.ItemsArray, indexWhereInserted, insertedCount);
 
-            DataContainsNaN = valueContainerInserted.HasNaNValues;
-            DataContainsBoundaryValues = valueContainerInserted.HasInfinityValues;
+            DataContainsNaN = valueContainerInserted.ContainsNaN;
+            DataContainsBoundaryValues = valueContainerInserted.ContainsBoundaryValues;
             return;
         }
 
@@ -298,8 +297,8 @@ internal sealed class SeriesDistributionCalculator4 : BaseDataDistributionCalcul
         {
             var valueContainer = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yValues.Count);
 
-            DataContainsNaN = valueContainer.HasNaNValues;
-            DataContainsBoundaryValues = valueContainer.HasInfinityValues;
+            DataContainsNaN = valueContainer.ContainsNaN;
+            DataContainsBoundaryValues = valueContainer.ContainsBoundaryValues;
             return;
         }
 
@@ -307,8 +306,8 @@ internal sealed class SeriesDistributionCalculator4 : BaseDataDistributionCalcul
         {
             RangeFlags updateYContainer = ValueScanner.ScanFlags<float>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
 
-            DataContainsNaN = updateYContainer.HasNaNValues;
-            DataContainsBoundaryValues = updateYContainer.HasInfinityValues;
+            DataContainsNaN = updateYContainer.ContainsNaN;
+            DataContainsBoundaryValues = updateYContainer.ContainsBoundaryValues;
             return;
         }
 
@@ -362,8 +361,8 @@ internal sealed class SeriesDistributionCalculator4 : BaseDataDistributionCalcul
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var removeYContainer = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = removeYContainer.HasNaNValues;
-            DataContainsBoundaryValues = removeYContainer.HasInfinityValues;
+            DataContainsNaN = removeYContainer.ContainsNaN;
+            DataContainsBoundaryValues = removeYContainer.ContainsBoundaryValues;
         }
         else
         {

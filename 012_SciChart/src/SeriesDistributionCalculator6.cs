@@ -251,8 +251,8 @@ internal sealed class SeriesDistributionCalculator6 : BaseDataDistributionCalcul
         if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, startIndex, count);
-            this.DataContainsNaN = flags.xgh;
-            this.DataContainsBoundaryValues = flags.xgi;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -278,16 +278,16 @@ internal sealed class SeriesDistributionCalculator6 : BaseDataDistributionCalcul
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, ((System.Collections.Generic.ICollection<ulong>)yValues).Count);
-            this.DataContainsNaN = flags.xgh;
-            this.DataContainsBoundaryValues = flags.xgi;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
         if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
         {
             RangeFlags rangeFlags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, startIndex, count);
-            this.DataContainsNaN = rangeFlags.xgh;
-            this.DataContainsBoundaryValues = rangeFlags.xgi;
+            this.DataContainsNaN = rangeFlags.ContainsNaN;
+            this.DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -333,8 +333,8 @@ internal sealed class SeriesDistributionCalculator6 : BaseDataDistributionCalcul
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, ((System.Collections.Generic.ICollection<ulong>)yValues).Count);
-            this.DataContainsNaN = flags.xgh;
-            this.DataContainsBoundaryValues = flags.xgi;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

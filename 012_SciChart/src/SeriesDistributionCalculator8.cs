@@ -241,8 +241,8 @@ internal sealed class SeriesDistributionCalculator8 : BaseDataDistributionCalcul
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags stat = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, indexWhereInserted, insertedCount);
-            DataContainsNaN = stat.xgh;
-            DataContainsBoundaryValues = stat.xgi;
+            DataContainsNaN = stat.ContainsNaN;
+            DataContainsBoundaryValues = stat.ContainsBoundaryValues;
             return;
         }
 
@@ -268,16 +268,16 @@ internal sealed class SeriesDistributionCalculator8 : BaseDataDistributionCalcul
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags stat = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = stat.xgh;
-            DataContainsBoundaryValues = stat.xgi;
+            DataContainsNaN = stat.ContainsNaN;
+            DataContainsBoundaryValues = stat.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags stat = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = stat.xgh;
-            DataContainsBoundaryValues = stat.xgi;
+            DataContainsNaN = stat.ContainsNaN;
+            DataContainsBoundaryValues = stat.ContainsBoundaryValues;
             return;
         }
 
@@ -318,8 +318,8 @@ internal sealed class SeriesDistributionCalculator8 : BaseDataDistributionCalcul
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags stat = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = stat.xgh;
-            DataContainsBoundaryValues = stat.xgi;
+            DataContainsNaN = stat.ContainsNaN;
+            DataContainsBoundaryValues = stat.ContainsBoundaryValues;
             return;
         }
 

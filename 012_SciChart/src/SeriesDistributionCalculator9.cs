@@ -233,8 +233,8 @@ internal sealed class SeriesDistributionCalculator9 : BaseDataDistributionCalcul
         if (DataContainsNaN == false && DataContainsBoundaryValues == false)
         {
             var flags = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -258,16 +258,16 @@ internal sealed class SeriesDistributionCalculator9 : BaseDataDistributionCalcul
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var allFlags = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = allFlags.xgh;
-            DataContainsBoundaryValues = allFlags.xgi;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
         if (DataContainsNaN == false && DataContainsBoundaryValues == false)
         {
             var flags = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -304,8 +304,8 @@ internal sealed class SeriesDistributionCalculator9 : BaseDataDistributionCalcul
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var flags = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -135,7 +135,7 @@ internal static class SeriesRenderer
 
             // A NaN y, or a y that maps to NaN on screen, is recorded as the previous point but
             // does not start a figure; the next loop then decides whether to bridge from it.
-            if (!DoubleExtensions.IsNaN(y) && !DoubleExtensions.IsNaN(screenY))
+            if (!IComparableExtensions.IsNaN(y) && !IComparableExtensions.IsNaN(screenY))
             {
                 currentGeometryFigure = contextFactory.Begin(strokeColor, screenX, screenY);
                 // Skip past the point used to begin the figure so the main loop does not draw it
@@ -152,7 +152,7 @@ internal static class SeriesRenderer
             double x = xValues[firstElement];
             double y = yValues[firstElement];
 
-            if (DoubleExtensions.IsNaN(y))
+            if (IComparableExtensions.IsNaN(y))
             {
                 if (currentGeometryFigure != null)
                 {
@@ -215,7 +215,7 @@ internal static class SeriesRenderer
 
                 // No valid previous point (start of series or a broken gap): remember this point
                 // as the start and draw from the next one.
-                if (DoubleExtensions.IsNaN(prevYOriginal) || DoubleExtensions.IsNaN(screenY))
+                if (IComparableExtensions.IsNaN(prevYOriginal) || IComparableExtensions.IsNaN(screenY))
                 {
                     prevXOriginal = x;
                     prevYOriginal = y;
@@ -228,7 +228,7 @@ internal static class SeriesRenderer
             screenY = yCalc.GetCoordinate(y);
             // An unmappable y ends the figure and clears the previous point, so no bridge is drawn
             // across it even with connectOnNaN.
-            if (DoubleExtensions.IsNaN(screenY))
+            if (IComparableExtensions.IsNaN(screenY))
             {
                 currentGeometryFigure.Dispose();
                 currentGeometryFigure = null;
@@ -326,9 +326,9 @@ internal static class SeriesRenderer
             // A figure may begin only when the preceding point was valid (or this is the first
             // point), because it starts from that previous point.
             if (!strokeColor.IsTransparent
-                && (i == 0 || !DoubleExtensions.IsNaN(prevYOriginal))
-                && !DoubleExtensions.IsNaN(y)
-                && !DoubleExtensions.IsNaN(screenY))
+                && (i == 0 || !IComparableExtensions.IsNaN(prevYOriginal))
+                && !IComparableExtensions.IsNaN(y)
+                && !IComparableExtensions.IsNaN(screenY))
             {
                 // The first point has no predecessor, so the figure starts at the point itself.
                 if (i == 0)
@@ -380,7 +380,7 @@ internal static class SeriesRenderer
 
             // Every break closes the current figure by tracing the mirrored half back before
             // starting another.
-            if (DoubleExtensions.IsNaN(y))
+            if (IComparableExtensions.IsNaN(y))
             {
                 AddLineToPathFigure(isHorizontal, xValues, yValues, count, xCalc, yCalc, currentGeometryFigure, prevPointIndexEnteringGeometryFigure, pointFigureBeginStartIndex, isDigitalReturnLine);
                 currentGeometryFigure = null;
@@ -400,7 +400,7 @@ internal static class SeriesRenderer
             }
 
             screenY = yCalc.GetCoordinate(y);
-            if (DoubleExtensions.IsNaN(screenY))
+            if (IComparableExtensions.IsNaN(screenY))
             {
                 AddLineToPathFigure(isHorizontal, xValues, yValues, count, xCalc, yCalc, currentGeometryFigure, prevPointIndexEnteringGeometryFigure, pointFigureBeginStartIndex, isDigitalReturnLine);
                 currentGeometryFigure = null;
@@ -417,7 +417,7 @@ internal static class SeriesRenderer
             {
                 // After a break there is no valid start point, so this point only becomes the
                 // start for the next figure.
-                if (DoubleExtensions.IsNaN(prevYOriginal))
+                if (IComparableExtensions.IsNaN(prevYOriginal))
                 {
                     prevYOriginal = y;
                     prevY = screenY;

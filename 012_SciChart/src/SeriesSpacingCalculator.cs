@@ -201,7 +201,7 @@ internal sealed class SeriesSpacingCalculator : BaseDataDistributionCalculator<d
         {
             var valuesInformation = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
             DataContainsNaN = valuesInformation.ContainsNaN;
-            DataContainsBoundaryValues = valuesInformation.ContainsExtremum;
+            DataContainsBoundaryValues = valuesInformation.ContainsBoundaryValues;
             return;
         }
 
@@ -255,7 +255,7 @@ internal sealed class SeriesSpacingCalculator : BaseDataDistributionCalculator<d
         {
             var valuesInformation = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = valuesInformation.ContainsNaN;
-            DataContainsBoundaryValues = valuesInformation.ContainsExtremum;
+            DataContainsBoundaryValues = valuesInformation.ContainsBoundaryValues;
             return;
         }
 
@@ -279,7 +279,7 @@ internal sealed class SeriesSpacingCalculator : BaseDataDistributionCalculator<d
         {
             var valuesInformation = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = valuesInformation.ContainsNaN;
-            DataContainsBoundaryValues = valuesInformation.ContainsExtremum;
+            DataContainsBoundaryValues = valuesInformation.ContainsBoundaryValues;
             return;
         }
 
@@ -289,7 +289,7 @@ internal sealed class SeriesSpacingCalculator : BaseDataDistributionCalculator<d
         {
             var rangeInformation = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
             DataContainsNaN = rangeInformation.ContainsNaN;
-            DataContainsBoundaryValues = rangeInformation.ContainsExtremum;
+            DataContainsBoundaryValues = rangeInformation.ContainsBoundaryValues;
             return;
         }
 

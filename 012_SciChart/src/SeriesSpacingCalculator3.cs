@@ -232,8 +232,8 @@ internal sealed class SeriesSpacingCalculator3 : BaseDataDistributionCalculator<
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags rangeFlags = ValueScanner.ScanFlags<ushort>(yComputedDataValues.ItemsArray, startIndex, count);
-            DataContainsNaN = rangeFlags.HasNaN;
-            DataContainsBoundaryValues = rangeFlags.HasBoundary;
+            DataContainsNaN = rangeFlags.ContainsNaN;
+            DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
         // A flag that is already set stays set, because adding points cannot remove an existing
@@ -261,15 +261,15 @@ internal sealed class SeriesSpacingCalculator3 : BaseDataDistributionCalculator<
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags allFlags = ValueScanner.ScanFlags<ushort>(yComputedDataValues.ItemsArray, 0, yList.Count);
-            DataContainsNaN = allFlags.HasNaN;
-            DataContainsBoundaryValues = allFlags.HasBoundary;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags rangeFlags = ValueScanner.ScanFlags<ushort>(yComputedDataValues.ItemsArray, startIndex, count);
-            DataContainsNaN = rangeFlags.HasNaN;
-            DataContainsBoundaryValues = rangeFlags.HasBoundary;
+            DataContainsNaN = rangeFlags.ContainsNaN;
+            DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
         // A set flag is rechecked over the whole series, while an unset flag only needs the
@@ -304,8 +304,8 @@ internal sealed class SeriesSpacingCalculator3 : BaseDataDistributionCalculator<
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags rangeFlags = ValueScanner.ScanFlags<ushort>(ySeries.ItemsArray, 0, yList.Count);
-            DataContainsNaN = rangeFlags.HasNaN;
-            DataContainsBoundaryValues = rangeFlags.HasBoundary;
+            DataContainsNaN = rangeFlags.ContainsNaN;
+            DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
         // Removal cannot add NaN or boundary values, so only flags that are already set need

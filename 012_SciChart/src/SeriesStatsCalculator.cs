@@ -226,8 +226,8 @@ internal sealed class SeriesStatsCalculator : BaseDataDistributionCalculator<int
 		if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
 		{
 			RangeFlags flags = ValueScanner.ScanFlags<double>(yValues.ItemsArray, startIndex, count);
-			this.DataContainsNaN = flags.xgh;
-			this.DataContainsBoundaryValues = flags.xgi;
+			this.DataContainsNaN = flags.ContainsNaN;
+			this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
 			return;
 		}
 		if (!this.DataContainsNaN)
@@ -252,15 +252,15 @@ internal sealed class SeriesStatsCalculator : BaseDataDistributionCalculator<int
 		if (this.DataContainsNaN && this.DataContainsBoundaryValues)
 		{
 			RangeFlags allFlags = ValueScanner.ScanFlags<double>(yValues.ItemsArray, 0, yValues.Count);
-			this.DataContainsNaN = allFlags.xgh;
-			this.DataContainsBoundaryValues = allFlags.xgi;
+			this.DataContainsNaN = allFlags.ContainsNaN;
+			this.DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
 			return;
 		}
 		if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
 		{
 			RangeFlags rangeFlags = ValueScanner.ScanFlags<double>(yValues.ItemsArray, startIndex, count);
-			this.DataContainsNaN = rangeFlags.xgh;
-			this.DataContainsBoundaryValues = rangeFlags.xgi;
+			this.DataContainsNaN = rangeFlags.ContainsNaN;
+			this.DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
 			return;
 		}
 		// A set flag is rechecked over the whole list, since the update may have removed its
@@ -303,8 +303,8 @@ internal sealed class SeriesStatsCalculator : BaseDataDistributionCalculator<int
 		if (this.DataContainsNaN && this.DataContainsBoundaryValues)
 		{
 			RangeFlags flags = ValueScanner.ScanFlags<double>(yValues.ItemsArray, 0, yValues.Count);
-			this.DataContainsNaN = flags.xgh;
-			this.DataContainsBoundaryValues = flags.xgi;
+			this.DataContainsNaN = flags.ContainsNaN;
+			this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
 			return;
 		}
 		if (this.DataContainsNaN)

@@ -206,8 +206,8 @@ internal sealed class ShortDecimalDistributionCalculator : BaseDataDistributionC
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var updated = ValueScanner.ScanFlags<decimal>(yList.ItemsArray, 0, yList.Count);
-            DataContainsNaN = updated.xgh;
-            DataContainsBoundaryValues = updated.xgi;
+            DataContainsNaN = updated.ContainsNaN;
+            DataContainsBoundaryValues = updated.ContainsBoundaryValues;
         }
         else if (DataContainsNaN)
             DataContainsNaN = yList.ContainsNaN(0, yList.Count);
@@ -238,8 +238,8 @@ internal sealed class ShortDecimalDistributionCalculator : BaseDataDistributionC
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var updated = ValueScanner.ScanFlags<decimal>(yList.ItemsArray, startingIndex, count);
-            DataContainsNaN = updated.xgh;
-            DataContainsBoundaryValues = updated.xgi;
+            DataContainsNaN = updated.ContainsNaN;
+            DataContainsBoundaryValues = updated.ContainsBoundaryValues;
             return;
         }
 
@@ -259,8 +259,8 @@ internal sealed class ShortDecimalDistributionCalculator : BaseDataDistributionC
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var updated = ValueScanner.ScanFlags<decimal>(yList.ItemsArray, 0, yList.Count);
-            DataContainsNaN = updated.xgh;
-            DataContainsBoundaryValues = updated.xgi;
+            DataContainsNaN = updated.ContainsNaN;
+            DataContainsBoundaryValues = updated.ContainsBoundaryValues;
             return;
         }
 
@@ -268,8 +268,8 @@ internal sealed class ShortDecimalDistributionCalculator : BaseDataDistributionC
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var updated = ValueScanner.ScanFlags<decimal>(yList.ItemsArray, startingIndex, updatedElementsCount);
-            DataContainsNaN = updated.xgh;
-            DataContainsBoundaryValues = updated.xgi;
+            DataContainsNaN = updated.ContainsNaN;
+            DataContainsBoundaryValues = updated.ContainsBoundaryValues;
             return;
         }
 

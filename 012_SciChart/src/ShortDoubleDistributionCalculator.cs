@@ -1,6 +1,5 @@
 using System;
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Core.API;
 using SciChart.Core.Utility;
 using SciChart.Data.Model;
 

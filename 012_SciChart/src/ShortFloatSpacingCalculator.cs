@@ -56,7 +56,7 @@ internal sealed class ShortFloatSpacingCalculator : BaseDataDistributionCalculat
         OnAppend1(xValues, yValues, appendedCount);
         // Statistics are updated before the check, so they already reflect the rejected data when
         // this throws.
-        if (!acceptsUnsortedData && !DataIsSortedAscending) throw new InvalidOperationException(Strings.DataIsNotSortedAscending);
+        if (!acceptsUnsortedData && !DataIsSortedAscending) throw new InvalidOperationException(UnsortedAppendWarning);
     }
 
     private void OnAppend1(ISciList<short> xValues, ISciList<float> yValues, int appendedCount)
@@ -150,7 +150,7 @@ internal sealed class ShortFloatSpacingCalculator : BaseDataDistributionCalculat
     {
         OnInsert1(xValues, yValues, indexWhereInserted, insertedCount);
         if (!acceptsUnsortedData && !DataIsSortedAscending)
-            throw new InvalidOperationException(Strings.DataIsNotSortedAscending);
+            throw new InvalidOperationException(UnsortedInsertWarning);
     }
 
     private void OnInsert1(ISciList<short> xValues, ISciList<float> yValues, int insertIndex, int insertedCount)
@@ -272,7 +272,7 @@ internal sealed class ShortFloatSpacingCalculator : BaseDataDistributionCalculat
     {
         OnRemove1(xValues, yValues);
         if (!acceptsUnsortedData && !DataIsSortedAscending)
-            throw new InvalidOperationException(Strings.DataIsNotSortedAscending);
+            throw new InvalidOperationException(UnsortedDataMessage);
     }
 
     private void OnRemove1(ISciList<short> xValues, ISciList<float> yValues)

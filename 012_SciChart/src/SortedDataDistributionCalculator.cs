@@ -260,8 +260,8 @@ internal sealed class SortedDataDistributionCalculator : BaseDataDistributionCal
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, index, count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -288,16 +288,16 @@ internal sealed class SortedDataDistributionCalculator : BaseDataDistributionCal
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags allFlags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = allFlags.xgh;
-            DataContainsBoundaryValues = allFlags.xgi;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, index, count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -339,8 +339,8 @@ internal sealed class SortedDataDistributionCalculator : BaseDataDistributionCal
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

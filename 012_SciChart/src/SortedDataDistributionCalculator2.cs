@@ -227,7 +227,7 @@ internal sealed class SortedDataDistributionCalculator2 : BaseDataDistributionCa
         {
             var info = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, indexWhereInserted, insertedCount);
             DataContainsNaN = info.ContainsNaN;
-            DataContainsBoundaryValues = info.ContainsInfinities;
+            DataContainsBoundaryValues = info.ContainsBoundaryValues;
         }
         else
         {
@@ -256,7 +256,7 @@ internal sealed class SortedDataDistributionCalculator2 : BaseDataDistributionCa
         {
             var info = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = info.ContainsNaN;
-            DataContainsBoundaryValues = info.ContainsInfinities;
+            DataContainsBoundaryValues = info.ContainsBoundaryValues;
             return;
         }
 
@@ -264,7 +264,7 @@ internal sealed class SortedDataDistributionCalculator2 : BaseDataDistributionCa
         {
             var info = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
             DataContainsNaN = info.ContainsNaN;
-            DataContainsBoundaryValues = info.ContainsInfinities;
+            DataContainsBoundaryValues = info.ContainsBoundaryValues;
             return;
         }
 
@@ -306,7 +306,7 @@ internal sealed class SortedDataDistributionCalculator2 : BaseDataDistributionCa
         {
             var info = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = info.ContainsNaN;
-            DataContainsBoundaryValues = info.ContainsInfinities;
+            DataContainsBoundaryValues = info.ContainsBoundaryValues;
         }
         else
         {

@@ -1,11 +1,9 @@
 using System;
 using System.Windows;
-using SciChart.Data.Common;
 using SciChart.Data.Model;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting.ViewportManagers;
 using SciChart.Core;
-using SciChart.Core.Maths;
 using SciChart.Core.Utility;
 using SciChart.Drawing.HighSpeedRasterizer;
 
@@ -264,8 +262,8 @@ internal sealed class SortedSpacingCalculator2 : BaseDataDistributionCalculator<
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var result = ValueScanner.ScanFlags<float>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = result.xgh;
-            DataContainsBoundaryValues = result.xgi;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
@@ -297,16 +295,16 @@ internal sealed class SortedSpacingCalculator2 : BaseDataDistributionCalculator<
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var counters = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = counters.xgh;
-            DataContainsBoundaryValues = counters.xgi;
+            DataContainsNaN = counters.ContainsNaN;
+            DataContainsBoundaryValues = counters.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var counters = ValueScanner.ScanFlags<float>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = counters.xgh;
-            DataContainsBoundaryValues = counters.xgi;
+            DataContainsNaN = counters.ContainsNaN;
+            DataContainsBoundaryValues = counters.ContainsBoundaryValues;
             return;
         }
 
@@ -346,8 +344,8 @@ internal sealed class SortedSpacingCalculator2 : BaseDataDistributionCalculator<
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var counters = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = counters.xgh;
-            DataContainsBoundaryValues = counters.xgi;
+            DataContainsNaN = counters.ContainsNaN;
+            DataContainsBoundaryValues = counters.ContainsBoundaryValues;
             return;
         }
 

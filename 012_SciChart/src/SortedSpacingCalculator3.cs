@@ -298,8 +298,8 @@ internal sealed class SortedSpacingCalculator3 : BaseDataDistributionCalculator<
         {
             RangeFlags evaluation = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, index, count);
 
-            this.DataContainsNaN = evaluation.HasNaN;
-            this.DataContainsBoundaryValues = evaluation.HasBoundaryValues;
+            this.DataContainsNaN = evaluation.ContainsNaN;
+            this.DataContainsBoundaryValues = evaluation.ContainsBoundaryValues;
             return;
         }
 
@@ -327,8 +327,8 @@ internal sealed class SortedSpacingCalculator3 : BaseDataDistributionCalculator<
         {
             RangeFlags evaluation = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
 
-            this.DataContainsNaN = evaluation.HasNaN;
-            this.DataContainsBoundaryValues = evaluation.HasBoundaryValues;
+            this.DataContainsNaN = evaluation.ContainsNaN;
+            this.DataContainsBoundaryValues = evaluation.ContainsBoundaryValues;
             return;
         }
 
@@ -336,8 +336,8 @@ internal sealed class SortedSpacingCalculator3 : BaseDataDistributionCalculator<
         {
             RangeFlags evaluation = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, index, count);
 
-            this.DataContainsNaN = evaluation.HasNaN;
-            this.DataContainsBoundaryValues = evaluation.HasBoundaryValues;
+            this.DataContainsNaN = evaluation.ContainsNaN;
+            this.DataContainsBoundaryValues = evaluation.ContainsBoundaryValues;
             return;
         }
 
@@ -382,8 +382,8 @@ internal sealed class SortedSpacingCalculator3 : BaseDataDistributionCalculator<
         {
             RangeFlags evaluation = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
 
-            this.DataContainsNaN = evaluation.HasNaN;
-            this.DataContainsBoundaryValues = evaluation.HasBoundaryValues;
+            this.DataContainsNaN = evaluation.ContainsNaN;
+            this.DataContainsBoundaryValues = evaluation.ContainsBoundaryValues;
             return;
         }
 

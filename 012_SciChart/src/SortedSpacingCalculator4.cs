@@ -145,8 +145,8 @@ internal sealed class SortedSpacingCalculator4 : BaseDataDistributionCalculator<
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var valuesInfo = ValueScanner.ScanFlags<byte>(values.ItemsArray, index, count);
-            DataContainsNaN = valuesInfo.xgh;
-            DataContainsBoundaryValues = valuesInfo.xgi;
+            DataContainsNaN = valuesInfo.ContainsNaN;
+            DataContainsBoundaryValues = valuesInfo.ContainsBoundaryValues;
             return;
         }
 
@@ -278,16 +278,16 @@ internal sealed class SortedSpacingCalculator4 : BaseDataDistributionCalculator<
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var valuesInfo = ValueScanner.ScanFlags<byte>(values.ItemsArray, 0, values.Count);
-            DataContainsNaN = valuesInfo.xgh;
-            DataContainsBoundaryValues = valuesInfo.xgi;
+            DataContainsNaN = valuesInfo.ContainsNaN;
+            DataContainsBoundaryValues = valuesInfo.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var valuesInfo = ValueScanner.ScanFlags<byte>(values.ItemsArray, index, count);
-            DataContainsNaN = valuesInfo.xgh;
-            DataContainsBoundaryValues = valuesInfo.xgi;
+            DataContainsNaN = valuesInfo.ContainsNaN;
+            DataContainsBoundaryValues = valuesInfo.ContainsBoundaryValues;
             return;
         }
 
@@ -340,8 +340,8 @@ internal sealed class SortedSpacingCalculator4 : BaseDataDistributionCalculator<
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var valuesInfo = ValueScanner.ScanFlags<byte>(removeYValues.ItemsArray, 0, removeYValues.Count);
-            DataContainsNaN = valuesInfo.xgh;
-            DataContainsBoundaryValues = valuesInfo.xgi;
+            DataContainsNaN = valuesInfo.ContainsNaN;
+            DataContainsBoundaryValues = valuesInfo.ContainsBoundaryValues;
             return;
         }
 

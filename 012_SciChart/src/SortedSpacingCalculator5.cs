@@ -183,8 +183,8 @@ internal sealed class SortedSpacingCalculator5 : BaseDataDistributionCalculator<
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags history = ValueScanner.ScanFlags<SByte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsBoundaryValues = history.DataContainsBoundaryValues;
-            DataContainsNaN = history.DataContainsNaN;
+            DataContainsBoundaryValues = history.ContainsBoundaryValues;
+            DataContainsNaN = history.ContainsNaN;
             return;
         }
 
@@ -222,8 +222,8 @@ internal sealed class SortedSpacingCalculator5 : BaseDataDistributionCalculator<
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags history = ValueScanner.ScanFlags<SByte>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = history.DataContainsNaN;
-            DataContainsBoundaryValues = history.DataContainsBoundaryValues;
+            DataContainsNaN = history.ContainsNaN;
+            DataContainsBoundaryValues = history.ContainsBoundaryValues;
             return;
         }
 
@@ -231,8 +231,8 @@ internal sealed class SortedSpacingCalculator5 : BaseDataDistributionCalculator<
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags history = ValueScanner.ScanFlags<SByte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = history.DataContainsNaN;
-            DataContainsBoundaryValues = history.DataContainsBoundaryValues;
+            DataContainsNaN = history.ContainsNaN;
+            DataContainsBoundaryValues = history.ContainsBoundaryValues;
             return;
         }
 
@@ -402,8 +402,8 @@ internal sealed class SortedSpacingCalculator5 : BaseDataDistributionCalculator<
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags history = ValueScanner.ScanFlags<SByte>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = history.DataContainsNaN;
-            DataContainsBoundaryValues = history.DataContainsBoundaryValues;
+            DataContainsNaN = history.ContainsNaN;
+            DataContainsBoundaryValues = history.ContainsBoundaryValues;
         }
         else
         {

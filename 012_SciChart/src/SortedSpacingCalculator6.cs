@@ -1,6 +1,5 @@
 using System;
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Charting.Utility.Extensions;
 using SciChart.Data.Extensions;
 using SciChart.Data.Model;
 
@@ -199,8 +198,8 @@ internal sealed class SortedSpacingCalculator6 : BaseDataDistributionCalculator<
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var localMetadata = ValueScanner.ScanFlags<long>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = localMetadata.HasNaN;
-            DataContainsBoundaryValues = localMetadata.HasMinMaxBoundaryValues;
+            DataContainsNaN = localMetadata.ContainsNaN;
+            DataContainsBoundaryValues = localMetadata.ContainsBoundaryValues;
             return;
         }
 
@@ -225,16 +224,16 @@ internal sealed class SortedSpacingCalculator6 : BaseDataDistributionCalculator<
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var localMetadata = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = localMetadata.HasNaN;
-            DataContainsBoundaryValues = localMetadata.HasMinMaxBoundaryValues;
+            DataContainsNaN = localMetadata.ContainsNaN;
+            DataContainsBoundaryValues = localMetadata.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var localMetadata = ValueScanner.ScanFlags<long>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = localMetadata.HasNaN;
-            DataContainsBoundaryValues = localMetadata.HasMinMaxBoundaryValues;
+            DataContainsNaN = localMetadata.ContainsNaN;
+            DataContainsBoundaryValues = localMetadata.ContainsBoundaryValues;
             return;
         }
 
@@ -273,8 +272,8 @@ internal sealed class SortedSpacingCalculator6 : BaseDataDistributionCalculator<
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var localMetadata = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = localMetadata.HasNaN;
-            DataContainsBoundaryValues = localMetadata.HasMinMaxBoundaryValues;
+            DataContainsNaN = localMetadata.ContainsNaN;
+            DataContainsBoundaryValues = localMetadata.ContainsBoundaryValues;
             return;
         }
 

@@ -195,8 +195,8 @@ internal sealed class SpacingAnalyzer : BaseDataDistributionCalculator<long, sho
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -224,16 +224,16 @@ internal sealed class SpacingAnalyzer : BaseDataDistributionCalculator<long, sho
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags allFlags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, totalCount);
-            DataContainsNaN = allFlags.xgh;
-            DataContainsBoundaryValues = allFlags.xgi;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags rangeFlags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = rangeFlags.xgh;
-            DataContainsBoundaryValues = rangeFlags.xgi;
+            DataContainsNaN = rangeFlags.ContainsNaN;
+            DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -268,8 +268,8 @@ internal sealed class SpacingAnalyzer : BaseDataDistributionCalculator<long, sho
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, totalCount);
-            DataContainsNaN = flags.xgh;
-            DataContainsBoundaryValues = flags.xgi;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -256,8 +256,8 @@ internal sealed class SpacingCalculator : BaseDataDistributionCalculator<int, lo
         if (DataContainsNaN == false && DataContainsBoundaryValues == false)
         {
             RangeFlags flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -320,8 +320,8 @@ internal sealed class SpacingCalculator : BaseDataDistributionCalculator<int, lo
         {
             // A series with no backing array gives default flags, which means neither flag is set.
             RangeFlags flags = yValues.ItemsArray == null ? default(RangeFlags) : ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -329,8 +329,8 @@ internal sealed class SpacingCalculator : BaseDataDistributionCalculator<int, lo
         if (DataContainsNaN == false && DataContainsBoundaryValues == false)
         {
             RangeFlags winFlags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = winFlags.HasNaN;
-            DataContainsBoundaryValues = winFlags.HasBoundaryValues;
+            DataContainsNaN = winFlags.ContainsNaN;
+            DataContainsBoundaryValues = winFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -370,8 +370,8 @@ internal sealed class SpacingCalculator : BaseDataDistributionCalculator<int, lo
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
-            DataContainsNaN = flags.HasNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
             return;
         }
 

@@ -1,7 +1,6 @@
 using System;
 using SciChart.Charting.Common;
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Charting.Model.DataSeries.Converters;
 using SciChart.Data.Model;
 using Math = System.Math;
 
@@ -225,7 +224,7 @@ internal sealed class SpacingDistributionCalculator10 : BaseDataDistributionCalc
                 // Both flags are still clear, so a single scan of the new range sets them
                 var nanTuple = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, updateStart, count);
                 DataContainsNaN = nanTuple.ContainsNaN;
-                DataContainsBoundaryValues = nanTuple.ContainsOutOfRangeValues;
+                DataContainsBoundaryValues = nanTuple.ContainsBoundaryValues;
                 return;
             }
 
@@ -254,7 +253,7 @@ internal sealed class SpacingDistributionCalculator10 : BaseDataDistributionCalc
         {
             var fullTuple = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = fullTuple.ContainsNaN;
-            DataContainsBoundaryValues = fullTuple.ContainsOutOfRangeValues;
+            DataContainsBoundaryValues = fullTuple.ContainsBoundaryValues;
             return;
         }
 
@@ -262,7 +261,7 @@ internal sealed class SpacingDistributionCalculator10 : BaseDataDistributionCalc
         {
             var nanTuple = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
             DataContainsNaN = nanTuple.ContainsNaN;
-            DataContainsBoundaryValues = nanTuple.ContainsOutOfRangeValues;
+            DataContainsBoundaryValues = nanTuple.ContainsBoundaryValues;
             return;
         }
 
@@ -303,7 +302,7 @@ internal sealed class SpacingDistributionCalculator10 : BaseDataDistributionCalc
         {
             var nanTuple = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = nanTuple.ContainsNaN;
-            DataContainsBoundaryValues = nanTuple.ContainsOutOfRangeValues;
+            DataContainsBoundaryValues = nanTuple.ContainsBoundaryValues;
             return;
         }
 

@@ -1,7 +1,5 @@
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Charting.Model.DataSeries.NumericDataDistributionTools;
 using SciChart.Core.Extensions;
-using SciChart.Core.Utility.Mutability;
 using SciChart.Data.Model;
 using System;
 
@@ -333,8 +331,8 @@ internal sealed class SpacingDistributionCalculator11 : BaseDataDistributionCalc
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags checkResult = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, index, count);
-            DataContainsNaN = checkResult.xgh;
-            DataContainsBoundaryValues = checkResult.xgi;
+            DataContainsNaN = checkResult.ContainsNaN;
+            DataContainsBoundaryValues = checkResult.ContainsBoundaryValues;
             return;
         }
 
@@ -364,16 +362,16 @@ internal sealed class SpacingDistributionCalculator11 : BaseDataDistributionCalc
             // When both flags are set, one combined scan over the whole series is cheaper than two
             // separate ones.
             RangeFlags checkResult = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = checkResult.xgh;
-            DataContainsBoundaryValues = checkResult.xgi;
+            DataContainsNaN = checkResult.ContainsNaN;
+            DataContainsBoundaryValues = checkResult.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags checkResult = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = checkResult.xgh;
-            DataContainsBoundaryValues = checkResult.xgi;
+            DataContainsNaN = checkResult.ContainsNaN;
+            DataContainsBoundaryValues = checkResult.ContainsBoundaryValues;
             return;
         }
 
@@ -416,8 +414,8 @@ internal sealed class SpacingDistributionCalculator11 : BaseDataDistributionCalc
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags checkResult = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = checkResult.xgh;
-            DataContainsBoundaryValues = checkResult.xgi;
+            DataContainsNaN = checkResult.ContainsNaN;
+            DataContainsBoundaryValues = checkResult.ContainsBoundaryValues;
             return;
         }
 

@@ -227,8 +227,8 @@ internal sealed class SpacingDistributionCalculator12 : BaseDataDistributionCalc
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -259,16 +259,16 @@ internal sealed class SpacingDistributionCalculator12 : BaseDataDistributionCalc
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags allFlags = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, 0, ys.Count);
-            DataContainsNaN = allFlags.HasNaN;
-            DataContainsBoundaryValues = allFlags.HasBoundaryValues;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -309,8 +309,8 @@ internal sealed class SpacingDistributionCalculator12 : BaseDataDistributionCalc
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, 0, ys.Count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

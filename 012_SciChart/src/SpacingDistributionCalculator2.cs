@@ -271,8 +271,8 @@ internal sealed class SpacingDistributionCalculator2 : BaseDataDistributionCalcu
         else if (DataContainsNaN == false && DataContainsBoundaryValues == false)
         {
             RangeFlags res = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = res.xgh;
-            DataContainsBoundaryValues = res.xgi;
+            DataContainsNaN = res.ContainsNaN;
+            DataContainsBoundaryValues = res.ContainsBoundaryValues;
         }
         else
         {
@@ -299,16 +299,16 @@ internal sealed class SpacingDistributionCalculator2 : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags checkResult = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = checkResult.xgh;
-            DataContainsBoundaryValues = checkResult.xgi;
+            DataContainsNaN = checkResult.ContainsNaN;
+            DataContainsBoundaryValues = checkResult.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags checkResult = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = checkResult.xgh;
-            DataContainsBoundaryValues = checkResult.xgi;
+            DataContainsNaN = checkResult.ContainsNaN;
+            DataContainsBoundaryValues = checkResult.ContainsBoundaryValues;
             return;
         }
 
@@ -349,8 +349,8 @@ internal sealed class SpacingDistributionCalculator2 : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags checkResult = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = checkResult.xgh;
-            DataContainsBoundaryValues = checkResult.xgi;
+            DataContainsNaN = checkResult.ContainsNaN;
+            DataContainsBoundaryValues = checkResult.ContainsBoundaryValues;
             return;
         }
 

@@ -153,8 +153,8 @@ internal sealed class SpacingDistributionCalculator3 : BaseDataDistributionCalcu
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var specialValues = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, indexWhereUpdated, updatedItemsCount);
-            DataContainsNaN = specialValues.DataContainsNaN;
-            DataContainsBoundaryValues = specialValues.DataContainsBoundaryValues;
+            DataContainsNaN = specialValues.ContainsNaN;
+            DataContainsBoundaryValues = specialValues.ContainsBoundaryValues;
             return;
         }
 
@@ -258,8 +258,8 @@ internal sealed class SpacingDistributionCalculator3 : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var specialValues = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, count);
-            DataContainsNaN = specialValues.DataContainsNaN;
-            DataContainsBoundaryValues = specialValues.DataContainsBoundaryValues;
+            DataContainsNaN = specialValues.ContainsNaN;
+            DataContainsBoundaryValues = specialValues.ContainsBoundaryValues;
 
             return;
         }
@@ -267,8 +267,8 @@ internal sealed class SpacingDistributionCalculator3 : BaseDataDistributionCalcu
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var specialValues = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, dirtyIndex, dirtyCount);
-            DataContainsNaN = specialValues.DataContainsNaN;
-            DataContainsBoundaryValues = specialValues.DataContainsBoundaryValues;
+            DataContainsNaN = specialValues.ContainsNaN;
+            DataContainsBoundaryValues = specialValues.ContainsBoundaryValues;
 
             return;
         }
@@ -311,8 +311,8 @@ internal sealed class SpacingDistributionCalculator3 : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var specialValues = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, count);
-            DataContainsNaN = specialValues.DataContainsNaN;
-            DataContainsBoundaryValues = specialValues.DataContainsBoundaryValues;
+            DataContainsNaN = specialValues.ContainsNaN;
+            DataContainsBoundaryValues = specialValues.ContainsBoundaryValues;
             return;
         }
 

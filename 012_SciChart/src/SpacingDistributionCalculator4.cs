@@ -176,8 +176,8 @@ internal sealed class SpacingDistributionCalculator4 : BaseDataDistributionCalcu
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags yInfo = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = yInfo.HasNaNValues;
-            DataContainsBoundaryValues = yInfo.HasBoundaryValues;
+            DataContainsNaN = yInfo.ContainsNaN;
+            DataContainsBoundaryValues = yInfo.ContainsBoundaryValues;
             return;
         }
 
@@ -213,8 +213,8 @@ internal sealed class SpacingDistributionCalculator4 : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags allInfo = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = allInfo.HasNaNValues;
-            DataContainsBoundaryValues = allInfo.HasBoundaryValues;
+            DataContainsNaN = allInfo.ContainsNaN;
+            DataContainsBoundaryValues = allInfo.ContainsBoundaryValues;
             return;
         }
 
@@ -223,8 +223,8 @@ internal sealed class SpacingDistributionCalculator4 : BaseDataDistributionCalcu
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags yInfo = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = yInfo.HasNaNValues;
-            DataContainsBoundaryValues = yInfo.HasBoundaryValues;
+            DataContainsNaN = yInfo.ContainsNaN;
+            DataContainsBoundaryValues = yInfo.ContainsBoundaryValues;
             return;
         }
 
@@ -402,8 +402,8 @@ internal sealed class SpacingDistributionCalculator4 : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags yInfo = ValueScanner.ScanFlags<ushort>(y.ItemsArray, 0, y.Count);
-            DataContainsNaN = yInfo.HasNaNValues;
-            DataContainsBoundaryValues = yInfo.HasBoundaryValues;
+            DataContainsNaN = yInfo.ContainsNaN;
+            DataContainsBoundaryValues = yInfo.ContainsBoundaryValues;
             return;
         }
 

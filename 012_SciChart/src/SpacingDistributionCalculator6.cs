@@ -1,7 +1,6 @@
 using System;
 
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Charting.Model.DrawingHelpers;
 using SciChart.Core.Extensions;
 using SciChart.Data.Model;
 
@@ -174,7 +173,7 @@ internal sealed class SpacingDistributionCalculator6 : BaseDataDistributionCalcu
                 // A single combined scan finds both kinds of values when neither is known yet.
                 var checks = ValueScanner.ScanFlags<float>(yValues.ItemsArray, startIndex, count);
 
-                DataContainsNaN = checks.ContainsNaNs;
+                DataContainsNaN = checks.ContainsNaN;
                 DataContainsBoundaryValues = checks.ContainsBoundaryValues;
                 return;
             }
@@ -315,7 +314,7 @@ internal sealed class SpacingDistributionCalculator6 : BaseDataDistributionCalcu
             // Both flags are set, the update may have cleared them, so check the whole array
             var checks = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yValues.Count);
 
-            DataContainsNaN = checks.ContainsNaNs;
+            DataContainsNaN = checks.ContainsNaN;
             DataContainsBoundaryValues = checks.ContainsBoundaryValues;
             return;
         }
@@ -325,7 +324,7 @@ internal sealed class SpacingDistributionCalculator6 : BaseDataDistributionCalcu
             // Neither flag is set, so only the updated values need to be checked
             var checks = ValueScanner.ScanFlags<float>(yValues.ItemsArray, indexWhereUpdated, count);
 
-            DataContainsNaN = checks.ContainsNaNs;
+            DataContainsNaN = checks.ContainsNaN;
             DataContainsBoundaryValues = checks.ContainsBoundaryValues;
             return;
         }
@@ -384,7 +383,7 @@ internal sealed class SpacingDistributionCalculator6 : BaseDataDistributionCalcu
             // do a fast check for NaNs and Boundary Values. A call to ContainsNaN would be slow.
             var checks = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yValues.Count);
 
-            DataContainsNaN = checks.ContainsNaNs;
+            DataContainsNaN = checks.ContainsNaN;
             DataContainsBoundaryValues = checks.ContainsBoundaryValues;
             return;
         }

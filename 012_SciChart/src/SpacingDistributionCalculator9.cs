@@ -242,7 +242,7 @@ internal sealed class SpacingDistributionCalculator9 : BaseDataDistributionCalcu
         // No NaNs or boundary values found so far
         if (!this.DataContainsNaN && !this.DataContainsBoundaryValues) {
             var flags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, startIndex, count);
-            this.DataContainsNaN = flags.ContainsNan;
+            this.DataContainsNaN = flags.ContainsNaN;
             this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
@@ -272,7 +272,7 @@ internal sealed class SpacingDistributionCalculator9 : BaseDataDistributionCalcu
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
         {
             var allFlags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
-            this.DataContainsNaN = allFlags.ContainsNan;
+            this.DataContainsNaN = allFlags.ContainsNaN;
             this.DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
@@ -280,7 +280,7 @@ internal sealed class SpacingDistributionCalculator9 : BaseDataDistributionCalcu
         if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
         {
             var flags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, startIndex, count);
-            this.DataContainsNaN = flags.ContainsNan;
+            this.DataContainsNaN = flags.ContainsNaN;
             this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
@@ -323,7 +323,7 @@ internal sealed class SpacingDistributionCalculator9 : BaseDataDistributionCalcu
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
         {
             var flags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
-            this.DataContainsNaN = flags.ContainsNan;
+            this.DataContainsNaN = flags.ContainsNaN;
             this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }

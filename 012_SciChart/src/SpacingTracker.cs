@@ -154,8 +154,8 @@ internal sealed class SpacingTracker : BaseDataDistributionCalculator<DateTime, 
         {
             // One pass yields both flags together, which is cheaper than two separate scans.
             var results = ValueScanner.ScanFlags(yValues.ItemsArray, indexWhereInserted, insertedCount);
-            DataContainsBoundaryValues = results.IsNanOrInf;
-            DataContainsNaN = results.IsNan;
+            DataContainsBoundaryValues = results.ContainsBoundaryValues;
+            DataContainsNaN = results.ContainsNaN;
             return;
         }
 
@@ -309,16 +309,16 @@ internal sealed class SpacingTracker : BaseDataDistributionCalculator<DateTime, 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var results = ValueScanner.ScanFlags(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsBoundaryValues = results.IsNanOrInf;
-            DataContainsNaN = results.IsNan;
+            DataContainsBoundaryValues = results.ContainsBoundaryValues;
+            DataContainsNaN = results.ContainsNaN;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var results = ValueScanner.ScanFlags(yValues.ItemsArray, index, updatedCount);
-            DataContainsBoundaryValues = results.IsNanOrInf;
-            DataContainsNaN = results.IsNan;
+            DataContainsBoundaryValues = results.ContainsBoundaryValues;
+            DataContainsNaN = results.ContainsNaN;
             return;
         }
 
@@ -360,8 +360,8 @@ internal sealed class SpacingTracker : BaseDataDistributionCalculator<DateTime, 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var results = ValueScanner.ScanFlags(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsBoundaryValues = results.IsNanOrInf;
-            DataContainsNaN = results.IsNan;
+            DataContainsBoundaryValues = results.ContainsBoundaryValues;
+            DataContainsNaN = results.ContainsNaN;
             return;
         }
 

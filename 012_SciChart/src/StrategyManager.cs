@@ -3,6 +3,7 @@ using SciChart.Charting.Common.Extensions;
 using SciChart.Charting.StrategyManager;
 using SciChart.Charting.Visuals;
 using SciChart.Core.Messaging;
+using SciChart.Drawing.Common;
 
 /// <summary>
 /// Responsible for creating the ITransformationStrategies

@@ -127,7 +127,7 @@ internal struct StrokeStyle
             ? borderBrush.Color
             : default;
         
-        var opacity = ValueSwapper.Pin(dashLine.Opacity, 0.0, 1.0);
+        var opacity = ValueSwapper.Clamp(dashLine.Opacity, 0.0, 1.0);
         
         // Opacity is folded into alpha after clamping to 0..1, e.g. alpha 200 at opacity 0.5 gives
         // 100; the raw, unclamped Opacity is still stored separately.

@@ -160,8 +160,8 @@ internal sealed class TimeSpanDistributionCalculator2 : BaseDataDistributionCalc
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var yStats = ValueScanner.ScanFlags<float>(yList.ItemsArray, 0, yList.Count);
-            DataContainsNaN = yStats.HasNaN;
-            DataContainsBoundaryValues = yStats.HasBoundaries;
+            DataContainsNaN = yStats.ContainsNaN;
+            DataContainsBoundaryValues = yStats.ContainsBoundaryValues;
             return;
         }
 
@@ -373,8 +373,8 @@ internal sealed class TimeSpanDistributionCalculator2 : BaseDataDistributionCalc
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var values = ValueScanner.ScanFlags<float>(ySrc.ItemsArray, yStartIndex, updateCount);
-            DataContainsNaN = values.HasNaN;
-            DataContainsBoundaryValues = values.HasBoundaries;
+            DataContainsNaN = values.ContainsNaN;
+            DataContainsBoundaryValues = values.ContainsBoundaryValues;
             return;
         }
         // Once we know there's one NaN or boundary value we don't need to keep checking for it
@@ -401,8 +401,8 @@ internal sealed class TimeSpanDistributionCalculator2 : BaseDataDistributionCalc
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var mm = ValueScanner.ScanFlags<float>(ySrc.ItemsArray, 0, ySrc.Count);
-            DataContainsNaN = mm.HasNaN;
-            DataContainsBoundaryValues = mm.HasBoundaries;
+            DataContainsNaN = mm.ContainsNaN;
+            DataContainsBoundaryValues = mm.ContainsBoundaryValues;
             return;
         }
 
@@ -411,8 +411,8 @@ internal sealed class TimeSpanDistributionCalculator2 : BaseDataDistributionCalc
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var values = ValueScanner.ScanFlags<float>(ySrc.ItemsArray, yStartIndex, updateCount);
-            DataContainsNaN = values.HasNaN;
-            DataContainsBoundaryValues = values.HasBoundaries;
+            DataContainsNaN = values.ContainsNaN;
+            DataContainsBoundaryValues = values.ContainsBoundaryValues;
             return;
         }
 

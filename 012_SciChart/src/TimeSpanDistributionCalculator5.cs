@@ -1,7 +1,6 @@
 using System;
 
 using SciChart.Data.Model;
-using SciChart.Data.Numerics.PointResampling;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting.Numerics.CoordinateCalculators;
 

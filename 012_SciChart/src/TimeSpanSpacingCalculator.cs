@@ -3,10 +3,8 @@ using System.Collections.Generic;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Core.Extensions;
 using SciChart.Core.Utility;
-using SciChart.Core.Utility.Mutability;
 using SciChart.Data.Model;
 using SciChart.Data.Numerics;
-using SciChart.Data.Numerics.Searching;
 
 /// <summary>
 /// Tracks the sort order and spacing of the <see cref="TimeSpan"/> XValues of a data series, together with

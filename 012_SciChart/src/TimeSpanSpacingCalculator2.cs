@@ -262,8 +262,8 @@ internal sealed class TimeSpanSpacingCalculator2 : BaseDataDistributionCalculato
         {
             RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, indexWhereChanged, changedCount);
 
-            DataContainsNaN = flags.IsNaN;
-            DataContainsBoundaryValues = flags.IsBoundary;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
         }
         else
         {
@@ -300,8 +300,8 @@ internal sealed class TimeSpanSpacingCalculator2 : BaseDataDistributionCalculato
         {
             RangeFlags allFlags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yValues.Count);
 
-            DataContainsNaN = allFlags.IsNaN;
-            DataContainsBoundaryValues = allFlags.IsBoundary;
+            DataContainsNaN = allFlags.ContainsNaN;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -310,8 +310,8 @@ internal sealed class TimeSpanSpacingCalculator2 : BaseDataDistributionCalculato
         {
             RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, indexWhereChanged, changedCount);
 
-            DataContainsNaN = flags.IsNaN;
-            DataContainsBoundaryValues = flags.IsBoundary;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -343,8 +343,8 @@ internal sealed class TimeSpanSpacingCalculator2 : BaseDataDistributionCalculato
         {
             RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yValues.Count);
 
-            DataContainsNaN = flags.IsNaN;
-            DataContainsBoundaryValues = flags.IsBoundary;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
         }
         else if(DataContainsNaN)
         {

@@ -134,8 +134,8 @@ internal sealed class UIntDecimalCalculator : BaseDataDistributionCalculator<uin
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var result = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, newDataIndex, newDataCount);
-            DataContainsNaN = result.YIsNaN;
-            DataContainsBoundaryValues = result.YIsBoundaryValue;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
@@ -253,8 +253,8 @@ internal sealed class UIntDecimalCalculator : BaseDataDistributionCalculator<uin
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var resultForAll = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = resultForAll.YIsNaN;
-            DataContainsBoundaryValues = resultForAll.YIsBoundaryValue;
+            DataContainsNaN = resultForAll.ContainsNaN;
+            DataContainsBoundaryValues = resultForAll.ContainsBoundaryValues;
             return;
         }
 
@@ -262,8 +262,8 @@ internal sealed class UIntDecimalCalculator : BaseDataDistributionCalculator<uin
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var result = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = result.YIsNaN;
-            DataContainsBoundaryValues = result.YIsBoundaryValue;
+            DataContainsNaN = result.ContainsNaN;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
@@ -299,8 +299,8 @@ internal sealed class UIntDecimalCalculator : BaseDataDistributionCalculator<uin
         if (this.DataContainsNaN && DataContainsBoundaryValues)
         {                
             var resultForAll = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = resultForAll.YIsNaN;
-            DataContainsBoundaryValues = resultForAll.YIsBoundaryValue;
+            DataContainsNaN = resultForAll.ContainsNaN;
+            DataContainsBoundaryValues = resultForAll.ContainsBoundaryValues;
             return;
         }
 

@@ -319,8 +319,8 @@ internal sealed class UIntDistributionCalculator : BaseDataDistributionCalculato
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var flags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, index, count);
-            DataContainsNaN = flags.HasNaNs;
-            DataContainsBoundaryValues = flags.HasInfinities;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -364,16 +364,16 @@ internal sealed class UIntDistributionCalculator : BaseDataDistributionCalculato
             var minMax = yValues.ItemsArray != null
                 ? ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count)
                 : ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = minMax.HasNaNs;
-            DataContainsBoundaryValues = minMax.HasInfinities;
+            DataContainsNaN = minMax.ContainsNaN;
+            DataContainsBoundaryValues = minMax.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var minMax = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = minMax.HasNaNs;
-            DataContainsBoundaryValues = minMax.HasInfinities;
+            DataContainsNaN = minMax.ContainsNaN;
+            DataContainsBoundaryValues = minMax.ContainsBoundaryValues;
             return;
         }
 
@@ -436,8 +436,8 @@ internal sealed class UIntDistributionCalculator : BaseDataDistributionCalculato
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var minMax = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = minMax.HasNaNs;
-            DataContainsBoundaryValues = minMax.HasInfinities;
+            DataContainsNaN = minMax.ContainsNaN;
+            DataContainsBoundaryValues = minMax.ContainsBoundaryValues;
             return;
         }
 

@@ -138,7 +138,7 @@ internal sealed class UIntXDistributionCalculator : BaseDataDistributionCalculat
         {
             var specialValuesScanResult = ValueScanner.ScanFlags<int>(yValues.ItemsArray, startIndex, appendedCount);
             DataContainsNaN = specialValuesScanResult.ContainsNaN;
-            DataContainsBoundaryValues = specialValuesScanResult.ContainsBoundaryValue;
+            DataContainsBoundaryValues = specialValuesScanResult.ContainsBoundaryValues;
             return;
         }
 
@@ -162,7 +162,7 @@ internal sealed class UIntXDistributionCalculator : BaseDataDistributionCalculat
         {
             var fullScanResult = ValueScanner.ScanFlags<int>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = fullScanResult.ContainsNaN;
-            DataContainsBoundaryValues = fullScanResult.ContainsBoundaryValue;
+            DataContainsBoundaryValues = fullScanResult.ContainsBoundaryValues;
             return;
         }
 
@@ -170,7 +170,7 @@ internal sealed class UIntXDistributionCalculator : BaseDataDistributionCalculat
         {
             var rangeScanResult = ValueScanner.ScanFlags<int>(yValues.ItemsArray, startIndex, count);
             DataContainsNaN = rangeScanResult.ContainsNaN;
-            DataContainsBoundaryValues = rangeScanResult.ContainsBoundaryValue;
+            DataContainsBoundaryValues = rangeScanResult.ContainsBoundaryValues;
             return;
         }
 
@@ -336,7 +336,7 @@ internal sealed class UIntXDistributionCalculator : BaseDataDistributionCalculat
         {
             var specialValuesScanResult = ValueScanner.ScanFlags<int>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = specialValuesScanResult.ContainsNaN;
-            DataContainsBoundaryValues = specialValuesScanResult.ContainsBoundaryValue;
+            DataContainsBoundaryValues = specialValuesScanResult.ContainsBoundaryValues;
             return;
         }
 

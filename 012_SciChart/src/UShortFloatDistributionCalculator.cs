@@ -2,7 +2,6 @@ using System;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Core;
 using SciChart.Data.Model;
-using SciChart.Drawing.Numerics;
 
 /// <summary>
 ///   Calculates the distribution flags of a data series with ushort X-values and float Y-values: whether the X-values are sorted ascending
@@ -149,7 +148,7 @@ internal sealed class UShortFloatDistributionCalculator : BaseDataDistributionCa
         {
             var flags = ValueScanner.ScanFlags<float>(yValues.ItemsArray, startIndex, count);
             DataContainsNaN = flags.ContainsNaN;
-            DataContainsBoundaryValues = flags.ContainsBoundary;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -175,7 +174,7 @@ internal sealed class UShortFloatDistributionCalculator : BaseDataDistributionCa
         {
             var allFlags = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = allFlags.ContainsNaN;
-            DataContainsBoundaryValues = allFlags.ContainsBoundary;
+            DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -183,7 +182,7 @@ internal sealed class UShortFloatDistributionCalculator : BaseDataDistributionCa
         {
             var flags = ValueScanner.ScanFlags<float>(yValues.ItemsArray, startIndex, count);
             DataContainsNaN = flags.ContainsNaN;
-            DataContainsBoundaryValues = flags.ContainsBoundary;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -315,7 +314,7 @@ internal sealed class UShortFloatDistributionCalculator : BaseDataDistributionCa
         {
             var flags = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = flags.ContainsNaN;
-            DataContainsBoundaryValues = flags.ContainsBoundary;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using SciChart.Charting.Model.ChartSeries;
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Core.Collections;
 using SciChart.Core.Extensions;
 using SciChart.Data.Model;
 

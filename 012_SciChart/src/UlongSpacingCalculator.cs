@@ -158,8 +158,8 @@ internal sealed class UlongSpacingCalculator : BaseDataDistributionCalculator<ul
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<double>(yValues.ItemsArray, index, count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundary;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -309,8 +309,8 @@ internal sealed class UlongSpacingCalculator : BaseDataDistributionCalculator<ul
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
         {
             RangeFlags allFlags = ValueScanner.ScanFlags<double>(yValues.ItemsArray, 0, yValues.Count);
-            this.DataContainsNaN = allFlags.HasNaN;
-            this.DataContainsBoundaryValues = allFlags.HasBoundary;
+            this.DataContainsNaN = allFlags.ContainsNaN;
+            this.DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
             return;
         }
 
@@ -318,8 +318,8 @@ internal sealed class UlongSpacingCalculator : BaseDataDistributionCalculator<ul
         if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<double>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            this.DataContainsNaN = flags.HasNaN;
-            this.DataContainsBoundaryValues = flags.HasBoundary;
+            this.DataContainsNaN = flags.ContainsNaN;
+            this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -378,8 +378,8 @@ internal sealed class UlongSpacingCalculator : BaseDataDistributionCalculator<ul
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             RangeFlags flags = ValueScanner.ScanFlags<double>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = flags.HasNaN;
-            DataContainsBoundaryValues = flags.HasBoundary;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

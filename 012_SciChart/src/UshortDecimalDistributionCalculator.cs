@@ -1,7 +1,6 @@
 using System;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Data.Model;
-using SciChart.Data.Utility.BoundsChecking;
 
 /// <summary>
 /// Incremental distribution tracker for ushort X and decimal Y. Each change rescans only the
@@ -151,7 +150,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
                 var result = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, startIndex, count);
 
                 DataContainsNaN = result.ContainsNaN;
-                DataContainsBoundaryValues = result.ContainsInfinity;
+                DataContainsBoundaryValues = result.ContainsBoundaryValues;
             }
             else
             {
@@ -273,7 +272,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
             var result = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, 0, yValues.Count);
 
             DataContainsNaN = result.ContainsNaN;
-            DataContainsBoundaryValues = result.ContainsInfinity;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
@@ -282,7 +281,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
             var result = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
 
             DataContainsNaN = result.ContainsNaN;
-            DataContainsBoundaryValues = result.ContainsInfinity;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 
@@ -341,7 +340,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
         {
             var result = ValueScanner.ScanFlags<decimal>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = result.ContainsNaN;
-            DataContainsBoundaryValues = result.ContainsInfinity;
+            DataContainsBoundaryValues = result.ContainsBoundaryValues;
             return;
         }
 

@@ -1,6 +1,5 @@
 using System;
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Data.Helpers;
 using SciChart.Data.Model;
 
 internal sealed class SpacingDistributionCalculator7 : BaseDataDistributionCalculator<long, int>
@@ -273,7 +272,7 @@ internal sealed class SpacingDistributionCalculator7 : BaseDataDistributionCalcu
         {
             var info = ValueScanner.ScanFlags<int>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
             DataContainsNaN = info.ContainsNaN;
-            DataContainsBoundaryValues = info.HasInfPositiveValues;
+            DataContainsBoundaryValues = info.ContainsBoundaryValues;
             return;
         }
 
@@ -296,7 +295,7 @@ internal sealed class SpacingDistributionCalculator7 : BaseDataDistributionCalcu
             // both flags may be stale, so rescan the whole series
             var info = ValueScanner.ScanFlags<int>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = info.ContainsNaN;
-            DataContainsBoundaryValues = info.HasInfPositiveValues;
+            DataContainsBoundaryValues = info.ContainsBoundaryValues;
             return;
         }
 
@@ -304,7 +303,7 @@ internal sealed class SpacingDistributionCalculator7 : BaseDataDistributionCalcu
         {
             var info = ValueScanner.ScanFlags<int>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
             DataContainsNaN = info.ContainsNaN;
-            DataContainsBoundaryValues = info.HasInfPositiveValues;
+            DataContainsBoundaryValues = info.ContainsBoundaryValues;
             return;
         }
 
@@ -352,7 +351,7 @@ internal sealed class SpacingDistributionCalculator7 : BaseDataDistributionCalcu
         {
             var minMaxInfoWithNaN = ValueScanner.ScanFlags<int>(yValues.ItemsArray, 0, yValues.Count);
 
-            DataContainsBoundaryValues = minMaxInfoWithNaN.HasInfPositiveValues;
+            DataContainsBoundaryValues = minMaxInfoWithNaN.ContainsBoundaryValues;
             DataContainsNaN = minMaxInfoWithNaN.ContainsNaN;
             return;
         }

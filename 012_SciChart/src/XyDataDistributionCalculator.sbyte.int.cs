@@ -1,7 +1,5 @@
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Charting.Utility.Extensions;
 using SciChart.Core.Extensions;
-using SciChart.Core.Utility.Channel;
 using SciChart.Data;
 using SciChart.Data.Model;
 using System;

@@ -1,7 +1,6 @@
 using System;
 
 using SciChart.Core.Extensions;
-using SciChart.Data.Common;
 using SciChart.Data.Model;
 
 // This partial class implements the OnInsert-functionality.

@@ -1,4 +1,3 @@
-using SciChart.Data.Common;
 using SciChart.Data.Model;
 
 // This partial class implements the OnUpdate-functionality.

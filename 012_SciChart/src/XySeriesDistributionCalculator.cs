@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Charting.Numerics.DataSeries;
 using SciChart.Core.Framework;
 using SciChart.Data.Model;
 

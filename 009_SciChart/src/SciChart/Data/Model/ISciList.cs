@@ -7,8 +7,10 @@ namespace SciChart.Data.Model
     /// the list members it exposes the array itself and the range queries the data distribution
     /// calculators run on it.
     /// </summary>
-    public interface ISciList<T> : IList<T>
+    public interface ISciList<T> : IList<T>, ISeriesColumn
     {
+        new int Count { get; }
+
         /// <summary>
         /// The backing array; it may be longer than Count.
         /// </summary>

@@ -8,12 +8,12 @@ namespace SciChart.Core.Extensions
     /// </summary>
     public static class TimeSpanExtensions
     {
-        public static TimeSpan FromYears(int years)
+        public static TimeSpan FromYears(this int years)
         {
             return TimeSpan.FromDays(365 * years);
         }
 
-        public static TimeSpan FromMonths(int months)
+        public static TimeSpan FromMonths(this int months)
         {
             return TimeSpan.FromTicks(FromYears(1).Ticks / 12 * months);
         }

@@ -155,7 +155,7 @@ namespace SciChart.Charting.Common.Extensions
             }
 
             // Inputs of the default date kind keep that default marker in the converted range.
-            if (range is DefaultDateRangeBase)
+            if (range is DefaultDateRange || range is DefaultTimeSpanRange)
             {
                 return new DefaultDateRange(range.Min.ToDateTime(), range.Max.ToDateTime());
             }
@@ -176,7 +176,7 @@ namespace SciChart.Charting.Common.Extensions
             }
 
             // Inputs of the default date kind give a default time-span range.
-            if (range is DefaultDateRangeBase)
+            if (range is DefaultDateRange || range is DefaultTimeSpanRange)
             {
                 return new DefaultTimeSpanRange(range.Min.ToTimeSpan(), range.Max.ToTimeSpan());
             }

@@ -8,5 +8,9 @@ namespace SciChart.Charting.Common.Helpers
     /// </summary>
     public class ActionCommand : ActionCommand<object>
     {
+        public ActionCommand(System.Action execute, System.Func<bool> canExecute = null)
+            : base(_ => execute(), canExecute == null ? (System.Func<object, bool>)null : _ => canExecute())
+        {
+        }
     }
 }

@@ -5,6 +5,7 @@ namespace SciChart.Charting.Model.ChartSeries
     using SciChart.Charting.Model.DataSeries;
     using SciChart.Charting.Visuals.PaletteProviders;
     using SciChart.Data.Numerics;
+    using SciChart.Data.Numerics.PointResamplers;
 
     public interface IRenderableSeriesViewModel : ISciChartElementViewModel, INotifyPropertyChanged
     {

@@ -34,7 +34,7 @@ namespace SciChart.Charting.Model.DataSeries
             "data, please set DataSeries.AcceptsUnsortedData = true. For more info see Performance Tips and Tricks " +
             "at https://docs.example/performance-tips.html";
 
-        private const string UnsortedDataMessage =
+        internal const string UnsortedDataMessage =
             "Unsorted data can have severe performance implications in SciChart.\r\nFor maximum performance, " +
             "please double-check that you are only inserting sorted data to SciChart. Alternatively, to disable this " +
             "warning and allow unsorted data, please set DataSeries.AcceptsUnsortedData = true. For more info see " +

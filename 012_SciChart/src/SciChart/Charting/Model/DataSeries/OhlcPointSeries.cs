@@ -2,7 +2,6 @@ namespace SciChart.Charting.Model.DataSeries
 {
     using System;
     using SciChart.Charting.Model.ChartSeries;
-    using SciChart.Charting.Model.ChartSeries.Metadata;
     using SciChart.Data.Model;
 
     /// <summary>

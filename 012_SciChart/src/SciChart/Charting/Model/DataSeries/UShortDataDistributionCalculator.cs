@@ -269,8 +269,8 @@ namespace SciChart.Charting.Model.DataSeries
             if (DataContainsNaN == false && DataContainsBoundaryValues == false)
             {
                 var range = ValueScanner.ScanFlags<short>(yValues.ItemsArray, startIndex, totalCount);
-                DataContainsNaN = range.HasNaN;
-                DataContainsBoundaryValues = range.HasBoundaryValues;
+                DataContainsNaN = range.ContainsNaN;
+                DataContainsBoundaryValues = range.ContainsBoundaryValues;
                 return;
             }
             
@@ -304,8 +304,8 @@ namespace SciChart.Charting.Model.DataSeries
             if (DataContainsNaN && DataContainsBoundaryValues)
             {
                 var range = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
-                DataContainsNaN = range.HasNaN;
-                DataContainsBoundaryValues = range.HasBoundaryValues;
+                DataContainsNaN = range.ContainsNaN;
+                DataContainsBoundaryValues = range.ContainsBoundaryValues;
                 return;
             }
 
@@ -313,8 +313,8 @@ namespace SciChart.Charting.Model.DataSeries
             if (DataContainsNaN == false && DataContainsBoundaryValues == false)
             {
                 var range = ValueScanner.ScanFlags<short>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-                DataContainsNaN = range.HasNaN;
-                DataContainsBoundaryValues = range.HasBoundaryValues;
+                DataContainsNaN = range.ContainsNaN;
+                DataContainsBoundaryValues = range.ContainsBoundaryValues;
                 return;
             }
 
@@ -367,8 +367,8 @@ namespace SciChart.Charting.Model.DataSeries
             if (DataContainsNaN && DataContainsBoundaryValues)
             {
                 var range = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
-                DataContainsNaN = range.HasNaN;
-                DataContainsBoundaryValues = range.HasBoundaryValues;
+                DataContainsNaN = range.ContainsNaN;
+                DataContainsBoundaryValues = range.ContainsBoundaryValues;
                 return;
             }
 

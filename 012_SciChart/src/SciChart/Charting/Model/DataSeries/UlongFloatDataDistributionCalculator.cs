@@ -264,8 +264,8 @@ namespace SciChart.Charting.Model.DataSeries
             if (!DataContainsNaN && !DataContainsBoundaryValues)
             {
                 var yValuesProps = ValueScanner.ScanFlags<float>(yValues.ItemsArray, startingIndex, count);
-                DataContainsNaN = yValuesProps.AnyNan;
-                DataContainsBoundaryValues = yValuesProps.AnyInfinity;
+                DataContainsNaN = yValuesProps.ContainsNaN;
+                DataContainsBoundaryValues = yValuesProps.ContainsBoundaryValues;
                 return;
             }
             if (!DataContainsNaN)
@@ -288,15 +288,15 @@ namespace SciChart.Charting.Model.DataSeries
             if (DataContainsNaN && DataContainsBoundaryValues)
             {
                 var allProps = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yValues.Count);
-                DataContainsNaN = allProps.AnyNan;
-                DataContainsBoundaryValues = allProps.AnyInfinity;
+                DataContainsNaN = allProps.ContainsNaN;
+                DataContainsBoundaryValues = allProps.ContainsBoundaryValues;
                 return;
             }
             if (!DataContainsNaN && !DataContainsBoundaryValues)
             {
                 var updatedProps = ValueScanner.ScanFlags<float>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-                DataContainsNaN = updatedProps.AnyNan;
-                DataContainsBoundaryValues = updatedProps.AnyInfinity;
+                DataContainsNaN = updatedProps.ContainsNaN;
+                DataContainsBoundaryValues = updatedProps.ContainsBoundaryValues;
                 return;
             }
             if (DataContainsNaN)
@@ -329,8 +329,8 @@ namespace SciChart.Charting.Model.DataSeries
             if (DataContainsNaN && DataContainsBoundaryValues)
             {
                 var yProps = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yValues.Count);
-                DataContainsNaN = yProps.AnyNan;
-                DataContainsBoundaryValues = yProps.AnyInfinity;
+                DataContainsNaN = yProps.ContainsNaN;
+                DataContainsBoundaryValues = yProps.ContainsBoundaryValues;
                 return;
             }
             // Removing values can only clear a flag, never set one, so only the flags that are

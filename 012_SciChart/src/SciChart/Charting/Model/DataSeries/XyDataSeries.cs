@@ -8,10 +8,8 @@ using SciChart.Charting.Visuals;
 using SciChart.Charting.Visuals.RenderableSeries;
 using SciChart.Core.Extensions;
 using SciChart.Core.Framework;
-using SciChart.Core.Model.DataSeries;
 using SciChart.Data.Extensions;
 using SciChart.Data.Model;
-using SciChart.Data.Numerics.Interfaces;
 using SciChart.Data.Numerics.PointResamplers;
 
 namespace SciChart.Charting.Model.DataSeries

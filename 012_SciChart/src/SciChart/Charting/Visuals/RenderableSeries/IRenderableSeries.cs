@@ -15,6 +15,7 @@ using SciChart.Data.Numerics;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Media;
+using SciChart.Data.Numerics.PointResamplers;
 
 namespace SciChart.Charting.Visuals.RenderableSeries
 {

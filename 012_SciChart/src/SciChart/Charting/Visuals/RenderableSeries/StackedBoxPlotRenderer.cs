@@ -190,8 +190,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
                 for (var index = startIndex; index <= max1; ++index)
                 {
-                    var d1 = boxSeries.MinimumValues[index].ToDouble();
-                    var d2 = boxSeries.MaximumValues[index].ToDouble();
+                    var d1 = ((IComparable)boxSeries.MinimumValues[index]).ToDouble();
+                    var d2 = ((IComparable)boxSeries.MaximumValues[index]).ToDouble();
 
                     // NaN values are skipped so gaps do not widen or poison the range.
                     if (!d1.IsNaN())
@@ -226,8 +226,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries
                 return new Tuple<double, double>(double.NaN, double.NaN);
 
             // The tuple holds the maximum first and the minimum second.
-            return new Tuple<double, double>(boxSeries.MaximumValues[index].ToDouble(),
-                boxSeries.MinimumValues[index].ToDouble());
+            return new Tuple<double, double>(((IComparable)boxSeries.MaximumValues[index]).ToDouble(),
+                ((IComparable)boxSeries.MinimumValues[index]).ToDouble());
         }
 
         /// <inheritdoc />

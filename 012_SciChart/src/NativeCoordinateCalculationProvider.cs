@@ -1,0 +1,64 @@
+using SciChart.Charting2D.Interop;
+
+/// <summary>
+/// Stand-in for the native engine's factory of coordinate calculators, which the GPU drawing path
+/// hands to the engine. The engine is absent: there is no native calculator to make, so every
+/// method gives none, and drawing uses the managed calculators.
+/// </summary>
+internal class NativeCoordinateCalculationProvider
+{
+    public static NativeCoordinateCalculationProvider Create()
+    {
+        return new NativeCoordinateCalculationProvider();
+    }
+
+    public CoordinateCalculator NewCoordinateCalculator(eAxisType axisType, double length, double min, double max, double minDiff, double maxDiff, double viewportOffset, double coordinatesOffset)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator NewIndexCalculator(eAxisType axisType, double length, double min, double max, double minDiff, double maxDiff, double viewportOffset, double coordinatesOffset)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator GetContinuousInstance(eAxisType axisType, double length, double min, double max, double minDiff, double maxDiff, double viewportOffset, double coordinatesOffset)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator GetContinuousDoubleInstance(eAxisType axisType, double length, double min, double max, double minDiff, double maxDiff, double viewportOffset, double coordinatesOffset)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator CreateCategoryCalculator(eAxisType axisType, double length, double min, double max, double viewportOffset, double coordinatesOffset, int indexMin, int indexMax)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator CreateCategoryFloatCalculator(eAxisType axisType, double length, double min, double max, double viewportOffset, double coordinatesOffset, int indexMin, int indexMax)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator ToNativeUniformCoordinateCalculator(eAxisType axisType, double length, double min, double max, double baseCoordinate, double coordinateStep, double viewportOffset, double coordinatesOffset)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator ToNativeUniformCoordinateCalculatorInverted(eAxisType axisType, double length, double min, double max, double baseCoordinate, double coordinateStep, double viewportOffset, double coordinatesOffset)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator NewLinearIndexCoordinateCalculator(eAxisType axisType, IndexMapper indexMap, double length, double min, double max, double viewportOffset, double coordinatesOffset, double indexMin, double indexMax)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator NewFlippedLinearIndexCoordinateCalculator(eAxisType axisType, IndexMapper indexMap, double length, double min, double max, double viewportOffset, double coordinatesOffset, double indexMin, double indexMax)
+    {
+        return null;
+    }
+}

@@ -1,0 +1,25 @@
+using System;
+using System.Globalization;
+
+/// <summary>
+/// Turns the doubles the renderers work in back into values of a data series' type.
+/// </summary>
+internal static class NumericTypes
+{
+    public static IComparable AsComparable(double value, Type type)
+    {
+        if (type == typeof(DateTime))
+        {
+            return new DateTime((long)value);
+        }
+        if (type == typeof(TimeSpan))
+        {
+            return TimeSpan.FromTicks((long)value);
+        }
+        if (type == typeof(double))
+        {
+            return value;
+        }
+        return (IComparable)Convert.ChangeType(ValueSwapper.IsIntegerType(type) ? Math.Round(value) : value, type, CultureInfo.InvariantCulture);
+    }
+}

@@ -1,0 +1,87 @@
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.Linq;
+using System.Windows.Markup;
+using SciChart.Core.Extensions;
+
+namespace SciChart.Charting.ChartModifiers
+{
+    /// <summary>
+    /// Several modifiers on one surface: each child is attached and detached with the group and
+    /// told of the surface's changes.
+    /// </summary>
+    [ContentProperty("ChildModifiers")]
+    public class ModifierGroup : ChartModifierBase
+    {
+        private readonly ObservableCollection<IChartModifier> _childModifiers = new ObservableCollection<IChartModifier>();
+
+        public ModifierGroup()
+        {
+            _childModifiers.CollectionChanged += OnChildModifiersCollectionChanged;
+        }
+
+        public ModifierGroup(params IChartModifier[] childModifiers)
+            : this()
+        {
+            childModifiers.ForEachDo(_childModifiers.Add);
+        }
+
+        public ObservableCollection<IChartModifier> ChildModifiers
+        {
+            get { return _childModifiers; }
+        }
+
+        public override void OnAttached()
+        {
+            base.OnAttached();
+            _childModifiers.ForEachDo(Attach);
+        }
+
+        public override void OnDetached()
+        {
+            base.OnDetached();
+            _childModifiers.ForEachDo(Detach);
+        }
+
+        public override void OnXAxesCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            _childModifiers.ForEachDo(m => m.OnXAxesCollectionChanged(sender, e));
+        }
+
+        public override void OnYAxesCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            _childModifiers.ForEachDo(m => m.OnYAxesCollectionChanged(sender, e));
+        }
+
+        public override void OnRenderableSeriesCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            _childModifiers.ForEachDo(m => m.OnRenderableSeriesCollectionChanged(sender, e));
+        }
+
+        private void OnChildModifiersCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (!IsAttached)
+            {
+                return;
+            }
+            e.OldItems?.Cast<IChartModifier>().ForEachDo(Detach);
+            e.NewItems?.Cast<IChartModifier>().ForEachDo(Attach);
+        }
+
+        private void Attach(IChartModifier modifier)
+        {
+            modifier.Services = Services;
+            modifier.ParentSurface = ParentSurface;
+            modifier.IsAttached = true;
+            modifier.OnAttached();
+        }
+
+        private static void Detach(IChartModifier modifier)
+        {
+            modifier.IsAttached = false;
+            modifier.OnDetached();
+            modifier.ParentSurface = null;
+            modifier.Services = null;
+        }
+    }
+}

@@ -1,0 +1,113 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using SciChart.Charting.Visuals.Axes;
+using SciChart.Core.Extensions;
+
+namespace SciChart.Charting.Numerics.TickProviders
+{
+    /// <summary>
+    /// The base of the tick providers: works out the major and minor tick values of an axis in the
+    /// axis' own value type, and hands them to the axis as doubles.
+    /// </summary>
+    public abstract class TickProvider<T> : ITickProvider<T> where T : IComparable
+    {
+        /// <summary>
+        /// The axis this provider serves, set by <see cref="Init"/>.
+        /// </summary>
+        public IAxisCore ParentAxis { get; private set; }
+
+        public virtual void Init(IAxisCore axis)
+        {
+            ParentAxis = axis;
+        }
+
+        public abstract IList<T> GetMajorTicks(IAxisParams axis);
+
+        public abstract IList<T> GetMinorTicks(IAxisParams axis);
+
+        IList<double> ITickProvider.GetMajorTicks(IAxisParams axis)
+        {
+            return ToDoubles(GetMajorTicks(axis));
+        }
+
+        IList<double> ITickProvider.GetMinorTicks(IAxisParams axis)
+        {
+            return ToDoubles(GetMinorTicks(axis));
+        }
+
+        private static IList<double> ToDoubles(IList<T> ticks)
+        {
+            if (ticks is IList<double> doubles)
+            {
+                return doubles;
+            }
+            return ticks.Select(t => t.ToDouble()).ToList();
+        }
+    }
+
+    /// <summary>
+    /// Ticks at the whole multiples of the axis' MajorDelta and MinorDelta inside its VisibleRange.
+    /// Minor ticks that fall on a major tick are left out.
+    /// </summary>
+    public class NumericTickProvider : TickProvider<double>
+    {
+        private const int MaxTickCount = 10000;
+
+        public override IList<double> GetMajorTicks(IAxisParams axis)
+        {
+            return CalculateTicks(axis, axis.MajorDelta, null);
+        }
+
+        public override IList<double> GetMinorTicks(IAxisParams axis)
+        {
+            return CalculateTicks(axis, axis.MinorDelta, axis.MajorDelta);
+        }
+
+        private static IList<double> CalculateTicks(IAxisParams axis, IComparable tickDelta, IComparable skipDelta)
+        {
+            var ticks = new List<double>();
+            var range = axis.VisibleRange;
+            if (range == null || !range.IsDefined || tickDelta == null)
+            {
+                return ticks;
+            }
+
+            var min = range.Min.ToDouble();
+            var max = range.Max.ToDouble();
+            var delta = tickDelta.ToDouble();
+            if (!(delta > 0) || !delta.IsRealNumber() || (max - min) / delta > MaxTickCount)
+            {
+                return ticks;
+            }
+
+            var skip = skipDelta == null ? double.NaN : skipDelta.ToDouble();
+            var epsilon = delta * 1e-6;
+            var first = Math.Ceiling((min - epsilon) / delta);
+            for (var i = first; i * delta <= max + epsilon; i++)
+            {
+                var tick = NormalizeTick(i * delta, delta);
+                if (skip > 0 && IsMultipleOf(tick, skip, epsilon))
+                {
+                    continue;
+                }
+                ticks.Add(tick);
+            }
+            return ticks;
+        }
+
+        private static bool IsMultipleOf(double value, double delta, double epsilon)
+        {
+            var ratio = value / delta;
+            return Math.Abs(ratio - Math.Round(ratio)) * delta < epsilon;
+        }
+
+        /// <summary>
+        /// Values a rounding error away from zero become zero, so that the label reads "0".
+        /// </summary>
+        private static double NormalizeTick(double tick, double delta)
+        {
+            return Math.Abs(tick) < delta * 1e-10 ? 0d : tick;
+        }
+    }
+}

@@ -1,0 +1,416 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Xml;
+using System.Xml.Schema;
+using SciChart.Charting.Model.ChartData;
+using SciChart.Charting.Model.DataSeries;
+using SciChart.Charting.Visuals.Axes;
+using SciChart.Charting.Visuals.PaletteProviders;
+using SciChart.Charting.Visuals.PointMarkers;
+using SciChart.Charting.Visuals.RenderableSeries.Animations;
+using SciChart.Charting.Visuals.RenderableSeries.DrawingProviders;
+using SciChart.Charting.Visuals.RenderableSeries.HitTesters;
+using SciChart.Core.Utility;
+using SciChart.Data.Model;
+using SciChart.Data.Numerics;
+using SciChart.Drawing.Common;
+using SciChart.Data.Numerics.PointResamplers;
+
+namespace SciChart.Charting.Visuals.RenderableSeries
+{
+    /// <summary>
+    /// The base of the 2D series: the data series it draws, the X and Y axes it is drawn against
+    /// (by Id), its stroke, resampling and selection, and the drawing and hit-test providers of the
+    /// concrete series.
+    /// </summary>
+    public abstract class BaseRenderableSeries : ContentControl, IRenderableSeries
+    {
+        public static readonly DependencyProperty DataSeriesProperty = DependencyProperty.Register("DataSeries", typeof(IDataSeries), typeof(BaseRenderableSeries), new PropertyMetadata(null, OnDataSeriesDependencyPropertyChanged));
+
+        public static readonly DependencyProperty XAxisIdProperty = DependencyProperty.Register("XAxisId", typeof(string), typeof(BaseRenderableSeries), new PropertyMetadata(AxisCore.DefaultAxisId, OnInvalidateElement));
+
+        public static readonly DependencyProperty YAxisIdProperty = DependencyProperty.Register("YAxisId", typeof(string), typeof(BaseRenderableSeries), new PropertyMetadata(AxisCore.DefaultAxisId, OnInvalidateElement));
+
+        public static readonly DependencyProperty StrokeProperty = DependencyProperty.Register("Stroke", typeof(Color), typeof(BaseRenderableSeries), new PropertyMetadata(Colors.White, OnSeriesInvalidated));
+
+        public static readonly DependencyProperty StrokeThicknessProperty = DependencyProperty.Register("StrokeThickness", typeof(int), typeof(BaseRenderableSeries), new PropertyMetadata(1, OnSeriesInvalidated));
+
+        public static readonly DependencyProperty StrokeDashArrayProperty = DependencyProperty.Register("StrokeDashArray", typeof(double[]), typeof(BaseRenderableSeries), new PropertyMetadata(null, OnSeriesInvalidated));
+
+        public static readonly DependencyProperty AntiAliasingProperty = DependencyProperty.Register("AntiAliasing", typeof(bool), typeof(BaseRenderableSeries), new PropertyMetadata(true, OnSeriesInvalidated));
+
+        public static readonly DependencyProperty IsDigitalLineProperty = DependencyProperty.Register("IsDigitalLine", typeof(bool), typeof(BaseRenderableSeries), new PropertyMetadata(false, OnSeriesInvalidated));
+
+        public static readonly DependencyProperty IsSelectedProperty = DependencyProperty.Register("IsSelected", typeof(bool), typeof(BaseRenderableSeries), new PropertyMetadata(false, OnIsSelectedChanged));
+
+        public static readonly DependencyProperty IsVisibleProperty = DependencyProperty.Register("IsVisible", typeof(bool), typeof(BaseRenderableSeries), new PropertyMetadata(true, OnIsVisibleChanged));
+
+        public static readonly DependencyProperty ResamplingModeProperty = DependencyProperty.Register("ResamplingMode", typeof(ResamplingMode), typeof(BaseRenderableSeries), new PropertyMetadata(ResamplingMode.Auto, OnInvalidateElement));
+
+        public static readonly DependencyProperty ResamplingPrecisionProperty = DependencyProperty.Register("ResamplingPrecision", typeof(uint), typeof(BaseRenderableSeries), new PropertyMetadata(0u, OnInvalidateElement));
+
+        public static readonly DependencyProperty ZeroLineYProperty = DependencyProperty.Register("ZeroLineY", typeof(double), typeof(BaseRenderableSeries), new PropertyMetadata(0d, OnInvalidateElement));
+
+        public static readonly DependencyProperty DrawNaNAsProperty = DependencyProperty.Register("DrawNaNAs", typeof(LineDrawMode), typeof(BaseRenderableSeries), new PropertyMetadata(LineDrawMode.Gaps, OnInvalidateElement));
+
+        public static readonly DependencyProperty PaletteProviderProperty = DependencyProperty.Register("PaletteProvider", typeof(IPaletteProvider), typeof(BaseRenderableSeries), new PropertyMetadata(null, OnInvalidateElement));
+
+        public static readonly DependencyProperty SeriesAnimationProperty = DependencyProperty.Register("SeriesAnimation", typeof(ISeriesAnimation), typeof(BaseRenderableSeries), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty SelectedSeriesStyleProperty = DependencyProperty.Register("SelectedSeriesStyle", typeof(Style), typeof(BaseRenderableSeries), new PropertyMetadata(null));
+
+        public static readonly DependencyProperty PointMarkerProperty = DependencyProperty.Register("PointMarker", typeof(IPointMarker), typeof(BaseRenderableSeries), new PropertyMetadata(null, OnPointMarkerChanged));
+
+        public static readonly DependencyProperty SelectedPointMarkerProperty = DependencyProperty.Register("SelectedPointMarker", typeof(IPointMarker), typeof(BaseRenderableSeries), new PropertyMetadata(null, OnPointMarkerChanged));
+
+        private IServiceContainer _services;
+
+        protected BaseRenderableSeries()
+        {
+            DefaultStyleKey = typeof(BaseRenderableSeries);
+        }
+
+        public event EventHandler SelectionChanged;
+
+        event EventHandler IRenderableSeriesBase.IsVisibleChanged
+        {
+            add { _isVisibleChanged += value; }
+            remove { _isVisibleChanged -= value; }
+        }
+
+        private EventHandler _isVisibleChanged;
+
+        public IDataSeries DataSeries
+        {
+            get { return (IDataSeries)GetValue(DataSeriesProperty); }
+            set { SetValue(DataSeriesProperty, value); }
+        }
+
+        public string XAxisId
+        {
+            get { return (string)GetValue(XAxisIdProperty); }
+            set { SetValue(XAxisIdProperty, value); }
+        }
+
+        public string YAxisId
+        {
+            get { return (string)GetValue(YAxisIdProperty); }
+            set { SetValue(YAxisIdProperty, value); }
+        }
+
+        public Color Stroke
+        {
+            get { return (Color)GetValue(StrokeProperty); }
+            set { SetValue(StrokeProperty, value); }
+        }
+
+        public int StrokeThickness
+        {
+            get { return (int)GetValue(StrokeThicknessProperty); }
+            set { SetValue(StrokeThicknessProperty, value); }
+        }
+
+        public double[] StrokeDashArray
+        {
+            get { return (double[])GetValue(StrokeDashArrayProperty); }
+            set { SetValue(StrokeDashArrayProperty, value); }
+        }
+
+        public bool AntiAliasing
+        {
+            get { return (bool)GetValue(AntiAliasingProperty); }
+            set { SetValue(AntiAliasingProperty, value); }
+        }
+
+        public bool IsDigitalLine
+        {
+            get { return (bool)GetValue(IsDigitalLineProperty); }
+            set { SetValue(IsDigitalLineProperty, value); }
+        }
+
+        public bool IsSelected
+        {
+            get { return (bool)GetValue(IsSelectedProperty); }
+            set { SetValue(IsSelectedProperty, value); }
+        }
+
+        /// <summary>
+        /// A hidden series is neither drawn nor ranged.
+        /// </summary>
+        public new bool IsVisible
+        {
+            get { return (bool)GetValue(IsVisibleProperty); }
+            set { SetValue(IsVisibleProperty, value); }
+        }
+
+        public ResamplingMode ResamplingMode
+        {
+            get { return (ResamplingMode)GetValue(ResamplingModeProperty); }
+            set { SetValue(ResamplingModeProperty, value); }
+        }
+
+        public uint ResamplingPrecision
+        {
+            get { return (uint)GetValue(ResamplingPrecisionProperty); }
+            set { SetValue(ResamplingPrecisionProperty, value); }
+        }
+
+        public double ZeroLineY
+        {
+            get { return (double)GetValue(ZeroLineYProperty); }
+            set { SetValue(ZeroLineYProperty, value); }
+        }
+
+        public LineDrawMode DrawNaNAs
+        {
+            get { return (LineDrawMode)GetValue(DrawNaNAsProperty); }
+            set { SetValue(DrawNaNAsProperty, value); }
+        }
+
+        public IPaletteProvider PaletteProvider
+        {
+            get { return (IPaletteProvider)GetValue(PaletteProviderProperty); }
+            set { SetValue(PaletteProviderProperty, value); }
+        }
+
+        public ISeriesAnimation SeriesAnimation
+        {
+            get { return (ISeriesAnimation)GetValue(SeriesAnimationProperty); }
+            set { SetValue(SeriesAnimationProperty, value); }
+        }
+
+        public Style SelectedSeriesStyle
+        {
+            get { return (Style)GetValue(SelectedSeriesStyleProperty); }
+            set { SetValue(SelectedSeriesStyleProperty, value); }
+        }
+
+        public IPointMarker PointMarker
+        {
+            get { return (IPointMarker)GetValue(PointMarkerProperty); }
+            set { SetValue(PointMarkerProperty, value); }
+        }
+
+        public IPointMarker SelectedPointMarker
+        {
+            get { return (IPointMarker)GetValue(SelectedPointMarkerProperty); }
+            set { SetValue(SelectedPointMarkerProperty, value); }
+        }
+
+        public IAxis XAxis { get; set; }
+
+        public IAxis YAxis { get; set; }
+
+        public IServiceContainer Services
+        {
+            get { return _services; }
+            set { _services = value; }
+        }
+
+        public IRenderPassData CurrentRenderPassData { get; set; }
+
+        public FrameworkElement RolloverMarker { get; protected set; }
+
+        public abstract IHitTestProvider HitTestProvider { get; protected set; }
+
+        public abstract IEnumerable<ISeriesDrawingProvider> DrawingProviders { get; protected set; }
+
+        /// <summary>
+        /// The surface the series is drawn on, when it is attached to one.
+        /// </summary>
+        protected ISciChartSurface ParentSurface
+        {
+            get { return _services != null && _services.HasService<ISciChartSurface>() ? _services.GetService<ISciChartSurface>() : null; }
+        }
+
+        public virtual void OnAttached()
+        {
+            PointMarker?.Attach(this);
+            SelectedPointMarker?.Attach(this);
+        }
+
+        public virtual void OnDetached()
+        {
+            PointMarker?.Detach();
+            SelectedPointMarker?.Detach();
+            CurrentRenderPassData = null;
+        }
+
+        /// <summary>
+        /// Draws the series' points of this frame with each of its drawing providers.
+        /// </summary>
+        public virtual void OnDraw(IRenderContext2D renderContext, IRenderPassData renderPassData)
+        {
+            CurrentRenderPassData = renderPassData;
+            if (renderPassData?.PointSeries == null || DrawingProviders == null)
+            {
+                return;
+            }
+
+            foreach (var provider in DrawingProviders)
+            {
+                provider.OnBeginRenderPass(renderContext);
+                provider.OnDraw(renderContext, renderPassData);
+            }
+            rto(renderContext, renderPassData);
+        }
+
+        /// <summary>
+        /// Ends a frame of the series, also when a stacked-series renderer drew it: the pass data
+        /// becomes the series' current one.
+        /// </summary>
+        internal void rto(IRenderContext2D renderContext, IRenderPassData renderPassData)
+        {
+            CurrentRenderPassData = renderPassData;
+        }
+
+        public virtual SeriesInfo GetSeriesInfo(HitTestInfo hitTestInfo)
+        {
+            return new XySeriesInfo(this, hitTestInfo);
+        }
+
+        public IRange GetYRange(IRange xRange)
+        {
+            return GetYRange(xRange, false);
+        }
+
+        /// <summary>
+        /// The Y range of the data inside the X range; with <paramref name="getPositiveRange"/> only
+        /// values above zero count (for log axes).
+        /// </summary>
+        public virtual IRange GetYRange(IRange xRange, bool getPositiveRange)
+        {
+            var dataSeries = DataSeries;
+            return dataSeries == null ? null : dataSeries.GetWindowedYRange(xRange, getPositiveRange);
+        }
+
+        public virtual IndexRange GetIndicesRange(IRange xRange)
+        {
+            var dataSeries = DataSeries;
+            return dataSeries == null ? null : dataSeries.GetIndicesRange(xRange);
+        }
+
+        public virtual IRange GetXRange()
+        {
+            var dataSeries = DataSeries;
+            return dataSeries == null ? null : dataSeries.XRange;
+        }
+
+        public bool ShowsTooltipForModifier(Func<BaseRenderableSeries, bool> func)
+        {
+            return func(this);
+        }
+
+        public IPointMarker GetPointMarker()
+        {
+            return PointMarker;
+        }
+
+        public IPointMarker GetSelectedPointMarker()
+        {
+            return SelectedPointMarker;
+        }
+
+        public XmlSchema GetSchema()
+        {
+            return null;
+        }
+
+        /// <summary>
+        /// Reads the properties <see cref="WriteXml"/> writes.
+        /// </summary>
+        public virtual void ReadXml(XmlReader reader)
+        {
+            XAxisId = reader.GetAttribute("XAxisId") ?? XAxisId;
+            YAxisId = reader.GetAttribute("YAxisId") ?? YAxisId;
+            var stroke = reader.GetAttribute("Stroke");
+            if (stroke != null)
+            {
+                Stroke = (Color)ColorConverter.ConvertFromString(stroke);
+            }
+            var thickness = reader.GetAttribute("StrokeThickness");
+            if (thickness != null)
+            {
+                StrokeThickness = XmlConvert.ToInt32(thickness);
+            }
+            var isVisible = reader.GetAttribute("IsVisible");
+            if (isVisible != null)
+            {
+                IsVisible = XmlConvert.ToBoolean(isVisible);
+            }
+        }
+
+        /// <summary>
+        /// Writes the axis Ids, stroke and visibility of the series as attributes.
+        /// </summary>
+        public virtual void WriteXml(XmlWriter writer)
+        {
+            writer.WriteAttributeString("XAxisId", XAxisId);
+            writer.WriteAttributeString("YAxisId", YAxisId);
+            writer.WriteAttributeString("Stroke", Stroke.ToString());
+            writer.WriteAttributeString("StrokeThickness", XmlConvert.ToString(StrokeThickness));
+            writer.WriteAttributeString("IsVisible", XmlConvert.ToString(IsVisible));
+        }
+
+        protected void InvalidateParentSurface()
+        {
+            ParentSurface?.InvalidateElement();
+        }
+
+        protected static void OnInvalidateElement(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((BaseRenderableSeries)d).InvalidateParentSurface();
+        }
+
+        /// <summary>
+        /// A change the drawing providers cache something for: they are told, then the surface
+        /// redraws.
+        /// </summary>
+        protected static void OnSeriesInvalidated(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var series = (BaseRenderableSeries)d;
+            series.DrawingProviders?.ToList().ForEach(p => p.OnNotifySeriesPropertyChanged(e.Property.Name));
+            series.InvalidateParentSurface();
+        }
+
+        private static void OnDataSeriesDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var series = (BaseRenderableSeries)d;
+            var surface = series.ParentSurface as SciChartSurface;
+            if (surface != null)
+            {
+                surface.OnRenderableSeriesDataSeriesChanged(series, e.OldValue as IDataSeries, e.NewValue as IDataSeries);
+            }
+            series.InvalidateParentSurface();
+        }
+
+        private static void OnIsSelectedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var series = (BaseRenderableSeries)d;
+            series.SelectionChanged?.Invoke(series, EventArgs.Empty);
+            series.InvalidateParentSurface();
+        }
+
+        private static void OnIsVisibleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var series = (BaseRenderableSeries)d;
+            series._isVisibleChanged?.Invoke(series, EventArgs.Empty);
+            series.InvalidateParentSurface();
+        }
+
+        private static void OnPointMarkerChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var series = (BaseRenderableSeries)d;
+            (e.OldValue as IPointMarker)?.Detach();
+            if (series.ParentSurface != null)
+            {
+                (e.NewValue as IPointMarker)?.Attach(series);
+            }
+            series.InvalidateParentSurface();
+        }
+    }
+}

@@ -1,0 +1,24 @@
+/// <summary>
+/// The stroke thickness a line is drawn with.
+/// </summary>
+internal static class StrokeHelper
+{
+    /// <summary>
+    /// The thickness handed to the native engine for a line of the series' stroke thickness. The
+    /// engine draws at the thickness it is given.
+    /// </summary>
+    public static float GetStrokeThickness(bool isAntiAliased, bool isDigitalLine, float strokeThickness)
+    {
+        return strokeThickness;
+    }
+
+    public static float AdjustStrokeThickness(bool isAntiAliased, bool isDigitalLine, float strokeThickness)
+    {
+        return GetStrokeThickness(isAntiAliased, isDigitalLine, strokeThickness);
+    }
+
+    public static float CalculateTransformedThickness(object renderContext, bool isAntiAliased, bool isDigitalLine, float strokeThickness)
+    {
+        return GetStrokeThickness(isAntiAliased, isDigitalLine, strokeThickness);
+    }
+}
