@@ -13,8 +13,8 @@ internal class FixedDeltaCalculator : IDeltaCalculator
     /// </summary>
     public IAxisDelta<double> FixedDelta(double min, double max, int minorsPerMajor, uint maxTicks = MaxTicksDefault)
     {
-        ArgumentGuard.vbf(min);
-        ArgumentGuard.vbf(max);
+        ArgumentGuard.Assert(min.IsRealNumber(), "min must be a real number");
+        ArgumentGuard.Assert(max.IsRealNumber(), "max must be a real number");
 
         return new DoubleAxisDelta(10, 10 * 3);
     }

@@ -12,8 +12,8 @@ internal abstract class DeltaCalculatorBase : IDeltaCalculator
 
     public IAxisDelta<double> CalculateDelta(double min, double max, int minorsPerMajor, uint maxTicks = MaxTicksDefault)
     {
-        ArgumentGuard.vbf(min);
-        ArgumentGuard.vbf(max);
+        ArgumentGuard.Assert(min.IsRealNumber(), "min must be a real number");
+        ArgumentGuard.Assert(max.IsRealNumber(), "max must be a real number");
 
         // A new solver is made on each call, so no state carries over between calls.
         var solver = CreateSolver(min, max, minorsPerMajor, maxTicks);

@@ -31,34 +31,4 @@ internal class NativeCoordinateCalculationProvider
     {
         return null;
     }
-
-    public CoordinateCalculator CreateCategoryCalculator(eAxisType axisType, double length, double min, double max, double viewportOffset, double coordinatesOffset, int indexMin, int indexMax)
-    {
-        return null;
-    }
-
-    public CoordinateCalculator CreateCategoryFloatCalculator(eAxisType axisType, double length, double min, double max, double viewportOffset, double coordinatesOffset, int indexMin, int indexMax)
-    {
-        return null;
-    }
-
-    public CoordinateCalculator ToNativeUniformCoordinateCalculator(eAxisType axisType, double length, double min, double max, double baseCoordinate, double coordinateStep, double viewportOffset, double coordinatesOffset)
-    {
-        return null;
-    }
-
-    public CoordinateCalculator ToNativeUniformCoordinateCalculatorInverted(eAxisType axisType, double length, double min, double max, double baseCoordinate, double coordinateStep, double viewportOffset, double coordinatesOffset)
-    {
-        return null;
-    }
-
-    public CoordinateCalculator NewLinearIndexCoordinateCalculator(eAxisType axisType, IndexMapper indexMap, double length, double min, double max, double viewportOffset, double coordinatesOffset, double indexMin, double indexMax)
-    {
-        return null;
-    }
-
-    public CoordinateCalculator NewFlippedLinearIndexCoordinateCalculator(eAxisType axisType, IndexMapper indexMap, double length, double min, double max, double viewportOffset, double coordinatesOffset, double indexMin, double indexMax)
-    {
-        return null;
-    }
 }

@@ -490,39 +490,35 @@ namespace SciChart.Charting.Visuals
         private static void OnXAxesDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var surface = (SciChartSurface)d;
-            var oldAxes = e.OldValue as AxisCollection;
-            if (oldAxes != null)
-            {
-                oldAxes.CollectionChanged -= surface.OnXAxesChanged;
-                oldAxes.ForEachDo(surface.DetachAxis);
-            }
-
-            var newAxes = e.NewValue as AxisCollection;
-            if (newAxes != null)
-            {
-                newAxes.CollectionChanged += surface.OnXAxesChanged;
-                newAxes.ForEachDo(surface.ReattachXAxis);
-            }
-            surface.InvalidateElement();
+            surface.ReplaceAxes(e, surface.OnXAxesChanged, surface.ReattachXAxis);
         }
 
         private static void OnYAxesDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var surface = (SciChartSurface)d;
+            surface.ReplaceAxes(e, surface.OnYAxesChanged, surface.ReattachYAxis);
+        }
+
+        /// <summary>
+        /// Detaches the axes of the old collection and attaches those of the new one, following
+        /// later changes of the new collection.
+        /// </summary>
+        private void ReplaceAxes(DependencyPropertyChangedEventArgs e, NotifyCollectionChangedEventHandler onChanged, Action<IAxis> reattach)
+        {
             var oldAxes = e.OldValue as AxisCollection;
             if (oldAxes != null)
             {
-                oldAxes.CollectionChanged -= surface.OnYAxesChanged;
-                oldAxes.ForEachDo(surface.DetachAxis);
+                oldAxes.CollectionChanged -= onChanged;
+                oldAxes.ForEachDo(DetachAxis);
             }
 
             var newAxes = e.NewValue as AxisCollection;
             if (newAxes != null)
             {
-                newAxes.CollectionChanged += surface.OnYAxesChanged;
-                newAxes.ForEachDo(surface.ReattachYAxis);
+                newAxes.CollectionChanged += onChanged;
+                newAxes.ForEachDo(reattach);
             }
-            surface.InvalidateElement();
+            InvalidateElement();
         }
 
         private static void OnViewportManagerDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

@@ -333,7 +333,7 @@ namespace SciChart.Charting.Visuals
         }
         private void OnSeriesSourceChanged(IChartSeriesViewModel viewModel)
         {
-            ArgumentGuard.VerifyParameterIsNotNull(viewModel, "viewModel");
+            ArgumentGuard.NotNull(viewModel, "viewModel");
 
             // The index is read before the renderable series is inserted, so the series lands at
             // the same position as its view model in SeriesSource. This assumes the view model is

@@ -359,9 +359,9 @@ namespace SciChart.Charting.Model.DataSeries
         }
 
         /// <summary>
-        /// The indices of the first and last points inside the visible X range, widened by one point
-        /// on each side so that lines crossing the edges are drawn. Unsorted data gives the whole
-        /// series; no point in range gives (-1, -1).
+        /// The indices of the points at the edges of the visible X range; with the default search
+        /// modes the points just outside it, so that lines crossing the edges are drawn. Unsorted
+        /// data gives the whole series; no point in range gives (-1, -1).
         /// </summary>
         public IndexRange GetIndicesRange(IRange visibleRange, SearchMode downSearchMode = SearchMode.RoundDown, SearchMode upSearchMode = SearchMode.RoundUp)
         {
@@ -387,11 +387,6 @@ namespace SciChart.Charting.Model.DataSeries
 
                 var first = _xColumn.FindIndex(true, min, downSearchMode);
                 var last = _xColumn.FindIndex(true, max, upSearchMode);
-                if (downSearchMode == SearchMode.RoundDown && upSearchMode == SearchMode.RoundUp)
-                {
-                    first -= 1;
-                    last += 1;
-                }
 
                 return new IndexRange(Math.Max(first, 0), Math.Min(last, Count - 1));
             }

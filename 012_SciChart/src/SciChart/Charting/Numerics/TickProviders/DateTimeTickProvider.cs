@@ -7,8 +7,9 @@ namespace SciChart.Charting.Numerics.TickProviders
 {
     /// <summary>
     /// Ticks of a DateTime axis at whole multiples of the MajorDelta and MinorDelta time spans,
-    /// counted from DateTime.MinValue, inside the VisibleRange. Minor ticks on a major tick are
-    /// left out.
+    /// counted from DateTime.MinValue, inside the VisibleRange; a delta of whole months (as the
+    /// delta calculator gives them, a twelfth of 365 days each) steps on the first of the months.
+    /// Minor ticks on a major tick are left out.
     /// </summary>
     public class DateTimeTickProvider : TickProvider<DateTime>
     {
@@ -42,6 +43,35 @@ namespace SciChart.Charting.Numerics.TickProviders
             }
 
             var skip = skipDelta == null ? 0L : skipDelta.ToTimeSpan().Ticks;
+            var months = WholeMonths(delta);
+            if (months > 0)
+            {
+                var skipMonths = WholeMonths(skip);
+                var date = range.Min.ToDateTime();
+                // Months counted from year 0: the first month start at or after the range's
+                // minimum, rounded up to a multiple of the step.
+                var firstMonth = date.Year * 12 + date.Month - 1;
+                if (date.Day != 1 || date.TimeOfDay != TimeSpan.Zero)
+                {
+                    firstMonth++;
+                }
+                var index = (firstMonth + months - 1) / months * months;
+
+                for (; index / 12 <= DateTime.MaxValue.Year; index += months)
+                {
+                    var tick = new DateTime(index / 12, index % 12 + 1, 1);
+                    if (tick.Ticks > max)
+                    {
+                        break;
+                    }
+                    if (skipMonths == 0 || index % skipMonths != 0)
+                    {
+                        ticks.Add(tick);
+                    }
+                }
+                return ticks;
+            }
+
             var first = (min + delta - 1) / delta * delta;
             for (var tick = first; tick <= max; tick += delta)
             {
@@ -52,6 +82,15 @@ namespace SciChart.Charting.Numerics.TickProviders
                 ticks.Add(new DateTime(tick));
             }
             return ticks;
+        }
+
+        /// <summary>
+        /// The number of months in a delta that is a whole number of them, else 0.
+        /// </summary>
+        private static int WholeMonths(long delta)
+        {
+            var month = 1.FromMonths().Ticks;
+            return delta >= month && delta % month == 0 ? (int)(delta / month) : 0;
         }
     }
 }

@@ -463,5 +463,21 @@ namespace SciChart.Charting.Visuals.Axes
         }
 
         public abstract IAxis Clone();
+
+        /// <summary>
+        /// Gives a new axis of the same kind copies of this axis' VisibleRange and GrowBy.
+        /// </summary>
+        protected IAxis CopyRangesTo(AxisBase clone)
+        {
+            if (VisibleRange != null)
+            {
+                clone.VisibleRange = (IRange)VisibleRange.Clone();
+            }
+            if (GrowBy != null)
+            {
+                clone.GrowBy = (IRange<double>)GrowBy.Clone();
+            }
+            return clone;
+        }
     }
 }

@@ -58,16 +58,7 @@ namespace SciChart.Charting.Visuals.Axes
 
         public override IAxis Clone()
         {
-            var clone = new DateTimeAxis();
-            if (VisibleRange != null)
-            {
-                clone.VisibleRange = (IRange)VisibleRange.Clone();
-            }
-            if (GrowBy != null)
-            {
-                clone.GrowBy = (IRange<double>)GrowBy.Clone();
-            }
-            return clone;
+            return CopyRangesTo(new DateTimeAxis());
         }
     }
 
@@ -114,12 +105,7 @@ namespace SciChart.Charting.Visuals.Axes
 
         public override IAxis Clone()
         {
-            var clone = new TimeSpanAxis();
-            if (VisibleRange != null)
-            {
-                clone.VisibleRange = (IRange)VisibleRange.Clone();
-            }
-            return clone;
+            return CopyRangesTo(new TimeSpanAxis());
         }
     }
 }

@@ -63,16 +63,7 @@ namespace SciChart.Charting.Visuals.Axes
 
         public override IAxis Clone()
         {
-            var clone = new NumericAxis();
-            if (VisibleRange != null)
-            {
-                clone.VisibleRange = (IRange)VisibleRange.Clone();
-            }
-            if (GrowBy != null)
-            {
-                clone.GrowBy = (IRange<double>)GrowBy.Clone();
-            }
-            return clone;
+            return CopyRangesTo(new NumericAxis());
         }
     }
 }

@@ -77,16 +77,7 @@ namespace SciChart.Charting.Visuals.Axes.LogarithmicAxis
 
         public override IAxis Clone()
         {
-            var clone = new LogarithmicNumericAxis { LogarithmicBase = LogarithmicBase };
-            if (VisibleRange != null)
-            {
-                clone.VisibleRange = (IRange)VisibleRange.Clone();
-            }
-            if (GrowBy != null)
-            {
-                clone.GrowBy = (IRange<double>)GrowBy.Clone();
-            }
-            return clone;
+            return CopyRangesTo(new LogarithmicNumericAxis { LogarithmicBase = LogarithmicBase });
         }
     }
 
