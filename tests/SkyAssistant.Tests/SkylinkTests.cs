@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using SciChart.Charting.Model.DataSeries;
 using SkyAssistant.Skylink;
 using SkylinkModule;
 using Xunit;
@@ -143,6 +144,43 @@ namespace SkyAssistant.Tests
                 ModuleLink.WaitFor(() => G_RANGE_SENSOR.getParam1);
                 Assert.Equal(new RANGE_SENSOR_PARAM1_t { protocol = 1, orientation = 2, flow_scale = 300, tof_id = 3, tof_freq = 4, rngfnd_orient = 5, interface_type = 1, inquire_mode = 1, mav_sys_id = 2, mav_comp_id = 70 }, G_RANGE_SENSOR.param1);
             }
+        }
+
+        [Fact]
+        public void Plot_EachRangeUpdateAppendsOnePointToTheBoundSeries()
+        {
+            var decode = new SkylinkDecode();
+            var msg = new SkylinkMsg();
+            var distance = new XyDataSeries<double, double> { SeriesName = "距离" };
+            var strength = new XyDataSeries<double, double> { SeriesName = "强度" };
+            int redraws = 0;
+            distance.DataSeriesChanged += (sender, e) => redraws++;
+            int i = 0;
+            foreach (uint cm in new uint[] { 120, 135 })
+            {
+                var payload = new byte[20];
+                BitConverter.GetBytes(cm).CopyTo(payload, 4);
+                payload[8] = (byte)(cm / 2);
+                decode.ParseChar(ref msg, Module.Frame(Module.TypeRangeSensor, Module.RangeSensor, (byte)i, payload));
+
+                // the range-sensor plot's refresh tick (MainWindow.SciChart_RangeSensor_Init)
+                if (G_RANGE_SENSOR.isUpdate)
+                {
+                    using (distance.SuspendUpdates())
+                    using (strength.SuspendUpdates())
+                    {
+                        distance.Append(i, G_RANGE_SENSOR.data.distance);
+                        strength.Append(i, G_RANGE_SENSOR.data.strength);
+                    }
+                    i++;
+                    G_RANGE_SENSOR.isUpdate = false;
+                }
+            }
+
+            Assert.Equal(new double[] { 0, 1 }, distance.XValues);
+            Assert.Equal(new double[] { 120, 135 }, distance.YValues);
+            Assert.Equal(new double[] { 60, 67 }, strength.YValues);
+            Assert.Equal(2, redraws);
         }
     }
 }
