@@ -41,7 +41,10 @@ namespace SciChart.LicensingWizard.Tests
             // The server finds no such account, so the page does not offer to activate.
             Assert.False(page.ActivateCommand.CanExecute(null));
 
+            // Past the lookup, as if the account were found, the server refuses the activation itself.
+            page.IsValidUser = true;
             page.SerialKey = Guid.NewGuid().ToString();
+            WaitFor(() => page.ActivateCommand.CanExecute(null));
             page.ActivateCommand.Execute(null);
             WaitFor(() => main.Exception != null);
             Assert.Equal("Activation failed", main.Exception.Message);
@@ -56,6 +59,8 @@ namespace SciChart.LicensingWizard.Tests
             var page = LookUpUserOnPage<DeactivationPageViewModel>(main, home => home.OptionDeactivate = true);
             Assert.False(page.DeactivateCommand.CanExecute(null));
 
+            page.IsValidUser = true;
+            Assert.True(page.DeactivateCommand.CanExecute(null));
             page.DeactivateCommand.Execute(null);
             WaitFor(() => main.Exception != null);
             Assert.Equal("Deactivation failed", main.Exception.Message);
@@ -82,6 +87,7 @@ namespace SciChart.LicensingWizard.Tests
             var page = Assert.IsType<ManualActivationPageViewModel>(main.CurrentPage);
 
             page.LicenseText = "<LicenseContract><Customer>bob</Customer></LicenseContract>";
+            WaitFor(() => page.ApplyLicenseCommand.CanExecute(null));
             page.ApplyLicenseCommand.Execute(null);
             Assert.Equal("Activation failed", main.Exception.Message);
             Assert.Equal("The license key provided is invalid. Please contact support with the key you are trying to use.", main.Exception.Exception.Message);

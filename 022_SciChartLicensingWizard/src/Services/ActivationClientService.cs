@@ -101,8 +101,9 @@ namespace SciChart.LicensingWizard.Services
             get
             {
                 // This reports the version of the assembly containing SciChartSurface, not of this
-                // wizard.
-                var assem = new AssemblyName(typeof(SciChartSurface).Assembly.FullName);
+                // wizard. ActionCommand shares that assembly and, unlike the WPF control, loads
+                // where WPF is absent.
+                var assem = new AssemblyName(typeof(SciChart.Charting.Common.Helpers.ActionCommand).Assembly.FullName);
                 var version = assem.Version;
 
                 return string.Format("SciChart v{0}", version);
