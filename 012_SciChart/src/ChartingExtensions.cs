@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using SciChart.Core.Extensions;
 
@@ -32,22 +31,5 @@ internal static class ChartingExtensions
     public static double RoundOff(this double value, int digits, MidpointRounding rounding)
     {
         return Math.Round(value, digits, rounding);
-    }
-
-    public static bool IsNullOrEmptyList(this IList list)
-    {
-        return list == null || list.Count == 0;
-    }
-
-    public static bool IsNullOrEmpty<T>(this IEnumerable<T> items)
-    {
-        if (items == null)
-        {
-            return true;
-        }
-        using (var enumerator = items.GetEnumerator())
-        {
-            return !enumerator.MoveNext();
-        }
     }
 }

@@ -1,4 +1,5 @@
 using System.Windows;
+using System.Windows.Media.Imaging;
 using SciChart.Drawing.Common;
 
 internal class ClippedPathContextFactory : IPathContextFactory
@@ -29,6 +30,13 @@ internal partial class ClippedPathDrawingContext : IPathDrawingContext
     private IPathDrawingContext _drawingContext;
     private bool _hasEnded;
     private Size _viewportSize;
+
+    public ClippedPathDrawingContext(IPathContextFactory pathContextFactory, Size viewportSize)
+    {
+        _pathContextFactory = pathContextFactory;
+        _viewportSize = viewportSize;
+        _viewportRect = new Rect(viewportSize);
+    }
 
     public IPathDrawingContext Begin(IPathColor color, double x, double y)
     {

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows;
 using SciChart.Charting;
 using SciChart.Charting.ChartModifiers;
+using SciChart.Charting.Common.Extensions;
 using SciChart.Charting.HistoryManagers;
 using SciChart.Charting.Model;
 using SciChart.Charting.Model.DataSeries;
@@ -22,6 +23,7 @@ using SciChart.Core.Extensions;
 using SciChart.Core.Framework;
 using SciChart.Core.Messaging;
 using SciChart.Core.Utility;
+using SciChart.Data.Extensions;
 using SciChart.Data.Model;
 using SciChart.Data.Numerics;
 using SciChart.Data.Numerics.PointResamplers;
@@ -61,7 +63,9 @@ internal sealed class SciChartSurfaceRenderer : ISciChartRenderer
 				// X axes get their ranges before BuildRenderPassInfo because resampling reads each
 				// X axis's VisibleRange to pick the index range.
 				AutoRangeXAxes(_surface);
-				RenderPassInfo passInfo = BuildRenderPassInfo(_surface, renderContext.ViewportSize, VisualXcceleratorEngine.GetEnableImpossibleMode(_surface));
+				// VisualXcceleratorEngine (the GPU engine's settings, EnableImpossibleMode among them) stays
+				// out with the engine, so the experimental resampling it switches on stays off.
+				RenderPassInfo passInfo = BuildRenderPassInfo(_surface, renderContext.ViewportSize, false);
 				// Y ranges come after the pass info because CalculateNewYAxisRange is given the
 				// resampled data of this pass.
 				AutoRangeYAxes(_surface, passInfo);
@@ -73,8 +77,9 @@ internal sealed class SciChartSurfaceRenderer : ISciChartRenderer
 				passInfo.TransformationStrategy = strategyManager.GetTransformationStrategy();
 				DrawAxes(_surface, renderContext);
 				// With a WpfRenderContext2D only the axes are drawn. Clearing, gridlines, series
-				// and annotations run for every other context.
-				if (!(renderContext is WpfRenderContext2D))
+				// and annotations run for every other context. No render surface built here hands
+				// out that context (SciChart.Drawing keeps its WpfRenderContext internal and makes
+				// none), so every frame is drawn whole.
 				{
 					if (renderContext is IVxRenderContext vxContext)
 					{
@@ -171,7 +176,9 @@ internal sealed class SciChartSurfaceRenderer : ISciChartRenderer
 			renderErrorMessage = renderErrorMessage + RendererErrorCodes.BecauseThereAreNoYAxes + StringResources.GetString(32451);
 			result = false;
 		}
-		else if (surfaceToVerify.XAxis is CategoryDateTimeAxis && EnumerableExtensions.IsNullOrEmpty(surfaceToVerify.RenderableSeries))
+		// CategoryDateTimeAxis is in none of the sources; the category axes, its kind, take their
+		// range from the series, so without series they can't range either.
+		else if (surfaceToVerify.XAxis is ICategoryAxis && ListExtensions.IsNullOrEmpty(surfaceToVerify.RenderableSeries))
 		{
 			renderErrorMessage = renderErrorMessage + RendererErrorCodes.BecauseUsingCategoryDateTimeAxisAndNoRenderableSeries + StringResources.GetString(32451);
 			result = false;
@@ -329,7 +336,7 @@ internal sealed class SciChartSurfaceRenderer : ISciChartRenderer
 		// For a vertical X axis, the resampling width is the viewport height.
 		double maxWidth = ((!xAxis.IsHorizontalAxis) ? passInfo.ViewportSize.Height : passInfo.ViewportSize.Width);
 		resamplingParams.ZeroLineY = renderableSeries.ZeroLineY;
-		resamplingParams.ResamplingPrecision = renderableSeries.ResamplingPrecision;
+		resamplingParams.ResamplingPrecision = (int)renderableSeries.ResamplingPrecision;
 		resamplingParams.PointRange = indicesRange;
 		resamplingParams.ViewportWidth = (int)maxWidth;
 		resamplingParams.IsCategoryData = xAxis is ICategoryAxis;

@@ -1,4 +1,8 @@
+using System.Windows;
 using System.Windows.Markup;
+
+// The controls' default styles are in Themes/Generic.xaml of this assembly.
+[assembly: ThemeInfo(ResourceDictionaryLocation.None, ResourceDictionaryLocation.SourceAssembly)]
 
 // The XAML namespace of the chart types: xmlns:s="http://schemas.abtsoftware.co.uk/scichart" as
 // the programs' XAML writes it. Namespaces of types from SciChart.Data, SciChart.Core or

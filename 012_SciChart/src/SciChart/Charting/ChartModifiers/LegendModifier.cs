@@ -24,6 +24,11 @@ namespace SciChart.Charting.ChartModifiers
         private readonly ObservableCollection<SeriesInfo> _legendData = new ObservableCollection<SeriesInfo>();
         private TinyMessageSubscriptionToken _renderedToken;
 
+        public LegendModifier()
+        {
+            DefaultStyleKey = typeof(LegendModifier);
+        }
+
         public bool ShowLegend
         {
             get { return (bool)GetValue(ShowLegendProperty); }

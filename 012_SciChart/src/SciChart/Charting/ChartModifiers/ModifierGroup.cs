@@ -17,6 +17,7 @@ namespace SciChart.Charting.ChartModifiers
 
         public ModifierGroup()
         {
+            DefaultStyleKey = typeof(ModifierGroup);
             _childModifiers.CollectionChanged += OnChildModifiersCollectionChanged;
         }
 

@@ -39,6 +39,29 @@ namespace SciChart.Charting.Themes
             element.SetValue(CenterTopProperty, value);
         }
 
+        /// <summary>
+        /// As large as the largest child, so that the axis keeps room for its widest and its
+        /// highest label (a plain Canvas asks for none).
+        /// </summary>
+        protected override Size MeasureOverride(Size constraint)
+        {
+            var infinite = new Size(double.PositiveInfinity, double.PositiveInfinity);
+            double width = 0, height = 0;
+            foreach (UIElement child in InternalChildren)
+            {
+                if (child == null)
+                {
+                    continue;
+                }
+
+                child.Measure(infinite);
+                width = Math.Max(width, child.DesiredSize.Width);
+                height = Math.Max(height, child.DesiredSize.Height);
+            }
+
+            return new Size(width, height);
+        }
+
         protected override Size ArrangeOverride(Size arrangeSize)
         {
             foreach (UIElement child in InternalChildren)

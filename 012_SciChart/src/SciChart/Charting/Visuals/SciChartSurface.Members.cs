@@ -18,6 +18,7 @@ using SciChart.Charting.Visuals.RenderableSeries;
 using SciChart.Core.Extensions;
 using SciChart.Core.Framework;
 using SciChart.Core.Utility;
+using SciChart.Data.Numerics.PointResamplers;
 using SciChart.Drawing.Common;
 using SciChart.Drawing.HighSpeedRasterizer;
 
@@ -247,6 +248,12 @@ namespace SciChart.Charting.Visuals
             base.RegisterServices(serviceContainer);
             serviceContainer.RegisterService<ISciChartSurface>(this);
             serviceContainer.RegisterService<IStrategyManager>(new global::StrategyManager(this));
+            serviceContainer.RegisterService<ISciChartRenderer>(new SciChartSurfaceRenderer(this));
+            // The managed resamplers: ExtremeResamplersFactory, which replaces them, runs the
+            // native resamplers that SciChart.Data leaves out.
+#pragma warning disable 618
+            serviceContainer.RegisterService<IPointResamplerFactory>(new PointResamplerFactory());
+#pragma warning restore 618
         }
 
         protected override void OnSciChartSurfaceLoaded()
@@ -292,10 +299,14 @@ namespace SciChart.Charting.Visuals
                     return;
                 }
 
-                var errorCode = Services.GetService<ISciChartRenderer>().RenderLoop(surface.GetRenderContext());
-                if (!RendererErrorCodes.Success.Equals(errorCode) && DebugWhyDoesntSciChartRender)
+                // Disposing the context hands the finished frame to the render surface.
+                using (var renderContext = surface.GetRenderContext())
                 {
-                    System.Diagnostics.Trace.WriteLine("SciChartSurface didn't render, " + errorCode);
+                    var errorCode = Services.GetService<ISciChartRenderer>().RenderLoop(renderContext);
+                    if (!RendererErrorCodes.Success.Equals(errorCode) && DebugWhyDoesntSciChartRender)
+                    {
+                        System.Diagnostics.Trace.WriteLine("SciChartSurface didn't render, " + errorCode);
+                    }
                 }
             }
             catch (Exception e)

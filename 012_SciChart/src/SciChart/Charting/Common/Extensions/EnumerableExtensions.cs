@@ -357,5 +357,10 @@ namespace SciChart.Charting.Common.Extensions
             }
             return -1;
         }
+
+        public static bool IsEmpty<T>(this IEnumerable<T> enumerable)
+        {
+            return !enumerable.Any();
+        }
     }
 }

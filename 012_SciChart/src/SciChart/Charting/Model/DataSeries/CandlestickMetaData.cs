@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using SciChart.Core.Extensions;
+using SciChart.Data.Extensions;
 
 namespace SciChart.Charting.Model.DataSeries
 {

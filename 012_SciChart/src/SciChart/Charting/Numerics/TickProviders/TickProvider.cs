@@ -2,7 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SciChart.Charting.Visuals.Axes;
+using SciChart.Charting.Model;
 using SciChart.Core.Extensions;
+using SciChart.Data.Model;
 
 namespace SciChart.Charting.Numerics.TickProviders
 {
@@ -56,18 +58,26 @@ namespace SciChart.Charting.Numerics.TickProviders
 
         public override IList<double> GetMajorTicks(IAxisParams axis)
         {
-            return CalculateTicks(axis, axis.MajorDelta, null);
+            return CalculateTicks(axis.VisibleRange, axis.MajorDelta, null);
         }
 
         public override IList<double> GetMinorTicks(IAxisParams axis)
         {
-            return CalculateTicks(axis, axis.MinorDelta, axis.MajorDelta);
+            return CalculateTicks(axis.VisibleRange, axis.MinorDelta, axis.MajorDelta);
         }
 
-        private static IList<double> CalculateTicks(IAxisParams axis, IComparable tickDelta, IComparable skipDelta)
+        /// <summary>
+        /// The major ticks of the delta in a range of one's choosing, such as the price levels of a
+        /// market profile.
+        /// </summary>
+        public IList<double> GetMajorTicks(IRange range, IAxisDelta delta)
+        {
+            return CalculateTicks(range, delta.MajorDelta, null);
+        }
+
+        private static IList<double> CalculateTicks(IRange range, IComparable tickDelta, IComparable skipDelta)
         {
             var ticks = new List<double>();
-            var range = axis.VisibleRange;
             if (range == null || !range.IsDefined || tickDelta == null)
             {
                 return ticks;

@@ -3,12 +3,14 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
 using System.Windows.Media;
 using SciChart.Charting.Common.Extensions;
 using SciChart.Charting.Model;
 using SciChart.Charting.Numerics.CoordinateCalculators;
 using SciChart.Charting.Numerics.CoordinateProviders;
 using SciChart.Charting.Services;
+using SciChart.Charting.Themes;
 using SciChart.Charting.Visuals.Axes.LabelProviders;
 using SciChart.Charting.Visuals.RenderableSeries;
 using SciChart.Core.Extensions;
@@ -26,7 +28,7 @@ namespace SciChart.Charting.Visuals.Axes
     /// </summary>
     public abstract class AxisBase : AxisCore, IAxis
     {
-        public static readonly DependencyProperty AxisAlignmentProperty = DependencyProperty.Register("AxisAlignment", typeof(AxisAlignment), typeof(AxisBase), new PropertyMetadata(AxisAlignment.Default, OnDependencyPropertyChanged));
+        public static readonly DependencyProperty AxisAlignmentProperty = DependencyProperty.Register("AxisAlignment", typeof(AxisAlignment), typeof(AxisBase), new PropertyMetadata(AxisAlignment.Default, OnAxisAlignmentChanged));
 
         public static readonly DependencyProperty TitleFontSizeProperty = DependencyProperty.Register("TitleFontSize", typeof(double), typeof(AxisBase), new PropertyMetadata(12d, OnDependencyPropertyChanged));
 
@@ -36,6 +38,8 @@ namespace SciChart.Charting.Visuals.Axes
         private ICoordinateCalculator<double> _currentCoordinateCalculator;
         private AxisParams _currentAxisParams;
         private readonly ObservableCollection<ITickLabelViewModel> _tickLabels = new ObservableCollection<ITickLabelViewModel>();
+        private AxisCanvas _labelCanvas;
+        private FrameworkElement _titlePart;
 
         protected AxisBase()
         {
@@ -111,6 +115,78 @@ namespace SciChart.Charting.Visuals.Axes
         public ObservableCollection<ITickLabelViewModel> TickLabels
         {
             get { return _tickLabels; }
+        }
+
+        /// <summary>
+        /// Takes the label canvas and the title from the template (Themes/Generic.xaml).
+        /// </summary>
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            _labelCanvas = GetTemplateChild("PART_AxisCanvas") as AxisCanvas;
+            _titlePart = GetTemplateChild("PART_AxisTitle") as FrameworkElement;
+            ArrangeTitle();
+        }
+
+        /// <summary>
+        /// The title stands outside the labels: below a bottom axis, above a top one, and on its
+        /// side left of a left axis or right of a right one.
+        /// </summary>
+        private void ArrangeTitle()
+        {
+            if (_titlePart == null)
+            {
+                return;
+            }
+
+            var alignment = AxisAlignment;
+            if (alignment == AxisAlignment.Default)
+            {
+                alignment = IsXAxis ? AxisAlignment.Bottom : AxisAlignment.Right;
+            }
+            DockPanel.SetDock(_titlePart, alignment == AxisAlignment.Left ? Dock.Left : alignment == AxisAlignment.Right ? Dock.Right : alignment == AxisAlignment.Top ? Dock.Top : Dock.Bottom);
+            _titlePart.LayoutTransform = IsHorizontalAxis ? Transform.Identity : new RotateTransform(alignment == AxisAlignment.Right ? 90 : -90);
+        }
+
+        /// <summary>
+        /// Puts the text of each major tick label on the label canvas, centred on its tick and
+        /// pinned to the edge facing the chart.
+        /// </summary>
+        private void PlaceLabels()
+        {
+            var canvas = _labelCanvas;
+            if (canvas == null)
+            {
+                return;
+            }
+
+            canvas.Children.Clear();
+            var coordinates = TickCoordinates.MajorTickCoordinates;
+            if (coordinates == null)
+            {
+                return;
+            }
+
+            for (int i = 0; i < _tickLabels.Count && i < coordinates.Length; i++)
+            {
+                var label = _tickLabels[i];
+                var numeric = label as NumericTickLabelViewModel;
+                var text = new TextBlock
+                {
+                    Text = numeric != null && numeric.HasExponent ? numeric.Text + numeric.Separator + numeric.Exponent : label.Text,
+                    Margin = IsHorizontalAxis ? new Thickness(0, 3, 0, 3) : new Thickness(3, 0, 3, 0),
+                };
+                var position = new Point(coordinates[i], coordinates[i]);
+                this.ApplyHorizontalCanvasPosition(text, position);
+                this.ApplyVerticalCanvasPosition(text, position);
+                canvas.Children.Add(text);
+            }
+        }
+
+        private static void OnAxisAlignmentChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((AxisBase)d).ArrangeTitle();
+            OnDependencyPropertyChanged(d, e);
         }
 
         internal virtual void OnAttached()
@@ -237,6 +313,7 @@ namespace SciChart.Charting.Visuals.Axes
                     _tickLabels.Add(labelProvider.CreateDataContext(ConvertTickToDataValue(tick)));
                 }
             }
+            PlaceLabels();
         }
 
         /// <summary>
@@ -338,6 +415,7 @@ namespace SciChart.Charting.Visuals.Axes
         {
             TickCoordinates = default(TickCoordinates);
             _tickLabels.Clear();
+            _labelCanvas?.Children.Clear();
         }
 
         public void AssertDataType(Type dataType)

@@ -16,7 +16,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         {
             DefaultStyleKey = typeof(FastLineRenderableSeries);
             HitTestProvider = new LineSeriesHitTestProvider(this);
-            DrawingProviders = new ISeriesDrawingProvider[0];
+            DrawingProviders = new ISeriesDrawingProvider[] { new ManagedLineDrawingProvider(this) };
         }
 
         public override IHitTestProvider HitTestProvider
