@@ -12,6 +12,7 @@ namespace IT_480.Model
     using System.Windows.Media.Imaging;
     using System.Windows.Xps.Packaging;
     using IT_480.ViewModel;
+    using SciChart.Charting.Visuals;
 
     /// <summary>
     /// Class for printing data to document or file

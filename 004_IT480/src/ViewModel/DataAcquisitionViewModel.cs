@@ -10,6 +10,7 @@ using IT_480.Common.Actions;
 using IT_480.Model;
 using Microsoft.Practices.Prism.Commands;
 using Microsoft.Practices.Prism.Interactivity.InteractionRequest;
+using SciChart.Charting.Model.DataSeries;
 using SciChart.Data.Model;
 using ICommand = System.Windows.Input.ICommand;
 
@@ -59,7 +60,7 @@ namespace IT_480.ViewModel
             this.Info = new DataInformation();
             this.CursorA = new Cursor();
             this.CursorB = new Cursor();
-            this.GraphData = Enumerable.Range(0, ChannelCount).Select(i => new ObservableCollection<XYData>()).ToArray();
+            this.GraphData = Enumerable.Range(0, ChannelCount).Select(i => new XyDataSeries<DateTime, double>()).ToArray();
             this.WindowLoaded += this.OnWindowLoaded;
 
             this.StartCommand = this.WhenStopped(this.Start);
@@ -118,8 +119,8 @@ namespace IT_480.ViewModel
         /// <summary>One row a channel: its colour and graph switch, device, latest value, statistics and cursor values.</summary>
         public ObservableCollection<TableData> TableList { get; private set; }
 
-        /// <summary>The graph's points, one list a channel, in the display unit (null where a sample is missing).</summary>
-        public ObservableCollection<XYData>[] GraphData { get; private set; }
+        /// <summary>The graph's points, one data series a channel, in the display unit (NaN where a sample is missing).</summary>
+        public XyDataSeries<DateTime, double>[] GraphData { get; private set; }
 
         /// <summary>The time span the graph shows.</summary>
         public DateRange XVisibleRange { get; private set; }
@@ -241,7 +242,7 @@ namespace IT_480.ViewModel
         /// <summary>The temperature unit changed: the table and the graph show the values again.</summary>
         public void UpdateDisplaySettings()
         {
-            foreach (ObservableCollection<XYData> points in this.GraphData)
+            foreach (XyDataSeries<DateTime, double> points in this.GraphData)
             {
                 points.Clear();
             }
@@ -611,11 +612,10 @@ namespace IT_480.ViewModel
 
                 foreach (KeyValuePair<int, ChannelData> channel in current.ResData.AcqData.Where(c => c.Key >= 1 && c.Key <= ChannelCount))
                 {
-                    ObservableCollection<XYData> points = this.GraphData[channel.Key - 1];
+                    XyDataSeries<DateTime, double> points = this.GraphData[channel.Key - 1];
                     foreach (ChannelData.DataSet sample in channel.Value.ChData.Skip(points.Count))
                     {
-                        double? value = sample.Error == ChannelData.DataError.NoData ? (double?)null : TempConverterCalc.TempConvertRound(sample.Data, 1);
-                        points.Add(new XYData { AcqTime = sample.Time, TempCh = value });
+                        points.Append(sample.Time, sample.Error == ChannelData.DataError.NoData ? double.NaN : TempConverterCalc.TempConvertRound(sample.Data, 1));
                     }
                 }
 
@@ -647,9 +647,9 @@ namespace IT_480.ViewModel
 
         private void PlaceCursor(Cursor cursor, DateTime? time, int index)
         {
-            ObservableCollection<XYData> points = this.GraphData.FirstOrDefault(p => p.Count > index);
+            XyDataSeries<DateTime, double> points = this.GraphData.FirstOrDefault(p => p.Count > index);
             cursor.PosX = time ?? DateTime.MinValue;
-            cursor.PosY = points == null ? double.NaN : points[index].TempCh ?? double.NaN;
+            cursor.PosY = points == null ? double.NaN : points.YValues[index];
         }
     }
 }

@@ -1,6 +1,7 @@
 using IT_480.Common;
 using IT_480.Model;
 using Microsoft.Practices.Prism.Commands;
+using SciChart.Charting.Visuals;
 using System;
 using System.Collections.Generic;
 using System.IO.Ports;
