@@ -178,12 +178,10 @@ namespace ScichartV6Helpers
         private static HeatmapColorPalette CreateLogPalette(List<Color> colors, double min, double max)
         {
             var linearColorPalette = new HeatmapColorPalette() { Minimum = min, Maximum = max };
-            int lastStopIndex = colors.Count - 1;
-            double ratio = Math.Pow((min / max), 1.0/lastStopIndex);
+            var offsets = Tools.LogStopOffsets(colors.Count, min, max);
             for (int i = 0; i < colors.Count; i++)
             {
-                linearColorPalette.GradientStops.Add(
-                    new GradientStop(colors[i], Math.Pow(ratio, (double)(lastStopIndex - i))));
+                linearColorPalette.GradientStops.Add(new GradientStop(colors[i], offsets[i]));
             }
 
             linearColorPalette.Maximum = max;

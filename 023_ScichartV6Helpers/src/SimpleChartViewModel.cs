@@ -435,32 +435,14 @@ namespace ScichartV6Helpers
         }
 
         /// <summary>
-        /// Expects a bare file name: invalid file-name characters, including path separators,
-        /// become '_'. The Greek and sign mappings must run before the non-ASCII strip, or those
-        /// symbols would vanish. Example: "Flux ±σ/μm" becomes "Flux ±σ_μm", then "Flux
-        /// plusminussigma_um".
+        /// Makes a bare file name safe to write (see <see cref="Tools.PrepareFileName"/>).
         /// </summary>
-        public void PrepareFileName(ref string filename)
-        {
-            foreach (var c in Path.GetInvalidFileNameChars())
-            {
-                filename = filename.Replace(c, '_');
-            }
-            filename = Regex.Replace(filename, @"\u03BC", "u"); //micro greek char
-            filename = Regex.Replace(filename, @"[\u00B1\u00b1]", "plusminus"); //plusminus sign
-            filename = Regex.Replace(filename, @"[\u03c3\u03C3]", "sigma"); //sigma greek char
-            filename = Regex.Replace(filename, @"/", string.Empty); //remove / from filename
-            filename = Regex.Replace(filename, @"[^\u0000-\u007F]", string.Empty); //remove all unicode
-            filename = Regex.Replace(filename, @"[:]", string.Empty);
-        }
+        public void PrepareFileName(ref string filename) => Tools.PrepareFileName(ref filename);
 
         /// <summary>
         /// Strips only non-ASCII characters and keeps separators, so it can take a full path.
         /// </summary>
-        public void RemoveUnicodeForFile(ref string myString)
-        {
-            myString = Regex.Replace(myString, @"[^\u0000-\u007F]", string.Empty); //remove all unicode
-        }
+        public void RemoveUnicodeForFile(ref string myString) => Tools.RemoveUnicodeForFile(ref myString);
 
         /// <summary>
         /// Writes one CSV per series into the chosen folder; the chosen file itself is never
@@ -521,7 +503,8 @@ namespace ScichartV6Helpers
                 SciChartSurface surface = obj as SciChartSurface;
                 if (dlg.ShowDialog() == true)
                 {
-                    filenameWithPath = Regex.Replace(dlg.FileName, @"[^\u0000-\u007F]", string.Empty);
+                    filenameWithPath = dlg.FileName;
+                    RemoveUnicodeForFile(ref filenameWithPath);
 
                     if (Tools.IsHeatmap(surface))
                     {
