@@ -2,6 +2,7 @@ using System.Collections.ObjectModel;
 using SciChart.Charting.ChartModifiers;
 using SciChart.Charting.HistoryManagers;
 using SciChart.Charting.ViewportManagers;
+using SciChart.Charting.Visuals.Annotations;
 using SciChart.Charting.Visuals.Axes;
 using SciChart.Charting.Visuals.RenderableSeries;
 using SciChart.Core.Framework;
@@ -24,7 +25,7 @@ namespace SciChart.Charting.Visuals
     }
 
     /// <summary>
-    /// A 2D chart: its series, X and Y axes, viewport manager, modifiers and zoom history.
+    /// A 2D chart: its series, X and Y axes, viewport manager, modifiers, zoom history and annotations.
     /// </summary>
     public interface ISciChartSurface : ISciChartSurfaceBase, ISciChartController
     {
@@ -43,5 +44,7 @@ namespace SciChart.Charting.Visuals
         IZoomHistoryManager ZoomHistoryManager { get; set; }
 
         IChartModifier ChartModifier { get; set; }
+
+        AnnotationCollection Annotations { get; set; }
     }
 }

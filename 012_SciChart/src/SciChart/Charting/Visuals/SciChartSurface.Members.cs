@@ -5,6 +5,7 @@ using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
 using SciChart.Charting.ChartModifiers;
 using SciChart.Charting.HistoryManagers;
 using SciChart.Charting.Model.ChartSeries;
@@ -47,7 +48,7 @@ namespace SciChart.Charting.Visuals
 
         public static readonly DependencyProperty ZoomHistoryManagerProperty = DependencyProperty.Register("ZoomHistoryManager", typeof(IZoomHistoryManager), typeof(SciChartSurface), new PropertyMetadata(null, OnZoomHistoryManagerDependencyPropertyChanged));
 
-        public static readonly DependencyProperty AnnotationsProperty = DependencyProperty.Register("Annotations", typeof(AnnotationCollection), typeof(SciChartSurface), new PropertyMetadata(null));
+        public static readonly DependencyProperty AnnotationsProperty = DependencyProperty.Register("Annotations", typeof(AnnotationCollection), typeof(SciChartSurface), new PropertyMetadata(null, OnAnnotationsDependencyPropertyChanged));
 
         [Obsolete("SeriesSource is obsolete as of v4 SciChart WPF, and removed in SciChart v5 WPF. Please use the SeriesBinding Markup Extension Instead", false)]
         public static readonly DependencyProperty SeriesSourceProperty = DependencyProperty.Register("SeriesSource", typeof(ObservableCollection<IChartSeriesViewModel>), typeof(SciChartSurface), new PropertyMetadata(null, OnSeriesSourceDependencyPropertyChanged));
@@ -63,6 +64,7 @@ namespace SciChart.Charting.Visuals
         private AxisArea AxisAreaBottom;
         private AxisArea CenterXAxisArea;
         private AxisArea CenterYAxisArea;
+        private Panel AnnotationOverlaySurface;
 
         private ColumnSeriesWrapper StackedColumnsWrapper;
         private StackedBoxPlotRenderer StackedBoxPlotWrapper;
@@ -182,8 +184,10 @@ namespace SciChart.Charting.Visuals
             AxisAreaBottom = GetTemplateChild("PART_BottomAxisArea") as AxisArea;
             CenterXAxisArea = GetTemplateChild("PART_CenterXAxisArea") as AxisArea;
             CenterYAxisArea = GetTemplateChild("PART_CenterYAxisArea") as AxisArea;
+            AnnotationOverlaySurface = GetTemplateChild("PART_AnnotationsOverlaySurface") as Panel;
             XAxes.ForEachDo(ReattachXAxis);
             YAxes.ForEachDo(ReattachYAxis);
+            Annotations?.ForEachDo(PlaceAnnotation);
         }
 
         public void ZoomExtents()
@@ -249,6 +253,7 @@ namespace SciChart.Charting.Visuals
             serviceContainer.RegisterService<ISciChartSurface>(this);
             serviceContainer.RegisterService<IStrategyManager>(new global::StrategyManager(this));
             serviceContainer.RegisterService<ISciChartRenderer>(new SciChartSurfaceRenderer(this));
+            serviceContainer.RegisterService<IAnnotationsDrawingProvider>(new SurfaceAnnotationsDrawingProvider(this));
             // The managed resamplers: ExtremeResamplersFactory, which replaces them, runs the
             // native resamplers that SciChart.Data leaves out.
 #pragma warning disable 618
@@ -468,6 +473,53 @@ namespace SciChart.Charting.Visuals
                 newCollection.ForEachDo(surface.SeriesBuffer.Add);
             }
             surface.InvalidateElement();
+        }
+
+        /// <summary>
+        /// The annotations are elements over the series, in the template's annotation panel, so
+        /// they take the surface's DataContext there.
+        /// </summary>
+        private static void OnAnnotationsDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var surface = (SciChartSurface)d;
+            var oldAnnotations = e.OldValue as AnnotationCollection;
+            if (oldAnnotations != null)
+            {
+                oldAnnotations.CollectionChanged -= surface.OnAnnotationsCollectionChanged;
+                oldAnnotations.ForEachDo(surface.RemoveAnnotation);
+            }
+
+            var newAnnotations = e.NewValue as AnnotationCollection;
+            if (newAnnotations != null)
+            {
+                newAnnotations.CollectionChanged += surface.OnAnnotationsCollectionChanged;
+                newAnnotations.ForEachDo(surface.PlaceAnnotation);
+            }
+            surface.InvalidateElement();
+        }
+
+        private void OnAnnotationsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            if (e.Action == NotifyCollectionChangedAction.Reset)
+            {
+                AnnotationOverlaySurface?.Children.Clear();
+            }
+            e.OldItems?.Cast<FrameworkElement>().ForEachDo(RemoveAnnotation);
+            e.NewItems?.Cast<FrameworkElement>().ForEachDo(PlaceAnnotation);
+            InvalidateElement();
+        }
+
+        private void PlaceAnnotation(FrameworkElement annotation)
+        {
+            if (AnnotationOverlaySurface != null && !AnnotationOverlaySurface.Children.Contains(annotation))
+            {
+                AnnotationOverlaySurface.Children.Add(annotation);
+            }
+        }
+
+        private void RemoveAnnotation(FrameworkElement annotation)
+        {
+            AnnotationOverlaySurface?.Children.Remove(annotation);
         }
 
         private static void OnXAxisDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

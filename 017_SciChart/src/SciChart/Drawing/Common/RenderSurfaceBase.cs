@@ -15,7 +15,8 @@ namespace SciChart.Drawing.Common
     /// <summary>
     /// Base of the render surfaces: a control holding a grid with the image the frames are copied
     /// to, the canvas a context that draws elements puts in the grid's second slot, and a panel for
-    /// messages over both. InvalidateElement marks the surface dirty; on the next
+    /// messages over both. The series drawn on it are its logical children, so their bindings
+    /// take the chart's DataContext. InvalidateElement marks the surface dirty; on the next
     /// render tick a dirty, drawable surface raises Draw, and Rendered when the handlers are done.
     /// </summary>
     public abstract class RenderSurfaceBase : ContentControl, IRenderSurface2D
@@ -145,6 +146,7 @@ namespace SciChart.Drawing.Common
             if (renderableSeries != null && !_series.Contains(renderableSeries))
             {
                 _series.Add(renderableSeries);
+                AddLogicalChild(renderableSeries);
             }
         }
 
@@ -159,10 +161,12 @@ namespace SciChart.Drawing.Common
         public void RemoveSeries(FrameworkElement renderableSeries)
         {
             _series.Remove(renderableSeries);
+            RemoveLogicalChild(renderableSeries);
         }
 
         public void ClearSeries()
         {
+            _series.ForEach(RemoveLogicalChild);
             _series.Clear();
         }
 

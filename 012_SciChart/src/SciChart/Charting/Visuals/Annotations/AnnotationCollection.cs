@@ -1,6 +1,8 @@
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
+using System.Linq;
 using System.Windows;
+using SciChart.Charting.Services;
 using SciChart.Core.Extensions;
 
 namespace SciChart.Charting.Visuals.Annotations
@@ -19,6 +21,14 @@ namespace SciChart.Charting.Visuals.Annotations
         public void OnYAxesCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
             this.ForEachDo(annotation => annotation.InvalidateMeasure());
+        }
+
+        /// <summary>
+        /// Places the annotations by the axes of the frame just drawn.
+        /// </summary>
+        public void RefreshPositions(RenderPassInfo rpi)
+        {
+            this.OfType<VerticalLineAnnotation>().ForEachDo(annotation => annotation.RefreshPosition(rpi));
         }
     }
 }
