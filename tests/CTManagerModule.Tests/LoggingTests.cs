@@ -21,8 +21,6 @@ namespace CTManagerModule.Tests
             Logging.log.StartLogging();
             for (int row = 0; row < 12; row++)
                 Logging.log.log_msgs.Add(new[] { "2024.01.02", "03:04:05." + row, row.ToString() });
-            for (int wait = 0; wait < 1000 && File.ReadAllLines(filename + ".txt").Length < 12; wait++)
-                Thread.Sleep(10);
             Logging.log.log_msgs.CompleteAdding();
             Logging.log.log_thread.Join();
 

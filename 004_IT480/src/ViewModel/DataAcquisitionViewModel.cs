@@ -265,6 +265,7 @@ namespace IT_480.ViewModel
         public void UpdateGraphSettings()
         {
             this.UpdateCursorSettings();
+            this.OnPropertyChanged("Graph");
         }
 
         /// <summary>Stops a recording (saving it when auto-save is on) and clears the data when the window closes.</summary>
