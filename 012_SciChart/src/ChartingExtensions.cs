@@ -7,14 +7,6 @@ using SciChart.Core.Extensions;
 /// </summary>
 internal static class ChartingExtensions
 {
-    public static void ForEachDo<T>(this IEnumerable<T> items, Action<T> action)
-    {
-        foreach (var item in items)
-        {
-            action(item);
-        }
-    }
-
     /// <summary>
     /// A time value counted in ticks, as <see cref="IComparableExtensions.ToDouble"/> gives it.
     /// </summary>

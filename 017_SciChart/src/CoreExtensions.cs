@@ -11,24 +11,11 @@ using System.Windows.Media.Imaging;
 /// </summary>
 internal static class CoreExtensions
 {
-    public static bool IsNaN(this double value)
-    {
-        return double.IsNaN(value);
-    }
-
     public static void Swap<T>(ref this T first, ref T second) where T : struct
     {
         T temp = first;
         first = second;
         second = temp;
-    }
-
-    public static void ForEachDo<T>(this IEnumerable<T> items, Action<T> action)
-    {
-        foreach (T item in items)
-        {
-            action(item);
-        }
     }
 
     public static void RemoveWhere<T>(this List<T> items, Predicate<T> match)
