@@ -106,6 +106,8 @@ namespace DataAcquisition.Tests
                 {
                     programmer.OnWindowLoadedHandler();
                     Assert.Equal(("first", "A1", "0.950", "500.0"), (programmer.EditName, programmer.EditId, programmer.EditEmi, programmer.EditFs));
+                    // A recording started after the read still finds the same device.
+                    Assert.True(Manager.DeviceManager.IsDeviceConnected());
 
                     programmer.EditEmi = "2.5";
                     Assert.False(programmer.WriteCommand.CanExecute());

@@ -54,7 +54,8 @@ namespace IT_480.Model
 
         public bool Reload(ref DevInfo reloadedDevInfo)
         {
-            DevInfo checkerDevInfo = new DevInfo();
+            // The model is not read back, so the stored one is kept.
+            DevInfo checkerDevInfo = new DevInfo { Model = targetDevice.DevInfo.Model };
             Error errorResult;
             bool result = false;
             errorResult = targetDevice.GetDeviceSetting(ref checkerDevInfo);
