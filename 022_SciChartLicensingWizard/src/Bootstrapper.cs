@@ -1,4 +1,5 @@
 using System.ComponentModel;
+using System.Net;
 using System.Threading.Tasks;
 using System.Reactive.Concurrency;
 using Microsoft.Practices.Unity;
@@ -45,6 +46,9 @@ namespace SciChart.LicensingWizard
             // IActivationClientConfiguration gets this object. A missing section gives null, and
             // ActivationClientService's NotNull check then throws.
             Container.RegisterInstance<IActivationClientConfiguration>(Container.Resolve<ILicensingWizardAppConfig>().GetActivationClientConfiguration());
+
+            // The activation client sends through the default proxy: the saved proxy settings, read on each request.
+            WebRequest.DefaultWebProxy = new CredentialledProxy();
         }
     }
 }

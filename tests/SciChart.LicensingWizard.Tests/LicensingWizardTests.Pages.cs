@@ -118,7 +118,9 @@ namespace SciChart.LicensingWizard.Tests
                 WaitFor(() => page.IsServerOnline == false && !page.IsPingingServer);
 
                 page.SaveCommand.Execute(null);
-                Assert.IsType<HomePageViewModel>(main.CurrentPage);
+                // The wizard's own requests now go through the saved proxy, where nothing listens.
+                var home = Assert.IsType<HomePageViewModel>(main.CurrentPage);
+                WaitFor(() => home.IsServerOnline == false);
                 Assert.False(Settings.Default.UseDefaultProxy);
                 Assert.Equal(proxyAddress, Settings.Default.ProxyAddress);
                 Assert.Equal("proxy user", Settings.Default.Username);
