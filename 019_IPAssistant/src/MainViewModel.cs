@@ -25,6 +25,7 @@ namespace IPAssistant
     internal class MainViewModel : INotifyPropertyChanged, IDisposable
     {
         private bool IsNetworkListUpdated = false;
+        private string _defaultAdapter;
 
         public event PropertyChangedEventHandler PropertyChanged;
 
@@ -255,15 +256,23 @@ namespace IPAssistant
                 //ignored
             }
 
+            // The first scan that lists adapters selects the saved default adapter, else the first
+            // listed one.
+            if (!IsNetworkListUpdated && AvailableAdapters.Count > 0)
+            {
+                var foundAdapter = AvailableAdapters.Where(d => d.Name == _defaultAdapter);
+                if(foundAdapter.Any())
+                    SelectedAdapter = foundAdapter.First();
+                else if(AvailableAdapters.Any())
+                    SelectedAdapter = AvailableAdapters.First();
+                IsNetworkListUpdated = true;
+            }
+
             // When nothing is selected yet, the last listed adapter is chosen.
             if (SelectedAdapter == null && AvailableAdapters.Count > 0)
             {
                 SelectedAdapter = AvailableAdapters.Last();
             }
-
-            // Read by LoadConfiguration to decide whether the saved default adapter can be looked
-            // up.
-            IsNetworkListUpdated = true;
         }
 
         private static List<NetworkAdapter> FilterAdapters(List<NetworkAdapter> networkAdapters, List<string> allowedNames)
@@ -437,14 +446,8 @@ namespace IPAssistant
             try
             {
                 _configuration = JsonConvert.DeserializeObject<ApplicationConfiguration>(File.ReadAllText(MainConfigFile));
-                if(IsNetworkListUpdated && AvailableAdapters.Count > 0)
-                {
-                    var foundAdapter = AvailableAdapters.Where(d => d.Name == _configuration.DefaultAdapter);
-                    if(foundAdapter.Any())
-                        SelectedAdapter = foundAdapter.First();
-                    else if(AvailableAdapters.Any())
-                        SelectedAdapter = AvailableAdapters.First();
-                }
+                // Looked up by the first scan that lists adapters.
+                _defaultAdapter = _configuration.DefaultAdapter;
             }
             catch (Exception ex)
             {
