@@ -16,30 +16,51 @@ namespace DevExpress.Xpf.Editors {
 	public class ListBoxEdit : ListBox {
 	}
 	/// <summary>
-	/// A PasswordBox (which is sealed) hosted as content.
+	/// A PasswordBox (which is sealed) hosted as content; what is typed is kept in Password.
 	/// </summary>
 	public class PasswordBoxEdit : ContentControl {
+		public static readonly DependencyProperty PasswordProperty = DependencyProperty.Register("Password", typeof(string), typeof(PasswordBoxEdit),
+			new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
 		public PasswordBoxEdit() {
-			Content = new PasswordBox();
+			PasswordBox box = new PasswordBox();
+			box.PasswordChanged += (sender, e) => Password = box.Password;
+			Content = box;
+		}
+		public string Password {
+			get { return (string)GetValue(PasswordProperty); }
+			set { SetValue(PasswordProperty, value); }
 		}
 	}
 	/// <summary>
 	/// Number editor: when it loses focus, the number the text starts with is kept within
-	/// MinValue..MaxValue and shown through DisplayFormatString.
+	/// MinValue..MaxValue as Value, which is shown through DisplayFormatString.
 	/// </summary>
 	public class SpinEdit : TextEdit {
 		static readonly Regex leadingNumber = new Regex(@"^\s*[-+]?[\d.,]+");
-		public string DisplayFormatString { get; set; }
+		public static readonly DependencyProperty ValueProperty = DependencyProperty.Register("Value", typeof(decimal), typeof(SpinEdit),
+			new FrameworkPropertyMetadata(0m, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, (d, e) => ((SpinEdit)d).ShowValue()));
+		string displayFormatString;
+		public string DisplayFormatString {
+			get { return displayFormatString; }
+			set { displayFormatString = value; ShowValue(); }
+		}
 		public decimal MinValue { get; set; } = decimal.MinValue;
 		public decimal MaxValue { get; set; } = decimal.MaxValue;
+		public decimal Value {
+			get { return (decimal)GetValue(ValueProperty); }
+			set { SetValue(ValueProperty, value); }
+		}
 		protected override void OnLostFocus(RoutedEventArgs e) {
 			base.OnLostFocus(e);
 			decimal value;
 			Match match = leadingNumber.Match(Text);
 			if (!match.Success || !decimal.TryParse(match.Value, NumberStyles.Number, CultureInfo.CurrentCulture, out value))
 				return;
-			value = Math.Min(Math.Max(value, MinValue), MaxValue);
-			Text = string.Format(CultureInfo.CurrentCulture, DisplayFormatString ?? "{0}", value);
+			Value = Math.Min(Math.Max(value, MinValue), MaxValue);
+			ShowValue();
+		}
+		void ShowValue() {
+			Text = string.Format(CultureInfo.CurrentCulture, DisplayFormatString ?? "{0}", Value);
 		}
 	}
 }

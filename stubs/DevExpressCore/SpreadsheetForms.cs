@@ -14,22 +14,33 @@ namespace DevExpress.XtraSpreadsheet.Forms {
 		/// Names of the formats the rule can apply, offered in the panel's style box.
 		/// </summary>
 		public List<string> Styles { get; } = new List<string>();
+		/// <summary>
+		/// The one of Styles chosen.
+		/// </summary>
+		public string Style { get; set; }
 	}
 	public class ConditionalFormattingAverageRuleViewModel : ConditionalFormattingViewModelBase {
 	}
 	public class ConditionalFormattingBetweenRuleViewModel : ConditionalFormattingViewModelBase {
+		public string LowValue { get; set; }
+		public string HighValue { get; set; }
 	}
 	public class ConditionalFormattingHighlightCellsRuleViewModel : ConditionalFormattingViewModelBase {
+		public string Value { get; set; }
 	}
 	public class ConditionalFormattingTextRuleViewModel : ConditionalFormattingViewModelBase {
+		public string Value { get; set; }
 	}
 	public class ConditionalFormattingTopBottomRuleViewModel : ConditionalFormattingViewModelBase {
+		public int Rank { get; set; }
 	}
 	public class ConditionalFormattingDateOccurringRuleViewModel : ConditionalFormattingViewModelBase {
 		public List<string> Conditions { get; } = new List<string>();
+		public string Condition { get; set; }
 	}
 	public class ConditionalFormattingDuplicateValuesRuleViewModel : ConditionalFormattingViewModelBase {
 		public List<string> Conditions { get; } = new List<string>();
+		public string Condition { get; set; }
 	}
 	/// <summary>
 	/// Picture sizes and crops live in the engine's picture, which this stand-in does not hold:
@@ -39,28 +50,49 @@ namespace DevExpress.XtraSpreadsheet.Forms {
 		public MeasurementUnit DefaultUnit { get; set; }
 		public float MaxSizeValueInUIUnits { get; set; }
 		public bool RotationEnabled { get; set; }
+		public float Height { get; set; }
+		public float Width { get; set; }
+		public float Rotation { get; set; }
+		public float HeightInPercent { get; set; }
+		public float WidthInPercent { get; set; }
+		public bool LockAspectRatio { get; set; }
+		public bool RelativeResize { get; set; }
+		public float CropLeft { get; set; }
+		public float CropTop { get; set; }
+		public float CropRight { get; set; }
+		public float CropBottom { get; set; }
 		public void ResetSizesTab() {
 		}
 		public void ResetPictureTab() {
 		}
 	}
 	public class ChangeChartItemTitleViewModel {
+		public string Title { get; set; }
 	}
 	public class ChangeDataSourcePivotTableViewModel {
 	}
 	public class ChartSelectDataViewModel {
+		public string Reference { get; set; }
+		public bool ShowDataInHiddenRowsColumns { get; set; }
 	}
 	public class ColumnWidthViewModel {
+		public float Value { get; set; }
 	}
 	public class ConfirmPasswordViewModel {
+		public string Password { get; set; }
 	}
 	public class InsertPivotTableViewModel {
+		public string Location { get; set; }
 	}
 	public class InsertTableViewModel {
+		public string Range { get; set; }
 	}
 	public class MoveOrCopySheetViewModel {
+		public List<string> Sheets { get; } = new List<string>();
+		public string SelectedSheet { get; set; }
 	}
 	public class MovePivotTableViewModel {
+		public string Location { get; set; }
 	}
 	public class OptionsPivotTableViewModel {
 	}
