@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using SciChart.Charting2D.Interop;
 
 /// <summary>
 /// The entry points of the native 2D engine (BrateZaEngine2D) that the engine wrappers call, each
@@ -435,12 +436,26 @@ internal partial class NativeBindings
   public static extern IntPtr BRATETORRenderContext_CreateHeightmapTexture(HandleRef arg0, uint arg1, uint arg2, HandleRef arg3, HandleRef arg4);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DestroySingleton")]
   public static extern void BRATETORRenderContext_DestroySingleton();
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawBandBatch")]
+  public static extern void BRATETORRenderContext_DrawBandBatch(HandleRef arg0, XyyBandVertex[] arg1, int arg2, HandleRef arg3, HandleRef arg4, HandleRef arg5, HandleRef arg6, HandleRef arg7);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawBlurredPrimitives")]
   public static extern void BRATETORRenderContext_DrawBlurredPrimitives(HandleRef arg0, HandleRef arg1, int arg2, int arg3, HandleRef arg4, int arg5);
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawCandlesBatch")]
+  public static extern void BRATETORRenderContext_DrawCandlesBatch(HandleRef arg0, int arg1, XohlcCandleVertex[] arg2, int arg3, float arg4, HandleRef arg5, HandleRef arg6, HandleRef arg7, HandleRef arg8, uint arg9);
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawColumnsBatch")]
+  public static extern void BRATETORRenderContext_DrawColumnsBatch(HandleRef arg0, XyColumnVertex[] arg1, int arg2, HandleRef arg3, HandleRef arg4, HandleRef arg5);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawContours")]
   public static extern void BRATETORRenderContext_DrawContours(HandleRef arg0, float arg1, float arg2, float arg3, float arg4, HandleRef arg5, HandleRef arg6);
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawDigitalBandBatch")]
+  public static extern void BRATETORRenderContext_DrawDigitalBandBatch(HandleRef arg0, XyyBandVertex[] arg1, int arg2, HandleRef arg3, HandleRef arg4, HandleRef arg5, HandleRef arg6, HandleRef arg7);
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawDigitalLinesBatch")]
+  public static extern void BRATETORRenderContext_DrawDigitalLinesBatch(HandleRef arg0, XyColorVertex[] arg1, int arg2, HandleRef arg3);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawEllipseRects")]
   public static extern void BRATETORRenderContext_DrawEllipseRects(HandleRef arg0, HandleRef arg1, int arg2, int arg3, HandleRef arg4, HandleRef arg5);
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawFillRects")]
+  public static extern void BRATETORRenderContext_DrawFillRects(HandleRef arg0, float[] arg1, int arg2, int arg3, HandleRef arg4);
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawFilledEllipsesWithPen")]
+  public static extern void BRATETORRenderContext_DrawFilledEllipsesWithPen(HandleRef arg0, float[] arg1, int arg2, int arg3, float arg4, float arg5, HandleRef arg6, HandleRef arg7);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawHeatmap__SWIG_0")]
   public static extern void BRATETORRenderContext_DrawHeatmap__SWIG_0(HandleRef arg0, HandleRef arg1, int arg2, int arg3, HandleRef arg4, HandleRef arg5, HandleRef arg6);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawHeatmap__SWIG_1")]
@@ -449,16 +464,30 @@ internal partial class NativeBindings
   public static extern void BRATETORRenderContext_DrawLinesBatch__SWIG_0(HandleRef arg0, int arg1, HandleRef arg2, int arg3, int arg4, HandleRef arg5, HandleRef arg6);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawLinesBatch__SWIG_1")]
   public static extern void BRATETORRenderContext_DrawLinesBatch__SWIG_1(HandleRef arg0, int arg1, HandleRef arg2, int arg3, int arg4, HandleRef arg5);
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawLinesBatch__SWIG_2")]
+  public static extern void BRATETORRenderContext_DrawLinesBatch__SWIG_2(HandleRef arg0, bool arg1, XyColorVertex[] arg2, int arg3, HandleRef arg4);
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawNanLinesBatch")]
+  public static extern void BRATETORRenderContext_DrawNanLinesBatch(HandleRef arg0, XyColorVertex[] arg1, int arg2, HandleRef arg3, HandleRef arg4);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawPrimitives")]
   public static extern void BRATETORRenderContext_DrawPrimitives(HandleRef arg0, HandleRef arg1, int arg2, int arg3, HandleRef arg4, int arg5);
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawRectsBatch")]
+  public static extern void BRATETORRenderContext_DrawRectsBatch(HandleRef arg0, XyRectVertex[] arg1, int arg2, HandleRef arg3, HandleRef arg4);
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawShapedHeatmap")]
+  public static extern void BRATETORRenderContext_DrawShapedHeatmap(HandleRef arg0, XyColorTextureVertex[] arg1, int arg2, int arg3, HandleRef arg4, HandleRef arg5, HandleRef arg6);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawSprites")]
   public static extern void BRATETORRenderContext_DrawSprites(HandleRef arg0, HandleRef arg1, HandleRef arg2, int arg3, int arg4);
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawSpritesBatch")]
+  public static extern void BRATETORRenderContext_DrawSpritesBatch(HandleRef arg0, XySpriteVertex[] arg1, int arg2, HandleRef arg3, HandleRef arg4, float arg5, HandleRef arg6);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawTexture")]
   public static extern void BRATETORRenderContext_DrawTexture(HandleRef arg0, HandleRef arg1, float arg2, float arg3, float arg4, float arg5);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawTexturedRects")]
   public static extern void BRATETORRenderContext_DrawTexturedRects(HandleRef arg0, HandleRef arg1, HandleRef arg2, uint arg3);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawTrianglesList")]
   public static extern void BRATETORRenderContext_DrawTrianglesList(HandleRef arg0, HandleRef arg1, int arg2, int arg3, HandleRef arg4);
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawTrianglesListBlurred")]
+  public static extern void BRATETORRenderContext_DrawTrianglesListBlurred(HandleRef arg0, XyColorTextureVertex[] arg1, int arg2, int arg3, HandleRef arg4);
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawTrianglesList__SWIG_1")]
+  public static extern void BRATETORRenderContext_DrawTrianglesList__SWIG_1(HandleRef arg0, XyColorTextureVertex[] arg1, int arg2, int arg3, HandleRef arg4);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_DrawTrianglesStrip")]
   public static extern void BRATETORRenderContext_DrawTrianglesStrip(HandleRef arg0, HandleRef arg1, int arg2, int arg3, HandleRef arg4);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORRenderContext_GetBandStripVertexDeclaration")]

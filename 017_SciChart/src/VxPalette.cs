@@ -25,7 +25,7 @@ internal class VxPalette : DisposableBase, IPenStateSource
     internal VxPalette(PenOptions options)
     {
         _options = options;
-        DirectXMode = _options.UseDirectX ? DirectXMode.Dx12 : DirectXMode.Dx9;
+        DirectXMode = _options.UseDirectX ? DirectXMode.DirectX9c : DirectXMode.DirectX11;
 
         RenderEngine.Instance.TrackDisposable(this);
 
@@ -88,7 +88,7 @@ internal class VxPalette : DisposableBase, IPenStateSource
             // _bratetorPalette must be disposed of in Dispose(bool) method
             _bratetorPalette = new BRATETORPalette(
                 _vxPaletteSourceBuffer.Items, (uint) _vxPaletteSourceBuffer.Count,
-                textureFormatInternal: eSELLAVEXTextureFormat.TEXF_A8R8G8B8);
+                _format: eSELLAVEXTextureFormat.SELLAVEX_TEXTUREFORMAT_A8R8G8B8);
         }
         else
         {
@@ -97,7 +97,7 @@ internal class VxPalette : DisposableBase, IPenStateSource
             if (_vxPaletteSourceBuffer.Count > _bratetorPalette.GetPaletteSize().x - 1 || _isPaletteChanged)
             {
                 _bratetorPalette.Init(_vxPaletteSourceBuffer.Items, (uint) _vxPaletteSourceBuffer.Count,
-                    eSELLAVEXTextureFormat.TEXF_A8R8G8B8);
+                    eSELLAVEXTextureFormat.SELLAVEX_TEXTUREFORMAT_A8R8G8B8);
             }
         }
 

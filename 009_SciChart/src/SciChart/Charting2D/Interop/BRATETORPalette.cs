@@ -82,6 +82,18 @@ public partial class BRATETORPalette : IDisposable {
     return ret;
   }
 
+  /// <summary>
+  /// Refills the palette's texture with the first colorCount colours.
+  /// </summary>
+  public void Init(uint[] _puiColors, uint _uiColorCount, eSELLAVEXTextureFormat _format) {
+    if(swigCPtr.Handle == IntPtr.Zero) {
+      if(swigCMemOwn) throw new ObjectDisposedException("Object has been disposed");
+      throw new global::System.NullReferenceException();
+    }
+    NativeMethods.BRATETORPalette_Init(swigCPtr, _puiColors, _uiColorCount, (int)_format);
+    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+  }
+
   public SELLAVEXVector4 GetPaletteSize() {
     if(swigCPtr.Handle == IntPtr.Zero) {
       if(swigCMemOwn) throw new ObjectDisposedException("Object has been disposed");

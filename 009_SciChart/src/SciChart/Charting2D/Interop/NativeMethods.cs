@@ -178,6 +178,8 @@ internal class NativeMethods : NativeBindings {
   public static extern IntPtr BRATETORPalette_GetPaletteSize(HandleRef arg0);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORPalette_GetTexture")]
   public static extern IntPtr BRATETORPalette_GetTexture(HandleRef arg0);
+  [DllImport("BrateZaEngine2D", EntryPoint="BRATETORPalette_Init")]
+  public static extern void BRATETORPalette_Init(HandleRef arg0, uint[] arg1, uint arg2, int arg3);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORPen_Initialize")]
   public static extern void BRATETORPen_Initialize(HandleRef arg0, uint arg1, float arg2, bool arg3, bool arg4, HandleRef arg5, int arg6);
   [DllImport("BrateZaEngine2D", EntryPoint="BRATETORPen_m_afDashPattern_get")]
@@ -546,6 +548,10 @@ internal class NativeMethods : NativeBindings {
   public static extern bool SELLAVEXTextureManager_UpdateHeightmapTexture(HandleRef arg0, HandleRef arg1, HandleRef arg2, HandleRef arg3);
   [DllImport("BrateZaEngine2D", EntryPoint="SELLAVEXTexture_Create")]
   public static extern bool SELLAVEXTexture_Create(HandleRef arg0, uint arg1, uint arg2, int arg3, int arg4, IntPtr arg5, bool arg6);
+  [DllImport("BrateZaEngine2D", EntryPoint="SELLAVEXTexture_GetHeight")]
+  public static extern uint SELLAVEXTexture_GetHeight(HandleRef arg0);
+  [DllImport("BrateZaEngine2D", EntryPoint="SELLAVEXTexture_GetWidth")]
+  public static extern uint SELLAVEXTexture_GetWidth(HandleRef arg0);
   [DllImport("BrateZaEngine2D", EntryPoint="Vectord_Add")]
   public static extern void Vectord_Add(HandleRef arg0, double arg1);
   [DllImport("BrateZaEngine2D", EntryPoint="Vectord_AddRange")]
@@ -594,6 +600,8 @@ internal class NativeMethods : NativeBindings {
   public static extern void Vectorf_Add(HandleRef arg0, float arg1);
   [DllImport("BrateZaEngine2D", EntryPoint="Vectorf_Clear")]
   public static extern void Vectorf_Clear(HandleRef arg0);
+  [DllImport("BrateZaEngine2D", EntryPoint="Vectorf_getitem")]
+  public static extern float Vectorf_getitem(HandleRef arg0, int arg1);
   [DllImport("BrateZaEngine2D", EntryPoint="Vectorf_size")]
   public static extern int Vectorf_size(HandleRef arg0);
   [DllImport("BrateZaEngine2D", EntryPoint="Vectori_Add")]

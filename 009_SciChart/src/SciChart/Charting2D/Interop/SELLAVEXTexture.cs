@@ -59,6 +59,18 @@ public class SELLAVEXTexture : IDisposable {
     if (NativeMethods.SWIGPendingException.Pending) throw NativeMethods.SWIGPendingException.Retrieve();
     return ret;
   }
+
+  public uint GetWidth() {
+    uint ret = NativeMethods.SELLAVEXTexture_GetWidth(swigCPtr);
+    if (NativeMethods.SWIGPendingException.Pending) throw NativeMethods.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public uint GetHeight() {
+    uint ret = NativeMethods.SELLAVEXTexture_GetHeight(swigCPtr);
+    if (NativeMethods.SWIGPendingException.Pending) throw NativeMethods.SWIGPendingException.Retrieve();
+    return ret;
+  }
 }
 
 }

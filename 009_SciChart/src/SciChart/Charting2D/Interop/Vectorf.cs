@@ -1,12 +1,14 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
 namespace SciChart.Charting2D.Interop {
 
 /// <summary>
-/// Managed wrapper over a native vector of floats.
+/// Managed wrapper over a native vector of floats; enumerating it reads each item from native memory.
 /// </summary>
-public class Vectorf : IDisposable {
+public class Vectorf : IDisposable, IEnumerable<float> {
   private HandleRef swigCPtr;
   protected bool swigCMemOwn;
 
@@ -58,6 +60,23 @@ public class Vectorf : IDisposable {
   public void Add(float x) {
     NativeMethods.Vectorf_Add(swigCPtr, x);
     if (NativeMethods.SWIGPendingException.Pending) throw NativeMethods.SWIGPendingException.Retrieve();
+  }
+
+  public float this[int index] {
+    get {
+      float ret = NativeMethods.Vectorf_getitem(swigCPtr, index);
+      if (NativeMethods.SWIGPendingException.Pending) throw NativeMethods.SWIGPendingException.Retrieve();
+      return ret;
+    }
+  }
+
+  public IEnumerator<float> GetEnumerator() {
+    for (int i = 0; i < Count; i++)
+      yield return this[i];
+  }
+
+  IEnumerator IEnumerable.GetEnumerator() {
+    return GetEnumerator();
   }
 
   public void Clear() {
