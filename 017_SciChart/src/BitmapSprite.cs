@@ -53,7 +53,7 @@ internal class BitmapSprite : ISprite2D, IPathColor
             {
                 var source = (byte*)context.Pixels;
 
-                NativeMethods.CopyUnmanagedMemory(source, 0, ptr, 0, context.Width * context.Height * 4);
+                A.UnsafeMemory.Copy(source, 0, ptr, 0, context.Width * context.Height * 4);
             }
         }
     }

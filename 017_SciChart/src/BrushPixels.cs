@@ -1,5 +1,6 @@
 using System.Windows;
 using System.Windows.Media;
+using System.Windows.Media.Imaging;
 using System.Windows.Shapes;
 
 using SciChart.Core.Extensions;
@@ -70,7 +71,7 @@ internal class BrushPixels : IBrush2D
                     {
                         var source = (byte*)bitmapContext.Pixels;
 
-                        NativeMethods.CopyUnmanagedMemory(
+                        A.UnsafeMemory.Copy(
                             source,
                             0,
                             ptr,

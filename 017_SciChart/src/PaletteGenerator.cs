@@ -38,7 +38,7 @@ internal class PaletteGenerator
     /// </summary>
     /// <param name="position">Start of the range.</param>
     /// <param name="curve">Curve used to fill the palette.</param>
-    public PaletteGenerator(double position, wfh curve)
+    public PaletteGenerator(double position, Snapshot curve)
     {
         this.offset = 0;
         this.spread = 1.0;
@@ -69,11 +69,11 @@ internal class PaletteGenerator
     /// Fills the palette from the specified curve.
     /// </summary>
     /// <param name="curve">The curve.</param>
-    public void FillPalette(wfh curve)
+    public void FillPalette(Snapshot curve)
     {
         for (int i = 0; i < 256; i++)
         {
-            this.palette[i] = (byte)ArrayOps.RoundToUInt(curve.uty(i / 255.0) * 255.0);
+            this.palette[i] = (byte)ArrayOps.RoundToUInt(curve.GetGamma(i / 255.0) * 255.0);
         }
     }
 
