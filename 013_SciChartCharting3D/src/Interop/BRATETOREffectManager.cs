@@ -2,7 +2,6 @@ namespace SciChart.Charting3D.Interop {
 using System;
 using System.Runtime.InteropServices;
 
-using SciChart.Charting3D.Native;
 
 /// <summary>
 /// Owns its native manager only when created through the public constructor.

@@ -32,7 +32,7 @@ public class BRATETORWaterfallSlice : BRATETORSceneEntity {
     Dispose();
   }
 
-  public override void Dispose() {
+  protected override void Dispose(bool disposing) {
     // The derived delete runs first and clears swigCMemOwn, so base.Dispose then finds ownership
     // cleared and does not delete the same native object again.
     lock(this) {
@@ -46,7 +46,7 @@ public class BRATETORWaterfallSlice : BRATETORSceneEntity {
       GC.SuppressFinalize(this);
       // base.Dispose is called inside the lock and after SuppressFinalize, so the whole teardown
       // runs once per lock holder.
-      base.Dispose();
+      base.Dispose(disposing);
     }
   }
 

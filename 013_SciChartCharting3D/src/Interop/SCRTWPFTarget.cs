@@ -29,7 +29,7 @@ public class SCRTWPFTarget : TSRWPFTarget {
     Dispose();
   }
 
-  public override void Dispose() {
+  protected override void Dispose(bool disposing) {
     lock(this) {
       if (swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
@@ -39,7 +39,7 @@ public class SCRTWPFTarget : TSRWPFTarget {
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
       GC.SuppressFinalize(this);
-      base.Dispose();
+      base.Dispose(disposing);
     }
   }
 

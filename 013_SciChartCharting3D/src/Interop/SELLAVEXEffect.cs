@@ -2,7 +2,6 @@ namespace SciChart.Charting3D.Interop {
 using System;
 using System.Runtime.InteropServices;
 
-using SciChart.Charting3D.Native;
 
 /// <summary>
 /// Wraps a native effect; when swigCMemOwn is true this object frees the native memory on Dispose

@@ -2,7 +2,6 @@ namespace SciChart.Charting3D.Interop {
 using System;
 using System.Runtime.InteropServices;
 
-using SciChart.Charting3D.Native;
 
 /// <summary>
 /// Opaque typed pointer with no ownership and no Dispose; it only carries the address across the

@@ -2,7 +2,6 @@ namespace SciChart.Charting3D.Interop {
 using System;
 using System.Runtime.InteropServices;
 
-using SciChart.Charting3D.Native;
 
 /// <summary>
 /// Opaque typed pointer that never frees the native colour it points to.

@@ -1,5 +1,4 @@
 namespace SciChart.Charting3D.Interop {
-using SciChart.Charting3D.Native;
 
 public enum eAxisCubeWall {
   AxisWallLeft,
