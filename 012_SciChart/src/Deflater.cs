@@ -372,7 +372,7 @@ internal sealed class Inflater
             literalCodes = new CodeEntry[literalCount];
             for (int i = 0; i < literalCount; i++)
             {
-                literalCodes[i].oqv = lengths[i];
+                literalCodes[i].Length = lengths[i];
             }
 
             HuffmanEncoder.AssignCanonicalCodes(literalCodes);
@@ -380,7 +380,7 @@ internal sealed class Inflater
             distanceCodes = new CodeEntry[distanceCount];
             for (int j = 0; j < distanceCount; j++)
             {
-                distanceCodes[j].oqv = lengths[j + literalCount];
+                distanceCodes[j].Length = lengths[j + literalCount];
             }
 
             HuffmanEncoder.AssignCanonicalCodes(distanceCodes);
