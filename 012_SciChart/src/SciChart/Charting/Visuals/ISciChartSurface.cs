@@ -22,6 +22,11 @@ namespace SciChart.Charting.Visuals
         IServiceContainer Services { get; set; }
 
         object SyncRoot { get; }
+
+        /// <summary>
+        /// The element of the template that publishes the mouse input to the modifiers.
+        /// </summary>
+        IMainGrid RootGrid { get; }
     }
 
     /// <summary>
@@ -44,6 +49,11 @@ namespace SciChart.Charting.Visuals
         IZoomHistoryManager ZoomHistoryManager { get; set; }
 
         IChartModifier ChartModifier { get; set; }
+
+        /// <summary>
+        /// The layer over the series where the modifiers draw.
+        /// </summary>
+        IChartModifierSurface ModifierSurface { get; }
 
         AnnotationCollection Annotations { get; set; }
     }

@@ -19,6 +19,7 @@ using SciChart.Charting.Visuals.RenderableSeries;
 using SciChart.Core.Extensions;
 using SciChart.Core.Framework;
 using SciChart.Core.Utility;
+using SciChart.Core.Utility.Mouse;
 using SciChart.Data.Numerics.PointResamplers;
 using SciChart.Drawing.Common;
 using SciChart.Drawing.HighSpeedRasterizer;
@@ -175,9 +176,14 @@ namespace SciChart.Charting.Visuals
             get { return XAxis != null && XAxis.IsPolarAxis; }
         }
 
+        public IChartModifierSurface ModifierSurface { get; private set; }
+
         public override void OnApplyTemplate()
         {
+            UnsubscribeChartModifier();
             base.OnApplyTemplate();
+            ModifierSurface = GetTemplateChild("PART_ChartModifierSurface") as IChartModifierSurface;
+            SubscribeChartModifier();
             AxisAreaLeft = GetTemplateChild("PART_LeftAxisArea") as AxisArea;
             AxisAreaRight = GetTemplateChild("PART_RightAxisArea") as AxisArea;
             AxisAreaTop = GetTemplateChild("PART_TopAxisArea") as AxisArea;
@@ -254,6 +260,7 @@ namespace SciChart.Charting.Visuals
             serviceContainer.RegisterService<IStrategyManager>(new global::StrategyManager(this));
             serviceContainer.RegisterService<ISciChartRenderer>(new SciChartSurfaceRenderer(this));
             serviceContainer.RegisterService<IAnnotationsDrawingProvider>(new SurfaceAnnotationsDrawingProvider(this));
+            serviceContainer.RegisterService<IMouseManager>(new MouseManager());
             // The managed resamplers: ExtremeResamplersFactory, which replaces them, runs the
             // native resamplers that SciChart.Data leaves out.
 #pragma warning disable 618
@@ -607,6 +614,7 @@ namespace SciChart.Charting.Visuals
             var oldModifier = e.OldValue as IChartModifier;
             if (oldModifier != null)
             {
+                surface.UnsubscribeChartModifier();
                 oldModifier.IsAttached = false;
                 oldModifier.OnDetached();
                 oldModifier.ParentSurface = null;
@@ -620,6 +628,26 @@ namespace SciChart.Charting.Visuals
                 newModifier.ParentSurface = surface;
                 newModifier.IsAttached = true;
                 newModifier.OnAttached();
+                surface.SubscribeChartModifier();
+            }
+        }
+
+        /// <summary>
+        /// Hands the mouse input over the root grid to the chart modifier.
+        /// </summary>
+        private void SubscribeChartModifier()
+        {
+            if (RootGrid != null && ChartModifier != null)
+            {
+                Services.GetService<IMouseManager>().Subscribe(RootGrid, ChartModifier);
+            }
+        }
+
+        private void UnsubscribeChartModifier()
+        {
+            if (RootGrid != null)
+            {
+                Services.GetService<IMouseManager>().Unsubscribe(RootGrid);
             }
         }
 

@@ -72,6 +72,17 @@ namespace SciChart.Charting.Visuals
             get { return _syncRoot; }
         }
 
+        /// <summary>
+        /// The root grid of the template, PART_MainGrid: the modifiers receive the mouse input
+        /// over it.
+        /// </summary>
+        public IMainGrid RootGrid { get; private set; }
+
+        public bool IsDisposed
+        {
+            get { return _isDisposed; }
+        }
+
         public virtual bool SupportsXamlRenderSurface
         {
             get { return true; }
@@ -149,6 +160,12 @@ namespace SciChart.Charting.Visuals
             {
                 encoder.Save(stream);
             }
+        }
+
+        public override void OnApplyTemplate()
+        {
+            base.OnApplyTemplate();
+            RootGrid = GetTemplateChild("PART_MainGrid") as IMainGrid;
         }
 
         public void Dispose()

@@ -4,9 +4,20 @@ using System.Windows.Input;
 
 namespace SciChart.Core.Utility.Mouse
 {
+    /// <summary>
+    /// An element whose mouse input the <see cref="MouseManager"/> hands on to the modifiers.
+    /// </summary>
     public interface IPublishMouseEvents
     {
         event MouseEventHandler MouseMove;
+
+        event MouseButtonEventHandler MouseDown;
+
+        event MouseButtonEventHandler MouseUp;
+
+        event MouseWheelEventHandler MouseWheel;
+
+        event MouseEventHandler MouseLeave;
     }
 
     /// <summary>
