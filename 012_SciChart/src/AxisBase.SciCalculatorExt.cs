@@ -15,7 +15,7 @@ internal static class AxisParamExtensions
         var dataSeries = GetSingleSeriesForAxis(axis);
         if (dataSeries != null)
         {
-            axisParams.xValues = dataSeries.XValues;
+            axisParams.XValues = dataSeries.XValues;
             axisParams.xIsSorted = dataSeries.IsSorted;
         }
     }

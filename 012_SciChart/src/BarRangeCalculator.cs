@@ -48,7 +48,7 @@ internal class BarRangeCalculator
         var axisParams = yAxis is AxisBase ? (yAxis as AxisBase).GetAxisParams() : AxisParamsFactory.Create(yAxis);
         // With no usable pixel size, no coordinate mapping exists, so the range is returned
         // unpadded.
-        if (axisParams.Size <= 0d)
+        if (axisParams.AxisSize <= 0d)
         {
             return visibleYrange;
         }

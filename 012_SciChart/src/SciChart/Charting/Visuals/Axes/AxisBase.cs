@@ -278,6 +278,7 @@ namespace SciChart.Charting.Visuals.Axes
             {
                 AxisAlignment = AxisAlignment,
                 AxisSize = GetAxisSize(),
+                AvailableWidth = GetAxisSize(),
                 Offset = GetAxisOffset(),
                 VisibleMin = range.Min,
                 VisibleMax = range.Max,
@@ -287,6 +288,7 @@ namespace SciChart.Charting.Visuals.Axes
                 IsCategoryAxis = IsCategoryAxis,
                 IsLogAxis = IsLogarithmicAxis,
                 IsPolarAxis = IsPolarAxis,
+                AllowFastMath = AllowFastMath,
             };
         }
 

@@ -1,3 +1,6 @@
+using System.Collections;
+using SciChart.Charting.Numerics.CoordinateCalculators;
+
 namespace SciChart.Charting.Visuals.Axes
 {
     /// <summary>
@@ -37,5 +40,45 @@ namespace SciChart.Charting.Visuals.Axes
         public bool FirstInGroup { get; set; }
 
         public SciChart.Charting.Numerics.Calendars.IDiscontinuousDateTimeCalendar Calendar { get; set; }
+
+        /// <summary>
+        /// The pixels the data points spread over: the axis size, less what a category axis keeps
+        /// free at its ends.
+        /// </summary>
+        public double AvailableWidth { get; set; }
+
+        /// <summary>
+        /// The width of one data point on a category axis.
+        /// </summary>
+        public double DataPointWidth { get; set; }
+
+        /// <summary>
+        /// The X values of the series a category or index axis lays out, and whether they are
+        /// sorted.
+        /// </summary>
+        public IList XValues { get; set; }
+
+        public bool xIsSorted { get; set; }
+
+        /// <summary>
+        /// Maps the data values of an index axis to indices.
+        /// </summary>
+        public IIndexCalculator indexCalculator { get; set; }
+
+        public bool IsIndexAxis { get; set; }
+
+        public bool AllowFastMath { get; set; }
+
+        public double PolarStartAngle { get; set; }
+
+        /// <summary>
+        /// Whether the axis skips ranges of values (a calendar of a discontinuous axis), and
+        /// whether its visible range is fixed, which the interactivity helpers zoom by.
+        /// </summary>
+        public bool HasDiscontinuousAxis { get; set; }
+
+        public bool DiscontinuousNonVisibleRange { get; set; }
+
+        public bool HasFixedRange { get; set; }
     }
 }

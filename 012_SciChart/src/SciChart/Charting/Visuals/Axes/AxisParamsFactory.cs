@@ -15,14 +15,14 @@ namespace SciChart.Charting.Visuals.Axes
             // Takes a snapshot of the axis settings; later changes to the axis do not update it.
             var p = new AxisParams()
             {
-                VisMin = visibleRangeAsDoubleRange.Min,
+                VisibleMin = visibleRangeAsDoubleRange.Min,
                 AllowFastMath = axis.AllowFastMath,
-                VisMax = visibleRangeAsDoubleRange.Max,
+                VisibleMax = visibleRangeAsDoubleRange.Max,
                 AxisSize = axis.GetAxisSize(),
                 IsXAxis = axis.IsXAxis,
-                AxisOffset = axis.GetAxisOffset(),
+                Offset = axis.GetAxisOffset(),
                 FlipCoordinates = axis.FlipCoordinates,
-                IsVertical = axis.IsHorizontalAxis,
+                IsHorizontalAxis = axis.IsHorizontalAxis,
                 PolarStartAngle = -1
             };
             return p;

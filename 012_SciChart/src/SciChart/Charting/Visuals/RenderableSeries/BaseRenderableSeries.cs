@@ -31,9 +31,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries
     {
         public static readonly DependencyProperty DataSeriesProperty = DependencyProperty.Register("DataSeries", typeof(IDataSeries), typeof(BaseRenderableSeries), new PropertyMetadata(null, OnDataSeriesDependencyPropertyChanged));
 
-        public static readonly DependencyProperty XAxisIdProperty = DependencyProperty.Register("XAxisId", typeof(string), typeof(BaseRenderableSeries), new PropertyMetadata(AxisCore.DefaultAxisId, OnInvalidateElement));
+        public static readonly DependencyProperty XAxisIdProperty = DependencyProperty.Register("XAxisId", typeof(string), typeof(BaseRenderableSeries), new PropertyMetadata(AxisCore.DefaultAxisId, OnInvalidateParentSurface));
 
-        public static readonly DependencyProperty YAxisIdProperty = DependencyProperty.Register("YAxisId", typeof(string), typeof(BaseRenderableSeries), new PropertyMetadata(AxisCore.DefaultAxisId, OnInvalidateElement));
+        public static readonly DependencyProperty YAxisIdProperty = DependencyProperty.Register("YAxisId", typeof(string), typeof(BaseRenderableSeries), new PropertyMetadata(AxisCore.DefaultAxisId, OnInvalidateParentSurface));
 
         public static readonly DependencyProperty StrokeProperty = DependencyProperty.Register("Stroke", typeof(Color), typeof(BaseRenderableSeries), new PropertyMetadata(Colors.White, OnSeriesInvalidated));
 
@@ -49,15 +49,15 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
         public static readonly DependencyProperty IsVisibleProperty = DependencyProperty.Register("IsVisible", typeof(bool), typeof(BaseRenderableSeries), new PropertyMetadata(true, OnIsVisibleChanged));
 
-        public static readonly DependencyProperty ResamplingModeProperty = DependencyProperty.Register("ResamplingMode", typeof(ResamplingMode), typeof(BaseRenderableSeries), new PropertyMetadata(ResamplingMode.Auto, OnInvalidateElement));
+        public static readonly DependencyProperty ResamplingModeProperty = DependencyProperty.Register("ResamplingMode", typeof(ResamplingMode), typeof(BaseRenderableSeries), new PropertyMetadata(ResamplingMode.Auto, OnInvalidateParentSurface));
 
-        public static readonly DependencyProperty ResamplingPrecisionProperty = DependencyProperty.Register("ResamplingPrecision", typeof(uint), typeof(BaseRenderableSeries), new PropertyMetadata(0u, OnInvalidateElement));
+        public static readonly DependencyProperty ResamplingPrecisionProperty = DependencyProperty.Register("ResamplingPrecision", typeof(uint), typeof(BaseRenderableSeries), new PropertyMetadata(0u, OnInvalidateParentSurface));
 
-        public static readonly DependencyProperty ZeroLineYProperty = DependencyProperty.Register("ZeroLineY", typeof(double), typeof(BaseRenderableSeries), new PropertyMetadata(0d, OnInvalidateElement));
+        public static readonly DependencyProperty ZeroLineYProperty = DependencyProperty.Register("ZeroLineY", typeof(double), typeof(BaseRenderableSeries), new PropertyMetadata(0d, OnInvalidateParentSurface));
 
-        public static readonly DependencyProperty DrawNaNAsProperty = DependencyProperty.Register("DrawNaNAs", typeof(LineDrawMode), typeof(BaseRenderableSeries), new PropertyMetadata(LineDrawMode.Gaps, OnInvalidateElement));
+        public static readonly DependencyProperty DrawNaNAsProperty = DependencyProperty.Register("DrawNaNAs", typeof(LineDrawMode), typeof(BaseRenderableSeries), new PropertyMetadata(LineDrawMode.Gaps, OnInvalidateParentSurface));
 
-        public static readonly DependencyProperty PaletteProviderProperty = DependencyProperty.Register("PaletteProvider", typeof(IPaletteProvider), typeof(BaseRenderableSeries), new PropertyMetadata(null, OnInvalidateElement));
+        public static readonly DependencyProperty PaletteProviderProperty = DependencyProperty.Register("PaletteProvider", typeof(IPaletteProvider), typeof(BaseRenderableSeries), new PropertyMetadata(null, OnInvalidateParentSurface));
 
         public static readonly DependencyProperty SeriesAnimationProperty = DependencyProperty.Register("SeriesAnimation", typeof(ISeriesAnimation), typeof(BaseRenderableSeries), new PropertyMetadata(null));
 
@@ -246,7 +246,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         public virtual void OnDraw(IRenderContext2D renderContext, IRenderPassData renderPassData)
         {
             CurrentRenderPassData = renderPassData;
-            if (renderPassData?.PointSeries == null || DrawingProviders == null)
+            if (renderPassData?.PointSeries == null || DrawingProviders == null || !GetIsValidForDrawing())
             {
                 return;
             }
@@ -356,25 +356,53 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             writer.WriteAttributeString("IsVisible", XmlConvert.ToString(IsVisible));
         }
 
-        protected void InvalidateParentSurface()
+        /// <summary>
+        /// Whether the series has something to draw: it is visible and has data. A series that
+        /// needs more (a visible stroke, a colour map) adds its own conditions.
+        /// </summary>
+        protected virtual bool GetIsValidForDrawing()
+        {
+            var dataSeries = DataSeries;
+            return IsVisible && dataSeries != null && dataSeries.HasValues;
+        }
+
+        /// <summary>
+        /// Whether a value lies between two bounds, both included.
+        /// </summary>
+        internal static bool CheckIsInBounds(double value, double lowerBound, double upperBound)
+        {
+            return value >= lowerBound && value <= upperBound;
+        }
+
+        /// <summary>
+        /// Redraws the surface the series is on.
+        /// </summary>
+        public virtual void OnInvalidateParentSurface()
         {
             ParentSurface?.InvalidateElement();
         }
 
-        protected static void OnInvalidateElement(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        /// <summary>
+        /// Redraws after a change of the named property, which the drawing providers are told of
+        /// first, since they may cache something for it.
+        /// </summary>
+        public void OnInvalidateParentSurface(string propertyName)
         {
-            ((BaseRenderableSeries)d).InvalidateParentSurface();
+            if (propertyName != null)
+            {
+                DrawingProviders?.ToList().ForEach(p => p.OnNotifySeriesPropertyChanged(propertyName));
+            }
+            OnInvalidateParentSurface();
         }
 
-        /// <summary>
-        /// A change the drawing providers cache something for: they are told, then the surface
-        /// redraws.
-        /// </summary>
+        protected static void OnInvalidateParentSurface(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((BaseRenderableSeries)d).OnInvalidateParentSurface();
+        }
+
         protected static void OnSeriesInvalidated(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var series = (BaseRenderableSeries)d;
-            series.DrawingProviders?.ToList().ForEach(p => p.OnNotifySeriesPropertyChanged(e.Property.Name));
-            series.InvalidateParentSurface();
+            ((BaseRenderableSeries)d).OnInvalidateParentSurface(e.Property.Name);
         }
 
         private static void OnDataSeriesDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -385,21 +413,21 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             {
                 surface.OnRenderableSeriesDataSeriesChanged(series, e.OldValue as IDataSeries, e.NewValue as IDataSeries);
             }
-            series.InvalidateParentSurface();
+            series.OnInvalidateParentSurface();
         }
 
         private static void OnIsSelectedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var series = (BaseRenderableSeries)d;
             series.SelectionChanged?.Invoke(series, EventArgs.Empty);
-            series.InvalidateParentSurface();
+            series.OnInvalidateParentSurface();
         }
 
         private static void OnIsVisibleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var series = (BaseRenderableSeries)d;
             series._isVisibleChanged?.Invoke(series, EventArgs.Empty);
-            series.InvalidateParentSurface();
+            series.OnInvalidateParentSurface();
         }
 
         private static void OnPointMarkerChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -410,7 +438,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             {
                 (e.NewValue as IPointMarker)?.Attach(series);
             }
-            series.InvalidateParentSurface();
+            series.OnInvalidateParentSurface();
         }
     }
 }

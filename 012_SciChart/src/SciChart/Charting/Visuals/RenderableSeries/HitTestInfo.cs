@@ -53,5 +53,24 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         }
 
         public IPointMetadata Metadata { get; set; }
+
+        /// <summary>
+        /// The values of an OHLC point, of a box plot's whiskers and of an error bar.
+        /// </summary>
+        public IComparable OpenValue { get; set; }
+
+        public IComparable HighValue { get; set; }
+
+        public IComparable LowValue { get; set; }
+
+        public IComparable CloseValue { get; set; }
+
+        public IComparable Minimum { get; set; }
+
+        public IComparable Maximum { get; set; }
+
+        public IComparable ErrorHigh { get; set; }
+
+        public IComparable ErrorLow { get; set; }
     }
 }

@@ -142,6 +142,7 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
             // The calendar is carried in the params, so axes that skip different dates do not
             // compare as sharing the same draw-space rules.
             _axisParams.Calendar = Calendar;
+            _axisParams.HasDiscontinuousAxis = true;
 
             return _axisParams;
         }
