@@ -4,6 +4,8 @@ using SciChart.Drawing.Common;
 
 using SharpDX;
 
+using Color = System.Windows.Media.Color;
+
 namespace SciChart.Drawing.DirectX
 {
     /// <summary>

@@ -7,13 +7,15 @@ using System.Runtime.CompilerServices;
 
 using SharpDX.D3DCompiler;
 
+using SciChart.Drawing.DirectX.Engine2D.Effects;
+
 namespace SciChart.Drawing.DirectX
 {
     /// <summary>
     /// Singleton that loads every embedded shader resource once, when the type is first used.
     /// Compiled ".fxobj" resources become ShaderBytecode and ".fx" resources are kept as raw bytes.
     /// </summary>
-    internal class ProxyGenerators : IShaderProvider
+    internal class ProxyGenerators : IShaderManager
     {
         private readonly IDictionary<string, ShaderBytecode> CodeProxies = new Dictionary<string, ShaderBytecode>();
         private readonly IDictionary<string, byte[]> SharedCodeProxies = new Dictionary<string, byte[]>();
@@ -27,8 +29,8 @@ namespace SciChart.Drawing.DirectX
         /// Static initialisation runs the constructor. A failing resource load therefore surfaces
         /// as a TypeInitializationException on first access.
         /// </summary>
-        private static readonly IShaderProvider _instance = new ProxyGenerators();
-        internal static IShaderProvider ShaderProvider
+        private static readonly IShaderManager _instance = new ProxyGenerators();
+        internal static IShaderManager ShaderProvider
         {
             get
             {
@@ -78,13 +80,13 @@ namespace SciChart.Drawing.DirectX
             }
         }
 
-        public ShaderBytecode GetCodeProxy(string key)
+        public ShaderBytecode GetByteCode(string key)
         {
             // Throws KeyNotFoundException for a key that was not loaded.
             return CodeProxies[key];
         }
 
-        public byte[] GetSharedCode(string key)
+        public byte[] GetShaderCode(string key)
         {
             return SharedCodeProxies[key];
         }
