@@ -1101,6 +1101,10 @@ internal partial class NativeBindings
   public static extern IntPtr Int32ResamplerResample(HandleRef arg0, HandleRef arg1, int arg2);
   [DllImport("BrateZaEngine2D", EntryPoint="Int64ResamplerResample")]
   public static extern IntPtr Int64ResamplerResample(HandleRef arg0, HandleRef arg1, int arg2);
+  [DllImport("BrateZaEngine2D", EntryPoint="InteropFunctions_CopyToArray")]
+  public static extern void InteropFunctions_CopyToArray(HandleRef arg0, [Out] int[] arg1);
+  [DllImport("BrateZaEngine2D", EntryPoint="InteropFunctions_CopyVectoriToArray")]
+  public static extern void InteropFunctions_CopyVectoriToArray(HandleRef arg0, [Out] int[] arg1);
   [DllImport("BrateZaEngine2D", EntryPoint="IsDeviceLost")]
   public static extern bool IsDeviceLost();
   [DllImport("BrateZaEngine2D", EntryPoint="LongLongResampler2_Resample")]

@@ -3,6 +3,7 @@ using System.Collections;
 using SciChart.Core.Extensions;
 using SciChart.Data.Model;
 using SciChart.Data.Numerics;
+using SciChart.Data.Numerics.PointResamplers;
 
 /// <summary>
 /// Resamples a list of values to a fixed number of points per viewport pixel, according to the <see cref="ResamplingMode"/>

@@ -58,6 +58,85 @@ internal class ResamplingState
     }
 
     /// <summary>
+    /// Decides how the resampler brings the last point series up to date. A full resample is the
+    /// default. Where the last pass may be reused and the visible range is unchanged, the points
+    /// appended since then are resampled on their own and added to the series (PartialResample),
+    /// or nothing is done when none was appended (NoOperation). For a partial pass StartIndex is
+    /// the number of pixel columns the new points span, EndIndex and PointCount the first and last
+    /// new point, and OutputCount and Remainder the indices whose X values bound the pass: it starts
+    /// at the last point already resampled, so the new columns go on from there and a single new
+    /// point still spans a range.
+    /// </summary>
+    /// <param name="xRange">The X range of the whole data; undefined for unsorted data</param>
+    /// <param name="indexToXRange">Gives the X range of an index range</param>
+    internal void Calculate(DoubleRange xRange, Func<IndexRange, DoubleRange> indexToXRange)
+    {
+        Operation = ResamplingOperation.FullResample;
+        var pointRange = _resamplingParams.PointRange;
+        var lastPointRange = _resamplingParams.LastPointRange;
+        if (!CanReuseLastPass(xRange) || pointRange.Min != lastPointRange.Min || pointRange.Max < lastPointRange.Max)
+        {
+            return;
+        }
+
+        // A zoom changes the span, a scroll moves it: either moves every pixel column.
+        var visibleRange = _resamplingParams.VisibleRange.AsDoubleRange();
+        var lastVisibleRange = _resamplingParams.LastVisibleRange.AsDoubleRange();
+        if (visibleRange.Min != lastVisibleRange.Min || CompareRanges(lastVisibleRange, visibleRange) != RangeComparison.None)
+        {
+            return;
+        }
+
+        if (pointRange.Max == lastPointRange.Max)
+        {
+            Operation = ResamplingOperation.NoOperation;
+            return;
+        }
+
+        int viewportWidth = _resamplingParams.ViewportWidth;
+        double xOffset, yOffset;
+        CalculateOffsets(xRange, visibleRange, viewportWidth, out xOffset, out yOffset);
+
+        // The data must start at the viewport's left edge and leave room at its right one.
+        // Unevenly spaced X is also checked against the last pass: what it resampled must still
+        // lie within the data.
+        bool dataFits = _resamplingParams.IsEvenlySpacedData
+            ? WeCanResampleByWhole(xOffset, yOffset)
+            : WeCanResampleByOther(xRange, _pointSeries.XRange, xOffset, yOffset);
+
+        // The pixel columns the data spans: the viewport less the room on either side of it.
+        int dataColumns = (int)Math.Round(viewportWidth + xOffset - yOffset);
+        if (!dataFits || !WeCanResampleByPowerOf2GivenPrecision(xRange, _resamplingParams, dataColumns))
+        {
+            return;
+        }
+
+        var newXRange = indexToXRange(new IndexRange(lastPointRange.Max, pointRange.Max));
+        Operation = ResamplingOperation.PartialResample;
+        StartIndex = Math.Max(1, (int)Math.Ceiling(newXRange.Diff * viewportWidth / visibleRange.Diff));
+        EndIndex = lastPointRange.Max + 1;
+        PointCount = pointRange.Max;
+        OutputCount = lastPointRange.Max;
+        Remainder = pointRange.Max;
+    }
+
+    /// <summary>
+    /// Reuse is asked for by the caller and needs a last pass of the same series over the same
+    /// viewport, sorted data that is neither category nor FIFO data, and a last result that may
+    /// still grow.
+    /// </summary>
+    private bool CanReuseLastPass(DoubleRange xRange)
+    {
+        var resamplingParams = _resamplingParams;
+        return resamplingParams.EnableExperimentalResampling && !resamplingParams.IsCategoryData && !resamplingParams.IsFifo
+               && xRange.IsDefined && _pointSeries != null && _pointSeries.Count > 0 && _pointSeries.Count < MaxPointCount
+               && resamplingParams.PointRange != null && resamplingParams.LastPointRange != null
+               && resamplingParams.VisibleRange != null && resamplingParams.LastVisibleRange != null
+               && resamplingParams.RenderableSeriesHash == resamplingParams.LastRenderableSeriesHash
+               && resamplingParams.ViewportWidth == resamplingParams.LastViewportWidth;
+    }
+
+    /// <summary>
     /// Calculates whether we can resample by a power-of-two, by checking the values are within a range
     /// when raised by a power of 2.
     /// </summary>

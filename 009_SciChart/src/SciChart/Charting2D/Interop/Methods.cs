@@ -584,6 +584,19 @@ internal class InteropFunctions : IDisposable {
   }
 
   /// <summary>
+  /// Copies the vector's items into the array, which must hold at least Count items.
+  /// </summary>
+  public static void CopyToArray(SciChart.Charting2D.Interop.Vectori source, int[] destination) {
+    NativeBindings.InteropFunctions_CopyToArray(SciChart.Charting2D.Interop.Vectori.GetHandle(source), destination);
+    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  }
+
+  public static void CopyVectoriToArray(SciChart.Charting2D.Interop.Vectori source, int[] destination) {
+    NativeBindings.InteropFunctions_CopyVectoriToArray(SciChart.Charting2D.Interop.Vectori.GetHandle(source), destination);
+    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  }
+
+  /// <summary>
   /// Returns the boolean produced by the native call, with any pending native error raised as an
   /// exception first.
   /// </summary>

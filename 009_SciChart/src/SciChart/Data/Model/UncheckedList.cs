@@ -38,6 +38,19 @@ namespace SciChart.Data.Model
         }
 
         /// <summary>
+        /// Items, under the names the extreme resamplers read it by.
+        /// </summary>
+        public T[] WrappedArray
+        {
+            get { return _items; }
+        }
+
+        public T[] Values
+        {
+            get { return _items; }
+        }
+
+        /// <summary>
         /// Index in Items of the view's first item.
         /// </summary>
         public int BaseIndex

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using SciChart.Charting2D.Interop;
 using SciChart.Data.Model;
 using SciChart.Core.Extensions;
-using SciChart.Data.Numerics.Validation;
+using SciChart.Data.Extensions;
 
 #pragma warning disable 1591
 namespace SciChart.Data.Numerics.PointResamplers

@@ -1,7 +1,4 @@
 using System;
-using System.Collections.Generic;
-using SciChart.Charting2D.Interop;
-using SciChart.Core.Extensions;
 using SciChart.Data.Model;
 
 namespace SciChart.Data.Numerics.PointResamplers
@@ -65,52 +62,5 @@ namespace SciChart.Data.Numerics.PointResamplers
         public int LastFifoSize { get; set; }
 
         public int LastFifoStartIndex { get; set; }
-
-        /// <summary>
-        /// Fills the engine's arguments for one resampling pass of the given mode. Auto and
-        /// MinMaxWithUnevenSpacing are decided here from the data layout, since the engine knows
-        /// only MinMax and the kind of data.
-        /// </summary>
-        public void ToResamplingArgs<TX>(ResamplingMode mode, IList<TX> xColumn, ResamplingArgs args)
-        {
-            ResamplingData data;
-            if (IsCategoryData)
-            {
-                data = ResamplingData.CategoryData;
-            }
-            else if (!IsSortedData)
-            {
-                data = ResamplingData.UnsortedData;
-            }
-            else if (IsEvenlySpacedData && mode != ResamplingMode.MinMaxWithUnevenSpacing)
-            {
-                data = ResamplingData.LinearData;
-            }
-            else
-            {
-                data = ResamplingData.UnevenlySpacedData;
-            }
-
-            args.Resampling = mode == ResamplingMode.Auto || mode == ResamplingMode.MinMaxWithUnevenSpacing
-                ? SciChart.Charting2D.Interop.ResamplingMode.MinMax
-                : (SciChart.Charting2D.Interop.ResamplingMode)(int)mode;
-            args.Data = data;
-            args.StartIndex = PointRange.Min;
-            args.EndIndex = PointRange.Max;
-            args.ViewportWidth = ViewportWidth;
-            args.ResamplingPrecision = (uint)ResamplingPrecision;
-            if (VisibleRange != null)
-            {
-                var visible = VisibleRange.AsDoubleRange();
-                args.MinXInclusive = visible.Min;
-                args.MaxXInclusive = visible.Max;
-            }
-
-            args.IsFifo = IsFifo;
-            args.FifoCapacity = FifoSize;
-            args.InputBaseIndex = FifoStartIndex;
-            args.HasNaN = ContainsNaN;
-            args.ZeroLineY = ZeroLineY;
-        }
     }
 }
