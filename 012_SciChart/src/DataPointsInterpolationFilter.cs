@@ -4,6 +4,7 @@ using SciChart.Core.Extensions;
 using SciChart.Data.Extensions;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 /// <summary>
 /// Replaces each source Y with the average over a trailing window of _maxDataPointsCount points.
@@ -140,7 +141,7 @@ internal sealed class UniformSplineFilter : FilterBase
             return;
         }
 
-        double[] yArray = _originalDataSeries.YValues.ToDoubleArray();
+        double[] yArray = _originalDataSeries.YValues.ToArray();
 
         double[] interpolatedXArray = new double[newCount];
         double[] xArray = new double[count];
@@ -161,14 +162,8 @@ internal sealed class UniformSplineFilter : FilterBase
             }
         }
 
-        var spline = new SplineInterpolationFilter.CubicSpline();
-        var yArrayInterpolated = spline.FitAndEval(
-            xArray,
-            yArray,
-            interpolatedXArray,
-            double.NaN,
-            double.NaN,
-            false);
+        var spline = new CubicSpline(xArray.Length, xArray, yArray);
+        var yArrayInterpolated = interpolatedXArray.Select(spline.Evaluate).ToArray();
 
         _filteredDataSeries.Clear(false);
         _filteredDataSeries.XStart = _originalDataSeries.XStart;

@@ -7,7 +7,7 @@ using SciChart.Data.Model;
 /// Exposes only the X and Y ranges of a data series; the per-point members throw, so callers must
 /// read ranges alone.
 /// </summary>
-internal class DataSeriesPointAdapter : CustomPointSeries, IPointSeries, IDoubleValueSource
+internal class DataSeriesPointAdapter : CustomPointSeries, IPointSeries, IIndexedValueSource
 {
     private IDataSeries _dataSeries;
     private readonly bool _isSorted;
@@ -119,7 +119,7 @@ internal class DataSeriesPointAdapter : CustomPointSeries, IPointSeries, IDouble
     {
     }
 
-    double IDoubleValueSource.GetValue(int index, bool getXValue)
+    double IIndexedValueSource.GetXValue(int index, bool ignoreIndexes)
     {
         throw new InvalidOperationException();
     }

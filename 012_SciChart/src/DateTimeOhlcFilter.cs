@@ -73,13 +73,13 @@ internal sealed class DateTimeOhlcFilter<T> : OhlcFilterBase<DateTime, T>
         {
             // A single source bar whose high is already more than the threshold from its own open
             // starts a fresh candle from that bar alone. It is emitted after the if-chain.
-            if (YMath.Compare(YMath.Abs(YMath.Subtract(_sourceSeriesInternal.HighValues[i], _sourceSeriesInternal.OpenValues[i])), _pricePerBar) == 1)
+            if (YMath.Abs(YMath.Subtract(_sourceSeriesInternal.HighValues[i], _sourceSeriesInternal.OpenValues[i])).CompareTo(_pricePerBar) > 0)
             {
                 currentOpen = _sourceSeriesInternal.OpenValues[i];
                 high = _sourceSeriesInternal.HighValues[i];
                 low = _sourceSeriesInternal.LowValues[i];
             }
-            else if (YMath.Compare(YMath.Abs(YMath.Subtract(_sourceSeriesInternal.LowValues[i], _sourceSeriesInternal.OpenValues[i])), _pricePerBar) == 1)
+            else if (YMath.Abs(YMath.Subtract(_sourceSeriesInternal.LowValues[i], _sourceSeriesInternal.OpenValues[i])).CompareTo(_pricePerBar) > 0)
             {
                 currentOpen = _sourceSeriesInternal.OpenValues[i];
                 high = _sourceSeriesInternal.HighValues[i];
@@ -92,7 +92,7 @@ internal sealed class DateTimeOhlcFilter<T> : OhlcFilterBase<DateTime, T>
                 high = YMath.Max(high, _sourceSeriesInternal.HighValues[i]);
                 low = YMath.Min(_sourceSeriesInternal.LowValues[i], low);
 
-                if (YMath.Compare(YMath.Abs(YMath.Subtract(high, currentOpen)), _pricePerBar) == 1)
+                if (YMath.Abs(YMath.Subtract(high, currentOpen)).CompareTo(_pricePerBar) > 0)
                 {
                     x.Add(_sourceSeriesInternal.XValues[i]);
                     open.Add(currentOpen);
@@ -101,7 +101,7 @@ internal sealed class DateTimeOhlcFilter<T> : OhlcFilterBase<DateTime, T>
                     yClose.Add(_sourceSeriesInternal.CloseValues[i]);
                     continue;
                 }
-                if (YMath.Compare(YMath.Abs(YMath.Subtract(low, currentOpen)), _pricePerBar) == 1)
+                if (YMath.Abs(YMath.Subtract(low, currentOpen)).CompareTo(_pricePerBar) > 0)
                 {
                     x.Add(_sourceSeriesInternal.XValues[i]);
                     open.Add(currentOpen);

@@ -2,7 +2,6 @@ using System;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting.Model.Filters;
 using SciChart.Core.Extensions;
-using SciChart.Core.Utility.Performance;
 
 internal class FilterFactory3
 {

@@ -10,8 +10,8 @@ internal class Heatmap2DArrayAccessor<TX, TY> : HeatmapSeriesBase
     where TX : IComparable
     where TY : IComparable
 {
-    private static readonly IMath<TX> XMath = MathFactory.MathHelper<TX>();
-    private static readonly IMath<TY> YMath = MathFactory.MathHelper<TY>();
+    private static readonly IMath<TX> XMath = GenericMathExt<TX>.Math;
+    private static readonly IMath<TY> YMath = GenericMathExt<TY>.Math;
 
     private readonly int _x;
     private readonly Func<int, TX> _xGetter;
@@ -51,33 +51,33 @@ internal class Heatmap2DArrayAccessor<TX, TY> : HeatmapSeriesBase
         get { return YMath.ToDouble(_yGetter(_yCount)); }
     }
 
-    public double StartX
+    public double MinX
     {
         get { return XMath.ToDouble(_xGetter(_x)); }
     }
 
-    public double NextX
+    public double MaxX
     {
         // Reads the column after this one, so the X getter must accept _x + 1 for the last column.
         get { return XMath.ToDouble(_xGetter(_x + 1)); }
     }
 
-    public double FirstY
+    public double MinY
     {
         get { return YMath.ToDouble(_yGetter(0)); }
     }
 
-    public double LastY
+    public double MaxY
     {
         // Same argument as Y: index _yCount, so with 10 rows the getter is called with 10.
         get { return YMath.ToDouble(_yGetter(_yCount)); }
     }
 
-    public IList<int> GetColorIndexes(DoubleToColorMappingSettings settings)
+    public IList<int> MapToColorIndices(DoubleToColorMappingSettings settings)
     {
         // The list reads straight from the color array rather than copying it, so later changes to
         // that array show through.
-        return new MatrixColumnIntList(_yCount, _storage.GetArgbColors(settings), _x);
+        return new MatrixColumnIntList(_yCount, _storage.ToColorIndexGrid(settings), _x);
     }
 
     public IList<double> GetValues()

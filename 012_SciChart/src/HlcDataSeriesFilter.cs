@@ -9,7 +9,7 @@ using SciChart.Data.Numerics.GenericMath;
 /// <summary>
 /// Filters IHlcDataSeries
 /// </summary>
-internal partial class HlcDataSeriesFilter<TX, TY> : IFilter
+internal partial class HlcDataSeriesFilter<TX, TY> : WholeSeriesFilter
     where TX : IComparable
     where TY : IComparable
 {
@@ -19,7 +19,7 @@ internal partial class HlcDataSeriesFilter<TX, TY> : IFilter
     /// Y values are generic, so the offset is added through IMath rather than with the + operator.
     /// For example, with an offset of 2.5, a high of 10 becomes 12.5.
     /// </summary>
-    private readonly IMath<TY> _math = MathFactory.wui<TY>();
+    private readonly IMath<TY> _math = GenericMathExt<TY>.Math;
 
     /// <summary>
     /// One output series lives as long as the filter and FilteredDataSeries always returns that
@@ -36,12 +36,12 @@ internal partial class HlcDataSeriesFilter<TX, TY> : IFilter
         _adjustValue = adjustValue;
     }
 
-    public IDataSeries FilteredDataSeries
+    public override IDataSeries FilteredDataSeries
     {
         get { return _filteredDataSeries; }
     }
 
-    public void FilterAll()
+    public override void FilterAll()
     {
         // Every list is indexed by the X position, so the high, low and close sources must hold at
         // least XValues.Count entries or the loop throws. An empty source yields an empty copy.
@@ -75,13 +75,13 @@ internal partial class HlcDataSeriesFilter<TX, TY> : IFilter
 /// <summary>
 /// Filters IOhlcDataSeries
 /// </summary>
-internal partial class OhlcDataSeriesFilter<TX, TY> : IFilter
+internal partial class OhlcDataSeriesFilter<TX, TY> : WholeSeriesFilter
     where TX : IComparable
     where TY : IComparable
 {
     private readonly IOhlcDataSeries<TX, TY> _originalDataSeries;
     private readonly TY _adjustValue;
-    private readonly IMath<TY> _math = MathFactory.wui<TY>();
+    private readonly IMath<TY> _math = GenericMathExt<TY>.Math;
 
     private readonly OhlcDataSeries<TX, TY> _filteredDataSeries = new OhlcDataSeries<TX, TY>();
 
@@ -92,12 +92,12 @@ internal partial class OhlcDataSeriesFilter<TX, TY> : IFilter
         _adjustValue = adjustValue;
     }
 
-    public IDataSeries FilteredDataSeries
+    public override IDataSeries FilteredDataSeries
     {
         get { return _filteredDataSeries; }
     }
 
-    public void FilterAll()
+    public override void FilterAll()
     {
         var newX = new List<TX>();
         var newOpen = new List<TY>();
@@ -128,11 +128,11 @@ internal partial class OhlcDataSeriesFilter<TX, TY> : IFilter
 /// <summary>
 /// Filters IUniformXyDataSeries
 /// </summary>
-internal partial class UniformXyDataSeriesFilter<TY> : IFilter where TY : IComparable
+internal partial class UniformXyDataSeriesFilter<TY> : WholeSeriesFilter where TY : IComparable
 {
     private readonly IUniformXyDataSeries<TY> _originalDataSeries;
     private readonly TY _adjustValue;
-    private readonly IMath<TY> _math = MathFactory.wui<TY>();
+    private readonly IMath<TY> _math = GenericMathExt<TY>.Math;
 
     private readonly UniformXyDataSeries<TY> _filteredDataSeries = new UniformXyDataSeries<TY>(0,null);
 
@@ -146,12 +146,12 @@ internal partial class UniformXyDataSeriesFilter<TY> : IFilter where TY : ICompa
         _adjustValue = adjustValue;
     }
 
-    public IDataSeries FilteredDataSeries
+    public override IDataSeries FilteredDataSeries
     {
         get { return _filteredDataSeries; }
     }
 
-    public void FilterAll()
+    public override void FilterAll()
     {
         var newY = new List<TY>();
 
@@ -172,13 +172,13 @@ internal partial class UniformXyDataSeriesFilter<TY> : IFilter where TY : ICompa
 /// <summary>
 /// Filters IXyDataSeries
 /// </summary>
-internal partial class XyDataSeriesFilter<TX, TY> : IFilter
+internal partial class XyDataSeriesFilter<TX, TY> : WholeSeriesFilter
     where TX : IComparable
     where TY : IComparable
 {
     private readonly IXyDataSeries<TX, TY> _originalDataSeries;
     private readonly TY _adjustValue;
-    private readonly IMath<TY> _math = MathFactory.wui<TY>();
+    private readonly IMath<TY> _math = GenericMathExt<TY>.Math;
 
     private readonly XyDataSeries<TX, TY> _filteredDataSeries = new XyDataSeries<TX, TY>();
 
@@ -189,12 +189,12 @@ internal partial class XyDataSeriesFilter<TX, TY> : IFilter
         _adjustValue = adjustValue;
     }
 
-    public IDataSeries FilteredDataSeries
+    public override IDataSeries FilteredDataSeries
     {
         get { return _filteredDataSeries; }
     }
 
-    public void FilterAll()
+    public override void FilterAll()
     {
         var newX = new List<TX>();
         var newY = new List<TY>();
@@ -216,13 +216,13 @@ internal partial class XyDataSeriesFilter<TX, TY> : IFilter
 /// <summary>
 /// Filters IXyyDataSeries
 /// </summary>
-internal partial class XyyDataSeriesFilter<TX, TY> : IFilter
+internal partial class XyyDataSeriesFilter<TX, TY> : WholeSeriesFilter
     where TX : IComparable
     where TY : IComparable
 {
     private readonly IXyyDataSeries<TX, TY> _originalDataSeries;
     private readonly TY _adjustValue;
-    private readonly IMath<TY> _math = MathFactory.wui<TY>();
+    private readonly IMath<TY> _math = GenericMathExt<TY>.Math;
 
     private readonly XyyDataSeries<TX, TY> _filteredDataSeries = new XyyDataSeries<TX, TY>();
 
@@ -233,12 +233,12 @@ internal partial class XyyDataSeriesFilter<TX, TY> : IFilter
         _adjustValue = adjustValue;
     }
 
-    public IDataSeries FilteredDataSeries
+    public override IDataSeries FilteredDataSeries
     {
         get { return _filteredDataSeries; }
     }
 
-    public void FilterAll()
+    public override void FilterAll()
     {
         var newX = new List<TX>();
         var newY = new List<TY>();

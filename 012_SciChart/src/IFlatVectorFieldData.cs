@@ -2,17 +2,18 @@ using SciChart.Charting.Model.DataSeries;
 using SciChart.Core.Framework;
 
 /// <summary>
-/// Each column is a separate flat double array: X, Y, Z, low and high.
+/// Each column is a separate flat double array: X, Y, the vector components DX and DY, and the
+/// magnitudes.
 /// </summary>
 internal interface IFlatVectorFieldData : IDataSeries, ISuspendable, IDataDistributionProvider
 {
-    double[] GetXValues();
+    double[] GetFlatXValuesArrayForEditing();
 
-    double[] GetYValues();
+    double[] GetFlatYValuesArrayForEditing();
 
-    double[] GetZValues();
+    double[] GetFlatDXValuesArrayForEditing();
 
-    double[] GetLowValues();
+    double[] GetFlatDYValuesArrayForEditing();
 
-    double[] GetHighValues();
+    double[] GetCachedMagnitudesArrayForEditing();
 }

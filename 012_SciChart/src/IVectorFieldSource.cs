@@ -18,7 +18,7 @@ internal interface IVectorFieldSource : IDataSeries, ISuspendable, IDataDistribu
 
     double YStep { get; }
 
-    double[,] GetZValues2D();
+    double[,] GetDxSource();
 
-    double[,] GetZValuesCopy();
+    double[,] GetDySource();
 }

@@ -12,7 +12,7 @@ using SciChart.Data.Numerics.GenericMath;
 /// <typeparam name="T">source data series type</typeparam>
 internal class LinearFitFilter<T> : FilterBase where T : IComparable
 {
-    private static readonly IMath<T> _math = MathFactory.Create<T>();
+    private static readonly IMath<T> _math = GenericMathExt<T>.Math;
 
     private readonly IUniformXyDataSeries<T> _source;
     private readonly UniformXyDataSeries<T> _filtered = new UniformXyDataSeries<T>(0, (UniformDataDistributionArgs<T>)null);

@@ -22,4 +22,29 @@ internal static class NumericTypes
         }
         return (IComparable)Convert.ChangeType(ValueSwapper.IsIntegerType(type) ? Math.Round(value) : value, type, CultureInfo.InvariantCulture);
     }
+
+    /// <summary>
+    /// The value as the given type, or null where the type cannot hold it.
+    /// </summary>
+    public static IComparable FromDouble(double value, Type type)
+    {
+        try
+        {
+            return AsComparable(value, type);
+        }
+        catch (Exception e) when (e is OverflowException || e is ArgumentOutOfRangeException)
+        {
+            return null;
+        }
+    }
+
+    public static IComparable MinValueOf(Type type)
+    {
+        return (IComparable)type.GetField("MinValue").GetValue(null);
+    }
+
+    public static IComparable MaxValueOf(Type type)
+    {
+        return (IComparable)type.GetField("MaxValue").GetValue(null);
+    }
 }

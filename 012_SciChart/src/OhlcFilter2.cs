@@ -13,7 +13,7 @@ internal class OhlcFilter2<TX, TY> : IFilter
     private readonly IOhlcDataSeries<TX, TY> _series1;
     private readonly IOhlcDataSeries<TX, TY> _series2;
     private readonly OhlcDataSeries<TX, TY> _result;
-    private static readonly IMath<TY> _math = MathFactory.Create<TY>();
+    private static readonly IMath<TY> _math = GenericMathExt<TY>.Math;
 
     public OhlcFilter2(IOhlcDataSeries<TX, TY> series, IOhlcDataSeries<TX, TY> series2)
     {

@@ -31,12 +31,14 @@ internal abstract class OhlcFilterBase<TX, T> : FilterBase
     /// <param name="sourceSeriesInternal">A data series to filter.</param>
     /// <param name="destinationSeriesInternal">An output data series.</param>
     protected OhlcFilterBase(IOhlcDataSeries<TX, T> sourceSeriesInternal, IOhlcDataSeries<TX, T> destinationSeriesInternal)
+        : base(sourceSeriesInternal)
     {
         Source = destinationSeriesInternal;
+        FilteredDataSeries = destinationSeriesInternal;
         // Generic arithmetic helpers for the X and price types. They let the filters compute min,
         // max and midpoints without knowing the concrete numeric type.
-        XMath = MathFactory.GetMath(typeof(TX));
-        YMath = MathFactory.GetMath(typeof(T));
+        XMath = GenericMathExt<TX>.Math;
+        YMath = GenericMathExt<T>.Math;
     }
     #endregion
 

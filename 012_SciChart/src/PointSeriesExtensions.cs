@@ -8,7 +8,7 @@ using SciChart.Data.Numerics.GenericMath;
 /// </summary>
 internal static class PointSeriesExtensions
 {
-    private static readonly IMath<double> _mathOperations = MathFactory.GetMathematicalOperationsForType<double>();
+    private static readonly IMath<double> _mathOperations = GenericMathExt<double>.Math;
 
     /// <summary>
     /// Searches the underlying collection for the X value closest to the xValue parameter.
@@ -26,7 +26,7 @@ internal static class PointSeriesExtensions
         {
             // Uniform series are resolved arithmetically from XStart and XStep, without reading
             // the X values.
-            var foundIndex = UniformIndexMath.FindIndex(uniformXyPointSeries.XStart, uniformXyPointSeries.XStep, searchForValueOrIndex, SearchModeExtensions.ToSearchIndexMode(searchMode));
+            var foundIndex = UniformIndexMath.GetNearestIndex(uniformXyPointSeries.XStart, uniformXyPointSeries.XStep, searchForValueOrIndex, SearchModeExtensions.ToSearchIndexMode(searchMode));
             // An index past the end is clamped to the last point; with an empty series this gives
             // -1.
             return foundIndex < pointSeries.Count ? foundIndex : pointSeries.Count - 1;

@@ -11,8 +11,8 @@ using SciChart.Data.Numerics.GenericMath;
 /// <typeparam name="TY">Type of Y values</typeparam>
 internal class PolynomialFitter<TX, TY> where TX : IComparable where TY : IComparable
 {
-    private static readonly IMath<TY> YMath = MathFactory.wui<TY>();
-    private static readonly IMath<TX> XMath = MathFactory.wui<TX>();
+    private static readonly IMath<TY> YMath = GenericMathExt<TY>.Math;
+    private static readonly IMath<TX> XMath = GenericMathExt<TX>.Math;
     /// <summary>
     /// Gets or sets the coefficients with least squared is the final form.
     /// Printed in the order given i.e. [yIntercept, degree1gradient, degree2gradient, ..]

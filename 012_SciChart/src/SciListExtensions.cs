@@ -103,38 +103,38 @@ internal static class SciListExtensions
             throw new InvalidOperationException(StringResources.GetString(244935));
         }
 
-        var fixedList = collection as FixedArrayList<TPrimitiveType>;
-        // Reuses a fixed list only when its yab equals count; otherwise a new one is allocated.
-        if (fixedList != null && fixedList.yab == count)
+        var fixedList = collection as RingBuffer<TPrimitiveType>;
+        // Reuses a fixed list only when its Capacity equals count; otherwise a new one is allocated.
+        if (fixedList != null && fixedList.Capacity == count)
         {
             return fixedList;
         }
 
-        var arrayList = collection as ArraySciList<TPrimitiveType>;
-        // Wraps the existing array only when Count equals frg and also equals count.
-        if (arrayList != null && arrayList.Count == arrayList.frg && arrayList.Count == count)
+        var arrayList = collection as ItemBuffer<TPrimitiveType>;
+        // Wraps the existing array only when Count equals its Capacity and also equals count.
+        if (arrayList != null && arrayList.Count == arrayList.Capacity && arrayList.Count == count)
         {
-            return new FixedArrayList<TPrimitiveType>(arrayList.ItemsArray);
+            return new RingBuffer<TPrimitiveType>(arrayList.ItemsArray);
         }
 
-        return new FixedArrayList<TPrimitiveType>(count);
+        return new RingBuffer<TPrimitiveType>(count);
     }
 
     public static ISciList<TPrimitiveType> ToGrowableList<TPrimitiveType>(ISciList<TPrimitiveType> collection, int count)
     {
-        var fixedList = collection as FixedArrayList<TPrimitiveType>;
+        var fixedList = collection as RingBuffer<TPrimitiveType>;
         if (fixedList != null)
         {
-            return new ArraySciList<TPrimitiveType>(fixedList.ItemsArray);
+            return new ItemBuffer<TPrimitiveType>(fixedList.ItemsArray);
         }
 
-        var arrayList = collection as ArraySciList<TPrimitiveType>;
+        var arrayList = collection as ItemBuffer<TPrimitiveType>;
         if (arrayList != null)
         {
             return arrayList;
         }
 
-        return new ArraySciList<TPrimitiveType>(count);
+        return new ItemBuffer<TPrimitiveType>(count);
     }
 
     public static ISciList<TPrimitiveType> ToListByMode<TPrimitiveType>(ISciList<TPrimitiveType> collection, bool recycleCollection, int count)

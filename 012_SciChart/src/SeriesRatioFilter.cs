@@ -13,7 +13,7 @@ internal class SeriesRatioFilter<X, Y> : IFilter where X : System.IComparable wh
     private readonly IXyDataSeries<X, Y> _first;
     private readonly IXyDataSeries<X, Y> _second;
     private readonly IXyDataSeries<X, Y> _result;
-    private static readonly SciChart.Data.Numerics.GenericMath.IMath<Y> Math = MathFactory.Create<Y>();
+    private static readonly SciChart.Data.Numerics.GenericMath.IMath<Y> Math = SciChart.Data.Numerics.GenericMath.GenericMathExt<Y>.Math;
 
     public SeriesRatioFilter(IXyDataSeries<X, Y> first, IXyDataSeries<X, Y> second)
     {

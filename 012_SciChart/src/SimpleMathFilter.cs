@@ -88,7 +88,7 @@ internal class HlcFilter<TX, TY> : IFilter where TX : IComparable where TY : ICo
 {
     private readonly IHlcDataSeries<TX, TY> _dataSeries;
     private readonly TY _multiplicand;
-    private readonly IMath<TY> _ymath = MathFactory.wui<TY>();
+    private readonly IMath<TY> _ymath = GenericMathExt<TY>.Math;
     private readonly HlcDataSeries<TX, TY> _filteredDataSeries = new HlcDataSeries<TX, TY>();
 
     public HlcFilter(IHlcDataSeries<TX, TY> dataSeries, TY value)
@@ -157,7 +157,7 @@ internal class OhlcFilter<TX, TY> : IFilter where TX : IComparable where TY : IC
 {
     private readonly IOhlcDataSeries<TX, TY> _dataSeries;
     private readonly TY _multiplicand;
-    private readonly IMath<TY> _ymath = MathFactory.wui<TY>();
+    private readonly IMath<TY> _ymath = GenericMathExt<TY>.Math;
     private readonly OhlcDataSeries<TX, TY> _filteredDataSeries = new OhlcDataSeries<TX, TY>();
 
     public OhlcFilter(IOhlcDataSeries<TX, TY> dataSeries, TY value)

@@ -12,7 +12,7 @@ using SciChart.Data.Numerics.GenericMath;
 // ReSharper disable once UnusedMember.Global
 internal sealed class SplineResampleFilter<TY, TX> : FilterBase where TY : IComparable where TX : IComparable
 {
-    private static readonly IMath<TX> XMath = MathFactory.wui<TX>();
+    private static readonly IMath<TX> XMath = GenericMathExt<TX>.Math;
     private readonly IDataSeries<TY, double> _dataSeries;
     private readonly XyDataSeries<TX, double> _filteredDataSeries = new XyDataSeries<TX, double>();
     private readonly int _splineMultiplier;
@@ -44,7 +44,7 @@ internal sealed class SplineResampleFilter<TY, TX> : FilterBase where TY : IComp
             return;
         }
 
-        var splineSourceXs = _dataSeries.XValues.ToDoubleArray();
+        var splineSourceXs = _dataSeries.XValues.Select(x => x.ToDouble()).ToArray();
         var splineDestXs = new double[count];
 
         // The step spreads count points evenly from the first to the last source X. For example,
@@ -58,12 +58,12 @@ internal sealed class SplineResampleFilter<TY, TX> : FilterBase where TY : IComp
             i++;
         }
 
-        var splineSourceYs = _dataSeries.YValues.ToDoubleArray();
-        var spline = new SplineInterpolationFilter.CubicSpline();
+        var splineSourceYs = _dataSeries.YValues.ToArray();
+        var spline = new CubicSpline(splineSourceXs.Length, splineSourceXs, splineSourceYs);
 
-        // Both end-condition arguments are NaN, and the same X grid is reused for the output so X
-        // and Y stay index-aligned.
-        var splineDestYs = spline.FitAndEval(splineSourceXs, splineSourceYs, splineDestXs, double.NaN, double.NaN, false);
+        // The spline has natural ends, and the same X grid is reused for the output so X and Y
+        // stay index-aligned.
+        var splineDestYs = splineDestXs.Select(spline.Evaluate).ToArray();
 
         _filteredDataSeries.Append(splineDestXs.Select(x => XMath.FromDouble(x)), splineDestYs);
     }

@@ -13,7 +13,7 @@ internal class UniformXyFilter<TY> : IFilter
 {
     private readonly IUniformXyDataSeries<TY> _series;
 
-    private readonly IMath<TY>                   _math   = MathFactory.Create<TY>();
+    private readonly IMath<TY>                   _math   = GenericMathExt<TY>.Math;
     private readonly TY                          _by;
     private readonly UniformXyDataSeries<TY>     _result = new UniformXyDataSeries<TY>(0);
     public IDataSeries FilteredDataSeries { get { return _result; } }

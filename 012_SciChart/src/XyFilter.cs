@@ -13,7 +13,7 @@ internal class XyFilter<TX, TY> : IFilter
 {
     private readonly IXyDataSeries<TX, TY>   _series;
 
-    private readonly IMath<TY>               _math   = MathFactory.Create<TY>();
+    private readonly IMath<TY>               _math   = GenericMathExt<TY>.Math;
     private readonly TY                      _by;
     private readonly XyDataSeries<TX, TY>    _result = new XyDataSeries<TX, TY>();
     public IDataSeries FilteredDataSeries { get { return _result; } }

@@ -13,7 +13,7 @@ internal class XyyFilter<TX, TY> : IFilter
 {
     private readonly IXyyDataSeries<TX, TY> _series;
 
-    private readonly IMath<TY>              _math   = MathFactory.Create<TY>();
+    private readonly IMath<TY>              _math   = GenericMathExt<TY>.Math;
     private readonly TY                     _by;
     private readonly XyyDataSeries<TX, TY>  _result = new XyyDataSeries<TX, TY>();
     public IDataSeries FilteredDataSeries { get { return _result; } }

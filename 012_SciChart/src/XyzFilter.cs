@@ -14,8 +14,8 @@ internal class XyzFilter<TX, TY, TZ> : FilterBase
 {
     private readonly IXyzDataSeries<TX, TY, TZ>   _series;
 
-    private readonly IMath<TY>                    _math   = MathFactory.Create<TY>();
-    private readonly IMath<TZ>                    _math2   = MathFactory.Create<TZ>();
+    private readonly IMath<TY>                    _math   = GenericMathExt<TY>.Math;
+    private readonly IMath<TZ>                    _math2   = GenericMathExt<TZ>.Math;
     private readonly TY                           _by;
     private readonly TZ                           _by2;
     private readonly XyzDataSeries<TX, TY, TZ>    _result = new XyzDataSeries<TX, TY, TZ>();

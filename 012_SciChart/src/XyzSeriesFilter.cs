@@ -6,8 +6,8 @@ internal class XyzSeriesFilter<TX, TY, TZ> : SciChart.Charting.Model.Filters.Fil
     private readonly SciChart.Charting.Model.DataSeries.IXyzDataSeries<TX, TY, TZ> _originalSeries;
     private readonly TY _yOffset;
     private readonly TZ _zOffset;
-    private readonly SciChart.Data.Numerics.GenericMath.IMath<TY> _yMath = MathFactory.wui<TY>();
-    private readonly SciChart.Data.Numerics.GenericMath.IMath<TZ> _zMath = MathFactory.wui<TZ>();
+    private readonly SciChart.Data.Numerics.GenericMath.IMath<TY> _yMath = SciChart.Data.Numerics.GenericMath.GenericMathExt<TY>.Math;
+    private readonly SciChart.Data.Numerics.GenericMath.IMath<TZ> _zMath = SciChart.Data.Numerics.GenericMath.GenericMathExt<TZ>.Math;
     private readonly SciChart.Charting.Model.DataSeries.XyzDataSeries<TX, TY, TZ> _filteredSeries = new SciChart.Charting.Model.DataSeries.XyzDataSeries<TX, TY, TZ>();
     public XyzSeriesFilter(SciChart.Charting.Model.DataSeries.IXyzDataSeries<TX, TY, TZ> dataSeries, TY yOffset, TZ zOffset) : base((SciChart.Charting.Model.DataSeries.IDataSeries)dataSeries) {
         _originalSeries = dataSeries;

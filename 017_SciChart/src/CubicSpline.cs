@@ -7,7 +7,7 @@
 /// tridiagonal system; each segment between two data points is then a
 /// cubic determined by its end values and end second derivatives.
 /// </summary>
-sealed class CubicSpline
+public sealed class CubicSpline
 {
    /// <summary>
    /// Buffer layout in data: [0, capacity) second derivatives, [capacity, 2*capacity) x values,

@@ -38,6 +38,13 @@ namespace SciChart.Charting.Model.DataSeries
         protected ISciList<TY> _yColumn;
         protected ISciList<IPointMetadata> _metadataColumn = new ItemBuffer<IPointMetadata>();
 
+        /// <summary>
+        /// The columns a series keeps beside X and Y (Y1, Z, open, high, low). A subclass fills
+        /// them before it adds X and Y; they are cleared, and lose points, together with X and Y.
+        /// </summary>
+        private readonly List<IList> _extraColumns = new List<IList>();
+        private Action<int, int> _removeFromExtraColumns;
+
         private IDataDistributionCalculator<TX, TY> _dataDistributionCalculator;
 
         protected DataSeries()
@@ -334,27 +341,17 @@ namespace SciChart.Charting.Model.DataSeries
         /// </summary>
         public virtual IRange GetWindowedYRange(IndexRange xIndexRange, bool getPositiveRange)
         {
+            return GetWindowedRange(xIndexRange, getPositiveRange, _yColumn);
+        }
+
+        /// <summary>
+        /// The range of the given columns between the two indices; see <see cref="ColumnRange.Of{T}"/>.
+        /// </summary>
+        protected IRange GetWindowedRange(IndexRange xIndexRange, bool getPositiveRange, params IList<TY>[] columns)
+        {
             lock (_syncRoot)
             {
-                var min = double.MaxValue;
-                var max = double.MinValue;
-                if (xIndexRange != null && xIndexRange.IsDefined && Count > 0)
-                {
-                    var first = Math.Max(xIndexRange.Min, 0);
-                    var last = Math.Min(xIndexRange.Max, Count - 1);
-                    for (int i = first; i <= last; i++)
-                    {
-                        var y = YMath.ToDouble(_yColumn[i]);
-                        if (double.IsNaN(y) || (getPositiveRange && y <= 0))
-                        {
-                            continue;
-                        }
-                        min = Math.Min(min, y);
-                        max = Math.Max(max, y);
-                    }
-                }
-
-                return min > max ? DoubleRange.UndefinedRange : new DoubleRange(min, max);
+                return ColumnRange.Of(xIndexRange, getPositiveRange, Count, columns);
             }
         }
 
@@ -401,7 +398,7 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (_syncRoot)
             {
-                var pointSeries = lastPointSeries ?? new Point2DSeries(0);
+                var pointSeries = lastPointSeries ?? NewPointSeries();
                 pointSeries.OriginalXType = typeof(TX);
                 pointSeries.OriginalYType = typeof(TY);
 
@@ -409,9 +406,22 @@ namespace SciChart.Charting.Model.DataSeries
                 resamplingParams.IsEvenlySpacedData = DataIsEvenlySpaced;
                 resamplingParams.ContainsNaN = DataContainsNaN;
 
-                factory.GetPointResampler<TX, TY>().Execute(_xColumn, _yColumn, resamplingParams, resamplingMode, pointSeries);
+                Resample(factory.GetPointResampler<TX, TY>(), resamplingParams, resamplingMode, pointSeries);
                 return pointSeries;
             }
+        }
+
+        /// <summary>
+        /// The point series the renderer of this kind of series reads.
+        /// </summary>
+        protected virtual IPointSeries NewPointSeries()
+        {
+            return new Point2DSeries(0);
+        }
+
+        protected virtual void Resample(IPointResampler<TX, TY> resampler, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
+        {
+            resampler.Execute(_xColumn, _yColumn, resamplingParams, resamplingMode, pointSeries);
         }
 
         /// <summary>
@@ -562,6 +572,7 @@ namespace SciChart.Charting.Model.DataSeries
                 _xColumn.Clear();
                 _yColumn.Clear();
                 _metadataColumn.Clear();
+                _extraColumns.ForEach(column => column.Clear());
                 _dataDistributionCalculator.Clear();
             }
             OnDataSeriesChanged(DataSeriesUpdate.DataChanged | DataSeriesUpdate.DataSeriesCleared, DataSeriesAction.Clear);
@@ -600,6 +611,7 @@ namespace SciChart.Charting.Model.DataSeries
                 {
                     _metadataColumn.RemoveRange(startIndex, count);
                 }
+                _removeFromExtraColumns?.Invoke(startIndex, count);
                 _dataDistributionCalculator.OnRemove(_xColumn, _yColumn, AcceptsUnsortedData);
             }
             OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Remove, startIndex, count);
@@ -640,10 +652,7 @@ namespace SciChart.Charting.Model.DataSeries
                 _xColumn.AddRange(x);
                 _yColumn.AddRange(y);
                 count = Count - startIndex;
-                if (_yColumn.Count != Count)
-                {
-                    throw new InvalidOperationException("The X and Y collections must have the same length");
-                }
+                CheckColumnLengths();
                 AddMetadata(startIndex, count, metadata == null ? null : metadata.ToArray());
                 _dataDistributionCalculator.OnAppend(_xColumn, _yColumn, count, AcceptsUnsortedData);
             }
@@ -671,6 +680,7 @@ namespace SciChart.Charting.Model.DataSeries
                 _xColumn.InsertRange(startIndex, x);
                 _yColumn.InsertRange(startIndex, y);
                 count = Count - oldCount;
+                CheckColumnLengths();
                 AddMetadata(startIndex, count, metadata == null ? null : metadata.ToArray());
                 _dataDistributionCalculator.OnInsert(_xColumn, _yColumn, startIndex, count, AcceptsUnsortedData);
             }
@@ -693,6 +703,37 @@ namespace SciChart.Charting.Model.DataSeries
                 _dataDistributionCalculator.OnUpdate(_yColumn, index, 1, AcceptsUnsortedData);
             }
             OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update, index, 1);
+        }
+
+        /// <summary>
+        /// Adds a column beside X and Y; see <see cref="_extraColumns"/>.
+        /// </summary>
+        protected ISciList<T> AddColumn<T>(int capacity)
+        {
+            var column = new ItemBuffer<T>(capacity);
+            _extraColumns.Add(column);
+            _removeFromExtraColumns += column.RemoveRange;
+            return column;
+        }
+
+        /// <summary>
+        /// Gives each resampled point the value of <paramref name="column"/> at its data point.
+        /// </summary>
+        protected static void CopyAtIndexes(IPointSeries pointSeries, IList<TY> column, Values<double> values)
+        {
+            values.Count = pointSeries.Count;
+            for (int i = 0; i < pointSeries.Count; i++)
+            {
+                values[i] = YMath.ToDouble(column[pointSeries.Indexes[i]]);
+            }
+        }
+
+        private void CheckColumnLengths()
+        {
+            if (_yColumn.Count != Count || _extraColumns.Any(column => column.Count != Count))
+            {
+                throw new InvalidOperationException("The X and Y collections must have the same length");
+            }
         }
 
         /// <summary>
@@ -741,6 +782,44 @@ namespace SciChart.Charting.Model.DataSeries
                 return (TX)value;
             }
             return XMath.FromDouble(value.ToDouble());
+        }
+    }
+
+    /// <summary>
+    /// The range of the values of data series columns over a window of indices.
+    /// </summary>
+    internal static class ColumnRange
+    {
+        /// <summary>
+        /// The smallest and largest value of the given columns between the two indices, both
+        /// included, skipping NaN values (and values at or below zero for a positive range). No
+        /// value in the window gives an undefined range.
+        /// </summary>
+        public static IRange Of<T>(IndexRange xIndexRange, bool getPositiveRange, int count, params IList<T>[] columns)
+        {
+            var math = GenericMathExt<T>.Math;
+            var min = double.MaxValue;
+            var max = double.MinValue;
+            if (xIndexRange != null && xIndexRange.IsDefined && count > 0)
+            {
+                var first = Math.Max(xIndexRange.Min, 0);
+                var last = Math.Min(xIndexRange.Max, count - 1);
+                foreach (var column in columns)
+                {
+                    for (int i = first; i <= last; i++)
+                    {
+                        var y = math.ToDouble(column[i]);
+                        if (double.IsNaN(y) || (getPositiveRange && y <= 0))
+                        {
+                            continue;
+                        }
+                        min = Math.Min(min, y);
+                        max = Math.Max(max, y);
+                    }
+                }
+            }
+
+            return min > max ? DoubleRange.UndefinedRange : new DoubleRange(min, max);
         }
     }
 }

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using SciChart.Charting.Common.Extensions;
 using SciChart.Charting.Visuals;
 using SciChart.Charting.Visuals.RenderableSeries;
+using SciChart.Core.Framework;
 using SciChart.Data.Model;
 using SciChart.Data.Numerics;
 using SciChart.Data.Numerics.PointResamplers;
@@ -12,9 +13,10 @@ namespace SciChart.Charting.Model.DataSeries
 {
     /// <summary>
     /// The type-independent view of a DataSeries: its X and Y columns as plain lists, its ranges,
-    /// and the conversion to a resampled point series that the renderer draws.
+    /// and the conversion to a resampled point series that the renderer draws; every series can
+    /// suspend its change notifications and tells how its data is distributed.
     /// </summary>
-    public interface IDataSeries
+    public interface IDataSeries : ISuspendable, IDataDistributionProvider
     {
         event EventHandler<DataSeriesChangedEventArgs> DataSeriesChanged;
 

@@ -1,4 +1,6 @@
+using System;
 using System.Collections;
+using System.Collections.Generic;
 
 namespace SciChart.Charting.Model.DataSeries
 {
@@ -17,5 +19,42 @@ namespace SciChart.Charting.Model.DataSeries
 
         // DOC BRIEF: Gets the YValues - CLOSE point list
         IList CloseValues { get; }
+    }
+
+    /// <summary>
+    /// Typed OHLC series: each point carries open, high, low and close, all of type TY; the close
+    /// values are the Y values.
+    /// </summary>
+    public interface IOhlcDataSeries<TX, TY> : IDataSeries<TX, TY>, IOhlcDataSeries
+        where TX : IComparable
+        where TY : IComparable
+    {
+        new IList<TY> OpenValues { get; }
+
+        new IList<TY> HighValues { get; }
+
+        new IList<TY> LowValues { get; }
+
+        new IList<TY> CloseValues { get; }
+
+        void Append(TX x, TY open, TY high, TY low, TY close);
+
+        void Append(TX x, TY open, TY high, TY low, TY close, IPointMetadata metadata);
+
+        void Append(IEnumerable<TX> x, IEnumerable<TY> open, IEnumerable<TY> high, IEnumerable<TY> low, IEnumerable<TY> close);
+
+        void Append(IEnumerable<TX> x, IEnumerable<TY> open, IEnumerable<TY> high, IEnumerable<TY> low, IEnumerable<TY> close, IEnumerable<IPointMetadata> metadata);
+
+        void Update(int index, TY open, TY high, TY low, TY close);
+
+        void Update(int index, TY open, TY high, TY low, TY close, IPointMetadata metadata);
+
+        void Insert(int index, TX x, TY open, TY high, TY low, TY close);
+
+        void Insert(int index, TX x, TY open, TY high, TY low, TY close, IPointMetadata metadata);
+
+        void InsertRange(int startIndex, IEnumerable<TX> x, IEnumerable<TY> open, IEnumerable<TY> high, IEnumerable<TY> low, IEnumerable<TY> close);
+
+        void InsertRange(int startIndex, IEnumerable<TX> x, IEnumerable<TY> open, IEnumerable<TY> high, IEnumerable<TY> low, IEnumerable<TY> close, IEnumerable<IPointMetadata> metadata);
     }
 }

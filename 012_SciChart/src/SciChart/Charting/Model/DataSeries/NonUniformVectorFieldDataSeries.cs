@@ -9,15 +9,34 @@ namespace SciChart.Charting.Model.DataSeries
 {
     public partial class NonUniformVectorFieldDataSeries : VectorFieldDataSeriesBase, IFlatVectorFieldData, IDataSeries, ISuspendable, IDataDistributionProvider
     {
-        private readonly ArraySciList<double> _xValues;
-        private readonly ArraySciList<double> _yValues;
-        private readonly ArraySciList<double> _dXValues;
-        private readonly ArraySciList<double> _dYValues;
-        private readonly ArraySciList<IPointMetadata> _pointMetadatas;
+        private readonly ItemBuffer<double> _xValues;
+        private readonly ItemBuffer<double> _yValues;
+        private readonly ItemBuffer<double> _dXValues;
+        private readonly ItemBuffer<double> _dYValues;
+        private readonly ItemBuffer<IPointMetadata> _pointMetadatas;
         private readonly IndexRange _fullIndexRange;
         private DoubleRange _xRange;
         private DoubleRange _yRange;
         private double[] _magnitudes;
+
+        /// <summary>
+        /// The series holds the given arrays, not copies; they must all be as long as x.
+        /// </summary>
+        public NonUniformVectorFieldDataSeries(double[] x, double[] y, double[] dx, double[] dy, IList<IPointMetadata> metadata = null)
+        {
+            if (y.Length != x.Length || dx.Length != x.Length || dy.Length != x.Length)
+            {
+                throw new ArgumentException(
+                    $"{nameof(x)}, {nameof(y)}, {nameof(dx)} and {nameof(dy)} arrays must have the same lengths. x: {x.Length}, y: {y.Length}, dx: {dx.Length}, dy: {dy.Length}.");
+            }
+
+            _xValues = new ItemBuffer<double>(x);
+            _yValues = new ItemBuffer<double>(y);
+            _dXValues = new ItemBuffer<double>(dx);
+            _dYValues = new ItemBuffer<double>(dy);
+            _pointMetadatas = metadata == null ? null : new ItemBuffer<IPointMetadata>(metadata);
+            _fullIndexRange = new IndexRange(0, x.Length - 1);
+        }
 
         public NonUniformVectorFieldDataSeries(double[] x, double[] y, double[] dx, double[] dy, IList<IPointMetadata> metadata, FieldDataDistributionArgs args)
             : this(x, y, dx, dy, metadata)
@@ -352,32 +371,32 @@ namespace SciChart.Charting.Model.DataSeries
                 // never see a count that exceeds its array.
                 if (_pointMetadatas != null)
                 {
-                    _pointMetadatas.Count = 0;
-                    _pointMetadatas.ItemsArray = null;
+                    _pointMetadatas.Clear();
+                    _pointMetadatas.Capacity = 0;
                 }
 
                 if (_xValues != null)
                 {
-                    _xValues.Count = 0;
-                    _xValues.ItemsArray = null;
+                    _xValues.Clear();
+                    _xValues.Capacity = 0;
                 }
 
                 if (_yValues != null)
                 {
-                    _yValues.Count = 0;
-                    _yValues.ItemsArray = null;
+                    _yValues.Clear();
+                    _yValues.Capacity = 0;
                 }
 
                 if (_dXValues != null)
                 {
-                    _dXValues.Count = 0;
-                    _dXValues.ItemsArray = null;
+                    _dXValues.Clear();
+                    _dXValues.Capacity = 0;
                 }
 
                 if (_dYValues != null)
                 {
-                    _dYValues.Count = 0;
-                    _dYValues.ItemsArray = null;
+                    _dYValues.Clear();
+                    _dYValues.Capacity = 0;
                 }
 
                 // Cached magnitudes are dropped together with the data so a later read rebuilds

@@ -1,8 +1,5 @@
 using System;
 using SciChart.Core.Extensions;
-using SciChart.Data.Utility.Diag;
-using SciChart.Data.Utility.Extensions;
-using SciChart.Charting.Utility;
 
 namespace SciChart.Charting.Model.DataSeries
 {

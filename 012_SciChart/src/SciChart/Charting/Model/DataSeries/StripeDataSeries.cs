@@ -32,13 +32,13 @@ namespace SciChart.Charting.Model.DataSeries
         /// These are shared per closed generic type, so every series with the same TX and TY uses
         /// the same math instance.
         /// </summary>
-        public static readonly IMath<TX> XMath = MathFactory.Create<TX>();
-        public static readonly IMath<TY> YMath = MathFactory.Create<TY>();
+        public static readonly IMath<TX> XMath = GenericMathExt<TX>.Math;
+        public static readonly IMath<TY> YMath = GenericMathExt<TY>.Math;
 
         private EventHandler<DataSeriesChangedEventArgs> dataSeriesChangedHandler;
         private readonly object syncLock = new object();
         private int changeCounter;
-        private SurfaceHolder<ISciChartSurface> parentSurfaceHolder;
+        private WeakHolder<ISciChartSurface> parentSurfaceHolder;
 
         private StripeYValues yValuesBuffer;
 
@@ -73,8 +73,8 @@ namespace SciChart.Charting.Model.DataSeries
             // The two arrays are paired by index, one start and one end per stripe, so their
             // lengths must match.
             ArgumentGuard.Assert(xValues.Length == x1Values.Length, String.Format(CultureInfo.InvariantCulture, "Array sizes must be the same in each {0} method argument", this.GetType()));
-            xValuesList = new ArraySciList<TX>(xValues);
-            x1ValuesList = new ArraySciList<TX>(x1Values);
+            xValuesList = new ItemBuffer<TX>(xValues);
+            x1ValuesList = new ItemBuffer<TX>(x1Values);
         }
         /// <summary>
         /// Creates an instance of the <see cref="StripeDataSeries{TX,TY}"/> class with an array of X-Values, an array of X1-Values and a default Y-Value.
@@ -115,7 +115,7 @@ namespace SciChart.Charting.Model.DataSeries
             // arrays.
             ArgumentGuard.NotNull(metadata, "heightFractions");
             ArgumentGuard.Assert(metadata.Length == xValues.Length, String.Format(CultureInfo.InvariantCulture, "Size of there heightFractions array must match the xValues array in each {0} method argument", this.GetType()));
-            metadataList = new ArraySciList<IPointMetadata>(metadata);
+            metadataList = new ItemBuffer<IPointMetadata>(metadata);
         }
 
         /// <summary>
@@ -136,7 +136,7 @@ namespace SciChart.Charting.Model.DataSeries
         {
             ArgumentGuard.NotNull(metadata, "heightFractions");
             ArgumentGuard.Assert(metadata.Length == xValues.Length, String.Format(CultureInfo.InvariantCulture, "Size of there heightFractions array must match the xValues array in each {0} method argument", this.GetType()));
-            metadataList = new ArraySciList<IPointMetadata>(metadata);
+            metadataList = new ItemBuffer<IPointMetadata>(metadata);
         }
 
         /// <summary>
@@ -375,7 +375,7 @@ namespace SciChart.Charting.Model.DataSeries
         /// <summary>
         /// Gets the List of X-Values
         /// </summary>
-        IList IDataSeries.XValues { get { return xValuesList.AsList(); } }
+        IList IDataSeries.XValues { get { return (IList)xValuesList; } }
 
         /// <summary>
         /// Gets the List of X1-Values
@@ -384,7 +384,7 @@ namespace SciChart.Charting.Model.DataSeries
         /// <summary>
         /// Gets the List of X1-Values
         /// </summary>
-        IList IStripeDataSeries.X1Values { get { return x1ValuesList.AsList(); } }
+        IList IStripeDataSeries.X1Values { get { return (IList)x1ValuesList; } }
 
         /// <summary>
         /// Gets the List of Y-Values
@@ -454,7 +454,7 @@ namespace SciChart.Charting.Model.DataSeries
         /// <summary>
         /// Gets or sets the <see cref="ISciChartSurface"/> that this DataSeries is linked or null
         /// </summary>
-        public ISciChartSurface ParentSurface { get { return parentSurfaceHolder == null ? null : parentSurfaceHolder.Value;} set { parentSurfaceHolder = value == null ? null : new SurfaceHolder<ISciChartSurface>(value); } }
+        public ISciChartSurface ParentSurface { get { return parentSurfaceHolder == null ? null : parentSurfaceHolder.Value;} set { parentSurfaceHolder = value == null ? null : new WeakHolder<ISciChartSurface>(value); } }
         /// <summary>
         /// Gets or Sets the FIFO capacity for this DataSeries. Setting this will not work for StripeDataSeries. FIFO buffering is not supported.
         /// </summary>
@@ -1038,6 +1038,34 @@ namespace SciChart.Charting.Model.DataSeries
             }
         }
 
+        /// <summary>
+        /// Hands the visible stripes on as they are, one point per stripe.
+        /// </summary>
+        private void Temp_UnitResample(ResamplingParams resamplingParams, StripePointSeries result)
+        {
+            var startIndex = resamplingParams.PointRange.Min;
+            var count = resamplingParams.PointRange.Max - startIndex + 1;
+            result.Count = count;
+            for (var i = 0; i < count; i++)
+            {
+                result.Indexes[i] = startIndex + i;
+                result.XValues[i] = xValuesList[startIndex + i].ToDouble();
+                result.X1Values[i] = x1ValuesList[startIndex + i].ToDouble();
+            }
+        }
+
+        /// <summary>
+        /// The index of the stripe whose start X is at, or by <paramref name="searchMode"/> around,
+        /// <paramref name="x"/>; -1 when there is none.
+        /// </summary>
+        public int FindIndex(IComparable x, SciChart.Charting.Common.Extensions.SearchMode searchMode = SciChart.Charting.Common.Extensions.SearchMode.Exact)
+        {
+            lock (SyncRoot)
+            {
+                return xValuesList.FindIndex(DataIsSortedAscending, x, searchMode);
+            }
+        }
+
         internal ISciList<TX> TEMP_XValues { get { return xValuesList; } }
         internal ISciList<TX> TEMP_X1Values { get { return x1ValuesList; } }
         internal ISciList<IPointMetadata> TEMP_Metadata { get { return metadataList; } }
@@ -1073,9 +1101,9 @@ namespace SciChart.Charting.Model.DataSeries
                 {
                     // With releaseMemory the lists are replaced rather than just emptied, which
                     // frees their storage. Metadata then becomes an empty list instead of null.
-                    xValuesList = new ArraySciList<TX>();
-                    x1ValuesList = new ArraySciList<TX>();
-                    metadataList = new ArraySciList<IPointMetadata>();
+                    xValuesList = new ItemBuffer<TX>();
+                    x1ValuesList = new ItemBuffer<TX>();
+                    metadataList = new ItemBuffer<IPointMetadata>();
                 }
 
                 OnDataSeriesChanged(DataSeriesUpdate.DataChanged | DataSeriesUpdate.DataSeriesCleared, DataSeriesAction.Clear, 0, count);

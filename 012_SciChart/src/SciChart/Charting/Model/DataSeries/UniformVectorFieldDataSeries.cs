@@ -26,7 +26,7 @@ namespace SciChart.Charting.Model.DataSeries
 
         private FlatValueList _dxValuesInternal;
         private FlatValueList _dyValuesInternal;
-        private readonly ArraySciList<IPointMetadata> _metadataCollection;
+        private readonly ItemBuffer<IPointMetadata> _metadataCollection;
 
         private IndexRange _fullIndexRange;
 
@@ -126,7 +126,7 @@ namespace SciChart.Charting.Model.DataSeries
             return dataSeries;
         }
 
-        private static ArraySciList<IPointMetadata> CreateMetadataCollection(
+        private static ItemBuffer<IPointMetadata> CreateMetadataCollection(
             IPointMetadata[,] metadata, 
             int countX,
             int countY)
@@ -154,7 +154,7 @@ namespace SciChart.Charting.Model.DataSeries
                 }
             }
 
-            return new ArraySciList<IPointMetadata>(items);
+            return new ItemBuffer<IPointMetadata>(items);
         }
 
         public double XStart { get { return _xStart; } }
@@ -206,7 +206,7 @@ namespace SciChart.Charting.Model.DataSeries
 
         public override int Count => _countX * _countY;
 
-        public override bool HasMetadata => !(_metadataCollection is null) && ((ArrayListBase<IPointMetadata>)_metadataCollection).Count > 0;
+        public override bool HasMetadata => !(_metadataCollection is null) && _metadataCollection.Count > 0;
 
         public override IList<IPointMetadata> Metadata => (IList<IPointMetadata>)_metadataCollection ?? Array.Empty<IPointMetadata>();
 
@@ -614,8 +614,7 @@ namespace SciChart.Charting.Model.DataSeries
             {
                 if (_metadataCollection != null)
                 {
-                    ((ArrayListBase<IPointMetadata>)_metadataCollection).Count = 0;
-                    ((ArrayListBase<IPointMetadata>)_metadataCollection).ItemsArray = null;
+                    _metadataCollection.Clear();
                 }
 
                 _dXValues = null;

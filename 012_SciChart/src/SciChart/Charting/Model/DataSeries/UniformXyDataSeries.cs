@@ -27,7 +27,7 @@ namespace SciChart.Charting.Model.DataSeries
         where TY : IComparable
     {
         #region Fields
-        public static readonly IMath<TY> YMath = MathFactory.Resolve<TY>();
+        public static readonly IMath<TY> YMath = GenericMathExt<TY>.Math;
 
         /// <summary>
         /// Internal implementation member which holds the subscribers to the DataSeriesChanged event
@@ -37,7 +37,7 @@ namespace SciChart.Charting.Model.DataSeries
         /// <summary>
         /// Internal implementation which holds the parent surface of this series
         /// </summary>
-        private SurfaceHolder<ISciChartSurface> parentSurface;
+        private WeakHolder<ISciChartSurface> parentSurface;
 
         /// <summary>
         /// Internal implementation lock object
@@ -47,12 +47,12 @@ namespace SciChart.Charting.Model.DataSeries
         /// <summary>
         /// Internal implementation which backs the <see cref="YValues"/> property
         /// </summary>
-        private ISciList<TY> yValues = new ArraySciList<TY>();
+        private ISciList<TY> yValues = new ItemBuffer<TY>();
 
         /// <summary>
         /// Internal implementation which backs the Metadata property
         /// </summary>
-        private ISciList<IPointMetadata> metadata = new ArraySciList<IPointMetadata>();
+        private ISciList<IPointMetadata> metadata = new ItemBuffer<IPointMetadata>();
 
         /// <summary>
         /// Lazily created list which exposes the computed X values
@@ -167,7 +167,8 @@ namespace SciChart.Charting.Model.DataSeries
         {
             // XStep must be strictly positive. Zero or a negative step would break the index math,
             // which divides by the step and relies on X values that only rise.
-            this.xStep = xStep.VerifyArgument(x => x > 0);
+            ArgumentGuard.Assert(xStep > 0, "xStep");
+            this.xStep = xStep;
             this.xStart = xStart;
         }
 
@@ -178,7 +179,7 @@ namespace SciChart.Charting.Model.DataSeries
         /// <param name="dataDistributionArgs">Allows passing known boundary values and constraints such as <see cref="UniformDataDistributionArgs{TY}.DoesYDataContainBoundaryValues"/></param>
         public UniformXyDataSeries(int capacity = 0, UniformDataDistributionArgs<TY> dataDistributionArgs = null)
         {     
-            this.yValues = new ArraySciList<TY>(capacity);           
+            this.yValues = new ItemBuffer<TY>(capacity);           
             this.dataDistributionArgs = dataDistributionArgs;
         }
 
@@ -216,9 +217,9 @@ namespace SciChart.Charting.Model.DataSeries
         {
             // Metadata must be given here and must match the Y count exactly; a length mismatch
             // throws.
-            metadata.VerifyArgumentNotNull();
-            this.metadata = metadata is IPointMetadata[] ? new ArraySciList<IPointMetadata>((IPointMetadata[])metadata) : new ArraySciList<IPointMetadata>(metadata);
-            Count.VerifyEqualTo(Metadata.Count);
+            ArgumentGuard.NotNull(metadata, "metadata");
+            this.metadata = metadata is IPointMetadata[] ? new ItemBuffer<IPointMetadata>((IPointMetadata[])metadata) : new ItemBuffer<IPointMetadata>(metadata);
+            ArgumentGuard.AreEqual(Count, "Count", Metadata.Count, "Metadata.Count");
         }
 
         /// <summary>
@@ -232,13 +233,13 @@ namespace SciChart.Charting.Model.DataSeries
         {
             // The step is checked before any field is assigned, so a bad step throws before the Y
             // values are copied.
-            xStep.VerifyArgument(x => x > 0);
+            ArgumentGuard.Assert(xStep > 0, "xStep");
             this.xStart = xStart;
             this.xStep = xStep;
-            yValues.VerifyArgumentNotNull();
-            // A TY[] is passed straight to ArraySciList; any other enumerable goes through the
+            ArgumentGuard.NotNull(yValues, "yValues");
+            // A TY[] is passed straight to ItemBuffer; any other enumerable goes through the
             // enumerable constructor.
-            this.yValues = yValues is TY[] ? new ArraySciList<TY>((TY[])yValues) : new ArraySciList<TY>(yValues);
+            this.yValues = yValues is TY[] ? new ItemBuffer<TY>((TY[])yValues) : new ItemBuffer<TY>(yValues);
             this.dataDistributionArgs = dataDistributionArgs;
 
             // Distribution args supplied by the caller stand in for the scan, so boundary flags
@@ -296,11 +297,11 @@ namespace SciChart.Charting.Model.DataSeries
             get
             {
                 var p = parentSurface;
-                return p == null ? null : p.Target;
+                return p == null ? null : p.Value;
             }
             set
             {
-                parentSurface = value == null ? null : new SurfaceHolder<ISciChartSurface>(value);
+                parentSurface = value == null ? null : new WeakHolder<ISciChartSurface>(value);
             }
         }
 
@@ -340,7 +341,7 @@ namespace SciChart.Charting.Model.DataSeries
                 // current step again never throws.
                 if (Math.Abs(xStep - value) > double.Epsilon)
                 {
-                    value.VerifyArgument(x => x > 0);
+                    ArgumentGuard.Assert(value > 0, "XStep");
                     xStep = value;
                     OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
                 }
@@ -384,8 +385,8 @@ namespace SciChart.Charting.Model.DataSeries
                     }
                     else
                     {
-                        yValues = new ArraySciList<TY>();
-                        metadata = new ArraySciList<IPointMetadata>();
+                        yValues = new ItemBuffer<TY>();
+                        metadata = new ItemBuffer<IPointMetadata>();
                     }
                 }
             }
@@ -580,7 +581,7 @@ namespace SciChart.Charting.Model.DataSeries
         /// <summary>
         /// Gets the Y-Values in the DataSeries as a non-generic list.
         /// </summary>
-        IList IDataSeries.YValues => yValues.AsList();
+        IList IDataSeries.YValues => (IList)yValues;
 
         public IList<TY> YValues => yValues;
         /// <summary>
@@ -705,10 +706,10 @@ namespace SciChart.Charting.Model.DataSeries
 
         private ulong GetFifoStartIndex()
         {
-            // Only a FifoList carries a start index. Any other list, including a non-fifo
-            // ArraySciList, is treated as starting at zero.
-            var fifoValues = yValues as FifoList;
-            return fifoValues == null ? 0ul : fifoValues.StartIndex;
+            // Only a ring buffer carries a start index. Any other list, including a non-fifo
+            // ItemBuffer, is treated as starting at zero.
+            var fifoValues = yValues as IRingBuffer;
+            return fifoValues == null ? 0ul : fifoValues.TotalAddCount;
         }
 
         /// <summary>
@@ -746,10 +747,10 @@ namespace SciChart.Charting.Model.DataSeries
 
                 resamplingParams.IsFifo = IsFifo ;
                 resamplingParams.FifoSize = FifoCapacity ?? 0;
-                var fifoValues = yValues as FifoList;
+                var fifoValues = yValues as IRingBuffer;
                 // The resampler reads a fifo buffer from its physical head index. For a non-fifo
                 // list this is 0.
-                resamplingParams.FifoStartIndex = fifoValues != null ? fifoValues.HeadIndex : 0;
+                resamplingParams.FifoStartIndex = fifoValues != null ? fifoValues.Head : 0;
 
                 // Data Distribution Args - for optimizing draw
                 resamplingParams.IsSortedData = true;
@@ -907,6 +908,18 @@ namespace SciChart.Charting.Model.DataSeries
             IndexRange xIndexRange = GetIndicesRange(xRange, SearchMode.RoundDown, SearchMode.RoundUp);
 
             return GetWindowedYRange(xIndexRange, getPositiveRange);
+        }
+
+        /// <summary>
+        /// Gets the Y range of the points between the two indices, both included; NaN values, and
+        /// with <paramref name="getPositiveRange"/> values at or below zero, are skipped.
+        /// </summary>
+        public IRange GetWindowedYRange(IndexRange xIndexRange, bool getPositiveRange)
+        {
+            lock (SyncRoot)
+            {
+                return ColumnRange.Of(xIndexRange, getPositiveRange, Count, yValues);
+            }
         }
 
    
@@ -1624,8 +1637,8 @@ namespace SciChart.Charting.Model.DataSeries
  
                 if (releaseMemory)
                 {
-                    yValues = new ArraySciList<TY>();
-                    metadata = new ArraySciList<IPointMetadata>();
+                    yValues = new ItemBuffer<TY>();
+                    metadata = new ItemBuffer<IPointMetadata>();
                     ExtremeResamplersBuffers.ReleaseMemory();
                 }
 
@@ -1718,14 +1731,14 @@ namespace SciChart.Charting.Model.DataSeries
 
             lock (SyncRoot)
             {
-                yValues.VerifyArgumentNotNull();
+                ArgumentGuard.NotNull(yValues, "yValues");
                 var count = yValues.Count();
 
                 // A longer input replaces the array. A shorter or equal one is copied in place
                 // after SetCount, which keeps the allocated capacity.
                 if (count > Count)
                 {
-                    this.yValues = new ArraySciList<TY>(yValues);
+                    this.yValues = new ItemBuffer<TY>(yValues);
                 }
                 else
                 {
@@ -1751,7 +1764,7 @@ namespace SciChart.Charting.Model.DataSeries
 
                 // Metadata is replaced outright. If it is non-empty, it must match the new Y
                 // count.
-                this.metadata = new ArraySciList<IPointMetadata>(metadata);
+                this.metadata = new ItemBuffer<IPointMetadata>(metadata);
 
                 if (this.metadata.HasValues && this.yValues.Count != this.metadata.Count)
                 {

@@ -225,7 +225,7 @@ namespace SciChart.Charting.Model.DataSeries
                 lock (SyncRoot)
                 {
                     if (_magnitudeRange != null) return _magnitudeRange;
-                    magnitudes.GetMinMax(out var min, out var max);
+                    ArrayOpsRegistry.MinMax(magnitudes, out var min, out var max);
                     _magnitudeRange = new DoubleRange(min, max);
                     return _magnitudeRange;
                 }

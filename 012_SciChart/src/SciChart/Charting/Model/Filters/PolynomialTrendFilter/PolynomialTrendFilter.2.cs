@@ -32,9 +32,13 @@ namespace SciChart.Charting.Model.Filters.PolynomialTrendFilter
             // changes to them.
             _filteredDataSeries.XStep = _originalDataSeries.XStep;
             FilteredDataSeries = _filteredDataSeries;
+        }
 
-            // Do not filter on data append
-            FilterOnAppend = false;
+        /// <summary>
+        /// Do not filter on data append
+        /// </summary>
+        protected override void FilterOnAppend(int originalStartIndex)
+        {
         }
 
         /// <summary>
