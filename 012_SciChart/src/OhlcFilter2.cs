@@ -6,7 +6,7 @@ using SciChart.Data.Numerics.GenericMath;
 /// <summary>
 /// Divides one price-bar series by another point by point; X values come from the first series.
 /// </summary>
-internal class OhlcFilter2<TX, TY> : IFilter
+internal class OhlcFilter2<TX, TY> : WholeSeriesFilter
     where TX : IComparable
     where TY : IComparable
 {
@@ -22,35 +22,12 @@ internal class OhlcFilter2<TX, TY> : IFilter
         _result = new OhlcDataSeries<TX, TY>();
     }
 
-    public IDataSeries FilteredDataSeries
+    public override IDataSeries FilteredDataSeries
     {
         get { return _result; }
     }
 
-    /// <summary>
-    /// Every change rebuilds the whole result, since each bar depends on both sources.
-    /// </summary>
-    public void FilterOnAppend(int originalStartIndex)
-    {
-        FilterAll();
-    }
-
-    public void FilterOnUpdate(int originalStartIndex)
-    {
-        FilterAll();
-    }
-
-    public void FilterOnInsert(int originalStartIndex, int changedItemsCount)
-    {
-        FilterAll();
-    }
-
-    public void FilterOnRemove(int originalStartIndex, int changedItemsCount)
-    {
-        FilterAll();
-    }
-
-    public void FilterAll()
+    public override void FilterAll()
     {
         // If the lengths differ, nothing is done and the previous result is left untouched.
         if (_series1.Count != _series2.Count)

@@ -5,7 +5,7 @@ using SciChart.Charting.Model.Filters;
 /// <summary>
 /// Divides the Y values of the first series by the Y values of the second series, point by point
 /// </summary>
-internal class SeriesRatioFilter<X, Y> : IFilter where X : System.IComparable where Y : System.IComparable
+internal class SeriesRatioFilter<X, Y> : WholeSeriesFilter where X : System.IComparable where Y : System.IComparable
 {
     /// <summary>
     /// Both inputs are held by reference; their current values are read on every recompute.
@@ -25,34 +25,10 @@ internal class SeriesRatioFilter<X, Y> : IFilter where X : System.IComparable wh
 
     #region Implementation of IFilter
 
-    public IDataSeries FilteredDataSeries { get { return _result; } }
+    public override IDataSeries FilteredDataSeries { get { return _result; } }
 
 
-    /// <summary>
-    /// Every change notification rebuilds the whole result, so the index arguments are never used.
-    /// </summary>
-    public void FilterOnAppend(int originalStartIndex)
-    {
-        FilterAll();
-    }
-
-    public void FilterOnUpdate(int originalStartIndex)
-    {
-        FilterAll();
-    }
-
-    public void FilterOnInsert(int originalStartIndex, int changedItemsCount)
-    {
-        FilterAll();
-    }
-
-    public void FilterOnRemove(int originalStartIndex, int changedItemsCount)
-    {
-        FilterAll();
-    }
-
-
-    public void FilterAll()
+    public override void FilterAll()
     {
         // When the counts differ the result is left as it was, possibly stale, instead of pairing
         // mismatched points.

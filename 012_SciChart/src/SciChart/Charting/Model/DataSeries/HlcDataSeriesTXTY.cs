@@ -10,15 +10,12 @@ namespace SciChart.Charting.Model.DataSeries
 {
     /// <summary>
     /// A DataSeries of X, Y (the close), High and Low points, with optional metadata per point.
-    /// Used with HLC bars and error bars; its Y range covers all three Y columns.
+    /// Used with HLC bars and error bars.
     /// </summary>
-    public class HlcDataSeries<TX, TY> : DataSeries<TX, TY>, IHlcDataSeries<TX, TY>
+    public class HlcDataSeries<TX, TY> : HighLowDataSeries<TX, TY>, IHlcDataSeries<TX, TY>
         where TX : IComparable
         where TY : IComparable
     {
-        private readonly ISciList<TY> _highColumn;
-        private readonly ISciList<TY> _lowColumn;
-
         public HlcDataSeries()
             : this(0)
         {
@@ -27,8 +24,6 @@ namespace SciChart.Charting.Model.DataSeries
         public HlcDataSeries(int capacity)
             : base(capacity)
         {
-            _highColumn = AddColumn<TY>(capacity);
-            _lowColumn = AddColumn<TY>(capacity);
         }
 
         public override DataSeriesType DataSeriesType
@@ -36,24 +31,14 @@ namespace SciChart.Charting.Model.DataSeries
             get { return DataSeriesType.Hlc; }
         }
 
-        public IList<TY> HighValues
-        {
-            get { return _highColumn; }
-        }
-
-        public IList<TY> LowValues
-        {
-            get { return _lowColumn; }
-        }
-
         IList IHlcDataSeries.HighValues
         {
-            get { return (IList)_highColumn; }
+            get { return (IList)HighColumn; }
         }
 
         IList IHlcDataSeries.LowValues
         {
-            get { return (IList)_lowColumn; }
+            get { return (IList)LowColumn; }
         }
 
         public void Append(TX x, TY y, TY high, TY low)
@@ -65,8 +50,8 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (SyncRoot)
             {
-                _highColumn.Add(high);
-                _lowColumn.Add(low);
+                HighColumn.Add(high);
+                LowColumn.Add(low);
                 AppendPoint(x, y, metadata);
             }
         }
@@ -80,8 +65,8 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (SyncRoot)
             {
-                _highColumn.AddRange(high);
-                _lowColumn.AddRange(low);
+                HighColumn.AddRange(high);
+                LowColumn.AddRange(low);
                 AppendRange(x, y, metadata);
             }
         }
@@ -90,8 +75,8 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (SyncRoot)
             {
-                _highColumn[index] = high;
-                _lowColumn[index] = low;
+                HighColumn[index] = high;
+                LowColumn[index] = low;
                 UpdatePoint(index, y, null, false);
             }
         }
@@ -100,8 +85,8 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (SyncRoot)
             {
-                _highColumn[index] = high;
-                _lowColumn[index] = low;
+                HighColumn[index] = high;
+                LowColumn[index] = low;
                 UpdatePoint(index, y, metadata, true);
             }
         }
@@ -115,8 +100,8 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (SyncRoot)
             {
-                _highColumn.Insert(index, high);
-                _lowColumn.Insert(index, low);
+                HighColumn.Insert(index, high);
+                LowColumn.Insert(index, low);
                 InsertPoint(index, x, y, metadata);
             }
         }
@@ -130,15 +115,10 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (SyncRoot)
             {
-                _highColumn.InsertRange(startIndex, high);
-                _lowColumn.InsertRange(startIndex, low);
+                HighColumn.InsertRange(startIndex, high);
+                LowColumn.InsertRange(startIndex, low);
                 InsertPoints(startIndex, x, y, metadata);
             }
-        }
-
-        public override IRange GetWindowedYRange(IndexRange xIndexRange, bool getPositiveRange)
-        {
-            return GetWindowedRange(xIndexRange, getPositiveRange, YValues, _highColumn, _lowColumn);
         }
 
         /// <summary>
@@ -148,33 +128,17 @@ namespace SciChart.Charting.Model.DataSeries
         /// </summary>
         public IRange GetHighLowValuesRange(bool getPositiveRange, bool isRelativeToX)
         {
-            return GetWindowedRange(new IndexRange(0, Count - 1), getPositiveRange, _highColumn, _lowColumn);
+            return GetWindowedRange(new IndexRange(0, Count - 1), getPositiveRange, HighColumn, LowColumn);
         }
 
         public IRange GetHighLowValuesRange(IRange xRange, bool getPositiveRange, bool isRelativeToX)
         {
-            return GetWindowedRange(GetIndicesRange(xRange), getPositiveRange, _highColumn, _lowColumn);
+            return GetWindowedRange(GetIndicesRange(xRange), getPositiveRange, HighColumn, LowColumn);
         }
 
         public IRange GetCloseValuesRange(IRange xRange, bool getPositiveRange)
         {
             return GetWindowedRange(GetIndicesRange(xRange), getPositiveRange, YValues);
-        }
-
-        protected override IPointSeries NewPointSeries()
-        {
-            return new HlcPointSeries(0);
-        }
-
-        /// <summary>
-        /// Resamples X and Y, then gives each resampled point the high and low of its data point.
-        /// </summary>
-        protected override void Resample(IPointResampler<TX, TY> resampler, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
-        {
-            base.Resample(resampler, resamplingParams, resamplingMode, pointSeries);
-            var hlcPoints = (HlcPointSeries)pointSeries;
-            CopyAtIndexes(hlcPoints, _highColumn, hlcPoints.HighValues);
-            CopyAtIndexes(hlcPoints, _lowColumn, hlcPoints.LowValues);
         }
 
         public override IDataSeries<TX, TY> Clone()
@@ -186,7 +150,7 @@ namespace SciChart.Charting.Model.DataSeries
                     SeriesName = SeriesName,
                     AcceptsUnsortedData = AcceptsUnsortedData,
                 };
-                clone.Append(XValues.ToArray(), YValues.ToArray(), _highColumn.ToArray(), _lowColumn.ToArray(), HasMetadata ? Metadata.ToArray() : null);
+                clone.Append(XValues.ToArray(), YValues.ToArray(), HighColumn.ToArray(), LowColumn.ToArray(), HasMetadata ? Metadata.ToArray() : null);
                 return clone;
             }
         }

@@ -10,16 +10,13 @@ namespace SciChart.Charting.Model.DataSeries
 {
     /// <summary>
     /// A DataSeries of X, Open, High, Low, Close points, with optional metadata per point. The
-    /// close values are the Y values; the Y range spans the lows to the highs. Used with
-    /// candlestick and OHLC series.
+    /// close values are the Y values. Used with candlestick and OHLC series.
     /// </summary>
-    public class OhlcDataSeries<TX, TY> : DataSeries<TX, TY>, IOhlcDataSeries<TX, TY>
+    public class OhlcDataSeries<TX, TY> : HighLowDataSeries<TX, TY>, IOhlcDataSeries<TX, TY>
         where TX : IComparable
         where TY : IComparable
     {
         private readonly ISciList<TY> _openColumn;
-        private readonly ISciList<TY> _highColumn;
-        private readonly ISciList<TY> _lowColumn;
 
         public OhlcDataSeries()
             : this(0)
@@ -30,8 +27,6 @@ namespace SciChart.Charting.Model.DataSeries
             : base(capacity)
         {
             _openColumn = AddColumn<TY>(capacity);
-            _highColumn = AddColumn<TY>(capacity);
-            _lowColumn = AddColumn<TY>(capacity);
         }
 
         public override DataSeriesType DataSeriesType
@@ -42,16 +37,6 @@ namespace SciChart.Charting.Model.DataSeries
         public IList<TY> OpenValues
         {
             get { return _openColumn; }
-        }
-
-        public IList<TY> HighValues
-        {
-            get { return _highColumn; }
-        }
-
-        public IList<TY> LowValues
-        {
-            get { return _lowColumn; }
         }
 
         public IList<TY> CloseValues
@@ -66,12 +51,12 @@ namespace SciChart.Charting.Model.DataSeries
 
         IList IOhlcDataSeries.HighValues
         {
-            get { return (IList)_highColumn; }
+            get { return (IList)HighColumn; }
         }
 
         IList IOhlcDataSeries.LowValues
         {
-            get { return (IList)_lowColumn; }
+            get { return (IList)LowColumn; }
         }
 
         IList IOhlcDataSeries.CloseValues
@@ -89,8 +74,8 @@ namespace SciChart.Charting.Model.DataSeries
             lock (SyncRoot)
             {
                 _openColumn.Add(open);
-                _highColumn.Add(high);
-                _lowColumn.Add(low);
+                HighColumn.Add(high);
+                LowColumn.Add(low);
                 AppendPoint(x, close, metadata);
             }
         }
@@ -105,8 +90,8 @@ namespace SciChart.Charting.Model.DataSeries
             lock (SyncRoot)
             {
                 _openColumn.AddRange(open);
-                _highColumn.AddRange(high);
-                _lowColumn.AddRange(low);
+                HighColumn.AddRange(high);
+                LowColumn.AddRange(low);
                 AppendRange(x, close, metadata);
             }
         }
@@ -139,8 +124,8 @@ namespace SciChart.Charting.Model.DataSeries
             lock (SyncRoot)
             {
                 _openColumn.Insert(index, open);
-                _highColumn.Insert(index, high);
-                _lowColumn.Insert(index, low);
+                HighColumn.Insert(index, high);
+                LowColumn.Insert(index, low);
                 InsertPoint(index, x, close, metadata);
             }
         }
@@ -155,15 +140,10 @@ namespace SciChart.Charting.Model.DataSeries
             lock (SyncRoot)
             {
                 _openColumn.InsertRange(startIndex, open);
-                _highColumn.InsertRange(startIndex, high);
-                _lowColumn.InsertRange(startIndex, low);
+                HighColumn.InsertRange(startIndex, high);
+                LowColumn.InsertRange(startIndex, low);
                 InsertPoints(startIndex, x, close, metadata);
             }
-        }
-
-        public override IRange GetWindowedYRange(IndexRange xIndexRange, bool getPositiveRange)
-        {
-            return GetWindowedRange(xIndexRange, getPositiveRange, _highColumn, _lowColumn);
         }
 
         protected override IPointSeries NewPointSeries()
@@ -178,10 +158,7 @@ namespace SciChart.Charting.Model.DataSeries
         protected override void Resample(IPointResampler<TX, TY> resampler, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
         {
             base.Resample(resampler, resamplingParams, resamplingMode, pointSeries);
-            var ohlcPoints = (OhlcPointSeries)pointSeries;
-            CopyAtIndexes(ohlcPoints, _openColumn, ohlcPoints.OpenValues);
-            CopyAtIndexes(ohlcPoints, _highColumn, ohlcPoints.HighValues);
-            CopyAtIndexes(ohlcPoints, _lowColumn, ohlcPoints.LowValues);
+            CopyAtIndexes(pointSeries, _openColumn, ((OhlcPointSeries)pointSeries).OpenValues);
         }
 
         public override IDataSeries<TX, TY> Clone()
@@ -193,7 +170,7 @@ namespace SciChart.Charting.Model.DataSeries
                     SeriesName = SeriesName,
                     AcceptsUnsortedData = AcceptsUnsortedData,
                 };
-                clone.Append(XValues.ToArray(), _openColumn.ToArray(), _highColumn.ToArray(), _lowColumn.ToArray(), YValues.ToArray(), HasMetadata ? Metadata.ToArray() : null);
+                clone.Append(XValues.ToArray(), _openColumn.ToArray(), HighColumn.ToArray(), LowColumn.ToArray(), YValues.ToArray(), HasMetadata ? Metadata.ToArray() : null);
                 return clone;
             }
         }
@@ -201,8 +178,8 @@ namespace SciChart.Charting.Model.DataSeries
         private void SetOpenHighLow(int index, TY open, TY high, TY low)
         {
             _openColumn[index] = open;
-            _highColumn[index] = high;
-            _lowColumn[index] = low;
+            HighColumn[index] = high;
+            LowColumn[index] = low;
         }
     }
 }

@@ -13,12 +13,10 @@ namespace SciChart.Charting.Model.DataSeries
     /// A DataSeries of X, Y, Y1 points, with optional metadata per point. Used with band series;
     /// its Y range covers both Y columns.
     /// </summary>
-    public class XyyDataSeries<TX, TY> : DataSeries<TX, TY>, IXyyDataSeries<TX, TY>
+    public class XyyDataSeries<TX, TY> : ColumnDataSeries<TX, TY, TY>, IXyyDataSeries<TX, TY>
         where TX : IComparable
         where TY : IComparable
     {
-        private readonly ISciList<TY> _y1Column;
-
         public XyyDataSeries()
             : this(0)
         {
@@ -27,7 +25,6 @@ namespace SciChart.Charting.Model.DataSeries
         public XyyDataSeries(int capacity)
             : base(capacity)
         {
-            _y1Column = AddColumn<TY>(capacity);
         }
 
         public override DataSeriesType DataSeriesType
@@ -37,91 +34,17 @@ namespace SciChart.Charting.Model.DataSeries
 
         public IList<TY> Y1Values
         {
-            get { return _y1Column; }
+            get { return Column; }
         }
 
         IList IXyyDataSeries.Y1Values
         {
-            get { return (IList)_y1Column; }
-        }
-
-        public void Append(TX x, TY y0, TY y1)
-        {
-            Append(x, y0, y1, null);
-        }
-
-        public void Append(TX x, TY y0, TY y1, IPointMetadata metadata)
-        {
-            lock (SyncRoot)
-            {
-                _y1Column.Add(y1);
-                AppendPoint(x, y0, metadata);
-            }
-        }
-
-        public void Append(IEnumerable<TX> x, IEnumerable<TY> y0, IEnumerable<TY> y1)
-        {
-            Append(x, y0, y1, null);
-        }
-
-        public void Append(IEnumerable<TX> x, IEnumerable<TY> y0, IEnumerable<TY> y1, IEnumerable<IPointMetadata> metadata)
-        {
-            lock (SyncRoot)
-            {
-                _y1Column.AddRange(y1);
-                AppendRange(x, y0, metadata);
-            }
-        }
-
-        public void Update(int index, TY y0, TY y1)
-        {
-            lock (SyncRoot)
-            {
-                _y1Column[index] = y1;
-                UpdatePoint(index, y0, null, false);
-            }
-        }
-
-        public void Update(int index, TY y0, TY y1, IPointMetadata metadata)
-        {
-            lock (SyncRoot)
-            {
-                _y1Column[index] = y1;
-                UpdatePoint(index, y0, metadata, true);
-            }
-        }
-
-        public void Insert(int index, TX x, TY y0, TY y1)
-        {
-            Insert(index, x, y0, y1, null);
-        }
-
-        public void Insert(int index, TX x, TY y0, TY y1, IPointMetadata metadata)
-        {
-            lock (SyncRoot)
-            {
-                _y1Column.Insert(index, y1);
-                InsertPoint(index, x, y0, metadata);
-            }
-        }
-
-        public void InsertRange(int startIndex, IEnumerable<TX> x, IEnumerable<TY> y0, IEnumerable<TY> y1)
-        {
-            InsertRange(startIndex, x, y0, y1, null);
-        }
-
-        public void InsertRange(int startIndex, IEnumerable<TX> x, IEnumerable<TY> y0, IEnumerable<TY> y1, IEnumerable<IPointMetadata> metadata)
-        {
-            lock (SyncRoot)
-            {
-                _y1Column.InsertRange(startIndex, y1);
-                InsertPoints(startIndex, x, y0, metadata);
-            }
+            get { return (IList)Column; }
         }
 
         public override IRange GetWindowedYRange(IndexRange xIndexRange, bool getPositiveRange)
         {
-            return GetWindowedRange(xIndexRange, getPositiveRange, YValues, _y1Column);
+            return GetWindowedRange(xIndexRange, getPositiveRange, YValues, Column);
         }
 
         protected override IPointSeries NewPointSeries()
@@ -131,7 +54,7 @@ namespace SciChart.Charting.Model.DataSeries
 
         protected override void Resample(IPointResampler<TX, TY> resampler, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
         {
-            resampler.Execute(XValues, YValues, _y1Column, resamplingParams, resamplingMode, resamplingMode, (IXyyPointSeries)pointSeries);
+            resampler.Execute(XValues, YValues, Column, resamplingParams, resamplingMode, resamplingMode, (IXyyPointSeries)pointSeries);
         }
 
         public override HitTestInfo ToHitTestInfo(int index)
@@ -141,7 +64,7 @@ namespace SciChart.Charting.Model.DataSeries
                 var hitTestInfo = base.ToHitTestInfo(index);
                 if (!hitTestInfo.IsEmpty())
                 {
-                    hitTestInfo.Y1Value = _y1Column[index];
+                    hitTestInfo.Y1Value = Column[index];
                 }
                 return hitTestInfo;
             }
@@ -156,7 +79,7 @@ namespace SciChart.Charting.Model.DataSeries
                     SeriesName = SeriesName,
                     AcceptsUnsortedData = AcceptsUnsortedData,
                 };
-                clone.Append(XValues.ToArray(), YValues.ToArray(), _y1Column.ToArray(), HasMetadata ? Metadata.ToArray() : null);
+                clone.Append(XValues.ToArray(), YValues.ToArray(), Column.ToArray(), HasMetadata ? Metadata.ToArray() : null);
                 return clone;
             }
         }

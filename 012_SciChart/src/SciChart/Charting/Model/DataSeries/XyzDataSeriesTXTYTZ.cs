@@ -13,13 +13,11 @@ namespace SciChart.Charting.Model.DataSeries
     /// A DataSeries of X, Y, Z points, with optional metadata per point. Used with bubble series,
     /// where Z gives the size of each bubble.
     /// </summary>
-    public class XyzDataSeries<TX, TY, TZ> : DataSeries<TX, TY>, IXyzDataSeries<TX, TY, TZ>
+    public class XyzDataSeries<TX, TY, TZ> : ColumnDataSeries<TX, TY, TZ>, IXyzDataSeries<TX, TY, TZ>
         where TX : IComparable
         where TY : IComparable
         where TZ : IComparable
     {
-        private readonly ISciList<TZ> _zColumn;
-
         public XyzDataSeries()
             : this(0)
         {
@@ -28,7 +26,6 @@ namespace SciChart.Charting.Model.DataSeries
         public XyzDataSeries(int capacity)
             : base(capacity)
         {
-            _zColumn = AddColumn<TZ>(capacity);
         }
 
         public override DataSeriesType DataSeriesType
@@ -38,12 +35,12 @@ namespace SciChart.Charting.Model.DataSeries
 
         public IList<TZ> ZValues
         {
-            get { return _zColumn; }
+            get { return Column; }
         }
 
         IList IXyzDataSeries.ZValues
         {
-            get { return (IList)_zColumn; }
+            get { return (IList)Column; }
         }
 
         /// <summary>
@@ -60,83 +57,9 @@ namespace SciChart.Charting.Model.DataSeries
                         return DoubleRange.UndefinedRange;
                     }
                     TZ min, max;
-                    _zColumn.GetMinMax(out min, out max);
+                    Column.GetMinMax(out min, out max);
                     return RangeFactory.NewRange(min, max);
                 }
-            }
-        }
-
-        public void Append(TX x, TY y, TZ z)
-        {
-            Append(x, y, z, null);
-        }
-
-        public void Append(TX x, TY y, TZ z, IPointMetadata metadata)
-        {
-            lock (SyncRoot)
-            {
-                _zColumn.Add(z);
-                AppendPoint(x, y, metadata);
-            }
-        }
-
-        public void Append(IEnumerable<TX> x, IEnumerable<TY> y, IEnumerable<TZ> z)
-        {
-            Append(x, y, z, null);
-        }
-
-        public void Append(IEnumerable<TX> x, IEnumerable<TY> y, IEnumerable<TZ> z, IEnumerable<IPointMetadata> metadata)
-        {
-            lock (SyncRoot)
-            {
-                _zColumn.AddRange(z);
-                AppendRange(x, y, metadata);
-            }
-        }
-
-        public void Update(int index, TY y, TZ z)
-        {
-            lock (SyncRoot)
-            {
-                _zColumn[index] = z;
-                UpdatePoint(index, y, null, false);
-            }
-        }
-
-        public void Update(int index, TY y, TZ z, IPointMetadata metadata)
-        {
-            lock (SyncRoot)
-            {
-                _zColumn[index] = z;
-                UpdatePoint(index, y, metadata, true);
-            }
-        }
-
-        public void Insert(int index, TX x, TY y, TZ z)
-        {
-            Insert(index, x, y, z, null);
-        }
-
-        public void Insert(int index, TX x, TY y, TZ z, IPointMetadata metadata)
-        {
-            lock (SyncRoot)
-            {
-                _zColumn.Insert(index, z);
-                InsertPoint(index, x, y, metadata);
-            }
-        }
-
-        public void InsertRange(int startIndex, IEnumerable<TX> x, IEnumerable<TY> y, IEnumerable<TZ> z)
-        {
-            InsertRange(startIndex, x, y, z, null);
-        }
-
-        public void InsertRange(int startIndex, IEnumerable<TX> x, IEnumerable<TY> y, IEnumerable<TZ> z, IEnumerable<IPointMetadata> metadata)
-        {
-            lock (SyncRoot)
-            {
-                _zColumn.InsertRange(startIndex, z);
-                InsertPoints(startIndex, x, y, metadata);
             }
         }
 
@@ -155,7 +78,7 @@ namespace SciChart.Charting.Model.DataSeries
             zPoints.Clear();
             for (int i = 0; i < pointSeries.Count; i++)
             {
-                zPoints.Add(_zColumn[pointSeries.Indexes[i]]);
+                zPoints.Add(Column[pointSeries.Indexes[i]]);
             }
         }
 
@@ -166,7 +89,7 @@ namespace SciChart.Charting.Model.DataSeries
                 var hitTestInfo = base.ToHitTestInfo(index);
                 if (!hitTestInfo.IsEmpty())
                 {
-                    hitTestInfo.ZValue = _zColumn[index];
+                    hitTestInfo.ZValue = Column[index];
                 }
                 return hitTestInfo;
             }
@@ -181,7 +104,7 @@ namespace SciChart.Charting.Model.DataSeries
                     SeriesName = SeriesName,
                     AcceptsUnsortedData = AcceptsUnsortedData,
                 };
-                clone.Append(XValues.ToArray(), YValues.ToArray(), _zColumn.ToArray(), HasMetadata ? Metadata.ToArray() : null);
+                clone.Append(XValues.ToArray(), YValues.ToArray(), Column.ToArray(), HasMetadata ? Metadata.ToArray() : null);
                 return clone;
             }
         }
