@@ -1,0 +1,185 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using SciChart.Data.Model;
+using SciChart.Data.Numerics;
+using SciChart.Data.Numerics.PointResamplers;
+
+namespace SciChart.Charting.Model.DataSeries
+{
+    /// <summary>
+    /// A DataSeries of X, Open, High, Low, Close points, with optional metadata per point. The
+    /// close values are the Y values. Used with candlestick and OHLC series.
+    /// </summary>
+    public class OhlcDataSeries<TX, TY> : HighLowDataSeries<TX, TY>, IOhlcDataSeries<TX, TY>
+        where TX : IComparable
+        where TY : IComparable
+    {
+        private readonly ISciList<TY> _openColumn;
+
+        public OhlcDataSeries()
+            : this(0)
+        {
+        }
+
+        public OhlcDataSeries(int capacity)
+            : base(capacity)
+        {
+            _openColumn = AddColumn<TY>(capacity);
+        }
+
+        public override DataSeriesType DataSeriesType
+        {
+            get { return DataSeriesType.Ohlc; }
+        }
+
+        public IList<TY> OpenValues
+        {
+            get { return _openColumn; }
+        }
+
+        public IList<TY> CloseValues
+        {
+            get { return YValues; }
+        }
+
+        IList IOhlcDataSeries.OpenValues
+        {
+            get { return (IList)_openColumn; }
+        }
+
+        IList IOhlcDataSeries.HighValues
+        {
+            get { return (IList)HighColumn; }
+        }
+
+        IList IOhlcDataSeries.LowValues
+        {
+            get { return (IList)LowColumn; }
+        }
+
+        IList IOhlcDataSeries.CloseValues
+        {
+            get { return (IList)YValues; }
+        }
+
+        public void Append(TX x, TY open, TY high, TY low, TY close)
+        {
+            Append(x, open, high, low, close, null);
+        }
+
+        public void Append(TX x, TY open, TY high, TY low, TY close, IPointMetadata metadata)
+        {
+            lock (SyncRoot)
+            {
+                _openColumn.Add(open);
+                HighColumn.Add(high);
+                LowColumn.Add(low);
+                AppendPoint(x, close, metadata);
+            }
+        }
+
+        public void Append(IEnumerable<TX> x, IEnumerable<TY> open, IEnumerable<TY> high, IEnumerable<TY> low, IEnumerable<TY> close)
+        {
+            Append(x, open, high, low, close, null);
+        }
+
+        public void Append(IEnumerable<TX> x, IEnumerable<TY> open, IEnumerable<TY> high, IEnumerable<TY> low, IEnumerable<TY> close, IEnumerable<IPointMetadata> metadata)
+        {
+            lock (SyncRoot)
+            {
+                _openColumn.AddRange(open);
+                HighColumn.AddRange(high);
+                LowColumn.AddRange(low);
+                AppendRange(x, close, metadata);
+            }
+        }
+
+        public void Update(int index, TY open, TY high, TY low, TY close)
+        {
+            lock (SyncRoot)
+            {
+                SetOpenHighLow(index, open, high, low);
+                UpdatePoint(index, close, null, false);
+            }
+        }
+
+        public void Update(int index, TY open, TY high, TY low, TY close, IPointMetadata metadata)
+        {
+            lock (SyncRoot)
+            {
+                SetOpenHighLow(index, open, high, low);
+                UpdatePoint(index, close, metadata, true);
+            }
+        }
+
+        public void Insert(int index, TX x, TY open, TY high, TY low, TY close)
+        {
+            Insert(index, x, open, high, low, close, null);
+        }
+
+        public void Insert(int index, TX x, TY open, TY high, TY low, TY close, IPointMetadata metadata)
+        {
+            lock (SyncRoot)
+            {
+                _openColumn.Insert(index, open);
+                HighColumn.Insert(index, high);
+                LowColumn.Insert(index, low);
+                InsertPoint(index, x, close, metadata);
+            }
+        }
+
+        public void InsertRange(int startIndex, IEnumerable<TX> x, IEnumerable<TY> open, IEnumerable<TY> high, IEnumerable<TY> low, IEnumerable<TY> close)
+        {
+            InsertRange(startIndex, x, open, high, low, close, null);
+        }
+
+        public void InsertRange(int startIndex, IEnumerable<TX> x, IEnumerable<TY> open, IEnumerable<TY> high, IEnumerable<TY> low, IEnumerable<TY> close, IEnumerable<IPointMetadata> metadata)
+        {
+            lock (SyncRoot)
+            {
+                _openColumn.InsertRange(startIndex, open);
+                HighColumn.InsertRange(startIndex, high);
+                LowColumn.InsertRange(startIndex, low);
+                InsertPoints(startIndex, x, close, metadata);
+            }
+        }
+
+        protected override IPointSeries NewPointSeries()
+        {
+            return new OhlcPointSeries(0);
+        }
+
+        /// <summary>
+        /// Resamples X and the close values, then gives each resampled point the open, high and
+        /// low of its data point.
+        /// </summary>
+        protected override void Resample(IPointResampler<TX, TY> resampler, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
+        {
+            base.Resample(resampler, resamplingParams, resamplingMode, pointSeries);
+            CopyAtIndexes(pointSeries, _openColumn, ((OhlcPointSeries)pointSeries).OpenValues);
+        }
+
+        public override IDataSeries<TX, TY> Clone()
+        {
+            lock (SyncRoot)
+            {
+                var clone = new OhlcDataSeries<TX, TY>(Count)
+                {
+                    SeriesName = SeriesName,
+                    AcceptsUnsortedData = AcceptsUnsortedData,
+                };
+                clone.Append(XValues.ToArray(), _openColumn.ToArray(), HighColumn.ToArray(), LowColumn.ToArray(), YValues.ToArray(), HasMetadata ? Metadata.ToArray() : null);
+                return clone;
+            }
+        }
+
+        private void SetOpenHighLow(int index, TY open, TY high, TY low)
+        {
+            _openColumn[index] = open;
+            HighColumn[index] = high;
+            LowColumn[index] = low;
+        }
+    }
+}
