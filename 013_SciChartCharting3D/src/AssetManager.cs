@@ -1,5 +1,4 @@
 using SciChart.Charting3D.Interop;
-using SciChart.Data.IO;
 
 namespace SciChart.Charting3D
 {

@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using SciChart.Core;
 using SciChart.Core.Utility;
+using SciChart.Core.Helpers;
 using SciChart.Data.Interop;
 
 namespace SciChart.Charting3D

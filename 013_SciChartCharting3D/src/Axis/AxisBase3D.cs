@@ -350,13 +350,13 @@ namespace SciChart.Charting3D.Axis
             return new AxisParams
                    {
                        FlipCoordinates = FlipCoordinates,
-                       Size = axisSize,
+                       AxisSize = axisSize,
                        Offset = GetAxisOffset(),
-                       VisibleRangeMax = vMax,
-                       VisibleRangeMin = vMin,
+                       VisibleMax = vMax,
+                       VisibleMin = vMin,
                        Growby = 0,
                        IsXAxis = true,
-                       IsHorizontal = true
+                       IsHorizontalAxis = true
                    };
         }
 

@@ -1,13 +1,13 @@
 namespace SciChart.Charting3D.Axis
 {
     /// <summary>
-    /// Default and None share the value 0, so they compare equal and a switch cannot have a case
-    /// for each.
+    /// How the plane at one end of an axis clips what is drawn: Default as the axis sees fit,
+    /// None not at all, VisibleRange at the end of the visible range.
     /// </summary>
     public enum AxisSideClipping
     {
         Default = 0,
-        None = 0,
+        None = 2,
         VisibleRange = 1,
     }
 }

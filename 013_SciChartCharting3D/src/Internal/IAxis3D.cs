@@ -73,9 +73,9 @@ namespace SciChart.Charting3D.Internal
             bratetorAxis.m_bDepthIgnoreEnabled = !axisDescriptor.LabelDepthTestEnabled;
             axisDescriptor.BandColor.ToSellavexVector4(bratetorAxis.m_vBandColor);
             axisDescriptor.BackgroundColor.ToSellavexVector4(bratetorAxis.m_vBackgroundColor);
-            bratetorAxis.m_fTextOffset = axisDescriptor.TickLabelsOffset;
+            bratetorAxis.m_fLabelsOffset = axisDescriptor.TickLabelsOffset;
             bratetorAxis.m_fTitleOffset = axisDescriptor.TitleOffset;
-            axisDescriptor.LabelStyle.ToBratetorTextStyle(bratetorAxis.m_TextStyle);
+            axisDescriptor.LabelStyle.ToBratetorTextStyle(bratetorAxis.m_LabelTextStyle);
             bratetorAxis.m_fBorderThickness = axisDescriptor.BorderThickness;
             axisDescriptor.BorderColor.ToSellavexVector4(bratetorAxis.m_vBorderColor);
         }

@@ -187,6 +187,25 @@ public class BRATETORColumnsSceneEntity : BRATETORSceneEntity {
     if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
   }
 
+  /// <summary>
+  /// Hands the entity the position, scale and colour of each column; the arrays are pinned only
+  /// for the call.
+  /// </summary>
+  public void UpdateMeshes(float[] xCoords, float[] yCoords, float[] zCoords, float[] scales, uint[] colors, int count) {
+    if (swigCPtr.Handle == IntPtr.Zero) {
+      if (swigCMemOwn) throw new System.ObjectDisposedException("this");
+      throw new global::System.NullReferenceException();
+    }
+    unsafe {
+    fixed (float* x = xCoords, y = yCoords, z = zCoords, scale = scales) {
+    fixed (uint* color = colors) {
+    BrateZaEngine3DPINVOKE.BRATETORColumnsSceneEntity_UpdateMeshes(swigCPtr, (IntPtr)x, (IntPtr)y, (IntPtr)z, (IntPtr)scale, (IntPtr)color, count);
+    }
+    }
+    }
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
+
 }
 
 }

@@ -74,6 +74,14 @@ public partial class BRATETORInstancesMesh : IDisposable {
   }
 
   /// <summary>
+  /// Draws the instances in the engine's default way.
+  /// </summary>
+  public void Render(SELLAVEXIndexedMesh _pMesh, SELLAVEXShaderEffect _pEffect) {
+    BrateZaEngine3DPINVOKE.BRATETORInstancesMesh_Render__SWIG_1(swigCPtr, SELLAVEXIndexedMesh.getCPtr(_pMesh), SELLAVEXShaderEffect.getCPtr(_pEffect));
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  /// <summary>
   /// Returns a non-owning wrapper, or null when the native side has no CPU mesh; it is valid only
   /// while this mesh lives.
   /// </summary>

@@ -139,6 +139,46 @@ public class BRATETORLinesMesh : BRATETORMesh {
     if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
   }
 
+  /// <summary>
+  /// Hands the mesh all its line segments at once; the array is pinned only for the call.
+  /// </summary>
+  public void SetVertices(sIMLineVertex[] vertices, int vertCount, bool hasTransparentColors) {
+    if (swigCPtr.Handle == IntPtr.Zero) throw new ObjectDisposedException(this.GetType().FullName);
+    unsafe {
+    fixed (sIMLineVertex* ptrToVertices = vertices) {
+    BrateZaEngine3DPINVOKE.BRATETORLinesMesh_SetVertices(swigCPtr, (IntPtr)ptrToVertices, vertCount, hasTransparentColors);
+    }
+    }
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  /// <summary>
+  /// Hands the mesh the points of a line in world coordinates, one colour per point.
+  /// </summary>
+  public void SetData(uint entityId, double[] xCoordinates, double[] yCoordinates, double[] zCoordinates, uint[] colors, int pointCount, bool hasTransparentColors) {
+    if (swigCPtr.Handle == IntPtr.Zero) throw new ObjectDisposedException(this.GetType().FullName);
+    unsafe {
+    fixed (double* x = xCoordinates, y = yCoordinates, z = zCoordinates) {
+    fixed (uint* c = colors) {
+    BrateZaEngine3DPINVOKE.BRATETORLinesMesh_SetData__SWIG_0(swigCPtr, entityId, (IntPtr)x, (IntPtr)y, (IntPtr)z, (IntPtr)c, pointCount, hasTransparentColors);
+    }
+    }
+    }
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  /// <summary>
+  /// Hands the mesh the points of a line in world coordinates, all in one colour.
+  /// </summary>
+  public void SetData(uint entityId, double[] xCoordinates, double[] yCoordinates, double[] zCoordinates, uint color, int pointCount, bool hasTransparentColors) {
+    if (swigCPtr.Handle == IntPtr.Zero) throw new ObjectDisposedException(this.GetType().FullName);
+    unsafe {
+    fixed (double* x = xCoordinates, y = yCoordinates, z = zCoordinates) {
+    BrateZaEngine3DPINVOKE.BRATETORLinesMesh_SetData__SWIG_1(swigCPtr, entityId, (IntPtr)x, (IntPtr)y, (IntPtr)z, color, pointCount, hasTransparentColors);
+    }
+    }
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
 }
 
 }

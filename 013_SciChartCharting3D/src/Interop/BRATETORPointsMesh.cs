@@ -97,6 +97,18 @@ public class BRATETORPointsMesh : BRATETORMesh {
     if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
   }
 
+  /// <summary>
+  /// Hands the mesh all its points at once; the array is pinned only for the call.
+  /// </summary>
+  public virtual void SetVertices(sIMVertex[] vertices, int vertCount, bool hasTransparentColors) {
+    if (swigCPtr.Handle == IntPtr.Zero) throw new ObjectDisposedException(this.GetType().FullName);
+    unsafe {
+    fixed (sIMVertex* ptrToVertices = vertices) {
+    BrateZaEngine3DPINVOKE.BRATETORPointsMesh_SetVertices(swigCPtr, (IntPtr)ptrToVertices, vertCount, hasTransparentColors);
+    }
+    }
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
 }
 
 }

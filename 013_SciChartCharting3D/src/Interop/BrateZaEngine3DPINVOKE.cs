@@ -356,6 +356,18 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern float BRATETORAxisPlaneCalculator_GetHeightXZ(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORAxisPlaneCalculator_GetHeightZY")]
   public static extern float BRATETORAxisPlaneCalculator_GetHeightZY(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORAxisPlaneCalculator_GetPlaneNegativeXY")]
+  public static extern IntPtr BRATETORAxisPlaneCalculator_GetPlaneNegativeXY(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORAxisPlaneCalculator_GetPlaneNegativeXZ")]
+  public static extern IntPtr BRATETORAxisPlaneCalculator_GetPlaneNegativeXZ(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORAxisPlaneCalculator_GetPlaneNegativeZY")]
+  public static extern IntPtr BRATETORAxisPlaneCalculator_GetPlaneNegativeZY(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORAxisPlaneCalculator_GetPlanePositiveXY")]
+  public static extern IntPtr BRATETORAxisPlaneCalculator_GetPlanePositiveXY(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORAxisPlaneCalculator_GetPlanePositiveXZ")]
+  public static extern IntPtr BRATETORAxisPlaneCalculator_GetPlanePositiveXZ(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORAxisPlaneCalculator_GetPlanePositiveZY")]
+  public static extern IntPtr BRATETORAxisPlaneCalculator_GetPlanePositiveZY(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORAxisPlaneCalculator_GetWidthXY")]
   public static extern float BRATETORAxisPlaneCalculator_GetWidthXY(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORAxisPlaneCalculator_GetWidthXZ")]
@@ -472,6 +484,8 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern void BRATETORColumnsSceneEntity_SetYZeroLine(HandleRef arg0, float arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORColumnsSceneEntity_UpdateHeightMap")]
   public static extern void BRATETORColumnsSceneEntity_UpdateHeightMap(HandleRef arg0, uint arg1, HandleRef arg2);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORColumnsSceneEntity_UpdateMeshes")]
+  public static extern void BRATETORColumnsSceneEntity_UpdateMeshes(HandleRef arg0, IntPtr arg1, IntPtr arg2, IntPtr arg3, IntPtr arg4, IntPtr arg5, int arg6);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORCoordinateCalculator_GetCoordinate__SWIG_0")]
   public static extern double BRATETORCoordinateCalculator_GetCoordinate__SWIG_0(HandleRef arg0, double arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORCoordinateCalculator_GetCoordinate__SWIG_1")]
@@ -918,6 +932,8 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern IntPtr BRATETORInstancesMesh_GetCpuInstancesMesh(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORInstancesMesh_Render")]
   public static extern void BRATETORInstancesMesh_Render(HandleRef arg0, HandleRef arg1, HandleRef arg2, bool arg3);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORInstancesMesh_Render__SWIG_1")]
+  public static extern void BRATETORInstancesMesh_Render__SWIG_1(HandleRef arg0, HandleRef arg1, HandleRef arg2);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORLine3DSceneEntity_GetIsAntialiased")]
   public static extern bool BRATETORLine3DSceneEntity_GetIsAntialiased(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORLine3DSceneEntity_GetIsLineStrips")]
@@ -952,6 +968,10 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern void BRATETORLinesMesh_Freeze(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORLinesMesh_SWIGUpcast")]
   public static extern IntPtr BRATETORLinesMesh_SWIGUpcast(IntPtr arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORLinesMesh_SetData__SWIG_0")]
+  public static extern void BRATETORLinesMesh_SetData__SWIG_0(HandleRef arg0, uint arg1, IntPtr arg2, IntPtr arg3, IntPtr arg4, IntPtr arg5, int arg6, bool arg7);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORLinesMesh_SetData__SWIG_1")]
+  public static extern void BRATETORLinesMesh_SetData__SWIG_1(HandleRef arg0, uint arg1, IntPtr arg2, IntPtr arg3, IntPtr arg4, uint arg5, int arg6, bool arg7);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORLinesMesh_SetOpacity")]
   public static extern void BRATETORLinesMesh_SetOpacity(HandleRef arg0, float arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORLinesMesh_SetSelectionId")]
@@ -966,6 +986,8 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern void BRATETORLinesMesh_SetVertex4(HandleRef arg0, float arg1, float arg2, float arg3, float arg4);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORLinesMesh_SetVertexColor")]
   public static extern void BRATETORLinesMesh_SetVertexColor(HandleRef arg0, uint arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORLinesMesh_SetVertices")]
+  public static extern void BRATETORLinesMesh_SetVertices(HandleRef arg0, IntPtr arg1, int arg2, bool arg3);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORMesh_GetMaterial")]
   public static extern IntPtr BRATETORMesh_GetMaterial(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORMesh_SetMaterial")]
@@ -1216,6 +1238,8 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern void BRATETORPointsMesh_SetVertex4(HandleRef arg0, float arg1, float arg2, float arg3, float arg4);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORPointsMesh_SetVertexColor")]
   public static extern void BRATETORPointsMesh_SetVertexColor(HandleRef arg0, uint arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORPointsMesh_SetVertices")]
+  public static extern void BRATETORPointsMesh_SetVertices(HandleRef arg0, IntPtr arg1, int arg2, bool arg3);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORPointsNonInstancedMesh_DrawForSelection")]
   public static extern void BRATETORPointsNonInstancedMesh_DrawForSelection(HandleRef arg0, bool arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORPointsNonInstancedMesh_Draw__SWIG_0")]
@@ -3572,6 +3596,16 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern void SELLAVEXUnregisterExceptionThrower(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXUnregisterLogger")]
   public static extern void SELLAVEXUnregisterLogger(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector2_Assign")]
+  public static extern void SELLAVEXVector2_Assign(HandleRef arg0, float arg1, float arg2);
+  [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector2_x_get")]
+  public static extern float SELLAVEXVector2_x_get(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector2_x_set")]
+  public static extern void SELLAVEXVector2_x_set(HandleRef arg0, float arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector2_y_get")]
+  public static extern float SELLAVEXVector2_y_get(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector2_y_set")]
+  public static extern void SELLAVEXVector2_y_set(HandleRef arg0, float arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector3_Absolute")]
   public static extern IntPtr SELLAVEXVector3_Absolute(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector3_Add")]
@@ -3644,6 +3678,24 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern float SELLAVEXVector3_z_get(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector3_z_set")]
   public static extern void SELLAVEXVector3_z_set(HandleRef arg0, float arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector4_Assign")]
+  public static extern void SELLAVEXVector4_Assign(HandleRef arg0, float arg1, float arg2, float arg3, float arg4);
+  [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector4_w_get")]
+  public static extern float SELLAVEXVector4_w_get(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector4_w_set")]
+  public static extern void SELLAVEXVector4_w_set(HandleRef arg0, float arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector4_x_get")]
+  public static extern float SELLAVEXVector4_x_get(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector4_x_set")]
+  public static extern void SELLAVEXVector4_x_set(HandleRef arg0, float arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector4_y_get")]
+  public static extern float SELLAVEXVector4_y_get(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector4_y_set")]
+  public static extern void SELLAVEXVector4_y_set(HandleRef arg0, float arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector4_z_get")]
+  public static extern float SELLAVEXVector4_z_get(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXVector4_z_set")]
+  public static extern void SELLAVEXVector4_z_set(HandleRef arg0, float arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXViewPort_Height_get")]
   public static extern uint SELLAVEXViewPort_Height_get(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="SELLAVEXViewPort_Height_set")]
@@ -3890,6 +3942,10 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern IntPtr Vector4Round(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="Vector4SelectWithMask")]
   public static extern IntPtr Vector4SelectWithMask(HandleRef arg0, HandleRef arg1, HandleRef arg2);
+  [DllImport("BrateZaEngine3D", EntryPoint="VectorBratetorEntity_getitem")]
+  public static extern IntPtr VectorBratetorEntity_getitem(HandleRef arg0, int arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="VectorBratetorEntity_size")]
+  public static extern uint VectorBratetorEntity_size(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="VectorSelectionInfo_Add")]
   public static extern void VectorSelectionInfo_Add(HandleRef arg0, HandleRef arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="VectorSelectionInfo_AddRange")]
@@ -3926,6 +3982,10 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern void VectorSelectionInfo_setitem(HandleRef arg0, int arg1, HandleRef arg2);
   [DllImport("BrateZaEngine3D", EntryPoint="VectorSelectionInfo_size")]
   public static extern uint VectorSelectionInfo_size(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="Vectorf_Add")]
+  public static extern void Vectorf_Add(HandleRef arg0, float arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="Vectorf_Clear")]
+  public static extern void Vectorf_Clear(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="Vectori_Add")]
   public static extern void Vectori_Add(HandleRef arg0, int arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="Vectori_AddRange")]
@@ -3970,6 +4030,14 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern void Vectori_setitem(HandleRef arg0, int arg1, int arg2);
   [DllImport("BrateZaEngine3D", EntryPoint="Vectori_size")]
   public static extern uint Vectori_size(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="Vectorstr_Add")]
+  public static extern void Vectorstr_Add(HandleRef arg0, string arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="Vectorstr_Clear")]
+  public static extern void Vectorstr_Clear(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="Vectorwstr_Add")]
+  public static extern void Vectorwstr_Add(HandleRef arg0, string arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="Vectorwstr_Clear")]
+  public static extern void Vectorwstr_Clear(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="Vertex2f")]
   public static extern void Vertex2f(float arg0, float arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="Vertex2fv")]
@@ -4144,6 +4212,8 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern void delete_Vectorf(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="delete_Vectori")]
   public static extern void delete_Vectori(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="delete_Vectorstr")]
+  public static extern void delete_Vectorstr(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="delete_Vectorul")]
   public static extern void delete_Vectorul(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="delete_Vectorwstr")]
@@ -4408,12 +4478,18 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern IntPtr new_SELLAVEXTexture__SWIG_0();
   [DllImport("BrateZaEngine3D", EntryPoint="new_SELLAVEXTexture__SWIG_1")]
   public static extern IntPtr new_SELLAVEXTexture__SWIG_1(string arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="new_SELLAVEXVector2__SWIG_1")]
+  public static extern IntPtr new_SELLAVEXVector2__SWIG_1(float arg0, float arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="new_SELLAVEXVector3__SWIG_0")]
   public static extern IntPtr new_SELLAVEXVector3__SWIG_0();
   [DllImport("BrateZaEngine3D", EntryPoint="new_SELLAVEXVector3__SWIG_1")]
   public static extern IntPtr new_SELLAVEXVector3__SWIG_1(float arg0, float arg1, float arg2);
   [DllImport("BrateZaEngine3D", EntryPoint="new_SELLAVEXVector3__SWIG_2")]
   public static extern IntPtr new_SELLAVEXVector3__SWIG_2(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="new_SELLAVEXVector4__SWIG_0")]
+  public static extern IntPtr new_SELLAVEXVector4__SWIG_0();
+  [DllImport("BrateZaEngine3D", EntryPoint="new_SELLAVEXVector4__SWIG_1")]
+  public static extern IntPtr new_SELLAVEXVector4__SWIG_1(float arg0, float arg1, float arg2, float arg3);
   [DllImport("BrateZaEngine3D", EntryPoint="new_SELLAVEXViewPort__SWIG_0")]
   public static extern IntPtr new_SELLAVEXViewPort__SWIG_0();
   [DllImport("BrateZaEngine3D", EntryPoint="new_SELLAVEXViewPort__SWIG_1")]

@@ -58,25 +58,126 @@ public abstract class SwigNativeObject : IDisposable {
 }
 
 // A native two-component float vector.
-public class SELLAVEXVector2 : SwigNativeObject { internal SELLAVEXVector2(IntPtr cPtr, bool cMemoryOwn) : base(cPtr, cMemoryOwn, BrateZaEngine3DPINVOKE.delete_SELLAVEXVector2) { } }
+public class SELLAVEXVector2 : SwigNativeObject {
+  internal SELLAVEXVector2(IntPtr cPtr, bool cMemoryOwn) : base(cPtr, cMemoryOwn, BrateZaEngine3DPINVOKE.delete_SELLAVEXVector2) { }
+
+  public SELLAVEXVector2(float _x, float _y) : this(BrateZaEngine3DPINVOKE.new_SELLAVEXVector2__SWIG_1(_x, _y), true) {
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public float x {
+    get { float ret = BrateZaEngine3DPINVOKE.SELLAVEXVector2_x_get(getCPtr(this)); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); return ret; }
+    set { BrateZaEngine3DPINVOKE.SELLAVEXVector2_x_set(getCPtr(this), value); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); }
+  }
+
+  public float y {
+    get { float ret = BrateZaEngine3DPINVOKE.SELLAVEXVector2_y_get(getCPtr(this)); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); return ret; }
+    set { BrateZaEngine3DPINVOKE.SELLAVEXVector2_y_set(getCPtr(this), value); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); }
+  }
+
+  public void Assign(float _x, float _y) {
+    BrateZaEngine3DPINVOKE.SELLAVEXVector2_Assign(getCPtr(this), _x, _y);
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
+}
 
 // A native four-component float vector (positions, colours, scale and offset pairs).
-public class SELLAVEXVector4 : SwigNativeObject { internal SELLAVEXVector4(IntPtr cPtr, bool cMemoryOwn) : base(cPtr, cMemoryOwn, BrateZaEngine3DPINVOKE.delete_SELLAVEXVector4) { } }
+public class SELLAVEXVector4 : SwigNativeObject {
+  internal SELLAVEXVector4(IntPtr cPtr, bool cMemoryOwn) : base(cPtr, cMemoryOwn, BrateZaEngine3DPINVOKE.delete_SELLAVEXVector4) { }
+
+  public SELLAVEXVector4() : this(BrateZaEngine3DPINVOKE.new_SELLAVEXVector4__SWIG_0(), true) {
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public SELLAVEXVector4(float _x, float _y, float _z, float _w) : this(BrateZaEngine3DPINVOKE.new_SELLAVEXVector4__SWIG_1(_x, _y, _z, _w), true) {
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public float x {
+    get { float ret = BrateZaEngine3DPINVOKE.SELLAVEXVector4_x_get(getCPtr(this)); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); return ret; }
+    set { BrateZaEngine3DPINVOKE.SELLAVEXVector4_x_set(getCPtr(this), value); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); }
+  }
+
+  public float y {
+    get { float ret = BrateZaEngine3DPINVOKE.SELLAVEXVector4_y_get(getCPtr(this)); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); return ret; }
+    set { BrateZaEngine3DPINVOKE.SELLAVEXVector4_y_set(getCPtr(this), value); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); }
+  }
+
+  public float z {
+    get { float ret = BrateZaEngine3DPINVOKE.SELLAVEXVector4_z_get(getCPtr(this)); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); return ret; }
+    set { BrateZaEngine3DPINVOKE.SELLAVEXVector4_z_set(getCPtr(this), value); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); }
+  }
+
+  public float w {
+    get { float ret = BrateZaEngine3DPINVOKE.SELLAVEXVector4_w_get(getCPtr(this)); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); return ret; }
+    set { BrateZaEngine3DPINVOKE.SELLAVEXVector4_w_set(getCPtr(this), value); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); }
+  }
+
+  public void Assign(float _x, float _y, float _z, float _w) {
+    BrateZaEngine3DPINVOKE.SELLAVEXVector4_Assign(getCPtr(this), _x, _y, _z, _w);
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
+}
 
 // A native 4x4 float matrix.
 public class SELLAVEXMatrix4 : SwigNativeObject { internal SELLAVEXMatrix4(IntPtr cPtr, bool cMemoryOwn) : base(cPtr, cMemoryOwn, BrateZaEngine3DPINVOKE.delete_SELLAVEXMatrix4) { } }
 
 // A native vector of floats.
-public class Vectorf : SwigNativeObject { internal Vectorf(IntPtr cPtr, bool cMemoryOwn) : base(cPtr, cMemoryOwn, BrateZaEngine3DPINVOKE.delete_Vectorf) { } }
+public class Vectorf : SwigNativeObject {
+  internal Vectorf(IntPtr cPtr, bool cMemoryOwn) : base(cPtr, cMemoryOwn, BrateZaEngine3DPINVOKE.delete_Vectorf) { }
+
+  public void Clear() { BrateZaEngine3DPINVOKE.Vectorf_Clear(getCPtr(this)); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); }
+
+  public void Add(float x) { BrateZaEngine3DPINVOKE.Vectorf_Add(getCPtr(this), x); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); }
+}
 
 // A native vector of unsigned 32-bit ids.
 public class Vectorul : SwigNativeObject { internal Vectorul(IntPtr cPtr, bool cMemoryOwn) : base(cPtr, cMemoryOwn, BrateZaEngine3DPINVOKE.delete_Vectorul) { } }
 
 // A native vector of wide strings.
-public class Vectorwstr : SwigNativeObject { internal Vectorwstr(IntPtr cPtr, bool cMemoryOwn) : base(cPtr, cMemoryOwn, BrateZaEngine3DPINVOKE.delete_Vectorwstr) { } }
+public class Vectorwstr : SwigNativeObject {
+  internal Vectorwstr(IntPtr cPtr, bool cMemoryOwn) : base(cPtr, cMemoryOwn, BrateZaEngine3DPINVOKE.delete_Vectorwstr) { }
 
-// A native vector of scene entity pointers.
-public class VectorBratetorEntity : SwigNativeObject { internal VectorBratetorEntity(IntPtr cPtr, bool cMemoryOwn) : base(cPtr, cMemoryOwn, BrateZaEngine3DPINVOKE.delete_VectorBratetorEntity) { } }
+  public void Clear() { BrateZaEngine3DPINVOKE.Vectorwstr_Clear(getCPtr(this)); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); }
+
+  public void Add(string x) { BrateZaEngine3DPINVOKE.Vectorwstr_Add(getCPtr(this), x); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); }
+}
+
+// A native vector of narrow strings.
+public class Vectorstr : SwigNativeObject {
+  internal Vectorstr(IntPtr cPtr, bool cMemoryOwn) : base(cPtr, cMemoryOwn, BrateZaEngine3DPINVOKE.delete_Vectorstr) { }
+
+  public void Clear() { BrateZaEngine3DPINVOKE.Vectorstr_Clear(getCPtr(this)); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); }
+
+  public void Add(string x) { BrateZaEngine3DPINVOKE.Vectorstr_Add(getCPtr(this), x); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); }
+}
+
+// A native vector of scene entity pointers; its items are wrappers that do not own the entities.
+public class VectorBratetorEntity : SwigNativeObject, System.Collections.Generic.IEnumerable<BRATETORSceneEntity> {
+  internal VectorBratetorEntity(IntPtr cPtr, bool cMemoryOwn) : base(cPtr, cMemoryOwn, BrateZaEngine3DPINVOKE.delete_VectorBratetorEntity) { }
+
+  public int Count {
+    get { int ret = (int)BrateZaEngine3DPINVOKE.VectorBratetorEntity_size(getCPtr(this)); if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve(); return ret; }
+  }
+
+  public BRATETORSceneEntity this[int index] {
+    get {
+      IntPtr cPtr = BrateZaEngine3DPINVOKE.VectorBratetorEntity_getitem(getCPtr(this), index);
+      if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+      return (cPtr == IntPtr.Zero) ? null : new BRATETORSceneEntity(cPtr, false);
+    }
+  }
+
+  public System.Collections.Generic.IEnumerator<BRATETORSceneEntity> GetEnumerator() {
+    for (var index = 0; index < Count; index++) {
+      yield return this[index];
+    }
+  }
+
+  System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() {
+    return GetEnumerator();
+  }
+}
 
 /// <summary>
 /// Drawing modes of the engine's immediate and mesh rendering; crosses to native code as its int

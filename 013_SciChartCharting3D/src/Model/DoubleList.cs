@@ -5,7 +5,7 @@ namespace SciChart.Charting3D.Model
 {
     internal class DoubleList<T> : IDoubleList  where T:IComparable
     {
-        private static readonly IMath<T> TMath = Mather<T>.Math;
+        private static readonly IMath<T> TMath = GenericMathExt<T>.Math;
 
         private readonly T[] _inputArray;
         private readonly int _count;

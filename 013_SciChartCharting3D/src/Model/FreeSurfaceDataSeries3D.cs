@@ -17,17 +17,17 @@ namespace SciChart.Charting3D.Model
         /// <summary>
         /// The X-Type Math Provider
         /// </summary>
-        protected static readonly IMath<TX> XMath = GenericMathFactory.New<TX>();
+        protected static readonly IMath<TX> XMath = GenericMathExt<TX>.Math;
 
         /// <summary>
         /// The Y-Type Math Provider
         /// </summary>
-        protected static readonly IMath<TY> YMath = GenericMathFactory.New<TY>();
+        protected static readonly IMath<TY> YMath = GenericMathExt<TY>.Math;
 
         /// <summary>
         /// The Z-Type Math Provider
         /// </summary>
-        protected static readonly IMath<TZ> ZMath = GenericMathFactory.New<TZ>();
+        protected static readonly IMath<TZ> ZMath = GenericMathExt<TZ>.Math;
 
         /// <summary>
         /// Offset in the X direction for all points in this series. Used internally to center the data.
@@ -89,7 +89,7 @@ namespace SciChart.Charting3D.Model
                 // Notifications are raised only after the field and dirty flag are set, so
                 // handlers read the new state.
                 OnPropertyChanged("OffsetX");
-                OnDataSeriesChanged(DataSeriesUpdate.PointValuesModified, DataSeriesAction.Updated);
+                OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
             }
         }
 
@@ -106,7 +106,7 @@ namespace SciChart.Charting3D.Model
                 IsDirty = true;
 
                 OnPropertyChanged("OffsetY");
-                OnDataSeriesChanged(DataSeriesUpdate.PointValuesModified, DataSeriesAction.Updated);
+                OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
             }
         }
 
@@ -123,7 +123,7 @@ namespace SciChart.Charting3D.Model
                 IsDirty = true;
 
                 OnPropertyChanged("OffsetZ");
-                OnDataSeriesChanged(DataSeriesUpdate.PointValuesModified, DataSeriesAction.Updated);
+                OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
             }
         }
 

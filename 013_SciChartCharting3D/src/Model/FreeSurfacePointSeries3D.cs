@@ -29,9 +29,9 @@ namespace SciChart.Charting3D.Model
         /// </summary>
         static FreeSurfacePointSeries3D()
         {
-            XMath = GenericMathFactory.New<TX>();
-            YMath = GenericMathFactory.New<TY>();
-            ZMath = GenericMathFactory.New<TZ>();
+            XMath = GenericMathExt<TX>.Math;
+            YMath = GenericMathExt<TY>.Math;
+            ZMath = GenericMathExt<TZ>.Math;
         }
 
         /// <summary>

@@ -1,7 +1,5 @@
 using System;
 using SciChart.Charting3D.Model.DataSeries;
-using SciChart.Charting3D.Rendering.Gpu;
-using SciChart.Core.Factories;
 using SciChart.Data.Numerics.GenericMath;
 
 namespace SciChart.Charting3D.Model
@@ -21,8 +19,8 @@ namespace SciChart.Charting3D.Model
         /// Each instance shares one converter per X and Z type, so converting a value never has to
         /// look up a converter again.
         /// </summary>
-        private static readonly IMath<TX> XMath = PlatformIndependenceAbstractFactory.Current.GetMath<TX>();
-        private static readonly IMath<TZ> ZMath = PlatformIndependenceAbstractFactory.Current.GetMath<TZ>();
+        private static readonly IMath<TX> XMath = GenericMathExt<TX>.Math;
+        private static readonly IMath<TZ> ZMath = GenericMathExt<TZ>.Math;
         private readonly BaseGridDataSeries3D<TX, TY, TZ> _dataSeries;
         private readonly DoubleDoubleList<TY> _yValues;
 

@@ -1,5 +1,3 @@
-using SciChart.Charting3D.ControlSurface;
-using SciChart.Charting3D.Model.PointMetadata3D;
 using SciChart.Charting3D.RenderableSeries;
 using SciChart.Core.Framework;
 

@@ -45,7 +45,7 @@ namespace SciChart.Charting3D.Model
                 OnPropertyChanged("A");
                 // Changing a radius reshapes every point, so the series is marked dirty and
                 // listeners are told to redraw.
-                OnDataSeriesChanged(DataSeriesUpdate.YValues, DataSeriesAction.Append);
+                OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Append);
             }
         }
 
@@ -59,7 +59,7 @@ namespace SciChart.Charting3D.Model
                 _b = value; 
                 IsDirty = true;
                 OnPropertyChanged("B");
-                OnDataSeriesChanged(DataSeriesUpdate.YValues, DataSeriesAction.Append);
+                OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Append);
             }
         }
 

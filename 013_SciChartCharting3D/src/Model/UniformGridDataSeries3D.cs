@@ -1,5 +1,4 @@
 using System;
-using SciChart.Charting3D.ControlSurface;
 
 namespace SciChart.Charting3D.Model
 {

@@ -65,7 +65,7 @@ namespace SciChart.Charting3D.Model
                 // CopyFrom raise far fewer.
                 _displacementMap[uIndex, vIndex] = value;
                 IsHeightmapDirty = true;
-                OnDataSeriesChanged(DataSeriesUpdate.Data, DataSeriesAction.Update);
+                OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
             }
         }
 
@@ -119,7 +119,7 @@ namespace SciChart.Charting3D.Model
                 _displacementMap = gridData;
 
                 IsHeightmapDirty = true;
-                OnDataSeriesChanged(DataSeriesUpdate.Data, DataSeriesAction.Update);
+                OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
             }
         }
 
@@ -137,7 +137,7 @@ namespace SciChart.Charting3D.Model
                 _displacementMap = new GridData<TXYZ>(innerArray);
 
                 IsHeightmapDirty = true;
-                OnDataSeriesChanged(DataSeriesUpdate.Data, DataSeriesAction.Update);
+                OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
             }
         }
 
@@ -154,7 +154,7 @@ namespace SciChart.Charting3D.Model
             Guard.Argument(zIndex, "zIndex").IsGreaterThanOrEqualTo(0);
             _displacementMap.SetRowAt(zIndex, row);
             IsHeightmapDirty = true;
-            OnDataSeriesChanged(DataSeriesUpdate.Data, DataSeriesAction.Update);
+            OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
         }
 
         /// <summary>
@@ -167,7 +167,7 @@ namespace SciChart.Charting3D.Model
             // SyncRoot.
             _displacementMap.PushRow(row);
             IsHeightmapDirty = true;
-            OnDataSeriesChanged(DataSeriesUpdate.Data, DataSeriesAction.Update);
+            OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
         }
 
         /// <summary>

@@ -61,7 +61,7 @@ namespace SciChart.Charting3D.Model
                 // setting values cell by cell costs one event per cell.
                 _displacementMap[uIndex, vIndex] = value;
                 IsHeightmapDirty = true;
-                OnDataSeriesChanged(DataSeriesUpdate.Data, DataSeriesAction.Update);
+                OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
             }
         }
 
@@ -115,7 +115,7 @@ namespace SciChart.Charting3D.Model
                 _displacementMap = gridData;
 
                 IsHeightmapDirty = true;
-                OnDataSeriesChanged(DataSeriesUpdate.Data, DataSeriesAction.Update);
+                OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
             }
         }
 
@@ -133,7 +133,7 @@ namespace SciChart.Charting3D.Model
                 _displacementMap = new GridData<TXZ>(innerArray);
 
                 IsHeightmapDirty = true;
-                OnDataSeriesChanged(DataSeriesUpdate.Data, DataSeriesAction.Update);
+                OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
             }
         }
 
@@ -150,7 +150,7 @@ namespace SciChart.Charting3D.Model
             Guard.Argument(zIndex, "zIndex").IsGreaterThanOrEqualTo(0);
             _displacementMap.SetRowAt(zIndex, row);
             IsHeightmapDirty = true;
-            OnDataSeriesChanged(DataSeriesUpdate.Data, DataSeriesAction.Update);
+            OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
         }
 
         /// <summary>
@@ -163,7 +163,7 @@ namespace SciChart.Charting3D.Model
             // SyncRoot.
             _displacementMap.PushRow(row);
             IsHeightmapDirty = true;
-            OnDataSeriesChanged(DataSeriesUpdate.Data, DataSeriesAction.Update);
+            OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
         }
 
         /// <summary>

@@ -4,7 +4,6 @@ using System.Linq;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Core.Extensions;
 using SciChart.Data.Model;
-using SciChart.Data.Numerics.PointResolution;
 
 namespace SciChart.Charting3D.Model
 {
@@ -53,7 +52,7 @@ namespace SciChart.Charting3D.Model
                 // Each mutator sets the dirty flag before raising the change event, so handlers of
                 // the event already see the heightmap marked for rebuild.
                 IsHeightmapDirty = true;
-                OnDataSeriesChanged(DataSeriesUpdate.AppendValues, DataSeriesAction.Add);
+                OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Append);
             }
         }
 
@@ -111,7 +110,7 @@ namespace SciChart.Charting3D.Model
                 // alter this series without raising a change event.
                 _displacementMap = gridData;
                 IsHeightmapDirty = true;
-                OnDataSeriesChanged(DataSeriesUpdate.AppendValues, DataSeriesAction.Add);
+                OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Append);
             }
         }
 
@@ -130,7 +129,7 @@ namespace SciChart.Charting3D.Model
                 // counts are not checked against UCount and VCount here.
                 _displacementMap = new GridData<TY>(innerArray);
                 IsHeightmapDirty = true;
-                OnDataSeriesChanged(DataSeriesUpdate.AppendValues, DataSeriesAction.Add);
+                OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Append);
             }
         }
 
@@ -150,7 +149,7 @@ namespace SciChart.Charting3D.Model
             // Unlike CopyFrom this runs without taking SyncRoot.
             _displacementMap.SetRowAt(zIndex, row);
             IsHeightmapDirty = true;
-            OnDataSeriesChanged(DataSeriesUpdate.AppendValues, DataSeriesAction.Add);
+            OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Append);
         }
 
         /// <summary> 
@@ -163,7 +162,7 @@ namespace SciChart.Charting3D.Model
             // and to advance the current row index.
             _displacementMap.PushRow(row);
             IsHeightmapDirty = true;
-            OnDataSeriesChanged(DataSeriesUpdate.AppendValues, DataSeriesAction.Add);
+            OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Append);
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using System;
 
-using SciChart.Core.Model;
 using SciChart.Data.Model;
 
 namespace SciChart.Charting3D.Model

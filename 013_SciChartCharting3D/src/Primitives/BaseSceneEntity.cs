@@ -7,8 +7,6 @@ using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting3D.Interop;
 using SciChart.Charting3D.PointMarkers;
 using SciChart.Charting3D.Visuals.Primitives;
-using SciChart.Charting3D.Utility;
-using SciChart.Charting3D.GraphicsPrimitives;
 using SciChart.Core.Framework;
 
 namespace SciChart.Charting3D.Primitives
@@ -219,7 +217,7 @@ namespace SciChart.Charting3D.Primitives
 		    // nothing.
 		    switch (pointMarker.MarkerType)
 		    {
-				case MarkerType.Ellipse: return new PointsInstancesMesh(pointSize, pointMarker);
+				case MarkerType.InstancedMesh: return new PointsInstancesMesh(pointSize, pointMarker);
                 case MarkerType.TexturedQuad: return new PointsMesh(pointSize, pointMarker);
 				case MarkerType.Pixel:  return new PointsPixelsMesh();
                 default: throw new InvalidOperationException("No IPointsMesh type for pointmarker " + pointMarker?.GetType());

@@ -122,13 +122,13 @@ namespace SciChart.Charting3D.Primitives
             BRATETORImmediateDraw.PushBlendState(BRATETORImmediateDraw.GetWallBlendState());
             // Blend and rasterizer states are pushed unconditionally and popped at the end, so the
             // calls stay paired even when nothing is rendered.
-            BRATETORGlobalShaderConstants.GetDiffuseTexture().SetTexture(paletteTexture.AB());
+            BRATETORGlobalShaderConstants.GetDiffuseTexture().SetTexture(paletteTexture.NativeTexture);
 
             BRATETORImmediateDraw.PushRasterizerState(RasterizerStates.CullBackFacesState.SELLAVEXRasterizerState);
 
             if (heightsTexture != null)
             {
-                BRATETORImmediateDraw.SetHeightmapTexture(heightsTexture.AB());
+                BRATETORImmediateDraw.SetHeightmapTexture(heightsTexture.NativeTexture);
                 BRATETORImmediateDraw.SetTextureDimensions(heightsTexture.Width, heightsTexture.Height);
             }
             else

@@ -196,7 +196,7 @@ namespace SciChart.Charting3D.Primitives
 
             // The heights texture must have its native texture created, for example by
             // WritePixels, before the heightmap can be bound.
-            if (heightsTexture.AB() == null)
+            if (heightsTexture.NativeTexture == null)
             {
                 throw new ArgumentException("heightsTexture has not yet been initialized. Please call Texture2D.WritePixels to initialize");
             }
@@ -206,8 +206,8 @@ namespace SciChart.Charting3D.Primitives
             // All the heightmap and gradient constants are set before Render, because the draw
             // call reads them from the global immediate-draw state.
             BRATETORImmediateDraw.SetHeightmapMeshSize(_xSize, _zSize);
-            BRATETORImmediateDraw.SetHeightmapTexture(heightsTexture.AB());
-            BRATETORImmediateDraw.SetHeightmapOffsetsTexture(offsetsTexture.AB());
+            BRATETORImmediateDraw.SetHeightmapTexture(heightsTexture.NativeTexture);
+            BRATETORImmediateDraw.SetHeightmapOffsetsTexture(offsetsTexture.NativeTexture);
             BRATETORImmediateDraw.SetTextureDimensions(heightsTexture.Width, heightsTexture.Height);
 
             // The components are ordered scale X, scale Z, offset X, offset Z.
@@ -225,7 +225,7 @@ namespace SciChart.Charting3D.Primitives
                 BRATETORGlobalShaderConstants.SetMaterial(material);
 
                 BRATETORImmediateDraw.PushBlendState(BRATETORImmediateDraw.GetWallBlendState());
-                BRATETORGlobalShaderConstants.GetDiffuseTexture().SetTexture(paletteTexture.AB());
+                BRATETORGlobalShaderConstants.GetDiffuseTexture().SetTexture(paletteTexture.NativeTexture);
 
                 float fSolidCellsIncrement = useSolidCells ? 1 : 0f;
                 float fDrawMesh = _drawMesh ? 1 : 0f;

@@ -15,7 +15,7 @@ namespace SciChart.Charting3D.Primitives
         /// The marker must be a BaseTexturePointMarker3D; any other kind makes this cast throw.
         /// </summary>
         public PointsMesh(float pointSize, BasePointMarker3D pointMarker)
-            : base(pointSize, ((BaseTexturePointMarker3D) pointMarker).PointTexture.GetSELLAVEXTexture())
+            : base(pointSize, ((BaseTexturePointMarker3D) pointMarker).PointTexture.NativeTexture)
         {}
 
         public void SetVertexColor(System.Windows.Media.Color color)

@@ -5,7 +5,7 @@ using SciChart.Charting3D.Model;
 using SciChart.Charting3D.Model.ChartData;
 using SciChart.Charting3D.Model.DataSeries;
 using SciChart.Charting3D.Primitives;
-using Vector3 = SciChart.Data.Model.Vector3;
+using Vector3 = SciChart.Charting3D.Vector3;
 
 namespace SciChart.Charting3D.RenderableSeries
 {
@@ -211,9 +211,9 @@ namespace SciChart.Charting3D.RenderableSeries
                     if (index >= 0 && index < points.Count)
                     {
                         var iPointData = _lastPointSeries;
-                        seriesInfo.XValue = iPointData.GetXValue(index);
-                        seriesInfo.YValue = iPointData.GetYValue(index);
-                        seriesInfo.ZValue = iPointData.GetZValue(index);
+                        seriesInfo.XValue = iPointData.GetXValue(index, 0);
+                        seriesInfo.YValue = iPointData.GetYValue(index, 0);
+                        seriesInfo.ZValue = iPointData.GetZValue(index, 0);
                     }
                 }
             }

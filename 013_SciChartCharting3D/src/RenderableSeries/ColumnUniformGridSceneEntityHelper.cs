@@ -8,7 +8,6 @@ using SciChart.Charting3D.Extensions;
 using SciChart.Charting3D.Model;
 using SciChart.Charting3D.Model.ChartData;
 using SciChart.Charting3D.Model.DataSeries;
-using SciChart.Charting3D.Numerics;
 using SciChart.Charting3D.PointMarkers;
 using SciChart.Charting3D.Primitives;
 
@@ -218,7 +217,7 @@ namespace SciChart.Charting3D.RenderableSeries
 
             if (baseSceneEntity is ColumnSceneEntity columnSceneEntity)
             {
-                baseSceneEntity.GetSelectionId(screenPoint, out var hitEntityId, out var hitVertexId);
+                baseSceneEntity.GetSelectionId(screenPoint, out uint hitEntityId, out uint hitVertexId);
 
                 // A vertex id of 0 is treated as no hit, and ids belonging to another entity are
                 // ignored.

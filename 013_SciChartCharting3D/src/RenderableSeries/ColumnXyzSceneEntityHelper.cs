@@ -5,7 +5,6 @@ using System.Windows.Media.Media3D;
 using SciChart.Charting3D.Extensions;
 using SciChart.Charting3D.Model;
 using SciChart.Charting3D.Model.ChartData;
-using SciChart.Charting3D.Numerics;
 using SciChart.Charting3D.Primitives;
 
 namespace SciChart.Charting3D.RenderableSeries

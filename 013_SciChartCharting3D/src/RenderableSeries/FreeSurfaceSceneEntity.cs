@@ -32,7 +32,7 @@ namespace SciChart.Charting3D.RenderableSeries
             var yOffset = rpi.YCalc.GetCoordinate(0);
             var zOffset = rpi.ZCalc.GetCoordinate(0);
 
-            _nativeEntity.SetTexture(_renderableSeries.ColorMapTexture.GetSELLAVEXTexture());
+            _nativeEntity.SetTexture(_renderableSeries.ColorMapTexture.NativeTexture);
 
             var halfX = 0.0;
             var halfZ = 0.0;
@@ -185,7 +185,7 @@ namespace SciChart.Charting3D.RenderableSeries
         /// </summary>
         public void SetColorTexture(Texture2D colorTexture)
         {
-            _nativeEntity.SetTexture(colorTexture != null ? colorTexture.GetSELLAVEXTexture() : null);
+            _nativeEntity.SetTexture(colorTexture != null ? colorTexture.NativeTexture : null);
         }
 
         public override void UpdateNativeEntity(IRenderPassInfo3D rpi, IPointSeries3D pointSeries)

@@ -137,7 +137,7 @@ namespace SciChart.Charting3D.RenderableSeries
 
             _nativeEntity.SetHeightmapScaleOffset(_renderableSeries.HeightScaleFactor, heightOffset);
 
-            _nativeEntity.SetTexture(_renderableSeries.ColorMapTexture.GetSELLAVEXTexture());
+            _nativeEntity.SetTexture(_renderableSeries.ColorMapTexture.NativeTexture);
         }
 
         /// <summary>
@@ -146,7 +146,7 @@ namespace SciChart.Charting3D.RenderableSeries
         /// </summary>
         public void SetColorTexture(Texture2D colorTexture)
         {
-            _nativeEntity?.SetTexture(colorTexture?.GetSELLAVEXTexture());
+            _nativeEntity?.SetTexture(colorTexture?.NativeTexture);
         }
 
         public bool GetIsUsingPixelShaderNormals()

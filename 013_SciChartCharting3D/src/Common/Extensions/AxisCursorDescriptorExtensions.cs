@@ -4,6 +4,7 @@ namespace SciChart.Charting3D.Common.Extensions
 
     using SciChart.Charting3D.Extensions;
     using SciChart.Charting3D.Interop;
+    using SciChart.Charting3D.Internal;
     using SciChart.Charting3D.Visuals.Primitives;
 
     internal static class AxisCursorDescriptorExtensions
@@ -29,7 +30,7 @@ namespace SciChart.Charting3D.Common.Extensions
             bratetorAxis.m_bCursorLabelsEnabled = axis.CursorLabelEnabled;
             // A null style leaves the native label text style as it was.
             if (axis.CursorLabelStyle != null)
-                axis.CursorLabelStyle.ToBRATETORTextStyle(bratetorAxis.m_AxisLabelTextStyle);
+                axis.CursorLabelStyle.ToBratetorTextStyle(bratetorAxis.m_AxisLabelTextStyle);
         }
     }
 }

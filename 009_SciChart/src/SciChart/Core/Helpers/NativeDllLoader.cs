@@ -80,7 +80,44 @@ namespace SciChart.Core.Helpers
             }
         }
 
+        /// <summary>
+        /// Writes the library the config names from its assembly's resources and loads it; where
+        /// the assembly carries no such resource nothing is written or loaded.
+        /// </summary>
+        public static void CheckLoadImmideately(NativeLibraryConfig config)
+        {
+            LoadDllFromResource(config.assembly, config.ResourceName, config.FileSystemPath, config.Overwrite);
+        }
+
         [DllImport("kernel32", CharSet = CharSet.Unicode, SetLastError = true)]
         private static extern IntPtr LoadLibrary(string fileName);
+    }
+
+    /// <summary>
+    /// Where a native library comes from (a resource of an assembly) and where it is written to be
+    /// loaded.
+    /// </summary>
+    public class NativeLibraryConfig
+    {
+        public NativeLibraryLoadMethod Method { get; set; }
+
+        public Assembly assembly { get; set; }
+
+        public string ResourceName { get; set; }
+
+        public string FileSystemPath { get; set; }
+
+        /// <summary>
+        /// Whether a copy already at FileSystemPath is replaced.
+        /// </summary>
+        public bool Overwrite { get; set; }
+    }
+
+    public enum NativeLibraryLoadMethod
+    {
+        /// <summary>
+        /// The library is written to a temporary folder and loaded from there.
+        /// </summary>
+        TempFolder
     }
 }

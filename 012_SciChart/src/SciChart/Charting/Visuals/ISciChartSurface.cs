@@ -27,6 +27,11 @@ namespace SciChart.Charting.Visuals
         /// The element of the template that publishes the mouse input to the modifiers.
         /// </summary>
         IMainGrid RootGrid { get; }
+
+        /// <summary>
+        /// Whether the series may prepare their data for drawing on several threads.
+        /// </summary>
+        bool EnableMultiThreadedRendering { get; }
     }
 
     /// <summary>

@@ -111,6 +111,19 @@ namespace SciChart.Charting.Visuals
         }
 
         /// <summary>
+        /// Whether the series may prepare their data for drawing on several threads.
+        /// </summary>
+        public bool EnableMultiThreadedRendering { get; set; }
+
+        /// <summary>
+        /// A data series of this surface changed: the surface draws again.
+        /// </summary>
+        public virtual void OnDataSeriesUpdated(object sender, EventArgs e)
+        {
+            InvalidateElement();
+        }
+
+        /// <summary>
         /// Asks the render surface for a new frame, unless drawing is suspended.
         /// </summary>
         public void InvalidateElement()

@@ -288,6 +288,17 @@ namespace SciChart.Charting.Common.Extensions
         }
 
         /// <summary>
+        /// Adds all items of the source collection, where there is one, to the target collection
+        /// </summary>
+        public static void TryAddRange<T>(this ObservableCollection<T> target, IEnumerable<T> source)
+        {
+            if (source != null)
+            {
+                target.AddRange(source);
+            }
+        }
+
+        /// <summary>
         /// Enumerates the SeriesInfo; before each Band SeriesInfo, returns a copy of it with the first flag specified
         /// </summary>
         internal static IEnumerable<SeriesInfo> AsSeriesIterable(this IEnumerable<SeriesInfo> enumerable)

@@ -12,7 +12,7 @@ namespace SciChart.Charting.Common.Extensions
     /// <summary>
     /// Contains extensions methods and attached properties for RenderableSeries
     /// </summary>
-    public static class RenderableSeriesExtension
+    public static partial class RenderableSeriesExtension
     {
         internal static readonly DependencyProperty SeriesStyleProperty = DependencyProperty.RegisterAttached(StringResources.GetString(231705), typeof(Style), typeof(RenderableSeriesExtension), new PropertyMetadata((PropertyChangedCallback)null));
 
