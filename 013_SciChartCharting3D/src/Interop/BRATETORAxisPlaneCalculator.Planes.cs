@@ -1,4 +1,5 @@
 using System;
+using System.Runtime.InteropServices;
 
 namespace SciChart.Charting3D.Interop {
 
@@ -7,66 +8,35 @@ namespace SciChart.Charting3D.Interop {
 /// </summary>
 public partial class BRATETORAxisPlaneCalculator {
   public SELLAVEXPlane GetPlanePositiveXY() {
-    if (swigCPtr.Handle == IntPtr.Zero) {
-      if (swigCMemOwn) throw new System.ObjectDisposedException("this");
-      throw new System.NullReferenceException();
-    }
-    IntPtr cPtr = BrateZaEngine3DPINVOKE.BRATETORAxisPlaneCalculator_GetPlanePositiveXY(swigCPtr);
-    SELLAVEXPlane ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXPlane(cPtr, true);
-    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
+    return GetPlane(BrateZaEngine3DPINVOKE.BRATETORAxisPlaneCalculator_GetPlanePositiveXY);
   }
 
   public SELLAVEXPlane GetPlaneNegativeXY() {
-    if (swigCPtr.Handle == IntPtr.Zero) {
-      if (swigCMemOwn) throw new System.ObjectDisposedException("this");
-      throw new System.NullReferenceException();
-    }
-    IntPtr cPtr = BrateZaEngine3DPINVOKE.BRATETORAxisPlaneCalculator_GetPlaneNegativeXY(swigCPtr);
-    SELLAVEXPlane ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXPlane(cPtr, true);
-    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
+    return GetPlane(BrateZaEngine3DPINVOKE.BRATETORAxisPlaneCalculator_GetPlaneNegativeXY);
   }
 
   public SELLAVEXPlane GetPlanePositiveZY() {
-    if (swigCPtr.Handle == IntPtr.Zero) {
-      if (swigCMemOwn) throw new System.ObjectDisposedException("this");
-      throw new System.NullReferenceException();
-    }
-    IntPtr cPtr = BrateZaEngine3DPINVOKE.BRATETORAxisPlaneCalculator_GetPlanePositiveZY(swigCPtr);
-    SELLAVEXPlane ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXPlane(cPtr, true);
-    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
+    return GetPlane(BrateZaEngine3DPINVOKE.BRATETORAxisPlaneCalculator_GetPlanePositiveZY);
   }
 
   public SELLAVEXPlane GetPlaneNegativeZY() {
-    if (swigCPtr.Handle == IntPtr.Zero) {
-      if (swigCMemOwn) throw new System.ObjectDisposedException("this");
-      throw new System.NullReferenceException();
-    }
-    IntPtr cPtr = BrateZaEngine3DPINVOKE.BRATETORAxisPlaneCalculator_GetPlaneNegativeZY(swigCPtr);
-    SELLAVEXPlane ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXPlane(cPtr, true);
-    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
+    return GetPlane(BrateZaEngine3DPINVOKE.BRATETORAxisPlaneCalculator_GetPlaneNegativeZY);
   }
 
   public SELLAVEXPlane GetPlanePositiveXZ() {
-    if (swigCPtr.Handle == IntPtr.Zero) {
-      if (swigCMemOwn) throw new System.ObjectDisposedException("this");
-      throw new System.NullReferenceException();
-    }
-    IntPtr cPtr = BrateZaEngine3DPINVOKE.BRATETORAxisPlaneCalculator_GetPlanePositiveXZ(swigCPtr);
-    SELLAVEXPlane ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXPlane(cPtr, true);
-    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
-    return ret;
+    return GetPlane(BrateZaEngine3DPINVOKE.BRATETORAxisPlaneCalculator_GetPlanePositiveXZ);
   }
 
   public SELLAVEXPlane GetPlaneNegativeXZ() {
+    return GetPlane(BrateZaEngine3DPINVOKE.BRATETORAxisPlaneCalculator_GetPlaneNegativeXZ);
+  }
+
+  private SELLAVEXPlane GetPlane(Func<HandleRef, IntPtr> entryPoint) {
     if (swigCPtr.Handle == IntPtr.Zero) {
       if (swigCMemOwn) throw new System.ObjectDisposedException("this");
       throw new System.NullReferenceException();
     }
-    IntPtr cPtr = BrateZaEngine3DPINVOKE.BRATETORAxisPlaneCalculator_GetPlaneNegativeXZ(swigCPtr);
+    IntPtr cPtr = entryPoint(swigCPtr);
     SELLAVEXPlane ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXPlane(cPtr, true);
     if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
     return ret;
