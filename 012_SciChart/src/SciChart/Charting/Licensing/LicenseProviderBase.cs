@@ -1,3 +1,5 @@
+using Quasalia.Licensing.Core;
+
 namespace SciChart.Charting.Licensing
 {
     /// <summary>
@@ -8,7 +10,25 @@ namespace SciChart.Charting.Licensing
     {
     }
 
-    internal abstract class LicenseProviderBase
+    /// <summary>
+    /// The base of the licence providers: the credentials the licence library validates.
+    /// </summary>
+    internal abstract class LicenseProviderBase : Credentials
     {
+        /// <summary>
+        /// The licence installed on this machine, as the licence library reads it.
+        /// </summary>
+        internal static Decoder License { get; private set; }
+
+        /// <summary>
+        /// Reads the installed licence, once.
+        /// </summary>
+        internal static void Initialize()
+        {
+            if (License == null)
+            {
+                License = new Decoder();
+            }
+        }
     }
 }

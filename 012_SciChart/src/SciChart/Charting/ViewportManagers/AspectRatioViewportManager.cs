@@ -77,8 +77,8 @@ namespace SciChart.Charting.ViewportManagers
         private double _aspectRatio = 1.0;
         private AspectRatioAnchor _anchor = AspectRatioAnchor.Center;
 
-        private string? _xAxisId = AxisCoreEx.DefaultId;
-        private string? _yAxisId = AxisCoreEx.DefaultId;
+        private string? _xAxisId = AxisCore.DefaultAxisId;
+        private string? _yAxisId = AxisCore.DefaultAxisId;
 
         private IAspectReferenceScale _aspectReferenceScale = new CompositeAspectReferenceScale();
 

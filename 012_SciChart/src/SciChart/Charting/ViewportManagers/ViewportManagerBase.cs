@@ -50,6 +50,22 @@ namespace SciChart.Charting.ViewportManagers
 
         public void ResumeUpdates(IUpdateSuspender suspender)
         {
+            if (suspender.ResumeTargetOnDispose)
+            {
+                InvalidateElement();
+            }
+        }
+
+        /// <summary>
+        /// Redraws the surface, unless the manager's updates are suspended: a change of its
+        /// settings gives the axes new ranges on the next frame.
+        /// </summary>
+        public void InvalidateElement()
+        {
+            if (!IsSuspended)
+            {
+                ParentSurface?.InvalidateElement();
+            }
         }
 
         public void DecrementSuspend()

@@ -178,11 +178,17 @@ namespace SciChart.Charting.Visuals
 
         public IChartModifierSurface ModifierSurface { get; private set; }
 
+        /// <summary>
+        /// The template's panel of grid lines, PART_GridLinesArea, where it has one.
+        /// </summary>
+        public IGridLinesPanel GridLinesPanel { get; private set; }
+
         public override void OnApplyTemplate()
         {
             UnsubscribeChartModifier();
             base.OnApplyTemplate();
             ModifierSurface = GetTemplateChild("PART_ChartModifierSurface") as IChartModifierSurface;
+            GridLinesPanel = GetTemplateChild("PART_GridLinesArea") as IGridLinesPanel;
             SubscribeChartModifier();
             AxisAreaLeft = GetTemplateChild("PART_LeftAxisArea") as AxisArea;
             AxisAreaRight = GetTemplateChild("PART_RightAxisArea") as AxisArea;

@@ -4,8 +4,8 @@ namespace SciChart.Charting.Visuals.Axes.LabelProviders
 {
     /// <summary>
     /// The base of the label providers, which turn tick and cursor values into text. A derived
-    /// provider overrides <see cref="FormatLabel"/> and <see cref="FormatCursorLabel"/>; the label
-    /// data contexts are filled from them.
+    /// provider overrides <see cref="FormatLabel"/>, and <see cref="FormatCursorLabel"/> where a
+    /// cursor label differs from a tick label; the label data contexts are filled from them.
     /// </summary>
     public abstract class LabelProviderBase : ILabelProvider
     {
@@ -36,6 +36,9 @@ namespace SciChart.Charting.Visuals.Axes.LabelProviders
 
         public abstract string FormatLabel(IComparable dataValue);
 
-        public abstract string FormatCursorLabel(IComparable dataValue);
+        public virtual string FormatCursorLabel(IComparable dataValue)
+        {
+            return FormatLabel(dataValue);
+        }
     }
 }

@@ -12,7 +12,7 @@ using SciChart.Charting.Common.Helpers.PropertyAttributes;
 using SciChart.Charting.Common.Helpers.XmlSerialization;
 using SciChart.Charting.Visuals.RenderableSeries.Animations.AnimationConverters;
 using SciChart.Core.Utility;
-using SciChart.Drawing.VisualTree;
+using System.Xml.Serialization;
 
 namespace SciChart.Charting.Visuals.RenderableSeries.Animations
 {
