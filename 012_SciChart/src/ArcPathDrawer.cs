@@ -43,14 +43,14 @@ internal class ArcPathDrawer : ShapeBuilderBase
         return PointUtil.Distance(point1, point2);
     }
 
-    public System.Windows.Shapes.Shape CreateArcShape(Brush fill, Brush stroke, DoubleCollection strokeDashArray)
+    public System.Windows.Shapes.Shape CreateShape(Brush stroke, Brush fill, DoubleCollection strokeDashArray)
     {
         PathGeometry geometry = new PathGeometry();
 
         _path = new Path() { Fill = fill, Stroke = stroke, StrokeDashArray = strokeDashArray, HorizontalAlignment = HorizontalAlignment.Left, VerticalAlignment = VerticalAlignment.Top, Data = geometry };
 
-        // The segment order is fixed, and BuildArcSegments fills segments by field, so
-        // CreateArcShape must run before it.
+        // The segment order is fixed, and SnapToDirection fills segments by field, so
+        // CreateShape must run before it.
         _figure = new PathFigure();
         {
             _arcSegment1 = new ArcSegment();
@@ -77,7 +77,7 @@ internal class ArcPathDrawer : ShapeBuilderBase
         return _path;
     }
 
-    public Point BuildArcSegments(XyDirection dir, ref Point point1, ref Point point2)
+    public Point SnapToDirection(XyDirection dir, ref Point point1, ref Point point2)
     {
         var transformationStrategy = _strategyManager.GetTransformationStrategy();
 
@@ -176,7 +176,7 @@ internal class ArcPathDrawer : ShapeBuilderBase
     /// The path geometry is already in absolute coordinates, so the path stays at the canvas
     /// origin.
     /// </summary>
-    public void PositionShape(XyDirection dir, ref Point point1, ref Point point2)
+    public void ApplyDirection(XyDirection dir, ref Point point1, ref Point point2)
     {
         // Update canvas position
         Canvas.SetLeft(_path, 0);

@@ -12,8 +12,8 @@
             if (second == null) {
                 return false;
             }
-            object firstChild = System.Linq.Enumerable.SingleOrDefault(System.Linq.Enumerable.OfType<T>(VisualTreeExtensions.GetDescendants(first)));
-            object secondChild = System.Linq.Enumerable.SingleOrDefault(System.Linq.Enumerable.OfType<T>(VisualTreeExtensions.GetDescendants(second)));
+            object firstChild = System.Linq.Enumerable.SingleOrDefault(System.Linq.Enumerable.OfType<T>(VisualTreeExtensions.Descendants(first)));
+            object secondChild = System.Linq.Enumerable.SingleOrDefault(System.Linq.Enumerable.OfType<T>(VisualTreeExtensions.Descendants(second)));
             return firstChild == secondChild;
         }
     }

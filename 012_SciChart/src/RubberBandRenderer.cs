@@ -17,7 +17,7 @@ internal class CrosshairLineBuilder : LineBuilderBase
         _modifier = modifier;
     }
 
-    public Line CreateAxisLine(Point point, bool isHorizontal)
+    public Line CreateLine(Point point, bool isHorizontal)
     {
         Line line = null;
         // Returns null when the needed coordinate is undefined, so callers must check before
@@ -59,7 +59,7 @@ internal class SelectionShapeBuilder : ShapeBuilderBase
         return PointUtil.Distance(p1, p2);
     }
 
-    public Shape CreateRectangle(Brush fill, Brush stroke, DoubleCollection strokeDashArray)
+    public Shape CreateShape(Brush stroke, Brush fill, DoubleCollection strokeDashArray)
     {
         _selectionRect = new Rectangle{Fill = fill, Stroke = stroke, StrokeDashArray = strokeDashArray};
         return _selectionRect;
@@ -68,10 +68,10 @@ internal class SelectionShapeBuilder : ShapeBuilderBase
     /// <summary>
     /// Stretches the drag rectangle across the whole surface on the axis opposite the chosen
     /// direction, clips the current point to the surface, then positions the stored rectangle;
-    /// returns the clipped current point. CreateRectangle must have been called first, or the
+    /// returns the clipped current point. CreateShape must have been called first, or the
     /// rectangle calls fail on null.
     /// </summary>
-    public Point ClipToSurface(XyDirection xyDirection, ref Point start, ref Point current)
+    public Point SnapToDirection(XyDirection xyDirection, ref Point start, ref Point current)
     {
         // An X-direction drag spans the full extent that the X axis does not cover: full width
         // when X is vertical, full height when it is horizontal.
@@ -121,8 +121,8 @@ internal class SelectionShapeBuilder : ShapeBuilderBase
         return current;
     }
 
-    public void ClipPointsToSurface(XyDirection xyDirection, ref Point start, ref Point current)
+    public void ApplyDirection(XyDirection xyDirection, ref Point start, ref Point current)
     {
-        ClipToSurface(xyDirection, ref start, ref current);
+        SnapToDirection(xyDirection, ref start, ref current);
     }
 }

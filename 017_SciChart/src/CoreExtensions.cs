@@ -9,7 +9,7 @@ using System.Windows.Media.Imaging;
 /// <summary>
 /// Extension helpers on framework types used by the renderers.
 /// </summary>
-internal static class CoreExtensions
+public static class CoreExtensions
 {
     public static void Swap<T>(ref this T first, ref T second) where T : struct
     {

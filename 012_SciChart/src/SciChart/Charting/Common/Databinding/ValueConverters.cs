@@ -52,7 +52,8 @@ namespace SciChart.Charting.Common.Databinding
     }
 
     /// <summary>
-    /// Holds two flags only; conversion comes from ValueConverterBase.
+    /// Shows an axis only where the flags allow it: on the left or right with IsLeftRightAxis, at
+    /// the top or bottom with IsTopBottomAxis.
     /// </summary>
     public class AxisAlignmentToAxisVisibilityConverter : ValueConverterBase, IValueConverter
     {
@@ -69,6 +70,14 @@ namespace SciChart.Charting.Common.Databinding
         {
             get { return _isTopBottomAxis; }
             set { _isTopBottomAxis = value; }
+        }
+
+        public override object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            var alignment = (AxisAlignment)value;
+            var isLeftRight = alignment == AxisAlignment.Left || alignment == AxisAlignment.Right;
+            var isTopBottom = alignment == AxisAlignment.Top || alignment == AxisAlignment.Bottom;
+            return (isLeftRight && IsLeftRightAxis) || (isTopBottom && IsTopBottomAxis) ? Visibility.Visible : Visibility.Collapsed;
         }
 
         public override object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)

@@ -8,5 +8,6 @@ namespace SciChart.Charting.Common.Helpers
         All = 0,
         Wpf = 1,
         Silverlight = 2,
+        Avalonia = 3,
     }
 }
