@@ -27,7 +27,7 @@ internal class BarRangeCalculator
 
         // Relative widths, log axes and index axes cannot be padded in data units directly, so the
         // padding is done in pixels and converted back.
-        if (rSeries.DataPointWidthMode == BarDataPointWidthMode.Relative || yAxis.IsLogarithmicAxis || yAxis is IIndexAxis)
+        if (rSeries.DataPointWidthMode == DataPointWidthMode.Relative || yAxis.IsLogarithmicAxis || yAxis is IIndexAxis)
         {
             yData = GetYDataForColumnSeries(yData, xIndices, rSeries, yAxis);
         }

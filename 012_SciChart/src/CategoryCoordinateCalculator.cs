@@ -20,7 +20,7 @@ internal sealed class CategoryCoordinateCalculator : CoordinateCalculatorBase, I
     private IList Categories { get { return _categories; } }
 
     public CategoryCoordinateCalculator(double pixelsPerIndex, double size, IndexRange indexRange, bool isHorizontalAxisCalculator, IList categories, bool isUniform,
-        bool isFloatingPointCalculations)
+        bool isFloatingPointCalculations, bool hasFlippedCoordinates)
     {
         ArgumentGuard.NotNull(indexRange, "indexRange");
 
@@ -46,7 +46,7 @@ internal sealed class CategoryCoordinateCalculator : CoordinateCalculatorBase, I
 
         IsHorizontalAxisCalculator = isHorizontalAxisCalculator;
 
-        HasFlippedCoordinates = true;
+        HasFlippedCoordinates = hasFlippedCoordinates;
 
         _pixelsPerIndex = pixelsPerIndex;
     }
@@ -63,17 +63,17 @@ internal sealed class CategoryCoordinateCalculator : CoordinateCalculatorBase, I
 
     public double GetCoordinate(int index)
     {
-        // Index Max maps to the near edge and index Min to the far edge, so with size 500 and
-        // range 0..10, index 0 gives 500 and index 10 gives 0, plus CoordinatesOffset. An empty
-        // range (Max equal to Min) divides by zero.
-        return _size - _size * (index - _indexRange.Min) / (_indexRange.Max - _indexRange.Min) + CoordinatesOffset;
+        // Flipped, index Max maps to the near edge and index Min to the far edge, so with size
+        // 500 and range 0..10, index 0 gives 500 and index 10 gives 0, plus CoordinatesOffset. An
+        // empty range (Max equal to Min) divides by zero.
+        return Mirror(_size * (index - _indexRange.Min) / (_indexRange.Max - _indexRange.Min)) + CoordinatesOffset;
     }
 
     public override double GetDataValue(double coordinate)
     {
         // Inverse of GetCoordinate, rounded to a whole index: with size 500 and range 0..10,
         // coordinate 250 gives 5.
-        var output = -((_indexRange.Max - _indexRange.Min) * (coordinate - CoordinatesOffset - _size) / _size) + _indexRange.Min;
+        var output = (_indexRange.Max - _indexRange.Min) * Mirror(coordinate - CoordinatesOffset) / _size + _indexRange.Min;
         return output.RoundOff();
     }
 
@@ -86,7 +86,7 @@ internal sealed class CategoryCoordinateCalculator : CoordinateCalculatorBase, I
 
         for (int i = 0; i < count; i++)
         {
-            coords[i] = _size - _size * (indices[i] - _indexRange.Min) / range + screenSpaceOffset;
+            coords[i] = Mirror(_size * (indices[i] - _indexRange.Min) / range) + screenSpaceOffset;
         }
     }
 
@@ -97,8 +97,16 @@ internal sealed class CategoryCoordinateCalculator : CoordinateCalculatorBase, I
 
         for (int i = 0; i < count; i++)
         {
-            coordinates[i] = _size - _size * (dataValues[i].RoundOff() - _indexRange.Min) / range + screenSpaceOffset;
+            coordinates[i] = Mirror(_size * (dataValues[i].RoundOff() - _indexRange.Min) / range) + screenSpaceOffset;
         }
+    }
+
+    /// <summary>
+    /// Flipped coordinates run from the far edge: the first index at the size, the last at 0.
+    /// </summary>
+    private double Mirror(double coordinate)
+    {
+        return HasFlippedCoordinates ? _size - coordinate : coordinate;
     }
 
     public override DoubleRange TranslateBy(double pixels, DoubleRange inputRange)

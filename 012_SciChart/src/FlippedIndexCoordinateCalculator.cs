@@ -20,7 +20,7 @@ internal sealed class FlippedIndexCoordinateCalculator : CoordinateCalculatorBas
 
     public FlippedIndexCoordinateCalculator(double size, DoubleRange inputRange, bool isHorizontalAxisCalculator, IIndexCalculator indexCalculator, bool pointsData, bool dateTimeIndexData)
     {
-        ArgumentGuard.ArgumentNotNull(inputRange, "inputRange");
+        ArgumentGuard.NotNull(inputRange, "inputRange");
 
         _size = size;
         VisibleMin = inputRange.Min;

@@ -29,7 +29,7 @@ internal sealed class IndexCoordinateCalculator : CoordinateCalculatorBase, IInd
 
     public IndexCoordinateCalculator(double length, DoubleRange inputRange, bool isHorizontalAxisCalculator, IIndexCalculator indexCalculator, bool reverse, bool dateTimeIndexData)
     {
-        ArgumentGuard.ArgumentNotNull(inputRange, "inputRange");
+        ArgumentGuard.NotNull(inputRange, "inputRange");
         _indexCalculator = indexCalculator;
         _length = length;
         VisibleMin = inputRange.Min;

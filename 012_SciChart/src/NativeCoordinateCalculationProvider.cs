@@ -31,4 +31,34 @@ internal class NativeCoordinateCalculationProvider
     {
         return null;
     }
+
+    public CoordinateCalculator CreateCategoryCalculator(eAxisType axisType, double size, double min, double max, double viewportOffset, double coordinatesOffset, int indexMin, int indexMax)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator CreateCategoryFloatCalculator(eAxisType axisType, double size, double min, double max, double viewportOffset, double coordinatesOffset, int indexMin, int indexMax)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator NewLinearIndexCoordinateCalculator(eAxisType axisType, IndexMapper indexMap, double size, double min, double max, double viewportOffset, double coordinatesOffset, double indexMin, double indexMax)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator NewFlippedLinearIndexCoordinateCalculator(eAxisType axisType, IndexMapper indexMap, double size, double min, double max, double viewportOffset, double coordinatesOffset, double indexMin, double indexMax)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator ToNativeUniformCoordinateCalculator(eAxisType axisType, double size, double min, double max, double baseCoordinate, double step, double viewportOffset, double coordinatesOffset)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator ToNativeUniformCoordinateCalculatorInverted(eAxisType axisType, double size, double min, double max, double baseCoordinate, double step, double viewportOffset, double coordinatesOffset)
+    {
+        return null;
+    }
 }

@@ -38,6 +38,11 @@ internal static class NumericTypes
         }
     }
 
+    public static IComparable GetZeroValue(Type type)
+    {
+        return AsComparable(0d, type);
+    }
+
     public static IComparable MinValueOf(Type type)
     {
         return (IComparable)type.GetField("MinValue").GetValue(null);

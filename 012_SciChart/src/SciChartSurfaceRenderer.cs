@@ -23,7 +23,6 @@ using SciChart.Core.Extensions;
 using SciChart.Core.Framework;
 using SciChart.Core.Messaging;
 using SciChart.Core.Utility;
-using SciChart.Data.Extensions;
 using SciChart.Data.Model;
 using SciChart.Data.Numerics;
 using SciChart.Data.Numerics.PointResamplers;
@@ -176,9 +175,7 @@ internal sealed class SciChartSurfaceRenderer : ISciChartRenderer
 			renderErrorMessage = renderErrorMessage + RendererErrorCodes.BecauseThereAreNoYAxes + StringResources.GetString(32451);
 			result = false;
 		}
-		// CategoryDateTimeAxis is in none of the sources; the category axes, its kind, take their
-		// range from the series, so without series they can't range either.
-		else if (surfaceToVerify.XAxis is ICategoryAxis && ListExtensions.IsNullOrEmpty(surfaceToVerify.RenderableSeries))
+		else if (surfaceToVerify.XAxis is CategoryDateTimeAxis && surfaceToVerify.RenderableSeries.IsNullOrEmpty())
 		{
 			renderErrorMessage = renderErrorMessage + RendererErrorCodes.BecauseUsingCategoryDateTimeAxisAndNoRenderableSeries + StringResources.GetString(32451);
 			result = false;

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using SciChart.Charting.Visuals.Axes.LabelProviders;
+using SciChart.Core.Extensions;
 
 internal partial class TextLabelProvider : NumericLabelProvider
 {
@@ -12,12 +13,21 @@ internal partial class TextLabelProvider : NumericLabelProvider
 
     public override string FormatLabel(IComparable dataValue)
     {
-        return pke(dataValue);
+        return GetLabel(dataValue);
     }
 
     public override string FormatCursorLabel(IComparable dataValue)
     {
-        return pke(dataValue);
+        return GetLabel(dataValue);
+    }
+
+    /// <summary>
+    /// The label added for the value, else the value as a number.
+    /// </summary>
+    private string GetLabel(IComparable dataValue)
+    {
+        string label;
+        return _labelsCache.TryGetValue(dataValue.ToDouble(), out label) ? label : base.FormatLabel(dataValue);
     }
     
     internal void AddLabel(double tickValue, string label)

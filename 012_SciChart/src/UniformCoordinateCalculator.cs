@@ -52,7 +52,8 @@ internal class UniformCoordinateCalculator : CoordinateCalculatorBase, IUniformC
 
     public override void GetCoordinates(double[] dataValues, double[] coordinates, int count, double offset)
     {
-        _innerCalculator.GetCoordinates(dataValues, coordinates, count, offset);
+        for (int i = 0; i < count; i++)
+            coordinates[i] = _innerCalculator.GetCoordinate(dataValues[i]) + offset;
     }
 
     public virtual void GetCoordinates(int[] dataIndices, double[] coordinates, int count, double offset)

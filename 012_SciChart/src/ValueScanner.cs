@@ -25,4 +25,12 @@ internal static class ValueScanner
         ArgumentGuard.NotNull(ops, string.Format("Values of type {0} can't be scanned", typeof(T)));
         return new RangeFlags(ops.ContainsNaN(values, startIndex, count), ops.ContainsBoundaryValues(values, startIndex, count));
     }
+
+    /// <summary>
+    /// The sort check an index data provider runs on the values it is given.
+    /// </summary>
+    public static SortedArrayValidator<T> GetIndexHelper<T>() where T : System.IComparable
+    {
+        return new SortedArrayValidator<T>();
+    }
 }

@@ -56,13 +56,5 @@ namespace SciChart.Data.Extensions
 
             return new UncheckedList<T>(list.ToUncheckedList(), list.Count);
         }
-
-        /// <summary>
-        /// True for null and for a sequence with no items.
-        /// </summary>
-        public static bool IsNullOrEmpty<T>(this IEnumerable<T> items)
-        {
-            return items == null || !items.Any();
-        }
     }
 }

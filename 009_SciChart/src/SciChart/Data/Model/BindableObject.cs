@@ -1,4 +1,6 @@
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Runtime.CompilerServices;
 
 namespace SciChart.Data.Model
 {
@@ -21,6 +23,19 @@ namespace SciChart.Data.Model
             var propertyChangedEventHandlerHandler = PropertyChanged;
             if (propertyChangedEventHandlerHandler != null)
                 propertyChangedEventHandlerHandler(this, new PropertyChangedEventArgsWithValues(propertyName, oldValue, newValue));
+        }
+
+        /// <summary>
+        /// Sets the field of a property and tells of the change, when the value differs.
+        /// </summary>
+        protected void SetValue<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        {
+            if (EqualityComparer<T>.Default.Equals(field, value))
+            {
+                return;
+            }
+            field = value;
+            OnPropertyChanged(propertyName);
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

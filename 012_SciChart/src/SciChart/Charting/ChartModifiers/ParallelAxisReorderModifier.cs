@@ -9,6 +9,7 @@ using SciChart.Charting.Visuals;
 using SciChart.Charting.Visuals.Axes;
 using SciChart.Charting.Visuals.RenderableSeries;
 using SciChart.Core.Extensions;
+using SciChart.Core.Framework;
 using SciChart.Core.Utility.Mouse;
 using SciChart.Drawing.Extensions;
 

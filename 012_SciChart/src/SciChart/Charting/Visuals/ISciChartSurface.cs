@@ -32,6 +32,11 @@ namespace SciChart.Charting.Visuals
         /// Whether the series may prepare their data for drawing on several threads.
         /// </summary>
         bool EnableMultiThreadedRendering { get; }
+
+        /// <summary>
+        /// Raised after each frame is drawn.
+        /// </summary>
+        event System.EventHandler<System.EventArgs> Rendered;
     }
 
     /// <summary>
@@ -61,5 +66,9 @@ namespace SciChart.Charting.Visuals
         IChartModifierSurface ModifierSurface { get; }
 
         AnnotationCollection Annotations { get; set; }
+
+        IAnnotationCanvas AnnotationOverlaySurface { get; }
+
+        IAnnotationCanvas AnnotationUnderlaySurface { get; }
     }
 }

@@ -65,7 +65,8 @@ namespace SciChart.Charting.Visuals
         private AxisArea AxisAreaBottom;
         private AxisArea CenterXAxisArea;
         private AxisArea CenterYAxisArea;
-        private Panel AnnotationOverlaySurface;
+        private AnnotationSurface _annotationOverlaySurface;
+        private AnnotationSurface _annotationUnderlaySurface;
 
         private ColumnSeriesWrapper StackedColumnsWrapper;
         private StackedBoxPlotRenderer StackedBoxPlotWrapper;
@@ -196,10 +197,14 @@ namespace SciChart.Charting.Visuals
             AxisAreaBottom = GetTemplateChild("PART_BottomAxisArea") as AxisArea;
             CenterXAxisArea = GetTemplateChild("PART_CenterXAxisArea") as AxisArea;
             CenterYAxisArea = GetTemplateChild("PART_CenterYAxisArea") as AxisArea;
-            AnnotationOverlaySurface = GetTemplateChild("PART_AnnotationsOverlaySurface") as Panel;
+            _annotationOverlaySurface = GetTemplateChild("PART_AnnotationsOverlaySurface") as AnnotationSurface;
+            _annotationUnderlaySurface = GetTemplateChild("PART_AnnotationsUnderlaySurface") as AnnotationSurface;
             XAxes.ForEachDo(ReattachXAxis);
             YAxes.ForEachDo(ReattachYAxis);
-            Annotations?.ForEachDo(PlaceAnnotation);
+            if (Annotations != null)
+            {
+                Annotations.ParentSurface = this;
+            }
         }
 
         public void ZoomExtents()
@@ -257,6 +262,7 @@ namespace SciChart.Charting.Visuals
         internal void OnSciChartRendered()
         {
             ViewportManager?.OnParentSurfaceRendered(this);
+            OnRendered();
         }
 
         protected override void RegisterServices(IServiceContainer serviceContainer)
@@ -489,8 +495,24 @@ namespace SciChart.Charting.Visuals
         }
 
         /// <summary>
-        /// The annotations are elements over the series, in the template's annotation panel, so
-        /// they take the surface's DataContext there.
+        /// The canvas of annotations over the series.
+        /// </summary>
+        public IAnnotationCanvas AnnotationOverlaySurface
+        {
+            get { return _annotationOverlaySurface; }
+        }
+
+        /// <summary>
+        /// The canvas of annotations under the series.
+        /// </summary>
+        public IAnnotationCanvas AnnotationUnderlaySurface
+        {
+            get { return _annotationUnderlaySurface; }
+        }
+
+        /// <summary>
+        /// The annotations are attached to the surface: they go on its annotation canvases, where
+        /// they take the surface's DataContext.
         /// </summary>
         private static void OnAnnotationsDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
@@ -498,41 +520,15 @@ namespace SciChart.Charting.Visuals
             var oldAnnotations = e.OldValue as AnnotationCollection;
             if (oldAnnotations != null)
             {
-                oldAnnotations.CollectionChanged -= surface.OnAnnotationsCollectionChanged;
-                oldAnnotations.ForEachDo(surface.RemoveAnnotation);
+                oldAnnotations.ParentSurface = null;
             }
 
             var newAnnotations = e.NewValue as AnnotationCollection;
             if (newAnnotations != null)
             {
-                newAnnotations.CollectionChanged += surface.OnAnnotationsCollectionChanged;
-                newAnnotations.ForEachDo(surface.PlaceAnnotation);
+                newAnnotations.ParentSurface = surface;
             }
             surface.InvalidateElement();
-        }
-
-        private void OnAnnotationsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
-        {
-            if (e.Action == NotifyCollectionChangedAction.Reset)
-            {
-                AnnotationOverlaySurface?.Children.Clear();
-            }
-            e.OldItems?.Cast<FrameworkElement>().ForEachDo(RemoveAnnotation);
-            e.NewItems?.Cast<FrameworkElement>().ForEachDo(PlaceAnnotation);
-            InvalidateElement();
-        }
-
-        private void PlaceAnnotation(FrameworkElement annotation)
-        {
-            if (AnnotationOverlaySurface != null && !AnnotationOverlaySurface.Children.Contains(annotation))
-            {
-                AnnotationOverlaySurface.Children.Add(annotation);
-            }
-        }
-
-        private void RemoveAnnotation(FrameworkElement annotation)
-        {
-            AnnotationOverlaySurface?.Children.Remove(annotation);
         }
 
         private static void OnXAxisDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

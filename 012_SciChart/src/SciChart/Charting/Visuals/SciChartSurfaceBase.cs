@@ -67,6 +67,16 @@ namespace SciChart.Charting.Visuals
             set { _services = value; }
         }
 
+        /// <summary>
+        /// Raised after each frame is drawn.
+        /// </summary>
+        public event EventHandler<EventArgs> Rendered;
+
+        protected void OnRendered()
+        {
+            Rendered?.Invoke(this, EventArgs.Empty);
+        }
+
         public object SyncRoot
         {
             get { return _syncRoot; }

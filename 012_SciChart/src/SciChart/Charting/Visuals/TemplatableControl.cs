@@ -13,5 +13,19 @@ namespace SciChart.Charting.Visuals
         {
             DefaultStyleKey = typeof(TemplatableControl);
         }
+
+        /// <summary>
+        /// The named part of the applied template; throws when the template has no such part of
+        /// the type asked for.
+        /// </summary>
+        protected T GetAndAssertTemplateChild<T>(string childName) where T : class
+        {
+            var child = GetTemplateChild(childName) as T;
+            if (child == null)
+            {
+                throw new System.InvalidOperationException(string.Format("The template of {0} has no part {1} of type {2}", GetType().Name, childName, typeof(T).Name));
+            }
+            return child;
+        }
     }
 }

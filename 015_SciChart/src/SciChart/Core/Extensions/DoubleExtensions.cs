@@ -13,6 +13,14 @@ namespace SciChart.Core.Extensions
         }
 
         /// <summary>
+        /// The value held within min and max.
+        /// </summary>
+        public static double Clip(this double value, double min, double max)
+        {
+            return value < min ? min : value > max ? max : value;
+        }
+
+        /// <summary>
         /// Steps the value up by the given number of units in the last place.
         /// </summary>
         internal static double rsu(this double value, long ulps)

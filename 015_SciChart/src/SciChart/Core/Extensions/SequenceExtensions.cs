@@ -1,5 +1,7 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace SciChart.Core.Extensions
 {
@@ -11,6 +13,27 @@ namespace SciChart.Core.Extensions
             {
                 action(item);
             }
+        }
+
+        /// <summary>
+        /// True for null and for a sequence with no items.
+        /// </summary>
+        public static bool IsNullOrEmpty<T>(this IEnumerable<T> items)
+        {
+            return items == null || !items.Any();
+        }
+
+        public static bool IsNullOrEmptyList(this IList items)
+        {
+            return items == null || items.Count == 0;
+        }
+
+        /// <summary>
+        /// A sequence of the one item.
+        /// </summary>
+        public static IEnumerable<T> ToEnumerable<T>(this T item)
+        {
+            return new[] { item };
         }
     }
 }

@@ -3,7 +3,9 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
+using System.Reflection;
 using System.Windows;
+using System.Windows.Data;
 
 namespace SciChart.Charting.Model.ChartSeries
 {
@@ -16,11 +18,15 @@ namespace SciChart.Charting.Model.ChartSeries
         where TViewModel : ISciChartElementViewModel
     {
         private readonly IEnumerable<TViewModel> _source;
+        private ResourceDictionary _themeDictionary;
 
         public SourceCollectionBase(IEnumerable<TViewModel> collection)
-            : base((collection ?? Enumerable.Empty<TViewModel>()).Select(Create))
         {
             _source = collection;
+            foreach (var viewModel in collection ?? Enumerable.Empty<TViewModel>())
+            {
+                InsertElement(Count, viewModel);
+            }
             var observable = collection as INotifyCollectionChanged;
             if (observable != null)
             {
@@ -29,8 +35,52 @@ namespace SciChart.Charting.Model.ChartSeries
         }
 
         /// <summary>
-        /// An element of the view model's ViewType, with the view model as its DataContext; the
-        /// element's theme style binds its properties to it.
+        /// The theme of the library, whose styles an element of a view model takes.
+        /// </summary>
+        protected ResourceDictionary _resourceDictionary
+        {
+            get { return _themeDictionary ?? (_themeDictionary = new ResourceDictionary { Source = new Uri("/SciChart.Charting;component/Themes/Generic.xaml", UriKind.Relative) }); }
+        }
+
+        /// <summary>
+        /// Makes the element of the view model and puts it at the index.
+        /// </summary>
+        protected virtual TElement InsertElement(int i, TViewModel viewModel)
+        {
+            var element = Create(viewModel);
+            var frameworkElement = element as FrameworkElement;
+            if (frameworkElement != null)
+            {
+                ForceResources(frameworkElement);
+            }
+            Insert(i, element);
+            return element;
+        }
+
+        /// <summary>
+        /// Gives a new element what it needs of the theme before it is used.
+        /// </summary>
+        protected virtual void ForceResources(FrameworkElement frameworkView)
+        {
+        }
+
+        /// <summary>
+        /// Takes note of view models whose elements were made.
+        /// </summary>
+        protected virtual void AttachViewModels(IEnumerable<TViewModel> viewModels)
+        {
+        }
+
+        /// <summary>
+        /// Lets go of view models whose elements were removed.
+        /// </summary>
+        protected virtual void DetachViewModels(IEnumerable<TViewModel> viewModels)
+        {
+        }
+
+        /// <summary>
+        /// An element of the view model's ViewType, with the view model as its DataContext and
+        /// its properties bound to those of the view model of the same name.
         /// </summary>
         private static TElement Create(TViewModel viewModel)
         {
@@ -39,8 +89,32 @@ namespace SciChart.Charting.Model.ChartSeries
             if (frameworkElement != null)
             {
                 frameworkElement.DataContext = viewModel;
+                BindToViewModel(frameworkElement, viewModel);
             }
             return (TElement)element;
+        }
+
+        /// <summary>
+        /// Binds each dependency property of the element that the view model has a property of
+        /// the same name for, both ways where the view model's can be set. While the view
+        /// model's is null the element keeps its own value.
+        /// </summary>
+        private static void BindToViewModel(FrameworkElement element, TViewModel viewModel)
+        {
+            foreach (var property in viewModel.GetType().GetProperties())
+            {
+                var field = element.GetType().GetField(property.Name + "Property", BindingFlags.Public | BindingFlags.Static | BindingFlags.FlattenHierarchy);
+                var dependencyProperty = field?.GetValue(null) as DependencyProperty;
+                if (dependencyProperty == null || dependencyProperty.ReadOnly)
+                {
+                    continue;
+                }
+                element.SetBinding(dependencyProperty, new Binding(property.Name)
+                {
+                    Mode = property.CanWrite ? BindingMode.TwoWay : BindingMode.OneWay,
+                    TargetNullValue = element.GetValue(dependencyProperty),
+                });
+            }
         }
 
         private void OnSourceCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
@@ -50,7 +124,7 @@ namespace SciChart.Charting.Model.ChartSeries
                 case NotifyCollectionChangedAction.Add:
                     for (int i = 0; i < e.NewItems.Count; i++)
                     {
-                        Insert(e.NewStartingIndex + i, Create((TViewModel)e.NewItems[i]));
+                        InsertElement(e.NewStartingIndex + i, (TViewModel)e.NewItems[i]);
                     }
                     break;
                 case NotifyCollectionChangedAction.Remove:
@@ -58,6 +132,7 @@ namespace SciChart.Charting.Model.ChartSeries
                     {
                         RemoveAt(e.OldStartingIndex);
                     }
+                    DetachViewModels(e.OldItems.Cast<TViewModel>());
                     break;
                 case NotifyCollectionChangedAction.Replace:
                     for (int i = 0; i < e.NewItems.Count; i++)
@@ -72,7 +147,7 @@ namespace SciChart.Charting.Model.ChartSeries
                     Clear();
                     foreach (var viewModel in _source)
                     {
-                        Add(Create(viewModel));
+                        InsertElement(Count, viewModel);
                     }
                     break;
             }

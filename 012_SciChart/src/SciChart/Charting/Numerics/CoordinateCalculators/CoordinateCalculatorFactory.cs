@@ -21,43 +21,22 @@ namespace SciChart.Charting.Numerics.CoordinateCalculators
                 if (arg.FlipCoordinates)
                 {
                     calculator = new FlippedIndexCoordinateCalculator(arg.AxisSize, new DoubleRange(arg.VisibleMin, arg.VisibleMax),
-                        arg.IsHorizontalAxis, arg.RangeLimit, arg.IsInverted, arg.AxisAlignment);
+                        arg.IsHorizontalAxis, arg.indexCalculator, arg.IsPointsIndexData, arg.IsDateTimeIndexData);
                 }
                 else
                 {
                     calculator = new IndexCoordinateCalculator(arg.AxisSize, new DoubleRange(arg.VisibleMin, arg.VisibleMax),
-                        arg.IsHorizontalAxis, arg.RangeLimit, arg.IsInverted, arg.AxisAlignment);
-                }
-            }
-            else if (arg.IsCategoryDateTimeAxis)
-            {
-                if (arg.FlipCoordinates)
-                {
-                    // The (int) casts truncate toward zero, so a visible range of 3.7 to 9.2
-                    // becomes indices 3 to 9.
-                    calculator = new BarIndexCoordinateCalculator(arg.BarTimeFrame, arg.DataPointWidth, arg.AxisSize, new IndexRange((int)arg.VisibleMin, (int)arg.VisibleMax),
-                        arg.IsHorizontalAxis, arg.VisibleRangeLimit, arg.IsInverted, arg.AxisAlignment);
-                }
-                else
-                {
-                    calculator = new FlippedBarIndexCoordinateCalculator(arg.BarTimeFrame, arg.DataPointWidth, arg.AxisSize, new IndexRange((int)arg.VisibleMin, (int)arg.VisibleMax),
-                        arg.IsHorizontalAxis, arg.VisibleRangeLimit, arg.IsInverted, arg.AxisAlignment);
+                        arg.IsHorizontalAxis, arg.indexCalculator, arg.IsPointsIndexData, arg.IsDateTimeIndexData);
                 }
             }
             else if (arg.IsCategoryAxis)
             {
-                if (arg.FlipCoordinates)
-                {
-                    calculator = new CategoryCoordinateCalculator(arg.DataPointWidth, arg.AxisSize, new IndexRange((int)arg.VisibleMin, (int)arg.VisibleMax),
-                        arg.IsHorizontalAxis, arg.VisibleRangeLimit, arg.IsInverted, arg.AxisAlignment);
-                }
-                else
-                {
-                    calculator = new FlippedIndexCoordinateCalculator2(arg.DataPointWidth, arg.AxisSize, new IndexRange((int)arg.VisibleMin, (int)arg.VisibleMax),
-                        arg.IsHorizontalAxis, arg.VisibleRangeLimit, arg.IsInverted, arg.AxisAlignment);
-                }
+                // The (int) casts truncate toward zero, so a visible range of 3.7 to 9.2
+                // becomes indices 3 to 9.
+                calculator = new CategoryCoordinateCalculator(arg.DataPointWidth, arg.AvailableWidth, new IndexRange((int)arg.VisibleMin, (int)arg.VisibleMax),
+                    arg.IsHorizontalAxis, arg.XValues, false, false, arg.FlipCoordinates);
             }
-            else if (arg.IsDiscontinuousAxis)
+            else if (arg.HasDiscontinuousAxis)
             {
                 calculator = new DiscontinuousCalculator(arg.Calendar, arg.AxisSize, arg.VisibleMin, arg.VisibleMax, arg.IsXAxis, arg.IsHorizontalAxis, arg.FlipCoordinates, -1);
             }
@@ -70,7 +49,7 @@ namespace SciChart.Charting.Numerics.CoordinateCalculators
             {
                 if (arg.IsXAxis)
                 {
-                    calculator = new PolarCoordinateCalculator(arg.VisibleMin, arg.VisibleMax, true, arg.IsHorizontalAxis, arg.FlipCoordinates, arg.PolarAngleOffset);
+                    calculator = new PolarCoordinateCalculator(arg.VisibleMin, arg.VisibleMax, true, arg.IsHorizontalAxis, arg.FlipCoordinates, arg.PolarStartAngle);
                 }
                 else
                 {
@@ -105,10 +84,10 @@ namespace SciChart.Charting.Numerics.CoordinateCalculators
         {
             if (flip)
             {
-                return new LinearCalculator(arg.AxisSize, arg.VisibleMin, arg.VisibleMax, arg.IsXAxis, arg.IsHorizontalAxis, arg.FlipCoordinates, arg.AxisAlignment, arg.IsCenterAxis);
+                return new LinearCalculator(arg.AxisSize, arg.VisibleMin, arg.VisibleMax, arg.IsXAxis, arg.IsHorizontalAxis, arg.FlipCoordinates, false);
             }
 
-            return new LinearCoordinateCalculator(arg.AxisSize, arg.VisibleMin, arg.VisibleMax, arg.IsXAxis, arg.IsHorizontalAxis, arg.FlipCoordinates, arg.AxisAlignment, arg.IsCenterAxis);
+            return new LinearCoordinateCalculator(arg.AxisSize, arg.VisibleMin, arg.VisibleMax, arg.IsXAxis, arg.IsHorizontalAxis, arg.FlipCoordinates, false);
         }
     }
 }

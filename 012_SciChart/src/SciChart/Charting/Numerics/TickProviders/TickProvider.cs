@@ -75,6 +75,15 @@ namespace SciChart.Charting.Numerics.TickProviders
             return CalculateTicks(range, delta.MajorDelta, null);
         }
 
+        /// <summary>
+        /// The minor ticks of the delta in a range of one's choosing (the minor scale of a
+        /// double-scale axis).
+        /// </summary>
+        public IList<double> GetMinorTicks(IRange range, IAxisDelta delta)
+        {
+            return CalculateTicks(range, delta.MinorDelta, delta.MajorDelta);
+        }
+
         private static IList<double> CalculateTicks(IRange range, IComparable tickDelta, IComparable skipDelta)
         {
             var ticks = new List<double>();

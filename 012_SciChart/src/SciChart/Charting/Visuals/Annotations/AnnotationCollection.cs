@@ -1,26 +1,60 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
-using System.Windows;
+using System.Windows.Controls;
+using SciChart.Charting.Numerics.CoordinateCalculators;
 using SciChart.Charting.Services;
 using SciChart.Core.Extensions;
 
 namespace SciChart.Charting.Visuals.Annotations
 {
     /// <summary>
-    /// The annotations of a surface. They are placed by axis values, so a change of the axes
-    /// lays them out again.
+    /// The annotations of a surface. An annotation added is attached to the surface (it goes on
+    /// its canvas), one removed is detached; they are placed by the axes of each frame drawn. Made
+    /// from a collection that tells of its changes, it follows that collection.
     /// </summary>
-    public class AnnotationCollection : ObservableCollection<FrameworkElement>
+    public class AnnotationCollection : ObservableCollection<IAnnotation>
     {
+        private ISciChartSurface _parentSurface;
+
+        public AnnotationCollection()
+        {
+        }
+
+        public AnnotationCollection(IEnumerable<IAnnotation> collection)
+            : base(collection)
+        {
+            var observable = collection as INotifyCollectionChanged;
+            if (observable != null)
+            {
+                observable.CollectionChanged += (s, e) => Follow((IEnumerable<IAnnotation>)s, e);
+            }
+        }
+
+        /// <summary>
+        /// The surface the annotations are attached to; set again, it attaches them anew (once its
+        /// canvases exist).
+        /// </summary>
+        public ISciChartSurface ParentSurface
+        {
+            get { return _parentSurface; }
+            set
+            {
+                this.ForEachDo(Detach);
+                _parentSurface = value;
+                this.ForEachDo(Attach);
+            }
+        }
+
         public void OnXAxesCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            this.ForEachDo(annotation => annotation.InvalidateMeasure());
+            this.ForEachDo(annotation => annotation.Refresh());
         }
 
         public void OnYAxesCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            this.ForEachDo(annotation => annotation.InvalidateMeasure());
+            this.ForEachDo(annotation => annotation.Refresh());
         }
 
         /// <summary>
@@ -28,7 +62,93 @@ namespace SciChart.Charting.Visuals.Annotations
         /// </summary>
         public void RefreshPositions(RenderPassInfo rpi)
         {
-            this.OfType<VerticalLineAnnotation>().ForEachDo(annotation => annotation.RefreshPosition(rpi));
+            foreach (var annotation in this.ToList())
+            {
+                ICoordinateCalculator<double> xCalculator, yCalculator;
+                rpi.XCoordinateCalculators.TryGetValue(annotation.XAxisId ?? string.Empty, out xCalculator);
+                rpi.YCoordinateCalculators.TryGetValue(annotation.YAxisId ?? string.Empty, out yCalculator);
+                annotation.Update(xCalculator ?? annotation.XAxis?.GetCurrentCoordinateCalculator(), yCalculator ?? annotation.YAxis?.GetCurrentCoordinateCalculator());
+            }
         }
+
+        protected override void InsertItem(int index, IAnnotation item)
+        {
+            base.InsertItem(index, item);
+            Attach(item);
+        }
+
+        protected override void SetItem(int index, IAnnotation item)
+        {
+            Detach(this[index]);
+            base.SetItem(index, item);
+            Attach(item);
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            Detach(this[index]);
+            base.RemoveItem(index);
+        }
+
+        protected override void ClearItems()
+        {
+            this.ForEachDo(Detach);
+            base.ClearItems();
+        }
+
+        private void Attach(IAnnotation annotation)
+        {
+            if (_parentSurface == null || annotation.IsAttached)
+            {
+                return;
+            }
+            annotation.ParentSurface = _parentSurface;
+            annotation.OnAttached();
+        }
+
+        private void Detach(IAnnotation annotation)
+        {
+            if (annotation.IsAttached)
+            {
+                annotation.OnDetached();
+            }
+            annotation.ParentSurface = null;
+        }
+
+        private void Follow(IEnumerable<IAnnotation> source, NotifyCollectionChangedEventArgs e)
+        {
+            switch (e.Action)
+            {
+                case NotifyCollectionChangedAction.Add:
+                    e.NewItems.Cast<IAnnotation>().ForEachDo(Add);
+                    break;
+                case NotifyCollectionChangedAction.Remove:
+                    e.OldItems.Cast<IAnnotation>().ForEachDo(annotation => Remove(annotation));
+                    break;
+                default:
+                    Clear();
+                    source.ForEachDo(Add);
+                    break;
+            }
+        }
+    }
+
+    /// <summary>
+    /// The vertical line annotations made from a collection of annotation view models, following
+    /// it.
+    /// </summary>
+    public class VerticalLineAnnotationCollection : AnnotationCollection
+    {
+        public VerticalLineAnnotationCollection(IEnumerable<IAnnotation> collection)
+            : base(collection)
+        {
+        }
+    }
+
+    /// <summary>
+    /// A canvas of the surface that annotations are put on, over or under the series.
+    /// </summary>
+    public class AnnotationSurface : Canvas, IAnnotationCanvas
+    {
     }
 }

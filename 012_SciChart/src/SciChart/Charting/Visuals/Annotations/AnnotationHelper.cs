@@ -3,6 +3,7 @@ using System.Windows;
 
 using SciChart.Charting.Numerics.CoordinateCalculators;
 using SciChart.Charting.Visuals.Axes;
+using SciChart.Core.Extensions;
 
 namespace SciChart.Charting.Visuals.Annotations
 {
@@ -31,6 +32,75 @@ namespace SciChart.Charting.Visuals.Annotations
             rtn[0] = xAxis.IsHorizontalAxis ? GetValueFromCoordinate(xCoord, xAxis, coordinateMode) : GetValueFromCoordinate(yCoord, xAxis, coordinateMode);
             rtn[1] = xAxis.IsHorizontalAxis ? GetValueFromCoordinate(yCoord, yAxis, coordinateMode) : GetValueFromCoordinate(xCoord, yAxis, coordinateMode);
             return rtn;
+        }
+
+        /// <summary>
+        /// The data values of a point on the canvas with the calculators of the annotation's axes:
+        /// index 0 of the X axis, index 1 of the Y axis, whichever screen direction each runs in.
+        /// </summary>
+        internal static IComparable[] FromCoordinates(Point coords, ICoordinateCalculator<double> xCalculator, ICoordinateCalculator<double> yCalculator, Size canvasSize, AnnotationCoordinateMode coordinateMode)
+        {
+            var xHorizontal = xCalculator.IsHorizontalAxisCalculator;
+            return new[]
+            {
+                FromCoordinate(xHorizontal ? coords.X : coords.Y, xHorizontal ? canvasSize.Width : canvasSize.Height, xCalculator, IsRelative(coordinateMode, xHorizontal)),
+                FromCoordinate(xHorizontal ? coords.Y : coords.X, xHorizontal ? canvasSize.Height : canvasSize.Width, yCalculator, IsRelative(coordinateMode, !xHorizontal)),
+            };
+        }
+
+        /// <summary>
+        /// Whether a coordinate along the screen direction is given relative to the canvas (0 to
+        /// 1) rather than as a data value.
+        /// </summary>
+        internal static bool IsRelative(AnnotationCoordinateMode coordinateMode, bool isHorizontal)
+        {
+            return coordinateMode == AnnotationCoordinateMode.Relative ||
+                (coordinateMode == AnnotationCoordinateMode.RelativeX && isHorizontal) ||
+                (coordinateMode == AnnotationCoordinateMode.RelativeY && !isHorizontal);
+        }
+
+        /// <summary>
+        /// The pixel of a value along the canvas: a relative value times the canvas size, else
+        /// the calculator's coordinate (on a category axis a DateTime value is found among the
+        /// categories, any other value is the index).
+        /// </summary>
+        internal static double ToCoordinate(IComparable dataValue, double canvasMeasurement, ICoordinateCalculator<double> calculator, bool isRelative)
+        {
+            if (dataValue == null || (calculator == null && !isRelative))
+            {
+                return double.NaN;
+            }
+
+            if (isRelative)
+            {
+                return dataValue.ToDouble() * canvasMeasurement;
+            }
+
+            var categoryCalculator = calculator as ICategoryCoordinateCalculator;
+            return calculator.GetCoordinate(categoryCalculator != null && dataValue is DateTime ? categoryCalculator.TransformDataToIndex(dataValue) : dataValue.ToDouble());
+        }
+
+        /// <summary>
+        /// The value at a pixel along the canvas, the inverse of <see cref="ToCoordinate"/>; on a
+        /// category axis the whole index.
+        /// </summary>
+        internal static IComparable FromCoordinate(double coordinate, double canvasMeasurement, ICoordinateCalculator<double> calculator, bool isRelative)
+        {
+            if (isRelative)
+            {
+                return coordinate / canvasMeasurement;
+            }
+
+            var dataValue = calculator.GetDataValue(coordinate);
+            return calculator is ICategoryCoordinateCalculator ? (IComparable)(int)dataValue : dataValue;
+        }
+
+        /// <summary>
+        /// The relative value (0 to 1) of a coordinate along the axis.
+        /// </summary>
+        private static IComparable GetDataValue(double coord, IAxis axis)
+        {
+            return coord / axis.GetAxisSize();
         }
 
         private static IComparable GetValueFromCoordinate(double coord, IAxis axis, AnnotationCoordinateMode coordinateMode)

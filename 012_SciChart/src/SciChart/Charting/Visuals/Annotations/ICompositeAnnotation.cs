@@ -2,7 +2,6 @@ using System.Collections.ObjectModel;
 using System.Xml.Serialization;
 using SciChart.Charting.Services;
 using SciChart.Core.Framework;
-using SciChart.Core.Model;
 using SciChart.Drawing.Common;
 
 namespace SciChart.Charting.Visuals.Annotations

@@ -1,64 +1,68 @@
 using System;
 using System.Windows;
-using System.Windows.Media;
-using SciChart.Charting.Numerics.CoordinateCalculators;
-using SciChart.Charting.Services;
 using SciChart.Charting.Visuals.Axes;
-using SciChart.Core.Extensions;
 
 namespace SciChart.Charting.Visuals.Annotations
 {
     /// <summary>
-    /// A vertical line across the chart at the X axis value <see cref="X1"/>, such as a cursor.
-    /// It sits in the surface's <see cref="AnnotationCollection"/>, over the series, and is drawn
-    /// where the default X axis of the last frame puts <see cref="X1"/>.
+    /// A vertical line at X1 across the chart (or, aligned to the top or bottom, from that edge to
+    /// Y1), such as a cursor.
     /// </summary>
-    public class VerticalLineAnnotation : FrameworkElement
+    public class VerticalLineAnnotation : LineAnnotationWithLabelsBase
     {
-        public static readonly DependencyProperty X1Property = DependencyProperty.Register("X1", typeof(IComparable), typeof(VerticalLineAnnotation), new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.AffectsRender));
-
-        public static readonly DependencyProperty StrokeProperty = DependencyProperty.Register("Stroke", typeof(Brush), typeof(VerticalLineAnnotation), new FrameworkPropertyMetadata(Brushes.Black, FrameworkPropertyMetadataOptions.AffectsRender));
-
-        public static readonly DependencyProperty StrokeThicknessProperty = DependencyProperty.Register("StrokeThickness", typeof(double), typeof(VerticalLineAnnotation), new FrameworkPropertyMetadata(1d, FrameworkPropertyMetadataOptions.AffectsRender));
-
-        private ICoordinateCalculator<double> _xCalculator;
-
-        public IComparable X1
+        public VerticalLineAnnotation()
         {
-            get { return (IComparable)GetValue(X1Property); }
-            set { SetValue(X1Property, value); }
+            DefaultStyleKey = typeof(VerticalLineAnnotation);
+            SetCurrentValue(VerticalAlignmentProperty, VerticalAlignment.Stretch);
         }
 
-        public Brush Stroke
+        public override bool IsResizable
         {
-            get { return (Brush)GetValue(StrokeProperty); }
-            set { SetValue(StrokeProperty, value); }
+            get { return false; }
         }
 
-        public double StrokeThickness
+        public override IAxis GetUsedAxis()
         {
-            get { return (double)GetValue(StrokeThicknessProperty); }
-            set { SetValue(StrokeThicknessProperty, value); }
+            return XAxis;
         }
 
-        /// <summary>
-        /// Takes the X axis coordinates of the frame just drawn.
-        /// </summary>
-        public void RefreshPosition(RenderPassInfo rpi)
+        protected override IComparable GetLineValue()
         {
-            rpi.XCoordinateCalculators.TryGetValue(AxisCore.DefaultAxisId, out _xCalculator);
-            InvalidateVisual();
+            return X1;
         }
 
-        protected override void OnRender(DrawingContext drawingContext)
+        protected override bool IsInBounds(AnnotationCoordinates coordinates, IAnnotationCanvas canvas)
         {
-            if (_xCalculator == null || X1 == null)
+            return coordinates.X1Coord >= 0 && coordinates.X1Coord <= canvas.ActualWidth;
+        }
+
+        protected override Point[] GetBasePoints(AnnotationCoordinates coordinates)
+        {
+            return new[] { new Point(coordinates.X1Coord, double.IsNaN(coordinates.Y1Coord) ? 0 : coordinates.Y1Coord) };
+        }
+
+        protected override void PlaceAnnotation(AnnotationCoordinates coordinates)
+        {
+            var canvas = GetCanvas(AnnotationCanvas);
+            if (canvas == null)
             {
                 return;
             }
 
-            var x = _xCalculator.GetCoordinate(X1.ToDouble());
-            drawingContext.DrawLine(new Pen(Stroke, StrokeThickness), new Point(x, 0), new Point(x, ActualHeight));
+            var y = double.IsNaN(coordinates.Y1Coord) ? canvas.ActualHeight : coordinates.Y1Coord;
+            var top = VerticalAlignment == VerticalAlignment.Bottom ? y : 0;
+            var bottom = VerticalAlignment == VerticalAlignment.Top ? y : canvas.ActualHeight;
+            var start = new Point(coordinates.X1Coord, top);
+            var end = new Point(coordinates.X1Coord, bottom);
+            PlaceLine(canvas, start, end);
+            PlaceLabels(start, end);
+        }
+
+        protected override void SetBasePoint(Point newPoint, int index, IAxis xAxis, IAxis yAxis)
+        {
+            var y = Y1;
+            base.SetBasePoint(newPoint, 0, xAxis, yAxis);
+            Y1 = y;
         }
     }
 }

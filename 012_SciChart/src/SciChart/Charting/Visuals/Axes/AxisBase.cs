@@ -5,12 +5,16 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using System.Windows.Shapes;
 using SciChart.Charting.Common.Extensions;
 using SciChart.Charting.Model;
 using SciChart.Charting.Numerics.CoordinateCalculators;
 using SciChart.Charting.Numerics.CoordinateProviders;
 using SciChart.Charting.Services;
 using SciChart.Charting.Themes;
+using SciChart.Charting.Visuals.Axes.AxisBandProviders;
+using SciChart.Charting.Visuals.Axes.AxisInteractivityHelpers;
+using SciChart.Charting.Visuals.Axes.IndexDataProviders;
 using SciChart.Charting.Visuals.Axes.LabelProviders;
 using SciChart.Charting.Visuals.RenderableSeries;
 using SciChart.Core.Extensions;
@@ -34,12 +38,28 @@ namespace SciChart.Charting.Visuals.Axes
 
         public static readonly DependencyProperty TitleFontWeightProperty = DependencyProperty.Register("TitleFontWeight", typeof(FontWeight), typeof(AxisBase), new PropertyMetadata(FontWeights.Normal, OnDependencyPropertyChanged));
 
+        public static readonly DependencyProperty AxisBandsProviderProperty = DependencyProperty.Register("AxisBandsProvider", typeof(IAxisBandsProvider), typeof(AxisBase), new PropertyMetadata(null, OnAxisBandsProviderChanged));
+
+        public static readonly DependencyProperty VisibleRangeLimitProperty = DependencyProperty.Register("VisibleRangeLimit", typeof(IRange), typeof(AxisBase), new PropertyMetadata(null, OnDependencyPropertyChanged));
+
+        public static readonly DependencyProperty VisibleRangeLimitModeProperty = DependencyProperty.Register("VisibleRangeLimitMode", typeof(RangeClipMode), typeof(AxisBase), new PropertyMetadata(RangeClipMode.MinMax, OnDependencyPropertyChanged));
+
+        public static readonly DependencyProperty IsCenterAxisProperty = DependencyProperty.Register("IsCenterAxis", typeof(bool), typeof(AxisBase), new PropertyMetadata(false, OnDependencyPropertyChanged));
+
+        public static readonly DependencyProperty IsLabelCullingEnabledProperty = DependencyProperty.Register("IsLabelCullingEnabled", typeof(bool), typeof(AxisBase), new PropertyMetadata(true, OnDependencyPropertyChanged));
+
+        protected StackPanel _axisContainer;
+        protected IAxisPanel _axisPanel;
+        protected ModifierAxisCanvas _modifierAxisCanvas;
+        protected IBrush2D _axisBandsBrush;
+        protected IPen2D _majorGridlinesPen;
+        protected IPen2D _minorGridlinesPen;
+
         private ISciChartSurface _parentSurface;
         private ICoordinateCalculator<double> _currentCoordinateCalculator;
         private AxisParams _currentAxisParams;
-        private readonly ObservableCollection<ITickLabelViewModel> _tickLabels = new ObservableCollection<ITickLabelViewModel>();
-        private AxisCanvas _labelCanvas;
         private FrameworkElement _titlePart;
+        private readonly Line _lineToStyle = new Line();
 
         protected AxisBase()
         {
@@ -105,25 +125,118 @@ namespace SciChart.Charting.Visuals.Axes
         }
 
         /// <summary>
+        /// Draws bands of its own over the chart behind the series, beside the axis' own bands.
+        /// </summary>
+        public IAxisBandsProvider AxisBandsProvider
+        {
+            get { return (IAxisBandsProvider)GetValue(AxisBandsProviderProperty); }
+            set { SetValue(AxisBandsProviderProperty, value); }
+        }
+
+        /// <summary>
+        /// The range the maximum range is clipped to (at the ends that
+        /// <see cref="VisibleRangeLimitMode"/> names).
+        /// </summary>
+        public IRange VisibleRangeLimit
+        {
+            get { return (IRange)GetValue(VisibleRangeLimitProperty); }
+            set { SetValue(VisibleRangeLimitProperty, value); }
+        }
+
+        public RangeClipMode VisibleRangeLimitMode
+        {
+            get { return (RangeClipMode)GetValue(VisibleRangeLimitModeProperty); }
+            set { SetValue(VisibleRangeLimitModeProperty, value); }
+        }
+
+        /// <summary>
+        /// Whether the axis stands inside the chart (the axis of a parallel coordinates column)
+        /// rather than beside it.
+        /// </summary>
+        public bool IsCenterAxis
+        {
+            get { return (bool)GetValue(IsCenterAxisProperty); }
+            set { SetValue(IsCenterAxisProperty, value); }
+        }
+
+        /// <summary>
+        /// Whether labels that overlap others of higher culling priority are hidden.
+        /// </summary>
+        public bool IsLabelCullingEnabled
+        {
+            get { return (bool)GetValue(IsLabelCullingEnabledProperty); }
+            set { SetValue(IsLabelCullingEnabledProperty, value); }
+        }
+
+        /// <summary>
         /// The major ticks and their pixel positions of the last drawing pass.
         /// </summary>
         public TickCoordinates TickCoordinates { get; private set; }
 
         /// <summary>
-        /// The labels of the major ticks of the last drawing pass, made by the label provider.
+        /// The range of the data of the series on this axis, as <see cref="GetMaximumRange"/>
+        /// works it out before it is grown and clipped.
         /// </summary>
-        public ObservableCollection<ITickLabelViewModel> TickLabels
+        public IRange DataRange
         {
-            get { return _tickLabels; }
+            get { return CalculateDataRange(); }
         }
 
         /// <summary>
-        /// Takes the label canvas and the title from the template (Themes/Generic.xaml).
+        /// The panel of the template that draws the tick marks and holds the labels.
+        /// </summary>
+        public IAxisPanel AxisPanel
+        {
+            get { return _axisPanel; }
+        }
+
+        /// <summary>
+        /// The canvas over the axis for modifier labels and axis annotations.
+        /// </summary>
+        public ModifierAxisCanvas ModifierAxisCanvas
+        {
+            get { return _modifierAxisCanvas; }
+        }
+
+        /// <summary>
+        /// The surface the series are drawn on, where the axis' gridlines go.
+        /// </summary>
+        public IRenderSurface2D RenderSurface
+        {
+            get { return ParentSurface?.RenderSurface; }
+        }
+
+        /// <summary>
+        /// Whether the axis runs across its usual direction (an X axis stood on end, a Y axis
+        /// laid down), which turns the way values grow on screen.
+        /// </summary>
+        public bool IsAxisFlipped
+        {
+            get { return IsXAxis != IsHorizontalAxis; }
+        }
+
+        /// <summary>
+        /// A line element that takes the gridline and tick styles, so that pens can be made from
+        /// them.
+        /// </summary>
+        protected Line LineToStyle
+        {
+            get { return _lineToStyle; }
+        }
+
+        /// <summary>
+        /// Takes the panel, the modifier canvas and the title from the template
+        /// (Themes/Generic.xaml).
         /// </summary>
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
-            _labelCanvas = GetTemplateChild("PART_AxisCanvas") as AxisCanvas;
+            _axisPanel = GetTemplateChild("PART_AxisPanel") as IAxisPanel;
+            _modifierAxisCanvas = GetTemplateChild("PART_ModifierAxisCanvas") as ModifierAxisCanvas;
+            if (_modifierAxisCanvas != null)
+            {
+                _modifierAxisCanvas.ParentAxis = this;
+            }
             _titlePart = GetTemplateChild("PART_AxisTitle") as FrameworkElement;
             ArrangeTitle();
         }
@@ -149,38 +262,50 @@ namespace SciChart.Charting.Visuals.Axes
         }
 
         /// <summary>
-        /// Puts the text of each major tick label on the label canvas, centred on its tick and
-        /// pinned to the edge facing the chart.
+        /// Puts a label for each major tick on the label canvas, centred on its tick and pinned
+        /// to the edge facing the chart, one label a tick in tick order.
         /// </summary>
-        private void PlaceLabels()
+        protected virtual void DrawTickLabels(AxisCanvas canvas, TickCoordinates tickCoords, float offset)
         {
-            var canvas = _labelCanvas;
-            if (canvas == null)
-            {
-                return;
-            }
-
             canvas.Children.Clear();
-            var coordinates = TickCoordinates.MajorTickCoordinates;
-            if (coordinates == null)
+            var labelProvider = LabelProvider ?? DefaultLabelProvider;
+            if (labelProvider == null || tickCoords.MajorTickCoordinates == null)
             {
                 return;
             }
 
-            for (int i = 0; i < _tickLabels.Count && i < coordinates.Length; i++)
+            for (int i = 0; i < tickCoords.MajorTickCoordinates.Length; i++)
             {
-                var label = _tickLabels[i];
-                var numeric = label as NumericTickLabelViewModel;
-                var text = new TextBlock
-                {
-                    Text = numeric != null && numeric.HasExponent ? numeric.Text + numeric.Separator + numeric.Exponent : label.Text,
-                    Margin = IsHorizontalAxis ? new Thickness(0, 3, 0, 3) : new Thickness(3, 0, 3, 0),
-                };
-                var position = new Point(coordinates[i], coordinates[i]);
-                this.ApplyHorizontalCanvasPosition(text, position);
-                this.ApplyVerticalCanvasPosition(text, position);
-                canvas.Children.Add(text);
+                var label = new DefaultTickLabel();
+                UpdateAxisLabel(label, ConvertTickToDataValue(tickCoords.MajorTicks[i]), labelProvider);
+                var coordinate = tickCoords.MajorTickCoordinates[i] - offset;
+                var position = new Point(coordinate, coordinate);
+                this.ApplyHorizontalCanvasPosition(label, position);
+                this.ApplyVerticalCanvasPosition(label, position);
+                label.Position = position;
+                canvas.Children.Add(label);
             }
+        }
+
+        /// <summary>
+        /// Takes the label at the index off the canvas.
+        /// </summary>
+        protected void RemoveTickLabel(AxisCanvas canvas, int index)
+        {
+            canvas.Children.RemoveAt(index);
+        }
+
+        /// <summary>
+        /// Gives the label the text the label provider makes for the value.
+        /// </summary>
+        protected virtual void UpdateAxisLabel(DefaultTickLabel label, IComparable value, ILabelProvider labelProvider)
+        {
+            var dataContext = label.DataContext as ITickLabelViewModel;
+            dataContext = dataContext == null ? labelProvider.CreateDataContext(value) : labelProvider.UpdateDataContext(dataContext, value);
+            var numeric = dataContext as NumericTickLabelViewModel;
+            label.DataContext = dataContext;
+            label.Content = numeric != null && numeric.HasExponent ? numeric.Text + numeric.Separator + numeric.Exponent : dataContext.Text;
+            label.Margin = IsHorizontalAxis ? new Thickness(0, 3, 0, 3) : new Thickness(3, 0, 3, 0);
         }
 
         private static void OnAxisAlignmentChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -214,7 +339,8 @@ namespace SciChart.Charting.Visuals.Axes
         }
 
         /// <summary>
-        /// The coordinate calculator for the axis' current size and visible range; made again when
+        /// The coordinate calculator for the axis' current size and visible range, made by the
+        /// surface's <see cref="ICoordinateCalculatorFactory"/> for the axis' kind; made again when
         /// either has changed since the last call. Null while the visible range is not valid.
         /// </summary>
         public override ICoordinateCalculator<double> GetCurrentCoordinateCalculator()
@@ -227,39 +353,20 @@ namespace SciChart.Charting.Visuals.Axes
             var axisParams = GetAxisParams();
             if (_currentCoordinateCalculator == null || !axisParams.Equals(_currentAxisParams))
             {
-                _currentCoordinateCalculator = CreateCoordinateCalculator(axisParams);
+                var factory = Services != null && Services.HasService<ICoordinateCalculatorFactory>() ? Services.GetService<ICoordinateCalculatorFactory>() : new CoordinateCalculatorFactory();
+                _currentCoordinateCalculator = factory.New(axisParams);
                 _currentAxisParams = axisParams;
             }
             return _currentCoordinateCalculator;
         }
 
         /// <summary>
-        /// A calculator for the axis' kind: by calendar on a discontinuous axis, logarithmic on a
-        /// log axis, else linear. Values grow to the right on an X axis and upwards on a Y axis
-        /// (pixels grow downwards), the other way when the coordinates are flipped.
+        /// How the axis zooms and pans by pixels, for its current coordinates.
         /// </summary>
-        protected virtual ICoordinateCalculator<double> CreateCoordinateCalculator(AxisParams p)
+        public IAxisInteractivityHelper GetCurrentInteractivityHelper()
         {
-            CoordinateCalculatorBase calculator;
-            if (p.Calendar != null)
-            {
-                calculator = new DiscontinuousCalculator(p.Calendar, p.AxisSize, p.VisibleMin, p.VisibleMax, p.IsXAxis, p.IsHorizontalAxis, p.FlipCoordinates);
-            }
-            else if (p.IsLogAxis)
-            {
-                calculator = new LogarithmicCoordinateCalculator(p.AxisSize, p.VisibleMin, p.VisibleMax, p.LogarithmicBase, p.IsXAxis, p.IsHorizontalAxis, p.FlipCoordinates, p.IsCenterAxis);
-            }
-            else if (p.IsXAxis ^ p.FlipCoordinates)
-            {
-                calculator = new LinearCalculator(p.AxisSize, p.VisibleMin, p.VisibleMax, p.IsXAxis, p.IsHorizontalAxis, p.FlipCoordinates, false);
-            }
-            else
-            {
-                calculator = new LinearCoordinateCalculator(p.AxisSize, p.VisibleMin, p.VisibleMax, p.IsXAxis, p.IsHorizontalAxis, p.FlipCoordinates, false);
-            }
-
-            calculator.CoordinatesOffset = p.Offset;
-            return calculator;
+            var calculator = GetCurrentCoordinateCalculator();
+            return calculator == null ? null : AxisInteractivityHelperFactory.New(GetAxisParams(), calculator);
         }
 
         /// <summary>
@@ -293,100 +400,164 @@ namespace SciChart.Charting.Visuals.Axes
         }
 
         /// <summary>
-        /// Works out the ticks, their coordinates and their labels for this pass.
+        /// Works out the ticks and their coordinates for this pass and draws the axis with them.
         /// </summary>
         public virtual void OnDraw(IRenderContext2D renderContext, IRenderPassData renderPassData)
         {
-            if (!HasValidVisibleRange || GetCurrentCoordinateCalculator() == null)
+            if (!IsValidForDrawing())
             {
                 Clear();
                 return;
             }
 
             TickCoordinates = CalculateTicks();
-
-            var labelProvider = LabelProvider ?? DefaultLabelProvider;
-            _tickLabels.Clear();
-            if (labelProvider != null && DrawLabels)
-            {
-                labelProvider.OnBeginAxisDraw();
-                foreach (var tick in TickCoordinates.MajorTicks)
-                {
-                    _tickLabels.Add(labelProvider.CreateDataContext(ConvertTickToDataValue(tick)));
-                }
-            }
-            PlaceLabels();
+            (LabelProvider ?? DefaultLabelProvider)?.OnBeginAxisDraw();
+            OnDrawAxis(TickCoordinates);
         }
 
         /// <summary>
-        /// Draws the gridlines of the last ticks across the chart, minor ones first.
+        /// Draws the tick marks and the tick labels on the axis panel.
         /// </summary>
-        public virtual void DrawGridLinesAndBands(IRenderContext2D renderContext)
+        protected virtual void OnDrawAxis(TickCoordinates tickCoords)
         {
-            var tickCoordinates = TickCoordinates;
-            if (tickCoordinates.MajorTickCoordinates == null)
+            if (_axisPanel == null)
             {
                 return;
             }
 
-            if (DrawMajorBands)
+            var offset = (float)GetOffsetForLabels();
+            _axisPanel.DrawTicks(tickCoords, offset, true);
+            if (DrawLabels)
             {
-                DrawBands(renderContext, tickCoordinates);
+                _axisPanel.AddTickLabels(canvas => DrawTickLabels(canvas, tickCoords, offset));
+            }
+            else
+            {
+                _axisPanel.ClearLabels();
+            }
+            _axisPanel.Invalidate();
+        }
+
+        /// <summary>
+        /// How far the labels and ticks are moved back along the axis from the coordinates of
+        /// their values.
+        /// </summary>
+        protected virtual double GetOffsetForLabels()
+        {
+            return GetAxisOffset();
+        }
+
+        /// <summary>
+        /// Whether the axis can be drawn: it has a valid visible range and a coordinate
+        /// calculator for it.
+        /// </summary>
+        protected bool IsValidForDrawing()
+        {
+            return HasValidVisibleRange && GetCurrentCoordinateCalculator() != null;
+        }
+
+        protected bool IsShown()
+        {
+            return Visibility == Visibility.Visible;
+        }
+
+        /// <summary>
+        /// Draws the gridlines and bands of the last ticks across the chart.
+        /// </summary>
+        public void DrawGridLinesAndBands(IRenderContext2D renderContext)
+        {
+            DrawGridLines(renderContext, TickCoordinates);
+        }
+
+        /// <summary>
+        /// Queues the bands between the major ticks, then the minor and the major gridlines in the
+        /// styles of the axis, then the bands of the <see cref="AxisBandsProvider"/>.
+        /// </summary>
+        protected virtual void DrawGridLines(IRenderContext2D renderContext, TickCoordinates tickCoords)
+        {
+            if (renderContext == null || tickCoords.MajorTickCoordinates == null)
+            {
+                return;
             }
 
-            var color = Foreground is SolidColorBrush brush ? brush.Color : Colors.Gray;
-            if (DrawMinorGridLines)
+            if (DrawMajorBands && !tickCoords.MajorTicks.IsNullOrEmpty())
             {
-                DrawGridLines(renderContext, tickCoordinates.MinorTickCoordinates, Color.FromArgb((byte)(color.A / 3), color.R, color.G, color.B));
+                (_axisBandsBrush as IDisposable)?.Dispose();
+                _axisBandsBrush = renderContext.CreateBrush(AxisBandsFill, 1d);
+                renderContext.Layers[RenderLayer.AxisBands].Enqueue(() => DrawBands(renderContext, tickCoords.MajorTicks, tickCoords.MajorTickCoordinates, _axisBandsBrush));
+            }
+            if (DrawMinorGridLines && !tickCoords.MinorTickCoordinates.IsNullOrEmpty())
+            {
+                _minorGridlinesPen = GetGridlinesPen(renderContext, _minorGridlinesPen, MinorGridLineStyle);
+                renderContext.Layers[RenderLayer.AxisMinorGridlines].Enqueue(() => DrawGridLines(renderContext, _minorGridlinesPen, tickCoords.MinorTickCoordinates));
             }
             if (DrawMajorGridLines)
             {
-                DrawGridLines(renderContext, tickCoordinates.MajorTickCoordinates, color);
+                _majorGridlinesPen = GetGridlinesPen(renderContext, _majorGridlinesPen, MajorGridLineStyle);
+                renderContext.Layers[RenderLayer.AxisMajorGridlines].Enqueue(() => DrawGridLines(renderContext, _majorGridlinesPen, tickCoords.MajorTickCoordinates));
             }
+
+            AxisBandsProvider?.DrawAxisBands(renderContext, tickCoords);
         }
 
-        private void DrawBands(IRenderContext2D renderContext, TickCoordinates tickCoordinates)
+        /// <summary>
+        /// A pen for gridlines of the style (its Stroke, StrokeThickness and StrokeDashArray); the
+        /// pen of the last pass is let go. Null when the style sets no solid stroke.
+        /// </summary>
+        protected IPen2D GetGridlinesPen(IRenderContext2D renderContext, IPen2D currentPen, Style style)
+        {
+            (currentPen as IDisposable)?.Dispose();
+            LineToStyle.Style = style;
+            ThemeManager.SetTheme(LineToStyle, ThemeManager.GetTheme(this));
+            return renderContext.GetStyledPen(LineToStyle, false);
+        }
+
+        /// <summary>
+        /// Fills the span between each tick whose number (<see cref="GetMajorTickIndex"/>) is even
+        /// and the next tick, across the chart.
+        /// </summary>
+        protected void DrawBands(IRenderContext2D renderContext, double[] ticks, float[] coordinates, IBrush2D brush)
         {
             var size = renderContext.ViewportSize;
-            var ticks = tickCoordinates.MajorTicks;
-            var coordinates = tickCoordinates.MajorTickCoordinates;
-            using (var brush = renderContext.CreateBrush(AxisBandsFill))
+            for (int i = 0; i + 1 < coordinates.Length; i++)
             {
-                for (int i = 0; i + 1 < coordinates.Length; i++)
+                if (GetMajorTickIndex(ticks[i]) % 2 != 0)
                 {
-                    if (GetMajorTickIndex(ticks[i]) % 2 != 0)
-                    {
-                        continue;
-                    }
-                    var from = Math.Min(coordinates[i], coordinates[i + 1]);
-                    var to = Math.Max(coordinates[i], coordinates[i + 1]);
-                    if (IsHorizontalAxis)
-                    {
-                        renderContext.FillRectangle(brush, new Point(from, 0), new Point(to, size.Height));
-                    }
-                    else
-                    {
-                        renderContext.FillRectangle(brush, new Point(0, from), new Point(size.Width, to));
-                    }
+                    continue;
+                }
+                var from = Math.Min(coordinates[i], coordinates[i + 1]);
+                var to = Math.Max(coordinates[i], coordinates[i + 1]);
+                if (IsHorizontalAxis)
+                {
+                    renderContext.FillRectangle(brush, new Point(from, 0), new Point(to, size.Height));
+                }
+                else
+                {
+                    renderContext.FillRectangle(brush, new Point(0, from), new Point(size.Width, to));
                 }
             }
         }
 
-        private void DrawGridLines(IRenderContext2D renderContext, float[] coordinates, Color color)
+        /// <summary>
+        /// Draws a gridline across the chart at each coordinate; nothing without a pen.
+        /// </summary>
+        protected void DrawGridLines(IRenderContext2D renderContext, IPen2D pen, float[] coordinates)
         {
-            var size = renderContext.ViewportSize;
-            using (var pen = renderContext.CreatePen(color, false, 1f))
+            if (pen == null || coordinates == null)
             {
-                foreach (var coordinate in coordinates)
+                return;
+            }
+
+            var size = renderContext.ViewportSize;
+            foreach (var coordinate in coordinates)
+            {
+                if (IsHorizontalAxis)
                 {
-                    if (IsHorizontalAxis)
-                    {
-                        renderContext.DrawLine(pen, new Point(coordinate, 0), new Point(coordinate, size.Height));
-                    }
-                    else
-                    {
-                        renderContext.DrawLine(pen, new Point(0, coordinate), new Point(size.Width, coordinate));
-                    }
+                    renderContext.DrawLine(pen, new Point(coordinate, 0), new Point(coordinate, size.Height));
+                }
+                else
+                {
+                    renderContext.DrawLine(pen, new Point(0, coordinate), new Point(size.Width, coordinate));
                 }
             }
         }
@@ -406,18 +577,53 @@ namespace SciChart.Charting.Visuals.Axes
         /// </summary>
         protected static void InvalidateParent(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var axis = d as AxisBase;
-            if (axis != null)
-            {
-                axis.ParentSurface?.InvalidateElement();
-            }
+            (d as AxisBase)?.InvalidateElement();
+        }
+
+        /// <summary>
+        /// Asks the parent surface to draw again.
+        /// </summary>
+        public void InvalidateElement()
+        {
+            ParentSurface?.InvalidateElement();
+        }
+
+        /// <summary>
+        /// The same as <see cref="InvalidateElement"/>.
+        /// </summary>
+        protected void InvalidateParentSurface()
+        {
+            InvalidateElement();
+        }
+
+        private static void OnAxisBandsProviderChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            (e.NewValue as IAxisBandsProvider)?.Init((AxisBase)d);
+            InvalidateParent(d, e);
+        }
+
+        /// <summary>
+        /// An index axis takes on the index data provider it is given: its coordinates are worked
+        /// out anew from the provider's index.
+        /// </summary>
+        protected void ApplySuggestedPropertyValues(IBatchable provider)
+        {
+            _currentCoordinateCalculator = null;
+        }
+
+        /// <summary>
+        /// An index axis lets go of its index data provider: its coordinates no longer use its
+        /// index.
+        /// </summary>
+        protected void UnApplySuggestedPropertyValues(IBatchable provider)
+        {
+            _currentCoordinateCalculator = null;
         }
 
         public virtual void Clear()
         {
             TickCoordinates = default(TickCoordinates);
-            _tickLabels.Clear();
-            _labelCanvas?.Children.Clear();
+            _axisPanel?.ClearLabels();
         }
 
         public void AssertDataType(Type dataType)
@@ -466,6 +672,15 @@ namespace SciChart.Charting.Visuals.Axes
         /// </summary>
         public override IRange GetMaximumRange()
         {
+            var union = CalculateDataRange();
+            return union == null ? GetDefaultNonZeroRange() : GrowAndCoerce(RangeFactory.NewWithMinMax(GetUndefinedRange(), union.Min, union.Max));
+        }
+
+        /// <summary>
+        /// The union of the data ranges of the visible series on this axis; null with no data.
+        /// </summary>
+        protected virtual IRange CalculateDataRange()
+        {
             var ranges = new List<IRange>();
             var series = ParentSurface?.RenderableSeries ?? Enumerable.Empty<IRenderableSeries>();
             foreach (var rs in series)
@@ -485,8 +700,7 @@ namespace SciChart.Charting.Visuals.Axes
                 }
             }
 
-            var union = ranges.Where(r => r != null && r.IsDefined).Select(r => (IRange)r.AsDoubleRange()).Union();
-            return union == null ? GetDefaultNonZeroRange() : GrowAndCoerce(RangeFactory.NewWithMinMax(GetUndefinedRange(), union.Min, union.Max));
+            return ranges.Where(r => r != null && r.IsDefined).Select(r => (IRange)r.AsDoubleRange()).Union();
         }
 
         /// <summary>

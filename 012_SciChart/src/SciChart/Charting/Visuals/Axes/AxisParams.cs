@@ -67,6 +67,14 @@ namespace SciChart.Charting.Visuals.Axes
 
         public bool IsIndexAxis { get; set; }
 
+        /// <summary>
+        /// What an index axis' data are: the points of a numeric series, or times (the index
+        /// calculators pass them on to the engine's index map).
+        /// </summary>
+        public bool IsPointsIndexData { get; set; }
+
+        public bool IsDateTimeIndexData { get; set; }
+
         public bool AllowFastMath { get; set; }
 
         public double PolarStartAngle { get; set; }

@@ -11,7 +11,6 @@ using SciChart.Charting.Model;
 using SciChart.Charting.Numerics;
 using SciChart.Charting.Numerics.CoordinateCalculators;
 using SciChart.Charting.Numerics.DeltaCalculators;
-using SciChart.Charting.Numerics.TickCoordinatesProviders;
 using SciChart.Charting.Services;
 using SciChart.Charting.Visuals.RenderableSeries;
 using SciChart.Core.Extensions;

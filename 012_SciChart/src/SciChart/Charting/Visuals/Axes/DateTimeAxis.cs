@@ -16,6 +16,17 @@ namespace SciChart.Charting.Visuals.Axes
     /// </summary>
     public class DateTimeAxis : AxisBase
     {
+        public static readonly DependencyProperty SubDayTextFormattingProperty = DependencyProperty.Register("SubDayTextFormatting", typeof(string), typeof(DateTimeAxis), new PropertyMetadata(null, OnDependencyPropertyChanged));
+
+        /// <summary>
+        /// The format of the labels of ticks within a day, where the axis shows less than a day.
+        /// </summary>
+        public string SubDayTextFormatting
+        {
+            get { return (string)GetValue(SubDayTextFormattingProperty); }
+            set { SetValue(SubDayTextFormattingProperty, value); }
+        }
+
         public DateTimeAxis()
         {
             DefaultStyleKey = typeof(DateTimeAxis);

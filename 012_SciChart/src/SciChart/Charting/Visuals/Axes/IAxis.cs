@@ -1,7 +1,9 @@
 using System;
 using System.Windows;
 using SciChart.Charting.Services;
+using SciChart.Charting.Visuals.Axes.LabelProviders;
 using SciChart.Charting.Visuals.Events;
+using SciChart.Core.Framework;
 using SciChart.Data.Model;
 using SciChart.Drawing.Common;
 
@@ -11,7 +13,7 @@ namespace SciChart.Charting.Visuals.Axes
     /// An X or Y axis of a <see cref="SciChartSurface"/>: its ranging from the data, its ticks,
     /// labels and gridlines, and the conversion between data values and pixels.
     /// </summary>
-    public interface IAxis : IAxisCore, IDrawable
+    public interface IAxis : IAxisCore, IDrawable, IHitTestable
     {
         event EventHandler<VisibleRangeChangedEventArgs> VisibleRangeChanged;
 
@@ -20,6 +22,29 @@ namespace SciChart.Charting.Visuals.Axes
         AxisAlignment AxisAlignment { get; set; }
 
         Visibility Visibility { get; set; }
+
+        object DataContext { get; set; }
+
+        HorizontalAlignment HorizontalAlignment { get; set; }
+
+        VerticalAlignment VerticalAlignment { get; set; }
+
+        bool IsCenterAxis { get; set; }
+
+        ILabelProvider LabelProvider { get; set; }
+
+        ILabelProvider DefaultLabelProvider { get; }
+
+        /// <summary>
+        /// The range of the data of the series on the axis.
+        /// </summary>
+        IRange DataRange { get; }
+
+        IAxisInteractivityHelper GetCurrentInteractivityHelper();
+
+        bool CaptureMouse();
+
+        void ReleaseMouseCapture();
 
         bool IsHorizontalAxis { get; }
 

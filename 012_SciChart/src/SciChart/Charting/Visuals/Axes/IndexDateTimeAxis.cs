@@ -219,8 +219,8 @@ namespace SciChart.Charting.Visuals.Axes
             // Base values come first. ApplyIndexAxisParams runs last, so it works on the base
             // values and both flags set here.
             var axisParams = base.GetAxisParams();
-            axisParams.vmx = true;
-            axisParams.vmz = true;
+            axisParams.IsDateTimeIndexData = true;
+            axisParams.IsIndexAxis = true;
             AxisParamExtensions.ApplyIndexAxisParams(this, ref axisParams);
             return axisParams;
         }

@@ -9,12 +9,10 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
     using System.Windows.Controls;
     using System.Windows.Media;
 
-    using SciChart.Charting.Extensions;
     using SciChart.Charting.Licensing;
     using SciChart.Charting.Numerics;
     using SciChart.Charting.Numerics.Calendars;
     using SciChart.Charting.Numerics.CoordinateProviders;
-    using SciChart.Charting.Numerics.Formatters;
     using SciChart.Charting.Numerics.TickProviders;
     using SciChart.Charting.Themes;
     using SciChart.Charting.Visuals.Axes.AxisBandProviders;
@@ -239,7 +237,7 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
 
             // With Major frequency the bands follow the top scale ticks directly. Other
             // frequencies compute band boundaries from the calendar.
-            if (this.AxisBandsFrequency == AxisBandsFrequency.Major)
+            if (this.AxisBandsFrequency == AxisBandsFrequency.Auto)
             {
                 this._axisBandsTickCoordinates = this._topScaleTickCoordinates;
             }
@@ -410,7 +408,7 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
             // axis bands
             if (this.DrawMajorBands)
             {
-                if (!EnumerableExtensions.IsNullOrEmpty(this._axisBandsTickCoordinates.MajorTicks))
+                if (!this._axisBandsTickCoordinates.MajorTicks.IsNullOrEmpty())
                 {
                     // The cached band brush is recreated when absent or incompatible with the
                     // current render context. The previous brush is disposed first.
@@ -432,7 +430,7 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
                 }
             }
 
-            if (this.DrawMajorGridLines && !EnumerableExtensions.IsNullOrEmpty(this._topScaleTickCoordinates.MajorTickCoordinates))
+            if (this.DrawMajorGridLines && !this._topScaleTickCoordinates.MajorTickCoordinates.IsNullOrEmpty())
             {
                 this._minorGridlinesPen = GetGridlinesPen(renderContext, this._minorGridlinesPen, this.MinorGridLineStyle);
                 // Top scale major ticks are drawn as chart gridlines with the minor gridline

@@ -19,5 +19,16 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
             }
             return DiscontinuousTickCalculator.GetLabelFormat(axis.Calendar, axis.VisibleRange, dataValue.ToDateTime());
         }
+
+        /// <summary>
+        /// Throws unless the provider serves a discontinuous DateTime axis.
+        /// </summary>
+        protected void CheckAxisType()
+        {
+            if (!(ParentAxis is DiscontinuousDateTimeAxis))
+            {
+                throw new InvalidOperationException(string.Format("{0} serves only a DiscontinuousDateTimeAxis", GetType().Name));
+            }
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using SciChart.Core.Extensions;
 
 namespace SciChart.Charting.Visuals.Axes.LabelProviders
 {
@@ -30,6 +31,12 @@ namespace SciChart.Charting.Visuals.Axes.LabelProviders
             }
 
             return Format(dataValue, parentAxis.TextFormatting);
+        }
+
+        private static string Format(IComparable dataValue, string format)
+        {
+            var timeSpan = dataValue.ToTimeSpan();
+            return string.IsNullOrEmpty(format) ? timeSpan.ToString() : timeSpan.ToString(format);
         }
     }
 }

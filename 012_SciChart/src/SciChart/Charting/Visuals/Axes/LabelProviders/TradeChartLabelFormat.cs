@@ -29,6 +29,8 @@ namespace SciChart.Charting.Visuals.Axes.LabelProviders
         /// <summary>
         /// Fifth level of granularity, MMM-yyyy, where days are dropped and months plus year are displayed
         /// </summary>
-        Months
+        Months,
+
+        Years
     }
 }
