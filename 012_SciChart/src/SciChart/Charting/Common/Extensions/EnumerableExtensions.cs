@@ -299,6 +299,37 @@ namespace SciChart.Charting.Common.Extensions
         }
 
         /// <summary>
+        /// Keeps the target in step with a source that tells of its changes: what is added to or
+        /// removed from the source is added to or removed from the target, and a reset of the
+        /// source copies it anew.
+        /// </summary>
+        public static void Follow<T>(this ICollection<T> target, IEnumerable<T> source)
+        {
+            var observable = source as System.Collections.Specialized.INotifyCollectionChanged;
+            if (observable == null)
+            {
+                return;
+            }
+
+            observable.CollectionChanged += (sender, e) =>
+            {
+                switch (e.Action)
+                {
+                    case System.Collections.Specialized.NotifyCollectionChangedAction.Add:
+                        e.NewItems.Cast<T>().ToList().ForEach(target.Add);
+                        break;
+                    case System.Collections.Specialized.NotifyCollectionChangedAction.Remove:
+                        e.OldItems.Cast<T>().ToList().ForEach(item => target.Remove(item));
+                        break;
+                    default:
+                        target.Clear();
+                        source.ToList().ForEach(target.Add);
+                        break;
+                }
+            };
+        }
+
+        /// <summary>
         /// Enumerates the SeriesInfo; before each Band SeriesInfo, returns a copy of it with the first flag specified
         /// </summary>
         internal static IEnumerable<SeriesInfo> AsSeriesIterable(this IEnumerable<SeriesInfo> enumerable)

@@ -34,7 +34,7 @@ namespace SciChart.Charting.Numerics.CoordinateCalculators
                 // The (int) casts truncate toward zero, so a visible range of 3.7 to 9.2
                 // becomes indices 3 to 9.
                 calculator = new CategoryCoordinateCalculator(arg.DataPointWidth, arg.AvailableWidth, new IndexRange((int)arg.VisibleMin, (int)arg.VisibleMax),
-                    arg.IsHorizontalAxis, arg.XValues, false, false, arg.FlipCoordinates);
+                    arg.IsHorizontalAxis, arg.XValues, arg.xIsSorted, false, arg.FlipCoordinates);
             }
             else if (arg.HasDiscontinuousAxis)
             {

@@ -3,6 +3,7 @@ using System.Collections.ObjectModel;
 using System.Collections.Specialized;
 using System.Linq;
 using System.Windows.Controls;
+using SciChart.Charting.Common.Extensions;
 using SciChart.Charting.Numerics.CoordinateCalculators;
 using SciChart.Charting.Services;
 using SciChart.Core.Extensions;
@@ -25,11 +26,7 @@ namespace SciChart.Charting.Visuals.Annotations
         public AnnotationCollection(IEnumerable<IAnnotation> collection)
             : base(collection)
         {
-            var observable = collection as INotifyCollectionChanged;
-            if (observable != null)
-            {
-                observable.CollectionChanged += (s, e) => Follow((IEnumerable<IAnnotation>)s, e);
-            }
+            this.Follow(collection);
         }
 
         /// <summary>
@@ -113,23 +110,6 @@ namespace SciChart.Charting.Visuals.Annotations
                 annotation.OnDetached();
             }
             annotation.ParentSurface = null;
-        }
-
-        private void Follow(IEnumerable<IAnnotation> source, NotifyCollectionChangedEventArgs e)
-        {
-            switch (e.Action)
-            {
-                case NotifyCollectionChangedAction.Add:
-                    e.NewItems.Cast<IAnnotation>().ForEachDo(Add);
-                    break;
-                case NotifyCollectionChangedAction.Remove:
-                    e.OldItems.Cast<IAnnotation>().ForEachDo(annotation => Remove(annotation));
-                    break;
-                default:
-                    Clear();
-                    source.ForEachDo(Add);
-                    break;
-            }
         }
     }
 

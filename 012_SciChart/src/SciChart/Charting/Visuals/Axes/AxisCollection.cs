@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using SciChart.Charting.Common.Extensions;
 
 namespace SciChart.Charting.Visuals.Axes
 {
@@ -13,9 +14,13 @@ namespace SciChart.Charting.Visuals.Axes
         {
         }
 
+        /// <summary>
+        /// The axes, following the collection given where it tells of its changes.
+        /// </summary>
         public AxisCollection(IEnumerable<IAxis> axes)
             : base(axes)
         {
+            this.Follow(axes);
         }
 
         /// <summary>
