@@ -104,14 +104,84 @@ namespace SciChart.Charting.Visuals.Annotations
         }
 
         /// <summary>
+        /// Whether the line stands upright at X1 (else it lies across at Y1).
+        /// </summary>
+        protected abstract bool IsVertical { get; }
+
+        public override bool IsResizable
+        {
+            get { return false; }
+        }
+
+        /// <summary>
         /// The axis whose value the line stands at.
         /// </summary>
-        public abstract IAxis GetUsedAxis();
+        public IAxis GetUsedAxis()
+        {
+            return IsVertical ? XAxis : YAxis;
+        }
 
         /// <summary>
         /// The value of the line on its axis.
         /// </summary>
-        protected abstract IComparable GetLineValue();
+        protected IComparable GetLineValue()
+        {
+            return IsVertical ? X1 : Y1;
+        }
+
+        protected override bool IsInBounds(AnnotationCoordinates coordinates, IAnnotationCanvas canvas)
+        {
+            var at = IsVertical ? coordinates.X1Coord : coordinates.Y1Coord;
+            return at >= 0 && at <= (IsVertical ? canvas.ActualWidth : canvas.ActualHeight);
+        }
+
+        protected override Point[] GetBasePoints(AnnotationCoordinates coordinates)
+        {
+            return new[] { new Point(double.IsNaN(coordinates.X1Coord) ? 0 : coordinates.X1Coord, double.IsNaN(coordinates.Y1Coord) ? 0 : coordinates.Y1Coord) };
+        }
+
+        /// <summary>
+        /// The line spans the canvas, or, aligned to one edge (a vertical line to the top or
+        /// bottom, a horizontal one to the left or right), runs from that edge to its other
+        /// value.
+        /// </summary>
+        protected override void PlaceAnnotation(AnnotationCoordinates coordinates)
+        {
+            var canvas = GetCanvas(AnnotationCanvas);
+            if (canvas == null)
+            {
+                return;
+            }
+
+            var length = IsVertical ? canvas.ActualHeight : canvas.ActualWidth;
+            var other = IsVertical ? coordinates.Y1Coord : coordinates.X1Coord;
+            var end = double.IsNaN(other) ? length : other;
+            var fromEnd = IsVertical ? VerticalAlignment == VerticalAlignment.Bottom : HorizontalAlignment == HorizontalAlignment.Right;
+            var toEnd = IsVertical ? VerticalAlignment == VerticalAlignment.Top : HorizontalAlignment == HorizontalAlignment.Left;
+            var from = fromEnd ? end : 0;
+            var to = toEnd ? end : length;
+            var start = IsVertical ? new Point(coordinates.X1Coord, from) : new Point(from, coordinates.Y1Coord);
+            var finish = IsVertical ? new Point(coordinates.X1Coord, to) : new Point(to, coordinates.Y1Coord);
+            PlaceLine(canvas, start, finish);
+            PlaceLabels(start, finish);
+        }
+
+        /// <summary>
+        /// Dragging the line moves its value only; its other value stays.
+        /// </summary>
+        protected override void SetBasePoint(Point newPoint, int index, IAxis xAxis, IAxis yAxis)
+        {
+            var kept = IsVertical ? Y1 : X1;
+            base.SetBasePoint(newPoint, 0, xAxis, yAxis);
+            if (IsVertical)
+            {
+                Y1 = kept;
+            }
+            else
+            {
+                X1 = kept;
+            }
+        }
 
         /// <summary>
         /// The text of the labels: the label value (a category index turned into its category)
@@ -151,7 +221,7 @@ namespace SciChart.Charting.Visuals.Annotations
             }
 
             var text = GetFormattedLabel();
-            var vertical = start.X.Equals(end.X);
+            var vertical = IsVertical;
             foreach (var label in _labelsCanvas.Children.OfType<AnnotationLabel>())
             {
                 label.Content = label.Text ?? text;
