@@ -370,11 +370,12 @@ namespace SciChart.Charting.Visuals.Axes
         }
 
         /// <summary>
-        /// Called before the axis is drawn in each pass: brings the coordinate calculator up to the
-        /// axis' current size and visible range.
+        /// Called before the axis is drawn in each pass: makes the coordinate calculator anew for
+        /// the axis' current size, visible range and data (an index axis' index follows its data).
         /// </summary>
         public virtual void OnBeginRenderPass()
         {
+            _currentCoordinateCalculator = null;
             GetCurrentCoordinateCalculator();
         }
 
