@@ -24,6 +24,36 @@ public static class CoreExtensions
     }
 
     /// <summary>
+    /// Removes the matching items one by one, from the end, so that a collection which tells of
+    /// each removal does so.
+    /// </summary>
+    public static void RemoveWhere<T>(this IList<T> items, Predicate<T> match)
+    {
+        for (int i = items.Count - 1; i >= 0; i--)
+        {
+            if (match(items[i]))
+            {
+                items.RemoveAt(i);
+            }
+        }
+    }
+
+    /// <summary>
+    /// Runs the action at once on the dispatcher's thread, else queues it there.
+    /// </summary>
+    public static void BeginInvokeIfRequired(this System.Windows.Threading.Dispatcher dispatcher, Action action)
+    {
+        if (dispatcher.CheckAccess())
+        {
+            action();
+        }
+        else
+        {
+            dispatcher.BeginInvoke(action);
+        }
+    }
+
+    /// <summary>
     /// Compares two arrays item by item; two null arrays are equivalent.
     /// </summary>
     public static bool IsEquivalentTo(this double[] items, double[] other)

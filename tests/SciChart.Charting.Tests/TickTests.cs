@@ -74,4 +74,20 @@ public class TickTests
         Assert.Equal(new[] { 2.8, 4.6, 6.4, 8.2, 28 }, minors.Take(5).Select(t => Math.Round(t, 6)));
         Assert.Equal(12, minors.Count);
     }
+
+    [Fact]
+    public void TimeSpanAxisTicksOnWholeMultiplesOfItsDeltas()
+    {
+        // From -25 s to 50 s the deltas are 10 s and 2 s: the first major tick is the first
+        // multiple at or above the start, even below zero, and no minor tick falls on a major.
+        var axis = WithDeltas(DeltaCalculatorFactory.TimeSpan, new TimeSpanRange(TimeSpan.FromSeconds(-25), TimeSpan.FromSeconds(50)), 8);
+        var provider = new TimeSpanTickProvider();
+
+        var majors = provider.GetMajorTicks(axis);
+        var minors = provider.GetMinorTicks(axis);
+
+        Assert.Equal(new[] { -20d, -10, 0, 10, 20, 30, 40, 50 }, majors.Select(t => t.TotalSeconds));
+        Assert.Equal(new[] { -24d, -22, -18, -16 }, minors.Take(4).Select(t => t.TotalSeconds));
+        Assert.Equal(30, minors.Count);
+    }
 }

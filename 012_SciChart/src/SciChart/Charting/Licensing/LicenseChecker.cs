@@ -20,6 +20,15 @@ namespace SciChart.Charting.Licensing
     /// </summary>
     internal class LicenseChecker
     {
+        /// <summary>
+        /// Hands a provider to the licence library for the given parameter; the library throws a
+        /// <see cref="LicenseException"/> when it refuses.
+        /// </summary>
+        internal static void Validate(object parameter, Credentials provider)
+        {
+            LicenseValidation.Validator(provider, parameter);
+        }
+
         internal bool Validate<T>(T element, ILicenseProviderFactory factory)
         {
             LicenseProviderBase.Initialize();

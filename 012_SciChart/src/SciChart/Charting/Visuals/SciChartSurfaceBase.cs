@@ -22,7 +22,7 @@ namespace SciChart.Charting.Visuals
     {
         public static readonly DependencyProperty RenderSurfaceProperty = DependencyProperty.Register("RenderSurface", typeof(IRenderSurface2D), typeof(SciChartSurfaceBase), new PropertyMetadata(null, OnRenderSurfaceDependencyPropertyChanged));
 
-        public static readonly DependencyProperty RenderSurfaceStyleProperty = DependencyProperty.Register("RenderSurfaceStyle", typeof(Style), typeof(SciChartSurfaceBase), new PropertyMetadata(null));
+        public static readonly DependencyProperty RenderSurfaceStyleProperty = DependencyProperty.Register("RenderSurfaceStyle", typeof(Style), typeof(SciChartSurfaceBase), new PropertyMetadata(null, OnRenderSurfaceStyleChanged));
 
         public static readonly DependencyProperty RenderPriorityProperty = DependencyProperty.Register("RenderPriority", typeof(RenderPriority), typeof(SciChartSurfaceBase), new PropertyMetadata(RenderPriority.Normal));
 
@@ -198,11 +198,13 @@ namespace SciChart.Charting.Visuals
         }
 
         /// <summary>
-        /// Registers the services every surface shares: the message hub its parts talk through.
+        /// Registers the services every surface shares: the message hub its parts talk through, and
+        /// the dispatcher of its thread.
         /// </summary>
         protected virtual void RegisterServices(IServiceContainer serviceContainer)
         {
             serviceContainer.RegisterService<IEventAggregator>(new EventAggregator());
+            serviceContainer.RegisterService<IDispatcherFacade>(new DispatcherFacade(Dispatcher));
         }
 
         protected void OnLoad()
@@ -276,6 +278,26 @@ namespace SciChart.Charting.Visuals
 
         protected abstract void DoDrawingLoop();
 
+        /// <summary>
+        /// The render surface style changed: the render surface takes the new style.
+        /// </summary>
+        protected virtual void OnChildStyleChanged(DependencyPropertyChangedEventArgs e)
+        {
+            var renderSurface = RenderSurface;
+            if (renderSurface != null)
+            {
+                renderSurface.Style = RenderSurfaceStyle;
+            }
+        }
+
+        /// <summary>
+        /// The change callback of the properties that only need the surface drawn again.
+        /// </summary>
+        protected static void OnInvalidateSciChartSurface(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((SciChartSurfaceBase)d).InvalidateElement();
+        }
+
         protected void OnRenderFault(Exception e)
         {
             Trace.WriteLine(string.Format("{0} failed to draw: {1}", GetType().Name, e));
@@ -284,6 +306,11 @@ namespace SciChart.Charting.Visuals
         private static void OnRenderSurfaceDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             ((SciChartSurfaceBase)d).OnRenderSurfaceDependencyPropertyChanged(e);
+        }
+
+        private static void OnRenderSurfaceStyleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((SciChartSurfaceBase)d).OnChildStyleChanged(e);
         }
     }
 }

@@ -6,7 +6,7 @@ namespace SciChart.Drawing.Common
     /// <summary>
     /// Runs an action once, on the next WPF composition frame, unless Clear is called first.
     /// </summary>
-    internal sealed class CompositionSyncedDelegate
+    public sealed class CompositionSyncedDelegate
     {
         private Action _action;
 

@@ -24,6 +24,7 @@ namespace SciChart.Drawing.Common
         private readonly Grid _grid = new Grid();
         private readonly Image _image = new Image { Stretch = Stretch.None };
         private readonly StackPanel _messages = new StackPanel { VerticalAlignment = VerticalAlignment.Center };
+        private readonly Canvas _seriesPanel = new Canvas();
         private readonly List<FrameworkElement> _series = new List<FrameworkElement>();
         private readonly Dictionary<FontCacheKey, ISprite2D> _fontCache = new Dictionary<FontCacheKey, ISprite2D>();
         private IRenderScheduler _renderTimer;
@@ -41,6 +42,7 @@ namespace SciChart.Drawing.Common
             _grid.Children.Add(_image);
             _grid.Children.Add(new Canvas());
             _grid.Children.Add(_messages);
+            _grid.Children.Add(_seriesPanel);
             Content = _grid;
             Loaded += OnRenderSurfaceBaseLoaded;
             Unloaded += (s, e) => StopRenderTimer();
@@ -137,6 +139,15 @@ namespace SciChart.Drawing.Common
         public IEnumerable<FrameworkElement> Series
         {
             get { return _series; }
+        }
+
+        /// <summary>
+        /// The panel of the series that a surface keeps in its visual tree (the 3D series, which
+        /// the engine draws).
+        /// </summary>
+        protected Panel SeriesPanel
+        {
+            get { return _seriesPanel; }
         }
 
         public abstract IRenderContext2D GetRenderContext();

@@ -11,7 +11,7 @@ namespace SciChart.Drawing.Licensing
     /// Provides a SciChart License for Licensing this assembly. 
     /// Do not use this type
     /// </summary>
-    public sealed class RenderSurfaceLicenseProvider : Credentials, IQuasaliaLicenseProvider
+    public class RenderSurfaceLicenseProvider : Credentials, IQuasaliaLicenseProvider
     {
         /// <summary>
         /// Initializes a new instance of the <see cref="RenderSurfaceLicenseProvider"/> class.

@@ -110,6 +110,14 @@ namespace SciChart.Charting.Common.Extensions
             return retVal;
         }
 
+        /// <summary>
+        /// The range with its bounds in order: a range whose Min is above its Max is turned round.
+        /// </summary>
+        internal static DoubleRange AsValidRange(this DoubleRange range)
+        {
+            return range.Min <= range.Max ? range : new DoubleRange(range.Max, range.Min);
+        }
+
         internal static IRange ToDefaultRange(this IRange range)
         {
             // The concrete type decides which default kind is made, and the order of these tests

@@ -1158,6 +1158,15 @@ namespace SciChart.Charting.Visuals.Axes
         #region Internal Method Overrides
 
         /// <summary>
+        /// Whether the axis can work out its ticks: <see cref="CalculateTicks"/> needs both its tick
+        /// provider and its tick coordinates provider.
+        /// </summary>
+        protected bool CanDrawAxis
+        {
+            get { return TickProvider != null && TickCoordinatesProvider != null; }
+        }
+
+        /// <summary>
         /// The delta is calculated first because the tick providers read MajorDelta and MinorDelta
         /// through IAxisParams. Tick lists are only generated when something will draw them.
         /// Otherwise an empty list is passed, and the coordinates provider still runs.

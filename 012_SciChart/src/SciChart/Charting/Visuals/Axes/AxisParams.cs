@@ -17,6 +17,11 @@ namespace SciChart.Charting.Visuals.Axes
 
         public double VisibleMax { get; set; }
 
+        /// <summary>
+        /// The fraction the visible range grows by at each end.
+        /// </summary>
+        public double Growby { get; set; }
+
         public AxisAlignment AxisAlignment { get; set; }
 
         public bool IsXAxis { get; set; }
