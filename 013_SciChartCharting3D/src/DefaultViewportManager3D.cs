@@ -1,7 +1,6 @@
 using SciChart.Charting.Visuals.Axes;
 using SciChart.Charting3D.Axis;
 using SciChart.Charting3D.Primitives;
-using SciChart.Charting3D.Services.ViewportManager;
 using SciChart.Data.Model;
 
 namespace SciChart.Charting3D

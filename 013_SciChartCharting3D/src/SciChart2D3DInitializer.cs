@@ -1,4 +1,5 @@
 using SciChart.Core;
+using SciChart.Core.Helpers;
 using SciChart.Charting.Visuals;
 
 using System.Threading.Tasks;

@@ -1,8 +1,11 @@
+using Quasalia.Licensing.Core;
+using SciChart.Charting.Licensing;
 using SciChart.Core.Framework;
+using SciChart.Drawing.Licensing;
 
 namespace SciChart.Charting3D
 {
-    public class SciChart3DRenderSurfaceLicenseProvider : RenderSurfaceBaseLicenseProvider, ILicenseProvider
+    public class SciChart3DRenderSurfaceLicenseProvider : RenderSurfaceLicenseProvider, IQuasaliaLicenseProvider
     {
         public SciChart3DRenderSurfaceLicenseProvider()
         {
@@ -12,7 +15,7 @@ namespace SciChart.Charting3D
         /// The given parameter is passed on to the shared licence checker together with this
         /// provider.
         /// </summary>
-        public void Validate(object parameter)
+        public new void Validate(object parameter)
         {
             LicenseChecker.Validate(parameter, this);
         }

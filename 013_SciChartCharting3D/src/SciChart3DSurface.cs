@@ -316,7 +316,7 @@ namespace SciChart.Charting3D
             // afterwards, because RootGrid and the render surface may be replaced. Mouse
             // subscriptions and axis registrations must follow the new grid.
             DetachChildren();
-            new LicenseValidator().Validate<SciChart3DSurface>(this, new LicenseProviderFactory());
+            new LicenseChecker().Validate<SciChart3DSurface>(this, new LicenseProviderFactory());
             base.OnApplyTemplate();
             AttachChildren();
             InvalidateElement();

@@ -18,6 +18,7 @@ using SciChart.Core;
 using SciChart.Core.Extensions;
 using SciChart.Core.Framework;
 using SciChart.Core.Utility;
+using SciChart.Data.Extensions;
 using SciChart.Data.Model;
 
 namespace SciChart.Charting3D.Axis
@@ -241,6 +242,31 @@ namespace SciChart.Charting3D.Axis
         {
             HasChanges = true;
             InvalidateParentSurface();
+        }
+
+        protected override void OnIdChanged(DependencyPropertyChangedEventArgs args)
+        {
+            OnPropertyChanged("Id");
+        }
+
+        /// <summary>
+        /// With AutoTicks, the major and minor deltas are worked out from the visible range; they
+        /// are set with the axis suspended, so that setting them doesn't ask for another frame.
+        /// </summary>
+        protected override void CalculateDelta()
+        {
+            if (!AutoTicks || !IsVisibleRangeValid())
+            {
+                return;
+            }
+
+            var delta = GetDeltaCalculator().GetDeltaFromRange(VisibleRange.Min, VisibleRange.Max, MinorsPerMajor, GetMaxAutoTicks());
+            using (var suspender = SuspendUpdates())
+            {
+                suspender.ResumeTargetOnDispose = false;
+                SetCurrentValue(MajorDeltaProperty, delta.MajorDelta);
+                SetCurrentValue(MinorDeltaProperty, delta.MinorDelta);
+            }
         }
 
         public override void OnApplyTemplate()

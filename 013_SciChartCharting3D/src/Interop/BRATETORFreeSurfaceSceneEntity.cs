@@ -152,6 +152,41 @@ public class BRATETORFreeSurfaceSceneEntity : BRATETORSceneEntity {
     if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
   }
 
-}
 
+  /// <summary>
+  /// Hands the entity the position, displacement and colour of each vertex of a uCount by vCount
+  /// surface. The arrays are pinned only for the call.
+  /// </summary>
+  public void UpdateMeshes(float[] xCoords, float[] yCoords, float[] zCoords, float[] displacements, uint[] colors, int uCount, int vCount) {
+    if (swigCPtr.Handle == global::System.IntPtr.Zero) {
+      if (swigCMemOwn) throw new global::System.ObjectDisposedException("this");
+      throw new global::System.NullReferenceException();
+    }
+    unsafe {
+    fixed (float* p_xCoords = xCoords, p_yCoords = yCoords, p_zCoords = zCoords, p_displacements = displacements) {
+    fixed (uint* p_colors = colors) {
+    BrateZaEngine3DPINVOKE.BRATETORFreeSurfaceSceneEntity_UpdateMeshes(swigCPtr, (global::System.IntPtr)p_xCoords, (global::System.IntPtr)p_yCoords, (global::System.IntPtr)p_zCoords, (global::System.IntPtr)p_displacements, (global::System.IntPtr)p_colors, uCount, vCount);
+    }
+    }
+    }
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  /// <summary>
+  /// Hands the entity new displacements of the vertices of a uCount by vCount surface. The arrays
+  /// are pinned only for the call.
+  /// </summary>
+  public void UpdateDisplacementCoordinates(float[] displacements, int uCount, int vCount) {
+    if (swigCPtr.Handle == global::System.IntPtr.Zero) {
+      if (swigCMemOwn) throw new global::System.ObjectDisposedException("this");
+      throw new global::System.NullReferenceException();
+    }
+    unsafe {
+    fixed (float* p_displacements = displacements) {
+    BrateZaEngine3DPINVOKE.BRATETORFreeSurfaceSceneEntity_UpdateDisplacementCoordinates(swigCPtr, (global::System.IntPtr)p_displacements, uCount, vCount);
+    }
+    }
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
+}
 }

@@ -200,6 +200,25 @@ public class BRATETORGridMeshEntity : BRATETORSceneEntity {
     if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
   }
 
-}
 
+  /// <summary>
+  /// Hands the entity the height, the X and Z offsets and the colour of each cell of a countX by
+  /// countZ grid, with the resolution and partition of the mesh built over it. The arrays are
+  /// pinned only for the call.
+  /// </summary>
+  public void UpdateMeshes(float[] heights, float[] offsetsXZ, uint[] cellColors, int countX, int countZ, eBRATETORGridMeshResolution resolution, eBRATETORGridPartitionMethod partitionMethod) {
+    if (swigCPtr.Handle == global::System.IntPtr.Zero) {
+      if (swigCMemOwn) throw new global::System.ObjectDisposedException("this");
+      throw new global::System.NullReferenceException();
+    }
+    unsafe {
+    fixed (float* p_heights = heights, p_offsetsXZ = offsetsXZ) {
+    fixed (uint* p_cellColors = cellColors) {
+    BrateZaEngine3DPINVOKE.BRATETORGridMeshEntity_UpdateMeshes(swigCPtr, (global::System.IntPtr)p_heights, (global::System.IntPtr)p_offsetsXZ, (global::System.IntPtr)p_cellColors, countX, countZ, (int)resolution, (int)partitionMethod);
+    }
+    }
+    }
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
+}
 }

@@ -184,6 +184,24 @@ namespace SciChart.Charting3D.Interop {
 			if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
 		}
 
-	}
-
+	
+  /// <summary>
+  /// Hands the entity the top of each stem, with the colour of its point, its scale and the colour
+  /// of its stem. The arrays are pinned only for the call.
+  /// </summary>
+  public void UpdateMeshes(float[] xCoords, float[] yCoords, float[] zCoords, uint[] pointColors, float[] scales, uint[] columnColors, int count) {
+    if (swigCPtr.Handle == global::System.IntPtr.Zero) {
+      if (swigCMemOwn) throw new global::System.ObjectDisposedException("this");
+      throw new global::System.NullReferenceException();
+    }
+    unsafe {
+    fixed (float* p_xCoords = xCoords, p_yCoords = yCoords, p_zCoords = zCoords, p_scales = scales) {
+    fixed (uint* p_pointColors = pointColors, p_columnColors = columnColors) {
+    BrateZaEngine3DPINVOKE.BRATETORImpulseSceneEntity_UpdateMeshes(swigCPtr, (global::System.IntPtr)p_xCoords, (global::System.IntPtr)p_yCoords, (global::System.IntPtr)p_zCoords, (global::System.IntPtr)p_pointColors, (global::System.IntPtr)p_scales, (global::System.IntPtr)p_columnColors, count);
+    }
+    }
+    }
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
+}
 }

@@ -225,5 +225,24 @@ public class BRATETORPointLine3DSceneEntity : BRATETORSceneEntity {
     if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }
+
+  /// <summary>
+  /// Hands the entity the points of the line, in their order, with the colour and scale of each.
+  /// The arrays are pinned only for the call.
+  /// </summary>
+  public void UpdateMeshes(float[] xCoords, float[] yCoords, float[] zCoords, uint[] colors, float[] scales, int count) {
+    if (swigCPtr.Handle == global::System.IntPtr.Zero) {
+      if (swigCMemOwn) throw new global::System.ObjectDisposedException("this");
+      throw new global::System.NullReferenceException();
+    }
+    unsafe {
+    fixed (float* p_xCoords = xCoords, p_yCoords = yCoords, p_zCoords = zCoords, p_scales = scales) {
+    fixed (uint* p_colors = colors) {
+    BrateZaEngine3DPINVOKE.BRATETORPointLine3DSceneEntity_UpdateMeshes(swigCPtr, (global::System.IntPtr)p_xCoords, (global::System.IntPtr)p_yCoords, (global::System.IntPtr)p_zCoords, (global::System.IntPtr)p_colors, (global::System.IntPtr)p_scales, count);
+    }
+    }
+    }
+    if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
+  }
 }
 }

@@ -642,6 +642,10 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern void BRATETORFreeSurfaceSceneEntity_SetPaletteParams(HandleRef arg0, HandleRef arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORFreeSurfaceSceneEntity_SetTexture")]
   public static extern void BRATETORFreeSurfaceSceneEntity_SetTexture(HandleRef arg0, HandleRef arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORFreeSurfaceSceneEntity_UpdateDisplacementCoordinates")]
+  public static extern void BRATETORFreeSurfaceSceneEntity_UpdateDisplacementCoordinates(HandleRef arg0, IntPtr arg1, int arg2, int arg3);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORFreeSurfaceSceneEntity_UpdateMeshes")]
+  public static extern void BRATETORFreeSurfaceSceneEntity_UpdateMeshes(HandleRef arg0, IntPtr arg1, IntPtr arg2, IntPtr arg3, IntPtr arg4, IntPtr arg5, int arg6, int arg7);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORGlobalShaderConstants_GetDiffuseTexture")]
   public static extern IntPtr BRATETORGlobalShaderConstants_GetDiffuseTexture();
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORGlobalShaderConstants_SHADER_FLAG_LIGHTING_get")]
@@ -792,6 +796,8 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern void BRATETORGridMeshEntity_SetTexture(HandleRef arg0, HandleRef arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORGridMeshEntity_SetVisibleRange")]
   public static extern void BRATETORGridMeshEntity_SetVisibleRange(HandleRef arg0, HandleRef arg1, HandleRef arg2, HandleRef arg3);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORGridMeshEntity_UpdateMeshes")]
+  public static extern void BRATETORGridMeshEntity_UpdateMeshes(HandleRef arg0, IntPtr arg1, IntPtr arg2, IntPtr arg3, int arg4, int arg5, int arg6, int arg7);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORGridMeshResourceParams_m_bCustomMeshSize_get")]
   public static extern bool BRATETORGridMeshResourceParams_m_bCustomMeshSize_get(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORGridMeshResourceParams_m_bCustomMeshSize_set")]
@@ -896,6 +902,8 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern void BRATETORImpulseSceneEntity_SetPointSize(HandleRef arg0, float arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORImpulseSceneEntity_SetSupportTransparency")]
   public static extern void BRATETORImpulseSceneEntity_SetSupportTransparency(HandleRef arg0, bool arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORImpulseSceneEntity_UpdateMeshes")]
+  public static extern void BRATETORImpulseSceneEntity_UpdateMeshes(HandleRef arg0, IntPtr arg1, IntPtr arg2, IntPtr arg3, IntPtr arg4, IntPtr arg5, IntPtr arg6, int arg7);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORImpulseSceneEntity_UpdateVisibility")]
   public static extern void BRATETORImpulseSceneEntity_UpdateVisibility(HandleRef arg0, HandleRef arg1, uint arg2);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORIndexedMeshInstance_SelectionColor")]
@@ -1126,6 +1134,8 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern void BRATETORPoint3DSceneEntity_SetSupportTransparency(HandleRef arg0, bool arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORPoint3DSceneEntity_Update")]
   public static extern void BRATETORPoint3DSceneEntity_Update(HandleRef arg0, float arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORPoint3DSceneEntity_UpdateMeshes")]
+  public static extern void BRATETORPoint3DSceneEntity_UpdateMeshes(HandleRef arg0, IntPtr arg1, IntPtr arg2, IntPtr arg3, IntPtr arg4, IntPtr arg5, int arg6);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORPointLine3DSceneEntity_GetIsLineAntialiased")]
   public static extern bool BRATETORPointLine3DSceneEntity_GetIsLineAntialiased(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORPointLine3DSceneEntity_GetIsLineStrips")]
@@ -1170,6 +1180,8 @@ internal class BrateZaEngine3DPINVOKE : A.QBB {
   public static extern void BRATETORPointLine3DSceneEntity_SetPointSupportTransparency(HandleRef arg0, bool arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORPointLine3DSceneEntity_SetStrokeColor")]
   public static extern void BRATETORPointLine3DSceneEntity_SetStrokeColor(HandleRef arg0, uint arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORPointLine3DSceneEntity_UpdateMeshes")]
+  public static extern void BRATETORPointLine3DSceneEntity_UpdateMeshes(HandleRef arg0, IntPtr arg1, IntPtr arg2, IntPtr arg3, IntPtr arg4, IntPtr arg5, int arg6);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORPointLine3DSceneEntity_UpdateVisibility")]
   public static extern void BRATETORPointLine3DSceneEntity_UpdateVisibility(HandleRef arg0, HandleRef arg1, uint arg2);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORPointMarker_Draw")]

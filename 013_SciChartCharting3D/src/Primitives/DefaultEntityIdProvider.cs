@@ -24,6 +24,18 @@ namespace SciChart.Charting3D.Primitives
         private int _currentId;
 
         /// <summary>
+        /// Each id is a whole 32-bit half of the selection id, so mesh and vertex ids run up to the
+        /// largest int.
+        /// </summary>
+        public DefaultEntityIdProvider()
+        {
+            _vertexBits = MaxBitsCount;
+            _maxMeshId = int.MaxValue;
+            _maxVertexId = int.MaxValue;
+            _idPool = new ObjectPool<uint>();
+        }
+
+        /// <summary>
         /// Gets the max mesh index, which is possible in terms of the accuracy chosen int he SelectionDescriptor constructor.
         /// </summary>
         public virtual int MaxMeshId => _maxMeshId;

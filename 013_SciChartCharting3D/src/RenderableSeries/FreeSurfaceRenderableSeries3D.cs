@@ -4,9 +4,7 @@ using System.Windows;
 using System.Windows.Media;
 
 using SciChart.Charting3D.Axis;
-using SciChart.Charting3D.Framework;
 using SciChart.Charting3D.Model;
-using SciChart.Charting3D.PaletteProviders;
 using SciChart.Core;
 using SciChart.Core.Extensions;
 using SciChart.Core.Framework;

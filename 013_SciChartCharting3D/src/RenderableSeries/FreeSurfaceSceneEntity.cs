@@ -3,7 +3,6 @@ using SciChart.Charting3D.Extensions;
 using SciChart.Charting3D.Interop;
 using SciChart.Charting3D.Model;
 using SciChart.Charting3D.Primitives;
-using SciChart.Charting3D.Visuals.RenderableSeries.FreeSurface;
 
 namespace SciChart.Charting3D.RenderableSeries
 {
@@ -102,7 +101,7 @@ namespace SciChart.Charting3D.RenderableSeries
                 var drawMeshAs = default(eBRATETORGridDrawingFeatures);
 
                 if (_renderableSeries.DrawMeshAs == DrawMeshAs.Wireframe
-                    || _renderableSeries.DrawMeshAs == DrawMeshAs.SolidWireframe
+                    || _renderableSeries.DrawMeshAs == DrawMeshAs.SolidWireFrame
                     || _renderableSeries.DrawMeshAs == DrawMeshAs.SolidWireframeWithContours)
                 {
                     drawMeshAs |= eBRATETORGridDrawingFeatures.BRATETOR_GRID_DRAWING_FEATURES_WIREFRAME;
@@ -110,7 +109,7 @@ namespace SciChart.Charting3D.RenderableSeries
 
                 if (_renderableSeries.DrawMeshAs == DrawMeshAs.SolidMesh
                     || _renderableSeries.DrawMeshAs == DrawMeshAs.SolidWithContours
-                    || _renderableSeries.DrawMeshAs == DrawMeshAs.SolidWireframe
+                    || _renderableSeries.DrawMeshAs == DrawMeshAs.SolidWireFrame
                     || _renderableSeries.DrawMeshAs == DrawMeshAs.SolidWireframeWithContours)
                 {
                     drawMeshAs |= eBRATETORGridDrawingFeatures.BRATETOR_GRID_DRAWING_FEATURES_SOLID;

@@ -10,7 +10,6 @@ using SciChart.Charting3D.Model.ChartData;
 using SciChart.Charting3D.Model.DataSeries;
 using SciChart.Charting3D.PointMarkers;
 using SciChart.Charting3D.Primitives;
-using SciChart.Charting3D.Visuals.RenderableSeries.FreeSurface;
 
 namespace SciChart.Charting3D.RenderableSeries
 {
@@ -60,7 +59,7 @@ namespace SciChart.Charting3D.RenderableSeries
         public IPointSeries3D ToPointSeries(BaseRenderableSeries3D rSeries3D)
         {
             var dataSeries = rSeries3D.DataSeries as IFreeSurfaceDataSeries3D;
-            ThrowHelper.NotNull(dataSeries, $"{rSeries3D.GetType()} expects a DataSeries of type IFreeSurfaceDataSeries3D. Please ensure the correct data type has been set and bound.");
+            Guard.NotNull(dataSeries, $"{rSeries3D.GetType()} expects a DataSeries of type IFreeSurfaceDataSeries3D. Please ensure the correct data type has been set and bound.");
 
             return dataSeries.ToPointSeries<IFreeSurfacePointSeries3D>();
         }
@@ -194,7 +193,7 @@ namespace SciChart.Charting3D.RenderableSeries
             {
                 // The scene reports which entity lies under the screen point. It counts as a hit
                 // only when that entity is this one.
-                baseSceneEntity.GetSelectionId(screenPoint, out var entityId, out var heightMapIndex);
+                baseSceneEntity.GetSelectionId(screenPoint, out uint entityId, out HeightMapIndex heightMapIndex);
                 if (entityId == baseSceneEntity.EntityId)
                 {
                     hitTestInfo = new HitTestInfo3D

@@ -3,7 +3,6 @@ using SciChart.Charting3D.Interop;
 using SciChart.Charting3D.Model;
 using SciChart.Charting3D.PointMarkers;
 using SciChart.Charting3D.Primitives;
-using SciChart.Charting3D.RenderableElements;
 using SciChart.Core;
 using SciChart.Core.Utility;
 using SciChart.Data.Model;

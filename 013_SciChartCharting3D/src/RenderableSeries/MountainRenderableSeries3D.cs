@@ -2,8 +2,6 @@ using System.Windows;
 using System.Windows.Media;
 
 using SciChart.Charting3D.Common;
-using SciChart.Charting3D.Visuals.PointMarkers;
-using SciChart.Charting3D.Visuals.RenderableSeries.Waterfall;
 
 namespace SciChart.Charting3D.RenderableSeries
 {

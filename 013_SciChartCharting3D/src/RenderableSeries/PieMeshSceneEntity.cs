@@ -1,8 +1,6 @@
 using SciChart.Charting3D.Interop;
 using SciChart.Charting3D.Model;
 using SciChart.Charting3D.Primitives;
-using SciChart.Charting3D.RenderableElements;
-using SciChart.Charting3D.Utility;
 
 namespace SciChart.Charting3D.RenderableSeries
 {

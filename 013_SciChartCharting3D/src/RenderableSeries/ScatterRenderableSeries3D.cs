@@ -1,17 +1,12 @@
 using System.Windows;
 using System.Windows.Media.Media3D;
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Charting.Model.DataSeries.Observable;
 using SciChart.Charting.Numerics.TickProviders;
-using SciChart.Charting.Visuals.Themes;
-using SciChart.Charting3D.Colors;
 using SciChart.Charting3D.Interop;
 using SciChart.Charting3D.Model;
 using SciChart.Charting3D.PointMarkers;
-using SciChart.Charting3D.Utility;
 using SciChart.Core.Extensions;
 using SciChart.Core.Framework;
-using SciChart.Core.Model;
 using SciChart.Core.Utility;
 using SciChart.Data.Model;
 

@@ -78,9 +78,9 @@ namespace SciChart.Charting3D.RenderableSeries
                 eFeatures |= eBRATETORGridDrawingFeatures.BRATETOR_GRID_DRAWING_FEATURES_SKIRT;
             }
 
-            // Default and HeightMapSolidCells colour by a height gradient. The textured modes use
-            // the colour map texture.
-            bool bUsingVertexGradients = _renderableSeries.MeshPaletteMode == MeshPaletteMode.Default ||
+            // HeightMapInterpolated and HeightMapSolidCells colour by a height gradient. The
+            // textured modes use the colour map texture.
+            bool bUsingVertexGradients = _renderableSeries.MeshPaletteMode == MeshPaletteMode.HeightMapInterpolated ||
                                          _renderableSeries.MeshPaletteMode == MeshPaletteMode.HeightMapSolidCells;
 
             // Solid cells apply to both the height-map and the textured palette modes.
@@ -191,7 +191,7 @@ namespace SciChart.Charting3D.RenderableSeries
                 _ => throw new ArgumentOutOfRangeException()
             };
            
-            // Automatic and any unmapped method fall through to the default partition.
+            // Default and any unmapped method fall through to the default partition.
             var gridPartitionMethod = _renderableSeries.GridPartitionMethod switch
             {
                 GridPartitionMethod.MinHeightDifference => eBRATETORGridPartitionMethod.BRATETOR_GRID_PARTITION_MIN_HEIGHT,
@@ -200,9 +200,9 @@ namespace SciChart.Charting3D.RenderableSeries
                 _ => eBRATETORGridPartitionMethod.BRATETOR_GRID_PARTITION_DEFAULT,
             };
 
-            // With any partition method but Automatic, dirty point data drops the existing native
+            // With any partition method but Default, dirty point data drops the existing native
             // mesh before the meshes are updated.
-            if (_renderableSeries.GridPartitionMethod != GridPartitionMethod.Automatic && pointSeries.IsDirty)
+            if (_renderableSeries.GridPartitionMethod != GridPartitionMethod.Default && pointSeries.IsDirty)
             {
                 InvalidateMesh();
             }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Media;
 
 using SciChart.Charting3D.Visuals.RenderableSeries;
-using SciChart.Data.Common;
 
 namespace SciChart.Charting3D.Model.ChartSeries
 {

@@ -2,8 +2,9 @@ using System;
 using System.Windows.Media;
 using SciChart.Charting3D.Common.Helpers;
 using SciChart.Charting3D.Interop;
+using SciChart.Charting3D.Internal;
 using SciChart.Charting3D.Primitives;
-using SciChart.Charting3D.Primitives.DepthStencilStates;
+using static SciChart.Charting3D.Primitives.DepthStencilStates;
 using SciChart.Charting3D.Visuals.Primitives;
 using SciChart.Core.Extensions;
 
@@ -132,19 +133,19 @@ namespace SciChart.Charting3D.Modifiers.Tooltip3D
                 // The X coordinate is passed as 0 so that only Y and Z are tested: the line along
                 // X is drawn whenever the point lies inside the box across the other two axes. The
                 // two checks below follow the same rule for Z and Y.
-                if (HitTestHelper.IsInBoundingBox(0, _lastHitVertex.Y, _lastHitVertex.Z, worldDimensions))
+                if (AxisCubeBounds.Contains(0, _lastHitVertex.Y, _lastHitVertex.Z, worldDimensions))
                 {
                     vertexBuffer.SetVertex3(boundingBox.Min.X, _lastHitVertex.Y, _lastHitVertex.Z);
                     vertexBuffer.SetVertex3(boundingBox.Max.X, _lastHitVertex.Y, _lastHitVertex.Z);
                 }
 
-                if (HitTestHelper.IsInBoundingBox(_lastHitVertex.X, _lastHitVertex.Y, 0, worldDimensions))
+                if (AxisCubeBounds.Contains(_lastHitVertex.X, _lastHitVertex.Y, 0, worldDimensions))
                 {
                     vertexBuffer.SetVertex3(_lastHitVertex.X, _lastHitVertex.Y, boundingBox.Min.Z);
                     vertexBuffer.SetVertex3(_lastHitVertex.X, _lastHitVertex.Y, boundingBox.Max.Z);
                 }
 
-                if (HitTestHelper.IsInBoundingBox(_lastHitVertex.X, 0, _lastHitVertex.Z, worldDimensions))
+                if (AxisCubeBounds.Contains(_lastHitVertex.X, 0, _lastHitVertex.Z, worldDimensions))
                 {
                     vertexBuffer.SetVertex3(_lastHitVertex.X, boundingBox.Min.Y, _lastHitVertex.Z);
                     vertexBuffer.SetVertex3(_lastHitVertex.X, boundingBox.Max.Y, _lastHitVertex.Z);
@@ -154,7 +155,7 @@ namespace SciChart.Charting3D.Modifiers.Tooltip3D
                 // and the chart's contents instead of being hidden behind them.
                 BrateZaEngine3D.PushDepthStencilState(DepthTestDisabledState.SELLAVEXDepthStencilState);
                 vertexBuffer.Freeze();
-                vertexBuffer.Draw(bSkipXformSetup: false);
+                vertexBuffer.Draw(false);
                 // States are popped in the reverse order they were pushed, so the engine's state
                 // stack is returned to where it was before this entity drew.
                 BrateZaEngine3D.PopDepthStencilState();

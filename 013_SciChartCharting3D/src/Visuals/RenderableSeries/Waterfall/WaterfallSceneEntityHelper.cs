@@ -23,7 +23,7 @@ namespace SciChart.Charting3D.Visuals.RenderableSeries.Waterfall
 
             if (baseSceneEntity is WaterfallSceneEntity waterfallSceneEntity)
             {
-                baseSceneEntity.GetSelectionId(screenPoint, out var entityId, out var vertexId);
+                baseSceneEntity.GetSelectionId(screenPoint, out uint entityId, out uint vertexId);
 
                 // A vertex ID of zero means no vertex lies under the mouse, so nothing counts as a
                 // hit.
