@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Runtime.CompilerServices;
 using SciChart.Data.Model;
 
 namespace SciChart.Charting.Model.ChartSeries
@@ -30,20 +28,5 @@ namespace SciChart.Charting.Model.ChartSeries
         /// The element type created for this view model.
         /// </summary>
         public abstract Type ViewType { get; }
-
-        /// <summary>
-        /// Stores the value and tells of the change; setting the value it already holds does
-        /// nothing.
-        /// </summary>
-        protected void SetValue<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
-        {
-            if (EqualityComparer<T>.Default.Equals(field, value))
-            {
-                return;
-            }
-
-            field = value;
-            OnPropertyChanged(propertyName);
-        }
     }
 }
