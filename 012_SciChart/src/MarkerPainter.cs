@@ -1,13 +1,13 @@
 internal interface MarkerPainter
 {
-    bool HasEntry(int index);
+    bool IsPointIncluded(int index);
 
     /// <summary>
-    /// HasEntry lets a caller choose between AddEntry and UpdateEntry for an index.
+    /// IsPointIncluded lets a caller choose between BeginMarker and MoveMarkerTo for an index.
     /// </summary>
-    void AddEntry(double x, double y, double width, double height, int index);
+    void BeginMarker(double xValue, double yValue, double x, double y, int index);
 
-    void UpdateEntry(double x, double y, double width, double height, int index);
+    void MoveMarkerTo(double xValue, double yValue, double x, double y, int index);
 
-    void ClearEntries();
+    void EndMarker();
 }

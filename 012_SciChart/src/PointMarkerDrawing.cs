@@ -77,7 +77,7 @@ internal static class PointMarkerDrawing
         // Draw first marker
         if (!double.IsNaN(y1))
         {
-            markerPainter.AddEntry(x1, y1, xCoord, yCoord, indexOfPoint);
+            markerPainter.BeginMarker(x1, y1, xCoord, yCoord, indexOfPoint);
         }
 
         // Draw main body
@@ -96,11 +96,11 @@ internal static class PointMarkerDrawing
                 yCoord = isVerticalChart ? xCoord : yCoord;
                 xCoord = swapped;
 
-                markerPainter.UpdateEntry(x1, y, xCoord, yCoord, indexOfPoint);
+                markerPainter.MoveMarkerTo(x1, y, xCoord, yCoord, indexOfPoint);
             }
         }
 
-        markerPainter.ClearEntries();
+        markerPainter.EndMarker();
     }
 
     internal class ColorFunctionHolder

@@ -16,6 +16,14 @@ internal static class StringResources
 
     internal static string GetString(int id)
     {
-        return Resources?.GetString(id.ToString(CultureInfo.InvariantCulture)) ?? string.Empty;
+        return GetString(id.ToString(CultureInfo.InvariantCulture));
+    }
+
+    /// <summary>
+    /// A stored string by its name.
+    /// </summary>
+    internal static string GetString(string name)
+    {
+        return Resources?.GetString(name) ?? string.Empty;
     }
 }

@@ -67,9 +67,9 @@ namespace SciChart.Charting.Visuals
         private AxisArea CenterYAxisArea;
         private Panel AnnotationOverlaySurface;
 
-        private ColumnSeriesWrapper StackedColumnsWrapper;
-        private StackedBoxPlotRenderer StackedBoxPlotWrapper;
-        private StackedSeriesWrapper StackedMountainsWrapper;
+        internal ColumnSeriesWrapper StackedColumnsWrapper;
+        internal StackedBoxPlotRenderer StackedBoxPlotWrapper;
+        internal StackedSeriesWrapper StackedMountainsWrapper;
 
         public SciChartSurface()
         {

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Media;
 using SciChart.Core.Extensions;
 using SciChart.Charting.Visuals.PaletteProviders;
+using SciChart.Charting.Visuals.PointMarkers;
 using SciChart.Charting.Visuals.RenderableSeries;
 
 namespace SciChart.Charting.Common.Extensions

@@ -8,10 +8,12 @@ using System.Xml;
 using System.Xml.Schema;
 using SciChart.Charting.Model.ChartData;
 using SciChart.Charting.Model.DataSeries;
+using SciChart.Charting.Numerics.CoordinateCalculators;
 using SciChart.Charting.Visuals.Axes;
 using SciChart.Charting.Visuals.PaletteProviders;
 using SciChart.Charting.Visuals.PointMarkers;
 using SciChart.Charting.Visuals.RenderableSeries.Animations;
+using SciChart.Charting.Visuals.RenderableSeries.DataLabelProviders;
 using SciChart.Charting.Visuals.RenderableSeries.DrawingProviders;
 using SciChart.Charting.Visuals.RenderableSeries.HitTesters;
 using SciChart.Core.Utility;
@@ -67,7 +69,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
         public static readonly DependencyProperty SelectedPointMarkerProperty = DependencyProperty.Register("SelectedPointMarker", typeof(IPointMarker), typeof(BaseRenderableSeries), new PropertyMetadata(null, OnPointMarkerChanged));
 
+        public static readonly DependencyProperty RolloverMarkerTemplateProperty = DependencyProperty.Register("RolloverMarkerTemplate", typeof(ControlTemplate), typeof(BaseRenderableSeries), new PropertyMetadata(null, OnRolloverMarkerTemplateChanged));
+
         private IServiceContainer _services;
+        private IUniformDataPointWidthProvider _dataPointWidthProvider;
+        private DataLabelsDrawingProvider _dataLabelsDrawingProvider;
 
         protected BaseRenderableSeries()
         {
@@ -201,6 +207,41 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             set { SetValue(SelectedPointMarkerProperty, value); }
         }
 
+        /// <summary>
+        /// The template the rollover marker of the series is built from.
+        /// </summary>
+        public ControlTemplate RolloverMarkerTemplate
+        {
+            get { return (ControlTemplate)GetValue(RolloverMarkerTemplateProperty); }
+            set { SetValue(RolloverMarkerTemplateProperty, value); }
+        }
+
+        /// <summary>
+        /// The width of the bars of a bar series (<see cref="IBarRenderableSeries"/>), made for the
+        /// series on first use; null for other series.
+        /// </summary>
+        public IUniformDataPointWidthProvider DataPointWidthProvider
+        {
+            get
+            {
+                var barSeries = this as IBarRenderableSeries;
+                if (_dataPointWidthProvider == null && barSeries != null)
+                {
+                    _dataPointWidthProvider = CreateDataPointWidthProvider();
+                    _dataPointWidthProvider.Init(barSeries);
+                }
+                return _dataPointWidthProvider;
+            }
+        }
+
+        /// <summary>
+        /// Whether the series has something to draw now (see <see cref="GetIsValidForDrawing"/>).
+        /// </summary>
+        public bool IsValidForDrawing
+        {
+            get { return GetIsValidForDrawing(); }
+        }
+
         public IAxis XAxis { get; set; }
 
         public IAxis YAxis { get; set; }
@@ -240,10 +281,15 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             CurrentRenderPassData = null;
         }
 
+        void IDrawable.OnDraw(IRenderContext2D renderContext, IRenderPassData renderPassData)
+        {
+            OnDraw(renderContext, renderPassData);
+        }
+
         /// <summary>
-        /// Draws the series' points of this frame with each of its drawing providers.
+        /// Draws the series' points of this frame (see <see cref="InternalDraw"/>).
         /// </summary>
-        public virtual void OnDraw(IRenderContext2D renderContext, IRenderPassData renderPassData)
+        internal virtual void OnDraw(IRenderContext2D renderContext, IRenderPassData renderPassData)
         {
             CurrentRenderPassData = renderPassData;
             if (renderPassData?.PointSeries == null || DrawingProviders == null || !GetIsValidForDrawing())
@@ -251,6 +297,15 @@ namespace SciChart.Charting.Visuals.RenderableSeries
                 return;
             }
 
+            InternalDraw(renderContext, renderPassData);
+        }
+
+        /// <summary>
+        /// Draws the frame with each of the series' drawing providers, then its data labels.
+        /// Stacked series hand the frame to the renderer of their group instead.
+        /// </summary>
+        protected virtual void InternalDraw(IRenderContext2D renderContext, IRenderPassData renderPassData)
+        {
             foreach (var provider in DrawingProviders)
             {
                 provider.OnBeginRenderPass(renderContext);
@@ -261,11 +316,32 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
         /// <summary>
         /// Ends a frame of the series, also when a stacked-series renderer drew it: the pass data
-        /// becomes the series' current one.
+        /// becomes the series' current one and its data labels, when shown, are drawn.
         /// </summary>
         internal void rto(IRenderContext2D renderContext, IRenderPassData renderPassData)
         {
             CurrentRenderPassData = renderPassData;
+            var labelSeries = this as IDataLabelProviderSeries;
+            if (labelSeries != null && labelSeries.ShowDataLabels && labelSeries.DataLabelProvider != null)
+            {
+                if (_dataLabelsDrawingProvider == null)
+                {
+                    _dataLabelsDrawingProvider = new DataLabelsDrawingProvider(this);
+                }
+                _dataLabelsDrawingProvider.OnBeginRenderPass(renderContext);
+                _dataLabelsDrawingProvider.OnDraw(renderContext, renderPassData);
+            }
+        }
+
+        /// <summary>
+        /// Clears the data labels the series keeps, with the memory of their buffers when
+        /// <paramref name="releaseMemory"/> is set.
+        /// </summary>
+        public void Clear(bool releaseMemory = false)
+        {
+            var labelProvider = (this as IDataLabelProviderSeries)?.DataLabelProvider as PointDataLabelProvider;
+            labelProvider?.ClearCaches(releaseMemory);
+            _dataLabelsDrawingProvider?.Clear(releaseMemory);
         }
 
         public virtual SeriesInfo GetSeriesInfo(HitTestInfo hitTestInfo)
@@ -367,6 +443,76 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         }
 
         /// <summary>
+        /// The provider of the bar width of a bar series; error bars measure it their own way.
+        /// </summary>
+        protected virtual IUniformDataPointWidthProvider CreateDataPointWidthProvider()
+        {
+            return new UniformDataPointWidthProvider();
+        }
+
+        /// <summary>
+        /// The surface the series is drawn on, or null.
+        /// </summary>
+        public ISciChartSurface GetParentSurface()
+        {
+            return ParentSurface;
+        }
+
+        /// <summary>
+        /// The angle by which the series' fills are turned: a quarter turn when the X axis is
+        /// vertical, so gradients run along the bars.
+        /// </summary>
+        public double GetChartRotationAngle(IRenderPassData renderPassData)
+        {
+            return renderPassData != null && renderPassData.IsVerticalChart ? 90d : 0d;
+        }
+
+        public double GetChartRotationAngle()
+        {
+            return GetChartRotationAngle(CurrentRenderPassData);
+        }
+
+        /// <summary>
+        /// The coordinate of <see cref="ZeroLineY"/> on the series' Y axis in the current frame.
+        /// </summary>
+        public double GetYZeroCoord()
+        {
+            var yCalculator = CurrentRenderPassData?.YCoordinateCalculator;
+            return yCalculator != null ? yCalculator.GetCoordinate(ZeroLineY) : 0d;
+        }
+
+        /// <summary>
+        /// Throws when the points of the current frame are not of the type the series draws;
+        /// <paramref name="message"/> formats the data series type, the series type and the
+        /// expected type.
+        /// </summary>
+        public void AssertPointSeriesType<TPointSeries>(string message) where TPointSeries : IPointSeries
+        {
+            var pointSeries = CurrentRenderPassData?.PointSeries;
+            if (pointSeries != null && !(pointSeries is TPointSeries))
+            {
+                throw new InvalidOperationException(string.Format(message ?? "{0} {1} {2}", DataSeries?.GetType().Name, GetType().Name, typeof(TPointSeries).Name));
+            }
+        }
+
+        /// <summary>
+        /// The width in pixels of each of <paramref name="barsAmount"/> bars that share the space
+        /// between neighbouring points, of which they take <paramref name="widthFraction"/>.
+        /// </summary>
+        public int GetDatapointWidth(ICoordinateCalculator<double> xCoordinateCalculator, IPointSeries pointSeries, double barsAmount, double widthFraction)
+        {
+            var count = pointSeries.Count;
+            if (count < 2 || barsAmount <= 0)
+            {
+                return 0;
+            }
+
+            var xValues = new XValueProvider(pointSeries, xCoordinateCalculator is ICategoryCoordinateCalculator);
+            var span = Math.Abs(xCoordinateCalculator.GetCoordinate(xValues[count - 1]) - xCoordinateCalculator.GetCoordinate(xValues[0]));
+            return (int)(span / (count - 1) * widthFraction / barsAmount);
+        }
+
+        /// <summary>
         /// Whether a value lies between two bounds, both included.
         /// </summary>
         internal static bool CheckIsInBounds(double value, double lowerBound, double upperBound)
@@ -405,15 +551,67 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             ((BaseRenderableSeries)d).OnInvalidateParentSurface(e.Property.Name);
         }
 
-        private static void OnDataSeriesDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        protected static void OnInvalidateElement(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((BaseRenderableSeries)d).OnInvalidateParentSurface();
+        }
+
+        /// <summary>
+        /// Shows or hides the data labels of the series; hidden labels are cleared.
+        /// </summary>
+        protected static void OnShowDataLabelsChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var series = (BaseRenderableSeries)d;
-            var surface = series.ParentSurface as SciChartSurface;
-            if (surface != null)
+            if (!(bool)e.NewValue)
             {
-                surface.OnRenderableSeriesDataSeriesChanged(series, e.OldValue as IDataSeries, e.NewValue as IDataSeries);
+                series.Clear();
             }
             series.OnInvalidateParentSurface();
+        }
+
+        /// <summary>
+        /// Detaches the old label provider from the series and attaches the new one.
+        /// </summary>
+        protected static void OnDataLabelProviderChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var series = (BaseRenderableSeries)d;
+            (e.OldValue as IDataLabelProvider)?.OnDetached();
+            (e.NewValue as IDataLabelProvider)?.OnAttached(series);
+            series._dataLabelsDrawingProvider?.Clear();
+            series.OnInvalidateParentSurface();
+        }
+
+        /// <summary>
+        /// Builds the rollover marker from <see cref="RolloverMarkerTemplate"/>.
+        /// </summary>
+        protected virtual void CreateRolloverMarker()
+        {
+            var template = RolloverMarkerTemplate;
+            RolloverMarker = template != null ? PointMarkers.PointMarker.CreateFromTemplate(template, this) : null;
+        }
+
+        /// <summary>
+        /// Takes a new data series: the surface hands it to its viewport, and the surface is redrawn.
+        /// Series that draw one kind of data reject the others here.
+        /// </summary>
+        protected virtual void OnDataSeriesDependencyPropertyChanged(IDataSeries oldDataSeries, IDataSeries newDataSeries)
+        {
+            var surface = ParentSurface as SciChartSurface;
+            if (surface != null)
+            {
+                surface.OnRenderableSeriesDataSeriesChanged(this, oldDataSeries, newDataSeries);
+            }
+            OnInvalidateParentSurface();
+        }
+
+        private static void OnDataSeriesDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((BaseRenderableSeries)d).OnDataSeriesDependencyPropertyChanged(e.OldValue as IDataSeries, e.NewValue as IDataSeries);
+        }
+
+        private static void OnRolloverMarkerTemplateChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            ((BaseRenderableSeries)d).CreateRolloverMarker();
         }
 
         private static void OnIsSelectedChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

@@ -26,8 +26,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries
     [LicenseProvider(typeof(RenderableSeriesQuasaliaLicenseProvider))]
     public class FastBandRenderableSeries : BaseRenderableSeries, IDataLabelProviderSeries
     {
-        public static readonly DependencyProperty ShowDataLabelsProperty = DependencyProperty.Register("ShowDataLabels", typeof(bool), typeof(FastBandRenderableSeries), new PropertyMetadata(false, OnShowDataLabelsPropertyChanged));
-        public static readonly DependencyProperty DataLabelProviderProperty = DependencyProperty.Register("DataLabelProvider", typeof(IDataLabelProvider), typeof(FastBandRenderableSeries), new PropertyMetadata(null, OnDataLabelPropertyChanged));
+        public static readonly DependencyProperty ShowDataLabelsProperty = DependencyProperty.Register("ShowDataLabels", typeof(bool), typeof(FastBandRenderableSeries), new PropertyMetadata(false, OnShowDataLabelsChanged));
+        public static readonly DependencyProperty DataLabelProviderProperty = DependencyProperty.Register("DataLabelProvider", typeof(IDataLabelProvider), typeof(FastBandRenderableSeries), new PropertyMetadata(null, OnDataLabelProviderChanged));
 
         public static readonly DependencyProperty StrokeY1Property = DependencyProperty.Register("StrokeY1", typeof(Color), typeof(FastBandRenderableSeries), new PropertyMetadata(default(Color), OnInvalidateParentSurface));
         public static readonly DependencyProperty FillY1Property = DependencyProperty.Register("FillY1", typeof(Color), typeof(FastBandRenderableSeries), new PropertyMetadata(default(Color), OnInvalidateParentSurface));
@@ -135,7 +135,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             base.CreateRolloverMarker();
             // The base call creates the rollover marker for the Y line. This adds a second one
             // from the same template for the Y1 line.
-            RolloverMarkerY1 = PointMarker.CreateFromTemplate(RolloverMarkerTemplate, this);
+            RolloverMarkerY1 = PointMarkers.PointMarker.CreateFromTemplate(RolloverMarkerTemplate, this);
         }
 
         public override IHitTestProvider HitTestProvider

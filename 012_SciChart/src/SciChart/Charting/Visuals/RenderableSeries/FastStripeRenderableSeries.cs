@@ -4,7 +4,6 @@ using SciChart.Charting.Common.Helpers.PropertyAttributes;
 using SciChart.Charting.Licensing;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting.Visuals.RenderableSeries.DrawingProviders;
-using SciChart.Charting.Visuals.RenderableSeries.HitTestProviders;
 using SciChart.Charting.Visuals.RenderableSeries.HitTesters;
 
 namespace SciChart.Charting.Visuals.RenderableSeries

@@ -26,6 +26,16 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         Tuple<double, double> AccumulateYValueAtX(T series, int index, bool useResampledData = false);
 
         HitTestInfo ShiftHitTestInfo(Point rawPoint, HitTestInfo nearestHitResult, double hitTestRadius, T series);
+
+        /// <summary>
+        /// The series of a group, in stacking order.
+        /// </summary>
+        IList<T> GetStackedSeriesFromSameGroup(string groupId);
+
+        /// <summary>
+        /// Restacks a series whose group changed; the series keeps its place in the stacking order.
+        /// </summary>
+        void MoveSeriesToAnotherGroup(T series, string oldGroupId, string newGroupId);
     }
 
     /// <summary>
@@ -72,7 +82,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             }
             ahr = 0;
 
-            foreach (var series in visibleSeries.Where(s => s.CurrentRenderPassData?.PointSeries != null))
+            var drawn = visibleSeries.Where(s => s.CurrentRenderPassData?.PointSeries != null).ToList();
+            foreach (var series in drawn)
             {
                 var passData = series.CurrentRenderPassData;
                 series.DrawingProviders.ForEachDo(provider =>
@@ -81,6 +92,34 @@ namespace SciChart.Charting.Visuals.RenderableSeries
                     provider.OnDraw(renderContext, passData);
                 });
             }
+
+            // The frame ends for each series once all are drawn, so labels sit on top.
+            foreach (var series in drawn.OfType<BaseRenderableSeries>())
+            {
+                series.rto(renderContext, series.CurrentRenderPassData);
+            }
+        }
+
+        public IList<T> GetStackedSeriesFromSameGroup(string groupId)
+        {
+            return ahp.Where(s => s.StackedGroupId == groupId).ToList();
+        }
+
+        /// <summary>
+        /// The group of a series is read from the series, so nothing is kept to move; the surface
+        /// is redrawn with the new stacks.
+        /// </summary>
+        public void MoveSeriesToAnotherGroup(T series, string oldGroupId, string newGroupId)
+        {
+            (series as BaseRenderableSeries)?.OnInvalidateParentSurface();
+        }
+
+        /// <summary>
+        /// Whether a series of the group stacks to one hundred percent.
+        /// </summary>
+        public bool IsOneHundredPercentGroup(string groupId)
+        {
+            return ahp.Any(s => s.StackedGroupId == groupId && IsOneHundredPercent(s));
         }
 
         /// <summary>
@@ -111,19 +150,34 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
         /// <summary>
         /// The top (with the series' own value) and the bottom (without it) of the series at the
-        /// index, stacked on the visible series of its group added before it.
+        /// index, stacked on the visible series of its group added before it. In a one hundred
+        /// percent group the values are shares of the group's total at the index. With
+        /// <paramref name="useResampledData"/> the index is one of the points drawn in this frame.
         /// </summary>
         public virtual Tuple<double, double> AccumulateYValueAtX(T series, int index, bool useResampledData = false)
         {
-            var bottom = 0d;
-            foreach (var other in ahp.Where(s => s.IsVisible && s.StackedGroupId == series.StackedGroupId))
+            var group = ahp.Where(s => s.IsVisible && s.StackedGroupId == series.StackedGroupId).ToList();
+            if (!group.Contains(series))
             {
-                var y = YValueAt(other, index);
+                return new Tuple<double, double>(double.NaN, double.NaN);
+            }
+
+            var total = IsOneHundredPercentGroup(series.StackedGroupId)
+                ? group.Sum(s => Math.Abs(ValueOrZero(YValueAt(s, index, useResampledData))))
+                : 0d;
+            var bottom = 0d;
+            foreach (var other in group)
+            {
+                var y = YValueAt(other, index, useResampledData);
+                if (total > 0d)
+                {
+                    y = y / total * 100d;
+                }
                 if (ReferenceEquals(other, series))
                 {
                     return new Tuple<double, double>(bottom + y, bottom);
                 }
-                bottom += double.IsNaN(y) ? 0d : y;
+                bottom += ValueOrZero(y);
             }
             return new Tuple<double, double>(double.NaN, double.NaN);
         }
@@ -146,8 +200,17 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             return nearestHitResult;
         }
 
-        private static double YValueAt(T series, int index)
+        /// <summary>
+        /// The Y value of a series at a data index, or at the index of a point drawn in this frame.
+        /// </summary>
+        protected static double YValueAt(T series, int index, bool useResampledData)
         {
+            if (useResampledData)
+            {
+                var points = series.CurrentRenderPassData?.PointSeries;
+                return points != null && index >= 0 && index < points.Count ? points.YValues[index] : double.NaN;
+            }
+
             var dataSeries = series.DataSeries;
             if (dataSeries == null || index < 0 || index >= dataSeries.Count)
             {
@@ -155,26 +218,48 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             }
             return ((IComparable)dataSeries.YValues[index]).ToDouble();
         }
+
+        private static double ValueOrZero(double value)
+        {
+            return double.IsNaN(value) ? 0d : value;
+        }
+
+        /// <summary>
+        /// Series that cannot stack to one hundred percent (box plots) throw on the question.
+        /// </summary>
+        private static bool IsOneHundredPercent(T series)
+        {
+            try
+            {
+                return series.IsOneHundredPercent;
+            }
+            catch (NotSupportedException)
+            {
+                return false;
+            }
+        }
     }
 
     /// <summary>
-    /// A column series stacked on the others of its group.
+    /// A column series stacked on the others of its group; the groups at an X stand side by side,
+    /// <see cref="Spacing"/> pixels apart.
     /// </summary>
-    public interface IStackedColumnRenderableSeries : IStackedRenderableSeries
+    public interface IStackedColumnRenderableSeries : IStackedRenderableSeries, IBarRenderableSeries
+    {
+        double Spacing { get; }
+    }
+
+    /// <summary>
+    /// The stacked column series of a surface, under the name the surface makes them by.
+    /// </summary>
+    internal class ColumnSeriesWrapper : StackedColumnsWrapper
     {
     }
 
     /// <summary>
-    /// The stacked column series of a surface.
+    /// The stacked mountain series of a surface, under the name the surface makes them by.
     /// </summary>
-    internal class ColumnSeriesWrapper : StackedSeriesRendererBase<IStackedColumnRenderableSeries>
-    {
-    }
-
-    /// <summary>
-    /// The stacked mountain series of a surface.
-    /// </summary>
-    internal class StackedSeriesWrapper : StackedSeriesRendererBase<IStackedMountainRenderableSeries>
+    internal class StackedSeriesWrapper : StackedMountainsWrapper
     {
     }
 }

@@ -3,18 +3,11 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Data;
 using SciChart.Charting.Common.Helpers.XmlSerialization;
-using SciChart.Charting.Common.Helpers.Xml.XMLSerialization.TypeConverters;
-using SciChart.Charting.HitTest;
 using SciChart.Charting.Visuals.RenderableSeries.DrawingProviders;
-using SciChart.Charting.Visuals.RenderableSeries.DrawingProviders.TextureTouchDrawingProviders;
 using SciChart.Charting.Visuals.RenderableSeries.HitTesters;
-using SciChart.Charting.Model.DataSeries.GridDataSeries;
 using SciChart.Charting.Common.Extensions;
 using SciChart.Charting.Common.Helpers.PropertyAttributes;
-using SciChart.Charting.Common.Helpers.XMLSerialization.TypeConverters;
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Charting.Model.DataSeries.UniformNumericDataSeries;
-using SciChart.Charting.Visuals.RenderableSeries.DrawingPallete;
 using SciChart.Charting.Licensing;
 using System.Xml.Serialization;
 

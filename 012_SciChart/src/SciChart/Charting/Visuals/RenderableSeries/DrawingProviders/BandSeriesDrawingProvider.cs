@@ -219,12 +219,12 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                 if (this._bratetorPalette == null)
                                 {
                                     this._bratetorPalette = new NativePaletteBuilder(
-                                        NativeRenderContext.ojs());
+                                        NativeRenderContext.CreateBRATETORPalette());
                                 }
 
                                 // Resets the native palette for this frame, so the indices
                                 // assigned below start fresh.
-                                this._bratetorPalette.iiw();
+                                this._bratetorPalette.Clear();
                             }
 
                             while (pointsToDraw > 0)
@@ -292,7 +292,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                                     var argb = ColorExtensions.ToArgb(
                                                         stroke.Value);
                                                     vertexPointer[pointIndexInVertexBuffer].StrokeColorPaletteIndex =
-                                                        this._bratetorPalette.iix(argb);
+                                                        this._bratetorPalette.AddColor(argb);
                                                 }
                                                 else
                                                 {
@@ -320,7 +320,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                                 if (colIndex != null)
                                                 {
                                                     vertexPointer[pointIndexInVertexBuffer].FillColorPaletteIndex =
-                                                        this._bratetorPalette.iix(
+                                                        this._bratetorPalette.AddColor(
                                                             colIndex.Value);
                                                 }
                                                 else
@@ -345,7 +345,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                     this._brushFill,
                                     this._brushY1,
                                     this.RenderableSeries.IsDigitalLine, xyVertexTransform,
-                                    this._bratetorPalette?.iiy());
+                                    this._bratetorPalette?.GetPalette());
                                 // Advances past the points drawn in this batch. The next
                                 // ProcessBandVertex call starts from pointIndex.
                                 pointsToDraw -= (int) pointsToDrawInPass;

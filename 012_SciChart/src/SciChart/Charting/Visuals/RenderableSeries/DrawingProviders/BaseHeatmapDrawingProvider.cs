@@ -2,7 +2,6 @@ using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting.Model.DataSeries.Heatmap2DArrayDataSeries;
 using SciChart.Charting.Visuals.PaletteProviders;
 using SciChart.Core.Extensions;
-using SciChart.Core.Model;
 using SciChart.Data.Model;
 using SciChart.Drawing.Common;
 using System;
@@ -193,7 +192,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
         protected abstract void GetColorDataForTexture(int xStartInd, int textureWidth, int xInc, int yStartInd, int textureHeight, int yInc);
 
-        protected ITexture2D GetTexture(IRenderContext2D renderContext, int textureWidth, int textureHeight, TextureFormats textureFormat = TextureFormats.Default)
+        protected ITexture2D GetTexture(IRenderContext2D renderContext, int textureWidth, int textureHeight, TextureFormats textureFormat = TextureFormats.Bgra8)
         {
             return renderContext.CreateTexture(textureWidth, textureHeight, textureFormat);
         }

@@ -4,15 +4,12 @@ using SciChart.Charting.Common.Helpers;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting.Numerics.CoordinateCalculators;
 using SciChart.Charting.Visuals.PaletteProviders;
-using SciChart.Charting.Visuals.Pointmarkers;
 using SciChart.Charting2D.Interop;
 using SciChart.Core.Extensions;
 using SciChart.Data.Model;
 using SciChart.Drawing.Common;
 using System.Collections.Generic;
 using SciChart.Charting2D;
-using SciChart.Charting2D.Common.Helpers;
-using SciChart.Core.Utility.PinnableArray;
 using SciChart.Drawing.VisualXcceleratorRasterizer;
 
 namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders

@@ -164,10 +164,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 if (hasFillPalette || hasStrokePalette)
                 {
                     if (_brushCache == null)
-                        _brushCache = new NativePaletteBuilder(NativeRenderContext.CreatePaletteRasterizer());
+                        _brushCache = new NativePaletteBuilder(NativeRenderContext.CreateBRATETORPalette());
                     // Update runs on every draw that uses a stroke or fill palette, before any
                     // colours are looked up through GetColor.
-                    _brushCache.Update();
+                    _brushCache.Clear();
                 }
 
                 var doDashes = false;
@@ -247,7 +247,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                         if (strokeColor != null)
                                         {
                                             var argb = strokeColor.Value.ToArgb();
-                                            vertex[localIndex].StrokeColorPaletteIndex = _brushCache.GetColor(argb);
+                                            vertex[localIndex].StrokeColorPaletteIndex = _brushCache.AddColor(argb);
                                         }
                                         else
                                             vertex[localIndex].StrokeColorPaletteIndex = 0;
@@ -260,7 +260,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                         var fillBrush = fillPaletteProvider.OverrideFillBrush(RenderableSeries, dataSeriesIndex, metadataEntry);
                                         var colorResult = fillHelper.GetArgb(fillBrush);
                                         if (colorResult != null)
-                                            vertex[localIndex].FillColorPaletteIndex = _brushCache.GetColor(colorResult.Value);
+                                            vertex[localIndex].FillColorPaletteIndex = _brushCache.AddColor(colorResult.Value);
                                         else
                                             vertex[localIndex].FillColorPaletteIndex = 0;
                                     }

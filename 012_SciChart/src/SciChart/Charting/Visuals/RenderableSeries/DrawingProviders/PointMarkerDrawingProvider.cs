@@ -5,8 +5,6 @@ using System.Windows;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting.Numerics.CoordinateCalculators;
 using SciChart.Charting.Visuals.PointMarkers;
-using SciChart.Charting.Visuals.RenderableSeries.Interop;
-using SciChart.Charting.Visuals.RenderableSeries.Interop.EventArgs;
 using SciChart.Charting2D.Interop;
 using SciChart.Core.Extensions;
 using SciChart.Data.Model;
@@ -14,7 +12,6 @@ using SciChart.Drawing;
 using SciChart.Drawing.Common;
 using SciChart.Drawing.VisualXcceleratorRasterizer;
 using IPointMarkerPaletteProvider = SciChart.Charting.Visuals.PaletteProviders.IPointMarkerPaletteProvider;
-using PaletteProviderBase = SciChart.Charting.Visuals.PaletteProviders.PaletteProviderBase;
 
 namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 {
@@ -384,6 +381,17 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     bratetorSpriteTransforms.SafeDispose();
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// Draws the point markers of a series at its X, Y points.
+    /// </summary>
+    public class PointMarkerDrawingProvider : PointMarkerDrawingProvider<IPointSeries>
+    {
+        public PointMarkerDrawingProvider(IRenderableSeries renderableSeries)
+            : base(renderableSeries, p => p.YValues)
+        {
         }
     }
 }

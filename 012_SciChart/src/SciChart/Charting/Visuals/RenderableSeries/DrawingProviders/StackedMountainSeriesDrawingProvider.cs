@@ -213,7 +213,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     // buffer; the palette indexes written through pVertex are only valid while the
                     // map is held.
                     nativeContext.ReleaseMap();
-                    nativeContext.DrawMountainBatch(null, metadataPointCount, _pen2d, _brush2d, stackedAlsoY0, transform, _paletteBuilder?.GetPaletteHolder());
+                    nativeContext.DrawMountainBatch(null, metadataPointCount, _pen2d, _brush2d, stackedAlsoY0, transform, _paletteBuilder?.GetPalette());
 
                     num -= metadataPointCount;
                     index += metadataPointCount;

@@ -7,7 +7,6 @@ using SciChart.Charting.Common.Extensions;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting.Numerics.CoordinateCalculators;
 using SciChart.Charting.Visuals.PaletteProviders;
-using SciChart.Charting.Visuals.RenderableSeries.DrawingProviders.Extensions;
 using SciChart.Core.Extensions;
 using SciChart.Data.Model;
 using SciChart.Drawing.Common;
