@@ -63,4 +63,9 @@ internal sealed class ColorRunPathRenderer : SeriesDrawingHelper
 		pathDrawingContext.End();
 		pathDrawingContext.Dispose();
 	}
+
+	void SeriesDrawingHelper.Consume(Values<ColoredVertex> vertices)
+	{
+		DrawColorRuns(vertices);
+	}
 }

@@ -31,7 +31,7 @@ internal static class LinePenDrawer
         }
         // On vertex contexts the thickness is floored with the anti-aliasing setting, so drawn
         // widths stay whole.
-        float strokeThickness = StrokeHelper.CalcFlooredStrokeThickness(vxContext, strokeStyle.AntiAliasing, false, strokeStyle.StrokeThickness);
+        float strokeThickness = StrokeHelper.CalculateTransformedThickness(vxContext, strokeStyle.AntiAliasing, false, strokeStyle.StrokeThickness);
         return renderContext.CreatePen(strokeStyle.Stroke, strokeStyle.AntiAliasing, strokeThickness, strokeStyle.Opacity, strokeStyle.StrokeDashArray, strokeStyle.StrokeLineCap);
     }
 

@@ -31,4 +31,14 @@ internal class NativeCoordinateCalculationProvider
     {
         return null;
     }
+
+    public CoordinateCalculator ToNativeUniformCoordinateCalculator(eAxisType axisType, double length, double min, double max, double start, double step, double viewportOffset, double coordinatesOffset)
+    {
+        return null;
+    }
+
+    public CoordinateCalculator ToNativeUniformCoordinateCalculatorInverted(eAxisType axisType, double length, double min, double max, double start, double step, double viewportOffset, double coordinatesOffset)
+    {
+        return null;
+    }
 }

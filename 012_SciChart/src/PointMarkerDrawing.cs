@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting.Numerics.CoordinateCalculators;
 using SciChart.Core.Extensions;
+using SciChart.Data.Extensions;
 using SciChart.Data.Model;
 using SciChart.Drawing.Common;
 

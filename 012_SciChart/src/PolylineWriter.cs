@@ -46,4 +46,9 @@ internal sealed class PolylineWriter : SeriesDrawingHelper
 			}
 		}
 	}
+
+	void SeriesDrawingHelper.Consume(Values<ColoredVertex> vertices)
+	{
+		DrawPolyline(vertices);
+	}
 }

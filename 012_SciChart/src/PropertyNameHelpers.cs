@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Linq.Expressions;
 using System.Windows.Threading;
 
@@ -24,6 +26,15 @@ internal static class FullyQualifiedPropertyNameReflector
         }
 
         return member.Member.Name;
+    }
+
+    /// <summary>
+    /// The names of the properties the lambdas read, whose changes a watcher of
+    /// <paramref name="source"/> follows.
+    /// </summary>
+    public static List<string> ObservePropertyNames<T>(this T source, params Expression<Func<T, object>>[] properties)
+    {
+        return properties.Select(GetFullName).ToList();
     }
 }
 

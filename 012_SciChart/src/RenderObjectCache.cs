@@ -149,9 +149,9 @@ internal class RenderObjectCache : IBrushPenFactory, IDisposable
 
         if (!BrushCacheByBrush.TryGetValue(brush, out var retVal))
         {
-            // Brushes are created in World texture mapping, so gradients and images map to world
+            // Brushes are created in screen texture mapping, so gradients and images map to screen
             // coordinates rather than each shape's bounds.
-            retVal = parentRenderContext?.CreateBrush(brush, dpiScaleFactor, TextureMappingMode.World);
+            retVal = parentRenderContext?.CreateBrush(brush, dpiScaleFactor, TextureMappingMode.PerScreen);
 
             if (retVal != null)
             {

@@ -1,8 +1,16 @@
 /// <summary>
-/// The stroke thickness a line is drawn with.
+/// The stroke a line is drawn with.
 /// </summary>
 internal static class StrokeHelper
 {
+    /// <summary>
+    /// Whether a stroke of the series is drawn anti-aliased: as the series asks.
+    /// </summary>
+    public static bool IsAntiAliased(double strokeThickness, bool antiAliasing)
+    {
+        return antiAliasing;
+    }
+
     /// <summary>
     /// The thickness handed to the native engine for a line of the series' stroke thickness. The
     /// engine draws at the thickness it is given.
@@ -10,11 +18,6 @@ internal static class StrokeHelper
     public static float GetStrokeThickness(bool isAntiAliased, bool isDigitalLine, float strokeThickness)
     {
         return strokeThickness;
-    }
-
-    public static float AdjustStrokeThickness(bool isAntiAliased, bool isDigitalLine, float strokeThickness)
-    {
-        return GetStrokeThickness(isAntiAliased, isDigitalLine, strokeThickness);
     }
 
     public static float CalculateTransformedThickness(object renderContext, bool isAntiAliased, bool isDigitalLine, float strokeThickness)

@@ -51,6 +51,19 @@ public class BRATETORBubbleVertexProcessor : IDisposable {
     if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
+  /// <summary>
+  /// Writes the rectangles of the bubbles of the points from startIndex, sized by their diameters into the mapped vertex buffer; the transform returned draws them.
+  /// </summary>
+  public static BRATETORVertexTransform ProcessBubbleVertex(double[] xValues, double[] yValues, double[] diameters, bool isVerticalChart, uint defaultColor, IntPtr vertices, int count, int startIndex, CoordinateCalculator xCalculator, CoordinateCalculator yCalculator, bool forceShaderMethod) {
+    return new BRATETORVertexTransform(NativeBindings.BRATETORBubbleVertexProcessor_ProcessBubbleVertex(xValues, yValues, diameters, isVerticalChart, defaultColor, vertices, count, startIndex, CoordinateCalculator.GetCPtr(xCalculator), CoordinateCalculator.GetCPtr(yCalculator), forceShaderMethod), true);
+  }
+
 }
 
+}
+
+internal partial class NativeBindings
+{
+  [System.Runtime.InteropServices.DllImport("BrateZaEngine2D", EntryPoint="CSharp_BRATETORBubbleVertexProcessor_ProcessBubbleVertex")]
+  public static extern System.IntPtr BRATETORBubbleVertexProcessor_ProcessBubbleVertex(double[] xValues, double[] yValues, double[] diameters, bool isVerticalChart, uint defaultColor, System.IntPtr vertices, int count, int startIndex, System.Runtime.InteropServices.HandleRef xCalculator, System.Runtime.InteropServices.HandleRef yCalculator, bool forceShaderMethod);
 }

@@ -52,6 +52,19 @@ public class BRATETORCandleVertexProcessor : IDisposable {
     if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
+  /// <summary>
+  /// Writes the candle vertices of the points from startIndex into the mapped vertex buffer; the transform returned draws them.
+  /// </summary>
+  public static BRATETORVertexTransform ProcessOhlcVertex(double[] xValues, double[] openValues, double[] highValues, double[] lowValues, double[] closeValues, uint upColor, uint downColor, bool isVerticalChart, IntPtr vertices, int count, int startIndex, CoordinateCalculator xCalculator, CoordinateCalculator yCalculator, bool forceShaderMethod) {
+    return new BRATETORVertexTransform(NativeBindings.BRATETORCandleVertexProcessor_ProcessOhlcVertex(xValues, openValues, highValues, lowValues, closeValues, upColor, downColor, isVerticalChart, vertices, count, startIndex, CoordinateCalculator.GetCPtr(xCalculator), CoordinateCalculator.GetCPtr(yCalculator), forceShaderMethod), true);
+  }
+
 }
 
+}
+
+internal partial class NativeBindings
+{
+  [System.Runtime.InteropServices.DllImport("BrateZaEngine2D", EntryPoint="CSharp_BRATETORCandleVertexProcessor_ProcessOhlcVertex")]
+  public static extern System.IntPtr BRATETORCandleVertexProcessor_ProcessOhlcVertex(double[] xValues, double[] openValues, double[] highValues, double[] lowValues, double[] closeValues, uint upColor, uint downColor, bool isVerticalChart, System.IntPtr vertices, int count, int startIndex, System.Runtime.InteropServices.HandleRef xCalculator, System.Runtime.InteropServices.HandleRef yCalculator, bool forceShaderMethod);
 }

@@ -50,6 +50,19 @@ public class BRATETORStripeVertexProcessor : IDisposable {
     if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
+  /// <summary>
+  /// Writes the stripe vertices from the X to the X1 values into the mapped vertex buffer; the transform returned draws them.
+  /// </summary>
+  public static BRATETORVertexTransform ProcessStripeVertex(double[] xValues, double[] x1Values, IntPtr vertices, BRATETORStripeVertexProcessorArgs args) {
+    return new BRATETORVertexTransform(NativeBindings.BRATETORStripeVertexProcessor_ProcessStripeVertex(xValues, x1Values, vertices, BRATETORStripeVertexProcessorArgs.GetNativeHandle(args)), true);
+  }
+
 }
 
+}
+
+internal partial class NativeBindings
+{
+  [System.Runtime.InteropServices.DllImport("BrateZaEngine2D", EntryPoint="CSharp_BRATETORStripeVertexProcessor_ProcessStripeVertex")]
+  public static extern System.IntPtr BRATETORStripeVertexProcessor_ProcessStripeVertex(double[] xValues, double[] x1Values, System.IntPtr vertices, System.Runtime.InteropServices.HandleRef args);
 }

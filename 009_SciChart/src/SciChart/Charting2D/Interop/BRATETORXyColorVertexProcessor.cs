@@ -55,6 +55,49 @@ public class BRATETORXyColorVertexProcessor : IDisposable {
     if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
+  /// <summary>
+  /// Writes the line vertices of evenly spaced points into the mapped vertex buffer; the transform returned draws them.
+  /// </summary>
+  public static BRATETORVertexTransform ProcessUniformXyColorVertex(double[] yValues, int[] indexes, IntPtr vertices, BRATETORXyColorVertexProcessorArgs args) {
+    return new BRATETORVertexTransform(NativeBindings.BRATETORXyColorVertexProcessor_ProcessUniformXyColorVertex(yValues, indexes, vertices, BRATETORXyColorVertexProcessorArgs.GetNativeHandle(args)), true);
+  }
+
+  /// <summary>
+  /// Writes the line vertices of the points into the mapped vertex buffer; the transform returned draws them.
+  /// </summary>
+  public static BRATETORVertexTransform ProcessXyColorVertex(double[] xValues, double[] yValues, IntPtr vertices, BRATETORXyColorVertexProcessorArgs args) {
+    return new BRATETORVertexTransform(NativeBindings.BRATETORXyColorVertexProcessor_ProcessXyColorVertex(xValues, yValues, vertices, BRATETORXyColorVertexProcessorArgs.GetNativeHandle(args)), true);
+  }
+
+  /// <summary>
+  /// Writes the impulse stems of evenly spaced points into the mapped vertex buffer; the transform returned draws them.
+  /// </summary>
+  public static BRATETORVertexTransform ProcessImpulseUniformXyColorVertex(double[] yValues, int[] indexes, IntPtr vertices, BRATETORXyImpulseVertexProcessorArgs args) {
+    return new BRATETORVertexTransform(NativeBindings.BRATETORXyColorVertexProcessor_ProcessImpulseUniformXyColorVertex(yValues, indexes, vertices, BRATETORXyImpulseVertexProcessorArgs.GetNativeHandle(args)), true);
+  }
+
+  /// <summary>
+  /// Writes the impulse stems of the points into the mapped vertex buffer; the transform returned draws them.
+  /// </summary>
+  public static BRATETORVertexTransform ProcessImpulseXyColorVertex(double[] xValues, double[] yValues, IntPtr vertices, BRATETORXyImpulseVertexProcessorArgs args) {
+    return new BRATETORVertexTransform(NativeBindings.BRATETORXyColorVertexProcessor_ProcessImpulseXyColorVertex(xValues, yValues, vertices, BRATETORXyImpulseVertexProcessorArgs.GetNativeHandle(args)), true);
+  }
+
 }
 
+}
+
+internal partial class NativeBindings
+{
+  [System.Runtime.InteropServices.DllImport("BrateZaEngine2D", EntryPoint="CSharp_BRATETORXyColorVertexProcessor_ProcessUniformXyColorVertex")]
+  public static extern System.IntPtr BRATETORXyColorVertexProcessor_ProcessUniformXyColorVertex(double[] yValues, int[] indexes, System.IntPtr vertices, System.Runtime.InteropServices.HandleRef args);
+
+  [System.Runtime.InteropServices.DllImport("BrateZaEngine2D", EntryPoint="CSharp_BRATETORXyColorVertexProcessor_ProcessXyColorVertex")]
+  public static extern System.IntPtr BRATETORXyColorVertexProcessor_ProcessXyColorVertex(double[] xValues, double[] yValues, System.IntPtr vertices, System.Runtime.InteropServices.HandleRef args);
+
+  [System.Runtime.InteropServices.DllImport("BrateZaEngine2D", EntryPoint="CSharp_BRATETORXyColorVertexProcessor_ProcessImpulseUniformXyColorVertex")]
+  public static extern System.IntPtr BRATETORXyColorVertexProcessor_ProcessImpulseUniformXyColorVertex(double[] yValues, int[] indexes, System.IntPtr vertices, System.Runtime.InteropServices.HandleRef args);
+
+  [System.Runtime.InteropServices.DllImport("BrateZaEngine2D", EntryPoint="CSharp_BRATETORXyColorVertexProcessor_ProcessImpulseXyColorVertex")]
+  public static extern System.IntPtr BRATETORXyColorVertexProcessor_ProcessImpulseXyColorVertex(double[] xValues, double[] yValues, System.IntPtr vertices, System.Runtime.InteropServices.HandleRef args);
 }

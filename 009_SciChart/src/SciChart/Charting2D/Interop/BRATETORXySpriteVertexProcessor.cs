@@ -58,6 +58,29 @@ public class BRATETORXySpriteVertexProcessor : global::System.IDisposable {
     if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
+  /// <summary>
+  /// Writes the sprite vertices of evenly spaced points into the mapped vertex buffer; the transform returned draws them.
+  /// </summary>
+  public static BRATETORVertexTransform ProcessAsUniformXyColorVertex(double[] yValues, int[] indexes, IntPtr vertices, BRATETORXySpriteVertexProcessorArgs args) {
+    return new BRATETORVertexTransform(NativeBindings.BRATETORXySpriteVertexProcessor_ProcessAsUniformXyColorVertex(yValues, indexes, vertices, BRATETORXySpriteVertexProcessorArgs.GetNativeHandle(args)), true);
+  }
+
+  /// <summary>
+  /// Writes the sprite vertices of the points from startIndex into the mapped vertex buffer; the transform returned draws them.
+  /// </summary>
+  public static BRATETORVertexTransform ProcessAsXyColorVertex(double[] xValues, double[] yValues, uint defaultColor, bool isVerticalChart, IntPtr vertices, int count, int startIndex, CoordinateCalculator xCalculator, CoordinateCalculator yCalculator, bool forceShaderMethod) {
+    return new BRATETORVertexTransform(NativeBindings.BRATETORXySpriteVertexProcessor_ProcessAsXyColorVertex(xValues, yValues, defaultColor, isVerticalChart, vertices, count, startIndex, CoordinateCalculator.GetCPtr(xCalculator), CoordinateCalculator.GetCPtr(yCalculator), forceShaderMethod), true);
+  }
+
 }
 
+}
+
+internal partial class NativeBindings
+{
+  [System.Runtime.InteropServices.DllImport("BrateZaEngine2D", EntryPoint="CSharp_BRATETORXySpriteVertexProcessor_ProcessAsUniformXyColorVertex")]
+  public static extern System.IntPtr BRATETORXySpriteVertexProcessor_ProcessAsUniformXyColorVertex(double[] yValues, int[] indexes, System.IntPtr vertices, System.Runtime.InteropServices.HandleRef args);
+
+  [System.Runtime.InteropServices.DllImport("BrateZaEngine2D", EntryPoint="CSharp_BRATETORXySpriteVertexProcessor_ProcessAsXyColorVertex")]
+  public static extern System.IntPtr BRATETORXySpriteVertexProcessor_ProcessAsXyColorVertex(double[] xValues, double[] yValues, uint defaultColor, bool isVerticalChart, System.IntPtr vertices, int count, int startIndex, System.Runtime.InteropServices.HandleRef xCalculator, System.Runtime.InteropServices.HandleRef yCalculator, bool forceShaderMethod);
 }

@@ -19,9 +19,9 @@ namespace SciChart.Charting2D.Interop
         public float Y2;
 
         [FieldOffset(12)]
-        public uint FillColorPaletteIndex;
+        public float FillColorPaletteIndex;
 
         [FieldOffset(16)]
-        public uint StrokeColorPaletteIndex;
+        public float StrokeColorPaletteIndex;
     }
 }

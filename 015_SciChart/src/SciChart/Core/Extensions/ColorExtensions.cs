@@ -15,6 +15,19 @@ namespace SciChart.Core.Extensions
             return (color.A << 24) | (color.R << 16) | (color.G << 8) | (color.B);
         }
 
+        /// <summary>
+        /// The colour seen through a tint: each channel scaled by the tint's, so white takes the
+        /// tint and black stays black.
+        /// </summary>
+        public static Color Tint(Color color, Color tint)
+        {
+            return Color.FromArgb(
+                (byte)(color.A * tint.A / 255),
+                (byte)(color.R * tint.R / 255),
+                (byte)(color.G * tint.G / 255),
+                (byte)(color.B * tint.B / 255));
+        }
+
         internal static Color Blend(this Color color, Color blendColor, double amount)
         {
             // Amount 0 keeps color and 1 gives blendColor; stay within 0..1 so channels fit a

@@ -13,6 +13,14 @@ namespace SciChart.Core.Extensions
         }
 
         /// <summary>
+        /// The nearest whole number, for a pixel coordinate.
+        /// </summary>
+        public static int RoundToInt(this double value)
+        {
+            return (int)Math.Round(value);
+        }
+
+        /// <summary>
         /// Steps the value up by the given number of units in the last place.
         /// </summary>
         internal static double rsu(this double value, long ulps)

@@ -15,6 +15,8 @@ namespace SciChart.Charting.Numerics.CoordinateCalculators
 
         bool IsPolarAxisCalculator { get; }
 
+        bool IsDiscontinuousAxisCalculator { get; }
+
         bool IsHorizontalAxisCalculator { get; }
 
         bool HasFlippedCoordinates { get; }
@@ -38,6 +40,8 @@ namespace SciChart.Charting.Numerics.CoordinateCalculators
         double GetCoordinate(T dataValue);
 
         void GetCoordinates(T[] dataValues, double[] coordinates, double offset);
+
+        void GetCoordinates(T[] dataValues, double[] coordinates, int count, double offset);
 
         T GetDataValue(double pixelCoordinate);
 

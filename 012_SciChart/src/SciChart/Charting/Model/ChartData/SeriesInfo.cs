@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Windows;
 using System.Windows.Media;
 using SciChart.Charting.Model.DataSeries;
@@ -40,6 +41,11 @@ namespace SciChart.Charting.Model.ChartData
         }
 
         public IRenderableSeries RenderableSeries { get; private set; }
+
+        /// <summary>
+        /// The columns a tooltip shows of the series at the point, such as its Y and Y1 values.
+        /// </summary>
+        public ObservableCollection<DataColumnInfo> DataColumnInfo { get; } = new ObservableCollection<DataColumnInfo>();
 
         public string SeriesName { get; set; }
 

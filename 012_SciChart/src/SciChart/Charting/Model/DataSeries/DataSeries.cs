@@ -130,6 +130,14 @@ namespace SciChart.Charting.Model.DataSeries
             get { return _xColumn.Count; }
         }
 
+        /// <summary>
+        /// The series keeps all its points: it is not first in, first out.
+        /// </summary>
+        public bool IsFifo
+        {
+            get { return false; }
+        }
+
         public bool HasValues
         {
             get { return _xColumn.HasValues && _yColumn.HasValues; }

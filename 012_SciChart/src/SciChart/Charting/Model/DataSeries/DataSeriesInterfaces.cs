@@ -20,6 +20,11 @@ namespace SciChart.Charting.Model.DataSeries
     {
         event EventHandler<DataSeriesChangedEventArgs> DataSeriesChanged;
 
+        /// <summary>
+        /// Whether the series keeps a fixed number of the latest points (first in, first out).
+        /// </summary>
+        bool IsFifo { get; }
+
         ISciChartSurface ParentSurface { get; set; }
 
         string SeriesName { get; set; }

@@ -5,6 +5,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
     using SciChart.Charting.Visuals.RenderableSeries.DataLabelProviders;
     using SciChart.Data.Numerics;
+    using SciChart.Data.Numerics.PointResamplers;
 
     /// <summary>
     /// Represents an abstract base class for renderable series that render as lines, mountains or column in FIFO

@@ -2,7 +2,7 @@ using System.Collections.Generic;
 using SciChart.Charting.Licensing;
 using SciChart.Charting.Visuals.RenderableSeries.DrawingProviders;
 using SciChart.Charting.Visuals.RenderableSeries.HitTesters;
-using SciChart.Data.Numerics;
+using SciChart.Data.Numerics.PointResamplers;
 
 namespace SciChart.Charting.Visuals.RenderableSeries
 {

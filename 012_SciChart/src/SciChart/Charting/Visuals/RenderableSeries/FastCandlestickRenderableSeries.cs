@@ -7,7 +7,7 @@ using SciChart.Charting.Model.ChartData;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting.Visuals.RenderableSeries.DrawingProviders;
 using SciChart.Charting.Visuals.RenderableSeries.HitTesters;
-using SciChart.Data.Numerics;
+using SciChart.Data.Numerics.PointResamplers;
 
 namespace SciChart.Charting.Visuals.RenderableSeries
 {

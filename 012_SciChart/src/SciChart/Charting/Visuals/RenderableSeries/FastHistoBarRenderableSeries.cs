@@ -9,6 +9,7 @@ using SciChart.Charting.Visuals.RenderableSeries.DrawingProviders;
 using SciChart.Charting.Visuals.RenderableSeries.MarketProfileSeries;
 using SciChart.Data.Extensions;
 using SciChart.Data.Numerics;
+using SciChart.Data.Numerics.PointResamplers;
 using SciChart.Drawing.Extensions;
 using SciChart.Charting.Licensing;
 using SciChart.Charting.Model;

@@ -13,6 +13,7 @@ using SciChart.Core.Extensions;
 using SciChart.Core.Framework;
 using SciChart.Data.Model;
 using SciChart.Data.Numerics;
+using SciChart.Data.Numerics.PointResamplers;
 using SciChart.Drawing.Extensions;
 using SciChart.Charting.Licensing;
 

@@ -1,4 +1,5 @@
 using System.Windows;
+using SciChart.Charting.Visuals.RenderableSeries.HitTesters;
 
 namespace SciChart.Charting.Visuals.RenderableSeries
 {

@@ -45,7 +45,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
         public IndexRange PointRange { get; private set; }
 
-        public ICoordinateCalculator<double> XCoordinateCalculator { get; private set; }
+        public ICoordinateCalculator<double> XCoordinateCalculator { get; internal set; }
 
         public ICoordinateCalculator<double> YCoordinateCalculator { get; private set; }
 
@@ -55,7 +55,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
         public ITransformationStrategy TransformationStrategy { get; private set; }
 
-        public bool SupportsNativeCoordinateCalculators { get; private set; }
+        public bool SupportsNativeCoordinateCalculators { get; internal set; }
 
         public bool IsVerticalChart
         {

@@ -93,6 +93,20 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             return nearestHitResult;
         }
 
+        /// <summary>
+        /// For the point at <paramref name="index"/> of this frame: the number of groups at its X
+        /// (the return value), the slot of the series' group among them, and the bottom and top
+        /// of the series' column.
+        /// </summary>
+        public int GetSeriesIndexAndAccumYValues(IStackedColumnRenderableSeries series, int index, out int indexOfSeries, out Tuple<double, double> yValues)
+        {
+            var groups = VisibleGroups();
+            indexOfSeries = Array.IndexOf(groups, series.StackedGroupId);
+            var topAndBottom = AccumulateYValueAtX(series, index, true);
+            yValues = new Tuple<double, double>(topAndBottom.Item2, topAndBottom.Item1);
+            return groups.Length;
+        }
+
         private string[] VisibleGroups()
         {
             return ahp.Where(s => s.IsVisible).Select(s => s.StackedGroupId).Distinct().ToArray();

@@ -30,8 +30,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             if (series != null && errorDirection != ErrorDirection.YAxis && series.Count > 1)
             {
                 // virtual x is used to gapless the chart so don't want to calculate using those values so instead get the y values
-                double maxY = series.YValues[pointRange.Max].ToDouble();
-                double minY = series.YValues[pointRange.Min].ToDouble();
+                double maxY = ((IComparable)series.YValues[pointRange.Max]).ToDouble();
+                double minY = ((IComparable)series.YValues[pointRange.Min]).ToDouble();
                 // Unsorted data can hold its extremes anywhere, so the whole series' Y range and
                 // index range are used instead of the endpoints of the visible range.
                 if (!series.IsSorted)

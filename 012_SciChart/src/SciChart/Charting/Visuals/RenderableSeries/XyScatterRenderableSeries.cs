@@ -4,6 +4,7 @@ using SciChart.Charting.Visuals.RenderableSeries.DataLabelProviders;
 using SciChart.Charting.Visuals.RenderableSeries.DrawingProviders;
 using SciChart.Charting.Visuals.RenderableSeries.HitTesters;
 using SciChart.Data.Numerics;
+using SciChart.Data.Numerics.PointResamplers;
 
 namespace SciChart.Charting.Visuals.RenderableSeries
 {

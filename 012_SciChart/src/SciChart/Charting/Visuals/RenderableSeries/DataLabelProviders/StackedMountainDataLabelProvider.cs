@@ -55,7 +55,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DataLabelProviders
             var yValues = pointSeries.YValues;
 
             // Density is judged once from the first and last X and the point count, not per point.
-            var isTooDense = IsTooDenseForLabels(xCalc, coordLookup.GetX(0), coordLookup.GetX(count - 1), count);
+            var isTooDense = IsTooDenseForLabels(xCalc, coordLookup[0], coordLookup[count - 1], count);
 
             // Generate labels
             for (int i = 0; i < count; i++)
@@ -66,7 +66,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DataLabelProviders
                     continue;
                 }
 
-                var xValue = coordLookup.GetX(i);
+                var xValue = coordLookup[i];
                 var yValue = yValues[i];
                 var labelText = GetLabelText(pointIndex, yValue);
 

@@ -11,6 +11,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
     using SciChart.Charting2D;
     using SciChart.Charting2D.Interop;
     using SciChart.Core.Extensions;
+    using SciChart.Data.Extensions;
     using SciChart.Data.Model;
     using SciChart.Drawing;
     using SciChart.Drawing.Common;
@@ -137,7 +138,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         public override void OnDraw(IRenderContext2D renderContext, IRenderPassData renderPassData)
         {
             var pointSeries = renderPassData?.PointSeries as XyyPoint2DSeries;
-            ArgumentGuard.vbc(pointSeries, StringResources.GetString(6891));
+            ArgumentGuard.NotNull(pointSeries, StringResources.GetString(6891));
 
             // The managed path is used unless the context is native and the pass supports native
             // coordinate calculators.
@@ -160,7 +161,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         private unsafe void DrawBandsNative(NativeRenderContext renderContext, IPointSeries series)
         {
             {
-                var strokeThickness = StrokeHelper.tyl(this.RenderableSeries.AntiAliasing, this.RenderableSeries.IsDigitalLine, this.RenderableSeries.StrokeThickness);
+                var strokeThickness = StrokeHelper.GetStrokeThickness(this.RenderableSeries.AntiAliasing, this.RenderableSeries.IsDigitalLine, this.RenderableSeries.StrokeThickness);
                 if (null == this._bandPenPrimary)
                 {
                     this._bandPenPrimary = renderContext.CreatePen(
@@ -194,20 +195,20 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 var pointsToDraw = series.Count;
                 var pointIndex = 0; // start from scratch
                 var pointSeries = series as XyyPoint2DSeries;
-                ArgumentGuard.vbc(pointSeries, StringResources.GetString(6722));
+                ArgumentGuard.NotNull(pointSeries, StringResources.GetString(6722));
                 var bandProcessorArgs = new BRATETORBandVertexProcessorArgs();
                 try
                 {
                     // Native calculators are nested in try/finally blocks so each one is released
                     // even when a later step throws.
-                    var xCalculator = this.xCalc.ToNativeCalculator(eAxisType.eX, series.OriginalXType);
+                    var xCalculator = this.xCalc.ToNativeCalculator(eAxisType.X, series.OriginalXType);
                     try
                     {
-                        var yCalculator = this.yCalc.ToNativeCalculator(eAxisType.eY, series.OriginalYType);
+                        var yCalculator = this.yCalc.ToNativeCalculator(eAxisType.Y, series.OriginalYType);
                         try
                         {
-                            ArgumentGuard.vbc(xCalculator, StringResources.GetString(7077));
-                            ArgumentGuard.vbc(yCalculator, StringResources.GetString(6925));
+                            ArgumentGuard.NotNull(xCalculator, StringResources.GetString(7077));
+                            ArgumentGuard.NotNull(yCalculator, StringResources.GetString(6925));
 
                             var palette = this.RenderableSeries.PaletteProvider as IFillPaletteProvider;
                             var strokePaletteProvider = this.RenderableSeries.PaletteProvider as IStrokePaletteProvider;
@@ -233,7 +234,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                 // Maps a vertex buffer for up to the remaining number of points.
                                 // It may return fewer, so the loop draws in batches until every
                                 // point is used.
-                                BRATETORMappedVertexData vertexData = renderContext.ojo((uint) pointsToDraw);
+                                BRATETORMappedVertexData vertexData = renderContext.RegisterBandVertices((uint) pointsToDraw);
                                 uint pointsToDrawInPass = vertexData.m_uiVertexCount;
                                 uint alreadyRepeatedVertices = vertexData.m_uiBeginRepeats;
                                 vertexPointerET = vertexData.GetPointer();
@@ -336,7 +337,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                     }
                                 }
 
-                                renderContext.ojp();
+                                renderContext.CommitBandVertices();
                                 renderContext.DrawBandsBatch(
                                     (XyyBandVertex[]) null,
                                     (int) pointsToDrawInPass,

@@ -187,7 +187,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             _texture.SetData(_colorData);
 
-            renderContext.DrawTexture(_texture, destinationRect, RenderableSeries.UseLinearTextureFiltering ? TextureFiltering.Linear : TextureFiltering.None, isUniform);
+            renderContext.DrawTexture(_texture, destinationRect, RenderableSeries.UseLinearTextureFiltering ? TextureFiltering.Linear : TextureFiltering.Point, isUniform);
         }
 
         protected abstract void GetColorDataForTexture(int xStartInd, int textureWidth, int xInc, int yStartInd, int textureHeight, int yInc);

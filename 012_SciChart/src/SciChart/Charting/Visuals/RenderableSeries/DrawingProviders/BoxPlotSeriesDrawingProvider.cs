@@ -42,7 +42,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         {
             base.OnBeginRenderPass(renderContext);
             int strokeThickness = RenderableSeries.StrokeThickness;
-            bool antiAliasing = StrokeHelper.IsSeriesAntialiased(strokeThickness, RenderableSeries.AntiAliasing);
+            bool antiAliasing = StrokeHelper.IsAntiAliased(strokeThickness, RenderableSeries.AntiAliasing);
             PenCacheKey penCacheKey = new PenCacheKey(RenderableSeries.Stroke, antiAliasing, strokeThickness, RenderableSeries.Opacity, RenderableSeries.StrokeDashArray);
             // A new key is stored even when only the context type changed, so the next comparison
             // is against the current settings.
@@ -118,7 +118,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 using (RenderObjectCache scope2 = new RenderObjectCache(renderContext3d, RenderableSeries.AntiAliasing, RenderableSeries.StrokeThickness + 1, RenderableSeries.Opacity, null))
                 {
                     int strokeThickness = RenderableSeries.StrokeThickness;
-                    bool antiAliasing = StrokeHelper.IsSeriesAntialiased(strokeThickness, RenderableSeries.AntiAliasing);
+                    bool antiAliasing = StrokeHelper.IsAntiAliased(strokeThickness, RenderableSeries.AntiAliasing);
                     // These stay cached after the pass ends. They are only disposed in
                     // OnBeginRenderPass when their key changes or the context cannot use them.
                     _pen = _pen ?? renderContext3d.CreatePen(RenderableSeries.Stroke, antiAliasing, strokeThickness, RenderableSeries.Opacity, RenderableSeries.StrokeDashArray, PenLineCap.Round);

@@ -170,8 +170,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             int count = bubbleSeries.Count;
             int vertexIndex = 0;
 
-            using (var xCalc = _xCoordinateCalculator.ToNativeCalculator(eAxisType.eXAxis, bubbleSeries.OriginalXType))
-            using (var yCalc = _yCoordinateCalculator.ToNativeCalculator(eAxisType.eYAxis, bubbleSeries.OriginalYType))
+            using (var xCalc = _xCoordinateCalculator.ToNativeCalculator(eAxisType.X, bubbleSeries.OriginalXType))
+            using (var yCalc = _yCoordinateCalculator.ToNativeCalculator(eAxisType.Y, bubbleSeries.OriginalYType))
             {
 
                 ArgumentGuard.NotNull(xCalc, StringResources.GetString(6583));
@@ -237,7 +237,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                 }
 
                                 argb = colorMapIndexer != null
-                                    ? (uint)colorMapIndexer.GetColorAsInt(zValue)
+                                    ? (uint)colorMapIndexer.GetValueIndex(zValue)
                                     : VxColorExtensions.ToArgb(colorMap.GetColor(zValue));
                             }
 
@@ -345,7 +345,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                         }
 
                         argb = colorMapIndexer != null
-                            ? (uint)colorMapIndexer.GetColorAsInt(zValue)
+                            ? (uint)colorMapIndexer.GetValueIndex(zValue)
                             : VxColorExtensions.ToArgb(colorMap.GetColor(zValue));
                     }
 
@@ -451,14 +451,14 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         /// </summary>
         private void DrawCircle(Point center, double radius, double strokeThickness)
         {
-            int pointsCount = CircleMath.GetSegmentCount(radius + strokeThickness / 2, subdivideMinCount, subdivideMaxCount, MaximumTrendLinePointsCount);
+            int pointsCount = CircleMath.GetMinNumberOfCachedCircleData(radius + strokeThickness / 2, subdivideMinCount, subdivideMaxCount, MaximumTrendLinePointsCount);
 
             _trendLinePoints.Clear();
 
             int j = 0;
             while (j < pointsCount)
             {
-                var coordPoint = CircleMath.GetPointOnCircle(j, pointsCount);
+                var coordPoint = CircleMath.GetCachedCircleData(j, pointsCount);
                 _trendLinePoints.Add(new Point(center.X + radius * coordPoint.X, center.Y + radius * coordPoint.Y));
 
                 j++;
@@ -489,8 +489,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 {
                     var hardwareLinesEnabled = vxContext.GetHardwareLinesEnabled();
                     width = hardwareLinesEnabled
-                        ? StrokeHelper.GetHardwareLineThickness(antiAliasing, false, thickness)
-                        : StrokeHelper.GetSoftwareLineThickness(antiAliasing, false, thickness);
+                        ? StrokeHelper.GetStrokeThickness(antiAliasing, false, thickness)
+                        : StrokeHelper.GetStrokeThickness(antiAliasing, false, thickness);
                 }
 
                 _trendLinePen = renderContext.CreatePen(RenderableSeries.Stroke, antiAliasing, width, RenderableSeries.Opacity, null, PenLineCap.Round);
@@ -534,7 +534,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     // The brush is cloned so that tinting its stops never changes the series' own
                     // brush. It is frozen after tinting.
                     var bubbleFill = sourceBrush.Clone();
-                    foreach (var stop in bubbleFill.GradientStops)
+                    foreach (var stop in (bubbleFill as GradientBrush)?.GradientStops ?? new GradientStopCollection())
                     {
                         stop.Color = ColorExtensions.Tint(stop.Color, bubbleColor);
                     }

@@ -105,7 +105,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             _yCalculator = renderPassData.YCoordinateCalculator;
 
             // Set the stroke/fill
-            var antiAliasing = StrokeHelper.GetAntiAliasing(RenderableSeries.StrokeThickness, RenderableSeries.AntiAliasing);
+            var antiAliasing = StrokeHelper.IsAntiAliased(RenderableSeries.StrokeThickness, RenderableSeries.AntiAliasing);
             _penUp = _penUp ?? ((RenderContextBase)renderContextCpu).CreatePen(RenderableSeries.StrokeUp, antiAliasing, RenderableSeries.StrokeThickness, RenderableSeries.Opacity, RenderableSeries.StrokeDashArray, PenLineCap.Round);
             _penDown = _penDown ?? ((RenderContextBase)renderContextCpu).CreatePen(RenderableSeries.StrokeDown, antiAliasing, RenderableSeries.StrokeThickness, RenderableSeries.Opacity, RenderableSeries.StrokeDashArray, PenLineCap.Round);
             _brushUp = _brushUp ?? ((RenderContextBase)renderContextCpu).CreateBrush(RenderableSeries.FillUp, RenderableSeries.Opacity, TextureMappingMode.PerScreen);
@@ -153,8 +153,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var dataSeriesCount = renderSeries.Count;
             var pointStart = 0;
 
-            using (var xNativeCalculator = _xCalculator.ToNativeCalculator(eAxisType.XAxis, renderSeries.OriginalXType))
-            using (var yNativeCalculator = _yCalculator.ToNativeCalculator(eAxisType.YAxis, renderSeries.OriginalYType))
+            using (var xNativeCalculator = _xCalculator.ToNativeCalculator(eAxisType.X, renderSeries.OriginalXType))
+            using (var yNativeCalculator = _yCalculator.ToNativeCalculator(eAxisType.Y, renderSeries.OriginalYType))
             {
                 ArgumentGuard.NotNull(xNativeCalculator, StringResources.GetString(7933));
                 ArgumentGuard.NotNull(yNativeCalculator, StringResources.GetString(7781));
@@ -166,10 +166,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 // mapping gave, until nothing is left.
                 while (dataSeriesCount > 0)
                 {
-                    var mapped = renderContextCpu.ScopedMappedData((uint)dataSeriesCount);
+                    var mapped = renderContextCpu.MapVertexBuffer((uint)dataSeriesCount);
                     var verticesToDraw = (int)mapped.m_uiVertexCount;
                     var toVertex = BRATETORCandleVertexProcessor.ProcessOhlcVertex(renderSeries.XValues.Items, renderSeries.OpenValues.Items,
-                        renderSeries.HighValues.Items, renderSeries.LowValues.Items, renderSeries.CloseValues.Items, BRATETORRenderContext.s_uiNeutralColor, BRATETORRenderContext.s_uiNeutralColor,
+                        renderSeries.HighValues.Items, renderSeries.LowValues.Items, renderSeries.YValues.Items, BRATETORRenderContext.s_uiNeutralColor, BRATETORRenderContext.s_uiNeutralColor,
                         !_xCalculator.IsHorizontalAxisCalculator, mapped.GetPointer(), verticesToDraw, pointStart,
                         xNativeCalculator, yNativeCalculator, true);
 
@@ -191,7 +191,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                 // looked up through Indexes.
                                 var dataPointIndex = renderSeries.Indexes[offset];
                                 // A candle whose close equals its open counts as bullish.
-                                var isBullish = renderSeries.CloseValues[offset] >= renderSeries.OpenValues[offset];
+                                var isBullish = renderSeries.YValues[offset] >= renderSeries.OpenValues[offset];
 
                                 var metadataItem = hasMetadata ? metadata[dataPointIndex] : null;
 
@@ -216,7 +216,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                     var x1 = DoubleExtensions.RoundToInt(coordinate - wick);
                                     var x2 = DoubleExtensions.RoundToInt(coordinate + wick);
 
-                                    var ohlcPoint = new OhlcSeriesPoint(dataPointIndex, dataValue, renderSeries.OpenValues[offset], renderSeries.HighValues[offset], renderSeries.LowValues[offset], renderSeries.CloseValues[offset]);
+                                    var ohlcPoint = new OhlcSeriesPoint(dataPointIndex, dataValue, renderSeries.OpenValues[offset], renderSeries.HighValues[offset], renderSeries.LowValues[offset], renderSeries.YValues[offset]);
                                     DrawHistogram(renderContext, ohlcPoint, ref x2, ref x1);
 
                                     // The histogram hook may move the edges, so the candle width
@@ -230,7 +230,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
                     // Primitives already queued, including any drawn by the histogram hook, are
                     // flushed before the candle batch so they render beneath the candles.
-                    renderContextCpu.DrawPrimitives();
+                    renderContextCpu.UnmapVertexBuffer();
 
                     if (_showCandlesticks)
                     {
@@ -312,7 +312,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var highData = renderSeries.HighValues;
             var lowData = renderSeries.LowValues;
             var openData = renderSeries.OpenValues;
-            var closeData = renderSeries.CloseValues;
+            var closeData = renderSeries.YValues;
             for (int index = 0; index < renderSeries.Count; index++)
             {
 
@@ -353,7 +353,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var highData = renderSeries.HighValues;
             var lowData = renderSeries.LowValues;
             var openData = renderSeries.OpenValues;
-            var closeData = renderSeries.CloseValues;
+            var closeData = renderSeries.YValues;
             for (int index = 0; index < renderSeries.Count; index++)
             {
                 var dataValue = xValues[index];

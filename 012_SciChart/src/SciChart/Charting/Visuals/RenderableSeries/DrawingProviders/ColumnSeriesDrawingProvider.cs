@@ -184,8 +184,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             {
                 // Native calculators are disposed at the end of the using blocks, after every
                 // batch has been drawn, so they must outlive the loop.
-                using (var xCalc = this._xCalc.ToNativeCalculator(eAxisType.AxisType_X, pointSeries.OriginalXType))
-                using (var yCalc = this._yCalc.ToNativeCalculator(eAxisType.AxisType_Y, pointSeries.OriginalYType))
+                using (var xCalc = this._xCalc.ToNativeCalculator(eAxisType.X, pointSeries.OriginalXType))
+                using (var yCalc = this._yCalc.ToNativeCalculator(eAxisType.Y, pointSeries.OriginalYType))
                 {
                     ArgumentGuard.NotNull(xCalc, StringResources.GetString(7968));
                     colProcParams.m_pXCalc = xCalc;

@@ -57,7 +57,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var xValues = renderPassHlc.XValues;
             var yErrorHigh = renderPassHlc.HighValues;
             var yErrorLow = renderPassHlc.LowValues;
-            var yValues = renderPassHlc.CloseValues;
+            var yValues = renderPassHlc.YValues;
 
             bool isVerticalChart = renderPassData.IsVerticalChart;
             var xCalculator = renderPassData.XCoordinateCalculator;
@@ -74,7 +74,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             // IVxRenderContext uses StrokeThickness unchanged.
             if (!(renderContext is IVxRenderContext))
             {
-                strokeThickness = StrokeHelper.GetDpiScaledThickness(this.RenderableSeries.AntiAliasing, false, this.RenderableSeries.StrokeThickness);
+                strokeThickness = StrokeHelper.GetStrokeThickness(this.RenderableSeries.AntiAliasing, false, this.RenderableSeries.StrokeThickness);
             }
             // Stores the cap width in pixels after truncation, for readers outside this method.
             this.RenderableSeries.LastErrorBarWidth = dataPointWidth;
@@ -203,7 +203,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             if (!(renderContext is IVxRenderContext))
             {
-                strokeThickness = StrokeHelper.GetDpiScaledThickness(this.RenderableSeries.AntiAliasing, false, this.RenderableSeries.StrokeThickness);
+                strokeThickness = StrokeHelper.GetStrokeThickness(this.RenderableSeries.AntiAliasing, false, this.RenderableSeries.StrokeThickness);
             }
 
             var isLogarithmicAxisCalculator = xCalculator.IsLogarithmicAxisCalculator;

@@ -109,8 +109,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             {
                 // xLeft and xRight are narrowed to the candle-body gap around the centre, and the
                 // caller receives them through the ref parameters.
-                xLeft = (x - offset).NearI();
-                xRight = (x + offset).NearI();
+                xLeft = (x - offset).RoundToInt();
+                xRight = (x + offset).RoundToInt();
                 DrawHistoBarStrategy(renderContext, x, offset, histoWidth, markerSeriesHelper, metadata, histoMaxWidth, xLeft, xRight);
             }
             // Volumes are cleared for every candle, including ones not drawn, so the helper's

@@ -39,7 +39,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             base.OnBeginRenderPass(renderContext);
 
             int strokeThickness = this.RenderableSeries.StrokeThickness;
-            bool antiAliasing = StrokeHelper.ResolveAntiAliasing(strokeThickness, this.RenderableSeries.AntiAliasing);
+            bool antiAliasing = StrokeHelper.IsAntiAliased(strokeThickness, this.RenderableSeries.AntiAliasing);
 
             var penKey = new PenCacheKey(RenderableSeries.Stroke, antiAliasing, strokeThickness, RenderableSeries.Opacity, null);
             if (!penKey.Equals(this.callBackPenKey) || !renderContext.IsCompatibleType<IPen2D>(callBackPen))
@@ -93,7 +93,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 return;
 
             int thickness = this.RenderableSeries.StrokeThickness;
-            bool antiAliasing = StrokeHelper.ResolveAntiAliasing(thickness, this.RenderableSeries.AntiAliasing);
+            bool antiAliasing = StrokeHelper.IsAntiAliased(thickness, this.RenderableSeries.AntiAliasing);
 
             // The pen is created only when the begin-pass step has cleared it, so unchanged
             // settings reuse one pen across frames.
@@ -106,7 +106,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 // Native contexts keep their own copy of the pen stroke, so colour and opacity are
                 // pushed again each draw in case the cached pen is reused.
                 if (nativeRenderContext != null)
-                    nativeRenderContext.UpdatePenStroke(this.callBackPen, RenderableSeries.Stroke, RenderableSeries.Opacity);
+                    nativeRenderContext.UpdatePenOverrides(this.callBackPen, RenderableSeries.Stroke, RenderableSeries.Opacity);
             }
 
             bool hasMetadata = false;
@@ -128,10 +128,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             try
             {
-                var pXCalcNative = pXCalc.ToNativeCalculator(eAxisType.AxisType_X, renderPointSeries.OriginalXType);
+                var pXCalcNative = pXCalc.ToNativeCalculator(eAxisType.X, renderPointSeries.OriginalXType);
                 try
                 {
-                    var pYCalcNative = pYCalc.ToNativeCalculator(eAxisType.AxisType_Y, renderPointSeries.OriginalYType);
+                    var pYCalcNative = pYCalc.ToNativeCalculator(eAxisType.Y, renderPointSeries.OriginalYType);
                     try
                     {
                         ArgumentGuard.NotNull(pXCalcNative, StringResources.GetString(58123));
@@ -147,7 +147,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                             // ask for 2000 vertices, and if only 1200 are granted the chunk is 600
                             // points and the loop runs again for the remaining 400.
                             uint maxVertices = (uint) (iSize*2);
-                            BRATETORMappedVertexData vertexData = colorVertexBuffer.LockColorVertices(BRATETORLineType.BRATETORLine_Front, maxVertices);
+                            BRATETORMappedVertexData vertexData = colorVertexBuffer.LockColorVertices(BRATETORLineType.List, maxVertices);
 
                             int iVertexCount = (int) vertexData.m_uiVertexCount;
 
@@ -202,7 +202,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
                             // The buffer must be unlocked before DrawLinesBatch consumes the
                             // vertices written above.
-                            colorVertexBuffer.UnlockColorVertices(BRATETORLineType.BRATETORLine_Front);
+                            colorVertexBuffer.UnlockColorVertices(BRATETORLineType.List);
 
                             // Advancing offset and remaining count together keeps the next chunk
                             // starting right after this one's points.

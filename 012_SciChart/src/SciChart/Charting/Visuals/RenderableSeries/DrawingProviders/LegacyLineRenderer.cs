@@ -110,7 +110,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             // digital-line settings to pick the drawn width.
             if (renderContext is NativeRenderContext)
             {
-                thickness = StrokeHelper.AdjustStrokeThickness(this.antiAliasing, this.isDigitalLine, this.strokeThickness);
+                thickness = StrokeHelper.GetStrokeThickness(this.antiAliasing, this.isDigitalLine, this.strokeThickness);
             }
 
             if (this.hasDrawingManager)
@@ -147,7 +147,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     {
                         var colorApplier = new StrokeColorApplier(renderableSeries, strokePaletteProvider, stroke);
                         SeriesDrawingHelper drawingHelper = SeriesDrawingHelpersFactory.GetPaletteDrawingHelper(renderContext, renderPassData, penCache, colorApplier, renderableSeries);
-                        manager.DrawLineSeries(drawingHelper, pointSeries,
+                        manager.RenderSeries(drawingHelper, pointSeries,
                             renderPassData.XCoordinateCalculator, renderPassData.YCoordinateCalculator, isDigitalLine, closeGaps, hasNaNOrAnimation);
                         return;
                     }
@@ -157,7 +157,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 try
                 {
                     SeriesDrawingHelper drawingHelper = SeriesDrawingHelpersFactory.GetPenDrawingHelper(renderContext, renderPassData, digitalPen, renderableSeries);
-                    manager.DrawLineSeries(drawingHelper, pointSeries,
+                    manager.RenderSeries(drawingHelper, pointSeries,
                         renderPassData.XCoordinateCalculator, renderPassData.YCoordinateCalculator, isDigitalLine, closeGaps, hasNaNOrAnimation);
                 }
                 finally

@@ -131,7 +131,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var isDigitalLine = false;
             // Any NaN handling, whether gaps or closed, needs the discontinuous line type so the
             // vertex processor can break or join segments.
-            var lineType = _drawNaNsAsGaps.HasValue ? BRATETORLineType.DiscontinuousLine : BRATETORLineType.Line;
+            var lineType = _drawNaNsAsGaps.HasValue ? BRATETORLineType.Nan : BRATETORLineType.Strip;
 
             if (_isDigitalLine)
             {
@@ -139,7 +139,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 // discontinuous segments.
                 if (!_penCacheKey.HasDashes && !_drawNaNsAsGaps.HasValue)
                 {
-                    lineType = BRATETORLineType.StrictlyDiscontinuous;
+                    lineType = BRATETORLineType.Digital;
                 }
                 else
                 {
@@ -175,8 +175,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             uint lastColorArgb = BRATETORRenderContext.s_uiNeutralColor;
             using (var colorVertexProcessorArgs = new BRATETORXyColorVertexProcessorArgs())
-            using (var nativeXCalc = xCoordinateCalculator.ToNativeCalculator(eAxisType.XAxis, pointSeries.OriginalXType))
-            using (var nativeYCalc = yCoordinateCalculator.ToNativeCalculator(eAxisType.YAxis, pointSeries.OriginalYType))
+            using (var nativeXCalc = xCoordinateCalculator.ToNativeCalculator(eAxisType.X, pointSeries.OriginalXType))
+            using (var nativeYCalc = yCoordinateCalculator.ToNativeCalculator(eAxisType.Y, pointSeries.OriginalYType))
             {
                 // Native calculators are required for the vertex processor. Fail here before any
                 // vertex memory is locked.
@@ -249,7 +249,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                         int pColorVerticesIndex = 0;
                         // For a discontinuous line, colouring starts one point later than for
                         // other line types.
-                        int firstIndex = (lineType == BRATETORLineType.DiscontinuousLine ? totalPointsDrawn + 1 : totalPointsDrawn);
+                        int firstIndex = (lineType == BRATETORLineType.Nan ? totalPointsDrawn + 1 : totalPointsDrawn);
                         // Leading repeat vertices written by the processor are skipped so that
                         // colours line up with real points.
                         pColorVerticesAsColors += numBeginRepeats;

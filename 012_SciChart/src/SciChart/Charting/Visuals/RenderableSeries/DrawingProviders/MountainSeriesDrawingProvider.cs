@@ -91,7 +91,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         public override void OnDraw(IRenderContext2D renderContext, IRenderPassData renderPassData)
         {
             var pointSeries = renderPassData?.PointSeries;
-            ArgumentGuard.CheckArgumentNull(pointSeries, StringResources.GetString(57631));
+            ArgumentGuard.NotNull(pointSeries, StringResources.GetString(57631));
 
             // New rendering path for XCcelerator
             var context = renderContext as NativeRenderContext;
@@ -132,7 +132,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             if (series.XValues.Count <= 0)
                 return;
 
-            var lineThickness = StrokeHelper.ComputeLineThickness(RenderableSeries.AntiAliasing, _isDigitalLine, RenderableSeries.StrokeThickness);
+            var lineThickness = StrokeHelper.GetStrokeThickness(RenderableSeries.AntiAliasing, _isDigitalLine, RenderableSeries.StrokeThickness);
             // The computed thickness is passed as the pen thickness argument despite the variable
             // name.
             var lineColor = lineThickness;
@@ -150,8 +150,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             int dataSeriesCount = series.Count;
             int drawingSegments = 0;
             using (var processorArgs = new BRATETORBandVertexProcessorArgs())
-            using (var nativePointLineSeriesX = _xCalc.ToNativeCalculator(eAxisType.AT_XAXIS, series.OriginalXType))
-            using (var nativePointLineSeriesY = _yCalc.ToNativeCalculator(eAxisType.AT_YAXIS, series.OriginalYType))
+            using (var nativePointLineSeriesX = _xCalc.ToNativeCalculator(eAxisType.X, series.OriginalXType))
+            using (var nativePointLineSeriesY = _yCalc.ToNativeCalculator(eAxisType.Y, series.OriginalYType))
             {
                 // Extract palette provider
                 var strokePaletteProvider = RenderableSeries.PaletteProvider as IStrokePaletteProvider;

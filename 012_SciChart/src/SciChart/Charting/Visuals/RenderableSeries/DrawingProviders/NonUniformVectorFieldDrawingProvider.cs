@@ -55,9 +55,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             DrawParameters drawParameters = new DrawParameters(xValues, yValues, vectorXs, vectorYs, magnitudes, xCoordinateCalculator, yCoordinateCalculator, vectorFieldRenderableSeries.LengthMode, vectorFieldRenderableSeries.MagnitudeScale, vectorFieldRenderableSeries.PixelLength, vectorFieldRenderableSeries.ArrowHeadLength, vectorFieldRenderableSeries.ArrowHeadWidth * 0.5, viewportWidth, viewportHeight, vectorFieldRenderableSeries.MinVisibleLengthPx, vectorFieldRenderableSeries.MaxVisibleLengthPx, count, vectorFieldDataSeriesBase2.HasMetadata, cellGrid.IsValid, cellGrid.CellSize, cellGrid.ColumnCount, cellGrid.RowCount, cellGrid.CellCount, cellGrid.OriginX, cellGrid.OriginY, vectorFieldRenderableSeries.CullingMaxVectorsPerCell);
             EnsureCapacity(ref _screenXs, drawParameters.VectorCount);
             EnsureCapacity(ref _screenYs, drawParameters.VectorCount);
-            using (SciChart.Charting2D.Interop.CoordinateCalculator xTransform = drawParameters.XCalculator.ToNativeCalculator(SciChart.Charting2D.Interop.eAxisType.XAxis, typeof(double)))
+            using (SciChart.Charting2D.Interop.CoordinateCalculator xTransform = drawParameters.XCalculator.ToNativeCalculator(SciChart.Charting2D.Interop.eAxisType.X, typeof(double)))
             {
-                using (SciChart.Charting2D.Interop.CoordinateCalculator yTransform = drawParameters.YCalculator.ToNativeCalculator(SciChart.Charting2D.Interop.eAxisType.YAxis, typeof(double)))
+                using (SciChart.Charting2D.Interop.CoordinateCalculator yTransform = drawParameters.YCalculator.ToNativeCalculator(SciChart.Charting2D.Interop.eAxisType.Y, typeof(double)))
                 {
                     // If either axis has no native calculator, both axes fall back to per-point
                     // managed conversion. The native objects are disposed in the using blocks

@@ -105,7 +105,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             int strokeThickness = RenderableSeries.StrokeThickness;
             // Anti-aliasing is resolved from the stroke thickness as well as the series setting,
             // so the native pens can differ from what AntiAliasing alone says.
-            bool antiAliasing = StrokeHelper.ResolveAntiAliasing(strokeThickness, RenderableSeries.AntiAliasing);
+            bool antiAliasing = StrokeHelper.IsAntiAliased(strokeThickness, RenderableSeries.AntiAliasing);
 
             if (_openPen == null)
             {
@@ -127,9 +127,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             // Native calculators are disposed at the end of the draw, while the managed
             // calculators stay in _xCalc and _yCalc.
-            using (var xCalc = _xCalc.ToNativeCalculator(eAxisType.AT_XAxis, ohlcPointSeries.OriginalXType))
+            using (var xCalc = _xCalc.ToNativeCalculator(eAxisType.X, ohlcPointSeries.OriginalXType))
             {
-                using (var yCalc = _yCalc.ToNativeCalculator(eAxisType.AT_YAxis, ohlcPointSeries.OriginalYType))
+                using (var yCalc = _yCalc.ToNativeCalculator(eAxisType.Y, ohlcPointSeries.OriginalYType))
                 {
                     ArgumentGuard.NotNull(xCalc, StringResources.GetString(59076));
                     ArgumentGuard.NotNull(yCalc, StringResources.GetString(58924));
@@ -147,7 +147,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                             ohlcPointSeries.OpenValues.Items,
                             ohlcPointSeries.HighValues.Items,
                             ohlcPointSeries.LowValues.Items,
-                            ohlcPointSeries.CloseValues.Items,
+                            ohlcPointSeries.YValues.Items,
                             BRATETORRenderContext.s_uiNeutralColor,
                             BRATETORRenderContext.s_uiNeutralColor,
                             !_xCalc.IsHorizontalAxisCalculator,
@@ -167,7 +167,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                 for (int i = startIndex; i < startIndex + renderedPointCount; i++)
                                 {
                                     var dataIndex = ohlcPointSeries.Indexes[i];
-                                    var isUp = ohlcPointSeries.CloseValues[i] >= ohlcPointSeries.OpenValues[i];
+                                    var isUp = ohlcPointSeries.YValues[i] >= ohlcPointSeries.OpenValues[i];
                                     IPointMetadata pointMetadata = hasMetadata ? metadata[dataIndex] : null;
                                     var strokeColor = paletteProvider.OverrideStrokeColor(RenderableSeries, dataIndex, pointMetadata);
 
@@ -266,7 +266,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var xVals = ohlcPointSeries.XValues;
             var openVals = ohlcPointSeries.OpenValues;
             var highVals = ohlcPointSeries.HighValues;
-            var closeVals = ohlcPointSeries.CloseValues;
+            var closeVals = ohlcPointSeries.YValues;
             var lowVals = ohlcPointSeries.LowValues;
 
             bool shouldSimplifyOpen;

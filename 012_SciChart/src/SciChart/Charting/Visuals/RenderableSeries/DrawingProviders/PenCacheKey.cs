@@ -19,6 +19,18 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         /// Compares the wrapped StrokeStyle; when obj is not a PenCacheKey the inner value passed
         /// is null.
         /// </summary>
+        public Color Stroke => inner.Stroke;
+
+        public bool AntiAliasing => inner.AntiAliasing;
+
+        public float StrokeThickness => (float)inner.StrokeThickness;
+
+        public double Opacity => inner.Opacity;
+
+        public double[] StrokeDashArray => inner.StrokeDashArray;
+
+        public bool HasDashes => inner.IsDashed;
+
         public override bool Equals(object obj) => ReferenceEquals(this, obj) || inner.Equals((obj as PenCacheKey)?.inner);
 
         protected bool Equals(PenCacheKey other) => inner.HasSameStyle(other.inner);

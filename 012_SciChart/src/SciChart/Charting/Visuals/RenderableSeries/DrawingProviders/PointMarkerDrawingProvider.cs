@@ -126,8 +126,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 {
                     // The native calculators hold resources, so they are disposed once the batch
                     // has been drawn.
-                    using (var xCalc = xCoordCalc.ToNativeCalculator(eAxisType.AxisType_X, series.OriginalXType))
-                    using (var yCalc = renderPassData.YCoordinateCalculator.ToNativeCalculator(eAxisType.AxisType_Y, series.OriginalYType))
+                    using (var xCalc = xCoordCalc.ToNativeCalculator(eAxisType.X, series.OriginalXType))
+                    using (var yCalc = renderPassData.YCoordinateCalculator.ToNativeCalculator(eAxisType.Y, series.OriginalYType))
                     {
                         // XValues may be null for a uniform series. A null X array later selects
                         // the uniform vertex processor.

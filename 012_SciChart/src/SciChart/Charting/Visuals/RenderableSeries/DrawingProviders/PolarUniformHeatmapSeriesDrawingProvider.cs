@@ -269,7 +269,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             {
                 this._texture.SafeDispose();
 
-                this._texture = renderContext.CreateTexture(arrayHeight, arrayWidth, TextureFormats.Float32);
+                this._texture = renderContext.CreateTexture(arrayHeight, arrayWidth, TextureFormats.Float);
 
                 this._arrayToFill = GetVertexArray<float>(this._arrayToFill, arrayHeight * arrayWidth);
             }
@@ -300,7 +300,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             {
                 this._lookupTexture.SafeDispose();
 
-                this._lookupTexture = renderContext.CreateTexture(cachedLookupTable.Length, 1, TextureFormats.Color);
+                this._lookupTexture = renderContext.CreateTexture(cachedLookupTable.Length, 1, TextureFormats.Bgra8);
             }
 
             this._lookupTexture.SetData(cachedLookupTable);

@@ -27,7 +27,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             base.OnBeginRenderPass(renderContext);
             
             int strokeThickness = RenderableSeries.StrokeThickness;
-            bool antiAliasing = StrokeHelper.GetAntiAliasing(strokeThickness, RenderableSeries.AntiAliasing);
+            bool antiAliasing = StrokeHelper.IsAntiAliased(strokeThickness, RenderableSeries.AntiAliasing);
 
             var linesPenKey = new PenCacheKey(RenderableSeries.Stroke, antiAliasing, strokeThickness, RenderableSeries.Opacity, RenderableSeries.StrokeDashArray);
             // Drop the cached pen when any style property changes or when the render context can
@@ -81,7 +81,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         private void OnDrawNative(NativeRenderContext renderContext, IRenderPassData renderPassData)
         {
             int strokeThickness = RenderableSeries.StrokeThickness;
-            bool antiAliasing = StrokeHelper.GetAntiAliasing(strokeThickness, RenderableSeries.AntiAliasing);
+            bool antiAliasing = StrokeHelper.IsAntiAliased(strokeThickness, RenderableSeries.AntiAliasing);
 
             if (_linesPen == null)
             {
@@ -134,7 +134,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             int count = pointSeries.Count;
             bool isVerticalChart = renderPassData.IsVerticalChart;
 
-            var wrapper = RenderableSeries.Wrapper as StackedBoxPlotWrapper;
+            var wrapper = RenderableSeries.Wrapper as StackedBoxPlotRenderer;
             double shiftRatio = 0d;
             // With no wrapper the width is 0, so each box collapses to a vertical line at the data
             // X coordinate. Negative widths are clamped to 0 so that x0 never exceeds x2.

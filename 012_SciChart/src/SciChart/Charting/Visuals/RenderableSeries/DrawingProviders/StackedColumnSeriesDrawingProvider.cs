@@ -163,8 +163,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             ICoordinateCalculator<double> yCoordCalc = renderPassData.YCoordinateCalculator;
 
             using (BRATETORXyStackedColumnVertexProcessorArgs args = new BRATETORXyStackedColumnVertexProcessorArgs())
-            using (CoordinateCalculator pXCalc = xCoordCalc.ToNativeCalculator(eAxisType.AT_XAxis, pData.OriginalXType))
-            using (CoordinateCalculator pYCalc = yCoordCalc.ToNativeCalculator(eAxisType.AT_YAxis, pData.OriginalYType))
+            using (CoordinateCalculator pXCalc = xCoordCalc.ToNativeCalculator(eAxisType.X, pData.OriginalXType))
+            using (CoordinateCalculator pYCalc = yCoordCalc.ToNativeCalculator(eAxisType.Y, pData.OriginalYType))
             {
                 ArgumentGuard.NotNull(pXCalc, nameof(pXCalc));
                 ArgumentGuard.NotNull(pYCalc, nameof(pYCalc));

@@ -125,8 +125,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             bool stackedAlsoY0 = stackedMountainSeries.StackedAlsoY0(stackedId);
 
             using (var args = new BRATETORBandVertexProcessorArgs())
-            using (var nativeXCalc = xCalc.ToNativeCalculator(eAxisType.XAxis, pointSeries.OriginalXType))
-            using (var nativeYCalc = yCalc.ToNativeCalculator(eAxisType.YAxis, pointSeries.OriginalYType))
+            using (var nativeXCalc = xCalc.ToNativeCalculator(eAxisType.X, pointSeries.OriginalXType))
+            using (var nativeYCalc = yCalc.ToNativeCalculator(eAxisType.Y, pointSeries.OriginalYType))
             {
                 ArgumentGuard.NotNull(nativeXCalc, StringResources.GetString(59939));
                 ArgumentGuard.NotNull(nativeYCalc, StringResources.GetString(60299));
@@ -142,7 +142,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 // take three passes of 4,096, 4,096 and 1,808.
                 while (num > 0)
                 {
-                    var vertexMap = nativeContext.MapVertexData((uint)num);
+                    var vertexMap = nativeContext.RegisterBandVertices((uint)num);
                     int metadataPointCount = (int)vertexMap.m_uiVertexCount;
                     int beginRepeats = (int)vertexMap.m_uiBeginRepeats;
                     var pXyyVertexBuffer = vertexMap.GetPointer();
@@ -212,7 +212,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     // The vertex map must be released before DrawMountainBatch consumes the
                     // buffer; the palette indexes written through pVertex are only valid while the
                     // map is held.
-                    nativeContext.ReleaseMap();
+                    nativeContext.CommitBandVertices();
                     nativeContext.DrawMountainBatch(null, metadataPointCount, _pen2d, _brush2d, stackedAlsoY0, transform, _paletteBuilder?.GetPalette());
 
                     num -= metadataPointCount;

@@ -97,8 +97,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             int toDraw = pointsCount;
 
             using (var stripeSeriesVertexProcessorArgs = new BRATETORStripeVertexProcessorArgs())
-            using (var xCoordinateCalculator = renderPassData.XCoordinateCalculator.ToNativeCalculator(eAxisType.AxisX, stripeSeries.OriginalXType))
-            using (var yCoordinateCalculator = renderPassData.YCoordinateCalculator.ToNativeCalculator(eAxisType.AxisY, stripeSeries.OriginalYType))
+            using (var xCoordinateCalculator = renderPassData.XCoordinateCalculator.ToNativeCalculator(eAxisType.X, stripeSeries.OriginalXType))
+            using (var yCoordinateCalculator = renderPassData.YCoordinateCalculator.ToNativeCalculator(eAxisType.Y, stripeSeries.OriginalYType))
             {
                 ArgumentGuard.NotNull(xCoordinateCalculator, nameof(xCoordinateCalculator));
                 ArgumentGuard.NotNull(yCoordinateCalculator, nameof(yCoordinateCalculator));

@@ -101,7 +101,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 // anti-aliasing; other renderers use StrokeThickness unchanged.
                 if (renderContext is IVxRenderContext vxContext)
                 {
-                    penThickness = StrokeHelper.tyk(vxContext, RenderableSeries.AntiAliasing, false, RenderableSeries.StrokeThickness);
+                    penThickness = StrokeHelper.CalculateTransformedThickness(vxContext, RenderableSeries.AntiAliasing, false, RenderableSeries.StrokeThickness);
                 }
                 else
                 {

@@ -54,8 +54,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     var xValues = pointSeries.XValues;
                     var minXValue = xValues[0];
                     var maxXValue = xValues[pointSeries.Count - 1];
-                    var start = renderPassData.XCoordinateCalculator.GetCoordinate(minXValue).ToInt();
-                    var maxCoord = renderPassData.XCoordinateCalculator.GetCoordinate(maxXValue).ToInt();
+                    var start = renderPassData.XCoordinateCalculator.GetCoordinate(minXValue).RoundToInt();
+                    var maxCoord = renderPassData.XCoordinateCalculator.GetCoordinate(maxXValue).RoundToInt();
                     var clipOverhang = start < 0;
                     var clipOverflow = maxCoord > viewportSize.Width;
 
@@ -90,7 +90,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             Values<double> xs = spx.XValues;
             Values<double> highs = spx.HighValues;
             Values<double> lows = spx.LowValues;
-            Values<double> closes = spx.CloseValues;
+            Values<double> closes = spx.YValues;
 
             int pointCount = spx.Count;
             Size viewportSize = renderContext.ViewportSize;
@@ -98,7 +98,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             ISeriesDrawingHelper provider = SeriesDrawingHelpersFactory.GetSeriesDrawingHelper(renderContext, renderPassData);
             // Every bar is measured from this coordinate of the value zero, so the close sets both
             // the bar's length and whether it goes up or down.
-            int yZero = renderPassData.YCoordinateCalculator.GetCoordinate(0).ToInt();
+            int yZero = renderPassData.YCoordinateCalculator.GetCoordinate(0).RoundToInt();
 
             // Works out to LastCandleWidth / DataPointWidth; a width of 6 at 0.5 gives a slot of
             // 12 pixels, and a DataPointWidth of zero makes this infinite.
@@ -121,8 +121,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             {
                 using (var zeroLinePen = RenderContextExtensions.GetStyledPen(renderContext, RenderableSeries.ZeroLine, false))
                 {
-                    var start = renderPassData.XCoordinateCalculator.GetCoordinate(xs[0]).ToInt();
-                    var end = renderPassData.XCoordinateCalculator.GetCoordinate(xs[pointCount - 1]).ToInt();
+                    var start = renderPassData.XCoordinateCalculator.GetCoordinate(xs[0]).RoundToInt();
+                    var end = renderPassData.XCoordinateCalculator.GetCoordinate(xs[pointCount - 1]).RoundToInt();
                     renderContext.DrawLine(zeroLinePen,
                         new Point(start, yZero),
                         new Point(end, yZero));
@@ -131,7 +131,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             for (int i = 0; i < pointCount; ++i)
             {
-                int x = renderPassData.XCoordinateCalculator.GetCoordinate(xs[i]).ToInt();
+                int x = renderPassData.XCoordinateCalculator.GetCoordinate(xs[i]).RoundToInt();
 
                 // Points whose centre lies outside the viewport are skipped whole, even when part
                 // of their box would still show.
@@ -146,8 +146,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 if (highCoord.IsNaN() || closeCoord.IsNaN() || lowCoord.IsNaN() ) continue;
 
 
-                int left = (x - RenderableSeries.LastCandleWidth * 0.5).ToInt();
-                int right = (x + RenderableSeries.LastCandleWidth * 0.5).ToInt();
+                int left = (x - RenderableSeries.LastCandleWidth * 0.5).RoundToInt();
+                int right = (x + RenderableSeries.LastCandleWidth * 0.5).RoundToInt();
 
                 double adjLeft = left - lastHalfCandleWidth;
                 // A close of exactly zero counts as up, so it takes the up pen and brush.

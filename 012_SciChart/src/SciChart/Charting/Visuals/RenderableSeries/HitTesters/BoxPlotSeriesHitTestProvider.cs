@@ -1,4 +1,5 @@
 using System.Windows;
+using SciChart.Charting.Common.Extensions;
 using SciChart.Core.Extensions;
 
 namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters

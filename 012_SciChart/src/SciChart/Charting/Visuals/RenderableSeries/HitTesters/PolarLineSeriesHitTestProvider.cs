@@ -12,7 +12,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
     using SciChart.Drawing.Utility;
 
     /// <summary>
-    /// Hit tester for polar lines; in Default connection mode, distances are measured on straight
+    /// Hit tester for polar lines; in Straight connection mode, distances are measured on straight
     /// segments in screen space after clipping to the visible disc.
     /// </summary>
     internal class PolarLineSeriesHitTestProvider : LineSeriesHitTestProvider
@@ -35,9 +35,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
         protected override int FindClosestPointIndex(double hitTestRadiusInPixels, SearchMode searchMode, IDataSeries dataSeries, Tuple<IComparable, IComparable> mouseDataPoint, double xyScaleRatio, double xUnitsPerPixel)
         {
             var series = (PolarLineRenderableSeries) RenderableSeries;
-            // Only the nearest search in Default connection mode uses segment distance; every
+            // Only the nearest search in Straight connection mode uses segment distance; every
             // other combination keeps the base point-based search.
-            if (series.ConnectionMode != PolarLineConnectionMode.Default || searchMode != SearchMode.Nearest)
+            if (series.ConnectionMode != PolarLineConnectionMode.Straight || searchMode != SearchMode.Nearest)
             {
                 return base.FindClosestPointIndex(hitTestRadiusInPixels, searchMode, dataSeries, mouseDataPoint, xyScaleRatio, xUnitsPerPixel);
             }
@@ -127,7 +127,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
         protected override HitTestInfo InterpolatePoint(Point rawPoint, HitTestInfo nearestHitResult, double hitTestRadius)
         {
             var series = (PolarLineRenderableSeries)RenderableSeries;
-            if (series.ConnectionMode != PolarLineConnectionMode.Default)
+            if (series.ConnectionMode != PolarLineConnectionMode.Straight)
             {
                 return base.InterpolatePoint(rawPoint, nearestHitResult, hitTestRadius);
             }
@@ -232,7 +232,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
         protected override bool IsHitTest(Point rawPoint, HitTestInfo nearestHitResult, double hitTestRadius, Point previousDataPoint, Point nextDataPoint)
         {
             var series = (PolarLineRenderableSeries)RenderableSeries;
-            if (series.ConnectionMode != PolarLineConnectionMode.Default)
+            if (series.ConnectionMode != PolarLineConnectionMode.Straight)
             {
                 return base.IsHitTest(rawPoint, nearestHitResult, hitTestRadius, previousDataPoint, nextDataPoint);
             }
