@@ -14,6 +14,11 @@ internal abstract class ClippedLineRenderer : SeriesDrawingHelper
 	private readonly Rect viewportRect;
 	public abstract void RenderVertices(Values<ColoredVertex> vertices);
 
+	void SeriesDrawingHelper.Apply(Values<ColoredVertex> vertices)
+	{
+		RenderVertices(vertices);
+	}
+
 	protected ClippedLineRenderer(IExtremeRenderContext2D renderContext)
 	{
 		this.renderContext = renderContext;

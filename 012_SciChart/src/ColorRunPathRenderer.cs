@@ -64,7 +64,7 @@ internal sealed class ColorRunPathRenderer : SeriesDrawingHelper
 		pathDrawingContext.Dispose();
 	}
 
-	void SeriesDrawingHelper.Consume(Values<ColoredVertex> vertices)
+	void SeriesDrawingHelper.Apply(Values<ColoredVertex> vertices)
 	{
 		DrawColorRuns(vertices);
 	}

@@ -47,7 +47,7 @@ internal sealed class PolylineWriter : SeriesDrawingHelper
 		}
 	}
 
-	void SeriesDrawingHelper.Consume(Values<ColoredVertex> vertices)
+	void SeriesDrawingHelper.Apply(Values<ColoredVertex> vertices)
 	{
 		DrawPolyline(vertices);
 	}

@@ -2,9 +2,9 @@ using SciChart.Data;
 using SciChart.Data.Model;
 
 /// <summary>
-/// Implementations receive drawn vertices in batches through Consume.
+/// Implementations receive drawn vertices in batches through Apply.
 /// </summary>
 internal interface SeriesDrawingHelper
 {
-    void Consume(Values<ColoredVertex> vertices);
+    void Apply(Values<ColoredVertex> vertices);
 }

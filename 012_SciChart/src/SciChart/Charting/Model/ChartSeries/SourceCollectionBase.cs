@@ -30,7 +30,8 @@ namespace SciChart.Charting.Model.ChartSeries
 
         /// <summary>
         /// An element of the view model's ViewType, with the view model as its DataContext; the
-        /// element's theme style binds its properties to it.
+        /// element's theme style binds its properties to it, and the style named by the view
+        /// model's StyleKey, if any, is the element's own.
         /// </summary>
         private static TElement Create(TViewModel viewModel)
         {
@@ -39,6 +40,10 @@ namespace SciChart.Charting.Model.ChartSeries
             if (frameworkElement != null)
             {
                 frameworkElement.DataContext = viewModel;
+                if (!string.IsNullOrEmpty(viewModel.StyleKey))
+                {
+                    frameworkElement.SetResourceReference(FrameworkElement.StyleProperty, viewModel.StyleKey);
+                }
             }
             return (TElement)element;
         }

@@ -1,11 +1,12 @@
 using System.Collections.Generic;
+using SciChart.Data.Model;
 using SciChart.Charting.Visuals.RenderableSeries.DrawingProviders;
 using SciChart.Charting.Visuals.RenderableSeries.HitTesters;
 
 namespace SciChart.Charting.Visuals.RenderableSeries
 {
     /// <summary>
-    /// Draws an X, Y data series as a line through its points.
+    /// Draws an X, Y data series as a line through its points, with point markers on them.
     /// </summary>
     public class FastLineRenderableSeries : BaseRenderableSeries
     {
@@ -16,7 +17,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         {
             DefaultStyleKey = typeof(FastLineRenderableSeries);
             HitTestProvider = new LineSeriesHitTestProvider(this);
-            DrawingProviders = new ISeriesDrawingProvider[] { new ManagedLineDrawingProvider(this) };
+            DrawingProviders = new ISeriesDrawingProvider[] { new LineSeriesDrawingProvider<IPointSeries>(this), new PointMarkerDrawingProvider(this) };
         }
 
         public override IHitTestProvider HitTestProvider

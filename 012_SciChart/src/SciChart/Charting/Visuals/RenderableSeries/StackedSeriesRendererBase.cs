@@ -157,29 +157,14 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         public virtual Tuple<double, double> AccumulateYValueAtX(T series, int index, bool useResampledData = false)
         {
             var group = ahp.Where(s => s.IsVisible && s.StackedGroupId == series.StackedGroupId).ToList();
-            if (!group.Contains(series))
+            var position = group.IndexOf(series);
+            if (position < 0)
             {
                 return new Tuple<double, double>(double.NaN, double.NaN);
             }
 
-            var total = IsOneHundredPercentGroup(series.StackedGroupId)
-                ? group.Sum(s => Math.Abs(ValueOrZero(YValueAt(s, index, useResampledData))))
-                : 0d;
-            var bottom = 0d;
-            foreach (var other in group)
-            {
-                var y = YValueAt(other, index, useResampledData);
-                if (total > 0d)
-                {
-                    y = y / total * 100d;
-                }
-                if (ReferenceEquals(other, series))
-                {
-                    return new Tuple<double, double>(bottom + y, bottom);
-                }
-                bottom += ValueOrZero(y);
-            }
-            return new Tuple<double, double>(double.NaN, double.NaN);
+            var values = group.Select(s => YValueAt(s, index, useResampledData)).ToList();
+            return StackedValues.Accumulate(values, position, IsOneHundredPercentGroup(series.StackedGroupId));
         }
 
         /// <summary>
@@ -219,11 +204,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             return ((IComparable)dataSeries.YValues[index]).ToDouble();
         }
 
-        private static double ValueOrZero(double value)
-        {
-            return double.IsNaN(value) ? 0d : value;
-        }
-
         /// <summary>
         /// Series that cannot stack to one hundred percent (box plots) throw on the question.
         /// </summary>
@@ -237,6 +217,39 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             {
                 return false;
             }
+        }
+    }
+
+    /// <summary>
+    /// The arithmetic of a stack: where each value of a group stands.
+    /// </summary>
+    internal static class StackedValues
+    {
+        /// <summary>
+        /// The top and the bottom of the value at <paramref name="position"/> of a stack whose
+        /// values lie in <paramref name="values"/>, lowest first: it stands on the sum of those
+        /// below it, missing (NaN) values counting as zero. In a one hundred percent stack the
+        /// values are percentages of the sum of their sizes.
+        /// </summary>
+        public static Tuple<double, double> Accumulate(IList<double> values, int position, bool oneHundredPercent)
+        {
+            var total = oneHundredPercent ? values.Sum(v => Math.Abs(ValueOrZero(v))) : 0d;
+            var bottom = 0d;
+            for (int i = 0; i < position; i++)
+            {
+                bottom += ValueOrZero(Share(values[i], total));
+            }
+            return new Tuple<double, double>(bottom + Share(values[position], total), bottom);
+        }
+
+        private static double Share(double value, double total)
+        {
+            return total > 0d ? value / total * 100d : value;
+        }
+
+        private static double ValueOrZero(double value)
+        {
+            return double.IsNaN(value) ? 0d : value;
         }
     }
 

@@ -95,10 +95,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
 
         protected virtual bool IsDigitalSeriesHitTest()
         {
-            // RenderableSeriesExtension.HasDigitalLine (line, mountain and band series) is not built
-            // while the mountain and band series wait; of the series built only the line series
-            // draws a digital line.
-            return RenderableSeries is FastLineRenderableSeries && RenderableSeries.IsDigitalLine;
+            return RenderableSeries.HasDigitalLine();
         }
 
         protected double GetHitTestRadiusConsideringPointMarkerSize(double hitTestRadius)
