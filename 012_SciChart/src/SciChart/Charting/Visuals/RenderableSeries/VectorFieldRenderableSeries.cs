@@ -395,7 +395,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
             // ColorMap is marked ShouldNotSerialize, so the generic property pass skips it; it is
             // restored here from the child elements instead.
-            bool readNextElementName = reader.ReadToDescendant(FrameworkPropertyMetadataDescriptor.ClrPropertyTags);
+            bool readNextElementName = reader.ReadToDescendant(nameof(ColorMap));
 
             while (readNextElementName)
             {
@@ -407,7 +407,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
                 // Advancing by sibling keeps the reader at the same depth, so nested elements
                 // inside a palette are not mistaken for further palettes.
-                readNextElementName = reader.ReadToNextSibling(FrameworkPropertyMetadataDescriptor.ClrPropertyTags);
+                readNextElementName = reader.ReadToNextSibling(nameof(ColorMap));
             }
         }
         /// <inheritdoc cref="ISciChartSerializable.WriteXml"/>

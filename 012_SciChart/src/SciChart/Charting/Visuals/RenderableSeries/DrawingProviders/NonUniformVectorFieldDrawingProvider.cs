@@ -36,11 +36,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             SciChart.Charting.Model.DataSeries.VectorFieldDataSeriesBase vectorFieldDataSeriesBase2 = vectorFieldDataSeriesBase;
             if (vectorFieldDataSeriesBase2 == null || vectorFieldDataSeriesBase2.Count == 0) return;
             IFlatVectorFieldData vectorFieldDataSeries = (IFlatVectorFieldData)vectorFieldDataSeriesBase2;
-            double[] xValues = vectorFieldDataSeries.GetXValues();
-            double[] yValues = vectorFieldDataSeries.GetYValues();
-            double[] vectorXs = vectorFieldDataSeries.GetVectorXs();
-            double[] vectorYs = vectorFieldDataSeries.GetVectorYs();
-            double[] magnitudes = vectorFieldDataSeries.GetMagnitudes();
+            double[] xValues = vectorFieldDataSeries.GetFlatXValuesArrayForEditing();
+            double[] yValues = vectorFieldDataSeries.GetFlatYValuesArrayForEditing();
+            double[] vectorXs = vectorFieldDataSeries.GetFlatDXValuesArrayForEditing();
+            double[] vectorYs = vectorFieldDataSeries.GetFlatDYValuesArrayForEditing();
+            double[] magnitudes = vectorFieldDataSeries.GetCachedMagnitudesArrayForEditing();
             int count = vectorFieldDataSeriesBase2.Count;
             SciChart.Charting.Numerics.CoordinateCalculators.ICoordinateCalculator<double> xCoordinateCalculator = renderPassData.XCoordinateCalculator;
             SciChart.Charting.Numerics.CoordinateCalculators.ICoordinateCalculator<double> yCoordinateCalculator = renderPassData.YCoordinateCalculator;
@@ -55,22 +55,12 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             DrawParameters drawParameters = new DrawParameters(xValues, yValues, vectorXs, vectorYs, magnitudes, xCoordinateCalculator, yCoordinateCalculator, vectorFieldRenderableSeries.LengthMode, vectorFieldRenderableSeries.MagnitudeScale, vectorFieldRenderableSeries.PixelLength, vectorFieldRenderableSeries.ArrowHeadLength, vectorFieldRenderableSeries.ArrowHeadWidth * 0.5, viewportWidth, viewportHeight, vectorFieldRenderableSeries.MinVisibleLengthPx, vectorFieldRenderableSeries.MaxVisibleLengthPx, count, vectorFieldDataSeriesBase2.HasMetadata, cellGrid.IsValid, cellGrid.CellSize, cellGrid.ColumnCount, cellGrid.RowCount, cellGrid.CellCount, cellGrid.OriginX, cellGrid.OriginY, vectorFieldRenderableSeries.CullingMaxVectorsPerCell);
             EnsureCapacity(ref _screenXs, drawParameters.VectorCount);
             EnsureCapacity(ref _screenYs, drawParameters.VectorCount);
-            using (SciChart.Charting2D.Interop.CoordinateCalculator xTransform = drawParameters.XCalculator.ToNativeCalculator(SciChart.Charting2D.Interop.eAxisType.X, typeof(double)))
+            // The origins go to screen one by one through the managed calculators: the native
+            // calculator converts only indexed buffers, not a plain array into floats.
+            for (int i = 0; i < drawParameters.VectorCount; i++)
             {
-                using (SciChart.Charting2D.Interop.CoordinateCalculator yTransform = drawParameters.YCalculator.ToNativeCalculator(SciChart.Charting2D.Interop.eAxisType.Y, typeof(double)))
-                {
-                    // If either axis has no native calculator, both axes fall back to per-point
-                    // managed conversion. The native objects are disposed in the using blocks
-                    // either way.
-                    if (xTransform == null || yTransform == null)
-                    {
-                        for (int i = 0; i < drawParameters.VectorCount; i++)
-                            _screenXs[i] = (float)drawParameters.XCalculator.GetCoordinate(drawParameters.XValues[i]);
-                        for (int i = 0; i < drawParameters.VectorCount; i++)
-                            _screenYs[i] = (float)drawParameters.YCalculator.GetCoordinate(drawParameters.YValues[i]);
-                    }
-                    else { xTransform.GetCoordinates(drawParameters.XValues, _screenXs, drawParameters.VectorCount); yTransform.GetCoordinates(drawParameters.YValues, _screenYs, drawParameters.VectorCount); }
-                }
+                _screenXs[i] = (float)drawParameters.XCalculator.GetCoordinate(drawParameters.XValues[i]);
+                _screenYs[i] = (float)drawParameters.YCalculator.GetCoordinate(drawParameters.YValues[i]);
             }
             // Both collectors skip vectors with magnitude below double.Epsilon and origins outside
             // [0, MaxX] x [0, MaxY]. Length filtering happens later, while drawing.

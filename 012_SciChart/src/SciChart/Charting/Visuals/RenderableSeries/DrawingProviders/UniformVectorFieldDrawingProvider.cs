@@ -108,8 +108,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var isCullingEnabled = cullingCellSizePx > 0;
 
             var draw = new VectorFieldDrawData(
-                source.GetVectorX(),
-                source.GetVectorY(),
+                source.GetDxSource(),
+                source.GetDySource(),
                 magnitudes,
                 xCalculator,
                 yCalculator,

@@ -67,9 +67,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var palette = series.ColorMap;
             if (palette == null)
                 return;
-            // The colour map is rebuilt on every pass with the current opacity and the renderer's
-            // colour packing, even when the caches are kept.
-            palette.InitializeColorMap(renderContext.RgbaToUint, RenderableSeries.Opacity);
+            // The colour map's lookup table follows the current opacity, even when the caches are
+            // kept; it is rebuilt only when the opacity or the palette changed.
+            palette.InitializeColorMap(RenderableSeries.Opacity);
         }
 
         internal void ClearCaches()
@@ -133,7 +133,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         {
             switch (vectorLengthMode)
             {
-                case VectorLengthMode.Proportional:
+                case VectorLengthMode.DataUnits:
                     x2 = xCalc.GetCoordinate(xValue + dx);
                     y2 = yCalc.GetCoordinate(yValue + dy);
                     break;
@@ -156,7 +156,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
                     diffX /= diffLen;
                     diffY /= diffLen;
-                    // Any mode other than Proportional keeps only the screen direction of the
+                    // Any mode other than DataUnits keeps only the screen direction of the
                     // vector and sets its length here: FixedPixels uses fixedPixelLength, any
                     // other mode uses displayMag * scaleFactor. For example, displayMag 2 and
                     // scaleFactor 15 give a 30 px arrow.

@@ -45,11 +45,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
             var xCoordinateCalculator = database.XCoordinateCalculator;
             var yCoordinateCalculator = database.YCoordinateCalculator;
 
-            var xCoords = vectorFieldDataSeries.GetXCoordinates();
-            var yCoords = vectorFieldDataSeries.GetYCoordinates();
-            var xDirectionCoords = vectorFieldDataSeries.GetXDirectionCoordinates();
-            var yDirectionCoords = vectorFieldDataSeries.GetYDirectionCoordinates();
-            var magnitudes = vectorFieldDataSeries.GetMagnitudeCoordinates();
+            var xCoords = vectorFieldDataSeries.GetFlatXValuesArrayForEditing();
+            var yCoords = vectorFieldDataSeries.GetFlatYValuesArrayForEditing();
+            var xDirectionCoords = vectorFieldDataSeries.GetFlatDXValuesArrayForEditing();
+            var yDirectionCoords = vectorFieldDataSeries.GetFlatDYValuesArrayForEditing();
+            var magnitudes = vectorFieldDataSeries.GetCachedMagnitudesArrayForEditing();
 
             int resultIndex = -1;
             var effectiveHitRadius = GetEffectiveHitRadius(hitTestRadius);

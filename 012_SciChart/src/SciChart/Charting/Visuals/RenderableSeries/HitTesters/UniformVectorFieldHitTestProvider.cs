@@ -82,8 +82,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                 }
             }
 
-            double[,] xVectors = ds.GetXVectors();
-            double[,] yVectors = ds.GetYVectors();
+            double[,] xVectors = ds.GetDxSource();
+            double[,] yVectors = ds.GetDySource();
 
             double vx = xVectors[i, j];
             double vy = yVectors[i, j];
