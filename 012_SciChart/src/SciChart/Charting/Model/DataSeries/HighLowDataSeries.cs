@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using SciChart.Charting.Visuals.RenderableSeries;
 using SciChart.Data.Model;
 using SciChart.Data.Numerics;
 using SciChart.Data.Numerics.PointResamplers;
@@ -42,6 +43,25 @@ namespace SciChart.Charting.Model.DataSeries
         protected override IPointSeries NewPointSeries()
         {
             return new HlcPointSeries(0);
+        }
+
+        /// <summary>
+        /// The point at an index with its high, low and close (its Y).
+        /// </summary>
+        public override HitTestInfo ToHitTestInfo(int index)
+        {
+            lock (SyncRoot)
+            {
+                var hitTestInfo = base.ToHitTestInfo(index);
+                if (!hitTestInfo.IsEmpty())
+                {
+                    hitTestInfo.HighValue = HighColumn[index];
+                    hitTestInfo.LowValue = LowColumn[index];
+                    hitTestInfo.CloseValue = YValues[index];
+                }
+
+                return hitTestInfo;
+            }
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using SciChart.Charting.Visuals.RenderableSeries;
 using SciChart.Data.Model;
 using SciChart.Data.Numerics;
 using SciChart.Data.Numerics.PointResamplers;
@@ -139,6 +140,25 @@ namespace SciChart.Charting.Model.DataSeries
         public IRange GetCloseValuesRange(IRange xRange, bool getPositiveRange)
         {
             return GetWindowedRange(GetIndicesRange(xRange), getPositiveRange, YValues);
+        }
+
+        /// <summary>
+        /// The point at an index with its high, low and close; the high and low are also its
+        /// error ends, which the error-bar hit test and series info read.
+        /// </summary>
+        public override HitTestInfo ToHitTestInfo(int index)
+        {
+            lock (SyncRoot)
+            {
+                var hitTestInfo = base.ToHitTestInfo(index);
+                if (!hitTestInfo.IsEmpty())
+                {
+                    hitTestInfo.ErrorHigh = hitTestInfo.HighValue;
+                    hitTestInfo.ErrorLow = hitTestInfo.LowValue;
+                }
+
+                return hitTestInfo;
+            }
         }
 
         public override IDataSeries<TX, TY> Clone()

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using SciChart.Charting.Visuals.RenderableSeries;
 using SciChart.Data.Model;
 using SciChart.Data.Numerics;
 using SciChart.Data.Numerics.PointResamplers;
@@ -159,6 +160,23 @@ namespace SciChart.Charting.Model.DataSeries
         {
             base.Resample(resampler, resamplingParams, resamplingMode, pointSeries);
             CopyAtIndexes(pointSeries, _openColumn, ((OhlcPointSeries)pointSeries).OpenValues);
+        }
+
+        /// <summary>
+        /// The point at an index with its open, high, low and close.
+        /// </summary>
+        public override HitTestInfo ToHitTestInfo(int index)
+        {
+            lock (SyncRoot)
+            {
+                var hitTestInfo = base.ToHitTestInfo(index);
+                if (!hitTestInfo.IsEmpty())
+                {
+                    hitTestInfo.OpenValue = _openColumn[index];
+                }
+
+                return hitTestInfo;
+            }
         }
 
         public override IDataSeries<TX, TY> Clone()
