@@ -29,8 +29,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
         public static readonly DependencyProperty UseLinearTextureFilteringProperty = DependencyProperty.Register("UseLinearTextureFiltering", typeof(bool), typeof(BaseHeatmapRenderableSeries), new PropertyMetadata(false, OnInvalidateParentSurface));
 
-        private IHitTestProvider _hitTestProvider;
-        private IEnumerable<ISeriesDrawingProvider> _drawingProviders;
 
         protected BaseHeatmapRenderableSeries()
         {
@@ -80,18 +78,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         {
             get { return (bool)GetValue(UseLinearTextureFilteringProperty); }
             set { SetValue(UseLinearTextureFilteringProperty, value); }
-        }
-
-        public override IHitTestProvider HitTestProvider
-        {
-            get { return _hitTestProvider; }
-            protected set { _hitTestProvider = value; }
-        }
-
-        public override IEnumerable<ISeriesDrawingProvider> DrawingProviders
-        {
-            get { return _drawingProviders; }
-            protected set { _drawingProviders = value; }
         }
 
         /// <summary>

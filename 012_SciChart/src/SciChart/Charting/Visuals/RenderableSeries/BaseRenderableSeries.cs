@@ -256,9 +256,15 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
         public FrameworkElement RolloverMarker { get; protected set; }
 
-        public abstract IHitTestProvider HitTestProvider { get; protected set; }
+        /// <summary>
+        /// The hit tester a series sets in its constructor.
+        /// </summary>
+        public virtual IHitTestProvider HitTestProvider { get; protected set; }
 
-        public abstract IEnumerable<ISeriesDrawingProvider> DrawingProviders { get; protected set; }
+        /// <summary>
+        /// The drawing providers a series sets in its constructor, drawn in order.
+        /// </summary>
+        public virtual IEnumerable<ISeriesDrawingProvider> DrawingProviders { get; protected set; }
 
         /// <summary>
         /// The surface the series is drawn on, when it is attached to one.

@@ -12,8 +12,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
     [LicenseProvider(typeof(RenderableSeriesQuasaliaLicenseProvider))]
     public class ExtremeScatterRenderableSeries : BaseRenderableSeries
     {
-        private IHitTestProvider _hitTestProvider;
-        private IEnumerable<ISeriesDrawingProvider> _drawingProviders;
 
         public ExtremeScatterRenderableSeries()
         {
@@ -21,18 +19,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             SetCurrentValue(ResamplingModeProperty, ResamplingMode.None);
             HitTestProvider = new ExtremeScatterSeriesHitTestProvider(this);
             DrawingProviders = new ISeriesDrawingProvider[] { new ExtremeScatterSeriesDrawingProvider(this) };
-        }
-
-        public override IHitTestProvider HitTestProvider
-        {
-            get { return _hitTestProvider; }
-            protected set { _hitTestProvider = value; }
-        }
-
-        public override IEnumerable<ISeriesDrawingProvider> DrawingProviders
-        {
-            get { return _drawingProviders; }
-            protected set { _drawingProviders = value; }
         }
 
         /// <summary>

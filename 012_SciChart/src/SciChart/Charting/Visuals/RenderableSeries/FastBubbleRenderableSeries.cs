@@ -31,8 +31,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
         public static readonly DependencyProperty ColorMapValueProviderProperty = DependencyProperty.Register("ColorMapValueProvider", typeof(IPointColorMapValueProvider), typeof(FastBubbleRenderableSeries), new PropertyMetadata(null, OnInvalidateParentSurface));
 
-        private IHitTestProvider _hitTestProvider;
-        private IEnumerable<ISeriesDrawingProvider> _drawingProviders;
 
         public FastBubbleRenderableSeries()
         {
@@ -98,18 +96,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         /// the drawing measures in each frame.
         /// </summary>
         public double MaxZValue { get; set; }
-
-        public override IHitTestProvider HitTestProvider
-        {
-            get { return _hitTestProvider; }
-            protected set { _hitTestProvider = value; }
-        }
-
-        public override IEnumerable<ISeriesDrawingProvider> DrawingProviders
-        {
-            get { return _drawingProviders; }
-            protected set { _drawingProviders = value; }
-        }
 
         /// <summary>
         /// The diameter in pixels of the bubble of a Z value.

@@ -25,8 +25,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
         public static readonly DependencyProperty DataLabelProviderProperty = DependencyProperty.Register("DataLabelProvider", typeof(IDataLabelProvider), typeof(FastErrorBarsRenderableSeries), new PropertyMetadata(null, OnDataLabelProviderChanged));
 
-        private IHitTestProvider _hitTestProvider;
-        private IEnumerable<ISeriesDrawingProvider> _drawingProviders;
 
         public FastErrorBarsRenderableSeries()
         {
@@ -69,18 +67,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         /// The width in pixels of the caps last drawn.
         /// </summary>
         public int LastErrorBarWidth { get; set; }
-
-        public override IHitTestProvider HitTestProvider
-        {
-            get { return _hitTestProvider; }
-            protected set { _hitTestProvider = value; }
-        }
-
-        public override IEnumerable<ISeriesDrawingProvider> DrawingProviders
-        {
-            get { return _drawingProviders; }
-            protected set { _drawingProviders = value; }
-        }
 
         public override SeriesInfo GetSeriesInfo(HitTestInfo hitTestInfo)
         {

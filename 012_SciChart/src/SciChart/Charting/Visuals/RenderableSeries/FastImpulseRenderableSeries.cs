@@ -18,8 +18,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
         public static readonly DependencyProperty DataLabelProviderProperty = DependencyProperty.Register("DataLabelProvider", typeof(IDataLabelProvider), typeof(FastImpulseRenderableSeries), new PropertyMetadata(null, OnDataLabelProviderChanged));
 
-        private IHitTestProvider _hitTestProvider;
-        private IEnumerable<ISeriesDrawingProvider> _drawingProviders;
 
         public FastImpulseRenderableSeries()
         {
@@ -39,18 +37,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         {
             get { return (IDataLabelProvider)GetValue(DataLabelProviderProperty); }
             set { SetValue(DataLabelProviderProperty, value); }
-        }
-
-        public override IHitTestProvider HitTestProvider
-        {
-            get { return _hitTestProvider; }
-            protected set { _hitTestProvider = value; }
-        }
-
-        public override IEnumerable<ISeriesDrawingProvider> DrawingProviders
-        {
-            get { return _drawingProviders; }
-            protected set { _drawingProviders = value; }
         }
 
         protected override bool GetIsValidForDrawing()

@@ -12,26 +12,12 @@ namespace SciChart.Charting.Visuals.RenderableSeries
     [LicenseProvider(typeof(RenderableSeriesQuasaliaLicenseProvider))]
     public class FastMountainRenderableSeries : BaseMountainRenderableSeries
     {
-        private IHitTestProvider _hitTestProvider;
-        private IEnumerable<ISeriesDrawingProvider> _drawingProviders;
 
         public FastMountainRenderableSeries()
         {
             DefaultStyleKey = typeof(FastMountainRenderableSeries);
             HitTestProvider = new MountainSeriesHitTestProvider(this);
             DrawingProviders = new ISeriesDrawingProvider[] { new MountainSeriesDrawingProvider(this), new PointMarkerDrawingProvider(this) };
-        }
-
-        public override IHitTestProvider HitTestProvider
-        {
-            get { return _hitTestProvider; }
-            protected set { _hitTestProvider = value; }
-        }
-
-        public override IEnumerable<ISeriesDrawingProvider> DrawingProviders
-        {
-            get { return _drawingProviders; }
-            protected set { _drawingProviders = value; }
         }
 
         /// <summary>

@@ -27,8 +27,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         public static readonly DependencyProperty SpacingProperty = DependencyProperty.Register("Spacing", typeof(double), typeof(StackedColumnRenderableSeries), new PropertyMetadata(0.1d, OnInvalidateParentSurface));
 
         private readonly string _stackedSeriesId = Guid.NewGuid().ToString();
-        private IHitTestProvider _hitTestProvider;
-        private IEnumerable<ISeriesDrawingProvider> _drawingProviders;
 
         public StackedColumnRenderableSeries()
         {
@@ -74,18 +72,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         public IStackedColumnsWrapper Wrapper
         {
             get { return (GetParentSurface() as SciChartSurface)?.StackedColumnsWrapper; }
-        }
-
-        public override IHitTestProvider HitTestProvider
-        {
-            get { return _hitTestProvider; }
-            protected set { _hitTestProvider = value; }
-        }
-
-        public override IEnumerable<ISeriesDrawingProvider> DrawingProviders
-        {
-            get { return _drawingProviders; }
-            protected set { _drawingProviders = value; }
         }
 
         /// <summary>

@@ -23,8 +23,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         public static readonly DependencyProperty IsOneHundredPercentProperty = DependencyProperty.Register("IsOneHundredPercent", typeof(bool), typeof(StackedMountainRenderableSeries), new PropertyMetadata(false, OnInvalidateParentSurface));
 
         private readonly string _stackedSeriesId = Guid.NewGuid().ToString();
-        private IHitTestProvider _hitTestProvider;
-        private IEnumerable<ISeriesDrawingProvider> _drawingProviders;
 
         public StackedMountainRenderableSeries()
         {
@@ -60,18 +58,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         public IStackedMountainsWrapper Wrapper
         {
             get { return (GetParentSurface() as SciChartSurface)?.StackedMountainsWrapper; }
-        }
-
-        public override IHitTestProvider HitTestProvider
-        {
-            get { return _hitTestProvider; }
-            protected set { _hitTestProvider = value; }
-        }
-
-        public override IEnumerable<ISeriesDrawingProvider> DrawingProviders
-        {
-            get { return _drawingProviders; }
-            protected set { _drawingProviders = value; }
         }
 
         /// <summary>
