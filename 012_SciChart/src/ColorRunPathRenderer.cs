@@ -63,4 +63,9 @@ internal sealed class ColorRunPathRenderer : SeriesDrawingHelper
 		pathDrawingContext.End();
 		pathDrawingContext.Dispose();
 	}
+
+	void SeriesDrawingHelper.Apply(Values<ColoredVertex> vertices)
+	{
+		DrawColorRuns(vertices);
+	}
 }

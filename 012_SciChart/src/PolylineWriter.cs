@@ -46,4 +46,9 @@ internal sealed class PolylineWriter : SeriesDrawingHelper
 			}
 		}
 	}
+
+	void SeriesDrawingHelper.Apply(Values<ColoredVertex> vertices)
+	{
+		DrawPolyline(vertices);
+	}
 }

@@ -26,16 +26,18 @@ namespace SciChart.Data.Model
         }
 
         /// <summary>
-        /// Sets the field of a property and tells of the change, when the value differs.
+        /// Sets the field of a property and tells of the change, when the value differs. Returns whether
+        /// it changed.
         /// </summary>
-        protected void SetValue<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
+        protected bool SetValue<T>(ref T field, T value, [CallerMemberName] string propertyName = null)
         {
             if (EqualityComparer<T>.Default.Equals(field, value))
             {
-                return;
+                return false;
             }
             field = value;
             OnPropertyChanged(propertyName);
+            return true;
         }
 
         public event PropertyChangedEventHandler PropertyChanged;

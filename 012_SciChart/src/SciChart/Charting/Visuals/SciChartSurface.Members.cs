@@ -68,9 +68,9 @@ namespace SciChart.Charting.Visuals
         private AnnotationSurface _annotationOverlaySurface;
         private AnnotationSurface _annotationUnderlaySurface;
 
-        private ColumnSeriesWrapper StackedColumnsWrapper;
-        private StackedBoxPlotRenderer StackedBoxPlotWrapper;
-        private StackedSeriesWrapper StackedMountainsWrapper;
+        internal ColumnSeriesWrapper StackedColumnsWrapper;
+        internal StackedBoxPlotRenderer StackedBoxPlotWrapper;
+        internal StackedSeriesWrapper StackedMountainsWrapper;
 
         public SciChartSurface()
         {

@@ -80,7 +80,8 @@ namespace SciChart.Charting.Model.ChartSeries
 
         /// <summary>
         /// An element of the view model's ViewType, with the view model as its DataContext and
-        /// its properties bound to those of the view model of the same name.
+        /// its properties bound to those of the view model of the same name; the style named by the
+        /// view model's StyleKey, if any, is the element's own.
         /// </summary>
         private static TElement Create(TViewModel viewModel)
         {
@@ -90,6 +91,10 @@ namespace SciChart.Charting.Model.ChartSeries
             {
                 frameworkElement.DataContext = viewModel;
                 BindToViewModel(frameworkElement, viewModel);
+                if (!string.IsNullOrEmpty(viewModel.StyleKey))
+                {
+                    frameworkElement.SetResourceReference(FrameworkElement.StyleProperty, viewModel.StyleKey);
+                }
             }
             return (TElement)element;
         }

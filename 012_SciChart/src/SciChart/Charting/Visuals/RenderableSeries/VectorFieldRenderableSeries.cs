@@ -3,18 +3,11 @@ using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Data;
 using SciChart.Charting.Common.Helpers.XmlSerialization;
-using SciChart.Charting.Common.Helpers.Xml.XMLSerialization.TypeConverters;
-using SciChart.Charting.HitTest;
 using SciChart.Charting.Visuals.RenderableSeries.DrawingProviders;
-using SciChart.Charting.Visuals.RenderableSeries.DrawingProviders.TextureTouchDrawingProviders;
 using SciChart.Charting.Visuals.RenderableSeries.HitTesters;
-using SciChart.Charting.Model.DataSeries.GridDataSeries;
 using SciChart.Charting.Common.Extensions;
 using SciChart.Charting.Common.Helpers.PropertyAttributes;
-using SciChart.Charting.Common.Helpers.XMLSerialization.TypeConverters;
 using SciChart.Charting.Model.DataSeries;
-using SciChart.Charting.Model.DataSeries.UniformNumericDataSeries;
-using SciChart.Charting.Visuals.RenderableSeries.DrawingPallete;
 using SciChart.Charting.Licensing;
 using System.Xml.Serialization;
 
@@ -402,7 +395,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
             // ColorMap is marked ShouldNotSerialize, so the generic property pass skips it; it is
             // restored here from the child elements instead.
-            bool readNextElementName = reader.ReadToDescendant(FrameworkPropertyMetadataDescriptor.ClrPropertyTags);
+            bool readNextElementName = reader.ReadToDescendant(nameof(ColorMap));
 
             while (readNextElementName)
             {
@@ -414,7 +407,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
                 // Advancing by sibling keeps the reader at the same depth, so nested elements
                 // inside a palette are not mistaken for further palettes.
-                readNextElementName = reader.ReadToNextSibling(FrameworkPropertyMetadataDescriptor.ClrPropertyTags);
+                readNextElementName = reader.ReadToNextSibling(nameof(ColorMap));
             }
         }
         /// <inheritdoc cref="ISciChartSerializable.WriteXml"/>

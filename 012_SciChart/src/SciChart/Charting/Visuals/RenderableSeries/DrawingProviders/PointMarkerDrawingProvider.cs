@@ -5,8 +5,6 @@ using System.Windows;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting.Numerics.CoordinateCalculators;
 using SciChart.Charting.Visuals.PointMarkers;
-using SciChart.Charting.Visuals.RenderableSeries.Interop;
-using SciChart.Charting.Visuals.RenderableSeries.Interop.EventArgs;
 using SciChart.Charting2D.Interop;
 using SciChart.Core.Extensions;
 using SciChart.Data.Model;
@@ -14,7 +12,6 @@ using SciChart.Drawing;
 using SciChart.Drawing.Common;
 using SciChart.Drawing.VisualXcceleratorRasterizer;
 using IPointMarkerPaletteProvider = SciChart.Charting.Visuals.PaletteProviders.IPointMarkerPaletteProvider;
-using PaletteProviderBase = SciChart.Charting.Visuals.PaletteProviders.PaletteProviderBase;
 
 namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 {
@@ -129,8 +126,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 {
                     // The native calculators hold resources, so they are disposed once the batch
                     // has been drawn.
-                    using (var xCalc = xCoordCalc.ToNativeCalculator(eAxisType.AxisType_X, series.OriginalXType))
-                    using (var yCalc = renderPassData.YCoordinateCalculator.ToNativeCalculator(eAxisType.AxisType_Y, series.OriginalYType))
+                    using (var xCalc = xCoordCalc.ToNativeCalculator(eAxisType.X, series.OriginalXType))
+                    using (var yCalc = renderPassData.YCoordinateCalculator.ToNativeCalculator(eAxisType.Y, series.OriginalYType))
                     {
                         // XValues may be null for a uniform series. A null X array later selects
                         // the uniform vertex processor.
@@ -384,6 +381,17 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     bratetorSpriteTransforms.SafeDispose();
                 }
             }
+        }
+    }
+
+    /// <summary>
+    /// Draws the point markers of a series at its X, Y points.
+    /// </summary>
+    public class PointMarkerDrawingProvider : PointMarkerDrawingProvider<IPointSeries>
+    {
+        public PointMarkerDrawingProvider(IRenderableSeries renderableSeries)
+            : base(renderableSeries, p => p.YValues)
+        {
         }
     }
 }
