@@ -14,7 +14,6 @@ using SciChart.Charting.DrawingTools.TradingAnnotations.ViewModels;
 using SciChart.Charting.Licensing;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting.Numerics.CoordinateCalculators;
-using SciChart.Charting.Utility.Extensions;
 using SciChart.Charting.Visuals.Annotations;
 using SciChart.Charting.Visuals.Axes;
 using SciChart.Charting.Visuals.Events;
@@ -102,10 +101,10 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
         private Polyline _ghostPolyline;
         private PointCollection _storedPointCollection;
 
-        private List<ComparablePoint> _basePoints;
+        private List<ComparablePoint> _basePoints = new List<ComparablePoint>();
         private bool _needToUpdateChart;
 
-        protected readonly List<ComparablePoint> _cashedBasePoints;
+        protected readonly List<ComparablePoint> _cashedBasePoints = new List<ComparablePoint>();
 
         #endregion Template Parts
 

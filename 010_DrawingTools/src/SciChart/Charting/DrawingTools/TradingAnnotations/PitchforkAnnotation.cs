@@ -6,6 +6,7 @@ using System.Windows.Controls;
 using System.Windows.Data;
 using System.Windows.Media;
 
+using SciChart.Charting.Common.Extensions;
 using SciChart.Charting.Licensing;
 using SciChart.Charting.Visuals.Annotations;
 using SciChart.Charting.Visuals.Axes;
@@ -652,7 +653,7 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
                 refLine.Y2
             };
 
-            polygonAnnotation.SetPoints(refPoints);
+            polygonAnnotation.UpdateBasePoints(refPoints);
         }
 
         #endregion

@@ -79,7 +79,7 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
         /// <summary>
         /// List of annotation base points in data coordinates
         /// </summary>
-        private readonly List<ComparablePoint> _basePoints;
+        private readonly List<ComparablePoint> _basePoints = new List<ComparablePoint>();
         /// <summary>
         /// List of annotation base points in coordinates of xAxis and yAxis
         /// </summary>

@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 
 using SciChart.Charting.ChartModifiers;
-using SciChart.Charting.DrawingTools.Extensions;
 using SciChart.Charting.Licensing;
 using SciChart.Charting.Model.ChartSeries;
 using SciChart.Charting.Numerics.CoordinateCalculators;

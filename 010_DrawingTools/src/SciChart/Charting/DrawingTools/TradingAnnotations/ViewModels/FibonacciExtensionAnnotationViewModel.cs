@@ -1,5 +1,4 @@
 using System;
-using SciChart.Charting.DrawingTools.TradingAnnotations.Views;
 
 namespace SciChart.Charting.DrawingTools.TradingAnnotations.ViewModels
 {

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Windows.Media;
 using SciChart.Charting.ChartModifiers;
 using SciChart.Charting.DrawingTools.TradingAnnotations.Models;
-using SciChart.Charting.DrawingTools.TradingAnnotations.Views;
 using SciChart.Charting.Model.ChartSeries;
 
 namespace SciChart.Charting.DrawingTools.TradingAnnotations.ViewModels
