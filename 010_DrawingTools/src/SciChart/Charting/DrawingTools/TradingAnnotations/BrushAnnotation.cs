@@ -108,6 +108,17 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
 
         #endregion Template Parts
 
+        static BrushAnnotation()
+        {
+            DataContextProperty.OverrideMetadata(typeof(BrushAnnotation), new FrameworkPropertyMetadata(OnNewDataContext));
+        }
+
+        public BrushAnnotation()
+        {
+            DefaultStyleKey = typeof(BrushAnnotation);
+            SetCurrentValue(InitialBasePointsProperty, new ObservableCollection<ComparablePoint>());
+        }
+
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();

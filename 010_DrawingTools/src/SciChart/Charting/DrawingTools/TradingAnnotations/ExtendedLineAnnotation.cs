@@ -32,6 +32,11 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
 
         public static readonly DependencyProperty IdProperty = DependencyProperty.Register("idProperty", typeof(string), typeof(ExtendedLineAnnotation), new PropertyMetadata(null));
 
+        public ExtendedLineAnnotation()
+        {
+            DefaultStyleKey = typeof(ExtendedLineAnnotation);
+        }
+
         public string Id
         {
             get { return (string)GetValue(IdProperty); }

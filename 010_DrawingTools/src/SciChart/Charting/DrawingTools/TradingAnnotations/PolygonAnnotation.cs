@@ -277,6 +277,17 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
             }
             base.Update(xCoordinateCalculator, yCoordinateCalculator);
         }
+        static PolygonAnnotation()
+        {
+            DataContextProperty.OverrideMetadata(typeof(PolygonAnnotation), new FrameworkPropertyMetadata(OnAttach));
+        }
+
+        public PolygonAnnotation()
+        {
+            DefaultStyleKey = typeof(PolygonAnnotation);
+            SetCurrentValue(InitialBasePointsProperty, new ObservableCollection<ComparablePoint>());
+        }
+
         /// <summary>
         /// Gets the polygon from the applied template
         /// </summary>

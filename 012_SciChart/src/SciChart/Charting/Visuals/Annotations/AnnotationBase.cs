@@ -247,6 +247,8 @@ namespace SciChart.Charting.Visuals.Annotations
             {
                 _canvas.Children.Add(this);
             }
+            // The template's parts exist before the annotation is first placed.
+            ApplyTemplate();
             if (Services != null && Services.HasService<IMouseManager>())
             {
                 Services.GetService<IMouseManager>().Subscribe(this, this);
