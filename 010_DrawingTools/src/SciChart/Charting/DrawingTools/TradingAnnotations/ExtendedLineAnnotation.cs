@@ -14,20 +14,11 @@ using System.ComponentModel;
 using SciChart.Charting.Common;
 using SciChart.Charting.Visuals.Axes.LabelProviders;
 using SciChart.Charting.Visuals;
-using SciChart.Charting.Diagnostics;
 using SciChart.Charting.ChartModifiers;
-using SciChart.Charting.Model.DataSeries.RangeSelection;
 using SciChart.Charting.Numerics.CoordinateCalculators;
-using SciChart.Charting.Visuals.RenderableSeries.Bands;
-using SciChart.Charting.Visuals.RenderableSeries.StrokePaint;
-using SciChart.Charting.Editing.EditableAnnotations;
-using SciChart.Charting.DrawingTools.Providers;
 using SciChart.Charting.Numerics.TickProviders;
-using SciChart.Charting.Views;
 using System.Windows.Markup;
-using SciChart.Charting.Editing;
 using SciChart.Data.Model;
-using SciChart.Drawing.DrawingServices;
 using SciChart.Charting.Numerics.CoordinateProviders;
 using SciChart.Charting.Licensing;
 
@@ -40,6 +31,11 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
         protected Line _ghostLine;
 
         public static readonly DependencyProperty IdProperty = DependencyProperty.Register("idProperty", typeof(string), typeof(ExtendedLineAnnotation), new PropertyMetadata(null));
+
+        public ExtendedLineAnnotation()
+        {
+            DefaultStyleKey = typeof(ExtendedLineAnnotation);
+        }
 
         public string Id
         {

@@ -79,7 +79,7 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
         /// <summary>
         /// List of annotation base points in data coordinates
         /// </summary>
-        private readonly List<ComparablePoint> _basePoints;
+        private readonly List<ComparablePoint> _basePoints = new List<ComparablePoint>();
         /// <summary>
         /// List of annotation base points in coordinates of xAxis and yAxis
         /// </summary>
@@ -277,6 +277,17 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
             }
             base.Update(xCoordinateCalculator, yCoordinateCalculator);
         }
+        static PolygonAnnotation()
+        {
+            DataContextProperty.OverrideMetadata(typeof(PolygonAnnotation), new FrameworkPropertyMetadata(OnAttach));
+        }
+
+        public PolygonAnnotation()
+        {
+            DefaultStyleKey = typeof(PolygonAnnotation);
+            SetCurrentValue(InitialBasePointsProperty, new ObservableCollection<ComparablePoint>());
+        }
+
         /// <summary>
         /// Gets the polygon from the applied template
         /// </summary>
