@@ -112,10 +112,10 @@ internal class ContourTracer
     private LabelPlacement2 CreateSegment(int caseIndex, int row, int column, double level, double current,
         double nextColumn, double diagonal, double nextRow)
     {
-        var start = EdgeSide.mvm;
-        var end = EdgeSide.mvm;
-        var secondStart = EdgeSide.mvm;
-        var secondEnd = EdgeSide.mvm;
+        var start = EdgeSide.Unset;
+        var end = EdgeSide.Unset;
+        var secondStart = EdgeSide.Unset;
+        var secondEnd = EdgeSide.Unset;
         var isSaddle = false;
         // Saddle cells are ambiguous. The mean of the four corners chooses which pair of edges
         // each of the two segments connects.
@@ -123,66 +123,66 @@ internal class ContourTracer
         switch (caseIndex)
         {
             case 1:
-                start = EdgeSide.mvn;
-                end = EdgeSide.mvm;
+                start = EdgeSide.Pending;
+                end = EdgeSide.Unset;
                 break;
             case 2:
-                start = EdgeSide.mvo;
-                end = EdgeSide.mvm;
+                start = EdgeSide.Ready;
+                end = EdgeSide.Unset;
                 break;
             case 3:
-                start = EdgeSide.mvn;
-                end = EdgeSide.mvo;
+                start = EdgeSide.Pending;
+                end = EdgeSide.Ready;
                 break;
             case 4:
-                start = EdgeSide.mvp;
-                end = EdgeSide.mvo;
+                start = EdgeSide.Failed;
+                end = EdgeSide.Ready;
                 break;
             case 5:
                 isSaddle = true;
-                start = EdgeSide.mvm;
-                end = isCenterAbove ? EdgeSide.mvo : EdgeSide.mvn;
-                secondStart = isCenterAbove ? EdgeSide.mvn : EdgeSide.mvo;
-                secondEnd = EdgeSide.mvp;
+                start = EdgeSide.Unset;
+                end = isCenterAbove ? EdgeSide.Ready : EdgeSide.Pending;
+                secondStart = isCenterAbove ? EdgeSide.Pending : EdgeSide.Ready;
+                secondEnd = EdgeSide.Failed;
                 break;
             case 6:
-                start = EdgeSide.mvm;
-                end = EdgeSide.mvp;
+                start = EdgeSide.Unset;
+                end = EdgeSide.Failed;
                 break;
             case 7:
-                start = EdgeSide.mvp;
-                end = EdgeSide.mvn;
+                start = EdgeSide.Failed;
+                end = EdgeSide.Pending;
                 break;
             case 8:
-                start = EdgeSide.mvp;
-                end = EdgeSide.mvn;
+                start = EdgeSide.Failed;
+                end = EdgeSide.Pending;
                 break;
             case 9:
-                start = EdgeSide.mvm;
-                end = EdgeSide.mvp;
+                start = EdgeSide.Unset;
+                end = EdgeSide.Failed;
                 break;
             case 10:
                 isSaddle = true;
-                start = EdgeSide.mvm;
-                end = isCenterAbove ? EdgeSide.mvn : EdgeSide.mvo;
-                secondStart = isCenterAbove ? EdgeSide.mvo : EdgeSide.mvn;
-                secondEnd = EdgeSide.mvp;
+                start = EdgeSide.Unset;
+                end = isCenterAbove ? EdgeSide.Pending : EdgeSide.Ready;
+                secondStart = isCenterAbove ? EdgeSide.Ready : EdgeSide.Pending;
+                secondEnd = EdgeSide.Failed;
                 break;
             case 11:
-                start = EdgeSide.mvp;
-                end = EdgeSide.mvo;
+                start = EdgeSide.Failed;
+                end = EdgeSide.Ready;
                 break;
             case 12:
-                start = EdgeSide.mvn;
-                end = EdgeSide.mvo;
+                start = EdgeSide.Pending;
+                end = EdgeSide.Ready;
                 break;
             case 13:
-                start = EdgeSide.mvo;
-                end = EdgeSide.mvm;
+                start = EdgeSide.Ready;
+                end = EdgeSide.Unset;
                 break;
             case 14:
-                start = EdgeSide.mvn;
-                end = EdgeSide.mvm;
+                start = EdgeSide.Pending;
+                end = EdgeSide.Unset;
                 break;
         }
         // Only saddles get the detailed type, which the caller uses to emit the second segment.
@@ -206,22 +206,22 @@ internal class ContourTracer
         var vertexY = (double) 0;
         switch (side)
         {
-            case EdgeSide.mvm:
+            case EdgeSide.Unset:
                 vertexY = row + LowerOffset;
                 // Edge between nextRow and diagonal, lying on the lower y line of the cell.
                 vertexX = Interpolate(nextRow, diagonal, level, column + LowerOffset, column + UpperOffset);
                 break;
-            case EdgeSide.mvn:
+            case EdgeSide.Pending:
                 // Edge between current (at row + 1.5) and nextRow (at row + 0.5). This matches the
                 // bottom-up row read above.
                 vertexY = Interpolate(current, nextRow, level, row + UpperOffset, row + LowerOffset);
                 vertexX = column + LowerOffset;
                 break;
-            case EdgeSide.mvo:
+            case EdgeSide.Ready:
                 vertexY = Interpolate(nextColumn, diagonal, level, row + UpperOffset, row + LowerOffset);
                 vertexX = column + UpperOffset;
                 break;
-            case EdgeSide.mvp:
+            case EdgeSide.Failed:
                 vertexY = row + UpperOffset;
                 vertexX = Interpolate(current, nextColumn, level, column + LowerOffset, column + UpperOffset);
                 break;

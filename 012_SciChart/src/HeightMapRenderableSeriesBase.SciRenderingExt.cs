@@ -11,8 +11,8 @@ internal static class ContourStepExtensions
     {
         var heatmapSeries = (ArrayHeatmapDataSeries)series.DataSeries;
 
-        var ziMin = heatmapSeries.ZMin;
-        var ziMax = heatmapSeries.ZMax;
+        var ziMin = heatmapSeries.ZMinDouble;
+        var ziMax = heatmapSeries.ZMaxDouble;
 
         double zMin = series.ZMin.IsDefined() ? series.ZMin : ziMin;
         double zMax = series.ZMax.IsDefined() ? series.ZMax : ziMax;

@@ -23,7 +23,7 @@ namespace SciChart.Drawing.RenderContext2D
     /// Render context that draws by adding WPF elements (shapes, text blocks, images) to a canvas
     /// instead of rasterising pixels. Each draw call adds one or more children to the canvas.
     /// </summary>
-    internal class XamlRenderContext2D : RenderContextBase
+    internal class XamlRenderContext2D : RenderContextBase, IFallbackRenderContext
     {
         private readonly Grid _renderSurface;
         private readonly Canvas _canvas;

@@ -85,7 +85,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             return result;
         }
 
-        private static int ScaleAlpha(int argb, double opacity)
+        internal static int ScaleAlpha(int argb, double opacity)
         {
             var alpha = (int)Math.Round(((argb >> 24) & 0xFF) * Math.Max(0d, Math.Min(1d, opacity)));
             return (alpha << 24) | (argb & 0xFFFFFF);

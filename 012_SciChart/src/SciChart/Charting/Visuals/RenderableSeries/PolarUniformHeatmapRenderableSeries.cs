@@ -54,7 +54,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
             // The drawing and hit-test providers are fixed here; their setters are protected, so
             // only subclasses can replace them.
-            DrawingProviders = new DrawingProviderList<ISeriesDrawingProvider>(new PolarUniformHeatmapSeriesDrawingProvider(this));
+            DrawingProviders = new[] { new PolarUniformHeatmapSeriesDrawingProvider(this) };
             HitTestProvider = new PolarHeatmapHitTestProvider(this);
         }
 

@@ -35,7 +35,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
         public override void OnDraw(IRenderContext2D renderContext, IRenderPassData renderPassData)
         {
-            RenderableSeries.ColorMap.VerifyOpacity(renderContext.GetType(), RenderableSeries.Opacity);
+            RenderableSeries.ColorMap.InitializeColorMap(RenderableSeries.Opacity);
 
             var series = RenderableSeries;
             var heatmapDataSeries = (ArrayHeatmapDataSeries)series.DataSeries;
@@ -52,10 +52,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             xIndexRange.Max += 1;
             yIndexRange.Max += 1;
 
-            var xLeftData = heatmapDataSeries.GetXValue(xIndexRange.Min);
-            var xRightData = heatmapDataSeries.GetXValue(xIndexRange.Max);
-            var yTopData = heatmapDataSeries.GetYValue(yIndexRange.Min);
-            var yBottomData = heatmapDataSeries.GetYValue(yIndexRange.Max);
+            var xLeftData = heatmapDataSeries.GetXValueAsDouble(xIndexRange.Min);
+            var xRightData = heatmapDataSeries.GetXValueAsDouble(xIndexRange.Max);
+            var yTopData = heatmapDataSeries.GetYValueAsDouble(yIndexRange.Min);
+            var yBottomData = heatmapDataSeries.GetYValueAsDouble(yIndexRange.Max);
 
             var left = renderPassData.XCoordinateCalculator.GetCoordinate(xLeftData);
             var right = renderPassData.XCoordinateCalculator.GetCoordinate(xRightData);
@@ -94,7 +94,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 return;
             }
 
-            _zValues = heatmapDataSeries.GetZValues();
+            _zValues = heatmapDataSeries.GetZValuesAsDoubles();
 
             var isXFlipped = renderPassData.XCoordinateCalculator.HasFlippedCoordinates;
             var isYFlipped = renderPassData.YCoordinateCalculator.HasFlippedCoordinates;
@@ -346,11 +346,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 var paletteColor = pp.OverrideCellColor(RenderableSeries, xIndex, yIndex, zValue, color.ToColor(), pointMetadata);
                 if (paletteColor != null)
                 {
-                    var currentColor = paletteColor.Value;
-                    // An overriding colour goes through the same opacity check as the colour map
-                    // before it is used.
-                    colorPalette.VerifyOpacity(currentColor, opacity);
-                    color = currentColor.ToInt();
+                    // An overriding colour takes the series opacity, as the colour map's colours
+                    // do.
+                    color = ColorLookupTable.ScaleAlpha(paletteColor.Value.ToInt(), opacity);
                 }
             }
 

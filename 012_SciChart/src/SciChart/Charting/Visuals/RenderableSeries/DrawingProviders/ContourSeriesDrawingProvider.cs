@@ -37,10 +37,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             {
                 var renderContextType = renderContext.GetType();
                 var opacity = RenderableSeries.Opacity;
-                colorMap.jqc(renderContextType, opacity);
+                colorMap.InitializeColorMap(opacity);
             }
 
-            var zValues = ((ArrayHeatmapDataSeries)RenderableSeries.DataSeries).siq();
+            var zValues = ((ArrayHeatmapDataSeries)RenderableSeries.DataSeries).GetZValuesAsDoubles();
             var isVertical = renderPassData.IsVerticalChart;
             // In a vertical chart the grid axes swap, so width is taken from dimension 0 and
             // height from dimension 1.
@@ -89,7 +89,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var isVertical = renderPassData.IsVerticalChart;
             var xFlipped = renderPassData.XCoordinateCalculator.HasFlippedCoordinates;
             var yFlipped = renderPassData.YCoordinateCalculator.HasFlippedCoordinates;
-            var zValues = ((ArrayHeatmapDataSeries)RenderableSeries.DataSeries).siq();
+            var zValues = ((ArrayHeatmapDataSeries)RenderableSeries.DataSeries).GetZValuesAsDoubles();
 
             // The texture is rebuilt only when missing, resized, or of a type the current context
             // cannot use; otherwise it is reused and only its data is refreshed.
@@ -100,7 +100,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             // The height data must be filled before SetFloatData uploads it below.
             ComputeHeightMap(height, width, zValues, isVertical, xFlipped, yFlipped);
-            _heightTexture = ResourceHelper.ofw<ITexture2D>(_heightTexture, recreateTexture, () =>
+            _heightTexture = ResourceHelper.RecreateIf<ITexture2D>(_heightTexture, recreateTexture, () =>
             {
                 ((IDisposable)_heightTexture).SafeDispose();
                 return CreateTexture(renderContext, width, height);
@@ -124,7 +124,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var isVertical = renderPassData.IsVerticalChart;
             var xFlipped = renderPassData.XCoordinateCalculator.HasFlippedCoordinates;
             var yFlipped = renderPassData.YCoordinateCalculator.HasFlippedCoordinates;
-            var zValues = ((ArrayHeatmapDataSeries)RenderableSeries.DataSeries).siq();
+            var zValues = ((ArrayHeatmapDataSeries)RenderableSeries.DataSeries).GetZValuesAsDoubles();
 
             using (var majorPens = new RenderObjectCache(renderContext, RenderableSeries.AntiAliasing, (float)_majorLine.StrokeThickness, RenderableSeries.Opacity, _majorLine.StrokeDashArray))
             {
@@ -159,12 +159,12 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                         var levelOffset = Math.Abs(level) < float.Epsilon ? 0.5f : 0f;
                         // Traced contours are cached per level on the series, so a level is traced
                         // once and later passes only project it to screen space.
-                        if (!RenderableSeries.xuo.ContainsKey(level))
+                        if (!RenderableSeries.ContourCache.ContainsKey(level))
                         {
-                            RenderableSeries.xuo[level] = tracer.ExtractContours(level + levelOffset, false);
+                            RenderableSeries.ContourCache[level] = tracer.ExtractContours(level + levelOffset, false);
                         }
 
-                        var contours = RenderableSeries.xuo[level];
+                        var contours = RenderableSeries.ContourCache[level];
                         foreach (var points in tracer.ProjectToScreen(contours, rect, screenOffset, cellWidth, cellHeight, xFlipped, yFlipped, isVertical))
                         {
                             renderContext.DrawLines(pen, points);
@@ -192,9 +192,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var color = this.RenderableSeries.Stroke;
             if (this.RenderableSeries.ColorMap != null && this.RenderableSeries.ColorMap.GradientStops.Count > 0)
             {
-                if (this.RenderableSeries.ColorMapMode == ColorMapMode.Fixed)
+                if (this.RenderableSeries.ColorMapMode == ColorPaletteMode.AlternateColors)
                 {
-                    // In Fixed mode the gradient stops are cycled by level index: with 3 stops,
+                    // In AlternateColors mode the gradient stops are cycled by level index: with 3 stops,
                     // level 4 takes stop 1.
                     color = this.RenderableSeries.ColorMap.GradientStops[index % this.RenderableSeries.ColorMap.GradientStops.Count].Color;
                 }
@@ -222,7 +222,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var arrayLength = textureWidth * textureHeight;
             // The buffer is reallocated only when the cell count changes; the same size reuses the
             // existing array.
-            this._heightData = ResourceHelper.ofw<float[]>(this._heightData, arrayLength != this._lastArraySize, () =>
+            this._heightData = ResourceHelper.RecreateIf<float[]>(this._heightData, arrayLength != this._lastArraySize, () =>
             {
                 return new float[arrayLength];
             });

@@ -254,7 +254,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var opacity = this.RenderableSeries.Opacity;
 
             // Perf optimisation so that we don't convert N times for N data points
-            colorMap.InitializeLookupTable(targetType, opacity);
+            colorMap.InitializeColorMap(opacity);
 
             var series = (ArrayHeatmapDataSeries)this.RenderableSeries.DataSeries;
 
@@ -274,7 +274,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 this._arrayToFill = GetVertexArray<float>(this._arrayToFill, arrayHeight * arrayWidth);
             }
 
-            var array = series.ReadAs2DDoubleArray();
+            var array = series.GetZValuesAsDoubles();
 
             var height = series.ArrayHeight;
 

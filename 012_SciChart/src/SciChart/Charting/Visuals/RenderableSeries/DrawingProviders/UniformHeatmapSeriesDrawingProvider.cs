@@ -37,8 +37,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             }
 
             // Only non-WPF render contexts get their rect snapped to the viewport. The WPF context
-            // takes heatmapRect unchanged.
-            if (renderContext.GetType() != typeof(WpfRenderContext2D))
+            // (WpfRenderContext2D) would take heatmapRect unchanged, but no render surface built
+            // here hands it out (SciChart.Drawing keeps its WpfRenderContext internal and makes
+            // none), so every context snaps it.
             {
                 heatmapRect = AlignHeatmapRect(
                     heatmapRect.Left,
@@ -140,7 +141,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             // A formatted sample value sets the label size. Labels are drawn only when a whole
             // cell is strictly larger than that text in both directions.
-            var textSize = RenderableSeries.FormatDataValue(0d, 0, 0).Measure(RenderableSeries.FontSize);
+            var textSize = RenderableSeries.FormatDataValue(0d, 0, 0).Measure((float)RenderableSeries.FontSize);
             if (_noSmoothCellWidth > textSize.Width && _noSmoothHeatmapCellHeight > textSize.Height)
             {
                 // Offsets are stored only when labels will be drawn, because the base labelling
