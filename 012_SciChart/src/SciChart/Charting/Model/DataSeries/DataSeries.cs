@@ -282,13 +282,7 @@ namespace SciChart.Charting.Model.DataSeries
         /// </summary>
         public IUpdateSuspender SuspendUpdates()
         {
-            var surface = ParentSurface;
-            if (surface != null)
-            {
-                Monitor.Enter(surface.SyncRoot);
-                return new UpdateSuspender(this, surface.SyncRoot);
-            }
-            return new UpdateSuspender(this);
+            return ParentSurfaceUpdates.Suspend(this, ParentSurface);
         }
 
         public void ResumeUpdates(IUpdateSuspender suspender)
@@ -297,10 +291,7 @@ namespace SciChart.Charting.Model.DataSeries
             {
                 OnDataSeriesChanged(DataSeriesUpdate.DataChanged | DataSeriesUpdate.DataSeriesCleared, DataSeriesAction.None);
             }
-            if (suspender.Tag != null)
-            {
-                Monitor.Exit(suspender.Tag);
-            }
+            ParentSurfaceUpdates.Release(suspender);
         }
 
         public void DecrementSuspend()
@@ -553,24 +544,7 @@ namespace SciChart.Charting.Model.DataSeries
                 Interlocked.Increment(ref _changeCount);
             }
 
-            var surface = ParentSurface;
-            if (surface == null)
-            {
-                return;
-            }
-
-            switch (rangeMode)
-            {
-                case RangeMode.None:
-                    surface.InvalidateElement();
-                    break;
-                case RangeMode.ZoomToFit:
-                    surface.ZoomExtents();
-                    break;
-                case RangeMode.ZoomToFitY:
-                    surface.ZoomExtentsY();
-                    break;
-            }
+            ParentSurfaceUpdates.Invalidate(ParentSurface, rangeMode);
         }
 
         public virtual void Clear(bool releaseMemory = false)
@@ -790,6 +764,55 @@ namespace SciChart.Charting.Model.DataSeries
                 return (TX)value;
             }
             return XMath.FromDouble(value.ToDouble());
+        }
+    }
+
+    /// <summary>
+    /// What a data series does with its parent surface: redraws or zooms it after a change, and
+    /// holds its lock while updates are suspended, so the surface does not draw half an update.
+    /// </summary>
+    internal static class ParentSurfaceUpdates
+    {
+        internal static void Invalidate(ISciChartSurface surface, RangeMode rangeMode)
+        {
+            if (surface == null)
+            {
+                return;
+            }
+
+            switch (rangeMode)
+            {
+                case RangeMode.None:
+                    surface.InvalidateElement();
+                    break;
+                case RangeMode.ZoomToFit:
+                    surface.ZoomExtents();
+                    break;
+                case RangeMode.ZoomToFitY:
+                    surface.ZoomExtentsY();
+                    break;
+            }
+        }
+
+        internal static IUpdateSuspender Suspend(ISuspendable series, ISciChartSurface surface)
+        {
+            if (surface != null)
+            {
+                Monitor.Enter(surface.SyncRoot);
+                return new UpdateSuspender(series, surface.SyncRoot);
+            }
+            return new UpdateSuspender(series);
+        }
+
+        /// <summary>
+        /// Releases the surface lock <see cref="Suspend"/> took, if it took one.
+        /// </summary>
+        internal static void Release(IUpdateSuspender suspender)
+        {
+            if (suspender.Tag != null)
+            {
+                Monitor.Exit(suspender.Tag);
+            }
         }
     }
 

@@ -506,35 +506,12 @@ namespace SciChart.Charting.Model.DataSeries
                 Interlocked.Increment(ref _changeCount);
             }
 
-            var surface = ParentSurface;
-            if (surface == null)
-            {
-                return;
-            }
-
-            switch (rangeMode)
-            {
-                case RangeMode.None:
-                    surface.InvalidateElement();
-                    break;
-                case RangeMode.ZoomToFit:
-                    surface.ZoomExtents();
-                    break;
-                case RangeMode.ZoomToFitY:
-                    surface.ZoomExtentsY();
-                    break;
-            }
+            ParentSurfaceUpdates.Invalidate(ParentSurface, rangeMode);
         }
 
         public IUpdateSuspender SuspendUpdates()
         {
-            var surface = ParentSurface;
-            if (surface != null)
-            {
-                Monitor.Enter(surface.SyncRoot);
-                return new UpdateSuspender(this, surface.SyncRoot);
-            }
-            return new UpdateSuspender(this);
+            return ParentSurfaceUpdates.Suspend(this, ParentSurface);
         }
 
         public void ResumeUpdates(IUpdateSuspender suspender)
@@ -543,10 +520,7 @@ namespace SciChart.Charting.Model.DataSeries
             {
                 OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.None);
             }
-            if (suspender.Tag != null)
-            {
-                Monitor.Exit(suspender.Tag);
-            }
+            ParentSurfaceUpdates.Release(suspender);
         }
 
         public void DecrementSuspend()
