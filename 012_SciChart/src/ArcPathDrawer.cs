@@ -23,8 +23,8 @@ internal class ArcPathDrawer : ShapeBuilderBase
     ArcSegment _arcSegment2;
     ArcSegment _arcSegment3;
     ArcSegment _arcSegment4;
-    LineSegment _lineSegment1;
-    LineSegment _lineSegment2;
+    System.Windows.Media.LineSegment _lineSegment1;
+    System.Windows.Media.LineSegment _lineSegment2;
 
     private double _radius;
 
@@ -59,7 +59,7 @@ internal class ArcPathDrawer : ShapeBuilderBase
             _arcSegment2 = new ArcSegment();
             _figure.Segments.Add(_arcSegment2);
 
-            _lineSegment1 = new LineSegment();
+            _lineSegment1 = new System.Windows.Media.LineSegment();
             _figure.Segments.Add(_lineSegment1);
 
             _arcSegment3 = new ArcSegment();
@@ -68,7 +68,7 @@ internal class ArcPathDrawer : ShapeBuilderBase
             _arcSegment4 = new ArcSegment();
             _figure.Segments.Add(_arcSegment4);
 
-            _lineSegment2 = new LineSegment();
+            _lineSegment2 = new System.Windows.Media.LineSegment();
             _figure.Segments.Add(_lineSegment2);
         }
 

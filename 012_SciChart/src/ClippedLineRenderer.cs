@@ -1,4 +1,5 @@
 using System.Windows;
+using System.Windows.Media.Imaging;
 using SciChart.Data;
 using SciChart.Data.Model;
 using SciChart.Drawing.Common;

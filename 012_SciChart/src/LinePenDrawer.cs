@@ -3,6 +3,7 @@ using SciChart.Charting2D.Interop;
 using SciChart.Drawing.Common;
 using System.Collections.Generic;
 using System.Windows.Shapes;
+using RenderContextExtensions = SciChart.Charting.RenderContextExtensions;
 
 internal static class LinePenDrawer
 {

@@ -24,5 +24,13 @@ namespace SciChart.Charting
             var dashes = styledShape.StrokeDashArray == null || styledShape.StrokeDashArray.Count == 0 ? null : styledShape.StrokeDashArray.ToArray();
             return renderContext.CreatePen(stroke.Color, antiAliasing, (float)styledShape.StrokeThickness, styledShape.Opacity * stroke.Opacity, dashes, styledShape.StrokeEndLineCap);
         }
+
+        /// <summary>
+        /// A pen of the stroke style as it is.
+        /// </summary>
+        internal static IPen2D CreatePen(IRenderContext2D renderContext, StrokeStyle strokeStyle)
+        {
+            return renderContext.CreatePen(strokeStyle.Stroke, strokeStyle.AntiAliasing, (float)strokeStyle.StrokeThickness, strokeStyle.Opacity, strokeStyle.StrokeDashArray, strokeStyle.StrokeLineCap);
+        }
     }
 }

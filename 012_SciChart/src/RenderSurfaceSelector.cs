@@ -105,7 +105,7 @@ internal class RenderSurfaceSelector
 		lock (locker)
 		{
 			ArgumentGuard.NotNull(fallbackType, StringResources.GetString(25281));
-			ArgumentGuard.IsTrue(typeof(IRenderSurface).IsAssignableFrom(fallbackType), StringResources.GetString(25300));
+			ArgumentGuard.Assert(typeof(IRenderSurface).IsAssignableFrom(fallbackType), StringResources.GetString(25300));
 
 			string message;
 

@@ -62,9 +62,7 @@ internal sealed class SciChartSurfaceRenderer : ISciChartRenderer
 				// X axes get their ranges before BuildRenderPassInfo because resampling reads each
 				// X axis's VisibleRange to pick the index range.
 				AutoRangeXAxes(_surface);
-				// VisualXcceleratorEngine (the GPU engine's settings, EnableImpossibleMode among them) stays
-				// out with the engine, so the experimental resampling it switches on stays off.
-				RenderPassInfo passInfo = BuildRenderPassInfo(_surface, renderContext.ViewportSize, false);
+				RenderPassInfo passInfo = BuildRenderPassInfo(_surface, renderContext.ViewportSize, VisualXcceleratorEngine.GetEnableImpossibleMode(_surface));
 				// Y ranges come after the pass info because CalculateNewYAxisRange is given the
 				// resampled data of this pass.
 				AutoRangeYAxes(_surface, passInfo);

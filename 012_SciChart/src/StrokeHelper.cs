@@ -1,7 +1,7 @@
 /// <summary>
 /// The stroke a line is drawn with.
 /// </summary>
-internal static class StrokeHelper
+internal class StrokeHelper
 {
     /// <summary>
     /// Whether a stroke of the series is drawn anti-aliased: as the series asks.
@@ -20,8 +20,8 @@ internal static class StrokeHelper
         return strokeThickness;
     }
 
-    public static float CalculateTransformedThickness(object renderContext, bool isAntiAliased, bool isDigitalLine, float strokeThickness)
+    public static float CalculateTransformedThickness(object renderContext, bool isAntiAliased, bool isDigitalLine, double strokeThickness)
     {
-        return GetStrokeThickness(isAntiAliased, isDigitalLine, strokeThickness);
+        return GetStrokeThickness(isAntiAliased, isDigitalLine, (float)strokeThickness);
     }
 }

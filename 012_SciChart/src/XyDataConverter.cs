@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using SciChart.Charting.Numerics.CoordinateCalculators;
 using SciChart.Core.Extensions;
 using SciChart.Data;
 using SciChart.Data.Model;
@@ -8,6 +9,54 @@ internal class XyDataConverter : IDrawingManager
     private readonly Values<double> _xBuffer = new Values<double>(0);
     private readonly Values<double> _yBuffer = new Values<double>(0);
     private readonly Values<ColoredVertex> _vertexBuffer = new Values<ColoredVertex>(0);
+
+    /// <summary>
+    /// Turns the points into screen vertices and hands them to the helper: all at once when the
+    /// data holds no NaN, skipping NaN points when gaps are closed, else one run between gaps at a
+    /// time. A digital line gets its steps, and a chart whose X axis runs down the screen its
+    /// coordinates swapped, on the way.
+    /// </summary>
+    public void RenderSeries(SeriesDrawingHelper helper, IPointSeries pointSeries, ICoordinateCalculator<double> xCalculator, ICoordinateCalculator<double> yCalculator, bool isDigitalLine, bool closeGaps, bool hasNaN)
+    {
+        int count = pointSeries.Count;
+        var xValues = new XValueProvider(pointSeries, xCalculator is ICategoryCoordinateCalculator);
+        _xBuffer.Count = count;
+        _yBuffer.Count = count;
+        double[] xCoordinates = _xBuffer.Items;
+        for (int i = 0; i < count; ++i)
+        {
+            xCoordinates[i] = xValues[i];
+        }
+
+        xCalculator.GetCoordinates(xCoordinates, xCoordinates, count, 0d);
+        yCalculator.GetCoordinates(pointSeries.YValues.Items, _yBuffer.Items, count, 0d);
+
+        // Room for a step line's corners up front: the runs are written into the array they
+        // started with, so it must not be replaced while a step helper grows a run.
+        _vertexBuffer.Capacity = 2 * count;
+        SeriesDrawingHelper output = xCalculator.IsHorizontalAxisCalculator ? helper : new VertexAxisSwapper(helper);
+        if (hasNaN && !closeGaps)
+        {
+            SeriesDrawingHelper runHelper = isDigitalLine ? (SeriesDrawingHelper)new GapVertexExpander(output) : new TrailingNanTrimmer(output);
+            foreach (var run in ProcessOneVertexMultiSeries(xCoordinates, _yBuffer.Items, count, _vertexBuffer))
+            {
+                runHelper.Apply(run);
+            }
+
+            return;
+        }
+
+        if (hasNaN)
+        {
+            ProcessValidVertexSeries(xCoordinates, _yBuffer.Items, count, _vertexBuffer);
+        }
+        else
+        {
+            ProcessOneVertexSeries(xCoordinates, _yBuffer.Items, count, _vertexBuffer);
+        }
+
+        (isDigitalLine ? new VertexReverser(output) : output).Apply(_vertexBuffer);
+    }
 
     private static void ProcessOneVertexSeries(double[] xValues, double[] yValues, int pointsCount, Values<ColoredVertex> vertices)
     {

@@ -96,7 +96,7 @@ namespace SciChart.Charting
             // thread and the restart needs that thread to continue, the call can hang, so
             // RestartEngineAsync is the choice from UI code. A failure surfaces wrapped in an
             // AggregateException rather than as the original exception.
-            EngineHost.Instance.RestartAsync(renderSettings).Wait();
+            RenderEngine.Instance.InitializeAsync(renderSettings).Wait();
         }
 
         /// <summary>
@@ -108,7 +108,7 @@ namespace SciChart.Charting
         {
             // Returns the host's task as it is, so faults are seen by whoever awaits it. A null
             // renderSettings is passed straight through to the host.
-            return EngineHost.Instance.RestartAsync(renderSettings);
+            return RenderEngine.Instance.InitializeAsync(renderSettings);
         }
 
         /// <summary>
@@ -118,35 +118,35 @@ namespace SciChart.Charting
         {
             // Pure pass-through to the shared host, so the setting is process-wide and not tied to
             // any surface.
-            get { return EngineHost.Instance.UseAutoShutdown; }
-            set { EngineHost.Instance.UseAutoShutdown = value; }
+            get { return RenderEngine.Instance.IsEnabled; }
+            set { RenderEngine.Instance.IsEnabled = value; }
         }
 
         /// <summary>
         /// Gets a Boolean value indicating whether the VisualXcceleratorEngine is using DirectX 9. Returns False if using DirectX 11.1
         /// </summary>
-        public static bool IsUsingD3D9 => EngineHost.Instance.IsUsingD3D9;
+        public static bool IsUsingD3D9 => RenderEngine.Instance.IsDirectX9cMode;
 
         /// <summary>
         /// Gets a value indicating the current FullScreenAntiAliasingMode in use. Full-screen anti-aliasing is a special mode which can be set on the VxEngine if
         /// the device supports it. Otherwise this value will be None
         /// </summary>
-        public static FullScreenAntiAliasingMode AntiAliasingMode => EngineHost.Instance.AntiAliasingMode;
+        public static FullScreenAntiAliasingMode AntiAliasingMode => RenderEngine.Instance.AntiAliasingMode;
 
         /// <summary>
         /// Gets the current version of DirectX in use;
         /// </summary>
-        public static DirectXMode DirectXMode => EngineHost.Instance.IsUsingD3D9 ? DirectXMode.DirectX9_29 : DirectXMode.DirectX11_0;
+        public static DirectXMode DirectXMode => RenderEngine.Instance.IsDirectX9cMode ? DirectXMode.DirectX9c : DirectXMode.DirectX11;
 
         /// <summary>
         /// Gets a Boolean value indicating whether the VisualXcceleratorEngine process is currently active 
         /// </summary>
-        public static bool IsRunning => EngineHost.Instance.IsRunning;
+        public static bool IsRunning => RenderEngine.Instance.IsInitialized;
 
         /// <summary>
         /// Returns True if the VisualXcceleratorEngine is in test mode
         /// </summary>
-        public static bool IsInTestMode => EngineHost.Instance.IsInTestMode;
+        public static bool IsInTestMode => RenderEngine.Instance.IsStub;
 
         /// <summary>
         /// Marked as a warning rather than an error, so existing callers still compile. The value
@@ -166,8 +166,8 @@ namespace SciChart.Charting
         /// </summary>
         public static bool EnableForceWaitForGPU
         {
-            get { return EngineHost.Instance.EnableForceWaitForGpu; }
-            set { EngineHost.Instance.EnableForceWaitForGpu = value; }
+            get { return RenderEngine.Instance.AlwaysStallGpu; }
+            set { RenderEngine.Instance.AlwaysStallGpu = value; }
         }
 
         /// <summary>
@@ -340,17 +340,17 @@ namespace SciChart.Charting
         /// Gets a Boolean value indicating if the graphics card installed was blacklisted. SciChart will always try to use the Graphics card
         /// for hardware acceleration, even if on the blacklist, unless AvoidBlacklistedGpu is set to True.
         /// </summary>
-        public static bool IsGpuBlacklisted => GpuDetection.Capabilities.IsBlacklisted;
+        public static bool IsGpuBlacklisted => GpuEnvironment.GpuInfo.Blacklisted;
 
         /// <summary>
         /// Gets a Boolean value indicating if DirectX9Ex or D3D11 is supported. If true, then SciChart can take advantage of FullScreenAntiAliasing, DirectWrite and other benefits.
         /// </summary>
-        public static bool SupportsHardwareAcceleration => GpuDetection.Capabilities.SupportsDirectX9Ex || GpuDetection.Capabilities.SupportsDirectX10OrBetter;
+        public static bool SupportsHardwareAcceleration => GpuEnvironment.GpuInfo.D3d9Supported || GpuEnvironment.GpuInfo.D3d11Supported;
 
         /// <summary>
         /// Gets a Boolean value indicating if DirectX10 or later is supported. If true, then SciChart can take advantage of FullScreenAntiAliasing, DirectWrite and other benefits.
         /// </summary>
-        public static bool HasDirectX10OrBetterCapableGpu => GpuDetection.Capabilities.SupportsDirectX10OrBetter;
+        public static bool HasDirectX10OrBetterCapableGpu => GpuEnvironment.GpuInfo.D3d11Supported;
 
         /// <summary>
         /// Gets or sets a Boolean value indicating whether the VisualXcceleratorEngine should write warnings or errors to the WPF Debug Output window.
@@ -370,9 +370,9 @@ namespace SciChart.Charting
         /// </summary>
         public static bool WriteWarningsToFile
         {
-            // Per the summary, this only matters if it is set before GpuDetection starts writing.
-            get { return GpuDetection.WriteWarningsToFile; }
-            set { GpuDetection.WriteWarningsToFile = value; }
+            // Per the summary, this only matters if it is set before GpuEnvironment starts writing.
+            get { return GpuEnvironment.OutputToFileEnabled; }
+            set { GpuEnvironment.OutputToFileEnabled = value; }
         }
 
         /// <summary>
@@ -380,7 +380,7 @@ namespace SciChart.Charting
         /// </summary>
         public static void RunGpuCapabilitiesTest()
         {
-            GpuDetection.RunCapabilitiesTest();
+            GpuEnvironment.DetectGpuCapabilities();
         }
 
         /// <summary>

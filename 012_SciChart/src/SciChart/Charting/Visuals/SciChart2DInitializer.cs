@@ -1,6 +1,7 @@
 using System.Threading.Tasks;
 
 using SciChart.Core;
+using SciChart.Core.Helpers;
 using SciChart.Data.Interop;
 
 namespace SciChart.Charting.Visuals

@@ -137,6 +137,16 @@ namespace SciChart.Charting.Model.ChartSeries
             get { return _internalLock; }
         }
 
+        /// <summary>
+        /// Whether a refresh has taken the series in with its clip: set by the clip manager.
+        /// </summary>
+        internal bool IsPassThroughClipCached { get; private set; }
+
+        internal void SetPassThroughClipCached(bool isCached)
+        {
+            IsPassThroughClipCached = isCached;
+        }
+
         private void OnDataSeriesChanged(object sender, DataSeriesChangedEventArgs e)
         {
             CheckXAndYDataInitialized();

@@ -258,7 +258,7 @@ namespace SciChart.Charting.Visuals.Axes
                 alignment = IsXAxis ? AxisAlignment.Bottom : AxisAlignment.Right;
             }
             DockPanel.SetDock(_titlePart, alignment == AxisAlignment.Left ? Dock.Left : alignment == AxisAlignment.Right ? Dock.Right : alignment == AxisAlignment.Top ? Dock.Top : Dock.Bottom);
-            _titlePart.LayoutTransform = IsHorizontalAxis ? Transform.Identity : new RotateTransform(alignment == AxisAlignment.Right ? 90 : -90);
+            _titlePart.LayoutTransform = IsHorizontalAxis ? System.Windows.Media.Transform.Identity : new RotateTransform(alignment == AxisAlignment.Right ? 90 : -90);
         }
 
         /// <summary>

@@ -46,7 +46,7 @@ namespace SciChart.Charting.Visuals.Experimental
             // The texture is recreated when its size differs from the viewport or it belongs to
             // another render context type, because textures are not shared across context types.
             var recreateTexture = _texture == null || _texture.Width != width || _texture.Height != height || !renderContext.IsCompatibleType<ITexture2D>(_texture);
-            _texture = recreateTexture ? renderContext.CreateTexture(width, height, TextureFormats.Rgba) : _texture;
+            _texture = recreateTexture ? renderContext.CreateTexture(width, height, TextureFormats.Bgra8) : _texture;
 
             // The labels are redrawn into the texture every frame even when nothing has changed.
             _textDrawingStrategy.DrawText(randomLabels, randomPoints, _texture, viewport);

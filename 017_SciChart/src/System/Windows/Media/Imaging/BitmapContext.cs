@@ -43,6 +43,14 @@ namespace System.Windows.Media.Imaging
             Marshal.Copy(src, srcOffset, (IntPtr)((byte*)dest.Pixels + destOffset), count / sizeof(int));
         }
 
+        /// <summary>
+        /// Copies count bytes of src's pixels, from byte srcOffset, to dest's pixels from byte destOffset.
+        /// </summary>
+        public static void BlockCopy(BitmapContext src, int srcOffset, BitmapContext dest, int destOffset, int count)
+        {
+            Buffer.MemoryCopy((byte*)src.Pixels + srcOffset, (byte*)dest.Pixels + destOffset, count, count);
+        }
+
         public void Dispose()
         {
             if (_mode == ReadWriteMode.ReadWrite)

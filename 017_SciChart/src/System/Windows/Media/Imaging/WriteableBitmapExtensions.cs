@@ -17,6 +17,63 @@ namespace System.Windows.Media.Imaging
         }
 
         /// <summary>
+        /// How Blit puts the source pixels on the bitmap: None overwrites them.
+        /// </summary>
+        public enum BlendMode
+        {
+            None,
+        }
+
+        /// <summary>
+        /// Makes every pixel transparent.
+        /// </summary>
+        public static unsafe void Clear(this WriteableBitmap bitmap)
+        {
+            using (var context = bitmap.GetBitmapContext())
+            {
+                for (int i = 0; i < context.Length; i++)
+                {
+                    context.Pixels[i] = 0;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Copies the sourceRect of source to the bitmap at destPosition, each channel scaled by the
+        /// colour's (white leaves the pixels as they are); what falls outside either bitmap is left.
+        /// </summary>
+        public static unsafe void Blit(this WriteableBitmap bitmap, Point destPosition, WriteableBitmap source, Rect sourceRect, Color color, BlendMode blendMode)
+        {
+            using (var dest = bitmap.GetBitmapContext())
+            using (var src = source.GetBitmapContext(ReadWriteMode.ReadOnly))
+            {
+                int left = (int)destPosition.X, top = (int)destPosition.Y;
+                int srcLeft = (int)sourceRect.X, srcTop = (int)sourceRect.Y;
+                for (int y = 0; y < (int)sourceRect.Height; y++)
+                {
+                    int destY = top + y, srcY = srcTop + y;
+                    for (int x = 0; x < (int)sourceRect.Width; x++)
+                    {
+                        int destX = left + x, srcX = srcLeft + x;
+                        if (destX >= 0 && destX < dest.Width && destY >= 0 && destY < dest.Height && srcX >= 0 && srcX < src.Width && srcY >= 0 && srcY < src.Height)
+                        {
+                            dest.Pixels[destY * dest.Width + destX] = Scale(src.Pixels[srcY * src.Width + srcX], color);
+                        }
+                    }
+                }
+            }
+        }
+
+        private static int Scale(int argb, Color color)
+        {
+            int a = ((argb >> 24) & 0xFF) * color.A / 255;
+            int r = ((argb >> 16) & 0xFF) * color.R / 255;
+            int g = ((argb >> 8) & 0xFF) * color.G / 255;
+            int b = (argb & 0xFF) * color.B / 255;
+            return (a << 24) | (r << 16) | (g << 8) | b;
+        }
+
+        /// <summary>
         /// Clips the line (x0, y0)-(x1, y1) to the rectangle in place. Returns false, leaving the
         /// ends unchanged, when no part of the line lies inside.
         /// </summary>
@@ -78,6 +135,24 @@ namespace System.Windows.Media.Imaging
                     code1 = OutCode(extents, cx1, cy1);
                 }
             }
+        }
+
+        /// <summary>
+        /// The same clip for single-precision ends, such as a vertex's.
+        /// </summary>
+        public static bool CohenSutherlandLineClip(Rect extents, ref float x0, ref float y0, ref float x1, ref float y1)
+        {
+            double dx0 = x0, dy0 = y0, dx1 = x1, dy1 = y1;
+            if (!CohenSutherlandLineClip(extents, ref dx0, ref dy0, ref dx1, ref dy1))
+            {
+                return false;
+            }
+
+            x0 = (float)dx0;
+            y0 = (float)dy0;
+            x1 = (float)dx1;
+            y1 = (float)dy1;
+            return true;
         }
 
         private static int OutCode(Rect extents, double x, double y)

@@ -26,7 +26,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
         public ExtremeScatterSeriesDrawingProvider(ExtremeScatterRenderableSeries renderableSeries) : base(renderableSeries)
         {
-            extremePointMarkerRelatedPropertyNames = renderableSeries.GetRelatedPropertyNamesForProperty(s => s.PointMarker);
+            extremePointMarkerRelatedPropertyNames = renderableSeries.ObservePropertyNames(s => s.PointMarker);
         }
 
         public override void OnNotifySeriesPropertyChanged(string propertyName)
