@@ -33,7 +33,7 @@ public class LineDrawingTests
     private static List<string> Draw(bool isDigitalLine, bool closeGaps, bool isVerticalChart = false)
     {
         // X 0..100 over 401 pixels and Y -10..10 over 201: the points fall on whole pixels.
-        var points = new Point2DSeries(new Values<double>(new[] { 0d, 25, 50, 75, 100 }), new Values<double>(new[] { 10d, 0, double.NaN, -10, 5 }), new Values<int>(new[] { 0, 1, 2, 3, 4 }));
+        var points = new Point2DSeries(new Values<double>(new[] { 0d, 25, 50, 75, 100 }), new Values<double>(new[] { 10d, 0, -10, double.NaN, 5 }), new Values<int>(new[] { 0, 1, 2, 3, 4 }));
         var recorder = new RunRecorder();
         new XyDataConverter().RenderSeries(recorder, points, Calculator(401, 0, 100, true, !isVerticalChart), Calculator(201, -10, 10, false, isVerticalChart), isDigitalLine, closeGaps, true);
         return recorder.Runs;
@@ -43,14 +43,16 @@ public class LineDrawingTests
     public void DrawingManagerBreaksTheLineAtNaNUnlessGapsCloseAndStepsADigitalLineUpToTheGap()
     {
         // Each vertex keeps its point's index, for a palette to colour it by.
-        Assert.Equal(new[] { "0,0#0 100,100#1", "300,200#3 400,50#4" }, Draw(false, false));
-        Assert.Equal(new[] { "0,0#0 100,100#1 300,200#3 400,50#4" }, Draw(false, true));
+        Assert.Equal(new[] { "0,0#0 100,100#1 200,200#2", "400,50#4" }, Draw(false, false));
+        Assert.Equal(new[] { "0,0#0 100,100#1 200,200#2 400,50#4" }, Draw(false, true));
 
         // A digital line goes across, then up or down; the run before a gap steps on to the gap.
-        Assert.Equal(new[] { "0,0#0 100,0#0 100,100#1 200,100#1", "300,200#3 400,200#3 400,50#4" }, Draw(true, false));
+        // The steps of that run take more room than the points had, and the next run still reads
+        // its own points.
+        Assert.Equal(new[] { "0,0#0 100,0#0 100,100#1 200,100#1 200,200#2 300,200#2", "400,50#4" }, Draw(true, false));
 
         // With the X axis down the screen, X values are drawn downwards and Y values across.
-        Assert.Equal(new[] { "0,0#0 100,100#1", "200,300#3 50,400#4" }, Draw(false, false, true));
+        Assert.Equal(new[] { "0,0#0 100,100#1 200,200#2", "50,400#4" }, Draw(false, false, true));
     }
 
     private sealed class StripRecorder : IExtremeRenderContext2D
