@@ -1,8 +1,6 @@
 using System;
 using System.Windows;
-using System.Windows.Media;
 using SciChart.Charting.Numerics.Calendars;
-using SciChart.Charting.Numerics.TickProviders;
 using SciChart.Charting.Visuals.Axes;
 using SciChart.Charting.Visuals.Axes.LabelProviders;
 using SciChart.Charting.Visuals.Events;
@@ -14,30 +12,8 @@ namespace SciChart.Charting.Model.ChartSeries
     /// The view model of an axis: an <see cref="AxesSourceCollection"/> makes the axis of its
     /// <see cref="ViewType"/> for it, whose theme style binds the axis' properties to these.
     /// </summary>
-    public abstract class AxisBaseViewModel : BindableObject, IAxisViewModel
+    public abstract class AxisBaseViewModel : AxisCoreViewModel, IAxisViewModel
     {
-        private object _tag;
-        private string _styleKey;
-        private string _axisTitle;
-        private bool _flipCoordinates;
-        private string _textFormatting;
-        private IComparable _minimalZoomConstraint;
-        private int _minorsPerMajor = 5;
-        private int _maxAutoTicks = 10;
-        private bool _autoTicks = true;
-        private bool _drawMinorTicks = true;
-        private bool _drawLabels = true;
-        private bool _drawMajorTicks = true;
-        private bool? _drawMajorGridLines;
-        private bool? _drawMinorGridLines;
-        private bool? _drawMajorBands;
-        private Color? _axisBandsFill;
-        private AutoRange _autoRange = AutoRange.Once;
-        private IRange _animatedVisibleRange;
-        private IRange _visibleRange;
-        private string _cursorTextFormatting;
-        private ITickProvider _tickProvider;
-        private Brush _tickTextBrush;
         private ILabelProvider _labelProvider;
         private bool _isHorizontalAxis;
         private AxisAlignment _axisAlignment = AxisAlignment.Default;
@@ -56,66 +32,22 @@ namespace SciChart.Charting.Model.ChartSeries
 
         public event EventHandler<VisibleRangeChangedEventArgs> VisibleRangeChanged;
 
-        public abstract Type ViewType { get; }
-
-        public object Tag { get { return _tag; } set { SetValue(ref _tag, value); } }
-
-        public string StyleKey { get { return _styleKey; } set { SetValue(ref _styleKey, value); } }
-
-        public string AxisTitle { get { return _axisTitle; } set { SetValue(ref _axisTitle, value); } }
-
-        public bool FlipCoordinates { get { return _flipCoordinates; } set { SetValue(ref _flipCoordinates, value); } }
-
-        public string TextFormatting { get { return _textFormatting; } set { SetValue(ref _textFormatting, value); } }
-
-        public IComparable MinimalZoomConstraint { get { return _minimalZoomConstraint; } set { SetValue(ref _minimalZoomConstraint, value); } }
-
-        public int MinorsPerMajor { get { return _minorsPerMajor; } set { SetValue(ref _minorsPerMajor, value); } }
-
-        public int MaxAutoTicks { get { return _maxAutoTicks; } set { SetValue(ref _maxAutoTicks, value); } }
-
-        public bool AutoTicks { get { return _autoTicks; } set { SetValue(ref _autoTicks, value); } }
-
-        public bool DrawMinorTicks { get { return _drawMinorTicks; } set { SetValue(ref _drawMinorTicks, value); } }
-
-        public bool DrawLabels { get { return _drawLabels; } set { SetValue(ref _drawLabels, value); } }
-
-        public bool DrawMajorTicks { get { return _drawMajorTicks; } set { SetValue(ref _drawMajorTicks, value); } }
-
-        public bool? DrawMajorGridLines { get { return _drawMajorGridLines; } set { SetValue(ref _drawMajorGridLines, value); } }
-
-        public bool? DrawMinorGridLines { get { return _drawMinorGridLines; } set { SetValue(ref _drawMinorGridLines, value); } }
-
-        public bool? DrawMajorBands { get { return _drawMajorBands; } set { SetValue(ref _drawMajorBands, value); } }
-
-        public Color? AxisBandsFill { get { return _axisBandsFill; } set { SetValue(ref _axisBandsFill, value); } }
-
-        public AutoRange AutoRange { get { return _autoRange; } set { SetValue(ref _autoRange, value); } }
-
-        public IRange AnimatedVisibleRange { get { return _animatedVisibleRange; } set { SetValue(ref _animatedVisibleRange, value); } }
-
         /// <summary>
         /// The axis' visible range; setting it tells of the change as the axis does.
         /// </summary>
-        public IRange VisibleRange
+        public override IRange VisibleRange
         {
-            get { return _visibleRange; }
+            get { return base.VisibleRange; }
             set
             {
-                var oldRange = _visibleRange;
-                SetValue(ref _visibleRange, value);
+                var oldRange = base.VisibleRange;
+                base.VisibleRange = value;
                 if (!Equals(oldRange, value))
                 {
                     VisibleRangeChanged?.Invoke(this, new VisibleRangeChangedEventArgs(oldRange, value, false));
                 }
             }
         }
-
-        public string CursorTextFormatting { get { return _cursorTextFormatting; } set { SetValue(ref _cursorTextFormatting, value); } }
-
-        public ITickProvider TickProvider { get { return _tickProvider; } set { SetValue(ref _tickProvider, value); } }
-
-        public Brush TickTextBrush { get { return _tickTextBrush; } set { SetValue(ref _tickTextBrush, value); } }
 
         public ILabelProvider LabelProvider { get { return _labelProvider; } set { SetValue(ref _labelProvider, value); } }
 

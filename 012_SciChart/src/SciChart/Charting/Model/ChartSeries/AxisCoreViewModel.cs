@@ -134,7 +134,7 @@ namespace SciChart.Charting.Model.ChartSeries
             set { SetValue(ref _animatedVisibleRange, value); }
         }
 
-        public IRange VisibleRange
+        public virtual IRange VisibleRange
         {
             get { return _visibleRange; }
             set { SetValue(ref _visibleRange, value); }
