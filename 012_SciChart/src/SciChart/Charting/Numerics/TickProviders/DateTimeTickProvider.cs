@@ -13,8 +13,6 @@ namespace SciChart.Charting.Numerics.TickProviders
     /// </summary>
     public class DateTimeTickProvider : TickProvider<DateTime>
     {
-        private const int MaxTickCount = 10000;
-
         public override IList<DateTime> GetMajorTicks(IAxisParams axis)
         {
             return CalculateTicks(axis, axis.MajorDelta, null);
@@ -28,26 +26,17 @@ namespace SciChart.Charting.Numerics.TickProviders
         private static IList<DateTime> CalculateTicks(IAxisParams axis, IComparable tickDelta, IComparable skipDelta)
         {
             var ticks = new List<DateTime>();
-            var range = axis.VisibleRange;
-            if (range == null || !range.IsDefined || tickDelta == null)
+            long min, max, delta, skip;
+            if (!TryGetTimeSteps(axis.VisibleRange, tickDelta, skipDelta, value => value.ToDateTime().Ticks, out min, out max, out delta, out skip))
             {
                 return ticks;
             }
 
-            var min = range.Min.ToDateTime().Ticks;
-            var max = range.Max.ToDateTime().Ticks;
-            var delta = tickDelta.ToTimeSpan().Ticks;
-            if (delta <= 0 || (max - min) / delta > MaxTickCount)
-            {
-                return ticks;
-            }
-
-            var skip = skipDelta == null ? 0L : skipDelta.ToTimeSpan().Ticks;
             var months = WholeMonths(delta);
             if (months > 0)
             {
                 var skipMonths = WholeMonths(skip);
-                var date = range.Min.ToDateTime();
+                var date = new DateTime(min);
                 // Months counted from year 0: the first month start at or after the range's
                 // minimum, rounded up to a multiple of the step.
                 var firstMonth = date.Year * 12 + date.Month - 1;
@@ -72,15 +61,7 @@ namespace SciChart.Charting.Numerics.TickProviders
                 return ticks;
             }
 
-            var first = (min + delta - 1) / delta * delta;
-            for (var tick = first; tick <= max; tick += delta)
-            {
-                if (skip > 0 && tick % skip == 0)
-                {
-                    continue;
-                }
-                ticks.Add(new DateTime(tick));
-            }
+            AddTimeMultiples(ticks, min, max, delta, skip, tick => new DateTime(tick));
             return ticks;
         }
 

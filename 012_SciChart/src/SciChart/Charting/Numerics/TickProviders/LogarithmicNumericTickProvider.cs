@@ -13,8 +13,6 @@ namespace SciChart.Charting.Numerics.TickProviders
     /// </summary>
     public class LogarithmicNumericTickProvider : TickProvider<double>
     {
-        private const int MaxTickCount = 10000;
-
         public override IList<double> GetMajorTicks(IAxisParams axis)
         {
             var ticks = new List<double>();

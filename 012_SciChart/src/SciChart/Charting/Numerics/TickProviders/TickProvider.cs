@@ -15,6 +15,11 @@ namespace SciChart.Charting.Numerics.TickProviders
     public abstract class TickProvider<T> : ITickProvider<T> where T : IComparable
     {
         /// <summary>
+        /// The most ticks a provider gives on one scale.
+        /// </summary>
+        protected const int MaxTickCount = 10000;
+
+        /// <summary>
         /// The axis this provider serves, set by <see cref="Init"/>.
         /// </summary>
         public IAxisCore ParentAxis { get; private set; }
@@ -38,6 +43,52 @@ namespace SciChart.Charting.Numerics.TickProviders
             return ToDoubles(GetMinorTicks(axis));
         }
 
+        /// <summary>
+        /// Reads a time range (each end as ticks of time by <paramref name="toTicks"/>) and time-span
+        /// deltas as ticks; false where the range is undefined, or the tick delta is missing, not
+        /// above zero or would give more than <see cref="MaxTickCount"/> ticks. The skip delta is 0
+        /// where there is none.
+        /// </summary>
+        protected static bool TryGetTimeSteps(IRange range, IComparable tickDelta, IComparable skipDelta, Func<IComparable, long> toTicks, out long min, out long max, out long delta, out long skip)
+        {
+            min = max = delta = skip = 0L;
+            if (range == null || !range.IsDefined || tickDelta == null)
+            {
+                return false;
+            }
+
+            min = toTicks(range.Min);
+            max = toTicks(range.Max);
+            delta = tickDelta.ToTimeSpan().Ticks;
+            if (delta <= 0 || (max - min) / delta > MaxTickCount)
+            {
+                return false;
+            }
+
+            skip = skipDelta == null ? 0L : skipDelta.ToTimeSpan().Ticks;
+            return true;
+        }
+
+        /// <summary>
+        /// Adds the whole multiples of <paramref name="delta"/> from <paramref name="min"/> to
+        /// <paramref name="max"/> (ticks of time), made ticks by <paramref name="toTick"/>, but those
+        /// on a multiple of <paramref name="skip"/>.
+        /// </summary>
+        protected static void AddTimeMultiples(List<T> ticks, long min, long max, long delta, long skip, Func<long, T> toTick)
+        {
+            // The first multiple of the delta at or above the minimum; division truncates toward
+            // zero, so below zero the multiple is already at or above it.
+            var first = min > 0 ? (min + delta - 1) / delta * delta : min / delta * delta;
+            for (var tick = first; tick <= max; tick += delta)
+            {
+                if (skip > 0 && tick % skip == 0)
+                {
+                    continue;
+                }
+                ticks.Add(toTick(tick));
+            }
+        }
+
         private static IList<double> ToDoubles(IList<T> ticks)
         {
             if (ticks is IList<double> doubles)
@@ -54,8 +105,6 @@ namespace SciChart.Charting.Numerics.TickProviders
     /// </summary>
     public class NumericTickProvider : TickProvider<double>
     {
-        private const int MaxTickCount = 10000;
-
         public override IList<double> GetMajorTicks(IAxisParams axis)
         {
             return CalculateTicks(axis.VisibleRange, axis.MajorDelta, null);

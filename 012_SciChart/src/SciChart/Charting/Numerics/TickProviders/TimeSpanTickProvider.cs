@@ -11,8 +11,6 @@ namespace SciChart.Charting.Numerics.TickProviders
     /// </summary>
     public class TimeSpanTickProvider : TickProvider<TimeSpan>
     {
-        private const int MaxTickCount = 10000;
-
         public override IList<TimeSpan> GetMajorTicks(IAxisParams axis)
         {
             return CalculateTicks(axis, axis.MajorDelta, null);
@@ -26,31 +24,10 @@ namespace SciChart.Charting.Numerics.TickProviders
         private static IList<TimeSpan> CalculateTicks(IAxisParams axis, IComparable tickDelta, IComparable skipDelta)
         {
             var ticks = new List<TimeSpan>();
-            var range = axis.VisibleRange;
-            if (range == null || !range.IsDefined || tickDelta == null)
+            long min, max, delta, skip;
+            if (TryGetTimeSteps(axis.VisibleRange, tickDelta, skipDelta, value => value.ToTimeSpan().Ticks, out min, out max, out delta, out skip))
             {
-                return ticks;
-            }
-
-            var min = range.Min.ToTimeSpan().Ticks;
-            var max = range.Max.ToTimeSpan().Ticks;
-            var delta = tickDelta.ToTimeSpan().Ticks;
-            if (delta <= 0 || (max - min) / delta > MaxTickCount)
-            {
-                return ticks;
-            }
-
-            var skip = skipDelta == null ? 0L : skipDelta.ToTimeSpan().Ticks;
-            // The first multiple of the delta at or above the minimum; division truncates toward
-            // zero, so below zero the multiple is already at or above it.
-            var first = min > 0 ? (min + delta - 1) / delta * delta : min / delta * delta;
-            for (var tick = first; tick <= max; tick += delta)
-            {
-                if (skip > 0 && tick % skip == 0)
-                {
-                    continue;
-                }
-                ticks.Add(new TimeSpan(tick));
+                AddTimeMultiples(ticks, min, max, delta, skip, tick => new TimeSpan(tick));
             }
             return ticks;
         }
