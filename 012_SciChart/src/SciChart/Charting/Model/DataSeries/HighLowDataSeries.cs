@@ -35,6 +35,44 @@ namespace SciChart.Charting.Model.DataSeries
             get { return LowColumn; }
         }
 
+        /// <summary>
+        /// Appends a point with its high and low; the callers hold the lock.
+        /// </summary>
+        protected void AppendPoint(TX x, TY y, TY high, TY low, IPointMetadata metadata)
+        {
+            HighColumn.Add(high);
+            LowColumn.Add(low);
+            AppendPoint(x, y, metadata);
+        }
+
+        protected void AppendRange(IEnumerable<TX> x, IEnumerable<TY> y, IEnumerable<TY> high, IEnumerable<TY> low, IEnumerable<IPointMetadata> metadata)
+        {
+            HighColumn.AddRange(high);
+            LowColumn.AddRange(low);
+            AppendRange(x, y, metadata);
+        }
+
+        protected void UpdatePoint(int index, TY y, TY high, TY low, IPointMetadata metadata, bool updateMetadata)
+        {
+            HighColumn[index] = high;
+            LowColumn[index] = low;
+            UpdatePoint(index, y, metadata, updateMetadata);
+        }
+
+        protected void InsertPoint(int index, TX x, TY y, TY high, TY low, IPointMetadata metadata)
+        {
+            HighColumn.Insert(index, high);
+            LowColumn.Insert(index, low);
+            InsertPoint(index, x, y, metadata);
+        }
+
+        protected void InsertPoints(int startIndex, IEnumerable<TX> x, IEnumerable<TY> y, IEnumerable<TY> high, IEnumerable<TY> low, IEnumerable<IPointMetadata> metadata)
+        {
+            HighColumn.InsertRange(startIndex, high);
+            LowColumn.InsertRange(startIndex, low);
+            InsertPoints(startIndex, x, y, metadata);
+        }
+
         public override IRange GetWindowedYRange(IndexRange xIndexRange, bool getPositiveRange)
         {
             return GetWindowedRange(xIndexRange, getPositiveRange, HighColumn, LowColumn);

@@ -51,9 +51,7 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (SyncRoot)
             {
-                HighColumn.Add(high);
-                LowColumn.Add(low);
-                AppendPoint(x, y, metadata);
+                AppendPoint(x, y, high, low, metadata);
             }
         }
 
@@ -66,9 +64,7 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (SyncRoot)
             {
-                HighColumn.AddRange(high);
-                LowColumn.AddRange(low);
-                AppendRange(x, y, metadata);
+                AppendRange(x, y, high, low, metadata);
             }
         }
 
@@ -76,9 +72,7 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (SyncRoot)
             {
-                HighColumn[index] = high;
-                LowColumn[index] = low;
-                UpdatePoint(index, y, null, false);
+                UpdatePoint(index, y, high, low, null, false);
             }
         }
 
@@ -86,9 +80,7 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (SyncRoot)
             {
-                HighColumn[index] = high;
-                LowColumn[index] = low;
-                UpdatePoint(index, y, metadata, true);
+                UpdatePoint(index, y, high, low, metadata, true);
             }
         }
 
@@ -101,9 +93,7 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (SyncRoot)
             {
-                HighColumn.Insert(index, high);
-                LowColumn.Insert(index, low);
-                InsertPoint(index, x, y, metadata);
+                InsertPoint(index, x, y, high, low, metadata);
             }
         }
 
@@ -116,9 +106,7 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (SyncRoot)
             {
-                HighColumn.InsertRange(startIndex, high);
-                LowColumn.InsertRange(startIndex, low);
-                InsertPoints(startIndex, x, y, metadata);
+                InsertPoints(startIndex, x, y, high, low, metadata);
             }
         }
 

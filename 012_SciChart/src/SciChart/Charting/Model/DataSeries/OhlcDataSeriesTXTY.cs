@@ -75,9 +75,7 @@ namespace SciChart.Charting.Model.DataSeries
             lock (SyncRoot)
             {
                 _openColumn.Add(open);
-                HighColumn.Add(high);
-                LowColumn.Add(low);
-                AppendPoint(x, close, metadata);
+                AppendPoint(x, close, high, low, metadata);
             }
         }
 
@@ -91,9 +89,7 @@ namespace SciChart.Charting.Model.DataSeries
             lock (SyncRoot)
             {
                 _openColumn.AddRange(open);
-                HighColumn.AddRange(high);
-                LowColumn.AddRange(low);
-                AppendRange(x, close, metadata);
+                AppendRange(x, close, high, low, metadata);
             }
         }
 
@@ -101,8 +97,8 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (SyncRoot)
             {
-                SetOpenHighLow(index, open, high, low);
-                UpdatePoint(index, close, null, false);
+                _openColumn[index] = open;
+                UpdatePoint(index, close, high, low, null, false);
             }
         }
 
@@ -110,8 +106,8 @@ namespace SciChart.Charting.Model.DataSeries
         {
             lock (SyncRoot)
             {
-                SetOpenHighLow(index, open, high, low);
-                UpdatePoint(index, close, metadata, true);
+                _openColumn[index] = open;
+                UpdatePoint(index, close, high, low, metadata, true);
             }
         }
 
@@ -125,9 +121,7 @@ namespace SciChart.Charting.Model.DataSeries
             lock (SyncRoot)
             {
                 _openColumn.Insert(index, open);
-                HighColumn.Insert(index, high);
-                LowColumn.Insert(index, low);
-                InsertPoint(index, x, close, metadata);
+                InsertPoint(index, x, close, high, low, metadata);
             }
         }
 
@@ -141,9 +135,7 @@ namespace SciChart.Charting.Model.DataSeries
             lock (SyncRoot)
             {
                 _openColumn.InsertRange(startIndex, open);
-                HighColumn.InsertRange(startIndex, high);
-                LowColumn.InsertRange(startIndex, low);
-                InsertPoints(startIndex, x, close, metadata);
+                InsertPoints(startIndex, x, close, high, low, metadata);
             }
         }
 
@@ -191,13 +183,6 @@ namespace SciChart.Charting.Model.DataSeries
                 clone.Append(XValues.ToArray(), _openColumn.ToArray(), HighColumn.ToArray(), LowColumn.ToArray(), YValues.ToArray(), HasMetadata ? Metadata.ToArray() : null);
                 return clone;
             }
-        }
-
-        private void SetOpenHighLow(int index, TY open, TY high, TY low)
-        {
-            _openColumn[index] = open;
-            HighColumn[index] = high;
-            LowColumn[index] = low;
         }
     }
 }
