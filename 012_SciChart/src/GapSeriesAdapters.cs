@@ -3,38 +3,52 @@ using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting.Numerics.Calendars;
 
 /// <summary>
-/// Keeps the points of an XY series whose dates fall outside the calendar's gaps in a separate
-/// XY series.
+/// Keeps the points of a series whose dates fall outside the calendar's gaps in a separate series
+/// of its kind; each adapter copies the values of a point of its kind.
 /// </summary>
-internal class XySeriesAdapter<TY> : GapFilterBase where TY : IComparable
+internal abstract class GapSeriesAdapter<TY, TSeries, TFilteredSeries> : GapFilterBase
+    where TY : IComparable
+    where TSeries : IDataSeries<DateTime, TY>
+    where TFilteredSeries : IDataSeries<DateTime, TY>, new()
 {
-    private readonly IXyDataSeries<DateTime, TY> _series;
-    private readonly XyDataSeries<DateTime, TY> _filteredSeries = new XyDataSeries<DateTime, TY>();
+    protected readonly TSeries Series;
+    protected readonly TFilteredSeries FilteredSeries = new TFilteredSeries();
 
-    public XySeriesAdapter(IXyDataSeries<DateTime, TY> dataSeries, IDiscontinuousDateTimeCalendar calendar) : base(dataSeries, calendar)
+    protected GapSeriesAdapter(TSeries dataSeries, IDiscontinuousDateTimeCalendar calendar) : base(dataSeries, calendar)
     {
-        _series = dataSeries;
-        FilteredDataSeries = _filteredSeries;
-    }
-
-    protected override void AppendFiltered(int originalIndex)
-    {
-        _filteredSeries.Append(_series.XValues[originalIndex], _series.YValues[originalIndex], GapSeriesMetadata.At(_series, originalIndex));
-    }
-
-    protected override void UpdateFiltered(int filteredIndex, int originalIndex)
-    {
-        _filteredSeries.Update(filteredIndex, _series.YValues[originalIndex], GapSeriesMetadata.At(_series, originalIndex));
-    }
-
-    protected override void InsertFiltered(int filteredIndex, int originalIndex)
-    {
-        _filteredSeries.Insert(filteredIndex, _series.XValues[originalIndex], _series.YValues[originalIndex], GapSeriesMetadata.At(_series, originalIndex));
+        Series = dataSeries;
+        FilteredDataSeries = FilteredSeries;
     }
 
     protected override void RemoveFiltered(int filteredIndex)
     {
-        _filteredSeries.RemoveAt(filteredIndex);
+        FilteredSeries.RemoveAt(filteredIndex);
+    }
+}
+
+/// <summary>
+/// Keeps the points of an XY series whose dates fall outside the calendar's gaps in a separate
+/// XY series.
+/// </summary>
+internal class XySeriesAdapter<TY> : GapSeriesAdapter<TY, IXyDataSeries<DateTime, TY>, XyDataSeries<DateTime, TY>> where TY : IComparable
+{
+    public XySeriesAdapter(IXyDataSeries<DateTime, TY> dataSeries, IDiscontinuousDateTimeCalendar calendar) : base(dataSeries, calendar)
+    {
+    }
+
+    protected override void AppendFiltered(int originalIndex)
+    {
+        FilteredSeries.Append(Series.XValues[originalIndex], Series.YValues[originalIndex], GapSeriesMetadata.At(Series, originalIndex));
+    }
+
+    protected override void UpdateFiltered(int filteredIndex, int originalIndex)
+    {
+        FilteredSeries.Update(filteredIndex, Series.YValues[originalIndex], GapSeriesMetadata.At(Series, originalIndex));
+    }
+
+    protected override void InsertFiltered(int filteredIndex, int originalIndex)
+    {
+        FilteredSeries.Insert(filteredIndex, Series.XValues[originalIndex], Series.YValues[originalIndex], GapSeriesMetadata.At(Series, originalIndex));
     }
 }
 
@@ -42,35 +56,25 @@ internal class XySeriesAdapter<TY> : GapFilterBase where TY : IComparable
 /// Keeps the bars of an OHLC series whose dates fall outside the calendar's gaps in a separate
 /// OHLC series.
 /// </summary>
-internal class OhlcSeriesAdapter<TY> : GapFilterBase where TY : IComparable
+internal class OhlcSeriesAdapter<TY> : GapSeriesAdapter<TY, IOhlcDataSeries<DateTime, TY>, OhlcDataSeries<DateTime, TY>> where TY : IComparable
 {
-    private readonly IOhlcDataSeries<DateTime, TY> _series;
-    private readonly OhlcDataSeries<DateTime, TY> _filteredSeries = new OhlcDataSeries<DateTime, TY>();
-
     public OhlcSeriesAdapter(IOhlcDataSeries<DateTime, TY> dataSeries, IDiscontinuousDateTimeCalendar calendar) : base(dataSeries, calendar)
     {
-        _series = dataSeries;
-        FilteredDataSeries = _filteredSeries;
     }
 
     protected override void AppendFiltered(int i)
     {
-        _filteredSeries.Append(_series.XValues[i], _series.OpenValues[i], _series.HighValues[i], _series.LowValues[i], _series.CloseValues[i], GapSeriesMetadata.At(_series, i));
+        FilteredSeries.Append(Series.XValues[i], Series.OpenValues[i], Series.HighValues[i], Series.LowValues[i], Series.CloseValues[i], GapSeriesMetadata.At(Series, i));
     }
 
     protected override void UpdateFiltered(int filteredIndex, int i)
     {
-        _filteredSeries.Update(filteredIndex, _series.OpenValues[i], _series.HighValues[i], _series.LowValues[i], _series.CloseValues[i], GapSeriesMetadata.At(_series, i));
+        FilteredSeries.Update(filteredIndex, Series.OpenValues[i], Series.HighValues[i], Series.LowValues[i], Series.CloseValues[i], GapSeriesMetadata.At(Series, i));
     }
 
     protected override void InsertFiltered(int filteredIndex, int i)
     {
-        _filteredSeries.Insert(filteredIndex, _series.XValues[i], _series.OpenValues[i], _series.HighValues[i], _series.LowValues[i], _series.CloseValues[i], GapSeriesMetadata.At(_series, i));
-    }
-
-    protected override void RemoveFiltered(int filteredIndex)
-    {
-        _filteredSeries.RemoveAt(filteredIndex);
+        FilteredSeries.Insert(filteredIndex, Series.XValues[i], Series.OpenValues[i], Series.HighValues[i], Series.LowValues[i], Series.CloseValues[i], GapSeriesMetadata.At(Series, i));
     }
 }
 
@@ -78,35 +82,25 @@ internal class OhlcSeriesAdapter<TY> : GapFilterBase where TY : IComparable
 /// Keeps the points of an XYY series whose dates fall outside the calendar's gaps in a separate
 /// XYY series.
 /// </summary>
-internal class XyySeriesAdapter<TY> : GapFilterBase where TY : IComparable
+internal class XyySeriesAdapter<TY> : GapSeriesAdapter<TY, IXyyDataSeries<DateTime, TY>, XyyDataSeries<DateTime, TY>> where TY : IComparable
 {
-    private readonly IXyyDataSeries<DateTime, TY> _series;
-    private readonly XyyDataSeries<DateTime, TY> _filteredSeries = new XyyDataSeries<DateTime, TY>();
-
     public XyySeriesAdapter(IXyyDataSeries<DateTime, TY> dataSeries, IDiscontinuousDateTimeCalendar calendar) : base(dataSeries, calendar)
     {
-        _series = dataSeries;
-        FilteredDataSeries = _filteredSeries;
     }
 
     protected override void AppendFiltered(int i)
     {
-        _filteredSeries.Append(_series.XValues[i], _series.YValues[i], _series.Y1Values[i], GapSeriesMetadata.At(_series, i));
+        FilteredSeries.Append(Series.XValues[i], Series.YValues[i], Series.Y1Values[i], GapSeriesMetadata.At(Series, i));
     }
 
     protected override void UpdateFiltered(int filteredIndex, int i)
     {
-        _filteredSeries.Update(filteredIndex, _series.YValues[i], _series.Y1Values[i], GapSeriesMetadata.At(_series, i));
+        FilteredSeries.Update(filteredIndex, Series.YValues[i], Series.Y1Values[i], GapSeriesMetadata.At(Series, i));
     }
 
     protected override void InsertFiltered(int filteredIndex, int i)
     {
-        _filteredSeries.Insert(filteredIndex, _series.XValues[i], _series.YValues[i], _series.Y1Values[i], GapSeriesMetadata.At(_series, i));
-    }
-
-    protected override void RemoveFiltered(int filteredIndex)
-    {
-        _filteredSeries.RemoveAt(filteredIndex);
+        FilteredSeries.Insert(filteredIndex, Series.XValues[i], Series.YValues[i], Series.Y1Values[i], GapSeriesMetadata.At(Series, i));
     }
 }
 
