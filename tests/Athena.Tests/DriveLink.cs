@@ -5,6 +5,7 @@ using ModbusDrive;
 using Prism.Events;
 using SqlSugar;
 using TouchSocket.Core;
+using TouchSocket.Modbus;
 
 namespace Athena.Tests
 {
@@ -31,6 +32,19 @@ namespace Athena.Tests
             Database.Ado.ExecuteCommand(File.ReadAllText(Path.Combine(AppContext.BaseDirectory, "mydb.sql")));
             Modbus = new ModbusFactory(Events);
             Modbus.CreateInstance(AthenaPort, 9600, 8);
+            // The first exchange on the new pair pays for its set-up and can miss its one-second
+            // reply time: it is made here, so that no page's single read is that one.
+            for (var attempt = 1; ; attempt++)
+            {
+                try
+                {
+                    Modbus.GetInstance().ReadHoldingRegistersAsync(1, 12388, 1).GetAwaiter().GetResult();
+                    break;
+                }
+                catch (Exception) when (attempt < 5)
+                {
+                }
+            }
         }
 
         public string Folder { get; }
