@@ -35,6 +35,16 @@ public class DataSeriesTests
     }
 
     [Fact]
+    public void PositiveXRangeStartsAtTheFirstValueAboveAnExactZero()
+    {
+        var series = new XyDataSeries<double>();
+        series.Append(new[] { -1d, 0, 0.5, 2 }, new[] { 1d, 2, 3, 4 });
+
+        var positive = series.GetXRange(true);
+        Assert.Equal(new[] { 0.5, 2d }, new[] { positive.Min.ToDouble(), positive.Max.ToDouble() });
+    }
+
+    [Fact]
     public void ChangesWhileSuspendedRaiseOneChangeWhenTheOuterSuspenderEnds()
     {
         var series = Squares(3);

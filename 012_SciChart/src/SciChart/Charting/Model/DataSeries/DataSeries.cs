@@ -308,9 +308,13 @@ namespace SciChart.Charting.Model.DataSeries
 
             lock (_syncRoot)
             {
-                // The positive X range starts at the first value above zero.
+                // The positive X range starts at the first value above zero, past any zeros the search lands on.
                 var index = _xColumn.FindIndex(IsSorted, XMath.ZeroValue, SearchMode.RoundUp);
-                if (index < 0 || index >= Count || _xColumn[index].CompareTo(XMath.ZeroValue) <= 0)
+                while (index >= 0 && index < Count && _xColumn[index].CompareTo(XMath.ZeroValue) <= 0)
+                {
+                    index++;
+                }
+                if (index < 0 || index >= Count)
                 {
                     return DoubleRange.UndefinedRange;
                 }
