@@ -14,6 +14,8 @@ namespace SciChart.Charting.Visuals.PointMarkers
     {
         public static readonly DependencyProperty PointMarkerTemplateProperty = DependencyProperty.Register("PointMarkerTemplate", typeof(ControlTemplate), typeof(BitmapSpriteBase), new PropertyMetadata(null));
 
+        public static readonly DependencyProperty AntiAliasingProperty = DependencyProperty.Register("AntiAliasing", typeof(bool), typeof(BitmapSpriteBase), new PropertyMetadata(true));
+
         private ISprite2D _sprite;
         private IRenderContext2D _context;
         private Color _spriteStroke;
@@ -26,6 +28,15 @@ namespace SciChart.Charting.Visuals.PointMarkers
         {
             get { return (ControlTemplate)GetValue(PointMarkerTemplateProperty); }
             set { SetValue(PointMarkerTemplateProperty, value); }
+        }
+
+        /// <summary>
+        /// Whether the pen the drawing strategies make for the sprite smooths its edges, as on the series.
+        /// </summary>
+        public bool AntiAliasing
+        {
+            get { return (bool)GetValue(AntiAliasingProperty); }
+            set { SetValue(AntiAliasingProperty, value); }
         }
 
         public ISprite2D GetSprite()
