@@ -44,6 +44,9 @@ namespace DevExpress.Xpf.Editors {
 			get { return displayFormatString; }
 			set { displayFormatString = value; ShowValue(); }
 		}
+		public SpinEdit() {
+			ShowValue();
+		}
 		public decimal MinValue { get; set; } = decimal.MinValue;
 		public decimal MaxValue { get; set; } = decimal.MaxValue;
 		public decimal Value {

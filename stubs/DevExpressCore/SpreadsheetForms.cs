@@ -1,6 +1,7 @@
 // Stand-in for the spreadsheet engine's control interface and dialog view models, which are not
 // rebuilt: each view model holds only what the dialog panels read or call.
 using System.Collections.Generic;
+using System.ComponentModel;
 using DevExpress.Office.Design.Internal;
 
 namespace DevExpress.XtraSpreadsheet {
@@ -43,10 +44,11 @@ namespace DevExpress.XtraSpreadsheet.Forms {
 		public string Condition { get; set; }
 	}
 	/// <summary>
-	/// Picture sizes and crops live in the engine's picture, which this stand-in does not hold:
-	/// the resets have nothing to restore.
+	/// Sizes and crops of the picture being formatted; the resets tell the bound panel that every
+	/// value changed.
 	/// </summary>
-	public class FormatPictureViewModel {
+	public class FormatPictureViewModel : INotifyPropertyChanged {
+		public event PropertyChangedEventHandler PropertyChanged;
 		public MeasurementUnit DefaultUnit { get; set; }
 		public float MaxSizeValueInUIUnits { get; set; }
 		public bool RotationEnabled { get; set; }
@@ -61,9 +63,18 @@ namespace DevExpress.XtraSpreadsheet.Forms {
 		public float CropTop { get; set; }
 		public float CropRight { get; set; }
 		public float CropBottom { get; set; }
+		/// <summary>
+		/// Back to the original size: the current size over its percentage, at 100 %.
+		/// </summary>
 		public void ResetSizesTab() {
+			Height = Height * 100 / HeightInPercent;
+			Width = Width * 100 / WidthInPercent;
+			HeightInPercent = WidthInPercent = 100;
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(null));
 		}
 		public void ResetPictureTab() {
+			CropLeft = CropTop = CropRight = CropBottom = 0;
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(null));
 		}
 	}
 	public class ChangeChartItemTitleViewModel {
