@@ -224,6 +224,9 @@ namespace Athena.ViewModels
                 captureCts?.Dispose();
                 captureCts = new CancellationTokenSource();
                 var token = captureCts.Token;
+                // The chart reads Datas and the X labels on the UI thread, so the reading task
+                // changes them there.
+                var ui = SynchronizationContext.Current ?? new SynchronizationContext();
                 //清除原有数据
                 this.XAxis[0].Labels = new List<string>();
                 Chanels.ForEach(t =>
@@ -330,23 +333,23 @@ namespace Athena.ViewModels
                                         if (Chanels[k].SelectChanel.DataType == DataTypeEnum.Int16)
                                         {
                                             decimal data = reader.ReadInt16(EndianType.LittleSwap);
-                                            Chanels[k].Datas.Add(data);
+                                            ui.Send(_ => Chanels[k].Datas.Add(data), null);
                                         }
                                         else if (Chanels[k].SelectChanel.DataType == DataTypeEnum.UInt16)
                                         {
                                             decimal data = reader.ReadUInt16(EndianType.LittleSwap);
-                                            Chanels[k].Datas.Add(data);
+                                            ui.Send(_ => Chanels[k].Datas.Add(data), null);
                                         }
                                         else if (Chanels[k].SelectChanel.DataType == DataTypeEnum.UInt32)
                                         {
                                             decimal data = reader.ReadUInt32(EndianType.LittleSwap);
-                                            Chanels[k].Datas.Add(data);
+                                            ui.Send(_ => Chanels[k].Datas.Add(data), null);
                                             k++;
                                         }
                                         else if (Chanels[k].SelectChanel.DataType == DataTypeEnum.Int32)
                                         {
                                             decimal data = reader.ReadInt32(EndianType.LittleSwap);
-                                            Chanels[k].Datas.Add(data);
+                                            ui.Send(_ => Chanels[k].Datas.Add(data), null);
                                             k++;
                                         }
                                     }
@@ -371,13 +374,13 @@ namespace Athena.ViewModels
                                     // count times result_. For example, with Time = 8, result_ =
                                     // 1, so the labels read 1, 2, 3 and so on.
                                     string value = (result_ * point++).ToString();
-                                    this.XAxis[0]?.Labels?.Add(value);
+                                    ui.Send(_ => this.XAxis[0]?.Labels?.Add(value), null);
                                 }
                             }
                         }
                         // Stats are computed only after the whole buffer has been read, and also
                         // when the read is cancelled, in which case they cover the partial data.
-                        UpdateStats();
+                        ui.Send(_ => UpdateStats(), null);
                         IsStart = false;
                     });
             }
