@@ -116,16 +116,16 @@ namespace Athena.ViewModels
                     try
                     {
                         // A single 16-bit register written as two little-endian bytes. An
-                        // unparsable or out-of-range UserValue leaves k at 0, so 0 is sent to the
-                        // device.
+                        // unparsable or out-of-range UserValue is refused with a warning and
+                        // nothing is sent to the device.
                         using var valueByteBlock = new ValueByteBlock(2);
                         if(model.DataType == DataTypeEnum.Int16)
                         {
-                            Int16.TryParse(model.UserValue, out var k);
+                            if (!Int16.TryParse(model.UserValue, out var k)) throw new FormatException(Resources.Message_DataInvalid);
                             valueByteBlock.WriteInt16(k, EndianType.Little);
                         }else if (model.DataType == DataTypeEnum.UInt16)
                         {
-                            UInt16.TryParse(model.UserValue, out var k);
+                            if (!UInt16.TryParse(model.UserValue, out var k)) throw new FormatException(Resources.Message_DataInvalid);
                             valueByteBlock.WriteUInt16(k, EndianType.Little);
                         }
 
@@ -453,11 +453,12 @@ namespace Athena.ViewModels
                     IsLoading = true;
                     try
                     {
-                        // The bulk write goes ahead only if the number of int-parsable values in
-                        // the visible Details equals the size of the full alls list. While a
+                        // The bulk write goes ahead only if the number of values in the visible
+                        // Details that parse for their data type (16-bit types within range)
+                        // equals the size of the full alls list. While a
                         // filter shows fewer rows, this count is lower, so the write is refused
                         // even if every value is valid.
-                        if (Details.Where(t => (int.TryParse(t.UserValue,out var k))).Count() == alls.Count())
+                        if (Details.Where(t => t.DataType == DataTypeEnum.Int16 ? Int16.TryParse(t.UserValue, out _) : t.DataType == DataTypeEnum.UInt16 ? UInt16.TryParse(t.UserValue, out _) : int.TryParse(t.UserValue, out _)).Count() == alls.Count())
                         {
                             foreach (var result1 in results)
                             {
@@ -468,10 +469,10 @@ namespace Athena.ViewModels
                                 {
                                     if (item.DataType == DataTypeEnum.Int16)
                                     {
-                                        // TryParse leaves k at 0 on failure or on values outside
-                                        // the 16-bit range, so such a value is written as 0. Items
-                                        // of any other data type add no bytes, which would shift
-                                        // later values to lower addresses.
+                                        // Values that fail to parse or lie outside the 16-bit
+                                        // range were refused by the check above. Items of any
+                                        // other data type add no bytes, which would shift later
+                                        // values to lower addresses.
                                         Int16.TryParse(item.UserValue, out var k);
                                         valueByteBlock.WriteInt16(k, EndianType.Little);
                                     }
