@@ -250,6 +250,12 @@ namespace Athena.Tests
             var page = new SettingViewModel(link.Events, link.Modbus);
             await DriveLink.Until(() => page.MVersion != null);
             Assert.Equal("2_1.05", page.MVersion);
+            // A version whose top hex digit is 0 keeps its four digits.
+            link.Drive.Registers[12388] = 0x0105;
+            var early = new SettingViewModel(link.Events, link.Modbus);
+            await DriveLink.Until(() => early.MVersion != null);
+            link.Drive.Registers[12388] = 0x2105;
+            Assert.Equal("0_1.05", early.MVersion);
 
             // A chunk before the upload begins is refused with exception code 4.
             var refused = await Assert.ThrowsAsync<ModbusResponseException>(() => Master.WriteMultipleRegistersAsync(1, 12544, new byte[160]));

@@ -198,12 +198,11 @@ namespace Athena.ViewModels
                 var data = await master.ReadHoldingRegistersAsync(1, 12388, 1);
                 using (ValueByteBlock block = data.CreateReader())
                 {
-                    // The register is read with LittleSwap byte order and then formatted as hex.
-                    // For example, 0x1234 becomes "1234", then "1_234", then "1_2.34". A value
-                    // with fewer than three hex digits makes Insert throw, and the catch below
-                    // reports it.
+                    // The register is read with LittleSwap byte order and then formatted as four
+                    // hex digits. For example, 0x1234 becomes "1234", then "1_234", then "1_2.34".
+                    // Smaller values are zero-padded, so 0x0123 becomes "0_1.23".
                     Int16 value = block.ReadInt16(EndianType.LittleSwap);
-                    var sss = value.ToString("X");
+                    var sss = value.ToString("X4");
                     sss = sss.Insert(1, "_").Insert(3, ".");
                     MVersion = sss;
                 }
