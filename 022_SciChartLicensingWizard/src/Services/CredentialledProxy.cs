@@ -96,7 +96,7 @@ namespace SciChart.LicensingWizard.Services
                 // can pair with either credential source. The saved password is decrypted on each
                 // read.
                 if (UseDefaultCredentials)
-                    return WebRequest.GetSystemWebProxy().Credentials;
+                    return CredentialCache.DefaultCredentials;
                 else
                     return new NetworkCredential(Username, Password);
             }
