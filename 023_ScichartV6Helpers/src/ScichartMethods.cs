@@ -35,9 +35,8 @@ namespace ScichartV6Helpers
             };
             if (dlg.ShowDialog() == true)
             {
-                // Non-ASCII characters are stripped, so the picture may be written to a different
-                // path than the one the user picked.
-                filenameWithPath = Regex.Replace(dlg.FileName, @"[^\u0000-\u007F]", String.Empty);
+                // The picture is written to the path the user picked.
+                filenameWithPath = dlg.FileName;
 
                 if (IsHeatmap(surface))
                 {
