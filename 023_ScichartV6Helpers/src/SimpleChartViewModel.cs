@@ -377,7 +377,7 @@ namespace ScichartV6Helpers
             {
                 return WindowService;
             }
-            if (ParentViewModel != null && ParentViewModel.GetType().GetProperty("WindowService").CanRead)
+            if (ParentViewModel != null && ParentViewModel.GetType().GetProperty("WindowService")?.CanRead == true)
             {
                 return (ParentViewModel.GetType().GetProperty("WindowService").GetValue(ParentViewModel) as IWindowService);
             }
@@ -468,7 +468,7 @@ namespace ScichartV6Helpers
                     RemoveUnicodeForFile(ref filenameWithPath);
                     for (int i = 0; i < surface.RenderableSeries.Count; i++)
                     {
-                        var dir = Path.GetDirectoryName(filenameWithPath);
+                        var dir = Path.GetDirectoryName(dlg.FileName);
                         // The series index keeps file names distinct when series names repeat.
                         var filename = Path.GetFileNameWithoutExtension(filenameWithPath) + string.Format("_{0}_{1}", i, surface.RenderableSeries[i].DataSeries.SeriesName) + Path.GetExtension(filenameWithPath);
                         PrepareFileName(ref filename);
@@ -504,7 +504,6 @@ namespace ScichartV6Helpers
                 if (dlg.ShowDialog() == true)
                 {
                     filenameWithPath = dlg.FileName;
-                    RemoveUnicodeForFile(ref filenameWithPath);
 
                     if (Tools.IsHeatmap(surface))
                     {

@@ -107,7 +107,8 @@ namespace ScichartV6Helpers.Tests
             Tools.PrepareFileName(ref csv);
             Assert.Equal("run_0_Flux plusminussigma_um.csv", csv);
 
-            // The chosen path of a PNG or CSV keeps its folders and loses non-ASCII letters.
+            // The chosen CSV path, whose name the series files take, keeps its folders and loses
+            // non-ASCII letters.
             var png = "/data/Mäßung/run.png";
             Tools.RemoveUnicodeForFile(ref png);
             Assert.Equal("/data/Mung/run.png", png);
