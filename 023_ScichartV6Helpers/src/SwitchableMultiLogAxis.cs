@@ -99,8 +99,8 @@ namespace ScichartV6Helpers
 
             YAxisNum.Id = "DefaultAxisId";
             YAxisLog.Id = "Y1Log";
-            Y2AxisLog.Id = "Y2Num";
-            Y2AxisNum.Id = "Y2Log";
+            Y2AxisLog.Id = "Y2Log";
+            Y2AxisNum.Id = "Y2Num";
 
             IsY2Log = false;
 
