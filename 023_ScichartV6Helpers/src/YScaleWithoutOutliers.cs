@@ -54,9 +54,9 @@ namespace ScichartV6Helpers
             double p2 = -1f * OutliersFinder.ExtraQuickSelect(arr, (double)OutliersPercent / 100.0);
             double range = p2 - p1;
             var windowRange = dataSeries.GetWindowedYRange(visibleRange);
-            // An inner range of zero makes the ratio infinite or NaN; infinity enables the outlier
-            // range and NaN disables it.
-            var useOutliers = (((double)windowRange.Diff / range) >= MinRangeRatioWWOOutliersToEnable);
+            // An inner range of zero would make the ratio infinite or NaN, so the outlier range is
+            // then not used.
+            var useOutliers = (range > 0) && (((double)windowRange.Diff / range) >= MinRangeRatioWWOOutliersToEnable);
             if (useOutliers)
                 yRange = new DoubleRange(p1, p2);
             else
@@ -90,9 +90,9 @@ namespace ScichartV6Helpers
             var visibleRange = yAxis.VisibleRange;
             if ((yAxis.AutoRange != AutoRange.Never) && (renderPassInfo.PointSeries != null) && (renderPassInfo.RenderableSeries != null))
             {
-                // Only the first data series and its index range are considered, and the cast
-                // assumes it holds DateTime X and double Y values.
-                DoubleRange yRange = calculateVisibleRangeWithoutOutliers((XyDataSeries<DateTime, double>)renderPassInfo.DataSeries[0], renderPassInfo.IndicesRanges[0], yAxis);
+                // Only the first data series and its index range are considered, and it is used
+                // only when it holds DateTime X and double Y values.
+                DoubleRange yRange = calculateVisibleRangeWithoutOutliers(renderPassInfo.DataSeries?.FirstOrDefault() as XyDataSeries<DateTime, double>, renderPassInfo.IndicesRanges?.FirstOrDefault(), yAxis);
                 // Null means nothing usable was visible, so the axis falls back to its own range
                 // calculation.
                 if (yRange == null)
