@@ -334,10 +334,14 @@ namespace ScopeModule
 		/// </summary>
 		public void UpdateAmountofPoints()
 		{
-			xaxis.Minimum = 0;
-			xaxis.Maximum = amount_of_points;
-			counter = 0;
-			removeAllPoints();
+			lock (ScopePlotModel.SyncRoot)
+			{
+				AmountofPoints = amount_of_points;
+				xaxis.Minimum = 0;
+				xaxis.Maximum = amount_of_points;
+				counter = 0;
+				removeAllPoints();
+			}
 			ScopePlotModel.InvalidatePlot(true);
 		}
 
@@ -353,7 +357,7 @@ namespace ScopeModule
 
 		/// <summary>
 		/// Window width used for trimming in updateLines. It is loaded from options.scope_points
-		/// whenever scope_points_changed is set.
+		/// whenever scope_points_changed is set, and from amount_of_points by UpdateAmountofPoints.
 		/// </summary>
 		public int AmountofPoints { get; set; }
 		/// <summary>
@@ -367,15 +371,20 @@ namespace ScopeModule
 			// every batch would wipe the plot.
 			if (OptionsModel.options.scope_points_changed)
 			{
-				AmountofPoints = OptionsModel.options.scope_points;
-				xaxis.Minimum = 0;
-				xaxis.Maximum = AmountofPoints;
-				counter = 0;
-				removeAllPoints();
+				lock (ScopePlotModel.SyncRoot)
+				{
+					AmountofPoints = OptionsModel.options.scope_points;
+					xaxis.Minimum = 0;
+					xaxis.Maximum = AmountofPoints;
+					counter = 0;
+					removeAllPoints();
+				}
 				OptionsModel.options.scope_points_changed = false;
 				ScopePlotModel.InvalidatePlot(true);
 			}
 
+			lock (ScopePlotModel.SyncRoot)
+			{
 			foreach (int[] values in valuesList)
 			{
 
@@ -552,6 +561,7 @@ namespace ScopeModule
 					line_series6_lta.IsVisible = true;
 					((DataPointSeries)line_series6_lta).Points.Add(new DataPoint(counter, values[13]));
 				}
+			}
 			}
 
 			// One redraw per batch, after all samples are appended.
