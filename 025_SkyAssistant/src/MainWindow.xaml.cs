@@ -238,15 +238,18 @@ namespace SkyAssistant
 
                 skylinkDecode.ParseChar(ref skylinkMsg, buf);      //获取数据
 
-                //  1，清空缓存区数据
-                if (shouldClear)
+                lock (locker)
                 {
-                    //2，重新添加数据
-                    receiveBuffer.Clear();
-                    shouldClear = false;
-                }
+                    //  1，清空缓存区数据
+                    if (shouldClear)
+                    {
+                        //2，重新添加数据
+                        receiveBuffer.Clear();
+                        shouldClear = false;
+                    }
 
-                receiveBuffer.AddRange(buf);           //添加数据
+                    receiveBuffer.AddRange(buf);           //添加数据
+                }
 
 
                 // Once 64 or more bytes have built up, they go straight to a worker thread. Below
@@ -291,7 +294,17 @@ namespace SkyAssistant
 
             lock (locker)            //加锁操作
             {
-                recvBuffer.AddRange((List<byte>)obj);   //添加数据到缓冲队列中
+                if (!shouldClear)
+                {
+                    recvBuffer.AddRange((List<byte>)obj);   //添加数据到缓冲队列中
+                    // Tells the next DataReceived to empty the shared buffer before appending, so
+                    // bytes already copied here are not shown again. An empty copy leaves it
+                    // unset, so the buffer is left as it was.
+                    if (recvBuffer.Count > 0)
+                    {
+                        shouldClear = true;                 //清空缓存区的标志位
+                    }
+                }
             }
 
             // An empty copy ends the thread without touching the console or the clear flag.
@@ -300,18 +313,13 @@ namespace SkyAssistant
                 return;
             }
 
-            // Tells the next DataReceived to empty the shared buffer before appending, so bytes
-            // already copied here are not shown again. An empty copy returns above without setting
-            // it, so the buffer is left as it was.
-            shouldClear = true;                         //清空缓存区的标志位
-
-            if (console_view != null && console_view.IsVisible)
+            if (console_view != null)
             {
                 // The console text box belongs to the UI thread. Invoke blocks this worker until
                 // the text is appended.
                 console_view.console_textbox.Dispatcher.Invoke(new Action(delegate
                 {
-                    if (console_view.is_show_receive_data)
+                    if (console_view.IsVisible && console_view.is_show_receive_data)
                     {
                         console_view.console_textbox.AppendText(Utilities.BytesToText(recvBuffer, console_view.receive_mode, serialPort.Encoding));
                         console_view.console_textbox.ScrollToEnd();        //添加文本至控制台
@@ -805,7 +813,7 @@ namespace SkyAssistant
                 }
                 catch (Exception e)
                 {
-                    Alert(e.Message);
+                    Dispatcher.BeginInvoke(new Action(() => Alert(e.Message)));
                     return false;
                 }
             }
