@@ -17,14 +17,14 @@ namespace SkyAssistant.Views.Radio
         }
         private void LR24_F_WriteButton_Click(object sender, RoutedEventArgs e)
         {
-            Skylink.G_RAIDO.needSetParam2 = true;
             Skylink.G_RAIDO.param2.mode = (Byte)radioWorkModeComboBox.SelectedIndex;
             Skylink.G_RAIDO.param2.air_rate = (Byte)radioAirRateComboBox.SelectedIndex;
             Skylink.G_RAIDO.param2.power = (Byte)radioPowerComboBox.SelectedIndex;
             Skylink.G_RAIDO.param2.channel = (Byte)radioFreqComboBox.SelectedIndex;
-            // Non-numeric text makes Convert.ToInt32 throw, so the fields below keep their old
-            // values.
-            int address = Convert.ToInt32(radioAddrTextBox.Text);
+            // Empty, non-numeric or out of range text makes TryParse fail, so the fields below keep
+            // their old values and nothing is sent.
+            int address;
+            if (!int.TryParse(radioAddrTextBox.Text, out address)) { return; }
             // Capping first stops values over 65535 wrapping in the UInt16 cast, e.g. 70000 would
             // give 4464.
             if (address > 30000) { address = 30000; }
@@ -36,6 +36,7 @@ namespace SkyAssistant.Views.Radio
             Skylink.G_RAIDO.param2.baudrate = (Byte)radioUartRateComboBox.SelectedIndex;
             Skylink.G_RAIDO.param2.chan_mode = (Byte)chanModeComboBox.SelectedIndex;
             Skylink.G_RAIDO.param2.usb_baudrate = (Byte)radioUsbRateComboBox.SelectedIndex;
+            Skylink.G_RAIDO.needSetParam2 = true;
         }
         private void LR24_F_ResetButton_Click(object sender, RoutedEventArgs e)
         {
