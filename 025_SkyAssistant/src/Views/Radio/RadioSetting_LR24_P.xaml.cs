@@ -19,13 +19,13 @@ namespace SkyAssistant.Views.Radio
         {
             // This model fills param3 and raises its own flags, while the other radio pages share
             // param2.
-            Skylink.G_RAIDO.needSetParam3 = true;
+            int address;
+            if (!int.TryParse(radioAddrTextBox.Text, out address)) { return; }
             Skylink.G_RAIDO.param3.module_type = (Byte)radioModuleTypeComboBox.SelectedIndex;
             Skylink.G_RAIDO.param3.mode = (Byte)radioWorkModeComboBox.SelectedIndex;
             Skylink.G_RAIDO.param3.air_rate = (Byte)radioAirRateComboBox.SelectedIndex;
             Skylink.G_RAIDO.param3.power = (Byte)radioPowerComboBox.SelectedIndex;
             Skylink.G_RAIDO.param3.channel = (Byte)radioFreqComboBox.SelectedIndex;
-            int address = Convert.ToInt32(radioAddrTextBox.Text);
             // Capping before the UInt16 cast stops wrapping, e.g. 70000 would become 4464.
             if (address > 30000) { address = 30000; }
             Skylink.G_RAIDO.param3.address = (UInt16)address;
@@ -36,6 +36,7 @@ namespace SkyAssistant.Views.Radio
             Skylink.G_RAIDO.param3.baudrate = (Byte)radioUartRateComboBox.SelectedIndex;
             Skylink.G_RAIDO.param3.chan_mode = (Byte)chanModeComboBox.SelectedIndex;
             Skylink.G_RAIDO.param3.usb_baudrate = (Byte)radioUsbRateComboBox.SelectedIndex;
+            Skylink.G_RAIDO.needSetParam3 = true;
         }
         private void LR24_P_ResetButton_Click(object sender, RoutedEventArgs e)
         {
