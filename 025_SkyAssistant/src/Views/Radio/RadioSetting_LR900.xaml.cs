@@ -20,12 +20,12 @@ namespace SkyAssistant.Views.Radio
         }
         private void LR900_WriteButton_Click(object sender, RoutedEventArgs e)
         {
-            Skylink.G_RAIDO.needSetParam2 = true;
+            int address;
+            if (!int.TryParse(radioAddrTextBox.Text, out address)) { return; }
             Skylink.G_RAIDO.param2.mode = (Byte)radioWorkModeComboBox.SelectedIndex;
             Skylink.G_RAIDO.param2.air_rate = (Byte)radioAirRateComboBox.SelectedIndex;
             Skylink.G_RAIDO.param2.power = (Byte)radioPowerComboBox.SelectedIndex;
             Skylink.G_RAIDO.param2.channel = (Byte)radioFreqComboBox.SelectedIndex;
-            int address = Convert.ToInt32(radioAddrTextBox.Text);
             // Done before the UInt16 cast so that 70000 is not wrapped to 4464.
             if (address > 30000) { address = 30000; }
             Skylink.G_RAIDO.param2.address = (UInt16)address;
@@ -36,6 +36,7 @@ namespace SkyAssistant.Views.Radio
             Skylink.G_RAIDO.param2.baudrate = (Byte)radioUartRateComboBox.SelectedIndex;
             Skylink.G_RAIDO.param2.chan_mode = (Byte)chanModeComboBox.SelectedIndex;
             Skylink.G_RAIDO.param2.usb_baudrate = (Byte)radioUsbRateComboBox.SelectedIndex;
+            Skylink.G_RAIDO.needSetParam2 = true;
         }
         private void LR900_ResetButton_Click(object sender, RoutedEventArgs e)
         {
