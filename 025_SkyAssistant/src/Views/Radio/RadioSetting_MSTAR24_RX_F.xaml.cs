@@ -19,7 +19,11 @@ namespace SkyAssistant.Views.Radio
 
         private void MSTAR24_RX_F_WriteButton_Click(object sender, RoutedEventArgs e)
         {
-            Skylink.G_RAIDO.needSetParam4 = true;
+            int addr;
+            if (!Int32.TryParse(radioAddrTextBox.Text, out addr))
+            {
+                return;
+            }
 
             // SelectedIndex is -1 when nothing is chosen, so each (byte) cast stores 255.
             Skylink.G_RAIDO.param4.mode = (byte)radioWorkModeComboBox.SelectedIndex;
@@ -27,9 +31,9 @@ namespace SkyAssistant.Views.Radio
             Skylink.G_RAIDO.param4.air_rate = (byte)radioAirRateComboBox.SelectedIndex;
             Skylink.G_RAIDO.param4.power = (byte)radioPowerComboBox.SelectedIndex;
             Skylink.G_RAIDO.param4.channel = (byte)radioFreqComboBox.SelectedIndex;
-            // Non-numeric text throws FormatException. The unchecked UInt16 cast wraps first, so
+            // Non-numeric text is rejected above. The unchecked UInt16 cast wraps first, so
             // 65537 becomes 1 and -1 becomes 65535 before the clamp.
-            Skylink.G_RAIDO.param4.address = (UInt16)Convert.ToInt32(radioAddrTextBox.Text);
+            Skylink.G_RAIDO.param4.address = (UInt16)addr;
             // Keeps the address within 1..30000.
             if (Skylink.G_RAIDO.param4.address == 0)
             {
@@ -42,6 +46,7 @@ namespace SkyAssistant.Views.Radio
             Skylink.G_RAIDO.param4.baudrate = (byte)radioUartRateComboBox.SelectedIndex;
             Skylink.G_RAIDO.param4.chan_mode = (byte)chanModeComboBox.SelectedIndex;
             Skylink.G_RAIDO.param4.usb_baudrate = (byte)radioUsbRateComboBox.SelectedIndex;
+            Skylink.G_RAIDO.needSetParam4 = true;
         }
 
         private void MSTAR24_RX_F_ResetButton_Click(object sender, RoutedEventArgs e)
