@@ -87,14 +87,18 @@ namespace SkyAssistant.Views.Setup
         /// </summary>
         private void setup_rtk_WriteButton_Click(object sender, RoutedEventArgs e)
         {
-            Skylink.G_RTK.needSetParam1 = true;
+            int address;
+            if(!int.TryParse(rtkAddrTextBox.Text, out address))
+            {
+                return;
+            }
 
             // With no selection SelectedIndex is -1, which the byte cast turns into 255.
             Skylink.G_RTK.param1.channel = (byte)rtkFreqComboBox.SelectedIndex; 
-            // Convert.ToInt32 throws on empty or non-numeric text. The ushort cast wraps, e.g. -1
-            // gives 65535, so the zero check below only catches 0. The result always ends in
-            // 1..60000.
-            Skylink.G_RTK.param1.address = (ushort)System.Convert.ToInt32(rtkAddrTextBox.Text);
+            // Empty or non-numeric text returns above and leaves the parameters untouched. The
+            // ushort cast wraps, e.g. -1 gives 65535, so the zero check below only catches 0. The
+            // result always ends in 1..60000.
+            Skylink.G_RTK.param1.address = (ushort)address;
 
             if(Skylink.G_RTK.param1.address <= 0)
             {
@@ -105,6 +109,8 @@ namespace SkyAssistant.Views.Setup
             {
                 Skylink.G_RTK.param1.address = 60000;
             }
+
+            Skylink.G_RTK.needSetParam1 = true;
         }
 
         /// <summary>
