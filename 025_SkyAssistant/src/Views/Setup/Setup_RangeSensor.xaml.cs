@@ -165,16 +165,21 @@ namespace SkyAssistant.Views.Setup
         private void setup_rtk_WriteButton_Click(object sender, RoutedEventArgs e)
         {
             int tempParam;
+            int flowScaleParam, sysIDParam, compIDParam;
+            if (!int.TryParse(flowScaleTextBox.Text, out flowScaleParam) || !int.TryParse(mavSysIDTextBox.Text, out sysIDParam) || !int.TryParse(mavCompIDTextBox.Text, out compIDParam))
+            {
+                return;
+            }
             Skylink.G_RANGE_SENSOR.needSetParam1 = true;
 
             // SelectedIndex is -1 with no selection, which the byte cast turns into 255.
             Skylink.G_RANGE_SENSOR.param1.protocol = (byte)rangeSensorProtocolComboBox.SelectedIndex;
             Skylink.G_RANGE_SENSOR.param1.orientation = (byte)rangeSensorOrientationComboBox.SelectedIndex;
 
-            // Convert.ToInt32 throws on empty or non-numeric text. The ushort cast wraps first,
+            // Empty or non-numeric text makes the handler return above. The ushort cast wraps first,
             // e.g. 70000 gives 4464 and -1 gives 65535, and the checks below then hold the value
             // to 1..10000.
-            Skylink.G_RANGE_SENSOR.param1.flow_scale = (ushort)System.Convert.ToInt32(flowScaleTextBox.Text);
+            Skylink.G_RANGE_SENSOR.param1.flow_scale = (ushort)flowScaleParam;
 
             if (Skylink.G_RANGE_SENSOR.param1.flow_scale == 0)
             {
@@ -186,7 +191,7 @@ namespace SkyAssistant.Views.Setup
                 Skylink.G_RANGE_SENSOR.param1.flow_scale = 10000;
             }
 
-            tempParam = System.Convert.ToInt32(mavSysIDTextBox.Text);
+            tempParam = sysIDParam;
             // Out-of-range system IDs fall back to 1 rather than to the nearest bound, so 300
             // gives 1.
             if (tempParam < 1)
@@ -202,7 +207,7 @@ namespace SkyAssistant.Views.Setup
                 Skylink.G_RANGE_SENSOR.param1.mav_sys_id = (byte)tempParam;
             }
 
-            tempParam = System.Convert.ToInt32(mavCompIDTextBox.Text);
+            tempParam = compIDParam;
 
             // Only 1, 25–67 and 69–99 are accepted. Any other component ID leaves the previous
             // param1 value in place.
