@@ -512,14 +512,16 @@ namespace TempBackEnd
             }
 
             // With 33 or more bytes, the last nonzero byte and the zero run after it are moved to
-            // the second packet. If the remaining first part is still longer than 33 bytes, the
-            // CopyTo on the 35-byte buffer throws.
+            // the second packet, with the entries before it when the first part would still be
+            // longer than 33 bytes: lengths 20, 20, 5 give parts of 20 and 25. A second part
+            // longer than 33 bytes still makes its CopyTo throw.
             if (data_list_before.Count >= 33)
             {
-                // Start index is Count-1-trailingzeros. If the data is entirely zeros this is -1
-                // and GetRange throws.
-                data_list_after = data_list_before.GetRange(data_list_before.Count - 1 - trailingzeros, trailingzeros + 1);
-                data_list_before.RemoveRange(data_list_before.Count - 1 - trailingzeros, trailingzeros + 1);
+                // Start index is the last nonzero byte at or before index 33. If the data is
+                // entirely zeros, Count-1-trailingzeros is -1 and FindLastIndex throws.
+                int splitIndex = data_list_before.FindLastIndex(Math.Min(33, data_list_before.Count - 1 - trailingzeros), b => b != 0);
+                data_list_after = data_list_before.GetRange(splitIndex, data_list_before.Count - splitIndex);
+                data_list_before.RemoveRange(splitIndex, data_list_before.Count - splitIndex);
             }
             
 
