@@ -35,11 +35,11 @@ namespace TempBackEnd
         public USBHID(HidDevice device)
         {
             this.dev = device;
-            // On failure, the whole process exits with code 2 instead of throwing.
+            // On failure, an IOException is thrown to the caller.
             if (!dev.TryOpen(out stream))
             {
                 Console.WriteLine("Failed to open device.");
-                Environment.Exit(2);
+                throw new System.IO.IOException("Failed to open device.");
             }
             // The listener thread is stored on the TempBackEnd singleton, so a second instance
             // replaces the reference to the first one's thread.
@@ -86,6 +86,7 @@ namespace TempBackEnd
         {
             // Blocks until a reply with the current message ID arrives. Replies with other IDs are
             // consumed and dropped. The ID goes 255→0, so 0 is used only after the first wrap.
+            byte expectedID = messageID;
             foreach (byte[] some_array in receive_queue.GetConsumingEnumerable())
             {
                 if (some_array[2] == messageID)
@@ -99,9 +100,9 @@ namespace TempBackEnd
                     break;
                 }
             }
-            // The ID has already advanced by this point, so this check compares against the next
-            // ID.
-            if (readBuffer[2] == messageID)
+            // The ID has already advanced by this point, so this check compares against the ID
+            // that was current when the method was called.
+            if (readBuffer[2] == expectedID)
             {
                 return true;
             }
@@ -115,11 +116,11 @@ namespace TempBackEnd
         public bool SendReceive(byte[] sendBuffer, byte[] receiveBuffer)
         {
             int timeout = 0;
-            // Clears the flag before sending, so that only a reply read after this point ends the
-            // wait below.
+            // Clears the flag before sending. The wait below ends only once a reply with the
+            // current message ID has been queued.
             System.Threading.Interlocked.Exchange(ref new_data, 0);
             Send(sendBuffer);
-            while (new_data == 0)
+            while (!Array.Exists(receive_queue.ToArray(), a => a[2] == messageID))
             {
                 System.Threading.Thread.Sleep(1);
                 timeout += 1;
@@ -131,7 +132,7 @@ namespace TempBackEnd
                 }
             }
 
-            // Its result is ignored, and true is always returned once any data has arrived.
+            // Its result is ignored, and true is always returned once the reply has arrived.
             Receive(receiveBuffer);
             return true;
         }
