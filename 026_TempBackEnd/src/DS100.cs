@@ -325,7 +325,8 @@ namespace TempBackEnd
         
         /// <summary>
         /// z counts the zero bytes at the end of data. When data has 33 or more bytes, the last
-        /// nonzero byte and the zeros after it move to a second report. For example, a trailing
+        /// nonzero byte and the zeros after it move to a second report, with the entries before it
+        /// while the first report would hold more than 33 bytes. For example, a trailing
         /// 0x10, 00, 00, 00 becomes four leftover bytes. The first report is sent with input[1] = 0
         /// and the second with 1. Replies are ignored, so this always returns true.
         /// </summary>
@@ -358,11 +359,11 @@ namespace TempBackEnd
             //Need to account for last few bytes leftover (modulo between amountofdata and arraystream / 32)
             if (NoFFstemp.Count >= 33)
             {
-                leftovers = NoFFstemp.GetRange(NoFFstemp.Count - z - 1, z + 1);
-                NoFFstemp.RemoveRange(NoFFstemp.Count - z - 1, z + 1);
+                int start = NoFFstemp.FindLastIndex(Math.Min(33, NoFFstemp.Count - z - 1), b => b != 0);
+                leftovers = NoFFstemp.GetRange(start, NoFFstemp.Count - start);
+                NoFFstemp.RemoveRange(start, NoFFstemp.Count - start);
             }
             input[1] = 0x00;
-            // More than 33 bytes here make CopyTo throw.
             NoFFstemp.CopyTo(input, 2);
             SendReceive(input, txBuffer);
             input[1] = 0x01;
