@@ -22,7 +22,6 @@ namespace TempBackEnd
         private byte messageID = 0x01;
         public volatile byte[] buffer = new byte[36];
         public volatile byte[] received_buffer = new byte[36];
-        private static Int32 new_data = 1;
         public System.Threading.Thread threadtest;
         public string filename;
         public bool life_indicator=true;
@@ -116,9 +115,7 @@ namespace TempBackEnd
         public bool SendReceive(byte[] sendBuffer, byte[] receiveBuffer)
         {
             int timeout = 0;
-            // Clears the flag before sending. The wait below ends only once a reply with the
-            // current message ID has been queued.
-            System.Threading.Interlocked.Exchange(ref new_data, 0);
+            // The wait below ends only once a reply with the current message ID has been queued.
             Send(sendBuffer);
             while (!Array.Exists(receive_queue.ToArray(), a => a[2] == messageID))
             {
@@ -159,7 +156,6 @@ namespace TempBackEnd
                     {
                         receive_queue.Add(readBuffer);
                     }
-                    System.Threading.Interlocked.Exchange(ref new_data, 1);
                 }
                 catch (Exception e)
                 {
