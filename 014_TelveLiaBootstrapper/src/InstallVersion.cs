@@ -81,14 +81,19 @@ namespace TelveLia.Bootstrapper
             string tag = null;
 
             var matchGroup = match.Groups["major"];
-            // Digits that exceed int range make int.Parse throw instead of returning false.
-            major = int.Parse(matchGroup.Value);
+            // Digits that exceed int range don't parse, so such text is rejected like any other.
+            var inRange = int.TryParse(matchGroup.Value, out major);
             matchGroup = match.Groups["minor"];
             if (matchGroup != null && !string.IsNullOrEmpty(matchGroup.Value))
-                minor = int.Parse(matchGroup.Value);
+                inRange &= int.TryParse(matchGroup.Value, out minor);
             matchGroup = match.Groups["patch"];
             if (matchGroup != null && !string.IsNullOrEmpty(matchGroup.Value))
-                patch = int.Parse(matchGroup.Value);
+                inRange &= int.TryParse(matchGroup.Value, out patch);
+            if (!inRange)
+            {
+                version = null;
+                return false;
+            }
             if (!excludeTag)
             {
                 matchGroup = match.Groups["tag"];

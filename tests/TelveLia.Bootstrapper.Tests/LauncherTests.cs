@@ -14,7 +14,7 @@ namespace TelveLia.Bootstrapper.Tests
             var launcher = Path.Combine(root, "launcher");
             Directory.CreateDirectory(launcher);
             File.Copy(typeof(Program).Assembly.Location, Path.Combine(launcher, "TelveLia.Bootstrapper.exe"));
-            foreach (var dir in new[] { "v10.0", "v2.1.0", "vfoo", "v11.0" })
+            foreach (var dir in new[] { "v10.0", "v2.1.0", "vfoo", "v11.0", "v99999999999" })
             {
                 var path = Path.Combine(launcher, dir);
                 Directory.CreateDirectory(path);
@@ -58,6 +58,7 @@ namespace TelveLia.Bootstrapper.Tests
             Assert.False(File.Exists(Path.Combine(root, "launcher", "v2.1.0", "started.txt")));
             Assert.False(File.Exists(Path.Combine(root, "launcher", "vfoo", "started.txt")));
             Assert.Contains("\"vfoo\" is not a valid version number", log);
+            Assert.Contains("\"v99999999999\" is not a valid version number", log);
             Assert.Contains("v11.0" + Path.DirectorySeparatorChar + "TelveLia.exe\" is missing", log);
         }
 
