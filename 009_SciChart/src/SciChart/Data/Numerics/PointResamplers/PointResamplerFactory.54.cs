@@ -233,6 +233,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 IndexRange pointRange = resamplingParams.PointRange;
                 int viewportWidth = resamplingParams.ViewportWidth;
+                pointSeries.Clear(false);
 
                 // Small enough ranges skip resampling and take every point in pointRange.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
@@ -240,9 +241,6 @@ namespace SciChart.Data.Numerics.PointResamplers
                     AddAllPoints(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
-
-                // Cleared only on the resampling path, after the early return.
-                pointSeries.Clear(false);
 
                 // Auto is resolved here. Category data uses MinMax. Unsorted value data is not
                 // resampled. Sorted data uses MinMax when evenly spaced and the uneven-spacing
