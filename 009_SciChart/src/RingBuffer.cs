@@ -102,10 +102,10 @@ internal class RingBuffer<T> : BufferBase<T>, IRingBuffer
         var start = ToPhysicalIndex(0);
         var end = ToPhysicalIndex(count - 1);
 
-        // start < end means the range is contiguous in storage. Otherwise, including start == end,
+        // start <= end means the range is contiguous in storage, a single item included. Otherwise
         // it is split into [start, Capacity) and [0, end], and the two partial results are
         // combined.
-        if (start < end)
+        if (start <= end)
         {
             return Ops.GetMaximum(ItemsArray, start, count);
         }
@@ -124,7 +124,7 @@ internal class RingBuffer<T> : BufferBase<T>, IRingBuffer
         var start = ToPhysicalIndex(0);
         var end = ToPhysicalIndex(count - 1);
 
-        if (start < end)
+        if (start <= end)
         {
             return Ops.GetMinimum(ItemsArray, start, count);
         }
@@ -143,7 +143,7 @@ internal class RingBuffer<T> : BufferBase<T>, IRingBuffer
         var start = ToPhysicalIndex(0);
         var end = ToPhysicalIndex(count - 1);
 
-        if (start < end)
+        if (start <= end)
         {
             Ops.GetMinMax(ItemsArray, start, count, out min, out max);
             return;
@@ -165,7 +165,7 @@ internal class RingBuffer<T> : BufferBase<T>, IRingBuffer
         var start = ToPhysicalIndex(startIndex);
         var end = ToPhysicalIndex(startIndex + count - 1);
 
-        if (start < end)
+        if (start <= end)
         {
             return Ops.ContainsNaN(ItemsArray, start, count);
         }
@@ -181,7 +181,7 @@ internal class RingBuffer<T> : BufferBase<T>, IRingBuffer
         var start = ToPhysicalIndex(startIndex);
         var end = ToPhysicalIndex(startIndex + count - 1);
 
-        if (start < end)
+        if (start <= end)
         {
             return Ops.ContainsBoundaryValues(ItemsArray, start, count);
         }
@@ -197,7 +197,7 @@ internal class RingBuffer<T> : BufferBase<T>, IRingBuffer
         var start = ToPhysicalIndex(startIndex);
         var end = ToPhysicalIndex(startIndex + count - 1);
 
-        if (start < end)
+        if (start <= end)
         {
             return Ops.IsSortedAscending(ItemsArray, start, count);
         }
@@ -226,7 +226,7 @@ internal class RingBuffer<T> : BufferBase<T>, IRingBuffer
         var start = ToPhysicalIndex(startIndex);
         var end = ToPhysicalIndex(startIndex + count - 1);
 
-        if (start < end)
+        if (start <= end)
         {
             return Ops.IsEvenlySpaced(ItemsArray, start, count, epsilon, out spacing);
         }
@@ -427,11 +427,11 @@ internal class RingBuffer<T> : BufferBase<T>, IRingBuffer
         EnsureItemsArray(_capacity);
 
         var head = Head;
-        // Piece lengths are derived from the destination array's length.
-        var firstLength = array.Length - head;
+        // Piece lengths are derived from Count: slots Head..Count-1, then 0..Head-1.
+        var firstLength = Count - head;
         Array.Copy(ItemsArray, head, array, arrayIndex, firstLength);
 
-        var secondLength = array.Length - firstLength;
+        var secondLength = Count - firstLength;
         if (secondLength > 0)
         {
             Array.Copy(ItemsArray, 0, array, firstLength + arrayIndex, secondLength);
