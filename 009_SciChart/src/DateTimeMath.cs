@@ -94,17 +94,18 @@ internal sealed class DateTimeMath : IMath<global::System.DateTime>
 	}
 
 	/// <summary>
-	/// Unlike the byte and decimal versions, the ref argument is left unchanged; only the returned
-	/// value moves by one tick.
+	/// Like the other versions, the ref argument moves by one tick and is returned.
 	/// </summary>
 	public global::System.DateTime Inc(ref global::System.DateTime value)
 	{
-		return FromTicks(value.Ticks + 1);
+		value = FromTicks(value.Ticks + 1);
+		return value;
 	}
 
 	public global::System.DateTime Dec(ref global::System.DateTime value)
 	{
-		return FromTicks(value.Ticks - 1);
+		value = FromTicks(value.Ticks - 1);
+		return value;
 	}
 
 	/// <summary>
