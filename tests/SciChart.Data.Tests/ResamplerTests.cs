@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using SciChart.Data.Model;
+using SciChart.Data.Numerics.GenericMath;
 using SciChart.Data.Numerics.PointResamplers;
 using Xunit;
 
@@ -134,6 +135,43 @@ namespace SciChart.Data.Tests
             Assert.Contains(Array.IndexOf(Ys, Ys.Max()), indexes);
             Assert.Contains(Array.IndexOf(Ys, Ys.Min()), indexes);
             Assert.Equal(indexes.Select(i => Ys[i]), pointSeries.YValues.Items.Take(pointSeries.Count));
+        }
+
+        [Fact]
+        public void Issue55ReusedSeriesRingsAndDateTimeSteps()
+        {
+            // A redraw below the threshold replaces the reused series' points.
+            var resamplingParams = new ResamplingParams { PointRange = new IndexRange(0, 9), ViewportWidth = Width };
+            var pointSeries = new Point2DSeries(0);
+            var resampler = new PointResamplerFactory().GetPointResampler<byte, float>();
+            var bytes = new byte[10];
+            var floats = new float[10];
+            resampler.Execute(bytes, floats, resamplingParams, ResamplingMode.MinMax, pointSeries);
+            resampler.Execute(bytes, floats, resamplingParams, ResamplingMode.MinMax, pointSeries);
+            Assert.Equal(10, pointSeries.Count);
+
+            // A ring of one item reads that item alone.
+            var one = new RingBuffer<double>(4);
+            one.Add(5d);
+            double min, max;
+            one.GetMinMax(out min, out max);
+            Assert.Equal(5d, min);
+
+            // CopyTo copies Count items, oldest first, at arrayIndex.
+            var ring = new RingBuffer<int>(3);
+            ring.AddRange(new[] { 1, 2, 3 });
+            ring.Add(4);
+            var array = new int[5];
+            ring.CopyTo(array, 1);
+            Assert.Equal(new[] { 0, 2, 3, 4, 0 }, array);
+
+            var math = GenericMathExt<DateTime>.Math;
+            var value = new DateTime(100);
+            math.Inc(ref value);
+            Assert.Equal(new DateTime(101), value);
+            math.Dec(ref value);
+            math.Dec(ref value);
+            Assert.Equal(new DateTime(99), value);
         }
     }
 }
