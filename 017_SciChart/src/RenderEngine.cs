@@ -268,15 +268,16 @@ class RenderEngine
 
     internal BRATETORRenderContext BeginRender(RenderSurfaceBase2 winPixelCanvas)
     {
-        // The lock taken here is held across the whole frame and released only in EndRender's
-        // finally block, so every BeginRender must be paired with an EndRender on the same thread
-        // or the engine stays locked.
+        // The lock taken here is held across the whole frame and released in EndRender's finally
+        // block (or here when the begin fails), so every successful BeginRender must be paired
+        // with an EndRender on the same thread or the engine stays locked.
         Monitor.Enter(_locker);
 
-        // A second BeginRender before EndRender is rejected; the flag is set before any work so
-        // EndRender knows a lock is held and must be released.
+        // A second BeginRender before EndRender is rejected, releasing the lock it took; the flag
+        // is set before any work so EndRender knows a lock is held and must be released.
         if (_needBeginNextRender)
         {
+            Monitor.Exit(_locker);
             throw new InvalidOperationException(ResourceStore.GetString(22598));
         }
         _needBeginNextRender = true;
@@ -298,8 +299,8 @@ class RenderEngine
                 }
                 catch (Exception ex)
                 {
-                    // On a failed begin the flag is cleared but the monitor taken above is not
-                    // released here; the caller's EndRender returns early on the cleared flag.
+                    // On a failed begin the flag is cleared and the monitor taken above is
+                    // released below, as the caller's EndRender returns early on the cleared flag.
                     _needBeginNextRender = false;
                     
                     // Begin may have thrown before the frame started, and End is called only when
@@ -310,6 +311,7 @@ class RenderEngine
                         _isFrameInProgress = false;
                     }
                     
+                    Monitor.Exit(_locker);
                     throw new InvalidOperationException(ResourceStore.GetString(22551), ex);
                 }
             }
@@ -335,14 +337,22 @@ class RenderEngine
             if (_isFrameInProgress)
             {
                 _renderContext?.End();
+                _isFrameInProgress = false;
             }
 
-            // After a lost device the engine is rebuilt synchronously before drawing; this runs
-            // while the frame lock is held, and the init task takes the same lock on another
-            // thread.
+            // After a lost device the engine is rebuilt synchronously before drawing; the init
+            // task takes the frame lock on another thread, so it is let go while waiting.
             if (SCRTWPFInterop.IsDeviceLost())
             {
-                InitializeAsync().Wait();
+                Monitor.Exit(_locker);
+                try
+                {
+                    InitializeAsync().Wait();
+                }
+                finally
+                {
+                    Monitor.Enter(_locker);
+                }
             }
 
             if (winPixelCanvas.IsOpen)
