@@ -19,10 +19,10 @@ namespace SciChart.Drawing.VisualXcceleratorRasterizer
         /// </summary>
         private static readonly object _sync = new object();
         /// <summary>
-        /// Static, so the fill mode chosen on any one surface applies to all surfaces in the
-        /// process.
+        /// The fill mode each surface starts with; each then keeps its own.
         /// </summary>
         private static bool _useAlternativeFillSourceDefault = true;
+        private bool _useAlternativeFillSource = _useAlternativeFillSourceDefault;
 
         private ImageSource _renderWriteableBitmap;
         private int _width;
@@ -73,17 +73,15 @@ namespace SciChart.Drawing.VisualXcceleratorRasterizer
         {
             get
             {
-                // Reads and writes the static default, so this per-instance property changes every
-                // surface.
-                return _useAlternativeFillSourceDefault;
+                return _useAlternativeFillSource;
             }
             set
             {
                 // Rebuilding is skipped when the value is unchanged; otherwise the surface and
                 // renderer are recreated for the new fill mode.
-                if (_useAlternativeFillSourceDefault != value)
+                if (_useAlternativeFillSource != value)
                 {
-                    _useAlternativeFillSourceDefault = value;
+                    _useAlternativeFillSource = value;
                     Initialize();
                     InvalidateElement();
                 }
@@ -208,7 +206,7 @@ namespace SciChart.Drawing.VisualXcceleratorRasterizer
 
             // The default fill mode uses the base writeable bitmap; the other mode draws into a
             // D3DImage whose failure is reported through Guard.
-            if (_useAlternativeFillSourceDefault)
+            if (_useAlternativeFillSource)
             {
                 base.RecreateRenderSource(width, height);
                 _renderWriteableBitmap = RenderWriteableBitmap;
