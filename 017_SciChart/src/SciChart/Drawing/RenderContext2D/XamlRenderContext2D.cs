@@ -105,8 +105,7 @@ namespace SciChart.Drawing.RenderContext2D
         public override IPen2D CreatePen(Color color, bool antiAliasing, float strokeThickness, double opacity = 1,
             double[] strokeDashArray = null, PenLineCap strokeEndLineCap = PenLineCap.Round)
         {
-            // The strokeEndLineCap argument is not passed on to the pen.
-            return new XamlPen(color, antiAliasing, strokeThickness, opacity, strokeDashArray);
+            return new XamlPen(color, antiAliasing, strokeThickness, opacity, strokeDashArray, strokeEndLineCap);
         }
 
         /// <summary>

@@ -12,9 +12,10 @@ namespace SciChart.Drawing.XamlRasterizer
     /// </summary>
     internal class XamlPen : IPen2D, IDashSplittingContext
     {
-        public XamlPen(Color color, bool antiAliasing, float strokeThickness, double opacity, double[] strokeDashArray)
+        public XamlPen(Color color, bool antiAliasing, float strokeThickness, double opacity, double[] strokeDashArray, PenLineCap strokeEndLineCap)
         {
             Color = color;
+            StrokeEndLineCap = strokeEndLineCap;
             StrokeThickness = strokeThickness;
             StrokeDashArray = strokeDashArray;
             // A dash pattern needs at least one dash and one gap. A shorter array is treated as a
