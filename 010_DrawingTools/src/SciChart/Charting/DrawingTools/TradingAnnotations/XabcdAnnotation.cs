@@ -383,10 +383,10 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
 
         public override void Update(ICoordinateCalculator<double> xCoordinateCalculator, ICoordinateCalculator<double> yCoordinateCalculator)
         {
-            // Labels and triangles are rebuilt from the base points only when isReattached and
-            // IsLoaded are both true; otherwise they keep their last positions before the base
+            // Labels and triangles are rebuilt from the base points once loaded, unless the
+            // annotation is being reattached; then they keep their last positions before the base
             // update.
-            if (isReattached && IsLoaded)
+            if (!isReattached && IsLoaded)
             {
                 UpdateTextAnnotations();
                 UpdatePolygonAnnotations();
