@@ -48,9 +48,9 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
                 }
                 else
                 {
-                    // Once six labels exist, any further point placed while attached moves base
-                    // point 4 instead of adding a label.
-                    UpdateBasePoint(4, x, y);
+                    // Once six labels exist, any further point placed while attached moves the
+                    // last base point instead of adding a label.
+                    UpdateBasePoint(BasePointsCount - 1, x, y);
                 }
             }
         }
