@@ -93,10 +93,10 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
                         AddTextWithLeftShoulder(x, y, LeftShoulder);
                         break;
                     case 2:
-                        AddTextWithLeftShoulder(x, y, RightShoulder);
+                        AddTextWithLeftShoulder(x, y, Head);
                         break;
                     case 4:
-                        AddTextWithLeftShoulder(x, y, Head);
+                        AddTextWithLeftShoulder(x, y, RightShoulder);
                         break;
                     // With three lines, the neckline is drawn from the start of the third line
                     // (point 2) to the new point.
@@ -177,8 +177,8 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
                     UpdateTextAnnotationBasePoint(textLeftShoulder, points[1], points[0], points[1]);
                     return;
                 case 3:
-                    var textRightShoulder = GetTextAnnotation(RightShoulder);
-                    UpdateTextAnnotationBasePoint(textRightShoulder, points[3], points[2], points[3]);
+                    var textHead = GetTextAnnotation(Head);
+                    UpdateTextAnnotationBasePoint(textHead, points[3], points[2], points[3]);
                     return;
                 case 4:
                     // Single throws unless exactly one neckline exists. It is added once three
@@ -197,8 +197,8 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
                     rightAnnotation.UpdateBasePoint(2, x, y);
                     return;
                 case 5:
-                    var textHead = GetTextAnnotation(Head);
-                    UpdateTextAnnotationBasePoint(textHead, points[5], points[4], points[5]);
+                    var textRightShoulder = GetTextAnnotation(RightShoulder);
+                    UpdateTextAnnotationBasePoint(textRightShoulder, points[5], points[4], points[5]);
                     return;
             }
         }
@@ -478,8 +478,8 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
                 var rightShoulderText = GetTextAnnotation(RightShoulder);
                 // Each label is placed from its own point and its two neighbours.
                 UpdateTextAnnotationBasePoint(leftShoulderText, points[1], points[0], points[2]);
-                UpdateTextAnnotationBasePoint(headText, points[5], points[4], points[6]);
-                UpdateTextAnnotationBasePoint(rightShoulderText, points[3], points[2], points[4]);
+                UpdateTextAnnotationBasePoint(headText, points[3], points[2], points[4]);
+                UpdateTextAnnotationBasePoint(rightShoulderText, points[5], points[4], points[6]);
             }
         }
 
