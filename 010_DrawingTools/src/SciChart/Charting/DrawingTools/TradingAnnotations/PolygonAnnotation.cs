@@ -506,8 +506,18 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
         public void UpdateBasePoint(int index, IComparable x, IComparable y)
         {
             // Takes data values and converts them to pixels. The pixel is then read back, so the
-            // cached data value matches what the axis returns for that pixel.
-            _polygon.Points[index] = new Point(XAxis.GetCoordinate(x), YAxis.GetCoordinate(y));
+            // cached data value matches what the axis returns for that pixel. While drawing, the
+            // corner that follows the mouse is one past the last, so it is added.
+            var point = new Point(XAxis.GetCoordinate(x), YAxis.GetCoordinate(y));
+            if (index == _polygon.Points.Count)
+            {
+                _polygon.Points.Add(point);
+                _basePoints.Add(new ComparablePoint(x, y));
+            }
+            else
+            {
+                _polygon.Points[index] = point;
+            }
             UpdBasePoint(index);
         }
         /// <summary>
