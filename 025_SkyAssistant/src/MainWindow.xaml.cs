@@ -336,7 +336,8 @@ namespace SkyAssistant
         #region== 串口操作函数 ======================================
         /// <summary>
         /// Converts the text already in the send box into the new mode so it matches. A mode equal
-        /// to the current one, or any unknown string, changes nothing. Assumes console_view exists.
+        /// to the current one, or any unknown string, changes nothing. Text that is not valid hex
+        /// stays as typed and the error is shown as an alert. Assumes console_view exists.
         /// </summary>
         public void SetSendMode(string mode)
         {
@@ -347,7 +348,14 @@ namespace SkyAssistant
                     {
                         this.sendMode = SendMode.Character;
 
-                        console_view.consoleSendTextBox.Text = Utilities.ToSpecifiedText(console_view.consoleSendTextBox.Text, SendMode.Character, serialPort.Encoding);
+                        try
+                        {
+                            console_view.consoleSendTextBox.Text = Utilities.ToSpecifiedText(console_view.consoleSendTextBox.Text, SendMode.Character, serialPort.Encoding);
+                        }
+                        catch (Exception ex)
+                        {
+                            Alert(ex.Message);
+                        }
                     }
                     break;
                 case "hex":

@@ -43,8 +43,8 @@ namespace SkyAssistant
 
         /// <summary>
         /// Character mode reads space-separated hex tokens and decodes them; Convert.ToByte throws
-        /// on a token that is not hex or exceeds FF. Hex mode encodes the text as unpadded
-        /// uppercase digits, e.g. 0x0A as "A".
+        /// on a token that is not hex or exceeds FF, which SetSendMode catches. Hex mode encodes the
+        /// text as unpadded uppercase digits, e.g. 0x0A as "A".
         /// </summary>
         public static string ToSpecifiedText(string text, SendMode mode, Encoding encoding)
         {
