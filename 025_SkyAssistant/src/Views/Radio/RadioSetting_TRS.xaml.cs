@@ -20,10 +20,9 @@ namespace SkyAssistant.Views.Radio
         {
             // Only air_rate and power are written to param2; the address box is not read and other
             // param2 fields keep their previous values.
-            Skylink.G_RAIDO.needSetParam2 = true;
-
             Skylink.G_RAIDO.param2.air_rate = (byte)radioAirRateComboBox.SelectedIndex;
             Skylink.G_RAIDO.param2.power = (byte)radioPowerComboBox.SelectedIndex;
+            Skylink.G_RAIDO.needSetParam2 = true;
         }
 
         private void TRS_ResetButton_Click(object sender, RoutedEventArgs e)

@@ -170,7 +170,6 @@ namespace SkyAssistant.Views.Setup
             {
                 return;
             }
-            Skylink.G_RANGE_SENSOR.needSetParam1 = true;
 
             // SelectedIndex is -1 with no selection, which the byte cast turns into 255.
             Skylink.G_RANGE_SENSOR.param1.protocol = (byte)rangeSensorProtocolComboBox.SelectedIndex;
@@ -240,7 +239,7 @@ namespace SkyAssistant.Views.Setup
                 Skylink.G_RANGE_SENSOR.param1.interface_type = (byte)rangeSensorInterfaceComboBox.SelectedIndex;
             }
 
-
+            Skylink.G_RANGE_SENSOR.needSetParam1 = true;
         }
 
         /// <summary>
