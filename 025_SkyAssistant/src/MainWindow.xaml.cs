@@ -106,6 +106,7 @@ namespace SkyAssistant
         /// Number of points kept visible on the x axis.
         /// </summary>
         int sciChartSize = 500;
+        DispatcherTimer dataRefreshTimer;                               // chart refresh timer, replaced by each chart Init
 
         #region== 设备链路数据层相关函数 ========================
         Skylink.SkylinkMsg skylinkMsg = new Skylink.SkylinkMsg();
@@ -1003,9 +1004,9 @@ namespace SkyAssistant
         }
 
         /// <summary>
-        /// Called on every switch to the flow-sensor type. It makes new series and starts a new 10
-        /// ms refresh timer each time. tof_status is read only once here to decide whether series 5
-        /// to 7 are attached.
+        /// Called on every switch to the flow-sensor type. It makes new series and replaces the 10
+        /// ms refresh timer, stopping the previous one. tof_status is read only once here to decide
+        /// whether series 5 to 7 are attached.
         /// </summary>
         private void SciChart_OpticalFlow_Init()
         {
@@ -1028,7 +1029,8 @@ namespace SkyAssistant
                 MainSciChartLine7.DataSeries = lineData7;
             }
 
-            var dataRefreshTimer = new DispatcherTimer(DispatcherPriority.Send) { Interval = TimeSpan.FromMilliseconds(10) };
+            dataRefreshTimer?.Stop();
+            dataRefreshTimer = new DispatcherTimer(DispatcherPriority.Send) { Interval = TimeSpan.FromMilliseconds(10) };
             dataRefreshTimer.Tick += (s, e) =>
             {
                 // One point is added per isUpdate. Several updates between two 10 ms ticks
@@ -1088,7 +1090,8 @@ namespace SkyAssistant
                 MainSciChartLine6.DataSeries = lineData6;
             }
 
-            var dataRefreshTimer = new DispatcherTimer(DispatcherPriority.Send) { Interval = TimeSpan.FromMilliseconds(10) };
+            dataRefreshTimer?.Stop();
+            dataRefreshTimer = new DispatcherTimer(DispatcherPriority.Send) { Interval = TimeSpan.FromMilliseconds(10) };
             dataRefreshTimer.Tick += (s, e) =>
             {
                 if (Skylink.G_RANGE_SENSOR.isUpdate)
