@@ -1163,10 +1163,10 @@ namespace SkyAssistant
                                 productNameText.Text = "N/A";
                                 softwareVerText.Text = "N/A";
                                 hardwareVerText.Text = "N/A";
-                                // This overrides the "N/A" set just above. _product_name_str is
-                                // not reset here, so ProductDetect logs the previous model name.
+                                // This overrides the "N/A" set just above.
                                 productNameText.Text = "UNKNOWN";
                                 _product_type_str = "UNKNOWN";
+                                _product_name_str = "UNKNOWN";
                                 break;
 
                         }
@@ -1220,6 +1220,7 @@ namespace SkyAssistant
                                 hardwareVerText.Text = "N/A";
                                 productNameText.Text = "UNKNOWN";
                                 _product_type_str = "UNKNOWN";
+                                _product_name_str = "UNKNOWN";
                                 break;
                         }
                         break;
@@ -1332,6 +1333,7 @@ namespace SkyAssistant
                                 hardwareVerText.Text = "N/A";
                                 productNameText.Text = "UNKNOWN";
                                 _product_type_str = "UNKNOWN";
+                                _product_name_str = "UNKNOWN";
                                 break;
                         }
                         break;
@@ -1364,6 +1366,7 @@ namespace SkyAssistant
                                 hardwareVerText.Text = "N/A";
                                 productNameText.Text = "UNKNOWN";
                                 _product_type_str = "UNKNOWN";
+                                _product_name_str = "UNKNOWN";
                                 break;
 
                         }
@@ -1374,6 +1377,7 @@ namespace SkyAssistant
                         hardwareVerText.Text = "N/A";
                         productNameText.Text = "UNKNOWN";
                         _product_type_str = "UNKNOWN";
+                        _product_name_str = "UNKNOWN";
                         break;
                 }
                 //检测到新设备
