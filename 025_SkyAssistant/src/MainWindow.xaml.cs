@@ -1490,8 +1490,8 @@ namespace SkyAssistant
         }
 
         /// <summary>
-        /// Only the visible page is updated. The range view shows N/A when flow_status is 255, but
-        /// the flow view keeps its last TOF text.
+        /// Only the visible page is updated. The range view shows N/A for the flow values when
+        /// flow_status is 255, and the flow view for the TOF values when tof_status is 255.
         /// </summary>
         private void MainDataUpdate()
         {
@@ -1506,6 +1506,12 @@ namespace SkyAssistant
                     opticalFlowView.tofDistanceText.Text = Skylink.G_OPTICALFLOW.data.tof_distance.ToString();
                     opticalFlowView.tofStrengthText.Text = Skylink.G_OPTICALFLOW.data.tof_strength.ToString();
                     opticalFlowView.tofStatusText.Text = Skylink.G_OPTICALFLOW.data.tof_status.ToString();
+                }
+                else
+                {
+                    opticalFlowView.tofDistanceText.Text = "N/A";
+                    opticalFlowView.tofStrengthText.Text = "N/A";
+                    opticalFlowView.tofStatusText.Text = "N/A";
                 }
             }
             else if (rangeSensorView != null && rangeSensorView.IsVisible)
