@@ -106,6 +106,7 @@ namespace SkyAssistant
         /// Number of points kept visible on the x axis.
         /// </summary>
         int sciChartSize = 500;
+        DispatcherTimer dataRefreshTimer;                               // chart refresh timer, replaced by each chart Init
 
         #region== 设备链路数据层相关函数 ========================
         Skylink.SkylinkMsg skylinkMsg = new Skylink.SkylinkMsg();
@@ -336,7 +337,8 @@ namespace SkyAssistant
         #region== 串口操作函数 ======================================
         /// <summary>
         /// Converts the text already in the send box into the new mode so it matches. A mode equal
-        /// to the current one, or any unknown string, changes nothing. Assumes console_view exists.
+        /// to the current one, or any unknown string, changes nothing. Text that is not valid hex
+        /// stays as typed and the error is shown as an alert. Assumes console_view exists.
         /// </summary>
         public void SetSendMode(string mode)
         {
@@ -347,7 +349,14 @@ namespace SkyAssistant
                     {
                         this.sendMode = SendMode.Character;
 
-                        console_view.consoleSendTextBox.Text = Utilities.ToSpecifiedText(console_view.consoleSendTextBox.Text, SendMode.Character, serialPort.Encoding);
+                        try
+                        {
+                            console_view.consoleSendTextBox.Text = Utilities.ToSpecifiedText(console_view.consoleSendTextBox.Text, SendMode.Character, serialPort.Encoding);
+                        }
+                        catch (Exception ex)
+                        {
+                            Alert(ex.Message);
+                        }
                     }
                     break;
                 case "hex":
@@ -995,9 +1004,9 @@ namespace SkyAssistant
         }
 
         /// <summary>
-        /// Called on every switch to the flow-sensor type. It makes new series and starts a new 10
-        /// ms refresh timer each time. tof_status is read only once here to decide whether series 5
-        /// to 7 are attached.
+        /// Called on every switch to the flow-sensor type. It makes new series and replaces the 10
+        /// ms refresh timer, stopping the previous one. tof_status is read only once here to decide
+        /// whether series 5 to 7 are attached.
         /// </summary>
         private void SciChart_OpticalFlow_Init()
         {
@@ -1020,7 +1029,8 @@ namespace SkyAssistant
                 MainSciChartLine7.DataSeries = lineData7;
             }
 
-            var dataRefreshTimer = new DispatcherTimer(DispatcherPriority.Send) { Interval = TimeSpan.FromMilliseconds(10) };
+            dataRefreshTimer?.Stop();
+            dataRefreshTimer = new DispatcherTimer(DispatcherPriority.Send) { Interval = TimeSpan.FromMilliseconds(10) };
             dataRefreshTimer.Tick += (s, e) =>
             {
                 // One point is added per isUpdate. Several updates between two 10 ms ticks
@@ -1080,7 +1090,8 @@ namespace SkyAssistant
                 MainSciChartLine6.DataSeries = lineData6;
             }
 
-            var dataRefreshTimer = new DispatcherTimer(DispatcherPriority.Send) { Interval = TimeSpan.FromMilliseconds(10) };
+            dataRefreshTimer?.Stop();
+            dataRefreshTimer = new DispatcherTimer(DispatcherPriority.Send) { Interval = TimeSpan.FromMilliseconds(10) };
             dataRefreshTimer.Tick += (s, e) =>
             {
                 if (Skylink.G_RANGE_SENSOR.isUpdate)
@@ -1152,10 +1163,10 @@ namespace SkyAssistant
                                 productNameText.Text = "N/A";
                                 softwareVerText.Text = "N/A";
                                 hardwareVerText.Text = "N/A";
-                                // This overrides the "N/A" set just above. _product_name_str is
-                                // not reset here, so ProductDetect logs the previous model name.
+                                // This overrides the "N/A" set just above.
                                 productNameText.Text = "UNKNOWN";
                                 _product_type_str = "UNKNOWN";
+                                _product_name_str = "UNKNOWN";
                                 break;
 
                         }
@@ -1209,6 +1220,7 @@ namespace SkyAssistant
                                 hardwareVerText.Text = "N/A";
                                 productNameText.Text = "UNKNOWN";
                                 _product_type_str = "UNKNOWN";
+                                _product_name_str = "UNKNOWN";
                                 break;
                         }
                         break;
@@ -1321,6 +1333,7 @@ namespace SkyAssistant
                                 hardwareVerText.Text = "N/A";
                                 productNameText.Text = "UNKNOWN";
                                 _product_type_str = "UNKNOWN";
+                                _product_name_str = "UNKNOWN";
                                 break;
                         }
                         break;
@@ -1353,6 +1366,7 @@ namespace SkyAssistant
                                 hardwareVerText.Text = "N/A";
                                 productNameText.Text = "UNKNOWN";
                                 _product_type_str = "UNKNOWN";
+                                _product_name_str = "UNKNOWN";
                                 break;
 
                         }
@@ -1363,6 +1377,7 @@ namespace SkyAssistant
                         hardwareVerText.Text = "N/A";
                         productNameText.Text = "UNKNOWN";
                         _product_type_str = "UNKNOWN";
+                        _product_name_str = "UNKNOWN";
                         break;
                 }
                 //检测到新设备
@@ -1475,8 +1490,8 @@ namespace SkyAssistant
         }
 
         /// <summary>
-        /// Only the visible page is updated. The range view shows N/A when flow_status is 255, but
-        /// the flow view keeps its last TOF text.
+        /// Only the visible page is updated. The range view shows N/A for the flow values when
+        /// flow_status is 255, and the flow view for the TOF values when tof_status is 255.
         /// </summary>
         private void MainDataUpdate()
         {
@@ -1491,6 +1506,12 @@ namespace SkyAssistant
                     opticalFlowView.tofDistanceText.Text = Skylink.G_OPTICALFLOW.data.tof_distance.ToString();
                     opticalFlowView.tofStrengthText.Text = Skylink.G_OPTICALFLOW.data.tof_strength.ToString();
                     opticalFlowView.tofStatusText.Text = Skylink.G_OPTICALFLOW.data.tof_status.ToString();
+                }
+                else
+                {
+                    opticalFlowView.tofDistanceText.Text = "N/A";
+                    opticalFlowView.tofStrengthText.Text = "N/A";
+                    opticalFlowView.tofStatusText.Text = "N/A";
                 }
             }
             else if (rangeSensorView != null && rangeSensorView.IsVisible)
