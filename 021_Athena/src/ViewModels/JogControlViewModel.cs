@@ -98,7 +98,7 @@ namespace Athena.ViewModels
         }
 
         /// <summary>
-        /// Toggles right jog. Left jog is only marked off here, and no 0 is written to 12293.
+        /// Toggles right jog. A running left jog is stopped first by writing 0 to 12293.
         /// </summary>
         async void ClickRight()
         {
@@ -113,7 +113,11 @@ namespace Athena.ViewModels
                 // Before SetAndEnable succeeds, this does nothing and shows no message.
                 if (IsEnable)
                 {
-                    IsLeftRotate = false;
+                    if (IsLeftRotate)
+                    {
+                        await modbus.GetInstance().WriteSingleRegisterAsync(1, 12293, 0);
+                        IsLeftRotate = false;
+                    }
                     if (IsRightRotate)
                     {
                         await modbus.GetInstance().WriteSingleRegisterAsync(1, 12294, 0);
@@ -144,7 +148,11 @@ namespace Athena.ViewModels
             {
                 if (IsEnable)
                 {
-                    IsRightRotate = false;
+                    if (IsRightRotate)
+                    {
+                        await modbus.GetInstance().WriteSingleRegisterAsync(1, 12294, 0);
+                        IsRightRotate = false;
+                    }
                     if (IsLeftRotate)
                     {
                         await modbus.GetInstance().WriteSingleRegisterAsync(1, 12293, 0);
@@ -173,7 +181,11 @@ namespace Athena.ViewModels
 
             try
             {
-                IsLeftRotate = false;
+                if (IsLeftRotate)
+                {
+                    await modbus.GetInstance().WriteSingleRegisterAsync(1, 12293, 0);
+                    IsLeftRotate = false;
+                }
                 if (IsEnable)
                 {
                     await modbus.GetInstance().WriteSingleRegisterAsync(1, 12294, 0);
@@ -186,10 +198,6 @@ namespace Athena.ViewModels
             }
         }
 
-        /// <summary>
-        /// The flag is set before the write, so if the write fails the flag still shows right jog
-        /// as running.
-        /// </summary>
         async void RightRotate()
         {
             if (IsJogDisabled)
@@ -200,11 +208,15 @@ namespace Athena.ViewModels
 
             try
             {
-                IsLeftRotate = false;
+                if (IsLeftRotate)
+                {
+                    await modbus.GetInstance().WriteSingleRegisterAsync(1, 12293, 0);
+                    IsLeftRotate = false;
+                }
                 if (IsEnable)
                 {
-                    IsRightRotate = true;
                     await modbus.GetInstance().WriteSingleRegisterAsync(1, 12294, 1);
+                    IsRightRotate = true;
                 }
             }
             catch (Exception e)
@@ -223,7 +235,11 @@ namespace Athena.ViewModels
 
             try
             {
-                IsRightRotate = false;
+                if (IsRightRotate)
+                {
+                    await modbus.GetInstance().WriteSingleRegisterAsync(1, 12294, 0);
+                    IsRightRotate = false;
+                }
                 if (IsEnable)
                 {
                     await modbus.GetInstance().WriteSingleRegisterAsync(1, 12293, 0);
@@ -246,7 +262,11 @@ namespace Athena.ViewModels
 
             try
             {
-                IsRightRotate = false;
+                if (IsRightRotate)
+                {
+                    await modbus.GetInstance().WriteSingleRegisterAsync(1, 12294, 0);
+                    IsRightRotate = false;
+                }
                 if (IsEnable)
                 {
                     await modbus.GetInstance().WriteSingleRegisterAsync(1, 12293, 1);
