@@ -136,13 +136,13 @@ namespace Athena.Common
                 using var reg = (await _instance.ReadHoldingRegistersAsync(1, 12314, 1)).CreateReader();
                 var error = reg.ReadUInt16(EndianType.LittleSwap);
                 // Only a code different from the last shown one raises a toast, so a persisting
-                // alarm is announced once; a return to zero leaves the stored code, so the same
-                // alarm recurring later stays silent.
+                // alarm is announced once; a return to zero is stored too, so the same alarm
+                // recurring later is announced again.
                 if (error != errorCode && error != 0)
                 {
-                    errorCode = error;
                     Growl.ErrorGlobal(Resources.Message_NewAlarmView);
                 }
+                errorCode = error;
                 return error;
             }
             catch
