@@ -417,11 +417,11 @@ namespace Athena.ViewModels
             for (int i = 0; i < Chanels.Count; i++)
             {
                 Series[i].Name = Chanels[i].SelectChanel.Name;
-                // Only even channels decide their odd partner. The check here lists all four
-                // types, so a 32-bit even channel still leaves the partner visible in the UI.
+                // Only even channels decide their odd partner: a 32-bit even channel takes the
+                // partner's slot, so the partner is hidden.
                 if (i == 0 || i == 2 || i == 4 || i == 6)
                 {
-                    if (Chanels[i].SelectChanel.DataType == DataTypeEnum.Int16 || Chanels[i].SelectChanel.DataType == DataTypeEnum.UInt16 || Chanels[i].SelectChanel.DataType == DataTypeEnum.Int32 || Chanels[i].SelectChanel.DataType == DataTypeEnum.UInt32)
+                    if (Chanels[i].SelectChanel.DataType == DataTypeEnum.Int16 || Chanels[i].SelectChanel.DataType == DataTypeEnum.UInt16)
                     {
                         Chanels[i + 1].IsShow = true;
                     }
