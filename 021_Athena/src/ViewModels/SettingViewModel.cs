@@ -98,7 +98,8 @@ namespace Athena.ViewModels
                         // after the last chunk succeeds. An aborted transfer never reaches the
                         // closing write.
                         await modbus.GetInstance().WriteSingleRegisterAsync(1, 12543, 1);
-
+                        Process = 0;
+                        Num = 0;
 
                         byte[] fileData = System.IO.File.ReadAllBytes(dlg.FileName);
                         // Bytes are grouped by index divided by chunkSize. A 1000-byte file gives
@@ -116,8 +117,7 @@ namespace Athena.ViewModels
                                 // Integer percentage of chunks sent. With 7 chunks, the first
                                 // write gives 14 and the last gives 100.
                                 Process = (i + 1) * 100 / bytesGroup.Count;
-                                // Num counts successful chunk writes and is never reset here, so
-                                // it keeps growing across repeated uploads.
+                                // Num counts the successful chunk writes of this upload.
                                 Num++;
                             }
                             catch (ModbusResponseException ex)
