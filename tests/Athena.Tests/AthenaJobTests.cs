@@ -1,7 +1,9 @@
 using System.IO;
+using System.Diagnostics;
 using System.Globalization;
 using System.Reflection;
 using Athena.Common;
+using Athena.Common.Enum;
 using Athena.Common.Events;
 using Athena.Common.Table;
 using Athena.ViewModels;
@@ -206,6 +208,51 @@ namespace Athena.Tests
             await Task.Delay(300);
             Assert.False(page.IsEnable);
             Assert.Equal(0, link.Drive.Registers[12292]);
+        }
+
+        [Fact]
+        public async Task JogStopsTheOtherWayAReturningAlarmIsAnnouncedAgainAndA32BitChannelHidesItsPartner()
+        {
+            // A click or a hold one way stops the other way on the drive; a failed write leaves
+            // right jog off.
+            var page = new JogControlViewModel(link.Modbus);
+            page.SetAndEnableCmd.Execute();
+            await DriveLink.Until(() => page.IsEnable);
+            page.ClickLeftCmd.Execute();
+            await DriveLink.Until(() => page.IsLeftRotate);
+            page.ClickRightCmd.Execute();
+            await DriveLink.Until(() => page.IsRightRotate);
+            Assert.Equal(0, link.Drive.Registers[12293]);
+            page.LeftRotateCmd.Execute();
+            await DriveLink.Until(() => page.IsLeftRotate);
+            Assert.Equal(0, link.Drive.Registers[12294]);
+            page.StopCmd.Execute();
+            await DriveLink.Until(() => !page.IsEnable);
+            var unlinked = new JogControlViewModel(new ModbusFactory(link.Events)) { IsEnable = true };
+            unlinked.RightRotateCmd.Execute();
+            Assert.False(unlinked.IsRightRotate);
+
+            // The heartbeat's alarm read: an alarm that clears and returns is announced twice.
+            var toasts = new StringWriter();
+            var listener = new TextWriterTraceListener(toasts);
+            Trace.Listeners.Add(listener);
+            foreach (ushort code in new[] { 0, 2, 0, 2 })
+            {
+                link.Drive.Registers[12314] = code;
+                await Call(link.Modbus, "TryConnectAsync");
+            }
+            Trace.Listeners.Remove(listener);
+            link.Drive.Registers[12314] = 0;
+            Assert.Equal(3, toasts.ToString().Split(Athena.Properties.Resources.Message_NewAlarmView).Length);
+
+            // A 32-bit even channel hides its odd partner, which it fills.
+            var scope = new OscilloscopeViewModel(link.Database, link.Modbus);
+            foreach (var channel in scope.Chanels)
+                channel.SelectChanel = channel.Chanels[channel.Index];
+            scope.Chanels[0].SelectChanel = scope.Chanels[0].Chanels.First(t => t.DataType == DataTypeEnum.Int32);
+            scope.SelectChangeCmd.Execute();
+            Assert.False(scope.Chanels[1].IsShow);
+            Assert.False(scope.Chanels[1].IsVisible);
         }
 
         [Fact]
