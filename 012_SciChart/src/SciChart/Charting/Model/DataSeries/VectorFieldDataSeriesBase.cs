@@ -351,10 +351,9 @@ namespace SciChart.Charting.Model.DataSeries
         ///<param name="hasDataChanges">Whether SciChartSurface should be rerendered</param>
         public void InvalidateParentSurface(RangeMode rangeMode, FieldDataDistributionArgs args, bool hasDataChanges = true)
         {
-            // The surface is invalidated before the new args are stored, so the cache check in the
-            // other overload still uses the previous args.
-            InvalidateParentSurface(rangeMode, hasDataChanges);
+            // The new args are stored first, so the cache check in the other overload uses them.
             _distributionArgs = args;
+            InvalidateParentSurface(rangeMode, hasDataChanges);
             // A null args value still replaces the stored args, which makes every later data
             // change drop the cached ranges.
             if (args != null)
