@@ -204,7 +204,7 @@ namespace SciChart.Charting.Model.DataSeries
             }
         }
 
-        public override int Count => _countX * _countY;
+        public override int Count => _dXValues == null ? 0 : _countX * _countY;
 
         public override bool HasMetadata => !(_metadataCollection is null) && _metadataCollection.Count > 0;
 
@@ -588,8 +588,7 @@ namespace SciChart.Charting.Model.DataSeries
 
         public override double GetYMinAt(int index, double existingYMin)
         {
-            // Index must be in 0..Count - 1 and _dYValues must be non-null; after Clear the array
-            // is null and this throws.
+            // Index must be in 0..Count - 1; after Clear, Count is 0.
             var colIndex = index % _countY;
 
             var yOrigin = YStart + colIndex * YStep;
