@@ -21,8 +21,8 @@ internal static class ContourStepExtensions
         zMin = Math.Max(zMin, ziMin);
         zMax = Math.Min(zMax, ziMax);
 
-        // Without a set step, the range is split into 15 majors, e.g. 0 to 30 gives 2.
-        var zStep = series.ZStep.IsDefined() ? series.ZStep : Math.Abs(zMax - zMin) / 15;
+        // Without a set positive step, the range is split into 15 majors, e.g. 0 to 30 gives 2.
+        var zStep = series.ZStep.IsDefined() && series.ZStep > 0 ? series.ZStep : Math.Abs(zMax - zMin) / 15;
         // N minors per major means N+1 gaps, so 2 minors on a step of 3 gives 1.
         var zStepMinor = series.MinorsPerMajor > 0 ? zStep / (series.MinorsPerMajor + 1) : zStep;
 

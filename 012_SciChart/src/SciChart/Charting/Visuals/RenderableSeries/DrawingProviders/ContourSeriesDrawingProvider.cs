@@ -144,7 +144,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     var level = zMin;
 
                     // Levels run from zMin in steps of MaxZStep and stop before zMax, so zMax
-                    // itself is never drawn. A step of zero or less would never end this loop.
+                    // itself is never drawn. A ZStep of zero or less counts as unset, so the step
+                    // is positive whenever zMin < zMax.
                     while (level < zMax)
                     {
                         var majorPen = majorPens.GetPen(GetContourColor(index, zMin, step, _majorLine));
