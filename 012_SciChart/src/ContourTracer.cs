@@ -18,9 +18,10 @@ internal class ContourTracer
     /// <summary>
     /// Holds the marching-squares case of each cell: one entry per cell, so one fewer row and
     /// column than _data. It is created on the first call and kept, so later calls see the cases
-    /// from the previous level.
+    /// from the previous level, which _lastLevel holds.
     /// </summary>
     private int[,] _cellCases;
+    private double _lastLevel;
     private bool _useParallel;
 
     public ContourTracer(double[,] data)
@@ -39,8 +40,8 @@ internal class ContourTracer
     public bool UseParallel { get { return _useParallel; } set { _useParallel = value; } }
 
     /// <summary>
-    /// Traces every contour at one level. Calls are not independent: the case table from the
-    /// previous call decides which cells this call evaluates.
+    /// Traces every contour at one level. At a level not below the previous call's, the case
+    /// table from that call decides which cells this call evaluates.
     /// </summary>
     public IEnumerable<IEnumerable<LabelPlacement2>> ExtractContours(double level, bool joinSorted)
     {
@@ -53,11 +54,12 @@ internal class ContourTracer
 
     private ThreadSafeLabelList BuildSegments(double level)
     {
-        // On later calls a cell is evaluated again only if its stored case was nonzero. A cell
-        // whose corners were all at or below an earlier level is never revisited.
-        var isFirstPass = _cellCases == null;
-        if (isFirstPass)
+        // On later calls at a level not below the last, a cell is evaluated again only if its
+        // stored case was nonzero; a lower level evaluates every cell again.
+        var isFirstPass = _cellCases == null || level < _lastLevel;
+        if (_cellCases == null)
             _cellCases = new int[_rowCount - 1, _columnCount - 1];
+        _lastLevel = level;
 
         var overIsoMapData = new ThreadSafeLabelList();
 
