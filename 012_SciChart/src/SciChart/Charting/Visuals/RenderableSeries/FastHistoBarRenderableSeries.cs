@@ -136,10 +136,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             customStyleCandle.Databind(FrameworkElement.DataContextProperty, this, FrameworkElement.DataContextProperty.Name, BindingMode.OneWay);
             upCandle.Databind(FrameworkElement.StyleProperty, this, AskBarStyleProperty.Name, BindingMode.OneWay);
             downCandle.Databind(FrameworkElement.StyleProperty, this, BidBarStyleProperty.Name, BindingMode.OneWay);
-            // Drawing starts in volume ladder mode even though HistogramMode defaults to
-            // CumulativeVolume. The mode callback runs only when the value changes, so the
-            // cumulative method is used only after HistogramMode is set explicitly.
-            barDrawMethod.DrawHistoBar = DrawHistogramBarForVolumeLadder;
+            // Drawing starts in cumulative mode, the HistogramMode default, since the mode callback
+            // runs only when the value changes.
+            barDrawMethod.DrawHistoBar = DrawHistogramBarForCumulativeMode;
             DrawingProviders = new[] { new HistoBarSeriesDrawingProvider(this, upCandle, downCandle, barDrawMethod) };
             // This runs OnMarketProfileSeriesHelperChanged, which subscribes to TickSizeChanged
             // and copies TickSize (0.3 by default) into the helper. The bars must exist before the
