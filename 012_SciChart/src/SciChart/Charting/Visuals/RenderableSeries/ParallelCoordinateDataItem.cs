@@ -202,11 +202,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries
                     throw new InvalidOperationException(StringResources.GetString(4323));
                 }
 
-                // When every value is equal, den is 0, giving NaN for a value equal to min; values
-                // 2, 4, 10 give 4 → (4-2)/8 = 0.25.
+                // When every value is equal, den is 0 and the value sits in the middle (0.5);
+                // values 2, 4, 10 give 4 → (4-2)/8 = 0.25.
                 var den = max - min;
 
-                return (value - min) / den;
+                return den == 0 ? 0.5 : (value - min) / den;
             }
 
             if (typeof(TData) == typeof(int))
@@ -221,13 +221,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries
                     throw new InvalidOperationException(StringResources.GetString(4323));
                 }
 
-                // Integer subtraction can overflow for bounds near int.MinValue and int.MaxValue,
-                // and den 0 makes the division below NaN.
-                int den = max - min;
+                // Worked in double, so bounds near int.MinValue and int.MaxValue do not overflow,
+                // 3/8 gives 0.375, and den 0 places the value in the middle (0.5).
+                double den = (double)max - min;
 
-                // Cast to double before dividing so 3/8 gives 0.375 rather than 0 from integer
-                // division.
-                return (value - min) / (double)den;
+                return den == 0 ? 0.5 : ((double)value - min) / den;
             }
 
             if (typeof(TData) == typeof(DateTime))
@@ -247,8 +245,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries
                 var num = value - min;
 
                 // Ratio of elapsed seconds: min Jan 1, max Jan 11, value Jan 3 gives 2 days / 10
-                // days = 0.2.
-                return num.TotalSeconds / den.TotalSeconds;
+                // days = 0.2; a zero span gives the middle (0.5).
+                return den.Ticks == 0 ? 0.5 : num.TotalSeconds / den.TotalSeconds;
             }
 
             if (typeof(TData) == typeof(bool))
