@@ -76,9 +76,8 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
         {
             // Correct time range should be in form A-B, A<B, else throw exception
             // Note, that A could be greater than previous B.
-            for (int i = 0; i < source.Count - 1; i++)
+            for (int i = 0; i < source.Count; i++)
             {
-                // The loop stops at Count - 1, so the last range is not checked for Min < Max.
                 if (source[i].Max <= source[i].Min)
                 {
                     throw new InvalidOperationException("Time in day should be in range (00:00 <= 00:00) - (00:00 <= 00:00).");
