@@ -331,9 +331,10 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
                     if (desiredSize.Width >= width)
                     {
                         // These flags are only ever raised, never cleared, so a label found too
-                        // wide stays marked for removal.
+                        // wide stays marked for removal. A single label is both first and last, and
+                        // is marked (and removed) once, as the first.
                         removeFirstLabel = removeFirstLabel || tickIndex == 0;
-                        removeLastLabel = removeLastLabel || tickIndex == tickCount - 1;
+                        removeLastLabel = removeLastLabel || tickIndex > 0 && tickIndex == tickCount - 1;
                     }
                 }
             }
