@@ -1,5 +1,7 @@
 using System;
 using SciChart.Charting.Model.DataSeries;
+using SciChart.Charting.Numerics.Calendars;
+using SciChart.Charting.Visuals.Axes.DiscontinuousAxis;
 using SciChart.Core.Extensions;
 using SciChart.Data.Model;
 using Xunit;
@@ -91,5 +93,32 @@ public class DataSeriesTests
         // nearest; unscaled, no point lies within the radius.
         Assert.Equal(4, series.FindClosestPoint(4.4, 24, 0.01, 1));
         Assert.Equal(-1, series.FindClosestPoint(4.4, 24, 1, 1));
+    }
+
+    [Fact]
+    public void FieldsContoursAndSkipRangesHoldAtTheirEdges()
+    {
+        // Each partial update recomputes the magnitudes of its own changed range; Clear empties
+        // the field.
+        var dx = new double[,] { { 1, 1 } };
+        var field = new UniformVectorFieldDataSeries(0, 1, 0, 1, dx, new double[1, 2]);
+        dx[0, 0] = 2;
+        field.InvalidateParentSurface(RangeMode.None, new FieldDataDistributionArgs { ChangedIndexRange = new IndexRange(0, 0) });
+        Assert.Equal(new[] { 2d, 1d }, field.GetCachedMagnitudes());
+        dx[0, 1] = 5;
+        field.InvalidateParentSurface(RangeMode.None, new FieldDataDistributionArgs { ChangedIndexRange = new IndexRange(1, 1) });
+        Assert.Equal(new[] { 2d, 5d }, field.GetCachedMagnitudes());
+        field.Clear();
+        Assert.Equal(0, field.Count);
+
+        // A level below the last one traced still finds the line around a low peak.
+        var tracer = new ContourTracer(new double[,] { { 0, 0, 0 }, { 0, 0.3, 0 }, { 0, 0, 0 } });
+        Assert.Empty(tracer.ExtractContours(0.5, false));
+        Assert.Single(tracer.ExtractContours(0.1, false));
+
+        // An inverted skip range is refused even when it is the only one.
+        var calendar = new DefaultDiscontinuousDateTimeCalendar();
+        calendar.SkipDayTimeRange.Add(new TimeSpanRange(TimeSpan.FromHours(17), TimeSpan.FromHours(9)));
+        Assert.Throws<InvalidOperationException>(() => CalendarSkipValidator.ValuesFromCalendar(calendar));
     }
 }
