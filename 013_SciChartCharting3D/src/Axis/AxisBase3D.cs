@@ -434,10 +434,8 @@ namespace SciChart.Charting3D.Axis
 
             axisDescriptor.MajorCoordinates.AddRange(tickCoords.MajorTickCoordinates);
             axisDescriptor.MinorCoordinates.AddRange(tickCoords.MinorTickCoordinates);
-            // Labels are formatted with LabelProvider itself, not with the fallback checked above.
-            // If only DefaultLabelProvider is set, this line uses a null LabelProvider once there
-            // are major ticks.
-            axisDescriptor.TickLabels.AddRange(tickCoords.MajorTicks.Select(x => LabelProvider.FormatLabel(x)));
+            // Labels are formatted with the provider checked above, so DefaultLabelProvider serves too.
+            axisDescriptor.TickLabels.AddRange(tickCoords.MajorTicks.Select(x => labelProvider.FormatLabel(x)));
             axisDescriptor.AxisSize = (float)GetAxisSize();
 
             RefreshGridLineStyles();
