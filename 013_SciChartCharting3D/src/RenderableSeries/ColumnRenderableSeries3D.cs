@@ -142,13 +142,13 @@ namespace SciChart.Charting3D.RenderableSeries
             bool hasChanged = oldValue != newValue;
             if (hasChanged)
             {
-                // Only types that derive from BaseMeshPointMarker3D take effect. Null or any other
-                // type leaves the current MeshPointMarker3D unchanged.
-                if (typeof(BaseMeshPointMarker3D).IsAssignableFrom(newValue))
+                // Only types that derive from BaseMeshPointMarker3D take effect, and null returns to
+                // the cube mesh. Any other type leaves the current MeshPointMarker3D unchanged.
+                if (newValue == null || typeof(BaseMeshPointMarker3D).IsAssignableFrom(newValue))
                 {
                     // The type needs a public parameterless constructor, because
                     // Activator.CreateInstance builds it from the Type alone.
-                    renderableSeries.MeshPointMarker3D = (BaseMeshPointMarker3D) Activator.CreateInstance(newValue);
+                    renderableSeries.MeshPointMarker3D = newValue == null ? null : (BaseMeshPointMarker3D) Activator.CreateInstance(newValue);
 
                     renderableSeries.OnDependencyPropertyChanged(true);
                 }

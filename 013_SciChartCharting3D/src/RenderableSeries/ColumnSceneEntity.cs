@@ -55,9 +55,8 @@ namespace SciChart.Charting3D.RenderableSeries
                     throw new ArgumentOutOfRangeException();
             }
             _nativeEntity.SetInstanceSize(instanceSize);
-            // This requires ColumnShape to have been set to a mesh marker type beforehand, because
-            // MeshPointMarker3D is only assigned there.
-            _nativeEntity.SetInstanceMesh(_renderableSeries.MeshPointMarker3D.PointsMesh);
+            // Without a ColumnShape there is no MeshPointMarker3D, and the columns use the cube mesh.
+            _nativeEntity.SetInstanceMesh(_renderableSeries.MeshPointMarker3D?.PointsMesh ?? AssetManager.GetMesh(SciChartMeshTemplate.Cube));
             if (_renderableSeries.ZeroLineY.IsNaN())
             {
                 _nativeEntity.SetYZeroLine(0f);
