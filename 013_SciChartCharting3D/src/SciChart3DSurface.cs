@@ -954,13 +954,11 @@ namespace SciChart.Charting3D
                             "Cannot detach a RenderableSeries3D from the SciChart3DSurface, as SciChart3DSurface.RootEntity is null");
 
                     var sceneEntity = rSeries.GetSceneEntity();
+                    // The scene entity is only taken off the root, so the series can be attached
+                    // again; its own Dispose releases it.
                     if (sceneEntity != null) 
                         rootEntity.Children.Remove(sceneEntity);
                 }
-
-                // The scene entity is disposed whenever a render surface exists, even when no
-                // viewport held it.
-                rSeries.GetSceneEntity().SafeDispose();
             }
 
             if (rSeries.DataSeries != null) 
@@ -980,7 +978,7 @@ namespace SciChart.Charting3D
         }
 
         /// <summary>
-        /// Reset clears the render surface and disposes every series scene entity from the root.
+        /// Reset clears the render surface and takes every series scene entity off the root.
         /// Other cases are handled by the OldItems and NewItems loops below.
         /// </summary>
         private void OnRenderableSeriesCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
@@ -997,12 +995,7 @@ namespace SciChart.Charting3D
                             var rootEntity = _renderSurface.Viewport3D.RootEntity;
                             if (rootEntity != null)
                             {
-                                // The entities are copied to a list before being removed, so they
-                                // can still be disposed after leaving the children collection.
-                                var sceneEntities =
-                                    rootEntity.Children.OfType<IBaseRenderableSeriesSceneEntity3D>().ToList();
                                 rootEntity.Children.RemoveWhere(x => x is IBaseRenderableSeriesSceneEntity3D);
-                                sceneEntities.ForEachDo(x => x.SafeDispose());
                             }
                         }
                     }
