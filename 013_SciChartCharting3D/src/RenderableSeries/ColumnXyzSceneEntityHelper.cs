@@ -21,9 +21,8 @@ namespace SciChart.Charting3D.RenderableSeries
 
             var points = (IXyzPointSeries3D) pointSeries;
 
-            // This cast throws if a palette provider of another type is set; a null provider
-            // passes through unchanged.
-            var paletteProvider = (IFillPaletteProvider3D) renderableSeries.PaletteProvider;
+            // A palette provider of another type counts as none.
+            var paletteProvider = renderableSeries.PaletteProvider as IFillPaletteProvider3D;
             for (int i = 0; i < points.Count; i++)
             {
                 // The WValues metadata is optional and may be shorter than the point list; points
