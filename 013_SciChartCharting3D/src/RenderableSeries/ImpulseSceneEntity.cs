@@ -37,17 +37,26 @@ namespace SciChart.Charting3D.RenderableSeries
         }
 
         /// <summary>
-        /// Assumes PointMarker is set; unlike UpdateNativeEntity there is no null check here.
+        /// Without a PointMarker only the stems are drawn, in the series stroke colour.
         /// </summary>
         protected override void CreateNativeMeshes(IRenderPassInfo3D rpi, IPointSeries3D pointSeries, Point3DXyzData data)
         {
-            _nativeEntity.SetPointSize(_renderableSeries.PointMarker.Size);
             _nativeEntity.SetColumnSize(_renderableSeries.StrokeThickness);
-            _nativeEntity.SetPointColor(_renderableSeries.PointMarker.Fill.ToArgb());
-            // Columns take the marker's fill as their base colour; per-point colours come through
-            // MainColors below.
-            _nativeEntity.SetColumnColor(_renderableSeries.PointMarker.Fill.ToArgb());
-            _nativeEntity.SetPointMarkerMesh(_renderableSeries.PointMarker.PointsMesh);
+            var pointMarker = _renderableSeries.PointMarker;
+            if (pointMarker != null)
+            {
+                _nativeEntity.SetPointSize(pointMarker.Size);
+                _nativeEntity.SetPointColor(pointMarker.Fill.ToArgb());
+                // Columns take the marker's fill as their base colour; per-point colours come
+                // through MainColors below.
+                _nativeEntity.SetColumnColor(pointMarker.Fill.ToArgb());
+                _nativeEntity.SetPointMarkerMesh(pointMarker.PointsMesh);
+            }
+            else
+            {
+                _nativeEntity.SetPointSize(0f);
+                _nativeEntity.SetColumnColor(_renderableSeries.Stroke.ToArgb());
+            }
 
             int nPoints;
             // Grid data counts rows times columns, e.g. dimensions 10 and 20 give 200 points;
