@@ -56,8 +56,10 @@ namespace SciChart.Charting3D.Modifiers
 
             radius = ParentSurface.Camera.Radius;
             // Factor that moves the radius by direction * sensitivity: radius 200, sensitivity 20,
-            // one notch forward gives (200 - 20) / 200 = 0.9. A radius of zero divides by zero.
+            // one notch forward gives (200 - 20) / 200 = 0.9. A notch that would bring the radius
+            // to 0 or below is not taken.
             zoomFactor = (radius + direction * MouseWheelSensitivity) / radius;
+            if (zoomFactor <= 0) return;
 
             // Radius and both ortho sizes change inside one suspension, so the camera is not
             // updated between the steps.
