@@ -135,10 +135,9 @@ namespace SciChart.Charting3D.Model
             MyUpdateSuspender suspender1 = suspender as MyUpdateSuspender;
             if (suspender1 != null)
             {
-                // On resume the flags are assigned, not combined, so passing false clears a flag
-                // that was already dirty.
-                IsMeshDirty = suspender1._invalidateMesh;
-                IsHeightmapDirty = suspender1._invalidateHeightmap;
+                // On resume a flag is only set, so passing false keeps a flag that was already dirty.
+                IsMeshDirty |= suspender1._invalidateMesh;
+                IsHeightmapDirty |= suspender1._invalidateHeightmap;
             }
             else
                 base.MarkIsDirtyOnResumeUpdates(suspender);
