@@ -40,9 +40,7 @@ namespace SciChart.Charting3D.RenderableSeries
             var heightMapDataSeries = (IFreeSurfacePointSeries3D) lastPointSeries;
             var uIndex = hitTestInfo.IjIndices.XIndex;
             var vIndex = hitTestInfo.IjIndices.ZIndex;
-            // The upper bounds allow an index equal to UCount or VCount, one past the last node,
-            // so the series call is relied on to handle that index.
-            if (uIndex >= 0 && uIndex <= heightMapDataSeries.UCount && vIndex >= 0 && vIndex <= heightMapDataSeries.VCount)
+            if (uIndex >= 0 && uIndex < heightMapDataSeries.UCount && vIndex >= 0 && vIndex < heightMapDataSeries.VCount)
             {
                 heightMapDataSeries.GetValueWithOffsetAsDouble(uIndex, vIndex, out var xData, out var yData, out var zData);
                 return new Vector3D(xData, yData, zData);
@@ -148,8 +146,7 @@ namespace SciChart.Charting3D.RenderableSeries
             }
 
             // Runs after the coordinates are filled. When the series is not displaceable, the
-            // displacement buffer is returned unchanged, either still zeroed from allocation or
-            // holding the values from the previous pass.
+            // displacement buffer is cleared.
             UpdateDisplacementMapCoordinates(renderableSeries, points, rpi);
 
             data = new Point3DXyzDisplacementData()
@@ -181,6 +178,10 @@ namespace SciChart.Charting3D.RenderableSeries
                         _lastDisplacementCoords[index] = (float) displacementCalc.GetCoordinate(displaceableSeries[uIndex, vIndex]);
                     }
                 }
+            }
+            else
+            {
+                Array.Clear(_lastDisplacementCoords, 0, _lastDisplacementCoords.Length);
             }
 
             return _lastDisplacementCoords;
@@ -228,7 +229,7 @@ namespace SciChart.Charting3D.RenderableSeries
                 // This is a direct cast, so a remembered series of another type throws. A null one
                 // skips the value lookup.
                 var freeSurfaceSeries = (IFreeSurfacePointSeries3D)_lastPointSeries;
-                if (freeSurfaceSeries != null && seriesInfo.X >= 0 && seriesInfo.X <= freeSurfaceSeries.UCount && seriesInfo.Z >= 0 && seriesInfo.Z <= freeSurfaceSeries.VCount)
+                if (freeSurfaceSeries != null && seriesInfo.X >= 0 && seriesInfo.X < freeSurfaceSeries.UCount && seriesInfo.Z >= 0 && seriesInfo.Z < freeSurfaceSeries.VCount)
                 {
                     var hitSeries = _lastPointSeries;
                     seriesInfo.XValue = hitSeries.GetXValue(seriesInfo.X, seriesInfo.Z);
