@@ -1,4 +1,7 @@
 using System;
+using System.Runtime.Remoting.Messaging;
+using System.Runtime.Remoting.Proxies;
+using SciChart.Charting3D;
 using SciChart.Charting3D.Model;
 using SciChart.Core.Extensions;
 using SciChart.Data.Model;
@@ -34,5 +37,32 @@ public class FreeSurfaceTests
         Assert.Equal(flat[1] + 5, MinMax(series.YRange)[1]);
 
         Assert.Throws<ArgumentException>(() => series.PushRow(new[] { 1d }));
+    }
+
+    // A surface whose SyncRoot is a lock and whose other members do nothing, so a series
+    // suspends through the surface path without the engine.
+    private class SurfaceProxy : RealProxy
+    {
+        private readonly object _syncRoot = new object();
+
+        public SurfaceProxy() : base(typeof(ISciChart3DSurface)) { }
+
+        public override IMessage Invoke(IMessage msg)
+        {
+            var call = (IMethodCallMessage) msg;
+            return new ReturnMessage(call.MethodName == "get_SyncRoot" ? _syncRoot : null, null, 0, call.LogicalCallContext, call);
+        }
+    }
+
+    [Fact]
+    public void ResumingWithoutInvalidatingKeepsAPendingRebuild()
+    {
+        var series = new PolarDataSeries3D<double>(3, 2) { ParentSurface = (ISciChart3DSurface) new SurfaceProxy().GetTransparentProxy() };
+        Assert.True(series.IsMeshDirty && series.IsHeightmapDirty);
+
+        using (series.SuspendUpdates(false, false)) { }
+
+        Assert.True(series.IsMeshDirty);
+        Assert.True(series.IsHeightmapDirty);
     }
 }
