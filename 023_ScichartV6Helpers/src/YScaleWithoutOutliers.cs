@@ -119,8 +119,8 @@ namespace ScichartV6Helpers
             if (list.Length < maxArrLength + 1)
                 return QuickSelect(list, (int)(k * list.Length), 0, list.Length);
             double skipStepSize = Math.Floor(((double)list.Length / maxArrLength));
-            // The extra slot covers the rounding in the division; with 9000 points and a step of
-            // 2, only 4500 slots are filled and the last stays 0.
+            // The extra slot covers the rounding in the division; only the num2 filled slots are
+            // searched.
             double[] arr2 = new double[(int)Math.Floor(list.Length / skipStepSize) + 1];
             int num2 = 0;
             for (int i = 0; i < list.Length; i += (int)skipStepSize) 
@@ -128,7 +128,7 @@ namespace ScichartV6Helpers
                 arr2[num2] = list[i];
                 num2++;
             }
-            return QuickSelect(arr2, (int)(k * arr2.Length), 0, arr2.Length);
+            return QuickSelect(arr2, (int)(k * num2), 0, num2);
         }
 
         /// <summary>

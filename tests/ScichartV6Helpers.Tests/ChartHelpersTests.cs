@@ -56,6 +56,15 @@ namespace ScichartV6Helpers.Tests
         }
 
         [Fact]
+        public void OutlierPercentilesOfLongSeriesSearchOnlySampledPoints()
+        {
+            // 5000 points between 100 and 199 are sampled into 5000 of 5001 slots; the empty slot
+            // must not become the lowest percentile.
+            var values = Enumerable.Range(0, 5000).Select(i => 100.0 + i % 100).ToArray();
+            Assert.Equal(100, OutliersFinder.ExtraQuickSelect(values, 0.0001));
+        }
+
+        [Fact]
         public void LogHeatmapStopsRiseGeometricallyFromMinOverMaxToOne()
         {
             var offsets = Tools.LogStopOffsets(5, 0.01, 100);
