@@ -148,7 +148,7 @@ namespace ScichartV6Helpers
 
         internal IRange OnCalculateNewYRangeProxy(IAxis yAxis, RenderPassInfo renderPassInfo)
         {
-            return base.OnCalculateNewYRange(yAxis, renderPassInfo);
+            return OnCalculateNewYRange(yAxis, renderPassInfo);
         }
 
         protected override IRange OnCalculateNewYRange(IAxis yAxis, RenderPassInfo renderPassInfo)

@@ -33,8 +33,8 @@ namespace ScichartV6Helpers
         }
 
         /// <summary>
-        /// The delayed path goes through the proxy, so it gets the base calculation without
-        /// DelayedYScale's waiting logic.
+        /// The delayed path goes through the proxy, so it gets DelayedYScale's calculation with its
+        /// waiting logic.
         /// </summary>
         protected override IRange OnCalculateNewYRange(IAxis yAxis, RenderPassInfo renderPassInfo)
         {
