@@ -348,11 +348,12 @@ namespace ScichartV6Helpers
         public ICommand LegendUnselectAllCommand { get; private set; }
 
         /// <summary>
-        /// The handler is attached last, so notifications raised by the assignments above reach no
-        /// handler.
+        /// The handler is attached first, so assigning RenderableSeriesViewModels builds
+        /// RenderableSeries.
         /// </summary>
         public SimpleChartViewModel(ObservableCollection<IRenderableSeriesViewModel> renderableSeriesViewModels, IWindowService windowService, object parentViewModel = null)
         {
+            PropertyChanged += ChartHelperViewModel_PropertyChanged;
             ParentViewModel = parentViewModel;
             RenderableSeriesViewModels = renderableSeriesViewModels;
             WindowService = windowService;
@@ -364,7 +365,6 @@ namespace ScichartV6Helpers
             HideOptionsButton = new RelayCommand(ExecuteHideOptionsButton, (param) => IsOptionsButtonAvailable);
             LegendSelectAllCommand = new RelayCommand(ExecuteLegendSelectAll, (param) => IsLegendVisible);
             LegendUnselectAllCommand = new RelayCommand(ExecuteLegendUnselectAll, (param) => IsLegendVisible);
-            PropertyChanged += ChartHelperViewModel_PropertyChanged;
         }
 
         /// <summary>
