@@ -125,14 +125,15 @@ namespace ScichartV6Helpers
 
         /// <summary>
         /// Scales MinLog by the same factor as Max, keeping their ratio: with Max 100 and MinLog
-        /// 0.01, SetMaximum(200) gives MinLog 0.02. MinLinear is left alone. The old Max must be
-        /// non-zero, or the division yields infinity or NaN.
+        /// 0.01, SetMaximum(200) gives MinLog 0.02. MinLinear is left alone. A zero old Max
+        /// leaves MinLog as it is.
         /// </summary>
         public        void SetMaximum(double maximum)
         {
             double ratio = Max;
             Max = maximum;
-            MinLog *= Max/ratio;
+            if (ratio != 0)
+                MinLog *= Max/ratio;
             // Palettes take Minimum and Maximum when created, so both are rebuilt.
             ReCreatePalettes();
         }
