@@ -200,8 +200,8 @@ namespace IT_480.ViewModel
             {
                 IDictionary<object, object> validationContext = new Dictionary<object, object>();
 
-                // The Celsius bounds are the device limits as they are, and the entry is stored
-                // unchanged.
+                // The Celsius bounds are the device limits as they are, and a valid entry is
+                // stored unchanged.
                 if (UnitMode)
                 {
                     validationContext.Add("max", TargetDevice.UpperLimit);
@@ -211,7 +211,7 @@ namespace IT_480.ViewModel
 
                     editTargetTemp = value;
                     base.SetProperty(ref this.editTargetTemp, value);
-                    ValidateProperty(editTargetTemp, "TargetTemp", validationContext);
+                    HasViewError = !ValidateProperty(editTargetTemp, "TargetTemp", validationContext);
 
                     if (HasViewError == false)
                     {
@@ -229,7 +229,7 @@ namespace IT_480.ViewModel
 
                     editTargetTemp = value;
                     this.SetProperty(ref this.editTargetTemp, value);
-                    ValidateProperty(editTargetTemp, "TargetTemp", validationContext);
+                    HasViewError = !ValidateProperty(editTargetTemp, "TargetTemp", validationContext);
 
                     if (HasViewError == false)
                     {
@@ -607,8 +607,8 @@ namespace IT_480.ViewModel
             double ambientT = sList.Average();
 
             // The target is read back from the saved setting in Celsius, not from the edited
-            // field, so it is independent of the display unit. This call throws if the stored text
-            // is not a number.
+            // field, so it is independent of the display unit. Only a valid entry is stored, and
+            // Adjust is refused while the entry is not valid.
             double settingT = double.Parse(appliSetting.AutoEmiTargetTemp);
 
             // The ambient reference is the measured ambient average, not a value the user entered.
