@@ -764,8 +764,8 @@ namespace IT_480.ViewModel
                 double min = -55.0;
                 // The lower limit is -55 °C, converted to °F when that unit is shown.
                 if (TempUnitMode == false) min = TempConverterCalc.CtoFRound(min, 1);
-                // Yfrom must be at least 0.1 below Yto. This throws if Yto is not yet a number.
-                parameters.Add("max", Convert.ToDouble(Yto) - 0.1);
+                // Yfrom must be at least 0.1 below Yto, while Yto is a number.
+                if (double.TryParse(Yto, out double to)) parameters.Add("max", to - 0.1);
                 parameters.Add("min", min);
                 parameters.Add("regx", @"(^[-+]?[0-9]{1,4}\.[0-9]{1}$)|(^[-+]?[0-9]{1,4}$)");
                 parameters.Add("precision", 1);
@@ -795,7 +795,7 @@ namespace IT_480.ViewModel
                 // The upper limit is 1005 °C, converted to °F when that unit is shown.
                 if (TempUnitMode == false) max = TempConverterCalc.CtoFRound(max, 1);
                 parameters.Add("max", max);
-                parameters.Add("min", Convert.ToDouble(Yfrom) + 0.1);
+                if (double.TryParse(Yfrom, out double from)) parameters.Add("min", from + 0.1);
                 parameters.Add("regx", @"(^[-+]?[0-9]{1,4}\.[0-9]{1}$)|(^[-+]?[0-9]{1,4}$)");
                 parameters.Add("precision", 1);
                 parameters.Add("isEnable", this.YRangeFix);
@@ -938,17 +938,17 @@ namespace IT_480.ViewModel
                 }
                 else setting.Display.RangeTypeX = GraphDispSettings.XRangeType.FixedRange;
             }
-            // X Range setting
-            setting.Display.XRangeFromAbs = Convert.ToDateTime(xfromDateTimeAbs);
-            setting.Display.XRangeToAbs = Convert.ToDateTime(xtoDateTimeAbs);
-            setting.Display.XRangeFromRef = Convert.ToDateTime(xfromDateTimeRef);
-            setting.Display.XRangeToRef = Convert.ToDateTime(xtoDateTimeRef);
+            // X Range setting: a time that is not valid keeps the stored value.
+            if (DateTime.TryParse(xfromDateTimeAbs, out DateTime time)) setting.Display.XRangeFromAbs = time;
+            if (DateTime.TryParse(xtoDateTimeAbs, out time)) setting.Display.XRangeToAbs = time;
+            if (DateTime.TryParse(xfromDateTimeRef, out time)) setting.Display.XRangeFromRef = time;
+            if (DateTime.TryParse(xtoDateTimeRef, out time)) setting.Display.XRangeToRef = time;
             // Must run after the four X range values above are stored, because it reads them back
             // from the settings.
             CalcXMinMaxIndex();
 
-            // X latest time setting
-            setting.Display.LatestSpan = Convert.ToInt32(XlatestTime);
+            // X latest time setting: a span that is not a number keeps the stored value.
+            if (int.TryParse(XlatestTime, out int span)) setting.Display.LatestSpan = span;
             setting.Display.LatestTimeUnit = (DataAcqSettingEnum.GraphTimeUnit)TimeUnit;
             // LatestIndex counts samples in the span plus one for the starting point; e.g. 2
             // minutes at a rate of 10 s gives 120 / 10 + 1 = 13. Rate is the seconds between
@@ -961,19 +961,15 @@ namespace IT_480.ViewModel
             if (YRangeAuto == true) setting.Display.RangeTypeY = GraphDispSettings.YRangeType.All;
             else setting.Display.RangeTypeY = GraphDispSettings.YRangeType.FixedRange;
 
-            // Y Range setting
-            if (TempUnitMode == true) setting.Display.YRangeMinMax.SetMinMax((double)Convert.ToDouble(Yfrom), (double)Convert.ToDouble(Yto));
-            else
+            // Y Range setting: it is stored only when both limits are numbers, otherwise the
+            // stored range stays.
+            if (double.TryParse(Yfrom, out double ftemp) && double.TryParse(Yto, out double ttemp))
             {
-                double ftemp;
-                double ttemp;
-                // Fahrenheit input is parsed and converted back to Celsius, so the stored Y range
-                // is always in Celsius; unparsable text becomes 0.
-                double.TryParse(Yfrom, out ftemp);
-                double.TryParse(Yto, out ttemp);
-                // Two decimals are kept on the way back so a value shown at one decimal in °F does
-                // not drift after a round trip.
-                setting.Display.YRangeMinMax.SetMinMax(TempConverterCalc.FtoCRound(ftemp, 2), TempConverterCalc.FtoCRound(ttemp, 2));
+                if (TempUnitMode == true) setting.Display.YRangeMinMax.SetMinMax(ftemp, ttemp);
+                // Fahrenheit input is converted back to Celsius, so the stored Y range is always
+                // in Celsius. Two decimals are kept on the way back so a value shown at one
+                // decimal in °F does not drift after a round trip.
+                else setting.Display.YRangeMinMax.SetMinMax(TempConverterCalc.FtoCRound(ftemp, 2), TempConverterCalc.FtoCRound(ttemp, 2));
             }
             setting.Display.AbsoluteTime = IsAbsoluteTime;
             setting.Display.IsThemeDefault = IsDefault;
