@@ -786,15 +786,18 @@ namespace IT_480.ViewModel
 
 
             // Sample indexes are computed from aFix and bFix before the fixed times below are
-            // overwritten.
-            this.csrSettings.AFixedTimeCount = this.CalIndex(Convert.ToDateTime(aFix));
-            this.csrSettings.BFixedTimeCount = this.CalIndex(Convert.ToDateTime(this.bFix));
+            // overwritten. A fixed time that does not parse keeps its stored index and time.
+            DateTime aTime, bTime;
+            bool aValid = DateTime.TryParse(this.aFix, out aTime);
+            bool bValid = DateTime.TryParse(this.bFix, out bTime);
+            this.csrSettings.AFixedTimeCount = aValid ? this.CalIndex(aTime) : this.csrSettings.AFixedTimeCount;
+            this.csrSettings.BFixedTimeCount = bValid ? this.CalIndex(bTime) : this.csrSettings.BFixedTimeCount;
 
 
             if (this.isAbsoluteTime)
             {
-                this.csrSettings.AFixedTime = Convert.ToDateTime(this.aFix);
-                this.csrSettings.BFixedTime = Convert.ToDateTime(this.bFix);
+                this.csrSettings.AFixedTime = aValid ? aTime : this.csrSettings.AFixedTime;
+                this.csrSettings.BFixedTime = bValid ? bTime : this.csrSettings.BFixedTime;
             }
             else
             {
@@ -848,10 +851,10 @@ namespace IT_480.ViewModel
                 // reference point.
                 compare = now;
             }
-            // Convert.ToInt32 rounds to the nearest whole second, with ties going to the even
-            // number. It throws OverflowException when the difference exceeds the int range of
-            // about 68 years.
-            int totalSecond = Convert.ToInt32((positionByTime - compare).TotalSeconds);
+            // Math.Round rounds to the nearest whole second, with ties going to the even number.
+            // The seconds stay a double, so a difference of more than about 68 years cannot
+            // overflow and gives the last sample.
+            double totalSecond = Math.Round((positionByTime - compare).TotalSeconds);
             if (totalSecond <= 0)
             {
                 position = 0;
@@ -864,7 +867,7 @@ namespace IT_480.ViewModel
             {
                 // Integer division picks the sample at or before the time. With rate 2, 125 s
                 // gives index 62.
-                position = totalSecond / this.rate;
+                position = (int)totalSecond / this.rate;
             }
 
 
