@@ -229,9 +229,9 @@ namespace IT_480.ViewModel
         /// </summary>
         private void ShowWindowDeviceRaise()
         {
-            // A load failure, including an empty file left by an earlier first run, falls back to
-            // the shared instance and shows a load error.
-            if (File.Exists(fileName))
+            // A load failure falls back to the shared instance and shows a load error. An empty
+            // file, left by an earlier first run, counts as no file.
+            if (File.Exists(fileName) && new FileInfo(fileName).Length > 0)
             {
                 // XML ファイルを読み取って,デバイスのチャンネル設定を行う
                 try
@@ -338,7 +338,8 @@ namespace IT_480.ViewModel
         {
             this.FaileDirectorySetting();
 
-            if (File.Exists(dispFileName))
+            // An empty file, left by an earlier first run, counts as no file.
+            if (File.Exists(dispFileName) && new FileInfo(dispFileName).Length > 0)
             {
                 // XML ファイルを読み取って,インポートの表示に必要な設定を行う
                 try
