@@ -234,14 +234,14 @@ namespace IT_480.ViewModel
             // waits for the running one instead of being skipped.
             await lockObj.WaitAsync();
 
-            // This call runs before the try block, so if it throws, the semaphore is never
-            // released and all later ticks block.
-            await RefreshDeviceList();
-
             try
             {
                 if (DeviceList != null)
                 {
+                    // Inside the try block, so the semaphore is released even if this call throws,
+                    // and after the check, as closing the monitor sets DeviceList to null.
+                    await RefreshDeviceList();
+
                     foreach (DeviceListItems item in this.DeviceList)
                     {
                         IT480Setting.TempDataSet gettedTemp = await setting.GetCurrentTemp(item.Device);
