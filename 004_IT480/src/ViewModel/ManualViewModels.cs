@@ -115,9 +115,10 @@ namespace IT_480.ViewModel
 			set
 			{
 				SetProperty(ref userDefineName, value);
-				// HasViewError reflects only the most recent of this property and
-				// EditNextSerialNumber to be set, since both overwrite it.
-				HasViewError = !ValidateProperty(value);
+				// HasViewError follows the errors of this property and EditNextSerialNumber
+				// together, so either one refuses OK.
+				ValidateProperty(value);
+				HasViewError = HasErrors;
 			}
 		}
 
@@ -188,12 +189,8 @@ namespace IT_480.ViewModel
 					// int.Parse here does not throw; on failure NextSerialNumber keeps its last
 					// valid value.
 					NextSerialNumber = int.Parse(EditNextSerialNumber);
-					HasViewError = false;
 				}
-				else
-				{
-					HasViewError = true;
-				}
+				HasViewError = HasErrors;
 			}
 		}
 
