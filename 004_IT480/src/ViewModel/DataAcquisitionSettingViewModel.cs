@@ -140,7 +140,7 @@ namespace IT_480.ViewModel
                 validationContext.Add("max", SamplingRate * 10000 / SelectedUnit.Magnification);
                 validationContext.Add("min", tmp);
 
-                base.ValidateProperty(value, "SamplingTime", validationContext);
+                HasViewError = !base.ValidateProperty(value, "SamplingTime", validationContext);
             }
         }
 
