@@ -73,5 +73,22 @@ namespace DataAcquisition.Tests
             autoSave.UserDefinedName = "a/b";
             Assert.Equal(new[] { Resources.ErrMsgInvalidFileName }, autoSave.GetErrors("UserDefinedName").Cast<string>());
         }
+
+        [Fact]
+        public void OkStaysRefusedWhileAnyEntryIsRefused()
+        {
+            // A valid serial typed after a refused file name leaves OK refused.
+            var autoSave = new AutoSaveSettingViewModel();
+            autoSave.UserDefinedName = "a/b";
+            autoSave.EditNextSerialNumber = "42";
+            Assert.False(autoSave.OkCommand.CanExecute());
+            autoSave.UserDefinedName = "rec";
+            Assert.True(autoSave.OkCommand.CanExecute());
+
+            // An empty recording time refuses OK, which would otherwise fail to parse it.
+            var acquisition = new DataAcquisitionSettingViewModel();
+            acquisition.SamplingTime = string.Empty;
+            Assert.False(acquisition.OkCommand.CanExecute());
+        }
     }
 }
