@@ -131,8 +131,8 @@ namespace CTManagerModule
         }
 
         /// <summary>
-        /// Writes rows in batches of ten. Messages wait in the list until the tenth arrives. The
-        /// loop ends once log_msgs is marked complete and empty.
+        /// Writes rows in batches of up to ten: a batch is written at the tenth row or as soon as no
+        /// more rows are waiting. The loop ends once log_msgs is marked complete and empty.
         /// </summary>
         public void HandleLogQueue()
         {
@@ -145,7 +145,7 @@ namespace CTManagerModule
 
                 messages.Add(msg);
 
-                if (counter == 10)
+                if (counter == 10 || log_msgs.Count == 0)
                 {
                     LogMessages(messages);
                     messages.Clear();

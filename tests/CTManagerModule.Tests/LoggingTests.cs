@@ -11,7 +11,7 @@ namespace CTManagerModule.Tests
     public class LoggingTests
     {
         [Fact]
-        public void TheStreamLogHasAHeaderOfTheChosenColumnsAndRowsInBatchesOfTen()
+        public void TheStreamLogHasAHeaderOfTheChosenColumnsAndEveryRow()
         {
             var filename = Path.Combine(Path.GetTempPath(), "ctlog_" + Guid.NewGuid().ToString("N"));
             Logging.log.filename = filename;
@@ -29,10 +29,10 @@ namespace CTManagerModule.Tests
             Assert.Equal("", lines[0]);
             Assert.Equal("Date,Time,CH0,CH2,CH3,CH4,CH5,CH6,CH0_LTA,CH1_LTA,CH3_LTA,CH4_LTA,CH5_LTA,CH6_LTA,X Value,Y Value,"
                 + "System Flags(hex),Events(hex),Trackpad Flags(hex),ProxChannel0(hex),Touch Channels(hex) ,", lines[1]);
-            // The last two rows wait for a tenth that never comes.
-            Assert.Equal(12, lines.Length);
+            // The last two rows are written although no tenth follows them.
+            Assert.Equal(14, lines.Length);
             Assert.Equal("2024.01.02,03:04:05.0,0,", lines[2]);
-            Assert.Equal("2024.01.02,03:04:05.9,9,", lines[11]);
+            Assert.Equal("2024.01.02,03:04:05.11,11,", lines[13]);
         }
     }
 }
