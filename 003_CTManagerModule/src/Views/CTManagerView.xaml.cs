@@ -124,7 +124,7 @@ namespace CTManagerModule.Views
             ScopeView.scopeModel.removeAllPoints();
             ScopeView.scopeModel.counter = 0;
             ScopeView.scopeModel.xaxis.Minimum = 0;
-            ScopeView.scopeModel.xaxis.Maximum = 500;
+            ScopeView.scopeModel.xaxis.Maximum = ScopeView.scopeModel.AmountofPoints;
             ScopeView.scopeModel.ScopePlotModel.InvalidatePlot(true);
 
             CTManagerModel.ctManModel.StartButton = true;
