@@ -220,8 +220,8 @@ namespace BarModule
 
 
         /// <summary>
-        /// Each call starts another pair of foreground threads. They block until CompleteAdding is
-        /// called on their queue and keep the process alive until then.
+        /// Each call starts another pair of background threads. They block until CompleteAdding is
+        /// called on their queue; closing the program ends them.
         /// </summary>
         public void StartBarGraph()
         {
@@ -229,9 +229,11 @@ namespace BarModule
             DeviceDictionary.GetDevDict(1);
 
             bar_thread = new Thread(() => HandleQueue(channels));
+            bar_thread.IsBackground = true;
             bar_thread.Start();
 
             bar_thread_touch_prox = new Thread(() => HandleQueueProxTouch(prox_touch_channels));
+            bar_thread_touch_prox.IsBackground = true;
             bar_thread_touch_prox.Start();
         }
 

@@ -90,7 +90,7 @@ namespace CTManagerModule
             {
                 HandleLogQueue();
             });
-            
+            log_thread.IsBackground = true;
             log_thread.Start();
 
 

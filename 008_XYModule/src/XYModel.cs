@@ -136,6 +136,7 @@ namespace XYModule
            // Each call starts another consumer thread on the same queue, and plotting runs on it
            // rather than on the UI thread.
            xy_thread = new Thread(() => HandleQueue(XYValues));
+           xy_thread.IsBackground = true;
            xy_thread.Start();
        }
 
