@@ -210,7 +210,7 @@ namespace TreeSettingsModule
 
         /// <summary>
         /// Reads the 26 settings bytes from 0x80 and the 14 compensation bytes from 0x8D of device 1;
-        /// the data of each reply starts at byte 4.
+        /// the data of each reply starts at byte 4. The values read become PrevSettings.
         /// </summary>
         public async Task ReadTreeFromChip()
         {
@@ -221,6 +221,7 @@ namespace TreeSettingsModule
             byte[] compensation = await Task.Run(() => dev.I2CRead_8bitAddr(CompensationAddress, CompensationLength));
             Array.Copy(settings, 4, registers, 0, SettingsLength);
             Array.Copy(compensation, 4, registers, SettingsLength, CompensationLength);
+            PrevSettings = (TreeSettingsModel)Clone();
             OnPropertyChanged(string.Empty);
         }
 

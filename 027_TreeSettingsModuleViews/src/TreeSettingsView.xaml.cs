@@ -53,7 +53,7 @@ namespace TreeSettingsModule.Views
                 await Task.Delay(250);
                 CT210.ReadIO(IO_7);
                 await Task.Delay(250);
-                settings.ReadTreeFromChip();
+                await settings.ReadTreeFromChip();
                 WasOff = false;
             }
 
@@ -96,7 +96,7 @@ namespace TreeSettingsModule.Views
             // After an off-mode write nothing is read back. Instead, the current values are
             // snapshotted so the change poll reports no pending changes.
             if (!settings.OffMode)
-                settings.ReadTreeFromChip();
+                await settings.ReadTreeFromChip();
             else
             {
                 WasOff = true;
