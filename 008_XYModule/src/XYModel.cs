@@ -164,6 +164,8 @@ namespace XYModule
 
        public void ClearXY()
        {
+           lock (XYPlotModel.SyncRoot)
+           {
            if (OptionsModel.scatter_series_checked)
            {
                scatter_series.Points.Clear();
@@ -171,6 +173,7 @@ namespace XYModule
            if (OptionsModel.line_series_checked)
            {
                line_series.Points.Clear();
+           }
            }
 
            XYPlotModel.InvalidatePlot(true);
@@ -181,6 +184,8 @@ namespace XYModule
        {
            
             
+           lock (XYPlotModel.SyncRoot)
+           {
            foreach (int[] a in xyvalues)
            {
                
@@ -239,6 +244,7 @@ namespace XYModule
                        scatter_series.Points.RemoveAt(0);
                    }
                }
+           }
            }
 
        }
