@@ -344,12 +344,15 @@ namespace CTManagerModule
 
             ButtonsModule.ButtonsModel.buttons.ResetButtonStates();
 
+            lock (ScopeView.scopeModel.ScopePlotModel.SyncRoot)
+            {
             ScopeView.scopeModel.removeAllPoints();
             ScopeView.scopeModel.counter = 0; //Reset the counter for new values that come in
             // The x axis goes back to 0..AmountofPoints so that the first new point, plotted at
             // counter 0, appears at the left edge.
             ScopeView.scopeModel.xaxis.Minimum = 0;
             ScopeView.scopeModel.xaxis.Maximum = ScopeView.scopeModel.AmountofPoints;
+            }
             // Passing true makes OxyPlot re-read the series data. That refresh is needed after all
             // points were removed.
             ScopeView.scopeModel.ScopePlotModel.InvalidatePlot(true);    
