@@ -65,33 +65,7 @@ namespace TreeSettingsModule.Views
                 CT210.CommsWrite(outBytes);
             }
             else //normal write
-            {
-                // 27 bytes: 128, then 26 settings in a fixed order. Reordering or dropping a field
-                // changes which value lands in which chip setting.
-                byte[] outBytes = {128,settings.ProxSettings0, settings.ProxSettings1, settings.ProxSettings2, settings.ProxSettings3,
-                               settings.EventMask, settings.ZoomTimeoutByte, settings.HaltTimeoutByte, settings.RDYTimeoutByte,
-                               settings.NormalModePeriodByte, settings.LowPowerPeriodByte, settings.ProxThresholdCh0Byte,
-                               settings.TouchThresholdCh0Byte, settings.TouchThresholdCh1Byte, settings.TouchThresholdCh2Byte,
-                               settings.TouchThresholdCh3Byte, settings.TouchThresholdCh4Byte, settings.TouchThresholdCh5Byte,
-                               settings.TouchThresholdCh6Byte, settings.ATITargetCH1_6Byte, settings.ATITargetCH0Byte, settings.BaseValueByte,
-                               settings.ActiveChannels, settings.TapTimerLimitByte, settings.TapThresholdByte, 
-                               settings.SwipeTimerLimitByte, settings.SwipeThresholdByte };
-
-                CT210.CommsWrite(outBytes);
-
-                // Thread.Sleep blocks the UI thread for the whole 500 ms. The compensation packet
-                // is sent only after it.
-                Thread.Sleep(500); //pause on this thread to allow reset to occur
-
-                // 15 bytes: 141, then a multiplier/compensation pair for each of channels 0 to 6,
-                // in channel order.
-                byte[] outBytesCompensation = { 141, settings.Ch0MultByte, settings.Ch0CompensationByte, settings.Ch1MultByte, settings.Ch1CompensationByte,
-                                                      settings.Ch2MultByte, settings.Ch2CompensationByte, settings.Ch3MultByte, settings.Ch3CompensationByte,
-                                                      settings.Ch4MultByte, settings.Ch4CompensationByte, settings.Ch5MultByte, settings.Ch5CompensationByte,
-                                                      settings.Ch6MultByte, settings.Ch6CompensationByte };
-
-                CT210.CommsWrite(outBytesCompensation);
-            }
+                WriteSettingsToChip(CT210);
 
             // After an off-mode write nothing is read back. Instead, the current values are
             // snapshotted so the change poll reports no pending changes.
@@ -106,6 +80,39 @@ namespace TreeSettingsModule.Views
             // Cleared at once. If the values still differ from PrevSettings, the poll turns it red
             // again within about 500 ms.
             settings.WriteChipButtonColor = Brushes.Black;
+        }
+
+        /// <summary>
+        /// The normal write of Write to Chip, also used by the demos: the settings packet, a pause
+        /// for the chip's reset, then the compensation packet.
+        /// </summary>
+        public static void WriteSettingsToChip(DeviceWrapper CT210)
+        {
+            // 27 bytes: 128, then 26 settings in a fixed order. Reordering or dropping a field
+            // changes which value lands in which chip setting.
+            byte[] outBytes = {128,settings.ProxSettings0, settings.ProxSettings1, settings.ProxSettings2, settings.ProxSettings3,
+                           settings.EventMask, settings.ZoomTimeoutByte, settings.HaltTimeoutByte, settings.RDYTimeoutByte,
+                           settings.NormalModePeriodByte, settings.LowPowerPeriodByte, settings.ProxThresholdCh0Byte,
+                           settings.TouchThresholdCh0Byte, settings.TouchThresholdCh1Byte, settings.TouchThresholdCh2Byte,
+                           settings.TouchThresholdCh3Byte, settings.TouchThresholdCh4Byte, settings.TouchThresholdCh5Byte,
+                           settings.TouchThresholdCh6Byte, settings.ATITargetCH1_6Byte, settings.ATITargetCH0Byte, settings.BaseValueByte,
+                           settings.ActiveChannels, settings.TapTimerLimitByte, settings.TapThresholdByte, 
+                           settings.SwipeTimerLimitByte, settings.SwipeThresholdByte };
+
+            CT210.CommsWrite(outBytes);
+
+            // Thread.Sleep blocks the UI thread for the whole 500 ms. The compensation packet
+            // is sent only after it.
+            Thread.Sleep(500); //pause on this thread to allow reset to occur
+
+            // 15 bytes: 141, then a multiplier/compensation pair for each of channels 0 to 6,
+            // in channel order.
+            byte[] outBytesCompensation = { 141, settings.Ch0MultByte, settings.Ch0CompensationByte, settings.Ch1MultByte, settings.Ch1CompensationByte,
+                                                  settings.Ch2MultByte, settings.Ch2CompensationByte, settings.Ch3MultByte, settings.Ch3CompensationByte,
+                                                  settings.Ch4MultByte, settings.Ch4CompensationByte, settings.Ch5MultByte, settings.Ch5CompensationByte,
+                                                  settings.Ch6MultByte, settings.Ch6CompensationByte };
+
+            CT210.CommsWrite(outBytesCompensation);
         }
 
         private async void ReadFromChipButton_Click(object sender, RoutedEventArgs e)
@@ -373,11 +380,8 @@ namespace TreeSettingsModule.Views
                                                        });
             settings.ProxSettings0 = ConvertToByte(ProxSettings0Bits);
 
-            DeviceWrapper CT210 = DeviceDictionary.GetDevDict(1);
-            // Only ProxSettings0 is written after the leading 128. The other values loaded from
-            // the file are not sent by this handler.
-            byte[] outbytes = new byte[2] { 128, settings.ProxSettings0 };
-            CT210.CommsWrite(outbytes);
+            // Every value loaded from the file is sent, as Write to Chip sends it.
+            WriteSettingsToChip(DeviceDictionary.GetDevDict(1));
 
             // Gives the chip 250 ms before the settings are read back into the model.
             await Task.Delay(250);
@@ -400,9 +404,7 @@ namespace TreeSettingsModule.Views
                                                        });
             settings.ProxSettings0 = ConvertToByte(ProxSettings0Bits);
 
-            DeviceWrapper CT210 = DeviceDictionary.GetDevDict(1);
-            byte[] outbytes = new byte[2] { 128, settings.ProxSettings0 };
-            CT210.CommsWrite(outbytes);
+            WriteSettingsToChip(DeviceDictionary.GetDevDict(1));
 
             await Task.Delay(250);
             settings.ReadTreeFromChip();

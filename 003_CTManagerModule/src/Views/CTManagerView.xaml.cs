@@ -817,7 +817,7 @@ namespace CTManagerModule.Views
             CTManagerModel.ctManModel.CTSetup = true;
 
             // A preset header is loaded, then RedoATI is forced on, the eight flags are packed
-            // into one byte and written to register 0x80.
+            // into ProxSettings0 and all the settings are written as Write to Chip writes them.
             if (TreeSettingsView.settings.Option1Enabled)
             {
                 string filename = "IQS266 AZP837A01_init_1V03.h";
@@ -831,12 +831,8 @@ namespace CTManagerModule.Views
 
                 TreeSettingsView.settings.ProxSettings0 = ConvertToByte(arr);
 
-                byte[] data = new byte[2];
-
-                data[0] = 0x80;
-                data[1] = TreeSettingsView.settings.ProxSettings0;
                 await Task.Delay(100);
-                CT.CommsWrite(data);
+                TreeSettingsView.WriteSettingsToChip(CT);
 
                 await Task.Delay(250);
 
@@ -857,12 +853,7 @@ namespace CTManagerModule.Views
 
                 TreeSettingsView.settings.ProxSettings0 = ConvertToByte(arr);
 
-                byte[] data = new byte[2];
-
-                data[0] = 0x80;
-                data[1] = TreeSettingsView.settings.ProxSettings0;
-
-                CT.CommsWrite(data);
+                TreeSettingsView.WriteSettingsToChip(CT);
 
                 await Task.Delay(250);
 
