@@ -337,6 +337,7 @@ namespace CTManagerModule
             {
                 Logging.log.log_thread.Abort();
             }
+            LoggingModel.loggingModel.LogSelectEnabled = true;
 
             BarModule.BarModel.barModel.ClearGraph();
             XYModule.Views.XYView.xyModel.ClearXY();

@@ -80,6 +80,7 @@ namespace CTManagerModule
             // A new queue per session, so messages left over from an earlier session are never
             // written under this header.
             log_msgs = new BlockingCollection<string[]>();
+            LoggingModel.loggingModel.LogSelectEnabled = false;
             // The leading blank line separates sessions appended to the same file. Every name is
             // followed by a comma, matching the data rows.
             File.AppendAllText(filename+".txt", Environment.NewLine);

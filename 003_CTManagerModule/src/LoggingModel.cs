@@ -20,8 +20,8 @@ namespace CTManagerModule
 {
     /// <summary>
     /// Checkbox states that choose which columns StartLogging writes. Every column starts selected.
-    /// The header is built once per session, so changes made after StartLogging do not change the
-    /// running file.
+    /// The header is built once per session, and the column boxes are disabled (LogSelectEnabled)
+    /// while it runs, so the rows keep matching it.
     /// </summary>
     class LoggingModel : INotifyPropertyChanged
     {
@@ -219,7 +219,7 @@ namespace CTManagerModule
         private bool _logtouch = true;
 
         /// <summary>
-        /// Starts true like the column flags, but adds no column to the header.
+        /// False while a logging session runs; the ACF and LTA column boxes are enabled by it.
         /// </summary>
         public bool LogSelectEnabled
         {

@@ -115,6 +115,7 @@ namespace CTManagerModule.Views
 
             if (Logging.log.log_thread != null)
                 Logging.log.log_thread.Abort();
+            LoggingModel.loggingModel.LogSelectEnabled = true;
 
             BarModel.barModel.ClearGraph();
             XYView.xyModel.ClearXY();

@@ -76,6 +76,7 @@ namespace CTManagerModule.Views
             // The flag is cleared before the thread is aborted.
             LoggingModel.loggingModel.islogging = false;
             Logging.log.log_thread.Abort();
+            LoggingModel.loggingModel.LogSelectEnabled = true;
             StartLoggingButton.IsEnabled = true;
         }
 
