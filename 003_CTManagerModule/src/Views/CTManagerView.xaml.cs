@@ -477,6 +477,7 @@ namespace CTManagerModule.Views
 
             if (DeviceList.SelectedItem != null) {
 
+                TempBackEnd.TempBackEnd.Instance.ConnectedDevice = null;
                 // Scanning repeats until no device with vendor 0x2150 reports an empty product
                 // name or serial number. Such a device has not finished enumerating yet. Note that
                 // the loop does not end while any such device stays incomplete.
@@ -525,8 +526,9 @@ namespace CTManagerModule.Views
                 }
 
 
-                // If no device matched the selected serial, ConnectedDevice keeps its previous
-                // value. If none was ever set, this line throws.
+                // No device matched the selected serial (it was unplugged), so nothing is connected.
+                if (TempBackEnd.TempBackEnd.Instance.ConnectedDevice == null)
+                    return;
                 if (TempBackEnd.TempBackEnd.Instance.ConnectedDevice.ProductName.ToString().Contains("CT210"))
                 {
                    var CT = new DeviceWrapper()
