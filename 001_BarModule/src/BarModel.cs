@@ -66,14 +66,14 @@ namespace BarModule
         /// </summary>
         private static string _formatter(double d)
         {
-            // Channel 0's bar holds half the raw reading, so it is doubled back. Example: raw 301
-            // gives bar 150, label 300, and with baseline 320 the delta shows 20.
+            // Channel 0's reading is split over two stacked bars, so the label adds them. Example:
+            // raw 301 gives bars 151 and 150, label 301, and with baseline 320 the delta shows 19.
             if ((int)d == 0)
             {
                 return "Ch " + d +
-               Environment.NewLine + barModel.bars[(int)d].Value*2 +
+               Environment.NewLine + (barModel.bars[(int)d].Value + barModel.ch0_bar_prox.Value) +
               Environment.NewLine + barModel.bars_lta[(int)d].Value +
-                 Environment.NewLine + (barModel.bars_lta[(int)d].Value - barModel.bars[(int)d].Value * 2) ;
+                 Environment.NewLine + (barModel.bars_lta[(int)d].Value - barModel.bars[(int)d].Value - barModel.ch0_bar_prox.Value) ;
             }
             else
             {
@@ -454,9 +454,9 @@ namespace BarModule
             foreach (var channel in channels)
             {
 
-                // Halved because this bar and ch0_bar_prox stack into one column. Integer division
-                // drops odd remainders: raw 301 gives 150 + 150 = 300.
-                bars[0].Value = (int)(channel[0] / 2);
+                // Halved because this bar and ch0_bar_prox stack into one column. This upper half
+                // takes the odd remainder: raw 301 gives 151 + 150 = 301.
+                bars[0].Value = (int)(channel[0] - channel[0] / 2);
                 ch0_bar_prox.Value = (int)(channel[0] / 2);
 
                 if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 1) & 1) != 1)
