@@ -124,9 +124,9 @@ namespace TreeSettingsModule.Views
         {
             if (HaltTimeoutUpDown.Value == 0)
                 HaltTimeoutText.Text = "0: Never Halt";
-            if ((double)HaltTimeoutUpDown.Value == 255.0 / 2)
+            if ((double)HaltTimeoutUpDown.Value == 255)
                 HaltTimeoutText.Text = "127.5 s: Always Halt";
-            if ((double)HaltTimeoutUpDown.Value > 0 && (double)HaltTimeoutUpDown.Value < 255.0 / 2)
+            if ((double)HaltTimeoutUpDown.Value > 0 && (double)HaltTimeoutUpDown.Value < 255)
                 HaltTimeoutText.Text = "Period in 500ms increments";
 
             // Each step is 0.5 s, e.g. 20 shows "10s" and 255 shows "127.5s".
