@@ -80,6 +80,7 @@ namespace CTManagerModule
             // A new queue per session, so messages left over from an earlier session are never
             // written under this header.
             log_msgs = new BlockingCollection<string[]>();
+            LoggingModel.loggingModel.LogSelectEnabled = false;
             // The leading blank line separates sessions appended to the same file. Every name is
             // followed by a comma, matching the data rows.
             File.AppendAllText(filename+".txt", Environment.NewLine);
@@ -90,7 +91,7 @@ namespace CTManagerModule
             {
                 HandleLogQueue();
             });
-            
+            log_thread.IsBackground = true;
             log_thread.Start();
 
 
@@ -131,8 +132,8 @@ namespace CTManagerModule
         }
 
         /// <summary>
-        /// Writes rows in batches of ten. Messages wait in the list until the tenth arrives. The
-        /// loop ends once log_msgs is marked complete and empty.
+        /// Writes rows in batches of up to ten: a batch is written at the tenth row or as soon as no
+        /// more rows are waiting. The loop ends once log_msgs is marked complete and empty.
         /// </summary>
         public void HandleLogQueue()
         {
@@ -145,7 +146,7 @@ namespace CTManagerModule
 
                 messages.Add(msg);
 
-                if (counter == 10)
+                if (counter == 10 || log_msgs.Count == 0)
                 {
                     LogMessages(messages);
                     messages.Clear();

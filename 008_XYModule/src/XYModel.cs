@@ -136,6 +136,7 @@ namespace XYModule
            // Each call starts another consumer thread on the same queue, and plotting runs on it
            // rather than on the UI thread.
            xy_thread = new Thread(() => HandleQueue(XYValues));
+           xy_thread.IsBackground = true;
            xy_thread.Start();
        }
 
@@ -163,6 +164,8 @@ namespace XYModule
 
        public void ClearXY()
        {
+           lock (XYPlotModel.SyncRoot)
+           {
            if (OptionsModel.scatter_series_checked)
            {
                scatter_series.Points.Clear();
@@ -170,6 +173,7 @@ namespace XYModule
            if (OptionsModel.line_series_checked)
            {
                line_series.Points.Clear();
+           }
            }
 
            XYPlotModel.InvalidatePlot(true);
@@ -180,6 +184,8 @@ namespace XYModule
        {
            
             
+           lock (XYPlotModel.SyncRoot)
+           {
            foreach (int[] a in xyvalues)
            {
                
@@ -238,6 +244,7 @@ namespace XYModule
                        scatter_series.Points.RemoveAt(0);
                    }
                }
+           }
            }
 
        }

@@ -115,6 +115,7 @@ namespace CTManagerModule.Views
 
             if (Logging.log.log_thread != null)
                 Logging.log.log_thread.Abort();
+            LoggingModel.loggingModel.LogSelectEnabled = true;
 
             BarModel.barModel.ClearGraph();
             XYView.xyModel.ClearXY();
@@ -124,7 +125,7 @@ namespace CTManagerModule.Views
             ScopeView.scopeModel.removeAllPoints();
             ScopeView.scopeModel.counter = 0;
             ScopeView.scopeModel.xaxis.Minimum = 0;
-            ScopeView.scopeModel.xaxis.Maximum = 500;
+            ScopeView.scopeModel.xaxis.Maximum = ScopeView.scopeModel.AmountofPoints;
             ScopeView.scopeModel.ScopePlotModel.InvalidatePlot(true);
 
             CTManagerModel.ctManModel.StartButton = true;
@@ -476,6 +477,7 @@ namespace CTManagerModule.Views
 
             if (DeviceList.SelectedItem != null) {
 
+                TempBackEnd.TempBackEnd.Instance.ConnectedDevice = null;
                 // Scanning repeats until no device with vendor 0x2150 reports an empty product
                 // name or serial number. Such a device has not finished enumerating yet. Note that
                 // the loop does not end while any such device stays incomplete.
@@ -524,8 +526,9 @@ namespace CTManagerModule.Views
                 }
 
 
-                // If no device matched the selected serial, ConnectedDevice keeps its previous
-                // value. If none was ever set, this line throws.
+                // No device matched the selected serial (it was unplugged), so nothing is connected.
+                if (TempBackEnd.TempBackEnd.Instance.ConnectedDevice == null)
+                    return;
                 if (TempBackEnd.TempBackEnd.Instance.ConnectedDevice.ProductName.ToString().Contains("CT210"))
                 {
                    var CT = new DeviceWrapper()
@@ -817,7 +820,7 @@ namespace CTManagerModule.Views
             CTManagerModel.ctManModel.CTSetup = true;
 
             // A preset header is loaded, then RedoATI is forced on, the eight flags are packed
-            // into one byte and written to register 0x80.
+            // into ProxSettings0 and all the settings are written as Write to Chip writes them.
             if (TreeSettingsView.settings.Option1Enabled)
             {
                 string filename = "IQS266 AZP837A01_init_1V03.h";
@@ -831,12 +834,8 @@ namespace CTManagerModule.Views
 
                 TreeSettingsView.settings.ProxSettings0 = ConvertToByte(arr);
 
-                byte[] data = new byte[2];
-
-                data[0] = 0x80;
-                data[1] = TreeSettingsView.settings.ProxSettings0;
                 await Task.Delay(100);
-                CT.CommsWrite(data);
+                TreeSettingsView.WriteSettingsToChip(CT);
 
                 await Task.Delay(250);
 
@@ -857,12 +856,7 @@ namespace CTManagerModule.Views
 
                 TreeSettingsView.settings.ProxSettings0 = ConvertToByte(arr);
 
-                byte[] data = new byte[2];
-
-                data[0] = 0x80;
-                data[1] = TreeSettingsView.settings.ProxSettings0;
-
-                CT.CommsWrite(data);
+                TreeSettingsView.WriteSettingsToChip(CT);
 
                 await Task.Delay(250);
 
