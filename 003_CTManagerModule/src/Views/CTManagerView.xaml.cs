@@ -77,11 +77,9 @@ namespace CTManagerModule.Views
 
             await Task.Delay(250);
 
-            // Once streaming has started, the settings are read back from the chip and a copy is
-            // kept as the baseline for later comparison.
+            // Once streaming has started, the settings are read back from the chip, which keeps a
+            // copy as the baseline for later comparison.
             await TreeSettingsView.settings.ReadTreeFromChip();
-            await Task.Delay(250);
-            TreeSettingsView.settings.PrevSettings = (TreeSettingsModel)TreeSettingsView.settings.Clone();
 
         }
         public void StopButton_Click(object sender, RoutedEventArgs e)
