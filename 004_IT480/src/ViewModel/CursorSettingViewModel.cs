@@ -790,14 +790,14 @@ namespace IT_480.ViewModel
             DateTime aTime, bTime;
             bool aValid = DateTime.TryParse(this.aFix, out aTime);
             bool bValid = DateTime.TryParse(this.bFix, out bTime);
-            this.csrSettings.AFixedTimeCount = aValid ? this.CalIndex(aTime) : this.csrSettings.AFixedTimeCount;
-            this.csrSettings.BFixedTimeCount = bValid ? this.CalIndex(bTime) : this.csrSettings.BFixedTimeCount;
+            if (aValid) this.csrSettings.AFixedTimeCount = this.CalIndex(aTime);
+            if (bValid) this.csrSettings.BFixedTimeCount = this.CalIndex(bTime);
 
 
             if (this.isAbsoluteTime)
             {
-                this.csrSettings.AFixedTime = aValid ? aTime : this.csrSettings.AFixedTime;
-                this.csrSettings.BFixedTime = bValid ? bTime : this.csrSettings.BFixedTime;
+                if (aValid) this.csrSettings.AFixedTime = aTime;
+                if (bValid) this.csrSettings.BFixedTime = bTime;
             }
             else
             {
