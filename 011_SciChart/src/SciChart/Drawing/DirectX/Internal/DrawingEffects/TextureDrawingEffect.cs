@@ -32,6 +32,7 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
 
         public TextureDrawingEffect(int shaderResourceViewPointer, Device device, Effect effect) : base(shaderResourceViewPointer, device, effect)
         {
+            _shaderResourceViewPointer = shaderResourceViewPointer;
         }
 
         /// <summary>
@@ -349,6 +350,7 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
 
                 var enumerator = points.GetEnumerator();
                 Point? previousPoint = null;
+                var resumeCurrent = false;
 
                 // When the buffer fills up, the segments so far are emitted as one task and
                 // flushed, and the loop then resumes with the same enumerator. previousPoint
@@ -359,18 +361,20 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
                     var start = _firstVertexIndexInCpuBuffer;
                     var vertexCount = 0;
 
-                    while (enumerator.MoveNext())
+                    while (resumeCurrent || enumerator.MoveNext())
                     {
+                        resumeCurrent = false;
                         var point = enumerator.Current;
 
                         if (previousPoint != null)
                         {
                             // When space runs out, the loop breaks before the current point is
-                            // recorded. That point is skipped, so the next segment joins
-                            // previousPoint directly to the point after it.
+                            // recorded. That point is processed again in the next buffer, so the
+                            // next segment joins previousPoint to it.
                             if (_lastVertexWriteIdx + 1 >= VertexPerCall - 6) // hack
                             {
                                 needToStop = true;
+                                resumeCurrent = true;
                                 break;
                             }
 
@@ -508,9 +512,9 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
                 }
 
                 var enumerator = points.GetEnumerator();
-                // Current is read before the first MoveNext here, so for the usual enumerators
-                // previousPoint starts as null and the first tuple only sets up the first quad.
-                Tuple<Point, Point> previousPoint = enumerator.Current;
+                // previousPoint starts as null, so the first tuple only sets up the first quad.
+                Tuple<Point, Point> previousPoint = null;
+                var resumeCurrent = false;
 
                 while (true)
                 {
@@ -518,17 +522,19 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
                     var start = _firstVertexIndexInCpuBuffer;
                     var vertexCount = 0;
 
-                    while (enumerator.MoveNext())
+                    while (resumeCurrent || enumerator.MoveNext())
                     {
+                        resumeCurrent = false;
                         var point = enumerator.Current;
 
                         if (previousPoint != null)
                         {
                             // When space runs out, the loop breaks before the current tuple is
-                            // recorded, so that tuple is skipped in the next buffer.
+                            // recorded, so that tuple is processed again in the next buffer.
                             if (_lastVertexWriteIdx + 1 >= VertexPerCall - 6) // hack
                             {
                                 needToStop = true;
+                                resumeCurrent = true;
                                 break;
                             }
 
