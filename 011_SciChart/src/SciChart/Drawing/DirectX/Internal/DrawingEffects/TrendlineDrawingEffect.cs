@@ -73,7 +73,7 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
             {
                 Draw(points, antiPoints, c, offsetIndexInArray, maxFit);
 
-                offsetIndexInArray += maxFit;
+                offsetIndexInArray += maxFit - 1;
                 // Only maxFit-1 segments were drawn, so only that many times six vertices are
                 // taken off the remainder.
                 v -= (maxFit - 1) * 6;
@@ -87,9 +87,9 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
 
             var till = offsetIndexInArray + maxFit;
             // The remaining point count is clamped so that i+1 stays within the lists.
-            if (till > points.Count - 1)
+            if (till > points.Count)
             {
-                till = points.Count - 1;
+                till = points.Count;
             }
 
             var size = till - offsetIndexInArray;
@@ -265,7 +265,7 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
 
         /// <summary>
         /// Intersects the two infinite lines using the A·x + B·y = C form. It returns false if
-        /// either line fails the A*B check or if the lines are parallel (det == 0).
+        /// either line has zero length or if the lines are parallel (det == 0).
         /// </summary>
         private bool Intersec(Line l1, Line l2, out Point point)
         {
@@ -291,12 +291,12 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
 
             point = new Point();
 
-            if (A1 * B1 < 1)
+            if (A1 == 0 && B1 == 0)
             {
                 return false;
             }
 
-            if (A2 * B2 < 1)
+            if (A2 == 0 && B2 == 0)
             {
                 return false;
             }
