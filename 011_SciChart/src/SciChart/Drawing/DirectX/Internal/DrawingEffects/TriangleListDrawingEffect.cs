@@ -125,7 +125,7 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
 
         /// <summary>
         /// Here the cells have variable height, taken from consecutive y values, so y needs at
-        /// least count+1 entries. Opacity is not applied on this path.
+        /// least count+1 entries. Opacity is applied to each colour as on the other paths.
         /// </summary>
         public void DrawFastTriangleInternal(int x, int[] y, IList<int> c, double opacity, bool isSteppedArea)
         {
@@ -161,6 +161,7 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
                 y1 += step;
 
                 var color = c[i];
+                color = ApplyOpacity(color, opacity);
                 AddVertex(point, color);
 
                 coloredVertices[i] = new ColoredVertex()
@@ -170,14 +171,14 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
                     Y = y1,
                 };
 
-                // One task is added per colour, and every one of them spans all count vertices
-                // from start, each with the step height of its own cell.
+                // One task is added per colour, and each one spans only its own vertex, with the
+                // step height of its own cell.
                 _currentDrawTasks.Add(new D3D11DrawTask()
                 {
                     DrawingTaskKind = DrawingTaskKind.TriangleList,
                     Topology = PrimitiveTopology.PointList,
-                    StartIndex = start,
-                    PrimitiveCount = count,
+                    StartIndex = start + i,
+                    PrimitiveCount = 1,
                     VertexShaderConstants = vertexShaderConstants,
                     ShaderResourceView = null,
                 });
