@@ -88,9 +88,14 @@ internal class StrokePen : IPen2D
     {
         int result = ((Antialiased.GetHashCode() * 397 ^ StrokeThickness.GetHashCode()) * 397 ^
             _rawColor.GetHashCode()) * 397;
-        // The dash array's hash is by reference while equality compares contents, so equal pens
-        // holding different arrays can hash differently.
-        result ^= (StrokeDashArray?.GetHashCode() ?? 0);
+        // The dash array's hash is taken from its contents, matching how equality compares it.
+        if (StrokeDashArray != null)
+        {
+            foreach (double dash in StrokeDashArray)
+            {
+                result = result * 397 ^ dash.GetHashCode();
+            }
+        }
         return result;
     }
 
