@@ -124,11 +124,24 @@ internal class TextureBrush : IBrush2D
             // The cache is charged 4 bytes per Pbgra32 pixel. For example, 100 x 50 costs 20000
             // bytes.
             _parent.Buffers.CacheTexture(
-                size, brush, angle, texture, renderTargetBitmap.PixelHeight * renderTargetBitmap.PixelWidth * 4, strokeThickness);
+                size, _brush, angle, texture, renderTargetBitmap.PixelHeight * renderTargetBitmap.PixelWidth * 4, strokeThickness);
         }
 
         // A new view is created even on a cache hit, and only this view is disposed in Dispose,
         // not the texture.
+        var previousView = _shaderResourceView;
+        if (previousView != null)
+        {
+            if (_renderContext == null)
+            {
+                previousView.Dispose();
+            }
+            else
+            {
+                _renderContext.DisposeResourceAfterDraw(new DisposableAction(previousView.Dispose));
+            }
+        }
+
         _shaderResourceView = new ShaderResourceView(_parent.Device, texture);
         _size = size;
 
