@@ -110,7 +110,7 @@ internal class TextureCache : IDisposable
     /// </summary>
     private void TrimCache()
     {
-        while (cacheSize > MaxCacheSizeBytes)
+        while (cacheSize > MaxCacheSizeBytes && insertionOrder.First != null)
         {
             var key = insertionOrder.First.Value;
 
