@@ -198,8 +198,11 @@ internal class AnnotationResizeAdorner : AnnotationAdornerBase, IAnnotationResiz
                 }
             }
 
-            // Runs even when no base points were returned.
-            UpdateMarkerPositions(basePoints);
+            // Skipped only when the annotation returns null.
+            if (basePoints != null)
+            {
+                UpdateMarkerPositions(basePoints);
+            }
         }
         finally
         {
