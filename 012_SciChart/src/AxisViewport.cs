@@ -263,7 +263,13 @@ internal class AxisViewport
 
     public IRange ZoomRange(double offset, IRange range)
     {
-        var dataRange = GetDataRange().AsDoubleRange();
+        var rawDataRange = GetDataRange();
+        if (rawDataRange == null)
+        {
+            SetMinMaxToNoZoom();
+            return null;
+        }
+        var dataRange = rawDataRange.AsDoubleRange();
 
         double min;
         double max;
