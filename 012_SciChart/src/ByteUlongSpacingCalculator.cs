@@ -321,6 +321,7 @@ internal sealed class ByteUlongSpacingCalculator : BaseDataDistributionCalculato
         // MinXSpacing is replaced, not lowered, so it can grow again once the points that held the
         // smallest step are gone.
         MinXSpacing = spacing;
+        _evenlySpacedValue = (DataIsEvenlySpaced) ? spacing : _evenlySpacedValue;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
