@@ -10,10 +10,10 @@ internal class CalendarTickHelper
     public static IList<double> GetTickValues(IDiscontinuousDateTimeCalendar calendar, IRange range, int ticksCount, bool onlyDayTicks)
     {
         var minDate = GetPreviousDayStart(calendar, range.Min.ToDateTime()); var maxDate = range.Max.ToDateTime(); var dateRange = new DateRange(minDate, maxDate);
-        // Day ticks are always produced here; the onlyDayTicks argument is ignored. The range
+        // Day or intraday ticks are produced as the onlyDayTicks argument selects. The range
         // start is first moved back one trading day so a tick before the visible start can be
         // placed.
-        return GenerateTickValues(calendar, dateRange, ticksCount, true);
+        return GenerateTickValues(calendar, dateRange, ticksCount, onlyDayTicks);
     }
 
     public static IList<double> GenerateTickValues(IDiscontinuousDateTimeCalendar calendar, IRange range, int ticksCount, bool onlyDayTicks)
