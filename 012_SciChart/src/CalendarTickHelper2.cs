@@ -139,7 +139,7 @@ internal static class CalendarTickHelper2
         double stepSecondsCount = secondsRange / labelInterval;
         var result = new List<double>();
         
-        for (int i = 1; i < labelInterval; i++)
+        for (int i = 0; i < labelInterval; i++)
         {
             var val = calendar.GetValueByOffset(val2, stepSecondsCount * i);
 
