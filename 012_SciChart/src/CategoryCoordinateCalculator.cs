@@ -150,7 +150,7 @@ internal sealed class CategoryCoordinateCalculator : CoordinateCalculatorBase, I
             // Indices past the last category go on in steps of 1 from the last value: with 3
             // categories whose last value is 30, index 5 gives 33. Negative indices return the
             // first category, because GetRoundCategory clips them.
-            result = (index >= 0 && index < count)
+            result = index < count
                 ? GetRoundCategory(index)
                 : (IComparable) (index - count + 1 + GetRoundCategory(count - 1).ToDouble());
         }
