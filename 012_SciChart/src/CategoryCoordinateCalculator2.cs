@@ -56,7 +56,7 @@ internal sealed class CategoryCoordinateCalculator2 : CoordinateCalculatorBase
     public override double GetDataValue(double pixelCoordinate)
     {
         pixelCoordinate -= CoordinatesOffset;
-        return _visibleMax - (pixelCoordinate / (_size / (_visibleMax - _visibleMin)) * 2d - _flipOffset);
+        return _visibleMax - (pixelCoordinate / _scale * 2d - _flipOffset);
     }
 
     public override CoordinateCalculator ToNativeCalculator(eAxisType axisType, Type dataType)
