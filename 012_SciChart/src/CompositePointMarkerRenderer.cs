@@ -15,8 +15,8 @@ internal class CompositePointMarkerRenderer : MarkerPainter
 
     public bool IsPointIncluded(int index)
     {
-        // Unlike the other members, this does not check for a null overlay renderer.
-        return _primaryRenderer.IsPointIncluded(index) || _overlayRenderer.IsPointIncluded(index);
+        // Like the other members, this allows a null overlay renderer.
+        return _primaryRenderer.IsPointIncluded(index) || (_overlayRenderer != null && _overlayRenderer.IsPointIncluded(index));
     }
 
     public void BeginMarker(double xValue, double yValue, double x, double y, int index)
