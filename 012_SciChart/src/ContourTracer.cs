@@ -407,7 +407,7 @@ internal class ContourTracer
     }
 
     /// <summary>
-    /// Sorts all endpoints by X only, then pairs consecutive equal points. Each pair is a shared
+    /// Sorts all endpoints by X, then by Y, then pairs consecutive equal points. Each pair is a shared
     /// vertex that links two segment indices into an index chain.
     /// </summary>
     private List<List<LabelPlacement2>> BuildChains(List<LabelPlacement2> segments)
@@ -424,7 +424,7 @@ internal class ContourTracer
         }
 
         var source = from tp in list
-            orderby tp.Item1.X
+            orderby tp.Item1.X, tp.Item1.Y
             select tp;
         var list2 = source.ToList();
         var list3 = new List<LinkedList<int>>();
@@ -435,6 +435,20 @@ internal class ContourTracer
                 continue;
             var item = list2[j].Item2;
             var item2 = list2[j + 1].Item2;
+            var chainA = list3.FirstOrDefault(c => c.First.Value == item || c.Last.Value == item);
+            var chainB = list3.FirstOrDefault(c => c.First.Value == item2 || c.Last.Value == item2);
+            if (chainA != null && chainB != null)
+            {
+                if (chainA != chainB)
+                {
+                    MergeChains(chainA, item, chainB, item2);
+                    list3.Remove(chainB);
+                }
+
+                j++;
+                continue;
+            }
+
             var flag = false;
             foreach (var linkedList in list3)
             {
@@ -476,6 +490,15 @@ internal class ContourTracer
 
             // Skips the second point of the pair just consumed, so a point is never paired twice.
             j++;
+        }
+
+        for (var n = 0; n < segments.Count; n++)
+        {
+            if (list3.Any(c => c.Contains(n)))
+                continue;
+            var single = new LinkedList<int>();
+            single.AddFirst(n);
+            list3.Add(single);
         }
 
         var num = 0;
@@ -578,6 +601,24 @@ internal class ContourTracer
         }
 
         return result;
+    }
+
+    private static void MergeChains(LinkedList<int> target, int targetEnd, LinkedList<int> other, int otherEnd)
+    {
+        var values = other.ToList();
+        if (target.Last.Value == targetEnd)
+        {
+            if (other.First.Value != otherEnd)
+                values.Reverse();
+            foreach (var value in values)
+                target.AddLast(value);
+            return;
+        }
+
+        if (other.Last.Value != otherEnd)
+            values.Reverse();
+        for (var i = values.Count - 1; i >= 0; i--)
+            target.AddFirst(values[i]);
     }
 
     /// <summary>
