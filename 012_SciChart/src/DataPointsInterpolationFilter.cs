@@ -63,38 +63,36 @@ where TX : IComparable
             var actualCount = i - _maxDataPointsCount + 1;
             var actualSize = _maxDataPointsCount;
             var filteredYValue = MovingAverageCalculator.Average(actualList, actualCount, actualSize);
-            // Positions inside the inserted range, or below the current filtered count, already
-            // exist and are overwritten. Past that, the filtered series is shorter than the source
-            // and must grow.
-            if (i - originalStartIndex < changedItemsCount || i < _filteredDataSeries.Count)
+            // Positions inside the inserted range are new and are inserted. Later positions
+            // already exist and are recomputed, since their windows now hold different values.
+            if (i - originalStartIndex < changedItemsCount)
             {
-                _filteredDataSeries.Update(i, filteredYValue, _originalDataSeries.Metadata?[i]);
+                _filteredDataSeries.Insert(i, _originalDataSeries.XValues[i], filteredYValue, _originalDataSeries.Metadata?[i]);
             }
             else
             {
-                _filteredDataSeries.Append(_originalDataSeries.XValues[i], filteredYValue, _originalDataSeries.Metadata?[i]);
+                _filteredDataSeries.Update(i, filteredYValue, _originalDataSeries.Metadata?[i]);
             }
         }
     }
 
     protected override void FilterOnRemove(int originalStartIndex, int changedItemsCount)
     {
-        const int startIndex = 0;
         var actualCount = _filteredDataSeries.Count;
 
         for (var i = originalStartIndex; i < actualCount; ++i)
         {
-            if (i - originalStartIndex <= changedItemsCount)
+            if (i - originalStartIndex < changedItemsCount)
             {
                 _filteredDataSeries.RemoveAt(originalStartIndex);
             }
             else
             {
                 var actualList = _originalDataSeries.YValues.ToUncheckedList();
-                var actualCount2 = startIndex - _maxDataPointsCount + 1;
+                var actualCount2 = i - changedItemsCount - _maxDataPointsCount + 1;
                 var actualSize = _maxDataPointsCount;
                 var filteredYValue = MovingAverageCalculator.Average(actualList, actualCount2, actualSize);
-                _filteredDataSeries.Update(startIndex, filteredYValue, _originalDataSeries.Metadata?[i]);
+                _filteredDataSeries.Update(i - changedItemsCount, filteredYValue, _originalDataSeries.Metadata?[i - changedItemsCount]);
             }
         }
     }
