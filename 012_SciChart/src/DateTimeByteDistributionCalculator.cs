@@ -299,6 +299,9 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, doublePrecision, out spacing);
         MinXSpacing = spacing;
 
+        if (!IsXSortedAscending)
+        { IsXSortedAscending = xValues.IsSortedAscending(0, xValues.Count); }
+
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
