@@ -144,6 +144,13 @@ internal sealed class DateTimeDecimalDistributionCalculator : BaseDataDistributi
             this.IsDataEvenlySpaced = false;
         }
 
+        // A single earlier point sets no spacing yet, so the block's own spacing becomes the reference.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            this._xSpacing = spacing;
+            tolerance = this._xSpacing * SpacingTolerance;
+        }
+
         // A multi-point block appended to existing data must also match the spacing already
         // recorded, or the whole series stops being evenly spaced.
         if (totalCount > appendedCount && appendedCount >= 2 && Math.Abs(this._xSpacing - spacing) > tolerance)
