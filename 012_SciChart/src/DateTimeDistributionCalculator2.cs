@@ -107,6 +107,13 @@ internal sealed class DateTimeDistributionCalculator2 : BaseDataDistributionCalc
             DataIsEvenlySpaced = false;
         }
 
+        // A single existing point gives no spacing yet, so the block's own spacing becomes the estimate.
+        if (DataIsEvenlySpaced && appendFromIndx == 1 && appendedCount >= 2)
+        {
+            _xScale = commonRatio;
+            tolerance = _xScale * INCREMENT_NUMERICAL_X_AXIS_COORD_BY_N_UNITS;
+        }
+
         // Only applies when points already existed and the block has its own spacing: a block
         // spaced 2 s joined to data spaced 1 s breaks even spacing even though each part is even.
         if (DataIsEvenlySpaced && xValuesLength > appendedCount && appendedCount >= 2 && Math.Abs(_xScale - commonRatio) > tolerance)
