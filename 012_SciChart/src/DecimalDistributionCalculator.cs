@@ -82,6 +82,14 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
         if (!dataIsEvenlySpaced)
             IsEvenlySpaced = false;
 
+        // A single earlier point gives no spacing of its own, so a block following it sets the
+        // reference spacing that the seam is then checked against.
+        if (startingIndex == 1 && count >= 2)
+        {
+            _highDataPointSpacing = distance;
+            epsilon = _highDataPointSpacing * EPSILON_MULTIPLIER;
+        }
+
         // A block of two or more points added to existing data must match the spacing already
         // recorded. Equally spaced data at a different step still breaks even spacing.
         if (totalCount > count && count >= 2 && Math.Abs(_highDataPointSpacing - distance) > epsilon)
@@ -99,8 +107,8 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
             CheckAdjacentSpacing(xValues.Count, newSpacing, epsilon);
         }
 
-        // The reference spacing is taken from the block only when it forms the whole series;
-        // otherwise the existing reference is kept.
+        // The reference spacing is taken from the block here only when it forms the whole series;
+        // otherwise the existing or seam-derived reference is kept.
         if (startingIndex == 0)
         {
             _highDataPointSpacing = IsEvenlySpaced ? distance : _highDataPointSpacing;
