@@ -313,6 +313,7 @@ internal sealed class DecimalDistributionCalculator2 : BaseDataDistributionCalcu
         // MinXSpacing is recomputed from the remaining series instead of kept, because the removed
         // points may have held the smallest gap.
         MinXSpacing = deltaX;
+        _dataSpacing = this.DataIsEvenlySpaced && safeXValues.Count > 1 ? deltaX : _dataSpacing;
 
         // Flags that were set may no longer hold once values are removed, so they are re-evaluated over the whole series
         if (DataContainsNaN && DataContainsBoundaryValues)
