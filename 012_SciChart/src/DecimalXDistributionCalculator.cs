@@ -86,6 +86,13 @@ internal sealed class DecimalXDistributionCalculator : BaseDataDistributionCalcu
         double spacingDelta = m_dataXSpacing*RE1;
         var isEvenlySpaced = count == 1 || xValues.IsEvenlySpaced(startIndex, count, spacingDelta, out evenlySpacedXDelta); // Returns true if the new items added are evenly spaced
 
+        // A single existing point has no spacing of its own, so the new range sets the reference spacing.
+        if (xValuesCount - count == 1 && count >= 2)
+        {
+            m_dataXSpacing = evenlySpacedXDelta;
+            spacingDelta = m_dataXSpacing*RE1;
+        }
+
         if (count > 1)
         {
             // Store the min spacing between values
