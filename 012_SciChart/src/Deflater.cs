@@ -508,7 +508,16 @@ internal sealed class Inflater
 
         internal void ReadRaw(byte[] buffer, int offset, int count)
         {
-            int read = stream.Read(buffer, offset, count);
+            int read = 0;
+            while (read < count)
+            {
+                int n = stream.Read(buffer, offset + read, count - read);
+                if (n <= 0)
+                    throw new InvalidDataException("Unexpected end of stored block.");
+
+                read += n;
+            }
+
             // BitPosition counts bits, so the number of bytes read is multiplied by 8.
             BitPosition += read << 3;
         }
