@@ -109,6 +109,13 @@ internal sealed class DistributionCalculator : BaseDataDistributionCalculator<do
             this.DataIsEvenlySpaced = false;
         }
 
+        // A single prior point has no spacing yet, so the block's own spacing becomes the reference.
+        if (startIndex == 1 && appendedCount >= 2)
+        {
+            this._xSpacing = minSpacingInThisAppend;
+            xSpacingEpsilon = this._xSpacing * XRelativeEpsilon;
+        }
+
         // The spacing inside a new block must match the spacing already established. Prior points
         // must exist for that spacing to mean anything.
         if (pointCount > appendedCount &&
