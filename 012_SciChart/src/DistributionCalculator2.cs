@@ -247,6 +247,8 @@ internal sealed class DistributionCalculator2 : BaseDataDistributionCalculator<s
         // Restart calculations if samples were removed at any position
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<short>)xValues).Count, tolerance, out minXSpacing);
         MinXSpacing = minXSpacing;
+        if (DataIsEvenlySpaced && ((ICollection<short>)xValues).Count > 1)
+            _spacing = minXSpacing;
 
         var totalCount = ((ICollection<ushort>)yValues).Count;
 
