@@ -97,7 +97,7 @@ internal sealed class DistributionSpacingTracker : BaseDataDistributionCalculato
 
         // The appended block can be evenly spaced on its own yet use a different step than the
         // existing data.
-        if (count > appendedCount
+        if (count > appendedCount + 1
             && appendedCount >= 2
             && System.Math.Abs(_xRange - xDif) > epsilon)
         {
@@ -109,11 +109,11 @@ internal sealed class DistributionSpacingTracker : BaseDataDistributionCalculato
             var xPrevious = ToDouble(xValues[startIndex - 1]);
 
             var diffCur = ToDouble(xValues[startIndex]) - xPrevious;
-            // With two or fewer points there is no earlier spacing to compare against, so only a
-            // zero gap breaks even spacing.
-            if (xValues.Count <= 2)
+            // With only one earlier point there is no earlier spacing to compare against, so only a
+            // zero gap or a gap differing from the appended block's step breaks even spacing.
+            if (startIndex <= 1)
             {
-                if (diffCur == 0.0)
+                if (diffCur == 0.0 || (appendedCount >= 2 && System.Math.Abs(diffCur - xDif) > epsilon))
                 {
                     EvenlySpaced = false;
                 }
