@@ -74,8 +74,13 @@ internal sealed class DistributionTracker : BaseDataDistributionCalculator<float
         // A batch added to existing data must keep the spacing already seen; a batch whose own
         // spacing differs by more than the tolerance ends even spacing even if it is internally
         // even.
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacingToTest - spacing) > tolerance)
+        if (index >= 2 && appendedCount >= 2 && Math.Abs(_xSpacingToTest - spacing) > tolerance)
             IsEvenlySpacedData = false;
+        else if (index == 1 && appendedCount >= 2 && IsEvenlySpacedData)
+        {
+            _xSpacingToTest = spacing;
+            tolerance = _xSpacingToTest * Tolerance;
+        }
 
         if (index > 0)
         {
