@@ -89,14 +89,14 @@ internal sealed class GroupedOhlcFilter<TX, T> : OhlcFilterBase<TX, T>
         // get the next destination index and the first source point after the last bar
         int destinationOffset;
         int sourceOffset;
-        // The last map entry is taken to be the most recent bar. The next bar is expected to start
-        // _pointsAmount source points after that bar's open. For example, with _pointsAmount 5 and
-        // a last entry of {3, 15}, building resumes at output 4 from source 20.
+        // The last map entry is taken to be the most recent bar. Building resumes at that bar from
+        // its open, so a partial last bar is completed. For example, with a last entry of {3, 15},
+        // building resumes at output 3 from source 15.
         if (_sourceOffsetsMap.Count > 0)
         {
             var lastBarInfo = _sourceOffsetsMap.Last();
-            destinationOffset = lastBarInfo.Key + 1;
-            sourceOffset = lastBarInfo.Value + _pointsAmount;
+            destinationOffset = lastBarInfo.Key;
+            sourceOffset = lastBarInfo.Value;
         }
         else
         {
@@ -178,7 +178,7 @@ internal sealed class GroupedOhlcFilter<TX, T> : OhlcFilterBase<TX, T>
             for (var i = Source.Count - end; i > 0; i--)
             {
                 Source.RemoveAt(end);
-                _sourceOffsetsMap.Remove(end);
+                _sourceOffsetsMap.Remove(end + i - 1);
             }
             FilterFrom(start, end);
         }
@@ -186,17 +186,22 @@ internal sealed class GroupedOhlcFilter<TX, T> : OhlcFilterBase<TX, T>
 
     /// <summary>
     /// The scan starts at 1 and returns entry i - 1, which is the last bar whose open index is
-    /// below sourcesStartIndex (or entry 0 if none). An empty map makes pointStatistics[i - 1]
-    /// index -1.
+    /// at or below sourcesStartIndex (or entry 0 if none). An empty map yields 0 for both indexes.
     /// </summary>
     private void GetStartingByDestination(int sourcesStartIndex, out int sourceItemIndex, out int destinationIndex)
     {
         // find a point in destination, that was affected by the change and destination points count until that point
         var pointStatistics = _sourceOffsetsMap.ToArray();
+        if (pointStatistics.Length == 0)
+        {
+            destinationIndex = 0;
+            sourceItemIndex = 0;
+            return;
+        }
         int i;
         for (i = 1; i < pointStatistics.Length; i++)
         {
-            if (pointStatistics[i].Value >= sourcesStartIndex)
+            if (pointStatistics[i].Value > sourcesStartIndex)
             {
                 break;
             }
