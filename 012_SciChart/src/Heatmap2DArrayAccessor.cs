@@ -46,9 +46,8 @@ internal class Heatmap2DArrayAccessor<TX, TY> : HeatmapSeriesBase
 
     public double Y
     {
-        // Calls the Y getter with the row count, one past the last row index, so the getter must
-        // accept that value.
-        get { return YMath.ToDouble(_yGetter(_yCount)); }
+        // Calls the Y getter with the first row index, so Y gives the column's start as X does.
+        get { return YMath.ToDouble(_yGetter(0)); }
     }
 
     public double MinX
@@ -69,7 +68,7 @@ internal class Heatmap2DArrayAccessor<TX, TY> : HeatmapSeriesBase
 
     public double MaxY
     {
-        // Same argument as Y: index _yCount, so with 10 rows the getter is called with 10.
+        // Uses index _yCount, so with 10 rows the getter is called with 10.
         get { return YMath.ToDouble(_yGetter(_yCount)); }
     }
 
