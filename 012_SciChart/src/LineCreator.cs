@@ -6,7 +6,7 @@ using System.Windows.Shapes;
 
 /// <summary>
 /// Builds a guide line through a data point that spans the full viewport height along the
-/// transformed X coordinate.
+/// transformed X coordinate, or the full viewport width along the transformed Y coordinate.
 /// </summary>
 internal class LineCreator : LineBuilderBase
 {
@@ -39,10 +39,18 @@ internal class LineCreator : LineBuilderBase
         strategy = sm.GetTransformationStrategy();
         point0 = strategy.Transform(point);
 
-        // The endpoints are taken at Y = 0 and Y = viewport height in transformed space, then
-        // mapped back, so the line crosses the whole plot.
-        point1 = strategy.ReverseTransform(new Point(point0.X, 0));
-        point2 = strategy.ReverseTransform(new Point(point0.X, strategy.ViewportSize.Height));
+        // The endpoints are taken at 0 and the viewport height (X axis) or width (Y axis) in
+        // transformed space, then mapped back, so the line crosses the whole plot.
+        if (isXAxis)
+        {
+            point1 = strategy.ReverseTransform(new Point(point0.X, 0));
+            point2 = strategy.ReverseTransform(new Point(point0.X, strategy.ViewportSize.Height));
+        }
+        else
+        {
+            point1 = strategy.ReverseTransform(new Point(0, point0.Y));
+            point2 = strategy.ReverseTransform(new Point(strategy.ViewportSize.Width, point0.Y));
+        }
 
         line.X1 = point1.X;
         line.X2 = point2.X;
