@@ -41,12 +41,12 @@ internal class LogDeltaSolver : NumericTickCalculatorBase
 
         double delta = GetNiceStep(exponentSpan / majorTickCount, true);
         // From here maxValue holds the major step in exponents and minValue the minor step, so
-        // both signs below come from these steps, not from the range ends.
+        // both signs below come from the range ends, not from these steps.
         maxValue = delta;
         minValue = (Math.Pow(LogBase, delta) - 1) / minorTickCount;
 
-        int maxSign = Math.Sign(maxValue);
-        int minSign = Math.Sign(minValue);
+        int maxSign = Math.Sign(RangeMax);
+        int minSign = Math.Sign(RangeMin);
 
         // At least one power of the base is always spanned, so min is never equal to max.
         double decades = Math.Max(Math.Abs(minSign == -1 ? exponent + minExponent : exponent - minExponent), 1d);
