@@ -55,11 +55,11 @@ internal sealed class MovingAverageFilter : FilterBase
                 i - _navarage + 1,
                 _navarage);
 
-            // Positions past the inserted block get appended, keeping the output count equal to
-            // the source count; earlier positions are recomputed in place.
-            if (i - originalStartIndex >= changedItemsCount)
+            // Positions inside the inserted block get inserted, keeping the output count equal to
+            // the source count; later positions are recomputed in place.
+            if (i - originalStartIndex < changedItemsCount)
             {
-                _filtered.Append(newValue);
+                _filtered.Insert(i, newValue);
             }
             else
             {
@@ -70,12 +70,11 @@ internal sealed class MovingAverageFilter : FilterBase
 
     protected override void FilterOnRemove(int originalStartIndex, int changedItemsCount)
     {
-        int zero = 0;
         var newCount = _filtered.Count;
         for (int i = originalStartIndex; i < newCount; i++)
         {
             int indexDifference = i - originalStartIndex;
-            if (indexDifference <= changedItemsCount)
+            if (indexDifference < changedItemsCount)
             {
                 // Always removes at the same index, because each removal shifts the following
                 // items down.
@@ -85,10 +84,10 @@ internal sealed class MovingAverageFilter : FilterBase
             {
                 var newValue = MovingAverageCalculator.Average(
                     _source.YValues.ToUncheckedList(),
-                    zero - _navarage + 1,
+                    i - changedItemsCount - _navarage + 1,
                     _navarage);
 
-                _filtered.Update(zero, newValue);
+                _filtered.Update(i - changedItemsCount, newValue);
             }
         }
     }
