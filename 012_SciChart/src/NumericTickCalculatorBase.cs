@@ -7,10 +7,9 @@ using SciChart.Data.Model;
 internal class NumericTickCalculatorBase : IAxisDeltaProvider
 {
     /// <summary>
-    /// Static, so every instance shares the value last passed as exponentBase by whichever
-    /// constructor ran most recently.
+    /// Holds the value passed as exponentBase to this instance's constructor.
     /// </summary>
-    protected static uint majorTickCount;
+    protected uint majorTickCount;
     protected readonly int minorTickCount;
     protected double minValue;
     protected double maxValue;
