@@ -101,6 +101,9 @@ internal sealed class RenkoFilter<T> : OhlcFilterBase<DateTime, T>
         // Need to set highest and lowest values of the current Renko bar
         if (startIndex == 0)
         {
+            if (_openCloseSeries.Count == 0)
+                return;
+
             var gotHighLow = _getPrice(startIndex);
             low = gotHighLow.Item2;
             high = gotHighLow.Item1;
