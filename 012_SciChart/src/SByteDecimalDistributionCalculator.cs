@@ -89,8 +89,12 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
             HasEvenlySpacedX = false;
 
         // Make sure that spacing between new points is the same as spacing between old points
-        if (xValuesCount > appendedCount && appendedCount >= 2 && Math.Abs(_costantFloatCompareEpsilon - minXSpacing) > epsilon)
+        if (indexWhereModified >= 2 && appendedCount >= 2 && Math.Abs(_costantFloatCompareEpsilon - minXSpacing) > epsilon)
             HasEvenlySpacedX = false;
+
+        // With a single old point there is no earlier spacing, so the spacing of the new block is used.
+        if (indexWhereModified == 1 && appendedCount >= 2 && isEvenlySpaced)
+            _costantFloatCompareEpsilon = minXSpacing;
 
         if (indexWhereModified > 0)
         {
