@@ -209,6 +209,11 @@ namespace SciChart.Charting.ChartModifiers
             {
                 ((ISciChartSurfaceBase)this.ParentSurface).Rendered -= this.OnRendered;
                 ((ISciChartSurfaceBase)this.ParentSurface).Rendered += this.OnRendered;
+                if (LegendTemplate != null)
+                {
+                    legend = legend ?? new RadarLegendPlaceHolder();
+                    legend.DataContext = this;
+                }
                 if (ShowLegend)
                 {
                     // Adds at index -1, the same position used when ShowLegend turns on after
@@ -241,8 +246,8 @@ namespace SciChart.Charting.ChartModifiers
                 global::CanvasExtensions.RemoveChild(parentSurface.RootGrid, legend);
             }
         
-            // Dropping the element means a later attach has no legend until LegendTemplate changes
-            // again.
+            // Dropping the element means a later attach creates a new one when LegendTemplate is
+            // set.
             legend = null;
         }
         
