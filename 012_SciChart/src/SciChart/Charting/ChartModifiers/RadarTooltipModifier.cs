@@ -291,6 +291,12 @@ namespace SciChart.Charting.ChartModifiers
 
             if (maingrid != null)
             {
+                var modifierSurface = ModifierSurface;
+                if (modifierSurface != null && _tooltipContainer != null)
+                {
+                    modifierSurface.Children.Remove(_tooltipContainer);
+                    modifierSurface.Children.Remove(_stikerLine);
+                }
                 _tooltipContainer = null;
             }
         }
