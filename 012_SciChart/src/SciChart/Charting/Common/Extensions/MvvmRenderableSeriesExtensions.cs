@@ -143,6 +143,7 @@ namespace SciChart.Charting.Common.Extensions
 
                     var seriesWithData = Series.FirstOrDefault(v => v.DataSeries != null);
                     seriesWithData?.DataSeries.InvalidateParentSurface(rangeMode, true);
+                    ViewModelCollectionSubscriptions.TryRemove(SeriesKey, out _);
                 }
             }
             catch (InvalidCastException)
@@ -220,6 +221,7 @@ namespace SciChart.Charting.Common.Extensions
                     if (Series.IsXAndYDataInitialized)
                     {
                         Series.DataSeries.InvalidateParentSurface(rangeMode, true);
+                        ViewModelsSeriesSubscriptions.TryRemove(Series, out _);
                         return true;
                     }
                     
