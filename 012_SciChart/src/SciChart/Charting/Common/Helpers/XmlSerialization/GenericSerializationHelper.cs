@@ -168,6 +168,11 @@ namespace SciChart.Charting.Common.Helpers.XmlSerialization
 
                     yield return element;
                 }
+                else
+                {
+                    reader.Skip();
+                    continue;
+                }
 
                 reader.Read();
             }
