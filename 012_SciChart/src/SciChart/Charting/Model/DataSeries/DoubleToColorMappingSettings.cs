@@ -12,8 +12,7 @@ namespace SciChart.Charting.Model.DataSeries
         internal double Opacity;
 
         /// <summary>
-        /// Maximum and Opacity take no part in equality, so settings that differ only in those
-        /// compare equal.
+        /// Minimum, Maximum, Threshold, Opacity and the gradient stops all take part in equality.
         /// </summary>
         public override bool Equals(object obj)
         {
@@ -22,6 +21,10 @@ namespace SciChart.Charting.Model.DataSeries
                 return false;
 
             if (!other.Minimum.Equals(Minimum))
+                return false;
+            if (!other.Maximum.Equals(Maximum))
+                return false;
+            if (!other.Opacity.Equals(Opacity))
                 return false;
             if (!other.Threshold.Equals(Threshold))
                 return false;
@@ -37,13 +40,17 @@ namespace SciChart.Charting.Model.DataSeries
         {
             unchecked
             {
-                // Maximum does feed the hash while Equals ignores it, so equal settings can hash
-                // differently.
                 var hashCode = (Minimum.GetHashCode() * 397) ^ Maximum.GetHashCode();
                 hashCode = (hashCode * 397) ^ Threshold.GetHashCode();
-                // Hashes the array reference, not its contents, so equal stop lists held in
-                // separate arrays usually hash differently.
-                hashCode = (hashCode * 397) ^ (gradientStops != null ? gradientStops.GetHashCode() : 0);
+                // Hashes the contents of the stops so that equal stop lists hash alike.
+                if (gradientStops != null)
+                {
+                    foreach (var stop in gradientStops)
+                    {
+                        hashCode = (hashCode * 397) ^ stop.Color.GetHashCode();
+                        hashCode = (hashCode * 397) ^ stop.Offset.GetHashCode();
+                    }
+                }
                 return hashCode;
             }
         }
