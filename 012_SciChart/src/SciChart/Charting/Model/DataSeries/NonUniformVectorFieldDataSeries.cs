@@ -200,14 +200,13 @@ namespace SciChart.Charting.Model.DataSeries
         {
             var xs = _dXValues.ItemsArray;
             var ys = _dYValues.ItemsArray;
-            if (_magnitudes == null)
+            var magnitudes = _magnitudes;
+            if (magnitudes == null)
             {
                 // The array is sized from the current point count; a partial recompute assumes the
                 // count has not grown since it was allocated.
-                _magnitudes = new double[_xValues.Count];
+                magnitudes = new double[_xValues.Count];
             }
-
-            var magnitudes = _magnitudes;
             double mMin = double.PositiveInfinity;
             double mMax = double.NegativeInfinity;
             for (int i = index0; i <= index1; i++)
@@ -218,6 +217,8 @@ namespace SciChart.Charting.Model.DataSeries
                 if (mag < mMin) mMin = mag;
                 if (mag > mMax) mMax = mag;
             }
+
+            System.Threading.Volatile.Write(ref _magnitudes, magnitudes);
 
             // The magnitude range is only known when the whole array was scanned; after a partial
             // recompute it is left null because the unchanged entries outside the slice were not
