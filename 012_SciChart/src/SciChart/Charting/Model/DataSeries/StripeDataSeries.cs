@@ -673,14 +673,14 @@ namespace SciChart.Charting.Model.DataSeries
                 yMin = (TY)YMin;
                 yMax = (TY)YMax;
 
-                // With getPositiveRange, the lower level becomes the smaller of one and the
-                // current minimum.
+                // With getPositiveRange, a lower level at or below zero becomes one.
                 if (getPositiveRange)
                 {
                     var one = YMath.ZeroValue;
-                    YMath.Inc(ref one);
+                    one = YMath.Inc(ref one);
 
-                    yMin = YMath.Min(one, yMin);
+                    if (yMin.CompareTo(YMath.ZeroValue) <= 0)
+                        yMin = one;
                 }
             }
 
@@ -997,10 +997,16 @@ namespace SciChart.Charting.Model.DataSeries
             int intDifference = (int)Math.Abs((startPoint - firstX) / scale);
             int sampleSize = (int)Math.Ceiling(Math.Abs((endPoint - firstX) / scale)) - intDifference;
 
-            // The buffer is only ever grown. Entries past sampleSize may hold data from an
-            // earlier, wider frame.
+            // The buffer is only ever grown. Entries past sampleSize are marked as uncovered
+            // columns.
             if (resampledSeries.Count < sampleSize)
                 resampledSeries.Count = sampleSize;
+            for (var xm = Math.Max(sampleSize, 0); xm < resampledSeries.Count; xm++)
+            {
+                resampledSeries.Indexes[xm] = -1;
+                resampledSeries.XValues[xm] = double.NaN;
+                resampledSeries.X1Values[xm] = double.NaN;
+            }
 
             double offset = firstX + intDifference * scale;
             for (var xm = 0; xm < sampleSize; xm++)
