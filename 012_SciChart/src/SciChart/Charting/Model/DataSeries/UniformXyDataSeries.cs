@@ -1151,8 +1151,8 @@ namespace SciChart.Charting.Model.DataSeries
                     {
                         xDistance = Math.Abs(GetXValue(i) - mid);
 
-                        // y-value (if not xScaled). If it is, this is subsumed into the loop above
-                        if (isXScaled == false)
+                        // y-value (if xScaled). If it is not, only the X distance is used
+                        if (isXScaled)
                         {
                             // yValue is unboxed straight to TY, so it must be of exactly that type
                             // or the cast throws.
