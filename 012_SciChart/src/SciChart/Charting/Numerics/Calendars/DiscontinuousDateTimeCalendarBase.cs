@@ -18,19 +18,37 @@ namespace SciChart.Charting.Numerics.Calendars
         public ObservableCollection<TimeSpanRange> SkipDayTimeRange
         {
             get { return _skipDayTimeRange; }
-            set { _skipDayTimeRange = value; }
+            set
+            {
+                if (_skipDayTimeRange != null) _skipDayTimeRange.CollectionChanged -= OnSkipDayTimeRangeChanged;
+                _skipDayTimeRange = value;
+                if (_skipDayTimeRange != null) _skipDayTimeRange.CollectionChanged += OnSkipDayTimeRangeChanged;
+                DiscontinuousAxisHelper = new DiscontinuousAxisHelper(this);
+            }
         }
 
         public ObservableCollection<DayOfWeek> SkipDaysInWeek
         {
             get { return _skipDaysInWeek; }
-            set { _skipDaysInWeek = value; }
+            set
+            {
+                if (_skipDaysInWeek != null) _skipDaysInWeek.CollectionChanged -= OnSkipDaysInWeekChanged;
+                _skipDaysInWeek = value;
+                if (_skipDaysInWeek != null) _skipDaysInWeek.CollectionChanged += OnSkipDaysInWeekChanged;
+                DiscontinuousAxisHelper = new DiscontinuousAxisHelper(this);
+            }
         }
 
         public ObservableCollection<DateTime> SkipDates
         {
             get { return _skipDates; }
-            set { _skipDates = value; }
+            set
+            {
+                if (_skipDates != null) _skipDates.CollectionChanged -= OnSkipDatesChanged;
+                _skipDates = value;
+                if (_skipDates != null) _skipDates.CollectionChanged += OnSkipDatesChanged;
+                DiscontinuousAxisHelper = new DiscontinuousAxisHelper(this);
+            }
         }
 
         public IEnumerable<TimeSpanRange> BusinessHours
@@ -40,9 +58,9 @@ namespace SciChart.Charting.Numerics.Calendars
 
         public DiscontinuousDateTimeCalendarBase()
         {
-            SkipDayTimeRange = new ObservableCollection<TimeSpanRange>();
-            SkipDaysInWeek = new ObservableCollection<DayOfWeek>();
-            SkipDates = new ObservableCollection<DateTime>();
+            _skipDayTimeRange = new ObservableCollection<TimeSpanRange>();
+            _skipDaysInWeek = new ObservableCollection<DayOfWeek>();
+            _skipDates = new ObservableCollection<DateTime>();
 
             SkipDayTimeRange.CollectionChanged += OnSkipDayTimeRangeChanged;
             SkipDaysInWeek.CollectionChanged += OnSkipDaysInWeekChanged;
