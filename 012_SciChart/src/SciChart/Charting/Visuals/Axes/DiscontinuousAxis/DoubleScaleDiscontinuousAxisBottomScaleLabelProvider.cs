@@ -40,8 +40,8 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
                 }
                 else
                 {
-                    // The widest visible spans fall through to a time-only format.
-                    format = DateFormatCenturyPlus;
+                    // The widest visible spans use the full cursor date format.
+                    format = CursorTextFormat;
                 }
             }
 
