@@ -111,7 +111,14 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
         public ITickCoordinatesProvider TopScaleTickCoordinatesProvider
         {
             get { return this._topScaleTickCoordinatesProvider; }
-            set { this._topScaleTickCoordinatesProvider = value; }
+            set
+            {
+                this._topScaleTickCoordinatesProvider = value;
+                if (value != null)
+                {
+                    value.Init(this);
+                }
+            }
         }
 
         #endregion
