@@ -222,7 +222,7 @@ namespace SciChart.Charting.Visuals.Axes
         /// </summary>
         protected override void UpdateAxisLabel(DefaultTickLabel label, IComparable value, ILabelProvider labelProvider)
         {
-            base.UpdateAxisLabel(label, value, !_isDrawingBottomScale ? labelProvider : BottomScaleLabelProvider);
+            base.UpdateAxisLabel(label, value, !_isDrawingBottomScale ? labelProvider : BottomScaleLabelProvider ?? labelProvider);
         }
 
         protected override void OnDrawAxis(TickCoordinates tickCoords)
@@ -231,7 +231,7 @@ namespace SciChart.Charting.Visuals.Axes
             // direction whatever the message text says.
             if (!IsXAxis) throw new InvalidOperationException(GetType().Name + " can only be used vertically.");
             _labelOffset = (float)GetOffsetForLabels();
-            BottomScaleLabelProvider.OnBeginAxisDraw();
+            BottomScaleLabelProvider?.OnBeginAxisDraw();
             // Both panels draw from coordinates cached by CalculateTicks rather than the
             // tickCoords argument, so CalculateTicks must run first.
             AxisPanel.DrawTicks(_majorScaleTickCoords, _labelOffset, true);
