@@ -74,7 +74,7 @@ namespace SciChart.Charting.Visuals.Axes.IndexDataProviders
             // previous series. Passing null leaves only the default calculator.
             myDataSeriesIndexDataProvider?.Dispose();
             myDataSeriesIndexDataProvider = null;
-            myIndexBaseDataSeries = indexBaseDataSeries;
+            myIndexBaseDataSeries = null;
 
             if (indexBaseDataSeries != null)
             {
@@ -82,6 +82,8 @@ namespace SciChart.Charting.Visuals.Axes.IndexDataProviders
                 // been disposed.
                 myDataSeriesIndexDataProvider = new DataSeriesIndexDataProvider(indexBaseDataSeries);
             }
+
+            myIndexBaseDataSeries = indexBaseDataSeries;
         }
 
         void IBatchable.Begin()
