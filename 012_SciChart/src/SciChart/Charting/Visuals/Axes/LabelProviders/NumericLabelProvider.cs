@@ -50,9 +50,10 @@ namespace SciChart.Charting.Visuals.Axes.LabelProviders
                 {
                     expBase = "+" + expBase;
                 }
-                // The exponent pattern becomes "0.0E+0", or "+0.0E+0" when the exponent part of
-                // TextFormatting starts with '+'.
-                baseExpFormat = expBase + "." + expBaseFormat + "E+0";
+                // The exponent pattern is the exponent part of TextFormatting, with an explicit
+                // sign on positive values when that part starts with '+'.
+                var expDigits = baseExpFormat.TrimStart('+', '-');
+                baseExpFormat = baseExpFormat.StartsWith("+") ? "+" + expDigits + ";-" + expDigits : expDigits;
                 var dataDouble = dataValue.ToDouble();
 
                 // The logarithm is taken of the magnitude, so a negative value gets the same
