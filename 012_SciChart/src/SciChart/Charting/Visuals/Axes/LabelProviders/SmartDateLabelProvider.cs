@@ -266,6 +266,9 @@ namespace SciChart.Charting.Visuals.Axes.LabelProviders
                 case TradeChartLabelFormat.Years:
                     return value.Value.ToString(StringResources.GetString(13305));
 
+                case TradeChartLabelFormat.Milliseconds:
+                    return value.Value.ToString("HH:mm:ss:fff");
+
                 case TradeChartLabelFormat.Seconds:
                     return value.Value.ToString(StringResources.GetString(13062));
 
