@@ -86,8 +86,11 @@ namespace SciChart.Charting.Visuals.Experimental
                 var textSpaceWidth = _width - (int)location.X;
                 var textSpaceHeight = _height - (int)location.Y;
 
-                var textWidth = Math.Min(textSpaceWidth, frontContext.Width);
-                var textHeight = Math.Min(textSpaceHeight, frontContext.Height);
+                var srcX = Math.Max(0, -(int)location.X);
+                var srcY = Math.Max(0, -(int)location.Y);
+
+                var textWidth = Math.Min(textSpaceWidth, frontContext.Width) - srcX;
+                var textHeight = Math.Min(textSpaceHeight, frontContext.Height) - srcY;
 
                 // A label starting at or beyond the right edge has no visible columns and is
                 // skipped.
@@ -107,14 +110,14 @@ namespace SciChart.Charting.Visuals.Experimental
 
                 // Start offset is row stride times Y plus X times four; at (10, 3) in a 500-wide
                 // bitmap that is 2000*3 + 40 = 6040 bytes.
-                var locationWidth = backtWidth * (int) location.Y; //vertical bytes offset where process begins
-                var locationHeight = ( int ) location.X * bitSize; //horizontal bytes offset where process begins
+                var locationWidth = backtWidth * Math.Max(0, (int) location.Y); //vertical bytes offset where process begins
+                var locationHeight = Math.Max(0, ( int ) location.X) * bitSize; //horizontal bytes offset where process begins
 
                 for( var i = 0; i < textHeight; i++ )
                 {
                     // Copies one clipped row per line, with no blending, so the label's background
                     // replaces the pixels beneath it.
-                    BitmapContext.BlockCopy( frontContext, i*frontWidth, backContext, i*backtWidth+locationWidth+locationHeight, regionWidth );
+                    BitmapContext.BlockCopy( frontContext, (i+srcY)*frontWidth+srcX*bitSize, backContext, i*backtWidth+locationWidth+locationHeight, regionWidth );
                 }
             }
         }
