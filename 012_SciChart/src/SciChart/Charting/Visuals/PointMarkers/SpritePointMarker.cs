@@ -16,13 +16,14 @@ namespace SciChart.Charting.Visuals.PointMarkers
         protected override void OnPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             Dispose();
+            _underlyingMarker = null;
 
             base.OnPropertyChanged(d, e);
         }
 
         protected override ISprite2D CreateSprite(IRenderContext2D context, System.Windows.Media.Color strokeColor, System.Windows.Media.Color strokeBrush)
         {
-            // The marker is built from the template only once and reused for later sprites.
+            // The marker is built from the template once and reused for later sprites until a property changes.
             if (_underlyingMarker == null)
                 _underlyingMarker = PointMarker.CreateFromTemplate(PointMarkerTemplate, DataContext);
 
