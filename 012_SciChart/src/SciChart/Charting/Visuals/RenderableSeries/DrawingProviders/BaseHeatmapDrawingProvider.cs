@@ -376,8 +376,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
         private bool IsFallbackRenderContext(IRenderContext2D renderContext)
         {
-            // Compares the runtime type with the interface type itself.
-            return renderContext.GetType() == typeof(IFallbackRenderContext);
+            // Checks whether the render context implements the fallback interface.
+            return renderContext is IFallbackRenderContext;
         }
     }
 }
