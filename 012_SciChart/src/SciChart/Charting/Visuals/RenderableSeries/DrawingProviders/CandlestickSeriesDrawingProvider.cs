@@ -400,6 +400,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     // A fill override makes a new brush for that point alone, using per-primitive
                     // mapping.
                     fill = fillBrush != null ? renderContext.CreateBrush(fillBrush, RenderableSeries.Opacity, TextureMappingMode.PerPrimitive) : fill;
+                    if (fillBrush != null)
+                        renderContext.DisposeResourceAfterDraw(fill);
                 }
                 if (!_showCandlesticks)
                     continue;
