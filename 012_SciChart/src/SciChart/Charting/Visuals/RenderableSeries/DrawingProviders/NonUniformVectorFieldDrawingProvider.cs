@@ -269,9 +269,14 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 int quota = ComputeCellQuota(cellCount, maxCellCount, cullingMaxVectorsPerCell);
                 CellEntry[] heap = _cellHeaps[cell];
                 int heapSize = _cellHeapSizes[cell];
-                // The heap array is in heap order, not sorted, so the first quota entries are not
-                // always the strongest ones kept. A cell only keeps min(quota, heapSize) of the at
+                // The weakest entries are popped until quota remain, so the strongest ones kept are
+                // emitted. A cell only keeps min(quota, heapSize) of the at
                 // most cullingMaxVectorsPerCell vectors it holds.
+                while (heapSize > quota)
+                {
+                    heapSize--;
+                    HeapReplaceRoot(heap, heapSize, heap[heapSize]);
+                }
                 for (int n = 0; n < quota && n < heapSize; n++)
                 {
                     _drawIndices[count++] = heap[n].Index;
