@@ -191,10 +191,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                         {
                             drawOpen = ShouldUsePixelSimplification(RenderableSeries.SimplifyOpenThresholdPx);
                             drawClose = ShouldUsePixelSimplification(RenderableSeries.SimplifyCloseThresholdPx);
-                            // Ticks need some horizontal room, so when both are drawn the width is
-                            // at least 3 px; with either tick dropped the raw width is used, e.g.
+                            // Ticks need some horizontal room, so when either is drawn the width is
+                            // at least 3 px; with both ticks dropped the raw width is used, e.g.
                             // _xWidth 1.6 gives 1.
-                            ohlcWidth = drawOpen & drawClose ? (int)Math.Max(_xWidth, 3.0) : (int)_xWidth;
+                            ohlcWidth = drawOpen || drawClose ? (int)Math.Max(_xWidth, 3.0) : (int)_xWidth;
                         }
                         else
                         {
