@@ -394,6 +394,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                         seriesDrawingHelper.DrawBox(p0, p1, pointBrush, pointPen, chartRotationAngle);
                     }
                 }
+
+                brush.SafeDispose();
             }
         }
     }
