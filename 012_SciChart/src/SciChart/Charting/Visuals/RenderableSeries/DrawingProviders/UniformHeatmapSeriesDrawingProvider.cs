@@ -94,14 +94,14 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             int horCellCount)
         {
             var right = x + width;
-            // Two cells overflowing both edges: the rect is re-centred on its old centre. Its
-            // width becomes twice the centre's distance to the farther viewport edge, capped at
-            // the viewport width.
+            // Two cells overflowing both edges: the rect is re-centred on its old centre, first
+            // clamped to the viewport. Its width becomes twice the centre's distance to the
+            // farther viewport edge.
             if (horCellCount == 2 && x < 0 && right > viewWidth)
             {
-                var centerX = x + width / 2;
+                var centerX = Math.Max(0, Math.Min(viewWidth, x + width / 2));
                 var d = centerX < viewWidth / 2 ? viewWidth - centerX : centerX;
-                width = d < viewWidth ? d * 2 : viewWidth;
+                width = d * 2;
                 x = centerX - width / 2;
             }
             // A single cell is clipped to the viewport width. When it starts left of 0, it is
