@@ -168,10 +168,12 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     strokePen = strokeColor.HasValue ? gps.CreatePen(new Color?(strokeColor.Value)) : strokePen;
                 }
 
+                IBrush2D overrideFillBrush = null;
                 if (fillPP != null)
                 {
                     var fillColor = fillPP.OverrideFillBrush(RenderableSeries, index, pointMetadata);
-                    fillBrush = fillColor != null ? renderContext.CreateBrush(fillColor, RenderableSeries.Opacity, TextureMappingMode.PerPrimitive) : fillBrush;
+                    overrideFillBrush = fillColor != null ? renderContext.CreateBrush(fillColor, RenderableSeries.Opacity, TextureMappingMode.PerPrimitive) : null;
+                    fillBrush = overrideFillBrush ?? fillBrush;
                 }
 
                 // Bar height in pixels; the box always runs from yZero down to yZero plus this
@@ -229,6 +231,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 var bodyEnd = PathGeometryHelper.SwapPointXY(new Point(right, bottomPosition), isVerticalChart);
 
                 provider.DrawBox(bodyStart, bodyEnd, fillBrush, strokePen, angle);
+                overrideFillBrush?.Dispose();
             }
         }
     }
