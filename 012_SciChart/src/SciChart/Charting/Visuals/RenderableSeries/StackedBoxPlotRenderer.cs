@@ -149,7 +149,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
                 return rangeFactory;
 
             var numericRange = rangeFactory.AsDoubleRange();
-            var count = ahp[0].DataSeries.Count;
+            var count = ahp.FirstOrDefault(s => s.IsVisible && s.DataSeries != null)?.DataSeries.Count ?? 0;
             // Pads the X range by half a data point on each side, scaled by DataPointWidth. E.g.
             // range 0..10 over 11 points with width 0.8: step 1, padding 0.4, giving -0.4..10.4.
             // With one point, padding is half the width.
@@ -250,7 +250,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
                 nearestHitResult.XValue.ToDouble(), groupWidth, spacing);
             var num = new Point(shiftedColumnCenter, swappedHitPoint.Y);
             nearestHitResult.HitTestPoint = PathGeometryHelper.SwapPointXY(num, isVerticalChart);
-            nearestHitResult.IsHit = PointUtil.Distance(num, rawPoint) < hitTestRadius;
+            nearestHitResult.IsHit = PointUtil.Distance(nearestHitResult.HitTestPoint, rawPoint) < hitTestRadius;
             // A vertical hit means the cursor lies inside the column's half-width along the column
             // axis, whatever its distance along Y.
             nearestHitResult.IsVerticalHit =
