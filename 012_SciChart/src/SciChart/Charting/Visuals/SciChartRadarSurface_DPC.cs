@@ -92,10 +92,10 @@ namespace SciChart.Charting.Visuals
         {
             var sciChartSurface = (SciChartRadarSurface)d;
             var val = (bool)e.NewValue;
-            // The higher z-index is drawn on top: when true the series host is at -1 and the axes
-            // at 0, so series are drawn above the axes.
-            Panel.SetZIndex(sciChartSurface.AxisArea, val ? 0 : -1);
-            Panel.SetZIndex(sciChartSurface._seriesHost, val ? -1 : 0);
+            // The higher z-index is drawn on top: when true the series host is at 0 and the axes
+            // at -1, so series are drawn above the axes.
+            Panel.SetZIndex(sciChartSurface.AxisArea, val ? -1 : 0);
+            Panel.SetZIndex(sciChartSurface._seriesHost, val ? 0 : -1);
 
             OnInvalidateSciChartSurface(d, e);
         }
