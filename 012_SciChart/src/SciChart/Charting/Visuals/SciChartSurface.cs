@@ -336,8 +336,8 @@ namespace SciChart.Charting.Visuals
             ArgumentGuard.NotNull(viewModel, "viewModel");
 
             // The index is read before the renderable series is inserted, so the series lands at
-            // the same position as its view model in SeriesSource. This assumes the view model is
-            // already in SeriesSource and the index is within range of RenderableSeries.
+            // the same position as its view model in SeriesSource. When the view model is not yet
+            // in SeriesSource or the index is past the end of RenderableSeries, the series is appended.
             int idx = this.SeriesSource.IndexOf(viewModel);
             // Unsubscribing before subscribing keeps exactly one handler attached when this runs
             // more than once for the same view model.
@@ -348,6 +348,10 @@ namespace SciChart.Charting.Visuals
             {
                 if (!this.RenderableSeries.Contains(viewModel.RenderSeries))
                 {
+                    if (idx < 0 || idx > this.RenderableSeries.Count)
+                    {
+                        idx = this.RenderableSeries.Count;
+                    }
                     this.RenderableSeries.Insert(idx, viewModel.RenderSeries);
                 }
                 // The data series is copied onto the renderable series every time, even when the
