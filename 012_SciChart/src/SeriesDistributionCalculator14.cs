@@ -91,10 +91,15 @@ internal sealed class SeriesDistributionCalculator14 : BaseDataDistributionCalcu
         }
         // A batch whose own step differs from the established step by more than the tolerance
         // breaks even spacing, even if each batch is internally even. Skipped when the series held
-        // nothing before, since then there is no earlier step to compare.
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
+        // fewer than two points before, since then there is no earlier step to compare; with one
+        // earlier point the batch step is taken as the step for the join check below.
+        if (startIndex > 1 && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
         {
             IsEvenlySpaced = false;
+        }
+        else if (startIndex == 1 && appendedCount >= 2)
+        {
+            _xSpacing = IsEvenlySpaced ? spacing : _xSpacing;
         }
 
         if (startIndex > 0)
