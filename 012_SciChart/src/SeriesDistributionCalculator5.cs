@@ -355,6 +355,7 @@ internal sealed class SeriesDistributionCalculator5 : BaseDataDistributionCalcul
         var spState = _prevSpacing * kYs;
 
         DataIsEvenlySpaced = iVals.IsEvenlySpaced(0, iVals.Count, spState, out spacing);
+        _prevSpacing = DataIsEvenlySpaced ? spacing : _prevSpacing;
 
         // Set directly from the full rescan rather than with Math.Min, so a small gap that was
         // removed no longer counts.
