@@ -131,6 +131,13 @@ internal sealed class SeriesSpacingCalculator6 : BaseDataDistributionCalculator<
             EvenlySpaced = false;
         }
 
+        // With a single existing point there is no running spacing yet, so the batch's own
+        // spacing becomes the one to compare against.
+        if (startIndex == 1 && appendedCount >= 2 && isEvenlySpaced)
+        {
+            _xSpacing = localXSpacing;
+        }
+
         // When data already existed before this batch, the batch's own spacing must match the
         // running spacing within the tolerance, or the whole series stops being evenly spaced.
         if (bufferLength > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - localXSpacing) > xError)
