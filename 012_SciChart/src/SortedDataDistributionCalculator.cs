@@ -100,6 +100,13 @@ internal sealed class SortedDataDistributionCalculator : BaseDataDistributionCal
             IsEvenlySpacedData = false;
         }
 
+        // A single earlier point gives no spacing yet, so the stride of this batch sets it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            _spacing = stride;
+            tolerance = _spacing * DataSpacingTolerance;
+        }
+
         // A batch of two or more must match the spacing already seen, so a series of evenly spaced
         // batches with different strides is not reported as even.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_spacing - stride) > tolerance)
