@@ -78,9 +78,15 @@ internal sealed class SpacingAnalyzer : BaseDataDistributionCalculator<long, sho
         }
         // A multi-point block whose own spacing differs from the existing spacing breaks even
         // spacing, even when the block is even inside itself.
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
+        if (startIndex > 1 && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
         {
             XValuesEvenlySpaced = false;
+        }
+        else if (startIndex == 1 && appendedCount >= 2 && XValuesEvenlySpaced)
+        {
+            // A single earlier point has no spacing of its own, so the block's spacing is the reference.
+            _xSpacing = spacing;
+            tolerance = _xSpacing * SpacingTolerance;
         }
 
         // Only the gap across the join is checked against the existing data; when the series was
