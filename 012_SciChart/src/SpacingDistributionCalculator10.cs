@@ -73,6 +73,9 @@ internal sealed class SpacingDistributionCalculator10 : BaseDataDistributionCalc
         if (appendedCount > 1) { MinXSpacing = spacing < MinXSpacing ? spacing : MinXSpacing; }
         if (!evenlySpaced) { HasEvenSpacing = false; }
 
+        // A single earlier point records no step, so an even batch after it supplies the step.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced) { _xStep = spacing; }
+
         // A multi-point batch appended to existing data must keep the step already recorded,
         // otherwise the whole series is uneven even when each part is even on its own.
         if (itemCount > appendedCount && appendedCount >= 2 && Math.Abs(_xStep - spacing) > frequencyTolerance)
