@@ -305,6 +305,7 @@ internal sealed class SpacingDistributionCalculator12 : BaseDataDistributionCalc
         // scan of the remaining X values.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xs.Count, tolerance, out spacing);
         MinXSpacing = spacing;
+        xSpacing = DataIsEvenlySpaced ? spacing : xSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
