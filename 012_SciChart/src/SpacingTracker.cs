@@ -352,6 +352,7 @@ internal sealed class SpacingTracker : BaseDataDistributionCalculator<DateTime, 
         // After removal, spacing can only be judged across the whole remaining series, so it is
         // recomputed from index 0 instead of updated.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xTolerance, out ticks);
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         // MinXSpacing is replaced, not reduced, because the removed points may have held the old
         // minimum.
