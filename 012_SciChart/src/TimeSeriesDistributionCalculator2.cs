@@ -74,7 +74,7 @@ internal sealed class TimeSeriesDistributionCalculator2 : BaseDataDistributionCa
             this.DataIsEvenlySpaced = false;
 
         // Data cannot be evenly spaced if the spacing within the appended values differs from the previous spacing
-        if ((totalCount > appendedCount && appendedCount >= 2) && Math.Abs(this._spacing - spacingWithinSelection) > uncertainty)
+        if ((start > 1 && appendedCount >= 2) && Math.Abs(this._spacing - spacingWithinSelection) > uncertainty)
             this.DataIsEvenlySpaced = false;
 
         // Check spacing with a previous point BEFORE the first appended value if there is one
@@ -83,17 +83,19 @@ internal sealed class TimeSeriesDistributionCalculator2 : BaseDataDistributionCa
             double oldspacing = ToDouble(((IList<TimeSpan>)xValues)[start - 1]);
             double spacing = ToDouble(((IList<TimeSpan>)xValues)[start]) - oldspacing;
 
-            // With more than two points a reference spacing already exists; with exactly two, the
-            // first gap becomes the reference, so only a zero gap can make it uneven.
-            if (((ICollection<TimeSpan>)xValues).Count > 2)
+            // With two or more earlier points a reference spacing already exists; with one, the
+            // first gap becomes the reference, so it must be non-zero and match the appended values.
+            if (start > 1)
             {
                 if (Math.Abs(spacing - _spacing) > uncertainty)
                     this.DataIsEvenlySpaced = false;
             }
             else
             {
-                // Special case when there are only 2 points: a zero gap is not an even spacing
+                // Special case when there is only 1 earlier point: a zero gap is not an even spacing
                 if (spacing == 0)
+                    this.DataIsEvenlySpaced = false;
+                if (appendedCount >= 2 && Math.Abs(spacing - spacingWithinSelection) > uncertainty)
                     this.DataIsEvenlySpaced = false;
             }
 
