@@ -90,8 +90,13 @@ internal sealed class TimeSpanDistributionCalculator3 : BaseDataDistributionCalc
             EvenlySpaced = false;
         // A block that is evenly spaced on its own still breaks even spacing when its step differs
         // from the spacing already established by earlier points.
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(this.currentSpacing - spacing) > maximum)
+        if (index >= 2 && appendedCount >= 2 && Math.Abs(this.currentSpacing - spacing) > maximum)
             EvenlySpaced = false;
+        if (index == 1 && appendedCount >= 2 && EvenlySpaced)
+        {
+            this.currentSpacing = spacing;
+            maximum = spacing * Epsilon;
+        }
 
         // The gap between the last old point and the first new point is checked separately because
         // the range checks above only look inside the appended block.
@@ -279,6 +284,8 @@ internal sealed class TimeSpanDistributionCalculator3 : BaseDataDistributionCalc
         // gap are recomputed over the whole series instead of adjusted.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, this.currentSpacing * Epsilon, out xSpacing);
         MinXSpacing = xSpacing;
+        if (DataIsEvenlySpaced && xList.Count >= 2)
+            this.currentSpacing = xSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
