@@ -106,6 +106,13 @@ internal sealed class TimeSpanDistributionCalculator5 : BaseDataDistributionCalc
             EvenlySpaced = false;
         }
 
+        // A single existing point has no gap of its own yet, so the batch gap becomes the stored gap.
+        if (index == 1 && appendedCount >= 2 && newSerieEvenlySpased)
+        {
+            m_xGap = xGap;
+            tolerance = m_xGap * m_valuesDifferenceTolerance;
+        }
+
         // A batch of two or more has its own gap, which must match the gap of the data that
         // already exists.
         if (count > appendedCount && appendedCount >= 2)
