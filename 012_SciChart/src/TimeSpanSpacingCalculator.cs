@@ -117,6 +117,12 @@ internal sealed class TimeSpanSpacingCalculator : BaseDataDistributionCalculator
         {
             TrackEvenlySpaced = false;
         }
+        // A series of one point has no recorded step yet, so an evenly spaced block supplies it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            _previousDifference = xSpacing;
+            tolerance = _previousDifference * Tolerance;
+        }
         // Only multi-point appends to a non-empty series compare their internal step with the
         // recorded step. A single point has no internal step, so it is judged only by its join
         // below.
