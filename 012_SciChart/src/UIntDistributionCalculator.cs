@@ -112,6 +112,13 @@ internal sealed class UIntDistributionCalculator : BaseDataDistributionCalculato
         // guard below keeps that placeholder out of MinXSpacing.
         bool isEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, spacingTolerance, out typicalXSpacing);
 
+        // With a single existing point no spacing has been recorded yet, so the block's own
+        // spacing is taken as the typical spacing before the comparisons below.
+        if (startIndex == 1 && appendedCount > 1 && isEvenlySpaced)
+        {
+            _typicalXSpacing = typicalXSpacing;
+        }
+
         if (appendedCount > 1)
         {
             MinXSpacing = (typicalXSpacing < MinXSpacing) ? typicalXSpacing : MinXSpacing;
