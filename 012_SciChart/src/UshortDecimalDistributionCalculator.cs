@@ -89,6 +89,10 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
         if (!appendedPointsAreEvenlySpaced)
             IsDataEvenlySpaced = false;
 
+        // A single earlier point holds no spacing yet, so a multi-point block supplies the reference.
+        if (indexWhereUpdated == 1 && count >= 2 && appendedPointsAreEvenlySpaced)
+            _deltaRange = deltaXOfAppendedPoints;
+
         // Compares the internal spacing of a multi-point block with the spacing already held. A
         // single appended point is checked only through the join below.
         if (size > count && count >= 2 && Math.Abs(XSpacing - deltaXOfAppendedPoints) > tolerance)
@@ -335,6 +339,8 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
         // the data.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out minXSpacing);
         MinXSpacing = minXSpacing;
+        if (DataIsEvenlySpaced && xValues.Count >= 2)
+            _deltaRange = minXSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
