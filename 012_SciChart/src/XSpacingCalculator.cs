@@ -331,6 +331,11 @@ internal sealed class XSpacingCalculator : BaseDataDistributionCalculator<uint, 
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, precision, out minXSpacing);
 
+        if (DataIsEvenlySpaced && xValues.Count > 1)
+        {
+            _dataDistributionFromOpenRange = minXSpacing;
+        }
+
         MinXSpacing = minXSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
