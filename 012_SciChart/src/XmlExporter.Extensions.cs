@@ -120,9 +120,9 @@ internal static class XmlWriterExtensions
         else if (value is Thickness)
         {
             var thickness = (Thickness) value;
-            // Formatted with the current culture, unlike Size and Point, so a comma decimal
-            // separator would be ambiguous with the comma delimiter.
-            valueString = string.Format("{0},{1},{2},{3}", thickness.Left, thickness.Top, thickness.Right, thickness.Bottom);
+            // Formatted with the invariant culture, like Size and Point, so the decimal separator
+            // is never ambiguous with the comma delimiter.
+            valueString = string.Format(CultureInfo.InvariantCulture, "{0},{1},{2},{3}", thickness.Left, thickness.Top, thickness.Right, thickness.Bottom);
         }
         else if (value is Size)
         {
@@ -216,6 +216,12 @@ internal static class XmlWriterExtensions
                     // casts throw.
                     var property = ((Setter) setter).Property;
 
+                    if (dependencyPropertySetter.Value == null)
+                    {
+                        newStyle.Setters.Add(new Setter(dependencyPropertySetter.Property, null));
+                        continue;
+                    }
+
                     if ((dependencyPropertySetter.Value.GetType() == typeof (Binding)) ||
                         (dependencyPropertySetter.Value.GetType() == typeof (DynamicResourceExtension)) ||  // This results in static colors (no dynamic updates), but theme can be updated at runtime
                         (dependencyPropertySetter.Value.GetType() == typeof (StaticResourceExtension)))
@@ -235,7 +241,11 @@ internal static class XmlWriterExtensions
                     {
                         // Nested styles are flattened by recursing on the style currently applied
                         // to the object for that property, not the setter's own style.
-                        var tempSetter = UnrawelStyle((Style) ((DependencyObject) associatedObject).GetValue(property), associatedObject);
+                        var currentStyle = ((DependencyObject) associatedObject).GetValue(property) as Style;
+                        if (currentStyle == null)
+                            continue;
+
+                        var tempSetter = UnrawelStyle(currentStyle, associatedObject);
 
                         if (tempSetter == DependencyProperty.UnsetValue)
                             continue;
