@@ -113,9 +113,11 @@ internal static class XmlPropertyExtensions
             result = XamlReader.Load(XmlReader.Create(new StringReader(value)));
         }
         else if (type == typeof(double[]))
-            result = ParseDoubleArray(value);
+            result = value == null ? null : ParseDoubleArray(value);
         else if (type == typeof(DoubleCollection))
         {
+            if (value == null)
+                return null;
             var converter = new DoubleCollectionConverter();
             result = converter.ConvertFrom(value);
         }
@@ -176,7 +178,7 @@ internal static class XmlPropertyExtensions
             if (value == null)
                 return null;
             var conv = new TransformConverter();
-            result = conv.CanConvertFrom(type) ? conv.ConvertFromInvariantString(value) : null;
+            result = conv.CanConvertFrom(typeof(string)) ? conv.ConvertFromInvariantString(value) : null;
         }
         else if (type == typeof(Size))
         {
@@ -281,10 +283,10 @@ internal static class XmlPropertyExtensions
     private static Thickness ParseThickness(string str)
     {
         var components = str.Split(',');
-        var left = Convert.ToDouble(components[0]);
-        var top = Convert.ToDouble(components[1]);
-        var right = Convert.ToDouble(components[2]);
-        var bottom = Convert.ToDouble(components[3]);
+        var left = Convert.ToDouble(components[0], CultureInfo.InvariantCulture);
+        var top = Convert.ToDouble(components[1], CultureInfo.InvariantCulture);
+        var right = Convert.ToDouble(components[2], CultureInfo.InvariantCulture);
+        var bottom = Convert.ToDouble(components[3], CultureInfo.InvariantCulture);
 
         return new Thickness(left, top, right, bottom);
     }
