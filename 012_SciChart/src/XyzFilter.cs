@@ -18,7 +18,7 @@ internal class XyzFilter<TX, TY, TZ> : FilterBase
     private readonly IMath<TZ>                    _math2   = GenericMathExt<TZ>.Math;
     private readonly TY                           _by;
     private readonly TZ                           _by2;
-    private readonly XyzDataSeries<TX, TY, TZ>    _result = new XyzDataSeries<TX, TY, TZ>();
+    private readonly XyzDataSeries<TX, TY, TZ>    _result = new XyzDataSeries<TX, TY, TZ>() { AcceptsUnsortedData = true };
     public XyzFilter(IXyzDataSeries<TX, TY, TZ> series, TY by, TZ by2)
     : base(series)
     {
