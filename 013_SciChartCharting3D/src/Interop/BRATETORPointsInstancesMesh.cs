@@ -26,6 +26,13 @@ public class BRATETORPointsInstancesMesh : BRATETORPointsMesh {
     return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
+  protected override void Dispose(bool disposing) {
+    lock(this) {
+      swigCPtr = new HandleRef(null, IntPtr.Zero);
+      base.Dispose(disposing);
+    }
+  }
+
   /// <summary>
   /// The wrapper built here owns the native mesh (cMemoryOwn is true); pointsMesh is passed only as
   /// a pointer, and this code does not transfer its ownership.
