@@ -247,6 +247,10 @@ namespace SciChart.Charting3D.Interop {
         /// value outside the enum still casts without an error.
         /// </summary>
         public virtual eBRATETORSceneEntityKind GetKind() {
+          if (swigCPtr.Handle == IntPtr.Zero) {
+            if (swigCMemOwn) throw new ObjectDisposedException("this");
+            else throw new NullReferenceException();
+          }
           int ret = (SwigDerivedClassHasMethod("GetKind", swigMethodTypes15) ? BrateZaEngine3DPINVOKE.BRATETORSceneEntity_GetKindSwigExplicitBRATETORSceneEntity(swigCPtr) : BrateZaEngine3DPINVOKE.BRATETORSceneEntity_GetKind(swigCPtr));
           if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
           return (eBRATETORSceneEntityKind)ret;
