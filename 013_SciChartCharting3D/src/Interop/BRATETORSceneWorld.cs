@@ -97,9 +97,9 @@ namespace SciChart.Charting3D.Interop
     
     public VectorBratetorEntity GetBRATETOREntities() {
       IntPtr cPtr = BrateZaEngine3DPINVOKE.BRATETORSceneWorld_GetBRATETOREntities(swigCPtr);
-      // The returned vector owns its native copy (true) and frees it on disposal; entity wrappers
+      // The returned vector is a non-owning view (false) of the world's own list; entity wrappers
       // taken from it may not outlive it.
-      VectorBratetorEntity ret = (cPtr == IntPtr.Zero) ? null : new VectorBratetorEntity(cPtr, true);
+      VectorBratetorEntity ret = (cPtr == IntPtr.Zero) ? null : new VectorBratetorEntity(cPtr, false);
       if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
       return ret;
     }
