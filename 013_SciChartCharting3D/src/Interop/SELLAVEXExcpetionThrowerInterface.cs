@@ -32,10 +32,9 @@ public partial class SELLAVEXExcpetionThrowerInterface : IDisposable {
   }
 
   public virtual void FatalError(string _pcErrorText) {
-    // A zero handle means already disposed, and a wrapper that does not own its native object may
-    // not forward calls either; the base type throws ObjectDisposedException, subclasses
+    // A zero handle means already disposed; the base type throws ObjectDisposedException, subclasses
     // NullReferenceException.
-    if (swigCPtr.Handle == IntPtr.Zero || !swigCMemOwn) {
+    if (swigCPtr.Handle == IntPtr.Zero) {
       if (this.GetType() == typeof(SELLAVEXExcpetionThrowerInterface))
         throw new System.ObjectDisposedException("this");
       else
