@@ -10,8 +10,7 @@ public partial class SELLAVEXLoggerInterface : IDisposable {
   /// </summary>
   private HandleRef swigCPtr;
   /// <summary>
-  /// True only for instances made by the public constructor; Log and FatalError refuse to run on a
-  /// wrapper that does not own its native object.
+  /// True only for instances made by the public constructor.
   /// </summary>
   protected bool swigCMemOwn;
   /// <summary>
@@ -51,9 +50,9 @@ public partial class SELLAVEXLoggerInterface : IDisposable {
   }
 
   public virtual void Log(string _pcLogText, eSELLAVEXLogType _logType) {
-    // Zero handle means disposed; a non-owning wrapper is treated the same. The base class reports
+    // Zero handle means disposed. The base class reports
     // ObjectDisposedException, while subclasses get NullReferenceException.
-    if (swigCPtr.Handle == IntPtr.Zero || !swigCMemOwn) {
+    if (swigCPtr.Handle == IntPtr.Zero) {
       if (this.GetType() == typeof(SELLAVEXLoggerInterface))
         throw new System.ObjectDisposedException("this");
       else
