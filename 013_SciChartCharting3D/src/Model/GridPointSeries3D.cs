@@ -52,9 +52,9 @@ namespace SciChart.Charting3D.Model
         public double GetZ(int i) => ZMath.ToDouble(_dataSeries.GetZ(i));
 
         /// <summary>
-        /// Only the first index is passed to the X lookup here, while GetX uses the column index.
+        /// The column index is passed to the X lookup here, as in GetX.
         /// </summary>
-        public IComparable GetXValue(int i, int j) => (IComparable)_dataSeries.GetX(i);
+        public IComparable GetXValue(int i, int j) => (IComparable)_dataSeries.GetX(j);
 
         /// <summary>
         /// The Y value is read from the shared grid array at row i and column j.
