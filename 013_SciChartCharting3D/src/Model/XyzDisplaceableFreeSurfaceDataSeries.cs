@@ -54,16 +54,15 @@ namespace SciChart.Charting3D.Model
         /// <param name="vIndex">Index in the 'v' direction</param>
         public TXYZ this[int uIndex, int vIndex]
         {
-            // The grid is read with the indices in the order given, while GetDisplacedDataValue
-            // reads it as [vIndex, uIndex]. Callers must use the same order that the renderer
-            // reads.
-            get { return _displacementMap[uIndex, vIndex]; }
+            // The grid is read as [vIndex, uIndex], the same order that GetDisplacedDataValue
+            // uses, so callers address the same cell that the renderer reads.
+            get { return _displacementMap[vIndex, uIndex]; }
             set
             {
                 // Every single write sets the dirty flag and raises a change event. Filling a
                 // large grid cell by cell therefore raises one event per cell, and SetRowAt or
                 // CopyFrom raise far fewer.
-                _displacementMap[uIndex, vIndex] = value;
+                _displacementMap[vIndex, uIndex] = value;
                 IsHeightmapDirty = true;
                 OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
             }
