@@ -59,16 +59,31 @@ namespace SciChart.Charting3D.PointMarkers
                 {
                     return null;
                 }
+                if (_cachedTexture != null)
+                {
+                    return _cachedTexture;
+                }
                 var brush = Brush.Clone(); // Cloning the brush is crucial to decouple Visual tree from this instance
                 // The brush is rendered onto a fixed 128 by 128 rectangle, so every custom marker
                 // texture has that pixel size whatever marker Size is set.
                 Shape rect = new Rectangle { Width = 128, Height = 128, Fill = brush };
-                // A new texture is built on every get and overwrites the field, so each read
-                // renders the brush again.
+                // A new texture is built only after the Brush (or a part of it) changes; otherwise the cached one is returned.
                 _cachedTexture = Texture2D.FromWriteableBitmap(rect.RenderToBitmap());
 
                 return _cachedTexture;
             }
+        }
+
+        /// <summary>
+        /// Drops the cached texture when the Brush is replaced or changed in place.
+        /// </summary>
+        protected override void OnPropertyChanged(DependencyPropertyChangedEventArgs e)
+        {
+            if (e.Property == BrushProperty)
+            {
+                _cachedTexture = null;
+            }
+            base.OnPropertyChanged(e);
         }
     }
 }
