@@ -3,6 +3,7 @@ namespace SciChart.Charting3D.Primitives
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Windows.Media;
     using SciChart.Charting3D.Axis;
     using SciChart.Data.Model;
@@ -138,10 +139,10 @@ namespace SciChart.Charting3D.Primitives
             // the != operator. Style objects go through object.Equals, which treats two nulls as
             // equal before calling the type's own Equals.
             if (!this.AxisSize.Equals(other.AxisSize)
-                || !object.Equals(this.MajorCoordinates, other.MajorCoordinates)
-                || !object.Equals(this.MinorCoordinates, other.MinorCoordinates)
-                || !object.Equals(this.TickLabels, other.TickLabels)
-                || !object.Equals(this.ExponentialTickLabels, other.ExponentialTickLabels)
+                || !ListsEqual(this.MajorCoordinates, other.MajorCoordinates)
+                || !ListsEqual(this.MinorCoordinates, other.MinorCoordinates)
+                || !ListsEqual(this.TickLabels, other.TickLabels)
+                || !ListsEqual(this.ExponentialTickLabels, other.ExponentialTickLabels)
                 || !object.Equals(this.MajorLineStyle, other.MajorLineStyle)
                 || !object.Equals(this.MajorTickStyle, other.MajorTickStyle)
                 || !object.Equals(this.MinorLineStyle, other.MinorLineStyle)
@@ -160,6 +161,8 @@ namespace SciChart.Charting3D.Primitives
                 || !this.BackgroundColor.Equals(other.BackgroundColor)
                 || this.IsVisible != other.IsVisible
                 || this.HasFlippedCoordinates != other.HasFlippedCoordinates
+                || this.SmoothLabelOverlapAvoidance != other.SmoothLabelOverlapAvoidance
+                || this.IsLabelCullingEnabled != other.IsLabelCullingEnabled
                 || !this.BorderThickness.Equals(other.BorderThickness)
                 || !this.BorderColor.Equals(other.BorderColor)
                 || !this.TickLabelsOffset.Equals(other.TickLabelsOffset)
@@ -242,6 +245,8 @@ namespace SciChart.Charting3D.Primitives
             hashCode = (hashCode * 397) ^ this.BackgroundColor.GetHashCode();
             hashCode = (hashCode * 397) ^ this.IsVisible.GetHashCode();
             hashCode = (hashCode * 397) ^ this.LabelDepthTestEnabled.GetHashCode();
+            hashCode = (hashCode * 397) ^ this.SmoothLabelOverlapAvoidance.GetHashCode();
+            hashCode = (hashCode * 397) ^ this.IsLabelCullingEnabled.GetHashCode();
             // TickLabelOrientation is mixed in here and again further down. Both steps are
             // deterministic, so hashing stays consistent.
             hashCode = (hashCode * 397) ^ this.TickLabelOrientation.GetHashCode();
@@ -254,6 +259,12 @@ namespace SciChart.Charting3D.Primitives
             hashCode = (hashCode * 397) ^ this.LogarithmicBase.GetHashCode();
 
             return hashCode;
+        }
+
+        private static bool ListsEqual<T>(List<T> first, List<T> second)
+        {
+            return ReferenceEquals(first, second)
+                || (first != null && second != null && first.SequenceEqual(second));
         }
 
         #endregion
