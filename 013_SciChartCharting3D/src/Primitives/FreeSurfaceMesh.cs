@@ -143,8 +143,8 @@ namespace SciChart.Charting3D.Primitives
             _gradientParams.m_vZMinMaxFactor.Assign(paletteMin.Z, paletteMax.Z, paletteAxialFactor.Z, palettePolarFactor);
             BRATETORImmediateDraw.SetGradientParams(_gradientParams);
 
-            _surfaceMesh.SetDataOffset(_dataOffset);
-            _surfaceMesh.SetDisplacementAxesConstraints(_displacementAxisConstraints);
+            _surfaceMesh?.SetDataOffset(_dataOffset);
+            _surfaceMesh?.SetDisplacementAxesConstraints(_displacementAxisConstraints);
 
             float fSolidCellsIncrement = useSolidCells ? 1f : 0f;
             float fDrawMesh = _drawMesh ? 1f : 0f;
