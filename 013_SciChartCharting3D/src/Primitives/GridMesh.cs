@@ -212,7 +212,10 @@ namespace SciChart.Charting3D.Primitives
 
             // The components are ordered scale X, scale Z, offset X, offset Z.
             var scaleOffset = new SELLAVEXVector4(meshOffsets.fScaleX, meshOffsets.fScaleZ, meshOffsets.fOffsetX, meshOffsets.fOffsetZ);
-            _gridMesh.SetDataScaleOffset(scaleOffset);
+            if (_gridMesh != null)
+            {
+                _gridMesh.SetDataScaleOffset(scaleOffset);
+            }
 
             BRATETORImmediateDraw.SetHeightmapHeightsScaleAndOffset(heightScale, yOffset);
 
