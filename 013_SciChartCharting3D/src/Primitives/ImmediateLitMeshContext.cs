@@ -25,8 +25,8 @@ namespace SciChart.Charting3D.Primitives
         public ImmediateLitMeshContext(SELLAVEXRenderMode renderMode, SELLAVEXShaderEffect pShaderEffect)
         {
             _shaderEffect = pShaderEffect;
-            // This constructor opens the batch with Begin, whereas the other one uses BeginLit.
-            BrateZaEngine3D.Begin((eSELLAVEXRenderMode)renderMode);
+            // This constructor opens the batch with BeginLit, as the other one does.
+            BrateZaEngine3D.BeginLit((eSELLAVEXRenderMode)renderMode);
         }
 
         public void Dispose()
@@ -51,12 +51,10 @@ namespace SciChart.Charting3D.Primitives
             }
             else
             {
-                BrateZaEngine3D.EndLit();
-
                 BRATETORGlobalShaderConstants.GetDiffuseTexture().SetTexture(SELLAVEXTextureManager.GetInstance().GetWhite());
                 BrateZaEngine3D.SetDefaultMaterial();
 
-                BrateZaEngine3D.EndLit(_shaderEffect);
+                BrateZaEngine3D.EndLit();
             }
         }
 
