@@ -59,15 +59,15 @@ namespace SciChart.Charting3D.Primitives
                 return ResolveManagedInstance(entity);
                  }
 
-            // Replaces the native entry first; the old item's map entry is removed later only if
+            // Records the new item before replacing the native entry; the old item's map entry is removed later only if
             // the native side reports a replace.
             set
             {
                 ValidateIndexRange(index);
 
-                _entitySafe.GetBackList().SetItemAt(index, (BRATETORSceneEntity)value);
-                
                 AddManagedInstanceToMap(value);
+                
+                _entitySafe.GetBackList().SetItemAt(index, (BRATETORSceneEntity)value);
             }
         }
 
@@ -142,15 +142,17 @@ namespace SciChart.Charting3D.Primitives
          }
         
         /// <summary>
-        /// The native insert runs before the map is updated, so handlers raised during the insert
-        /// see null for the new item.
+        /// The map is updated before the native insert runs, so handlers raised during the insert
+        /// can resolve the new item.
         /// </summary>
         public void Insert(int index, IBaseSceneEntity item)
-        { ValidateIndexRange(index);
-            
-            _entitySafe.GetBackList().Insert(index, (BRATETORSceneEntity)item);
+        { if (index < 0 || index > _entitySafe.GetBackList().Count())
+            { throw new IndexOutOfRangeException();
+            }
             
             AddManagedInstanceToMap(item);
+            
+            _entitySafe.GetBackList().Insert(index, (BRATETORSceneEntity)item);
         }
 
         public void RemoveAt(int index)
@@ -183,7 +185,7 @@ namespace SciChart.Charting3D.Primitives
                     break;
 
                 case eBRATETORObservableCollectionChangedAction.BRATETOR_OBSERVABLE_COLLECTION_CHANGED_ACTION_MOVE:
-                    args = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Move, oldItems, nativeArgs.OldStartingIndex);
+                    args = new NotifyCollectionChangedEventArgs(NotifyCollectionChangedAction.Move, oldItems, nativeArgs.NewStartingIndex, nativeArgs.OldStartingIndex);
                     break;
 
                 case eBRATETORObservableCollectionChangedAction.BRATETOR_OBSERVABLE_COLLECTION_CHANGED_ACTION_REMOVE:
@@ -212,12 +214,12 @@ namespace SciChart.Charting3D.Primitives
             }
             else
             {
-                // Move also lists its items as old items, so a moved entity loses its map entry
-                // here even though it stays in the list.
+                // Move lists its items as both old and new items, so an old item that is also a new
+                // one (moved, or replaced by itself) stays in the list and keeps its map entry.
                 if (args.OldItems != null)
                 { foreach (BRATETORSceneEntity bratetorEntity in args.OldItems)
                     {
-                        if (bratetorEntity != null)
+                        if (bratetorEntity != null && (args.NewItems == null || !args.NewItems.Contains(bratetorEntity)))
                         {
                             _instancesMap.Remove(GetSwigCPtr(bratetorEntity));
                        }
