@@ -156,9 +156,9 @@ namespace SciChart.Charting3D.Primitives
             SELLAVEXVector4 scale_offset = new SELLAVEXVector4(meshOffsets.fScaleX, meshOffsets.fScaleZ, meshOffsets.fOffsetX, meshOffsets.fOffsetZ);
             {
                 bool meshDataChanged = true;
-                if (meshDataChanged)
+                if (meshDataChanged && bratetorUniformGridMesh != null)
                 {
-                    // Throws a NullReferenceException if Update never created the mesh (both mesh
+                    // Skipped if Update never created the mesh (both mesh
                     // and wireframe off).
                     bratetorUniformGridMesh.SetDataScaleOffset(scale_offset);
                 }
