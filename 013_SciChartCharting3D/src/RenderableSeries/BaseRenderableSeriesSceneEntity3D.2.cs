@@ -249,10 +249,10 @@ namespace SciChart.Charting3D.RenderableSeries
                 var linearGradientBrush = lastBrush as LinearGradientBrush;
                 if (linearGradientBrush != null)
                 {
-                    // The gradient runs vertically along the full bitmap height, from (0.5, 0) to
-                    // (0.5, height), so colour varies only along Y in the palette strip.
+                    // The gradient runs vertically along the full bitmap height, from top to
+                    // bottom, so colour varies only along Y in the palette strip.
                     linearGradientBrush.StartPoint = new Point(0.5, 0);
-                    linearGradientBrush.EndPoint = new Point(0.5, height);
+                    linearGradientBrush.EndPoint = linearGradientBrush.MappingMode == BrushMappingMode.Absolute ? new Point(0.5, height) : new Point(0.5, 1);
                 }
 
                 var rectangle = new Rectangle
