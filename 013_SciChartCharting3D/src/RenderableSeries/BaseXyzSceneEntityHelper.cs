@@ -65,7 +65,7 @@ namespace SciChart.Charting3D.RenderableSeries
 
             var index = hitTestInfo.VertexId - 1;
 
-            if (pointData.WValues == null || (int)index >= pointData.WValues.Length)
+            if (pointData.WValues == null || (int)index < 0 || (int)index >= pointData.WValues.Length)
             {
                 return null;
             }
