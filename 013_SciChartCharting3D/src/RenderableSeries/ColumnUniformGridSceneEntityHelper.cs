@@ -47,7 +47,7 @@ namespace SciChart.Charting3D.RenderableSeries
                 var zCoord = data.ZCoords[0];
                 // With a stride of CountX, index gridStride + 1 is the cell one step along both x
                 // and z from the first cell.
-                var zNeighbour = data.XCoords[gridStride + 1];
+                var zNeighbour = data.ZCoords[gridStride + 1];
 
                 // The narrower axis wins. For example, an x spacing of 10 with fraction 0.5 gives
                 // 5, and a z spacing of 8 with fraction 0.5 gives 4, so the width is 4.
