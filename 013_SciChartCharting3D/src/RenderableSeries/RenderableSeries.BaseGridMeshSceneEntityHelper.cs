@@ -97,7 +97,7 @@ namespace SciChart.Charting3D.RenderableSeries
             var hitTestInfo = new HitTestInfo3D()
                 {
                     EntityId = entityId,
-                    IsHit = entityId != 0,
+                    IsHit = entityId != 0 && entityId == baseSceneEntity.EntityId,
                     IjIndices = heightmapIndex
                 };
             return hitTestInfo;
