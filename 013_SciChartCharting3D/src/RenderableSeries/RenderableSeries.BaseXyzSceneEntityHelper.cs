@@ -92,7 +92,7 @@ namespace SciChart.Charting3D.RenderableSeries
 
                 // WValues may be shorter than the points. Missing entries are padded with null so
                 // vertexData stays aligned index-for-index with dataPointsList.
-                var metadata = i < xyzPointSeries.WValues.Length ? xyzPointSeries.WValues[i] : null;
+                var metadata = xyzPointSeries.WValues != null && i < xyzPointSeries.WValues.Length ? xyzPointSeries.WValues[i] : null;
 
                 dataPointsList.Add(new Vector3D(x, y, z));
                 vertexData.Add(metadata);
