@@ -53,9 +53,10 @@ namespace SciChart.Charting3D.RenderableSeries
 
         protected override void UpdateMeshes(IPointSeries3D points, List<Vector3D> dataValues, List<PointMetadata3D> metadata)
         {
-            // The old mesh is released before rebuilding; with no point marker the disposed
-            // reference remains, and Draw must not be reached with it.
+            // The old mesh is released before rebuilding and the reference cleared, so with no
+            // point marker Draw is not reached with a disposed mesh.
             _pointsMesh.SafeDispose();
+            _pointsMesh = null;
 
             BasePointMarker3D pointMarker = _renderableSeries.PointMarker;
             if (pointMarker != null)
