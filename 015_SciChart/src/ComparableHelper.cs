@@ -269,6 +269,16 @@ internal class ComparableHelper
     {
         if (IsDoubleFinite(x))
         {
+            if (x <= DateTime.MinValue.Ticks)
+            {
+                return DateTime.MinValue;
+            }
+
+            if (x >= DateTime.MaxValue.Ticks)
+            {
+                return DateTime.MaxValue;
+            }
+
             // Unlike GetInt64, this cast truncates toward zero, so 2.7 gives tick 2, not 3.
             return new DateTime((long)x);
         }
