@@ -250,9 +250,9 @@ internal static class MathHelpers
             return value;
         }
 
-        // For negatives the magnitude grows. Example: -500 in base 10 gives floor 2, lowered to 1,
-        // result -10.
-        intelligentResult = isValueNegative ? intelligentResult - 1 : intelligentResult;
+        // For negatives the magnitude grows. Example: -500 in base 10 gives floor 2, raised to 3,
+        // result -1000.
+        intelligentResult = isValueNegative ? intelligentResult + 1 : intelligentResult;
 
         double result = Math.Pow(@base, intelligentResult);
         return isValueNegative ? -result : result;
