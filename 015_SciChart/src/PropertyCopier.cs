@@ -20,7 +20,7 @@ internal static class PropertyCopier
             bool cantCopyBecauseSetterNotPublicOrMissing = !prop.CanWrite;
             // Indexers also report CanRead and CanWrite, but SetValue with null index would fail
             // on them.
-            if (cantCopyBecauseGetterNotPublicOrMissing || cantCopyBecauseSetterNotPublicOrMissing) continue;
+            if (cantCopyBecauseGetterNotPublicOrMissing || cantCopyBecauseSetterNotPublicOrMissing || prop.GetIndexParameters().Length > 0) continue;
             prop.SetValue(dest, prop.GetValue(source, null), (object[]) null);
         }
     }
