@@ -90,9 +90,8 @@ using System.Windows.Media;
 
 
         /// <summary>
-        /// Breadth-first: each level is returned before the next. Because it expands nodes through
-        /// ChildrenSkipFirst, the first visual child of every node and that child's whole subtree
-        /// are never visited.
+        /// Breadth-first: each level is returned before the next. Every visual child of every node
+        /// is visited.
         /// </summary>
         private static IEnumerable<DependencyObject> GetDescendantsIterator(
                 DependencyObject item)
@@ -105,7 +104,7 @@ using System.Windows.Media;
                 var current = th.Dequeue();
                 yield return current;
 
-                var children = ChildrenSkipFirst(current);
+                var children = Children(current);
                 foreach (var child in children)
                 {
                     th.Enqueue(child);
@@ -114,8 +113,8 @@ using System.Windows.Media;
         }
 
         /// <summary>
-        /// Only the parent's children from index 1 up are compared, so the parent's first child
-        /// never appears as a sibling. A null item throws inside ParentChildrenSkipFirst.
+        /// All of the parent's children other than the item itself are returned. A null item
+        /// throws inside ParentChildrenSkipFirst.
         /// </summary>
         internal static IEnumerable<DependencyObject> Siblings(this DependencyObject item)
         {
@@ -130,7 +129,7 @@ using System.Windows.Media;
             var parent = VisualTreeHelper.GetParent(item);
             // An element with no visual parent has no siblings, so this returns an empty sequence
             // rather than null.
-            return (parent != null) ? ChildrenSkipFirst(parent) : Enumerable.Empty<DependencyObject>();
+            return (parent != null) ? Children(parent) : Enumerable.Empty<DependencyObject>();
         }
 
         internal static void WhenLayoutUpdatedOnce(this FrameworkElement frameworkElement, System.Action action)
@@ -154,7 +153,7 @@ using System.Windows.Media;
 
         /// <summary>
         /// This is an iterator, so nothing runs, and a null argument does not throw, until
-        /// enumeration reaches the ChildrenSkipFirst call.
+        /// enumeration reaches the Children call.
         /// </summary>
         internal static IEnumerable<FrameworkElement> WalkItemContainerDescendants(this FrameworkElement frameworkElement)
         {
@@ -182,7 +181,7 @@ using System.Windows.Media;
                 }
             }
 
-            var queue = new Queue<FrameworkElement>(frameworkElement.ChildrenSkipFirst().OfType<FrameworkElement>());
+            var queue = new Queue<FrameworkElement>(frameworkElement.Children().OfType<FrameworkElement>());
             while (queue.Count > 0)
             {
                 var current = queue.Dequeue();
@@ -194,7 +193,7 @@ using System.Windows.Media;
                     continue;
                 }
 
-                foreach (var child in current.ChildrenSkipFirst().OfType<FrameworkElement>())
+                foreach (var child in current.Children().OfType<FrameworkElement>())
                 {
                     queue.Enqueue(child);
                 }
