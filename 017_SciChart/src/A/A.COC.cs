@@ -28,6 +28,8 @@ namespace A
         public COC(Color penColor, bool antialiased, float strokeThickness, double brushOpacity, double[] strokeDashArray)
         {
             this.Color = penColor;
+            this.ColorCode = (penColor.A << 24) | (penColor.R << 16) | (penColor.G << 8) | penColor.B;
+            this.IsTransparent = penColor.A == 0;
             this.StrokeThickness = strokeThickness;
             this.StrokeDashArray = strokeDashArray;
             // A pattern needs at least a dash and a gap. With null or a single entry, no scaled
@@ -163,7 +165,15 @@ namespace A
         {
             // Multiply-xor mixing wraps on overflow unless the build enables checked arithmetic.
             int hashCode = this.Color.GetHashCode() * 397;
-                hashCode = hashCode ^ (this.StrokeDashArray != null ? this.StrokeDashArray.GetHashCode() : 0);
+                int dashHash = 0;
+                if (this.StrokeDashArray != null)
+                {
+                    foreach (var dash in this.StrokeDashArray)
+                    {
+                        dashHash = (dashHash * 397) ^ dash.GetHashCode();
+                    }
+                }
+                hashCode = hashCode ^ dashHash;
                 hashCode = (hashCode * 397) ^ this.StrokeThickness.GetHashCode();
                 hashCode = (hashCode * 397) ^ this.Antialiased.GetHashCode();
                 hashCode = (hashCode * 397) ^ (int)this.StrokeEndLineCap;
