@@ -473,9 +473,9 @@ namespace A
             // The cosine of 10 degrees: 2π/360 × 10 ≈ 0.1745 rad, and cos ≈ 0.9848.
             double limit = Math.Cos(((2.0 *
              Math.PI) / 360.0) * 10.0);
-            // When VB of up and (1,0,0) exceeds the limit, (0,1,0) is used as the reference
-            // instead.
-            if (KCC.VB(up, right) > limit)
+            // When the magnitude of VB of up and (1,0,0) exceeds the limit, (0,1,0) is used as the
+            // reference instead.
+            if (Math.Abs(KCC.VB(up, right)) > limit)
                 right = new KCC(0, 1, 0);
             KCC forward = KCC.WB(right, up);
             forward.JB();
