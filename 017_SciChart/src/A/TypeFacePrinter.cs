@@ -48,7 +48,7 @@ namespace A
         public string Text
         {
             get { return text; }
-            set { text = value; }
+            set { text = value; totalSizeCache = default(JCC); }
         }
 
         public JCC Origin
@@ -121,6 +121,10 @@ namespace A
                     if (currentGlyph != null)
                     {
                         currentGlyph.YE(0);
+                    }
+                    else if (text[currentChar] == '\n')
+                    {
+                        currentOffset.I -= typeFaceStyle.EmSizeInPixels;
                     }
                 }
             }
