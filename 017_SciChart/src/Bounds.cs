@@ -147,7 +147,7 @@ internal struct Bounds
 
     public bool Intersects(Bounds other)
     {
-        return ContainsPoint(other.MinX, other.MinY) && ContainsPoint(other.MaxX, other.MaxY);
+        return other.MinX <= MaxX && other.MaxX >= MinX && other.MinY <= MaxY && other.MaxY >= MinY;
     }
 
     public bool ContainsVector(Vector2 vector)
