@@ -380,7 +380,10 @@ internal class ClippedCanvas : Canvas3 {
         // because the base applies offsetX and offsetY itself.
         region.Offset(offsetX, offsetY);
         BoundingRect visible = default(BoundingRect);
-        if (!visible.TryIntersectWith(region, _clip)) {
+        BoundingRect bounds = _clip;
+        bounds.Right++;
+        bounds.Bottom++;
+        if (!visible.TryIntersectWith(region, bounds)) {
             return;
         }
         visible.Offset(-offsetX, -offsetY);
