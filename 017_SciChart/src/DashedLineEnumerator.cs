@@ -48,6 +48,7 @@ internal sealed class DashedLineEnumerator : IEnumerator<LineSegment>
             // over the clipped length only.
             isLineVisible = WriteableBitmapExtensions.CohenSutherlandLineClip(clipRect, ref x1, ref y1, ref x2, ref y2);
 
+            startPoint = new Point(x1, y1);
             lenX = x2 - x1;
             lenY = y2 - y1;
             length = (float)Math.Sqrt(lenX * lenX + lenY * lenY);
