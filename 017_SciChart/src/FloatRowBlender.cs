@@ -52,14 +52,13 @@ internal sealed class FloatRowBlender : FloatCodecBase, IFloatCodec
     /// </summary>
     public void BlendFloatPixel(float[] buf, int offset, FloatColor col)
     {
-        // Fully opaque colors replace the pixel; the byte casts truncate each channel to a whole
-        // number from 0 to 255.
+        // Fully opaque colors replace the pixel; each channel is copied as it is.
         if (col.AlphaChannel == 1f)
         {
-            buf[offset + 2] = (byte)col.RedChannel;
-            buf[offset + 1] = (byte)col.GreenChannel;
-            buf[offset] = (byte)col.BlueChannel;
-            buf[offset + 3] = (byte)col.AlphaChannel;
+            buf[offset + 2] = col.RedChannel;
+            buf[offset + 1] = col.GreenChannel;
+            buf[offset] = col.BlueChannel;
+            buf[offset + 3] = col.AlphaChannel;
             return;
         }
 
@@ -112,9 +111,9 @@ internal sealed class FloatRowBlender : FloatCodecBase, IFloatCodec
             for (int i = 0; i < numPixels; i++)
             {
                 FloatColor color = col[num4];
-                // Alpha is scaled by coverage with rounding; for example an alpha of 1 and a
-                // coverage of 128 gives (128 + 255) / 256, about 1.5.
-                float alpha = (color.AlphaChannel * source[sourceOffset] + 255f) / 256f;
+                // Alpha is scaled by coverage mapped to 0..1; for example an alpha of 1 and a
+                // coverage of 128 gives 128 / 255, about 0.5.
+                float alpha = color.AlphaChannel * source[sourceOffset] * 0.003921569f;
 
                 if (alpha != 0f)
                 {
@@ -127,11 +126,11 @@ internal sealed class FloatRowBlender : FloatCodecBase, IFloatCodec
                     }
                     else
                     {
-                        float invAlpha = 255f - alpha;
+                        float invAlpha = 1f - alpha;
 
-                        float tempR = buf[offset + 2] * invAlpha + color.RedChannel;
-                        float tempG = buf[offset + 1] * invAlpha + color.GreenChannel;
-                        float tempB = buf[offset] * invAlpha + color.BlueChannel;
+                        float tempR = buf[offset + 2] * invAlpha + color.RedChannel * alpha;
+                        float tempG = buf[offset + 1] * invAlpha + color.GreenChannel * alpha;
+                        float tempB = buf[offset] * invAlpha + color.BlueChannel * alpha;
                         float dstAlpha = buf[offset + 3];
 
                         buf[offset + 2] = tempR;
@@ -139,12 +138,12 @@ internal sealed class FloatRowBlender : FloatCodecBase, IFloatCodec
                         buf[offset] = tempB;
                         buf[offset + 3] = 1f - invAlpha * (1f - dstAlpha);
                     }
-
-                    // These advances happen only when alpha is non-zero, and sourceOffset is never
-                    // advanced in this loop.
-                    num4++;
-                    offset += 4;
                 }
+
+                // These advances happen for every pixel. The cover is uniform in this path, so
+                // sourceOffset stays on the one coverage value.
+                num4++;
+                offset += 4;
             }
             return;
         }
