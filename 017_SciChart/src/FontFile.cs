@@ -183,7 +183,7 @@ internal class FontFile
         double.TryParse(
             number,
             NumberStyles.Number,
-            null,
+            CultureInfo.InvariantCulture,
             out value
         );
         return value;
