@@ -100,7 +100,7 @@ class ImageDecoder : PixelSurface
             for (int x = 0; x < this.width; x++)
             {
                 int sourceIndex = surface.GetPixelOffset(x, y);
-                int targetIndex = paddedSurface.GetPixelOffset(this.padding, y + this.padding);
+                int targetIndex = paddedSurface.GetPixelOffset(x + this.padding, y + this.padding);
 
                 for (int k = 0; k < bytesPerPixel; k++)
                 {
@@ -114,9 +114,9 @@ class ImageDecoder : PixelSurface
         for (int row = 0; row < this.height; row++)
         {
             int leftSource = surface.GetPixelOffset(0, row);
-            int rightTarget = paddedSurface.GetPixelOffset(this.padding + this.width, row);
+            int rightTarget = paddedSurface.GetPixelOffset(this.padding + this.width, row + this.padding);
             int rightSource = surface.GetPixelOffset(this.width - this.padding, row);
-            int leftTarget = paddedSurface.GetPixelOffset(0, row);
+            int leftTarget = paddedSurface.GetPixelOffset(0, row + this.padding);
 
             for (int column = 0; column < this.padding; column++)
             {
