@@ -64,11 +64,14 @@ internal static class MathUtil {
   }
 
   /// <summary>
-  /// Example: Choose(5,2) = 120 / (2 * 6) = 10. Each factorial is computed in full before the
-  /// division.
+  /// Example: Choose(5,2) = 120 / (2 * 6) = 10. The result is built one factor at a time, dividing
+  /// at each step, so no full factorial is formed.
   /// </summary>
   public static long Choose(int n, int k) {
-    return Factorial(n) / (Factorial(k) * Factorial(n - k));
+    long result = 1L;
+    for (int i = 1; i <= k; i++)
+      result = result * (n - k + i) / i;
+    return result;
   }
 
   public unsafe static float FastInverseSqrt(float value) {
