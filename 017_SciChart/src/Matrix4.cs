@@ -190,7 +190,12 @@ internal class Matrix4
     /// </summary>
     public bool InvertFrom(Matrix4 A)
     {
-        InvertCells(A.m, this.m);
+        double[] result = new double[16];
+        InvertCells(A.m, result);
+        for (int i = 0; i < 16; ++i)
+            if (double.IsNaN(result[i]) || double.IsInfinity(result[i]))
+                return false;
+        SetCellsFrom(result);
         return true;
     }
 
@@ -529,7 +534,7 @@ internal class Matrix4
         // When forward is closer to the X axis than the angle whose cosine is limit, the Y axis is
         // used as the helper instead. This keeps the cross product away from zero length.
         double limit = Math.Cos(0.17453293005625406);
-        if (Vector3.DotProduct(forward, up) > limit)
+        if (Math.Abs(Vector3.DotProduct(forward, up)) > limit)
             up = new Vector3(0.0, 1.0, 0.0);
 
         Vector3 side = Vector3.CrossProduct(up, forward);
