@@ -48,6 +48,7 @@ internal sealed class PageCache {
             int centerY = y1 + y2 >> 1;
             RasterizeLine(x1, y1, centerX, centerY);
             RasterizeLine(centerX, centerY, x2, y2);
+            return;
         }
         int dy = y2 - y1;
         int cellX1 = x1 >> shift;
