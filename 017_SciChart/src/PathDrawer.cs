@@ -209,7 +209,7 @@ internal class PathDrawer
                     // Shifting moves the old bit 1 ('next matches') into bit 0 ('previous
                     // matches').
                     state.Flags >>= 1;
-                    state.Flags |= state.Segment.lfp() == state.NextSegment.lfp() ? 1 : 0;
+                    state.Flags |= (state.Segment.lfp() == state.NextSegment.lfp() ? 1 : 0) << 1;
                     if ((state.Flags & 2) == 0)
                     {
                         Geometry.gyg(state.Segment, state.NextSegment, out state.EndOffsetX, out state.EndOffsetY);
