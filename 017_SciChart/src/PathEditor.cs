@@ -331,8 +331,8 @@ internal class PathEditor : Canvas2, IPathEditor
             index = this.FindRunEnd(index, kind);
             // A None flag marks an empty-run separator. Stepping past it lets the outer loop in
             // ApplyFlagRun go on to the next group. If FindRunEnd has reached the store length,
-            // GetFlag would index past count.
-            if (Iteration.IsNone(this.store.GetFlag(index)))
+            // GetFlag would index past count, so the flag is not read then.
+            if (index < this.store.Length() && Iteration.IsNone(this.store.GetFlag(index)))
             {
                 index++;
                 break;
