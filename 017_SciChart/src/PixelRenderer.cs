@@ -174,6 +174,7 @@ internal class PixelRenderer : CanvasBase
 			FloatColor transparent = FloatColor.FromRgba(0f, 0f, 0f, 0f);
 			IEffect effect = new TileSampler(new ChannelBlockReader(source, transparent.ToRgba()), FloatColor.FromRgba(0f, 0f, 0f, 0f), chain);
 			FillWithShader(source, effect, transform);
+			Surface.BumpRevision();
 			return;
 		}
 		BuildTransform(source, x, y, originX, originY, scaleX, scaleY, angle, out transform);
@@ -284,7 +285,7 @@ internal class PixelRenderer : CanvasBase
 		{
 			throw new NotSupportedException();
 		}
-		for (int row = 0; row < height; row++)
+		for (int row = rect.Top; row < rect.Bottom; row++)
 		{
 			int index = Mask.GetPixelOffset(rect.Left, row);
 			int step = Mask.PixelStride();
