@@ -156,8 +156,7 @@ internal partial class PixelSurface : Surface, IBitmap
     }
     /// <summary>
     /// Despite its name, this writes only the fourth byte of each pixel (the alpha slot in 32-bit
-    /// layouts). It assumes rows are contiguous, so it walks width * height pixels from the start
-    /// offset.
+    /// layouts). Each row is walked from its own row offset, so padded strides are respected.
     /// </summary>
     public void FillBytes(byte value)
     {
@@ -165,12 +164,16 @@ internal partial class PixelSurface : Surface, IBitmap
         {
             throw new System.Exception(ResourceStore.GetString(21359) + this.Depth + ResourceStore.GetString(21298));
         }
-        int count = this.Width * this.Height;
+        int count = this.Width;
         int start;
         byte[] buffer = this.GetPixelsWithOffset(out start);
-        for (int i = 0; i < count; i++)
+        for (int y = 0; y < this.Height; y++)
         {
-            buffer[start + i * 4 + 3] = value;
+            start = this.GetRowOffset(y);
+            for (int i = 0; i < count; i++)
+            {
+                buffer[start + i * 4 + 3] = value;
+            }
         }
     }
     private void Release()
@@ -242,10 +245,10 @@ internal partial class PixelSurface : Surface, IBitmap
         if (this.Depth == source.Depth)
         {
             int rowBytes = region.Width * this.GetBitsPerPixel();
-            int sourceOffset = source.GetPixelOffset(region.Left, region.Top);
+            int sourceOffset = source.GetPixelOffset(region.Left - source.GetBounds().Left, region.Top - source.GetBounds().Top);
             byte[] sourcePixels = source.GetPixels();
             int targetOffset;
-            byte[] target = this.GetPixelsAt(region.Left + dx, region.Top + dy, out targetOffset);
+            byte[] target = this.GetPixelsAt(region.Left + dx - this.GetBounds().Left, region.Top + dy - this.GetBounds().Top, out targetOffset);
             for (int row = 0; row < region.Height; row++)
             {
                 // Rows are copied one at a time because each surface advances by its own stride.
@@ -260,10 +263,10 @@ internal partial class PixelSurface : Surface, IBitmap
             int count = region.Width;
             for (int row = 0; row < region.Height; row++)
             {
-                int sourceOffset = source.GetPixelOffset(region.Left, region.Top + row);
+                int sourceOffset = source.GetPixelOffset(region.Left - source.GetBounds().Left, region.Top + row - source.GetBounds().Top);
                 byte[] sourcePixels = source.GetPixels();
                 int targetOffset;
-                byte[] target = this.GetPixelsAt(region.Left + dx, region.Top + row + dy, out targetOffset);
+                byte[] target = this.GetPixelsAt(region.Left + dx - this.GetBounds().Left, region.Top + row + dy - this.GetBounds().Top, out targetOffset);
                 for (int i = 0; i < count; i++)
                 {
                     target[targetOffset++] = sourcePixels[sourceOffset++];
@@ -628,9 +631,9 @@ internal partial class PixelSurface : Surface, IBitmap
     public void BlendRows(int x, int y, int count, RgbaColor[] colors, int colorIndex, byte[] mask, int maskIndex, bool singleMask)
     {
         int start = this.GetPixelOffset(x, y);
-        // Unlike BlendSpan, this steps by the absolute stride, so on a flipped surface it moves
-        // down in memory rather than down in rows.
-        int rowStride = this.GetAbsoluteStride();
+        // Like BlendSpan, this steps by the signed stride, so on a flipped surface it moves
+        // down in rows rather than down in memory.
+        int rowStride = this.GetStride();
         if (!singleMask)
         {
             do
