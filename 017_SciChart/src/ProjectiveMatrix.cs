@@ -249,8 +249,7 @@ internal sealed class ProjectiveMatrix : ElementList
             return false;
         }
 
-        Invert();
-        return true;
+        return Invert();
     }
 
     public ProjectiveMatrix SetFromAffine(AffineTransform src)
@@ -528,12 +527,20 @@ internal sealed class ProjectiveMatrix : ElementList
     /// </summary>
     public static bool operator ==(ProjectiveMatrix value1, ProjectiveMatrix value2)
     {
+        if (object.ReferenceEquals(value1, value2))
+        {
+            return true;
+        }
+        if (object.ReferenceEquals(value1, null) || object.ReferenceEquals(value2, null))
+        {
+            return false;
+        }
         return value1.IsNear(value2, DefaultTolerance);
     }
 
     public static bool operator !=(ProjectiveMatrix value1, ProjectiveMatrix value2)
     {
-        return !value1.IsNear(value2, DefaultTolerance);
+        return !(value1 == value2);
     }
 
     public void ProjectPoint(ref double px, ref double py)
@@ -603,9 +610,7 @@ internal sealed class ProjectiveMatrix : ElementList
 
     public bool HasInverseWithin(double epsilon)
     {
-        return Math.Abs(M11) > epsilon
-            && Math.Abs(M22) > epsilon
-            && Math.Abs(M33) > epsilon;
+        return Math.Abs(Determinant()) > epsilon;
     }
 
     public bool IsIdentity()
