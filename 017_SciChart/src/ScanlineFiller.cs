@@ -185,11 +185,11 @@ internal class ScanlineFiller
 
         public override bool Matches(byte[] data, int offset)
         {
-            // Matching compares red against the first byte, the reverse of the order PaintPixel
+            // Matching compares blue against the first byte, the same order PaintPixel
             // and the seed read use.
-            return data[offset] == seedColor.ByteRed
+            return data[offset] == seedColor.ByteBlue
                 && data[offset + 1] == seedColor.ByteGreen
-                && data[offset + 2] == seedColor.ByteBlue;
+                && data[offset + 2] == seedColor.ByteRed;
         }
     }
 
@@ -206,12 +206,12 @@ internal class ScanlineFiller
         {
             // Each channel must lie within plus or minus the tolerance, e.g. seed 100 with
             // tolerance 10 accepts 90 to 110.
-            return data[offset] >= seedColor.ByteRed - _tolerance
-                && data[offset] <= seedColor.ByteRed + _tolerance
+            return data[offset] >= seedColor.ByteBlue - _tolerance
+                && data[offset] <= seedColor.ByteBlue + _tolerance
                 && data[offset + 1] >= seedColor.ByteGreen - _tolerance
                 && data[offset + 1] <= seedColor.ByteGreen + _tolerance
-                && data[offset + 2] >= seedColor.ByteBlue - _tolerance
-                && data[offset + 2] <= seedColor.ByteBlue + _tolerance;
+                && data[offset + 2] >= seedColor.ByteRed - _tolerance
+                && data[offset + 2] <= seedColor.ByteRed + _tolerance;
         }
     }
 
