@@ -68,7 +68,8 @@ namespace SciChart.Drawing.Common
             // The rate is clamped to 1..100. A null rate keeps the current rate but still
             // reapplies the interval.
             if (maxFrameRate != null) { var val = MathUtil.Clamp(maxFrameRate.Value, 1, 100); System.Threading.Interlocked.Exchange(ref _maxFrameRate, val); }
-            TryToInvoke(() => _timer.Interval = Math.Ceiling(1000 / _maxFrameRate));
+            if (_dispatcher == null) _timer.Interval = Math.Ceiling(1000 / _maxFrameRate);
+            else TryToInvoke(() => _timer.Interval = Math.Ceiling(1000 / _maxFrameRate));
         }
 
         private static void OnTimerElapsed(object o, ElapsedEventArgs e)
@@ -79,17 +80,22 @@ namespace SciChart.Drawing.Common
 
             _sceneDrawing = true;
 
-            TryToInvoke(() =>
+            try
             {
-                lock (_subscribers)
+                TryToInvoke(() =>
                 {
-                    // The callbacks run under the lock, so a Dispose called from inside a callback
-                    // on another thread waits until the whole pass is done.
-                    _subscribers.ForEach(action => action());
-                }
-            });
-
-            _sceneDrawing = false;
+                    lock (_subscribers)
+                    {
+                        // The callbacks run under the lock, so a Dispose called from inside a callback
+                        // on another thread waits until the whole pass is done.
+                        _subscribers.ForEach(action => action());
+                    }
+                });
+            }
+            finally
+            {
+                _sceneDrawing = false;
+            }
         }
 
         private static void TryToInvoke(Action callback)
