@@ -40,10 +40,10 @@ namespace SciChart.Drawing.RenderContext2D
 
         public IPathDrawingContext MoveTo(double x, double y)
         {
-            // The point passed in is used as the top-left corner, not as the centre.
+            // The point passed in is used as the centre of the sprite.
             _renderContext2D.DrawSprite(_sprite, 
-                new Rect(x, y, _width, _height),
-                new Point(x, y));
+                new Rect(0, 0, _width, _height),
+                new Point(x - _width * 0.5, y - _height * 0.5));
             return this;
         }
 
