@@ -113,6 +113,7 @@ namespace SciChart.StockAnalysis.Indicators.Alligator.Renderers
                 this.isVisible = WriteableBitmapExtensions.SB(clippingSize, ref srcX, ref srcY, ref dstX, ref dstY);
                 deltaX = dstX - srcX;
                 deltaY = dstY - srcY;
+                segmentStart = new Point(srcX, srcY);
                 // Length is rounded through float. When both ends coincide it is 0, and
                 // inverseLength below becomes positive infinity.
                 length = (float)Math.Sqrt(deltaX * deltaX + deltaY * deltaY);
