@@ -61,6 +61,7 @@ internal sealed class StrokeTextLayout : Canvas2
     public StrokeTextLayout()
     {
         this.fontData = GlyphTables.FontData;
+        this.SetCursor(0);
         this.penX = 0.0;
         this.penY = 0.0;
         this.originX = 0.0;
