@@ -68,6 +68,7 @@ internal class TextBlock2 : Canvas2
         set
         {
             text = value;
+            extent = Vector2.Zero;
         }
     }
 
@@ -309,8 +310,8 @@ internal class TextBlock2 : Canvas2
     public Vector2 ComputeExtent()
     {
         // A zero cached width means the extent has not been computed yet; text whose measured
-        // width is zero is therefore remeasured on every call. The cache is never cleared here, so
-        // changing Text afterwards keeps the old extent.
+        // width is zero is therefore remeasured on every call. The cache is cleared when Text is
+        // set, so the next call measures the new text.
         double width = extent.X;
         double empty = 0;
         {
