@@ -70,6 +70,7 @@ internal class VxBrush : DisposableBase, IBrush2D, IPathColor, IEquatable<IPathC
             var encoder = new PngBitmapEncoder();
             encoder.Frames.Add(BitmapFrame.Create(brushBitmap));
             encoder.Save(stream);
+            stream.Position = 0;
 
             var bitmapImage = new BitmapImage();
             bitmapImage.BeginInit();
