@@ -117,15 +117,8 @@ internal class VxRenderContext : RenderContextBase, IVxRenderContext, IRenderCon
     {
         if (pen is VisualXcceleratorPen pvxPen)
         {
-            var currentValue = pvxPen.ScaledThickness;
-            var newValue = (float)opacity;
-            // The renderer's pen style is only rewritten when the compared values differ. An equal
-            // value skips the call entirely.
-            var requireUpdatePenSettings = currentValue.CompareTo(newValue) != 0;
-            if (requireUpdatePenSettings)
-            {
-                pvxPen.UpdateStyle(color, newValue);
-            }
+            // The renderer's pen style is always rewritten with the given colour and opacity.
+            pvxPen.UpdateStyle(color, (float)opacity);
         }
     }
 
