@@ -404,7 +404,7 @@ internal class WpfRenderContext : RenderContextBase
 
             y = destBoundingRect.Top + destBoundingRect.Height / 2.0 - size.Height / 2.0;
 
-            if (size.Width <= destBoundingRect.Width && size.Height <= destBoundingRect.Height)
+            if (size.Width > destBoundingRect.Width || size.Height > destBoundingRect.Height)
             {
                 return;
             }
