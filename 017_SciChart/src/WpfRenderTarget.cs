@@ -12,7 +12,7 @@ internal abstract class WpfRenderTarget : RenderSurfaceBase2, IDisposable
     private readonly object _sync = new object();
 
     /// <summary>
-    /// Guarded by _sync in every method except BindTarget and UpdateTarget.
+    /// Guarded by _sync in every method except BindTarget.
     /// </summary>
     protected TSRWPFTarget target;
 
@@ -73,16 +73,19 @@ internal abstract class WpfRenderTarget : RenderSurfaceBase2, IDisposable
 
     public void UpdateTarget()
     {
-        // If lost or width / height changed, recreated DX resources
-        if (target == null
-            || target.GetWidth() != PixelWidth
-            || target.GetHeight() != PixelHeight)
+        lock (_sync)
         {
-            CreateTarget();
-        }
+            // If lost or width / height changed, recreated DX resources
+            if (target == null
+                || target.GetWidth() != PixelWidth
+                || target.GetHeight() != PixelHeight)
+            {
+                CreateTarget();
+            }
 
-        // Bind GPU resources to the render target so we can start drawing
-        BindTarget();
+            // Bind GPU resources to the render target so we can start drawing
+            BindTarget();
+        }
     }
 
     #endregion
