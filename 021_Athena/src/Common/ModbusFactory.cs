@@ -23,6 +23,8 @@ namespace Athena.Common
 
         private DispatcherTimer _heartbeatTimer;
 
+        private bool _checking;
+
         private string? _portName;
         private int _baudRate;
         private int _dataBits;
@@ -105,8 +107,23 @@ namespace Athena.Common
                 Interval = TimeSpan.FromSeconds(1)
             };
             // Ticks run on the UI dispatcher; an await inside does not block the next tick, so
-            // slow reads can overlap.
-            _heartbeatTimer.Tick +=async (s, e) =>await Check();
+            // a tick that finds a check still running is skipped.
+            _heartbeatTimer.Tick +=async (s, e) =>
+            {
+                if (_checking)
+                {
+                    return;
+                }
+                _checking = true;
+                try
+                {
+                    await Check();
+                }
+                finally
+                {
+                    _checking = false;
+                }
+            };
             _heartbeatTimer.Start();
         }
 
