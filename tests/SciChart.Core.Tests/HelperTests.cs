@@ -30,7 +30,7 @@ namespace SciChart.Core.Tests
             Assert.True(MathHelpers.AreClose(0.3, 0.1));
             Assert.False(MathHelpers.AreClose(1, 0));
             Assert.Equal(-100, MathHelpers.CeilingLogBase(-500, 10, 10));
-            Assert.Equal(-10, MathHelpers.FloorLogBase(-500, 10, 10));
+            Assert.Equal(-1000, MathHelpers.FloorLogBase(-500, 10, 10));
             Assert.True(double.IsNaN(MathHelpers.MedianDouble(double.NaN, 0, 1)));
 
             // Two longs that map to one double are pulled apart so the range is not empty.
