@@ -47,6 +47,8 @@ namespace SciChart.Core.Tests
             Assert.Equal((byte)200, ComparableHelper.ConvertFromDouble(200, typeof(byte)));
             Assert.Null(ComparableHelper.ConvertFromDouble(300, typeof(byte)));
             Assert.Equal(DateTime.MaxValue, ComparableHelper.ConvertFromDouble(5e18, typeof(DateTime)));
+            Assert.Equal(DateTime.MinValue, ComparableHelper.ToDateTime(-1));
+            Assert.Equal(DateTime.MaxValue, ComparableHelper.ToDateTime(5e18));
             Assert.Equal(5, ComparableHelper.LargestOfFour(3, 5, 1, 4));
             Assert.Equal(1, ComparableHelper.SmallestOfFour(3, 5, 1, 4));
             Assert.Throws<InvalidOperationException>(() => ComparableHelper.GetMaxValue(typeof(string)));
@@ -85,6 +87,7 @@ namespace SciChart.Core.Tests
             string Name { get; set; }
             double Width { get; set; }
             int Version { get; }
+            string this[int index] { get; set; }
         }
 
         private sealed class Settings : ISettings
@@ -92,6 +95,7 @@ namespace SciChart.Core.Tests
             public string Name { get; set; }
             public double Width { get; set; }
             public int Version { get; set; }
+            public string this[int index] { get => Name; set => Name = value; }
         }
 
         [Fact]
