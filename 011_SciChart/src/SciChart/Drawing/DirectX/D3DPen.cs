@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Media;
 
 using SciChart.Core.Extensions;
@@ -221,7 +222,7 @@ namespace SciChart.Drawing.DirectX
                 var hashCode = _isAntialiased.GetHashCode();
                 hashCode = (hashCode*397) ^ _pixelStrokeThickness.GetHashCode();
                 hashCode = (hashCode*397) ^ _d3DColor.GetHashCode();
-                hashCode = (hashCode*397) ^ (StrokeDashArray != null ? StrokeDashArray.GetHashCode() : 0);
+                hashCode = (hashCode*397) ^ (StrokeDashArray != null ? StrokeDashArray.Aggregate(0, (hash, dash) => (hash*397) ^ dash.GetHashCode()) : 0);
                 return hashCode;
             }
         }
