@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Windows.Media;
 using SciChart.Drawing.Common;
 using SciChart.Core.Extensions;
@@ -188,7 +189,7 @@ namespace A
             return
                 ((
                      ((_antialiased.GetHashCode()*397) ^ _strokeThickness.GetHashCode())*397) ^ _colorVector.GetHashCode())*397 ^
-                ((StrokeDashArray != null) ? StrokeDashArray.GetHashCode() : 0);
+                ((StrokeDashArray != null) ? StrokeDashArray.Aggregate(0, (hash, dash) => (hash*397) ^ dash.GetHashCode()) : 0);
         }
 
         public SharpDX.Direct3D11.ShaderResourceView DashTexture
