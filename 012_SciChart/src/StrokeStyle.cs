@@ -104,9 +104,7 @@ internal struct StrokeStyle
             hashCode = (hashCode * 397) ^ StrokeThickness.GetHashCode();
             hashCode = (hashCode * 397) ^ Opacity.GetHashCode();
             hashCode = (hashCode * 397) ^ IsDashed.GetHashCode();
-            // The array's reference hash is used, so equal patterns in separate arrays give
-            // different hashes.
-            return (hashCode * 397) ^ (StrokeDashArray != null ? StrokeDashArray.GetHashCode() : 0);
+            return (hashCode * 397) ^ (StrokeDashArray != null ? StrokeDashArray.Aggregate(0, (hash, dash) => (hash * 397) ^ dash.GetHashCode()) : 0);
         }
     }
 
