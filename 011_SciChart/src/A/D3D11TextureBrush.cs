@@ -125,9 +125,8 @@ namespace A
             {
                 // Clone the brush
                 Brush modifiedBrush = this.brush.Clone();
-                // The cache is looked up with the original brush but filled with the rotated
-                // clone; this works while the key compares gradient stops and points rather than
-                // the transform.
+                // The cache is looked up and filled with the original brush; the key holds the
+                // angle of the rotated clone.
                 Texture2D texture = this.textureHandler.TextureCache.Get(bounds, this.brush, angle, objectHash);
 
                 if (texture == null)
@@ -171,7 +170,20 @@ namespace A
                     // Four bytes per Pbgra32 pixel, e.g. 256 x 128 gives 131,072 bytes counted
                     // against the cache limit.
                     int sizeInBytes = bmp.PixelHeight * bmp.PixelWidth * 4;
-                    this.textureHandler.TextureCache.Add(bounds, modifiedBrush, angle, texture, sizeInBytes, objectHash);
+                    this.textureHandler.TextureCache.Add(bounds, this.brush, angle, texture, sizeInBytes, objectHash);
+                }
+
+                var previousView = this.shaderResourceView;
+                if (previousView != null)
+                {
+                    if (this.renderContext == null)
+                    {
+                        previousView.Dispose();
+                    }
+                    else
+                    {
+                        this.renderContext.DisposeResourceAfterDraw(new DisposableAction(previousView.Dispose));
+                    }
                 }
 
                 // A new view is created over the cached texture each time; the texture itself
