@@ -148,7 +148,20 @@ namespace SciChart.Drawing.DirectX.Common
 
                     // Byte size is the pixel count times 4 for Pbgra32, so a 100 x 40 texture
                     // counts 16,000 bytes toward the cache limit.
-                    dxRenderContext.TextureCache.AddOrUpdateEntry(textureSize, finalBrush, rotationAngleDegrees, cachedTextureInfo, renderTarget.PixelHeight * renderTarget.PixelWidth * 4, foregroundZIndex);
+                    dxRenderContext.TextureCache.AddOrUpdateEntry(textureSize, this.brush, rotationAngleDegrees, cachedTextureInfo, renderTarget.PixelHeight * renderTarget.PixelWidth * 4, foregroundZIndex);
+                }
+
+                var previousView = this.textureBrush2DTextureResourceView;
+                if (previousView != null)
+                {
+                    if (this.renderContext == null)
+                    {
+                        previousView.Dispose();
+                    }
+                    else
+                    {
+                        this.renderContext.DisposeResourceAfterDraw(new DisposableAction(previousView.Dispose));
+                    }
                 }
 
                 // Create the shader resource view from the texture
