@@ -294,13 +294,15 @@ internal class BrushGeometryWriter : VertexBatch
         IEnumerator<System.Windows.Point> enumerator = points.GetEnumerator();
         System.Windows.Point? nullable = default(System.Windows.Point?);
         bool flag;
+        bool resume = false;
         do
         {
             flag = false;
             int startVertexLocation = VertexWriteIndex;
             int num3 = 0;
-            while (enumerator.MoveNext())
+            while (resume || enumerator.MoveNext())
             {
+                resume = false;
                 System.Windows.Point current = enumerator.Current;
                 if (nullable.HasValue)
                 {
@@ -309,6 +311,7 @@ internal class BrushGeometryWriter : VertexBatch
                     if (RemainingCapacity <= 6)
                     {
                         flag = true;
+                        resume = true;
                         break;
                     }
 
@@ -422,21 +425,24 @@ internal class BrushGeometryWriter : VertexBatch
 
         // Each pair of consecutive segments is joined by a quad, so n segments give n-1 quads.
         IEnumerator<Tuple<System.Windows.Point, System.Windows.Point>> enumerator = segments.GetEnumerator();
-        Tuple<System.Windows.Point, System.Windows.Point> tuple = enumerator.Current;
+        Tuple<System.Windows.Point, System.Windows.Point> tuple = null;
         bool bufferFull;
+        bool resume = false;
         do
         {
             bufferFull = false;
             int startVertexLocation = VertexWriteIndex;
             int num = 0;
-            while (enumerator.MoveNext())
+            while (resume || enumerator.MoveNext())
             {
+                resume = false;
                 Tuple<System.Windows.Point, System.Windows.Point> current = enumerator.Current;
                 if (tuple != null)
                 {
                     if (RemainingCapacity <= 6)
                     {
                         bufferFull = true;
+                        resume = true;
                         break;
                     }
 
