@@ -390,12 +390,14 @@ namespace A
                     );
                 }
 
-                // The enumerator is kept across flushes, so each batch resumes at the next point.
+                // The enumerator is kept across flushes, so each batch resumes at the point that
+                // did not fit.
                 var enumerator = points.GetEnumerator();
 
                 // The first point only seeds previous, so n points give n-1 segments and a single
                 // point draws nothing.
                 Point? previous = null;
+                var resume = false;
 
                 while (true)
                 {
@@ -404,8 +406,9 @@ namespace A
                     // offset.
                     int start = vertexCount, count = 0;
 
-                    while (enumerator.MoveNext())
+                    while (resume || enumerator.MoveNext())
                     {
+                        resume = false;
                         var p = enumerator.Current;
 
                         if (previous != null)
@@ -415,6 +418,7 @@ namespace A
                             if (RemainingCapacity <= 6)
                             {
                                 needsFlush = true;
+                                resume = true;
                                 break;
                             }
 
@@ -542,17 +546,18 @@ namespace A
 
                 var enumerator = segments.GetEnumerator();
 
-                // Current is read before the first MoveNext, so previous starts at the
-                // enumerator's initial value.
-                var previous = enumerator.Current;
+                // previous starts as null, so the first segment only seeds it.
+                Tuple<Point, Point> previous = null;
+                var resume = false;
 
                 while (true)
                 {
                     bool needsFlush = false;
                     int start = vertexCount, count = 0;
 
-                    while (enumerator.MoveNext())
+                    while (resume || enumerator.MoveNext())
                     {
+                        resume = false;
                         var p = enumerator.Current;
 
                         if (previous != null)
@@ -560,6 +565,7 @@ namespace A
                             if (RemainingCapacity <= 6)
                             {
                                 needsFlush = true;
+                                resume = true;
                                 break;
                             }
 
