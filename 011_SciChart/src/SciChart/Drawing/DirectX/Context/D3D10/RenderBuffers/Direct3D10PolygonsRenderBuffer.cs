@@ -246,6 +246,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D10.RenderBuffers
             // prev is kept across flushes, so the segment that hit the buffer limit is drawn after
             // Begin and no gap appears.
             Point? prev = null;
+            var resume = false;
             // Each pass of this outer loop fills the current buffer, queues one primitive for it,
             // and then either finishes or flushes and starts again.
             while (true)
@@ -255,18 +256,19 @@ namespace SciChart.Drawing.DirectX.Context.D3D10.RenderBuffers
                 var primitiveStartIndex = CurrentVertexIndex;
 
                 var totalVerticesToBeRendered = 0;
-                while (enumerator.MoveNext())
+                while (resume || enumerator.MoveNext())
                 {
+                    resume = false;
                     var cur = enumerator.Current;
 
                     if (prev != null)
                     {
                         // A flush is requested before writing a segment, so its current point is
-                        // lost from MoveNext. prev keeps the previous point, but that current
-                        // point is not replayed.
+                        // replayed after Begin.
                         if (VertexCountRemainingInBuffer <= 6)
                         {
                             flushBuffer = true;
+                            resume = true;
                             break;
                         }
 
@@ -394,6 +396,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D10.RenderBuffers
 
             var enumerator = points.GetEnumerator();
             Tuple<Point, Point> d = null;
+            var resume = false;
 
             while (true)
             {
@@ -402,17 +405,19 @@ namespace SciChart.Drawing.DirectX.Context.D3D10.RenderBuffers
                 var primitiveStartIndex = CurrentVertexIndex;
 
                 var totalVerticesToBeRendered = 0;
-                while (enumerator.MoveNext())
+                while (resume || enumerator.MoveNext())
                 {
+                    resume = false;
                     var u = enumerator.Current;
 
                     if (d != null)
                     {
                         // Like the polyline overload, the tuple read when the flush triggers is
-                        // not replayed after Begin; d carries only the previous tuple.
+                        // replayed after Begin.
                         if (VertexCountRemainingInBuffer <= 6)
                         {
                             flushBuffer = true;
+                            resume = true;
                             break;
                         }
 
