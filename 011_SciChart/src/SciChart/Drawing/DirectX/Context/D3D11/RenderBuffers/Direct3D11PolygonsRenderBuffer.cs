@@ -372,6 +372,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
             // Kept outside the outer loop so that after a flush the next buffer continues from the
             // last point, and the segment spanning the break is not lost.
             Point? prevPoint = null;
+            var resume = false;
             while (true)
             {
                 var leftOfBuffer = false;
@@ -379,17 +380,19 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
                 // separate primitive.
                 var startVertex = _currentVertexIndex;
                 int vertexCount = 0;
-                while (e.MoveNext())
+                while (resume || e.MoveNext())
                 {
+                    resume = false;
                     var point = e.Current;
                     if (prevPoint != null)
                     {
                         // The full-buffer check comes before the point is consumed as prevPoint.
                         // The break leaves prevPoint on the previous point, and the current point
-                        // is already taken from the enumerator.
+                        // is taken again in the next buffer.
                         if (VertexCountRemainingInBuffer <= 6)
                         {
                             leftOfBuffer = true;
+                            resume = true;
                             break;
                         }
 
@@ -533,20 +536,23 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
             }
 
             var e = points.GetEnumerator();
-            var prevPoint = e.Current;
+            Tuple<Point, Point> prevPoint = null;
+            var resume = false;
             while (true)
             {
                 var leftOfBuffer = false;
                 var startVertex = _currentVertexIndex;
                 int vertexCount = 0;
-                while (e.MoveNext())
+                while (resume || e.MoveNext())
                 {
+                    resume = false;
                     var point = e.Current;
                     if (prevPoint != null)
                     {
                         if (VertexCountRemainingInBuffer <= 6)
                         {
                             leftOfBuffer = true;
+                            resume = true;
                             break;
                         }
 
