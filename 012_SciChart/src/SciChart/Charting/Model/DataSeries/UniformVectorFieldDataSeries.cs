@@ -365,9 +365,10 @@ namespace SciChart.Charting.Model.DataSeries
 
         private void UpdateMagnitudes(int startIndex, int endIndex)
         {
-            if (_cachedMagnitudes == null)
+            var magnitudes = _cachedMagnitudes;
+            if (magnitudes == null)
             {
-                _cachedMagnitudes = new double[_countX * _countY];
+                magnitudes = new double[_countX * _countY];
             }
 
             double minMagnitude = double.PositiveInfinity, maxMagnitude = double.NegativeInfinity;
@@ -383,7 +384,7 @@ namespace SciChart.Charting.Model.DataSeries
                 var dY = _dYValues[rowIndex, colIndex];
 
                 var magnitude = Math.Sqrt(dX * dX + dY * dY);
-                _cachedMagnitudes[index] = magnitude;
+                magnitudes[index] = magnitude;
 
                 if (magnitude < minMagnitude)
                 {
@@ -395,6 +396,8 @@ namespace SciChart.Charting.Model.DataSeries
                     maxMagnitude = magnitude;
                 }
             }
+
+            System.Threading.Volatile.Write(ref _cachedMagnitudes, magnitudes);
 
             // A min/max taken over a partial index range would describe only the changed cells, so
             // the magnitude range is kept only for a full pass (0 to Count - 1) and cleared
