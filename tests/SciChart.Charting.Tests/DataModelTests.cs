@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using SciChart.Charting.Model.DataSeries;
+using SciChart.Charting.Model.Filters.AggregationFilters;
 using SciChart.Charting.Model.Filters.PolynomialTrendFilter;
 using SciChart.Charting.Model.Filters.RatioFilters;
 using SciChart.Core.Extensions;
@@ -110,5 +111,52 @@ public class DataModelTests
         a.Append(3, 8);
         b.Append(3, 4);
         Assert.Equal(new[] { 2d, 2, 1, 2 }, ratio.YValues.Cast<double>());
+    }
+
+    [Fact]
+    public void CandleFiltersFollowEditsOfTheirSource()
+    {
+        // Groups of three: point i opens at 10 + i, ranges from i to 20 + i and closes at 10 + i.
+        var source = new OhlcDataSeries<double, double>();
+        var grouped = new GroupedOhlcFilter<double, double>(source, 3);
+        var bars = (IOhlcDataSeries<double, double>)grouped.FilteredDataSeries;
+        source.Insert(0, 0, 10, 20, 0, 10);
+        for (int i = 1; i < 9; i++)
+        {
+            // The partial last bar is completed, not left behind.
+            source.Append(i, 10 + i, 20 + i, i, 10 + i);
+        }
+        Assert.Equal(new[] { 12d, 15, 18 }, bars.CloseValues);
+
+        // Changing the point that opens the second bar recomputes that bar.
+        source.Update(3, 0, 100, -5, 13);
+        Assert.Equal(new[] { 10d, 0, 16 }, bars.OpenValues);
+        Assert.Equal(new[] { 22d, 100, 28 }, bars.HighValues);
+
+        // Removing points that fill two bars drops both, and appends resume from the first bar.
+        source.RemoveRange(1, 7);
+        source.Append(9, 19, 29, 9, 19);
+        source.Append(10, 20, 30, 10, 20);
+        Assert.Equal(new[] { 19d, 20 }, bars.CloseValues);
+
+        // A Renko filter can start on an empty source: a rise of 2 gives two bricks of 1.
+        var prices = new OhlcDataSeries<DateTime, double>();
+        var bricks = new RenkoFilter<double>(prices, 1, RenkoSource.Close, new OhlcDataSeries<DateTime, double>(), null).FilteredDataSeries;
+        prices.Append(new DateTime(2020, 1, 1), 10, 10, 10, 10);
+        prices.Append(new DateTime(2020, 1, 2), 12, 12, 12, 12);
+        Assert.Equal(new[] { 11d, 12 }, ((IOhlcDataSeries<DateTime, double>)bricks).CloseValues);
+    }
+
+    [Fact]
+    public void MovingAverageFollowsInsertsAndRemovals()
+    {
+        var source = new UniformXyDataSeries<double>(new[] { 1d, 2, 3, 4, 5, 6 });
+        var averages = new MovingAverageFilter(source, 2).FilteredDataSeries;
+
+        source.Insert(2, 10);
+        Assert.Equal(new[] { double.NaN, 1.5, 6, 6.5, 3.5, 4.5, 5.5 }, averages.YValues.Cast<double>());
+
+        source.RemoveRange(1, 2);
+        Assert.Equal(new[] { double.NaN, 2, 3.5, 4.5, 5.5 }, averages.YValues.Cast<double>());
     }
 }

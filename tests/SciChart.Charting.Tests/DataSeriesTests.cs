@@ -93,6 +93,10 @@ public class DataSeriesTests
         // nearest; unscaled, no point lies within the radius.
         Assert.Equal(4, series.FindClosestPoint(4.4, 24, 0.01, 1));
         Assert.Equal(-1, series.FindClosestPoint(4.4, 24, 1, 1));
+
+        // On a uniform series the Y distance counts too: (2, 0) is nearer (1.4, 0) than (1, 10).
+        var uniform = new UniformXyDataSeries<double>(new[] { 0d, 10, 0 });
+        Assert.Equal(2, uniform.FindClosestPoint(1.4, 0d, 1, 1));
     }
 
     [Fact]
@@ -120,5 +124,18 @@ public class DataSeriesTests
         var calendar = new DefaultDiscontinuousDateTimeCalendar();
         calendar.SkipDayTimeRange.Add(new TimeSpanRange(TimeSpan.FromHours(17), TimeSpan.FromHours(9)));
         Assert.Throws<InvalidOperationException>(() => CalendarSkipValidator.ValuesFromCalendar(calendar));
+    }
+
+    [Fact]
+    public void StripesPositiveYRangeLiftsOnlyANonPositiveLowerLevel()
+    {
+        var below = new StripeDataSeries<double, double>(new[] { 0d, 2 }, new[] { 1d, 3 }, -5d, 10d);
+        var above = new StripeDataSeries<double, double>(new[] { 0d, 2 }, new[] { 1d, 3 }, 5d, 10d);
+
+        var lifted = below.GetWindowedYRange(new IndexRange(0, 1), true);
+        var kept = above.GetWindowedYRange(new IndexRange(0, 1), true);
+
+        Assert.Equal(new[] { 1d, 10 }, new[] { lifted.Min.ToDouble(), lifted.Max.ToDouble() });
+        Assert.Equal(new[] { 5d, 10 }, new[] { kept.Min.ToDouble(), kept.Max.ToDouble() });
     }
 }

@@ -46,6 +46,12 @@ public class TickTests
         Assert.Equal(new[] { 1d, 2, 3, 4, 5, 6, 7, 8, 9 }, majors);
         Assert.Equal(0.4, minors.First(), 9);
         Assert.DoesNotContain(minors, m => majors.Any(t => Math.Abs(t - m) < 1e-9));
+
+        // Each calculator keeps its own tick count: one made later with 3 does not change it.
+        var tenTicks = new NumericTickCalculatorBase(0.3, 9.7, 5, 10);
+        new NumericTickCalculatorBase(0.3, 9.7, 5, 3);
+        tenTicks.Recalculate();
+        Assert.Equal(1d, tenTicks.Delta.MajorDelta);
     }
 
     [Fact]
