@@ -372,7 +372,7 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
         {
             // The same base label pipeline serves both scales. This switch is the only place where
             // the top scale gets its own formatter.
-            base.UpdateAxisLabel(label, value, this._topScaleLabel ? TopScaleLabelProvider : labelProvider);
+            base.UpdateAxisLabel(label, value, this._topScaleLabel ? TopScaleLabelProvider ?? labelProvider : labelProvider);
         }
 
         /// <summary>
