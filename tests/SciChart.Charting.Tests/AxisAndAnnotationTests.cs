@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using SciChart.Charting.Model.DataSeries;
@@ -107,6 +108,16 @@ public class AxisAndAnnotationTests
         // Appending a point rebuilds the index: 13 is the seventh point.
         series.Append(13d, 13d);
         Assert.Equal(6d, provider.IndexCalculator.GetIndex(13), 9);
+
+        // A series refused while unsorted is taken when it is set again once sorted.
+        var unsorted = new XyDataSeries<double> { AcceptsUnsortedData = true };
+        unsorted.Append(new[] { 2d, 0, 1 }, new[] { 0d, 0, 0 });
+        var axisProvider = new DefaultDataSeriesIndexDataProvider();
+        Assert.Throws<ArgumentException>(() => axisProvider.SetDataSeries(unsorted));
+        unsorted.Clear();
+        unsorted.Append(new[] { 0d, 10, 20 }, new[] { 0d, 0, 0 });
+        axisProvider.SetDataSeries(unsorted);
+        Assert.Equal(1d, axisProvider.IndexCalculator.GetIndex(10), 9);
     }
 
     [Fact]
@@ -126,5 +137,12 @@ public class AxisAndAnnotationTests
         Assert.Equal(200d, calculator.GetCoordinate(new DateTime(2021, 2, 6).ToDouble()), 6);
         Assert.Equal(saturday, monday, 6);
         Assert.Equal(100d, calculator.GetCoordinate(new DateTime(2021, 2, 5).ToDouble()), 6);
+
+        // Skip days given as a new collection count, and so do later changes to it.
+        var assigned = new DefaultDiscontinuousDateTimeCalendar { SkipDaysInWeek = new ObservableCollection<DayOfWeek> { DayOfWeek.Saturday } };
+        Assert.True(assigned.IsDayInGap(new DateTime(2021, 2, 6)));
+        assigned.SkipDaysInWeek.Add(DayOfWeek.Sunday);
+        Assert.True(assigned.IsDayInGap(new DateTime(2021, 2, 7)));
+        Assert.False(assigned.IsDayInGap(new DateTime(2021, 2, 8)));
     }
 }
