@@ -330,10 +330,10 @@ namespace SciChart.Charting3D.RenderableSeries
                 var cloneBrush = brush.Clone();
                 if (cloneBrush is System.Windows.Media.LinearGradientBrush gradientBrush)
                 {
-                    // The gradient runs top to bottom down the centre column. The end Y is set to
-                    // height, so its value depends on the brush's mapping mode.
+                    // The gradient runs top to bottom down the centre column, over the full height
+                    // in either mapping mode.
                     gradientBrush.StartPoint = new Point(0.5, 0);
-                    gradientBrush.EndPoint = new Point(0.5, height);
+                    gradientBrush.EndPoint = gradientBrush.MappingMode == System.Windows.Media.BrushMappingMode.Absolute ? new Point(0.5, height) : new Point(0.5, 1);
                 }
 
                 var rect = new System.Windows.Shapes.Rectangle
