@@ -17,6 +17,12 @@ public class BRATETORPointsMesh : BRATETORMesh {
   internal static HandleRef getCPtr(BRATETORPointsMesh obj) {
     return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
+  protected override void Dispose(bool disposing) {
+    lock(this) {
+      swigCPtr = new HandleRef(null, IntPtr.Zero);
+      base.Dispose(disposing);
+    }
+  }
   public virtual void SetVertexColor(uint color) {
     // A zero handle means the native object is gone, so the call is refused before any native code
     // runs. Every member below keeps this check first.
