@@ -16,6 +16,12 @@ public class BRATETORPointsNonInstancedMesh : BRATETORPointsMesh {
   internal static HandleRef getCPtr(BRATETORPointsNonInstancedMesh obj) {
     return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
+  protected override void Dispose(bool disposing) {
+    lock(this) {
+      swigCPtr = new HandleRef(null, IntPtr.Zero);
+      base.Dispose(disposing);
+    }
+  }
   /// <summary>
   /// Passing true makes this wrapper own the native object. The pending check runs only after the
   /// full constructor chain has run on the returned pointer, so a native failure still throws
