@@ -52,14 +52,14 @@ namespace SciChart.Charting3D.Model
         /// <param name="vIndex">Index in the 'v' direction</param>
         public TXZ this[int uIndex, int vIndex]
         {
-            // The grid is read with the indices in the order given, while GetDisplacedDataValue
-            // reads it as [vIndex, uIndex].
-            get { return _displacementMap[uIndex, vIndex]; }
+            // The grid is read as [vIndex, uIndex], the same order that GetDisplacedDataValue
+            // uses.
+            get { return _displacementMap[vIndex, uIndex]; }
             set
             {
                 // Every single write marks the heightmap dirty and raises a change event, so
                 // setting values cell by cell costs one event per cell.
-                _displacementMap[uIndex, vIndex] = value;
+                _displacementMap[vIndex, uIndex] = value;
                 IsHeightmapDirty = true;
                 OnDataSeriesChanged(DataSeriesUpdate.DataChanged, DataSeriesAction.Update);
             }
