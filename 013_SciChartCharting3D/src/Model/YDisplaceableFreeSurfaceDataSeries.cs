@@ -44,10 +44,10 @@ namespace SciChart.Charting3D.Model
         /// <returns>The Y displacement at the specified index</returns>
         public TY this[int uIndex, int vIndex]
         {
-            get { return _displacementMap[uIndex, vIndex]; }
+            get { return _displacementMap[vIndex, uIndex]; }
             set
             {
-                _displacementMap[uIndex, vIndex] = value;
+                _displacementMap[vIndex, uIndex] = value;
 
                 // Each mutator sets the dirty flag before raising the change event, so handlers of
                 // the event already see the heightmap marked for rebuild.
