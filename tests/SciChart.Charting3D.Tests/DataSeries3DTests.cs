@@ -111,6 +111,7 @@ public class DataSeries3DTests
             Assert.Equal(2, points.CountZ);
             Assert.Equal(8d, points.Values[1, 2]);
             Assert.Equal(15d, points.GetX(1));
+            Assert.Equal(20d, points.GetXValue(1, 2));
         }
 
         series.Clear();

@@ -39,6 +39,22 @@ public class FreeSurfaceTests
         Assert.Throws<ArgumentException>(() => series.PushRow(new[] { 1d }));
     }
 
+    [Fact]
+    public void DisplacementIndexersAddressTheCellTheRendererReads()
+    {
+        var ellipsoid = new EllipsoidDataSeries3D<double>(3, 2);
+        var cylindroid = new CylindroidDataSeries3D<double>(3, 2);
+        var polar = new PolarDataSeries3D<double>(3, 2);
+
+        ellipsoid[2, 1] = 5;
+        cylindroid[2, 1] = 6;
+        polar[2, 1] = 7;
+
+        Assert.Equal(5d, ellipsoid.InternalArray[1][2]);
+        Assert.Equal(6d, cylindroid.InternalArray[1][2]);
+        Assert.Equal(7d, polar.InternalArray[1][2]);
+    }
+
     // A surface whose SyncRoot is a lock and whose other members do nothing, so a series
     // suspends through the surface path without the engine.
     private class SurfaceProxy : RealProxy
