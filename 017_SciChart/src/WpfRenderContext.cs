@@ -798,8 +798,8 @@ internal class WpfRenderContext : RenderContextBase
 
         public IPathDrawingContext MoveTo(double x, double y)
         {
-            // Each point adds one copy of the sprite, with its top-left corner at the point.
-            this.renderContext.DrawSprite(this.sprite, new Point(x, y));
+            // Each point adds one copy of the sprite, centred on the point.
+            this.renderContext.DrawSprite(this.sprite, new Point(x - this.sprite.Width / 2, y - this.sprite.Height / 2));
 
             return this;
         }
