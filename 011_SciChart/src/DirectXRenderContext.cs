@@ -447,6 +447,7 @@ internal partial class DirectXRenderContext : IDisposable {
 
             encoder.Frames.Add(frame);
             encoder.Save(stream);
+            stream.Position = 0;
 
             BitmapImage bitmap = new BitmapImage();
             bitmap.BeginInit();
