@@ -540,6 +540,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                 var encoder = new PngBitmapEncoder();
                 encoder.Frames.Add(BitmapFrame.Create(bmp));
                 encoder.Save(memoryStream);
+                memoryStream.Position = 0;
 
                 BitmapImage bitmapImage = new BitmapImage();
                 bitmapImage.BeginInit();
