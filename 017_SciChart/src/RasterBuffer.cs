@@ -147,9 +147,9 @@ internal class RasterBuffer : Figure, IBitmap {
             // Despite the name, this is a float count: one row of the rectangle, for example a
             // width of 10 at 128 bits gives 10 * 4 = 40 floats.
             int num_bytes = rect.Width * PixelStride();
-            int sourceOffset = source.GetPixelOffset(rect.Left, rect.Top);
+            int sourceOffset = source.GetPixelOffset(rect.Left - source.GetBounds().Left, rect.Top - source.GetBounds().Top);
             float[] sourcePixels = source.GetPixels();
-            float[] targetPixels = GetPixelsAt(rect.Left + offsetX, rect.Top + offsetY, out int targetOffset);
+            float[] targetPixels = GetPixelsAt(rect.Left + offsetX - GetBounds().Left, rect.Top + offsetY - GetBounds().Top, out int targetOffset);
 
             for (int y = 0; y < rect.Height; ++y) {
                 ArrayOps.CopyFloatsSafe(targetPixels, targetOffset, sourcePixels, sourceOffset, num_bytes);
@@ -167,9 +167,9 @@ internal class RasterBuffer : Figure, IBitmap {
         if (source.Depth == 24 && Depth == 32) {
             int width = rect.Width;
             for (int i = rect.Top; i < rect.Bottom; i++) {
-                int sourceOffset = source.GetPixelOffset(rect.Left, rect.Top + i);
+                int sourceOffset = source.GetPixelOffset(rect.Left - source.GetBounds().Left, rect.Top + i - source.GetBounds().Top);
                 float[] sourcePixels = source.GetPixels();
-                float[] targetPixels = GetPixelsAt(rect.Left + offsetX, rect.Top + i + offsetY, out int targetOffset);
+                float[] targetPixels = GetPixelsAt(rect.Left + offsetX - GetBounds().Left, rect.Top + i + offsetY - GetBounds().Top, out int targetOffset);
                 for (int n = 0; n < width; n++) {
                     targetPixels[targetOffset++] = sourcePixels[sourceOffset++];
                     targetPixels[targetOffset++] = sourcePixels[sourceOffset++];
