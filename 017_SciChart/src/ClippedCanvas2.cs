@@ -499,8 +499,12 @@ internal class ClippedCanvas2 : Canvas4
         // clip.
         destRect.Offset(destX, destY);
         BoundingRect clipped = default(BoundingRect);
+        // The clip's edges are inclusive, so its right and bottom are raised to match sourceRect.
+        BoundingRect clip = _rcDestClip;
+        clip.Right++;
+        clip.Bottom++;
         // Nothing is copied when the moved rectangle does not meet the clip region.
-        if (clipped.TryIntersectWith(destRect, _rcDestClip))
+        if (clipped.TryIntersectWith(destRect, clip))
         {
             // The intersection is moved back into source coordinates, because the base call adds
             // destX and destY again.
