@@ -493,9 +493,9 @@ internal class RasterBuffer : Figure, IBitmap {
     Boolean uniformCover
     ) {
         int offset = GetPixelOffset(x, y);
-        // BlendMasked also walks vertically, but uses the absolute stride, so on a flipped buffer
-        // it moves in the opposite direction from WriteColorRuns.
-        int chunk = AbsRowStride();
+        // BlendMasked also walks vertically, by the signed stride as WriteColorRuns does, so on a
+        // flipped buffer it moves down in rows.
+        int chunk = RowStride();
 
         if (!uniformCover) {
             do {
