@@ -97,11 +97,15 @@ internal class RasterBuffer : Figure, IBitmap {
     }
     public void SetAlphaChannel(byte alpha) {
         if (Depth == 32) {
-            int numPixels = Width * Height;
+            int numPixels = Width;
             float[] pixels = GetPixelsWithBase(out int offset);
 
-            for (int i = 0; i < numPixels; ++i) {
-                pixels[offset + i * 4 + 3] = alpha;
+            // Each row is walked from its own row offset, so a sub-buffer's wider stride is kept.
+            for (int y = 0; y < Height; ++y) {
+                offset = GetRowOffset(y);
+                for (int i = 0; i < numPixels; ++i) {
+                    pixels[offset + i * 4 + 3] = alpha;
+                }
             }
         } else {
             throw new Exception(ResourceStore.GetString(22493) + Depth.ToString() + ResourceStore.GetString(22368));
