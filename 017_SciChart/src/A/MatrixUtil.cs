@@ -171,11 +171,16 @@ namespace A
                 result[i] = result[i] * det;
         }
         /// <summary>
-        /// Returns true whether or not the source was invertible.
+        /// Returns false, leaving this unchanged, when the source is not invertible.
         /// </summary>
         public bool SetInverse(Matrix4x4 source)
         {
-            InvertArray(source.values, values);
+            double[] result = new double[16];
+            InvertArray(source.values, result);
+            for (int i = 0; i < 16; i++)
+                if (double.IsNaN(result[i]) || double.IsInfinity(result[i]))
+                    return false;
+            Array.Copy(result, values, 16);
             return true;
         }
         public bool Invert()
