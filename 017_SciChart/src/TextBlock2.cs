@@ -179,6 +179,10 @@ internal class TextBlock2 : Canvas2
                 {
                     currentElement.SetCursor(0);
                 }
+                else if (text[charIndex] == '\n')
+                {
+                    caret.Y -= font.LineHeight;
+                }
             }
         }
     }
