@@ -32,4 +32,17 @@ public class DashSplittingTests
         // The first line ended on a whole dash, so the next starts with the 2-long gap.
         Assert.Equal(new[] { new double[] { 12, 15 } }, second);
     }
+
+    [Fact]
+    public void DashesOfALineClippedAtItsStartBeginAtTheClippedStart()
+    {
+        DashSplittingContext context = new DashSplittingContext();
+        context.Reset(new double[] { 4, 2 });
+        DashedLineEnumerator dashes = new DashedLineEnumerator();
+
+        // The line starts 10 to the left of the render area, so only 0..10 is laid out.
+        dashes.SetLine(new Point(-10, 10), new Point(10, 10), new Size(100, 100), context);
+
+        Assert.Equal(new[] { new double[] { 0, 4 }, new double[] { 6, 10 } }, Dashes(dashes));
+    }
 }

@@ -37,4 +37,20 @@ public class SamplerTests
         var collapsed = new SurfaceFitter(new double[8], new double[] { 1, 2, 3, 4, 5, 6, 7, 8 });
         Assert.False(collapsed.IsFitted());
     }
+
+    [Fact]
+    public void ProjectiveMatrixInvertsRotationsAndRefusesFlatQuads()
+    {
+        // A quarter turn has zeros on its diagonal, yet it is invertible.
+        ProjectiveMatrix rotation = new ProjectiveMatrix(0, 1, 0, -1, 0, 0, 0, 0, 1);
+        Assert.True(rotation.HasInverse());
+        Assert.False(new ProjectiveMatrix(1, 2, 0, 2, 4, 0, 0, 0, 1).HasInverse());
+
+        // A rectangle of zero width cannot be mapped onto a quad.
+        Assert.False(new ProjectiveMatrix().TryMapRectangleTo(0, 0, 0, 10, new double[] { 0, 0, 1, 0, 1, 1, 0, 1 }));
+
+        ProjectiveMatrix none = null;
+        Assert.True(none == null);
+        Assert.True(rotation != null);
+    }
 }

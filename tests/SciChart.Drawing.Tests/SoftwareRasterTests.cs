@@ -87,4 +87,70 @@ public class SoftwareRasterTests
         // The square (0,0)-(2,1) lands on (1,4)-(5,5), and only x below 3 is kept.
         AssertOnlySet(surface, (x, y) => y == 4 && (x == 1 || x == 2) ? RgbaColor.Red : (RgbaColor?)null);
     }
+
+    [Fact]
+    public void FloodFillSpreadsOverPixelsOfTheSeedColour()
+    {
+        PixelSurface surface = NewSurface();
+        RgbaColor seed = new RgbaColor(200, 0, 10);
+        RgbaColor near = new RgbaColor(190, 0, 20);
+        for (int y = 0; y < surface.Height; y++)
+        {
+            for (int x = 0; x < surface.Width; x++)
+            {
+                surface.SetPixel(x, y, x == 6 ? RgbaColor.Blue : x > 6 && (x + y) % 2 == 0 ? near : seed);
+            }
+        }
+
+        // The blue column keeps the exact fill on the left and the tolerance fill on the right.
+        new ScanlineFiller(RgbaColor.Red).FillRegion(surface, 2, 3);
+        new ScanlineFiller(RgbaColor.Lime, 20).FillRegion(surface, 8, 3);
+
+        AssertOnlySet(surface, (x, y) => x < 6 ? RgbaColor.Red : x == 6 ? RgbaColor.Blue : RgbaColor.Lime);
+    }
+
+    [Fact]
+    public void BlitsCopyTheLastColumnAndRowAndFollowTheSurfaceOffsets()
+    {
+        PixelSurface source = new PixelSurface(3, 3, 32, new BgraPixelFormat());
+        for (int y = 0; y < 3; y++)
+        {
+            for (int x = 0; x < 3; x++)
+            {
+                source.SetPixel(x, y, x == 0 && y == 0 ? RgbaColor.Blue : RgbaColor.Red);
+            }
+        }
+
+        PixelSurface clipped = new PixelSurface(3, 3, 32, new BgraPixelFormat());
+        new ClippedCanvas(clipped).BlitFrom(source);
+        AssertOnlySet(clipped, (x, y) => x == 0 && y == 0 ? RgbaColor.Blue : RgbaColor.Red);
+
+        // Both surfaces are moved by the same offset, so the copy lands pixel for pixel.
+        PixelSurface moved = new PixelSurface(3, 3, 32, new BgraPixelFormat());
+        source.Offset = new Vector2(1, 1);
+        moved.Offset = new Vector2(1, 1);
+        moved.DrawSurface(source);
+        AssertOnlySet(moved, (x, y) => x == 0 && y == 0 ? RgbaColor.Blue : RgbaColor.Red);
+    }
+
+    [Fact]
+    public void FloatBlendingKeepsFractionalChannelsInRange()
+    {
+        FloatRowBlender blender = new FloatRowBlender();
+        float[] pixel = new float[4];
+        blender.BlendFloatPixel(pixel, 0, new FloatColor(0.5f, 0.25f, 0.75f, 1f));
+        // Stored blue, green, red, alpha.
+        Assert.Equal(new[] { 0.75f, 0.25f, 0.5f, 1f }, pixel);
+
+        // One uniform cover of 128 for the whole row blends white half way over black.
+        float[] row = { 0, 0, 0, 1, 0, 0, 0, 1 };
+        FloatColor white = new FloatColor(1f, 1f, 1f, 1f);
+        blender.BlendFloatRow(row, 0, new[] { white, white }, 0, new byte[] { 128 }, 0, true, 2);
+        foreach (int channel in new[] { 0, 1, 2, 4, 5, 6 })
+        {
+            Assert.InRange(row[channel], 0.49f, 0.51f);
+        }
+        Assert.Equal(1f, row[3]);
+        Assert.Equal(1f, row[7]);
+    }
 }
