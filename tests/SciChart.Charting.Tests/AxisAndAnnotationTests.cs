@@ -80,6 +80,8 @@ public class AxisAndAnnotationTests
         Assert.Equal(new[] { 0d, 2, 4, 6, 8, 10 }, ticks);
         Assert.Equal(new[] { 0d, 100, 200, 300, 400, 500 }, ticks.Select(t => calculator.GetCoordinate(t)));
         Assert.Equal(new DateTime(2021, 2, 8), calculator.TransformIndexToData(5).ToDateTime());
+        // An index before the first point, as when the range is scrolled past the start, gives the first category.
+        Assert.Equal(new DateTime(2021, 2, 1), calculator.TransformIndexToData(-2).ToDateTime());
         Assert.Equal(5, calculator.TransformDataToIndex(new DateTime(2021, 2, 8)));
 
         // Flipped, the first category is at the far end.

@@ -159,4 +159,22 @@ public class DataModelTests
         source.RemoveRange(1, 2);
         Assert.Equal(new[] { double.NaN, 2, 3.5, 4.5, 5.5 }, averages.YValues.Cast<double>());
     }
+
+    [Fact]
+    public void WindowedFilterKeepsOnePointPerSourcePointThroughInsertsAndRemoves()
+    {
+        var source = new XyDataSeries<double, double>();
+        source.Append(new[] { 0d, 1, 2, 3 }, new[] { 2d, 4, 6, 8 });
+        var filtered = new WindowedDataFilter<double>(source, 2).FilteredDataSeries;
+
+        // More points than the filtered series holds, inserted in the middle: each gets its own X,
+        // and the average over it and its predecessor.
+        source.InsertRange(1, new[] { 0.2, 0.4, 0.6, 0.8, 0.9 }, new[] { 10d, 10, 10, 10, 10 });
+        Assert.Equal(source.XValues, filtered.XValues.Cast<double>());
+        Assert.Equal(new[] { double.NaN, 6, 10, 10, 10, 10, 7, 5, 7 }, filtered.YValues.Cast<double>());
+
+        source.RemoveRange(1, 5);
+        Assert.Equal(new[] { 0d, 1, 2, 3 }, filtered.XValues.Cast<double>());
+        Assert.Equal(new[] { double.NaN, 3, 5, 7 }, filtered.YValues.Cast<double>());
+    }
 }

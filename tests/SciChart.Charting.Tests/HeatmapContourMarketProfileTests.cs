@@ -85,6 +85,11 @@ public class HeatmapContourMarketProfileTests
         var line = Assert.Single(lines);
         Assert.Equal(new[] { new Point(15, 20), new Point(20, 15), new Point(15, 10), new Point(10, 15), new Point(15, 20) }, line);
         Assert.Empty(tracer.ExtractContours(2, false));
+
+        // Joined by sorted endpoints, a line that crosses one cell only is kept too.
+        var edge = new ContourTracer(new double[,] { { 0, 1 }, { 0, 1 } });
+        var joined = edge.ProjectToScreen(edge.ExtractContours(0.5, true), new Rect(0, 0, 30, 30), 30, 10, 10, false, false, false);
+        Assert.Equal(new[] { new Point(10, 5), new Point(10, 15) }, Assert.Single(joined));
     }
 
     private class Tick : ITick

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using SciChart.Charting.Numerics.Calendars;
 using SciChart.Charting.Numerics.DeltaCalculators;
 using SciChart.Charting.Numerics.TickProviders;
 using SciChart.Charting.Visuals.Axes;
@@ -95,5 +96,16 @@ public class TickTests
         Assert.Equal(new[] { -20d, -10, 0, 10, 20, 30, 40, 50 }, majors.Select(t => t.TotalSeconds));
         Assert.Equal(new[] { -24d, -22, -18, -16 }, minors.Take(4).Select(t => t.TotalSeconds));
         Assert.Equal(30, minors.Count);
+    }
+
+    [Fact]
+    public void DiscontinuousAxisWeekTicksStartEachWeekOfTheMonth()
+    {
+        var calendar = new DefaultDiscontinuousDateTimeCalendar();
+        var range = new DateRange(new DateTime(2021, 3, 1), new DateTime(2021, 3, 31));
+
+        // With one label a week, each tick is the first date of its week.
+        var weeks = CalendarTickHelper2.GetWeekTickValues(calendar, range, 1, false).Select(t => t.ToDateTime());
+        Assert.Equal(new[] { 1, 8, 15, 22 }.Select(d => new DateTime(2021, 3, d)), weeks);
     }
 }
