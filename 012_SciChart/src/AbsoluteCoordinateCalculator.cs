@@ -50,7 +50,7 @@ internal sealed class AbsoluteCoordinateCalculator : CoordinateCalculatorBase
     public override double GetDataValue(double pixelCoordinate)
     {
         pixelCoordinate -= CoordinatesOffset;
-        return Math.Abs(_flipOffset - pixelCoordinate / (_size / (_visibleMax - _visibleMin))) + _visibleMin;
+        return Math.Abs(_flipOffset - pixelCoordinate / _scale) + _visibleMin;
     }
 
     public override CoordinateCalculator ToNativeCalculator(eAxisType axisType, Type dataType)
