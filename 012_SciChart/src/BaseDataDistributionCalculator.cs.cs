@@ -78,6 +78,12 @@ internal sealed class SpacingCalculator3 : BaseDataDistributionCalculator<byte, 
             DataIsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no delta yet, so an even batch sets it.
+        if (startingIndex == 1 && appendedCount >= 2 && needCheckSpacing)
+        {
+            _mostOccurringXDelta = spacing;
+        }
+
         // Only a batch of two or more appended after existing data has its own spacing to compare
         // against the established delta.
         if (totalCount > appendedCount && appendedCount >= 2)
@@ -315,6 +321,8 @@ internal sealed class SpacingCalculator3 : BaseDataDistributionCalculator<byte, 
         // After a removal, evenness and minimum spacing are recomputed over the whole remaining
         // series instead of being updated incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, totalCount, xTolerance, out spacing);
+        _mostOccurringXDelta = DataIsEvenlySpaced ? spacing : _mostOccurringXDelta;
+        DataIsSortedAscending = totalCount <= 1 || xValues.IsSortedAscending(0, totalCount);
         MinXSpacing = spacing;
 
         // Removal can only clear flags, so only flags already set are rescanned; flags that are
