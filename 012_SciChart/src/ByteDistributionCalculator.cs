@@ -74,8 +74,9 @@ internal sealed class ByteDistributionCalculator : BaseDataDistributionCalculato
             bool isSorted = appendedCount == 1 || xValues.IsSortedAscending(indexFrom, appendedCount); // optimized                    
 
             // Sortedness is only ever cleared here, never restored, so once a series is known to
-            // be unsorted it stays unsorted until Clear. The boundary check compares the first
-            // appended X with the last existing one, which the range check above does not cover.
+            // be unsorted it stays unsorted until a remove or Clear. The boundary check compares
+            // the first appended X with the last existing one, which the range check above does
+            // not cover.
             DataIsSortedAscending = isSorted && !(count > 1 && indexFrom > 0 && xValues[indexFrom] < xValues[indexFrom - 1]);
         }
 
@@ -96,6 +97,10 @@ internal sealed class ByteDistributionCalculator : BaseDataDistributionCalculato
         // series uneven.
         if (!spacingIsEven)
             DataIsEvenlySpaced = false;
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (indexFrom == 1 && appendedCount >= 2 && spacingIsEven)
+            _xStep = spacingTmp;
 
         // Determine if evenly spaced by this new series vs. the previous data series (if multiple appends occur, eventually, this flag will be false
         if (count > appendedCount && appendedCount >= 2 &&
@@ -346,10 +351,11 @@ internal sealed class ByteDistributionCalculator : BaseDataDistributionCalculato
     {
         double spacing;
         var tolerance = _xStep * EvenlySpacedTolerance; // tolerance is some fraction of the x spacing if this is set
-        // After a removal, spacing is recomputed over all X values, so this is the one place where
-        // EvenlySpaced can become true again. Sortedness is not rechecked here, since removing
-        // points cannot unsort the data.
+        // After a removal, spacing and sortedness are recomputed over all X values, so this is the
+        // one place where EvenlySpaced can become true again.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing); // spacing determined here is the MinXSpacing (when 2 elements etc)
+        _xStep = DataIsEvenlySpaced ? spacing : _xStep;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // MinXSpacing is replaced, not reduced, because the removed points may have held the
         // smallest gap.
         MinXSpacing = spacing;
