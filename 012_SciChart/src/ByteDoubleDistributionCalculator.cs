@@ -113,6 +113,12 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
             this.IsEvenlySpacedCached = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (first == 1 && appendedCount >= 2 && xValuesAreEvenlySpaced)
+        {
+            this._ySpacing = xSpacing;
+        }
+
         // Only applies when old data exists; the step inside the new batch must match the stored
         // spacing, e.g. a stored 2 against a batch step of 3 fails.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(this._ySpacing - xSpacing) > newDataSpacing)
@@ -414,6 +420,8 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
         // After a removal, spacing is recomputed over the whole list instead of incrementally, so
         // even spacing can come back. MinXSpacing takes the scan result.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, newDataSpacing, out xSpacing);
+        this._ySpacing = this.DataIsEvenlySpaced ? xSpacing : this._ySpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         this.MinXSpacing = xSpacing;
 
         // Removal can only clear flags, so only the flags that are set get rescanned over the
