@@ -81,6 +81,12 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
             HasEvenlySpacedData = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (xStartIndex == 1 && appendedCount >= 2 && isEvenlySpaced)
+        {
+            _xAverageSpacing = spacing;
+        }
+
         // when appended points boundaries are not matching with existing points
         if (length > appendedCount && appendedCount >= 2 && Math.Abs(_xAverageSpacing - spacing) > tolerance)
         {
@@ -326,6 +332,8 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         double minSpacing;
         double tolerance = _xAverageSpacing*Tolerance;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out minSpacing);
+        _xAverageSpacing = DataIsEvenlySpaced ? minSpacing : _xAverageSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // This overwrites MinXSpacing with the recomputed spacing rather than keeping a running
         // minimum.
         MinXSpacing = minSpacing;
