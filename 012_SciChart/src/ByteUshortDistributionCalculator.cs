@@ -82,6 +82,10 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
       this.MinXSpacing = spacing < this.MinXSpacing ? spacing : this.MinXSpacing;
     if (!evenlySpaced)
       this.IsDataEvenlySpaced = false;
+    // A single earlier point gives no spacing yet, so an even block sets it.
+    if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+      this._spacing = spacing;
+
     // A block of two or more points that is even on its own still breaks even spacing if its step
     // differs from the step already recorded.
     if (count > appendedCount && appendedCount >= 2 && Math.Abs(this._spacing - spacing) > tolerance)
@@ -255,6 +259,8 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
     // Removal can change any step, so spacing and MinXSpacing are recomputed over the full
     // remaining series rather than adjusted.
     this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<byte>) xValues).Count, tolerance, out spacing);
+    this._spacing = this.DataIsEvenlySpaced ? spacing : this._spacing;
+    DataIsSortedAscending = ((ICollection<byte>) xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<byte>) xValues).Count);
     this.MinXSpacing = spacing;
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
     {
