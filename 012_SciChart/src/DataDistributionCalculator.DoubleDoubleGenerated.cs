@@ -71,6 +71,10 @@ internal sealed class SeriesDistributionCalculator12 : BaseDataDistributionCalcu
 
         if (!isEvenlySpaced)
             IsXEvenlySpaced = false;
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIdx == 1 && appendedCount >= 2 && isEvenlySpaced)
+            _xSpacing = actualSpacing;
+
         // A multi-point batch that is internally even but spaced differently from the running
         // spacing breaks even spacing; only checked when earlier points exist.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - actualSpacing) > epsilon)
@@ -263,6 +267,8 @@ internal sealed class SeriesDistributionCalculator12 : BaseDataDistributionCalcu
         // Removal can change any gap, so spacing and MinXSpacing are recomputed from the whole
         // series rather than adjusted incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out actualSpacing);
+        _xSpacing = DataIsEvenlySpaced ? actualSpacing : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = actualSpacing;
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
