@@ -82,6 +82,12 @@ internal sealed class DataDistributionTracker : BaseDataDistributionCalculator<d
 		{
 			this.XIsEvenlySpaced = false;
 		}
+		// A single earlier point gives no spacing yet, so an even block sets it.
+		if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+		{
+			this.stepValue = spacing;
+		}
+
 		// A multi-point block whose own spacing differs from the step already established by
 		// earlier data breaks even spacing, even if the block is internally even.
 		if (count > appendedCount && appendedCount >= 2 && Math.Abs(this.stepValue - spacing) > tolerance)
@@ -293,9 +299,8 @@ internal sealed class DataDistributionTracker : BaseDataDistributionCalculator<d
 		}
 	}
 	/// <summary>
-	/// Removal can change any gap, so spacing is recomputed over the whole series rather than
-	/// incrementally. Sortedness is not recomputed, since removing points cannot make sorted data
-	/// unsorted.
+	/// Removal can change any gap and can leave unsorted data sorted, so spacing and sortedness are
+	/// recomputed over the whole series rather than incrementally.
 	/// </summary>
 	private void Remove(ISciList<double> xstart, ISciList<float> ystart)
 	{
@@ -303,6 +308,8 @@ internal sealed class DataDistributionTracker : BaseDataDistributionCalculator<d
 		IList<float> yList = ystart;
 		double spacing;
 		base.DataIsEvenlySpaced = xstart.IsEvenlySpaced(0, xList.Count, this.stepValue * epsilon, out spacing);
+		this.stepValue = base.DataIsEvenlySpaced ? spacing : this.stepValue;
+		DataIsSortedAscending = xList.Count <= 1 || xstart.IsSortedAscending(0, xList.Count);
 		// Unlike append, this takes the full-series spacing directly, which may raise the minimum
 		// spacing.
 		this.MinXSpacing = spacing;
