@@ -80,6 +80,10 @@ internal sealed class DataDistributionTracker3 : BaseDataDistributionCalculator<
         if (!evenlySpaced) {
             this.IsDataEvenlySpaced = false;
         }
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+            this.spacing = appendedSpacing;
+
         // When earlier points exist and the new block has its own gap, that gap must match the
         // stored spacing within tolerance, or the series is no longer evenly spaced.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(this.spacing - appendedSpacing) > tolerance) {
@@ -277,6 +281,8 @@ internal sealed class DataDistributionTracker3 : BaseDataDistributionCalculator<
         // After removal the gaps can change anywhere, so even spacing and MinXSpacing are
         // recomputed over all points.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<short>)xValues).Count, tolerance, out remainingSpacing);
+        this.spacing = this.DataIsEvenlySpaced ? remainingSpacing : this.spacing;
+        DataIsSortedAscending = ((ICollection<short>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<short>)xValues).Count);
         this.MinXSpacing = remainingSpacing;
 
         if (this.DataContainsNaN && this.DataContainsBoundaryValues) {
