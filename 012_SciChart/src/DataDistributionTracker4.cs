@@ -169,6 +169,10 @@ internal sealed class DataDistributionTracker4 : BaseDataDistributionCalculator<
         if (isEvenlySpaced == false)
             EvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even block appended after it sets it.
+        if (startIndex == 1 && xValues.Count == count + 1 && count >= 2 && isEvenlySpaced)
+            _xSpacing = actualXSpacing;
+
         // Applies only when older points exist and the added run has its own interval to compare.
         if (xValues.Count > count && count >= 2)
         {
@@ -296,6 +300,8 @@ internal sealed class DataDistributionTracker4 : BaseDataDistributionCalculator<
         // Removal can change any interval, so spacing and minimum spacing are recomputed from all
         // remaining points.
         EvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xIntervalDoubleTolerance, out actualXSpacing);
+        _xSpacing = EvenlySpaced ? actualXSpacing : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = actualXSpacing;
 
         // Removal can only clear flags, so only flags that are set are rechecked over the
