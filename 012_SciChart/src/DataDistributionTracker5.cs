@@ -140,6 +140,12 @@ internal sealed class DataDistributionTracker5 : BaseDataDistributionCalculator<
             XValuesEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (firstAppendedIndex == 1 && appendedCount >= 2 && localDataIsEvenlySpaced)
+        {
+            _previousMinSpacing = localMinXSpacing;
+        }
+
         // The block can be evenly spaced inside itself and still not match the existing series.
         // Example: existing spacing 1 and an appended block with spacing 2 clears the flag.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_previousMinSpacing - localMinXSpacing) > tolerance)
@@ -363,6 +369,8 @@ internal sealed class DataDistributionTracker5 : BaseDataDistributionCalculator<
 
         // Evenly Spaced
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out previousFirstItemXSpacing);
+        _previousMinSpacing = DataIsEvenlySpaced ? previousFirstItemXSpacing : _previousMinSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // MinXSpacing is overwritten with the full recomputed value instead of being kept as a
         // running minimum, since the old minimum may belong to removed points.
         this.MinXSpacing = previousFirstItemXSpacing;
