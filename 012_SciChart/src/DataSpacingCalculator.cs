@@ -81,6 +81,12 @@ internal sealed class DataSpacingCalculator : BaseDataDistributionCalculator<flo
             if (!evenly)
                 IsSpacedEvenly = false;
 
+            // A single earlier point gives no spacing yet, so an even block sets it.
+            if (idx == 1 && appendedCount >= 2 && evenly)
+            {
+                _xDiff = xDiff;
+            }
+
             // Compares the spacing inside a block of two or more new points with the spacing
             // tracked before the append.
             if (xValues.Count > appendedCount && appendedCount >= 2)
@@ -297,6 +303,8 @@ internal sealed class DataSpacingCalculator : BaseDataDistributionCalculator<flo
         // After a removal, spacing is recomputed over all remaining X values rather than tracked
         // incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, eps, out xDiff);
+        _xDiff = DataIsEvenlySpaced ? xDiff : _xDiff;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = xDiff;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
