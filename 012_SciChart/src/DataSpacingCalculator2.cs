@@ -98,6 +98,12 @@ internal sealed class DataSpacingCalculator2 : BaseDataDistributionCalculator<in
         {
             EvenlySpaced = false;
         }
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && flag3)
+        {
+            xSpacing = new_XSpacing;
+        }
+
         // Only a block of two or more appended to existing data can disagree with the established
         // step.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(xSpacing - new_XSpacing) > num)
@@ -304,6 +310,8 @@ internal sealed class DataSpacingCalculator2 : BaseDataDistributionCalculator<in
         // Removal can only make X more regular, so spacing is recomputed from scratch rather than
         // updated.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<int>)xValues).Count, tolerance, out new_XSpacing);
+        xSpacing = DataIsEvenlySpaced ? new_XSpacing : xSpacing;
+        DataIsSortedAscending = ((ICollection<int>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<int>)xValues).Count);
         // The whole-series step replaces the minimum, since removed points may have held the old
         // minimum.
         MinXSpacing = new_XSpacing;
