@@ -97,6 +97,10 @@ internal sealed class DataSpacingCalculator3 : BaseDataDistributionCalculator<ui
         if (appendedCount > 1) MinXSpacing = (delta < MinXSpacing) ? delta : MinXSpacing;
 
         if (isEvenlySpaced == false) DataIsEvenlySpaced = false;                                                            //appended data is not evenly spaced
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (index == 1 && appendedCount >= 2 && isEvenlySpaced)
+            _spacing = delta;
+
         // Only checked when earlier points exist and the new block has at least two points, so
         // that the block's own step is compared with the spacing already recorded.
         if ((count > appendedCount) && (appendedCount >= 2) && (Math.Abs(_spacing - delta) > epsilon)) DataIsEvenlySpaced = false;   //inconsistent deltas between data
@@ -322,11 +326,11 @@ internal sealed class DataSpacingCalculator3 : BaseDataDistributionCalculator<ui
         //IsEvenlySpaced, MinSpacing
         double delta;
         var epsilon = _spacing * MachineDoubleEpsilon;
-        // After a removal the earlier facts cannot be patched locally, so spacing and MinXSpacing
-        // are recalculated over all remaining x-values.
+        // After a removal the earlier facts cannot be patched locally, so spacing, MinXSpacing and
+        // sort order are recalculated over all remaining x-values.
         var evenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out delta);
-        // Sort order is not recalculated here, because removing points cannot make sorted data
-        // unsorted.
+        _spacing = evenlySpaced ? delta : _spacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         DataIsEvenlySpaced = evenlySpaced;
         MinXSpacing = delta;
 
