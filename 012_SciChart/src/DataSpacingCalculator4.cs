@@ -96,6 +96,12 @@ internal sealed class DataSpacingCalculator4 : BaseDataDistributionCalculator<ul
             XIsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (indexWhereUpdated == 1 && appendedCount >= 2 && checkEvenlySpaced)
+        {
+            _evenlySpacedValue = min;
+        }
+
         // A block that is internally even must also use the same step as the existing data, unless
         // the series held nothing before.
         if ((length > appendedCount) && (appendedCount >= 2) && (Math.Abs(_evenlySpacedValue - min) > tolerance))
@@ -319,9 +325,10 @@ internal sealed class DataSpacingCalculator4 : BaseDataDistributionCalculator<ul
         double min;
         double tolerance = (_evenlySpacedValue * EvenlySpacedDefaultTolerance);
 
-        // Spacing and MinXSpacing are recomputed over the whole series after a removal. Sortedness
-        // is left as it is, because removing points cannot break ascending order.
+        // Spacing, MinXSpacing and sortedness are recomputed over the whole series after a removal.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out min);
+        _evenlySpacedValue = DataIsEvenlySpaced ? min : _evenlySpacedValue;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = min;
 
         // Only flags that are true are rescanned, because removing points can clear a flag but
