@@ -122,6 +122,12 @@ internal sealed class DataSpacingCalculator5 : BaseDataDistributionCalculator<sh
             this.DataIsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startOfAppend == 1 && appendedCount >= 2 && result)
+        {
+            this.xSpacing = xspacing;
+        }
+
         // A multi-point block that is evenly spaced in itself still breaks even spacing if its
         // step differs from the existing series' step.
         if (newLength > appendedCount && appendedCount >= 2 && Math.Abs(this.xSpacing - xspacing) > precision)
@@ -378,9 +384,10 @@ internal sealed class DataSpacingCalculator5 : BaseDataDistributionCalculator<sh
 
         var precision = this.xSpacing * RelativeSpacingTolerance;
         // After a removal the spacing state is rebuilt from the full X series instead of being
-        // adjusted incrementally. The sorted flag is not recomputed here, so the check in OnRemove
-        // tests the state left by earlier changes.
+        // adjusted incrementally, and so is the sorted flag that OnRemove checks.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, precision, out deltaX);
+        this.xSpacing = this.DataIsEvenlySpaced ? deltaX : this.xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         // MinXSpacing becomes the spacing reported by the full scan, replacing any smaller earlier
         // value.
