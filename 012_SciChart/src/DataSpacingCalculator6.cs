@@ -93,6 +93,10 @@ internal sealed class DataSpacingCalculator6 : BaseDataDistributionCalculator<sh
 
         if (!isEvenlySpaced) EvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (start == 1 && appendedCount >= 2 && isEvenlySpaced)
+            _xSpacing = spacing;
+
         // If the count is > appendcount and the spacing is differnt than measured spacing, then we have uneven spacing
         if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > epsilon)
             EvenlySpaced = false;
@@ -327,9 +331,11 @@ internal sealed class DataSpacingCalculator6 : BaseDataDistributionCalculator<sh
         var epsilon = _xSpacing * SpacingEpsilon;
 
         // Evenness is recomputed over the whole remaining series, and the minimum spacing becomes
-        // the spacing this measures. Sortedness is not recomputed, because removing items cannot
-        // unsort the data.
+        // the spacing this measures. Sortedness is recomputed too, since removing items can leave
+        // unsorted data sorted.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out spacing);
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = spacing;
 
         RecheckNanAndBoundaries(yValues);
