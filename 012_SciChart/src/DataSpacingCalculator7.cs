@@ -83,6 +83,12 @@ internal sealed class DataSpacingCalculator7 : BaseDataDistributionCalculator<Da
 
         this.DataIsEvenlySpaced = this.DataIsEvenlySpaced && isEvenlySpaced;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (updateFromIndex == 1 && numPointsAppended >= 2 && isEvenlySpaced)
+        {
+            _expectedSpacing = spacing;
+        }
+
         // This runs only when points existed before and at least two were appended, so that
         // spacing is a measured value and not the default of 1.0.
         if (xValuesCount > numPointsAppended && numPointsAppended >= 2)
@@ -347,6 +353,8 @@ internal sealed class DataSpacingCalculator7 : BaseDataDistributionCalculator<Da
 
         double spacing;
         var isEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
+        _expectedSpacing = isEvenlySpaced ? spacing : _expectedSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         this.DataIsEvenlySpaced = isEvenlySpaced;
         // MinXSpacing is replaced by the spacing from the full rescan, not just lowered.
