@@ -105,6 +105,12 @@ internal sealed class DateSpacingCalculator : BaseDataDistributionCalculator<Dat
             EvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            _xspacing = spacing;
+        }
+
         // A multi-point batch added to existing data must match the spacing already recorded, or
         // the series stops being evenly spaced.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xspacing - spacing) > tolerance)
@@ -344,6 +350,8 @@ internal sealed class DateSpacingCalculator : BaseDataDistributionCalculator<Dat
         // Every remaining x-value is rescanned, and MinXSpacing takes the spacing this scan
         // reports.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
+        _xspacing = DataIsEvenlySpaced ? spacing : _xspacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = spacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
