@@ -54,8 +54,8 @@ internal sealed class DateTimeDistributionCalculator : BaseDataDistributionCalcu
     {
         int index = xValues.Count - appendedCount;
 
-        // Sortedness is only ever cleared here, never restored; a full remove recalculation does
-        // not reset it either.
+        // Sortedness is only ever cleared here, never restored; a full remove recalculation resets
+        // it.
         if (SortedAscending)
         {
             // A single appended point is sorted by itself; only its order against the previous
@@ -79,6 +79,12 @@ internal sealed class DateTimeDistributionCalculator : BaseDataDistributionCalcu
         if (spacedEvenly == false)
         {
             EvenlySpaced = false;
+        }
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (index == 1 && appendedCount >= 2 && spacedEvenly)
+        {
+            _delta = maxXSpacing;
         }
 
         // A multi-point block that is even within itself still breaks even spacing if its spacing
@@ -315,7 +321,8 @@ internal sealed class DateTimeDistributionCalculator : BaseDataDistributionCalcu
 
     /// <summary>
     /// After a removal there is no changed range, so even spacing and minimum spacing are
-    /// recomputed over all points; sortedness is left as it was because removal cannot unsort data.
+    /// recomputed over all points, and so is sortedness, since removal can leave unsorted data
+    /// sorted.
     /// </summary>
     private void UpdateDataDistribution(ISciList<DateTime> xValues, ISciList<int> yValues)
     {
@@ -323,6 +330,8 @@ internal sealed class DateTimeDistributionCalculator : BaseDataDistributionCalcu
         double tolerance = _delta * RelativeTolerance;
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out maxXSpacing);
+        _delta = DataIsEvenlySpaced ? maxXSpacing : _delta;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // Uses the spacing reported by the full scan as the new minimum, replacing any earlier
         // value.
         MinXSpacing = maxXSpacing;
