@@ -105,6 +105,12 @@ internal sealed class DateTimeDistributionCalculator3 :
             XIsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (i == 1 && appendedCount >= 2 && spacingAppended)
+        {
+            _lastUnitValue = minXSpacing;
+        }
+
         // A multi-point block that followed existing data must match the spacing already
         // established, not just be even within itself.
         if ((upTo > appendedCount) && appendedCount >= 2)
@@ -388,8 +394,10 @@ internal sealed class DateTimeDistributionCalculator3 :
 
         double minXSpacing = default;
         // After a removal, evenness and minimum spacing are recomputed over all remaining
-        // x-values. Sortedness is left as is, because removing items cannot unsort the data.
+        // x-values, and so is sortedness.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count,  spacingThreshold, out minXSpacing);
+        _lastUnitValue = this.DataIsEvenlySpaced ? minXSpacing : _lastUnitValue;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = minXSpacing;
 
         // When both flags are set, one combined full scan refreshes both.
