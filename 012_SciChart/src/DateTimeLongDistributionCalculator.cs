@@ -86,6 +86,12 @@ internal sealed class DateTimeLongDistributionCalculator : BaseDataDistributionC
             DataIsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            _xSpacing = minSpacing;
+        }
+
         // Two or more points were added after earlier data, and their own spacing differs from the
         // spacing seen so far by more than epsilon, so the series as a whole is not evenly spaced.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - minSpacing) > epsilon)
@@ -296,8 +302,10 @@ internal sealed class DateTimeLongDistributionCalculator : BaseDataDistributionC
         double minXSpacingBuffer;
         var epsilon = _xSpacing * EpsilonCoefficient;
         // A remove can change any gap, so spacing is recomputed over every point. The tolerance is
-        // still based on the previous spacing, and ordering is not recomputed here.
+        // still based on the previous spacing; ordering is recomputed too.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out minXSpacingBuffer);
+        _xSpacing = DataIsEvenlySpaced ? minXSpacingBuffer : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = minXSpacingBuffer;
 
         // Flags that were not set cannot become true after a remove, so only the flags that are
