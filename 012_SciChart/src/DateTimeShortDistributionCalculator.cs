@@ -106,6 +106,12 @@ internal sealed class DateTimeShortDistributionCalculator : BaseDataDistribution
             DataIsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (start == 1 && appendedCount >= 2 && isEvenlySpaced)
+        {
+            _xSpacing = constSpacing;
+        }
+
         // second evenly spaced check, against the spacing of the existing items
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - constSpacing) > tolerance)
         {
@@ -359,6 +365,8 @@ internal sealed class DateTimeShortDistributionCalculator : BaseDataDistribution
         var tolerance = _xSpacing * DataSpacingToleranceFactor;
         // Removal gives no index, so even spacing is recomputed over the entire remaining X range.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out yBar);
+        _xSpacing = DataIsEvenlySpaced ? yBar : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = yBar;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
