@@ -113,6 +113,12 @@ internal sealed class DecimalByteDistributionCalculator : BaseDataDistributionCa
             IsXEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (firstIndex == 1 && appendedCount >= 2 && evenlySpaceAppendedData)
+        {
+            xSpacing = dataIsEvenlySpacedXSpacing;
+        }
+
         // if the original data was not evenly spaced, flag the series as not evenly spaced now as well.
         // Arises from case where perhaps the appended data by itself is evenly spaced with a certain spacing
         // e.g. X = [1...5], then appended to X = [6..10] - 2 segments both evenly spaced, but X = [1..10] not
@@ -360,6 +366,8 @@ internal sealed class DecimalByteDistributionCalculator : BaseDataDistributionCa
         // Removal can change spacing anywhere, so evenness and MinXSpacing are recomputed over the
         // whole series rather than incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, maybeSpacing, out dataIsEvenlySpacedXSpacing);
+        xSpacing = DataIsEvenlySpaced ? dataIsEvenlySpacedXSpacing : xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = dataIsEvenlySpacedXSpacing;
 
         // Unlike an update, removal scans only flags that are set; a cleared flag cannot become
