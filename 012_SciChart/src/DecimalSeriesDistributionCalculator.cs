@@ -83,6 +83,10 @@ internal sealed class DecimalSeriesDistributionCalculator : BaseDataDistribution
         if (!hasEqualSpacing)
             XIsEvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && hasEqualSpacing)
+            _spacing = spacing;
+
         // Check for evenness with a prior evenly-spaced-series
         if (totalCount > appendedCount && appendedCount >= 2)
         {
@@ -319,6 +323,8 @@ internal sealed class DecimalSeriesDistributionCalculator : BaseDataDistribution
         // Evenness and the minimum spacing are rebuilt from the whole remaining list, because a
         // removal can change any gap.
         XIsEvenlySpaced = xValues.IsEvenlySpaced(0, (xValues.Count), accuracy, out spacing);
+        _spacing = XIsEvenlySpaced ? spacing : _spacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = spacing;
 
         // Removal can only clear flags, so only flags that are currently set are re-checked, each
