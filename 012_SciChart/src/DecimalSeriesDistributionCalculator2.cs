@@ -75,6 +75,10 @@ internal sealed class DecimalSeriesDistributionCalculator2 : BaseDataDistributio
         if (!isEvenlySpaced)
             EvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startOfAppend == 1 && appendedCount >= 2 && isEvenlySpaced)
+            _xSpacing = spacing;
+
         // A multi-point batch can be evenly spaced internally yet differ from the spacing already
         // established by earlier data; that also breaks even spacing.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > epsilon)
@@ -276,8 +280,10 @@ internal sealed class DecimalSeriesDistributionCalculator2 : BaseDataDistributio
         double spacing;
         var epsilon = _xSpacing * SpacingTolerance;
         // After a removal even spacing and the minimum spacing are recomputed from the whole X
-        // series; sortedness is left unchanged because removing points cannot unsort data.
+        // series, and so is sortedness.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out spacing);
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = spacing;
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
