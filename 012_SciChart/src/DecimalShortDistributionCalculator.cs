@@ -63,8 +63,8 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
     var xIndexAppendedFrom = xCount - appendedCount;
     if (this.SortedAscending)
     {
-      // Sortedness is only rechecked while it still holds; once false it stays false until
-      // cleared.
+      // Sortedness is only rechecked while it still holds; once false it stays false until a
+      // remove or Clear.
       var appendedAreSorted = appendedCount == 1 || xValues.IsSortedAscending(xIndexAppendedFrom, appendedCount);
       var appendedFollowPrevious = xCount <= 1 || xIndexAppendedFrom <= 0 || xValues[xIndexAppendedFrom] >= xValues[xIndexAppendedFrom - 1];
       this.SortedAscending = appendedAreSorted & appendedFollowPrevious;
@@ -78,6 +78,10 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
       this.MinXSpacing = minXSpacingAppended < this.MinXSpacing ? minXSpacingAppended : this.MinXSpacing;
     if (!areValuesAppendedEvenlySpaced)
       this.EvenlySpaced = false;
+    // A single earlier point gives no spacing yet, so an even block sets it.
+    if (xIndexAppendedFrom == 1 && appendedCount >= 2 && areValuesAppendedEvenlySpaced)
+      this.m_dMaxPrecisionError = minXSpacingAppended;
+
     // A block appended to existing data must also match the spacing already recorded, not just be
     // even within itself.
     if (xCount > appendedCount && appendedCount >= 2 && Math.Abs(this.m_dMaxPrecisionError - minXSpacingAppended) > maxPrecisionError)
@@ -226,8 +230,10 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
     var minSpacing = 0.0;
     var maxPrecisionError = this.m_dMaxPrecisionError * c_dInvertedMaxPrecisionErrorRatio;
     // Removal can close gaps anywhere, so evenness and MinXSpacing are recomputed over all X
-    // values; sortedness is kept as it was.
+    // values, and so is sortedness.
     this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, maxPrecisionError, out minSpacing);
+    this.m_dMaxPrecisionError = this.DataIsEvenlySpaced ? minSpacing : this.m_dMaxPrecisionError;
+    DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
     this.MinXSpacing = minSpacing;
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
     {
