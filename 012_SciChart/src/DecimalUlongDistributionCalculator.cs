@@ -52,7 +52,8 @@ internal sealed class DecimalUlongDistributionCalculator : BaseDataDistributionC
         var count = xValues.Count;
         var index = count - appendedCount;
 
-        // Once the series is unsorted it stays unsorted until Clear, so the check is skipped.
+        // Once the series is unsorted it stays unsorted until a remove or Clear, so the check is
+        // skipped.
         if (IsXSortedAscending)
         {
             var isAscending = appendedCount == 1 || xValues.IsSortedAscending(index, appendedCount);
@@ -78,6 +79,12 @@ internal sealed class DecimalUlongDistributionCalculator : BaseDataDistributionC
         if (evenlySpaced == false)
         {
             IsXEvenlySpaced = false;
+        }
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (index == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            xSpacing = spacing;
         }
 
         // Even when dataPoints.IsEvenlySpaced == true, two adjacent datasets could be evenly spaced
@@ -320,6 +327,8 @@ internal sealed class DecimalUlongDistributionCalculator : BaseDataDistributionC
         // After a removal every flag is recomputed over the remaining X values, and MinXSpacing
         // takes the spacing reported for the whole series.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out double spacing);
+        xSpacing = DataIsEvenlySpaced ? spacing : xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = spacing;
 
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
