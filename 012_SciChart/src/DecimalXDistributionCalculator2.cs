@@ -88,6 +88,10 @@ internal sealed class DecimalXDistributionCalculator2 : BaseDataDistributionCalc
 
         if (!isEvenlySpaced) ValuesEvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even batch sets it.
+        if (first == 1 && appendedCount >= 2 && isEvenlySpaced)
+            _xNozeroEvenlySpacingValueInternal = actualMinSpacingInCurrentBatch;
+
         // Catches a batch that is evenly spaced within itself but at a different step than the
         // existing data, e.g. old step 1, new batch step 2.
         if (numItems > appendedCount
@@ -338,8 +342,8 @@ internal sealed class DecimalXDistributionCalculator2 : BaseDataDistributionCalc
 
     /// <summary>
     /// Removal can change any gap, so spacing and MinXSpacing are recomputed over the whole list
-    /// rather than incrementally. Sortedness is left as is, since removing points cannot unsort
-    /// data.
+    /// rather than incrementally, and so is sortedness, since removing points can leave unsorted
+    /// data sorted.
     /// </summary>
     private void OnRemoveInternal(ISciList<decimal> xValues, ISciList<int> yValues)
     {
@@ -349,6 +353,8 @@ internal sealed class DecimalXDistributionCalculator2 : BaseDataDistributionCalc
         double minSpacing = 0d;
         var maxSpacing = _xNozeroEvenlySpacingValueInternal*_defaultGenericXSpacing;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, maxSpacing, out minSpacing);
+        _xNozeroEvenlySpacingValueInternal = DataIsEvenlySpaced ? minSpacing : _xNozeroEvenlySpacingValueInternal;
+        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
         MinXSpacing = minSpacing;
 
         // Only flags that are set can become false after removal, so only those are rescanned.
