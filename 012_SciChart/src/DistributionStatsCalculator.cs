@@ -73,6 +73,10 @@ internal sealed class DistributionStatsCalculator : BaseDataDistributionCalculat
         if (!spacingEvenlySpaced)
             EvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && spacingEvenlySpaced)
+            _xSpacing = spacing;
+
         // if spacing is different, then dataIsEvenlySpaced is false
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > xSpacingTolerance)
             EvenlySpaced = false;
@@ -293,11 +297,12 @@ internal sealed class DistributionStatsCalculator : BaseDataDistributionCalculat
         double xSpacingTolerance = _xSpacing * XSpacingDeviation;
 
         // Removal can delete any points, so spacing is recomputed from the whole series rather
-        // than adjusted incrementally. SortedAscending is left unchanged, because removing points
-        // cannot unsort sorted data.
+        // than adjusted incrementally, and so is SortedAscending.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(
             0, xValues.Count,
             xSpacingTolerance, out minSpacing);
+        _xSpacing = DataIsEvenlySpaced ? minSpacing : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         MinXSpacing = minSpacing;
 
