@@ -60,7 +60,8 @@ internal sealed class DistributionStatsCalculator2 : BaseDataDistributionCalcula
         int xCount = xValues.Count;
         int startIndex = xCount - appendedCount;
 
-        // Once the data is unsorted it stays unsorted until cleared, so the check is skipped.
+        // Once the data is unsorted it stays unsorted until a remove or Clear, so the check is
+        // skipped.
         if (SortedAscending)
         {
             // Recalculate sorted flag
@@ -87,6 +88,12 @@ internal sealed class DistributionStatsCalculator2 : BaseDataDistributionCalcula
         if (!spacingEvenInRange)
         {
             EvenlySpaced = false;
+        }
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && spacingEvenInRange)
+        {
+            _minSpacing = localSpacing;
         }
 
         //  check spacing between appended block and previous points
@@ -330,6 +337,8 @@ internal sealed class DistributionStatsCalculator2 : BaseDataDistributionCalcula
         // Recompute Statistics
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, minSpacingErrorFactor, out minSpacing);
+        _minSpacing = DataIsEvenlySpaced ? minSpacing : _minSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = minSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
