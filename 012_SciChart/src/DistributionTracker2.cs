@@ -80,8 +80,8 @@ internal sealed class DistributionTracker2 : BaseDataDistributionCalculator<int,
         int totalCount = xValues.Count;
         int startFrom = totalCount - appendedCount;
 
-        // Once unsorted, the flag is never restored here; only a reset through Clear can set it
-        // back.
+        // Once unsorted, the flag is never restored here; only a remove or a reset through Clear
+        // can set it back.
         if (SortedAscending)
         {
             // A single point is sorted on its own, so only its join to the previous point decides.
@@ -100,6 +100,12 @@ internal sealed class DistributionTracker2 : BaseDataDistributionCalculator<int,
         if (!flag)
         {
             EvenlySpaced = false;
+        }
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startFrom == 1 && appendedCount >= 2 && flag)
+        {
+            _xSpacing = num7;
         }
 
         // A multi-point block appended to existing data must keep the spacing already stored, e.g.
@@ -346,6 +352,8 @@ internal sealed class DistributionTracker2 : BaseDataDistributionCalculator<int,
         double num2;
         double num = _xSpacing * SpacingTolerance;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, num, out num2);
+        _xSpacing = DataIsEvenlySpaced ? num2 : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         // MinXSpacing takes whatever spacing the full scan reports, not a running minimum.
         MinXSpacing = num2;
