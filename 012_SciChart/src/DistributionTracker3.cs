@@ -66,8 +66,8 @@ internal sealed class DistributionTracker3 : BaseDataDistributionCalculator<long
         int _countOfElements = _x.Count;
         int _firstIndex = _countOfElements - appendedCount;
 
-        // Sorted state is sticky: once false it is never re-evaluated here, only reset through
-        // Clear.
+        // Sorted state is sticky: once false it is never re-evaluated here, only on a remove or
+        // reset through Clear.
         if (IsDataSortedAscending)
         {
             // A single appended point is trivially sorted within itself; only its step from the
@@ -92,6 +92,12 @@ internal sealed class DistributionTracker3 : BaseDataDistributionCalculator<long
         {
             IsDataEvenlySpaced = false;
         }
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (_firstIndex == 1 && appendedCount >= 2 && _evenlySpaced)
+        {
+            _xSpacingTolerance = _minSeparation;
+        }
+
         // A multi-point block appended to existing data must share the spacing already recorded,
         // else the series is no longer even.
         if (_countOfElements > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacingTolerance - _minSeparation) > _tolerance)
@@ -305,6 +311,8 @@ internal sealed class DistributionTracker3 : BaseDataDistributionCalculator<long
         // Removal can leave any gap at the seam, so spacing and MinXSpacing are recomputed over
         // all X, discarding earlier values.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, _x.Count, _tolerance, out _minSep);
+        _xSpacingTolerance = DataIsEvenlySpaced ? _minSep : _xSpacingTolerance;
+        DataIsSortedAscending = _x.Count <= 1 || xValues.IsSortedAscending(0, _x.Count);
         MinXSpacing = _minSep;
 
         // Y flags are only ever cleared here, never set, since removing values cannot introduce
