@@ -91,6 +91,10 @@ internal sealed class DistributionTracker4 : BaseDataDistributionCalculator<shor
         if (!deltaIsConstant)
             EvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (appendStartIndex == 1 && appendedCount >= 2 && deltaIsConstant)
+            _pureDeltaValue = minSpacing;
+
         // Appending a run of at least two onto existing data also requires the run's spacing to
         // match the spacing already tracked, within tolerance.
         if (n > appendedCount && appendedCount >= 2 && Math.Abs(_pureDeltaValue - minSpacing) > tolerance)
@@ -321,12 +325,13 @@ internal sealed class DistributionTracker4 : BaseDataDistributionCalculator<shor
     private void RemoveData(ISciList<short> xValues, ISciList<long> yValues)
     {
         // Removal cannot be checked locally, so even spacing and minimum spacing are recomputed
-        // over the whole list; the sort flag is left unchanged, since removing points cannot
-        // unsort data.
+        // over the whole list, and so is the sort flag.
         double minXSpacing = default(double);
         double tolerance = _pureDeltaValue * AccuracyTolerance;
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out minXSpacing);
+        _pureDeltaValue = DataIsEvenlySpaced ? minXSpacing : _pureDeltaValue;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // Replaces, rather than lowers, the stored minimum, because the removed points may have
         // held the smallest gap.
         MinXSpacing = minXSpacing;
