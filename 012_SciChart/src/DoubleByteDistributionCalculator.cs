@@ -153,6 +153,12 @@ internal sealed class DoubleByteDistributionCalculator : BaseDataDistributionCal
             this.IsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            this.xSpacing = spacing;
+        }
+
         // Applies only when earlier data exists and the appended block has its own gap; a block
         // spaced 2 appended to data spaced 1 is internally even but breaks the whole series.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(this.xSpacing - spacing) > tolerance)
@@ -427,6 +433,8 @@ internal sealed class DoubleByteDistributionCalculator : BaseDataDistributionCal
         double minSpacing = default(double);
         double tolerance = this.xSpacing * XSpacingTolerance;
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, tolerance, out minSpacing);
+        this.xSpacing = this.DataIsEvenlySpaced ? minSpacing : this.xSpacing;
+        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
         this.MinXSpacing = minSpacing;
 
         // Check all of the values, to avoid algorithms getting confused by altered values and false NaNs
@@ -464,8 +472,7 @@ internal sealed class DoubleByteDistributionCalculator : BaseDataDistributionCal
             return;
         }
 
-        // Sort order is not recomputed on removal; this only reports an order that was already
-        // broken.
+        // Sort order was recomputed above; this reports an order that the removal left broken.
         if (!this.IsSortedAscending)
         {
             throw new InvalidOperationException(StringResources.GetString(97428));
