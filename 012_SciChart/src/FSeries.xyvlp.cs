@@ -114,6 +114,12 @@ internal sealed class FloatShortDistributionCalculator : BaseDataDistributionCal
             CachedEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && isStrictlyEvenlySpaced)
+        {
+            _xSpacing = rightToLeftSpan;
+        }
+
         // The block's own spacing must match the existing spacing, not only be internally even;
         // this applies only when older points exist.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - rightToLeftSpan) > evenWithin)
@@ -354,9 +360,10 @@ internal sealed class FloatShortDistributionCalculator : BaseDataDistributionCal
         double evenWithin = _xSpacing * SpacingTolerance;
 
         // Removal can break any spacing assumption, so even spacing and the minimum gap are
-        // recomputed over the whole series; sortedness is left as is, because removing points
-        // cannot unsort data.
+        // recomputed over the whole series, and so is sortedness.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, evenWithin, out min);
+        _xSpacing = DataIsEvenlySpaced ? min : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = min;
 
         // As with updates, a set Y flag may be stale after removal and needs a full rescan; clear
