@@ -105,6 +105,10 @@ internal sealed class FloatByteSpacingCalculator : BaseDataDistributionCalculato
 
         if (isEvenlySpaced == false)
             DataIsEvenlySpaced = false;
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (index == 1 && count >= 2 && isEvenlySpaced)
+            _xSpacing = xSpacing;
+
         // A batch appended to existing data must match the spacing already recorded; if it does
         // not, the data is marked uneven even when the batch itself is evenly spaced.
         if (totalCount > count && count >= 2 && (Math.Abs(_xSpacing - xSpacing) > tolerance))
@@ -303,10 +307,11 @@ internal sealed class FloatByteSpacingCalculator : BaseDataDistributionCalculato
         double xSpacing = 1.0;
 
         double tolerance = _xSpacing * TOLERANCE;
-        // Removal can change the spacing anywhere in the series, so the sort-independent
-        // properties are rebuilt over the full x list, and the smallest spacing is replaced
-        // instead of merged.
+        // Removal can change the spacing anywhere in the series, so the properties are rebuilt
+        // over the full x list, and the smallest spacing is replaced instead of merged.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out xSpacing);
+        _xSpacing = DataIsEvenlySpaced ? xSpacing : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         MinXSpacing = xSpacing;
 
