@@ -90,6 +90,12 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
             CachedEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && changedCount >= 2 && isEvenlySpaced)
+        {
+            _medianXSpacing = differenceFromLast;
+        }
+
         // if data belongs to same append operation then check that this is spaced with previous x-value separation
         if (xCount > changedCount && changedCount >= 2)
         {
@@ -323,6 +329,8 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
         // Removals can leave gaps anywhere, so spacing is checked again over the whole series and
         // MinXSpacing takes the spacing found.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, doubleComparisonValue, out xSpacing);
+        _medianXSpacing = DataIsEvenlySpaced ? xSpacing : _medianXSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         this.MinXSpacing = xSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
