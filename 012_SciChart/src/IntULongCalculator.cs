@@ -81,6 +81,12 @@ internal sealed class IntULongCalculator : BaseDataDistributionCalculator<int, u
             HasEvenSpacing = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && isEvenlySpaced)
+        {
+            _spacing = gap;
+        }
+
         // The appended block can be evenly spaced internally yet use a different step than the
         // existing data; with existing points present, that mismatch also breaks even spacing.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_spacing - gap) > eps)
@@ -302,6 +308,8 @@ internal sealed class IntULongCalculator : BaseDataDistributionCalculator<int, u
         // Removal can split or widen gaps anywhere, so spacing is recomputed over the whole series
         // instead of incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, eps, out var gap);
+        _spacing = DataIsEvenlySpaced ? gap : _spacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         // Update the minimum XSpacing
         MinXSpacing = gap;
