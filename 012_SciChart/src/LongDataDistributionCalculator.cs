@@ -95,6 +95,10 @@ internal sealed class LongDataDistributionCalculator : BaseDataDistributionCalcu
         if (!initialFlag)
             EvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (i == 1 && appendedCount >= 2 && initialFlag)
+            _xSpacing = initialSpacing;
+
         // The spacing of the appended range must match the spacing of the existing data
         if (Count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - initialSpacing) > tol)
             EvenlySpaced = false;
@@ -369,11 +373,12 @@ internal sealed class LongDataDistributionCalculator : BaseDataDistributionCalcu
 
         // Check xValues are still evenly spaced
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tol, out xSpacing);
+        _xSpacing = DataIsEvenlySpaced ? xSpacing : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         // MinXSpacing takes the spacing returned by the full scan, not a running minimum.
         MinXSpacing = xSpacing;
 
-        // Sortedness is not recalculated; removing points cannot make sorted data unsorted.
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var res = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
