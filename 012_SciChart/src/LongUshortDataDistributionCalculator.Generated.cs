@@ -83,6 +83,10 @@ internal sealed class SeriesDistributionCalculator7 : BaseDataDistributionCalcul
 		if (!evenlySpaced)
 			YEvenlySpaced = false;
 
+		// A single earlier point gives no spacing yet, so an even block sets it.
+		if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+			xDistance = deltaX;
+
 		// A multi-point block whose own step differs from the stored spacing breaks even spacing,
 		// but only when earlier points exist to compare against.
 		if (seriesCount > appendedCount && appendedCount >= 2 && Math.Abs(xDistance - deltaX) > epsilonKcurrX)
@@ -310,6 +314,8 @@ internal sealed class SeriesDistributionCalculator7 : BaseDataDistributionCalcul
 		// After removal, even spacing and minimum spacing are recomputed over all remaining
 		// points, since any gap may have changed.
 		YEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, epsilonKcurrX, out deltaX);
+		xDistance = YEvenlySpaced ? deltaX : xDistance;
+		DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
 		MinXSpacing = deltaX;
 
 		if (DataContainsNaN && DataContainsBoundaryValues)
