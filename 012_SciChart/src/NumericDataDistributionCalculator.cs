@@ -118,6 +118,12 @@ internal sealed class NumericDataDistributionCalculator : BaseDataDistributionCa
             IsDataEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (start == 1 && count >= 2 && evenlySpaced)
+        {
+            currentXSpacing = rangeSpacing;
+        }
+
         // A sorted-spaced block can still break even spacing if its internal step differs from the
         // step the series already had.
         if (total > count && count >= 2 && Math.Abs(currentXSpacing - rangeSpacing) > tolerance)
@@ -370,9 +376,10 @@ internal sealed class NumericDataDistributionCalculator : BaseDataDistributionCa
         double spacing;
         double tolerance = currentXSpacing * SpacingTolerance;
         // After removal the neighbouring points change, so even spacing and MinXSpacing are
-        // recomputed across the whole series. Sort order needs no recheck, since removing points
-        // cannot unsort the rest.
+        // recomputed across the whole series, and so is sort order.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, tolerance, out spacing);
+        currentXSpacing = DataIsEvenlySpaced ? spacing : currentXSpacing;
+        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
         MinXSpacing = spacing;
 
         // Removal can only clear flags, so only those already set need a full rescan.
