@@ -110,6 +110,12 @@ internal sealed class SByteDataDistributionCalculator2 : BaseDataDistributionCal
             this.DataIsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (curIndex == 1 && appendCount >= 2 && isSpacingValid)
+        {
+            this.xSpacing = thresholdSpacing;
+        }
+
         // A multi-point block that is even internally still breaks even spacing if its step
         // differs from the spacing already held; skipped when the block is the whole series.
         if (listCount > appendCount && appendCount >= 2 && (Math.Abs(this.xSpacing - thresholdSpacing) > xSpacingThreshold))
@@ -380,9 +386,11 @@ internal sealed class SByteDataDistributionCalculator2 : BaseDataDistributionCal
         // if a very close threshold is chosen there is an increased chance an evenly spaced series will fail
         double xSpacingThreshold = xSpacing * reasonableSpacingThreshold;
 
-        // Removal can leave gaps anywhere, so spacing is recomputed over the whole list; sorted
-        // order is not recomputed, as removing values cannot unsort a sorted list.
+        // Removal can leave gaps anywhere, so spacing and sorted order are recomputed over the
+        // whole list.
         this.DataIsEvenlySpaced = xISciList.IsEvenlySpaced(0, xISciList.Count, xSpacingThreshold, out thresholdSpacingVal);
+        this.xSpacing = this.DataIsEvenlySpaced ? thresholdSpacingVal : this.xSpacing;
+        DataIsSortedAscending = xISciList.Count <= 1 || xISciList.IsSortedAscending(0, xISciList.Count);
         // MinXSpacing is overwritten with the spacing found by the scan rather than compared with
         // the old minimum.
         this.MinXSpacing = thresholdSpacingVal;
