@@ -312,9 +312,12 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
 
         // Determine if the remaining X values are evenly spaced
         double minXSpacing = 0d;
-        // Removing points cannot unsort the remaining X values, but it can change their spacing.
-        // Spacing and the minimum gap are therefore recomputed over all remaining points.
+        // Removing points can change the spacing of the remaining X values and can leave unsorted
+        // values sorted. Spacing, the minimum gap and sortedness are therefore recomputed over all
+        // remaining points.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, epsilon, out minXSpacing);
+        _costantFloatCompareEpsilon = DataIsEvenlySpaced ? minXSpacing : _costantFloatCompareEpsilon;
+        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
 
         this.MinXSpacing = minXSpacing;
 
