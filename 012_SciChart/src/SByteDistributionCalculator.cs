@@ -76,6 +76,10 @@ internal sealed class SByteDistributionCalculator : BaseDataDistributionCalculat
         if (!localEvenSpaced)
             HasEvenSpacing = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (appendIndex == 1 && appendedCount >= 2 && localEvenSpaced)
+            _evenSpacing = localMinSpacing;
+
         // A block of two or more sets the spacing only when it is appended after existing points;
         // its spacing must match the step seen so far within the tolerance, or the series is no
         // longer evenly spaced.
@@ -284,9 +288,11 @@ internal sealed class SByteDistributionCalculator : BaseDataDistributionCalculat
         double localMinSpacing;
         double localError = _evenSpacing * ERROR;
 
-        // After a removal the X spacing is worked out again from the whole series; the sorted flag
-        // is left as it was.
+        // After a removal the X spacing and the sorted flag are worked out again from the whole
+        // series.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, localError, out localMinSpacing);
+        _evenSpacing = DataIsEvenlySpaced ? localMinSpacing : _evenSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         this.MinXSpacing = localMinSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
