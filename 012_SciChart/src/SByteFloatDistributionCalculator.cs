@@ -94,6 +94,12 @@ internal sealed class SByteFloatDistributionCalculator : BaseDataDistributionCal
             this.TrackEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            _xSpacing = spacing;
+        }
+
         // A multi-point block whose internal spacing differs from the existing spacing breaks
         // evenness even when the block itself is even.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
@@ -332,8 +338,10 @@ internal sealed class SByteFloatDistributionCalculator : BaseDataDistributionCal
         double tolerance = _xSpacing * SpacingTolerance;
 
         // Removal can change any gap, so spacing and MinXSpacing are recomputed over the remaining
-        // list. Sortedness is left unchanged, because removing items cannot unsort data.
+        // list, and so is sortedness.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out minXSpacing);
+        _xSpacing = DataIsEvenlySpaced ? minXSpacing : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = minXSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
