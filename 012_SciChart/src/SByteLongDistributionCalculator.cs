@@ -80,6 +80,12 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
             EvenlySpacedFlag = false; // we can not say for sure that data is evenly spaced if just appended data is not evenly spaced
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && isEvenlySpaced)
+        {
+            _previousXStep = newStep;
+        }
+
         // A block of two or more may be evenly spaced on its own, but with a different step than
         // the data before it, e.g. step 2 after step 1.
         if (totalCount > appendedCount && appendedCount >= 2)
@@ -321,8 +327,7 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
     }
 
     /// <summary>
-    /// After a removal the sorted flag is not recomputed here, so it keeps its previous value when
-    /// checked.
+    /// After a removal the sorted flag is recomputed before it is checked.
     /// </summary>
     public override void OnRemove(ISciList<sbyte> xValues, ISciList<long> yValues, bool acceptsUnsortedData)
     {
@@ -349,6 +354,8 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
         double newStep;
         var _xSpacingThreshold = _previousXStep * mul;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, _xSpacingThreshold, out newStep);
+        _previousXStep = DataIsEvenlySpaced ? newStep : _previousXStep;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // MinXSpacing is replaced, not merged, because the removed points may have held the old
         // minimum.
         MinXSpacing = newStep;
