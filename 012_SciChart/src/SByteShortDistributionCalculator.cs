@@ -107,6 +107,12 @@ internal sealed class SByteShortDistributionCalculator : BaseDataDistributionCal
             this.EvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (index == 1 && appendedCountInternal >= 2 && isEvenlySpaced)
+        {
+            this._stepSize = appendedSpacing;
+        }
+
         // Check appended spacing with existing spacing, minimum 2 data-points, so there is a spacing to check here
         if (lastIsSortedIndex > appendedCountInternal && appendedCountInternal >= 2 && Math.Abs(this._stepSize - appendedSpacing) > epsilon)
         {
@@ -410,6 +416,8 @@ internal sealed class SByteShortDistributionCalculator : BaseDataDistributionCal
         // A removal can change the spacing anywhere, so the whole list is rechecked rather than
         // just the boundary.
         this.DataIsEvenlySpaced = xValuesList.IsEvenlySpaced(0, xValuesList.Count, epsilon, out xSpacing);
+        this._stepSize = this.DataIsEvenlySpaced ? xSpacing : this._stepSize;
+        DataIsSortedAscending = xValuesList.Count <= 1 || xValuesList.IsSortedAscending(0, xValuesList.Count);
         
         // MinXSpacing is replaced by the spacing measured over the remaining data, not merged with
         // the previous minimum.
