@@ -96,7 +96,8 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
             // Compares the first new X with the last old one, so equal X values across the join
             // still count as sorted.
             bool isSortedAscendingNotDuplicates = count <= 1 || startIndex <= 0 || ((IList<sbyte>)xValues)[startIndex] >= ((IList<sbyte>)xValues)[startIndex - 1];
-            // Sorting is only re-checked while still true; once false it stays false until Clear.
+            // Sorting is only re-checked while still true; once false it stays false until a remove
+            // or Clear.
             XValuesSortedAscending = isSortedAscending && isSortedAscendingNotDuplicates;
         }
 
@@ -112,6 +113,10 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
 
         if (!isEvenlySpaced)
             XValuesEvenlySpaced = false;
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && updatedCount >= 2 && isEvenlySpaced)
+            _previousXDelta = resultDelta;
 
         // A new block that is even inside itself can still break spacing when its step differs
         // from the step of the data already held.
@@ -338,6 +343,8 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
         double delta;
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<sbyte>)xValues).Count, quantizationConstant, out delta);
+        _previousXDelta = DataIsEvenlySpaced ? delta : _previousXDelta;
+        DataIsSortedAscending = ((ICollection<sbyte>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<sbyte>)xValues).Count);
         // MinXSpacing takes the delta from this full scan, dropping the earlier minimum.
         MinXSpacing = delta;
 
