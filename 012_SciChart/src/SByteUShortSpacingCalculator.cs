@@ -68,6 +68,10 @@ internal sealed class SByteUShortSpacingCalculator : BaseDataDistributionCalcula
             MinXSpacing = spacing < MinXSpacing ? spacing : MinXSpacing;
         if (!appendedEvenlySpaced)
             EvenlySpaced = false;
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (index == 1 && appendedCount >= 2 && appendedEvenlySpaced)
+            currentSpacing = spacing;
+
         // A multi-point append can be evenly spaced on its own yet use a different step than the
         // existing data, which still breaks even spacing for the whole series.
         if (count > appendedCount && appendedCount >= 2 && System.Math.Abs(currentSpacing - spacing) > tolerance)
@@ -219,6 +223,8 @@ internal sealed class SByteUShortSpacingCalculator : BaseDataDistributionCalcula
         // After a removal the old spacing and minimum gap may no longer hold, so both are
         // recomputed from the full remaining series.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, tolerance, out spacing);
+        currentSpacing = DataIsEvenlySpaced ? spacing : currentSpacing;
+        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
         MinXSpacing = spacing;
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
