@@ -68,6 +68,10 @@ internal sealed class DataDistributionTracker2 : BaseDataDistributionCalculator<
         if (!isEvenlySpaced)
             DataIsEvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startFromIndex == 1 && appendedCount >= 2 && isEvenlySpaced)
+            _evenSpacing = deltaSpacing;
+
         // A batch that is evenly spaced on its own still breaks even spacing when its gap differs
         // from the spacing already recorded for the existing points.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_evenSpacing - deltaSpacing) > precision)
@@ -281,6 +285,8 @@ internal sealed class DataDistributionTracker2 : BaseDataDistributionCalculator<
         // Removal can make uneven data even again, so this flag is reassigned outright and can
         // turn back to true.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<float>)xValues).Count, precision, out deltaSpacing);
+        _evenSpacing = DataIsEvenlySpaced ? deltaSpacing : _evenSpacing;
+        DataIsSortedAscending = ((ICollection<float>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<float>)xValues).Count);
         MinXSpacing = deltaSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
