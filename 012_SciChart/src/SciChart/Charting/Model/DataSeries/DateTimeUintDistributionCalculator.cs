@@ -97,6 +97,12 @@ namespace SciChart.Charting.Model.DataSeries
                 this.IsEvenlySpacedData = false;
             }
 
+            // A single earlier point gives no spacing yet, so an even block sets it.
+            if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+            {
+                this.currentSpacing = appendedSpacing;
+            }
+
             // Once earlier points exist, a block of two or more appended points must also match
             // the spacing already tracked, not just be even within itself.
             if (count > appendedCount && appendedCount >= 2 && Math.Abs(this.currentSpacing - appendedSpacing) > tolerance)
@@ -330,6 +336,8 @@ namespace SciChart.Charting.Model.DataSeries
             double spacing;
             double tolerance = this.currentSpacing * SpacingTolerance;
             DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<DateTime>)xValues).Count, tolerance, out spacing);
+            this.currentSpacing = DataIsEvenlySpaced ? spacing : this.currentSpacing;
+            DataIsSortedAscending = ((ICollection<DateTime>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<DateTime>)xValues).Count);
             MinXSpacing = spacing;
 
             int yCount = ((ICollection<uint>)yValues).Count;
