@@ -109,6 +109,10 @@ namespace SciChart.Charting.Model.DataSeries
             if (isEvenlySpaced == false)
                 DataIsEvenlySpaced = false;
 
+            // A single earlier point gives no spacing yet, so an even block sets it.
+            if (startIndex == 1 && totalCount >= 2 && isEvenlySpaced)
+                _averageSpacing = newMinXSpacing;
+
             // The spacing of the appended data must match the spacing of the existing data
             if (count > totalCount && totalCount >= 2 && Math.Abs(_averageSpacing - newMinXSpacing) > tolerance)
                 DataIsEvenlySpaced = false;
@@ -348,8 +352,7 @@ namespace SciChart.Charting.Model.DataSeries
 
         /// <summary>
         /// A removal can close a gap anywhere, so spacing is rescanned over the whole series rather
-        /// than near the removed point. Sort order is left as it was, since taking points out of
-        /// sorted data cannot unsort it.
+        /// than near the removed point, and so is sort order.
         /// </summary>
         private void UpdateAfterRemove(ISciList<ushort> xValues, ISciList<short> yValues)
         {
@@ -361,6 +364,8 @@ namespace SciChart.Charting.Model.DataSeries
             // Uses the same out-parameter result for MinXSpacing, replacing the old minimum
             // outright.
             DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
+            _averageSpacing = DataIsEvenlySpaced ? spacing : _averageSpacing;
+            DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
             MinXSpacing = spacing;
 
             // Recheck for NaN or Boundary Values
