@@ -115,6 +115,12 @@ namespace SciChart.Charting.Model.DataSeries
             {
                 EvenlySpaced = false;
             }
+            // A single earlier point gives no spacing yet, so an even block sets it.
+            if (indexWhereAppended == 1 && appendedCount >= 2 && areXvalEvenlySpaced)
+            {
+                _fifoMinXDelta = fifoMXSpacing;
+            }
+
             // Applies only when earlier points exist: the spacing inside the new block must match
             // the spacing already accepted, or the whole series stops being evenly spaced.
             if (count > appendedCount && appendedCount >= 2 && Math.Abs(_fifoMinXDelta - fifoMXSpacing) > thresholdForXSpacingFifo)
@@ -325,6 +331,8 @@ namespace SciChart.Charting.Model.DataSeries
             var prevMinSpacing = default(double);
             var thresholdFifo = _fifoMinXDelta*ThresholdForTestingEvenSpacing;
             DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, thresholdFifo, out prevMinSpacing);
+            _fifoMinXDelta = DataIsEvenlySpaced ? prevMinSpacing : _fifoMinXDelta;
+            DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
             MinXSpacing = prevMinSpacing;
             if (DataContainsNaN && DataContainsBoundaryValues)
             {
