@@ -102,6 +102,12 @@ internal sealed class SeriesDistributionCalculator : BaseDataDistributionCalcula
             EvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            _xStep = computedXStep;
+        }
+
         // A block that is evenly spaced on its own still breaks even spacing when its step differs
         // from the step already recorded for earlier data.
         if (itemCount > appendedCount && appendedCount >= 2 && (System.Math.Abs(_xStep - computedXStep) > boundaryValue))
@@ -371,6 +377,8 @@ internal sealed class SeriesDistributionCalculator : BaseDataDistributionCalcula
         // After removal the spacing cannot be patched locally, so even spacing and MinXSpacing are
         // recomputed from all X values.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<decimal>)xValues).Count, boundaryValue, out xStep);
+        _xStep = DataIsEvenlySpaced ? xStep : _xStep;
+        DataIsSortedAscending = ((ICollection<decimal>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<decimal>)xValues).Count);
         this.MinXSpacing = xStep;
 
         // Removal can only clear flags, so only flags currently set are rescanned over the full Y
