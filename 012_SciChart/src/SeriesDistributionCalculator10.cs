@@ -120,6 +120,12 @@ sealed class SeriesDistributionCalculator10 : BaseDataDistributionCalculator<ulo
             EvenlySpacedState = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && blockIsEvenlySpaced)
+        {
+            _xValuesEvenlySpacedSpacing = xValuesEvenlySpacedSpacingCandidate;
+        }
+
         // Only a block of two or more points yields its own spacing candidate; a single point
         // keeps the default 1.0, so comparing it with the stored spacing would clear the flag for
         // any series whose step is not 1.
@@ -365,6 +371,8 @@ sealed class SeriesDistributionCalculator10 : BaseDataDistributionCalculator<ulo
         // After a removal any gap may have changed, so even spacing and MinXSpacing are rebuilt
         // from the whole X array instead of being adjusted.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out xValuesEvenlySpacedSpacingCandidate);
+        _xValuesEvenlySpacedSpacing = DataIsEvenlySpaced ? xValuesEvenlySpacedSpacingCandidate : _xValuesEvenlySpacedSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = xValuesEvenlySpacedSpacingCandidate;   
 
         // Both flags set, rescan the whole array
