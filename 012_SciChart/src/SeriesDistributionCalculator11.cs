@@ -77,6 +77,10 @@ internal sealed class SeriesDistributionCalculator11 : BaseDataDistributionCalcu
             MinXSpacing = newStep < MinXSpacing ? newStep : MinXSpacing;
         if (!evenlySpaced)
             IsTrackedEvenlySpaced = false;
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+            _realStepSize = newStep;
+
         // A multi-point block appended to existing data must also match the step already recorded,
         // or the whole series stops being evenly spaced even if the block itself is even.
         if (fullDataSize > appendedCount && appendedCount >= 2 && Math.Abs(_realStepSize - newStep) > stepError)
@@ -280,6 +284,8 @@ internal sealed class SeriesDistributionCalculator11 : BaseDataDistributionCalcu
         // Removal may take out the points that broke even spacing, so spacing and MinXSpacing are
         // recomputed over all remaining X values.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, stepError, out minStepSpacing);
+        _realStepSize = DataIsEvenlySpaced ? minStepSpacing : _realStepSize;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = minStepSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
