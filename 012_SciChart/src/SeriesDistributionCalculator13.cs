@@ -78,6 +78,12 @@ internal sealed class SeriesDistributionCalculator13 : BaseDataDistributionCalcu
         {
             DataIsEvenlySpaced = false;
         }
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (appIndex == 1 && appendedCount >= 2 && spacingIsRegular)
+        {
+            _xRirectionCoefficient = factor;
+        }
+
         // With points already present, a multi-point block must match the spacing seen so far. For
         // example, spacing 2 followed by a block spaced 3 clears the flag.
         if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(_xRirectionCoefficient - factor) > tolerance)
@@ -301,6 +307,8 @@ internal sealed class SeriesDistributionCalculator13 : BaseDataDistributionCalcu
         // whole list. MinXSpacing is then overwritten with the resulting factor, not kept as a
         // running minimum.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out factor);
+        _xRirectionCoefficient = DataIsEvenlySpaced ? factor : _xRirectionCoefficient;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = factor;
 
         UpdateYRelatedDataOnRemove(yValues);
