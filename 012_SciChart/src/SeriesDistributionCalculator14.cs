@@ -284,8 +284,10 @@ internal sealed class SeriesDistributionCalculator14 : BaseDataDistributionCalcu
         double spacing;
         double tolerance = _xSpacing * RelativeSpacingTolerance;
         // After a removal the spacing is recomputed over the whole series rather than patched
-        // incrementally. Sortedness is not recomputed, since removing points cannot unsort them.
+        // incrementally, and so is sortedness.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, tolerance, out spacing);
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
+        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
         MinXSpacing = spacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
