@@ -67,6 +67,10 @@ internal sealed class SeriesDistributionCalculator2 : BaseDataDistributionCalcul
       this.MinXSpacing = spacing < this.MinXSpacing ? spacing : this.MinXSpacing;
     if (!evenlySpaced)
       this.CachedEvenlySpaced = false;
+    // A single earlier point gives no spacing yet, so an even block sets it.
+    if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+      this._currentSpacing = spacing;
+
     // When earlier points exist, a multi-point append must also match the spacing already
     // recorded, or the whole series stops being evenly spaced even if the new block is uniform on
     // its own.
@@ -250,10 +254,12 @@ internal sealed class SeriesDistributionCalculator2 : BaseDataDistributionCalcul
   /// </summary>
   private void ProcessRemove(ISciList<double> xValues, ISciList<ulong> yValues)
   {
-    // Sort order is not rechecked here; removing points cannot unsort a sorted series.
+    // Sort order is rechecked here, since removing points can leave an unsorted series sorted.
     double spacing = 0.0;
     double tolerance = this._currentSpacing * SpacingTolerance;
     this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<double>) xValues).Count, tolerance, out spacing);
+    this._currentSpacing = this.DataIsEvenlySpaced ? spacing : this._currentSpacing;
+    DataIsSortedAscending = ((ICollection<double>) xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<double>) xValues).Count);
     this.MinXSpacing = spacing;
     int yCount = ((ICollection<ulong>) yValues).Count;
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
