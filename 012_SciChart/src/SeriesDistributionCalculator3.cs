@@ -96,6 +96,12 @@ internal sealed class SeriesDistributionCalculator3 : BaseDataDistributionCalcul
             IsKnownEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (k == 1 && count >= 2 && dataIsEvenlySpaced)
+        {
+            _currentSpacing = spacingForCurrentIndex;
+        }
+
         // check whether the appended part keeps the spacing of the existing values
         if (maxIndex > count && count >= 2 && Math.Abs(_currentSpacing - spacingForCurrentIndex) > minSpacingAllowedInRange)
         {
@@ -336,9 +342,11 @@ internal sealed class SeriesDistributionCalculator3 : BaseDataDistributionCalcul
         bool acceptsUnsortedData)
     {
         var minSpacingAllowedInRange = _currentSpacing * MinSpacingAsPercentageOfRange;
-        // Removal can change any gap, so spacing is recomputed over the whole series. Sort order
-        // is not recomputed, because removing points cannot break ascending order.
+        // Removal can change any gap, so spacing and sort order are recomputed over the whole
+        // series.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, minSpacingAllowedInRange, out var spacingForCurrentIndex);
+        _currentSpacing = DataIsEvenlySpaced ? spacingForCurrentIndex : _currentSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // MinXSpacing is replaced with the spacing reported by this whole-series pass rather than
         // combined with the old value.
         MinXSpacing = spacingForCurrentIndex;
