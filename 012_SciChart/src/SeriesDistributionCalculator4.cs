@@ -102,6 +102,12 @@ internal sealed class SeriesDistributionCalculator4 : BaseDataDistributionCalcul
             KeepsEvenSpacing = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (indexWhereAppended == 1 && appendedCount >= 2 && stepSizeEvenlySpaced)
+        {
+            _xStep = minStepSizeInBlock;
+        }
+
         // If we're appending a large range too (more than one single value) and it is evenly-spaced internally but 
         // the spacing differs from the spacing of old data - data will be uneven anyway
         if (totalCount > appendedCount && appendedCount >= 2 && Math.Abs(_xStep - minStepSizeInBlock) > stepSizeThreshold)
@@ -348,13 +354,15 @@ internal sealed class SeriesDistributionCalculator4 : BaseDataDistributionCalcul
     {
         var minStepSizeInBlock = 1.0;
 
-        // The threshold still uses the step from before the removal, as _xStep is not recalculated
-        // here.
+        // The threshold still uses the step from before the removal, as _xStep is only updated
+        // after the scan.
         var stepSizeThreshold = _xStep * UniformityAccuracy;
 
         // Even spacing is recalculated from scratch over the whole series, so removing the one odd
         // value can make data even again.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, stepSizeThreshold, out minStepSizeInBlock);
+        _xStep = DataIsEvenlySpaced ? minStepSizeInBlock : _xStep;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // Replaced rather than minimised, since the removed values may have held the smallest gap.
         MinXSpacing = minStepSizeInBlock;
 
