@@ -105,6 +105,12 @@ internal sealed class SeriesDistributionCalculator5 : BaseDataDistributionCalcul
             IsUniformlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && count >= 2 && isEvenly)
+        {
+            _prevSpacing = spacing;
+        }
+
         // Verify that the new batched data is evenly spaced against the old, if batch size is 2 or more
         if (listCount > count && count >= 2 && Math.Abs(_prevSpacing - spacing) > spacingEpsilon)
         {
@@ -345,8 +351,8 @@ internal sealed class SeriesDistributionCalculator5 : BaseDataDistributionCalcul
     }
 
     /// <summary>
-    /// After a removal the gaps can change anywhere, so spacing is recomputed over the whole list;
-    /// a list that has become unsorted is not detected here.
+    /// After a removal the gaps can change anywhere, so spacing and sortedness are recomputed over
+    /// the whole list.
     /// </summary>
     private void DetectRemovedPropertiesInternal(ISciList<int> iVals, ISciList<short> depVals)
     {
@@ -355,6 +361,7 @@ internal sealed class SeriesDistributionCalculator5 : BaseDataDistributionCalcul
         var spState = _prevSpacing * kYs;
 
         DataIsEvenlySpaced = iVals.IsEvenlySpaced(0, iVals.Count, spState, out spacing);
+        DataIsSortedAscending = iVals.Count <= 1 || iVals.IsSortedAscending(0, iVals.Count);
         _prevSpacing = DataIsEvenlySpaced ? spacing : _prevSpacing;
 
         // Set directly from the full rescan rather than with Math.Min, so a small gap that was
