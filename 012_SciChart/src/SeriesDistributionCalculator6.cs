@@ -92,6 +92,12 @@ internal sealed class SeriesDistributionCalculator6 : BaseDataDistributionCalcul
         {
             this.EvenlySpaced = false;
         }
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && rangeEvenlySpaced)
+        {
+            this._xSpacing = spacing;
+        }
+
         // When appending to existing data, the new block's internal spacing must match the spacing
         // already tracked or the series stops being evenly spaced; with 10 points spaced 5 and a
         // tolerance of 5 * 1.25E-4, a block spaced 6 clears the flag.
@@ -328,6 +334,8 @@ internal sealed class SeriesDistributionCalculator6 : BaseDataDistributionCalcul
         // Removal can break or restore even spacing anywhere, so the whole X series is rescanned,
         // and the minimum spacing is taken from that scan.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((System.Collections.Generic.ICollection<long>)xValues).Count, tolerance, out spacing);
+        this._xSpacing = this.DataIsEvenlySpaced ? spacing : this._xSpacing;
+        DataIsSortedAscending = ((System.Collections.Generic.ICollection<long>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((System.Collections.Generic.ICollection<long>)xValues).Count);
         this.MinXSpacing = spacing;
 
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
