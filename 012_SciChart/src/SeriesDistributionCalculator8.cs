@@ -94,6 +94,12 @@ internal sealed class SeriesDistributionCalculator8 : BaseDataDistributionCalcul
         if (!dataSetIsEvenlySpaced)
             IsEvenlySpacing = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (indexWhereAppended == 1 && appendedCount >= 2 && dataSetIsEvenlySpaced)
+        {
+            xSpacing = currentInternalSpacing;
+        }
+
         // A block of two or more added to existing data must match the spacing already tracked,
         // not only be even within itself.
         if (length > appendedCount && appendedCount >= 2 && Math.Abs(xSpacing - currentInternalSpacing) > xSpacingDeltaLimit)
@@ -313,6 +319,8 @@ internal sealed class SeriesDistributionCalculator8 : BaseDataDistributionCalcul
         // After a removal the spacing is recomputed over the whole series, since the removed
         // points may have been the uneven ones.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xSpacingDeltaLimit, out currentInternalSpacing);
+        xSpacing = DataIsEvenlySpaced ? currentInternalSpacing : xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = currentInternalSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
