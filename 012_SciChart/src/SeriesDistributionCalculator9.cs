@@ -77,7 +77,7 @@ internal sealed class SeriesDistributionCalculator9 : BaseDataDistributionCalcul
         if (XValuesSorted)
         {
             // Sortedness is only ever cleared here, never restored, so once false it stays false
-            // until Clear. A single appended point only needs the boundary comparison.
+            // until a remove or Clear. A single appended point only needs the boundary comparison.
             var isSorted = (appendedCount == 1 || xValues.IsSortedAscending(startIndex, appendedCount))
                 && (count <= 1 || startIndex <= 0 || xValues[startIndex] >= xValues[startIndex - 1]);
             XValuesSorted = isSorted;
@@ -96,6 +96,10 @@ internal sealed class SeriesDistributionCalculator9 : BaseDataDistributionCalcul
 
         if (evenlySpaced == false)
             XValuesEvenlySpaced = false;
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+            this.currentSpacing = newSpacing;
 
         // A block of two or more points added to existing data must keep the spacing already
         // tracked. An internally even block with a different step still makes the series uneven.
@@ -300,6 +304,8 @@ internal sealed class SeriesDistributionCalculator9 : BaseDataDistributionCalcul
         // After a removal, spacing and the smallest gap are recomputed from all remaining X values
         // rather than adjusted.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
+        this.currentSpacing = DataIsEvenlySpaced ? spacing : this.currentSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = spacing;
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
