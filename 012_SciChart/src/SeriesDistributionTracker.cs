@@ -74,6 +74,12 @@ internal sealed class SeriesDistributionTracker : BaseDataDistributionCalculator
             IsEvenlySpacedData = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIdx == 1 && appendedCount >= 2 && evenStep)
+        {
+            _minimumValue = curStep;
+        }
+
         // Check weather current step is different 
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_minimumValue - curStep) > minValue) 
         {
@@ -309,6 +315,8 @@ internal sealed class SeriesDistributionTracker : BaseDataDistributionCalculator
         // Unlike append and insert, MinXSpacing is taken straight from this scan, not as a running
         // minimum.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, step, out var curStep);
+        _minimumValue = DataIsEvenlySpaced ? curStep : _minimumValue;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = curStep;
 
         // Removing points can only clear flags, so only the flags that are currently set are
