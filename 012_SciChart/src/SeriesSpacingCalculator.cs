@@ -59,6 +59,12 @@ internal sealed class SeriesSpacingCalculator : BaseDataDistributionCalculator<d
         if (!valuesAreEvenlySpacedBetweenAppendedItems)
             IsXEvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (xValuesArrayStartIndex == 1 && appendedCount >= 2 && valuesAreEvenlySpacedBetweenAppendedItems)
+        {
+            m_averageXSpacing = minSpacing;
+        }
+
         // The spacing within the appended values alone cannot tell whether it matches the spacing of the existing data,
         // so compare it with the current average spacing as well.
         if (xValuesArray > appendedCount && appendedCount >= 2 && Math.Abs(m_averageXSpacing - minSpacing) > absoluteSpacingTolerance)
@@ -244,9 +250,11 @@ internal sealed class SeriesSpacingCalculator : BaseDataDistributionCalculator<d
         double minSpacing;
         var absoluteSpacingTolerance = m_averageXSpacing * fixedAbsoluteSpacingTolerance;
 
-        // The tolerance still comes from the average before the removal, and the average itself is
-        // not recomputed here.
+        // The tolerance still comes from the average before the removal; the average is updated
+        // after the scan.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, absoluteSpacingTolerance, out minSpacing);
+        m_averageXSpacing = DataIsEvenlySpaced ? minSpacing : m_averageXSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = minSpacing;
 
         // Set flags may become false after removal, so each one that is set is rechecked over the
