@@ -100,6 +100,10 @@ internal sealed class SeriesSpacingCalculator2 : BaseDataDistributionCalculator<
         if (xValuesAreEvenlySpaced == false)
             CachedIsEvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even batch sets it.
+        if (i == 1 && appendedCount >= 2 && xValuesAreEvenlySpaced)
+            _lastXValueSpacing = valueSpacing;
+
         // For the same reason, CachedIsEvenlySpaced returns false
         if (oldCount > appendedCount && appendedCount >= 2 && Math.Abs(_lastXValueSpacing - valueSpacing) > xSpacingTolerance)
             CachedIsEvenlySpaced = false;
@@ -327,8 +331,8 @@ internal sealed class SeriesSpacingCalculator2 : BaseDataDistributionCalculator<
 
     public override void OnRemove(ISciList<double> xValues, ISciList<double> yValues, bool acceptsUnsortedData)
     {
-        // Removing points cannot break ascending order, so sortedness is not recomputed here; only
-        // spacing and the y flags are.
+        // Removing points can leave unsorted data sorted, so sortedness is recomputed, with spacing
+        // and the y flags.
         QueryRemoveOptimized(xValues, yValues);
 
 
@@ -348,6 +352,8 @@ internal sealed class SeriesSpacingCalculator2 : BaseDataDistributionCalculator<
         // Any gap may have changed after a removal, so even spacing is recomputed over the whole
         // remaining list.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xSpacingTolerance, out valueSpacing);
+        _lastXValueSpacing = DataIsEvenlySpaced ? valueSpacing : _lastXValueSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         // MinXSpacing is replaced rather than min-ed, since the old minimum may have come from a
         // removed gap.
