@@ -96,6 +96,12 @@ internal sealed class SeriesSpacingCalculator3 : BaseDataDistributionCalculator<
         {
             HasEvenSpacing = false;
         }
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            m_averageXSpacing = spacing;
+        }
+
         // A batch that is evenly spaced within itself but at a different step from the existing
         // data makes the whole series uneven, e.g. existing step 1.0 and appended step 2.0.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(m_averageXSpacing - spacing) > tolerance)
@@ -300,6 +306,8 @@ internal sealed class SeriesSpacingCalculator3 : BaseDataDistributionCalculator<
         // After a removal, spacing is recomputed over the whole series because the removed points
         // may have been the only irregular gaps.
         DataIsEvenlySpaced = xSeries.IsEvenlySpaced(0, xList.Count, tolerance, out spacing);
+        m_averageXSpacing = DataIsEvenlySpaced ? spacing : m_averageXSpacing;
+        DataIsSortedAscending = xList.Count <= 1 || xSeries.IsSortedAscending(0, xList.Count);
         MinXSpacing = spacing;
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
