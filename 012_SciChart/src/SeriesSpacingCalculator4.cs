@@ -78,7 +78,7 @@ internal sealed class SeriesSpacingCalculator4 : BaseDataDistributionCalculator<
         // existingCount - 1].
         var startIndex = existingCount - count;
 
-        // Once unsorted, the flag is never set back to true here; only Clear resets it.
+        // Once unsorted, the flag is never set back to true here; only a remove or Clear resets it.
         if (AscendingSorted)
         {
             // Checks the new block by itself and the join between the last old point and the first
@@ -99,6 +99,12 @@ internal sealed class SeriesSpacingCalculator4 : BaseDataDistributionCalculator<
 
         if (!isSpaced)
             EvenlySpaced = false;
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && count >= 2 && isSpaced)
+        {
+            _currentXSpacing = xSpacing;
+        }
 
         // Only when old points exist and the block has its own spacing is that spacing compared
         // with the spacing already tracked.
@@ -316,8 +322,8 @@ internal sealed class SeriesSpacingCalculator4 : BaseDataDistributionCalculator<
 
         OnRemoveNew(x, y);
 
-        // Removal does not change AscendingSorted, so this only throws if the data was already
-        // unsorted.
+        // AscendingSorted is recomputed by the removal, so this only throws if the remaining data
+        // is unsorted.
         if (!acceptsUnsortedData && !AscendingSorted)
             throw new InvalidOperationException(StringResources.GetString(108752));
 
@@ -330,6 +336,8 @@ internal sealed class SeriesSpacingCalculator4 : BaseDataDistributionCalculator<
         // Evenness and MinXSpacing are recomputed over the whole remaining series, since removal
         // can change both.
         DataIsEvenlySpaced = x.IsEvenlySpaced(0, x.Count, tolerance, out xSpacing);
+        _currentXSpacing = DataIsEvenlySpaced ? xSpacing : _currentXSpacing;
+        DataIsSortedAscending = x.Count <= 1 || x.IsSortedAscending(0, x.Count);
         MinXSpacing = xSpacing;
 
         // Removal can only clear flags, so only flags that are set are rescanned.
