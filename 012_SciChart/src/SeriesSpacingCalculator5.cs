@@ -75,6 +75,12 @@ internal sealed class SeriesSpacingCalculator5 : BaseDataDistributionCalculator<
             EvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && updatedCount >= 2 && isEvenlySpaced)
+        {
+            _previousXSpacing = newXSpacing;
+        }
+
         // A multi-point batch added to existing data must share the established step, not just be
         // internally even.
         if (xs.Count > updatedCount && updatedCount >= 2 && Math.Abs(_previousXSpacing - newXSpacing) > xDeltaThreshold)
@@ -315,7 +321,7 @@ internal sealed class SeriesSpacingCalculator5 : BaseDataDistributionCalculator<
     }
 
     /// <summary>
-    /// Removal can restore sortedness and even spacing, so spacing is recomputed over the whole
+    /// Removal can restore sortedness and even spacing, so both are recomputed over the whole
     /// series rather than updated incrementally.
     /// </summary>
     private void HandleRemove(ISciList<uint> xValues, ISciList<sbyte> yValues)
@@ -324,6 +330,8 @@ internal sealed class SeriesSpacingCalculator5 : BaseDataDistributionCalculator<
         var xDeltaThreshold = _previousXSpacing * EvenlySpacingDeltaCoefficient;
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xDeltaThreshold, out minSpacing);
+        _previousXSpacing = DataIsEvenlySpaced ? minSpacing : _previousXSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = minSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
