@@ -414,6 +414,8 @@ internal sealed class SeriesSpacingCalculator6 : BaseDataDistributionCalculator<
         // After removal, gaps can no longer be derived incrementally, so spacing is recomputed
         // over the whole remaining x array and MinXSpacing is replaced, not reduced.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, xError, out ensureLocalXSpacing);
+        _xSpacing = DataIsEvenlySpaced ? ensureLocalXSpacing : _xSpacing;
+        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
         MinXSpacing = ensureLocalXSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
