@@ -89,6 +89,12 @@ internal sealed class SeriesStatsCalculator : BaseDataDistributionCalculator<int
 		{
 			this.KnownEvenlySpaced = false;
 		}
+		// A single earlier point gives no spacing yet, so an even block sets it.
+		if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+		{
+			this._xSpacing = spacing;
+		}
+
 		// An appended block of two or more must match the running spacing within tolerance, else
 		// the series is no longer even. Skipped on the first append, when there is no prior
 		// spacing to compare.
@@ -297,6 +303,8 @@ internal sealed class SeriesStatsCalculator : BaseDataDistributionCalculator<int
 		// After a removal the spacing and evenness are recomputed over the whole X list rather
 		// than updated piecewise.
 		this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
+		this._xSpacing = this.DataIsEvenlySpaced ? spacing : this._xSpacing;
+		DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 		this.MinXSpacing = spacing;
 		// Removal can only clear flags, so only flags already set are rechecked, over the
 		// remaining values.
