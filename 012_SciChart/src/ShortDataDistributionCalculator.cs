@@ -65,6 +65,12 @@ internal sealed class ShortDataDistributionCalculator : BaseDataDistributionCalc
         {
             MinXSpacing = (spacing < MinXSpacing) ? spacing : MinXSpacing;
         }
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (start == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            _sortedDataSpacing = spacing;
+        }
+
         if (!evenlySpaced)
         {
             HasUniformSpacing = false;
@@ -313,6 +319,8 @@ internal sealed class ShortDataDistributionCalculator : BaseDataDistributionCalc
         double spacing;
         double spacingToleranceLimit = _sortedDataSpacing * SpacingTolerance;
         bool dataIsEvenlySpaced = values.IsEvenlySpaced(0, values.Count, spacingToleranceLimit, out spacing);
+        _sortedDataSpacing = dataIsEvenlySpaced ? spacing : _sortedDataSpacing;
+        DataIsSortedAscending = values.Count <= 1 || values.IsSortedAscending(0, values.Count);
         DataIsEvenlySpaced = dataIsEvenlySpaced;
         // The minimum spacing is replaced rather than lowered, because the removed points may have
         // held the smallest gap.
