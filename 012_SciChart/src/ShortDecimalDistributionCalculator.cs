@@ -69,6 +69,10 @@ internal sealed class ShortDecimalDistributionCalculator : BaseDataDistributionC
         if (!nextPointAddedEvenlySpaced)
             IsSpacedEvenly = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && newlyAddedCount >= 2 && nextPointAddedEvenlySpaced)
+            _xSpacing = spacing;
+
         // A batch of two or more appended to existing data must also match the step already held,
         // not just be even within itself.
         if (count > newlyAddedCount && newlyAddedCount >= 2 && Math.Abs(_xSpacing - spacing) > relativeTolASpacing)
@@ -199,6 +203,8 @@ internal sealed class ShortDecimalDistributionCalculator : BaseDataDistributionC
         // After a removal, spacing and the minimum step are recomputed over the whole list,
         // because removing a point can merge two gaps into one.
         DataIsEvenlySpaced = xList.IsEvenlySpaced(0, xList.Count, relativeTolerance, out tempSpacing);
+        _xSpacing = DataIsEvenlySpaced ? tempSpacing : _xSpacing;
+        DataIsSortedAscending = xList.Count <= 1 || xList.IsSortedAscending(0, xList.Count);
         MinXSpacing = tempSpacing;
 
         // A flag can only change from true to false after a removal, so only the flags that are
