@@ -102,6 +102,10 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         if (!dataIsEvenlySpacedAfterAppend)
             IsXEvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && dataIsEvenlySpacedAfterAppend)
+            _averageXSpacing = returnVal;
+
         // If all the data has been appended evenly, then check the first xValue segment against the others
         if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(_averageXSpacing - returnVal) > averageXSpacingTolerance)    // Can't determine evenness on count 1
             IsXEvenlySpaced = false;
@@ -322,10 +326,10 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         // MinXSpacing is replaced outright, not lowered, because the smallest gap may have been
         // removed.
         bool dataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, averageXSpacingTolerance, out minSpacing);
+        _averageXSpacing = dataIsEvenlySpaced ? minSpacing : _averageXSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = minSpacing;
 
-        // Sortedness is left as it was. Removing values from an ascending series leaves it
-        // ascending.
         DataIsEvenlySpaced = dataIsEvenlySpaced;
 
         // Removal can only clear flags, so only flags that are set are checked again
