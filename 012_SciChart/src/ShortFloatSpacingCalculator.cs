@@ -84,6 +84,10 @@ internal sealed class ShortFloatSpacingCalculator : BaseDataDistributionCalculat
         if (!isEven)
             DataIsEvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (offset == 1 && appendedCount >= 2 && isEven)
+            currentSpacing = spacing;
+
         // Points already exist and the new block is internally even, but at a different step than
         // the series, so the whole series is uneven.
         if (itemsCount > appendedCount && appendedCount >= 2 && Math.Abs(currentSpacing - spacing) > epsilon)
@@ -282,9 +286,10 @@ internal sealed class ShortFloatSpacingCalculator : BaseDataDistributionCalculat
 
         var epsilon1 = currentSpacing * SpacingEpsilonFactor;
         double minXValuesSpacing;
-        // Evenness and minimum spacing are recomputed over all remaining X. Sort order is left
-        // unchanged, since removing points cannot unsort sorted data.
+        // Evenness, minimum spacing and sort order are recomputed over all remaining X.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon1, out minXValuesSpacing);
+        currentSpacing = DataIsEvenlySpaced ? minXValuesSpacing : currentSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = minXValuesSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
