@@ -331,8 +331,7 @@ internal sealed class SortedDataDistributionCalculator : BaseDataDistributionCal
 
     /// <summary>
     /// After a remove, spacing and minimum gap are recomputed over all the remaining X values,
-    /// since the removed points may have been what broke them. Sort state is not recomputed, so
-    /// removing points never sets it back to sorted.
+    /// since the removed points may have been what broke them, and so is the sort state.
     /// </summary>
     private void CheckRemainingData(ISciList<float> xValues, ISciList<uint> yValues)
     {
@@ -340,6 +339,8 @@ internal sealed class SortedDataDistributionCalculator : BaseDataDistributionCal
         double tolerance = _spacing * DataSpacingTolerance;
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out stride);
+        _spacing = DataIsEvenlySpaced ? stride : _spacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // MinXSpacing is replaced by the stride of the whole series rather than the smallest gap.
         MinXSpacing = stride;
 
