@@ -61,7 +61,8 @@ internal sealed class SortedDataDistributionCalculator2 : BaseDataDistributionCa
         if (this.DataIsSortedAscending)
         {
             // Only the new block and its join with the previous last point are checked; once
-            // false, the flag stays false until Clear, because earlier points are never rechecked.
+            // false, the flag stays false until a remove or Clear, because earlier points are never
+            // rechecked here.
             DataIsSortedAscending = (appendedCount == 1 || xValues.IsSortedAscending(indexStartUpdate, appendedCount)) &&
                 (count <= 1 || indexStartUpdate <= 0 || xValues[indexStartUpdate] >= xValues[indexStartUpdate - 1]);
         }
@@ -80,6 +81,12 @@ internal sealed class SortedDataDistributionCalculator2 : BaseDataDistributionCa
         {
             this.KnownEvenlySpaced = false;
         }
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (indexStartUpdate == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            _evenStep = dx;
+        }
+
         // A block of two or more points can be evenly spaced on its own yet use a different step
         // from the existing data, e.g. existing step 1 and new block step 2.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_evenStep - dx) > EpsilonBase*_evenStep)
@@ -291,8 +298,7 @@ internal sealed class SortedDataDistributionCalculator2 : BaseDataDistributionCa
 
     /// <summary>
     /// After a removal nothing can be derived incrementally, so spacing and the smallest gap are
-    /// taken from a full pass over X; sortedness is left as it was, since removing points cannot
-    /// unsort the rest.
+    /// taken from a full pass over X, and so is sortedness.
     /// </summary>
     private void InternalRecalculateMetricsWithRemove(ISciList<uint> xValues, ISciList<ushort> yValues)
     {
@@ -300,6 +306,8 @@ internal sealed class SortedDataDistributionCalculator2 : BaseDataDistributionCa
         var evenStepDifference = _evenStep * EpsilonBase;
 
         this.KnownEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, evenStepDifference, out evenlySpacedDiff);
+        _evenStep = this.KnownEvenlySpaced ? evenlySpacedDiff : _evenStep;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = evenlySpacedDiff;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
