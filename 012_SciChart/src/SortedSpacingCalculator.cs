@@ -66,6 +66,12 @@ internal sealed class SortedSpacingCalculator : BaseDataDistributionCalculator<d
         if (!isEvenlySpaced)
             KnownEvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (indexWhereUpdated == 1 && appendedCount >= 2 && isEvenlySpaced)
+        {
+            _medianPointDistance = localXSpacing;
+        }
+
         // A multi-point block can be evenly spaced within itself yet use a different step from the
         // existing data; this catches that case when earlier points exist.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_medianPointDistance - localXSpacing) > tolerance)
@@ -298,6 +304,8 @@ internal sealed class SortedSpacingCalculator : BaseDataDistributionCalculator<d
         // A removal gives no range, so spacing is recomputed over the whole remaining list, and
         // the minimum spacing is replaced rather than merged.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out localXSpacing);
+        _medianPointDistance = DataIsEvenlySpaced ? localXSpacing : _medianPointDistance;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = localXSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
