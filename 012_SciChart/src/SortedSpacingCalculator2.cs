@@ -80,6 +80,12 @@ internal sealed class SortedSpacingCalculator2 : BaseDataDistributionCalculator<
         if (!evenlySpaced)
             IsSpacingUniform = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (indexWhereAppended == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            _xValueSpanError = attSpacing;
+        }
+
         // A multi-point block whose own step differs from the step already recorded makes the
         // whole series uneven, even if the block itself is evenly spaced.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(CurrentSpacing - attSpacing) > attSpanError)
@@ -337,6 +343,8 @@ internal sealed class SortedSpacingCalculator2 : BaseDataDistributionCalculator<
         // Removal can change spacing anywhere, so evenness and minimum spacing are recomputed over
         // the whole list, using the tolerance from the step held before removal.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, spacingError, out attSpacing);
+        _xValueSpanError = DataIsEvenlySpaced ? attSpacing : _xValueSpanError;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = attSpacing;
 
         // Removal can only clear flags, never set them, so only flags that are true are rescanned,
