@@ -105,6 +105,12 @@ internal sealed class SortedSpacingCalculator3 : BaseDataDistributionCalculator<
             this.XIsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (index == 1 && count >= 2 && evenSlice)
+        {
+            this._xSpacing = spacing;
+        }
+
         // A multi-point slice appended to existing data must match the spacing already tracked, or
         // the series as a whole is no longer even.
         if (xValues.Count > count && count >= 2 && Math.Abs(this._xSpacing - spacing) > error)
@@ -376,6 +382,8 @@ internal sealed class SortedSpacingCalculator3 : BaseDataDistributionCalculator<
         double error = this._xSpacing * RelativeError;
 
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, error, out spacing);
+        this._xSpacing = this.DataIsEvenlySpaced ? spacing : this._xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         this.MinXSpacing = spacing;
 
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
