@@ -55,8 +55,8 @@ internal sealed class SortedSpacingCalculator4 : BaseDataDistributionCalculator<
         var oldCount = appendXValues.Count;
         var oldestAppendIndex = oldCount - appendCount;
 
-        // Once the series is known to be unsorted it stays so until Clear, since an append cannot
-        // reorder earlier points.
+        // Once the series is known to be unsorted it stays so until a remove or Clear, since an
+        // append cannot reorder earlier points.
         if (DataIsSortedAscending != false)
         {
             bool theseAreSequential = appendCount == 1 || appendXValues.IsSortedAscending(oldestAppendIndex, appendCount);
@@ -86,6 +86,12 @@ internal sealed class SortedSpacingCalculator4 : BaseDataDistributionCalculator<
         if (!internalDataIsEvenlySpaced)
         {
             DataIsEvenlySpaced = false;
+        }
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (oldestAppendIndex == 1 && appendCount >= 2 && internalDataIsEvenlySpaced)
+        {
+            _maxXSpacing = seriesSpacing;
         }
 
         // Data series is made of n > 1 sections, each of which are internally evenly spaced. If the difference between the sections is greater than the section spacing
@@ -325,12 +331,13 @@ internal sealed class SortedSpacingCalculator4 : BaseDataDistributionCalculator<
     private void CalculateXSettingsForRemove(ISciList<long> removeXValues, ISciList<byte> removeYValues)
     {
         // Removing points can make the data even again, so spacing and evenness are recomputed
-        // over all remaining X values rather than adjusted incrementally; sort order is left as it
-        // was, since removing points cannot break it.
+        // over all remaining X values rather than adjusted incrementally, and so is sort order.
         double spacing;
         var seriesRoundingError = _maxXSpacing * DefaultRoundingErrorPercentage;
 
         DataIsEvenlySpaced = removeXValues.IsEvenlySpaced(0, removeXValues.Count, seriesRoundingError, out spacing);
+        _maxXSpacing = DataIsEvenlySpaced ? spacing : _maxXSpacing;
+        DataIsSortedAscending = removeXValues.Count <= 1 || removeXValues.IsSortedAscending(0, removeXValues.Count);
         // MinXSpacing here takes the spacing reported by the full scan, replacing any smaller
         // value seen before.
         MinXSpacing = spacing;
