@@ -122,6 +122,12 @@ internal sealed class SortedSpacingCalculator5 : BaseDataDistributionCalculator<
         {
             EvenlySpacedFlag = false;
         }
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (i == 1 && appendedCount >= 2 && isEvenlySpaced)
+        {
+            m_approxXSpacing = newSpacing;
+        }
+
         // A batch that is evenly spaced inside itself still breaks even spacing when its step
         // differs from the step of the existing data.
         if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(m_approxXSpacing - newSpacing) > epsilon)
@@ -382,7 +388,7 @@ internal sealed class SortedSpacingCalculator5 : BaseDataDistributionCalculator<
     }
     
     /// <summary>
-    /// Sorted order cannot be lost by removing from either end, so only spacing and Y statistics
+    /// Removing points can leave unsorted data sorted, so sorted order, spacing and Y statistics
     /// are recomputed here.
     /// </summary>
     private void UpdateFromRemove(ISciList<Int16> xValues, ISciList<SByte> yValues)
@@ -393,6 +399,8 @@ internal sealed class SortedSpacingCalculator5 : BaseDataDistributionCalculator<
         // Removal may leave an evenly spaced remainder, so the flag is recomputed over all
         // remaining X values rather than only being cleared.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out newSpacing);
+        m_approxXSpacing = DataIsEvenlySpaced ? newSpacing : m_approxXSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // MinXSpacing is replaced by the spacing the full scan reports, so a smaller step that was
         // removed no longer counts.
         MinXSpacing = newSpacing;
