@@ -69,6 +69,10 @@ internal sealed class SortedSpacingCalculator6 : BaseDataDistributionCalculator<
         if (!isEvenlySpaced)
             EvenlySpacedFlag = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && count >= 2 && isEvenlySpaced)
+            _xSpacing = spacing;
+
         // Only a multi-point batch carries its own spacing, so it must match the spacing already
         // tracked for earlier points; a single appended point is checked at the join below
         // instead.
@@ -259,14 +263,16 @@ internal sealed class SortedSpacingCalculator6 : BaseDataDistributionCalculator<
     }
 
     /// <summary>
-    /// Removal can only widen gaps, so spacing and minimum gap are recomputed from the full X list;
-    /// sortedness is left as it was.
+    /// Removal can only widen gaps, so spacing, minimum gap and sortedness are recomputed from the
+    /// full X list.
     /// </summary>
     private void UpdateOnRemove(ISciList<byte> xValues, ISciList<long> yValues)
     {
         var tolerance = _xSpacing * SpacingTolerance;
         double spacing;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = spacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
