@@ -267,6 +267,8 @@ internal sealed class SpacingAnalyzer : BaseDataDistributionCalculator<long, sho
         // After a removal the spacing is measured again over the whole series, since the removed
         // points may have been the cause of uneven spacing or of the smallest gap.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<long>)xValues).Count, tolerance, out spacing);
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
+        DataIsSortedAscending = ((ICollection<long>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<long>)xValues).Count);
         MinXSpacing = spacing;
 
         int totalCount = ((ICollection<short>)yValues).Count;
