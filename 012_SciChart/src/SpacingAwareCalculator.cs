@@ -71,8 +71,8 @@ internal sealed class SpacingAwareCalculator : BaseDataDistributionCalculator<in
 		int index = count - appendedCount;
 		if (XValuesSorted)
 		{
-			// Sortedness is only ever cleared here; once false it stays false until Clear resets
-			// the base state.
+			// Sortedness is only ever cleared here; once false it stays false until a remove or
+			// Clear resets the base state.
 			XValuesSorted = (appendedCount == 1 || xValues.IsSortedAscending(index, appendedCount)) && (count <= 1 || index <= 0 || xValues[index] >= xValues[index - 1]);
 		}
 		double a = 1.0;
@@ -88,6 +88,12 @@ internal sealed class SpacingAwareCalculator : BaseDataDistributionCalculator<in
 		{
 			XValuesEvenlySpaced = false;
 		}
+		// A single earlier point gives no spacing yet, so an even block sets it.
+		if (index == 1 && appendedCount >= 2 && flag)
+		{
+			xSpacingCache = a;
+		}
+
 		// A multi-point batch must also match the spacing already seen, not just be even within
 		// itself.
 		if (count > appendedCount && appendedCount >= 2 && Math.Abs(xSpacingCache - a) > num)
@@ -294,6 +300,8 @@ internal sealed class SpacingAwareCalculator : BaseDataDistributionCalculator<in
 		// Removal gives no local range, so spacing is recomputed over all X and MinXSpacing is
 		// overwritten with the measured spacing.
 		DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, num, out val);
+		xSpacingCache = DataIsEvenlySpaced ? val : xSpacingCache;
+		DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 		MinXSpacing = val;
 		// Removing points can only clear Y flags, so only flags that are set are rechecked over
 		// the full series.
