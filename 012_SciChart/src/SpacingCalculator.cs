@@ -103,6 +103,12 @@ internal sealed class SpacingCalculator : BaseDataDistributionCalculator<int, lo
             MinXSpacing = newSpacing < MinXSpacing ? newSpacing : MinXSpacing;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && isEvenlySpaced)
+        {
+            this._existingXSpacing = newSpacing;
+        }
+
         if (!isEvenlySpaced)
             DataIsEvenlySpaced = false;
         else if(xValuesCount > appendedCount && appendedCount >= 2)
@@ -362,6 +368,8 @@ internal sealed class SpacingCalculator : BaseDataDistributionCalculator<int, lo
         // The removed range is not known here, so even spacing is worked out again over all
         // remaining X values.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, precisionThreshold, out newSpacing);
+        this._existingXSpacing = DataIsEvenlySpaced ? newSpacing : this._existingXSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // Replaced outright rather than kept as a running minimum, because the removed points may
         // have held the smallest gap.
         MinXSpacing = newSpacing;
