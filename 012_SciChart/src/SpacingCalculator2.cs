@@ -80,6 +80,10 @@ internal sealed class SpacingCalculator2 : BaseDataDistributionCalculator<ushort
         if (isEvenlySpaced == false)
             IsDataEvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (indexWhereAppended == 1 && appendedCount >= 2 && isEvenlySpaced)
+            _xValueSpacing = currXValueSpacing;
+
         // check that the appended x-values are evenly spaced with other x-values
         if (xValuesCount > appendedCount && appendedCount >= 2 && Math.Abs(_xValueSpacing - currXValueSpacing) > errorSize)
             IsDataEvenlySpaced = false;
@@ -341,9 +345,11 @@ internal sealed class SpacingCalculator2 : BaseDataDistributionCalculator<ushort
     {
         double currXValueSpacing = 1.0;
         double errorSize = _xValueSpacing * INEQUALITY_TOLERANCE;
-        // IsDataSortedAscending is left unchanged, because removing points cannot unsort sorted
-        // data.
+        // IsDataSortedAscending is recomputed too, since removing points can leave unsorted data
+        // sorted.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, errorSize, out currXValueSpacing);
+        _xValueSpacing = DataIsEvenlySpaced ? currXValueSpacing : _xValueSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // MinXSpacing is taken from the recomputed spacing, not from a minimum over all gaps.
         MinXSpacing = currXValueSpacing;
 
