@@ -83,6 +83,12 @@ internal sealed class SpacingDistributionCalculator : BaseDataDistributionCalcul
             EvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (start == 1 && count >= 2 && evenlySpaced)
+        {
+            _constantSpacing = xSpacing;
+        }
+
         // Only when earlier points exist and the new block has at least two points is its inner
         // spacing comparable with the series spacing; a single point yields the default 1.0 and
         // would wrongly fail here.
@@ -374,6 +380,8 @@ internal sealed class SpacingDistributionCalculator : BaseDataDistributionCalcul
         double xSpacing;
         double tol = _constantSpacing * OptimizationTolerance;
         DataIsEvenlySpaced = x.IsEvenlySpaced(0, x.Count, tol, out xSpacing);
+        _constantSpacing = DataIsEvenlySpaced ? xSpacing : _constantSpacing;
+        DataIsSortedAscending = x.Count <= 1 || x.IsSortedAscending(0, x.Count);
         // This replaces MinXSpacing outright, so the smallest gap of the remaining points is kept
         // rather than the historical minimum.
         MinXSpacing = xSpacing;
