@@ -113,6 +113,12 @@ internal sealed class SpacingDistributionCalculator11 : BaseDataDistributionCalc
             AllEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (appendIndex == 1 && countOfDataPointsAppended >= 2 && isEvenlySpacedForAppended)
+        {
+            currentXSpacingValue = increment;
+        }
+
         // when points are appended to an existing series, their spacing must match the spacing calculated before
         if (countOfDataPoints > countOfDataPointsAppended && countOfDataPointsAppended >= 2)
         {
@@ -402,9 +408,10 @@ internal sealed class SpacingDistributionCalculator11 : BaseDataDistributionCalc
         double ux = 0d;
         double tmp = currentXSpacingValue * ProblematicSpacingRelativeTol;
         // After a removal the spacing is worked out again from the whole series, not from the
-        // removed range. AllAscending is not recomputed here, so the throw in the public overload
-        // depends on the state left by earlier calls.
+        // removed range, and so is AllAscending, which the public overload checks.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tmp, out ux);
+        currentXSpacingValue = DataIsEvenlySpaced ? ux : currentXSpacingValue;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         // This replaces MinXSpacing outright with the step reported for the remaining series; it
         // is not a minimum over earlier values.
