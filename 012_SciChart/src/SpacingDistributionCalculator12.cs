@@ -101,6 +101,12 @@ internal sealed class SpacingDistributionCalculator12 : BaseDataDistributionCalc
             IsXEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            xSpacing = spacing;
+        }
+
         // This only applies when earlier points exist. The new block's own step must then match
         // the established xSpacing within the tolerance.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(xSpacing - spacing) > tolerance)
@@ -304,6 +310,7 @@ internal sealed class SpacingDistributionCalculator12 : BaseDataDistributionCalc
         // After removal the gaps are unknown, so spacing and MinXSpacing are rebuilt from a full
         // scan of the remaining X values.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xs.Count, tolerance, out spacing);
+        DataIsSortedAscending = xs.Count <= 1 || xValues.IsSortedAscending(0, xs.Count);
         MinXSpacing = spacing;
         xSpacing = DataIsEvenlySpaced ? spacing : xSpacing;
 
