@@ -77,7 +77,8 @@ internal sealed class SpacingDistributionCalculator2 : BaseDataDistributionCalcu
 
         int startIndex = iCount - appendedCount;
 
-        // Once unsorted, the flag is never set back to true by appends; only Clear resets it.
+        // Once unsorted, the flag is never set back to true by appends; only a remove or Clear
+        // resets it.
         if (this.IsDataSortedAscending)
         {
             bool alreadySortedOrFirstItemAppended = appendedCount == 1 || xValues.IsSortedAscending(startIndex, appendedCount);
@@ -104,6 +105,12 @@ internal sealed class SpacingDistributionCalculator2 : BaseDataDistributionCalcu
         if (xIsEvenlySpaced == false)
         {
             this.IsDataEvenlySpaced = false;
+        }
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && xIsEvenlySpaced)
+        {
+            this._YDelta = tmpMinXSpacing;
         }
 
         // Only for a batch of two or more joining existing data: the batch's own step must match
@@ -333,7 +340,7 @@ internal sealed class SpacingDistributionCalculator2 : BaseDataDistributionCalcu
 
     /// <summary>
     /// Removal can widen gaps or remove the only odd gap, so spacing is recomputed over the whole
-    /// series; sorted order cannot be broken by removal and is left as is.
+    /// series, and so is sorted order.
     /// </summary>
     private void OnRemove(ISciList<float> xValues, ISciList<sbyte> yValues)
     {
@@ -341,6 +348,8 @@ internal sealed class SpacingDistributionCalculator2 : BaseDataDistributionCalcu
         double dDelta = this._YDelta * FP_TOLERANCE;
 
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, dDelta, out minSpacingForLastItem_andAppendedBatch);
+        this._YDelta = this.DataIsEvenlySpaced ? minSpacingForLastItem_andAppendedBatch : this._YDelta;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         // Replaces MinXSpacing rather than taking the minimum, since the old smallest gap may have
         // been removed.
