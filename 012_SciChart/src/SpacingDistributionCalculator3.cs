@@ -88,6 +88,12 @@ internal sealed class SpacingDistributionCalculator3 : BaseDataDistributionCalcu
             EvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && isRangeEvenlySpaced)
+        {
+            _xDelta = result;
+        }
+
         // With at least two appended points, the new range's own spacing must match the spacing
         // recorded so far; with no earlier points there is nothing to compare against.
         if (xCount > appendedCount && appendedCount >= 2 && Math.Abs(_xDelta - result) > compareMult)
@@ -305,6 +311,8 @@ internal sealed class SpacingDistributionCalculator3 : BaseDataDistributionCalcu
         // The whole series is rechecked, since removing points can open a larger gap. The smallest
         // spacing is rebuilt from that scan rather than kept as a running minimum.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xArray.Count, allowMaxTruncation, out spacing);
+        _xDelta = DataIsEvenlySpaced ? spacing : _xDelta;
+        DataIsSortedAscending = xArray.Count <= 1 || xValues.IsSortedAscending(0, xArray.Count);
         MinXSpacing = spacing;
 
         // Update flags for whether the data contains NaN or boundary values
