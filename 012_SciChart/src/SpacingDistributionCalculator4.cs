@@ -117,6 +117,12 @@ internal sealed class SpacingDistributionCalculator4 : BaseDataDistributionCalcu
             HasEvenSpacing = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (i == 1 && appendedCount >= 2 && isEvenlySpaced)
+        {
+            _xSpacing = spacing;
+        }
+
         // A multi-point block appended to existing data must match the spacing already recorded,
         // otherwise the series as a whole is uneven.
         if (xCount > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > spacingTolerance)
@@ -389,9 +395,10 @@ internal sealed class SpacingDistributionCalculator4 : BaseDataDistributionCalcu
 
         double spacingTolerance = _xSpacing * XSpacingVariance;
         // Removal can change any gap, so even spacing is recomputed over the whole X list rather
-        // than incrementally; order is left as it was, since removing points cannot unsort sorted
-        // data.
+        // than incrementally, and so is order.
         DataIsEvenlySpaced = x.IsEvenlySpaced(0, x.Count, spacingTolerance, out spacing);
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
+        DataIsSortedAscending = x.Count <= 1 || x.IsSortedAscending(0, x.Count);
 
         // MinXSpacing is replaced, not minimised, because a removed point may have been the one
         // that set the old minimum.
