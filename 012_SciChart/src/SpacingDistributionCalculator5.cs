@@ -54,7 +54,8 @@ internal sealed class SpacingDistributionCalculator5 : BaseDataDistributionCalcu
         {
             // Appends keep the sorted flag only if the appended block is ascending and its first
             // value is not below the last existing value. Equal neighbours still count as sorted.
-            // Once the flag is false it is never re-evaluated here, so it stays false until Clear.
+            // Once the flag is false it is never re-evaluated here, so it stays false until a
+            // remove or Clear.
             TrackSortedAscending = (appendedCount == 1 || xValues.IsSortedAscending(startIndex, appendedCount)) && (initialDataCount <= 1 || startIndex <= 0 || xValues[startIndex] >= xValues[startIndex - 1]);
         }
 
@@ -72,6 +73,12 @@ internal sealed class SpacingDistributionCalculator5 : BaseDataDistributionCalcu
         if (!dataIsEvenlySpaced)
         {
             TrackEvenSpacing = false;
+        }
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && dataIsEvenlySpaced)
+        {
+            currentSpacing = minSpacing;
         }
 
         // This only applies when points already existed. A multi-point block whose own spacing
@@ -299,8 +306,8 @@ internal sealed class SpacingDistributionCalculator5 : BaseDataDistributionCalcu
     }
 
     /// <summary>
-    /// Sortedness is not recomputed on removal. Removing points cannot unsort the data, so the
-    /// existing flag is checked by the caller.
+    /// Sortedness is recomputed on removal, since removing points can leave unsorted data sorted;
+    /// the caller checks the flag.
     /// </summary>
     private void OnRemoveImpl(ISciList<uint> xValues, ISciList<double> yValues)
     {
@@ -310,6 +317,8 @@ internal sealed class SpacingDistributionCalculator5 : BaseDataDistributionCalcu
         // Evenness and minimum spacing are recomputed over all remaining points. This lets removal
         // restore even spacing.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, marginOfError, out minSpacing);
+        currentSpacing = DataIsEvenlySpaced ? minSpacing : currentSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = minSpacing;
 
         AssignBoundaryInformation(yValues);
