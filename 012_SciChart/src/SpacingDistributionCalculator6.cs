@@ -107,6 +107,12 @@ internal sealed class SpacingDistributionCalculator6 : BaseDataDistributionCalcu
             EvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && updateCount >= 2 && isIntermediatePoint)
+        {
+            _xUnitsSpacing = xUnitsSpacing;
+        }
+
         // Only compare against the stored spacing when earlier points existed and the new block
         // had at least two points; a first append has nothing to agree with, and a single point
         // yields no measured spacing.
@@ -371,6 +377,8 @@ internal sealed class SpacingDistributionCalculator6 : BaseDataDistributionCalcu
         // Removal can change any gap, so evenness and spacing are recomputed over the whole series
         // rather than incrementally.
         EvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out xSpacing);
+        _xUnitsSpacing = EvenlySpaced ? xSpacing : _xUnitsSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         // Unlike append and insert, the minimum is replaced, not lowered, since the smallest gap
         // may have been removed.
