@@ -92,6 +92,12 @@ internal sealed class SpacingDistributionCalculator8 : BaseDataDistributionCalcu
             XIsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if ((oldCount == 1) && (appendedCount >= 2) && newIsEvenlySpaced)
+        {
+            _xValuesSpacing = newDistanceMin;
+        }
+
         if ((count > appendedCount) && (appendedCount >= 2))
         {
             // A block whose internal gap differs from the running spacing by more than the
@@ -310,11 +316,13 @@ internal sealed class SpacingDistributionCalculator8 : BaseDataDistributionCalcu
         // Spacing and minimum are recomputed over the whole remaining series, because a removal
         // can widen gaps or drop the smallest one.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, δX, out newDistanceMin);
+        _xValuesSpacing = DataIsEvenlySpaced ? newDistanceMin : _xValuesSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = newDistanceMin;
 
         UpdateRemovedDataProperties(yValues);
 
-        // Sorting state is not recomputed on removal; removing points cannot unsort the rest.
+        // Sorting state was recomputed above, since removing points can leave unsorted data sorted.
         if (!acceptsUnsortedData && !XIsSortedAscending)
         {
             throw new InvalidOperationException(StringResources.GetString(139374));
