@@ -89,6 +89,10 @@ internal sealed class SpacingDistributionCalculator9 : BaseDataDistributionCalcu
             this.DataIsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+            this._currentXSpacing = newSpacing;
+
         // A multi-point block can be even on its own yet use a different gap from the existing
         // data, e.g. existing gap 2 and a block with gap 3.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(this._currentXSpacing - newSpacing) > epsilon) {
@@ -314,8 +318,10 @@ internal sealed class SpacingDistributionCalculator9 : BaseDataDistributionCalcu
         double spacing;
         var epsilon = this._currentXSpacing * RelativeSpacingTolerance;
         // After removal the neighbouring gaps are unknown, so spacing is recomputed over the whole
-        // list; the sorted flag stays as it was.
+        // list, and so is the sorted flag.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out spacing);
+        this._currentXSpacing = this.DataIsEvenlySpaced ? spacing : this._currentXSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // The minimum comes from the full-list spacing result, replacing whatever was tracked
         // before.
         this.MinXSpacing = spacing;
