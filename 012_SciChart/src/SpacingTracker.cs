@@ -77,6 +77,12 @@ internal sealed class SpacingTracker : BaseDataDistributionCalculator<DateTime, 
             IsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (i == 1 && changedCount >= 2 && evenlySpaced)
+        {
+            deltaX = ticks;
+        }
+
         // When both old and new points exist and the new block holds two or more points, its own
         // step must match the running step within tolerance. Example: deltaX 10000 ticks gives
         // tolerance 1.25 ticks, so a block step of 10002 breaks even spacing.
@@ -352,6 +358,7 @@ internal sealed class SpacingTracker : BaseDataDistributionCalculator<DateTime, 
         // After removal, spacing can only be judged across the whole remaining series, so it is
         // recomputed from index 0 instead of updated.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xTolerance, out ticks);
+        deltaX = DataIsEvenlySpaced ? ticks : deltaX;
         DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         // MinXSpacing is replaced, not reduced, because the removed points may have held the old
