@@ -63,8 +63,8 @@ internal sealed class TimeSeriesDistributionCalculator : BaseDataDistributionCal
         int countPriorToAppend = xValues.Count - appendedCount;
         double xSpacing;
 
-        // Sorted state is only ever cleared here, never set back to true. Once false, it skips
-        // these checks.
+        // Sorted state is only ever cleared here; only a remove sets it back to true. Once false,
+        // it skips these checks.
         if (DataSortedAscending == true)
         {
             // A single point is sorted within itself. Line 60 still compares it with the last
@@ -91,6 +91,12 @@ internal sealed class TimeSeriesDistributionCalculator : BaseDataDistributionCal
         if (xSpacingChanged == false)
         {
             DataEvenlySpaced = false;
+        }
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (countPriorToAppend == 1 && appendedCount >= 2 && xSpacingChanged)
+        {
+            _deltaCoordinate = xSpacing;
         }
 
         // A batch of two or more points appended to existing data must also match the existing
@@ -359,8 +365,10 @@ internal sealed class TimeSeriesDistributionCalculator : BaseDataDistributionCal
         var crit = _deltaCoordinate * PrecisionForEquality;
 
         // After a removal, even spacing and minimum spacing are recomputed over the whole list
-        // rather than incrementally. Sorted order cannot be broken by removing points.
+        // rather than incrementally, and so is sorted order.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, crit, out spacing);
+        _deltaCoordinate = DataIsEvenlySpaced ? spacing : _deltaCoordinate;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = spacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
