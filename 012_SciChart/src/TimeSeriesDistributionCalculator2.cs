@@ -294,9 +294,10 @@ internal sealed class TimeSeriesDistributionCalculator2 : BaseDataDistributionCa
         double uncertainty = _spacing * Epsilon;
         double spacing;
         // After a removal the whole X range is checked again for even spacing, and MinXSpacing
-        // becomes the spacing it reports. Sortedness is not recomputed, since removing points
-        // cannot unsort data.
+        // becomes the spacing it reports. Sortedness is recomputed too.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<TimeSpan>)xValues).Count, uncertainty, out spacing);
+        this._spacing = DataIsEvenlySpaced ? spacing : this._spacing;
+        DataIsSortedAscending = ((ICollection<TimeSpan>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<TimeSpan>)xValues).Count);
         MinXSpacing = spacing;
 
         int totalCount = ((ICollection<byte>)yValues).Count;
