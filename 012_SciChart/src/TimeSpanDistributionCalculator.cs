@@ -94,6 +94,12 @@ internal sealed class TimeSpanDistributionCalculator : BaseDataDistributionCalcu
             this.DataIsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (index == 1 && appendedCount >= 2 && evenlySpacedTest)
+        {
+            this._timeSpanInTicks = xSpacingCorrected;
+        }
+
         // A block of two or more points appended to existing data must match the spacing already
         // tracked.
         if (count > appendedCount && appendedCount >= 2)
@@ -402,6 +408,8 @@ internal sealed class TimeSpanDistributionCalculator : BaseDataDistributionCalcu
         // After a removal the spacing is checked again over the whole series, replacing both the
         // even-spacing flag and the minimum spacing.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, cmp, out minXSpacing);
+        this._timeSpanInTicks = this.DataIsEvenlySpaced ? minXSpacing : this._timeSpanInTicks;
+        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
         this.MinXSpacing = minXSpacing;
 
         // Removing points can only clear the NaN and boundary flags
