@@ -148,11 +148,13 @@ internal sealed class TimeSpanDistributionCalculator2 : BaseDataDistributionCalc
     private void CheckRemoved(ISciList<TimeSpan> xList, ISciList<float> yList)
     {
         double minXSpacing;
-        // The tolerance comes from the last known spacing, which removal does not change.
+        // The tolerance comes from the last known spacing.
         double tolerance = _xSpacing * X_SPACING_TOLERANCE;
 
         //// If we're removing points, recalculate the X distribution over the whole data
         DataIsEvenlySpaced = xList.IsEvenlySpaced(0, xList.Count, tolerance, out minXSpacing);
+        _xSpacing = DataIsEvenlySpaced ? minXSpacing : _xSpacing;
+        DataIsSortedAscending = xList.Count <= 1 || xList.IsSortedAscending(0, xList.Count);
         MinXSpacing = minXSpacing;
 
         // Y flags can only turn false after a removal, so only flags that are set are rechecked,
@@ -198,7 +200,8 @@ internal sealed class TimeSpanDistributionCalculator2 : BaseDataDistributionCalc
             // The join check compares the first appended point with the last existing one, e.g.
             // existing ..., 5s then appended 4s, 6s gives false.
             bool joinSorted = totalCount <= 1 || x <= 0 || xSrc[x] >= xSrc[x - 1];
-            // Once false, SortedAscending is never set back to true here; only Clear resets it.
+            // Once false, SortedAscending is never set back to true here; only a remove or Clear
+            // resets it.
             SortedAscending = appendedSorted & joinSorted;
         }
 
@@ -214,6 +217,11 @@ internal sealed class TimeSpanDistributionCalculator2 : BaseDataDistributionCalc
         if (isEvenlySpaced == false)
         {
             EvenlySpaced = false;
+        }
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (x == 1 && countFromX >= 2 && isEvenlySpaced)
+        {
+            _xSpacing = dx;
         }
         // If we're appending lots of new points with a totally different spacing, flag it as not evenly spaced.
         if (totalCount > countFromX && countFromX >= 2 && Math.Abs(_xSpacing - dx) > xsp)
