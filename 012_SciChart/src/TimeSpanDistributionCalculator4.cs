@@ -100,6 +100,12 @@ internal sealed class TimeSpanDistributionCalculator4 : BaseDataDistributionCalc
             IsDataEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && isEvenlySpaced)
+        {
+            _minDiff = minSpacingLocal;
+        }
+
         // A multi-point batch can be evenly spaced within itself yet use a different step from the
         // existing data; this catches that case.
         if (lastIndex > appendedCount && appendedCount >= 2 && Math.Abs(_minDiff - minSpacingLocal) > epsilon)
@@ -347,8 +353,10 @@ internal sealed class TimeSpanDistributionCalculator4 : BaseDataDistributionCalc
         double minSpacingLocal;
         double epsilon = _minDiff * DoubleAbsDiffMax;
         // Removal can leave gaps of any size, so spacing and MinXSpacing are recomputed over the
-        // full series rather than patched. Sort order is not re-evaluated here.
+        // full series rather than patched, and so is sort order.
         IsDataEvenlySpaced = newXValues.IsEvenlySpaced(0, newXValues.Count, epsilon, out minSpacingLocal);
+        _minDiff = IsDataEvenlySpaced ? minSpacingLocal : _minDiff;
+        DataIsSortedAscending = newXValues.Count <= 1 || newXValues.IsSortedAscending(0, newXValues.Count);
         MinXSpacing = minSpacingLocal;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
