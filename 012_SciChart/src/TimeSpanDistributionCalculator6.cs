@@ -110,6 +110,12 @@ internal sealed class TimeSpanDistributionCalculator6 : BaseDataDistributionCalc
             EvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (arrayIndex == 1 && appendedCount >= 2 && dataIsEvenlySpaced)
+        {
+            sampleSpacing = currentSampleSpacing;
+        }
+
         // If there is a boundary between previous data and this, and the sample spacing doesn't match, then the appended data
         // aren't evenly spaced
         if (lengthX > appendedCount && appendedCount >= 2 && Math.Abs(sampleSpacing - currentSampleSpacing) > tolerance)
@@ -376,6 +382,8 @@ internal sealed class TimeSpanDistributionCalculator6 : BaseDataDistributionCalc
             
         // when a point is removed we need to check sample spacing validity and reset minXSpacing
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out currentSampleSpacing);
+        sampleSpacing = DataIsEvenlySpaced ? currentSampleSpacing : sampleSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // Takes the spacing reported by the whole-series check in place of a running minimum.
         MinXSpacing = currentSampleSpacing;
 
