@@ -70,8 +70,8 @@ internal sealed class TimeSpanSByteDistributionCalculator : BaseDataDistribution
         // Appended values sit at the tail, so the new range starts at Count - appendedCount.
         int startIndex = totalNumberOfValues - appendedCount;
         
-        // Once unsorted, the series stays unsorted until Clear or a caller resets the flag; no
-        // later append can restore it.
+        // Once unsorted, the series stays unsorted until a remove, Clear or a caller resets the
+        // flag; no later append can restore it.
         if (SortedAscending)
         {
             bool rangeIsSorted = appendedCount == 1 || xValues.IsSortedAscending(startIndex, appendedCount);
@@ -93,6 +93,12 @@ internal sealed class TimeSpanSByteDistributionCalculator : BaseDataDistribution
         if (!lastWasSpaced)
         {
             DataIsEvenlySpaced = false;
+        }
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && lastWasSpaced)
+        {
+            _delta = difference;
         }
 
         // A multi-point range whose own step differs from the existing step breaks even spacing
@@ -345,7 +351,7 @@ internal sealed class TimeSpanSByteDistributionCalculator : BaseDataDistribution
     
     /// <summary>
     /// Removal can break any gap, so spacing and the minimum gap are recomputed over the whole
-    /// list; sort order needs no update since removing values keeps order.
+    /// list, and so is sort order.
     /// </summary>
     private void RemoveInternal(ISciList<TimeSpan> xValues, ISciList<sbyte> yValues)
     {
@@ -353,6 +359,8 @@ internal sealed class TimeSpanSByteDistributionCalculator : BaseDataDistribution
         double diff;
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out diff);
+        _delta = DataIsEvenlySpaced ? diff : _delta;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = diff;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
