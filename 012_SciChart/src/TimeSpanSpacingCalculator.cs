@@ -98,8 +98,8 @@ internal sealed class TimeSpanSpacingCalculator : BaseDataDistributionCalculator
             // as sorted.
             bool joinSorted = count <= 1 || startIndex <= 0 || xList[startIndex] >= xList[startIndex - 1];
             // Non-short-circuit & is used, and both parts are already evaluated. Once unsorted,
-            // the flag is never re-checked on append, so it stays false until Clear or an explicit
-            // set.
+            // the flag is never re-checked on append, so it stays false until a remove, Clear or an
+            // explicit set.
             TrackSortedAscending = appendedSorted & joinSorted;
         }
 
@@ -392,8 +392,10 @@ internal sealed class TimeSpanSpacingCalculator : BaseDataDistributionCalculator
 
         // After a removal, evenness and minimum spacing are recomputed over the whole remaining
         // list rather than adjusted. This overwrites MinXSpacing even where it was larger before.
-        // The sort flag is left as it was.
+        // The sort flag is recomputed too.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<TimeSpan>)xValues).Count, tolerance, out xSpacing);
+        _previousDifference = DataIsEvenlySpaced ? xSpacing : _previousDifference;
+        DataIsSortedAscending = ((ICollection<TimeSpan>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<TimeSpan>)xValues).Count);
         MinXSpacing = xSpacing;
 
         int yCount = ((ICollection<double>)yValues).Count;
