@@ -86,6 +86,12 @@ internal sealed class TimeSpanSpacingCalculator2 : BaseDataDistributionCalculato
             EvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (start == 1 && appendedCount >= 2 && isEvenlySpaced)
+        {
+            minimumStepSpacing = currentMinSpacing;
+        }
+
         // compare the cached spacing [with the original] and see if it changed
         if(originCount > appendedCount && appendedCount >= 2 && Math.Abs(minimumStepSpacing - currentMinSpacing) > valueMargin)
         {
@@ -336,6 +342,8 @@ internal sealed class TimeSpanSpacingCalculator2 : BaseDataDistributionCalculato
 
         // calculate if data is evenly spaced
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, temp, out spacing);
+        minimumStepSpacing = DataIsEvenlySpaced ? spacing : minimumStepSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = spacing;
 
         // removing values can only clear flags that are already set
