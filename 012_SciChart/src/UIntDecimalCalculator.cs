@@ -61,7 +61,7 @@ internal sealed class UIntDecimalCalculator : BaseDataDistributionCalculator<uin
             bool neighbourValuesValid = count <= 1 || newStartIndex <= 0 || xValues[newStartIndex] >= xValues[newStartIndex - 1];
 
             // Sorting is only ever cleared here, never set back to true, so one bad append keeps
-            // the series unsorted until Clear.
+            // the series unsorted until a remove or Clear.
             KnownSortedAscending &= validIndex && neighbourValuesValid;
         }
 
@@ -78,6 +78,10 @@ internal sealed class UIntDecimalCalculator : BaseDataDistributionCalculator<uin
         }
 
         if (!isEvenlySpaced) KnownEvenlySpaced = false;
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (newStartIndex == 1 && appendedCount >= 2 && isEvenlySpaced)
+            _deltaX = foundMinValuesSpacing;
+
         // A batch appended to existing data must match the spacing already seen. For example, a
         // batch spaced 2 after data spaced 1 clears the even flag even though the batch itself is
         // even.
@@ -291,9 +295,10 @@ internal sealed class UIntDecimalCalculator : BaseDataDistributionCalculator<uin
     private void CheckData(ISciList<uint> xValues, ISciList<decimal> yValues)
     {
         // After a removal, the spacing and the minimum spacing are recomputed over the whole
-        // remaining series. Sorting is not rechecked, because removing points cannot unsort the
-        // data.
+        // remaining series, and so is sorting.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, CurrentSpacing * TOLERANCE, out var minSpacing);
+        _deltaX = DataIsEvenlySpaced ? minSpacing : _deltaX;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = minSpacing;
 
         if (this.DataContainsNaN && DataContainsBoundaryValues)
