@@ -433,9 +433,10 @@ internal sealed class UIntDistributionCalculator : BaseDataDistributionCalculato
     {
         double typicalXSpacing;
         double spacingTolerance = _typicalXSpacing * DoubleDiffMultiplier;
-        // After a removal, the spacing is recomputed over all remaining X values. Sortedness is
-        // not recalculated, because removing points cannot unsort the data.
+        // After a removal, the spacing and sortedness are recomputed over all remaining X values.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, spacingTolerance, out typicalXSpacing);
+        _typicalXSpacing = DataIsEvenlySpaced ? typicalXSpacing : _typicalXSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // MinXSpacing is set to the typical spacing returned by the scan, not to the smallest gap
         // found.
         MinXSpacing = typicalXSpacing;
