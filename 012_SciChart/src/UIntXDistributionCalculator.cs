@@ -80,6 +80,12 @@ internal sealed class UIntXDistributionCalculator : BaseDataDistributionCalculat
             XValuesEvenlySpaced = false; // if this is true for a single append it is true for all
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            _xSpacingMultiple = minimumXDelta;
+        }
+
         // If we just added two items with a difference that differs from the current spacing
         // (within error), then the series isn't evenly spaced at all
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacingMultiple - minimumXDelta) > spacingError)
@@ -328,6 +334,8 @@ internal sealed class UIntXDistributionCalculator : BaseDataDistributionCalculat
 
         double minX;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xSpaceError, out minX);
+        _xSpacingMultiple = DataIsEvenlySpaced ? minX : _xSpacingMultiple;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = minX;
 
         // After a removal only a flag that is already true can change, and it can only change to
