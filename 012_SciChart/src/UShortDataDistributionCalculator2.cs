@@ -89,6 +89,12 @@ internal sealed class UShortDataDistributionCalculator2 : BaseDataDistributionCa
         {
             DataIsEvenlySpaced = false;
         }
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (start == 1 && appendedCount >= 2 && equallySpaced)
+        {
+            _xSpacing = xStep;
+        }
+
         // Detect if this point is uneven vs neighbour
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - xStep) > floatingPointError)
         {
@@ -324,9 +330,11 @@ internal sealed class UShortDataDistributionCalculator2 : BaseDataDistributionCa
         // Removal can change spacing anywhere, so the whole X list is rescanned rather than just
         // an edge. MinXSpacing is overwritten with the new step instead of taking the minimum.
         var floatingPointError = _xSpacing * FloatingPointSafetyMarginXSpacing;
-        // Sorted order is not re-evaluated on remove, so a series that became unsorted stays
-        // flagged even if the offending points were removed.
+        // Sorted order is re-evaluated on remove, so a series that became unsorted is sorted again
+        // once the offending points are removed.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, floatingPointError, out xStep);
+        _xSpacing = DataIsEvenlySpaced ? xStep : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = xStep;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
