@@ -89,6 +89,10 @@ internal sealed class UShortFloatDistributionCalculator : BaseDataDistributionCa
         if (!evenlySpaced)
             DataIsEvenlySpaced = false;
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (stIndex == 1 && appendedCount >= 2 && evenlySpaced)
+            _xSpacing = spacing;
+
         // A multi-item append whose internal spacing differs from the spacing already recorded
         // breaks even spacing, even when both parts are even on their own, e.g. old gap 2 and
         // appended gap 3.
@@ -300,11 +304,12 @@ internal sealed class UShortFloatDistributionCalculator : BaseDataDistributionCa
     private void ReCalculateProperties(ISciList<ushort> xValues, ISciList<float> yValues)
     {
         // After a removal the X flags are rebuilt by scanning the whole series, because a removal
-        // can close an uneven gap. SortedAscending is not recomputed here, since removing items
-        // cannot unsort sorted data.
+        // can close an uneven gap or drop an out-of-order point.
         double XSpacingNew = default(double);
         var spacingTolerace = _xSpacing * SpacingTolerance;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, spacingTolerace, out XSpacingNew);
+        _xSpacing = DataIsEvenlySpaced ? XSpacingNew : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // MinXSpacing takes the spacing reported by the full scan.
         MinXSpacing = XSpacingNew;
 
