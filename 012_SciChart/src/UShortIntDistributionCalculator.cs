@@ -205,6 +205,12 @@ internal sealed class UShortIntDistributionCalculator : BaseDataDistributionCalc
             this.DataIsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startingIndex == 1 && appendedCount >= 2 && dataIsEvenlySpaced)
+        {
+            _spacingXValue = delta;
+        }
+
         // The appended block can be evenly spaced on its own and still differ from the existing
         // spacing. For example, an existing spacing of 2 followed by a block spaced by 3 makes the
         // whole series uneven.
@@ -415,6 +421,8 @@ internal sealed class UShortIntDistributionCalculator : BaseDataDistributionCalc
 
         // The tolerance here still uses the spacing from before the removal.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out delta);
+        _spacingXValue = this.DataIsEvenlySpaced ? delta : _spacingXValue;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = delta;
 
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
