@@ -87,6 +87,12 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 		{
 			this.IsEvenlySpaced = false;
 		}
+		// A single earlier point gives no spacing yet, so an even block sets it.
+		if (i == 1 && appendedCount >= 2 && isEvenlySpaced)
+		{
+			this._xStep = minSpacing;
+		}
+
 		// When a block of two or more lands after existing data, its internal spacing must match
 		// the step already established.
 		if (num > appendedCount && appendedCount >= 2 && Math.Abs(this._xStep - minSpacing) > epsilon)
@@ -309,6 +315,8 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 	{
 		double epsilon = this._xStep * 0.000125;
 		base.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out double minSpacing);
+		this._xStep = base.DataIsEvenlySpaced ? minSpacing : this._xStep;
+		DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 		// This replaces MinXSpacing outright with the value from the full scan, unlike append and
 		// insert, which only ever lower it.
 		base.MinXSpacing = minSpacing;
