@@ -81,6 +81,12 @@ internal sealed class UlongIntDistributionCalculator : BaseDataDistributionCalcu
             EvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && flag)
+        {
+            _xSpacing = xSpacingToCheck;
+        }
+
         // When more than one point arrives into an existing series, the gap inside the batch must
         // match the established spacing; e.g. spacing 10 gives tolerance 0.00125, so a batch
         // spaced 10.01 clears EvenlySpaced.
@@ -311,6 +317,8 @@ internal sealed class UlongIntDistributionCalculator : BaseDataDistributionCalcu
         IList<int> yList = yValues;
         double tolerance = _xSpacing * SpacingTolerance;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, tolerance, out var xSpacingToCheck);
+        _xSpacing = DataIsEvenlySpaced ? xSpacingToCheck : _xSpacing;
+        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
         // MinXSpacing is replaced outright, not minimised, so a gap that was removed no longer
         // counts.
         MinXSpacing = xSpacingToCheck;
