@@ -76,6 +76,12 @@ internal sealed class UlongSbyteDistributionCalculator : BaseDataDistributionCal
             XEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            _xSpacing = appendedSpacing;
+        }
+
         // Only a run of two or more appended points has its own spacing to compare; a single point
         // is judged by its gap to the previous point below.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - appendedSpacing) > tolerance)
@@ -285,6 +291,8 @@ internal sealed class UlongSbyteDistributionCalculator : BaseDataDistributionCal
         // Removal can split or join gaps anywhere, so spacing is recomputed over all remaining X
         // values rather than updated incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<ulong>)xValues).Count, tolerance, out double xSpacing);
+        _xSpacing = DataIsEvenlySpaced ? xSpacing : _xSpacing;
+        DataIsSortedAscending = ((ICollection<ulong>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<ulong>)xValues).Count);
         MinXSpacing = xSpacing;
 
         // Removal can only clear flags, so a flag that is already false needs no scan.
