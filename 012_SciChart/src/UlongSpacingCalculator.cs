@@ -100,6 +100,12 @@ internal sealed class UlongSpacingCalculator : BaseDataDistributionCalculator<ul
             DataIsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (start == 1 && appendedCount >= 2 && evenlySpaced)
+        {
+            this.evenlySpacing = spacing;
+        }
+
         // Check even if current appended batch is evenly spaced if batch distribution from previous differs
         if (xCount > appendedCount && appendedCount >= 2 && Math.Abs(this.evenlySpacing - spacing) > delta)
         {
@@ -368,9 +374,11 @@ internal sealed class UlongSpacingCalculator : BaseDataDistributionCalculator<ul
     {
         double newSpacing;
         double delta = this.evenlySpacing*PrecisionFactor;
-        // After a removal the spacing and minimum spacing are recomputed over the whole X list;
-        // the sort flag is left as it was.
+        // After a removal the spacing, minimum spacing and sort flag are recomputed over the whole
+        // X list.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, delta, out newSpacing);
+        this.evenlySpacing = this.DataIsEvenlySpaced ? newSpacing : this.evenlySpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = newSpacing;
 
         // Removal can only clear flags, so only flags that are set are rescanned over the whole Y
