@@ -72,8 +72,8 @@ internal sealed class UnsignedDataDistributionCalculator : BaseDataDistributionC
         if (SortedAscending)
         {
             // Sortedness is only ever cleared here, never restored, so one out-of-order append
-            // keeps the series unsorted until Clear. Example: with 5 and 7 already held and 6 then
-            // appended, the 6 >= 7 check fails.
+            // keeps the series unsorted until a remove or Clear. Example: with 5 and 7 already
+            // held and 6 then appended, the 6 >= 7 check fails.
             SortedAscending = (appendedCount == 1 || xValues.IsSortedAscending(from, appendedCount)) &&
                               (count <= 1 || from <= 0 || xValues[from] >= xValues[from - 1]);
         }
@@ -90,6 +90,12 @@ internal sealed class UnsignedDataDistributionCalculator : BaseDataDistributionC
             MinXSpacing = spacing;
         }
         EvenlySpaced = EvenlySpaced && isEvenlySpaced;
+
+        // A single earlier value gives no spacing yet, so an even batch sets it.
+        if (from == 1 && appendedCount >= 2 && isEvenlySpaced)
+        {
+            _averageSpacing = spacing;
+        }
 
         // A batch appended to existing data must also match the running spacing; otherwise two
         // runs, each evenly spaced on its own but at different steps, would still count as evenly
@@ -344,6 +350,8 @@ internal sealed class UnsignedDataDistributionCalculator : BaseDataDistributionC
         // After a removal, even spacing and the smallest spacing are worked out again from the
         // whole series, because removing points can change the gaps.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, minSpacing, out spacing);
+        _averageSpacing = DataIsEvenlySpaced ? spacing : _averageSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = spacing;
 
         // Removal can only clear flags, so only flags that are already set are rescanned over the
