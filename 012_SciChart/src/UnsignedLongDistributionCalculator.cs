@@ -69,7 +69,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
             bool appendedAreSorted = appendedCount == 1 || xValues.IsSortedAscending(index, appendedCount);
             // Only the junction between the old last X and the first appended X needs checking
             // here; the earlier part was checked on previous calls and this block is skipped once
-            // sorting is lost, so the flag never turns back to true until Clear.
+            // sorting is lost, so the flag never turns back to true until a remove or Clear.
             bool followsPrevious = totalCount <= 1 || index <= 0 || !(xValues[index] < xValues[index - 1]);
 
             IsDataSortedAscending = appendedAreSorted & followsPrevious;
@@ -91,6 +91,12 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         if (!appendedAreEvenlySpaced)
         {
             IsDataEvenlySpaced = false;
+        }
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (index == 1 && appendedCount >= 2 && appendedAreEvenlySpaced)
+        {
+            _smallestDelta = smallestDelta;
         }
 
         // The appended values must keep the spacing of the values that were there before
@@ -324,14 +330,15 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
 
     /// <summary>
     /// After a removal the spacing is recomputed across the whole series, because removed points
-    /// may have held the smallest gap or broken even spacing. The sorted flag is not recomputed
-    /// here, so removals never restore it.
+    /// may have held the smallest gap or broken even spacing, and so is the sorted flag.
     /// </summary>
     private void OnRemove(ISciList<ulong> xValues, ISciList<ulong> yValues)
     {
         double smallestDelta;
         double tolerance = _smallestDelta * MACHINE_EPS;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out smallestDelta);
+        _smallestDelta = DataIsEvenlySpaced ? smallestDelta : _smallestDelta;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         this.MinXSpacing = smallestDelta;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
