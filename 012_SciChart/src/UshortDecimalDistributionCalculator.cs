@@ -335,9 +335,9 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
         var tolerance = XSpacing * DefaultTolerance;
 
         // Removal can change any gap, so spacing and MinXSpacing are recomputed over all remaining
-        // points. IsDataSortedAscending is left unchanged, because removing points cannot unsort
-        // the data.
+        // points, and so is IsDataSortedAscending.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out minXSpacing);
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = minXSpacing;
         if (DataIsEvenlySpaced && xValues.Count >= 2)
             _deltaRange = minXSpacing;
