@@ -84,6 +84,12 @@ internal sealed class SpacingDistributionCalculator7 : BaseDataDistributionCalcu
             IsUniform = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && count >= 2 && isEvenlySpaced)
+        {
+            _xSpacing = xSpacing;
+        }
+
         // A block of two or more points on top of existing data must match the stored spacing as
         // well as being even inside itself. Blocks 1,2,3 then 10,20,30 are each even, but the
         // series is not.
@@ -319,10 +325,9 @@ internal sealed class SpacingDistributionCalculator7 : BaseDataDistributionCalcu
 
     public override void OnRemove(ISciList<long> xValues, ISciList<int> yValues, bool acceptsUnsortedData)
     {
-        // recalculate spacing and Y value flags
+        // recalculate spacing, sorted status and Y value flags
         UpdateFinalYValuesInfo(xValues, yValues);
 
-        // Sorted status is unaffected
         if (!acceptsUnsortedData)
         {
             if (!IsAscending)
@@ -343,6 +348,8 @@ internal sealed class SpacingDistributionCalculator7 : BaseDataDistributionCalcu
         var epsilon = _xSpacing * Epsilon;
         // Check to see if it is evenly spaced
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out xSpacing);
+        _xSpacing = DataIsEvenlySpaced ? xSpacing : _xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = xSpacing;
 
         // Removal cannot add missing or boundary values. Only flags that are already set are
