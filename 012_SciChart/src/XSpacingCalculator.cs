@@ -76,6 +76,12 @@ internal sealed class XSpacingCalculator : BaseDataDistributionCalculator<uint, 
             XValuesEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (ignoreCount == 1 && affectedCount >= 2 && dataIsEvenlySpaced)
+        {
+            _dataDistributionFromOpenRange = spacing;
+        }
+
         // A new block can be evenly spaced internally but at a different step from the existing
         // data; e.g. existing step 10 and appended step 5 differ by more than 10 * 0.000125 =
         // 0.00125, so the series is no longer evenly spaced.
@@ -320,9 +326,8 @@ internal sealed class XSpacingCalculator : BaseDataDistributionCalculator<uint, 
     }
 
     /// <summary>
-    /// After a removal, spacing and minimum spacing are recalculated over the whole series, because
-    /// the removed points may have set them. Sorting is not recalculated, since removing points
-    /// cannot unsort the rest.
+    /// After a removal, spacing, minimum spacing and sorting are recalculated over the whole
+    /// series, because the removed points may have set them.
     /// </summary>
     private void CalculatePropertiesFromX(ISciList<uint> xValues, ISciList<byte> yValues)
     {
@@ -330,6 +335,7 @@ internal sealed class XSpacingCalculator : BaseDataDistributionCalculator<uint, 
         double precision = _dataDistributionFromOpenRange * SpacingPrecisionOnDistributionCalculation;
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, precision, out minXSpacing);
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         if (DataIsEvenlySpaced && xValues.Count > 1)
         {
