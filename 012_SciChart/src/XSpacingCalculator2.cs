@@ -110,6 +110,12 @@ internal sealed class XSpacingCalculator2 : BaseDataDistributionCalculator<ushor
             HasEvenSpacing = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && detectedEvenlySpacedData)
+        {
+            _minXSpacing = inRangeSpacing;
+        }
+
         // Only for appends to non-empty data: the new block must have the same spacing as existing
         // data, or it is not even.
         if (xValueListCount > appendedCount && appendedCount >= 2)
@@ -371,9 +377,11 @@ internal sealed class XSpacingCalculator2 : BaseDataDistributionCalculator<ushor
         double tolerance = _minXSpacing * BoolDataSampleSize;
 
         double inRangeSpacing;
-        // After removal, gaps can be anywhere, so spacing is recomputed over the whole list; sort
-        // order is left unchanged because removing points cannot unsort ascending data.
+        // After removal, gaps can be anywhere, so spacing and sort order are recomputed over the
+        // whole list.
         DataIsEvenlySpaced = xValueList.IsEvenlySpaced(0, xValueList.Count, tolerance, out inRangeSpacing);
+        _minXSpacing = DataIsEvenlySpaced ? inRangeSpacing : _minXSpacing;
+        DataIsSortedAscending = xValueList.Count <= 1 || xValueList.IsSortedAscending(0, xValueList.Count);
         MinXSpacing = inRangeSpacing;
 
         // Flags that are false stay false after removal; only the set ones are rechecked over the
