@@ -70,7 +70,7 @@ internal sealed class SByteIntDistributionCalculator : BaseDataDistributionCalcu
         if (TrackedSortedAscending)
         {
             // This only runs while the data is still known to be sorted. Once the flag is false it
-            // stays false until Clear resets the state.
+            // stays false until a remove or Clear resets the state.
             bool appendedSorted = appendedCount == 1 || xValues.IsSortedAscending(appendIndex, appendedCount);
             // Equal neighbouring X values still count as sorted, so only a strict decrease at the
             // join clears the flag.
@@ -99,6 +99,12 @@ internal sealed class SByteIntDistributionCalculator : BaseDataDistributionCalcu
         if (!isSpacingConstant)
         {
             TrackedEvenlySpaced = false;
+        }
+
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (appendIndex == 1 && appendedCount >= 2 && isSpacingConstant)
+        {
+            _xStep = newRangeMinStep;
         }
 
         // This rule applies only when points already existed. The step of the new block must then
@@ -354,9 +360,8 @@ internal sealed class SByteIntDistributionCalculator : BaseDataDistributionCalcu
     {
         double xStep;
 
-        // After removal, the spacing is recomputed over the whole series and the tolerance is
-        // scaled by the old step. The sort flag is left unchanged, because removing points cannot
-        // unsort data that was sorted.
+        // After removal, the spacing and the sort flag are recomputed over the whole series and the
+        // tolerance is scaled by the old step.
         double tolerance = (CurrentSpacing * _yAxisSpacingErrorFactor);
 
         bool isSpacingConstant = xValues.IsEvenlySpaced(
@@ -364,6 +369,8 @@ internal sealed class SByteIntDistributionCalculator : BaseDataDistributionCalcu
                                   xValues.Count,
                                   tolerance,
                                   out xStep);
+        _xStep = isSpacingConstant ? xStep : _xStep;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         // MinXSpacing is replaced outright, not reduced, because the removed points may have held
         // the smallest gap.
