@@ -62,6 +62,12 @@ internal sealed partial class SByteDataDistributionCalculator
             DataIsEvenlySpaced = false;
         }
 
+        // A single earlier value gives no window yet, so an even chunk sets it.
+        if (indexWhereAppended == 1 && appendedCount >= 2 && isEvenlyDistributed)
+        {
+            _xDataDistributionWindow = step;
+        }
+
         // A multi-value chunk added to existing data must also match the old window, e.g. window 1
         // and step 2 clear the flag.
         if (xStopIndex > appendedCount && appendedCount >= 2 && Math.Abs(_xDataDistributionWindow - step) > tolerance)
