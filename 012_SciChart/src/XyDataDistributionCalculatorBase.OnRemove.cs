@@ -29,9 +29,11 @@ internal sealed partial class SByteDataDistributionCalculator
         // Update the data-distribution in terms of the validation window
         var windowTolerance = _xDataDistributionWindow * WindowTolerance;
 
-        // Removal can leave gaps anywhere, so the whole list is rescanned rather than patched.
-        // Sortedness is left as it was, since removing values cannot unsort them.
+        // Removal can leave gaps anywhere, and can leave unsorted values sorted, so the whole list
+        // is rescanned rather than patched.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, windowTolerance, out var minSpacing);
+        _xDataDistributionWindow = DataIsEvenlySpaced ? minSpacing : _xDataDistributionWindow;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         // Update the min completly independently of the window
         MinXSpacing = minSpacing;
