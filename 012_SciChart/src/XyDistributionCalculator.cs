@@ -97,6 +97,12 @@ internal sealed class XyDistributionCalculator : BaseDataDistributionCalculator<
             XIsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIdx == 1 && appendedCount >= 2 && dataIsEvenlySpaced)
+        {
+            _avgXSpacing = evenXSpacing;
+        }
+
         // If data is evenly spaced already and has more than 1 value, but the new spacing is different, then we are no longer evenly spaced - if some of the ranges are different
         if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(_avgXSpacing - evenXSpacing) > xSpacingError)
         {
@@ -336,10 +342,11 @@ internal sealed class XyDistributionCalculator : BaseDataDistributionCalculator<
         // UpdateEvenlySpacedFromData
         var evenXSpacing = 1.0;
         var xSpacingError = _avgXSpacing*MinXSpacingRelativeErrorThreshold;
-        // Evenness is recomputed over all remaining X values, because a removal can make uneven
-        // data even again. Sort order is not recomputed, since removing points cannot unsort the
-        // rest.
+        // Evenness and sort order are recomputed over all remaining X values, because a removal
+        // can make uneven or unsorted data even or sorted again.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xSpacingError, out evenXSpacing);
+        _avgXSpacing = DataIsEvenlySpaced ? evenXSpacing : _avgXSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // The minimum spacing is taken from this full scan rather than kept from before, because
         // the point pairs that set it may have been removed.
         MinXSpacing = evenXSpacing;
