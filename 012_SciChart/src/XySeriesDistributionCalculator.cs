@@ -90,6 +90,12 @@ internal sealed class XySeriesDistributionCalculator : BaseDataDistributionCalcu
             this.IsEvenlySpaced = false;
         }
 
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && hasEvenSpacing)
+        {
+            this._xSpacing = num;
+        }
+
         // A multi-point block can be evenly spaced within itself and still use a different step
         // from the data already held.
         if (count > appendedCount && appendedCount >= 2 && Math.Abs(this._xSpacing - num) > comparisonForMinSpacing)
@@ -342,6 +348,8 @@ internal sealed class XySeriesDistributionCalculator : BaseDataDistributionCalcu
         // Removal can make uneven data even again, so spacing is recomputed over all remaining x
         // values instead of being cleared incrementally.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<double>)xValues).Count, num2, out num);
+        this._xSpacing = this.DataIsEvenlySpaced ? num : this._xSpacing;
+        DataIsSortedAscending = ((ICollection<double>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<double>)xValues).Count);
         // MinXSpacing is replaced outright rather than kept at its minimum, since the smallest gap
         // may have been removed.
         this.MinXSpacing = num;
