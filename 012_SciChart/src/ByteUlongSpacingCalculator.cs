@@ -79,6 +79,9 @@ internal sealed class ByteUlongSpacingCalculator : BaseDataDistributionCalculato
         // 0.00025 before the data counts as unevenly spaced.
         double maxAbsDiff = _evenlySpacedValue * XTolerance;
         bool areEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(indexWhereAppended, appendedCount, maxAbsDiff, out spacing);
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (indexWhereAppended == 1 && appendedCount >= 2 && areEvenlySpaced)
+            _evenlySpacedValue = spacing;
 
         // A single appended point gives no step from IsEvenlySpaced, so MinXSpacing is taken only
         // from the join below.
@@ -318,6 +321,7 @@ internal sealed class ByteUlongSpacingCalculator : BaseDataDistributionCalculato
         // After a removal the whole series is rescanned, because removing points can change the
         // step anywhere and may make uneven data even again.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, maxAbsDiff, out spacing);
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         // MinXSpacing is replaced, not lowered, so it can grow again once the points that held the
         // smallest step are gone.
         MinXSpacing = spacing;
