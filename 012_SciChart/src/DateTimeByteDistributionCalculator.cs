@@ -80,6 +80,9 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
         // A single appended point has no internal gap, so spacing keeps its placeholder of 1 and
         // only the joint check below can judge it.
         bool result = appendedCount == 1 || xValues.IsEvenlySpaced(i, appendedCount, doublePrecision, out spacing);
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (i == 1 && appendedCount >= 2 && result)
+            _cumulativeSpacing = spacing;
 
         if (appendedCount > 1)
         { MinXSpacing = spacing < MinXSpacing ? spacing : MinXSpacing; }
@@ -297,6 +300,7 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
         double spacing = default(double);
         double doublePrecision = _cumulativeSpacing * MinPrecision;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, doublePrecision, out spacing);
+        _cumulativeSpacing = DataIsEvenlySpaced ? spacing : _cumulativeSpacing;
         MinXSpacing = spacing;
 
         if (!IsXSortedAscending)
