@@ -426,9 +426,11 @@ internal sealed class DateTimeDecimalDistributionCalculator : BaseDataDistributi
 
         // After a remove, spacing is recomputed over the whole X list against the old tolerance,
         // and MinXSpacing is overwritten with the result rather than taking the smaller value.
-        // Sortedness is not recomputed here, so the check in OnRemove sees the flag left by
-        // earlier appends and inserts.
+        // Sortedness is recomputed here too, so removing the points that broke the order lets the
+        // check in OnRemove pass.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((System.Collections.Generic.ICollection<DateTime>)xValues).Count, tolerance, out spacing);
+        this._xSpacing = this.DataIsEvenlySpaced ? spacing : this._xSpacing;
+        DataIsSortedAscending = ((System.Collections.Generic.ICollection<DateTime>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((System.Collections.Generic.ICollection<DateTime>)xValues).Count);
         this.MinXSpacing = spacing;
 
         // A remove can only clear Y flags, never set them, so only the flags that are currently
