@@ -267,6 +267,8 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
         // Removal can change any gap, so spacing is recomputed over the whole series rather than
         // incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out var highestSpacing);
+        _highDataPointSpacing = DataIsEvenlySpaced ? highestSpacing : _highDataPointSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         MinXSpacing = highestSpacing;
 
