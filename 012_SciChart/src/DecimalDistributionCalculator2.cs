@@ -92,6 +92,9 @@ internal sealed class DecimalDistributionCalculator2 : BaseDataDistributionCalcu
         // A single appended point has no internal gap to check; its spacing is judged only against
         // the previous point below.
         bool success = safeAppendedCount == 1 || safeXValues.IsEvenlySpaced(startIndex, safeAppendedCount, dataSpacingErrorMargin, out dataSpacing);
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && safeAppendedCount >= 2 && success)
+            _dataSpacing = dataSpacing;
         if (safeAppendedCount > 1)
         {
             // For multi-point appends, the spacing measured inside the new block also counts
@@ -309,6 +312,7 @@ internal sealed class DecimalDistributionCalculator2 : BaseDataDistributionCalcu
         // Removal can split or join gaps anywhere, so even spacing is re-tested over the whole
         // series rather than near the removed range.
         this.DataIsEvenlySpaced = safeXValues.IsEvenlySpaced(0, safeXValues.Count, errorMargin, out deltaX);
+        DataIsSortedAscending = safeXValues.Count <= 1 || safeXValues.IsSortedAscending(0, safeXValues.Count);
 
         // MinXSpacing is recomputed from the remaining series instead of kept, because the removed
         // points may have held the smallest gap.
@@ -331,8 +335,7 @@ internal sealed class DecimalDistributionCalculator2 : BaseDataDistributionCalcu
             DataContainsBoundaryValues = safeYValues.ContainsBoundaryValues(0, safeYValues.Count);
         }
 
-        // Removal does not re-test sort order, so this only throws if the data was already flagged
-        // unsorted.
+        // Removal re-tests sort order, so this throws only if the data is still unsorted.
         if (!acceptsUnsortedData && !this.DataIsSortedAscending)
         {
             throw new InvalidOperationException("Unable to OnRemove when data is currently sorted and AcceptsUnsortedData is False, Sorted order will be broken");
