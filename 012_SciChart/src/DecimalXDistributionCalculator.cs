@@ -61,7 +61,7 @@ internal sealed class DecimalXDistributionCalculator : BaseDataDistributionCalcu
 
         if (SortedAscending)
         {
-            // SortedAscending is only ever cleared here. Once false it stays false until Clear.
+            // SortedAscending is only ever cleared here. Once false it stays false until a remove or Clear.
             bool rangeIsSorted = count == 1 || xValues.IsSortedAscending(startIndex, count);
             // The first appended X must not be below the last existing X. With one item or no
             // prior items there is no join to check.
@@ -269,6 +269,8 @@ internal sealed class DecimalXDistributionCalculator : BaseDataDistributionCalcu
         // After a removal, evenness and minimum spacing are recomputed over the whole X list,
         // because the gap left by the removed points is unknown.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, spacingDelta, out newMinX);
+        m_dataXSpacing = DataIsEvenlySpaced ? newMinX : m_dataXSpacing;
+        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
         MinXSpacing = newMinX;
 
         // NaN and boundary flags can only clear after a removal, so only flags that are set are
