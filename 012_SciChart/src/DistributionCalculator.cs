@@ -253,14 +253,15 @@ internal sealed class DistributionCalculator : BaseDataDistributionCalculator<do
     }
 
     /// <summary>
-    /// Evenness and MinXSpacing are recomputed over all remaining points. Sortedness is left as it
-    /// was.
+    /// Evenness, sortedness and MinXSpacing are recomputed over all remaining points.
     /// </summary>
     private void UpdateDataDistributionAfterRemove(ISciList<double> xValues, ISciList<uint> yValues)
     {
         var xSpacingEpsilon = _xSpacing * XRelativeEpsilon;
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xSpacingEpsilon, out var minSpacing);
+        this._xSpacing = DataIsEvenlySpaced ? minSpacing : this._xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         MinXSpacing = minSpacing;
 
