@@ -71,6 +71,9 @@ internal sealed class DistributionCalculator2 : BaseDataDistributionCalculator<s
         // within 0.001 of 8.
         var tolerance = _spacing * RelativeSpacingTolerance;
         var isEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, tolerance, out spacing);
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && isEvenlySpaced)
+            _spacing = spacing;
         if (appendedCount > 1)
             MinXSpacing = spacing < MinXSpacing ? spacing : MinXSpacing;
         if (!isEvenlySpaced)
@@ -246,6 +249,7 @@ internal sealed class DistributionCalculator2 : BaseDataDistributionCalculator<s
 
         // Restart calculations if samples were removed at any position
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<short>)xValues).Count, tolerance, out minXSpacing);
+        DataIsSortedAscending = ((ICollection<short>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<short>)xValues).Count);
         MinXSpacing = minXSpacing;
         if (DataIsEvenlySpaced && ((ICollection<short>)xValues).Count > 1)
             _spacing = minXSpacing;
