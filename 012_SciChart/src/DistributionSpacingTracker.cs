@@ -67,7 +67,7 @@ internal sealed class DistributionSpacingTracker : BaseDataDistributionCalculato
         // when this runs.
         int startIndex = count - appendedCount;
 
-        // Once unsorted, the flag stays false here; only Clear can reset it.
+        // Once unsorted, the flag stays false here; only a remove or Clear can reset it.
         if (SortedAscending)
         {
             bool appendedSorted = appendedCount == 1 || xValues.IsSortedAscending(startIndex, appendedCount);
@@ -361,6 +361,8 @@ internal sealed class DistributionSpacingTracker : BaseDataDistributionCalculato
         // Removal can split or close gaps anywhere, so spacing is recomputed over the whole
         // series; the out value is stored as MinXSpacing.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out max);
+        _xRange = DataIsEvenlySpaced ? max : _xRange;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = max;
 
         // Removal can only clear flags, so only flags already true need rechecking across all
