@@ -267,6 +267,8 @@ internal sealed class DistributionTracker : BaseDataDistributionCalculator<float
         // After a removal, spacing and minimum spacing are recomputed over all remaining X values,
         // because the removed points may have been the only uneven or closest ones.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<float>)xValues).Count, tolerance, out spacing);
+        _xSpacingToTest = DataIsEvenlySpaced ? spacing : _xSpacingToTest;
+        DataIsSortedAscending = ((ICollection<float>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<float>)xValues).Count);
         MinXSpacing = spacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
