@@ -177,4 +177,15 @@ public class DataModelTests
         Assert.Equal(new[] { 0d, 1, 2, 3 }, filtered.XValues.Cast<double>());
         Assert.Equal(new[] { double.NaN, 3, 5, 7 }, filtered.YValues.Cast<double>());
     }
+
+    [Fact]
+    public void XyzFilterScalesAnUnsortedSourceInItsOrder()
+    {
+        var source = new XyzDataSeries<double, double, double> { AcceptsUnsortedData = true };
+        source.Append(new[] { 2d, 0 }, new[] { 1d, 2 }, new[] { 3d, 4 });
+
+        var filtered = (IXyzDataSeries)new XyzFilter<double, double, double>(source, 2, 3).FilteredDataSeries;
+        Assert.Equal(new[] { 2d, 0 }, filtered.XValues.Cast<double>());
+        Assert.Equal(new[] { 9d, 12 }, filtered.ZValues.Cast<double>());
+    }
 }

@@ -138,4 +138,58 @@ public class DataSeriesTests
         Assert.Equal(new[] { 1d, 10 }, new[] { lifted.Min.ToDouble(), lifted.Max.ToDouble() });
         Assert.Equal(new[] { 5d, 10 }, new[] { kept.Min.ToDouble(), kept.Max.ToDouble() });
     }
+
+    private static T At<T>(double value)
+    {
+        if (typeof(T) == typeof(DateTime))
+        {
+            return (T)(object)new DateTime(2021, 1, 1).AddSeconds(value);
+        }
+
+        return (T)Convert.ChangeType(value, typeof(T));
+    }
+
+    private static void CheckSpacingAndSorting<TX, TY>() where TX : IComparable where TY : IComparable
+    {
+        var types = typeof(TX).Name + ", " + typeof(TY).Name;
+        var y = At<TY>(1);
+
+        // A block after a single point is judged by its own step.
+        var series = new XyDataSeries<TX, TY>();
+        series.Append(At<TX>(0), y);
+        series.Append(new[] { At<TX>(2), At<TX>(4), At<TX>(6) }, new[] { y, y, y });
+        Assert.True(series.DataIsEvenlySpaced, types);
+
+        // After a removal the remaining step is the one the next point is judged by.
+        series.RemoveRange(1, 2);
+        series.Append(At<TX>(12), y);
+        Assert.True(series.DataIsEvenlySpaced, types);
+
+        // Removing the point that broke the order makes the series sorted again.
+        Assert.Throws<InvalidOperationException>(() => series.Append(At<TX>(1), y));
+        series.RemoveAt(3);
+        Assert.True(series.IsSorted, types);
+        series.Append(At<TX>(18), y);
+        Assert.True(series.DataIsEvenlySpaced, types);
+    }
+
+    [Fact]
+    public void SpacingAndSortingFollowBlocksAfterOnePointAndRemovals()
+    {
+        CheckSpacingAndSorting<double, uint>();
+        CheckSpacingAndSorting<double, ushort>();
+        CheckSpacingAndSorting<float, float>();
+        CheckSpacingAndSorting<decimal, decimal>();
+        CheckSpacingAndSorting<decimal, float>();
+        CheckSpacingAndSorting<decimal, sbyte>();
+        CheckSpacingAndSorting<short, ushort>();
+        CheckSpacingAndSorting<byte, ulong>();
+        CheckSpacingAndSorting<DateTime, decimal>();
+        CheckSpacingAndSorting<DateTime, ulong>();
+        CheckSpacingAndSorting<DateTime, byte>();
+        CheckSpacingAndSorting<sbyte, decimal>();
+        CheckSpacingAndSorting<int, short>();
+        CheckSpacingAndSorting<uint, byte>();
+        CheckSpacingAndSorting<DateTime, ushort>();
+    }
 }
