@@ -61,7 +61,7 @@ internal sealed class DecimalXDistributionCalculator : BaseDataDistributionCalcu
 
         if (SortedAscending)
         {
-            // SortedAscending is only ever cleared here. Once false it stays false until Clear.
+            // SortedAscending is only ever cleared here. Once false it stays false until a remove or Clear.
             bool rangeIsSorted = count == 1 || xValues.IsSortedAscending(startIndex, count);
             // The first appended X must not be below the last existing X. With one item or no
             // prior items there is no join to check.
@@ -85,6 +85,13 @@ internal sealed class DecimalXDistributionCalculator : BaseDataDistributionCalcu
         // and spacing 0.01 allows 0.00000125.
         double spacingDelta = m_dataXSpacing*RE1;
         var isEvenlySpaced = count == 1 || xValues.IsEvenlySpaced(startIndex, count, spacingDelta, out evenlySpacedXDelta); // Returns true if the new items added are evenly spaced
+
+        // A single existing point has no spacing of its own, so the new range sets the reference spacing.
+        if (xValuesCount - count == 1 && count >= 2)
+        {
+            m_dataXSpacing = evenlySpacedXDelta;
+            spacingDelta = m_dataXSpacing*RE1;
+        }
 
         if (count > 1)
         {
@@ -262,6 +269,8 @@ internal sealed class DecimalXDistributionCalculator : BaseDataDistributionCalcu
         // After a removal, evenness and minimum spacing are recomputed over the whole X list,
         // because the gap left by the removed points is unknown.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, spacingDelta, out newMinX);
+        m_dataXSpacing = DataIsEvenlySpaced ? newMinX : m_dataXSpacing;
+        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
         MinXSpacing = newMinX;
 
         // NaN and boundary flags can only clear after a removal, so only flags that are set are

@@ -109,6 +109,13 @@ internal sealed class DistributionCalculator : BaseDataDistributionCalculator<do
             this.DataIsEvenlySpaced = false;
         }
 
+        // A single prior point has no spacing yet, so the block's own spacing becomes the reference.
+        if (startIndex == 1 && appendedCount >= 2)
+        {
+            this._xSpacing = minSpacingInThisAppend;
+            xSpacingEpsilon = this._xSpacing * XRelativeEpsilon;
+        }
+
         // The spacing inside a new block must match the spacing already established. Prior points
         // must exist for that spacing to mean anything.
         if (pointCount > appendedCount &&
@@ -246,14 +253,15 @@ internal sealed class DistributionCalculator : BaseDataDistributionCalculator<do
     }
 
     /// <summary>
-    /// Evenness and MinXSpacing are recomputed over all remaining points. Sortedness is left as it
-    /// was.
+    /// Evenness, sortedness and MinXSpacing are recomputed over all remaining points.
     /// </summary>
     private void UpdateDataDistributionAfterRemove(ISciList<double> xValues, ISciList<uint> yValues)
     {
         var xSpacingEpsilon = _xSpacing * XRelativeEpsilon;
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xSpacingEpsilon, out var minSpacing);
+        this._xSpacing = DataIsEvenlySpaced ? minSpacing : this._xSpacing;
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
 
         MinXSpacing = minSpacing;
 

@@ -91,10 +91,15 @@ internal sealed class SeriesDistributionCalculator14 : BaseDataDistributionCalcu
         }
         // A batch whose own step differs from the established step by more than the tolerance
         // breaks even spacing, even if each batch is internally even. Skipped when the series held
-        // nothing before, since then there is no earlier step to compare.
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
+        // fewer than two points before, since then there is no earlier step to compare; with one
+        // earlier point the batch step is taken as the step for the join check below.
+        if (startIndex > 1 && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
         {
             IsEvenlySpaced = false;
+        }
+        else if (startIndex == 1 && appendedCount >= 2)
+        {
+            _xSpacing = IsEvenlySpaced ? spacing : _xSpacing;
         }
 
         if (startIndex > 0)
@@ -279,8 +284,10 @@ internal sealed class SeriesDistributionCalculator14 : BaseDataDistributionCalcu
         double spacing;
         double tolerance = _xSpacing * RelativeSpacingTolerance;
         // After a removal the spacing is recomputed over the whole series rather than patched
-        // incrementally. Sortedness is not recomputed, since removing points cannot unsort them.
+        // incrementally, and so is sortedness.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, tolerance, out spacing);
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
+        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
         MinXSpacing = spacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

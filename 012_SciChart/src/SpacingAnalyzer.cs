@@ -78,9 +78,15 @@ internal sealed class SpacingAnalyzer : BaseDataDistributionCalculator<long, sho
         }
         // A multi-point block whose own spacing differs from the existing spacing breaks even
         // spacing, even when the block is even inside itself.
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
+        if (startIndex > 1 && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
         {
             XValuesEvenlySpaced = false;
+        }
+        else if (startIndex == 1 && appendedCount >= 2 && XValuesEvenlySpaced)
+        {
+            // A single earlier point has no spacing of its own, so the block's spacing is the reference.
+            _xSpacing = spacing;
+            tolerance = _xSpacing * SpacingTolerance;
         }
 
         // Only the gap across the join is checked against the existing data; when the series was
@@ -261,6 +267,8 @@ internal sealed class SpacingAnalyzer : BaseDataDistributionCalculator<long, sho
         // After a removal the spacing is measured again over the whole series, since the removed
         // points may have been the cause of uneven spacing or of the smallest gap.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<long>)xValues).Count, tolerance, out spacing);
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
+        DataIsSortedAscending = ((ICollection<long>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<long>)xValues).Count);
         MinXSpacing = spacing;
 
         int totalCount = ((ICollection<short>)yValues).Count;

@@ -89,6 +89,10 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
         if (!appendedPointsAreEvenlySpaced)
             IsDataEvenlySpaced = false;
 
+        // A single earlier point holds no spacing yet, so a multi-point block supplies the reference.
+        if (indexWhereUpdated == 1 && count >= 2 && appendedPointsAreEvenlySpaced)
+            _deltaRange = deltaXOfAppendedPoints;
+
         // Compares the internal spacing of a multi-point block with the spacing already held. A
         // single appended point is checked only through the join below.
         if (size > count && count >= 2 && Math.Abs(XSpacing - deltaXOfAppendedPoints) > tolerance)
@@ -331,10 +335,12 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
         var tolerance = XSpacing * DefaultTolerance;
 
         // Removal can change any gap, so spacing and MinXSpacing are recomputed over all remaining
-        // points. IsDataSortedAscending is left unchanged, because removing points cannot unsort
-        // the data.
+        // points, and so is IsDataSortedAscending.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out minXSpacing);
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = minXSpacing;
+        if (DataIsEvenlySpaced && xValues.Count >= 2)
+            _deltaRange = minXSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {

@@ -97,11 +97,15 @@ internal class RasterBuffer : Figure, IBitmap {
     }
     public void SetAlphaChannel(byte alpha) {
         if (Depth == 32) {
-            int numPixels = Width * Height;
+            int numPixels = Width;
             float[] pixels = GetPixelsWithBase(out int offset);
 
-            for (int i = 0; i < numPixels; ++i) {
-                pixels[offset + i * 4 + 3] = alpha;
+            // Each row is walked from its own row offset, so a sub-buffer's wider stride is kept.
+            for (int y = 0; y < Height; ++y) {
+                offset = GetRowOffset(y);
+                for (int i = 0; i < numPixels; ++i) {
+                    pixels[offset + i * 4 + 3] = alpha;
+                }
             }
         } else {
             throw new Exception(ResourceStore.GetString(22493) + Depth.ToString() + ResourceStore.GetString(22368));
@@ -147,9 +151,9 @@ internal class RasterBuffer : Figure, IBitmap {
             // Despite the name, this is a float count: one row of the rectangle, for example a
             // width of 10 at 128 bits gives 10 * 4 = 40 floats.
             int num_bytes = rect.Width * PixelStride();
-            int sourceOffset = source.GetPixelOffset(rect.Left, rect.Top);
+            int sourceOffset = source.GetPixelOffset(rect.Left - source.GetBounds().Left, rect.Top - source.GetBounds().Top);
             float[] sourcePixels = source.GetPixels();
-            float[] targetPixels = GetPixelsAt(rect.Left + offsetX, rect.Top + offsetY, out int targetOffset);
+            float[] targetPixels = GetPixelsAt(rect.Left + offsetX - GetBounds().Left, rect.Top + offsetY - GetBounds().Top, out int targetOffset);
 
             for (int y = 0; y < rect.Height; ++y) {
                 ArrayOps.CopyFloatsSafe(targetPixels, targetOffset, sourcePixels, sourceOffset, num_bytes);
@@ -167,9 +171,9 @@ internal class RasterBuffer : Figure, IBitmap {
         if (source.Depth == 24 && Depth == 32) {
             int width = rect.Width;
             for (int i = rect.Top; i < rect.Bottom; i++) {
-                int sourceOffset = source.GetPixelOffset(rect.Left, rect.Top + i);
+                int sourceOffset = source.GetPixelOffset(rect.Left - source.GetBounds().Left, rect.Top + i - source.GetBounds().Top);
                 float[] sourcePixels = source.GetPixels();
-                float[] targetPixels = GetPixelsAt(rect.Left + offsetX, rect.Top + i + offsetY, out int targetOffset);
+                float[] targetPixels = GetPixelsAt(rect.Left + offsetX - GetBounds().Left, rect.Top + i + offsetY - GetBounds().Top, out int targetOffset);
                 for (int n = 0; n < width; n++) {
                     targetPixels[targetOffset++] = sourcePixels[sourceOffset++];
                     targetPixels[targetOffset++] = sourcePixels[sourceOffset++];
@@ -493,9 +497,9 @@ internal class RasterBuffer : Figure, IBitmap {
     Boolean uniformCover
     ) {
         int offset = GetPixelOffset(x, y);
-        // BlendMasked also walks vertically, but uses the absolute stride, so on a flipped buffer
-        // it moves in the opposite direction from WriteColorRuns.
-        int chunk = AbsRowStride();
+        // BlendMasked also walks vertically, by the signed stride as WriteColorRuns does, so on a
+        // flipped buffer it moves down in rows.
+        int chunk = RowStride();
 
         if (!uniformCover) {
             do {

@@ -93,6 +93,10 @@ public class DataSeriesTests
         // nearest; unscaled, no point lies within the radius.
         Assert.Equal(4, series.FindClosestPoint(4.4, 24, 0.01, 1));
         Assert.Equal(-1, series.FindClosestPoint(4.4, 24, 1, 1));
+
+        // On a uniform series the Y distance counts too: (2, 0) is nearer (1.4, 0) than (1, 10).
+        var uniform = new UniformXyDataSeries<double>(new[] { 0d, 10, 0 });
+        Assert.Equal(2, uniform.FindClosestPoint(1.4, 0d, 1, 1));
     }
 
     [Fact]
@@ -120,5 +124,72 @@ public class DataSeriesTests
         var calendar = new DefaultDiscontinuousDateTimeCalendar();
         calendar.SkipDayTimeRange.Add(new TimeSpanRange(TimeSpan.FromHours(17), TimeSpan.FromHours(9)));
         Assert.Throws<InvalidOperationException>(() => CalendarSkipValidator.ValuesFromCalendar(calendar));
+    }
+
+    [Fact]
+    public void StripesPositiveYRangeLiftsOnlyANonPositiveLowerLevel()
+    {
+        var below = new StripeDataSeries<double, double>(new[] { 0d, 2 }, new[] { 1d, 3 }, -5d, 10d);
+        var above = new StripeDataSeries<double, double>(new[] { 0d, 2 }, new[] { 1d, 3 }, 5d, 10d);
+
+        var lifted = below.GetWindowedYRange(new IndexRange(0, 1), true);
+        var kept = above.GetWindowedYRange(new IndexRange(0, 1), true);
+
+        Assert.Equal(new[] { 1d, 10 }, new[] { lifted.Min.ToDouble(), lifted.Max.ToDouble() });
+        Assert.Equal(new[] { 5d, 10 }, new[] { kept.Min.ToDouble(), kept.Max.ToDouble() });
+    }
+
+    private static T At<T>(double value)
+    {
+        if (typeof(T) == typeof(DateTime))
+        {
+            return (T)(object)new DateTime(2021, 1, 1).AddSeconds(value);
+        }
+
+        return (T)Convert.ChangeType(value, typeof(T));
+    }
+
+    private static void CheckSpacingAndSorting<TX, TY>() where TX : IComparable where TY : IComparable
+    {
+        var types = typeof(TX).Name + ", " + typeof(TY).Name;
+        var y = At<TY>(1);
+
+        // A block after a single point is judged by its own step.
+        var series = new XyDataSeries<TX, TY>();
+        series.Append(At<TX>(0), y);
+        series.Append(new[] { At<TX>(2), At<TX>(4), At<TX>(6) }, new[] { y, y, y });
+        Assert.True(series.DataIsEvenlySpaced, types);
+
+        // After a removal the remaining step is the one the next point is judged by.
+        series.RemoveRange(1, 2);
+        series.Append(At<TX>(12), y);
+        Assert.True(series.DataIsEvenlySpaced, types);
+
+        // Removing the point that broke the order makes the series sorted again.
+        Assert.Throws<InvalidOperationException>(() => series.Append(At<TX>(1), y));
+        series.RemoveAt(3);
+        Assert.True(series.IsSorted, types);
+        series.Append(At<TX>(18), y);
+        Assert.True(series.DataIsEvenlySpaced, types);
+    }
+
+    [Fact]
+    public void SpacingAndSortingFollowBlocksAfterOnePointAndRemovals()
+    {
+        CheckSpacingAndSorting<double, uint>();
+        CheckSpacingAndSorting<double, ushort>();
+        CheckSpacingAndSorting<float, float>();
+        CheckSpacingAndSorting<decimal, decimal>();
+        CheckSpacingAndSorting<decimal, float>();
+        CheckSpacingAndSorting<decimal, sbyte>();
+        CheckSpacingAndSorting<short, ushort>();
+        CheckSpacingAndSorting<byte, ulong>();
+        CheckSpacingAndSorting<DateTime, decimal>();
+        CheckSpacingAndSorting<DateTime, ulong>();
+        CheckSpacingAndSorting<DateTime, byte>();
+        CheckSpacingAndSorting<sbyte, decimal>();
+        CheckSpacingAndSorting<int, short>();
+        CheckSpacingAndSorting<uint, byte>();
+        CheckSpacingAndSorting<DateTime, ushort>();
     }
 }

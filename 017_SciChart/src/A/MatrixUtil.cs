@@ -171,11 +171,16 @@ namespace A
                 result[i] = result[i] * det;
         }
         /// <summary>
-        /// Returns true whether or not the source was invertible.
+        /// Returns false, leaving this unchanged, when the source is not invertible.
         /// </summary>
         public bool SetInverse(Matrix4x4 source)
         {
-            InvertArray(source.values, values);
+            double[] result = new double[16];
+            InvertArray(source.values, result);
+            for (int i = 0; i < 16; i++)
+                if (double.IsNaN(result[i]) || double.IsInfinity(result[i]))
+                    return false;
+            Array.Copy(result, values, 16);
             return true;
         }
         public bool Invert()
@@ -473,9 +478,9 @@ namespace A
             // The cosine of 10 degrees: 2π/360 × 10 ≈ 0.1745 rad, and cos ≈ 0.9848.
             double limit = Math.Cos(((2.0 *
              Math.PI) / 360.0) * 10.0);
-            // When VB of up and (1,0,0) exceeds the limit, (0,1,0) is used as the reference
-            // instead.
-            if (KCC.VB(up, right) > limit)
+            // When the magnitude of VB of up and (1,0,0) exceeds the limit, (0,1,0) is used as the
+            // reference instead.
+            if (Math.Abs(KCC.VB(up, right)) > limit)
                 right = new KCC(0, 1, 0);
             KCC forward = KCC.WB(right, up);
             forward.JB();
