@@ -62,6 +62,11 @@ internal class TextureBrush : IBrush2D
                                        _isDisposed = true;
                                    };
 
+        DisposeAfterDraw(disposeAction);
+    }
+
+    private void DisposeAfterDraw(Action disposeAction)
+    {
         if (_renderContext == null)
         {
             disposeAction();
@@ -129,17 +134,9 @@ internal class TextureBrush : IBrush2D
 
         // A new view is created even on a cache hit, and only this view is disposed in Dispose,
         // not the texture.
-        var previousView = _shaderResourceView;
-        if (previousView != null)
+        if (_shaderResourceView != null)
         {
-            if (_renderContext == null)
-            {
-                previousView.Dispose();
-            }
-            else
-            {
-                _renderContext.DisposeResourceAfterDraw(new DisposableAction(previousView.Dispose));
-            }
+            DisposeAfterDraw(_shaderResourceView.Dispose);
         }
 
         _shaderResourceView = new ShaderResourceView(_parent.Device, texture);

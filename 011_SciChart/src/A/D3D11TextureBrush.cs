@@ -88,8 +88,11 @@ namespace A
         {
             // Disposal is deferred through the render context when one exists, so the shader
             // resource view is not released while the current draw still uses it.
-            Action action = this.DisposeResources;
+            this.DisposeAfterDraw(this.DisposeResources);
+        }
 
+        private void DisposeAfterDraw(Action action)
+        {
             if (this.renderContext == null)
             {
                 action();
@@ -173,17 +176,9 @@ namespace A
                     this.textureHandler.TextureCache.Add(bounds, this.brush, angle, texture, sizeInBytes, objectHash);
                 }
 
-                var previousView = this.shaderResourceView;
-                if (previousView != null)
+                if (this.shaderResourceView != null)
                 {
-                    if (this.renderContext == null)
-                    {
-                        previousView.Dispose();
-                    }
-                    else
-                    {
-                        this.renderContext.DisposeResourceAfterDraw(new DisposableAction(previousView.Dispose));
-                    }
+                    this.DisposeAfterDraw(this.shaderResourceView.Dispose);
                 }
 
                 // A new view is created over the cached texture each time; the texture itself

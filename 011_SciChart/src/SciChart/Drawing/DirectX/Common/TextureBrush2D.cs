@@ -86,6 +86,11 @@ namespace SciChart.Drawing.DirectX.Common
                 this.isDisposed = true;
             };
 
+            DisposeAfterDraw(disposeAction);
+        }
+
+        private void DisposeAfterDraw(System.Action disposeAction)
+        {
             // Without a render context the view is released at once; otherwise it is released
             // after the current draw.
             var context = this.renderContext;
@@ -151,17 +156,9 @@ namespace SciChart.Drawing.DirectX.Common
                     dxRenderContext.TextureCache.AddOrUpdateEntry(textureSize, this.brush, rotationAngleDegrees, cachedTextureInfo, renderTarget.PixelHeight * renderTarget.PixelWidth * 4, foregroundZIndex);
                 }
 
-                var previousView = this.textureBrush2DTextureResourceView;
-                if (previousView != null)
+                if (this.textureBrush2DTextureResourceView != null)
                 {
-                    if (this.renderContext == null)
-                    {
-                        previousView.Dispose();
-                    }
-                    else
-                    {
-                        this.renderContext.DisposeResourceAfterDraw(new DisposableAction(previousView.Dispose));
-                    }
+                    DisposeAfterDraw(this.textureBrush2DTextureResourceView.Dispose);
                 }
 
                 // Create the shader resource view from the texture
