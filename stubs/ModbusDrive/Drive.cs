@@ -6,6 +6,7 @@
 // firmware file in chunks between 12543 and 12644.
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO.Ports;
 using System.Linq;
 using System.Threading;
@@ -23,13 +24,14 @@ namespace ModbusDrive
 
         private readonly SerialPort port;
         private readonly List<byte> received = new List<byte>();
+        private readonly Stopwatch sinceLastBytes = Stopwatch.StartNew();
         private Thread thread;
         private volatile bool running;
         private bool receivingFirmware;
 
         public Drive(string portName, int baudRate = 9600)
         {
-            port = new SerialPort(portName, baudRate, Parity.Odd, 8, StopBits.One) { ReadTimeout = 50 };
+            port = new SerialPort(portName, baudRate, Parity.Odd, 8, StopBits.One);
             Array.Copy(ParameterDefaults, 0, Registers, 8192, ParameterDefaults.Length);
             Registers[8709] = 50; // jog speed, acceleration, deceleration
             Registers[8710] = 50;
@@ -70,8 +72,8 @@ namespace ModbusDrive
         public void Dispose()
         {
             running = false;
+            port.Dispose(); // ends the blocked read
             thread?.Join(1000);
-            port.Dispose();
         }
 
         private void Run()
@@ -82,6 +84,10 @@ namespace ModbusDrive
                 try
                 {
                     var count = port.Read(buffer, 0, buffer.Length);
+                    // The gap after a frame: anything half received before it is noise.
+                    if (sinceLastBytes.ElapsedMilliseconds > 50)
+                        received.Clear();
+                    sinceLastBytes.Restart();
                     received.AddRange(buffer.Take(count));
                     byte[] frame;
                     while ((frame = NextFrame()) != null)
@@ -90,11 +96,6 @@ namespace ModbusDrive
                         if (reply != null)
                             port.Write(reply, 0, reply.Length);
                     }
-                }
-                catch (TimeoutException)
-                {
-                    // The gap after a frame: anything half received is noise.
-                    received.Clear();
                 }
                 catch (Exception) when (!running)
                 {

@@ -187,7 +187,8 @@ namespace Athena.Tests
             page.NotLeftRotateCmd.Execute();
             await DriveLink.Until(() => link.Drive.Registers[12293] == 0);
             page.RightRotateCmd.Execute();
-            await DriveLink.Until(() => link.Drive.Registers[12294] == 1);
+            await DriveLink.Until(() => page.IsRightRotate);
+            Assert.Equal(1, link.Drive.Registers[12294]);
             page.StopCmd.Execute();
             await DriveLink.Until(() => !page.IsEnable);
             Assert.Equal(0, link.Drive.Registers[12294]);
