@@ -41,15 +41,6 @@ namespace SciChart.Charting.Visuals.Axes.LabelProviders
                 var tickFormat = format.Substring(0, expChar);
                 //obtain base text format string
                 var baseExpFormat = format.Substring(expChar + 1);
-                //obtain exponent text format string
-                var expBaseFormat = "0";
-                //obtain base string
-                var expBase = expBaseFormat;
-                //add sign to exponent text format if needed
-                if (baseExpFormat.StartsWith("+"))
-                {
-                    expBase = "+" + expBase;
-                }
                 // The exponent pattern is the exponent part of TextFormatting, with an explicit
                 // sign on positive values when that part starts with '+'.
                 var expDigits = baseExpFormat.TrimStart('+', '-');
