@@ -47,13 +47,15 @@ namespace Athena.Tests
             var page = new LinkViewModel(link.Events, link.Modbus) { PortName = link.AthenaPort, DataBit = 9600 };
 
             page.LinkCmd.Execute();
-            await DriveLink.Until(() => page.IsConnect);
+            await DriveLink.Until(() => !page.IsLoading);
+            Assert.True(page.IsConnect);
             Assert.True(AppGlobal.IsConnect);
             Assert.Equal(link.AthenaPort, AppGlobal.PortName);
             Assert.Contains(true, published);
 
             page.CloseCmd.Execute();
-            await DriveLink.Until(() => !page.IsConnect);
+            await DriveLink.Until(() => !page.IsLoading);
+            Assert.False(page.IsConnect);
             Assert.False(Master.Online);
             Assert.False(AppGlobal.IsConnect);
 

@@ -27,8 +27,7 @@ namespace SciChart.LicensingWizard.Tests
             Assert.Null(home.LicenseInfo.LicensedTo);
             Assert.Equal(TestAppConfig.ServerAddress, home.ServerUrl);
 
-            WaitFor(() => home.IsServerOnline == true);
-            Assert.False(home.IsPingingServer);
+            WaitFor(() => home.IsServerOnline == true && !home.IsPingingServer);
             // Nothing is activated, so there is nothing to deactivate even with the server online.
             Assert.False(home.IsDeactivateEnabled);
         }
@@ -46,10 +45,9 @@ namespace SciChart.LicensingWizard.Tests
             page.SerialKey = Guid.NewGuid().ToString();
             WaitFor(() => page.ActivateCommand.CanExecute(null));
             page.ActivateCommand.Execute(null);
-            WaitFor(() => main.Exception != null);
+            WaitFor(() => main.Exception != null && main.MainBusyMessage == null);
             Assert.Equal("Activation failed", main.Exception.Message);
             Assert.Equal("The licence server refuses to activate the licence for user 'bob'.", main.Exception.Exception.Message);
-            Assert.Null(main.MainBusyMessage);
         }
 
         [Fact]
