@@ -449,52 +449,33 @@ internal class ContourTracer
                 continue;
             }
 
-            var flag = false;
-            foreach (var linkedList in list3)
-            {
-                if (linkedList.First.Value == item)
-                {
-                    linkedList.AddFirst(item2);
-                    flag = true;
-                    break;
-                }
-
-                if (linkedList.First.Value == item2)
-                {
-                    linkedList.AddFirst(item);
-                    flag = true;
-                    break;
-                }
-
-                if (linkedList.Last.Value == item)
-                {
-                    linkedList.AddLast(item2);
-                    flag = true;
-                    break;
-                }
-
-                if (linkedList.Last.Value != item2)
-                    continue;
-                linkedList.AddLast(item);
-                flag = true;
-                break;
-            }
-
-            if (!flag)
+            var chain = chainA ?? chainB;
+            if (chain == null)
             {
                 var linkedList2 = new LinkedList<int>();
                 linkedList2.AddFirst(item);
                 linkedList2.AddLast(item2);
                 list3.Add(linkedList2);
             }
+            else if (chain.First.Value == item)
+                chain.AddFirst(item2);
+            else if (chain.First.Value == item2)
+                chain.AddFirst(item);
+            else if (chain.Last.Value == item)
+                chain.AddLast(item2);
+            else
+                chain.AddLast(item);
 
             // Skips the second point of the pair just consumed, so a point is never paired twice.
             j++;
         }
 
+        var inChain = new bool[segments.Count];
+        foreach (var index in list3.SelectMany(c => c))
+            inChain[index] = true;
         for (var n = 0; n < segments.Count; n++)
         {
-            if (list3.Any(c => c.Contains(n)))
+            if (inChain[n])
                 continue;
             var single = new LinkedList<int>();
             single.AddFirst(n);

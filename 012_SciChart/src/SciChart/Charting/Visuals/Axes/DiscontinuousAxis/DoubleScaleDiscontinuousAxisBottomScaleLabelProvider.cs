@@ -14,7 +14,6 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
         private const string DateFormatLessThanCentury = "MMM yyyy";
         private const string DateFormatLessThanALifetime = "d MMM";
         private const string DateFormatLessThanLifetime = "yyyy";
-        private const string DateFormatCenturyPlus = "HH:mm:ss";
         private const string CursorTextFormat = "MMM d yyyy";
 
         public override string FormatCursorLabel(IComparable dataValue)

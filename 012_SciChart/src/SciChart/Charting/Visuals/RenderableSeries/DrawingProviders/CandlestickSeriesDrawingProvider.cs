@@ -399,9 +399,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     var fillBrush = fillPaletteProvider.OverrideFillBrush(RenderableSeries, dataPointIndex, metadataItem);
                     // A fill override makes a new brush for that point alone, using per-primitive
                     // mapping.
-                    fill = fillBrush != null ? renderContext.CreateBrush(fillBrush, RenderableSeries.Opacity, TextureMappingMode.PerPrimitive) : fill;
                     if (fillBrush != null)
+                    {
+                        fill = renderContext.CreateBrush(fillBrush, RenderableSeries.Opacity, TextureMappingMode.PerPrimitive);
                         renderContext.DisposeResourceAfterDraw(fill);
+                    }
                 }
                 if (!_showCandlesticks)
                     continue;
