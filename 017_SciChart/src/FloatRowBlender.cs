@@ -117,27 +117,17 @@ internal sealed class FloatRowBlender : FloatCodecBase, IFloatCodec
 
                 if (alpha != 0f)
                 {
-                    if (alpha == 255f)
-                    {
-                        buf[offset + 2] = (byte)color.RedChannel;
-                        buf[offset + 1] = (byte)color.GreenChannel;
-                        buf[offset] = (byte)color.BlueChannel;
-                        buf[offset + 3] = (byte)alpha;
-                    }
-                    else
-                    {
-                        float invAlpha = 1f - alpha;
+                    float invAlpha = 1f - alpha;
 
-                        float tempR = buf[offset + 2] * invAlpha + color.RedChannel * alpha;
-                        float tempG = buf[offset + 1] * invAlpha + color.GreenChannel * alpha;
-                        float tempB = buf[offset] * invAlpha + color.BlueChannel * alpha;
-                        float dstAlpha = buf[offset + 3];
+                    float tempR = buf[offset + 2] * invAlpha + color.RedChannel * alpha;
+                    float tempG = buf[offset + 1] * invAlpha + color.GreenChannel * alpha;
+                    float tempB = buf[offset] * invAlpha + color.BlueChannel * alpha;
+                    float dstAlpha = buf[offset + 3];
 
-                        buf[offset + 2] = tempR;
-                        buf[offset + 1] = tempG;
-                        buf[offset] = tempB;
-                        buf[offset + 3] = 1f - invAlpha * (1f - dstAlpha);
-                    }
+                    buf[offset + 2] = tempR;
+                    buf[offset + 1] = tempG;
+                    buf[offset] = tempB;
+                    buf[offset + 3] = 1f - invAlpha * (1f - dstAlpha);
                 }
 
                 // These advances happen for every pixel. The cover is uniform in this path, so

@@ -185,8 +185,7 @@ internal class Matrix4
     }
 
     /// <summary>
-    /// Overwrites this matrix with the inverse of A. A must not be this matrix, because InvertCells
-    /// reads A while writing into this.
+    /// Overwrites this matrix with the inverse of A; A may be this matrix.
     /// </summary>
     public bool InvertFrom(Matrix4 A)
     {
@@ -201,9 +200,7 @@ internal class Matrix4
 
     public bool TryInvert()
     {
-        // Copies this matrix first, because InvertCells cannot read and write the same array.
-        Matrix4 A = new Matrix4(this);
-        return InvertFrom(A);
+        return InvertFrom(this);
     }
 
     private void Swap(int i1, int i2)

@@ -165,11 +165,10 @@ internal partial class PixelSurface : Surface, IBitmap
             throw new System.Exception(ResourceStore.GetString(21359) + this.Depth + ResourceStore.GetString(21298));
         }
         int count = this.Width;
-        int start;
-        byte[] buffer = this.GetPixelsWithOffset(out start);
+        byte[] buffer = this.GetPixels();
         for (int y = 0; y < this.Height; y++)
         {
-            start = this.GetRowOffset(y);
+            int start = this.GetRowOffset(y);
             for (int i = 0; i < count; i++)
             {
                 buffer[start + i * 4 + 3] = value;
@@ -242,13 +241,15 @@ internal partial class PixelSurface : Surface, IBitmap
         {
             throw new System.Exception(ResourceStore.GetString(21592));
         }
+        BoundingRect sourceBounds = source.GetBounds();
+        BoundingRect targetBounds = this.GetBounds();
         if (this.Depth == source.Depth)
         {
             int rowBytes = region.Width * this.GetBitsPerPixel();
-            int sourceOffset = source.GetPixelOffset(region.Left - source.GetBounds().Left, region.Top - source.GetBounds().Top);
+            int sourceOffset = source.GetPixelOffset(region.Left - sourceBounds.Left, region.Top - sourceBounds.Top);
             byte[] sourcePixels = source.GetPixels();
             int targetOffset;
-            byte[] target = this.GetPixelsAt(region.Left + dx - this.GetBounds().Left, region.Top + dy - this.GetBounds().Top, out targetOffset);
+            byte[] target = this.GetPixelsAt(region.Left + dx - targetBounds.Left, region.Top + dy - targetBounds.Top, out targetOffset);
             for (int row = 0; row < region.Height; row++)
             {
                 // Rows are copied one at a time because each surface advances by its own stride.
@@ -263,10 +264,10 @@ internal partial class PixelSurface : Surface, IBitmap
             int count = region.Width;
             for (int row = 0; row < region.Height; row++)
             {
-                int sourceOffset = source.GetPixelOffset(region.Left - source.GetBounds().Left, region.Top + row - source.GetBounds().Top);
+                int sourceOffset = source.GetPixelOffset(region.Left - sourceBounds.Left, region.Top + row - sourceBounds.Top);
                 byte[] sourcePixels = source.GetPixels();
                 int targetOffset;
-                byte[] target = this.GetPixelsAt(region.Left + dx - this.GetBounds().Left, region.Top + row + dy - this.GetBounds().Top, out targetOffset);
+                byte[] target = this.GetPixelsAt(region.Left + dx - targetBounds.Left, region.Top + row + dy - targetBounds.Top, out targetOffset);
                 for (int i = 0; i < count; i++)
                 {
                     target[targetOffset++] = sourcePixels[sourceOffset++];

@@ -98,11 +98,11 @@ internal class RasterBuffer : Figure, IBitmap {
     public void SetAlphaChannel(byte alpha) {
         if (Depth == 32) {
             int numPixels = Width;
-            float[] pixels = GetPixelsWithBase(out int offset);
+            float[] pixels = GetPixels();
 
             // Each row is walked from its own row offset, so a sub-buffer's wider stride is kept.
             for (int y = 0; y < Height; ++y) {
-                offset = GetRowOffset(y);
+                int offset = GetRowOffset(y);
                 for (int i = 0; i < numPixels; ++i) {
                     pixels[offset + i * 4 + 3] = alpha;
                 }
@@ -147,13 +147,15 @@ internal class RasterBuffer : Figure, IBitmap {
         if (PixelStride() != Depth / 32 || source.PixelStride() != source.Depth / 32) {
             throw new Exception(ResourceStore.GetString(22273));
         }
+        BoundingRect sourceBounds = source.GetBounds();
+        BoundingRect targetBounds = GetBounds();
         if (Depth == source.Depth) {
             // Despite the name, this is a float count: one row of the rectangle, for example a
             // width of 10 at 128 bits gives 10 * 4 = 40 floats.
             int num_bytes = rect.Width * PixelStride();
-            int sourceOffset = source.GetPixelOffset(rect.Left - source.GetBounds().Left, rect.Top - source.GetBounds().Top);
+            int sourceOffset = source.GetPixelOffset(rect.Left - sourceBounds.Left, rect.Top - sourceBounds.Top);
             float[] sourcePixels = source.GetPixels();
-            float[] targetPixels = GetPixelsAt(rect.Left + offsetX - GetBounds().Left, rect.Top + offsetY - GetBounds().Top, out int targetOffset);
+            float[] targetPixels = GetPixelsAt(rect.Left + offsetX - targetBounds.Left, rect.Top + offsetY - targetBounds.Top, out int targetOffset);
 
             for (int y = 0; y < rect.Height; ++y) {
                 ArrayOps.CopyFloatsSafe(targetPixels, targetOffset, sourcePixels, sourceOffset, num_bytes);
@@ -171,9 +173,9 @@ internal class RasterBuffer : Figure, IBitmap {
         if (source.Depth == 24 && Depth == 32) {
             int width = rect.Width;
             for (int i = rect.Top; i < rect.Bottom; i++) {
-                int sourceOffset = source.GetPixelOffset(rect.Left - source.GetBounds().Left, rect.Top + i - source.GetBounds().Top);
+                int sourceOffset = source.GetPixelOffset(rect.Left - sourceBounds.Left, rect.Top + i - sourceBounds.Top);
                 float[] sourcePixels = source.GetPixels();
-                float[] targetPixels = GetPixelsAt(rect.Left + offsetX - GetBounds().Left, rect.Top + i + offsetY - GetBounds().Top, out int targetOffset);
+                float[] targetPixels = GetPixelsAt(rect.Left + offsetX - targetBounds.Left, rect.Top + i + offsetY - targetBounds.Top, out int targetOffset);
                 for (int n = 0; n < width; n++) {
                     targetPixels[targetOffset++] = sourcePixels[sourceOffset++];
                     targetPixels[targetOffset++] = sourcePixels[sourceOffset++];

@@ -28,8 +28,8 @@ namespace A
         public COC(Color penColor, bool antialiased, float strokeThickness, double brushOpacity, double[] strokeDashArray)
         {
             this.Color = penColor;
-            this.ColorCode = (penColor.A << 24) | (penColor.R << 16) | (penColor.G << 8) | penColor.B;
-            this.IsTransparent = penColor.A == 0;
+            this.ColorCode = penColor.ToInt();
+            this.IsTransparent = penColor.IsTransparent();
             this.StrokeThickness = strokeThickness;
             this.StrokeDashArray = strokeDashArray;
             // A pattern needs at least a dash and a gap. With null or a single entry, no scaled

@@ -185,9 +185,7 @@ namespace A
         }
         public bool Invert()
         {
-            // The copy is inverted into this.
-            Matrix4x4 copy = new Matrix4x4(this);
-            return SetInverse(copy);
+            return SetInverse(this);
         }
         void Swap(int row, int column)
         {

@@ -265,7 +265,7 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
 
         /// <summary>
         /// Intersects the two infinite lines using the A·x + B·y = C form. It returns false if
-        /// either line has zero length or if the lines are parallel (det == 0).
+        /// the lines are parallel or either has zero length, as both give det == 0.
         /// </summary>
         private bool Intersec(Line l1, Line l2, out Point point)
         {
@@ -290,16 +290,6 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
             var det = A1 * B2 - A2 * B1;
 
             point = new Point();
-
-            if (A1 == 0 && B1 == 0)
-            {
-                return false;
-            }
-
-            if (A2 == 0 && B2 == 0)
-            {
-                return false;
-            }
 
             if (det == 0)
             {
