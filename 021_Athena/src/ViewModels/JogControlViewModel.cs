@@ -113,11 +113,7 @@ namespace Athena.ViewModels
                 // Before SetAndEnable succeeds, this does nothing and shows no message.
                 if (IsEnable)
                 {
-                    if (IsLeftRotate)
-                    {
-                        await modbus.GetInstance().WriteSingleRegisterAsync(1, 12293, 0);
-                        IsLeftRotate = false;
-                    }
+                    await StopLeftJog();
                     if (IsRightRotate)
                     {
                         await modbus.GetInstance().WriteSingleRegisterAsync(1, 12294, 0);
@@ -148,11 +144,7 @@ namespace Athena.ViewModels
             {
                 if (IsEnable)
                 {
-                    if (IsRightRotate)
-                    {
-                        await modbus.GetInstance().WriteSingleRegisterAsync(1, 12294, 0);
-                        IsRightRotate = false;
-                    }
+                    await StopRightJog();
                     if (IsLeftRotate)
                     {
                         await modbus.GetInstance().WriteSingleRegisterAsync(1, 12293, 0);
@@ -181,11 +173,7 @@ namespace Athena.ViewModels
 
             try
             {
-                if (IsLeftRotate)
-                {
-                    await modbus.GetInstance().WriteSingleRegisterAsync(1, 12293, 0);
-                    IsLeftRotate = false;
-                }
+                await StopLeftJog();
                 if (IsEnable)
                 {
                     await modbus.GetInstance().WriteSingleRegisterAsync(1, 12294, 0);
@@ -208,11 +196,7 @@ namespace Athena.ViewModels
 
             try
             {
-                if (IsLeftRotate)
-                {
-                    await modbus.GetInstance().WriteSingleRegisterAsync(1, 12293, 0);
-                    IsLeftRotate = false;
-                }
+                await StopLeftJog();
                 if (IsEnable)
                 {
                     await modbus.GetInstance().WriteSingleRegisterAsync(1, 12294, 1);
@@ -235,11 +219,7 @@ namespace Athena.ViewModels
 
             try
             {
-                if (IsRightRotate)
-                {
-                    await modbus.GetInstance().WriteSingleRegisterAsync(1, 12294, 0);
-                    IsRightRotate = false;
-                }
+                await StopRightJog();
                 if (IsEnable)
                 {
                     await modbus.GetInstance().WriteSingleRegisterAsync(1, 12293, 0);
@@ -262,11 +242,7 @@ namespace Athena.ViewModels
 
             try
             {
-                if (IsRightRotate)
-                {
-                    await modbus.GetInstance().WriteSingleRegisterAsync(1, 12294, 0);
-                    IsRightRotate = false;
-                }
+                await StopRightJog();
                 if (IsEnable)
                 {
                     await modbus.GetInstance().WriteSingleRegisterAsync(1, 12293, 1);
@@ -278,6 +254,30 @@ namespace Athena.ViewModels
                 Growl.WarningGlobal(e.Message);
             }
 
+        }
+
+        /// <summary>
+        /// Stops a running left jog by writing 0 to 12293.
+        /// </summary>
+        async Task StopLeftJog()
+        {
+            if (IsLeftRotate)
+            {
+                await modbus.GetInstance().WriteSingleRegisterAsync(1, 12293, 0);
+                IsLeftRotate = false;
+            }
+        }
+
+        /// <summary>
+        /// Stops a running right jog by writing 0 to 12294.
+        /// </summary>
+        async Task StopRightJog()
+        {
+            if (IsRightRotate)
+            {
+                await modbus.GetInstance().WriteSingleRegisterAsync(1, 12294, 0);
+                IsRightRotate = false;
+            }
         }
 
         /// <summary>
