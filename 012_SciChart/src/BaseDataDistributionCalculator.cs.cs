@@ -322,7 +322,7 @@ internal sealed class SpacingCalculator3 : BaseDataDistributionCalculator<byte, 
         // series instead of being updated incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, totalCount, xTolerance, out spacing);
         _mostOccurringXDelta = DataIsEvenlySpaced ? spacing : _mostOccurringXDelta;
-        DataIsSortedAscending = totalCount <= 1 || xValues.IsSortedAscending(0, totalCount);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         // Removal can only clear flags, so only flags already set are rescanned; flags that are

@@ -355,7 +355,7 @@ internal sealed class ByteDistributionCalculator : BaseDataDistributionCalculato
         // one place where EvenlySpaced can become true again.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing); // spacing determined here is the MinXSpacing (when 2 elements etc)
         _xStep = DataIsEvenlySpaced ? spacing : _xStep;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // MinXSpacing is replaced, not reduced, because the removed points may have held the
         // smallest gap.
         MinXSpacing = spacing;

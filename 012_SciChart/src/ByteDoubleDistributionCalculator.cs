@@ -421,7 +421,7 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
         // even spacing can come back. MinXSpacing takes the scan result.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, newDataSpacing, out xSpacing);
         this._ySpacing = this.DataIsEvenlySpaced ? xSpacing : this._ySpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         this.MinXSpacing = xSpacing;
 
         // Removal can only clear flags, so only the flags that are set get rescanned over the

@@ -333,7 +333,7 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         double tolerance = _xAverageSpacing*Tolerance;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out minSpacing);
         _xAverageSpacing = DataIsEvenlySpaced ? minSpacing : _xAverageSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // This overwrites MinXSpacing with the recomputed spacing rather than keeping a running
         // minimum.
         MinXSpacing = minSpacing;

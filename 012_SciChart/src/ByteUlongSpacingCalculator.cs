@@ -321,7 +321,7 @@ internal sealed class ByteUlongSpacingCalculator : BaseDataDistributionCalculato
         // After a removal the whole series is rescanned, because removing points can change the
         // step anywhere and may make uneven data even again.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, maxAbsDiff, out spacing);
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // MinXSpacing is replaced, not lowered, so it can grow again once the points that held the
         // smallest step are gone.
         MinXSpacing = spacing;

@@ -260,7 +260,7 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
     // remaining series rather than adjusted.
     this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<byte>) xValues).Count, tolerance, out spacing);
     this._spacing = this.DataIsEvenlySpaced ? spacing : this._spacing;
-    DataIsSortedAscending = ((ICollection<byte>) xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<byte>) xValues).Count);
+    RecomputeSortedAscending(xValues);
     this.MinXSpacing = spacing;
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
     {

@@ -268,7 +268,7 @@ internal sealed class SeriesDistributionCalculator12 : BaseDataDistributionCalcu
         // series rather than adjusted incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out actualSpacing);
         _xSpacing = DataIsEvenlySpaced ? actualSpacing : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = actualSpacing;
         if (DataContainsNaN && DataContainsBoundaryValues)
         {

@@ -309,7 +309,7 @@ internal sealed class DataDistributionTracker : BaseDataDistributionCalculator<d
 		double spacing;
 		base.DataIsEvenlySpaced = xstart.IsEvenlySpaced(0, xList.Count, this.stepValue * epsilon, out spacing);
 		this.stepValue = base.DataIsEvenlySpaced ? spacing : this.stepValue;
-		DataIsSortedAscending = xList.Count <= 1 || xstart.IsSortedAscending(0, xList.Count);
+		RecomputeSortedAscending(xstart);
 		// Unlike append, this takes the full-series spacing directly, which may raise the minimum
 		// spacing.
 		this.MinXSpacing = spacing;

@@ -282,7 +282,7 @@ internal sealed class DataDistributionTracker3 : BaseDataDistributionCalculator<
         // recomputed over all points.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<short>)xValues).Count, tolerance, out remainingSpacing);
         this.spacing = this.DataIsEvenlySpaced ? remainingSpacing : this.spacing;
-        DataIsSortedAscending = ((ICollection<short>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<short>)xValues).Count);
+        RecomputeSortedAscending(xValues);
         this.MinXSpacing = remainingSpacing;
 
         if (this.DataContainsNaN && this.DataContainsBoundaryValues) {

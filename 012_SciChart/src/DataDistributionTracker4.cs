@@ -301,7 +301,7 @@ internal sealed class DataDistributionTracker4 : BaseDataDistributionCalculator<
         // remaining points.
         EvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xIntervalDoubleTolerance, out actualXSpacing);
         _xSpacing = EvenlySpaced ? actualXSpacing : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = actualXSpacing;
 
         // Removal can only clear flags, so only flags that are set are rechecked over the

@@ -370,7 +370,7 @@ internal sealed class DataDistributionTracker5 : BaseDataDistributionCalculator<
         // Evenly Spaced
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out previousFirstItemXSpacing);
         _previousMinSpacing = DataIsEvenlySpaced ? previousFirstItemXSpacing : _previousMinSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // MinXSpacing is overwritten with the full recomputed value instead of being kept as a
         // running minimum, since the old minimum may belong to removed points.
         this.MinXSpacing = previousFirstItemXSpacing;

@@ -304,7 +304,7 @@ internal sealed class DataSpacingCalculator : BaseDataDistributionCalculator<flo
         // incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, eps, out xDiff);
         _xDiff = DataIsEvenlySpaced ? xDiff : _xDiff;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = xDiff;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

@@ -311,7 +311,7 @@ internal sealed class DataSpacingCalculator2 : BaseDataDistributionCalculator<in
         // updated.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<int>)xValues).Count, tolerance, out new_XSpacing);
         xSpacing = DataIsEvenlySpaced ? new_XSpacing : xSpacing;
-        DataIsSortedAscending = ((ICollection<int>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<int>)xValues).Count);
+        RecomputeSortedAscending(xValues);
         // The whole-series step replaces the minimum, since removed points may have held the old
         // minimum.
         MinXSpacing = new_XSpacing;

@@ -330,7 +330,7 @@ internal sealed class DataSpacingCalculator3 : BaseDataDistributionCalculator<ui
         // sort order are recalculated over all remaining x-values.
         var evenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out delta);
         _spacing = evenlySpaced ? delta : _spacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         DataIsEvenlySpaced = evenlySpaced;
         MinXSpacing = delta;
 

@@ -328,7 +328,7 @@ internal sealed class DataSpacingCalculator4 : BaseDataDistributionCalculator<ul
         // Spacing, MinXSpacing and sortedness are recomputed over the whole series after a removal.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out min);
         _evenlySpacedValue = DataIsEvenlySpaced ? min : _evenlySpacedValue;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = min;
 
         // Only flags that are true are rescanned, because removing points can clear a flag but

@@ -387,7 +387,7 @@ internal sealed class DataSpacingCalculator5 : BaseDataDistributionCalculator<sh
         // adjusted incrementally, and so is the sorted flag that OnRemove checks.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, precision, out deltaX);
         this.xSpacing = this.DataIsEvenlySpaced ? deltaX : this.xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         // MinXSpacing becomes the spacing reported by the full scan, replacing any smaller earlier
         // value.

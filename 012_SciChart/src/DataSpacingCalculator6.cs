@@ -335,7 +335,7 @@ internal sealed class DataSpacingCalculator6 : BaseDataDistributionCalculator<sh
         // unsorted data sorted.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out spacing);
         _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         RecheckNanAndBoundaries(yValues);

@@ -354,7 +354,7 @@ internal sealed class DataSpacingCalculator7 : BaseDataDistributionCalculator<Da
         double spacing;
         var isEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
         _expectedSpacing = isEvenlySpaced ? spacing : _expectedSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         this.DataIsEvenlySpaced = isEvenlySpaced;
         // MinXSpacing is replaced by the spacing from the full rescan, not just lowered.

@@ -351,7 +351,7 @@ internal sealed class DateSpacingCalculator : BaseDataDistributionCalculator<Dat
         // reports.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
         _xspacing = DataIsEvenlySpaced ? spacing : _xspacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

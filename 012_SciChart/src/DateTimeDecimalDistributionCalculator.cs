@@ -430,7 +430,7 @@ internal sealed class DateTimeDecimalDistributionCalculator : BaseDataDistributi
         // check in OnRemove pass.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((System.Collections.Generic.ICollection<DateTime>)xValues).Count, tolerance, out spacing);
         this._xSpacing = this.DataIsEvenlySpaced ? spacing : this._xSpacing;
-        DataIsSortedAscending = ((System.Collections.Generic.ICollection<DateTime>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((System.Collections.Generic.ICollection<DateTime>)xValues).Count);
+        RecomputeSortedAscending(xValues);
         this.MinXSpacing = spacing;
 
         // A remove can only clear Y flags, never set them, so only the flags that are currently

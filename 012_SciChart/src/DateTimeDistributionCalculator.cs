@@ -331,7 +331,7 @@ internal sealed class DateTimeDistributionCalculator : BaseDataDistributionCalcu
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out maxXSpacing);
         _delta = DataIsEvenlySpaced ? maxXSpacing : _delta;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // Uses the spacing reported by the full scan as the new minimum, replacing any earlier
         // value.
         MinXSpacing = maxXSpacing;

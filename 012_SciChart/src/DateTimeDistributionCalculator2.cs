@@ -376,7 +376,7 @@ internal sealed class DateTimeDistributionCalculator2 : BaseDataDistributionCalc
         // longer count.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out double commonRatio);
         _xScale = DataIsEvenlySpaced ? commonRatio : _xScale;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         // MinXSpacing becomes the common ratio of the remaining points, even where that is larger
         // than a gap seen before.

@@ -397,7 +397,7 @@ internal sealed class DateTimeDistributionCalculator3 :
         // x-values, and so is sortedness.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count,  spacingThreshold, out minXSpacing);
         _lastUnitValue = this.DataIsEvenlySpaced ? minXSpacing : _lastUnitValue;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minXSpacing;
 
         // When both flags are set, one combined full scan refreshes both.

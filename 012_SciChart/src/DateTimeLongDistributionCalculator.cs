@@ -305,7 +305,7 @@ internal sealed class DateTimeLongDistributionCalculator : BaseDataDistributionC
         // still based on the previous spacing; ordering is recomputed too.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out minXSpacingBuffer);
         _xSpacing = DataIsEvenlySpaced ? minXSpacingBuffer : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minXSpacingBuffer;
 
         // Flags that were not set cannot become true after a remove, so only the flags that are

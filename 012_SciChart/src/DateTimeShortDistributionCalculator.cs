@@ -366,7 +366,7 @@ internal sealed class DateTimeShortDistributionCalculator : BaseDataDistribution
         // Removal gives no index, so even spacing is recomputed over the entire remaining X range.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out yBar);
         _xSpacing = DataIsEvenlySpaced ? yBar : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = yBar;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

@@ -367,7 +367,7 @@ internal sealed class DecimalByteDistributionCalculator : BaseDataDistributionCa
         // whole series rather than incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, maybeSpacing, out dataIsEvenlySpacedXSpacing);
         xSpacing = DataIsEvenlySpaced ? dataIsEvenlySpacedXSpacing : xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = dataIsEvenlySpacedXSpacing;
 
         // Unlike an update, removal scans only flags that are set; a cleared flag cannot become

@@ -268,7 +268,7 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
         // incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out var highestSpacing);
         _highDataPointSpacing = DataIsEvenlySpaced ? highestSpacing : _highDataPointSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         MinXSpacing = highestSpacing;
 

@@ -312,7 +312,7 @@ internal sealed class DecimalDistributionCalculator2 : BaseDataDistributionCalcu
         // Removal can split or join gaps anywhere, so even spacing is re-tested over the whole
         // series rather than near the removed range.
         this.DataIsEvenlySpaced = safeXValues.IsEvenlySpaced(0, safeXValues.Count, errorMargin, out deltaX);
-        DataIsSortedAscending = safeXValues.Count <= 1 || safeXValues.IsSortedAscending(0, safeXValues.Count);
+        RecomputeSortedAscending(safeXValues);
 
         // MinXSpacing is recomputed from the remaining series instead of kept, because the removed
         // points may have held the smallest gap.

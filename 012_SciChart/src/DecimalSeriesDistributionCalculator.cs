@@ -324,7 +324,7 @@ internal sealed class DecimalSeriesDistributionCalculator : BaseDataDistribution
         // removal can change any gap.
         XIsEvenlySpaced = xValues.IsEvenlySpaced(0, (xValues.Count), accuracy, out spacing);
         _spacing = XIsEvenlySpaced ? spacing : _spacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         // Removal can only clear flags, so only flags that are currently set are re-checked, each

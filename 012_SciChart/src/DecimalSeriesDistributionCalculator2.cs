@@ -283,7 +283,7 @@ internal sealed class DecimalSeriesDistributionCalculator2 : BaseDataDistributio
         // series, and so is sortedness.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out spacing);
         _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
         if (DataContainsNaN && DataContainsBoundaryValues)
         {

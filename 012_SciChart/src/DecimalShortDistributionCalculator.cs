@@ -233,7 +233,7 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
     // values, and so is sortedness.
     this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, maxPrecisionError, out minSpacing);
     this.m_dMaxPrecisionError = this.DataIsEvenlySpaced ? minSpacing : this.m_dMaxPrecisionError;
-    DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+    RecomputeSortedAscending(xValues);
     this.MinXSpacing = minSpacing;
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
     {

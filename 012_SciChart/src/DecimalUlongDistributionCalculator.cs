@@ -328,7 +328,7 @@ internal sealed class DecimalUlongDistributionCalculator : BaseDataDistributionC
         // takes the spacing reported for the whole series.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out double spacing);
         xSpacing = DataIsEvenlySpaced ? spacing : xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)

@@ -270,7 +270,7 @@ internal sealed class DecimalXDistributionCalculator : BaseDataDistributionCalcu
         // because the gap left by the removed points is unknown.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, spacingDelta, out newMinX);
         m_dataXSpacing = DataIsEvenlySpaced ? newMinX : m_dataXSpacing;
-        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = newMinX;
 
         // NaN and boundary flags can only clear after a removal, so only flags that are set are

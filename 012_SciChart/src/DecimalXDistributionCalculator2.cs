@@ -354,7 +354,7 @@ internal sealed class DecimalXDistributionCalculator2 : BaseDataDistributionCalc
         var maxSpacing = _xNozeroEvenlySpacingValueInternal*_defaultGenericXSpacing;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, maxSpacing, out minSpacing);
         _xNozeroEvenlySpacingValueInternal = DataIsEvenlySpaced ? minSpacing : _xNozeroEvenlySpacingValueInternal;
-        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minSpacing;
 
         // Only flags that are set can become false after removal, so only those are rescanned.

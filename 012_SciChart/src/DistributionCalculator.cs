@@ -261,7 +261,7 @@ internal sealed class DistributionCalculator : BaseDataDistributionCalculator<do
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xSpacingEpsilon, out var minSpacing);
         this._xSpacing = DataIsEvenlySpaced ? minSpacing : this._xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         MinXSpacing = minSpacing;
 

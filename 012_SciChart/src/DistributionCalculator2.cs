@@ -249,7 +249,7 @@ internal sealed class DistributionCalculator2 : BaseDataDistributionCalculator<s
 
         // Restart calculations if samples were removed at any position
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<short>)xValues).Count, tolerance, out minXSpacing);
-        DataIsSortedAscending = ((ICollection<short>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<short>)xValues).Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minXSpacing;
         if (DataIsEvenlySpaced && ((ICollection<short>)xValues).Count > 1)
             _spacing = minXSpacing;

@@ -362,7 +362,7 @@ internal sealed class DistributionSpacingTracker : BaseDataDistributionCalculato
         // series; the out value is stored as MinXSpacing.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out max);
         _xRange = DataIsEvenlySpaced ? max : _xRange;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = max;
 
         // Removal can only clear flags, so only flags already true need rechecking across all

@@ -302,7 +302,7 @@ internal sealed class DistributionStatsCalculator : BaseDataDistributionCalculat
             0, xValues.Count,
             xSpacingTolerance, out minSpacing);
         _xSpacing = DataIsEvenlySpaced ? minSpacing : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         MinXSpacing = minSpacing;
 

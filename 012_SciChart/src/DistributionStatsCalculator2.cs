@@ -338,7 +338,7 @@ internal sealed class DistributionStatsCalculator2 : BaseDataDistributionCalcula
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, minSpacingErrorFactor, out minSpacing);
         _minSpacing = DataIsEvenlySpaced ? minSpacing : _minSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

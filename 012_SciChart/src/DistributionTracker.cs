@@ -268,7 +268,7 @@ internal sealed class DistributionTracker : BaseDataDistributionCalculator<float
         // because the removed points may have been the only uneven or closest ones.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<float>)xValues).Count, tolerance, out spacing);
         _xSpacingToTest = DataIsEvenlySpaced ? spacing : _xSpacingToTest;
-        DataIsSortedAscending = ((ICollection<float>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<float>)xValues).Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

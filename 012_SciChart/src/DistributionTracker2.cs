@@ -353,7 +353,7 @@ internal sealed class DistributionTracker2 : BaseDataDistributionCalculator<int,
         double num = _xSpacing * SpacingTolerance;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, num, out num2);
         _xSpacing = DataIsEvenlySpaced ? num2 : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         // MinXSpacing takes whatever spacing the full scan reports, not a running minimum.
         MinXSpacing = num2;

@@ -312,7 +312,7 @@ internal sealed class DistributionTracker3 : BaseDataDistributionCalculator<long
         // all X, discarding earlier values.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, _x.Count, _tolerance, out _minSep);
         _xSpacingTolerance = DataIsEvenlySpaced ? _minSep : _xSpacingTolerance;
-        DataIsSortedAscending = _x.Count <= 1 || xValues.IsSortedAscending(0, _x.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = _minSep;
 
         // Y flags are only ever cleared here, never set, since removing values cannot introduce

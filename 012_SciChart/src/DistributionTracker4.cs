@@ -331,7 +331,7 @@ internal sealed class DistributionTracker4 : BaseDataDistributionCalculator<shor
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out minXSpacing);
         _pureDeltaValue = DataIsEvenlySpaced ? minXSpacing : _pureDeltaValue;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // Replaces, rather than lowers, the stored minimum, because the removed points may have
         // held the smallest gap.
         MinXSpacing = minXSpacing;

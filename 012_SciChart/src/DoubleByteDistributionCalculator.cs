@@ -434,7 +434,7 @@ internal sealed class DoubleByteDistributionCalculator : BaseDataDistributionCal
         double tolerance = this.xSpacing * XSpacingTolerance;
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, tolerance, out minSpacing);
         this.xSpacing = this.DataIsEvenlySpaced ? minSpacing : this.xSpacing;
-        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
+        RecomputeSortedAscending(xValues);
         this.MinXSpacing = minSpacing;
 
         // Check all of the values, to avoid algorithms getting confused by altered values and false NaNs

@@ -311,7 +311,7 @@ internal sealed class FloatByteSpacingCalculator : BaseDataDistributionCalculato
         // over the full x list, and the smallest spacing is replaced instead of merged.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out xSpacing);
         _xSpacing = DataIsEvenlySpaced ? xSpacing : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         MinXSpacing = xSpacing;
 

@@ -330,7 +330,7 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
         // MinXSpacing takes the spacing found.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, doubleComparisonValue, out xSpacing);
         _medianXSpacing = DataIsEvenlySpaced ? xSpacing : _medianXSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         this.MinXSpacing = xSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

@@ -309,7 +309,7 @@ internal sealed class IntULongCalculator : BaseDataDistributionCalculator<int, u
         // instead of incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, eps, out var gap);
         _spacing = DataIsEvenlySpaced ? gap : _spacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         // Update the minimum XSpacing
         MinXSpacing = gap;

@@ -374,7 +374,7 @@ internal sealed class LongDataDistributionCalculator : BaseDataDistributionCalcu
         // Check xValues are still evenly spaced
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tol, out xSpacing);
         _xSpacing = DataIsEvenlySpaced ? xSpacing : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         // MinXSpacing takes the spacing returned by the full scan, not a running minimum.
         MinXSpacing = xSpacing;

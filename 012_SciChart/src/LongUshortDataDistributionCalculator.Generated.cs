@@ -315,7 +315,7 @@ internal sealed class SeriesDistributionCalculator7 : BaseDataDistributionCalcul
 		// points, since any gap may have changed.
 		YEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, epsilonKcurrX, out deltaX);
 		xDistance = YEvenlySpaced ? deltaX : xDistance;
-		DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
+		RecomputeSortedAscending(xValues);
 		MinXSpacing = deltaX;
 
 		if (DataContainsNaN && DataContainsBoundaryValues)

@@ -379,7 +379,7 @@ internal sealed class NumericDataDistributionCalculator : BaseDataDistributionCa
         // recomputed across the whole series, and so is sort order.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, tolerance, out spacing);
         currentXSpacing = DataIsEvenlySpaced ? spacing : currentXSpacing;
-        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         // Removal can only clear flags, so only those already set need a full rescan.

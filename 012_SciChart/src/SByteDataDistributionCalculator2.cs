@@ -390,7 +390,7 @@ internal sealed class SByteDataDistributionCalculator2 : BaseDataDistributionCal
         // whole list.
         this.DataIsEvenlySpaced = xISciList.IsEvenlySpaced(0, xISciList.Count, xSpacingThreshold, out thresholdSpacingVal);
         this.xSpacing = this.DataIsEvenlySpaced ? thresholdSpacingVal : this.xSpacing;
-        DataIsSortedAscending = xISciList.Count <= 1 || xISciList.IsSortedAscending(0, xISciList.Count);
+        RecomputeSortedAscending(xISciList);
         // MinXSpacing is overwritten with the spacing found by the scan rather than compared with
         // the old minimum.
         this.MinXSpacing = thresholdSpacingVal;

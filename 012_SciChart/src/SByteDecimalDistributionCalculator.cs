@@ -317,7 +317,7 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
         // remaining points.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, epsilon, out minXSpacing);
         _costantFloatCompareEpsilon = DataIsEvenlySpaced ? minXSpacing : _costantFloatCompareEpsilon;
-        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
+        RecomputeSortedAscending(xValues);
 
         this.MinXSpacing = minXSpacing;
 

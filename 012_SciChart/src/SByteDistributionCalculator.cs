@@ -292,7 +292,7 @@ internal sealed class SByteDistributionCalculator : BaseDataDistributionCalculat
         // series.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, localError, out localMinSpacing);
         _evenSpacing = DataIsEvenlySpaced ? localMinSpacing : _evenSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         this.MinXSpacing = localMinSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

@@ -341,7 +341,7 @@ internal sealed class SByteFloatDistributionCalculator : BaseDataDistributionCal
         // list, and so is sortedness.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out minXSpacing);
         _xSpacing = DataIsEvenlySpaced ? minXSpacing : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minXSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

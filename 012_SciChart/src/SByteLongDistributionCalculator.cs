@@ -355,7 +355,7 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
         var _xSpacingThreshold = _previousXStep * mul;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, _xSpacingThreshold, out newStep);
         _previousXStep = DataIsEvenlySpaced ? newStep : _previousXStep;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // MinXSpacing is replaced, not merged, because the removed points may have held the old
         // minimum.
         MinXSpacing = newStep;

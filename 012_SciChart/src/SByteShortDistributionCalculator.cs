@@ -417,7 +417,7 @@ internal sealed class SByteShortDistributionCalculator : BaseDataDistributionCal
         // just the boundary.
         this.DataIsEvenlySpaced = xValuesList.IsEvenlySpaced(0, xValuesList.Count, epsilon, out xSpacing);
         this._stepSize = this.DataIsEvenlySpaced ? xSpacing : this._stepSize;
-        DataIsSortedAscending = xValuesList.Count <= 1 || xValuesList.IsSortedAscending(0, xValuesList.Count);
+        RecomputeSortedAscending(xValuesList);
         
         // MinXSpacing is replaced by the spacing measured over the remaining data, not merged with
         // the previous minimum.

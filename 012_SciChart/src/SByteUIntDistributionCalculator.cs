@@ -344,7 +344,7 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<sbyte>)xValues).Count, quantizationConstant, out delta);
         _previousXDelta = DataIsEvenlySpaced ? delta : _previousXDelta;
-        DataIsSortedAscending = ((ICollection<sbyte>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<sbyte>)xValues).Count);
+        RecomputeSortedAscending(xValues);
         // MinXSpacing takes the delta from this full scan, dropping the earlier minimum.
         MinXSpacing = delta;
 

@@ -224,7 +224,7 @@ internal sealed class SByteUShortSpacingCalculator : BaseDataDistributionCalcula
         // recomputed from the full remaining series.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, tolerance, out spacing);
         currentSpacing = DataIsEvenlySpaced ? spacing : currentSpacing;
-        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
         if (DataContainsNaN && DataContainsBoundaryValues)
         {

@@ -378,7 +378,7 @@ internal sealed class SeriesDistributionCalculator : BaseDataDistributionCalcula
         // recomputed from all X values.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<decimal>)xValues).Count, boundaryValue, out xStep);
         _xStep = DataIsEvenlySpaced ? xStep : _xStep;
-        DataIsSortedAscending = ((ICollection<decimal>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<decimal>)xValues).Count);
+        RecomputeSortedAscending(xValues);
         this.MinXSpacing = xStep;
 
         // Removal can only clear flags, so only flags currently set are rescanned over the full Y

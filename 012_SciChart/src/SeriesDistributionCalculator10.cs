@@ -372,7 +372,7 @@ sealed class SeriesDistributionCalculator10 : BaseDataDistributionCalculator<ulo
         // from the whole X array instead of being adjusted.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out xValuesEvenlySpacedSpacingCandidate);
         _xValuesEvenlySpacedSpacing = DataIsEvenlySpaced ? xValuesEvenlySpacedSpacingCandidate : _xValuesEvenlySpacedSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = xValuesEvenlySpacedSpacingCandidate;   
 
         // Both flags set, rescan the whole array

@@ -285,7 +285,7 @@ internal sealed class SeriesDistributionCalculator11 : BaseDataDistributionCalcu
         // recomputed over all remaining X values.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, stepError, out minStepSpacing);
         _realStepSize = DataIsEvenlySpaced ? minStepSpacing : _realStepSize;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minStepSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

@@ -308,7 +308,7 @@ internal sealed class SeriesDistributionCalculator13 : BaseDataDistributionCalcu
         // running minimum.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out factor);
         _xRirectionCoefficient = DataIsEvenlySpaced ? factor : _xRirectionCoefficient;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = factor;
 
         UpdateYRelatedDataOnRemove(yValues);

@@ -287,7 +287,7 @@ internal sealed class SeriesDistributionCalculator14 : BaseDataDistributionCalcu
         // incrementally, and so is sortedness.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, tolerance, out spacing);
         _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
-        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

@@ -259,7 +259,7 @@ internal sealed class SeriesDistributionCalculator2 : BaseDataDistributionCalcul
     double tolerance = this._currentSpacing * SpacingTolerance;
     this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<double>) xValues).Count, tolerance, out spacing);
     this._currentSpacing = this.DataIsEvenlySpaced ? spacing : this._currentSpacing;
-    DataIsSortedAscending = ((ICollection<double>) xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<double>) xValues).Count);
+    RecomputeSortedAscending(xValues);
     this.MinXSpacing = spacing;
     int yCount = ((ICollection<ulong>) yValues).Count;
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)

@@ -346,7 +346,7 @@ internal sealed class SeriesDistributionCalculator3 : BaseDataDistributionCalcul
         // series.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, minSpacingAllowedInRange, out var spacingForCurrentIndex);
         _currentSpacing = DataIsEvenlySpaced ? spacingForCurrentIndex : _currentSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // MinXSpacing is replaced with the spacing reported by this whole-series pass rather than
         // combined with the old value.
         MinXSpacing = spacingForCurrentIndex;

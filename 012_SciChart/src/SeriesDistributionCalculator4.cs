@@ -362,7 +362,7 @@ internal sealed class SeriesDistributionCalculator4 : BaseDataDistributionCalcul
         // value can make data even again.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, stepSizeThreshold, out minStepSizeInBlock);
         _xStep = DataIsEvenlySpaced ? minStepSizeInBlock : _xStep;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // Replaced rather than minimised, since the removed values may have held the smallest gap.
         MinXSpacing = minStepSizeInBlock;
 

@@ -361,7 +361,7 @@ internal sealed class SeriesDistributionCalculator5 : BaseDataDistributionCalcul
         var spState = _prevSpacing * kYs;
 
         DataIsEvenlySpaced = iVals.IsEvenlySpaced(0, iVals.Count, spState, out spacing);
-        DataIsSortedAscending = iVals.Count <= 1 || iVals.IsSortedAscending(0, iVals.Count);
+        RecomputeSortedAscending(iVals);
         _prevSpacing = DataIsEvenlySpaced ? spacing : _prevSpacing;
 
         // Set directly from the full rescan rather than with Math.Min, so a small gap that was

@@ -335,7 +335,7 @@ internal sealed class SeriesDistributionCalculator6 : BaseDataDistributionCalcul
         // and the minimum spacing is taken from that scan.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((System.Collections.Generic.ICollection<long>)xValues).Count, tolerance, out spacing);
         this._xSpacing = this.DataIsEvenlySpaced ? spacing : this._xSpacing;
-        DataIsSortedAscending = ((System.Collections.Generic.ICollection<long>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((System.Collections.Generic.ICollection<long>)xValues).Count);
+        RecomputeSortedAscending(xValues);
         this.MinXSpacing = spacing;
 
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)

@@ -320,7 +320,7 @@ internal sealed class SeriesDistributionCalculator8 : BaseDataDistributionCalcul
         // points may have been the uneven ones.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xSpacingDeltaLimit, out currentInternalSpacing);
         xSpacing = DataIsEvenlySpaced ? currentInternalSpacing : xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = currentInternalSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

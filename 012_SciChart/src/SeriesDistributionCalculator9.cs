@@ -305,7 +305,7 @@ internal sealed class SeriesDistributionCalculator9 : BaseDataDistributionCalcul
         // rather than adjusted.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
         this.currentSpacing = DataIsEvenlySpaced ? spacing : this.currentSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
         if (DataContainsNaN && DataContainsBoundaryValues)
         {

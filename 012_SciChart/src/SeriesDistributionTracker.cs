@@ -316,7 +316,7 @@ internal sealed class SeriesDistributionTracker : BaseDataDistributionCalculator
         // minimum.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, step, out var curStep);
         _minimumValue = DataIsEvenlySpaced ? curStep : _minimumValue;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = curStep;
 
         // Removing points can only clear flags, so only the flags that are currently set are

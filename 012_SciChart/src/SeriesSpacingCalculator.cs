@@ -254,7 +254,7 @@ internal sealed class SeriesSpacingCalculator : BaseDataDistributionCalculator<d
         // after the scan.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, absoluteSpacingTolerance, out minSpacing);
         m_averageXSpacing = DataIsEvenlySpaced ? minSpacing : m_averageXSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minSpacing;
 
         // Set flags may become false after removal, so each one that is set is rechecked over the

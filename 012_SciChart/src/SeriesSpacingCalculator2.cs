@@ -353,7 +353,7 @@ internal sealed class SeriesSpacingCalculator2 : BaseDataDistributionCalculator<
         // remaining list.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xSpacingTolerance, out valueSpacing);
         _lastXValueSpacing = DataIsEvenlySpaced ? valueSpacing : _lastXValueSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         // MinXSpacing is replaced rather than min-ed, since the old minimum may have come from a
         // removed gap.

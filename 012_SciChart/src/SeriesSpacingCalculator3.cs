@@ -307,7 +307,7 @@ internal sealed class SeriesSpacingCalculator3 : BaseDataDistributionCalculator<
         // may have been the only irregular gaps.
         DataIsEvenlySpaced = xSeries.IsEvenlySpaced(0, xList.Count, tolerance, out spacing);
         m_averageXSpacing = DataIsEvenlySpaced ? spacing : m_averageXSpacing;
-        DataIsSortedAscending = xList.Count <= 1 || xSeries.IsSortedAscending(0, xList.Count);
+        RecomputeSortedAscending(xSeries);
         MinXSpacing = spacing;
         if (DataContainsNaN && DataContainsBoundaryValues)
         {

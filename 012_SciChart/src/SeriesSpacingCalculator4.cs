@@ -337,7 +337,7 @@ internal sealed class SeriesSpacingCalculator4 : BaseDataDistributionCalculator<
         // can change both.
         DataIsEvenlySpaced = x.IsEvenlySpaced(0, x.Count, tolerance, out xSpacing);
         _currentXSpacing = DataIsEvenlySpaced ? xSpacing : _currentXSpacing;
-        DataIsSortedAscending = x.Count <= 1 || x.IsSortedAscending(0, x.Count);
+        RecomputeSortedAscending(x);
         MinXSpacing = xSpacing;
 
         // Removal can only clear flags, so only flags that are set are rescanned.

@@ -331,7 +331,7 @@ internal sealed class SeriesSpacingCalculator5 : BaseDataDistributionCalculator<
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xDeltaThreshold, out minSpacing);
         _previousXSpacing = DataIsEvenlySpaced ? minSpacing : _previousXSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

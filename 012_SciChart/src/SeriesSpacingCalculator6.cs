@@ -415,7 +415,7 @@ internal sealed class SeriesSpacingCalculator6 : BaseDataDistributionCalculator<
         // over the whole remaining x array and MinXSpacing is replaced, not reduced.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, xError, out ensureLocalXSpacing);
         _xSpacing = DataIsEvenlySpaced ? ensureLocalXSpacing : _xSpacing;
-        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = ensureLocalXSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

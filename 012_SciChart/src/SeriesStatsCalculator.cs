@@ -304,7 +304,7 @@ internal sealed class SeriesStatsCalculator : BaseDataDistributionCalculator<int
 		// than updated piecewise.
 		this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
 		this._xSpacing = this.DataIsEvenlySpaced ? spacing : this._xSpacing;
-		DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+		RecomputeSortedAscending(xValues);
 		this.MinXSpacing = spacing;
 		// Removal can only clear flags, so only flags already set are rechecked, over the
 		// remaining values.

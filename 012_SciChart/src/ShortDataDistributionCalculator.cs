@@ -320,7 +320,7 @@ internal sealed class ShortDataDistributionCalculator : BaseDataDistributionCalc
         double spacingToleranceLimit = _sortedDataSpacing * SpacingTolerance;
         bool dataIsEvenlySpaced = values.IsEvenlySpaced(0, values.Count, spacingToleranceLimit, out spacing);
         _sortedDataSpacing = dataIsEvenlySpaced ? spacing : _sortedDataSpacing;
-        DataIsSortedAscending = values.Count <= 1 || values.IsSortedAscending(0, values.Count);
+        RecomputeSortedAscending(values);
         DataIsEvenlySpaced = dataIsEvenlySpaced;
         // The minimum spacing is replaced rather than lowered, because the removed points may have
         // held the smallest gap.

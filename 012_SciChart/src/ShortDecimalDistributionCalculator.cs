@@ -204,7 +204,7 @@ internal sealed class ShortDecimalDistributionCalculator : BaseDataDistributionC
         // because removing a point can merge two gaps into one.
         DataIsEvenlySpaced = xList.IsEvenlySpaced(0, xList.Count, relativeTolerance, out tempSpacing);
         _xSpacing = DataIsEvenlySpaced ? tempSpacing : _xSpacing;
-        DataIsSortedAscending = xList.Count <= 1 || xList.IsSortedAscending(0, xList.Count);
+        RecomputeSortedAscending(xList);
         MinXSpacing = tempSpacing;
 
         // A flag can only change from true to false after a removal, so only the flags that are

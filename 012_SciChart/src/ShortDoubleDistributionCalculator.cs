@@ -327,7 +327,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         // removed.
         bool dataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, averageXSpacingTolerance, out minSpacing);
         _averageXSpacing = dataIsEvenlySpaced ? minSpacing : _averageXSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minSpacing;
 
         DataIsEvenlySpaced = dataIsEvenlySpaced;

@@ -289,7 +289,7 @@ internal sealed class ShortFloatSpacingCalculator : BaseDataDistributionCalculat
         // Evenness, minimum spacing and sort order are recomputed over all remaining X.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon1, out minXValuesSpacing);
         currentSpacing = DataIsEvenlySpaced ? minXValuesSpacing : currentSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minXValuesSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

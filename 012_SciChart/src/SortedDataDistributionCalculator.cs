@@ -340,7 +340,7 @@ internal sealed class SortedDataDistributionCalculator : BaseDataDistributionCal
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out stride);
         _spacing = DataIsEvenlySpaced ? stride : _spacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // MinXSpacing is replaced by the stride of the whole series rather than the smallest gap.
         MinXSpacing = stride;
 

@@ -307,7 +307,7 @@ internal sealed class SortedDataDistributionCalculator2 : BaseDataDistributionCa
 
         this.KnownEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, evenStepDifference, out evenlySpacedDiff);
         _evenStep = this.KnownEvenlySpaced ? evenlySpacedDiff : _evenStep;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = evenlySpacedDiff;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

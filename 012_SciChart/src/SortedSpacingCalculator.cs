@@ -305,7 +305,7 @@ internal sealed class SortedSpacingCalculator : BaseDataDistributionCalculator<d
         // the minimum spacing is replaced rather than merged.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out localXSpacing);
         _medianPointDistance = DataIsEvenlySpaced ? localXSpacing : _medianPointDistance;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = localXSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

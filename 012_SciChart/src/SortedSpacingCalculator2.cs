@@ -344,7 +344,7 @@ internal sealed class SortedSpacingCalculator2 : BaseDataDistributionCalculator<
         // the whole list, using the tolerance from the step held before removal.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, spacingError, out attSpacing);
         _xValueSpanError = DataIsEvenlySpaced ? attSpacing : _xValueSpanError;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = attSpacing;
 
         // Removal can only clear flags, never set them, so only flags that are true are rescanned,

@@ -383,7 +383,7 @@ internal sealed class SortedSpacingCalculator3 : BaseDataDistributionCalculator<
 
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, error, out spacing);
         this._xSpacing = this.DataIsEvenlySpaced ? spacing : this._xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         this.MinXSpacing = spacing;
 
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)

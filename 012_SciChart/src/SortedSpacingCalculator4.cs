@@ -337,7 +337,7 @@ internal sealed class SortedSpacingCalculator4 : BaseDataDistributionCalculator<
 
         DataIsEvenlySpaced = removeXValues.IsEvenlySpaced(0, removeXValues.Count, seriesRoundingError, out spacing);
         _maxXSpacing = DataIsEvenlySpaced ? spacing : _maxXSpacing;
-        DataIsSortedAscending = removeXValues.Count <= 1 || removeXValues.IsSortedAscending(0, removeXValues.Count);
+        RecomputeSortedAscending(removeXValues);
         // MinXSpacing here takes the spacing reported by the full scan, replacing any smaller
         // value seen before.
         MinXSpacing = spacing;

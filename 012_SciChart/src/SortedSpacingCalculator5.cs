@@ -400,7 +400,7 @@ internal sealed class SortedSpacingCalculator5 : BaseDataDistributionCalculator<
         // remaining X values rather than only being cleared.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out newSpacing);
         m_approxXSpacing = DataIsEvenlySpaced ? newSpacing : m_approxXSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // MinXSpacing is replaced by the spacing the full scan reports, so a smaller step that was
         // removed no longer counts.
         MinXSpacing = newSpacing;

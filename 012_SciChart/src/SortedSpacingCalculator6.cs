@@ -272,7 +272,7 @@ internal sealed class SortedSpacingCalculator6 : BaseDataDistributionCalculator<
         double spacing;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
         _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

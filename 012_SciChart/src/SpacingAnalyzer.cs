@@ -268,7 +268,7 @@ internal sealed class SpacingAnalyzer : BaseDataDistributionCalculator<long, sho
         // points may have been the cause of uneven spacing or of the smallest gap.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<long>)xValues).Count, tolerance, out spacing);
         _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
-        DataIsSortedAscending = ((ICollection<long>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<long>)xValues).Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         int totalCount = ((ICollection<short>)yValues).Count;

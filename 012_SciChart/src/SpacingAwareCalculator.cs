@@ -301,7 +301,7 @@ internal sealed class SpacingAwareCalculator : BaseDataDistributionCalculator<in
 		// overwritten with the measured spacing.
 		DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, num, out val);
 		xSpacingCache = DataIsEvenlySpaced ? val : xSpacingCache;
-		DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+		RecomputeSortedAscending(xValues);
 		MinXSpacing = val;
 		// Removing points can only clear Y flags, so only flags that are set are rechecked over
 		// the full series.

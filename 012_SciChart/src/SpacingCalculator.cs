@@ -369,7 +369,7 @@ internal sealed class SpacingCalculator : BaseDataDistributionCalculator<int, lo
         // remaining X values.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, precisionThreshold, out newSpacing);
         this._existingXSpacing = DataIsEvenlySpaced ? newSpacing : this._existingXSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // Replaced outright rather than kept as a running minimum, because the removed points may
         // have held the smallest gap.
         MinXSpacing = newSpacing;

@@ -349,7 +349,7 @@ internal sealed class SpacingCalculator2 : BaseDataDistributionCalculator<ushort
         // sorted.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, errorSize, out currXValueSpacing);
         _xValueSpacing = DataIsEvenlySpaced ? currXValueSpacing : _xValueSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // MinXSpacing is taken from the recomputed spacing, not from a minimum over all gaps.
         MinXSpacing = currXValueSpacing;
 

@@ -381,7 +381,7 @@ internal sealed class SpacingDistributionCalculator : BaseDataDistributionCalcul
         double tol = _constantSpacing * OptimizationTolerance;
         DataIsEvenlySpaced = x.IsEvenlySpaced(0, x.Count, tol, out xSpacing);
         _constantSpacing = DataIsEvenlySpaced ? xSpacing : _constantSpacing;
-        DataIsSortedAscending = x.Count <= 1 || x.IsSortedAscending(0, x.Count);
+        RecomputeSortedAscending(x);
         // This replaces MinXSpacing outright, so the smallest gap of the remaining points is kept
         // rather than the historical minimum.
         MinXSpacing = xSpacing;

@@ -297,7 +297,7 @@ internal sealed class SpacingDistributionCalculator10 : BaseDataDistributionCalc
         double frequencyTolerance = _xStep * DefaultFrequencyToleranceFactor;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, frequencyTolerance, out dataFrequency);
         _xStep = DataIsEvenlySpaced ? dataFrequency : _xStep;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         // MinXSpacing becomes the spacing reported by the full scan, replacing any smaller gap
         // that was removed.

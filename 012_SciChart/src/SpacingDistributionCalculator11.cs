@@ -411,7 +411,7 @@ internal sealed class SpacingDistributionCalculator11 : BaseDataDistributionCalc
         // removed range, and so is AllAscending, which the public overload checks.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tmp, out ux);
         currentXSpacingValue = DataIsEvenlySpaced ? ux : currentXSpacingValue;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         // This replaces MinXSpacing outright with the step reported for the remaining series; it
         // is not a minimum over earlier values.

@@ -310,7 +310,7 @@ internal sealed class SpacingDistributionCalculator12 : BaseDataDistributionCalc
         // After removal the gaps are unknown, so spacing and MinXSpacing are rebuilt from a full
         // scan of the remaining X values.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xs.Count, tolerance, out spacing);
-        DataIsSortedAscending = xs.Count <= 1 || xValues.IsSortedAscending(0, xs.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
         xSpacing = DataIsEvenlySpaced ? spacing : xSpacing;
 

@@ -349,7 +349,7 @@ internal sealed class SpacingDistributionCalculator2 : BaseDataDistributionCalcu
 
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, dDelta, out minSpacingForLastItem_andAppendedBatch);
         this._YDelta = this.DataIsEvenlySpaced ? minSpacingForLastItem_andAppendedBatch : this._YDelta;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         // Replaces MinXSpacing rather than taking the minimum, since the old smallest gap may have
         // been removed.

@@ -312,7 +312,7 @@ internal sealed class SpacingDistributionCalculator3 : BaseDataDistributionCalcu
         // spacing is rebuilt from that scan rather than kept as a running minimum.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xArray.Count, allowMaxTruncation, out spacing);
         _xDelta = DataIsEvenlySpaced ? spacing : _xDelta;
-        DataIsSortedAscending = xArray.Count <= 1 || xValues.IsSortedAscending(0, xArray.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         // Update flags for whether the data contains NaN or boundary values

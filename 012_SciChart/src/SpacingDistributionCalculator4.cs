@@ -398,7 +398,7 @@ internal sealed class SpacingDistributionCalculator4 : BaseDataDistributionCalcu
         // than incrementally, and so is order.
         DataIsEvenlySpaced = x.IsEvenlySpaced(0, x.Count, spacingTolerance, out spacing);
         _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
-        DataIsSortedAscending = x.Count <= 1 || x.IsSortedAscending(0, x.Count);
+        RecomputeSortedAscending(x);
 
         // MinXSpacing is replaced, not minimised, because a removed point may have been the one
         // that set the old minimum.

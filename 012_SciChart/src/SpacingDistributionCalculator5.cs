@@ -318,7 +318,7 @@ internal sealed class SpacingDistributionCalculator5 : BaseDataDistributionCalcu
         // restore even spacing.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, marginOfError, out minSpacing);
         currentSpacing = DataIsEvenlySpaced ? minSpacing : currentSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minSpacing;
 
         AssignBoundaryInformation(yValues);

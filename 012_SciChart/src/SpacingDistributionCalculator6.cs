@@ -378,7 +378,7 @@ internal sealed class SpacingDistributionCalculator6 : BaseDataDistributionCalcu
         // rather than incrementally.
         EvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out xSpacing);
         _xUnitsSpacing = EvenlySpaced ? xSpacing : _xUnitsSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         // Unlike append and insert, the minimum is replaced, not lowered, since the smallest gap
         // may have been removed.

@@ -317,7 +317,7 @@ internal sealed class SpacingDistributionCalculator8 : BaseDataDistributionCalcu
         // can widen gaps or drop the smallest one.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, δX, out newDistanceMin);
         _xValuesSpacing = DataIsEvenlySpaced ? newDistanceMin : _xValuesSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = newDistanceMin;
 
         UpdateRemovedDataProperties(yValues);

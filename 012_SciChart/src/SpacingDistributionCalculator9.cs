@@ -321,7 +321,7 @@ internal sealed class SpacingDistributionCalculator9 : BaseDataDistributionCalcu
         // list, and so is the sorted flag.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out spacing);
         this._currentXSpacing = this.DataIsEvenlySpaced ? spacing : this._currentXSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // The minimum comes from the full-list spacing result, replacing whatever was tracked
         // before.
         this.MinXSpacing = spacing;

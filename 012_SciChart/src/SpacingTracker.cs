@@ -359,7 +359,7 @@ internal sealed class SpacingTracker : BaseDataDistributionCalculator<DateTime, 
         // recomputed from index 0 instead of updated.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xTolerance, out ticks);
         deltaX = DataIsEvenlySpaced ? ticks : deltaX;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         // MinXSpacing is replaced, not reduced, because the removed points may have held the old
         // minimum.

@@ -368,7 +368,7 @@ internal sealed class TimeSeriesDistributionCalculator : BaseDataDistributionCal
         // rather than incrementally, and so is sorted order.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, crit, out spacing);
         _deltaCoordinate = DataIsEvenlySpaced ? spacing : _deltaCoordinate;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

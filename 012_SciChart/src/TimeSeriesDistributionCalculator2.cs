@@ -297,7 +297,7 @@ internal sealed class TimeSeriesDistributionCalculator2 : BaseDataDistributionCa
         // becomes the spacing it reports. Sortedness is recomputed too.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<TimeSpan>)xValues).Count, uncertainty, out spacing);
         this._spacing = DataIsEvenlySpaced ? spacing : this._spacing;
-        DataIsSortedAscending = ((ICollection<TimeSpan>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<TimeSpan>)xValues).Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         int totalCount = ((ICollection<byte>)yValues).Count;

@@ -409,7 +409,7 @@ internal sealed class TimeSpanDistributionCalculator : BaseDataDistributionCalcu
         // even-spacing flag and the minimum spacing.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, cmp, out minXSpacing);
         this._timeSpanInTicks = this.DataIsEvenlySpaced ? minXSpacing : this._timeSpanInTicks;
-        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
+        RecomputeSortedAscending(xValues);
         this.MinXSpacing = minXSpacing;
 
         // Removing points can only clear the NaN and boundary flags

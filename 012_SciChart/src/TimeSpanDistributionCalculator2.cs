@@ -154,7 +154,7 @@ internal sealed class TimeSpanDistributionCalculator2 : BaseDataDistributionCalc
         //// If we're removing points, recalculate the X distribution over the whole data
         DataIsEvenlySpaced = xList.IsEvenlySpaced(0, xList.Count, tolerance, out minXSpacing);
         _xSpacing = DataIsEvenlySpaced ? minXSpacing : _xSpacing;
-        DataIsSortedAscending = xList.Count <= 1 || xList.IsSortedAscending(0, xList.Count);
+        RecomputeSortedAscending(xList);
         MinXSpacing = minXSpacing;
 
         // Y flags can only turn false after a removal, so only flags that are set are rechecked,

@@ -283,7 +283,7 @@ internal sealed class TimeSpanDistributionCalculator3 : BaseDataDistributionCalc
         // After removal the remaining points may be evenly spaced again, so spacing and smallest
         // gap are recomputed over the whole series instead of adjusted.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, this.currentSpacing * Epsilon, out xSpacing);
-        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = xSpacing;
         if (DataIsEvenlySpaced && xList.Count >= 2)
             this.currentSpacing = xSpacing;

@@ -356,7 +356,7 @@ internal sealed class TimeSpanDistributionCalculator4 : BaseDataDistributionCalc
         // full series rather than patched, and so is sort order.
         IsDataEvenlySpaced = newXValues.IsEvenlySpaced(0, newXValues.Count, epsilon, out minSpacingLocal);
         _minDiff = IsDataEvenlySpaced ? minSpacingLocal : _minDiff;
-        DataIsSortedAscending = newXValues.Count <= 1 || newXValues.IsSortedAscending(0, newXValues.Count);
+        RecomputeSortedAscending(newXValues);
         MinXSpacing = minSpacingLocal;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

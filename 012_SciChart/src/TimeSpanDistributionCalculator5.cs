@@ -393,7 +393,7 @@ internal sealed class TimeSpanDistributionCalculator5 : BaseDataDistributionCalc
         // This uses a tolerance based on the gap from before the removal.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out xGap);
         m_xGap = DataIsEvenlySpaced ? xGap : m_xGap;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // Minimum spacing becomes the gap reported by the scan over the remaining points, which
         // can be larger than before.
         MinXSpacing = xGap;

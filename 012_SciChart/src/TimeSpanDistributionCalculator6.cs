@@ -383,7 +383,7 @@ internal sealed class TimeSpanDistributionCalculator6 : BaseDataDistributionCalc
         // when a point is removed we need to check sample spacing validity and reset minXSpacing
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out currentSampleSpacing);
         sampleSpacing = DataIsEvenlySpaced ? currentSampleSpacing : sampleSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // Takes the spacing reported by the whole-series check in place of a running minimum.
         MinXSpacing = currentSampleSpacing;
 

@@ -360,7 +360,7 @@ internal sealed class TimeSpanSByteDistributionCalculator : BaseDataDistribution
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out diff);
         _delta = DataIsEvenlySpaced ? diff : _delta;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = diff;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

@@ -395,7 +395,7 @@ internal sealed class TimeSpanSpacingCalculator : BaseDataDistributionCalculator
         // The sort flag is recomputed too.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<TimeSpan>)xValues).Count, tolerance, out xSpacing);
         _previousDifference = DataIsEvenlySpaced ? xSpacing : _previousDifference;
-        DataIsSortedAscending = ((ICollection<TimeSpan>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<TimeSpan>)xValues).Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = xSpacing;
 
         int yCount = ((ICollection<double>)yValues).Count;

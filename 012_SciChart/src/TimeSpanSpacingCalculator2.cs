@@ -343,7 +343,7 @@ internal sealed class TimeSpanSpacingCalculator2 : BaseDataDistributionCalculato
         // calculate if data is evenly spaced
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, temp, out spacing);
         minimumStepSpacing = DataIsEvenlySpaced ? spacing : minimumStepSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         // removing values can only clear flags that are already set

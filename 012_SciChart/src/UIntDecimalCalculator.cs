@@ -298,7 +298,7 @@ internal sealed class UIntDecimalCalculator : BaseDataDistributionCalculator<uin
         // remaining series, and so is sorting.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, CurrentSpacing * TOLERANCE, out var minSpacing);
         _deltaX = DataIsEvenlySpaced ? minSpacing : _deltaX;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minSpacing;
 
         if (this.DataContainsNaN && DataContainsBoundaryValues)

@@ -436,7 +436,7 @@ internal sealed class UIntDistributionCalculator : BaseDataDistributionCalculato
         // After a removal, the spacing and sortedness are recomputed over all remaining X values.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, spacingTolerance, out typicalXSpacing);
         _typicalXSpacing = DataIsEvenlySpaced ? typicalXSpacing : _typicalXSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // MinXSpacing is set to the typical spacing returned by the scan, not to the smallest gap
         // found.
         MinXSpacing = typicalXSpacing;

@@ -335,7 +335,7 @@ internal sealed class UIntXDistributionCalculator : BaseDataDistributionCalculat
         double minX;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xSpaceError, out minX);
         _xSpacingMultiple = DataIsEvenlySpaced ? minX : _xSpacingMultiple;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minX;
 
         // After a removal only a flag that is already true can change, and it can only change to

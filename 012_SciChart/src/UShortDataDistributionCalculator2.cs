@@ -334,7 +334,7 @@ internal sealed class UShortDataDistributionCalculator2 : BaseDataDistributionCa
         // once the offending points are removed.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, floatingPointError, out xStep);
         _xSpacing = DataIsEvenlySpaced ? xStep : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = xStep;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

@@ -309,7 +309,7 @@ internal sealed class UShortFloatDistributionCalculator : BaseDataDistributionCa
         var spacingTolerace = _xSpacing * SpacingTolerance;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, spacingTolerace, out XSpacingNew);
         _xSpacing = DataIsEvenlySpaced ? XSpacingNew : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // MinXSpacing takes the spacing reported by the full scan.
         MinXSpacing = XSpacingNew;
 

@@ -422,7 +422,7 @@ internal sealed class UShortIntDistributionCalculator : BaseDataDistributionCalc
         // The tolerance here still uses the spacing from before the removal.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out delta);
         _spacingXValue = this.DataIsEvenlySpaced ? delta : _spacingXValue;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = delta;
 
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)

@@ -316,7 +316,7 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 		double epsilon = this._xStep * 0.000125;
 		base.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out double minSpacing);
 		this._xStep = base.DataIsEvenlySpaced ? minSpacing : this._xStep;
-		DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+		RecomputeSortedAscending(xValues);
 		// This replaces MinXSpacing outright with the value from the full scan, unlike append and
 		// insert, which only ever lower it.
 		base.MinXSpacing = minSpacing;

@@ -318,7 +318,7 @@ internal sealed class UlongIntDistributionCalculator : BaseDataDistributionCalcu
         double tolerance = _xSpacing * SpacingTolerance;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, tolerance, out var xSpacingToCheck);
         _xSpacing = DataIsEvenlySpaced ? xSpacingToCheck : _xSpacing;
-        DataIsSortedAscending = xList.Count <= 1 || xValues.IsSortedAscending(0, xList.Count);
+        RecomputeSortedAscending(xValues);
         // MinXSpacing is replaced outright, not minimised, so a gap that was removed no longer
         // counts.
         MinXSpacing = xSpacingToCheck;

@@ -292,7 +292,7 @@ internal sealed class UlongSbyteDistributionCalculator : BaseDataDistributionCal
         // values rather than updated incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<ulong>)xValues).Count, tolerance, out double xSpacing);
         _xSpacing = DataIsEvenlySpaced ? xSpacing : _xSpacing;
-        DataIsSortedAscending = ((ICollection<ulong>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<ulong>)xValues).Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = xSpacing;
 
         // Removal can only clear flags, so a flag that is already false needs no scan.

@@ -378,7 +378,7 @@ internal sealed class UlongSpacingCalculator : BaseDataDistributionCalculator<ul
         // X list.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, delta, out newSpacing);
         this.evenlySpacing = this.DataIsEvenlySpaced ? newSpacing : this.evenlySpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = newSpacing;
 
         // Removal can only clear flags, so only flags that are set are rescanned over the whole Y

@@ -351,7 +351,7 @@ internal sealed class UnsignedDataDistributionCalculator : BaseDataDistributionC
         // whole series, because removing points can change the gaps.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, minSpacing, out spacing);
         _averageSpacing = DataIsEvenlySpaced ? spacing : _averageSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
         // Removal can only clear flags, so only flags that are already set are rescanned over the

@@ -338,7 +338,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         double tolerance = _smallestDelta * MACHINE_EPS;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out smallestDelta);
         _smallestDelta = DataIsEvenlySpaced ? smallestDelta : _smallestDelta;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         this.MinXSpacing = smallestDelta;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

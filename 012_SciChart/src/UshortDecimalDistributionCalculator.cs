@@ -337,7 +337,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
         // Removal can change any gap, so spacing and MinXSpacing are recomputed over all remaining
         // points, and so is IsDataSortedAscending.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out minXSpacing);
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = minXSpacing;
         if (DataIsEvenlySpaced && xValues.Count >= 2)
             _deltaRange = minXSpacing;

@@ -349,7 +349,7 @@ internal sealed class SpacingDistributionCalculator7 : BaseDataDistributionCalcu
         // Check to see if it is evenly spaced
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out xSpacing);
         _xSpacing = DataIsEvenlySpaced ? xSpacing : _xSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         MinXSpacing = xSpacing;
 
         // Removal cannot add missing or boundary values. Only flags that are already set are

@@ -335,7 +335,7 @@ internal sealed class XSpacingCalculator : BaseDataDistributionCalculator<uint, 
         double precision = _dataDistributionFromOpenRange * SpacingPrecisionOnDistributionCalculation;
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, precision, out minXSpacing);
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         if (DataIsEvenlySpaced && xValues.Count > 1)
         {

@@ -381,7 +381,7 @@ internal sealed class XSpacingCalculator2 : BaseDataDistributionCalculator<ushor
         // whole list.
         DataIsEvenlySpaced = xValueList.IsEvenlySpaced(0, xValueList.Count, tolerance, out inRangeSpacing);
         _minXSpacing = DataIsEvenlySpaced ? inRangeSpacing : _minXSpacing;
-        DataIsSortedAscending = xValueList.Count <= 1 || xValueList.IsSortedAscending(0, xValueList.Count);
+        RecomputeSortedAscending(xValueList);
         MinXSpacing = inRangeSpacing;
 
         // Flags that are false stay false after removal; only the set ones are rechecked over the

@@ -370,7 +370,7 @@ internal sealed class SByteIntDistributionCalculator : BaseDataDistributionCalcu
                                   tolerance,
                                   out xStep);
         _xStep = isSpacingConstant ? xStep : _xStep;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         // MinXSpacing is replaced outright, not reduced, because the removed points may have held
         // the smallest gap.

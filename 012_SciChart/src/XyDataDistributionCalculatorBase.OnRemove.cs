@@ -33,7 +33,7 @@ internal sealed partial class SByteDataDistributionCalculator
         // is rescanned rather than patched.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, windowTolerance, out var minSpacing);
         _xDataDistributionWindow = DataIsEvenlySpaced ? minSpacing : _xDataDistributionWindow;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
 
         // Update the min completly independently of the window
         MinXSpacing = minSpacing;

@@ -346,7 +346,7 @@ internal sealed class XyDistributionCalculator : BaseDataDistributionCalculator<
         // can make uneven or unsorted data even or sorted again.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xSpacingError, out evenXSpacing);
         _avgXSpacing = DataIsEvenlySpaced ? evenXSpacing : _avgXSpacing;
-        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        RecomputeSortedAscending(xValues);
         // The minimum spacing is taken from this full scan rather than kept from before, because
         // the point pairs that set it may have been removed.
         MinXSpacing = evenXSpacing;

@@ -349,7 +349,7 @@ internal sealed class XySeriesDistributionCalculator : BaseDataDistributionCalcu
         // values instead of being cleared incrementally.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<double>)xValues).Count, num2, out num);
         this._xSpacing = this.DataIsEvenlySpaced ? num : this._xSpacing;
-        DataIsSortedAscending = ((ICollection<double>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<double>)xValues).Count);
+        RecomputeSortedAscending(xValues);
         // MinXSpacing is replaced outright rather than kept at its minimum, since the smallest gap
         // may have been removed.
         this.MinXSpacing = num;

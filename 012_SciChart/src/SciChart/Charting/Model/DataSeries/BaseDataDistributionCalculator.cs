@@ -146,5 +146,14 @@ namespace SciChart.Charting.Model.DataSeries
             DataIsEvenlySpaced = true;
             DataContainsBoundaryValues = false;
         }
+
+        /// <summary>
+        /// A removal can leave unsorted data sorted, so OnRemove recomputes the flag over all
+        /// remaining X values.
+        /// </summary>
+        protected void RecomputeSortedAscending(ISciList<TX> xValues)
+        {
+            DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+        }
     }
 }

@@ -337,7 +337,7 @@ namespace SciChart.Charting.Model.DataSeries
             double tolerance = this.currentSpacing * SpacingTolerance;
             DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<DateTime>)xValues).Count, tolerance, out spacing);
             this.currentSpacing = DataIsEvenlySpaced ? spacing : this.currentSpacing;
-            DataIsSortedAscending = ((ICollection<DateTime>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<DateTime>)xValues).Count);
+            RecomputeSortedAscending(xValues);
             MinXSpacing = spacing;
 
             int yCount = ((ICollection<uint>)yValues).Count;

@@ -365,7 +365,7 @@ namespace SciChart.Charting.Model.DataSeries
             // outright.
             DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
             _averageSpacing = DataIsEvenlySpaced ? spacing : _averageSpacing;
-            DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+            RecomputeSortedAscending(xValues);
             MinXSpacing = spacing;
 
             // Recheck for NaN or Boundary Values

@@ -332,7 +332,7 @@ namespace SciChart.Charting.Model.DataSeries
             var thresholdFifo = _fifoMinXDelta*ThresholdForTestingEvenSpacing;
             DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, thresholdFifo, out prevMinSpacing);
             _fifoMinXDelta = DataIsEvenlySpaced ? prevMinSpacing : _fifoMinXDelta;
-            DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
+            RecomputeSortedAscending(xValues);
             MinXSpacing = prevMinSpacing;
             if (DataContainsNaN && DataContainsBoundaryValues)
             {
