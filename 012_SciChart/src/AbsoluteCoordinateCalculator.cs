@@ -3,10 +3,8 @@ using SciChart.Charting2D.Interop;
 
 internal sealed class AbsoluteCoordinateCalculator : CoordinateCalculatorBase
 {
-    private double _size;
     private double _visibleMin;
     private double _flipOffset;
-    private double _visibleMax;
     private double _scale;
 
     public AbsoluteCoordinateCalculator(double size, double visibleMin, double visibleMax, bool isFlipped, double viewportOffset = 0d)
@@ -22,11 +20,9 @@ internal sealed class AbsoluteCoordinateCalculator : CoordinateCalculatorBase
     public CoordinateCalculatorBase Configure(double size, double visibleMin, double visibleMax, bool isFlipped, double viewportOffset = 0d)
     {
         ViewportOffset = viewportOffset;
-        _size = size;
         _visibleMin = visibleMin;
-        _visibleMax = visibleMax;
         _flipOffset = isFlipped ? visibleMax - visibleMin : 0d;
-        _scale = (_size + ViewportOffset) / (_visibleMax - _visibleMin);
+        _scale = (size + ViewportOffset) / (visibleMax - visibleMin);
         return this;
     }
 

@@ -3,10 +3,8 @@ using SciChart.Charting2D.Interop;
 
 internal sealed class CategoryCoordinateCalculator2 : CoordinateCalculatorBase
 {
-    private double _size;
     private double _centerOffset;
     private double _flipOffset;
-    private double _visibleMin;
     private double _visibleMax;
     private double _referenceValue;
     private double _secondaryValue;
@@ -25,14 +23,12 @@ internal sealed class CategoryCoordinateCalculator2 : CoordinateCalculatorBase
     public CoordinateCalculatorBase Configure(double size, double visibleMin, double visibleMax, double referenceValue, double secondaryValue, bool isFlipped, double viewportOffset = 0d)
     {
         ViewportOffset = viewportOffset;
-        _size = size;
         _centerOffset = isFlipped ? visibleMax - visibleMin : (visibleMax - visibleMin) / 2d;
         _flipOffset = isFlipped ? visibleMax - visibleMin : 0d;
-        _visibleMin = visibleMin;
         _visibleMax = visibleMax;
         _referenceValue = referenceValue;
         _secondaryValue = secondaryValue;
-        _scale = (_size + ViewportOffset) / (_visibleMax - _visibleMin);
+        _scale = (size + ViewportOffset) / (visibleMax - visibleMin);
         return this;
     }
 

@@ -67,6 +67,23 @@ public static class CoreExtensions
     }
 
     /// <summary>
+    /// Hashes an array by its items, so equivalent arrays hash alike; a null array hashes to 0.
+    /// </summary>
+    public static int GetContentHashCode(this double[] items)
+    {
+        int hash = 0;
+        if (items != null)
+        {
+            unchecked
+            {
+                for (var i = 0; i < items.Length; i++)
+                    hash = (hash * 31) ^ items[i].GetHashCode();
+            }
+        }
+        return hash;
+    }
+
+    /// <summary>
     /// The packed ARGB colour 0xAARRGGBB.
     /// </summary>
     public static Color ToColor(this int argb)

@@ -278,7 +278,6 @@ internal class PixelRenderer : CanvasBase
 			throw new Exception(ResourceStore.GetString(20747));
 		}
 		FloatColor value = color.ToFloatColor();
-		int height = Mask.Height;
 		float[] data = Mask.GetPixels();
 		// The mask path only handles format 128, written as four floats per pixel.
 		if (Mask.Depth != 128)

@@ -85,15 +85,9 @@ internal class StrokePen : IPen2D, IPathColor, IDisposable, IEquatable<IPathColo
         unchecked
         {
             var hashCode = Color.GetHashCode();
-            var dashesHash = 0;
-            if (StrokeDashArray != null)
-            {
-                for (var i = 0; i < StrokeDashArray.Length; i++)
-                    dashesHash = (dashesHash * 31) ^ StrokeDashArray[i].GetHashCode();
-            }
             // Hashes the same fields IsSamePen compares, keeping equal pens on equal hash codes
             // when used as dictionary keys.
-            hashCode = (hashCode * 397) ^ dashesHash;
+            hashCode = (hashCode * 397) ^ StrokeDashArray.GetContentHashCode();
             hashCode = (hashCode * 397) ^ StrokeThickness.GetHashCode();
             hashCode = (hashCode * 397) ^ Antialiased.GetHashCode();
             hashCode = (hashCode * 397) ^ (int)StrokeEndLineCap;

@@ -15,17 +15,15 @@ namespace SciChart.Charting3D.Primitives
             BRATETORDllLoader.InitNativeLibs();
         }
 
+        // When no shader is given, the batch falls back to the textured lit colour shader.
         public ImmediateLitMeshContext(SELLAVEXRenderMode renderMode)
+            : this(renderMode, BrateZaEngine3D.GetModelsTexturedLitColorShader(false))
         {
-            // When no shader is given, the batch falls back to the textured lit colour shader.
-            _shaderEffect = BrateZaEngine3D.GetModelsTexturedLitColorShader(false);
-            BrateZaEngine3D.BeginLit((eSELLAVEXRenderMode)renderMode);
         }
 
         public ImmediateLitMeshContext(SELLAVEXRenderMode renderMode, SELLAVEXShaderEffect pShaderEffect)
         {
             _shaderEffect = pShaderEffect;
-            // This constructor opens the batch with BeginLit, as the other one does.
             BrateZaEngine3D.BeginLit((eSELLAVEXRenderMode)renderMode);
         }
 

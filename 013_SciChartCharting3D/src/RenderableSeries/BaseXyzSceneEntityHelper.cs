@@ -63,14 +63,14 @@ namespace SciChart.Charting3D.RenderableSeries
         {
             var pointData = (IXyzPointSeries3D)lastPointSeries;
 
-            var index = hitTestInfo.VertexId - 1;
+            var index = (int)hitTestInfo.VertexId - 1;
 
-            if (pointData.WValues == null || (int)index < 0 || (int)index >= pointData.WValues.Length)
+            if (pointData.WValues == null || index < 0 || index >= pointData.WValues.Length)
             {
                 return null;
             }
 
-            return pointData.WValues[(int) index];
+            return pointData.WValues[index];
         }
 
         public IPointSeries3D ToPointSeries(BaseRenderableSeries3D rSeries3D)

@@ -165,15 +165,7 @@ namespace A
         {
             // Multiply-xor mixing wraps on overflow unless the build enables checked arithmetic.
             int hashCode = this.Color.GetHashCode() * 397;
-                int dashHash = 0;
-                if (this.StrokeDashArray != null)
-                {
-                    foreach (var dash in this.StrokeDashArray)
-                    {
-                        dashHash = (dashHash * 397) ^ dash.GetHashCode();
-                    }
-                }
-                hashCode = hashCode ^ dashHash;
+                hashCode = hashCode ^ this.StrokeDashArray.GetContentHashCode();
                 hashCode = (hashCode * 397) ^ this.StrokeThickness.GetHashCode();
                 hashCode = (hashCode * 397) ^ this.Antialiased.GetHashCode();
                 hashCode = (hashCode * 397) ^ (int)this.StrokeEndLineCap;

@@ -42,8 +42,8 @@ namespace SciChart.Charting.ChartModifiers
             typeof(RadarLegendModifier), new PropertyMetadata(null));
 
         /// <summary>
-        /// Created lazily by OnLegendTemplateChanged and cleared on detach; it is null until a
-        /// template is set.
+        /// Created lazily by EnsureLegend once a template is set, and cleared on detach; it is null
+        /// until then.
         /// </summary>
         private FrameworkElement legend;
 
@@ -211,8 +211,7 @@ namespace SciChart.Charting.ChartModifiers
                 ((ISciChartSurfaceBase)this.ParentSurface).Rendered += this.OnRendered;
                 if (LegendTemplate != null)
                 {
-                    legend = legend ?? new RadarLegendPlaceHolder();
-                    legend.DataContext = this;
+                    EnsureLegend();
                 }
                 if (ShowLegend)
                 {
@@ -367,9 +366,14 @@ namespace SciChart.Charting.ChartModifiers
                 // The placeholder is only created once a non-null template is set; clearing the
                 // template keeps the existing legend. Until then legend stays null, and the attach
                 // and show paths pass that null to AddChild.
-                legendModifier.legend = legendModifier.legend ?? new RadarLegendPlaceHolder();
-                legendModifier.legend.DataContext = legendModifier;
+                legendModifier.EnsureLegend();
             }
+        }
+
+        private void EnsureLegend()
+        {
+            legend = legend ?? new RadarLegendPlaceHolder();
+            legend.DataContext = this;
         }
 
         private static void OnShowLegendChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

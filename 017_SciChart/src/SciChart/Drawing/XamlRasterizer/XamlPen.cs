@@ -108,28 +108,12 @@ namespace SciChart.Drawing.XamlRasterizer
                 var hashCode = Color.GetHashCode();
                 // This uses a hash of the array's content, as Equals compares the arrays by
                 // content.
-                hashCode = (hashCode * 397) ^ GetDashArrayHashCode(StrokeDashArray);
+                hashCode = (hashCode * 397) ^ StrokeDashArray.GetContentHashCode();
                 hashCode = (hashCode * 397) ^ StrokeThickness.GetHashCode();
                 hashCode = (hashCode * 397) ^ Antialiased.GetHashCode();
                 hashCode = (hashCode * 397) ^ (int)StrokeEndLineCap;
                 return hashCode;
             }
-        }
-
-        private static int GetDashArrayHashCode(double[] dashArray)
-        {
-            var hash = 0;
-            if (dashArray != null)
-            {
-                unchecked
-                {
-                    foreach (var dashLength in dashArray)
-                    {
-                        hash += dashLength.GetHashCode();
-                    }
-                }
-            }
-            return hash;
         }
     }
 }

@@ -277,7 +277,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     heapSize--;
                     HeapReplaceRoot(heap, heapSize, heap[heapSize]);
                 }
-                for (int n = 0; n < quota && n < heapSize; n++)
+                for (int n = 0; n < heapSize; n++)
                 {
                     _drawIndices[count++] = heap[n].Index;
                 }
