@@ -205,11 +205,12 @@ namespace BarModule
         public PlotModel BarPlotModel { get; private set; }
 
         /// <summary>
-        /// Writes BarMax on the shared static instance, then redraws.
+        /// Writes BarMax and the y axis maximum on this instance, then redraws.
         /// </summary>
         public void UpdateYAxisMax(int max)
         {
-            barModel.BarMax = max;
+            BarMax = max;
+            yaxis.Maximum = max;
             BarPlotModel.InvalidatePlot(true);
         }
 
