@@ -24,8 +24,6 @@ namespace IT_480.Common.Actions
 
         public static readonly DependencyProperty FileNameProperty = DependencyProperty.Register("FileName", typeof(string), typeof(ExportFileDialogAction), new UIPropertyMetadata(null));
 
-        private static readonly ExportFileDialogConfirmation NullObj = new ExportFileDialogConfirmation();
-
         public string InitialDirectory
         {
             get
@@ -89,7 +87,7 @@ namespace IT_480.Common.Actions
         protected override void Invoke(object parameter)
         {
             var args = parameter as InteractionRequestedEventArgs;
-            var confirmation = args?.Context as ExportFileDialogConfirmation ?? NullObj;
+            var confirmation = args?.Context as ExportFileDialogConfirmation ?? new ExportFileDialogConfirmation();
 
             var dialog = new SaveFileDialog();
             dialog.InitialDirectory = confirmation?.InitialDirectory ?? InitialDirectory ?? dialog.InitialDirectory;
