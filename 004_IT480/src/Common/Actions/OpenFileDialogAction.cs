@@ -30,8 +30,6 @@ namespace IT_480.Common.Actions
 
         public static readonly DependencyProperty FileNameProperty = DependencyProperty.Register("FileName", typeof(string), typeof(OpenFileDialogAction), new UIPropertyMetadata(null));
 
-        private static readonly OpenFileDialogConfirmation NullObj = new OpenFileDialogConfirmation();
-
         public bool? Multiselect
         {
             get
@@ -107,7 +105,7 @@ namespace IT_480.Common.Actions
         protected override void Invoke(object parameter)
         {
             var args = parameter as InteractionRequestedEventArgs;
-            var confirmation = args?.Context as OpenFileDialogConfirmation ?? NullObj;
+            var confirmation = args?.Context as OpenFileDialogConfirmation ?? new OpenFileDialogConfirmation();
 
             var dialog = new OpenFileDialog();
             dialog.Multiselect = confirmation?.Multiselect ?? Multiselect ?? dialog.Multiselect;
