@@ -128,7 +128,7 @@ namespace IT_480.Common
             double fDbl = 0;
 
             // Celsius
-            if ((double.IsNaN((double)dResult)))
+            if (!dResult.HasValue || double.IsNaN(dResult.Value))
             {
                 if (fBool)
                 {
