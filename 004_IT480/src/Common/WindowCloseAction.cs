@@ -28,7 +28,7 @@ namespace IT_480.Common
             }
             set
             {
-                SetValue(NextWindowProperty, value);
+                SetValue(NextWindowProperty, (ModeSelectViewModel.SelectMode)value);
             }
         }
 
