@@ -106,9 +106,8 @@ namespace IT_480.Model
         /// <returns></returns>
         public bool CheckConnection()
         {
-            var error = new Dictionary<ProgrammerViewModel.SetOrder, Error>();
-            UpdateSetting(this.DevInfo, ref error);
-            isConnected = true;
+            string version = null;
+            isConnected = GetVersion(ref version) == Error.NoError;
             return IsConnected;
         }
         public void SetEmissivity (double emi,ref Error error)
