@@ -28,7 +28,6 @@ namespace IT_480.Model
             get { return this.ch; }
             set
             {
-                this.ch = value;
                 this.SetProperty(ref this.ch, value);
             }
         }
@@ -38,7 +37,6 @@ namespace IT_480.Model
             get { return this.colorInfo; }
             set
             {
-                this.colorInfo = value;
                 SetProperty(ref this.colorInfo, value);
             }
         }
@@ -48,7 +46,6 @@ namespace IT_480.Model
             get { return this.thickness; }
             set
             {
-                this.thickness = value;
                 SetProperty(ref this.thickness, value);
             }
         }
