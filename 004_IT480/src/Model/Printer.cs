@@ -75,7 +75,8 @@ namespace IT_480.Model
             fixedPage.Width = width;
             fixedPage.Height = height;
             // The element is attached to the page here and detached at the end, so it can be
-            // reused on the next call; an exception in between leaves it attached.
+            // reused on the next call; an exception in between, other than one from the print
+            // dialog or printing, leaves it attached.
             fixedPage.Children.Add(element);
             fixedPage.Measure(documentSize);
             fixedPage.Arrange(new Rect(new Point(), documentSize));
@@ -103,15 +104,26 @@ namespace IT_480.Model
 
                 // Show the print dialog over the owner window
                 SetOwnerWindow(owner);
-                if (pd.ShowDialog() == true)
+                try
                 {
-                    pd.PrintDocument(document.DocumentPaginator, OemSettingFile.SoftwareName);
-                }
+                    if (pd.ShowDialog() == true)
+                    {
+                        pd.PrintDocument(document.DocumentPaginator, OemSettingFile.SoftwareName);
+                    }
 
-                // The ticket is saved even when the dialog is cancelled, so the next print starts
-                // from the last settings the user chose.
-                ticket = pd.PrintTicket;
-                ResetOwnerWindow();
+                    // The ticket is saved even when the dialog is cancelled, so the next print starts
+                    // from the last settings the user chose.
+                    ticket = pd.PrintTicket;
+                }
+                catch
+                {
+                    fixedPage.Children.Remove(element);
+                    throw;
+                }
+                finally
+                {
+                    ResetOwnerWindow();
+                }
             }
             else
             {
