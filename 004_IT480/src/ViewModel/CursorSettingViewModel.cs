@@ -650,9 +650,10 @@ namespace IT_480.ViewModel
             {
                 if (this.csrSettings.AFixedTime >= this.oldest)
                 {
-                    // In relative mode the field shows the offset from the oldest sample, with the
-                    // fractional part dropped.
-                    this.FixedTimeA = (this.csrSettings.AFixedTime - this.oldest).ToString().Split('.')[0];
+                    // In relative mode ADays shows the whole days of the offset from the oldest
+                    // sample, and the field shows the rest, with the fractional part dropped.
+                    this.ADays = (this.csrSettings.AFixedTime - this.oldest).Days.ToString();
+                    this.FixedTimeA = (this.csrSettings.AFixedTime - this.oldest).ToString(@"hh\:mm\:ss");
                 }
                 else
                 {
@@ -690,7 +691,8 @@ namespace IT_480.ViewModel
 
                 if (this.csrSettings.BFixedTime >= this.oldest)
                 {
-                    this.FixedTimeB = (this.csrSettings.BFixedTime - this.oldest).ToString().Split('.')[0];
+                    this.BDays = (this.csrSettings.BFixedTime - this.oldest).Days.ToString();
+                    this.FixedTimeB = (this.csrSettings.BFixedTime - this.oldest).ToString(@"hh\:mm\:ss");
                 }
                 else
                 {
@@ -801,20 +803,19 @@ namespace IT_480.ViewModel
             }
             else
             {
-                TimeSpan time;
-                // If aFix does not parse as a TimeSpan, the fixed time falls back to the oldest
-                // sample.
-                if (TimeSpan.TryParse(this.aFix, out time))
+                // aFix holds the offset as a date and time counted from 0001-01-01. If it does not
+                // parse, the fixed time falls back to the oldest sample.
+                if (aValid)
                 {
-                    this.csrSettings.AFixedTime = this.oldest + time;
+                    this.csrSettings.AFixedTime = this.oldest + (aTime - DateTime.MinValue);
                 }
                 else
                 {
                     this.csrSettings.AFixedTime = this.oldest;
                 }
-                if (TimeSpan.TryParse(this.bFix, out time))
+                if (bValid)
                 {
-                    this.csrSettings.BFixedTime = this.oldest + time;
+                    this.csrSettings.BFixedTime = this.oldest + (bTime - DateTime.MinValue);
                 }
                 else
                 {
