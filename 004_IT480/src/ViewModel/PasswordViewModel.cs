@@ -30,18 +30,19 @@ namespace IT_480.ViewModel
                     passwordInput = value;
 
                     // Typed input arrives as asterisks plus new characters. With no asterisk, the
-                    // whole text is taken as the password. Otherwise only the one character after
-                    // the last asterisk is appended, so deletions and multi-character pastes are
-                    // not reflected.
+                    // whole text is taken as the password. Otherwise the stored password is cut to
+                    // the number of asterisks kept and every character after the last asterisk is
+                    // appended.
                     int position = passwordInput.LastIndexOf("*");
                     if (position == -1)
                     {
                         password = passwordInput;
                         ReplaceCharctor(ref this.passwordInput, passwordInput.Length);
                     }
-                    else if (passwordInput.Length > position + 1) 
+                    else
                     {
-                        password += passwordInput[position + 1];
+                        password = password.Substring(0, Math.Min(position + 1, password.Length))
+                            + passwordInput.Substring(position + 1);
                         // The display is re-masked to the length of the stored password, not the
                         // length of the input.
                         ReplaceCharctor(ref this.passwordInput, password.Length);
