@@ -23,6 +23,12 @@ public class SELLAVEXVector4 : IDisposable {
     return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
+  private void ThrowIfNoHandle() {
+    // Dispose clears swigCMemOwn before it zeroes the handle, so a disposed vector takes the
+    // NullReferenceException branch of the other wrappers' guards.
+    if(swigCPtr.Handle == IntPtr.Zero) throw new System.NullReferenceException();
+  }
+
   ~SELLAVEXVector4() {
     SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer<SELLAVEXVector4>(this);
   
@@ -58,12 +64,14 @@ public class SELLAVEXVector4 : IDisposable {
 
   public SWIGTYPE_p_float Data { 
     set {
+      ThrowIfNoHandle();
       NativeBindings.SELLAVEXVector4_v_set(swigCPtr, SWIGTYPE_p_float.GetHandleRef(value));
       // The shared native exception state is checked right after the call, and the exception it
       // holds is thrown on the calling thread.
       if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
+      ThrowIfNoHandle();
       IntPtr cPtr = NativeBindings.SELLAVEXVector4_v_get(swigCPtr);
       // The float pointer is wrapped without ownership, so it stays valid only while this vector's
       // native memory is alive.
@@ -75,10 +83,12 @@ public class SELLAVEXVector4 : IDisposable {
 
   public float x { 
     set {
+      ThrowIfNoHandle();
       NativeBindings.SELLAVEXVector4_x_set(swigCPtr, value);
       if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
+      ThrowIfNoHandle();
       float ret = NativeBindings.SELLAVEXVector4_x_get(swigCPtr);
       if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
@@ -87,10 +97,12 @@ public class SELLAVEXVector4 : IDisposable {
 
   public float y { 
     set {
+      ThrowIfNoHandle();
       NativeBindings.SELLAVEXVector4_y_set(swigCPtr, value);
       if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
+      ThrowIfNoHandle();
       float ret = NativeBindings.SELLAVEXVector4_y_get(swigCPtr);
       if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
@@ -99,10 +111,12 @@ public class SELLAVEXVector4 : IDisposable {
 
   public float z { 
     set {
+      ThrowIfNoHandle();
       NativeBindings.SELLAVEXVector4_z_set(swigCPtr, value);
       if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
+      ThrowIfNoHandle();
       float ret = NativeBindings.SELLAVEXVector4_z_get(swigCPtr);
       if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
@@ -111,10 +125,12 @@ public class SELLAVEXVector4 : IDisposable {
 
   public float w { 
     set {
+      ThrowIfNoHandle();
       NativeBindings.SELLAVEXVector4_w_set(swigCPtr, value);
       if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
+      ThrowIfNoHandle();
       float ret = NativeBindings.SELLAVEXVector4_w_get(swigCPtr);
       if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
