@@ -316,12 +316,14 @@ public class Vectord :  IDisposable, IEnumerable
   }
 
   private uint size() {
+    ThrowIfInvalidHandle(35906);
     uint ret = NativeMethods.Vectord_size(swigCPtr);
     if (NativeMethods.SWIGPendingException.Pending) throw NativeMethods.SWIGPendingException.Retrieve();
     return ret;
   }
 
   private uint capacity() {
+    ThrowIfInvalidHandle(35919);
     uint ret = NativeMethods.Vectord_capacity(swigCPtr);
     if (NativeMethods.SWIGPendingException.Pending) throw NativeMethods.SWIGPendingException.Retrieve();
     return ret;
