@@ -179,7 +179,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // Resample y-axes
                     resamplingParams.ToResamplingArgs(resamplingMode, xColumn, nativeArgs);
                     // Pairing is only attempted when neither pass used MinMax resampling.
-                    // doResampling becomes true only if both passes are MinMax, so the &= below
+                    // doResampling becomes true if either pass is MinMax, so the |= below
                     // accumulates that.
                     var doResampling = nativeArgs.Resampling == Charting2D.Interop.ResamplingMode.MinMax;
 
@@ -190,7 +190,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                     //   Resample y1
                     resamplingParams.ToResamplingArgs(resamplingMode1, xColumn, nativeArgs);
-                    doResampling &= nativeArgs.Resampling == Charting2D.Interop.ResamplingMode.MinMax;
+                    doResampling |= nativeArgs.Resampling == Charting2D.Interop.ResamplingMode.MinMax;
 
                     ResampleInternal(pointSeries.XValues, pointSeries.Y1Values, ExtremeResamplersBuffers.NativeIndexVector, xValues, y1Values, nativeArgs);
 
