@@ -34,7 +34,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 case List<T> list1:
                     // Reads the list's private backing array by reflection so its items are not
                     // copied; the array can be longer than the list's Count.
-                    return new UncheckedList<T>((T[])typeof(List<T>).GetField(ResourceStrings.GetString(38638), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list1));
+                    return new UncheckedList<T>((T[])typeof(List<T>).GetField(ResourceStrings.GetString(38638), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list1), list1.Count);
                 default:
                     // Any other list is copied into a new array.
                     return new UncheckedList<T>(list.ToArray());
