@@ -138,7 +138,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     ++numberOfPoints;
 
                     // Keep looping until we are out of the search range
-                    if (numberOfPoints >= endPlusOne)
+                    if (start >= endPlusOne)
                         break;
 
                     x = UIntToDouble(*(++xs));
