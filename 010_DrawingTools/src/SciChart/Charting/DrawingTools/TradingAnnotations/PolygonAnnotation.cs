@@ -454,11 +454,13 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
             // count the last value is dropped, since 5 / 2 is 2.
             int addValue = values.Count / 2;
             SetBasePointCount(addValue);
+            _basePoints.Clear();
 
             int count = 0;
             int k = 0;
             while (count < addValue)
             {
+                _basePoints.Add(new ComparablePoint(values[k], values[k + 1]));
                 UpdateBasePoint(count, values[k++], values[k++]);
                 count++;
             }
