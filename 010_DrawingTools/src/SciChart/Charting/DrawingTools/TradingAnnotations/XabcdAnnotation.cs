@@ -207,7 +207,7 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
         {
             base.UpdateBasePoint(index, x, y);
 
-            if (!IsAttached || !IsCreated) return;
+            if (!IsAttached) return;
 
 
             var lastTextAnnotation = Annotations.LastOrDefault(x1 => TradingAnnotationBase.GetMovingPart((AnnotationBase)x1) && x1 is TextAnnotation) as TextAnnotation;
