@@ -117,6 +117,8 @@ namespace A
             while (enumerator.MoveNext())
             {
                 var p = enumerator.Current;
+                start = vertexCount;
+                count = 0;
                 AddVertex((float)p.X, (float)p.Y);
                 constants.O = (float)p.Width;
                 constants.S = (float)p.Height;
@@ -125,7 +127,6 @@ namespace A
                 if (RemainingCapacity <= 0)
                 {
                     needsFlush = true;
-                    return;
                 }
 
                 if (count != 0)
@@ -143,11 +144,12 @@ namespace A
 
                 if (!needsFlush)
                 {
-                    break;
+                    continue;
                 }
 
                 End();
                 Begin();
+                needsFlush = false;
             }
         }
     }
