@@ -176,9 +176,15 @@ namespace A
                         // D3DImage requires Lock before SetBackBuffer and AddDirtyRect, and Unlock
                         // afterwards so WPF can compose the update.
                         this.d3dImage.Lock();
-                        this.d3dImage.SetBackBuffer(D3DResourceType.IDirect3DSurface9, surfaceLevel.NativePointer);
-                        this.d3dImage.AddDirtyRect(new Int32Rect(0, 0, this.d3dImage.PixelWidth, this.d3dImage.PixelHeight));
-                        this.d3dImage.Unlock();
+                        try
+                        {
+                            this.d3dImage.SetBackBuffer(D3DResourceType.IDirect3DSurface9, surfaceLevel.NativePointer);
+                            this.d3dImage.AddDirtyRect(new Int32Rect(0, 0, this.d3dImage.PixelWidth, this.d3dImage.PixelHeight));
+                        }
+                        finally
+                        {
+                            this.d3dImage.Unlock();
+                        }
                     }
 
                     LQC.ge.ga.EndScene();
@@ -195,6 +201,7 @@ namespace A
         {
             try
             {
+                LQC.ge.fg.CopyResource(this.colorTexture, this.sharedTexture);
                 Result result = LQC.ge.fh.Present(0, PresentFlags.None);
 
                 if (Direct3D11RenderSurface.EnableForceWaitForGPU)
@@ -220,43 +227,53 @@ namespace A
                 // The bitmap is locked before the copy so its back buffer pointer stays valid
                 // while rows are written.
                 backImage.Lock();
-
-                lock (this.d3d9Texture)
+                try
                 {
-                    LQC.ge.ga.BeginScene();
-
-                    using (Surface surfaceLevel = this.d3d9Texture.GetSurfaceLevel(0))
+                    lock (this.d3d9Texture)
                     {
-                        // Render-target memory cannot be read by the CPU directly, so it is first
-                        // copied into the system memory surface.
-                        LQC.ge.ga.GetRenderTargetData(surfaceLevel, this.offscreenSurface);
-                        DataRectangle rectangle = this.offscreenSurface.LockRectangle(LockFlags.ReadOnly);
-                        IntPtr dataPointer = rectangle.DataPointer;
+                        LQC.ge.ga.BeginScene();
 
-                        int destOffset = 0;
-                        int* destPtr = (int*)backImage.BackBuffer.ToPointer();
-                        int* ptrFromUnmanaged = (int*)dataPointer.ToPointer();
-                        // Pitch is in bytes and may exceed width x 4 for padding, so source rows
-                        // advance by pitch/4 pixels while destination rows advance by exactly
-                        // TargetWidth.
-                        int num2 = rectangle.Pitch / 4;
-
-                        for (var index = 0; index < this.TargetHeight; index++)
+                        using (Surface surfaceLevel = this.d3d9Texture.GetSurfaceLevel(0))
                         {
-                            ELC.I(ptrFromUnmanaged + (index * num2), destPtr + destOffset, this.TargetWidth);
-                            destOffset += this.TargetWidth;
+                            // Render-target memory cannot be read by the CPU directly, so it is first
+                            // copied into the system memory surface.
+                            LQC.ge.ga.GetRenderTargetData(surfaceLevel, this.offscreenSurface);
+                            DataRectangle rectangle = this.offscreenSurface.LockRectangle(LockFlags.ReadOnly);
+                            try
+                            {
+                                IntPtr dataPointer = rectangle.DataPointer;
+
+                                int destOffset = 0;
+                                int* destPtr = (int*)backImage.BackBuffer.ToPointer();
+                                int* ptrFromUnmanaged = (int*)dataPointer.ToPointer();
+                                // Pitch is in bytes and may exceed width x 4 for padding, so source rows
+                                // advance by pitch/4 pixels while destination rows advance by exactly
+                                // TargetWidth.
+                                int num2 = rectangle.Pitch / 4;
+
+                                for (var index = 0; index < this.TargetHeight; index++)
+                                {
+                                    ELC.I(ptrFromUnmanaged + (index * num2), destPtr + destOffset, this.TargetWidth);
+                                    destOffset += this.TargetWidth;
+                                }
+                            }
+                            finally
+                            {
+                                this.offscreenSurface.UnlockRectangle();
+                            }
                         }
 
-                        this.offscreenSurface.UnlockRectangle();
+                        LQC.ge.ga.EndScene();
+
+                        backImage.AddDirtyRect(new Int32Rect(0, 0, TargetWidth, TargetHeight));
                     }
-
-                    LQC.ge.ga.EndScene();
-
-                    backImage.AddDirtyRect(new Int32Rect(0, 0, TargetWidth, TargetHeight));
-                    backImage.Unlock();
-
-                    this.image.Source = backImage;
                 }
+                finally
+                {
+                    backImage.Unlock();
+                }
+
+                this.image.Source = backImage;
             }
             catch (Exception exception)
             {
@@ -284,30 +301,40 @@ namespace A
                 }
 
                 backImage.Lock();
-
-                DataStream dataStream = null;
-                // In this mode sharedTexture is a staging texture with CPU read access, so copying
-                // into it is what makes the frame mappable.
-                LQC.ge.fg.CopyResource(this.colorTexture, this.sharedTexture);
-
-                DataBox dataBox = LQC.ge.fg.MapSubresource(this.sharedTexture, 0, MapMode.Read, MapFlags.None, out dataStream);
-                int num = 0;
-                int* destPtr = (int*)backImage.BackBuffer.ToPointer();
-                int* ptrFromUnmanaged = (int*)dataBox.DataPointer.ToPointer();
-
-                // For example a width of 1000 may map with a 4096 byte row pitch, giving 1024
-                // source pixels per row but only 1000 copied.
-                int num2 = dataBox.RowPitch / 4;
-                for (int index = 0; index < this.TargetHeight; index++)
+                try
                 {
-                    ELC.I(ptrFromUnmanaged + (index * num2), destPtr + num, this.TargetWidth);
-                    num += this.TargetWidth;
+                    DataStream dataStream = null;
+                    // In this mode sharedTexture is a staging texture with CPU read access, so copying
+                    // into it is what makes the frame mappable.
+                    LQC.ge.fg.CopyResource(this.colorTexture, this.sharedTexture);
+
+                    DataBox dataBox = LQC.ge.fg.MapSubresource(this.sharedTexture, 0, MapMode.Read, MapFlags.None, out dataStream);
+                    try
+                    {
+                        int num = 0;
+                        int* destPtr = (int*)backImage.BackBuffer.ToPointer();
+                        int* ptrFromUnmanaged = (int*)dataBox.DataPointer.ToPointer();
+
+                        // For example a width of 1000 may map with a 4096 byte row pitch, giving 1024
+                        // source pixels per row but only 1000 copied.
+                        int num2 = dataBox.RowPitch / 4;
+                        for (int index = 0; index < this.TargetHeight; index++)
+                        {
+                            ELC.I(ptrFromUnmanaged + (index * num2), destPtr + num, this.TargetWidth);
+                            num += this.TargetWidth;
+                        }
+                    }
+                    finally
+                    {
+                        LQC.ge.fg.UnmapSubresource(this.sharedTexture, 0);
+                    }
+
+                    backImage.AddDirtyRect(new Int32Rect(0, 0, TargetWidth, TargetHeight));
                 }
-
-                LQC.ge.fg.UnmapSubresource(this.sharedTexture, 0);
-
-                backImage.AddDirtyRect(new Int32Rect(0, 0, TargetWidth, TargetHeight));
-                backImage.Unlock();
+                finally
+                {
+                    backImage.Unlock();
+                }
 
                 this.image.Source = backImage;
             }
@@ -505,7 +532,10 @@ namespace A
                     this.d3d9Texture = new Texture(LQC.ge.ga, this.colorTexture.Description.Width, this.colorTexture.Description.Height,
                                             1, Usage.RenderTarget, SharpDX.Direct3D9.Format.A8R8G8B8, Pool.Default, ref sharedHandle);
 
-                    LQC.ge.ga.SetRenderTarget(0, this.d3d9Texture.GetSurfaceLevel(0));
+                    using (Surface renderSurface = this.d3d9Texture.GetSurfaceLevel(0))
+                    {
+                        LQC.ge.ga.SetRenderTarget(0, renderSurface);
+                    }
 
                     // Create the system memory surface used to read back the render target
                     this.offscreenSurface.RemoveAndDispose();
