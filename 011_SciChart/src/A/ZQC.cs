@@ -330,7 +330,7 @@ namespace A
                 EffectPass pass = effect.GetTechniqueByIndex((int)command.bm).GetPassByIndex(0);
                 // The pass is re-applied whenever a command has a texture, so that texture is
                 // bound before the draw.
-                if (pass != lastPass || command.ShaderResourceView != null)
+                if (pass != lastPass || command.ShaderResourceView != null || command.HeightsMapResourceView != null)
                 {
                     pass.Apply(device.ImmediateContext);
                     lastPass = pass;
