@@ -136,9 +136,15 @@ internal class D3DSurfaceRenderer : IDisposable
                     // SetBackBuffer and AddDirtyRect are only valid between Lock and Unlock of the
                     // D3DImage.
                     _d3DImage.Lock();
-                    _d3DImage.SetBackBuffer(D3DResourceType.IDirect3DSurface9, surface.NativePointer);
-                    _d3DImage.AddDirtyRect(new Int32Rect(0, 0, _d3DImage.PixelWidth, _d3DImage.PixelHeight));
-                    _d3DImage.Unlock();
+                    try
+                    {
+                        _d3DImage.SetBackBuffer(D3DResourceType.IDirect3DSurface9, surface.NativePointer);
+                        _d3DImage.AddDirtyRect(new Int32Rect(0, 0, _d3DImage.PixelWidth, _d3DImage.PixelHeight));
+                    }
+                    finally
+                    {
+                        _d3DImage.Unlock();
+                    }
                 }
 
                 DirectXRenderContext.Instance.Direct3D9Device.EndScene();
@@ -175,40 +181,49 @@ internal class D3DSurfaceRenderer : IDisposable
             }
 
             bitmap.Lock();
-
-            var context = DirectXRenderContext.Instance.DeviceContext;
-
-            // Copy the render buffer to the CPU-accessible buffer
-            context.CopyResource(renderBuffer, sharedBuffer);
-
-            DataStream stream;
-            // MapSubresource blocks until the preceding copy has reached the staging texture; it
-            // must be paired with UnmapSubresource below.
-            DataBox mapSource = context.MapSubresource(sharedBuffer, 0, MapMode.Read, MapFlags.None, out stream);
-
-            const int PixelSize = 4;
-            var destDataPtr = (int*)bitmap.BackBuffer.ToPointer();
-            var srcDataPtr = (int*)mapSource.DataPointer.ToPointer();
-            var destOffset = 0;
-            // RowPitch is in bytes and the pointers are int*, so the pitch is divided by the
-            // 4-byte BGRA pixel size to step whole pixels.
-            var rowPitch = mapSource.RowPitch / PixelSize;
-
-            for (var row = 0; row < Height; row++)
+            try
             {
-                // Each row starts rowPitch ints into the mapped texture, because the driver may
-                // pad rows beyond Width; the bitmap rows are packed, so the destination advances
-                // by exactly Width ints. Example: Width 1000 with RowPitch 4096 bytes gives
-                // rowPitch 1024, so 24 padding ints per row are skipped.
-                NativeMethods.CopyUnmanagedMemory(srcDataPtr + row * rowPitch, destDataPtr + destOffset, Width);
-                destOffset += Width;
+                var context = DirectXRenderContext.Instance.DeviceContext;
+
+                // Copy the render buffer to the CPU-accessible buffer
+                context.CopyResource(renderBuffer, sharedBuffer);
+
+                DataStream stream;
+                // MapSubresource blocks until the preceding copy has reached the staging texture; it
+                // must be paired with UnmapSubresource below.
+                DataBox mapSource = context.MapSubresource(sharedBuffer, 0, MapMode.Read, MapFlags.None, out stream);
+                try
+                {
+                    const int PixelSize = 4;
+                    var destDataPtr = (int*)bitmap.BackBuffer.ToPointer();
+                    var srcDataPtr = (int*)mapSource.DataPointer.ToPointer();
+                    var destOffset = 0;
+                    // RowPitch is in bytes and the pointers are int*, so the pitch is divided by the
+                    // 4-byte BGRA pixel size to step whole pixels.
+                    var rowPitch = mapSource.RowPitch / PixelSize;
+
+                    for (var row = 0; row < Height; row++)
+                    {
+                        // Each row starts rowPitch ints into the mapped texture, because the driver may
+                        // pad rows beyond Width; the bitmap rows are packed, so the destination advances
+                        // by exactly Width ints. Example: Width 1000 with RowPitch 4096 bytes gives
+                        // rowPitch 1024, so 24 padding ints per row are skipped.
+                        NativeMethods.CopyUnmanagedMemory(srcDataPtr + row * rowPitch, destDataPtr + destOffset, Width);
+                        destOffset += Width;
+                    }
+                }
+                finally
+                {
+                    // Unlock the sub-resources
+                    context.UnmapSubresource(sharedBuffer, 0);
+                }
+
+                bitmap.AddDirtyRect(new Int32Rect(0, 0, Width, Height));
             }
-
-            // Unlock the sub-resources
-            context.UnmapSubresource(sharedBuffer, 0);
-
-            bitmap.AddDirtyRect(new Int32Rect(0, 0, Width, Height));
-            bitmap.Unlock();
+            finally
+            {
+                bitmap.Unlock();
+            }
 
             _screenImage.Source = bitmap;
         }
@@ -395,7 +410,10 @@ internal class D3DSurfaceRenderer : IDisposable
                 // textures are.
                 _texture3D = new SharpDX.Direct3D9.Texture(device9, renderBuffer.Description.Width, renderBuffer.Description.Height, 1, SharpDX.Direct3D9.Usage.RenderTarget, SharpDX.Direct3D9.Format.A8R8G8B8, SharpDX.Direct3D9.Pool.Default, ref sharedHandle);
 
-                DirectXRenderContext.Instance.Direct3D9Device.SetRenderTarget(0, _texture3D.GetSurfaceLevel(0));
+                using (var surface = _texture3D.GetSurfaceLevel(0))
+                {
+                    DirectXRenderContext.Instance.Direct3D9Device.SetRenderTarget(0, surface);
+                }
 
                 // Now create a surface to store the front buffer from which we wish to read
                 Disposer.RemoveAndDispose(_surfaceFb);
