@@ -164,11 +164,13 @@ internal partial class DirectXRenderContext : IDisposable {
     }
 
     /// <summary>
-    /// Passing false changes nothing and leaves whatever depth-stencil state is currently bound.
+    /// Passing false binds the disabled depth-stencil state.
     /// </summary>
     public void SetDepthEnabled(bool enabled) {
         if (enabled) {
             DeviceContext.OutputMerger.SetDepthStencilState(depthEnabledState);
+        } else {
+            DeviceContext.OutputMerger.SetDepthStencilState(depthDisabledState);
         }
     }
 
@@ -380,14 +382,18 @@ internal partial class DirectXRenderContext : IDisposable {
     }
 
     /// <summary>
-    /// Ending FrameQuery and then reading its data is used as the point to wait for the GPU to
-    /// reach this spot in the command stream. The returned stream is disposed without being read.
+    /// Ending FrameQuery and then polling it until its data is available is used as the point to
+    /// wait for the GPU to reach this spot in the command stream.
     /// </summary>
     public void WaitForQuery() {
         SharpDX.Direct3D11.DeviceContext context = Device.ImmediateContext;
         context.End(FrameQuery);
 
-        using (DataStream data = Device.ImmediateContext.GetData(FrameQuery)) {
+        while (true) {
+            using (DataStream data = Device.ImmediateContext.GetData(FrameQuery)) {
+                if (context.IsDataAvailable(FrameQuery))
+                    break;
+            }
         }
     }
 
@@ -429,9 +435,9 @@ internal partial class DirectXRenderContext : IDisposable {
     private ShaderResourceView defaultPaletteTexture;
 
     /// <summary>
-    /// The image is round-tripped through PNG into a BitmapImage decoded at the integer size.
-    /// CacheOption OnLoad makes it read the whole stream before the using block disposes it. Width
-    /// and Height are in WPF device-independent units and are truncated to int.
+    /// The image is round-tripped through PNG into a BitmapImage decoded at its pixel size and
+    /// converted to Bgra32 to match the B8G8R8A8 texture layout. CacheOption OnLoad makes it read
+    /// the whole stream before the using block disposes it.
     /// </summary>
     public static Texture2D CreateTextureFromBitmap(BitmapSource source) {
         Texture2D rectangleTexture = null;
@@ -439,8 +445,8 @@ internal partial class DirectXRenderContext : IDisposable {
         using (MemoryStream stream = new MemoryStream()) {
             PngBitmapEncoder encoder = new PngBitmapEncoder();
 
-            int width = (int) source.Width;
-            int height = (int) source.Height;
+            int width = source.PixelWidth;
+            int height = source.PixelHeight;
 
             BitmapSource frameImage = source;
             BitmapFrame frame = BitmapFrame.Create(frameImage);
@@ -456,6 +462,7 @@ internal partial class DirectXRenderContext : IDisposable {
             bitmap.DecodePixelWidth = width;
             bitmap.DecodePixelHeight = height;
             bitmap.EndInit();
+            FormatConvertedBitmap converted = new FormatConvertedBitmap(bitmap, PixelFormats.Bgra32, null, 0);
 
             global::SharpDX.Direct3D11.Texture2DDescription description = new global::SharpDX.Direct3D11.Texture2DDescription();
             description.ArraySize = 1;
@@ -476,7 +483,7 @@ internal partial class DirectXRenderContext : IDisposable {
             IntPtr pixels = Marshal.AllocHGlobal(byteCount);
 
             int stride = width * 4;
-            bitmap.CopyPixels(Int32Rect.Empty, pixels, byteCount, stride);
+            converted.CopyPixels(Int32Rect.Empty, pixels, byteCount, stride);
 
             DataRectangle dataRectangle = new DataRectangle(pixels, description.Width * 4);
             
