@@ -514,9 +514,10 @@ internal class DirectXRenderContext2 : RenderContextBase, IDirectXRenderContext,
             return;
         }
 
-        // This goes around BeginStateChange, so nothing pending is flushed first. Recording the
+        // The state change flushes any pending pass first. Recording the
         // pass as last drawn means the next state change to a different pass flushes these
         // sprites.
+        this.BeginStateChange(this._coloredSpriteRenderOp);
         this._coloredSpriteRenderOp.AddSpriteBatches(sprite, vertices, startIndex, count);
         this._lastDrawnItem = this._coloredSpriteRenderOp;
     }
@@ -528,8 +529,9 @@ internal class DirectXRenderContext2 : RenderContextBase, IDirectXRenderContext,
             return;
         }
 
-        // As with colored sprites, there is no flush before appending. Only the next differing
-        // state change flushes.
+        // As with colored sprites, the state change flushes any pending pass first, and the next
+        // differing state change flushes this strip.
+        this.BeginStateChange(this._renderPrimitiveRenderOp);
         this._renderPrimitiveRenderOp.AppendStrokeVertices((StrokePen)pen, vertices, startIndex, count);
         this._lastDrawnItem = this._renderPrimitiveRenderOp;
     }
