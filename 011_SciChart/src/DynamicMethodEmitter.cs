@@ -106,7 +106,7 @@ internal sealed class DynamicMethodEmitter
 
                     // Each small clause is 12 bytes plus a 4-byte header; 20 clauses give 244,
                     // still within one byte.
-                    writer.Write((byte)(exceptions.Length * 12 + 2));
+                    writer.Write((byte)(exceptions.Length * 12 + 4));
                     writer.Write(new byte[2]);
 
                     foreach (var exceptionClause in exceptions)
