@@ -45,10 +45,10 @@ internal class ElementSprite : BitmapSprite
         _element.Measure(new Size(Double.PositiveInfinity, Double.PositiveInfinity));
         _element.Arrange(new Rect(new Point(0, 0), _element.DesiredSize));
 
-        // A size between 0 and 1 rounds up to 1 so that a thin element is not dropped. An exact 0
-        // stays 0.
-        var width = _element.DesiredSize.Width > 0 && _element.DesiredSize.Width < 1 ? 1 : (int)_element.DesiredSize.Width;
-        var height = _element.DesiredSize.Height > 0 && _element.DesiredSize.Height < 1 ? 1 : (int)_element.DesiredSize.Height;
+        // A size below 1 rounds up to 1 so that a thin element is not dropped. An exact 0
+        // also becomes 1, as a bitmap needs at least one pixel.
+        var width = _element.DesiredSize.Width < 1 ? 1 : (int)_element.DesiredSize.Width;
+        var height = _element.DesiredSize.Height < 1 ? 1 : (int)_element.DesiredSize.Height;
 
         Width = width;
         Height = height;
