@@ -147,6 +147,20 @@ internal class GeometryRenderer : VertexBatch
             while (enumerator.MoveNext())
             {
                 Rect rect = enumerator.Current;
+                if (count != 0 && (renderParams.Scalar4 != (float)rect.Width || renderParams.Scalar5 != (float)rect.Height))
+                {
+                    RenderItems.Add(new DrawCall
+                    {
+                        vertices = ShaderSlot.Slot6,
+                        topology = PrimitiveTopology.PointList,
+                        vertexOffset = startIndex,
+                        vertexCount = count,
+                        layout = renderParams,
+                        FillTexture = bitmapSprite.GetShaderResourceView()
+                    });
+                    startIndex = VertexWriteIndex;
+                    count = 0;
+                }
                 WriteFloatPair((float)rect.X, (float)rect.Y);
                 renderParams.Scalar4 = (float)rect.Width;
                 renderParams.Scalar5 = (float)rect.Height;
