@@ -92,8 +92,8 @@ internal class LineRenderPass : VertexBatch
         }
 
         // The final run is clamped to the list end, so the count passed below is vertices.Count -
-        // 1 - segmentStart, which leaves the last point's segment out.
-        var segmentEnd = Math.Min(segmentStart + chunkSize, vertices.Count - 1);                
+        // segmentStart, which covers every remaining point.
+        var segmentEnd = Math.Min(segmentStart + chunkSize, vertices.Count);                
         
         var actualSegmentLength = segmentEnd - segmentStart;
                                      
@@ -125,12 +125,12 @@ internal class LineRenderPass : VertexBatch
         int codesOffset = VertexWriteIndex;
         var verticesSize = (verticesCount - 1) * 6;
 
-        // Flushing here makes the write index move, so codesOffset read above no longer matches
-        // the written data after a flush.
+        // Flushing here makes the write index move, so codesOffset is read again after a flush.
         if (RemainingCapacity < verticesSize)
         {
             Flush();
             MapVertexBuffer();
+            codesOffset = VertexWriteIndex;
         }
 
         var i = verticesOffset;
@@ -191,6 +191,7 @@ internal class LineRenderPass : VertexBatch
         {
             Flush();
             MapVertexBuffer();
+            codesOffset = VertexWriteIndex;
         }
 
         PointUtil.Line currentSegment = default(PointUtil.Line);
