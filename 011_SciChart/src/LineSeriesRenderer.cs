@@ -129,8 +129,9 @@ internal class LineSeriesRenderer : VertexBatch
          System.Windows.Point point = new System.Windows.Point((double)x, (double)y);
          y += step;
          int color = colors[i];
+         color = ApplyOpacity(color, opacity);
          WritePointAndInt(point, color);
-         RenderItems.Add(new DrawCall(){vertices = ShaderSlot.Slot16, topology = SharpDX.Direct3D.PrimitiveTopology.PointList, vertexOffset = vertexOffset, vertexCount = count, layout = renderParams});
+         RenderItems.Add(new DrawCall(){vertices = ShaderSlot.Slot16, topology = SharpDX.Direct3D.PrimitiveTopology.PointList, vertexOffset = vertexOffset + i, vertexCount = 1, layout = renderParams});
       }
    }
 
