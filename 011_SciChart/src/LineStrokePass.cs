@@ -78,7 +78,7 @@ internal class LineStrokePass : VertexBatch
             slot = ShaderSlot.Fill;
         }
 
-        // Every new draw call in this loop takes this offset, not the offset of its own point.
+        // Each new draw call in this loop takes the offset of its own point.
         var startPos = VertexWriteIndex;
 
         foreach (var pt in points)
@@ -91,6 +91,7 @@ internal class LineStrokePass : VertexBatch
                 MapVertexBuffer();
             }
 
+            startPos = VertexWriteIndex;
             WritePoint(pt);
 
             var cmd = LastItem();
