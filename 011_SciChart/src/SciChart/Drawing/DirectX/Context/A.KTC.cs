@@ -173,9 +173,15 @@ namespace SciChart.Drawing.DirectX.Context
                         // The D3DImage back buffer may only be set and marked dirty between Lock
                         // and Unlock; the whole image is marked dirty every frame.
                         _d3DImage.Lock();
-                        _d3DImage.SetBackBuffer(D3DResourceType.IDirect3DSurface9, d3D9SurfaceLevel.NativePointer);
-                        _d3DImage.AddDirtyRect(new Int32Rect(0, 0, _d3DImage.PixelWidth, _d3DImage.PixelHeight));
-                        _d3DImage.Unlock();
+                        try
+                        {
+                            _d3DImage.SetBackBuffer(D3DResourceType.IDirect3DSurface9, d3D9SurfaceLevel.NativePointer);
+                            _d3DImage.AddDirtyRect(new Int32Rect(0, 0, _d3DImage.PixelWidth, _d3DImage.PixelHeight));
+                        }
+                        finally
+                        {
+                            _d3DImage.Unlock();
+                        }
                     }
   
                     Direct3D11Renderer.Instance.D3D9Device.EndScene();
@@ -210,29 +216,41 @@ namespace SciChart.Drawing.DirectX.Context
                 }
 
                 managedBitmap.Lock();
-                DataStream textureStream = null;
-                // Only the staging shadow texture, which is CPU readable on this path, can be
-                // mapped, so the frame is copied there first.
-                Direct3D11Renderer.Instance.ImmediateContext.CopyResource(_colorTexture, _shadowTexture);
-                var destData = Direct3D11Renderer.Instance.ImmediateContext.MapSubresource(_shadowTexture, 0, MapMode.Read,
-                                                                                            MapFlags.None, out textureStream);
-                int targetIndex = 0;
-                int* backBuffer = (int*)managedBitmap.BackBuffer.ToPointer();
-                int* sourcePointer = (int*)destData.DataPointer.ToPointer();
-                // RowPitch is in bytes and may exceed Width*4 because of row padding. Dividing by
-                // 4 gives a stride in 32-bit pixels, e.g. a pitch of 4096 bytes gives 1024 pixels
-                // per source row. The destination rows are packed at exactly TargetWidth pixels.
-                int strideAdjusted = destData.RowPitch / 4;
-                for (int row = 0; row < TargetHeight; row++)
+                try
                 {
-                    BlitHelpers.BlitPerChannelAlpha(sourcePointer + row * strideAdjusted, backBuffer + targetIndex, TargetWidth);
-                    targetIndex += TargetWidth;
+                    DataStream textureStream = null;
+                    // Only the staging shadow texture, which is CPU readable on this path, can be
+                    // mapped, so the frame is copied there first.
+                    Direct3D11Renderer.Instance.ImmediateContext.CopyResource(_colorTexture, _shadowTexture);
+                    var destData = Direct3D11Renderer.Instance.ImmediateContext.MapSubresource(_shadowTexture, 0, MapMode.Read,
+                                                                                                MapFlags.None, out textureStream);
+                    try
+                    {
+                        int targetIndex = 0;
+                        int* backBuffer = (int*)managedBitmap.BackBuffer.ToPointer();
+                        int* sourcePointer = (int*)destData.DataPointer.ToPointer();
+                        // RowPitch is in bytes and may exceed Width*4 because of row padding. Dividing by
+                        // 4 gives a stride in 32-bit pixels, e.g. a pitch of 4096 bytes gives 1024 pixels
+                        // per source row. The destination rows are packed at exactly TargetWidth pixels.
+                        int strideAdjusted = destData.RowPitch / 4;
+                        for (int row = 0; row < TargetHeight; row++)
+                        {
+                            BlitHelpers.BlitPerChannelAlpha(sourcePointer + row * strideAdjusted, backBuffer + targetIndex, TargetWidth);
+                            targetIndex += TargetWidth;
+                        }
+                    }
+                    finally
+                    {
+                        // Unmap comes before Unlock and before the bitmap is assigned, so the mapped
+                        // pointer is never used after this point.
+                        Direct3D11Renderer.Instance.ImmediateContext.UnmapSubresource(_shadowTexture, 0);
+                    }
+                    managedBitmap.AddDirtyRect(new Int32Rect(0, 0, TargetWidth, TargetHeight));
                 }
-                // Unmap comes before Unlock and before the bitmap is assigned, so the mapped
-                // pointer is never used after this point.
-                Direct3D11Renderer.Instance.ImmediateContext.UnmapSubresource(_shadowTexture, 0);
-                managedBitmap.AddDirtyRect(new Int32Rect(0, 0, TargetWidth, TargetHeight));
-                managedBitmap.Unlock();
+                finally
+                {
+                    managedBitmap.Unlock();
+                }
 
                 _outputImage.Source = managedBitmap;
             }
@@ -428,7 +446,10 @@ namespace SciChart.Drawing.DirectX.Context
                             SharpDX.Direct3D9.Pool.Default,
                             ref sharedHandle);
 
-                        Direct3D11Renderer.Instance.D3D9Device.SetRenderTarget(0, _d3D9Texture.GetSurfaceLevel(0));
+                        using (Surface renderTargetSurface = _d3D9Texture.GetSurfaceLevel(0))
+                        {
+                            Direct3D11Renderer.Instance.D3D9Device.SetRenderTarget(0, renderTargetSurface);
+                        }
                         Disposer.RemoveAndDispose(_offscreenSurface);
                         _offscreenSurface = Surface.CreateOffscreenPlain(d3DDevice, _colorTexture.Description.Width, _colorTexture.Description.Height, SharpDX.Direct3D9.Format.A8R8G8B8,
                                                                          SharpDX.Direct3D9.Pool.SystemMemory);
