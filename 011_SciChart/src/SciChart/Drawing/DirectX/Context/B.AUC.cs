@@ -163,17 +163,18 @@ namespace SciChart.Drawing.DirectX.Context
 
                 int color = yCoordValues[i];
 
+                color = ApplyOpacity(color, opacity);
+
                 UpdateLineBufferWithConvertedPoints(point, color);
 
                 planeVertices[i] = new ColoredVertex {ColorArgb = color, X = x3, Y = beginY};
-                // One batch is added per cell, and each batch covers all coordValuesCount vertices
-                // starting at the same offset.
+                // One batch is added per cell, and each batch covers only that cell's vertex.
                 var batch = new RenderParamsBatch
                 {
                     InstanceData = SharedConstants.InstanceData_VLine_LineLinearGradientBrush,
                     Topology = PrimitiveTopology.PointList,
-                    VertexOffset = verticalOffset,
-                    VertexCount = coordValuesCount,
+                    VertexOffset = verticalOffset + i,
+                    VertexCount = 1,
                     Parameters = batchHLines
                 };
                 _activeBatches.Add(batch);
