@@ -167,9 +167,15 @@ namespace SciChart.Drawing.DirectX.Context.D3D10
                         // SetBackBuffer and AddDirtyRect must be called between Lock and Unlock.
                         // The whole image is marked dirty.
                         _d3dImage.Lock();
-                        _d3dImage.SetBackBuffer(D3DResourceType.IDirect3DSurface9, dx9Texture.NativePointer);                        
-                        _d3dImage.AddDirtyRect(new Rectangle(0, 0, _d3dImage.PixelWidth, _d3dImage.PixelHeight));
-                        _d3dImage.Unlock();
+                        try
+                        {
+                            _d3dImage.SetBackBuffer(D3DResourceType.IDirect3DSurface9, dx9Texture.NativePointer);                        
+                            _d3dImage.AddDirtyRect(new Rectangle(0, 0, _d3dImage.PixelWidth, _d3dImage.PixelHeight));
+                        }
+                        finally
+                        {
+                            _d3dImage.Unlock();
+                        }
                     }
 
                     Direct3D10Renderer.Instance._dx9Device.EndScene();
@@ -220,43 +226,54 @@ namespace SciChart.Drawing.DirectX.Context.D3D10
                         imageSource = System.Windows.Media.Imaging.BitmapFactory.New(this.TargetWidth, this.TargetHeight);
 
                     imageSource.Lock();
-                    
-                    using (var dx9Texture = _dx9Texture.GetSurfaceLevel(0))
+                    try
                     {
-                        // Copies the GPU render target into the system-memory surface, because
-                        // only that surface can be locked for CPU reads.
-                        Direct3D10Renderer.Instance._dx9Device.GetRenderTargetData(dx9Texture, _dx9BackBufferCopySurface);
-                        var dataRect = _dx9BackBufferCopySurface.LockRectangle(LockFlags.ReadOnly);
-                        IntPtr data = dataRect.DataPointer;
-                        
-                        int numPixelHelper = 0;
-                        int* pImageSourcePixels = (int*)imageSource.BackBuffer.ToPointer();
-                        int* pDataRectPixels = (int*)data.ToPointer();
-
-                        // The pitch is in bytes and can be wider than a row. Dividing by 4 gives
-                        // the stride in 32-bit pixels. For example, a pitch of 1024 gives 256.
-                        int pitch32 = dataRect.Pitch / 4;
-                        
-                        // Copies row by row. The source advances by pitch32 and the bitmap by
-                        // TargetWidth, because the bitmap rows are tightly packed.
-                        for (int j = 0; j < this.TargetHeight; j++)                            
+                        using (var dx9Texture = _dx9Texture.GetSurfaceLevel(0))
                         {
-                            System.Windows.Media.Imaging.NativeMethods.CopyUnmanagedMemory(
-                                pDataRectPixels + j * pitch32,
-                                pImageSourcePixels + numPixelHelper,
-                                this.TargetWidth);
+                            // Copies the GPU render target into the system-memory surface, because
+                            // only that surface can be locked for CPU reads.
+                            Direct3D10Renderer.Instance._dx9Device.GetRenderTargetData(dx9Texture, _dx9BackBufferCopySurface);
+                            var dataRect = _dx9BackBufferCopySurface.LockRectangle(LockFlags.ReadOnly);
+                            try
+                            {
+                                IntPtr data = dataRect.DataPointer;
+                        
+                                int numPixelHelper = 0;
+                                int* pImageSourcePixels = (int*)imageSource.BackBuffer.ToPointer();
+                                int* pDataRectPixels = (int*)data.ToPointer();
 
-                            numPixelHelper += this.TargetWidth;
-                        }                        
-                        _dx9BackBufferCopySurface.UnlockRectangle();                        
+                                // The pitch is in bytes and can be wider than a row. Dividing by 4 gives
+                                // the stride in 32-bit pixels. For example, a pitch of 1024 gives 256.
+                                int pitch32 = dataRect.Pitch / 4;
+                        
+                                // Copies row by row. The source advances by pitch32 and the bitmap by
+                                // TargetWidth, because the bitmap rows are tightly packed.
+                                for (int j = 0; j < this.TargetHeight; j++)                            
+                                {
+                                    System.Windows.Media.Imaging.NativeMethods.CopyUnmanagedMemory(
+                                        pDataRectPixels + j * pitch32,
+                                        pImageSourcePixels + numPixelHelper,
+                                        this.TargetWidth);
+
+                                    numPixelHelper += this.TargetWidth;
+                                }                        
+                            }
+                            finally
+                            {
+                                _dx9BackBufferCopySurface.UnlockRectangle();
+                            }
+                        }
+
+                        Direct3D10Renderer.Instance._dx9Device.EndScene();
+
+                        // The dirty rect has to be added before Unlock so WPF picks up the changed
+                        // pixels.
+                        imageSource.AddDirtyRect(new Rectangle(0, 0, TargetWidth, TargetHeight));
                     }
-
-                    Direct3D10Renderer.Instance._dx9Device.EndScene();
-
-                    // The dirty rect has to be added before Unlock so WPF picks up the changed
-                    // pixels.
-                    imageSource.AddDirtyRect(new Rectangle(0, 0, TargetWidth, TargetHeight));
-                    imageSource.Unlock();
+                    finally
+                    {
+                        imageSource.Unlock();
+                    }
 
                     // Hack to force the image to update: http://connect.microsoft.com/VisualStudio/feedback/ViewFeedback.aspx?FeedbackID=346043
                     _image.Source = imageSource;
@@ -432,7 +449,10 @@ namespace SciChart.Drawing.DirectX.Context.D3D10
                     _dx9Texture = new Texture(Direct3D10Renderer.Instance._dx9Device, _colorTexture.Description.Width, _colorTexture.Description.Height, 1, Usage.RenderTarget, SharpDX.Direct3D9.Format.A8R8G8B8, Pool.Default, ref handle);
                     // Makes the aliased texture the DX9 render target, so the DX9 scene calls work
                     // on the shared surface.
-                    Direct3D10Renderer.Instance._dx9Device.SetRenderTarget(0, _dx9Texture.GetSurfaceLevel(0));
+                    using (var renderTargetSurface = _dx9Texture.GetSurfaceLevel(0))
+                    {
+                        Direct3D10Renderer.Instance._dx9Device.SetRenderTarget(0, renderTargetSurface);
+                    }
 
                     Common.Disposer.RemoveAndDispose(_dx9BackBufferCopySurface);
                     // A system-memory copy at the same size as the target, used as the destination
