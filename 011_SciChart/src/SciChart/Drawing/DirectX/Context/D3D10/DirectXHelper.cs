@@ -87,10 +87,17 @@ namespace SciChart.Drawing.DirectX.Context.D3D10
         private static void TryApplyDirectXRendererPropertyChanged(System.Windows.DependencyObject s, System.Windows.DependencyPropertyChangedEventArgs e)
         {
             var sciChartSurface = s as SciChartSurface;
-            // Setting the flag back to false only returns here; whatever render surface is current
-            // stays in place.
-            if (sciChartSurface == null || sciChartSurface.IsDisposed || !(bool)GetTryApplyDirectXRenderer(sciChartSurface))
+            // Setting the flag back to false reverts to the fallback render surface.
+            if (sciChartSurface == null || sciChartSurface.IsDisposed)
             {
+                return;
+            }
+            if (!(bool)GetTryApplyDirectXRenderer(sciChartSurface))
+            {
+                if (e.Property == TryApplyDirectXRendererProperty && (bool)e.OldValue)
+                {
+                    DisableDirectX(sciChartSurface);
+                }
                 return;
             }
             // FallbackType shares this handler, so changing it while the flag is true reruns the
