@@ -172,9 +172,15 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                         // locked. The dirty rect covers the whole image so WPF redraws every
                         // pixel.
                         _d3DImage.Lock();
-                        _d3DImage.SetBackBuffer(D3DResourceType.IDirect3DSurface9, surface.NativePointer);
-                        _d3DImage.AddDirtyRect(new Int32Rect(0, 0, _d3DImage.PixelWidth, _d3DImage.PixelHeight));
-                        _d3DImage.Unlock();
+                        try
+                        {
+                            _d3DImage.SetBackBuffer(D3DResourceType.IDirect3DSurface9, surface.NativePointer);
+                            _d3DImage.AddDirtyRect(new Int32Rect(0, 0, _d3DImage.PixelWidth, _d3DImage.PixelHeight));
+                        }
+                        finally
+                        {
+                            _d3DImage.Unlock();
+                        }
                     }
 
                     d3d9Device.EndScene();
@@ -213,38 +219,51 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                 // come before Unlock for WPF to pick up the change.
                 writeableBitmap.Lock();
 
-                DataStream mappedStream = null;
-                // The render target has no CPU access, so it is first copied into the staging
-                // texture. That texture was created with Usage Staging and CpuAccessFlags.Read
-                // when not using D3DImage.
-                DxEngine.Instance.Context.CopyResource(_texRt, _texStaging);
-                var databox = DxEngine.Instance.Context.MapSubresource(_texStaging, 0, MapMode.Read, MapFlags.None, out mappedStream); // D3D11_MAP_READ
-                int srcoffset = 0;
-
-                int* destPixelsPtr = (int*) writeableBitmap.BackBuffer.ToPointer();
-                int* srcPixelsPtr = (int*) databox.DataPointer.ToPointer();
-
-                // RowPitch is in bytes and can be wider than TargetWidth * 4 because the driver
-                // may pad each row. Dividing by 4 gives the source stride in 32-bit pixels. For
-                // example, a width of 1000 needs 4000 bytes per row, but a pitch of 4096 gives a
-                // stride of 1024 ints.
-                int srcRowStrideInInts = databox.RowPitch / 4;
-                
-                for (int i = 0; i < TargetHeight; i++)
+                var mapped = false;
+                try
                 {
-                    // The source row start moves by the padded stride, while the destination is
-                    // packed tightly at TargetWidth ints per row. This is why the two pointers
-                    // advance differently.
-                    FastMemcpy.Copy(srcPixelsPtr + i * srcRowStrideInInts, destPixelsPtr + srcoffset, TargetWidth);
-                    srcoffset += TargetWidth;
+                    DataStream mappedStream = null;
+                    // The render target has no CPU access, so it is first copied into the staging
+                    // texture. That texture was created with Usage Staging and CpuAccessFlags.Read
+                    // when not using D3DImage.
+                    DxEngine.Instance.Context.CopyResource(_texRt, _texStaging);
+                    var databox = DxEngine.Instance.Context.MapSubresource(_texStaging, 0, MapMode.Read, MapFlags.None, out mappedStream); // D3D11_MAP_READ
+                    mapped = true;
+                    int srcoffset = 0;
+
+                    int* destPixelsPtr = (int*) writeableBitmap.BackBuffer.ToPointer();
+                    int* srcPixelsPtr = (int*) databox.DataPointer.ToPointer();
+
+                    // RowPitch is in bytes and can be wider than TargetWidth * 4 because the driver
+                    // may pad each row. Dividing by 4 gives the source stride in 32-bit pixels. For
+                    // example, a width of 1000 needs 4000 bytes per row, but a pitch of 4096 gives a
+                    // stride of 1024 ints.
+                    int srcRowStrideInInts = databox.RowPitch / 4;
+                    
+                    for (int i = 0; i < TargetHeight; i++)
+                    {
+                        // The source row start moves by the padded stride, while the destination is
+                        // packed tightly at TargetWidth ints per row. This is why the two pointers
+                        // advance differently.
+                        FastMemcpy.Copy(srcPixelsPtr + i * srcRowStrideInInts, destPixelsPtr + srcoffset, TargetWidth);
+                        srcoffset += TargetWidth;
+                    }
+
+                    // Unmap before the next frame's CopyResource writes into _texStaging again, and
+                    // before the bitmap is handed back to WPF.
+                    mapped = false;
+                    DxEngine.Instance.Context.UnmapSubresource(_texStaging, 0);
+
+                    writeableBitmap.AddDirtyRect(new Int32Rect(0, 0, TargetWidth, TargetHeight));
                 }
-
-                // Unmap before the next frame's CopyResource writes into _texStaging again, and
-                // before the bitmap is handed back to WPF.
-                DxEngine.Instance.Context.UnmapSubresource(_texStaging, 0);
-
-                writeableBitmap.AddDirtyRect(new Int32Rect(0, 0, TargetWidth, TargetHeight));
-                writeableBitmap.Unlock();
+                finally
+                {
+                    if (mapped)
+                    {
+                        DxEngine.Instance.Context.UnmapSubresource(_texStaging, 0);
+                    }
+                    writeableBitmap.Unlock();
+                }
 
                 _image.Source = writeableBitmap;
             }
@@ -447,7 +466,10 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                             Usage.RenderTarget, global::SharpDX.Direct3D9.Format.A8R8G8B8, Pool.Default,
                             ref handle);
 
-                        DxEngine.Instance.D3D9Device.SetRenderTarget(0, _texD3D9.GetSurfaceLevel(0));
+                        using (var renderTarget = _texD3D9.GetSurfaceLevel(0))
+                        {
+                            DxEngine.Instance.D3D9Device.SetRenderTarget(0, renderTarget);
+                        }
 
                         Disposer.RemoveAndDispose(_texSurfaceD3D9);
 
