@@ -128,13 +128,17 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                         // SetBackBuffer and AddDirtyRect must happen between Lock and Unlock of
                         // the D3DImage.
                         _d3dImage.Lock();
+                        try
+                        {
+                            _d3dImage.SetBackBuffer(D3DResourceType.IDirect3DSurface9, surface.NativePointer);
 
-                        _d3dImage.SetBackBuffer(D3DResourceType.IDirect3DSurface9, surface.NativePointer);
-
-                        // Invalidate the entire back buffer
-                        _d3dImage.AddDirtyRect(new Int32Rect(0, 0, _d3dImage.PixelWidth, _d3dImage.PixelHeight));
-
-                        _d3dImage.Unlock();
+                            // Invalidate the entire back buffer
+                            _d3dImage.AddDirtyRect(new Int32Rect(0, 0, _d3dImage.PixelWidth, _d3dImage.PixelHeight));
+                        }
+                        finally
+                        {
+                            _d3dImage.Unlock();
+                        }
                     }
 
                     Direct3D11Renderer.Instance._dx9Device.EndScene();
@@ -168,39 +172,53 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                 }
                 wb.Lock();
 
-                DataStream st = null;
-                //Copy multimsampled target to 1 sample
-                Direct3D11Renderer.Instance._d3d11DeviceContext.CopyResource(_colorTexture, _resolveTexture);
-
-                //read data from resolved texture
-                DataBox map = Direct3D11Renderer.Instance._d3d11DeviceContext.MapSubresource(_resolveTexture, 0, MapMode.Read, SharpDX.Direct3D11.MapFlags.None, out st);
-
-                unsafe
+                var mapped = false;
+                try
                 {
-                    //prep pointers for fast memory copy
-                    var backBufferPtr = (int*) wb.BackBuffer.ToPointer();
-                    var srcPtr = (int*) map.DataPointer.ToPointer();
-                    // RowPitch is in bytes and may be wider than Width*4 because of padding.
-                    // Dividing by 4 gives a pitch in 32-bit pixels. For example, a width of 100
-                    // with a pitch of 512 bytes gives 128, so 28 padding pixels are skipped on
-                    // each source row.
-                    int rowPitch = map.RowPitch/4;
-                    int startIndex = 0;
+                    DataStream st = null;
+                    //Copy multimsampled target to 1 sample
+                    Direct3D11Renderer.Instance._d3d11DeviceContext.CopyResource(_colorTexture, _resolveTexture);
 
-                    for (int y = 0; y < TargetHeight; y++)
+                    //read data from resolved texture
+                    DataBox map = Direct3D11Renderer.Instance._d3d11DeviceContext.MapSubresource(_resolveTexture, 0, MapMode.Read, SharpDX.Direct3D11.MapFlags.None, out st);
+                    mapped = true;
+
+                    unsafe
                     {
-                        // The bitmap rows are tightly packed at TargetWidth pixels, while source
-                        // rows advance by rowPitch.
-                        NativeMethods.CopyUnmanagedMemory(srcPtr + y*rowPitch, backBufferPtr + startIndex, TargetWidth);
-                        startIndex += TargetWidth;
+                        //prep pointers for fast memory copy
+                        var backBufferPtr = (int*) wb.BackBuffer.ToPointer();
+                        var srcPtr = (int*) map.DataPointer.ToPointer();
+                        // RowPitch is in bytes and may be wider than Width*4 because of padding.
+                        // Dividing by 4 gives a pitch in 32-bit pixels. For example, a width of 100
+                        // with a pitch of 512 bytes gives 128, so 28 padding pixels are skipped on
+                        // each source row.
+                        int rowPitch = map.RowPitch/4;
+                        int startIndex = 0;
+
+                        for (int y = 0; y < TargetHeight; y++)
+                        {
+                            // The bitmap rows are tightly packed at TargetWidth pixels, while source
+                            // rows advance by rowPitch.
+                            NativeMethods.CopyUnmanagedMemory(srcPtr + y*rowPitch, backBufferPtr + startIndex, TargetWidth);
+                            startIndex += TargetWidth;
+                        }
                     }
+
+                    //Release.
+                    mapped = false;
+                    Direct3D11Renderer.Instance._d3d11DeviceContext.UnmapSubresource(_resolveTexture, 0);
+
+                    wb.AddDirtyRect(new Int32Rect(0, 0, TargetWidth, TargetHeight));
+                }
+                finally
+                {
+                    if (mapped)
+                    {
+                        Direct3D11Renderer.Instance._d3d11DeviceContext.UnmapSubresource(_resolveTexture, 0);
+                    }
+                    wb.Unlock();
                 }
 
-                //Release.
-                Direct3D11Renderer.Instance._d3d11DeviceContext.UnmapSubresource(_resolveTexture, 0);
-
-                wb.AddDirtyRect(new Int32Rect(0, 0, TargetWidth, TargetHeight));
-                wb.Unlock();
                 _image.Source = wb;
             }
             catch (Exception ex)
@@ -392,7 +410,10 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                         D3D9.Pool.Default,
                         ref sharedHandle);
 
-                    Direct3D11Renderer.Instance._dx9Device.SetRenderTarget(0, _dx9Texture.GetSurfaceLevel(0));
+                    using (D3D9.Surface renderTargetSurface = _dx9Texture.GetSurfaceLevel(0))
+                    {
+                        Direct3D11Renderer.Instance._dx9Device.SetRenderTarget(0, renderTargetSurface);
+                    }
 
                     Disposer.RemoveAndDispose(_dx9BackBufferCopySurface);
 
