@@ -250,11 +250,14 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
 
         public void SetDepthTestEnabled(bool bDepthEnabled)
         {
-            // Only enabling depth is handled; passing false leaves whatever depth state is
-            // currently bound.
+            // Binds the enabled or the disabled depth state.
             if (bDepthEnabled)
             {
                 _d3d11DeviceContext.OutputMerger.SetDepthStencilState(_depthEnabledState);
+            }
+            else
+            {
+                _d3d11DeviceContext.OutputMerger.SetDepthStencilState(_depthDisabledStencilState);
             }
 
         }
@@ -483,10 +486,10 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
             Disposer.RemoveAndDispose(_dx9Texture);
 
             // Runs after _dx9Device was already handed to Disposer.RemoveAndDispose above.
-            if (!_dx9Device.IsDisposed)
+            if (_dx9Device != null && !_dx9Device.IsDisposed)
                 _dx9Device.Dispose();
 
-            if (!_dx9Device.IsDisposed)
+            if (_dx9Device != null && !_dx9Device.IsDisposed)
                 _dx9Device.Dispose();
 
             // Called even when _mainHandle is still IntPtr.Zero.
@@ -494,7 +497,8 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
         }
 
         /// <summary>
-        /// Issues the query to mark the end of submitted work, then calls GetData on it.
+        /// Issues the query to mark the end of submitted work, then polls it until its data is
+        /// available, that is until the GPU has finished that work.
         /// </summary>
         public void WaitForGPU()
         {
@@ -503,7 +507,8 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
             {
                 using (var result = _d3d11Device.ImmediateContext.GetData(_gpuQuery))
                 {
-                    break;
+                    if (_d3d11Device.ImmediateContext.IsDataAvailable(_gpuQuery))
+                        break;
                 }
             }
         }
@@ -529,8 +534,8 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
             }
         }
         /// <summary>
-        /// Re-encodes the bitmap as PNG and decodes it with BitmapImage so the pixels read back in
-        /// a 32-bit format that matches the B8G8R8A8 texture layout.
+        /// Re-encodes the bitmap as PNG, decodes it with BitmapImage and converts it to Bgra32 so
+        /// the pixels read back in a 32-bit format that matches the B8G8R8A8 texture layout.
         /// </summary>
         public static Texture2D CreatetextureFromBitmap(BitmapSource bmp)
         {
@@ -546,6 +551,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                 bitmapImage.BeginInit();
                 bitmapImage.StreamSource = memoryStream;
                 bitmapImage.EndInit();
+                var convertedBitmap = new FormatConvertedBitmap(bitmapImage, System.Windows.Media.PixelFormats.Bgra32, null, 0);
 
 
                 var Description = new Texture2DDescription
@@ -554,24 +560,23 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                     BindFlags = BindFlags.ShaderResource,
                     CpuAccessFlags = CpuAccessFlags.None,
                     Format = SharpDX.DXGI.Format.B8G8R8A8_UNorm,
-                    Width = (int)bmp.Width,
-                    Height = (int)bmp.Height,
+                    Width = bmp.PixelWidth,
+                    Height = bmp.PixelHeight,
                     MipLevels = 1,
                     SampleDescription = { Count = 1, Quality = 0 },
                     Usage = ResourceUsage.Default,
                     OptionFlags = ResourceOptionFlags.None
                 };
 
-                // Width and Height are in device-independent units and are truncated to int, so
-                // they match pixel counts only at 96 DPI.
-                int w = (int)bmp.Width;
-                int h = (int)bmp.Height;
+                // PixelWidth and PixelHeight are pixel counts, independent of DPI.
+                int w = bmp.PixelWidth;
+                int h = bmp.PixelHeight;
                 // Four bytes per pixel; for example a 100x50 bitmap needs 20000 bytes with a
                 // 400-byte stride.
                 int totalDataSize = w *h * 32/8;
                 IntPtr allocPtr = System.Runtime.InteropServices.Marshal.AllocHGlobal(totalDataSize);
                 int strideInBytes = w * 32/ 8;
-                bitmapImage.CopyPixels(System.Windows.Int32Rect.Empty, allocPtr, totalDataSize, strideInBytes);
+                convertedBitmap.CopyPixels(System.Windows.Int32Rect.Empty, allocPtr, totalDataSize, strideInBytes);
                 DataRectangle dataRectangle = new DataRectangle(allocPtr, Description.Width * 4);
                 // The texture copies the pixels at creation, so the unmanaged buffer can be freed
                 // right after.
