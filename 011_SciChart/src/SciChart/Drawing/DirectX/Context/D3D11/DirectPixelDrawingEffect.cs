@@ -38,7 +38,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
             {
                 new InputElement("POSITION", 0, Format.R32G32_Float, 0, 0),
                 new InputElement("COLOR", 0, Format.R8G8B8A8_UNorm, 8, 0),
-                new InputElement("TEXCOORD", 0, Format.R32G32_Float, 12, 0),
+                new InputElement("TEXCOORD", 0, Format.R32_Float, 12, 0),
             });
         }
 
@@ -52,16 +52,20 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
         public void AddPixels(int x, int startY, int endY, IList<int> pixelColorsArgb, double opacity, bool yAxisIsFlipped)
         {
             const int pixelYCords = 2;
-            // For two colours the count is 2/2 + 1*(1-1) + 1 = 2. In general the count is about
-            // n/2 + n/2 - 1 + 1 = n for even n.
-            var count = (pixelColorsArgb.Count / pixelYCords)
+            // For two colours the count is (2 - 2/2) + 1*(1-1) + 1 = 2. In general the count is
+            // (n - n/2) + n/2 - 1 + 1 = n.
+            var count = (pixelColorsArgb.Count - pixelColorsArgb.Count / pixelYCords)
                          + (pixelYCords - 1) * (pixelColorsArgb.Count / pixelYCords - 1) + 1;
             while (count > DataStructureCount)
             {
-                AddPixels(x, startY, endY, pixelColorsArgb, opacity, yAxisIsFlipped);
+                var span = yAxisIsFlipped ? startY - endY : endY - startY;
+                var splitY = startY + (yAxisIsFlipped ? -1 : 1) * (int)((long)span * DataStructureCount / pixelColorsArgb.Count);
+                AddPixels(x, startY, splitY, pixelColorsArgb.Take(DataStructureCount).ToList(), opacity, yAxisIsFlipped);
                 Commit();
                 Reset();
-                count = (pixelColorsArgb.Count / pixelYCords)
+                pixelColorsArgb = pixelColorsArgb.Skip(DataStructureCount).ToList();
+                startY = splitY;
+                count = (pixelColorsArgb.Count - pixelColorsArgb.Count / pixelYCords)
                         + (pixelYCords - 1) * (pixelColorsArgb.Count / pixelYCords - 1) + 1;
             }
 
@@ -79,7 +83,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
             var dhPix = (yAxisIsFlipped ? startY : endY) - (yAxisIsFlipped ? endY : startY);
             // When the span is shorter than the number of colours, it is stretched a little so
             // that every colour still gets a step.
-            dhPix = dhPix < pixelColorsArgb.Count - 1 ? dhPix + Math.Abs(dhPix) / (pixelColorsArgb.Count - 1) : dhPix;
+            dhPix = pixelColorsArgb.Count > 1 && dhPix < pixelColorsArgb.Count - 1 ? dhPix + Math.Abs(dhPix) / (pixelColorsArgb.Count - 1) : dhPix;
             var dh = dhPix / (float)pixelColorsArgb.Count;
 
             for (var i = 0; i < pixelColorsArgb.Count; i++)
@@ -107,7 +111,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
             // Each colour needs 4 strip vertices, with the two ends shared. For example, 3 colours
             // give 10 vertices.
             var count = (pixelColorsArgb.Count * 4) - 2;
-            while (count > DataStructureCount)
+            if (count > DataStructureCount)
             {
                 var qCount = (DataStructureCount + 2) / 4;
                 var flippedHalfCount = pixelColorsArgb.Count / 2;
@@ -141,10 +145,9 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                               opacity, isUniform, yAxisIsFlipped);
                 }
 
-                counter += pixelColorsArgb.Count;
-                count = (pixelColorsArgb.Count * 4) - 2;
                 Commit();
                 Reset();
+                return;
             }
 
             AddPixels(x, yCoordinates, pixelColorsArgb, opacity, isUniform);
@@ -198,12 +201,12 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                         {
                             PushVertex(x, yCoordinates[i - 1], color, 0);
                         }
-                        else if (yCoordinates[i - 1] + 1 != yCoordinates[i - 2])
+                        else if (i > 1 && yCoordinates[i - 1] + 1 != yCoordinates[i - 2])
                         {
                             PushVertex(x, yCoordinates[i - 2], color, 0);
                         }
 
-                        color = GetColor((uint)pixelColorsArgb[i - 1], opacity);
+                        color = GetColor((uint)pixelColorsArgb[i], opacity);
                         var count = i - 1 - start + 4;
                         var operation = new UberOperation()
                         {
@@ -238,7 +241,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
             {
                 for (var i = 0; i < yCoordinates.Count; i++)
                 {
-                    var color = GetColor((uint)pixelColorsArgb[i], opacity);
+                    var color = GetColor((uint)pixelColorsArgb[Math.Min(i, pixelColorsArgb.Count - 1)], opacity);
                     // The end points are pushed once. Inner samples push four vertices, with
                     // transparent edges separating the colour bands.
                     if (i == 0 || i == yCoordinates.Count - 1)
@@ -253,8 +256,8 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                     PushVertex(x, yCoordinates[i + 1], 0, 0);
                 }
 
-                var opStartIndex = PendingOperationCount - yCoordinates.Count * 4 + 2;
-                var count = (yCoordinates.Count - 2) * 4 + 1;
+                var opStartIndex = PendingOperationCount - (yCoordinates.Count - 2) * 4 - 2;
+                var count = (yCoordinates.Count - 2) * 4 + 2;
                 var operation = new UberOperation
                 {
                     PsEffectType = PixelShaderEffectType.NonAntialiased,
