@@ -386,9 +386,11 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
             if (count == 0)
                 return;
 
+            CheckSubmitBuffer(_colorSpritesBuffer);
+
              _colorSpritesBuffer.DrawColorSprites(sprite, vertices, startIndex, count);
-            // This bypasses CheckSubmitBuffer but records the buffer as current. The next draw of
-            // a different kind then flushes these sprites first.
+            // Other pending primitive kinds are flushed first, and the buffer is recorded as
+            // current. The next draw of a different kind then flushes these sprites first.
             _currContextBuffer = _colorSpritesBuffer;
         }
 
@@ -397,9 +399,12 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
             if (count == 0)
                 return;
 
+            CheckSubmitBuffer(_linesBuffer);
+
             _linesBuffer.DrawLineStrip((Pen2D)pen, vertices, startIndex, count);
-            // Recorded as current so a later switch to another buffer flushes this strip before
-            // the other primitives.
+            // Other pending primitive kinds are flushed first, and the buffer is recorded as
+            // current, so a later switch to another buffer flushes this strip before the other
+            // primitives.
             _currContextBuffer = _linesBuffer;
         }
 
