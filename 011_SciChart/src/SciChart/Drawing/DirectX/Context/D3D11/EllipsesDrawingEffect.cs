@@ -93,8 +93,6 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                 type = PixelShaderEffectType.EllipsePoint;
             }
 
-            var operationIndex = PendingOperationCount;
-
             foreach (var point in centres)
             {
                 // If the buffer is full it is committed mid-loop, and the following points
@@ -127,7 +125,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                 var operation = new UberOperation()
                 {
                     PsEffectType = type,
-                    StartIndex = operationIndex,
+                    StartIndex = currentOperation != null ? currentOperation.StartIndex + currentOperation.Count : 0,
                     Count = 1,
                     Topology = PrimitiveTopology.PointList,
                     PsConstants = psConstants,
