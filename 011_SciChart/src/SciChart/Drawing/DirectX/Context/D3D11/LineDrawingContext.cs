@@ -396,8 +396,9 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                 return;
             }
 
-            // This path bypasses SetPrimitiveType, so a batch from another effect that is still
-            // pending is not committed first. It only records which effect is now current.
+            // A batch from another effect that is still pending is committed first, and this
+            // effect is recorded as current.
+            SetPrimitiveType(_spriteDrawingEffect);
             _spriteDrawingEffect.AddSpritesFromColoredVertices(sprite, vertices, startIndex, count);
             _lastEffect = _spriteDrawingEffect;
         }
@@ -409,6 +410,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                 return;
             }
 
+            SetPrimitiveType(_linePointsEffect);
             _linePointsEffect.Add((Pen)pen, vertices, startIndex, count);
             _lastEffect = _linePointsEffect;
         }
@@ -616,9 +618,8 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
                 _lastY = toY;
                 _lastX = toX;
 
-                // This uses an equality test, so the restart fires only when the count lands
-                // exactly on capacity minus one.
-                if (_linesEffect.NumVertices == _linesEffect.VertexCapacity - 1)
+                // The restart fires once the count reaches or passes capacity minus one.
+                if (_linesEffect.NumVertices >= _linesEffect.VertexCapacity - 1)
                 {
                     End();
                     _linesEffect.Commit();
