@@ -82,8 +82,8 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
                 technique = RenderingTechniqueIndex2D.Render_Points;
             }
 
-            // This is read once before the loop. After a mid-loop End/Begin, new primitives still
-            // use this pre-flush start index.
+            // This is read before the loop and read again after a mid-loop End/Begin, so new
+            // primitives start at the index of the current buffer.
             var currentFirstVertex = _currentVertexIndex;
 
             foreach (var point in centres)
@@ -93,6 +93,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
                 {
                     End();
                     Begin();
+                    currentFirstVertex = _currentVertexIndex;
                 }
 
                 AddVertex(point);
