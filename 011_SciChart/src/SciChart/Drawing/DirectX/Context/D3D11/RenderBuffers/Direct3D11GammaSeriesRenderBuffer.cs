@@ -67,7 +67,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
             while (iCount > _maxVertexCount)
             {
                 RenderGammaSeriesFilledRange(points, gammaPoints, colors, iStartIndex, triangleStride);
-                iStartIndex += triangleStride;
+                iStartIndex += triangleStride - 1;
                 // Each chunk consumes triangleStride-1 segments, so the remaining count falls by
                 // that many quads.
                 iCount -= (triangleStride - 1) * trianglVertexStride;
@@ -80,7 +80,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
             if (iLast > points.Count - 1)
                 iLast = points.Count - 1;
 
-            var iTriangles = iLast - iStartIndex;
+            var iTriangles = iLast - iStartIndex + 1;
             RenderGammaSeriesFilledRange(points, gammaPoints, colors, iStartIndex, iTriangles);
         }
 
@@ -111,6 +111,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
             {
                 End();
                 Begin();
+                currentIndex = _currentVertexIndex;
             }
 
             var point1 = new PointUtil.Line();
@@ -179,6 +180,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
             {
                 End();
                 Begin();
+                currentIndex = _currentVertexIndex;
             }
 
             var point1 = new PointUtil.Line();
@@ -285,12 +287,12 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
             var determinate = (tanA * invertedTanB) - (tanB * invertedTanA);
             point = new Point(); 
             
-            if (tanA*invertedTanA < 1)
+            if (tanA == 0 && invertedTanA == 0)
             {
                 return false;
             }
             
-            if (tanB*invertedTanB < 1)
+            if (tanB == 0 && invertedTanB == 0)
             {
                 return false;
             }
