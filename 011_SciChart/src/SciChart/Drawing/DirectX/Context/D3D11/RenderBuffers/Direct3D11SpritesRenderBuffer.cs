@@ -119,6 +119,9 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
             while (enumerator.MoveNext())
             {
                 var dstRect = enumerator.Current;
+                startVertex = _currentVertexIndex;
+                vertexCount = 0;
+                runOutOfMemory = false;
                 AddVertex((float)dstRect.X, (float)dstRect.Y);
                     
                 // Every rectangle overwrites the size, and the primitive recorded after it copies
@@ -130,7 +133,6 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
                 if (VertexCountRemainingInBuffer <= 0)
                 {
                     runOutOfMemory = true;
-                    return;
                 }
 
                 if (vertexCount != 0)
@@ -145,7 +147,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
                     });
 
                 if (!runOutOfMemory)
-                    break;
+                    continue;
                 End();
                 Begin();
             }
