@@ -63,9 +63,9 @@ namespace IT_480.Common.Actions
         protected override void Invoke(object parameter)
         {
             var args = parameter as InteractionRequestedEventArgs;
-            // A shared empty confirmation stands in when no context is given, so every context
-            // check below is always true.
-            var context = ((args?.Context) as SaveFileDialogConfirmation) ?? NullObj;
+            // An empty confirmation stands in when no context is given, so every context check
+            // below is always true.
+            var context = ((args?.Context) as SaveFileDialogConfirmation) ?? new SaveFileDialogConfirmation();
 
             var dialog = new SaveFileDialog();
 
@@ -114,12 +114,6 @@ namespace IT_480.Common.Actions
 
             args?.Callback.Invoke();
         }
-
-        /// <summary>
-        /// Shared across all invocations, so settings written into it carry over to the next
-        /// request that arrives without a context.
-        /// </summary>
-        private static readonly SaveFileDialogConfirmation NullObj = new SaveFileDialogConfirmation();
     }
 
     public class SaveFileDialogConfirmation : Confirmation
