@@ -96,6 +96,20 @@ namespace DataAcquisition.Tests
             }
         }
 
+        [Fact]
+        public void ConnectionCheckWritesNothingAndFailsOnADeviceThatDoesNotAnswer()
+        {
+            using (var standIn = new StandIn("A1", "check").Start())
+            {
+                var device = Devices.Connect(standIn);
+                Assert.True(device.CheckConnection());
+                Assert.DoesNotContain(standIn.Received, r => r.StartsWith("S."));
+                standIn.Silent = true;
+                Assert.False(device.CheckConnection());
+                device.Close();
+            }
+        }
+
         [Theory]
         [InlineData("S.EMI,0", ErrorManager.Error.NoError)]
         [InlineData("S.EMI,1", ErrorManager.Error.DeviceFormatError)]

@@ -75,6 +75,19 @@ namespace DataAcquisition.Tests
         }
 
         [Fact]
+        public void PasswordMaskFollowsBackspaceAndPaste()
+        {
+            var password = new PasswordViewModel();
+            password.PasswordInput = "ab";
+            password.PasswordInput = "**cd";
+            Assert.Equal("****", password.PasswordInput);
+            password.PasswordInput = "***";
+            Assert.Equal("***", password.PasswordInput);
+            password.PasswordInput = "***e";
+            Assert.Equal("****", password.PasswordInput);
+        }
+
+        [Fact]
         public void OkStaysRefusedWhileAnyEntryIsRefused()
         {
             // A valid serial typed after a refused file name leaves OK refused.
