@@ -275,12 +275,20 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
         }
 
         private uint size() {
+          if (swigCPtr.Handle == IntPtr.Zero) {
+            if (swigCMemOwn) throw new ObjectDisposedException(ResourceStrings.GetString(36238));
+            throw new NullReferenceException();
+          }
           uint ret = NativeMethods.Vectorul_size(swigCPtr);
           if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
           return ret;
         }
 
         private uint capacity() {
+          if (swigCPtr.Handle == IntPtr.Zero) {
+            if (swigCMemOwn) throw new ObjectDisposedException(ResourceStrings.GetString(36235));
+            throw new NullReferenceException();
+          }
           uint ret = NativeMethods.Vectorul_capacity(swigCPtr);
           if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
           return ret;
