@@ -158,9 +158,9 @@ namespace SciChart.Drawing.DirectX.Context.D3D10.RenderBuffers
             // may not be safe to enumerate twice.
             List<Point> ps = points.ToList();
 
-            // Returns without drawing when there are three points or fewer, so a single triangle
-            // given as three points is not drawn.
-            if (ps.Count <= 3)
+            // Returns without drawing when there are fewer than three points, as no triangle can
+            // be formed.
+            if (ps.Count < 3)
             {
                 return;
             }
@@ -373,7 +373,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D10.RenderBuffers
         public void FillArea(IBrush2D brush, IEnumerable<Tuple<Point, Point>> points, double gradientRotationAngle = 0.0, bool isVerticalChart = false)
         {
             // Each tuple holds the two ends of one edge. Consecutive edges d and u form a quad of
-            // two triangles, so N tuples give N-1 quads. Angle and vertical flag are not used.
+            // two triangles, so N tuples give N-1 quads. The vertical flag is not used.
             if (!(brush is DxSolidColorBrush2D || brush is TextureBrush)) throw new ArgumentException();
 
             if (_vertexBufferStream == null)
@@ -444,7 +444,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D10.RenderBuffers
                         StartVertex = primitiveStartIndex,
                         VertexCount = totalVerticesToBeRendered,
                         DrawingConstantsForShaders = contourStationaryData,
-                        ShaderResourceView = brush is TextureBrush ? ((TextureBrush)brush).GetTexture(ViewportSize, _frameIndex, 0) : null
+                        ShaderResourceView = brush is TextureBrush ? ((TextureBrush)brush).GetTexture(ViewportSize, _frameIndex, gradientRotationAngle) : null
                     });
                 }
 
