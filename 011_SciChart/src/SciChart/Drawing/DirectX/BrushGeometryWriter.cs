@@ -218,8 +218,8 @@ internal class BrushGeometryWriter : VertexBatch
 
         // The sequence is enumerated once here, so lazy inputs are not read twice.
         List<System.Windows.Point> list = points.ToList();
-        // Four or more points are needed, so a lone triangle and empty input draw nothing.
-        if (list.Count <= 3)
+        // Three or more points are needed, as fewer form no triangle.
+        if (list.Count < 3)
         {
             return;
         }
@@ -470,7 +470,7 @@ internal class BrushGeometryWriter : VertexBatch
                     vertexOffset = startVertexLocation,
                     vertexCount = num,
                     layout = input,
-                    FillTexture = ((!(brush is TextureBrush)) ? null : ((TextureBrush)brush).CreateTexture(ViewSize, textureLevel, 0.0))
+                    FillTexture = ((!(brush is TextureBrush)) ? null : ((TextureBrush)brush).CreateTexture(ViewSize, textureLevel, angle))
                 });
             }
 
