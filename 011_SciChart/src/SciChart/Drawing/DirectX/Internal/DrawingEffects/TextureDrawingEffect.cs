@@ -238,8 +238,8 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
         }
 
         /// <summary>
-        /// Fills a polygon by Delaunay triangulation and refinement. Three or fewer points draw
-        /// nothing, so a single triangle is also skipped.
+        /// Fills a polygon by Delaunay triangulation and refinement. Fewer than three points draw
+        /// nothing, as they form no triangle.
         /// </summary>
         public void DrawBrush(IBrush2D brush, IEnumerable<Point> points, double angle = 0)
         {
@@ -264,7 +264,7 @@ namespace SciChart.Drawing.DirectX.Internal.DrawingEffects
                 }
 
                 var pointList = points.ToList();
-                if (pointList.Count <= 3)
+                if (pointList.Count < 3)
                 {
                     return;
                 }
