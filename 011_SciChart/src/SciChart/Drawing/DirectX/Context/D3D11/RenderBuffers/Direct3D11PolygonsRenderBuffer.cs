@@ -280,8 +280,8 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
             }
 
             var pointsList = points.ToList();
-            // Only four or more points are tessellated, so a three-point input draws nothing.
-            if (pointsList.Count <= 3)
+            // Three or more points are tessellated, as fewer form no triangle.
+            if (pointsList.Count < 3)
             {
                 return; // not enough points to draw polygon
             }
@@ -582,7 +582,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
                         DrawingConstantsForShaders = drawingConstants,
                         ShaderResourceView =
                             brush is Rendering.TextureBrush
-                                ? ((Rendering.TextureBrush)brush).GetTexture(ViewportSize, _frameIndex, 0)
+                                ? ((Rendering.TextureBrush)brush).GetTexture(ViewportSize, _frameIndex, gradientRotationAngle)
                                 : null
                     });
                 }
