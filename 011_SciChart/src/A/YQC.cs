@@ -292,9 +292,8 @@ namespace A
                 }
 
                 var points = polygon.ToList();
-                // Polygons with three or fewer points are skipped, so a single triangle is never
-                // drawn.
-                if (points.Count <= 3)
+                // Polygons with fewer than three points are skipped, as no triangle can be formed.
+                if (points.Count < 3)
                 {
                     return;
                 }
@@ -591,7 +590,7 @@ namespace A
                             D = start,
                             I = count,
                             bo = constants,
-                            ShaderResourceView = (brush is CQC) ? ((CQC)brush).S(ViewportSize, brushParameter, 0d) : null
+                            ShaderResourceView = (brush is CQC) ? ((CQC)brush).S(ViewportSize, brushParameter, textureParameter) : null
                         };
                         drawCommands.Add(command);
 
