@@ -339,10 +339,10 @@ internal partial class VertexBatch : IDisposable
             {
                 using (var pass = technique.GetPassByIndex(0))
                 {
-                    // A pass is re-applied when a fill texture is present even if it matches the
-                    // last pass, because applying the pass is what binds the newly set texture
-                    // resource.
-                    if (pass != null && (pass != lastPass || drawCall.FillTexture != null))
+                    // A pass is re-applied when a fill or stroke texture is present even if it
+                    // matches the last pass, because applying the pass is what binds the newly set
+                    // texture resource.
+                    if (pass != null && (pass != lastPass || drawCall.FillTexture != null || drawCall.StrokeTexture != null))
                     {
                         pass.Apply(Device.ImmediateContext);
                         lastPass = pass;
