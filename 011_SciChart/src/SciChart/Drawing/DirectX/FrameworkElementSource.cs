@@ -32,8 +32,8 @@ namespace SciChart.Drawing.DirectX
             _element.Arrange(new Rect(new Point(0, 0), _element.DesiredSize));
 
             // Need this hack because in some situations DesiredSize is less than 1 (a pixel)
-            Width = (int)(_element.DesiredSize.Width > 0 && _element.DesiredSize.Width < 1 ? 1 : _element.DesiredSize.Width);
-            Height = (int)(_element.DesiredSize.Height > 0 && _element.DesiredSize.Height < 1 ? 1 : _element.DesiredSize.Height);
+            Width = (int)(_element.DesiredSize.Width < 1 ? 1 : _element.DesiredSize.Width);
+            Height = (int)(_element.DesiredSize.Height < 1 ? 1 : _element.DesiredSize.Height);
             // At 96 DPI one device-independent unit maps to one pixel, so Width and Height are
             // pixel counts.
             var renderBitmap = new System.Windows.Media.Imaging.RenderTargetBitmap((int)Width, (int)Height, 96, 96, PixelFormats.Pbgra32);
