@@ -204,12 +204,14 @@ namespace SciChart.Drawing.DirectX.Context.D3D10
         }
 
         /// <summary>
-        /// Passing false does nothing: depth testing is never switched off by this method.
+        /// Passing false binds the disabled depth-stencil state.
         /// </summary>
         public void SetDepthTestEnabled(bool bDepthEnabled)
         {
             if (bDepthEnabled)
                 _d3d10Device.OutputMerger.SetDepthStencilState(_depthEnabledState, 0);
+            else
+                _d3d10Device.OutputMerger.SetDepthStencilState(_depthDisabledStencilState, 0);
         }
 
 
