@@ -395,7 +395,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
                 var newPass = _effect.GetTechniqueByIndex((int)primitive.RenderingTechniqueIndex).GetPassByIndex(0);
                 // The pass is reapplied for textured primitives so that the texture just set
                 // reaches the shader.
-                if (!ReferenceEquals(newPass, currentPass) || primitive.ShaderResourceView != null)
+                if (!ReferenceEquals(newPass, currentPass) || primitive.ShaderResourceView != null || primitive.HeightsMapResourceView != null)
                 {
                     newPass.Apply(_device.ImmediateContext);
                     currentPass = newPass;
