@@ -118,7 +118,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
 
         /// <summary>
         /// Each cell takes its height from the gap between neighbouring y coordinates, so
-        /// yCoordinates needs pixelCount+1 entries. Opacity is not applied on this path.
+        /// yCoordinates needs pixelCount+1 entries.
         /// </summary>
         public void DrawNonUniformHeatmap(int x, int[] yCoordinates, IList<int> pixelColorsArgb, double opacity, bool yAxisIsFlipped)
         {
@@ -154,6 +154,7 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
                 currentY += pixelHeight;
 
                 var pixelColor = pixelColorsArgb[i];
+                pixelColor = MultiplyAlpha(pixelColor, opacity);
                 AddColoredVertex(point, pixelColor);
 
                 // Heights differ per cell, so each cell is its own one-vertex primitive.
