@@ -136,6 +136,20 @@ internal class GeometryRenderer : VertexBatch
         // This is a struct copy, so the per-rectangle changes below leave spriteParams unchanged.
         SeriesRenderParams renderParams = spriteParams;
 
+        // Each call copies renderParams as it stands, so a batch keeps its own rectangle size.
+        void AddSpriteCall(int startIndex, int count)
+        {
+            RenderItems.Add(new DrawCall
+            {
+                vertices = ShaderSlot.Slot6,
+                topology = PrimitiveTopology.PointList,
+                vertexOffset = startIndex,
+                vertexCount = count,
+                layout = renderParams,
+                FillTexture = bitmapSprite.GetShaderResourceView()
+            });
+        }
+
         IEnumerator<Rect> enumerator = rects.GetEnumerator();
         bool isBufferFull;
         do
@@ -149,15 +163,7 @@ internal class GeometryRenderer : VertexBatch
                 Rect rect = enumerator.Current;
                 if (count != 0 && (renderParams.Scalar4 != (float)rect.Width || renderParams.Scalar5 != (float)rect.Height))
                 {
-                    RenderItems.Add(new DrawCall
-                    {
-                        vertices = ShaderSlot.Slot6,
-                        topology = PrimitiveTopology.PointList,
-                        vertexOffset = startIndex,
-                        vertexCount = count,
-                        layout = renderParams,
-                        FillTexture = bitmapSprite.GetShaderResourceView()
-                    });
+                    AddSpriteCall(startIndex, count);
                     startIndex = VertexWriteIndex;
                     count = 0;
                 }
@@ -175,15 +181,7 @@ internal class GeometryRenderer : VertexBatch
 
             if (count != 0)
             {
-                RenderItems.Add(new DrawCall
-                {
-                    vertices = ShaderSlot.Slot6,
-                    topology = PrimitiveTopology.PointList,
-                    vertexOffset = startIndex,
-                    vertexCount = count,
-                    layout = renderParams,
-                    FillTexture = bitmapSprite.GetShaderResourceView()
-                });
+                AddSpriteCall(startIndex, count);
             }
 
             if (isBufferFull)
