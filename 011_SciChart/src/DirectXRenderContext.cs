@@ -389,11 +389,7 @@ internal partial class DirectXRenderContext : IDisposable {
         SharpDX.Direct3D11.DeviceContext context = Device.ImmediateContext;
         context.End(FrameQuery);
 
-        while (true) {
-            using (DataStream data = Device.ImmediateContext.GetData(FrameQuery)) {
-                if (context.IsDataAvailable(FrameQuery))
-                    break;
-            }
+        while (!context.IsDataAvailable(FrameQuery)) {
         }
     }
 

@@ -503,13 +503,8 @@ namespace SciChart.Drawing.DirectX.Context.D3D11
         public void WaitForGPU()
         {
             _d3d11Device.ImmediateContext.End(_gpuQuery);
-            while (true)
+            while (!_d3d11Device.ImmediateContext.IsDataAvailable(_gpuQuery))
             {
-                using (var result = _d3d11Device.ImmediateContext.GetData(_gpuQuery))
-                {
-                    if (_d3d11Device.ImmediateContext.IsDataAvailable(_gpuQuery))
-                        break;
-                }
             }
         }
 
