@@ -6,14 +6,14 @@ namespace SciChart.Charting3D.Interop {
 /// <summary>
 /// The entry points of the native 3D engine that the engine wrappers of this namespace call,
 /// each declared as its call sites use it: pointers to native objects travel as HandleRef or
-/// IntPtr, enumerations as int. A.QBB registers the engine's error callbacks and holds the
+/// IntPtr, enumerations as int. A.SwigPInvokeBase registers the engine's error callbacks and holds the
 /// pending exception that the wrappers check after each call. The engine library
 /// (BrateZaEngine3D.dll, which BRATETORDllLoader would unpack) is not shipped with this build,
 /// so each call fails.
 /// </summary>
-internal class BrateZaEngine3DPINVOKE : A.QBB {
+internal class BrateZaEngine3DPINVOKE : A.SwigPInvokeBase {
   static BrateZaEngine3DPINVOKE() {
-    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(A.QBB).TypeHandle);
+    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(A.SwigPInvokeBase).TypeHandle);
   }
 
   [DllImport("BrateZaEngine3D", EntryPoint="ArgbToAbgr")]

@@ -7,9 +7,9 @@ namespace SciChart.Charting3D.Interop {
 /// The entry points of the native 3D engine's immediate-mode drawing (BRATETORImmediateDraw),
 /// declared as in BrateZaEngine3DPINVOKE.
 /// </summary>
-internal class Charting3DPINVOKE : A.QBB {
+internal class Charting3DPINVOKE : A.SwigPInvokeBase {
   static Charting3DPINVOKE() {
-    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(A.QBB).TypeHandle);
+    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(A.SwigPInvokeBase).TypeHandle);
   }
 
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORImmediateDraw_ArgbToAbgr")]

@@ -14,8 +14,8 @@ namespace SciChart.Charting3D.Interop {
    swigCPtr = new HandleRef(this, cPtr);
   }
 
-  public DirectionalLightData() : this(A.QBB.EP(), true) {
-   if (A.QBB.af.J) throw A.QBB.af.O();
+  public DirectionalLightData() : this(A.SwigPInvokeBase.EP(), true) {
+   if (A.SwigPInvokeBase.af.J) throw A.SwigPInvokeBase.af.O();
   }
 
   /// <summary>
@@ -41,7 +41,7 @@ namespace SciChart.Charting3D.Interop {
     if (swigCPtr.Handle != IntPtr.Zero) {
      if (swigCMemOwn) {
       swigCMemOwn = false;
-      A.QBB.FP(swigCPtr);
+      A.SwigPInvokeBase.FP(swigCPtr);
      }
      swigCPtr = new HandleRef(null, IntPtr.Zero);
     }
@@ -53,16 +53,16 @@ namespace SciChart.Charting3D.Interop {
   {
    set 
    {
-    A.QBB.ZO(swigCPtr, SELLAVEXVector4.I(value)); 
-    if (A.QBB.af.J) throw A.QBB.af.O();
+    A.SwigPInvokeBase.ZO(swigCPtr, SELLAVEXVector4.I(value)); 
+    if (A.SwigPInvokeBase.af.J) throw A.SwigPInvokeBase.af.O();
    } 
    get 
    {
-    IntPtr cPtr = A.QBB.AP(swigCPtr);
+    IntPtr cPtr = A.SwigPInvokeBase.AP(swigCPtr);
     // The returned vector is a non-owning view into this light's native memory, so it must not
     // outlive this object.
     SELLAVEXVector4 c = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-    if (A.QBB.af.J) throw A.QBB.af.O();
+    if (A.SwigPInvokeBase.af.J) throw A.SwigPInvokeBase.af.O();
     return c;
    }
   }
@@ -71,14 +71,14 @@ namespace SciChart.Charting3D.Interop {
   {
    set 
    {
-    A.QBB.BP(swigCPtr, SELLAVEXColor4.I(value)); 
-    if (A.QBB.af.J) throw A.QBB.af.O();
+    A.SwigPInvokeBase.BP(swigCPtr, SELLAVEXColor4.I(value)); 
+    if (A.SwigPInvokeBase.af.J) throw A.SwigPInvokeBase.af.O();
    } 
    get 
    {
-    IntPtr cPtr = A.QBB.CP(swigCPtr);
+    IntPtr cPtr = A.SwigPInvokeBase.CP(swigCPtr);
     SELLAVEXColor4 c = (cPtr == IntPtr.Zero) ? null : new SELLAVEXColor4(cPtr, false);
-    if (A.QBB.af.J) throw A.QBB.af.O();
+    if (A.SwigPInvokeBase.af.J) throw A.SwigPInvokeBase.af.O();
     return c;
    }
   }

@@ -14,10 +14,10 @@ namespace SciChart.Charting3D.Interop {
    swigCPtr = new HandleRef(this, cPtr);
   }
 
-  public PointLightData() : this(A.QBB.MP(), true) {
+  public PointLightData() : this(A.SwigPInvokeBase.MP(), true) {
    // Native errors are recorded on a pending flag and rethrown here as managed exceptions after
    // each call.
-   if (A.QBB.af.J) throw A.QBB.af.O();
+   if (A.SwigPInvokeBase.af.J) throw A.SwigPInvokeBase.af.O();
   }
 
   internal static HandleRef I(PointLightData obj) {
@@ -41,7 +41,7 @@ namespace SciChart.Charting3D.Interop {
       // The flag is cleared before the native free, so a re-entrant Dispose cannot release the
       // record twice.
       swigCMemOwn = false;
-      A.QBB.NP(swigCPtr);
+      A.SwigPInvokeBase.NP(swigCPtr);
      }
      swigCPtr = new HandleRef(null, IntPtr.Zero);
     }
@@ -53,16 +53,16 @@ namespace SciChart.Charting3D.Interop {
   {
    set 
    {
-    A.QBB.GP(swigCPtr, SELLAVEXVector4.I(value)); 
-    if (A.QBB.af.J) throw A.QBB.af.O();
+    A.SwigPInvokeBase.GP(swigCPtr, SELLAVEXVector4.I(value)); 
+    if (A.SwigPInvokeBase.af.J) throw A.SwigPInvokeBase.af.O();
    } 
    get 
    {
-    IntPtr cPtr = A.QBB.HP(swigCPtr);
+    IntPtr cPtr = A.SwigPInvokeBase.HP(swigCPtr);
     // Non-owning view into this light's memory; disposing it frees nothing, and it is invalid
     // after this light is disposed.
     SELLAVEXVector4 c = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-    if (A.QBB.af.J) throw A.QBB.af.O();
+    if (A.SwigPInvokeBase.af.J) throw A.SwigPInvokeBase.af.O();
     return c;
    }
   }
@@ -71,14 +71,14 @@ namespace SciChart.Charting3D.Interop {
   {
    set 
    {
-    A.QBB.IP(swigCPtr, SELLAVEXColor4.I(value)); 
-    if (A.QBB.af.J) throw A.QBB.af.O();
+    A.SwigPInvokeBase.IP(swigCPtr, SELLAVEXColor4.I(value)); 
+    if (A.SwigPInvokeBase.af.J) throw A.SwigPInvokeBase.af.O();
    } 
    get
    {
-    IntPtr cPtr = A.QBB.JP(swigCPtr);
+    IntPtr cPtr = A.SwigPInvokeBase.JP(swigCPtr);
     SELLAVEXColor4 c = (cPtr == IntPtr.Zero) ? null : new SELLAVEXColor4(cPtr, false);
-    if (A.QBB.af.J) throw A.QBB.af.O();
+    if (A.SwigPInvokeBase.af.J) throw A.SwigPInvokeBase.af.O();
     return c;
    }
   }
@@ -87,14 +87,14 @@ namespace SciChart.Charting3D.Interop {
   {
    set 
    {
-    A.QBB.KP(swigCPtr, SELLAVEXVector2.I(value)); 
-    if (A.QBB.af.J) throw A.QBB.af.O();
+    A.SwigPInvokeBase.KP(swigCPtr, SELLAVEXVector2.I(value)); 
+    if (A.SwigPInvokeBase.af.J) throw A.SwigPInvokeBase.af.O();
    } 
    get 
    {
-    IntPtr cPtr = A.QBB.LP(swigCPtr);
+    IntPtr cPtr = A.SwigPInvokeBase.LP(swigCPtr);
     SELLAVEXVector2 c = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector2(cPtr, false);
-    if (A.QBB.af.J) throw A.QBB.af.O();
+    if (A.SwigPInvokeBase.af.J) throw A.SwigPInvokeBase.af.O();
     return c;
    }
   }

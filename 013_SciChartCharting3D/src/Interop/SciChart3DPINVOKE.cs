@@ -7,9 +7,9 @@ namespace SciChart.Charting3D.Interop {
 /// The entry points of the native 3D engine's grid mesh, waterfall slice and WPF target,
 /// declared as in BrateZaEngine3DPINVOKE.
 /// </summary>
-internal class SciChart3DPINVOKE : A.QBB {
+internal class SciChart3DPINVOKE : A.SwigPInvokeBase {
   static SciChart3DPINVOKE() {
-    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(A.QBB).TypeHandle);
+    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(A.SwigPInvokeBase).TypeHandle);
   }
 
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORGridMesh_GetMaxPointsSize")]

@@ -7,9 +7,9 @@ namespace SciChart.Charting3D.Interop {
 /// The entry points of the native 3D engine's effect files (SELLAVEXEffect, BRATETOREffectManager),
 /// declared as in BrateZaEngine3DPINVOKE.
 /// </summary>
-internal class SciChartInteropPINVOKE : A.QBB {
+internal class SciChartInteropPINVOKE : A.SwigPInvokeBase {
   static SciChartInteropPINVOKE() {
-    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(A.QBB).TypeHandle);
+    System.Runtime.CompilerServices.RuntimeHelpers.RunClassConstructor(typeof(A.SwigPInvokeBase).TypeHandle);
   }
 
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETOREffectManager_Acquire")]

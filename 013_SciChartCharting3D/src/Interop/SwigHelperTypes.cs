@@ -53,7 +53,7 @@ public abstract class SwigNativeObject : IDisposable {
   }
 
   protected virtual void Dispose(bool disposing) {
-    A.QBB.Ownership.Release(this, ref swigCPtr, ref swigCMemOwn, delete);
+    A.SwigPInvokeBase.Ownership.Release(this, ref swigCPtr, ref swigCMemOwn, delete);
   }
 }
 

@@ -2,20 +2,20 @@ using System;
 using System.Runtime.InteropServices;
 
 namespace A {
-	internal partial class QBB {
+	internal partial class SwigPInvokeBase {
 		/// <summary>
 		/// Creating this helper runs its static constructor, which hands the exception callbacks to
 		/// the native library before any native call is made.
 		/// </summary>
-		protected static readonly QBB.ExceptionHelper exceptionHelper = new QBB.ExceptionHelper();
+		protected static readonly SwigPInvokeBase.ExceptionHelper exceptionHelper = new SwigPInvokeBase.ExceptionHelper();
 
 		/// <summary>
 		/// Built for the same reason: its static constructor registers the narrow-string callback
 		/// with the native library.
 		/// </summary>
-		protected static readonly QBB.StringHelper stringHelper = new QBB.StringHelper();
+		protected static readonly SwigPInvokeBase.StringHelper stringHelper = new SwigPInvokeBase.StringHelper();
 
-		protected static readonly QBB.WStringHelper wstringHelper = new QBB.WStringHelper();
+		protected static readonly SwigPInvokeBase.WStringHelper wstringHelper = new SwigPInvokeBase.WStringHelper();
 
 		/// <summary>
 		/// Native code reports errors by calling these delegates, and each one records a matching
@@ -76,84 +76,84 @@ namespace A {
 			{
 				// Retrieving first turns any exception already pending into the inner exception,
 				// so a chain of native errors is kept rather than tripping the fatal check in Set.
-				QBB.PendingException.Set(new ApplicationException(message, QBB.PendingException.Retrieve()));
+				SwigPInvokeBase.PendingException.Set(new ApplicationException(message, SwigPInvokeBase.PendingException.Retrieve()));
 			}
 
 			private static void SetPendingArithmeticException(string message)
 			{
-				QBB.PendingException.Set(new ArithmeticException(message, QBB.PendingException.Retrieve()));
+				SwigPInvokeBase.PendingException.Set(new ArithmeticException(message, SwigPInvokeBase.PendingException.Retrieve()));
 			}
 
 			private static void SetPendingDivideByZeroException(string message)
 			{
-				QBB.PendingException.Set(new DivideByZeroException(message, QBB.PendingException.Retrieve()));
+				SwigPInvokeBase.PendingException.Set(new DivideByZeroException(message, SwigPInvokeBase.PendingException.Retrieve()));
 			}
 
 			private static void SetPendingIndexOutOfRangeException(string message)
 			{
-				QBB.PendingException.Set(new IndexOutOfRangeException(message, QBB.PendingException.Retrieve()));
+				SwigPInvokeBase.PendingException.Set(new IndexOutOfRangeException(message, SwigPInvokeBase.PendingException.Retrieve()));
 			}
 
 			private static void SetPendingInvalidCastException(string message)
 			{
-				QBB.PendingException.Set(new InvalidCastException(message, QBB.PendingException.Retrieve()));
+				SwigPInvokeBase.PendingException.Set(new InvalidCastException(message, SwigPInvokeBase.PendingException.Retrieve()));
 			}
 
 			private static void SetPendingInvalidOperationException(string message)
 			{
-				QBB.PendingException.Set(new InvalidOperationException(message, QBB.PendingException.Retrieve()));
+				SwigPInvokeBase.PendingException.Set(new InvalidOperationException(message, SwigPInvokeBase.PendingException.Retrieve()));
 			}
 
 			private static void SetPendingIOException(string message)
 			{
-				QBB.PendingException.Set(new global::System.IO.IOException(message, QBB.PendingException.Retrieve()));
+				SwigPInvokeBase.PendingException.Set(new global::System.IO.IOException(message, SwigPInvokeBase.PendingException.Retrieve()));
 			}
 
 			private static void SetPendingNullReferenceException(string message)
 			{
-				QBB.PendingException.Set(new NullReferenceException(message, QBB.PendingException.Retrieve()));
+				SwigPInvokeBase.PendingException.Set(new NullReferenceException(message, SwigPInvokeBase.PendingException.Retrieve()));
 			}
 
 			private static void SetPendingOutOfMemoryException(string message)
 			{
-				QBB.PendingException.Set(new OutOfMemoryException(message, QBB.PendingException.Retrieve()));
+				SwigPInvokeBase.PendingException.Set(new OutOfMemoryException(message, SwigPInvokeBase.PendingException.Retrieve()));
 			}
 
 			private static void SetPendingOverflowException(string message)
 			{
-				QBB.PendingException.Set(new OverflowException(message, QBB.PendingException.Retrieve()));
+				SwigPInvokeBase.PendingException.Set(new OverflowException(message, SwigPInvokeBase.PendingException.Retrieve()));
 			}
 
 			private static void SetPendingSystemException(string message)
 			{
-				QBB.PendingException.Set(new SystemException(message, QBB.PendingException.Retrieve()));
+				SwigPInvokeBase.PendingException.Set(new SystemException(message, SwigPInvokeBase.PendingException.Retrieve()));
 			}
 
 			private static void SetPendingArgumentException(string message, string paramName)
 			{
-				QBB.PendingException.Set(new ArgumentException(message, paramName, QBB.PendingException.Retrieve()));
+				SwigPInvokeBase.PendingException.Set(new ArgumentException(message, paramName, SwigPInvokeBase.PendingException.Retrieve()));
 			}
 
 			private static void SetPendingArgumentNullException(string message, string paramName)
 			{
 				// These two exception types have no constructor taking an inner exception, so the
 				// earlier error survives only as text appended to the message.
-				Exception inner = QBB.PendingException.Retrieve();
+				Exception inner = SwigPInvokeBase.PendingException.Retrieve();
 				if (inner != null)
 				{
 					message = message + " Inner Exception: " + inner.Message;
 				}
-				QBB.PendingException.Set(new ArgumentNullException(paramName, message));
+				SwigPInvokeBase.PendingException.Set(new ArgumentNullException(paramName, message));
 			}
 
 			private static void SetPendingArgumentOutOfRangeException(string message, string paramName)
 			{
-				Exception inner = QBB.PendingException.Retrieve();
+				Exception inner = SwigPInvokeBase.PendingException.Retrieve();
 				if (inner != null)
 				{
 					message = message + " Inner Exception: " + inner.Message;
 				}
-				QBB.PendingException.Set(new ArgumentOutOfRangeException(paramName, message));
+				SwigPInvokeBase.PendingException.Set(new ArgumentOutOfRangeException(paramName, message));
 			}
 		}
 
@@ -177,7 +177,7 @@ namespace A {
 				get
 				{
 					bool result = false;
-					if (QBB.PendingException.pendingCount > 0 && QBB.PendingException.pendingException != null)
+					if (SwigPInvokeBase.PendingException.pendingCount > 0 && SwigPInvokeBase.PendingException.pendingException != null)
 					{
 						result = true;
 					}
@@ -189,16 +189,16 @@ namespace A {
 			{
 				// A second Set without a Retrieve in between means an earlier native error was
 				// never rethrown, so this throws at once instead of overwriting it.
-				if (QBB.PendingException.pendingException != null)
+				if (SwigPInvokeBase.PendingException.pendingException != null)
 				{
-					throw new ApplicationException("FATAL: An earlier pending exception from unmanaged code was missed and thus not thrown (" + QBB.PendingException.pendingException.ToString() + ")", exception);
+					throw new ApplicationException("FATAL: An earlier pending exception from unmanaged code was missed and thus not thrown (" + SwigPInvokeBase.PendingException.pendingException.ToString() + ")", exception);
 				}
-				QBB.PendingException.pendingException = exception;
+				SwigPInvokeBase.PendingException.pendingException = exception;
 				// The counter is shared across threads, so every change to it is made under the
 				// same lock.
-				lock (typeof(QBB))
+				lock (typeof(SwigPInvokeBase))
 				{
-					QBB.PendingException.pendingCount++;
+					SwigPInvokeBase.PendingException.pendingCount++;
 				}
 			}
 
@@ -207,13 +207,13 @@ namespace A {
 				Exception result = null;
 				// Retrieve clears the slot, so a second call on the same thread returns null until
 				// Set is called again.
-				if (QBB.PendingException.pendingCount > 0 && QBB.PendingException.pendingException != null)
+				if (SwigPInvokeBase.PendingException.pendingCount > 0 && SwigPInvokeBase.PendingException.pendingException != null)
 				{
-					result = QBB.PendingException.pendingException;
-					QBB.PendingException.pendingException = null;
-					lock (typeof(QBB))
+					result = SwigPInvokeBase.PendingException.pendingException;
+					SwigPInvokeBase.PendingException.pendingException = null;
+					lock (typeof(SwigPInvokeBase))
 					{
-						QBB.PendingException.pendingCount--;
+						SwigPInvokeBase.PendingException.pendingCount--;
 					}
 				}
 				return result;
