@@ -91,12 +91,12 @@ namespace SciChart.Charting3D.RenderableSeries
                     // Half the world X and Z extents are subtracted so X and Z are centred on the
                     // world origin. For example, with a world X size of 200, an X coordinate of
                     // 150 becomes 50. Y is not shifted.
-                    var num = (float) _renderableSeries.GetParentSurface().WorldDimensions.X*0.5f;
-                    var num2 = (float) _renderableSeries.GetParentSurface().WorldDimensions.Z*0.5f;
-                    var z = (float) _lastXCalc.GetCoordinate(vertex.X) - num;
+                    var halfWorldX = _renderableSeries.GetParentSurface().WorldDimensions.X*0.5f;
+                    var halfWorldZ = _renderableSeries.GetParentSurface().WorldDimensions.Z*0.5f;
+                    var x = (float) _lastXCalc.GetCoordinate(vertex.X) - halfWorldX;
                     var y = (float) _lastYCalc.GetCoordinate(vertex.Y);
-                    var z2 = (float) _lastZCalc.GetCoordinate(vertex.Z) - num2;
-                    vector = new Vector3(z, y, z2);
+                    var z = (float) _lastZCalc.GetCoordinate(vertex.Z) - halfWorldZ;
+                    vector = new Vector3(x, y, z);
                 }
             }
             return vector;
