@@ -171,7 +171,7 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
                     // A DateTime X is kept as is; any other X is taken as a category index and
                     // mapped to that bar's date, so it survives later changes to the index range.
                     // The cast truncates, so an X of 12.7 reads bar 12.
-                    var x = (point.X is DateTime) ? point.X : (IComparable)categoryCoordinateCalculator.TransformIndexToData((int)Convert.ToDouble(point.X));
+                    var x = (point.X is DateTime) ? point.X : categoryCoordinateCalculator.TransformIndexToData((int)Convert.ToDouble(point.X));
                     _cashedBasePoints.Add(new ComparablePoint(x, point.Y));
                 }
             }
