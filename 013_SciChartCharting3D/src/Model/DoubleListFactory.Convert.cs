@@ -12,7 +12,7 @@ namespace SciChart.Charting3D.Model
         {
             for (var i = 0; i < count; i++)
             {
-                outputArray[i] = (double)inputArray[i];
+                outputArray[i] = inputArray[i];
             }
         }
 
