@@ -3,7 +3,7 @@ namespace A
     /// <summary>
     /// Orientation choices: keep the original order, clockwise or counterclockwise.
     /// </summary>
-    enum KPC : int
+    enum ContourOrientation : int
     {
         Original = 0,
         Clockwise = 1,

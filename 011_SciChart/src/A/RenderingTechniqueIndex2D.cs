@@ -3,7 +3,7 @@ namespace A
     /// <summary>
     /// Values are the effect's technique indices, so their order must match the effect file.
     /// </summary>
-    enum PPC : int
+    enum RenderingTechniqueIndex2D : int
     {
         Technique0 = 0,
         Technique1 = 1,

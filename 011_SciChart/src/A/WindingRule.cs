@@ -3,7 +3,7 @@ namespace A
     /// <summary>
     /// Winding rules that decide which regions of a tessellated contour are inside.
     /// </summary>
-    enum IPC : int
+    enum WindingRule : int
     {
         EvenOdd = 0,
         NonZero,

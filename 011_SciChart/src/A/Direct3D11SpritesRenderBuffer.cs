@@ -10,9 +10,9 @@ namespace A
     /// <summary>
     /// Batches sprites as point lists, one vertex per sprite, which a shader then expands.
     /// </summary>
-    class ARC : ZQC
+    class Direct3D11SpritesRenderBuffer : Direct3D11RenderContextBuffer
     {
-        public ARC(int bufferSize, SharpDX.Direct3D11.Device device, SharpDX.Direct3D11.Effect effect)
+        public Direct3D11SpritesRenderBuffer(int bufferSize, SharpDX.Direct3D11.Device device, SharpDX.Direct3D11.Effect effect)
             : base(bufferSize, device, effect)
         {
         }
@@ -65,7 +65,7 @@ namespace A
                 {
                     drawCommands.Add(new QPC()
                     {
-                        bm = PPC.Sprite,
+                        bm = RenderingTechniqueIndex2D.Sprite,
                         bn = SharpDX.Direct3D.PrimitiveTopology.PointList,
                         D = start,
                         I = count,
@@ -133,7 +133,7 @@ namespace A
                 {
                     drawCommands.Add(new QPC()
                     {
-                        bm = PPC.Sprite,
+                        bm = RenderingTechniqueIndex2D.Sprite,
                         bn = SharpDX.Direct3D.PrimitiveTopology.PointList,
                         D = start,
                         I = count,

@@ -4,7 +4,7 @@ namespace A
     /// <summary>
     /// Provides compiled shader code by name, as bytecode or as raw bytes.
     /// </summary>
-    interface NPC
+    interface IShaderManager
     {
         ShaderBytecode GetShaderBytecode(string name);
         byte[] GetShaderBytes(string name);

@@ -3,7 +3,7 @@ namespace A
     /// <summary>
     /// A tessellator input vertex: a position plus its user data.
     /// </summary>
-    struct LPC
+    struct ContourVertex
     {
         public UOC Position;
         public object Data;

@@ -3,7 +3,7 @@ namespace A
     /// <summary>
     /// The kinds of output the tessellator produces.
     /// </summary>
-    enum JPC : int
+    enum ElementType : int
     {
         Polygons = 0,
         ConnectedPolygons = 1,

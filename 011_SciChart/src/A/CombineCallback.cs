@@ -3,5 +3,5 @@ namespace A
     /// <summary>
     /// Merges the data of vertices that meet, using weights, into data for the new position.
     /// </summary>
-    delegate object MPC(UOC position, object[] data, float[] weights);
+    delegate object CombineCallback(UOC position, object[] data, float[] weights);
 }

@@ -14,11 +14,11 @@ namespace A
     /// Batches the chart primitives (heat map, texture, rectangle, polygon, area, band) into the
     /// shared vertex buffer, adding one draw command per batch.
     /// </summary>
-    class YQC : ZQC
+    class Direct3D11PolygonsRenderBuffer : Direct3D11RenderContextBuffer
     {
         private readonly int brushParameter;
 
-        public YQC(int bufferSize, SharpDX.Direct3D11.Device device, SharpDX.Direct3D11.Effect effect)
+        public Direct3D11PolygonsRenderBuffer(int bufferSize, SharpDX.Direct3D11.Device device, SharpDX.Direct3D11.Effect effect)
             : base(bufferSize, device, effect)
         {
         }
@@ -93,7 +93,7 @@ namespace A
             var commands = drawCommands;
             var command = new QPC()
             {
-                bm = PPC.HeightMap,
+                bm = RenderingTechniqueIndex2D.HeightMap,
                 bn = SharpDX.Direct3D.PrimitiveTopology.TriangleList,
                 D = start,
                 I = 6,
@@ -144,7 +144,7 @@ namespace A
 
                 // The flag only selects between the Texture and TextureAlternate techniques; the
                 // geometry is the same.
-                var technique = useAlternate ? PPC.TextureAlternate : PPC.Texture;
+                var technique = useAlternate ? RenderingTechniqueIndex2D.TextureAlternate : RenderingTechniqueIndex2D.Texture;
                 var command = new QPC()
                 {
                     bm = technique,
@@ -236,8 +236,8 @@ namespace A
 
                 // A solid brush uses SolidFill; a texture brush uses TextureFill in per-screen
                 // mode and TextureFillPerPrimitive in any other mode.
-                var technique = (brush is ZPC) ? PPC.SolidFill :
-                (((CQC)brush).MappingMode == TextureMappingMode.PerScreen) ? PPC.TextureFill : PPC.TextureFillPerPrimitive;
+                var technique = (brush is ZPC) ? RenderingTechniqueIndex2D.SolidFill :
+                (((CQC)brush).MappingMode == TextureMappingMode.PerScreen) ? RenderingTechniqueIndex2D.TextureFill : RenderingTechniqueIndex2D.TextureFillPerPrimitive;
 
                 var command = new QPC()
                 {
@@ -299,10 +299,10 @@ namespace A
                 }
 
                 var tessellator = new HPC();
-                var contour = new LPC[points.Count];
+                var contour = new ContourVertex[points.Count];
                 for (int i = 0; i < points.Count; i++)
                 {
-                    contour[i] = new LPC();
+                    contour[i] = new ContourVertex();
                     contour[i].Position = new UOC();
                     contour[i].Position.l = (float)points[i].X;
                     contour[i].Position.m = (float)points[i].Y;
@@ -312,7 +312,7 @@ namespace A
                 tessellator.I(contour);
                 // Fills using the NonZero winding rule and emits plain triangles, three vertices
                 // per polygon.
-                tessellator.D(IPC.NonZero, JPC.Polygons, 3);
+                tessellator.D(WindingRule.NonZero, ElementType.Polygons, 3);
 
                 // Each output triangle gives three vertices, so five triangles need fifteen buffer
                 // slots.
@@ -338,7 +338,7 @@ namespace A
 
                 var command = new QPC()
                 {
-                    bm = brush is ZPC ? PPC.SolidFill : PPC.TextureFill,
+                    bm = brush is ZPC ? RenderingTechniqueIndex2D.SolidFill : RenderingTechniqueIndex2D.TextureFill,
                     bn = SharpDX.Direct3D.PrimitiveTopology.TriangleList,
                     D = start,
                     I = vertexTotal,
@@ -482,7 +482,7 @@ namespace A
                     {
                         var command = new QPC()
                         {
-                            bm = brush is ZPC ? PPC.SolidFill : PPC.TextureFill,
+                            bm = brush is ZPC ? RenderingTechniqueIndex2D.SolidFill : RenderingTechniqueIndex2D.TextureFill,
                             bn = SharpDX.Direct3D.PrimitiveTopology.TriangleList,
                             D = start,
                             I = count,
@@ -585,7 +585,7 @@ namespace A
                     {
                         var command = new QPC()
                         {
-                            bm = brush is ZPC ? PPC.SolidFill : PPC.TextureFill,
+                            bm = brush is ZPC ? RenderingTechniqueIndex2D.SolidFill : RenderingTechniqueIndex2D.TextureFill,
                             bn = SharpDX.Direct3D.PrimitiveTopology.TriangleList,
                             D = start,
                             I = count,

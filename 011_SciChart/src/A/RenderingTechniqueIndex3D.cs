@@ -3,7 +3,7 @@ namespace A
     /// <summary>
     /// Technique indices into the effect, used by SetInputLayout.
     /// </summary>
-    enum RPC : int
+    enum RenderingTechniqueIndex3D : int
     {
         Technique0 = 0,
         Technique1,

@@ -10,7 +10,7 @@ namespace A
     /// Owns a dynamic vertex buffer that is mapped between Begin and End, plus the list of commands
     /// that End draws.
     /// </summary>
-    class ZQC : IDisposable
+    class Direct3D11RenderContextBuffer : IDisposable
     {
         protected SharpDX.Direct3D11.Device device;
         protected SharpDX.Direct3D11.Buffer vertexBuffer;
@@ -32,7 +32,7 @@ namespace A
 
         private System.Windows.Size viewportSize;
 
-        public ZQC(int bufferSize, SharpDX.Direct3D11.Device device, Effect effect)
+        public Direct3D11RenderContextBuffer(int bufferSize, SharpDX.Direct3D11.Device device, Effect effect)
         {
             PAB.D(device, "device");
             PAB.D(effect, "effect");
@@ -84,7 +84,7 @@ namespace A
         {
             // The input layout is checked against the SolidFill pass signature and then shared by
             // every technique.
-            var signature = effect.GetTechniqueByIndex((int)PPC.SolidFill).GetPassByIndex(0).Description.Signature;
+            var signature = effect.GetTechniqueByIndex((int)RenderingTechniqueIndex2D.SolidFill).GetPassByIndex(0).Description.Signature;
 
             inputLayout = new InputLayout(
                 device,
@@ -102,13 +102,13 @@ namespace A
             return Vector2.SizeInBytes;
         }
 
-        public void SetInputLayout(PPC technique)
+        public void SetInputLayout(RenderingTechniqueIndex2D technique)
         {
             var signature = effect.GetTechniqueByIndex((int)technique).GetPassByIndex(0).Description.Signature;
             device.ImmediateContext.InputAssembler.InputLayout = inputLayout;
         }
 
-        public void SetInputLayout(RPC technique)
+        public void SetInputLayout(RenderingTechniqueIndex3D technique)
         {
             var signature = effect.GetTechniqueByIndex((int)technique).GetPassByIndex(0).Description.Signature;
             device.ImmediateContext.InputAssembler.InputLayout = inputLayout;
