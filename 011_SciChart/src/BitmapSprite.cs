@@ -15,7 +15,7 @@ using System.Windows.Media.Imaging;
 internal abstract class BitmapSprite : ISprite2D, IPathColor
 {
     // === Fields ===
-    private readonly DirectXRenderContext2   _renderContext;
+    private readonly DirectXRenderContext2D   _renderContext;
     private readonly D3DSurfaceRenderer      _renderer;
     private readonly long                    _handle;
     /// <summary>
@@ -34,7 +34,7 @@ internal abstract class BitmapSprite : ISprite2D, IPathColor
     /// <param name="manager">The render context that disposes the sprite's resources after drawing.</param>
     /// <param name="engine">The renderer whose device creates the sprite's resources.</param>
     /// <param name="id">The unique ID of the sprite.</param>
-    protected BitmapSprite(DirectXRenderContext2 manager, D3DSurfaceRenderer engine, long id)
+    protected BitmapSprite(DirectXRenderContext2D manager, D3DSurfaceRenderer engine, long id)
     {
         Guard.lng(manager, global::StringResources.GetString(33423));
         _renderContext = manager;

@@ -13,7 +13,7 @@ using System.Runtime.CompilerServices;
     "To enable this, remove all instances of DirectX/Direct3D11RenderSurface from your code and set the attached property VisualXcceleratorEngine.IsEnabled=True on your SciChartSurface.", false)]
 class DirectXTexture : DisposableBase, ITexture2D
 {
-    private readonly    DirectXRenderContext2       _manager;
+    private readonly    DirectXRenderContext2D       _manager;
     private readonly    Device                      _device;
                         Texture2D                   _texture;
                         ShaderResourceView          _shaderView;
@@ -21,7 +21,7 @@ class DirectXTexture : DisposableBase, ITexture2D
                         int                         _width;
                         int                         _height;
                         TextureFormats              _textureFormat;
-    public DirectXTexture(DirectXRenderContext2 manager, Device device, int width, int height, TextureFormats textureFormat)
+    public DirectXTexture(DirectXRenderContext2D manager, Device device, int width, int height, TextureFormats textureFormat)
     {
         _manager = manager;
         _device = device;

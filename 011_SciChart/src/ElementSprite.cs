@@ -20,7 +20,7 @@ internal class ElementSprite : BitmapSprite
     /// Initializes a new instance of D2DFrameworkElementSprite2D.
     /// </summary>
     /// <param name="elementSource">The WPF FrameworkElement to use for initial size and texture creation.</param>
-    public ElementSprite(DirectXRenderContext2 manager, FrameworkElement elementSource, D3DSurfaceRenderer engine, long id) : base(manager, engine, id)
+    public ElementSprite(DirectXRenderContext2D manager, FrameworkElement elementSource, D3DSurfaceRenderer engine, long id) : base(manager, engine, id)
     {
         _element = elementSource;
         // The element is laid out with unlimited space so that DesiredSize is its natural size,

@@ -16,7 +16,7 @@ internal class WriteableBitmapSprite : BitmapSprite
     /// Initializes a new instance of D2DWriteableBitmapSprite2D.
     /// </summary>
     /// <param name="writeableBitmap">The WriteableBitmap to use for initial size, texture and reference.</param>
-    public WriteableBitmapSprite(DirectXRenderContext2 manager, WriteableBitmap writeableBitmap, D3DSurfaceRenderer engine, long id) : base(manager, engine, id)
+    public WriteableBitmapSprite(DirectXRenderContext2D manager, WriteableBitmap writeableBitmap, D3DSurfaceRenderer engine, long id) : base(manager, engine, id)
     {
         // The bitmap is kept by reference, so writes to it reach the GPU only when the texture is
         // next rebuilt.

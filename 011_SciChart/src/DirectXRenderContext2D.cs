@@ -11,7 +11,7 @@ using SciChart.Drawing.DirectX.Context.D3D11;
 /// Provides a render context for the DirectX rendering implementation
 /// </summary>
 [Obsolete("The SciChart.DirectX package based on SharpDX is now obsolete since SharpDX itself has been made obsolete.\nThis has been replaced with our new in-house DirectX rendering engine.\nTo enable this, remove all instances of DirectX/Direct3D11RenderSurface from your code and set the attached property VisualXcceleratorEngine.IsEnabled=True on your SciChartSurface.", false)]
-internal class DirectXRenderContext2 : RenderContextBase, IDirectXRenderContext, IRenderContext2D, IDisposable, IExtremeRenderContext2D
+internal class DirectXRenderContext2D : RenderContextBase, IDirectXRenderContext, IRenderContext2D, IDisposable, IExtremeRenderContext2D
 {
     private readonly Size _viewportSize;
     private readonly D3DSurfaceRenderer _resourceContainers;
@@ -31,7 +31,7 @@ internal class DirectXRenderContext2 : RenderContextBase, IDirectXRenderContext,
     private bool _drawPrimitivesAsSingleDrawCall;
     private readonly List<VertexBatch> _globalRenderOpArr = new List<VertexBatch>();
 
-    public DirectXRenderContext2(D3DSurfaceRenderer resourceContainer, long renderContextId, Dictionary<FontCacheKey, ISprite2D> fontCacheRef) : base(fontCacheRef)
+    public DirectXRenderContext2D(D3DSurfaceRenderer resourceContainer, long renderContextId, Dictionary<FontCacheKey, ISprite2D> fontCacheRef) : base(fontCacheRef)
     {
         this._renderContextId = renderContextId;
         _resourceContainers = resourceContainer;
@@ -373,7 +373,7 @@ internal class DirectXRenderContext2 : RenderContextBase, IDirectXRenderContext,
     }
 
     /// <summary>
-    /// Releases all resources used by the <see cref="DirectXRenderContext2"/>
+    /// Releases all resources used by the <see cref="DirectXRenderContext2D"/>
     /// </summary>
     public override void Dispose()
     {
@@ -544,7 +544,7 @@ internal class DirectXRenderContext2 : RenderContextBase, IDirectXRenderContext,
     internal class LineDrawingContext : IPathDrawingContext, IDisposable
     {
         protected readonly Size viewportSize;
-        protected readonly DirectXRenderContext2 owner;
+        protected readonly DirectXRenderContext2D owner;
         protected readonly StrokeRenderPass lineBatch;
         protected StrokePen pen;
         protected int colorCode;
@@ -554,7 +554,7 @@ internal class DirectXRenderContext2 : RenderContextBase, IDirectXRenderContext,
         protected int vertexCount;
         protected int batchStartIndex;
 
-        public LineDrawingContext(StrokePen pen, DirectXRenderContext2 context, double startX, double startY)
+        public LineDrawingContext(StrokePen pen, DirectXRenderContext2D context, double startX, double startY)
         {
             this.owner = context;
             this.viewportSize = this.owner.ViewportSize;
@@ -681,7 +681,7 @@ internal class DirectXRenderContext2 : RenderContextBase, IDirectXRenderContext,
     {
         private float dashPosition;
 
-        public VariableWidthLineDrawingContext(StrokePen pen, DirectXRenderContext2 context, double startX, double startY) : base(pen, context, startX, startY)
+        public VariableWidthLineDrawingContext(StrokePen pen, DirectXRenderContext2D context, double startX, double startY) : base(pen, context, startX, startY)
         {
         }
 
@@ -734,12 +734,12 @@ internal class DirectXRenderContext2 : RenderContextBase, IDirectXRenderContext,
 
     internal sealed class PolygonDrawingContext : IPathDrawingContext, IDisposable
     {
-        private readonly DirectXRenderContext2 _context;
+        private readonly DirectXRenderContext2D _context;
         private IBrush2D _fillBrush;
         private List<Point> _points;
         private double _gradientRotationAngle;
 
-        public PolygonDrawingContext(IBrush2D brush, DirectXRenderContext2 context, double startX, double startY)
+        public PolygonDrawingContext(IBrush2D brush, DirectXRenderContext2D context, double startX, double startY)
         {
             this._context = context;
             this.Begin(brush, startX, startY);
@@ -790,7 +790,7 @@ internal class DirectXRenderContext2 : RenderContextBase, IDirectXRenderContext,
     internal sealed class SpriteBatchDrawingContext : IPathDrawingContext, IDisposable
     {
         private readonly GeometryRenderer _operation;
-        private readonly DirectXRenderContext2 _context;
+        private readonly DirectXRenderContext2D _context;
         private readonly int _lastVertexIndex;
         private BitmapSprite _sprite;
         private int _vertexBaseOffset;
@@ -798,7 +798,7 @@ internal class DirectXRenderContext2 : RenderContextBase, IDirectXRenderContext,
         private double _width;
         private double _height;
 
-        public SpriteBatchDrawingContext(BitmapSprite sprite, DirectXRenderContext2 context, double centerX, double centerY, double? width, double? height)
+        public SpriteBatchDrawingContext(BitmapSprite sprite, DirectXRenderContext2D context, double centerX, double centerY, double? width, double? height)
         {
             this._context = context;
             this._operation = this._context._spriteRenderOp;
