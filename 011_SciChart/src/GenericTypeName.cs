@@ -12,7 +12,7 @@ internal sealed class GenericTypeName : WrappedTypeName
 
     public TypeName[] TypeArguments;
 
-    public override PrimitiveKind2 Kind { get { return PrimitiveKind2.Generic2; } }
+    public override TypeNameKind Kind { get { return TypeNameKind.Generic2; } }
 
     public bool HasTypeArguments { get { return TypeArguments != null && TypeArguments.Length != 0; } }
 

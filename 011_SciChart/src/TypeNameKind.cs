@@ -1,7 +1,7 @@
 /// <summary>
 /// Five kinds, numbered 0 to 4 in declaration order.
 /// </summary>
-internal enum PrimitiveKind2
+internal enum TypeNameKind
 {
     Named,
     Generic2,
