@@ -94,11 +94,11 @@ internal class ColoredSpritePass : VertexBatch
 
         RenderItems.Add(new DrawCall()
         {
-            vertices = ShaderSlot.Sprite,
+            technique = ShaderSlot.Sprite,
             topology = PrimitiveTopology.PointList,
             vertexOffset = startPos,
             vertexCount = count,
-            layout = info,
+            constants = info,
             FillTexture = ssav
         });
     }

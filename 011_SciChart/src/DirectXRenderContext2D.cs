@@ -650,11 +650,11 @@ internal class DirectXRenderContext2D : RenderContextBase, IDirectXRenderContext
             renderParams.Scalar2 = (float)this.viewportSize.Width;
             this.lineBatch.Items.Add(new DrawCall
             {
-                vertices = shaderType,
+                technique = shaderType,
                 vertexOffset = this.batchStartIndex,
                 vertexCount = this.vertexCount,
                 topology = topology,
-                layout = renderParams,
+                constants = renderParams,
                 FillTexture = texture
             });
         }
@@ -862,11 +862,11 @@ internal class DirectXRenderContext2D : RenderContextBase, IDirectXRenderContext
 
             _operation.Items.Add(new DrawCall
             {
-                vertices = ShaderSlot.Slot6,
+                technique = ShaderSlot.Slot6,
                 vertexOffset = _vertexBaseOffset,
                 vertexCount = _points,
                 topology = SharpDX.Direct3D.PrimitiveTopology.PointList,
-                layout = renderParams,
+                constants = renderParams,
                 FillTexture = shaderResourceView
             });
             // End flushes right away, so each sprite batch becomes its own draw. The buffer is

@@ -13,12 +13,12 @@ internal class DrawCall
     internal int vertexOffset;
     internal int vertexCount;
 
-    internal ShaderSlot vertices;
+    internal ShaderSlot technique;
 
     // Topology
     internal PrimitiveTopology topology; // Topology
 
-    internal SeriesRenderParams layout;
+    internal SeriesRenderParams constants;
 
     private ShaderResourceView fillTexture;
 

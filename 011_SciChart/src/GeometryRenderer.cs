@@ -83,11 +83,11 @@ internal class GeometryRenderer : VertexBatch
             {
                 RenderItems.Add(new DrawCall
                 {
-                    vertices = ShaderSlot.Slot6,
+                    technique = ShaderSlot.Slot6,
                     topology = PrimitiveTopology.PointList,
                     vertexOffset = startIndex,
                     vertexCount = count,
-                    layout = renderParams,
+                    constants = renderParams,
                     FillTexture = shaderResourceView
                 });
             }
@@ -141,11 +141,11 @@ internal class GeometryRenderer : VertexBatch
         {
             RenderItems.Add(new DrawCall
             {
-                vertices = ShaderSlot.Slot6,
+                technique = ShaderSlot.Slot6,
                 topology = PrimitiveTopology.PointList,
                 vertexOffset = startIndex,
                 vertexCount = count,
-                layout = renderParams,
+                constants = renderParams,
                 FillTexture = bitmapSprite.GetShaderResourceView()
             });
         }

@@ -154,11 +154,11 @@ internal class LineRenderPass : VertexBatch
         RenderItems.Add(
             new DrawCall
             {
-                vertices = ShaderSlot.Slot17,
+                technique = ShaderSlot.Slot17,
                 topology = PrimitiveTopology.TriangleList,
                 vertexOffset = codesOffset,
                 vertexCount = verticesSize,
-                layout = renderParams,
+                constants = renderParams,
                 FillTexture = null
             });                          
     }        
@@ -262,11 +262,11 @@ internal class LineRenderPass : VertexBatch
         RenderItems.Add(
             new DrawCall
             {
-                vertices = ShaderSlot.Slot17,
+                technique = ShaderSlot.Slot17,
                 topology = PrimitiveTopology.TriangleList,
                 vertexOffset = codesOffset,
                 vertexCount = indicesCount,
-                layout = renderParams,
+                constants = renderParams,
                 FillTexture = null
             });
     }

@@ -82,7 +82,7 @@ internal class LineSeriesRenderer : VertexBatch
       if (RenderItems.Count >= 1)
       {
          DrawCall last = RenderItems[RenderItems.Count - 1];
-         if (last.layout.Scalar5 == (float)step)
+         if (last.constants.Scalar5 == (float)step)
          {
             last.vertexCount += count;
             return;
@@ -94,7 +94,7 @@ internal class LineSeriesRenderer : VertexBatch
       renderParams.Scalar2 = (float)ViewSize.Width;
       renderParams.Scalar4 = 1f;
       renderParams.Scalar5 = (float)step;
-      RenderItems.Add(new DrawCall(){vertices = ShaderSlot.Slot16, topology = SharpDX.Direct3D.PrimitiveTopology.PointList, vertexOffset = vertexOffset, vertexCount = count, layout = renderParams});
+      RenderItems.Add(new DrawCall(){technique = ShaderSlot.Slot16, topology = SharpDX.Direct3D.PrimitiveTopology.PointList, vertexOffset = vertexOffset, vertexCount = count, constants = renderParams});
    }
 
    public void AddColoredLineBatch(int x, int[] yCoords, System.Collections.Generic.IList<int> colors, double opacity, bool flag)
@@ -131,7 +131,7 @@ internal class LineSeriesRenderer : VertexBatch
          int color = colors[i];
          color = ApplyOpacity(color, opacity);
          WritePointAndInt(point, color);
-         RenderItems.Add(new DrawCall(){vertices = ShaderSlot.Slot16, topology = SharpDX.Direct3D.PrimitiveTopology.PointList, vertexOffset = vertexOffset + i, vertexCount = 1, layout = renderParams});
+         RenderItems.Add(new DrawCall(){technique = ShaderSlot.Slot16, topology = SharpDX.Direct3D.PrimitiveTopology.PointList, vertexOffset = vertexOffset + i, vertexCount = 1, constants = renderParams});
       }
    }
 
@@ -159,7 +159,7 @@ internal class LineSeriesRenderer : VertexBatch
       if (RenderItems.Count >= 1)
       {
          DrawCall last = RenderItems[RenderItems.Count - 1];
-         if (last.layout.Scalar5 == (float)step)
+         if (last.constants.Scalar5 == (float)step)
          {
             last.vertexCount += count;
             return;
@@ -171,7 +171,7 @@ internal class LineSeriesRenderer : VertexBatch
       renderParams.Scalar2 = (float)ViewSize.Width;
       renderParams.Scalar4 = 1f;
       renderParams.Scalar5 = (float)step;
-      RenderItems.Add(new DrawCall(){vertices = ShaderSlot.Slot16, topology = SharpDX.Direct3D.PrimitiveTopology.PointList, vertexOffset = vertexOffset, vertexCount = count, layout = renderParams});
+      RenderItems.Add(new DrawCall(){technique = ShaderSlot.Slot16, topology = SharpDX.Direct3D.PrimitiveTopology.PointList, vertexOffset = vertexOffset, vertexCount = count, constants = renderParams});
    }
 
    private static int ApplyOpacity(int color, double opacity)

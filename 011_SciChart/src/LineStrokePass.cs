@@ -98,10 +98,10 @@ internal class LineStrokePass : VertexBatch
 
             // A point joins the last draw call only if pen, slot, half sizes and tint all match;
             // otherwise a new call starts.
-            if (cmd is not null && cmd.Pen == pen && cmd.vertices == slot
-                && cmd.layout.Scalar4 == info.Scalar4 && cmd.layout.Scalar5 == info.Scalar5)
+            if (cmd is not null && cmd.Pen == pen && cmd.technique == slot
+                && cmd.constants.Scalar4 == info.Scalar4 && cmd.constants.Scalar5 == info.Scalar5)
             {
-                if (cmd.layout.Tint == brushColorCoords)
+                if (cmd.constants.Tint == brushColorCoords)
                 {
                     cmd.vertexCount++;
 
@@ -111,11 +111,11 @@ internal class LineStrokePass : VertexBatch
 
             var newcmd = new DrawCall()
             {
-                vertices = slot,
+                technique = slot,
                 topology = PrimitiveTopology.PointList,
                 vertexOffset = startPos,
                 vertexCount = 1,
-                layout = info,
+                constants = info,
                 Pen = pen
             };
 

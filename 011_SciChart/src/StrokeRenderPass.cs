@@ -133,11 +133,11 @@ internal class StrokeRenderPass : VertexBatch
         Items.Add(
             new DrawCall
             {
-                vertices = slot,
+                technique = slot,
                 vertexOffset = vertexOffset,
                 vertexCount = vertexCount,
                 topology = topology,
-                layout = renderParams,
+                constants = renderParams,
                 FillTexture = pen.GetTexture()
             });
     }

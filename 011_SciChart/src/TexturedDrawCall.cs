@@ -9,12 +9,12 @@ internal class TexturedDrawCall
     internal int vertexOffset;
     internal int vertexCount;
 
-    internal RenderMode vertices;
+    internal RenderMode technique;
 
     // Topology
     internal PrimitiveTopology topology; // Topology
 
-    internal SceneTransformBuffer layout;
+    internal SceneTransformBuffer constants;
 
     private ShaderResourceView texture;
 

@@ -335,7 +335,7 @@ internal partial class VertexBatch : IDisposable
 
             Device.ImmediateContext.InputAssembler.PrimitiveTopology = drawCall.topology;
 
-            using (var technique = Effect.GetTechniqueByIndex((int)drawCall.vertices))
+            using (var technique = Effect.GetTechniqueByIndex((int)drawCall.technique))
             {
                 using (var pass = technique.GetPassByIndex(0))
                 {
@@ -351,10 +351,10 @@ internal partial class VertexBatch : IDisposable
                     // The constant buffer is uploaded only when the parameters differ from the
                     // previous draw call. lastParams starts as default, so a first call whose
                     // parameters equal the default skips the upload.
-                    if (!drawCall.layout.IsEqualTo(lastParams))
+                    if (!drawCall.constants.IsEqualTo(lastParams))
                     {
-                        _constantBuffer.Update(drawCall.layout);
-                        lastParams = drawCall.layout;
+                        _constantBuffer.Update(drawCall.constants);
+                        lastParams = drawCall.constants;
                     }
 
                     // The buffer is bound to all three shader stages on every draw call, even when

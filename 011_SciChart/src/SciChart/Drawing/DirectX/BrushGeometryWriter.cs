@@ -69,11 +69,11 @@ internal class BrushGeometryWriter : VertexBatch
         ShaderResourceView pse = ((texture == null) ? null : ((DirectXTexture)texture).GetShaderView());
         RenderItems.Add(new DrawCall
         {
-            vertices = ShaderSlot.Slot13,
+            technique = ShaderSlot.Slot13,
             topology = PrimitiveTopology.TriangleList,
             vertexOffset = startVertexLocation,
             vertexCount = 6,
-            layout = input,
+            constants = input,
             FillTexture = pse,
             StrokeTexture = ((DirectXTexture)paletteTexture).GetShaderView()
         });
@@ -115,11 +115,11 @@ internal class BrushGeometryWriter : VertexBatch
         WriteFloatPair(num2, num3);
         RenderItems.Add(new DrawCall
         {
-            vertices = ((!useAlternateShader) ? ShaderSlot.Slot10 : ShaderSlot.Slot11),
+            technique = ((!useAlternateShader) ? ShaderSlot.Slot10 : ShaderSlot.Slot11),
             topology = PrimitiveTopology.TriangleList,
             vertexOffset = startVertexLocation,
             vertexCount = 6,
-            layout = input,
+            constants = input,
             FillTexture = ((DirectXTexture)texture).GetShaderView()
         });
     }
@@ -183,11 +183,11 @@ internal class BrushGeometryWriter : VertexBatch
         WriteFloatPair(num2, num4);
         RenderItems.Add(new DrawCall
         {
-            vertices = ((brush is ColorBrush) ? ShaderSlot.Slot8 : (((TextureBrush)brush).TextureMapping != 0) ? ShaderSlot.Slot12 : ShaderSlot.Slot9),
+            technique = ((brush is ColorBrush) ? ShaderSlot.Slot8 : (((TextureBrush)brush).TextureMapping != 0) ? ShaderSlot.Slot12 : ShaderSlot.Slot9),
             topology = PrimitiveTopology.TriangleList,
             vertexOffset = startVertexLocation,
             vertexCount = 6,
-            layout = input,
+            constants = input,
             FillTexture = ((!(brush is TextureBrush)) ? null : ((TextureBrush)brush).CreateTexture(ViewSize, textureLevel, 0.0))
         });
     }
@@ -256,11 +256,11 @@ internal class BrushGeometryWriter : VertexBatch
 
         RenderItems.Add(new DrawCall
         {
-            vertices = ((brush is ColorBrush) ? ShaderSlot.Slot8 : ShaderSlot.Slot9),
+            technique = ((brush is ColorBrush) ? ShaderSlot.Slot8 : ShaderSlot.Slot9),
             topology = PrimitiveTopology.TriangleList,
             vertexOffset = startVertexLocation,
             vertexCount = num,
-            layout = input,
+            constants = input,
             FillTexture = ((!(brush is TextureBrush)) ? null : ((TextureBrush)brush).CreateTexture(ViewSize, textureLevel, textureOffset))
         });
     }
@@ -381,11 +381,11 @@ internal class BrushGeometryWriter : VertexBatch
             {
                 RenderItems.Add(new DrawCall
                 {
-                    vertices = ((!(brush is ColorBrush)) ? ShaderSlot.Slot9 : ShaderSlot.Slot8),
+                    technique = ((!(brush is ColorBrush)) ? ShaderSlot.Slot9 : ShaderSlot.Slot8),
                     topology = PrimitiveTopology.TriangleList,
                     vertexOffset = startVertexLocation,
                     vertexCount = num3,
-                    layout = input,
+                    constants = input,
                     FillTexture = ((!(brush is TextureBrush)) ? null : ((TextureBrush)brush).CreateTexture(ViewSize, textureLevel, 0.0))
                 });
             }
@@ -465,11 +465,11 @@ internal class BrushGeometryWriter : VertexBatch
             {
                 RenderItems.Add(new DrawCall
                 {
-                    vertices = ((!(brush is ColorBrush)) ? ShaderSlot.Slot9 : ShaderSlot.Slot8),
+                    technique = ((!(brush is ColorBrush)) ? ShaderSlot.Slot9 : ShaderSlot.Slot8),
                     topology = PrimitiveTopology.TriangleList,
                     vertexOffset = startVertexLocation,
                     vertexCount = num,
-                    layout = input,
+                    constants = input,
                     FillTexture = ((!(brush is TextureBrush)) ? null : ((TextureBrush)brush).CreateTexture(ViewSize, textureLevel, angle))
                 });
             }
