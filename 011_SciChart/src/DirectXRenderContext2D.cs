@@ -44,13 +44,13 @@ internal class DirectXRenderContext2D : RenderContextBase, IDirectXRenderContext
         DirectXRenderContext.Instance.SetDepthTarget(this._resourceContainers.DepthStencilView);
         DirectXRenderContext.Instance.ClearTargets(this._resourceContainers.ClearColor);
         DirectXRenderContext.Instance.SetViewport(0, 0, this._resourceContainers.Width, this._resourceContainers.Height);
-        _renderPrimitiveRenderOp = DirectXRenderContext.Instance.ShaderProgram;
-        _primitiveRenderOp = DirectXRenderContext.Instance.ConstantBuffers;
-        _spriteRenderOp = DirectXRenderContext.Instance.RenderPassA;
-        _coloredSpriteRenderOp = DirectXRenderContext.Instance.RenderPassB;
-        _ellipsePrimitiveRenderOp = DirectXRenderContext.Instance.InputLayout;
-        _heatmapPixelsVerticalRenderOp = DirectXRenderContext.Instance.GeometryBuffers;
-        _lineRenderOp = DirectXRenderContext.Instance.VertexLayout;
+        _renderPrimitiveRenderOp = DirectXRenderContext.Instance.StrokePass;
+        _primitiveRenderOp = DirectXRenderContext.Instance.PrimitivePass;
+        _spriteRenderOp = DirectXRenderContext.Instance.SpritePass;
+        _coloredSpriteRenderOp = DirectXRenderContext.Instance.ColoredSpritePass;
+        _ellipsePrimitiveRenderOp = DirectXRenderContext.Instance.EllipsePass;
+        _heatmapPixelsVerticalRenderOp = DirectXRenderContext.Instance.PixelColumnPass;
+        _lineRenderOp = DirectXRenderContext.Instance.LinePass;
         // The list is rebuilt on every construction because the passes are shared from the
         // DirectXRenderContext singleton. Every pass must be in it, or Dispose would skip flushing
         // it.
