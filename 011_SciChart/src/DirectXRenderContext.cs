@@ -210,7 +210,7 @@ internal partial class DirectXRenderContext : IDisposable {
         Include include = null;
         // The effect source comes from ShaderManager and is compiled with the profile chosen
         // above. EnableBackwardsCompatibility permits older HLSL syntax.
-        ShaderBytecode bytecode = Compile.Compile(SciChart.Drawing.DirectX.Engine2D.Effects.ShaderManager.Instance.CompileToBytes(StringResources.GetString(33005)), profile, shaderFlags, effectFlags, macros, include, StringResources.GetString(32785)).Bytecode;
+        ShaderBytecode bytecode = Compile.Compile(SciChart.Drawing.DirectX.Engine2D.Effects.ShaderManager.Instance.GetShaderCode(StringResources.GetString(33005)), profile, shaderFlags, effectFlags, macros, include, StringResources.GetString(32785)).Bytecode;
         Effect = new Effect(Device, bytecode, EffectFlags.None, StringResources.GetString(32999));
     }
 

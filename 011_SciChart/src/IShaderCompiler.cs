@@ -1,10 +1,10 @@
 using SharpDX.D3DCompiler;
 
 /// <summary>
-/// Compiles shader source either to bytecode or to raw bytes.
+/// Looks up compiled shader code by name, either as bytecode or as raw bytes.
 /// </summary>
 internal interface IShaderCompiler
 {
-    ShaderBytecode CompileShader(string source);
-    byte[] CompileToBytes(string source);
+    ShaderBytecode GetByteCode(string key);
+    byte[] GetShaderCode(string key);
 }

@@ -86,14 +86,14 @@ namespace SciChart.Drawing.DirectX.Engine2D.Effects
         /// </summary>
         /// <param name="key">The effect name</param>
         /// <returns>The effect</returns>
-        public ShaderBytecode CompileShader(string key)
+        public ShaderBytecode GetByteCode(string key)
         {
             // An unknown key throws KeyNotFoundException; the name is a lookup, and nothing is
             // compiled at run time.
             return bytecodes[key];
         }
 
-        public byte[] CompileToBytes(string key)
+        public byte[] GetShaderCode(string key)
         {
             return rawShaders[key];
         }
