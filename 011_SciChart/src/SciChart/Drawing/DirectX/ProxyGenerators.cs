@@ -17,13 +17,13 @@ namespace SciChart.Drawing.DirectX
     /// </summary>
     internal class ProxyGenerators : IShaderManager
     {
-        private readonly IDictionary<string, ShaderBytecode> CodeProxies = new Dictionary<string, ShaderBytecode>();
-        private readonly IDictionary<string, byte[]> SharedCodeProxies = new Dictionary<string, byte[]>();
+        private readonly IDictionary<string, ShaderBytecode> Bytecodes = new Dictionary<string, ShaderBytecode>();
+        private readonly IDictionary<string, byte[]> ShaderSources = new Dictionary<string, byte[]>();
 
         private ProxyGenerators()
         {
-            GenerateCodeProxies();
-            GenerateSharedCodeProxies();
+            LoadBytecodes();
+            LoadShaderSources();
         }
         /// <summary>
         /// Static initialisation runs the constructor. A failing resource load therefore surfaces
@@ -37,7 +37,7 @@ namespace SciChart.Drawing.DirectX
                 return _instance;
             }
         }
-        private void GenerateCodeProxies()
+        private void LoadBytecodes()
         {
             var assembly = typeof(ProxyGenerators).Assembly;
             // The extension match is case-insensitive because it compares the invariant upper-case
@@ -46,36 +46,36 @@ namespace SciChart.Drawing.DirectX
             foreach (var resourceName in codeResources)
             {
                 string name = resourceName;
-                string scrippedname = name.Substring(0, name.Length - 6);
+                string strippedName = name.Substring(0, name.Length - 6);
 
-                int pos = scrippedname.LastIndexOf(".", StringComparison.InvariantCulture);
+                int pos = strippedName.LastIndexOf(".", StringComparison.InvariantCulture);
                 // The key keeps the extension: "A.B.Line.fxobj" gives "Line.fxobj". Dictionary.Add
                 // throws if two resources produce the same key.
                 string key = name.Substring(pos + 1, name.Length - pos - 1);
                 using (var stream = assembly.GetManifestResourceStream(resourceName))
                 {
                     var byteCode = ShaderBytecode.FromStream(stream);
-                    CodeProxies.Add(key, byteCode);
+                    Bytecodes.Add(key, byteCode);
                 }
             }
         }
 
-        private void GenerateSharedCodeProxies()
+        private void LoadShaderSources()
         {
             var assembly = typeof(ProxyGenerators).Assembly;
             var codeResources = assembly.GetManifestResourceNames().Where(s => s.ToUpper(CultureInfo.InvariantCulture).EndsWith(".FX"));
             foreach (var resourceName in codeResources)
             {
                 string name = resourceName;
-                string scrippedname = name.Substring(0, name.Length - 6);
+                string strippedName = name.Substring(0, name.Length - 6);
 
-                int pos = scrippedname.LastIndexOf(".", StringComparison.InvariantCulture);
+                int pos = strippedName.LastIndexOf(".", StringComparison.InvariantCulture);
                 string key = name.Substring(pos + 1, name.Length - pos - 1);
                 using (var stream = assembly.GetManifestResourceStream(resourceName))
                 {
                     var byteCode = new byte[stream.Length];
                     stream.Read(byteCode, 0, (int)stream.Length);
-                    SharedCodeProxies.Add(key, byteCode);
+                    ShaderSources.Add(key, byteCode);
                 }
             }
         }
@@ -83,12 +83,12 @@ namespace SciChart.Drawing.DirectX
         public ShaderBytecode GetByteCode(string key)
         {
             // Throws KeyNotFoundException for a key that was not loaded.
-            return CodeProxies[key];
+            return Bytecodes[key];
         }
 
         public byte[] GetShaderCode(string key)
         {
-            return SharedCodeProxies[key];
+            return ShaderSources[key];
         }
     }
 }
