@@ -23,10 +23,10 @@ internal class BrushGeometryWriter : VertexBatch
 
     public void AddImageQuad(ITexture2D texture, ITexture2D paletteTexture, Rect bounds, int packedColor, int flags, float level, float range, float offset, float outlineStart, float outlineEnd)
     {
-        float num = (float)bounds.Left;
-        float num2 = (float)bounds.Right;
-        float num3 = (float)bounds.Top;
-        float num4 = (float)bounds.Bottom;
+        float left = (float)bounds.Left;
+        float right = (float)bounds.Right;
+        float top = (float)bounds.Top;
+        float bottom = (float)bounds.Bottom;
         // A quad needs 6 vertices; flushing first keeps all six in the same batch so one draw call
         // can cover them.
         if (RemainingCapacity <= 6)
@@ -45,12 +45,12 @@ internal class BrushGeometryWriter : VertexBatch
         // methods below use; the shader on Slot13 reads them in that order.
         input.Ambient = new Vector4((float)(int)color.B / 255f, (float)(int)color.G / 255f, (float)(int)color.R / 255f, Math.Min((float)(int)color.A / 255f, 1f));
         input.Outline = new Vector4(outlineStart, outlineEnd, 0f, 0f);
-        input.Scalar6 = num;
+        input.Scalar6 = left;
         // Height is stored as Top minus Bottom, so a normal WPF rect with Top 10 and Bottom 50
         // gives -40; the quad's origin is the bottom-left corner (Scalar6, Scalar7).
-        input.Scalar5 = num3 - num4;
-        input.Scalar4 = num2 - num;
-        input.Scalar7 = num4;
+        input.Scalar5 = top - bottom;
+        input.Scalar4 = right - left;
+        input.Scalar7 = bottom;
         // Palette size and its reciprocals, e.g. 256x1 gives (256, 1, 0.00390625, 1).
         input.Opacity = new Vector4(paletteTexture.Width, paletteTexture.Height, 1f / paletteTexture.Width, 1f / paletteTexture.Height);
         input.Scalar2 = (float)ViewSize.Width;
@@ -58,12 +58,12 @@ internal class BrushGeometryWriter : VertexBatch
         input.Scalar0 = (float)Math.PI;
         // Two triangles, (L,B) (R,B) (L,T) and (L,T) (R,B) (R,T), covering the rectangle as a
         // TriangleList.
-        WriteFloatPair(num, num4);
-        WriteFloatPair(num2, num4);
-        WriteFloatPair(num, num3);
-        WriteFloatPair(num, num3);
-        WriteFloatPair(num2, num4);
-        WriteFloatPair(num2, num3);
+        WriteFloatPair(left, bottom);
+        WriteFloatPair(right, bottom);
+        WriteFloatPair(left, top);
+        WriteFloatPair(left, top);
+        WriteFloatPair(right, bottom);
+        WriteFloatPair(right, top);
         // The fill texture may be null, but the palette texture is always dereferenced and must be
         // a DirectXTexture.
         ShaderResourceView pse = ((texture == null) ? null : ((DirectXTexture)texture).GetShaderView());
@@ -88,10 +88,10 @@ internal class BrushGeometryWriter : VertexBatch
             throw new ArgumentException();
         }
 
-        float num = (float)bounds.Left;
-        float num2 = (float)bounds.Right;
-        float num3 = (float)bounds.Top;
-        float num4 = (float)bounds.Bottom;
+        float left = (float)bounds.Left;
+        float right = (float)bounds.Right;
+        float top = (float)bounds.Top;
+        float bottom = (float)bounds.Bottom;
         if (RemainingCapacity <= 6)
         {
             Flush();
@@ -100,19 +100,19 @@ internal class BrushGeometryWriter : VertexBatch
 
         int startVertexLocation = VertexWriteIndex;
         SeriesRenderParams input = default(SeriesRenderParams);
-        input.Scalar7 = num4;
-        input.Scalar6 = num;
-        input.Scalar5 = num3 - num4;
-        input.Scalar4 = num2 - num;
+        input.Scalar7 = bottom;
+        input.Scalar6 = left;
+        input.Scalar5 = top - bottom;
+        input.Scalar4 = right - left;
         input.Scalar3 = (float)ViewSize.Height;
         input.Scalar2 = (float)ViewSize.Width;
         input.Scalar0 = (float)Math.PI;
-        WriteFloatPair(num, num4);
-        WriteFloatPair(num2, num4);
-        WriteFloatPair(num, num3);
-        WriteFloatPair(num, num3);
-        WriteFloatPair(num2, num4);
-        WriteFloatPair(num2, num3);
+        WriteFloatPair(left, bottom);
+        WriteFloatPair(right, bottom);
+        WriteFloatPair(left, top);
+        WriteFloatPair(left, top);
+        WriteFloatPair(right, bottom);
+        WriteFloatPair(right, top);
         RenderItems.Add(new DrawCall
         {
             technique = ((!useAlternateShader) ? ShaderSlot.Slot10 : ShaderSlot.Slot11),
@@ -133,18 +133,18 @@ internal class BrushGeometryWriter : VertexBatch
 
         // Endpoints are normalised to a min/max box, so the quad covers the bounding rectangle of
         // the line, not a thin strip along it.
-        float num = (float)Math.Min(start.X, end.X);
-        float num2 = (float)Math.Max(start.X, end.X);
-        float num3 = (float)Math.Min(start.Y, end.Y);
-        float num4 = (float)Math.Max(start.Y, end.Y);
-        // With angle exactly zero, left and right are swapped. For start.X 10 and end.X 30, num
-        // becomes 30 and num2 10, so per-primitive mapping gets a width of -20 and the texture is
+        float left = (float)Math.Min(start.X, end.X);
+        float right = (float)Math.Max(start.X, end.X);
+        float top = (float)Math.Min(start.Y, end.Y);
+        float bottom = (float)Math.Max(start.Y, end.Y);
+        // With angle exactly zero, left and right are swapped. For start.X 10 and end.X 30, left
+        // becomes 30 and right 10, so per-primitive mapping gets a width of -20 and the texture is
         // mirrored horizontally.
         if (angle == 0.0)
         {
-            float num5 = num;
-            num = num2;
-            num2 = num5;
+            float swap = left;
+            left = right;
+            right = swap;
         }
 
         if (RemainingCapacity <= 6)
@@ -168,19 +168,19 @@ internal class BrushGeometryWriter : VertexBatch
         // leave these scalars at zero.
         if (brush is TextureBrush && ((TextureBrush)brush).TextureMapping == TextureMappingMode.PerPrimitive)
         {
-            input.Scalar6 = num;
-            input.Scalar7 = num3;
-            input.Scalar4 = num2 - num;
-            input.Scalar5 = num4 - num3;
+            input.Scalar6 = left;
+            input.Scalar7 = top;
+            input.Scalar4 = right - left;
+            input.Scalar5 = bottom - top;
             input.Scalar0 = (float)angle;
         }
 
-        WriteFloatPair(num, num3);
-        WriteFloatPair(num2, num3);
-        WriteFloatPair(num, num4);
-        WriteFloatPair(num, num4);
-        WriteFloatPair(num2, num3);
-        WriteFloatPair(num2, num4);
+        WriteFloatPair(left, top);
+        WriteFloatPair(right, top);
+        WriteFloatPair(left, bottom);
+        WriteFloatPair(left, bottom);
+        WriteFloatPair(right, top);
+        WriteFloatPair(right, bottom);
         RenderItems.Add(new DrawCall
         {
             technique = ((brush is ColorBrush) ? ShaderSlot.Slot8 : (((TextureBrush)brush).TextureMapping != 0) ? ShaderSlot.Slot12 : ShaderSlot.Slot9),
@@ -217,41 +217,41 @@ internal class BrushGeometryWriter : VertexBatch
         }
 
         // The sequence is enumerated once here, so lazy inputs are not read twice.
-        List<System.Windows.Point> list = points.ToList();
+        List<System.Windows.Point> pointList = points.ToList();
         // Three or more points are needed, as fewer form no triangle.
-        if (list.Count < 3)
+        if (pointList.Count < 3)
         {
             return;
         }
 
         PointBuffer pointBuffer = new PointBuffer();
-        PointVertex[] array = new PointVertex[list.Count];
-        for (int i = 0; i < list.Count; i++)
+        PointVertex[] vertices = new PointVertex[pointList.Count];
+        for (int i = 0; i < pointList.Count; i++)
         {
-            array[i].Position = default(VertexData);
-            array[i].Position.X = (float)list[i].X;
-            array[i].Position.Y = (float)list[i].Y;
-            array[i].Position.Z = 0f;
+            vertices[i].Position = default(VertexData);
+            vertices[i].Position.X = (float)pointList[i].X;
+            vertices[i].Position.Y = (float)pointList[i].Y;
+            vertices[i].Position.Z = 0f;
         }
 
-        pointBuffer.SetVertices(array);
+        pointBuffer.SetVertices(vertices);
         // Even-odd filling means self-overlapping regions alternate between filled and empty.
         pointBuffer.Triangulate(PrimitiveKind.Triangles, FillMode.EvenOdd, 3);
         // Three vertices per triangle, since indices are expanded below into a plain TriangleList.
-        int num = pointBuffer.TriangleCount * 3;
+        int indexCount = pointBuffer.TriangleCount * 3;
         // The flush is decided once for the whole polygon, so all its triangles land in one draw
         // call.
-        if (num > RemainingCapacity)
+        if (indexCount > RemainingCapacity)
         {
             Flush();
             MapVertexBuffer();
         }
 
         int startVertexLocation = VertexWriteIndex;
-        for (int j = 0; j < num; j++)
+        for (int j = 0; j < indexCount; j++)
         {
-            int num2 = pointBuffer.Indices[j];
-            WriteFloatPair(pointBuffer.Vertices[num2].Position.X, pointBuffer.Vertices[num2].Position.Y);
+            int index = pointBuffer.Indices[j];
+            WriteFloatPair(pointBuffer.Vertices[index].Position.X, pointBuffer.Vertices[index].Position.Y);
         }
 
         RenderItems.Add(new DrawCall
@@ -259,7 +259,7 @@ internal class BrushGeometryWriter : VertexBatch
             technique = ((brush is ColorBrush) ? ShaderSlot.Slot8 : ShaderSlot.Slot9),
             topology = PrimitiveTopology.TriangleList,
             vertexOffset = startVertexLocation,
-            vertexCount = num,
+            vertexCount = indexCount,
             constants = input,
             FillTexture = ((!(brush is TextureBrush)) ? null : ((TextureBrush)brush).CreateTexture(ViewSize, textureLevel, textureOffset))
         });
@@ -292,67 +292,67 @@ internal class BrushGeometryWriter : VertexBatch
         // The previous point lives outside the batch loop, so after a flush the next segment still
         // joins to the last point written.
         IEnumerator<System.Windows.Point> enumerator = points.GetEnumerator();
-        System.Windows.Point? nullable = default(System.Windows.Point?);
-        bool flag;
+        System.Windows.Point? previous = default(System.Windows.Point?);
+        bool needsFlush;
         bool resume = false;
         do
         {
-            flag = false;
+            needsFlush = false;
             int startVertexLocation = VertexWriteIndex;
-            int num3 = 0;
+            int count = 0;
             while (resume || enumerator.MoveNext())
             {
                 resume = false;
                 System.Windows.Point current = enumerator.Current;
-                if (nullable.HasValue)
+                if (previous.HasValue)
                 {
                     // Checked before writing, so a segment's 6 vertices never straddle a flush;
                     // the draw call below covers only what was written so far.
                     if (RemainingCapacity <= 6)
                     {
-                        flag = true;
+                        needsFlush = true;
                         resume = true;
                         break;
                     }
 
                     // Points must have non-decreasing X; a step backwards throws.
-                    if (current.X < nullable.Value.X)
+                    if (current.X < previous.Value.X)
                     {
                         throw new System.ArgumentException(StringResources.GetString(34317));
                     }
 
                     // Both ends below the baseline: a quad from the segment down to the baseline.
-                    if (current.Y < baseline && nullable.Value.Y < baseline)
+                    if (current.Y < baseline && previous.Value.Y < baseline)
                     {
-                        WritePoint(nullable.Value);
+                        WritePoint(previous.Value);
                         WritePoint(current);
                         WriteFloatPair((float)current.X, (float)baseline);
-                        WriteFloatPair((float)nullable.Value.X, (float)nullable.Value.Y);
+                        WriteFloatPair((float)previous.Value.X, (float)previous.Value.Y);
                         WriteFloatPair((float)current.X, (float)baseline);
-                        WriteFloatPair((float)nullable.Value.X, (float)baseline);
+                        WriteFloatPair((float)previous.Value.X, (float)baseline);
                     }
-                    else if (current.Y >= baseline && nullable.Value.Y < baseline)
+                    else if (current.Y >= baseline && previous.Value.Y < baseline)
                     {
                         // The crossing X by linear interpolation: previous (0,0), current (10,20),
                         // baseline 5 gives 0 + 10*5/20 = 2.5.
-                        double num = nullable.Value.X + (current.X - nullable.Value.X) * (baseline - nullable.Value.Y) / (current.Y - nullable.Value.Y);
+                        double crossX = previous.Value.X + (current.X - previous.Value.X) * (baseline - previous.Value.Y) / (current.Y - previous.Value.Y);
                         // One triangle on the previous point's side of the crossing and one on the
                         // current point's side; each has two corners on the baseline.
-                        WritePoint(nullable.Value);
-                        WriteDoublePair(num, baseline);
-                        WriteDoublePair(nullable.Value.X, baseline);
-                        WriteDoublePair(num, baseline);
+                        WritePoint(previous.Value);
+                        WriteDoublePair(crossX, baseline);
+                        WriteDoublePair(previous.Value.X, baseline);
+                        WriteDoublePair(crossX, baseline);
                         WriteDoublePair(current.X, baseline);
                         WriteDoublePair(current.X, current.Y);
                     }
-                    else if (current.Y >= baseline && nullable.Value.Y >= baseline)
+                    else if (current.Y >= baseline && previous.Value.Y >= baseline)
                     {
                         // Both ends at or above the baseline: the same quad, mirrored about the
                         // baseline.
-                        WriteDoublePair(nullable.Value.X, baseline);
+                        WriteDoublePair(previous.Value.X, baseline);
                         WritePoint(current);
-                        WritePoint(nullable.Value);
-                        WriteDoublePair(nullable.Value.X, baseline);
+                        WritePoint(previous.Value);
+                        WriteDoublePair(previous.Value.X, baseline);
                         WriteDoublePair(current.X, baseline);
                         WritePoint(current);
                     }
@@ -360,31 +360,31 @@ internal class BrushGeometryWriter : VertexBatch
                     {
                         // The crossing in the other direction, with the same interpolation written
                         // with both signs flipped.
-                        double num2 = nullable.Value.X + (current.X - nullable.Value.X) * (nullable.Value.Y - baseline) / (nullable.Value.Y - current.Y);
-                        WriteDoublePair(nullable.Value.X, baseline);
-                        WriteDoublePair(num2, baseline);
-                        WritePoint(nullable.Value);
-                        WriteDoublePair(num2, baseline);
+                        double crossX = previous.Value.X + (current.X - previous.Value.X) * (previous.Value.Y - baseline) / (previous.Value.Y - current.Y);
+                        WriteDoublePair(previous.Value.X, baseline);
+                        WriteDoublePair(crossX, baseline);
+                        WritePoint(previous.Value);
+                        WriteDoublePair(crossX, baseline);
                         WritePoint(current);
                         WriteDoublePair(current.X, baseline);
                     }
 
                     // Every segment writes exactly 6 vertices, whichever case applied.
-                    num3 += 6;
+                    count += 6;
                 }
 
-                nullable = current;
+                previous = current;
             }
 
             // A batch with no segments, such as empty or single-point input, adds no draw call.
-            if (num3 != 0)
+            if (count != 0)
             {
                 RenderItems.Add(new DrawCall
                 {
                     technique = ((!(brush is ColorBrush)) ? ShaderSlot.Slot9 : ShaderSlot.Slot8),
                     topology = PrimitiveTopology.TriangleList,
                     vertexOffset = startVertexLocation,
-                    vertexCount = num3,
+                    vertexCount = count,
                     constants = input,
                     FillTexture = ((!(brush is TextureBrush)) ? null : ((TextureBrush)brush).CreateTexture(ViewSize, textureLevel, 0.0))
                 });
@@ -392,13 +392,13 @@ internal class BrushGeometryWriter : VertexBatch
 
             // After flushing, the loop resumes from the enumerator's current position in a fresh
             // buffer.
-            if (flag)
+            if (needsFlush)
             {
                 Flush();
                 MapVertexBuffer();
             }
         }
-        while (flag);
+        while (needsFlush);
     }
 
     public void AddBrushSegments(IBrush2D brush, IEnumerable<Tuple<System.Windows.Point, System.Windows.Point>> segments, double angle = 0, bool flag = false)
@@ -425,19 +425,19 @@ internal class BrushGeometryWriter : VertexBatch
 
         // Each pair of consecutive segments is joined by a quad, so n segments give n-1 quads.
         IEnumerator<Tuple<System.Windows.Point, System.Windows.Point>> enumerator = segments.GetEnumerator();
-        Tuple<System.Windows.Point, System.Windows.Point> tuple = null;
+        Tuple<System.Windows.Point, System.Windows.Point> previous = null;
         bool bufferFull;
         bool resume = false;
         do
         {
             bufferFull = false;
             int startVertexLocation = VertexWriteIndex;
-            int num = 0;
+            int count = 0;
             while (resume || enumerator.MoveNext())
             {
                 resume = false;
                 Tuple<System.Windows.Point, System.Windows.Point> current = enumerator.Current;
-                if (tuple != null)
+                if (previous != null)
                 {
                     if (RemainingCapacity <= 6)
                     {
@@ -448,27 +448,27 @@ internal class BrushGeometryWriter : VertexBatch
 
                     // Triangles (a1, a2, b1) and (b1, b2, a2) join segment a to the next segment
                     // b.
-                    WriteDoublePair(tuple.Item1.X, tuple.Item1.Y);
-                    WriteDoublePair(tuple.Item2.X, tuple.Item2.Y);
+                    WriteDoublePair(previous.Item1.X, previous.Item1.Y);
+                    WriteDoublePair(previous.Item2.X, previous.Item2.Y);
                     WriteDoublePair(current.Item1.X, current.Item1.Y);
                     WriteDoublePair(current.Item1.X, current.Item1.Y);
                     WriteDoublePair(current.Item2.X, current.Item2.Y);
-                    WriteDoublePair(tuple.Item2.X, tuple.Item2.Y);
-                    num += 6;
+                    WriteDoublePair(previous.Item2.X, previous.Item2.Y);
+                    count += 6;
                 }
 
-                tuple = current;
+                previous = current;
             }
 
             // Fewer than two segments write nothing, so no draw call is queued.
-            if (num != 0)
+            if (count != 0)
             {
                 RenderItems.Add(new DrawCall
                 {
                     technique = ((!(brush is ColorBrush)) ? ShaderSlot.Slot9 : ShaderSlot.Slot8),
                     topology = PrimitiveTopology.TriangleList,
                     vertexOffset = startVertexLocation,
-                    vertexCount = num,
+                    vertexCount = count,
                     constants = input,
                     FillTexture = ((!(brush is TextureBrush)) ? null : ((TextureBrush)brush).CreateTexture(ViewSize, textureLevel, angle))
                 });
