@@ -60,8 +60,7 @@ internal class LineRenderPass : VertexBatch
     {            
         int chunkSize = 0;
         int segmentStart = 0;
-        var stream = VertexStream;
-        if (stream == null)
+        if (VertexStream == null)
         {
             throw new System.InvalidOperationException();
         }            
@@ -169,8 +168,7 @@ internal class LineRenderPass : VertexBatch
     /// </summary>
     public void AddJoinedLines(List<Point> vertices, List<double> thickness, List<uint> codes)
     {
-        var stream = VertexStream;
-        if (stream == null)
+        if (VertexStream == null)
         {
             throw new System.InvalidOperationException();
         }

@@ -43,7 +43,7 @@ internal class BrushGeometryWriter : VertexBatch
         Color color = new Color(packedColor);
         // Channels go into Ambient in B, G, R order, the reverse of the R, G, B order the brush
         // methods below use; the shader on Slot13 reads them in that order.
-        input.Ambient = new Vector4((float)(int)color.B / 255f, (float)(int)color.G / 255f, (float)(int)color.R / 255f, Math.Min((float)(int)color.A / 255f, 1f));
+        input.Ambient = new Vector4(color.B / 255f, color.G / 255f, color.R / 255f, Math.Min(color.A / 255f, 1f));
         input.Outline = new Vector4(outlineStart, outlineEnd, 0f, 0f);
         input.Scalar6 = left;
         // Height is stored as Top minus Bottom, so a normal WPF rect with Top 10 and Bottom 50
@@ -161,7 +161,7 @@ internal class BrushGeometryWriter : VertexBatch
         {
             System.Windows.Media.Color color = ((ColorBrush)brush).Color;
             // Alpha is capped by the brush opacity: A of 255 with Opacity 0.5 gives 0.5.
-            input.Ambient = new Vector4((float)(int)color.R / 255f, (float)(int)color.G / 255f, (float)(int)color.B / 255f, Math.Min((float)(int)color.A / 255f, (float)((ColorBrush)brush).Opacity));
+            input.Ambient = new Vector4(color.R / 255f, color.G / 255f, color.B / 255f, Math.Min(color.A / 255f, (float)((ColorBrush)brush).Opacity));
         }
 
         // Per-primitive texture placement is set only for PerPrimitive mapping; other mappings
@@ -200,8 +200,7 @@ internal class BrushGeometryWriter : VertexBatch
         }
 
         // Vertices can only be written while the vertex buffer is mapped.
-        DataStream stream = VertexStream;
-        if (stream == null)
+        if (VertexStream == null)
         {
             throw new InvalidOperationException();
         }
@@ -213,7 +212,7 @@ internal class BrushGeometryWriter : VertexBatch
         if (brush is ColorBrush)
         {
             System.Windows.Media.Color color = ((ColorBrush)brush).Color;
-            input.Ambient = new Vector4((float)(int)color.R / 255f, (float)(int)color.G / 255f, (float)(int)color.B / 255f, Math.Min((float)(int)color.A / 255f, (float)((ColorBrush)brush).Opacity));
+            input.Ambient = new Vector4(color.R / 255f, color.G / 255f, color.B / 255f, Math.Min(color.A / 255f, (float)((ColorBrush)brush).Opacity));
         }
 
         // The sequence is enumerated once here, so lazy inputs are not read twice.
@@ -272,8 +271,7 @@ internal class BrushGeometryWriter : VertexBatch
             throw new System.ArgumentException();
         }
 
-        DataStream stream = VertexStream;
-        if (stream == null)
+        if (VertexStream == null)
         {
             throw new InvalidOperationException();
         }
@@ -286,7 +284,7 @@ internal class BrushGeometryWriter : VertexBatch
         if (brush is ColorBrush)
         {
             System.Windows.Media.Color color = ((ColorBrush)brush).Color;
-            input.Ambient = new Vector4((float)(int)color.R / 255f, (float)(int)color.G / 255f, (float)(int)color.B / 255f, Math.Min((float)(int)color.A / 255f, (float)((ColorBrush)brush).Opacity));
+            input.Ambient = new Vector4(color.R / 255f, color.G / 255f, color.B / 255f, Math.Min(color.A / 255f, (float)((ColorBrush)brush).Opacity));
         }
 
         // The previous point lives outside the batch loop, so after a flush the next segment still
@@ -408,8 +406,7 @@ internal class BrushGeometryWriter : VertexBatch
             throw new System.ArgumentException();
         }
 
-        DataStream stream = VertexStream;
-        if (stream == null)
+        if (VertexStream == null)
         {
             throw new InvalidOperationException();
         }
@@ -420,7 +417,7 @@ internal class BrushGeometryWriter : VertexBatch
         if (brush is ColorBrush)
         {
             System.Windows.Media.Color color = ((ColorBrush)brush).Color;
-            input.Ambient = new Vector4((float)(int)color.R / 255f, (float)(int)color.G / 255f, (float)(int)color.B / 255f, Math.Min((float)(int)color.A / 255f, (float)((ColorBrush)brush).Opacity));
+            input.Ambient = new Vector4(color.R / 255f, color.G / 255f, color.B / 255f, Math.Min(color.A / 255f, (float)((ColorBrush)brush).Opacity));
         }
 
         // Each pair of consecutive segments is joined by a quad, so n segments give n-1 quads.
