@@ -74,10 +74,10 @@ internal class ColoredSpritePass : VertexBatch
         var ssav = bitmapSprite.GetShaderResourceView();
 
         var info = default(SeriesRenderParams);
-        info.Scalar3 = (float)ViewSize.Height;
-        info.Scalar2 = (float)ViewSize.Width;
-        info.Scalar4 = (float)bitmapSprite.Width;
-        info.Scalar5 = (float)bitmapSprite.Height;
+        info.ViewportHeight = (float)ViewSize.Height;
+        info.ViewportWidth = (float)ViewSize.Width;
+        info.Width = (float)bitmapSprite.Width;
+        info.Height = (float)bitmapSprite.Height;
 
         // Flush before writing if this batch would overrun the mapped buffer, so one draw call
         // never spans two buffers.

@@ -646,8 +646,8 @@ internal class DirectXRenderContext2D : RenderContextBase, IDirectXRenderContext
             renderParams.Ambient = new SharpDX.Vector4(1f, 1f, 1f, 1f);
             renderParams.Scalar1 = offset;
             // The viewport size is passed so the shader can convert pixel coordinates itself.
-            renderParams.Scalar3 = (float)this.viewportSize.Height;
-            renderParams.Scalar2 = (float)this.viewportSize.Width;
+            renderParams.ViewportHeight = (float)this.viewportSize.Height;
+            renderParams.ViewportWidth = (float)this.viewportSize.Width;
             this.lineBatch.Items.Add(new DrawCall
             {
                 technique = shaderType,
@@ -852,13 +852,13 @@ internal class DirectXRenderContext2D : RenderContextBase, IDirectXRenderContext
             textureSize.Y = texture.Description.Height;
 
             SeriesRenderParams renderParams = default(SeriesRenderParams);
-            renderParams.Scalar3 = (float)_context.ViewportSize.Height;
-            renderParams.Scalar2 = (float)_context.ViewportSize.Width;
-            renderParams.Scalar4 = (float)_width;
-            renderParams.Scalar5 = (float)_height;
+            renderParams.ViewportHeight = (float)_context.ViewportSize.Height;
+            renderParams.ViewportWidth = (float)_context.ViewportSize.Width;
+            renderParams.Width = (float)_width;
+            renderParams.Height = (float)_height;
             // The texture's pixel size goes in the Opacity field of the parameters, with X as
             // width and Y as height.
-            renderParams.Opacity = textureSize;
+            renderParams.TextureSize = textureSize;
 
             _operation.Items.Add(new DrawCall
             {

@@ -46,11 +46,11 @@ internal class GeometryRenderer : VertexBatch
         textureSize.Y = texture.Description.Height;
 
         var renderParams = default(SeriesRenderParams);
-        renderParams.Scalar3 = (float)ViewSize.Height;
-        renderParams.Scalar2 = (float)ViewSize.Width;
-        renderParams.Scalar4 = (float)bitmapSprite.Width;
-        renderParams.Scalar5 = (float)bitmapSprite.Height;
-        renderParams.Opacity = textureSize;
+        renderParams.ViewportHeight = (float)ViewSize.Height;
+        renderParams.ViewportWidth = (float)ViewSize.Width;
+        renderParams.Width = (float)bitmapSprite.Width;
+        renderParams.Height = (float)bitmapSprite.Height;
+        renderParams.TextureSize = textureSize;
 
         // One enumerator is kept across batches, so after a flush the loop resumes at the next
         // point instead of starting over.
@@ -127,11 +127,11 @@ internal class GeometryRenderer : VertexBatch
         textureSize.Y = texture.Description.Height;
 
         var spriteParams = default(SeriesRenderParams);
-        spriteParams.Scalar3 = (float)ViewSize.Height;
-        spriteParams.Scalar2 = (float)ViewSize.Width;
-        spriteParams.Scalar4 = (float)bitmapSprite.Width;
-        spriteParams.Scalar5 = (float)bitmapSprite.Height;
-        spriteParams.Opacity = textureSize;
+        spriteParams.ViewportHeight = (float)ViewSize.Height;
+        spriteParams.ViewportWidth = (float)ViewSize.Width;
+        spriteParams.Width = (float)bitmapSprite.Width;
+        spriteParams.Height = (float)bitmapSprite.Height;
+        spriteParams.TextureSize = textureSize;
 
         // This is a struct copy, so the per-rectangle changes below leave spriteParams unchanged.
         SeriesRenderParams renderParams = spriteParams;
@@ -161,15 +161,15 @@ internal class GeometryRenderer : VertexBatch
             while (enumerator.MoveNext())
             {
                 Rect rect = enumerator.Current;
-                if (count != 0 && (renderParams.Scalar4 != (float)rect.Width || renderParams.Scalar5 != (float)rect.Height))
+                if (count != 0 && (renderParams.Width != (float)rect.Width || renderParams.Height != (float)rect.Height))
                 {
                     AddSpriteCall(startIndex, count);
                     startIndex = VertexWriteIndex;
                     count = 0;
                 }
                 WriteFloatPair((float)rect.X, (float)rect.Y);
-                renderParams.Scalar4 = (float)rect.Width;
-                renderParams.Scalar5 = (float)rect.Height;
+                renderParams.Width = (float)rect.Width;
+                renderParams.Height = (float)rect.Height;
                 count++;
 
                 if (RemainingCapacity <= 0)

@@ -114,8 +114,8 @@ internal class LineRenderPass : VertexBatch
 
         var renderParams = default(SeriesRenderParams);
         Size size = ViewSize;
-        renderParams.Scalar3 = (float)size.Height;
-        renderParams.Scalar2 = (float)size.Width;
+        renderParams.ViewportHeight = (float)size.Height;
+        renderParams.ViewportWidth = (float)size.Width;
         renderParams.Scalar0 = 3.1415927f;
         renderParams.Ambient = new Vector4(1f, 1f, 1f, 1f);
 
@@ -175,8 +175,8 @@ internal class LineRenderPass : VertexBatch
 
         var renderParams = default(SeriesRenderParams);
         Size renderSize = ViewSize;
-        renderParams.Scalar3 = (float)renderSize.Height;
-        renderParams.Scalar2 = (float)renderSize.Width;
+        renderParams.ViewportHeight = (float)renderSize.Height;
+        renderParams.ViewportWidth = (float)renderSize.Width;
         renderParams.Scalar0 = 3.1415927f;
         renderParams.Ambient = new Vector4(1f, 1f, 1f, 1f);
 

@@ -82,7 +82,7 @@ internal class LineSeriesRenderer : VertexBatch
       if (RenderItems.Count >= 1)
       {
          DrawCall last = RenderItems[RenderItems.Count - 1];
-         if (last.constants.Scalar5 == (float)step)
+         if (last.constants.Height == (float)step)
          {
             last.vertexCount += count;
             return;
@@ -90,10 +90,10 @@ internal class LineSeriesRenderer : VertexBatch
       }
 
       SeriesRenderParams renderParams = new SeriesRenderParams();
-      renderParams.Scalar3 = (float)ViewSize.Height;
-      renderParams.Scalar2 = (float)ViewSize.Width;
-      renderParams.Scalar4 = 1f;
-      renderParams.Scalar5 = (float)step;
+      renderParams.ViewportHeight = (float)ViewSize.Height;
+      renderParams.ViewportWidth = (float)ViewSize.Width;
+      renderParams.Width = 1f;
+      renderParams.Height = (float)step;
       RenderItems.Add(new DrawCall(){technique = ShaderSlot.Slot16, topology = SharpDX.Direct3D.PrimitiveTopology.PointList, vertexOffset = vertexOffset, vertexCount = count, constants = renderParams});
    }
 
@@ -122,10 +122,10 @@ internal class LineSeriesRenderer : VertexBatch
       {
          int step = yCoords[i + 1] - yCoords[i];
          SeriesRenderParams renderParams = new SeriesRenderParams();
-         renderParams.Scalar3 = (float)ViewSize.Height;
-         renderParams.Scalar2 = (float)ViewSize.Width;
-         renderParams.Scalar4 = 1f;
-         renderParams.Scalar5 = step;
+         renderParams.ViewportHeight = (float)ViewSize.Height;
+         renderParams.ViewportWidth = (float)ViewSize.Width;
+         renderParams.Width = 1f;
+         renderParams.Height = step;
          System.Windows.Point point = new System.Windows.Point((double)x, (double)y);
          y += step;
          int color = colors[i];
@@ -159,7 +159,7 @@ internal class LineSeriesRenderer : VertexBatch
       if (RenderItems.Count >= 1)
       {
          DrawCall last = RenderItems[RenderItems.Count - 1];
-         if (last.constants.Scalar5 == (float)step)
+         if (last.constants.Height == (float)step)
          {
             last.vertexCount += count;
             return;
@@ -167,10 +167,10 @@ internal class LineSeriesRenderer : VertexBatch
       }
 
       SeriesRenderParams renderParams = new SeriesRenderParams();
-      renderParams.Scalar3 = (float)ViewSize.Height;
-      renderParams.Scalar2 = (float)ViewSize.Width;
-      renderParams.Scalar4 = 1f;
-      renderParams.Scalar5 = (float)step;
+      renderParams.ViewportHeight = (float)ViewSize.Height;
+      renderParams.ViewportWidth = (float)ViewSize.Width;
+      renderParams.Width = 1f;
+      renderParams.Height = (float)step;
       RenderItems.Add(new DrawCall(){technique = ShaderSlot.Slot16, topology = SharpDX.Direct3D.PrimitiveTopology.PointList, vertexOffset = vertexOffset, vertexCount = count, constants = renderParams});
    }
 

@@ -58,11 +58,11 @@ internal class LineStrokePass : VertexBatch
         var penColor = strokePen.GetColorVector();
         var brushColorCoords = colorBrush.GetColorVector();
 
-        info.Scalar3 = (float)ViewSize.Height;
-        info.Scalar2 = (float)ViewSize.Width;
+        info.ViewportHeight = (float)ViewSize.Height;
+        info.ViewportWidth = (float)ViewSize.Width;
         // Half sizes; a 10x6 stroke stores 5 and 3.
-        info.Scalar4 = width * 0.5f;
-        info.Scalar5 = height * 0.5f;
+        info.Width = width * 0.5f;
+        info.Height = height * 0.5f;
         info.Ambient = penColor;
         // Half thickness: a pen of 3 gives 1.5.
         info.Scalar0 = pen.StrokeThickness / 2F;
@@ -99,7 +99,7 @@ internal class LineStrokePass : VertexBatch
             // A point joins the last draw call only if pen, slot, half sizes and tint all match;
             // otherwise a new call starts.
             if (cmd is not null && cmd.Pen == pen && cmd.technique == slot
-                && cmd.constants.Scalar4 == info.Scalar4 && cmd.constants.Scalar5 == info.Scalar5)
+                && cmd.constants.Width == info.Width && cmd.constants.Height == info.Height)
             {
                 if (cmd.constants.Tint == brushColorCoords)
                 {

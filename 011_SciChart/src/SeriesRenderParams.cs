@@ -18,22 +18,22 @@ internal struct SeriesRenderParams
     public float Scalar1;
 
     [FieldOffset(24)]
-    public float Scalar2;
+    public float ViewportWidth;
 
     [FieldOffset(28)]
-    public float Scalar3;
+    public float ViewportHeight;
 
     [FieldOffset(32)]
-    public float Scalar4;
+    public float Width;
 
     [FieldOffset(36)]
-    public float Scalar5;
+    public float Height;
 
     [FieldOffset(40)]
-    public float Scalar6;
+    public float X;
 
     [FieldOffset(44)]
-    public float Scalar7;
+    public float Y;
 
     [FieldOffset(48)]
     public Vector4 Tint;
@@ -45,27 +45,27 @@ internal struct SeriesRenderParams
     public Vector4 Outline;
 
     /// <summary>
-    /// Opacity ends at 112, the declared size; adding a field needs both offsets and Size updated
+    /// TextureSize ends at 112, the declared size; adding a field needs both offsets and Size updated
     /// together.
     /// </summary>
     [FieldOffset(96)]
-    public Vector4 Opacity;
+    public Vector4 TextureSize;
 
     public bool IsEqualTo(SeriesRenderParams other)
     {
         return Ambient.Equals(other.Ambient)
             && Scalar0.Equals(other.Scalar0)
             && Scalar1.Equals(other.Scalar1)
-            && Scalar2.Equals(other.Scalar2)
-            && Scalar3.Equals(other.Scalar3)
-            && Scalar4.Equals(other.Scalar4)
-            && Scalar5.Equals(other.Scalar5)
-            && Scalar6.Equals(other.Scalar6)
-            && Scalar7.Equals(other.Scalar7)
+            && ViewportWidth.Equals(other.ViewportWidth)
+            && ViewportHeight.Equals(other.ViewportHeight)
+            && Width.Equals(other.Width)
+            && Height.Equals(other.Height)
+            && X.Equals(other.X)
+            && Y.Equals(other.Y)
             && Tint.Equals(other.Tint)
             && Highlight.Equals(other.Highlight)
             && Outline.Equals(other.Outline)
-            && Opacity.Equals(other.Opacity);
+            && TextureSize.Equals(other.TextureSize);
     }
 
     /// <summary>
@@ -79,12 +79,12 @@ internal struct SeriesRenderParams
             int hash = Ambient.GetHashCode();
             hash = hash * 397 ^ Scalar0.GetHashCode();
             hash = hash * 397 ^ Scalar1.GetHashCode();
-            hash = hash * 397 ^ Scalar2.GetHashCode();
-            hash = hash * 397 ^ Scalar3.GetHashCode();
-            hash = hash * 397 ^ Scalar4.GetHashCode();
-            hash = hash * 397 ^ Scalar5.GetHashCode();
-            hash = hash * 397 ^ Scalar6.GetHashCode();
-            hash = hash * 397 ^ Scalar7.GetHashCode();
+            hash = hash * 397 ^ ViewportWidth.GetHashCode();
+            hash = hash * 397 ^ ViewportHeight.GetHashCode();
+            hash = hash * 397 ^ Width.GetHashCode();
+            hash = hash * 397 ^ Height.GetHashCode();
+            hash = hash * 397 ^ X.GetHashCode();
+            hash = hash * 397 ^ Y.GetHashCode();
             return hash;
         }
     }

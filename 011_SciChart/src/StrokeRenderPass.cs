@@ -67,8 +67,8 @@ internal class StrokeRenderPass : VertexBatch
         renderParams.Ambient = new Vector4(1f, 1f, 1f, 1f);
         renderParams.Scalar1 = antialiasing;
         var size = ViewSize;
-        renderParams.Scalar3 = (float)size.Height;
-        renderParams.Scalar2 = (float)size.Width;
+        renderParams.ViewportHeight = (float)size.Height;
+        renderParams.ViewportWidth = (float)size.Width;
 
         if (pen.HasDashes)
         {

@@ -45,16 +45,16 @@ internal class BrushGeometryWriter : VertexBatch
         // methods below use; the shader on Slot13 reads them in that order.
         input.Ambient = new Vector4(color.B / 255f, color.G / 255f, color.R / 255f, Math.Min(color.A / 255f, 1f));
         input.Outline = new Vector4(outlineStart, outlineEnd, 0f, 0f);
-        input.Scalar6 = left;
+        input.X = left;
         // Height is stored as Top minus Bottom, so a normal WPF rect with Top 10 and Bottom 50
-        // gives -40; the quad's origin is the bottom-left corner (Scalar6, Scalar7).
-        input.Scalar5 = top - bottom;
-        input.Scalar4 = right - left;
-        input.Scalar7 = bottom;
+        // gives -40; the quad's origin is the bottom-left corner (X, Y).
+        input.Height = top - bottom;
+        input.Width = right - left;
+        input.Y = bottom;
         // Palette size and its reciprocals, e.g. 256x1 gives (256, 1, 0.00390625, 1).
-        input.Opacity = new Vector4(paletteTexture.Width, paletteTexture.Height, 1f / paletteTexture.Width, 1f / paletteTexture.Height);
-        input.Scalar2 = (float)ViewSize.Width;
-        input.Scalar3 = (float)ViewSize.Height;
+        input.TextureSize = new Vector4(paletteTexture.Width, paletteTexture.Height, 1f / paletteTexture.Width, 1f / paletteTexture.Height);
+        input.ViewportWidth = (float)ViewSize.Width;
+        input.ViewportHeight = (float)ViewSize.Height;
         input.Scalar0 = (float)Math.PI;
         // Two triangles, (L,B) (R,B) (L,T) and (L,T) (R,B) (R,T), covering the rectangle as a
         // TriangleList.
@@ -100,12 +100,12 @@ internal class BrushGeometryWriter : VertexBatch
 
         int startVertexLocation = VertexWriteIndex;
         SeriesRenderParams input = default(SeriesRenderParams);
-        input.Scalar7 = bottom;
-        input.Scalar6 = left;
-        input.Scalar5 = top - bottom;
-        input.Scalar4 = right - left;
-        input.Scalar3 = (float)ViewSize.Height;
-        input.Scalar2 = (float)ViewSize.Width;
+        input.Y = bottom;
+        input.X = left;
+        input.Height = top - bottom;
+        input.Width = right - left;
+        input.ViewportHeight = (float)ViewSize.Height;
+        input.ViewportWidth = (float)ViewSize.Width;
         input.Scalar0 = (float)Math.PI;
         WriteFloatPair(left, bottom);
         WriteFloatPair(right, bottom);
@@ -155,8 +155,8 @@ internal class BrushGeometryWriter : VertexBatch
 
         int startVertexLocation = VertexWriteIndex;
         SeriesRenderParams input = default(SeriesRenderParams);
-        input.Scalar3 = (float)ViewSize.Height;
-        input.Scalar2 = (float)ViewSize.Width;
+        input.ViewportHeight = (float)ViewSize.Height;
+        input.ViewportWidth = (float)ViewSize.Width;
         if (brush is ColorBrush)
         {
             System.Windows.Media.Color color = ((ColorBrush)brush).Color;
@@ -168,10 +168,10 @@ internal class BrushGeometryWriter : VertexBatch
         // leave these scalars at zero.
         if (brush is TextureBrush && ((TextureBrush)brush).TextureMapping == TextureMappingMode.PerPrimitive)
         {
-            input.Scalar6 = left;
-            input.Scalar7 = top;
-            input.Scalar4 = right - left;
-            input.Scalar5 = bottom - top;
+            input.X = left;
+            input.Y = top;
+            input.Width = right - left;
+            input.Height = bottom - top;
             input.Scalar0 = (float)angle;
         }
 
@@ -206,8 +206,8 @@ internal class BrushGeometryWriter : VertexBatch
         }
 
         SeriesRenderParams input = default(SeriesRenderParams);
-        input.Scalar2 = (float)ViewSize.Width;
-        input.Scalar3 = (float)ViewSize.Height;
+        input.ViewportWidth = (float)ViewSize.Width;
+        input.ViewportHeight = (float)ViewSize.Height;
         input.Scalar0 = (float)Math.PI;
         if (brush is ColorBrush)
         {
@@ -278,8 +278,8 @@ internal class BrushGeometryWriter : VertexBatch
 
         SeriesRenderParams input = new SeriesRenderParams
         {
-            Scalar3 = (float)ViewSize.Height,
-            Scalar2 = (float)ViewSize.Width
+            ViewportHeight = (float)ViewSize.Height,
+            ViewportWidth = (float)ViewSize.Width
         };
         if (brush is ColorBrush)
         {
@@ -412,8 +412,8 @@ internal class BrushGeometryWriter : VertexBatch
         }
 
         SeriesRenderParams input = default(SeriesRenderParams);
-        input.Scalar3 = (float)ViewSize.Height;
-        input.Scalar2 = (float)ViewSize.Width;
+        input.ViewportHeight = (float)ViewSize.Height;
+        input.ViewportWidth = (float)ViewSize.Width;
         if (brush is ColorBrush)
         {
             System.Windows.Media.Color color = ((ColorBrush)brush).Color;
