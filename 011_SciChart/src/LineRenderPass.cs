@@ -116,7 +116,7 @@ internal class LineRenderPass : VertexBatch
         Size size = ViewSize;
         renderParams.ViewportHeight = (float)size.Height;
         renderParams.ViewportWidth = (float)size.Width;
-        renderParams.Scalar0 = 3.1415927f;
+        renderParams.Scalar0 = (float)Math.PI;
         renderParams.Ambient = new Vector4(1f, 1f, 1f, 1f);
 
         // The draw call starts where this method began writing; it must be captured before any
@@ -177,7 +177,7 @@ internal class LineRenderPass : VertexBatch
         Size renderSize = ViewSize;
         renderParams.ViewportHeight = (float)renderSize.Height;
         renderParams.ViewportWidth = (float)renderSize.Width;
-        renderParams.Scalar0 = 3.1415927f;
+        renderParams.Scalar0 = (float)Math.PI;
         renderParams.Ambient = new Vector4(1f, 1f, 1f, 1f);
 
         int codesOffset = VertexWriteIndex;
