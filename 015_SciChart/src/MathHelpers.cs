@@ -294,17 +294,17 @@ internal static class MathHelpers
         minOut = min;
         maxOut = max;
 
-        // Two different longs above 2^53 can convert to the same double; rsu then separates the
-        // bounds so that the range is not empty.
+        // Two different longs above 2^53 can convert to the same double; IncrementByUlps then
+        // separates the bounds so that the range is not empty.
         if (min != max && minOut.CompareTo(maxOut) == 0)
         {
             if (min < max)
             {
-                maxOut = maxOut.rsu(1L);
+                maxOut = maxOut.IncrementByUlps(1L);
             }
             else
             {
-                minOut = minOut.rsu(1L);
+                minOut = minOut.IncrementByUlps(1L);
             }
         }
     }

@@ -31,7 +31,7 @@ namespace SciChart.Core.Extensions
         /// <summary>
         /// Steps the value up by the given number of units in the last place.
         /// </summary>
-        internal static double rsu(this double value, long ulps)
+        internal static double IncrementByUlps(this double value, long ulps)
         {
             var bits = BitConverter.DoubleToInt64Bits(value);
             return BitConverter.Int64BitsToDouble(value >= 0 ? bits + ulps : bits - ulps);
