@@ -105,20 +105,20 @@ namespace A
                 return cachedImage;
             }
             // Characters with no glyph return null and are never cached.
-            WKC glyph = GetGlyphForCharacter(character);
+            IVertexSource glyph = GetGlyphForCharacter(character);
             if (glyph == null)
             {
                 return null;
             }
-            glyph.YE(0);
-            YCC.XCC command = glyph.ZE(out double x, out double y);
+            glyph.Rewind(0);
+            YCC.XCC command = glyph.NextVertex(out double x, out double y);
             // Bounds start at the first vertex and grow to cover every vertex. The image size
             // comes from bounds.CB and bounds.DB, cast to int with fractions dropped.
             WCC bounds = new WCC(x, y, x, y);
             while (command != YCC.XCC.D)
             {
                 bounds.LB(x, y);
-                command = glyph.ZE(out x, out y);
+                command = glyph.NextVertex(out x, out y);
             }
             GMC image = new GMC((int)bounds.CB, (int)bounds.DB, 32, new WMC());
             image.DD().GB(glyph, xFraction, yFraction, RDC.BB);
@@ -128,16 +128,16 @@ namespace A
             return image;
         }
 
-        public WKC GetGlyphForCharacter(char character)
+        public IVertexSource GetGlyphForCharacter(char character)
         {
             // Each call builds a new scaled glyph. Unless FlattenCurves is false, it is also
             // wrapped in UKC.
-            WKC sourceGlyph = typeFace.AC(character);
+            IVertexSource sourceGlyph = typeFace.AC(character);
             if (sourceGlyph != null)
             {
                 LLC transform = LLC.GB();
                 transform = LLC.RB(transform, LLC.IB(scaleToPixels));
-                WKC glyph = new QKC(sourceGlyph, transform);
+                IVertexSource glyph = new QKC(sourceGlyph, transform);
                 if (flattenCurves)
                 {
                     glyph = new UKC(glyph);

@@ -6,13 +6,13 @@ namespace A
     /// Emits the vertices of every glyph in Text as one path, shifted by the pen position, the
     /// alignment and Origin.
     /// </summary>
-    internal class TypeFacePrinter : WKC
+    internal class TypeFacePrinter : IVertexSource
     {
         private JCC totalSizeCache;
 
         private int currentChar;
 
-        private WKC currentGlyph;
+        private IVertexSource currentGlyph;
 
         private StyledTypeFace typeFaceStyle;
 
@@ -23,10 +23,11 @@ namespace A
         private JCC origin;
 
         /// <summary>
-        /// Convenience form that builds a StyledTypeFace from DNC.I at the given point size.
+        /// Convenience form that builds a StyledTypeFace from DefaultTypeFace.Instance at the given
+        /// point size.
         /// </summary>
         public TypeFacePrinter(string text = "", double emSizeInPoints = 12.0, JCC origin = default(JCC), ENC justification = ENC.D, FNC baseline = FNC.M)
-            : this(text, new StyledTypeFace(DNC.I, emSizeInPoints), origin, justification, baseline)
+            : this(text, new StyledTypeFace(DefaultTypeFace.Instance, emSizeInPoints), origin, justification, baseline)
         {
         }
 
@@ -60,7 +61,7 @@ namespace A
 
         /// <summary>
         /// The box runs from DescentInPixels up by the measured height. The horizontal span depends
-        /// on Justification and matches the x shift applied in ZE.
+        /// on Justification and matches the x shift applied in NextVertex.
         /// </summary>
         public WCC LocalBounds
         {
@@ -107,9 +108,9 @@ namespace A
 
         /// <summary>
         /// Restarts iteration at the first character and primes its glyph. Null or empty text
-        /// leaves no current glyph, so ZE returns XCC.D at once.
+        /// leaves no current glyph, so NextVertex returns XCC.D at once.
         /// </summary>
-        public void YE(int pathId)
+        public void Rewind(int pathId)
         {
             currentChar = 0;
             currentOffset = new JCC(0, 0);
@@ -120,7 +121,7 @@ namespace A
                     currentGlyph = typeFaceStyle.GetGlyphForCharacter(text[currentChar]);
                     if (currentGlyph != null)
                     {
-                        currentGlyph.YE(0);
+                        currentGlyph.Rewind(0);
                     }
                     else if (text[currentChar] == '\n')
                     {
@@ -134,7 +135,7 @@ namespace A
         /// Returns XCC.D when the text is exhausted. Whenever the current glyph returns XCC.D, the
         /// loop below moves on to the next character's glyph.
         /// </summary>
-        public YCC.XCC ZE(out double x, out double y)
+        public YCC.XCC NextVertex(out double x, out double y)
         {
             x = 0;
             y = 0;
@@ -145,7 +146,7 @@ namespace A
                     YCC.XCC command = YCC.XCC.D;
                     if (currentGlyph != null)
                     {
-                        command = currentGlyph.ZE(out x, out y);
+                        command = currentGlyph.NextVertex(out x, out y);
                     }
                     double xAlignOffset = 0;
                     // Called for every vertex, so it relies on GetSize's cached total.
@@ -199,8 +200,8 @@ namespace A
                         currentGlyph = typeFaceStyle.GetGlyphForCharacter(text[currentChar]);
                         if (currentGlyph != null)
                         {
-                            currentGlyph.YE(0);
-                            command = currentGlyph.ZE(out x, out y);
+                            currentGlyph.Rewind(0);
+                            command = currentGlyph.NextVertex(out x, out y);
                         }
                         else if (text[currentChar] == '\n')
                         {
@@ -230,7 +231,7 @@ namespace A
         
         public void Render(EIC graphics, RDC color)
         {
-            graphics.GB((WKC)this, color);
+            graphics.GB((IVertexSource)this, color);
         }
 
         /// <summary>

@@ -12,8 +12,8 @@ namespace SciChart.StockAnalysis.Indicators.Alligator.Renderers
     {
         int GetPixelStride();
         int GetRowStride();
-        SMC GetBlender();
-        void SetBlender(SMC newValue);
+        IByteBlender GetBlender();
+        void SetBlender(IByteBlender newValue);
         int GetBufferOffset();
         byte[] GetPixelData();
 

@@ -11,8 +11,8 @@ namespace SciChart.StockAnalysis.Indicators.Alligator.Renderers
     {
         int GetPixelStride();
         int GetRowStride();
-        TMC GetBlender();
-        void SetBlender(TMC newValue);
+        IFloatBlender GetBlender();
+        void SetBlender(IFloatBlender newValue);
         int GetBufferOffset();
         float[] GetPixelData();
 

@@ -15,8 +15,8 @@ namespace SciChart.StockAnalysis.Indicators.Alligator.Renderers
         void AddPath(XDC c);
         bool SweepScanline(IScanline region);
         void Reset();
-        void Render(WKC renderContext);
-        void Render(WKC renderContext, int index);
+        void Render(IVertexSource vertexSource);
+        void Render(IVertexSource vertexSource, int index);
         bool RewindScanlines();
     }
 }

@@ -1,20 +1,20 @@
 namespace A {
-  internal interface SMC {
+  internal interface IByteBlender {
     int T {
       get;
     }
 
-    RDC AB(byte[] buffer, int offset);
+    RDC GetPixel(byte[] buffer, int offset);
     void BB(byte[] buffer, int offset, RDC item, int count);
     void CB(byte[] buffer, int offset, RDC item);
     void DB(byte[] buffer, int offset, RDC[] items, int count, byte[] flags, int flagsOffset, bool enabled, int stride);
   }
 
-  internal interface TMC {
+  internal interface IFloatBlender {
     int I {
       get;
     }
-    QDC J(float[] buffer, int offset);
+    QDC GetPixel(float[] buffer, int offset);
     void M(float[] buffer, int offset, QDC item, int count);
     void O(float[] buffer, int offset, QDC item);
     void S(float[] buffer, int offset, QDC[] items, int count, byte[] flags, int flagsOffset, bool enabled, int stride);
@@ -25,9 +25,9 @@ namespace A {
     internal static readonly UQC D;
   }
 
-  internal interface VKC {
-    void CB();
-    void DB(double x, double y, YCC.XCC kind);
+  internal interface IVertexGenerator {
+    void Reset();
+    void AddVertex(double x, double y, YCC.XCC kind);
     void EB(int value);
     /// <summary>
     /// x and y are passed by ref, so an implementation can both read the caller's values and
@@ -60,16 +60,16 @@ namespace A {
     internal static readonly VQC D;
   }
 
-  internal interface WKC {
+  internal interface IVertexSource {
     /// <summary>
     /// The default of 0 is copied into each call site at compile time, so changing it affects
     /// callers only once they are rebuilt.
     /// </summary>
-    void YE(int value = 0);
+    void Rewind(int pathId = 0);
     /// <summary>
     /// Being out parameters, x and y must be assigned by every implementation before it returns.
     /// </summary>
-    YCC.XCC ZE(out double x, out double y);
+    YCC.XCC NextVertex(out double x, out double y);
   }
 
   internal sealed class WQC
@@ -91,8 +91,8 @@ namespace A {
     internal static readonly YQC D;
   }
 
-  internal interface ZFC {
-    int M();
+  internal interface IColorList {
+    int Count();
 
     /// <summary>
     /// IndexerName makes the indexer compile to a property named O instead of Item, so other .NET

@@ -1,25 +1,25 @@
 namespace A
 {
     // Token: 0x02000012 RID: 18
-    internal partial class PNC
+    internal partial class DefaultFont
     {
         // Token: 0x17000002 RID: 2
         // (get) Token: 0x0600006F RID: 111 RVA: 0x000067B8 File Offset: 0x000049B8
-        public static HOC I
+        public static HOC Instance
         {
             // Creates the instance on first read, calls ZB with the result of J once, then returns
             // the same instance on every later read.
             get
             {
-                bool flag = PNC.instance == null;
+                bool flag = DefaultFont.instance == null;
                 if (flag)
                 {
                     // The instance is stored before ZB runs, so a read from inside ZB gets it
                     // without setup.
-                    PNC.instance = new HOC();
-                    PNC.instance.ZB(PNC.J());
+                    DefaultFont.instance = new HOC();
+                    DefaultFont.instance.ZB(DefaultFont.J());
                 }
-                return PNC.instance;
+                return DefaultFont.instance;
             }
         }
 

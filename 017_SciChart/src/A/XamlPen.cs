@@ -9,7 +9,7 @@ using SciChart.Core.Extensions;
 
 namespace A
 {
-    internal class COC : IPen2D, IPathColor, IDisposable, IEquatable<IPathColor>, IDashSplittingContext
+    internal class XamlPen : IPen2D, IPathColor, IDisposable, IEquatable<IPathColor>, IDashSplittingContext
     {
         private DoubleCollection _strokeDashArrayAsDoubleCollection;
         private SolidColorBrush _innerBrush;
@@ -25,7 +25,7 @@ namespace A
         private PenLineCap _strokeEndLineCap;
         
 
-        public COC(Color penColor, bool antialiased, float strokeThickness, double brushOpacity, double[] strokeDashArray)
+        public XamlPen(Color penColor, bool antialiased, float strokeThickness, double brushOpacity, double[] strokeDashArray)
         {
             this.Color = penColor;
             this.ColorCode = penColor.ToInt();
@@ -139,18 +139,18 @@ namespace A
 
         public bool Equals(IPathColor other)
         {
-            return CheckEquals(other as COC);
+            return CheckEquals(other as XamlPen);
         }
 
         public override bool Equals(object obj)
         {
-            return CheckEquals(obj as COC);
+            return CheckEquals(obj as XamlPen);
         }
 
         /// <summary>
-        /// Anything that is not a COC, including other IPathColor types, compares unequal.
+        /// Anything that is not a XamlPen, including other IPathColor types, compares unequal.
         /// </summary>
-        protected bool CheckEquals(COC other)
+        protected bool CheckEquals(XamlPen other)
         {
             if (other == null)
             {
