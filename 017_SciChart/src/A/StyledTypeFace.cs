@@ -40,7 +40,7 @@ namespace A
         {
             get
             {
-                return emSizeInPixels / 96 * 72;
+                return emSizeInPixels / PixelsPerInch * PointsPerInch;
             }
         }
 
@@ -86,7 +86,7 @@ namespace A
         {
             this.typeFace = typeFace;
             // 72 points per inch at 96 pixels per inch: 12 pt gives 16 px.
-            emSizeInPixels = emSizeInPoints / 72 * 96;
+            emSizeInPixels = emSizeInPoints / PointsPerInch * PixelsPerInch;
             // Factor that turns typeFace metrics and advances into pixels at this em size.
             scaleToPixels = emSizeInPixels / (double)typeFace.TB;
         }
