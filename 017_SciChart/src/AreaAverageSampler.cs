@@ -10,8 +10,8 @@ class AreaAverageSampler : AreaScanlineSampler
     const int c_iENT2 = 255;
     const int c_iShift = 14;
 
-    public AreaAverageSampler(ReaderBase r_refSrc, IPathSink r_xxff, SourceBinding r_fFilter)
-        : base(r_refSrc, r_xxff, r_fFilter)
+    public AreaAverageSampler(ReaderBase r_refSrc, IPathSink r_interpolator, SourceBinding r_fFilter)
+        : base(r_refSrc, r_interpolator, r_fFilter)
     {
         // Only 24-bit sources are accepted; each pixel is read as three bytes, blue, green, red.
         if (r_refSrc.msq.GetFormat().wvh != 24)
@@ -20,8 +20,8 @@ class AreaAverageSampler : AreaScanlineSampler
 
     public override void SampleAreaRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
     {
-        IPathSink xxff = uvp();
-        xxff.pbj(r_iStartX + uvj(), r_iStartY + uvk(), r_iCount);
+        IPathSink interpolator = GetInterpolator();
+        interpolator.pbj(r_iStartX + GetSampleOffsetX(), r_iStartY + GetSampleOffsetY(), r_iCount);
         int[] colors = new int[3];
         int[] weights = uvg().jng();
         int iTaps = uvg().jne();
@@ -31,8 +31,8 @@ class AreaAverageSampler : AreaScanlineSampler
         while (true)
         {
             int iScaleX, iScaleY;
-            xxff.pbk(out r_iStartX, out r_iStartY); // transform screen to image to get row and column in image
-            xxff.pbp(out iScaleX, out iScaleY);
+            interpolator.pbk(out r_iStartX, out r_iStartY); // transform screen to image to get row and column in image
+            interpolator.pbp(out iScaleX, out iScaleY);
             hwn(ref iScaleX, ref iScaleY);
 
             // The scale is in 1/256 units, so this is the table step per source pixel. For
@@ -48,8 +48,8 @@ class AreaAverageSampler : AreaScanlineSampler
 
             // Moves the start back by half the footprint so the footprint is centred on the sample
             // point.
-            r_iStartX += uvh() - iHalfX;
-            r_iStartY += uvi() - iHalfY;
+            r_iStartX += GetSubpixelSampleOffsetX() - iHalfX;
+            r_iStartY += GetSubpixelSampleOffsetY() - iHalfY;
 
             colors[0] = colors[1] = colors[2] = 8192;
 
@@ -62,7 +62,7 @@ class AreaAverageSampler : AreaScanlineSampler
             int iStartWeightX = (c_iENT2 - (r_iStartX & c_iENT2)) * iStepX >> 8;
 
             int ji;
-            byte[] j = uvf().swl(iCol, iRow, iWidth, out ji);
+            byte[] j = GetSourceReader().swl(iCol, iRow, iWidth, out ji);
             while (true)
             {
                 int iRowWeight = weights[iWeightY];
@@ -77,12 +77,12 @@ class AreaAverageSampler : AreaScanlineSampler
                     iWeightX += iStepX;
                     if (iWeightX >= iLimit)
                         break;
-                    j = uvf().swm(out ji);
+                    j = GetSourceReader().swm(out ji);
                 }
                 iWeightY += iStepY;
                 if (iWeightY >= iLimit)
                     break;
-                j = uvf().swn(out ji);
+                j = GetSourceReader().swn(out ji);
             }
 
             // Dividing by the summed weights normalizes the result, so rows and columns cut short
@@ -111,7 +111,7 @@ class AreaAverageSampler : AreaScanlineSampler
 
             r_iDestIndex++;       // move to the next pixel of the destination
 
-            uvp().pbl();
+            GetInterpolator().pbl();
 
             if (--r_iCount == 0) // if processed entire row then exit loop
                 break;

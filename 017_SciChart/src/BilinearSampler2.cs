@@ -9,8 +9,8 @@ class BilinearSampler2 : IEffect
 {
     const int c_iENT2 = 255; // for very fast calculation of modulo
 
-    public BilinearSampler2(ReaderBase r_refSrc, IPathSink r_xxff, SourceBinding r_fFilter) 
-        : base(r_refSrc, r_xxff, r_fFilter)
+    public BilinearSampler2(ReaderBase r_refSrc, IPathSink r_interpolator, SourceBinding r_fFilter) 
+        : base(r_refSrc, r_interpolator, r_fFilter)
     {
         // Any source whose GetBitsPerPixel is not 3 is rejected here, so the row loop needs no
         // per-pixel format check.
@@ -21,19 +21,19 @@ class BilinearSampler2 : IEffect
     public override void SampleBilinearRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
     {
         int iColor0, iColor1, iColor2, iX, iY, iCol, iRow, iWeightX, iRows;
-        IPathSink xxff = uvp();
-        double dX = r_iStartX + uvj();
-        double dY = r_iStartY + uvk();
-        xxff.BuildCells(dX, dY, r_iCount);
-        int iTaps = this.wnw.jne();
-        int iTapOffset = this.wnw.jnf();
-        int[] weights = this.wnw.jng();
-        IPathSink transform = uvp();
+        IPathSink interpolator = GetInterpolator();
+        double dX = r_iStartX + GetSampleOffsetX();
+        double dY = r_iStartY + GetSampleOffsetY();
+        interpolator.BuildCells(dX, dY, r_iCount);
+        int iTaps = this.filter.jne();
+        int iTapOffset = this.filter.jnf();
+        int[] weights = this.filter.jng();
+        IPathSink transform = GetInterpolator();
         while (true)
         {
             transform.GetFirstPair(out r_iStartX, out r_iStartY);		// transform screen to image to get row and column in image
-            r_iStartX -= uvh();
-            r_iStartY -= uvi();
+            r_iStartX -= GetSubpixelSampleOffsetX();
+            r_iStartY -= GetSubpixelSampleOffsetY();
             iX = r_iStartX;
             iY = r_iStartY;
             // Image coordinates carry 8 fractional bits, so shifting by 8 gives the whole pixel
@@ -54,7 +54,7 @@ class BilinearSampler2 : IEffect
             int ji;
             // Fetches the top-left tap of the kernel window; swm then advances one column and swn
             // one row, so the loop order must match the window layout.
-            byte[] j = uvf().ReadRegion(iCol + iTapOffset, iRow + iTapOffset, iTaps, out ji);
+            byte[] j = GetSourceReader().ReadRegion(iCol + iTapOffset, iRow + iTapOffset, iTaps, out ji);
             while (true)
             {
                 int iCols = iTaps;
@@ -71,12 +71,12 @@ class BilinearSampler2 : IEffect
                     if (--iCols == 0)
                         break;
                     iX += 256;
-                    uvf().ReadNext(out ji);
+                    GetSourceReader().ReadNext(out ji);
                 }
                 if (--iRows == 0)
                     break;
                 iY += 256;
-                j = uvf().ReadNextRow(out ji);
+                j = GetSourceReader().ReadNextRow(out ji);
             }
 
             iColor0 >>= 14;

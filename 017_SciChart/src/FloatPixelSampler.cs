@@ -4,14 +4,14 @@
 /// </summary>
 class FloatPixelSampler : FloatScanlineSampler
 {
-    public FloatPixelSampler(FloatReaderBase r_refSrc, FloatCursor r_xxff)
-        : base(r_refSrc, r_xxff, null) {}
+    public FloatPixelSampler(FloatReaderBase r_refSrc, FloatCursor r_interpolator)
+        : base(r_refSrc, r_interpolator, null) {}
 
     public override void SampleFloatRow(FloatColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
     {
         qoe().eco(r_iStartX + qny(), r_iStartY + qnz(), r_iCount);
         RasterBuffer r_refSrc = (RasterBuffer)qnw().vjg;
-        FloatCursor xxff = qoe();
+        FloatCursor interpolator = qoe();
         int ji;
         float[] l = r_refSrc.GetPixelsWithBase(out ji);
         FloatColor color = default(FloatColor);
@@ -19,7 +19,7 @@ class FloatPixelSampler : FloatScanlineSampler
         while (true)
         {
             float dX, dY;
-            xxff.ecp(out dX, out dY); // transform screen to image to get row and column in image
+            interpolator.ecp(out dX, out dY); // transform screen to image to get row and column in image
             dX -= qny();
             dY -= qnz();
 
@@ -74,7 +74,7 @@ class FloatPixelSampler : FloatScanlineSampler
             r_pDest[r_iDestIndex] = color;
             r_iDestIndex++;		// move to the next pixel of the destination
 
-            xxff.ecq();
+            interpolator.ecq();
 
             if (--r_iCount == 0) // if processed entire row then exit loop
                 break;

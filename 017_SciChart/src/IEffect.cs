@@ -12,24 +12,24 @@ internal abstract class IEffect : Shader
     /// <summary>
     /// The interpolator.
     /// </summary>
-    protected IPathSink wnv;
+    protected IPathSink interpolator;
 
     /// <summary>
     /// The filter; null for nearest-pixel and bilinear sampling.
     /// </summary>
-    protected SourceBinding wnw;
+    protected SourceBinding filter;
 
     protected IEffect(ReaderBase source, IPathSink interpolator, SourceBinding filter)
     {
         this.source = source;
-        wnv = interpolator;
-        wnw = filter;
+        this.interpolator = interpolator;
+        this.filter = filter;
     }
 
     /// <summary>
     /// The accessor of the source image.
     /// </summary>
-    public ReaderBase uvf()
+    public ReaderBase GetSourceReader()
     {
         return source;
     }
@@ -37,15 +37,15 @@ internal abstract class IEffect : Shader
     /// <summary>
     /// The interpolator.
     /// </summary>
-    public IPathSink uvp()
+    public IPathSink GetInterpolator()
     {
-        return wnv;
+        return interpolator;
     }
 
     /// <summary>
     /// Offset of the sample point from the pixel corner along x, in pixels: its centre.
     /// </summary>
-    public double uvj()
+    public double GetSampleOffsetX()
     {
         return 0.5;
     }
@@ -53,7 +53,7 @@ internal abstract class IEffect : Shader
     /// <summary>
     /// Offset of the sample point along y, in pixels.
     /// </summary>
-    public double uvk()
+    public double GetSampleOffsetY()
     {
         return 0.5;
     }
@@ -61,7 +61,7 @@ internal abstract class IEffect : Shader
     /// <summary>
     /// Offset of the sample point along x, in 1/256 pixel steps.
     /// </summary>
-    public int uvh()
+    public int GetSubpixelSampleOffsetX()
     {
         return SubpixelScale / 2;
     }
@@ -69,7 +69,7 @@ internal abstract class IEffect : Shader
     /// <summary>
     /// Offset of the sample point along y, in 1/256 pixel steps.
     /// </summary>
-    public int uvi()
+    public int GetSubpixelSampleOffsetY()
     {
         return SubpixelScale / 2;
     }
@@ -79,15 +79,15 @@ internal abstract class IEffect : Shader
     /// </summary>
     public override void SampleTiledRow(RgbaColor[] span, int index, int x, int y, int count)
     {
-        IPathSink interpolator = uvp();
-        interpolator.BuildCells(x + uvj(), y + uvk(), count);
+        IPathSink interpolator = GetInterpolator();
+        interpolator.BuildCells(x + GetSampleOffsetX(), y + GetSampleOffsetY(), count);
         do
         {
             int sourceX;
             int sourceY;
             int offset;
             interpolator.GetFirstPair(out sourceX, out sourceY);
-            byte[] pixels = uvf().ReadRegion(sourceX >> SubpixelShift, sourceY >> SubpixelShift, 1, out offset);
+            byte[] pixels = GetSourceReader().ReadRegion(sourceX >> SubpixelShift, sourceY >> SubpixelShift, 1, out offset);
             span[index++] = ReadSample(pixels, offset);
             interpolator.Flush();
         }
@@ -99,6 +99,6 @@ internal abstract class IEffect : Shader
     /// </summary>
     protected virtual RgbaColor ReadSample(byte[] pixels, int offset)
     {
-        return uvf().Source.GetFormat().ReadPixel(pixels, offset);
+        return GetSourceReader().Source.GetFormat().ReadPixel(pixels, offset);
     }
 }

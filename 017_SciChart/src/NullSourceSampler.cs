@@ -7,6 +7,6 @@ class NullSourceSampler : IEffect
     const int c_iENT = 256;
     const int c_iENT2 = 255;
 
-    public NullSourceSampler(ReaderBase r_refSrc, IPathSink r_xxff) 
-        : base(r_refSrc, r_xxff, null){}
+    public NullSourceSampler(ReaderBase r_refSrc, IPathSink r_interpolator) 
+        : base(r_refSrc, r_interpolator, null){}
 }

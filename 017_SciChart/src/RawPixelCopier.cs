@@ -10,26 +10,26 @@ class RawPixelCopier : IEffect
     const int c_iENT = 256;
     const int c_iENT2 = 255;
 
-    public RawPixelCopier(ReaderBase r_refSrc, IPathSink r_xxff)
-        : base(r_refSrc, r_xxff, null) {}
+    public RawPixelCopier(ReaderBase r_refSrc, IPathSink r_interpolator)
+        : base(r_refSrc, r_interpolator, null) {}
 
     public override void SampleTiledRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
     {
-        PixelSurface r_whSrc = (PixelSurface)uvf().Source;
+        PixelSurface r_whSrc = (PixelSurface)GetSourceReader().Source;
 
         // Each pixel is read as 4 bytes, so any other depth would misalign every offset.
         if (r_whSrc.Depth != 32)
             throw new NotSupportedException(ResourceStore.GetString(20733));
 
-        IPathSink xxff = uvp();
-        xxff.BuildCells(r_iStartX + uvj(), r_iStartY + uvk(), r_iCount);
+        IPathSink interpolator = GetInterpolator();
+        interpolator.BuildCells(r_iStartX + GetSampleOffsetX(), r_iStartY + GetSampleOffsetY(), r_iCount);
         byte[] pixels = r_whSrc.GetPixels();
         RgbaColor color = default(RgbaColor);
 
         while (true)
         {
             int iI, ii;
-            xxff.GetFirstPair(out iI, out ii); // transform screen to image to get row and column in image
+            interpolator.GetFirstPair(out iI, out ii); // transform screen to image to get row and column in image
 
             // Truncating the 24.8 coordinates picks the pixel whose cell contains the sample
             // point.
@@ -44,7 +44,7 @@ class RawPixelCopier : IEffect
             r_pDest[r_iDestIndex] = color;
             r_iDestIndex++;		// move to the next pixel of the destination
 
-            xxff.Flush();
+            interpolator.Flush();
 
             if (--r_iCount == 0) // if processed entire row then exit loop
                 break;

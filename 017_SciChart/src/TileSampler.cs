@@ -9,8 +9,8 @@ class TileSampler : IEffect
     const int c_iENT = 256;
     const int c_iENT2 = 255;
 
-    public TileSampler(ReaderBase r_refSrc, IColorValue r_wRrush, IPathSink r_xxff)
-        : base(r_refSrc, r_xxff, null)
+    public TileSampler(ReaderBase r_refSrc, IColorValue r_wRrush, IPathSink r_interpolator)
+        : base(r_refSrc, r_interpolator, null)
     {
         _brush = r_wRrush.ToRgba();
     }
@@ -27,15 +27,15 @@ class TileSampler : IEffect
 
     public override void SampleTiledRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
     {
-        PixelSurface r_whSrc = (PixelSurface)uvf().Source;
+        PixelSurface r_whSrc = (PixelSurface)GetSourceReader().Source;
         int ji;
         byte[] j;
 
         // An identity transform means screen and image pixels coincide, so the row is copied
         // straight across with no interpolation.
-        if (this.wnv.GetType() == typeof(ChainedSource)
-            && ((ChainedSource)this.wnv).Tile().GetType() == typeof(AffineTransform)
-            && ((AffineTransform)((ChainedSource)this.wnv).Tile()).IsIdentity())
+        if (this.interpolator.GetType() == typeof(ChainedSource)
+            && ((ChainedSource)this.interpolator).Tile().GetType() == typeof(AffineTransform)
+            && ((AffineTransform)((ChainedSource)this.interpolator).Tile()).IsIdentity())
         {
             j = r_whSrc.GetPixelsAt(r_iStartX, r_iStartY, out ji);
             do
@@ -51,23 +51,23 @@ class TileSampler : IEffect
             return;
         }
 
-        uvp().BuildCells(r_iStartX + uvj(), r_iStartY + uvk(), r_iCount);
+        GetInterpolator().BuildCells(r_iStartX + GetSampleOffsetX(), r_iStartY + GetSampleOffsetY(), r_iCount);
         int[] colors = new int[4];
         int iRed = _brush.ByteRed;
         int iGreen = _brush.ByteGreen;
         int iBlue = _brush.ByteBlue;
         int iAlpha = _brush.ByteAlpha;
-        int iPixelSize = uvf().Source.GetBitsPerPixel();
+        int iPixelSize = GetSourceReader().Source.GetBitsPerPixel();
         int iMaxX = r_whSrc.Width - 1;
         int iMaxY = r_whSrc.Height - 1;
-        IPathSink xxff = uvp();
+        IPathSink interpolator = GetInterpolator();
 
         do
         {
             int iI, ii;
-            xxff.GetFirstPair(out iI, out ii); // transform screen to image to get row and column in image
-            iI -= uvh();
-            ii -= uvi();
+            interpolator.GetFirstPair(out iI, out ii); // transform screen to image to get row and column in image
+            iI -= GetSubpixelSampleOffsetX();
+            ii -= GetSubpixelSampleOffsetY();
 
             int iX = iI >> 8;
             int iY = ii >> 8;
@@ -180,7 +180,7 @@ class TileSampler : IEffect
             r_pDest[r_iDestIndex].ByteAlpha = (byte)colors[3];
             r_iDestIndex++;       // move to the next pixel of the destination
 
-            xxff.Flush();
+            interpolator.Flush();
         } while (--r_iCount != 0);
     }
 

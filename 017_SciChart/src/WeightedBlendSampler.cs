@@ -7,14 +7,14 @@ class WeightedBlendSampler : IEffect
     const int c_iENT = 256;
     const int c_iENT2 = 255;
 
-    public WeightedBlendSampler(ReaderBase r_refSrc, IPathSink r_xxff)
-        : base(r_refSrc, r_xxff, null){}
+    public WeightedBlendSampler(ReaderBase r_refSrc, IPathSink r_interpolator)
+        : base(r_refSrc, r_interpolator, null){}
 
 	public override void SampleTiledRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
 	{
-		uvp().BuildCells(r_iStartX + uvj(), r_iStartY + uvk(), r_iCount);
-		PixelSurface r_refSrc = (PixelSurface)uvf().Source;
-		IPathSink xxff = uvp();
+		GetInterpolator().BuildCells(r_iStartX + GetSampleOffsetX(), r_iStartY + GetSampleOffsetY(), r_iCount);
+		PixelSurface r_refSrc = (PixelSurface)GetSourceReader().Source;
+		IPathSink interpolator = GetInterpolator();
 
 		int ji;
 		byte[] l = r_refSrc.GetPixelsWithOffset(out ji);
@@ -23,9 +23,9 @@ class WeightedBlendSampler : IEffect
 		while (true)
 		{
 			int iI, ii;
-			xxff.GetFirstPair(out iI, out ii);        // transform screen to image to get row and column in image
-			iI -= uvh();
-			ii -= uvi();
+			interpolator.GetFirstPair(out iI, out ii);        // transform screen to image to get row and column in image
+			iI -= GetSubpixelSampleOffsetX();
+			ii -= GetSubpixelSampleOffsetY();
 
 			int iX = iI >> 8;
 			int iY = ii >> 8;
@@ -78,7 +78,7 @@ class WeightedBlendSampler : IEffect
 			r_pDest[r_iDestIndex] = color;
 			r_iDestIndex++;       // move to the next pixel of the destination
 
-			xxff.Flush();
+			interpolator.Flush();
 
 			if (--r_iCount == 0) // if processed entire row then exit loop
 				break;
