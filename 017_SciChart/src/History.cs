@@ -73,7 +73,7 @@ internal sealed class History : IRenderSession
         clipY2 = Upscale(Math.Max(y1, y2));
     }
 
-    public void axh(Bounds bounds)
+    public void SetClipBounds(Bounds bounds)
     {
         SetRect(bounds.MinX, bounds.MinY, bounds.MaxX, bounds.MaxY);
     }
@@ -81,7 +81,7 @@ internal sealed class History : IRenderSession
     /// <summary>
     /// The clip box in pixels; all zero while no box is set.
     /// </summary>
-    public Bounds axg()
+    public Bounds GetClipBounds()
     {
         return clipping ? new Bounds(clipX1 / (double)Scale, clipY1 / (double)Scale, clipX2 / (double)Scale, clipY2 / (double)Scale) : new Bounds(0, 0, 0, 0);
     }

@@ -9,15 +9,15 @@ internal sealed class Painter
     /// <summary>
     /// Blends color into surface over every run, scaled by the run's coverage.
     /// </summary>
-    public void dwk(Surface surface, History rasterizer, Brush2 scanline, RgbaColor color)
+    public void FillSolid(Surface surface, History rasterizer, Brush2 scanline, RgbaColor color)
     {
         ForEachRun(rasterizer, scanline, (x, y, length, covers, coverIndex) => surface.BlendLine(x, y, length, color, covers, coverIndex));
     }
 
     /// <summary>
-    /// The float counterpart of dwk, for a mask.
+    /// The float counterpart of FillSolid, for a mask.
     /// </summary>
-    public void dwl(Figure mask, History rasterizer, Brush2 scanline, FloatColor color)
+    public void FillSolidMask(Figure mask, History rasterizer, Brush2 scanline, FloatColor color)
     {
         ForEachRun(rasterizer, scanline, (x, y, length, covers, coverIndex) => mask.BlendSpan(x, y, length, color, covers, coverIndex));
     }
@@ -26,7 +26,7 @@ internal sealed class Painter
     /// For every run the shader fills a buffer from the allocator with one colour per pixel, and
     /// the colours are blended into target by the run's coverage.
     /// </summary>
-    public void dwq(History rasterizer, RasterTable scanline, ClippedCanvas target, Gradient allocator, Shader shader)
+    public void FillShaded(History rasterizer, RasterTable scanline, ClippedCanvas target, Gradient allocator, Shader shader)
     {
         ForEachRun(rasterizer, scanline, (x, y, length, covers, coverIndex) =>
         {

@@ -40,12 +40,12 @@ internal class PixelRenderer : CanvasBase
 
 	public override void SetBounds(Bounds bounds)
 	{
-		Output.axh(bounds);
+		Output.SetClipBounds(bounds);
 	}
 
 	public override Bounds GetBounds()
 	{
-		return Output.axg();
+		return Output.GetClipBounds();
 	}
 
 	/// <summary>
@@ -66,11 +66,11 @@ internal class PixelRenderer : CanvasBase
 		CurrentOutput.BindWithIndex(canvas, flags);
 		if (CurrentSurface != null)
 		{
-			painter.dwk(CurrentSurface, CurrentOutput, brush, color);
+			painter.FillSolid(CurrentSurface, CurrentOutput, brush, color);
 			Surface.BumpRevision();
 			return;
 		}
-		painter.dwl(CurrentMask, CurrentOutput, brush, color.ToFloatColor());
+		painter.FillSolidMask(CurrentMask, CurrentOutput, brush, color.ToFloatColor());
 		CurrentMask.BumpRevision();
 	}
 
@@ -118,7 +118,7 @@ internal class PixelRenderer : CanvasBase
 		ClipWrapper wrapper = new ClipWrapper(path, transform);
 		Output.Bind(wrapper);
 		ClippedCanvas clipped = new ClippedCanvas(CurrentSurface);
-		painter.dwq(Output, rasterTable, clipped, gradient, shader);
+		painter.FillShaded(Output, rasterTable, clipped, gradient, shader);
 	}
 
 	/// <summary>

@@ -69,7 +69,7 @@ internal sealed class SurfaceFitter : ElementList
         }
 
         // Solve the system
-        isReady = SurfaceSolver.sxw(transpose, g, alphaBeta);
+        isReady = SurfaceSolver.Solve(transpose, g, alphaBeta);
     }
 
     public void FitFromQuad(double x1, double y1, double x2, double y2,

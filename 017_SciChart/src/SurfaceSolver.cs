@@ -8,7 +8,7 @@ internal static class SurfaceSolver
     /// <summary>
     /// Solves a * x = b for every column of b. A singular a gives false and leaves x as it was.
     /// </summary>
-    internal static bool sxw(double[,] a, double[,] b, double[,] x)
+    internal static bool Solve(double[,] a, double[,] b, double[,] x)
     {
         var lu = Matrix<double>.Build.DenseOfArray(a).LU();
         if (lu.Determinant == 0.0)
