@@ -7,56 +7,56 @@ internal abstract class BitmapProxy<T> where T : IBitmap
     /// <summary>
     /// The wrapped bitmap.
     /// </summary>
-    protected T vdw;
+    protected T wrapped;
 
     protected BitmapProxy(T target)
     {
-        vdw = target;
+        wrapped = target;
     }
 
     public virtual int Width
     {
-        get { return vdw.Width; }
+        get { return wrapped.Width; }
     }
 
     public virtual int Height
     {
-        get { return vdw.Height; }
+        get { return wrapped.Height; }
     }
 
     public int Depth
     {
-        get { return vdw.Depth; }
+        get { return wrapped.Depth; }
     }
 
     public Vector2 Offset
     {
-        get { return vdw.Offset; }
-        set { vdw.Offset = value; }
+        get { return wrapped.Offset; }
+        set { wrapped.Offset = value; }
     }
 
     public BoundingRect GetBounds()
     {
-        return vdw.GetBounds();
+        return wrapped.GetBounds();
     }
 
     public int GetRowOffset(int row)
     {
-        return vdw.GetRowOffset(row);
+        return wrapped.GetRowOffset(row);
     }
 
     public int GetPixelOffset(int x, int y)
     {
-        return vdw.GetPixelOffset(x, y);
+        return wrapped.GetPixelOffset(x, y);
     }
 
     public CanvasBase CreateEditor()
     {
-        return vdw.CreateEditor();
+        return wrapped.CreateEditor();
     }
 
     public void BumpRevision()
     {
-        vdw.BumpRevision();
+        wrapped.BumpRevision();
     }
 }

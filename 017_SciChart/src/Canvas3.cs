@@ -14,37 +14,37 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 
     public virtual void OnSurfaceChanged(Surface newDrawingSurface)
     {
-        vdw = newDrawingSurface;
+        wrapped = newDrawingSurface;
     }
 
     public int GetBitsPerPixel()
     {
-        return vdw.GetBitsPerPixel();
+        return wrapped.GetBitsPerPixel();
     }
 
     public int GetAbsoluteStride()
     {
-        return vdw.GetAbsoluteStride();
+        return wrapped.GetAbsoluteStride();
     }
 
     public GlyphPainter GetFormat()
     {
-        return vdw.GetFormat();
+        return wrapped.GetFormat();
     }
 
     public void SetFormat(GlyphPainter format)
     {
-        vdw.SetFormat(format);
+        wrapped.SetFormat(format);
     }
 
     public int GetStride()
     {
-        return vdw.GetStride();
+        return wrapped.GetStride();
     }
 
     public byte[] GetPixels()
     {
-        return vdw.GetPixels();
+        return wrapped.GetPixels();
     }
 
     public RgbaColor GetColor(int x, int y)
@@ -54,17 +54,17 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 
     public virtual RgbaColor ReadPatch(int x, int y)
     {
-        return vdw.GetColor(x, y);
+        return wrapped.GetColor(x, y);
     }
 
     public virtual void WriteBytes(int x, int y, byte[] data, int offset)
     {
-        vdw.WriteBytes(x, y, data, offset);
+        wrapped.WriteBytes(x, y, data, offset);
     }
 
     public void DrawSurface(Surface source)
     {
-        vdw.DrawSurface(source);
+        wrapped.DrawSurface(source);
     }
 
     public void DrawSurface(Surface source, BoundingRect region, int x, int y)
@@ -74,7 +74,7 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 
     public virtual void BlitRegion(Surface source, BoundingRect region, int offsetX, int offsetY)
     {
-        vdw.DrawSurface(source, region, offsetX, offsetY);
+        wrapped.DrawSurface(source, region, offsetX, offsetY);
     }
 
     public void SetPixel(int x, int y, RgbaColor color)
@@ -84,12 +84,12 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 
     public virtual void DrawPatchAt(int x, int y, RgbaColor color)
     {
-        vdw.SetPixel(x, y, color);
+        wrapped.SetPixel(x, y, color);
     }
 
     public void FillColor(int x, int y, RgbaColor color, byte alpha)
     {
-        vdw.FillColor(x, y, color, alpha);
+        wrapped.FillColor(x, y, color, alpha);
     }
 
     public void BlendPixel(int x, int y, int count, RgbaColor color)
@@ -99,7 +99,7 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 
     public virtual void DrawHorizontalSpan(int x, int y, int length, RgbaColor color)
     {
-        vdw.BlendPixel(x, y, length, color);
+        wrapped.BlendPixel(x, y, length, color);
     }
 
     public void DrawVerticalLine(int x, int y, int count, RgbaColor color)
@@ -109,12 +109,12 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 
     public virtual void DrawVerticalSpan(int x, int y, int length, RgbaColor color)
     {
-        vdw.DrawVerticalLine(x, y, length, color);
+        wrapped.DrawVerticalLine(x, y, length, color);
     }
 
     public void FillLine(int x1, int y, int x2, Func<int, int, RgbaColor> colorFunction, byte alpha)
     {
-        vdw.FillLine(x1, y, x2, colorFunction, alpha);
+        wrapped.FillLine(x1, y, x2, colorFunction, alpha);
     }
 
     public void FillLine(int x1, int y, int x2, RgbaColor color, byte alpha)
@@ -124,7 +124,7 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 
     public virtual void DrawHorizontalLine(int x1, int y, int x2, RgbaColor color, byte alpha)
     {
-        vdw.FillLine(x1, y, x2, color, alpha);
+        wrapped.FillLine(x1, y, x2, color, alpha);
     }
 
     public void BlendRow(int x1, int x2, int y, RgbaColor color, byte alpha)
@@ -134,7 +134,7 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 
     public virtual void DrawVerticalLine(int x, int y1, int y2, RgbaColor color, byte alpha)
     {
-        vdw.BlendRow(x, y1, y2, color, alpha);
+        wrapped.BlendRow(x, y1, y2, color, alpha);
     }
 
     public void WriteColors(int x, int y, int count, RgbaColor[] colors, int offset)
@@ -144,7 +144,7 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 
     public virtual void DrawRowPatches(int x, int y, int length, RgbaColor[] colors, int offset)
     {
-        vdw.WriteColors(x, y, length, colors, offset);
+        wrapped.WriteColors(x, y, length, colors, offset);
     }
 
     public void WriteColorRange(int x, int y, int count, RgbaColor[] colors, int offset)
@@ -154,12 +154,12 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 
     public virtual void DrawColumnPatches(int x, int y, int length, RgbaColor[] colors, int offset)
     {
-        vdw.WriteColorRange(x, y, length, colors, offset);
+        wrapped.WriteColorRange(x, y, length, colors, offset);
     }
 
     public void BlendLine(int x, int y, int count, Func<int, int, RgbaColor> colorFunction, byte[] coverage, int offset)
     {
-        vdw.BlendLine(x, y, count, colorFunction, coverage, offset);
+        wrapped.BlendLine(x, y, count, colorFunction, coverage, offset);
     }
 
     public void BlendLine(int x, int y, int count, RgbaColor color, byte[] coverage, int offset)
@@ -169,7 +169,7 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 
     public virtual void WriteRowBytes(int x, int y, int length, RgbaColor color, byte[] data, int offset)
     {
-        vdw.BlendLine(x, y, length, color, data, offset);
+        wrapped.BlendLine(x, y, length, color, data, offset);
     }
 
     public void BlendSpan(int x, int y, int count, RgbaColor color, byte[] coverage, int offset)
@@ -179,7 +179,7 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 
     public virtual void WriteColumnBytes(int x, int y, int length, RgbaColor color, byte[] data, int offset)
     {
-        vdw.BlendSpan(x, y, length, color, data, offset);
+        wrapped.BlendSpan(x, y, length, color, data, offset);
     }
 
     public void WriteRows(int x, int y, int count, RgbaColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask)
@@ -189,7 +189,7 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 
     public virtual void WriteRowPatches(int x, int y, int length, RgbaColor[] colors, int colorOffset, byte[] data, int dataOffset, bool flag)
     {
-        vdw.WriteRows(x, y, length, colors, colorOffset, data, dataOffset, flag);
+        wrapped.WriteRows(x, y, length, colors, colorOffset, data, dataOffset, flag);
     }
 
     public void BlendRows(int x, int y, int count, RgbaColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask)
@@ -199,6 +199,6 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
 
     public virtual void WriteColumnPatches(int x, int y, int length, RgbaColor[] colors, int colorOffset, byte[] data, int dataOffset, bool flag)
     {
-        vdw.BlendRows(x, y, length, colors, colorOffset, data, dataOffset, flag);
+        wrapped.BlendRows(x, y, length, colors, colorOffset, data, dataOffset, flag);
     }
 }

@@ -12,37 +12,37 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public virtual void Resize(Figure figure)
     {
-        vdw = figure;
+        wrapped = figure;
     }
 
     public int PixelStride()
     {
-        return vdw.PixelStride();
+        return wrapped.PixelStride();
     }
 
     public int AbsRowStride()
     {
-        return vdw.AbsRowStride();
+        return wrapped.AbsRowStride();
     }
 
     public IFloatCodec GetDevice()
     {
-        return vdw.GetDevice();
+        return wrapped.GetDevice();
     }
 
     public void SetDevice(IFloatCodec codec)
     {
-        vdw.SetDevice(codec);
+        wrapped.SetDevice(codec);
     }
 
     public int RowStride()
     {
-        return vdw.RowStride();
+        return wrapped.RowStride();
     }
 
     public float[] GetPixels()
     {
-        return vdw.GetPixels();
+        return wrapped.GetPixels();
     }
 
     public FloatColor GetColor(int x, int y)
@@ -52,7 +52,7 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public virtual FloatColor GetPixel(int x, int y)
     {
-        return vdw.GetColor(x, y);
+        return wrapped.GetColor(x, y);
     }
 
     public void WriteValues(int x, int y, float[] data, int offset)
@@ -62,12 +62,12 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public virtual void SetPixelRow(int x, int y, float[] values, int offset)
     {
-        vdw.WriteValues(x, y, values, offset);
+        wrapped.WriteValues(x, y, values, offset);
     }
 
     public void Draw(Figure source)
     {
-        vdw.Draw(source);
+        wrapped.Draw(source);
     }
 
     public void DrawAt(Figure source, BoundingRect region, int x, int y)
@@ -77,17 +77,17 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public virtual void CopyRegion(Figure source, BoundingRect sourceRect, int destX, int destY)
     {
-        vdw.DrawAt(source, sourceRect, destX, destY);
+        wrapped.DrawAt(source, sourceRect, destX, destY);
     }
 
     public virtual void SetPixel(int x, int y, FloatColor color)
     {
-        vdw.SetPixel(x, y, color);
+        wrapped.SetPixel(x, y, color);
     }
 
     public void FillColor(int x, int y, FloatColor color, byte alpha)
     {
-        vdw.FillColor(x, y, color, alpha);
+        wrapped.FillColor(x, y, color, alpha);
     }
 
     public void FillPixel(int x, int y, int length, FloatColor color)
@@ -97,7 +97,7 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public virtual void FillHorizontalSpan(int x, int y, int length, FloatColor color)
     {
-        vdw.FillPixel(x, y, length, color);
+        wrapped.FillPixel(x, y, length, color);
     }
 
     public void DrawVerticalLine(int x, int y, int length, FloatColor color)
@@ -107,7 +107,7 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public virtual void FillVerticalSpan(int x, int y, int length, FloatColor color)
     {
-        vdw.DrawVerticalLine(x, y, length, color);
+        wrapped.DrawVerticalLine(x, y, length, color);
     }
 
     public void FillSpan(int x1, int y, int x2, FloatColor color, byte alpha)
@@ -117,7 +117,7 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public virtual void DrawHorizontalSpan(int x1, int y, int x2, FloatColor color, byte alpha)
     {
-        vdw.FillSpan(x1, y, x2, color, alpha);
+        wrapped.FillSpan(x1, y, x2, color, alpha);
     }
 
     public void BlendRow(int x, int y1, int y2, FloatColor color, byte alpha)
@@ -127,7 +127,7 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public virtual void DrawVerticalSpan(int x, int y1, int y2, FloatColor color, byte alpha)
     {
-        vdw.BlendRow(x, y1, y2, color, alpha);
+        wrapped.BlendRow(x, y1, y2, color, alpha);
     }
 
     public void WriteColors(int x, int y, int length, FloatColor[] colors, int offset)
@@ -137,7 +137,7 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public virtual void ReadRowPixels(int x, int y, int count, FloatColor[] pixels, int offset)
     {
-        vdw.WriteColors(x, y, count, pixels, offset);
+        wrapped.WriteColors(x, y, count, pixels, offset);
     }
 
     public void WriteColorRuns(int x, int y, int length, FloatColor[] colors, int offset)
@@ -147,7 +147,7 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public virtual void ReadColumnPixels(int x, int y, int count, FloatColor[] pixels, int offset)
     {
-        vdw.WriteColorRuns(x, y, count, pixels, offset);
+        wrapped.WriteColorRuns(x, y, count, pixels, offset);
     }
 
     public void BlendSpan(int x, int y, int length, FloatColor color, byte[] coverage, int offset)
@@ -157,7 +157,7 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public virtual void WriteRowBytes(int x, int y, int count, FloatColor color, byte[] data, int offset)
     {
-        vdw.BlendSpan(x, y, count, color, data, offset);
+        wrapped.BlendSpan(x, y, count, color, data, offset);
     }
 
     public void OverlayColor(int x, int y, int length, FloatColor color, byte[] coverage, int offset)
@@ -167,7 +167,7 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public virtual void WriteColumnBytes(int x, int y, int count, FloatColor color, byte[] data, int offset)
     {
-        vdw.OverlayColor(x, y, count, color, data, offset);
+        wrapped.OverlayColor(x, y, count, color, data, offset);
     }
 
     public void WriteMasked(int x, int y, int length, FloatColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask)
@@ -177,7 +177,7 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public virtual void ReadRegion(int x, int y, int count, FloatColor[] pixels, int pixelOffset, byte[] alpha, int alphaOffset, bool flag)
     {
-        vdw.WriteMasked(x, y, count, pixels, pixelOffset, alpha, alphaOffset, flag);
+        wrapped.WriteMasked(x, y, count, pixels, pixelOffset, alpha, alphaOffset, flag);
     }
 
     public void BlendMasked(int x, int y, int length, FloatColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask)
@@ -187,6 +187,6 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public virtual void WriteRegion(int x, int y, int count, FloatColor[] pixels, int pixelOffset, byte[] alpha, int alphaOffset, bool flag)
     {
-        vdw.BlendMasked(x, y, count, pixels, pixelOffset, alpha, alphaOffset, flag);
+        wrapped.BlendMasked(x, y, count, pixels, pixelOffset, alpha, alphaOffset, flag);
     }
 }

@@ -11,23 +11,23 @@ internal sealed class TransposedCodec : Canvas3
     {
         // The axes are swapped, so the reported width is the wrapped canvas's height, and the
         // reported height is its width.
-        get { return vdw.Height; }
+        get { return wrapped.Height; }
     }
 
     public override int Height
     {
-        get { return vdw.Width; }
+        get { return wrapped.Width; }
     }
 
     public override RgbaColor GetPixel(int x, int y)
     {
         // Every call passes (y, x) to the wrapped canvas, so a row here maps to a column there.
-        return vdw.GetPixel(y, x);
+        return wrapped.GetPixel(y, x);
     }
 
     public override void ReadPixelBytes(int x, int y, byte[] buffer, int offset)
     {
-        vdw.ReadPixelBytes(y, x, buffer, offset);
+        wrapped.ReadPixelBytes(y, x, buffer, offset);
     }
 
     public override void SetPixel(int x, int y, int length, RgbaColor color)
@@ -35,55 +35,55 @@ internal sealed class TransposedCodec : Canvas3
         // Each method calls its paired counterpart on the wrapped canvas (Set to Put, Read to
         // Write, Blend to BlendAlt), with the coordinates swapped; keep these pairings matched
         // when adding members.
-        vdw.PutPixel(y, x, length, color);
+        wrapped.PutPixel(y, x, length, color);
     }
 
     public override void PutPixel(int x, int y, int length, RgbaColor color)
     {
-        vdw.SetPixel(y, x, length, color);
+        wrapped.SetPixel(y, x, length, color);
     }
 
     public override void SetPixelMasked(int x, int y, int length, RgbaColor color, byte cover)
     {
-        vdw.PutPixelMasked(y, x, length, color, cover);
+        wrapped.PutPixelMasked(y, x, length, color, cover);
     }
 
     public override void PutPixelMasked(int x, int y, int length, RgbaColor color, byte cover)
     {
-        vdw.SetPixelMasked(y, x, length, color, cover);
+        wrapped.SetPixelMasked(y, x, length, color, cover);
     }
 
     public override void ReadPixelRow(int x, int y, int length, RgbaColor color, byte[] covers, int coverOffset)
     {
         // Calls with this signature go to the wrapped WritePixelRow, and the matching write method
         // below goes to ReadPixelRow.
-        vdw.WritePixelRow(y, x, length, color, covers, coverOffset);
+        wrapped.WritePixelRow(y, x, length, color, covers, coverOffset);
     }
 
     public override void WritePixelRow(int x, int y, int length, RgbaColor color, byte[] covers, int coverOffset)
     {
-        vdw.ReadPixelRow(y, x, length, color, covers, coverOffset);
+        wrapped.ReadPixelRow(y, x, length, color, covers, coverOffset);
     }
 
     public override void ReadPixelRowArray(int x, int y, int length, RgbaColor[] colors, int colorOffset)
     {
-        vdw.WritePixelRowArray(y, x, length, colors, colorOffset);
+        wrapped.WritePixelRowArray(y, x, length, colors, colorOffset);
     }
 
     public override void WritePixelRowArray(int x, int y, int length, RgbaColor[] colors, int colorOffset)
     {
-        vdw.ReadPixelRowArray(y, x, length, colors, colorOffset);
+        wrapped.ReadPixelRowArray(y, x, length, colors, colorOffset);
     }
 
     public override void BlendPixelRow(int x, int y, int length, RgbaColor[] colors, int colorOffset, byte[] covers, int coverOffset, bool useAlpha)
     {
         // Goes to the Alt variant on the wrapped canvas, and the Alt override below goes back to
         // BlendPixelRow.
-        vdw.BlendPixelRowAlt(y, x, length, colors, colorOffset, covers, coverOffset, useAlpha);
+        wrapped.BlendPixelRowAlt(y, x, length, colors, colorOffset, covers, coverOffset, useAlpha);
     }
 
     public override void BlendPixelRowAlt(int x, int y, int length, RgbaColor[] colors, int colorOffset, byte[] covers, int coverOffset, bool useAlpha)
     {
-        vdw.BlendPixelRow(y, x, length, colors, colorOffset, covers, coverOffset, useAlpha);
+        wrapped.BlendPixelRow(y, x, length, colors, colorOffset, covers, coverOffset, useAlpha);
     }
 }
