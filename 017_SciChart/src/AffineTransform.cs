@@ -164,15 +164,15 @@ internal struct AffineTransform : ElementList
     /// </summary>
     private void AppendMatrix(AffineTransform matrix)
     {
-        double num = M11 * matrix.M11 + M12 * matrix.M21;
-        double num2 = M21 * matrix.M11 + M22 * matrix.M21;
-        double num3 = OffsetX * matrix.M11 + OffsetY * matrix.M21 + matrix.OffsetX;
+        double newM11 = M11 * matrix.M11 + M12 * matrix.M21;
+        double newM21 = M21 * matrix.M11 + M22 * matrix.M21;
+        double newOffsetX = OffsetX * matrix.M11 + OffsetY * matrix.M21 + matrix.OffsetX;
         M12 = M11 * matrix.M12 + M12 * matrix.M22;
         M22 = M21 * matrix.M12 + M22 * matrix.M22;
         OffsetY = OffsetX * matrix.M12 + OffsetY * matrix.M22 + matrix.OffsetY;
-        M11 = num;
-        M21 = num2;
-        OffsetX = num3;
+        M11 = newM11;
+        M21 = newM21;
+        OffsetX = newOffsetX;
     }
 
     /// <summary>

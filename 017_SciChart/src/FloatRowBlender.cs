@@ -91,7 +91,7 @@ internal sealed class FloatRowBlender : FloatCodecBase, IFloatCodec
     /// <summary>
     /// Blends a line of pixel colors, weighted by the coverage values in the source array
     /// </summary>
-    public void BlendFloatRow(float[] buf, int offset, FloatColor[] col, int num4, byte[] source, int sourceOffset, bool useAlpha, int numPixels)
+    public void BlendFloatRow(float[] buf, int offset, FloatColor[] col, int colorOffset, byte[] source, int sourceOffset, bool useAlpha, int numPixels)
     {
         if (useAlpha)
         {
@@ -101,8 +101,8 @@ internal sealed class FloatRowBlender : FloatCodecBase, IFloatCodec
             {
                 for (int i = 0; i < numPixels; i++)
                 {
-                    BlendFloatPixel(buf, offset, col[num4]);
-                    num4++;
+                    BlendFloatPixel(buf, offset, col[colorOffset]);
+                    colorOffset++;
                     offset += 4;
                 }
                 return;
@@ -110,7 +110,7 @@ internal sealed class FloatRowBlender : FloatCodecBase, IFloatCodec
 
             for (int i = 0; i < numPixels; i++)
             {
-                FloatColor color = col[num4];
+                FloatColor color = col[colorOffset];
                 // Alpha is scaled by coverage mapped to 0..1; for example an alpha of 1 and a
                 // coverage of 128 gives 128 / 255, about 0.5.
                 float alpha = color.AlphaChannel * source[sourceOffset] * 0.003921569f;
@@ -132,7 +132,7 @@ internal sealed class FloatRowBlender : FloatCodecBase, IFloatCodec
 
                 // These advances happen for every pixel. The cover is uniform in this path, so
                 // sourceOffset stays on the one coverage value.
-                num4++;
+                colorOffset++;
                 offset += 4;
             }
             return;
@@ -140,7 +140,7 @@ internal sealed class FloatRowBlender : FloatCodecBase, IFloatCodec
 
         for (int i = 0; i < numPixels; i++)
         {
-            FloatColor color = col[num4];
+            FloatColor color = col[colorOffset];
 
             if (color.AlphaChannel == 1f && source[sourceOffset] == 255)
             {
@@ -176,7 +176,7 @@ internal sealed class FloatRowBlender : FloatCodecBase, IFloatCodec
                 }
             }
 
-            num4++;
+            colorOffset++;
             // In this path coverage is read per pixel, so all three indexes advance together.
             sourceOffset++;
             offset += 4;
