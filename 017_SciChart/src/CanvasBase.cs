@@ -147,7 +147,7 @@ abstract class CanvasBase
     }
     public void DrawText(string text, double x, double y, double size = 12d, FontStyle2 style = FontStyle2.Left, TextAlign align = TextAlign.Top, RgbaColor color = default(RgbaColor), bool useVisitor = false)
     {
-        TextBlock2 stringz = new TextBlock2(text, size, new Vector2(x, y), style, align);
+        TextBlock2 textBlock = new TextBlock2(text, size, new Vector2(x, y), style, align);
 
         // default(RgbaColor) has alpha 0, so a colour left unset becomes black. An explicitly
         // transparent colour also becomes black.
@@ -158,11 +158,11 @@ abstract class CanvasBase
 
         if (useVisitor)
         {
-            stringz.Accept(this, color);
+            textBlock.Accept(this, color);
         }
         else
         {
-            this.PaintDefault(stringz, color);
+            this.PaintDefault(textBlock, color);
         }
     }
     public void PaintCircleAt(Vector2 center, double radius, RgbaColor color)
@@ -171,8 +171,8 @@ abstract class CanvasBase
     }
     public void PaintCircle(double x, double y, double radius, RgbaColor color)
     {
-        Ellipse2 ellipsez = new Ellipse2(x, y, radius, radius, 0, false);
-        this.PaintDefault(ellipsez, color);
+        Ellipse2 ellipse = new Ellipse2(x, y, radius, radius, 0, false);
+        this.PaintDefault(ellipse, color);
     }
     public void PaintLine(Vector2 start, Vector2 end, RgbaColor color)
     {
@@ -180,11 +180,11 @@ abstract class CanvasBase
     }
     public void PaintLineCoordinates(double x1, double y1, double x2, double y2, RgbaColor color)
     {
-        PathEditor pointsa = new PathEditor();
-        pointsa.Reset();
-        pointsa.AddMoveTo(x1, y1);
-        pointsa.AddLineTo(x2, y2);
-        Transform lineInfo = new Transform(pointsa, 1d);
+        PathEditor path = new PathEditor();
+        path.Reset();
+        path.AddMoveTo(x1, y1);
+        path.AddLineTo(x2, y2);
+        Transform lineInfo = new Transform(path, 1d);
         this.PaintDefault(lineInfo, color);
     }
     public void PaintRectangle(double left, double top, double right, double bottom, RgbaColor color, double thickness = 1D)
