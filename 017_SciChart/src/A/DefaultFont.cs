@@ -11,8 +11,7 @@ namespace A
             // the same instance on every later read.
             get
             {
-                bool flag = DefaultFont.instance == null;
-                if (flag)
+                if (DefaultFont.instance == null)
                 {
                     // The instance is stored before ZB runs, so a read from inside ZB gets it
                     // without setup.
