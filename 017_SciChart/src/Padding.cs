@@ -58,14 +58,12 @@ internal struct Padding
     /// </summary>
     public static Padding operator *(Padding a, double b)
     {
-        Padding result = new Padding(a.Left * b, a.Top * b, a.Right * b, a.Bottom * b);
-        return result;
+        return new Padding(a.Left * b, a.Top * b, a.Right * b, a.Bottom * b);
     }
 
     public static Padding operator *(double b, Padding a)
     {
-        Padding result = new Padding(a.Left * b, a.Top * b, a.Right * b, a.Bottom * b);
-        return result;
+        return new Padding(a.Left * b, a.Top * b, a.Right * b, a.Bottom * b);
     }
 
 
