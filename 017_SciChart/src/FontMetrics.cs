@@ -65,7 +65,7 @@ internal class FontMetrics
     {
         fontFile = file;
         // Points convert to pixels at 96 per 72, so 12 points gives 16 pixels.
-        pixelSize = pointSize / 72d * 96d;
+        pixelSize = pointSize / PointsPerInch * PixelsPerInch;
         // Font units scale to pixels by dividing the pixel size by Kerning2. For example, a pixel
         // size of 16 over 2048 units gives 0.0078125.
         scale = pixelSize / file.Kerning2;
@@ -118,7 +118,7 @@ internal class FontMetrics
     {
         get
         {
-            return pixelSize / 96 * 72;
+            return pixelSize / PixelsPerInch * PointsPerInch;
         }
     }
 

@@ -97,10 +97,10 @@ internal static class MathUtil {
   /// </summary>
   public static double NormalizeRadians(double angle) {
     if (angle < 0.0)
-      angle += 6.2831854820251465;
-    if (angle >= 6.2831854820251465)
-      angle -= 6.2831854820251465;
-    if (angle < 0.0 || angle > 6.2831854820251465)
+      angle += TwoPi;
+    if (angle >= TwoPi)
+      angle -= TwoPi;
+    if (angle < 0.0 || angle > TwoPi)
       throw new Exception("Angle error");
     return angle;
   }
@@ -116,10 +116,10 @@ internal static class MathUtil {
       throw new Exception(ResourceStore.GetString(23566));
     var difference = to - from;
     // Example: going from 0.1 to 6.2 gives 6.1, which wraps to about -0.18.
-    if (difference > 3.1415927410125732)
-      difference -= 6.2831854820251465;
-    if (difference < -3.1415927410125732)
-      difference += 6.2831854820251465;
+    if (difference > Pi)
+      difference -= TwoPi;
+    if (difference < -Pi)
+      difference += TwoPi;
     return difference;
   }
 
