@@ -1,0 +1,351 @@
+using System;
+using System.Collections.Generic;
+using SciChart.Charting.Model.DataSeries;
+using SciChart.Data.Model;
+
+/// <summary>
+/// Incremental data-distribution flags for an int X / decimal Y series; each hook looks only at the
+/// changed range plus its neighbours, except remove, which rescans everything.
+/// </summary>
+internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCalculator<int, decimal>
+{
+    /// <summary>
+    /// Relative tolerance: with a spacing of 8, gaps within 8 * 0.000125 = 0.001 of it still count
+    /// as even.
+    /// </summary>
+    private const double SpacingTolerance = 0.000125;
+
+    /// <summary>
+    /// When set, Y flags that are already raised are rechecked over the whole series on append and
+    /// insert, so they can clear again.
+    /// </summary>
+    private bool rescanAllYValues;
+
+    /// <summary>
+    /// Last accepted X step; starts at 1 and is only replaced while the series is still evenly
+    /// spaced.
+    /// </summary>
+    private double xSpacing = 1.0;
+
+    public bool SortedAscending
+    {
+        get
+        {
+            return base.DataIsSortedAscending;
+        }
+        set
+        {
+            base.DataIsSortedAscending = value;
+        }
+    }
+
+    public bool EvenlySpaced
+    {
+        get
+        {
+            return base.DataIsEvenlySpaced;
+        }
+        set
+        {
+            base.DataIsEvenlySpaced = value;
+        }
+    }
+
+    internal double CurrentSpacing => xSpacing;
+
+    public IntDecimalDistributionCalculator(bool rescanAllYValues)
+    {
+        SortedAscending = true;
+        EvenlySpaced = true;
+        // MaxValue means "no gap seen yet", so the first real gap always wins the minimum.
+        MinXSpacing = double.MaxValue;
+        this.rescanAllYValues = rescanAllYValues;
+    }
+
+    public override void OnAppend(ISciList<int> xValues, ISciList<decimal> yValues, int appendedCount, bool acceptsUnsortedData)
+    {
+        UpdateOnAppend(xValues, yValues, appendedCount);
+        // The flags are updated before the check, so they already reflect the appended data when
+        // this throws.
+        if (!acceptsUnsortedData && !base.DataIsSortedAscending)
+        {
+            throw new InvalidOperationException(StringResources.GetString(67174));
+        }
+    }
+
+    private void UpdateOnAppend(ISciList<int> xValues, ISciList<decimal> yValues, int appendedCount)
+    {
+        int count = ((ICollection<int>)xValues).Count;
+        int startIndex = count - appendedCount;
+        if (SortedAscending)
+        {
+            // A single point is trivially sorted; the join with the previous point is checked
+            // separately below.
+            bool flag = appendedCount == 1 || xValues.IsSortedAscending(startIndex, appendedCount);
+            bool flag2 = count <= 1 || startIndex <= 0 || ((IList<int>)xValues)[startIndex] >= ((IList<int>)xValues)[startIndex - 1];
+            SortedAscending &= flag && flag2;
+        }
+        double new_XSpacing = 1.0;
+        double num = xSpacing * SpacingTolerance;
+        // A single appended point gives no internal spacing, so new_XSpacing keeps its default of
+        // 1 and is not used for the minimum.
+        bool flag3 = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, num, out new_XSpacing);
+        if (appendedCount > 1)
+        {
+            MinXSpacing = (new_XSpacing < MinXSpacing) ? new_XSpacing : MinXSpacing;
+        }
+        if (!flag3)
+        {
+            EvenlySpaced = false;
+        }
+        // A single earlier point gives no spacing yet, so an even block sets it.
+        if (startIndex == 1 && appendedCount >= 2 && flag3)
+        {
+            xSpacing = new_XSpacing;
+        }
+
+        // Only a block of two or more appended to existing data can disagree with the established
+        // step.
+        if (count > appendedCount && appendedCount >= 2 && Math.Abs(xSpacing - new_XSpacing) > num)
+        {
+            EvenlySpaced = false;
+        }
+        if (startIndex > 0)
+        {
+            // The gap across the join between old and new data must also match the step.
+            double num2 = ToDouble(((IList<int>)xValues)[startIndex - 1]);
+            double num3 = ToDouble(((IList<int>)xValues)[startIndex]) - num2;
+            // With two points there is no established step yet, so only a zero gap breaks even
+            // spacing.
+            if (((ICollection<int>)xValues).Count <= 2)
+            {
+                if (num3 == 0.0)
+                {
+                    EvenlySpaced = false;
+                }
+            }
+            else if (Math.Abs(num3 - xSpacing) > num)
+            {
+                EvenlySpaced = false;
+            }
+            // Zero gaps are excluded from the minimum so duplicate X values cannot make it 0.
+            xSpacing = (EvenlySpaced ? num3 : xSpacing);
+            MinXSpacing = ((num3 < MinXSpacing && num3 != 0.0) ? num3 : MinXSpacing);
+        }
+        // The first batch sets the step, e.g. appending 10, 20, 30 to an empty series gives 10.
+        if (startIndex == 0)
+        {
+            xSpacing = (EvenlySpaced ? new_XSpacing : xSpacing);
+        }
+        UpdateYFlags(yValues, startIndex, appendedCount);
+    }
+
+    public override void OnInsert(ISciList<int> xValues, ISciList<decimal> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
+    {
+        UpdateOnInsert(xValues, yValues, indexWhereInserted, insertedCount);
+        if (!acceptsUnsortedData && !SortedAscending)
+        {
+            throw new InvalidOperationException(StringResources.GetString(66632));
+        }
+    }
+
+    private void UpdateOnInsert(ISciList<int> xValues, ISciList<decimal> yValues, int insertIndex, int insertedCount)
+    {
+        // Index of the last inserted point.
+        int num = insertIndex + insertedCount - 1;
+        if (SortedAscending)
+        {
+            bool insertedSorted = insertedCount == 1 || xValues.IsSortedAscending(insertIndex, insertedCount);
+            // Sorted only if the block is sorted and fits under its left neighbour and over its
+            // right neighbour.
+            SortedAscending = insertedSorted
+                && (insertIndex == 0 || ((IList<int>)xValues)[insertIndex] >= ((IList<int>)xValues)[insertIndex - 1])
+                && (num >= ((ICollection<int>)xValues).Count - 1 || ((IList<int>)xValues)[num] <= ((IList<int>)xValues)[num + 1]);
+        }
+        double new_XSpacing = 1.0;
+        double num4 = xSpacing * SpacingTolerance;
+        bool flag = insertedCount == 1 || xValues.IsEvenlySpaced(insertIndex, insertedCount, num4, out new_XSpacing);
+        if (insertedCount > 1)
+        {
+            MinXSpacing = ((new_XSpacing < MinXSpacing) ? new_XSpacing : MinXSpacing);
+        }
+        if (!flag)
+        {
+            EvenlySpaced = false;
+        }
+        if (((ICollection<int>)xValues).Count > insertedCount && insertedCount >= 2 && Math.Abs(xSpacing - new_XSpacing) > num4)
+        {
+            EvenlySpaced = false;
+        }
+        if (insertIndex > 0)
+        {
+            double num5 = ToDouble(((IList<int>)xValues)[insertIndex - 1]);
+            double num6 = ToDouble(((IList<int>)xValues)[insertIndex]) - num5;
+            if (((ICollection<int>)xValues).Count <= 2)
+            {
+                if (num6 == 0.0)
+                {
+                    EvenlySpaced = false;
+                }
+            }
+            else if (Math.Abs(num6 - xSpacing) > num4)
+            {
+                EvenlySpaced = false;
+            }
+            xSpacing = (EvenlySpaced ? num6 : xSpacing);
+            MinXSpacing = ((num6 < MinXSpacing && num6 != 0.0) ? num6 : MinXSpacing);
+        }
+        // Unlike append, an insert also has a join on its right side to check.
+        if (num < ((ICollection<int>)xValues).Count - 1)
+        {
+            double num7 = ToDouble(((IList<int>)xValues)[num]);
+            double num8 = ToDouble(((IList<int>)xValues)[num + 1]) - num7;
+            if (((ICollection<int>)xValues).Count <= 2)
+            {
+                if (num8 == 0.0)
+                {
+                    EvenlySpaced = false;
+                }
+            }
+            else if (Math.Abs(num8 - xSpacing) > num4)
+            {
+                EvenlySpaced = false;
+            }
+            xSpacing = (EvenlySpaced ? num8 : xSpacing);
+            MinXSpacing = ((num8 < MinXSpacing && num8 != 0.0) ? num8 : MinXSpacing);
+        }
+        // Only when the inserted block is the whole series does its own step become the reference.
+        if (insertIndex == 0 && num >= ((ICollection<int>)xValues).Count - 1)
+        {
+            xSpacing = (EvenlySpaced ? new_XSpacing : xSpacing);
+        }
+        UpdateYFlags(yValues, insertIndex, insertedCount);
+    }
+
+    private void UpdateYFlags(ISciList<decimal> yValues, int startIndex, int count)
+    {
+        if (rescanAllYValues)
+        {
+            RescanYFlags(yValues, startIndex, count);
+            return;
+        }
+        // With neither flag raised one combined scan of the new range sets both.
+        if (!DataContainsNaN && !DataContainsBoundaryValues)
+        {
+            RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, startIndex, count);
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            return;
+        }
+        // A flag already raised is left as it is, since added values cannot remove existing ones.
+        if (!DataContainsNaN)
+        {
+            DataContainsNaN = yValues.ContainsNaN(startIndex, count);
+        }
+        if (!DataContainsBoundaryValues)
+        {
+            DataContainsBoundaryValues = yValues.ContainsBoundaryValues(startIndex, count);
+        }
+    }
+
+    /// <summary>
+    /// X is not touched by an update, so only Y flags are recomputed.
+    /// </summary>
+    public override void OnUpdate(ISciList<decimal> yValues, int indexWhereUpdated, int updatedCount, bool acceptsUnsortedData)
+    {
+        RescanYFlags(yValues, indexWhereUpdated, updatedCount);
+    }
+
+    private void RescanYFlags(ISciList<decimal> yValues, int startIndex, int count)
+    {
+        // With both flags raised the changed values may have removed the last offending item, so
+        // the full series is scanned.
+        if (DataContainsNaN && DataContainsBoundaryValues)
+        {
+            RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, 0, ((ICollection<decimal>)yValues).Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
+            return;
+        }
+        if (!DataContainsNaN && !DataContainsBoundaryValues)
+        {
+            RangeFlags rangeFlags = ValueScanner.ScanFlags(yValues.ItemsArray, startIndex, count);
+            DataContainsNaN = rangeFlags.ContainsNaN;
+            DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
+            return;
+        }
+        // A raised flag needs a full rescan to be cleared; a lowered one needs only the changed
+        // range to be raised.
+        if (DataContainsNaN)
+        {
+            DataContainsNaN = yValues.ContainsNaN(0, ((ICollection<decimal>)yValues).Count);
+        }
+        else
+        {
+            DataContainsNaN = yValues.ContainsNaN(startIndex, count);
+        }
+        if (DataContainsBoundaryValues)
+        {
+            DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, ((ICollection<decimal>)yValues).Count);
+        }
+        else
+        {
+            DataContainsBoundaryValues = yValues.ContainsBoundaryValues(startIndex, count);
+        }
+    }
+
+    public override void OnRemove(ISciList<int> xValues, ISciList<decimal> yValues, bool acceptsUnsortedData)
+    {
+        UpdateOnRemove(xValues, yValues);
+        if (!acceptsUnsortedData && !SortedAscending)
+        {
+            throw new InvalidOperationException(StringResources.GetString(68146));
+        }
+    }
+
+    private void UpdateOnRemove(ISciList<int> xValues, ISciList<decimal> yValues)
+    {
+        double new_XSpacing = 0.0;
+        double tolerance = xSpacing * SpacingTolerance;
+        // Removal can only make X more regular, so spacing is recomputed from scratch rather than
+        // updated.
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<int>)xValues).Count, tolerance, out new_XSpacing);
+        xSpacing = DataIsEvenlySpaced ? new_XSpacing : xSpacing;
+        RecomputeSortedAscending(xValues);
+        // The whole-series step replaces the minimum, since removed points may have held the old
+        // minimum.
+        MinXSpacing = new_XSpacing;
+        // Flags that are clear stay clear after removal; only raised ones are rechecked over the
+        // whole series.
+        if (DataContainsNaN && DataContainsBoundaryValues)
+        {
+            RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, 0, ((ICollection<decimal>)yValues).Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
+            return;
+        }
+        if (DataContainsNaN)
+        {
+            DataContainsNaN = yValues.ContainsNaN(0, ((ICollection<decimal>)yValues).Count);
+            return;
+        }
+        if (DataContainsBoundaryValues)
+        {
+            DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, ((ICollection<decimal>)yValues).Count);
+        }
+    }
+
+    public override void Clear()
+    {
+        base.Clear();
+        // Restores the same starting state as the constructor, apart from the Y-rescan setting,
+        // which is kept.
+        xSpacing = 1.0;
+        MinXSpacing = double.MaxValue;
+    }
+
+    private static double ToDouble(int value)
+    {
+        return value;
+    }
+}
