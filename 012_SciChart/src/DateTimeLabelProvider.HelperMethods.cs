@@ -56,7 +56,7 @@ internal static class DiscontinuousTickCalculator
         }
         else if (dayDiffBetweenCoords < MonthRangeLimit)
         {
-            result = CalendarTickHelper2.GetWeekTickValues(calendar, visibleRange, detailLevel, includeBounds);
+            result = WeekTickGenerator.GetWeekTickValues(calendar, visibleRange, detailLevel, includeBounds);
         }
         else if (dayDiffBetweenCoords < YearRangeLimit)
         {
@@ -102,7 +102,7 @@ internal static class DiscontinuousTickCalculator
         }
         else if (dayDiffBetweenCoords < MonthRangeLimit)
         {
-            result = CalendarTickHelper2.FormatCalendarLabel(calendar, dt);
+            result = WeekTickGenerator.FormatCalendarLabel(calendar, dt);
         }
         else if (dayDiffBetweenCoords < YearRangeLimit)
         {
@@ -150,7 +150,7 @@ internal static class DiscontinuousTickCalculator
         }
         else if (dayDiffBetweenCoords < MonthRangeLimit)
         {
-            result = CalendarTickHelper2.GetWeekIndex(calendar, visibleRange, detailLevel);
+            result = WeekTickGenerator.GetWeekIndex(calendar, visibleRange, detailLevel);
         }
         else if (dayDiffBetweenCoords < YearRangeLimit)
         {

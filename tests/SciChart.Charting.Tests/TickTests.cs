@@ -105,7 +105,7 @@ public class TickTests
         var range = new DateRange(new DateTime(2021, 3, 1), new DateTime(2021, 3, 31));
 
         // With one label a week, each tick is the first date of its week.
-        var weeks = CalendarTickHelper2.GetWeekTickValues(calendar, range, 1, false).Select(t => t.ToDateTime());
+        var weeks = WeekTickGenerator.GetWeekTickValues(calendar, range, 1, false).Select(t => t.ToDateTime());
         Assert.Equal(new[] { 1, 8, 15, 22 }.Select(d => new DateTime(2021, 3, d)), weeks);
     }
 }

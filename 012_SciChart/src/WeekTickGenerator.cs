@@ -7,7 +7,7 @@ using DoubleExtensions = SciChart.Core.Extensions.DoubleExtensions;
 using System;
 
 // ReSharper disable once CheckNamespace
-internal static class CalendarTickHelper2
+internal static class WeekTickGenerator
 {
     public static IList<double> GetDayTickValues(IDiscontinuousDateTimeCalendar calendar, IRange visibleRange)
     {
