@@ -17,7 +17,7 @@ internal sealed class FilteredSeries<TX, TY> : FilterBase where TX : IComparable
     {
         // The concrete filter is picked by the series type, and its output series becomes this
         // filter's output.
-        _innerFilter = FilterFactory3.CreateFilter<TX, TY>(dataSeries, filterValue);
+        _innerFilter = OffsetFilterFactory.CreateFilter<TX, TY>(dataSeries, filterValue);
         FilteredDataSeries = _innerFilter.FilteredDataSeries;
         // Runs an initial pass from index 0 so the filtered series starts populated.
         FilterOnAppend(0);
@@ -27,7 +27,7 @@ internal sealed class FilteredSeries<TX, TY> : FilterBase where TX : IComparable
         base(dataSeries)
     {
         // Uniform XY series carry no X array, so they get their own factory path.
-        _innerFilter = FilterFactory3.CreateUniformXyFilter<TY>(dataSeries, filterValue);
+        _innerFilter = OffsetFilterFactory.CreateUniformXyFilter<TY>(dataSeries, filterValue);
         FilteredDataSeries = _innerFilter.FilteredDataSeries;
         FilterOnAppend(0);
     }

@@ -24,7 +24,7 @@ namespace SciChart.Charting.Model.Filters.RatioFilters
             ArgumentGuard.NotNull(dataSeriesB, "dataSeriesB");
 
             _dataSeriesB = dataSeriesB;
-            _ratioFilterMethod = FilterFactory2.CreateFilter<TX, TY>(dataSeriesA, dataSeriesB);
+            _ratioFilterMethod = RatioFilterFactory.CreateFilter<TX, TY>(dataSeriesA, dataSeriesB);
             // Shares the inner filter's output series, so its recomputation appears here without
             // copying.
             FilteredDataSeries = _ratioFilterMethod.FilteredDataSeries;

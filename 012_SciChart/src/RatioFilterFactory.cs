@@ -5,7 +5,7 @@ using SciChart.Charting.Model.Filters;
 /// <summary>
 /// Chooses a filter that divides one series by a second series of the same types.
 /// </summary>
-internal class FilterFactory2
+internal class RatioFilterFactory
 {
     public static IFilter CreateFilter<TX, TY>(IDataSeries<TX, TY> series, IDataSeries<TX, TY> series2) 
         where TX : IComparable
@@ -19,7 +19,7 @@ internal class FilterFactory2
         
         if (series is IOhlcDataSeries)
         {
-            return new OhlcFilter2<TX, TY>((IOhlcDataSeries<TX, TY>)series, (IOhlcDataSeries<TX, TY>)series2);
+            return new OhlcRatioFilter<TX, TY>((IOhlcDataSeries<TX, TY>)series, (IOhlcDataSeries<TX, TY>)series2);
         }
 
         // Any other series type is refused, with both series types named in the message.

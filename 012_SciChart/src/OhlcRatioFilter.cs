@@ -6,7 +6,7 @@ using SciChart.Data.Numerics.GenericMath;
 /// <summary>
 /// Divides one price-bar series by another point by point; X values come from the first series.
 /// </summary>
-internal class OhlcFilter2<TX, TY> : WholeSeriesFilter
+internal class OhlcRatioFilter<TX, TY> : WholeSeriesFilter
     where TX : IComparable
     where TY : IComparable
 {
@@ -15,7 +15,7 @@ internal class OhlcFilter2<TX, TY> : WholeSeriesFilter
     private readonly OhlcDataSeries<TX, TY> _result;
     private static readonly IMath<TY> _math = GenericMathExt<TY>.Math;
 
-    public OhlcFilter2(IOhlcDataSeries<TX, TY> series, IOhlcDataSeries<TX, TY> series2)
+    public OhlcRatioFilter(IOhlcDataSeries<TX, TY> series, IOhlcDataSeries<TX, TY> series2)
     {
         _series1 = series;
         _series2 = series2;

@@ -3,7 +3,7 @@ using SciChart.Charting.Model.DataSeries;
 using SciChart.Charting.Model.Filters;
 using SciChart.Core.Extensions;
 
-internal class FilterFactory3
+internal class OffsetFilterFactory
 {
     public static IFilter CreateUniformXyFilter<TY>(IUniformXyDataSeries<TY> dataSeries, TY filterValue) where TY : IComparable
     {
