@@ -43,7 +43,7 @@ internal class ContourTracer
     /// Traces every contour at one level. At a level not below the previous call's, the case
     /// table from that call decides which cells this call evaluates.
     /// </summary>
-    public IEnumerable<IEnumerable<LabelPlacement2>> ExtractContours(double level, bool joinSorted)
+    public IEnumerable<IEnumerable<ContourSegment>> ExtractContours(double level, bool joinSorted)
     {
         // Must run before joining, because joining rewrites segment endpoints in place and marks
         // shared ones with _usedPoint.
@@ -52,7 +52,7 @@ internal class ContourTracer
         return JoinSegments(overIsoMap, joinSorted);
     }
 
-    private ThreadSafeLabelList BuildSegments(double level)
+    private ThreadSafeSegmentList BuildSegments(double level)
     {
         // On later calls at a level not below the last, a cell is evaluated again only if its
         // stored case was nonzero; a lower level evaluates every cell again.
@@ -61,7 +61,7 @@ internal class ContourTracer
             _cellCases = new int[_rowCount - 1, _columnCount - 1];
         _lastLevel = level;
 
-        var overIsoMapData = new ThreadSafeLabelList();
+        var overIsoMapData = new ThreadSafeSegmentList();
 
         if (UseParallel)
             Parallel.For(0, _rowCount - 1, ProcessRow);
@@ -105,13 +105,13 @@ internal class ContourTracer
 
                 // A saddle cell yields two segments. The saddle object itself carries the first,
                 // and its StartPoint/EndPoint are added as a separate plain segment.
-                if (!(item is DetailedLabelPlacement detailed)) continue;
-                overIsoMapData.Add(new LabelPlacement2 {AnchorPoint = detailed.StartPoint, TargetPoint = detailed.EndPoint});
+                if (!(item is SaddleContourSegment detailed)) continue;
+                overIsoMapData.Add(new ContourSegment {AnchorPoint = detailed.StartPoint, TargetPoint = detailed.EndPoint});
             }
         }
     }
 
-    private LabelPlacement2 CreateSegment(int caseIndex, int row, int column, double level, double current,
+    private ContourSegment CreateSegment(int caseIndex, int row, int column, double level, double current,
         double nextColumn, double diagonal, double nextRow)
     {
         var start = EdgeSide.Unset;
@@ -188,12 +188,12 @@ internal class ContourTracer
                 break;
         }
         // Only saddles get the detailed type, which the caller uses to emit the second segment.
-        var overIsoLineSegment = isSaddle ? new DetailedLabelPlacement() : new LabelPlacement2();
+        var overIsoLineSegment = isSaddle ? new SaddleContourSegment() : new ContourSegment();
         overIsoLineSegment.AnchorPoint = GetEdgePoint(start, column, row, level, current, nextColumn, diagonal, nextRow);
         overIsoLineSegment.TargetPoint = GetEdgePoint(end, column, row, level, current, nextColumn, diagonal, nextRow);
         if (isSaddle)
         {
-            var temp = (DetailedLabelPlacement) overIsoLineSegment;
+            var temp = (SaddleContourSegment) overIsoLineSegment;
             temp.StartPoint = GetEdgePoint(secondStart, column, row, level, current, nextColumn, diagonal, nextRow);
             temp.EndPoint = GetEdgePoint(secondEnd, column, row, level, current, nextColumn, diagonal, nextRow);
         }
@@ -242,7 +242,7 @@ internal class ContourTracer
         return (level - startValue) * (endPosition - startPosition) / (endValue - startValue) + startPosition;
     }
 
-    private IEnumerable<IEnumerable<LabelPlacement2>> JoinSegments(IEnumerable<LabelPlacement2> segments, bool joinSorted)
+    private IEnumerable<IEnumerable<ContourSegment>> JoinSegments(IEnumerable<ContourSegment> segments, bool joinSorted)
     {
         if (!joinSorted)
             return LinkSegments(segments);
@@ -254,9 +254,9 @@ internal class ContourTracer
     /// existing chain, and it joins the first chain that matches. Chains are never merged with each
     /// other afterwards, so one contour can end up in several chains.
     /// </summary>
-    private IEnumerable<IEnumerable<LabelPlacement2>> LinkSegments(IEnumerable<LabelPlacement2> segments)
+    private IEnumerable<IEnumerable<ContourSegment>> LinkSegments(IEnumerable<ContourSegment> segments)
     {
-        var enumerable = new List<LinkedList<LabelPlacement2>>();
+        var enumerable = new List<LinkedList<ContourSegment>>();
         foreach (var overIsoLineSegment in segments)
         {
             var flag = false;
@@ -338,7 +338,7 @@ internal class ContourTracer
             }
 
             if (flag) continue;
-            var linkedList2 = new LinkedList<LabelPlacement2>();
+            var linkedList2 = new LinkedList<ContourSegment>();
             linkedList2.AddFirst(overIsoLineSegment);
             enumerable.Add(linkedList2);
         }
@@ -346,9 +346,9 @@ internal class ContourTracer
         return enumerable;
     }
 
-    private IEnumerable<IEnumerable<LabelPlacement2>> JoinSortedSegments(IEnumerable<LabelPlacement2> segments)
+    private IEnumerable<IEnumerable<ContourSegment>> JoinSortedSegments(IEnumerable<ContourSegment> segments)
     {
-        var list = new List<LabelPlacement2>();
+        var list = new List<ContourSegment>();
         foreach (var item in segments)
             list.Add(item);
         var list2 = BuildChains(list);
@@ -360,11 +360,11 @@ internal class ContourTracer
     /// Within each chain, marks the point a segment shares with its predecessor, so every vertex is
     /// emitted once. The last segment of a chain is left untouched.
     /// </summary>
-    private void MarkSharedEndpoints(IEnumerable<IEnumerable<LabelPlacement2>> chains)
+    private void MarkSharedEndpoints(IEnumerable<IEnumerable<ContourSegment>> chains)
     {
         foreach (var enumerable in chains)
         {
-            LabelPlacement2 current = null;
+            ContourSegment current = null;
             var last = enumerable.Last();
             foreach (var overIsoLineSegment in enumerable)
             {
@@ -410,9 +410,9 @@ internal class ContourTracer
     /// Sorts all endpoints by X, then by Y, then pairs consecutive equal points. Each pair is a shared
     /// vertex that links two segment indices into an index chain.
     /// </summary>
-    private List<List<LabelPlacement2>> BuildChains(List<LabelPlacement2> segments)
+    private List<List<ContourSegment>> BuildChains(List<ContourSegment> segments)
     {
-        var result = new List<List<LabelPlacement2>>();
+        var result = new List<List<ContourSegment>>();
         if (segments.Count == 0)
             return result;
 
@@ -485,8 +485,8 @@ internal class ContourTracer
         var num = 0;
         foreach (var linkedList3 in list3)
         {
-            result.Add(new List<LabelPlacement2>());
-            LabelPlacement2 current = null;
+            result.Add(new List<ContourSegment>());
+            ContourSegment current = null;
             foreach (var index in linkedList3)
             {
                 var previous = current;
@@ -554,7 +554,7 @@ internal class ContourTracer
 
                 if (IsConnected(overIsoLineSegment2, overIsoLineSegment4))
                 {
-                    var enumerable = new List<LabelPlacement2>(result[k].Count + result[k - 1].Count);
+                    var enumerable = new List<ContourSegment>(result[k].Count + result[k - 1].Count);
                     for (var m = result[k].Count - 1; m >= 0; m--)
                         enumerable.Add(result[k][m]);
                     enumerable.AddRange(result[k - 1]);
@@ -567,7 +567,7 @@ internal class ContourTracer
 
                 if (IsConnected(overIsoLineSegment2, overIsoLineSegment5))
                 {
-                    var enumerable2 = new List<LabelPlacement2>(result[k].Count + result[k - 1].Count);
+                    var enumerable2 = new List<ContourSegment>(result[k].Count + result[k - 1].Count);
                     enumerable2.AddRange(result[k]);
                     enumerable2.AddRange(result[k - 1]);
                     result[k - 1] = enumerable2;
@@ -606,7 +606,7 @@ internal class ContourTracer
     /// Only unmarked ends of the first segment count. A marked end on the other segment can never
     /// equal a real point.
     /// </summary>
-    private bool IsConnected(LabelPlacement2 segment, LabelPlacement2 other)
+    private bool IsConnected(ContourSegment segment, ContourSegment other)
     {
         if (!segment.AnchorPoint.Equals(_usedPoint) &&
             (segment.AnchorPoint.Equals(other.AnchorPoint) || segment.AnchorPoint.Equals(other.TargetPoint)))
@@ -620,7 +620,7 @@ internal class ContourTracer
     /// Maps grid coordinates into bounds. swapAxes exchanges grid x and y before scaling, and the
     /// flips mirror within width or height. Marked endpoints produce no point.
     /// </summary>
-    public IEnumerable<IEnumerable<Point>> ProjectToScreen(IEnumerable<IEnumerable<LabelPlacement2>> contours, Rect bounds,
+    public IEnumerable<IEnumerable<Point>> ProjectToScreen(IEnumerable<IEnumerable<ContourSegment>> contours, Rect bounds,
         double maxHeight, double xScale, double yScale, bool flipX, bool flipY, bool swapAxes)
     {
         var x = bounds.X;

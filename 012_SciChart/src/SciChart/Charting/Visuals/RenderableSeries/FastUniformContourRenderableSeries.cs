@@ -33,7 +33,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
         public static readonly DependencyProperty MinorLineStyleProperty = DependencyProperty.Register("MinorLineStyle", typeof(Style), typeof(FastUniformContourRenderableSeries), new PropertyMetadata(null, OnInvalidateParentSurface));
 
-        private readonly Dictionary<double, IEnumerable<IEnumerable<LabelPlacement2>>> _contourCache = new Dictionary<double, IEnumerable<IEnumerable<LabelPlacement2>>>();
+        private readonly Dictionary<double, IEnumerable<IEnumerable<ContourSegment>>> _contourCache = new Dictionary<double, IEnumerable<IEnumerable<ContourSegment>>>();
         private IDataSeries _cachedDataSeries;
         private int _cachedChangeCount;
 
@@ -112,7 +112,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         /// <summary>
         /// The contours traced at each level, kept while the data series and its data stay the same.
         /// </summary>
-        internal Dictionary<double, IEnumerable<IEnumerable<LabelPlacement2>>> ContourCache
+        internal Dictionary<double, IEnumerable<IEnumerable<ContourSegment>>> ContourCache
         {
             get
             {

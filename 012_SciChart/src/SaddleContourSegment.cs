@@ -1,9 +1,9 @@
 using System.Windows;
 
 /// <summary>
-/// Adds start and end points to a label placement.
+/// Adds start and end points to a contour segment: a saddle cell's second segment.
 /// </summary>
-internal class DetailedLabelPlacement : LabelPlacement2
+internal class SaddleContourSegment : ContourSegment
 {
 	private Point startPoint;
 

@@ -1,9 +1,9 @@
 using System.Windows;
 
 /// <summary>
-/// Holds an anchor, a target point and a visibility flag for one label.
+/// Holds an anchor, a target point and a visibility flag for one contour segment.
 /// </summary>
-internal class LabelPlacement2
+internal class ContourSegment
 {
 	private Point anchorPoint;
 

@@ -4,15 +4,15 @@ using System.Collections.Generic;
 /// <summary>
 /// Guards each call with one lock; iterating afterwards is outside it.
 /// </summary>
-internal class ThreadSafeLabelList : IEnumerable<LabelPlacement2>, IEnumerable
+internal class ThreadSafeSegmentList : IEnumerable<ContourSegment>, IEnumerable
 {
-	private readonly List<LabelPlacement2> items;
+	private readonly List<ContourSegment> items;
 
 	private readonly object syncRoot;
 
-	public ThreadSafeLabelList()
+	public ThreadSafeSegmentList()
 	{
-		this.items = new List<LabelPlacement2>();
+		this.items = new List<ContourSegment>();
 		this.syncRoot = new object();
 	}
 
@@ -24,7 +24,7 @@ internal class ThreadSafeLabelList : IEnumerable<LabelPlacement2>, IEnumerable
 		}
 	}
 
-	public void Add(LabelPlacement2 item)
+	public void Add(ContourSegment item)
 	{
 		lock (this.syncRoot)
 		{
@@ -54,7 +54,7 @@ internal class ThreadSafeLabelList : IEnumerable<LabelPlacement2>, IEnumerable
 	/// The lock is held only while the enumerator is created. Adding or clearing while a caller
 	/// iterates makes List's enumerator throw InvalidOperationException.
 	/// </summary>
-	public IEnumerator<LabelPlacement2> GetEnumerator()
+	public IEnumerator<ContourSegment> GetEnumerator()
 	{
 		lock (this.syncRoot)
 		{
