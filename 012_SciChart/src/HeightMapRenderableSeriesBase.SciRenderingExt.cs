@@ -9,7 +9,7 @@ internal static class ContourStepExtensions
 {
     public static ContourZRange ComputeContourRange(this FastUniformContourRenderableSeries series)
     {
-        var heatmapSeries = (ArrayHeatmapDataSeries)series.DataSeries;
+        var heatmapSeries = (IArrayHeatmapDataSeries)series.DataSeries;
 
         var ziMin = heatmapSeries.ZMinDouble;
         var ziMax = heatmapSeries.ZMaxDouble;

@@ -22,7 +22,7 @@ namespace SciChart.Charting.Model.DataSeries
     /// are called for 0 to ArrayWidth and 0 to ArrayHeight, and must ascend. After changing the
     /// array in place, call <see cref="InvalidateParentSurface"/> so the series reads it again.
     /// </summary>
-    public class NonUniformHeatmapDataSeries<TX, TY, TZ> : BindableObject, NonUniformHeatmapDataSeries2
+    public class NonUniformHeatmapDataSeries<TX, TY, TZ> : BindableObject, INonUniformHeatmapDataSeries
         where TX : IComparable
         where TY : IComparable
         where TZ : IComparable
@@ -348,7 +348,7 @@ namespace SciChart.Charting.Model.DataSeries
             }
         }
 
-        double[,] ArrayHeatmapDataSeries.GetGridValues()
+        double[,] IArrayHeatmapDataSeries.GetGridValues()
         {
             return GetZValuesAsDoubles();
         }

@@ -133,7 +133,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         /// </summary>
         protected override bool GetIsValidForDrawing()
         {
-            return base.GetIsValidForDrawing() && DataSeries is ArrayHeatmapDataSeries;
+            return base.GetIsValidForDrawing() && DataSeries is IArrayHeatmapDataSeries;
         }
     }
 }

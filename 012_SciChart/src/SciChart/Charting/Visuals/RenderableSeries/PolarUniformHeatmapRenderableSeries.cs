@@ -114,9 +114,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         /// </summary>
         protected override bool GetIsValidForDrawing()
         {
-            // Drawing needs a palette, an ArrayHeatmapDataSeries and a VisualXccelerator render
+            // Drawing needs a palette, an IArrayHeatmapDataSeries and a VisualXccelerator render
             // surface; if any is missing, the series is reported as not drawable.
-            return base.GetIsValidForDrawing() && ColorMap != null && DataSeries is ArrayHeatmapDataSeries && (this.GetParentSurface() as ISciChartSurfaceBase)?.RenderSurface is VisualXcceleratorRenderSurface;
+            return base.GetIsValidForDrawing() && ColorMap != null && DataSeries is IArrayHeatmapDataSeries && (this.GetParentSurface() as ISciChartSurfaceBase)?.RenderSurface is VisualXcceleratorRenderSurface;
         }
 
         internal override void OnDraw(IRenderContext2D renderContext, IRenderPassData renderPassData)

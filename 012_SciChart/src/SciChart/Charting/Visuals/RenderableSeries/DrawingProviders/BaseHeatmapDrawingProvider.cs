@@ -38,7 +38,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             RenderableSeries.ColorMap.InitializeColorMap(RenderableSeries.Opacity);
 
             var series = RenderableSeries;
-            var heatmapDataSeries = (ArrayHeatmapDataSeries)series.DataSeries;
+            var heatmapDataSeries = (IArrayHeatmapDataSeries)series.DataSeries;
 
             _isVertical = renderPassData.IsVerticalChart;
 
@@ -250,7 +250,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var fontWeight = renderableSeries.FontWeight;
             var fontStyle = renderableSeries.FontStyle;
             var paletteProvider = renderableSeries.PaletteProvider as IHeatmapPaletteProvider;
-            var heatmapDataSeries = renderableSeries.DataSeries as ArrayHeatmapDataSeries;
+            var heatmapDataSeries = renderableSeries.DataSeries as IArrayHeatmapDataSeries;
             var colorMap = renderableSeries.ColorMap;
 
             FetchHeatmapCells(heatmapRect, (zInd, xInd, cellRect) =>
@@ -294,7 +294,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
         protected virtual void DrawHeatmapAsRects(IRenderContext2D renderContext, Rect heatmapRect)
         {
-            var heatmapDataSeries = RenderableSeries.DataSeries as ArrayHeatmapDataSeries;
+            var heatmapDataSeries = RenderableSeries.DataSeries as IArrayHeatmapDataSeries;
             var colorMap = RenderableSeries.ColorMap;
             var paletteProvider = RenderableSeries.PaletteProvider as IHeatmapPaletteProvider;
             var opacity = RenderableSeries.Opacity;

@@ -40,7 +40,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 colorMap.InitializeColorMap(opacity);
             }
 
-            var zValues = ((ArrayHeatmapDataSeries)RenderableSeries.DataSeries).GetZValuesAsDoubles();
+            var zValues = ((IArrayHeatmapDataSeries)RenderableSeries.DataSeries).GetZValuesAsDoubles();
             var isVertical = renderPassData.IsVerticalChart;
             // In a vertical chart the grid axes swap, so width is taken from dimension 0 and
             // height from dimension 1.
@@ -89,7 +89,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var isVertical = renderPassData.IsVerticalChart;
             var xFlipped = renderPassData.XCoordinateCalculator.HasFlippedCoordinates;
             var yFlipped = renderPassData.YCoordinateCalculator.HasFlippedCoordinates;
-            var zValues = ((ArrayHeatmapDataSeries)RenderableSeries.DataSeries).GetZValuesAsDoubles();
+            var zValues = ((IArrayHeatmapDataSeries)RenderableSeries.DataSeries).GetZValuesAsDoubles();
 
             // The texture is rebuilt only when missing, resized, or of a type the current context
             // cannot use; otherwise it is reused and only its data is refreshed.
@@ -124,7 +124,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var isVertical = renderPassData.IsVerticalChart;
             var xFlipped = renderPassData.XCoordinateCalculator.HasFlippedCoordinates;
             var yFlipped = renderPassData.YCoordinateCalculator.HasFlippedCoordinates;
-            var zValues = ((ArrayHeatmapDataSeries)RenderableSeries.DataSeries).GetZValuesAsDoubles();
+            var zValues = ((IArrayHeatmapDataSeries)RenderableSeries.DataSeries).GetZValuesAsDoubles();
 
             using (var majorPens = new RenderObjectCache(renderContext, RenderableSeries.AntiAliasing, (float)_majorLine.StrokeThickness, RenderableSeries.Opacity, _majorLine.StrokeDashArray))
             {

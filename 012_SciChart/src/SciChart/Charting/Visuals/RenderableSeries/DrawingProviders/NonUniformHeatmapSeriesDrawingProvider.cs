@@ -58,7 +58,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
         void FillOffsets(Rect heatmapRect)
         {
-            var heatmapDataSeries = RenderableSeries.DataSeries as NonUniformHeatmapDataSeries2;
+            var heatmapDataSeries = RenderableSeries.DataSeries as INonUniformHeatmapDataSeries;
 
             var horMin = heatmapRect.Left;
 
@@ -142,7 +142,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         {
             var paletteProvider = RenderableSeries.PaletteProvider as IHeatmapPaletteProvider;
 
-            var series = RenderableSeries.DataSeries as ArrayHeatmapDataSeries;
+            var series = RenderableSeries.DataSeries as IArrayHeatmapDataSeries;
 
             var colorMap = RenderableSeries.ColorMap;
 

@@ -256,7 +256,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             // Perf optimisation so that we don't convert N times for N data points
             colorMap.InitializeColorMap(opacity);
 
-            var series = (ArrayHeatmapDataSeries)this.RenderableSeries.DataSeries;
+            var series = (IArrayHeatmapDataSeries)this.RenderableSeries.DataSeries;
 
             var arrayHeight = series.ArrayHeight;
 

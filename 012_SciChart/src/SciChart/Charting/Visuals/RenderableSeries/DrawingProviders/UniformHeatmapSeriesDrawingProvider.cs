@@ -180,7 +180,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         protected override void GetColorDataForTexture(int xStartInd, int textureWidth, int xInc, int yStartInd, int textureHeight, int yInc)
         {
             var heatmapColorPaletteProvider = RenderableSeries.PaletteProvider as IHeatmapPaletteProvider;
-            var dataSeries = RenderableSeries.DataSeries as ArrayHeatmapDataSeries;
+            var dataSeries = RenderableSeries.DataSeries as IArrayHeatmapDataSeries;
             var peakDetector = PeakDetector;
             HeatmapColorPalette cmap = RenderableSeries.ColorMap;
             var opacity = RenderableSeries.Opacity;
@@ -197,7 +197,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         }
 
         private void GetColorFromPeakValues(int xStartInd, int textureWidth, int xInc, int yStartInd, int textureHeight, int yInc, double opacity,
-            IHeatmapPeakDetector peakDetector, HeatmapColorPalette cmap, IHeatmapPaletteProvider heatmapColorPaletteProvider, ArrayHeatmapDataSeries dataSeries)
+            IHeatmapPeakDetector peakDetector, HeatmapColorPalette cmap, IHeatmapPaletteProvider heatmapColorPaletteProvider, IArrayHeatmapDataSeries dataSeries)
         {
             var context = new PeakFillContext
             {
@@ -245,7 +245,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         }
 
         private void GetColorFromValues(int xStartInd, int textureWidth, int xInc, int yStartInd, int textureHeight, int yInc, double opacity,
-            HeatmapColorPalette cmap, IHeatmapPaletteProvider heatmapColorPaletteProvider, ArrayHeatmapDataSeries dataSeries)
+            HeatmapColorPalette cmap, IHeatmapPaletteProvider heatmapColorPaletteProvider, IArrayHeatmapDataSeries dataSeries)
         {
             var context = new FillContext
             {
@@ -284,7 +284,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             public int YSign;
             public int AbsYIncrement;
             public int TextureWidth;
-            public ArrayHeatmapDataSeries DataSeries;
+            public IArrayHeatmapDataSeries DataSeries;
             public HeatmapColorPalette Palette;
             public IHeatmapPaletteProvider PaletteProvider;
             public double Opacity;
@@ -323,7 +323,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             public int YIncrement;
             public UniformHeatmapSeriesDrawingProvider Owner;
             public int TextureWidth;
-            public ArrayHeatmapDataSeries DataSeries;
+            public IArrayHeatmapDataSeries DataSeries;
             public HeatmapColorPalette Palette;
             public IHeatmapPaletteProvider PaletteProvider;
             public double Opacity;

@@ -20,7 +20,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
         protected override HitTestInfo HitTestInternal(Point rawPoint, double hitTestRadius, bool interpolate)
         {
             var hitTestInfo = HitTestInfo.Empty;
-            var heatmapDataSeries = RenderableSeries.DataSeries as ArrayHeatmapDataSeries;
+            var heatmapDataSeries = RenderableSeries.DataSeries as IArrayHeatmapDataSeries;
             if (heatmapDataSeries != null)
             {
                 var xValue = RenderableSeries.CurrentRenderPassData.XCoordinateCalculator.GetDataValue(rawPoint.X);

@@ -20,7 +20,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
             var dataSeries = RenderableSeries.DataSeries;
             var renderPassData = RenderableSeries.CurrentRenderPassData;
             var hitTestInfo = HitTestInfo.Empty;
-            var heatmapDataSeries = dataSeries as ArrayHeatmapDataSeries;
+            var heatmapDataSeries = dataSeries as IArrayHeatmapDataSeries;
 
             // Any other data series type leaves the result as HitTestInfo.Empty.
             if (heatmapDataSeries != null)

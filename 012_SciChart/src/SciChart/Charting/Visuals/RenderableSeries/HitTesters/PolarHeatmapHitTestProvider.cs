@@ -20,10 +20,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
 
         protected override HitTestInfo HitTestInternal(Point rawPoint, double hitTestRadius, bool interpolate)
         {
-            var parentSeries = RenderableSeries.DataSeries as ArrayHeatmapDataSeries;
+            var parentSeries = RenderableSeries.DataSeries as IArrayHeatmapDataSeries;
             var xAxis = RenderableSeries.XAxis;
             var result = HitTestInfo.Empty;
-            // Returns an empty result unless the data is an ArrayHeatmapDataSeries and the X axis
+            // Returns an empty result unless the data is an IArrayHeatmapDataSeries and the X axis
             // is a PolarXAxis.
             if (parentSeries != null)
             {

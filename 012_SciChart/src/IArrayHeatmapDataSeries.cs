@@ -1,7 +1,7 @@
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Core.Framework;
 
-internal interface ArrayHeatmapDataSeries : SciChart.Charting.Model.DataSeries.Heatmap2DArrayDataSeries.IHeatmapDataSeriesInternal, IDataSeries, ISuspendable, IDataDistributionProvider
+internal interface IArrayHeatmapDataSeries : SciChart.Charting.Model.DataSeries.Heatmap2DArrayDataSeries.IHeatmapDataSeriesInternal, IDataSeries, ISuspendable, IDataDistributionProvider
 {
     double CellWidth { get; }
 
