@@ -156,24 +156,24 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                         }
 
                         double x = xValues[i];
-                        double num = minValues[i];
-                        double num2 = lowerValues[i];
-                        double num3 = yValues[i];
-                        double num4 = upperValues[i];
-                        double num5 = maxValues[i];
+                        double minValue = minValues[i];
+                        double lowerValue = lowerValues[i];
+                        double medianValue = yValues[i];
+                        double upperValue = upperValues[i];
+                        double maxValue = maxValues[i];
                         // A point is skipped if any of min, lower, median, upper or max is NaN. X
                         // is not checked.
-                        if (!double.IsNaN(num) && !double.IsNaN(num2) && !double.IsNaN(num3) && !double.IsNaN(num4) && !double.IsNaN(num5))
+                        if (!double.IsNaN(minValue) && !double.IsNaN(lowerValue) && !double.IsNaN(medianValue) && !double.IsNaN(upperValue) && !double.IsNaN(maxValue))
                         {
-                            double coordinate = renderPassData.XCoordinateCalculator.GetCoordinate(x);
-                            double num6 = RenderableSeries.LastBarWidth * 0.5;
-                            double num7 = coordinate - num6;
-                            double num8 = coordinate + num6;
-                            double coordinate2 = renderPassData.YCoordinateCalculator.GetCoordinate(num);
-                            double coordinate3 = renderPassData.YCoordinateCalculator.GetCoordinate(num2);
-                            double coordinate4 = renderPassData.YCoordinateCalculator.GetCoordinate(num3);
-                            double coordinate5 = renderPassData.YCoordinateCalculator.GetCoordinate(num4);
-                            double coordinate6 = renderPassData.YCoordinateCalculator.GetCoordinate(num5);
+                            double xCoordinate = renderPassData.XCoordinateCalculator.GetCoordinate(x);
+                            double halfWidth = RenderableSeries.LastBarWidth * 0.5;
+                            double left = xCoordinate - halfWidth;
+                            double right = xCoordinate + halfWidth;
+                            double minCoordinate = renderPassData.YCoordinateCalculator.GetCoordinate(minValue);
+                            double lowerCoordinate = renderPassData.YCoordinateCalculator.GetCoordinate(lowerValue);
+                            double medianCoordinate = renderPassData.YCoordinateCalculator.GetCoordinate(medianValue);
+                            double upperCoordinate = renderPassData.YCoordinateCalculator.GetCoordinate(upperValue);
+                            double maxCoordinate = renderPassData.YCoordinateCalculator.GetCoordinate(maxValue);
                             Size viewportSize = renderContext3d.ViewportSize;
                             double width = viewportSize.Width;
                             double height = viewportSize.Height;
@@ -188,21 +188,21 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                             // Culls boxes lying wholly outside the viewport, using min..max along
                             // the value axis and left..right along X. With height 400, min at 450
                             // and max at 420, the point is skipped.
-                            if (!(Math.Min(coordinate2, coordinate6) > height) && !(Math.Max(coordinate2, coordinate6) < 0.0) && !(num7 > width) && !(num8 < 0.0))
+                            if (!(Math.Min(minCoordinate, maxCoordinate) > height) && !(Math.Max(minCoordinate, maxCoordinate) < 0.0) && !(left > width) && !(right < 0.0))
                             {
                                 // Order is max cap, upper stem, lower stem, min cap, box, then
                                 // median. The median comes after DrawBox so the box fill does not
                                 // cover it.
-                                seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(num7, coordinate6), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(num8, coordinate6), renderPassData.IsVerticalChart), pen);
-                                seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(coordinate, coordinate6), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(coordinate, coordinate5), renderPassData.IsVerticalChart), pen);
-                                seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(coordinate, coordinate3), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(coordinate, coordinate2), renderPassData.IsVerticalChart), pen);
-                                seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(num7, coordinate2), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(num8, coordinate2), renderPassData.IsVerticalChart), pen);
-                                seriesDrawingHelper.DrawBox(PathGeometryHelper.SwapPointXY(new Point(num7, coordinate3), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(num8, coordinate5), renderPassData.IsVerticalChart), brush, pen, extrusion);
+                                seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(left, maxCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, maxCoordinate), renderPassData.IsVerticalChart), pen);
+                                seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(xCoordinate, maxCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(xCoordinate, upperCoordinate), renderPassData.IsVerticalChart), pen);
+                                seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(xCoordinate, lowerCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(xCoordinate, minCoordinate), renderPassData.IsVerticalChart), pen);
+                                seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(left, minCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, minCoordinate), renderPassData.IsVerticalChart), pen);
+                                seriesDrawingHelper.DrawBox(PathGeometryHelper.SwapPointXY(new Point(left, lowerCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, upperCoordinate), renderPassData.IsVerticalChart), brush, pen, extrusion);
                                 // The median pen is StrokeThickness + 1 thick. Without this check
                                 // a series with zero stroke would still show a 1-unit median line.
                                 if (RenderableSeries.StrokeThickness > 0)
                                 {
-                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(num7, coordinate4), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(num8, coordinate4), renderPassData.IsVerticalChart), pen2);
+                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(left, medianCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, medianCoordinate), renderPassData.IsVerticalChart), pen2);
                                 }
                             }
                         }
@@ -266,22 +266,22 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                             }
 
                             double x = xValues[i];
-                            double num = minValues[i];
-                            double num2 = lowerValues[i];
-                            double num3 = yValues[i];
-                            double num4 = upperValues[i];
-                            double num5 = maxValues[i];
-                            if (!double.IsNaN(num) && !double.IsNaN(num2) && !double.IsNaN(num3) && !double.IsNaN(num4) && !double.IsNaN(num5))
+                            double minValue = minValues[i];
+                            double lowerValue = lowerValues[i];
+                            double medianValue = yValues[i];
+                            double upperValue = upperValues[i];
+                            double maxValue = maxValues[i];
+                            if (!double.IsNaN(minValue) && !double.IsNaN(lowerValue) && !double.IsNaN(medianValue) && !double.IsNaN(upperValue) && !double.IsNaN(maxValue))
                             {
-                                double coordinate = renderPassData.XCoordinateCalculator.GetCoordinate(x);
-                                double num6 = RenderableSeries.LastBarWidth * 0.5;
-                                double num7 = coordinate - num6;
-                                double num8 = coordinate + num6;
-                                double coordinate2 = renderPassData.YCoordinateCalculator.GetCoordinate(num);
-                                double coordinate3 = renderPassData.YCoordinateCalculator.GetCoordinate(num2);
-                                double coordinate4 = renderPassData.YCoordinateCalculator.GetCoordinate(num3);
-                                double coordinate5 = renderPassData.YCoordinateCalculator.GetCoordinate(num4);
-                                double coordinate6 = renderPassData.YCoordinateCalculator.GetCoordinate(num5);
+                                double xCoordinate = renderPassData.XCoordinateCalculator.GetCoordinate(x);
+                                double halfWidth = RenderableSeries.LastBarWidth * 0.5;
+                                double left = xCoordinate - halfWidth;
+                                double right = xCoordinate + halfWidth;
+                                double minCoordinate = renderPassData.YCoordinateCalculator.GetCoordinate(minValue);
+                                double lowerCoordinate = renderPassData.YCoordinateCalculator.GetCoordinate(lowerValue);
+                                double medianCoordinate = renderPassData.YCoordinateCalculator.GetCoordinate(medianValue);
+                                double upperCoordinate = renderPassData.YCoordinateCalculator.GetCoordinate(upperValue);
+                                double maxCoordinate = renderPassData.YCoordinateCalculator.GetCoordinate(maxValue);
                                 Size viewportSize = renderContext.ViewportSize;
                                 double width = viewportSize.Width;
                                 double height = viewportSize.Height;
@@ -291,18 +291,18 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                     height = viewportSize.Width;
                                 }
 
-                                if (!(Math.Min(coordinate2, coordinate6) > height) && !(Math.Max(coordinate2, coordinate6) < 0.0) && !(num7 > width) && !(num8 < 0.0))
+                                if (!(Math.Min(minCoordinate, maxCoordinate) > height) && !(Math.Max(minCoordinate, maxCoordinate) < 0.0) && !(left > width) && !(right < 0.0))
                                 {
-                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(num7, coordinate6), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(num8, coordinate6), renderPassData.IsVerticalChart), pen3);
-                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(coordinate, coordinate6), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(coordinate, coordinate5), renderPassData.IsVerticalChart), pen3);
-                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(coordinate, coordinate3), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(coordinate, coordinate2), renderPassData.IsVerticalChart), pen3);
-                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(num7, coordinate2), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(num8, coordinate2), renderPassData.IsVerticalChart), pen3);
-                                    seriesDrawingHelper.DrawBox(PathGeometryHelper.SwapPointXY(new Point(num7, coordinate3), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(num8, coordinate5), renderPassData.IsVerticalChart), brush2, pen3, extrusion);
+                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(left, maxCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, maxCoordinate), renderPassData.IsVerticalChart), pen3);
+                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(xCoordinate, maxCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(xCoordinate, upperCoordinate), renderPassData.IsVerticalChart), pen3);
+                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(xCoordinate, lowerCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(xCoordinate, minCoordinate), renderPassData.IsVerticalChart), pen3);
+                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(left, minCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, minCoordinate), renderPassData.IsVerticalChart), pen3);
+                                    seriesDrawingHelper.DrawBox(PathGeometryHelper.SwapPointXY(new Point(left, lowerCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, upperCoordinate), renderPassData.IsVerticalChart), brush2, pen3, extrusion);
                                     if (RenderableSeries.StrokeThickness > 0)
                                     {
                                         // Unlike the native path, the median here starts one unit
                                         // to the right of the box's left edge.
-                                        seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(num7 + 1.0, coordinate4), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(num8, coordinate4), renderPassData.IsVerticalChart), pen4);
+                                        seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(left + 1.0, medianCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, medianCoordinate), renderPassData.IsVerticalChart), pen4);
                                     }
                                 }
                             }
