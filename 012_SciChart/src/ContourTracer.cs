@@ -205,7 +205,7 @@ internal class ContourTracer
         double diagonal, double nextRow)
     {
         var vertexX = 0.0;
-        var vertexY = (double) 0;
+        var vertexY = 0.0;
         switch (side)
         {
             case EdgeSide.Unset:

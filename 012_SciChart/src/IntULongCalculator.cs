@@ -65,7 +65,7 @@ internal sealed class IntULongCalculator : BaseDataDistributionCalculator<int, u
 
         // A single appended point has no internal gap, so 1 is used as a placeholder and is never
         // written to MinXSpacing in that case.
-        var gap = (double)1;
+        var gap = 1d;
         // Tolerance scales with the current spacing: with a spacing of 8 the allowed deviation is
         // 8 * 0.000125 = 0.001.
         var eps = _spacing * SpacingEpsilonFactor;
@@ -104,7 +104,7 @@ internal sealed class IntULongCalculator : BaseDataDistributionCalculator<int, u
             // gap (duplicate x) rules out even spacing.
             if (xValues.Count <= 2)
             {
-                if (newSpacing == (double)0)
+                if (newSpacing == 0d)
                     HasEvenSpacing = false;
             }
             else if (Math.Abs(newSpacing - _spacing) > eps)
@@ -155,7 +155,7 @@ internal sealed class IntULongCalculator : BaseDataDistributionCalculator<int, u
                                && (insertedEndIndex >= xValues.Count - 1 || xValues[insertedEndIndex] <= xValues[insertedEndIndex + 1]);
         }
 
-        var gap = (double)1;
+        var gap = 1d;
         var eps = _spacing * SpacingEpsilonFactor;
         var isEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(startIndex, insertedCount, eps, out gap);
 
@@ -182,7 +182,7 @@ internal sealed class IntULongCalculator : BaseDataDistributionCalculator<int, u
 
             if (xValues.Count <= 2)
             {
-                if (newSpacing == (double)0)
+                if (newSpacing == 0d)
                     HasEvenSpacing = false;
             }
             else if (Math.Abs(newSpacing - _spacing) > eps)
@@ -202,7 +202,7 @@ internal sealed class IntULongCalculator : BaseDataDistributionCalculator<int, u
 
             if (xValues.Count <= 2)
             {
-                if (newSpacing == (double)0)
+                if (newSpacing == 0d)
                     HasEvenSpacing = false;
             }
             else if (Math.Abs(newSpacing - _spacing) > eps)

@@ -14,7 +14,7 @@ internal class RatioFilterFactory
         // The XY check comes first, so a series matching both interfaces gets the ratio filter.
         if (series as IXyDataSeries != null)
         {
-            return (IFilter)new SeriesRatioFilter<TX, TY>((IXyDataSeries<TX, TY>)series, (IXyDataSeries<TX, TY>)series2);
+            return new SeriesRatioFilter<TX, TY>((IXyDataSeries<TX, TY>)series, (IXyDataSeries<TX, TY>)series2);
         }
         
         if (series is IOhlcDataSeries)
