@@ -352,8 +352,7 @@ internal sealed class DateTimeUShortDistributionCalculator : BaseDataDistributio
         double ticks;
 
         // Use imprecision tolerance of 0.0125%
-        double imprecisionTolerance = 0.000125;
-        double xTolerance = deltaX*imprecisionTolerance;
+        double xTolerance = deltaX*xSpacingErrorFactor;
 
         // After removal, spacing can only be judged across the whole remaining series, so it is
         // recomputed from index 0 instead of updated.

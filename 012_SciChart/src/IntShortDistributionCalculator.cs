@@ -356,9 +356,8 @@ internal sealed class IntShortDistributionCalculator : BaseDataDistributionCalcu
     /// </summary>
     private void DetectRemovedPropertiesInternal(ISciList<int> iVals, ISciList<short> depVals)
     {
-        var kYs = 0.000125;
         var spacing = 1.0;
-        var spState = _prevSpacing * kYs;
+        var spState = _prevSpacing * KCoeffY;
 
         DataIsEvenlySpaced = iVals.IsEvenlySpaced(0, iVals.Count, spState, out spacing);
         RecomputeSortedAscending(iVals);

@@ -77,7 +77,7 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 		double minSpacing = 1.0;
 		// Tolerance scales with the current step, so for a step of 10 two gaps may differ by up to
 		// 0.00125 and still count as equal.
-		double epsilon = this._xStep * 0.000125;
+		double epsilon = this._xStep * fEpsilon;
 		bool isEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(i, appendedCount, epsilon, out minSpacing);
 		if (appendedCount > 1)
 		{
@@ -162,7 +162,7 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 			this.IsAscending = isSortedAscending;
 		}
 		double minSpacing = 1.0;
-		double epsilon = this._xStep * 0.000125;
+		double epsilon = this._xStep * fEpsilon;
 		bool isEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, epsilon, out minSpacing);
 		if (insertedCount > 1)
 		{
@@ -313,7 +313,7 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 	/// </summary>
 	private void CalcParams(ISciList<uint> xValues, ISciList<short> yValues)
 	{
-		double epsilon = this._xStep * 0.000125;
+		double epsilon = this._xStep * fEpsilon;
 		base.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out double minSpacing);
 		this._xStep = base.DataIsEvenlySpaced ? minSpacing : this._xStep;
 		RecomputeSortedAscending(xValues);

@@ -64,7 +64,7 @@ internal sealed class UlongSbyteDistributionCalculator : BaseDataDistributionCal
         var appendedSpacing = 1.0;
         // Tolerance scales with the current spacing: with a spacing of 1000, steps within 0.125 of
         // it still count as even.
-        var tolerance = _xSpacing * 0.000125;
+        var tolerance = _xSpacing * DefaultSpacingScale;
         var evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, tolerance, out appendedSpacing);
         if (appendedCount > 1)
         {
@@ -150,7 +150,7 @@ internal sealed class UlongSbyteDistributionCalculator : BaseDataDistributionCal
         }
 
         var insertedSpacing = 1.0;
-        var tolerance = _xSpacing * 0.000125;
+        var tolerance = _xSpacing * DefaultSpacingScale;
         var evenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(insertIndex, insertedCount, tolerance, out insertedSpacing);
         if (insertedCount > 1)
         {
@@ -286,7 +286,7 @@ internal sealed class UlongSbyteDistributionCalculator : BaseDataDistributionCal
 
     private void UpdateOnRemove(ISciList<ulong> xValues, ISciList<sbyte> yValues)
     {
-        var tolerance = _xSpacing * 0.000125;
+        var tolerance = _xSpacing * DefaultSpacingScale;
         var yCount = ((ICollection<sbyte>)yValues).Count;
         // Removal can split or join gaps anywhere, so spacing is recomputed over all remaining X
         // values rather than updated incrementally.
