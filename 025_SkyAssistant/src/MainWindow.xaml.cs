@@ -76,7 +76,7 @@ namespace SkyAssistant
         /// <summary>
         /// Shared x coordinate for chart points.
         /// </summary>
-        private int i = 0;
+        private int sampleIndex = 0;
 
         DispatcherTimer findPortTimer = new DispatcherTimer();          //端口查找定时器
 
@@ -131,7 +131,7 @@ namespace SkyAssistant
         /// Starts at 0, so the first heartbeat only triggers chart setup if its type differs from
         /// 0.
         /// </summary>
-        private static byte _product_type_2 = 0;
+        private static byte _chart_product_type = 0;
 
         /// <summary>
         /// Set by ModuleVersionUpdate before ProductDetect logs it.
@@ -1043,10 +1043,10 @@ namespace SkyAssistant
                     using (lineData3.SuspendUpdates())  //锁定光流变量
                     using (lineData4.SuspendUpdates())  //锁定光流状态
                     {
-                        lineData1.Append(i, Skylink.G_OPTICALFLOW.data.vel_x);      //添加光流水平速度
-                        lineData2.Append(i, Skylink.G_OPTICALFLOW.data.vel_y);      //添加光流垂直速度
-                        lineData3.Append(i, Skylink.G_OPTICALFLOW.data.var);//添加光流变量
-                        lineData4.Append(i, Skylink.G_OPTICALFLOW.data.status);//添加光流状态
+                        lineData1.Append(sampleIndex, Skylink.G_OPTICALFLOW.data.vel_x);      //添加光流水平速度
+                        lineData2.Append(sampleIndex, Skylink.G_OPTICALFLOW.data.vel_y);      //添加光流垂直速度
+                        lineData3.Append(sampleIndex, Skylink.G_OPTICALFLOW.data.var);//添加光流变量
+                        lineData4.Append(sampleIndex, Skylink.G_OPTICALFLOW.data.status);//添加光流状态
                     }
 
                     if (Skylink.G_OPTICALFLOW.data.tof_status != 255)
@@ -1055,15 +1055,15 @@ namespace SkyAssistant
                         using (lineData6.SuspendUpdates())  //锁定TOF强度
                         using (lineData7.SuspendUpdates())  //锁定TOF状态
                         {
-                            lineData5.Append(i, Skylink.G_OPTICALFLOW.data.tof_distance);//添加TOF距离
-                            lineData6.Append(i, Skylink.G_OPTICALFLOW.data.tof_strength);//添加TOF强度
-                            lineData7.Append(i, Skylink.G_OPTICALFLOW.data.tof_status);//添加TOF状态
+                            lineData5.Append(sampleIndex, Skylink.G_OPTICALFLOW.data.tof_distance);//添加TOF距离
+                            lineData6.Append(sampleIndex, Skylink.G_OPTICALFLOW.data.tof_strength);//添加TOF强度
+                            lineData7.Append(sampleIndex, Skylink.G_OPTICALFLOW.data.tof_status);//添加TOF状态
                         }
                     }
 
-                    // i is the shared x value for both sensor charts, so the x axis counts
-                    // samples, not time.
-                    i++;
+                    // sampleIndex is the shared x value for both sensor charts, so the x axis
+                    // counts samples, not time.
+                    sampleIndex++;
                     Skylink.G_OPTICALFLOW.isUpdate = false;
                 }
             };
@@ -1100,9 +1100,9 @@ namespace SkyAssistant
                     using (lineData2.SuspendUpdates())  //锁定强度
                     using (lineData3.SuspendUpdates())  //锁定精度
                     {
-                        lineData1.Append(i, Skylink.G_RANGE_SENSOR.data.distance);
-                        lineData2.Append(i, Skylink.G_RANGE_SENSOR.data.strength);
-                        lineData3.Append(i, Skylink.G_RANGE_SENSOR.data.precision);
+                        lineData1.Append(sampleIndex, Skylink.G_RANGE_SENSOR.data.distance);
+                        lineData2.Append(sampleIndex, Skylink.G_RANGE_SENSOR.data.strength);
+                        lineData3.Append(sampleIndex, Skylink.G_RANGE_SENSOR.data.precision);
                     }
 
                     if (Skylink.G_RANGE_SENSOR.data.flow_status != 255)
@@ -1111,13 +1111,13 @@ namespace SkyAssistant
                         using (lineData5.SuspendUpdates())  //锁定光流y轴
                         using (lineData6.SuspendUpdates())  //锁定光流质量
                         {
-                            lineData4.Append(i, Skylink.G_RANGE_SENSOR.data.flow_vel_x);
-                            lineData5.Append(i, Skylink.G_RANGE_SENSOR.data.flow_vel_y);
-                            lineData6.Append(i, Skylink.G_RANGE_SENSOR.data.flow_var);
+                            lineData4.Append(sampleIndex, Skylink.G_RANGE_SENSOR.data.flow_vel_x);
+                            lineData5.Append(sampleIndex, Skylink.G_RANGE_SENSOR.data.flow_vel_y);
+                            lineData6.Append(sampleIndex, Skylink.G_RANGE_SENSOR.data.flow_var);
                         }
                     }
 
-                    i++;
+                    sampleIndex++;
                     Skylink.G_RANGE_SENSOR.isUpdate = false;
                 }
             };
@@ -1388,23 +1388,23 @@ namespace SkyAssistant
 
         /// <summary>
         /// Charts and the data page are rebuilt only when the reported type changes. Types other
-        /// than flow and range sensor still update _product_type_2 but leave the current chart and
-        /// page in place.
+        /// than flow and range sensor still update _chart_product_type but leave the current chart
+        /// and page in place.
         /// </summary>
         private void ProductTypeDetect(byte product_type)
         {
-            if(product_type != _product_type_2)
+            if(product_type != _chart_product_type)
             {
-                _product_type_2 = product_type;
+                _chart_product_type = product_type;
 
-                if(_product_type_2 == (byte)Skylink.Message.MOD_TYPE_FLOW_SENSOR)
+                if(_chart_product_type == (byte)Skylink.Message.MOD_TYPE_FLOW_SENSOR)
                 {
                     SciChart_OpticalFlow_Init();
                     if (opticalFlowView == null)
                         opticalFlowView = new SkyAssistant.Views.MainData.OpticalFlowView();
                     dataFrame.Navigate(opticalFlowView);
                 }
-                else if(_product_type_2 == (byte)Skylink.Message.MOD_TYPE_RANGE_SENSOR)
+                else if(_chart_product_type == (byte)Skylink.Message.MOD_TYPE_RANGE_SENSOR)
                 {
                     SciChart_RangeSensor_Init();
                     if (rangeSensorView == null)
