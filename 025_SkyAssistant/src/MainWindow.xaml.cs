@@ -483,7 +483,6 @@ namespace SkyAssistant
             // Falls back to 115200 if the combo text is not an integer, which is also the default
             // item in the XAML.
             int baudrate = 115200;              //默认波特率115200
-            string text = baudRateComboBox.Text;
             if (!int.TryParse(baudRateComboBox.Text, out baudrate))
                 baudrate = 115200;
             

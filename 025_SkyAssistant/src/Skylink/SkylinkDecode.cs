@@ -22,9 +22,7 @@ namespace SkyAssistant.Skylink
             int state = 0;//解析状态
             int lastHeader_offset = 0;//上一帧头偏移
 
-            byte[] data2 = (byte[])data;
-
-            dataBuffer.AddRange(data2);
+            dataBuffer.AddRange((byte[])data);
 
             for (int i = 0; i < dataBuffer.Count; i++)
             {

@@ -36,7 +36,7 @@ namespace SkyAssistant.Skylink
             // gives 0xF3.
             for (int i = 0; i < 6 + msg.len; i++)
             {
-                msg.checksum += tempDataArray.ToArray()[i];
+                msg.checksum += tempDataArray[i];
             }
             tempDataArray.Add(msg.checksum);
 
