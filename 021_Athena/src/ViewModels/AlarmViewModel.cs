@@ -150,8 +150,8 @@ namespace Athena.ViewModels
             IsLoading = true;
             try
             {
-                var script = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["Language"].Value;
-                if (script == "0")
+                var language = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["Language"].Value;
+                if (language == "0")
                 {
                     var list = await sqlSugar.Queryable<AlarmSetting>().ToListAsync();
                     Records = new ObservableCollection<AlarmModel>(list.Select(t => new AlarmModel

@@ -35,20 +35,20 @@ namespace Athena.ViewModels
                 // the timeout.
                 int tryNum = 10;
                 ValueByteBlock data;
-                bool t;
+                bool done;
                 do
                 {
                     tryNum = tryNum - 1;
                     if (tryNum <= 0) throw new TimeoutException(Resources.Message_Timeout);
                     await Task.Delay(3000);
-                    var tres = await modbus.GetInstance().ReadHoldingRegistersAsync(1, 12393, 1);
+                    var statusResponse = await modbus.GetInstance().ReadHoldingRegistersAsync(1, 12393, 1);
                     // Data[1] is the low byte of the big-endian register. After padding, index 6
                     // is bit 1 and index 7 is bit 0, so completion means bit 1 is set and bit 0 is
                     // clear.
-                    var content = Convert.ToString(tres.Data[1], 2).PadLeft(8, '0');
-                    t = content[6] == '1' && content[7] == '0';
+                    var statusBits = Convert.ToString(statusResponse.Data[1], 2).PadLeft(8, '0');
+                    done = statusBits[6] == '1' && statusBits[7] == '0';
                 }
-                while (!t);
+                while (!done);
                 var res = await modbus.GetInstance().ReadHoldingRegistersAsync(1, 12300, 1);
                 data = res.CreateReader();
                 Content = data.ReadUInt16();

@@ -118,15 +118,15 @@ namespace Athena.ViewModels
         /// The parameter is both the view name to navigate to and the key into Menus. An unknown
         /// key throws, and the exception is swallowed, so nothing opens.
         /// </summary>
-        private void OpenPage(string paramter)
+        private void OpenPage(string viewName)
         {
             try
             {
                 NavigationParameters param = new NavigationParameters
                 {
-                    { "ViewName", Menus[paramter] }
+                    { "ViewName", Menus[viewName] }
                 };
-                _regionManager.Regions["MainTab"].RequestNavigate(paramter, param);
+                _regionManager.Regions["MainTab"].RequestNavigate(viewName, param);
             }
             catch (Exception ex)
             {

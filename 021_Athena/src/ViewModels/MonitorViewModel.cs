@@ -71,15 +71,15 @@ namespace Athena.ViewModels
                 // 1 after the previous row, or 2 after a 32-bit previous row. For example,
                 // addresses 100 (Int16), 101 (Int32), 103 (Int16) form one run, and 110 starts a
                 // new one. An empty table yields no runs.
-                List<MonitorModel> dd = new List<MonitorModel>();
+                List<MonitorModel> run = new List<MonitorModel>();
                 for (int i = 0; i < Datas.Count; i++)
                 {
                     if (i == 0)
                     {
-                        dd = [Datas[0]];
+                        run = [Datas[0]];
                         if (Datas.Count == 1)
                         {
-                            results.Add(dd);
+                            results.Add(run);
                         }
                     }
                     else
@@ -88,26 +88,26 @@ namespace Athena.ViewModels
                         // consumes registers in sequence without skipping.
                         if (((Datas[i].Address - Datas[i - 1].Address) == 1) || ((Datas[i].Address - Datas[i - 1].Address) == 2 && (Datas[i - 1].DataType == DataTypeEnum.Int32 || Datas[i - 1].DataType == DataTypeEnum.UInt32)))
                         {
-                            dd.Add(Datas[i]);
+                            run.Add(Datas[i]);
                             if (i == Datas.Count - 1)
                             {
-                                results.Add(dd);
+                                results.Add(run);
                             }
                         }
                         else
                         {
-                            results.Add(dd);
-                            dd = [Datas[i]];
+                            results.Add(run);
+                            run = [Datas[i]];
                             if (i == Datas.Count - 1)
                             {
-                                results.Add(dd);
+                                results.Add(run);
                             }
                         }
                     }
                 }
                 // Polling starts only after the runs are built, since the loop iterates results
                 // without locking.
-                UpdateDate();
+                UpdateData();
             }
             catch (Exception ex)
             {
@@ -119,7 +119,7 @@ namespace Athena.ViewModels
         /// Background loop that never ends. It runs about every 300 ms while expanded, and
         /// otherwise idles with the same delay. Any read error is dropped, and the loop continues.
         /// </summary>
-        private void UpdateDate()
+        private void UpdateData()
         {
             Task.Run(async () =>
             {

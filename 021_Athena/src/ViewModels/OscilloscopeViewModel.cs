@@ -284,8 +284,8 @@ namespace Athena.ViewModels
                         // capture is done; the loop polls every two seconds and exits on that bit
                         // or on cancellation. Note the string is padded to 8 digits, so index 0 is
                         // the highest bit only when the value fits in eight bits.
-                        string _bits = Convert.ToString((await modbus.GetInstance().ReadHoldingRegistersAsync(1, 12393, 1)).Data[0], 2).PadLeft(8, '0');
-                        if (_bits[0] == '1')
+                        string statusBits = Convert.ToString((await modbus.GetInstance().ReadHoldingRegistersAsync(1, 12393, 1)).Data[0], 2).PadLeft(8, '0');
+                        if (statusBits[0] == '1')
                         {
                             break;
                         }
@@ -295,7 +295,7 @@ namespace Athena.ViewModels
                 // The sample period in ms is 125 * Time / 1000. For example, Time = 4 gives 0.5,
                 // so label n reads n * 0.5.
                 decimal time_ = 125 * time;
-                decimal result_ = time_ / 1000;
+                decimal samplePeriod = time_ / 1000;
                 //开始读取获取的数据
                 int point = 1;
                 await Task.Run(async () =>
@@ -371,9 +371,9 @@ namespace Athena.ViewModels
                                     }
                                     // One X label is added per channel slot, not per frame, so a
                                     // full frame adds up to eight labels. Each label is the slot
-                                    // count times result_. For example, with Time = 8, result_ =
-                                    // 1, so the labels read 1, 2, 3 and so on.
-                                    string value = (result_ * point++).ToString();
+                                    // count times samplePeriod. For example, with Time = 8,
+                                    // samplePeriod = 1, so the labels read 1, 2, 3 and so on.
+                                    string value = (samplePeriod * point++).ToString();
                                     ui.Send(_ => this.XAxis[0]?.Labels?.Add(value), null);
                                 }
                             }

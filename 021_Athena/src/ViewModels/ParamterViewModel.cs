@@ -274,7 +274,7 @@ namespace Athena.ViewModels
 
                 // Counts the rows that matched, but the success message is shown whatever the
                 // count, including zero.
-                var flag = 0;
+                var matched = 0;
 
                 if (openFileDialog.ShowDialog() == true)
                 {
@@ -296,7 +296,7 @@ namespace Athena.ViewModels
                             if (par != null)
                             {
                                 par.UserValue = value;
-                                flag++;
+                                matched++;
                             }
                         }
                         Growl.SuccessGlobal(Resources.Message_ImportSuccess);
@@ -460,12 +460,12 @@ namespace Athena.ViewModels
                         // even if every value is valid.
                         if (Details.Where(t => t.DataType == DataTypeEnum.Int16 ? Int16.TryParse(t.UserValue, out _) : t.DataType == DataTypeEnum.UInt16 ? UInt16.TryParse(t.UserValue, out _) : int.TryParse(t.UserValue, out _)).Count() == alls.Count())
                         {
-                            foreach (var result1 in results)
+                            foreach (var run in results)
                             {
                                 // Two bytes for each 16-bit register in the run. The first
                                 // register of the run is the start address.
-                                using var valueByteBlock = new ValueByteBlock(result1.Count * 2);
-                                foreach (var item in result1)
+                                using var valueByteBlock = new ValueByteBlock(run.Count * 2);
+                                foreach (var item in run)
                                 {
                                     if (item.DataType == DataTypeEnum.Int16)
                                     {
@@ -482,7 +482,7 @@ namespace Athena.ViewModels
                                         valueByteBlock.WriteUInt16(k, EndianType.Little);
                                     }
                                 }
-                                await modbus.GetInstance().WriteMultipleRegistersAsync(1, result1[0].Address, valueByteBlock.ToArray());
+                                await modbus.GetInstance().WriteMultipleRegistersAsync(1, run[0].Address, valueByteBlock.ToArray());
                             }
                         }
                         else
@@ -509,13 +509,13 @@ namespace Athena.ViewModels
                     IsLoading = true;
                     try
                     {
-                        foreach (var result1 in results)
+                        foreach (var run in results)
                         {
                             // Reads the whole run in one request, then takes the values back in
                             // order. This relies on every item in the run being a 16-bit type, so
                             // each read uses exactly one register.
-                            var reader = (await modbus.GetInstance().ReadHoldingRegistersAsync(1, result1[0].Address, (ushort)result1.Count)).CreateReader();
-                            foreach (var item in result1)
+                            var reader = (await modbus.GetInstance().ReadHoldingRegistersAsync(1, run[0].Address, (ushort)run.Count)).CreateReader();
+                            foreach (var item in run)
                             {
                                 if (item.DataType == DataTypeEnum.Int16)
                                 {

@@ -71,12 +71,12 @@ namespace Athena.ViewModels
             {
                 IsLoading = true;
                 var data = await modbus.GetInstance().ReadHoldingRegistersAsync(1, 12393, 1);
-                var ss = Convert.ToString(data.Data[0], 2).PadLeft(8, '0');
+                var statusBits = Convert.ToString(data.Data[0], 2).PadLeft(8, '0');
                 // The status register is read as a binary string padded to 8 characters, so index
                 // 0 is the highest bit of an 8-bit value and index 7 the lowest. Values above 255
                 // produce a longer string and shift these indices. Any of the four checked bits
                 // set aborts before a file is chosen.
-                if (ss[0] == '1' || ss[1] == '1' || ss[6] == '1'|| ss[7] == '1')
+                if (statusBits[0] == '1' || statusBits[1] == '1' || statusBits[6] == '1'|| statusBits[7] == '1')
                 {
                     Growl.WarningGlobal(Properties.Resources.Firmware_Update_Errors00);
                     return;
@@ -91,8 +91,8 @@ namespace Athena.ViewModels
                 int chunkSize = 80 * 2;
                 if (dlg.ShowDialog() == true)
                 {
-                    var ms = HandyControl.Controls.MessageBox.Ask("确定要升级嘛？");
-                    if (ms == MessageBoxResult.OK)
+                    var answer = HandyControl.Controls.MessageBox.Ask("确定要升级嘛？");
+                    if (answer == MessageBoxResult.OK)
                     {
                         // Register 12543 is written before any data chunk, and register 12644 only
                         // after the last chunk succeeds. An aborted transfer never reaches the
@@ -171,18 +171,18 @@ namespace Athena.ViewModels
         private void SelectLanguage()
         {
 
-            Configuration cfa = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            if (cfa.AppSettings.Settings["Language"] != null)
+            Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+            if (config.AppSettings.Settings["Language"] != null)
             {
-                cfa.AppSettings.Settings["Language"].Value = softLanguageCode;
+                config.AppSettings.Settings["Language"].Value = softLanguageCode;
             }
             else
             {
-                cfa.AppSettings.Settings.Add("Language", softLanguageCode);
+                config.AppSettings.Settings.Add("Language", softLanguageCode);
             }
             // Saves only the changed settings to the exe config. The new language is applied only
             // after the application restarts.
-            cfa.Save(ConfigurationSaveMode.Modified);
+            config.Save(ConfigurationSaveMode.Modified);
             Growl.SuccessGlobal("操作成功，软件重启生效");
         }
 
@@ -190,10 +190,10 @@ namespace Athena.ViewModels
         {
             try
             {
-                Configuration cfa = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
+                Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
                
                 // Falls back to code "0", the English entry, when no Language setting is saved.
-                SoftLanguageCode = cfa.AppSettings.Settings["Language"]?.Value == null ? "0" : cfa.AppSettings.Settings["Language"].Value;
+                SoftLanguageCode = config.AppSettings.Settings["Language"]?.Value == null ? "0" : config.AppSettings.Settings["Language"].Value;
                 var master = modbus.GetInstance();
                 var data = await master.ReadHoldingRegistersAsync(1, 12388, 1);
                 using (ValueByteBlock block = data.CreateReader())
@@ -202,9 +202,9 @@ namespace Athena.ViewModels
                     // hex digits. For example, 0x1234 becomes "1234", then "1_234", then "1_2.34".
                     // Smaller values are zero-padded, so 0x0123 becomes "0_1.23".
                     Int16 value = block.ReadInt16(EndianType.LittleSwap);
-                    var sss = value.ToString("X4");
-                    sss = sss.Insert(1, "_").Insert(3, ".");
-                    MVersion = sss;
+                    var versionText = value.ToString("X4");
+                    versionText = versionText.Insert(1, "_").Insert(3, ".");
+                    MVersion = versionText;
                 }
             }
             catch (Exception ex)

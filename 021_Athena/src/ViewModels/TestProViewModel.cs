@@ -187,17 +187,17 @@ public class TestProViewModel : BaseMainViewModel
                     sb.AppendLine("4.1开始采样当前位置和lu且对象");
                     OptDesc = sb.ToString();
                     Progress = 40;
-                    var wareResult = await ReadWaveData();
+                    var waveResult = await ReadWaveData();
                     await Task.Delay(1000);
                     // Indexes 100 and 900 require ReadWaveData to return at least 901 samples;
                     // with 100 blocks of 10 it returns 1000.
-                    sb.AppendLine($"4.2结束采样当前位置和lu以及二次对象值[{wareResult.current[100]},{wareResult.current[900]},{wareResult.yd},{wareResult.ced}]");
+                    sb.AppendLine($"4.2结束采样当前位置和lu以及二次对象值[{waveResult.current[100]},{waveResult.current[900]},{waveResult.yd},{waveResult.ced}]");
                     OptDesc = sb.ToString();
                     Progress = 70;
                     // The two Antiphase values are uint, so their difference wraps before the int
                     // cast; the result is only meaningful while the int cast recovers a small
                     // signed gap.
-                    if (Math.Abs((int)(wareResult.yd - wareResult.ced)) > 500)
+                    if (Math.Abs((int)(waveResult.yd - waveResult.ced)) > 500)
                     {
 
                         HandyControl.Controls.MessageBox.Warning("两次对象值大于等于500，人工干预");
@@ -207,7 +207,7 @@ public class TestProViewModel : BaseMainViewModel
                     }
                     // A later position lower than an earlier one is read as wrong direction; P0.08
                     // is set to 1 and sampling repeats once, and a second failure stops the run.
-                    if (wareResult.current[900] < wareResult.current[100])
+                    if (waveResult.current[900] < waveResult.current[100])
                     {
                         // 从当前位置反向
                         await modbus.GetInstance().WriteSingleRegisterAsync(1, 8200, 1);
@@ -338,9 +338,9 @@ public class TestProViewModel : BaseMainViewModel
         while (byteStr[6] != '1' || byteStr[7] != '0');
 
         //拿对象
-        var objectB = await modbus.GetInstance().ReadHoldingRegistersAsync(1, 12300, 1);
-        var objectC = objectB.CreateReader();
-        return objectC.ReadUInt16();
+        var response = await modbus.GetInstance().ReadHoldingRegistersAsync(1, 12300, 1);
+        var reader = response.CreateReader();
+        return reader.ReadUInt16();
 
     }
 
@@ -404,19 +404,19 @@ public class TestProViewModel : BaseMainViewModel
                 // Each block is 80 registers (160 bytes) holding 10 records of 8 registers, so 100
                 // blocks give 1000 samples starting at 16384; the offset i * 80 must match the
                 // block size.
-                var currentB = await modbus.GetInstance().ReadHoldingRegistersAsync(1, (ushort)(readBeginAddress + (i * 80)), 80);
-                using var currentB2 = currentB.CreateReader();
+                var blockResponse = await modbus.GetInstance().ReadHoldingRegistersAsync(1, (ushort)(readBeginAddress + (i * 80)), 80);
+                using var blockReader = blockResponse.CreateReader();
                 for (var j = 0; j < 10; j++)
                 {
                     // A record is an Int32 position, an Int16 lu and five skipped Int16 values, 16
                     // bytes in all; dropping a skip shifts every later record.
-                    decimal current1 = currentB2.ReadInt32();
-                    decimal lu1 = currentB2.ReadInt16();
-                    currentB2.ReadInt16();
-                    currentB2.ReadInt16();
-                    currentB2.ReadInt16();
-                    currentB2.ReadInt16();
-                    currentB2.ReadInt16();
+                    decimal current1 = blockReader.ReadInt32();
+                    decimal lu1 = blockReader.ReadInt16();
+                    blockReader.ReadInt16();
+                    blockReader.ReadInt16();
+                    blockReader.ReadInt16();
+                    blockReader.ReadInt16();
+                    blockReader.ReadInt16();
                     current.Add(current1);
                     lu.Add(lu1);
                 }
@@ -494,21 +494,21 @@ public class TestProViewModel : BaseMainViewModel
             IList<decimal> lq = new List<decimal>();
             for (var i = 0; i < groupNum; i++)
             {
-                var currentB = await modbus.GetInstance().ReadHoldingRegistersAsync(1, (ushort)(readBeginAddress + (i * 80)), 80);
-                using var currentB2 = currentB.CreateReader();
+                var blockResponse = await modbus.GetInstance().ReadHoldingRegistersAsync(1, (ushort)(readBeginAddress + (i * 80)), 80);
+                using var blockReader = blockResponse.CreateReader();
                 for (var j = 0; j < 10; j++)
                 {
                     // Here a record is two Int16 values and six skipped ones, still 16 bytes; this
                     // layout differs from ReadWaveData and must match the channels written to
                     // 12369/12370.
-                    decimal current1 = currentB2.ReadInt16();
-                    decimal lu1 = currentB2.ReadInt16();
-                    currentB2.ReadInt16();
-                    currentB2.ReadInt16();
-                    currentB2.ReadInt16();
-                    currentB2.ReadInt16();
-                    currentB2.ReadInt16();
-                    currentB2.ReadInt16();
+                    decimal current1 = blockReader.ReadInt16();
+                    decimal lu1 = blockReader.ReadInt16();
+                    blockReader.ReadInt16();
+                    blockReader.ReadInt16();
+                    blockReader.ReadInt16();
+                    blockReader.ReadInt16();
+                    blockReader.ReadInt16();
+                    blockReader.ReadInt16();
                     lqr.Add(current1);
                     lq.Add(lu1);
                 }
