@@ -294,8 +294,7 @@ namespace Athena.ViewModels
                 ushort readBeginAddress = 0x4000;
                 // The sample period in ms is 125 * Time / 1000. For example, Time = 4 gives 0.5,
                 // so label n reads n * 0.5.
-                decimal time_ = 125 * time;
-                decimal samplePeriod = time_ / 1000;
+                decimal samplePeriod = 125 * time / 1000m;
                 //开始读取获取的数据
                 int point = 1;
                 await Task.Run(async () =>

@@ -389,8 +389,7 @@ public class TestProViewModel : BaseMainViewModel
 
         // Sample memory is read from register 16384 upward; 100 blocks of 80 end at 24383, within
         // the ushort range.
-        ushort endAddress = 16384;//16384 8192+8192=16384
-        var readBeginAddress = endAddress; //读取的开始地址
+        ushort readBeginAddress = 16384; //读取的开始地址 8192+8192=16384
         const int groupNum = 100;
 
 
@@ -482,8 +481,7 @@ public class TestProViewModel : BaseMainViewModel
             while (byteStr[0] != '1');
         });
 
-        ushort endAddress = 16384; //8192 8192 = 16384
-        var readBeginAddress = endAddress; //读取的开始地址
+        ushort readBeginAddress = 16384; //读取的开始地址 8192 8192 = 16384
         const int groupNum = 100;
 
 
