@@ -43,7 +43,7 @@ namespace Athena.ViewModels
         {
             try
             {
-                await modbus.GetInstance().WriteSingleRegisterAsync(1, 12292, (short)0);
+                await modbus.GetInstance().WriteSingleRegisterAsync(1, 12292, 0);
             }
             catch (Exception)
             {

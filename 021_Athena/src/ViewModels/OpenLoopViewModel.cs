@@ -30,7 +30,7 @@ namespace Athena.ViewModels
             IsLoading = true;
             try
             {
-                await modbus.GetInstance().WriteSingleRegisterAsync(1, 12382, (short)1);
+                await modbus.GetInstance().WriteSingleRegisterAsync(1, 12382, 1);
                 var response = await modbus.GetInstance().ReadHoldingRegistersAsync(1, 12300, 1);
                 var reader = response.CreateReader();
                 Content = reader.ReadUInt16();
@@ -54,7 +54,7 @@ namespace Athena.ViewModels
             IsLoading = true;
             try
             {
-                await modbus.GetInstance().WriteSingleRegisterAsync(1, 12382, (short)0);
+                await modbus.GetInstance().WriteSingleRegisterAsync(1, 12382, 0);
                 var response = await modbus.GetInstance().ReadHoldingRegistersAsync(1, 12300, 1);
                 var reader = response.CreateReader();
                 Content = reader.ReadUInt16();

@@ -381,7 +381,7 @@ namespace Athena.ViewModels
                         // follow the same pattern with offsets 108 and 107, and they share the
                         // reset confirmation text. The block only disposes the reader from the
                         // response.
-                        using (var block = (await modbus.GetInstance().WriteSingleRegisterAsync(1, (ushort)(12288 + 31), 1)).CreateReader())
+                        using (var block = (await modbus.GetInstance().WriteSingleRegisterAsync(1, 12288 + 31, 1)).CreateReader())
                         {
                         }
                         break;
@@ -405,7 +405,7 @@ namespace Athena.ViewModels
                 switch (result)
                 {
                     case MessageBoxResult.OK:
-                        using (var block = (await modbus.GetInstance().WriteSingleRegisterAsync(1, (ushort)(12288 + 108), 1)).CreateReader())
+                        using (var block = (await modbus.GetInstance().WriteSingleRegisterAsync(1, 12288 + 108, 1)).CreateReader())
                         {
                         }
                         break;
@@ -429,7 +429,7 @@ namespace Athena.ViewModels
                 switch (result)
                 {
                     case MessageBoxResult.OK:
-                        using (var block = (await modbus.GetInstance().WriteSingleRegisterAsync(1, (ushort)(12288 + 107), 1)).CreateReader())
+                        using (var block = (await modbus.GetInstance().WriteSingleRegisterAsync(1, 12288 + 107, 1)).CreateReader())
                         {
                         }
                         break;
