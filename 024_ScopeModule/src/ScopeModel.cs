@@ -403,25 +403,25 @@ namespace ScopeModule
 				counter++;
 				if (counter >= AmountofPoints)
 				{
-					((DataPointSeries)line_series0).Points.RemoveAt(0);
-					((DataPointSeries)line_series1).Points.RemoveAt(0);
-					((DataPointSeries)line_series2).Points.RemoveAt(0);
-					((DataPointSeries)line_series3).Points.RemoveAt(0);
-					((DataPointSeries)line_series4).Points.RemoveAt(0);
-					((DataPointSeries)line_series5).Points.RemoveAt(0);
-					((DataPointSeries)line_series6).Points.RemoveAt(0);
-					((DataPointSeries)line_series0_lta).Points.RemoveAt(0);
-					((DataPointSeries)line_series1_lta).Points.RemoveAt(0);
-					((DataPointSeries)line_series2_lta).Points.RemoveAt(0);
-					((DataPointSeries)line_series3_lta).Points.RemoveAt(0);
-					((DataPointSeries)line_series4_lta).Points.RemoveAt(0);
-					((DataPointSeries)line_series5_lta).Points.RemoveAt(0);
-					((DataPointSeries)line_series6_lta).Points.RemoveAt(0);
+					line_series0.Points.RemoveAt(0);
+					line_series1.Points.RemoveAt(0);
+					line_series2.Points.RemoveAt(0);
+					line_series3.Points.RemoveAt(0);
+					line_series4.Points.RemoveAt(0);
+					line_series5.Points.RemoveAt(0);
+					line_series6.Points.RemoveAt(0);
+					line_series0_lta.Points.RemoveAt(0);
+					line_series1_lta.Points.RemoveAt(0);
+					line_series2_lta.Points.RemoveAt(0);
+					line_series3_lta.Points.RemoveAt(0);
+					line_series4_lta.Points.RemoveAt(0);
+					line_series5_lta.Points.RemoveAt(0);
+					line_series6_lta.Points.RemoveAt(0);
 					xaxis.Minimum++;
 					xaxis.Maximum++;
 				}
 
-				((DataPointSeries)line_series0).Points.Add(new DataPoint(counter, values[0]));
+				line_series0.Points.Add(new DataPoint(counter, values[0]));
 
 				// Bit n of ActiveChannelsOnChip sets visibility of channel n; channel 0 is always
 				// shown. A point is appended whether hidden or not, so all fourteen series keep
@@ -429,137 +429,137 @@ namespace ScopeModule
 				if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 1) & 1) != 1)
 				{
 					line_series1.IsVisible = false;
-					((DataPointSeries)line_series1).Points.Add(new DataPoint(counter, values[1]));
+					line_series1.Points.Add(new DataPoint(counter, values[1]));
 				}
 				else
 				{
 					line_series1.IsVisible = true;
-					((DataPointSeries)line_series1).Points.Add(new DataPoint(counter, values[1]));
+					line_series1.Points.Add(new DataPoint(counter, values[1]));
 				}
 
 				if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 2) & 1) != 1)
 				{
 					line_series2.IsVisible = false;
-					((DataPointSeries)line_series2).Points.Add(new DataPoint(counter, values[2]));
+					line_series2.Points.Add(new DataPoint(counter, values[2]));
 				}
 				else
 				{
 					line_series2.IsVisible = true;
-					((DataPointSeries)line_series2).Points.Add(new DataPoint(counter, values[2]));
+					line_series2.Points.Add(new DataPoint(counter, values[2]));
 				}
 
 				if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 3) & 1) != 1)
 				{
 					line_series3.IsVisible = false;
-					((DataPointSeries)line_series3).Points.Add(new DataPoint(counter, values[3]));
+					line_series3.Points.Add(new DataPoint(counter, values[3]));
 				}
 				else
 				{
 					line_series3.IsVisible = true;
-					((DataPointSeries)line_series3).Points.Add(new DataPoint(counter, values[3]));
+					line_series3.Points.Add(new DataPoint(counter, values[3]));
 				}
 
 				if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 4) & 1) != 1)
 				{
 					line_series4.IsVisible = false;
-					((DataPointSeries)line_series4).Points.Add(new DataPoint(counter, values[4]));
+					line_series4.Points.Add(new DataPoint(counter, values[4]));
 				}
 				else
 				{
 					line_series4.IsVisible = true;
-					((DataPointSeries)line_series4).Points.Add(new DataPoint(counter, values[4]));
+					line_series4.Points.Add(new DataPoint(counter, values[4]));
 				}
 
 				if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 5) & 1) != 1)
 				{
 					line_series5.IsVisible = false;
-					((DataPointSeries)line_series5).Points.Add(new DataPoint(counter, values[5]));
+					line_series5.Points.Add(new DataPoint(counter, values[5]));
 				}
 				else
 				{
 					line_series5.IsVisible = true;
-					((DataPointSeries)line_series5).Points.Add(new DataPoint(counter, values[5]));
+					line_series5.Points.Add(new DataPoint(counter, values[5]));
 				}
 
 				if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 6) & 1) != 1)
 				{
 					line_series6.IsVisible = false;
-					((DataPointSeries)line_series6).Points.Add(new DataPoint(counter, values[6]));
+					line_series6.Points.Add(new DataPoint(counter, values[6]));
 				}
 				else
 				{
 					line_series6.IsVisible = true;
-					((DataPointSeries)line_series6).Points.Add(new DataPoint(counter, values[6]));
+					line_series6.Points.Add(new DataPoint(counter, values[6]));
 				}
 
-				((DataPointSeries)line_series0_lta).Points.Add(new DataPoint(counter, values[7]));
+				line_series0_lta.Points.Add(new DataPoint(counter, values[7]));
 
 				// Same bits as the raw channels. values[7 + n] is the average plotted for channel
 				// n.
 				if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 1) & 1) != 1)
 				{
 					line_series1_lta.IsVisible = false;
-					((DataPointSeries)line_series1_lta).Points.Add(new DataPoint(counter, values[8]));
+					line_series1_lta.Points.Add(new DataPoint(counter, values[8]));
 				}
 				else
 				{
 					line_series1_lta.IsVisible = true;
-					((DataPointSeries)line_series1_lta).Points.Add(new DataPoint(counter, values[8]));
+					line_series1_lta.Points.Add(new DataPoint(counter, values[8]));
 				}
 
 				if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 2) & 1) != 1)
 				{
 					line_series2_lta.IsVisible = false;
-					((DataPointSeries)line_series2_lta).Points.Add(new DataPoint(counter, values[9]));
+					line_series2_lta.Points.Add(new DataPoint(counter, values[9]));
 				}
 				else
 				{
 					line_series2_lta.IsVisible = true;
-					((DataPointSeries)line_series2_lta).Points.Add(new DataPoint(counter, values[9]));
+					line_series2_lta.Points.Add(new DataPoint(counter, values[9]));
 				}
 
 				if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 3) & 1) != 1)
 				{
 					line_series3_lta.IsVisible = false;
-					((DataPointSeries)line_series3_lta).Points.Add(new DataPoint(counter, values[10]));
+					line_series3_lta.Points.Add(new DataPoint(counter, values[10]));
 				}
 				else
 				{
 					line_series3_lta.IsVisible = true;
-					((DataPointSeries)line_series3_lta).Points.Add(new DataPoint(counter, values[10]));
+					line_series3_lta.Points.Add(new DataPoint(counter, values[10]));
 				}
 
 				if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 4) & 1) != 1)
 				{
 					line_series4_lta.IsVisible = false;
-					((DataPointSeries)line_series4_lta).Points.Add(new DataPoint(counter, values[11]));
+					line_series4_lta.Points.Add(new DataPoint(counter, values[11]));
 				}
 				else
 				{
 					line_series4_lta.IsVisible = true;
-					((DataPointSeries)line_series4_lta).Points.Add(new DataPoint(counter, values[11]));
+					line_series4_lta.Points.Add(new DataPoint(counter, values[11]));
 				}
 
 				if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 5) & 1) != 1)
 				{
 					line_series5_lta.IsVisible = false;
-					((DataPointSeries)line_series5_lta).Points.Add(new DataPoint(counter, values[12]));
+					line_series5_lta.Points.Add(new DataPoint(counter, values[12]));
 				}
 				else
 				{
 					line_series5_lta.IsVisible = true;
-					((DataPointSeries)line_series5_lta).Points.Add(new DataPoint(counter, values[12]));
+					line_series5_lta.Points.Add(new DataPoint(counter, values[12]));
 				}
 
 				if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 6) & 1) != 1)
 				{
 					line_series6_lta.IsVisible = false;
-					((DataPointSeries)line_series6_lta).Points.Add(new DataPoint(counter, values[13]));
+					line_series6_lta.Points.Add(new DataPoint(counter, values[13]));
 				}
 				else
 				{
 					line_series6_lta.IsVisible = true;
-					((DataPointSeries)line_series6_lta).Points.Add(new DataPoint(counter, values[13]));
+					line_series6_lta.Points.Add(new DataPoint(counter, values[13]));
 				}
 			}
 			}
@@ -573,20 +573,20 @@ namespace ScopeModule
 		/// </summary>
 		public void removeAllPoints()
 		{
-			((DataPointSeries)line_series0).Points.Clear();
-			((DataPointSeries)line_series1).Points.Clear();
-			((DataPointSeries)line_series2).Points.Clear();
-			((DataPointSeries)line_series3).Points.Clear();
-			((DataPointSeries)line_series4).Points.Clear();
-			((DataPointSeries)line_series5).Points.Clear();
-			((DataPointSeries)line_series6).Points.Clear();
-			((DataPointSeries)line_series0_lta).Points.Clear();
-			((DataPointSeries)line_series1_lta).Points.Clear();
-			((DataPointSeries)line_series2_lta).Points.Clear();
-			((DataPointSeries)line_series3_lta).Points.Clear();
-			((DataPointSeries)line_series4_lta).Points.Clear();
-			((DataPointSeries)line_series5_lta).Points.Clear();
-			((DataPointSeries)line_series6_lta).Points.Clear();
+			line_series0.Points.Clear();
+			line_series1.Points.Clear();
+			line_series2.Points.Clear();
+			line_series3.Points.Clear();
+			line_series4.Points.Clear();
+			line_series5.Points.Clear();
+			line_series6.Points.Clear();
+			line_series0_lta.Points.Clear();
+			line_series1_lta.Points.Clear();
+			line_series2_lta.Points.Clear();
+			line_series3_lta.Points.Clear();
+			line_series4_lta.Points.Clear();
+			line_series5_lta.Points.Clear();
+			line_series6_lta.Points.Clear();
 		}
 		/// <summary>
 		/// Each average series takes its channel's colour. FromRgb drops the alpha of the option
