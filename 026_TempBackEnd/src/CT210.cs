@@ -389,7 +389,7 @@ namespace TempBackEnd
             byte[] sendBuffer = new byte[34];
             sendBuffer[0] = 0x12;
             sendBuffer[1] = 0x01;
-            sendBuffer[2] = (byte)addr;
+            sendBuffer[2] = addr;
             sendBuffer[3] = (byte)amountofbytestoread;
             SendReceive(sendBuffer, receiveBuffer);
             return receiveBuffer;
