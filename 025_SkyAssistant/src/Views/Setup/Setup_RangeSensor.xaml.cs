@@ -150,7 +150,7 @@ namespace SkyAssistant.Views.Setup
         /// 【读按键】组件处理函数
         /// 
         /// </summary>
-        private void setup_rtk_ReadButton_Click(object sender, RoutedEventArgs e)
+        private void setup_range_sensor_ReadButton_Click(object sender, RoutedEventArgs e)
         {
             // Only raises the request flag. The controls refresh on a later tick once getParam1 is
             // set.
@@ -162,7 +162,7 @@ namespace SkyAssistant.Views.Setup
         /// 【写按键】组件处理函数
         /// 
         /// </summary>
-        private void setup_rtk_WriteButton_Click(object sender, RoutedEventArgs e)
+        private void setup_range_sensor_WriteButton_Click(object sender, RoutedEventArgs e)
         {
             int tempParam;
             int flowScaleParam, sysIDParam, compIDParam;
