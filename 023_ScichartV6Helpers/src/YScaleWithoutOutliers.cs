@@ -119,16 +119,16 @@ namespace ScichartV6Helpers
             if (list.Length < maxArrLength + 1)
                 return QuickSelect(list, (int)(k * list.Length), 0, list.Length);
             double skipStepSize = Math.Floor(((double)list.Length / maxArrLength));
-            // The extra slot covers the rounding in the division; only the num2 filled slots are
-            // searched.
-            double[] arr2 = new double[(int)Math.Floor(list.Length / skipStepSize) + 1];
-            int num2 = 0;
+            // The extra slot covers the rounding in the division; only the sampledCount filled slots
+            // are searched.
+            double[] sampled = new double[(int)Math.Floor(list.Length / skipStepSize) + 1];
+            int sampledCount = 0;
             for (int i = 0; i < list.Length; i += (int)skipStepSize) 
             { 
-                arr2[num2] = list[i];
-                num2++;
+                sampled[sampledCount] = list[i];
+                sampledCount++;
             }
-            return QuickSelect(arr2, (int)(k * num2), 0, num2);
+            return QuickSelect(sampled, (int)(k * sampledCount), 0, sampledCount);
         }
 
         /// <summary>
