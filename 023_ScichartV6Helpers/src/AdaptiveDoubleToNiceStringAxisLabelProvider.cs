@@ -84,9 +84,7 @@ namespace ScichartV6Helpers
 
             var precision = CalculateRequiredPrecision((double)Axis.VisibleRange.Min, (double)Axis.VisibleRange.Max);
 
-            string temp = Utils.doubleToNiceString.ToNiceString(number,precision, true);
-
-            return temp;
+            return Utils.doubleToNiceString.ToNiceString(number,precision, true);
         }
 
         public override string FormatCursorLabel(IComparable dataValue)
@@ -103,9 +101,7 @@ namespace ScichartV6Helpers
 
             			var precision = CalculateRequiredPrecision((double)Axis.VisibleRange.Min, (double)Axis.VisibleRange.Max);
 			
-			string temp = Utils.doubleToNiceString.ToNiceString(number, precision, true);
-
-			return temp;
+			return Utils.doubleToNiceString.ToNiceString(number, precision, true);
         }
     }
 }

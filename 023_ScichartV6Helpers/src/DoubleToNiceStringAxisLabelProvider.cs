@@ -44,9 +44,7 @@ namespace ScichartV6Helpers
                 number = ValueCalculationFunction((double)dataValue);
             }
 
-			string temp =  Utils.doubleToNiceString.ToNiceString(number, NumberOfSignificantDigis, true);
-						
-			return temp;
+			return Utils.doubleToNiceString.ToNiceString(number, NumberOfSignificantDigis, true);
         }
 
         public override string FormatCursorLabel(IComparable dataValue)
@@ -61,9 +59,7 @@ namespace ScichartV6Helpers
 				number = ValueCalculationFunction((double)dataValue);
 			}
 
-			string temp = Utils.doubleToNiceString.ToNiceString(number, NumberOfSignificantDigis, true);
-
-			return temp;
+			return Utils.doubleToNiceString.ToNiceString(number, NumberOfSignificantDigis, true);
 		}
     }
 }
