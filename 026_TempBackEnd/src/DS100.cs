@@ -18,7 +18,7 @@ namespace TempBackEnd
         {
             byte[] txBuffer = new byte[36];
             byte[] input = new byte[2 + 32]; //command +n. of bytes + 32 bytes of data
-            input[0] = 0x01;
+            input[0] = (byte)CT210_constants.CT_COMMANDS.SET_IC_TYPE;
             input[1] = 0x02;
             // The first data byte is sent as 0 and the IC type goes in the second.
             input[2] = 0;
@@ -30,7 +30,7 @@ namespace TempBackEnd
         {
             byte[] txBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
-            input[0] = 0x02;
+            input[0] = (byte)CT210_constants.CT_COMMANDS.POWER_ON;
 
             bool result = SendReceive(input, txBuffer);
             return result;
@@ -39,7 +39,7 @@ namespace TempBackEnd
         {
             byte[] txBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
-            input[0] = 0x03;
+            input[0] = (byte)CT210_constants.CT_COMMANDS.POWER_OFF;
             bool result = SendReceive(input, txBuffer);
             return result;
         }
@@ -71,7 +71,7 @@ namespace TempBackEnd
             byte[] txBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             // Uses the same command as PowerOn, with one data byte of 0x01 that selects the PSU.
-            input[0] = 0x02;
+            input[0] = (byte)CT210_constants.CT_COMMANDS.POWER_ON;
             input[1] = 0x01;
             input[2] = 0x01;
 
@@ -82,7 +82,7 @@ namespace TempBackEnd
         {
             byte[] txBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
-            input[0] = 0x03;
+            input[0] = (byte)CT210_constants.CT_COMMANDS.POWER_OFF;
             input[1] = 0x01; //no. of bytes after command
             input[2] = 0x01; //PSU
             bool result = SendReceive(input,  txBuffer);
@@ -144,7 +144,7 @@ namespace TempBackEnd
         {
             byte[] txBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
-            input[0] = 0x05;
+            input[0] = (byte)CT210_constants.CT_COMMANDS.SETUP_COMMS;
             input[1] = 0x02;
             input[2] = (byte)comms_type;
             input[3] = (byte)comms_speed;
@@ -163,7 +163,7 @@ namespace TempBackEnd
             byte b1 = (byte)((baudrate / 256) % 256);
             byte b0 = (byte)(baudrate % 256);
             byte[] input = new byte[2 + 32];
-            input[0] = 0x05; //Command
+            input[0] = (byte)CT210_constants.CT_COMMANDS.SETUP_COMMS; //Command
             input[1] = 0x05; //no. of bytes after
             input[2] = 0x04; // Custom I2C baudrate
             input[3] = 0x04; // Direct Mode
@@ -230,7 +230,7 @@ namespace TempBackEnd
         {
             byte[] txBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
-            input[0] = 0x0F;
+            input[0] = (byte)CT210_constants.CT_COMMANDS.CONFIG_I2C;
             input[1] = 0x06;
             input[2] = (byte)i2c_type;
             input[3] = (byte)i2c_pullup;
@@ -306,7 +306,7 @@ namespace TempBackEnd
         {
             byte[] txBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
-            input[0] = 0x14;
+            input[0] = (byte)CT210_constants.CT_COMMANDS.LONGSTREAM_SETLENGTH;
             input[1] = 0x02;
             // Big-endian 16-bit length; 300 gives 0x01, 0x2C. Lengths above 65535 wrap.
             input[2] = (byte)(((length >> 8) % 256));
@@ -318,7 +318,7 @@ namespace TempBackEnd
         {
             byte[] txBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
-            input[0] = 0x0D;
+            input[0] = (byte)CT210_constants.CT_COMMANDS.STOP_STREAMING;
             bool result = SendReceive(input,  txBuffer);
             return result;
         }
@@ -337,7 +337,7 @@ namespace TempBackEnd
             // two header bytes.
             byte[] input = new byte[3 + 32];
 
-            input[0] = 0x15;
+            input[0] = (byte)CT210_constants.CT_COMMANDS.LONGSTREAM_STARTSTREAMING;
             int z = 0;     
                             
             List<byte> NoFFstemp = new List<byte>();
@@ -444,7 +444,7 @@ namespace TempBackEnd
         {
             byte[] txBuffer = new byte[36];
             byte[] input = new byte[32+2];
-            input[0] = 0xC1;
+            input[0] = (byte)CT210_constants.CT_COMMANDS.SET_LED;
             input[1] = 0x01;
             input[2] = (byte)colour;
             
