@@ -16,36 +16,36 @@ namespace TempBackEnd
 
         public bool SetICType(IC_TYPE ic_type)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32]; //command +n. of bytes + 32 bytes of data
             input[0] = (byte)CT210_constants.CT_COMMANDS.SET_IC_TYPE;
             input[1] = 0x02;
             // The first data byte is sent as 0 and the IC type goes in the second.
             input[2] = 0;
             input[3] = (byte)ic_type;
-            bool result = SendReceive(input, txBuffer);
+            bool result = SendReceive(input, receiveBuffer);
             return result;
         }
         public bool PowerOn()
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = (byte)CT210_constants.CT_COMMANDS.POWER_ON;
 
-            bool result = SendReceive(input, txBuffer);
+            bool result = SendReceive(input, receiveBuffer);
             return result;
         }
         public bool PowerOff()
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = (byte)CT210_constants.CT_COMMANDS.POWER_OFF;
-            bool result = SendReceive(input, txBuffer);
+            bool result = SendReceive(input, receiveBuffer);
             return result;
         }
         public bool SetDUTVoltage(double voltage)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = 0x07;
             // Scales 0 to 6.6 V onto a 12-bit code, so 3.3 V gives 2048. The cast to int truncates
@@ -60,7 +60,7 @@ namespace TempBackEnd
             input[1] = 0x02;
             input[2] = digitalH;
             input[3] = digitalL;
-            bool result = SendReceive(input, txBuffer);
+            bool result = SendReceive(input, receiveBuffer);
             
 
             return result;
@@ -68,29 +68,29 @@ namespace TempBackEnd
 
         public bool PowerOnPSU()
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             // Uses the same command as PowerOn, with one data byte of 0x01 that selects the PSU.
             input[0] = (byte)CT210_constants.CT_COMMANDS.POWER_ON;
             input[1] = 0x01;
             input[2] = 0x01;
 
-            bool result = SendReceive(input, txBuffer);
+            bool result = SendReceive(input, receiveBuffer);
             return result;
         }
         public bool PowerOffPSU()
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = (byte)CT210_constants.CT_COMMANDS.POWER_OFF;
             input[1] = 0x01; //no. of bytes after command
             input[2] = 0x01; //PSU
-            bool result = SendReceive(input,  txBuffer);
+            bool result = SendReceive(input,  receiveBuffer);
             return result;
         }
         public bool SetPSUVoltage(double voltage)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = 0x07;
             double V_digital = voltage / 6.6 * 4096;
@@ -102,7 +102,7 @@ namespace TempBackEnd
             input[1] = 0x02;
             input[2] = digitalH;
             input[3] = digitalL;
-            bool result = SendReceive(input,  txBuffer);
+            bool result = SendReceive(input,  receiveBuffer);
             
             return result;
         }
@@ -110,7 +110,7 @@ namespace TempBackEnd
 
         public bool EnterTM(byte[] TMEntry_data)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = 0x04;
             // Data longer than 32 bytes does not fit after the two header bytes, and CopyTo
@@ -119,7 +119,7 @@ namespace TempBackEnd
 
             TMEntry_data.CopyTo(input,2); //amount of bytes (data is inputted as an array of bytes)
 
-            bool result = SendReceive(input, txBuffer);
+            bool result = SendReceive(input, receiveBuffer);
             return result;
         }
 
@@ -142,21 +142,21 @@ namespace TempBackEnd
 
         public bool SetupComms(CT210_constants.COMMS_TYPE comms_type, CT210_constants.COMMS_SPEED comms_speed)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = (byte)CT210_constants.CT_COMMANDS.SETUP_COMMS;
             input[1] = 0x02;
             input[2] = (byte)comms_type;
             input[3] = (byte)comms_speed;
             
-            bool result = SendReceive(input,  txBuffer);
+            bool result = SendReceive(input,  receiveBuffer);
             return result;
         }
 
 
         public bool SetupComms_I2C_Custom_Baud(double baudrate)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             // Splits the rate into three big-endian bytes. For example, 400000 gives 0x06, 0x1A,
             // 0x80. Bits above 24 are dropped.
             byte b2 = (byte)((baudrate / 65536) % 256);
@@ -171,31 +171,31 @@ namespace TempBackEnd
             input[5] = b1;
             input[6] = b0;
 
-            bool result = SendReceive(input,  txBuffer);
+            bool result = SendReceive(input,  receiveBuffer);
             return result;
         }
 
         public bool GetFWVersion()
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = 0x09;
             input[1] = 0x00;
             input[2] = 0x00;
 
-            bool result = SendReceive(input,  txBuffer);
+            bool result = SendReceive(input,  receiveBuffer);
             return result;
         }
 
         public bool GetMCUID()
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = 0xFB;
             input[1] = 0x00;
             input[2] = 0x00;
 
-            bool result = SendReceive(input, txBuffer);
+            bool result = SendReceive(input, receiveBuffer);
             return result;
         }
 
@@ -206,29 +206,29 @@ namespace TempBackEnd
         /// </summary>
         public byte[] CommsRead(byte length)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = 0x0A;
             input[1] = 0x01; // no. of bytes after cmd
             input[2] = length; // no. of bytes to be read
-            SendReceive(input, txBuffer);
-            return txBuffer;
+            SendReceive(input, receiveBuffer);
+            return receiveBuffer;
         }
         public bool CommsWrite(byte[] data)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = 0x0B;
             input[1] = (byte)data.Length;
             // Data longer than 32 bytes makes CopyTo throw.
             data.CopyTo(input,2);
 
-            bool result = SendReceive(input,  txBuffer);
+            bool result = SendReceive(input,  receiveBuffer);
             return result;
         }
         public bool ConfigI2C(CT210_constants.I2C_TYPE i2c_type, CT210_constants.I2C_PULLUP i2c_pullup, CT210_constants.I2C_ADDRESS i2c_address, CT210_constants.I2C_RDYPIN i2c_rdypin, CT210_constants.I2C_STOP i2c_stop, CT210_constants.I2C_POLL i2c_poll)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = (byte)CT210_constants.CT_COMMANDS.CONFIG_I2C;
             input[1] = 0x06;
@@ -239,36 +239,36 @@ namespace TempBackEnd
             input[6] = (byte)i2c_stop;
             input[7] = (byte)i2c_poll;
 
-            bool result = SendReceive(input, txBuffer);
+            bool result = SendReceive(input, receiveBuffer);
             return result;
         }
         public bool ReadIO(CT210_constants.IO_NR io_nr)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = 0x10;
             input[1] = 0x01; //no.ofbytes after
             input[2] = (byte)io_nr;
 
-            bool result = SendReceive(input, txBuffer);
+            bool result = SendReceive(input, receiveBuffer);
             return result;
         }
         public bool WriteIO(CT210_constants.IO_NR io_nr, CT210_constants.IO_STATE io_state)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = 0x11;
             input[1] = 0x02;
             input[2] = (byte)io_nr;
             input[3] = (byte)io_state;
-            bool result = SendReceive(input, txBuffer);
+            bool result = SendReceive(input, receiveBuffer);
             return result;
         }
 
         public byte[] I2CRead(byte addr, int amountofbytestoread)
         {
 
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = 0x12;
 
@@ -277,49 +277,49 @@ namespace TempBackEnd
             // Only the low 8 bits of the count are sent.
             input[3] = (byte)amountofbytestoread;
 
-            SendReceive(input, txBuffer);
-            return txBuffer;
+            SendReceive(input, receiveBuffer);
+            return receiveBuffer;
         }
         public bool StopBitControl(CT210_constants.STOPBIT_CONTROL stopBit)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = 0x13;
             input[1] = 0x01; //no. of bytesafter
             input[2] = (byte)stopBit;
-            bool result = SendReceive(input, txBuffer);
+            bool result = SendReceive(input, receiveBuffer);
             return result;
         }
         public bool SetLSVoltage()
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = 0x06;
             input[1] = 1;
             input[2] = 0x02;
-            bool result = SendReceive(input, txBuffer);
+            bool result = SendReceive(input, receiveBuffer);
             return result;
         }
 
 
         public bool LongStreamSetLength(int length)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = (byte)CT210_constants.CT_COMMANDS.LONGSTREAM_SETLENGTH;
             input[1] = 0x02;
             // Big-endian 16-bit length; 300 gives 0x01, 0x2C. Lengths above 65535 wrap.
             input[2] = (byte)(((length >> 8) % 256));
             input[3] = (byte)(length % 256);
-            bool result = SendReceive(input,  txBuffer);
+            bool result = SendReceive(input,  receiveBuffer);
             return result;
         }
         public bool StopStreaming()
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = (byte)CT210_constants.CT_COMMANDS.STOP_STREAMING;
-            bool result = SendReceive(input,  txBuffer);
+            bool result = SendReceive(input,  receiveBuffer);
             return result;
         }
         
@@ -332,7 +332,7 @@ namespace TempBackEnd
         /// </summary>
         public bool LongStreamStartStreaming(byte[] data)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             // One byte longer than the other commands, leaving room for 33 data bytes after the
             // two header bytes.
             byte[] input = new byte[3 + 32];
@@ -365,10 +365,10 @@ namespace TempBackEnd
             }
             input[1] = 0x00;
             NoFFstemp.CopyTo(input, 2);
-            SendReceive(input, txBuffer);
+            SendReceive(input, receiveBuffer);
             input[1] = 0x01;
             leftovers.CopyTo(input, 2);
-            SendReceive(input, txBuffer);
+            SendReceive(input, receiveBuffer);
 
             return true;
         }
@@ -405,18 +405,18 @@ namespace TempBackEnd
         }
         public bool EventMode(CT210_constants.EVENTMODE eventmode_state)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = 0x1A;
             input[1] = 0x01;
             input[2] = (byte)eventmode_state;
 
-            bool result = SendReceive(input,  txBuffer);
+            bool result = SendReceive(input,  receiveBuffer);
             return result;
         }
         public bool EventMode(int rdy_usage, int polling_speed, int polling_duration, int polling_window)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = 0x1A; //CMD
             input[1] = 0x07; //nr of bytes
@@ -436,19 +436,19 @@ namespace TempBackEnd
             input[6] = duratinonlow;
             input[7] = windowhigh;
             input[8] = windowlow;
-            bool result = SendReceive(input,  txBuffer);
+            bool result = SendReceive(input,  receiveBuffer);
             return result;
         }
 
         public bool setLed(CT210_constants.LED_COLOURS colour)
         {
-            byte[] txBuffer = new byte[36];
+            byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[32+2];
             input[0] = (byte)CT210_constants.CT_COMMANDS.SET_LED;
             input[1] = 0x01;
             input[2] = (byte)colour;
             
-            bool result = SendReceive(input, txBuffer);
+            bool result = SendReceive(input, receiveBuffer);
             return result;
         }
     }
