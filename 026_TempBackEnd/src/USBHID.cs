@@ -86,11 +86,11 @@ namespace TempBackEnd
             // Blocks until a reply with the current message ID arrives. Replies with other IDs are
             // consumed and dropped. The ID goes 255→0, so 0 is used only after the first wrap.
             byte expectedID = messageID;
-            foreach (byte[] some_array in receive_queue.GetConsumingEnumerable())
+            foreach (byte[] reply in receive_queue.GetConsumingEnumerable())
             {
-                if (some_array[2] == messageID)
+                if (reply[2] == messageID)
                 {
-                    some_array.CopyTo(readBuffer, 0);
+                    reply.CopyTo(readBuffer, 0);
                     if (messageID == 255) { messageID = 0x00; }
                     else
                     {
