@@ -1549,7 +1549,7 @@ namespace SkyAssistant
             SourceInitialized += Window_SourceInitialized;
 
             //重新设计Chrome  -> 颜色控制
-            SkyAssitant.Themes.Effects.WindowAccentCompositor compositor = new SkyAssitant.Themes.Effects.WindowAccentCompositor(this);
+            SkyAssistant.Themes.Effects.WindowAccentCompositor compositor = new SkyAssistant.Themes.Effects.WindowAccentCompositor(this);
             compositor.Composite(Color.FromRgb(24, 160, 94));
 
             MainSciChartInit();         //图表初始化

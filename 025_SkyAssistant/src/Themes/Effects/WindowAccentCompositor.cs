@@ -4,7 +4,7 @@ using System.Windows;
 using System.Windows.Interop;
 using System.Windows.Media;
 
-namespace SkyAssitant.Themes.Effects
+namespace SkyAssistant.Themes.Effects
 {
     /// <summary>
     /// Has the desktop window manager draw a window's background as a blur tinted with an accent
