@@ -283,9 +283,9 @@ namespace CTManagerModule.Views
             int py = 0;
             int prox = 0;
             int touch = 0;
-            byte flag1 = 0;
-            byte flag2 = 0;
-            byte flag3 = 0;
+            byte systemFlags = 0;
+            byte eventFlags = 0;
+            byte trackpadFlags = 0;
 
             int datapointstore = 0; //stores amount of data points;
             List<int[]> arrlist = new List<int[]>();
@@ -332,9 +332,9 @@ namespace CTManagerModule.Views
                     refchannel5 = data[28] + (data[29] << 8);
                     refchannel6 = data[30] + (data[31] << 8);
 
-                    flag1 = data[33];
-                    flag2 = data[34];
-                    flag3 = data[35];
+                    systemFlags = data[33];
+                    eventFlags = data[34];
+                    trackpadFlags = data[35];
                     
                 }
 
@@ -422,13 +422,13 @@ namespace CTManagerModule.Views
                         }
                           
                         if (LoggingModel.loggingModel.LogSystemFlags)
-                            logdata.Add(flag1.ToString("X"));
+                            logdata.Add(systemFlags.ToString("X"));
                         
                         if (LoggingModel.loggingModel.LogEvents)
-                            logdata.Add(flag2.ToString("X"));
+                            logdata.Add(eventFlags.ToString("X"));
                         
                         if (LoggingModel.loggingModel.LogTrackpadFlags)
-                            logdata.Add(flag3.ToString("X"));
+                            logdata.Add(trackpadFlags.ToString("X"));
                         
                         if (LoggingModel.loggingModel.LogProx0)
                             logdata.Add(((byte)prox).ToString("X"));
@@ -443,7 +443,7 @@ namespace CTManagerModule.Views
 
                     XYView.xyModel.XYValues.Add(new int[] { px, py });
 
-                    EventsModule.EventsModule.eventsViewModel.events_queue.Add(new byte[] { flag1, flag2, flag3 });
+                    EventsModule.EventsModule.eventsViewModel.events_queue.Add(new byte[] { systemFlags, eventFlags, trackpadFlags });
 
                   
                 }
@@ -557,7 +557,7 @@ namespace CTManagerModule.Views
                 }
                 
 
-                var dev2 = DeviceDictionary.GetDevDict(1);
+                DeviceDictionary.GetDevDict(1);
                 
                     // The call is not awaited, so the LED blinks while selection goes on.
                     ToggleLed();

@@ -35,13 +35,13 @@ namespace CTManagerModule.Views
                 LoggingStatus.Text = "Logging to: " + FileNameBox.Text + ".txt";
 
 
-                var devDict = DeviceDictionary.GetDevDict(1);
+                var device = DeviceDictionary.GetDevDict(1);
 
-                if (devDict != null)
+                if (device != null)
                 {
                     // When the device is already streaming, logging can start directly; otherwise
                     // only the start-with-streaming option is offered.
-                    if (devDict.isstreaming)
+                    if (device.isstreaming)
                     {
                         StartLoggingButton.IsEnabled = true;
                         SaveTreeXMLButton.IsEnabled = true;
