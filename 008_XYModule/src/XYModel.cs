@@ -69,7 +69,7 @@ namespace XYModule
            // Each item is read as an X/Y pair, X at index 0 and Y at index 1.
            XYValues = new BlockingCollection<int[]>();
            // Y spans 0 to 255, so a step of 85 draws grid lines at 0, 85, 170 and 255.
-           OxyPlot.Axes.LinearAxis temp_asnd = new LinearAxis
+           yaxis = new LinearAxis
            {
                Position = AxisPosition.Left,
                IsZoomEnabled = false,
@@ -81,10 +81,8 @@ namespace XYModule
                MajorStep = 85
            };
 
-           yaxis = temp_asnd;
-
            // X spans 0 to 127, so a step of 63.5 draws grid lines at 0, 63.5 and 127.
-           OxyPlot.Axes.LinearAxis temp_zinc = new LinearAxis
+           xaxis = new LinearAxis
            {
                Position = AxisPosition.Bottom,
                IsZoomEnabled = false,
@@ -95,20 +93,17 @@ namespace XYModule
                MajorStep = 63.5
                
            };
-           xaxis = temp_zinc;
 
 
-           ScatterSeries rt_molt = new ScatterSeries()
+           scatter_series = new ScatterSeries()
            {
                MarkerFill = OxyColor.FromRgb(OptionsModel.xy_color.R, OptionsModel.xy_color.G, OptionsModel.xy_color.B)
            };
-           scatter_series = rt_molt;
 
-           LineSeries temp_nucs = new LineSeries()
+           line_series = new LineSeries()
            {
                Color = OxyColor.FromRgb(OptionsModel.xy_color.R, OptionsModel.xy_color.G, OptionsModel.xy_color.B) 
            };
-           line_series = temp_nucs;
 
            xlist = new List<int>();
            ylist = new List<int>();
@@ -142,22 +137,22 @@ namespace XYModule
 
        public void HandleQueue(BlockingCollection<int[]> XYValues)
        {
-           List<int[]> test = new List<int[]>();
-           int d = 0;
+           List<int[]> batch = new List<int[]>();
+           int batchCount = 0;
 
            // This blocks until an item arrives and ends only after the queue is marked complete.
            foreach (int[] xy_values in XYValues.GetConsumingEnumerable())
            {               
-               d++;
-               test.Add(xy_values);
+               batchCount++;
+               batch.Add(xy_values);
                // Points are plotted only in full batches of eight. Up to seven readings wait until
                // the batch fills.
-               if (d == 8)
+               if (batchCount == 8)
                {
 
-                   PlotXY(test);
-                   d = 0;
-                   test.Clear();
+                   PlotXY(batch);
+                   batchCount = 0;
+                   batch.Clear();
                }
            }
        }
@@ -186,7 +181,7 @@ namespace XYModule
             
            lock (XYPlotModel.SyncRoot)
            {
-           foreach (int[] a in xyvalues)
+           foreach (int[] point in xyvalues)
            {
                
                // count keeps the last point limit. A changed limit, such as 100 to 50, clears both
@@ -207,11 +202,11 @@ namespace XYModule
                if (OptionsModel.scatter_series_checked)
                {
                    line_series.Points.Clear();
-                   scatter_series.Points.Add(new ScatterPoint(a[0], a[1],double.NaN,double.NaN,null) { Size = 1 });
+                   scatter_series.Points.Add(new ScatterPoint(point[0], point[1],double.NaN,double.NaN,null) { Size = 1 });
                    // In scatter mode X is shown as its distance from 127, so 100 shows as 27. Line
                    // mode shows X as is.
-                   currentX = Math.Abs(a[0] - 127);
-                   currentY = a[1];
+                   currentX = Math.Abs(point[0] - 127);
+                   currentY = point[1];
 
                }
                if (OptionsModel.line_series_checked)
@@ -219,9 +214,9 @@ namespace XYModule
                    // If both modes are checked, this branch runs last and clears the scatter
                    // points.
                    scatter_series.Points.Clear();
-                   line_series.Points.Add(new DataPoint(a[0], a[1]));
-                   currentX = a[0];
-                   currentY = a[1];
+                   line_series.Points.Add(new DataPoint(point[0], point[1]));
+                   currentX = point[0];
+                   currentY = point[1];
 
                }
                XYPlotModel.InvalidatePlot(true);
