@@ -395,7 +395,7 @@ namespace BarModule
                 }
                 else
                 {
-                    bars_lta[1].Value = (int)channel[1];
+                    bars_lta[1].Value = channel[1];
                 }
 
                 if ((TreeSettingsView.settings.ActiveChannelsOnChip >> 2 & 1) != 1)
@@ -404,7 +404,7 @@ namespace BarModule
                 }
                 else
                 {
-                    bars_lta[2].Value = (int)channel[2];
+                    bars_lta[2].Value = channel[2];
                 }
 
                 if ((TreeSettingsView.settings.ActiveChannelsOnChip >> 3 & 1) != 1)
@@ -413,7 +413,7 @@ namespace BarModule
                 }
                 else
                 {
-                    bars_lta[3].Value = (int)channel[3];
+                    bars_lta[3].Value = channel[3];
                 }
 
                 if ((TreeSettingsView.settings.ActiveChannelsOnChip >> 4 & 1) != 1)
@@ -422,7 +422,7 @@ namespace BarModule
                 }
                 else
                 {
-                    bars_lta[4].Value = (int)channel[4];
+                    bars_lta[4].Value = channel[4];
                 }
 
                 if ((TreeSettingsView.settings.ActiveChannelsOnChip >> 5 & 1) != 1)
@@ -431,7 +431,7 @@ namespace BarModule
                 }
                 else
                 {
-                    bars_lta[5].Value = (int)channel[5];
+                    bars_lta[5].Value = channel[5];
                 }
 
                 if ((TreeSettingsView.settings.ActiveChannelsOnChip >> 6 & 1) != 1)
@@ -440,7 +440,7 @@ namespace BarModule
                 }
                 else
                 {
-                    bars_lta[6].Value = (int)channel[6];
+                    bars_lta[6].Value = channel[6];
                 }
 
             }
@@ -457,8 +457,8 @@ namespace BarModule
 
                 // Halved because this bar and ch0_bar_prox stack into one column. This upper half
                 // takes the odd remainder: raw 301 gives 151 + 150 = 301.
-                bars[0].Value = (int)(channel[0] - channel[0] / 2);
-                ch0_bar_prox.Value = (int)(channel[0] / 2);
+                bars[0].Value = channel[0] - channel[0] / 2;
+                ch0_bar_prox.Value = channel[0] / 2;
 
                 if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 1) & 1) != 1)
                 {
@@ -466,7 +466,7 @@ namespace BarModule
                 }
                 else
                 {
-                    bars[1].Value = (int)channel[1];
+                    bars[1].Value = channel[1];
                 }
 
                 if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 2) & 1) != 1)
@@ -475,7 +475,7 @@ namespace BarModule
                 }
                 else
                 {
-                    bars[2].Value = (int)channel[2];
+                    bars[2].Value = channel[2];
                 }
 
                 if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 3) & 1) != 1)
@@ -484,7 +484,7 @@ namespace BarModule
                 }
                 else
                 {
-                    bars[3].Value = (int)channel[3];
+                    bars[3].Value = channel[3];
                 }
 
                 if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 4) & 1) != 1)
@@ -493,7 +493,7 @@ namespace BarModule
                 }
                 else
                 {
-                    bars[4].Value = (int)channel[4];
+                    bars[4].Value = channel[4];
                 }
 
                 if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 5) & 1) != 1)
@@ -502,7 +502,7 @@ namespace BarModule
                 }
                 else
                 {
-                    bars[5].Value = (int)channel[5];
+                    bars[5].Value = channel[5];
                 }
 
                 if (((TreeSettingsView.settings.ActiveChannelsOnChip >> 6) & 1) != 1)
@@ -511,7 +511,7 @@ namespace BarModule
                 }
                 else
                 {
-                    bars[6].Value = (int)channel[6];
+                    bars[6].Value = channel[6];
                 }
 
             }
