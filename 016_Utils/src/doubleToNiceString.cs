@@ -53,9 +53,9 @@ namespace Utils
 
             // Parsing the rounded text back gives the value with only the requested significant
             // digits, which is then re-expanded below.
-            bool test = double.TryParse(recalculated, numberStyle, dataWriterCI, out recalcdValue);
+            bool parsed = double.TryParse(recalculated, numberStyle, dataWriterCI, out recalcdValue);
 
-            if(!test)
+            if(!parsed)
             {
                 return "NaN";
             }
@@ -167,9 +167,7 @@ namespace Utils
                 // digit.
                 formatter += "E-0";
 
-                string returnString = value.ToString(formatter, nfi);
-
-                return returnString;
+                return value.ToString(formatter, nfi);
 
             }
 
