@@ -172,7 +172,7 @@ namespace IPAssistant
         private int _fastBusy;
         private int _slowBusy;
 
-        private void FastTick(object d)
+        private void FastTick(object state)
         {
             // Timer callbacks run on thread-pool threads and can overlap when a scan takes longer
             // than the period; a tick that finds the flag already set is skipped, not queued.
@@ -185,7 +185,7 @@ namespace IPAssistant
             finally { Interlocked.Exchange(ref _fastBusy, 0); }
         }
 
-        private void SlowTick(object d)
+        private void SlowTick(object state)
         {
             if (Interlocked.Exchange(ref _slowBusy, 1) == 1) return;
             try
@@ -389,7 +389,7 @@ namespace IPAssistant
             {
                 // Both strings must parse as addresses; otherwise nothing is changed and false is
                 // returned.
-                if(!IPAddress.TryParse(ipAddress, out var result1) || !IPAddress.TryParse(mask, out var result2))
+                if(!IPAddress.TryParse(ipAddress, out _) || !IPAddress.TryParse(mask, out _))
                     return false;
 
                 EthIntefaceHelper.SetAdapterStaticIPAddress(adapter.Name, ipAddress, mask);
@@ -441,19 +441,19 @@ namespace IPAssistant
 
         private void LoadConfiguration()
         {
-            var _configuration = new ApplicationConfiguration();
+            var configuration = new ApplicationConfiguration();
 
             try
             {
-                _configuration = JsonConvert.DeserializeObject<ApplicationConfiguration>(File.ReadAllText(MainConfigFile));
+                configuration = JsonConvert.DeserializeObject<ApplicationConfiguration>(File.ReadAllText(MainConfigFile));
                 // Looked up by the first scan that lists adapters.
-                _defaultAdapter = _configuration.DefaultAdapter;
+                _defaultAdapter = configuration.DefaultAdapter;
             }
             catch (Exception ex)
             {
                 // The sample preset is shown for this run even if writing the file below fails.
-                _configuration = new ApplicationConfiguration();
-                _configuration.DeviceConfigurations.Add(new DeviceConfiguration
+                configuration = new ApplicationConfiguration();
+                configuration.DeviceConfigurations.Add(new DeviceConfiguration
                 {
                     Name = @"My Custom Device",
                     IPAddress = "192.168.244.70",
@@ -470,7 +470,7 @@ namespace IPAssistant
                     {
                         Trace.WriteLine(@"Creating configuration directory with default laser parameters");
                         Directory.CreateDirectory(Globals.ConfigurationFolder);
-                        File.WriteAllText(MainConfigFile, JsonConvert.SerializeObject(_configuration, Formatting.Indented));
+                        File.WriteAllText(MainConfigFile, JsonConvert.SerializeObject(configuration, Formatting.Indented));
                     }
                     catch
                     {
@@ -483,24 +483,24 @@ namespace IPAssistant
                 }
             }
 
-            CommonConfigurations.AddRange(_configuration.DeviceConfigurations);
+            CommonConfigurations.AddRange(configuration.DeviceConfigurations);
             UpdateCommonCollection(CommonConfigurations);
         }
 
         private void SaveSettings()
         {
-            var _configuration = new ApplicationConfiguration();
+            var configuration = new ApplicationConfiguration();
 
             try
             {
                 // The file is read again so that presets edited while the tool runs are kept; only
                 // DefaultAdapter is replaced. If the file cannot be read, nothing is saved.
-                _configuration = JsonConvert.DeserializeObject<ApplicationConfiguration>(File.ReadAllText(MainConfigFile));
+                configuration = JsonConvert.DeserializeObject<ApplicationConfiguration>(File.ReadAllText(MainConfigFile));
                 
                 if(SelectedAdapter != null)
-                    _configuration.DefaultAdapter = SelectedAdapter.Name;
+                    configuration.DefaultAdapter = SelectedAdapter.Name;
 
-                File.WriteAllText(MainConfigFile, JsonConvert.SerializeObject(_configuration, Formatting.Indented));
+                File.WriteAllText(MainConfigFile, JsonConvert.SerializeObject(configuration, Formatting.Indented));
             }
             catch
             {
