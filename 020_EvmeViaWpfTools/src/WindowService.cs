@@ -134,7 +134,7 @@ namespace EvmeVia.WpfTools
         {
             // Not awaited, so the caller returns at once and cannot learn when the message is
             // dismissed.
-            var result = DialogManager.ShowMessageAsync(MainWindow, title, message, MessageDialogStyle.Affirmative, new MetroDialogSettings() { 
+            DialogManager.ShowMessageAsync(MainWindow, title, message, MessageDialogStyle.Affirmative, new MetroDialogSettings() { 
                 AffirmativeButtonText = "Ok"
             });
         }
