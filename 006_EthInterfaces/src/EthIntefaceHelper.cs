@@ -138,12 +138,12 @@ namespace EthInterfaces
 
 		static List<NetworkConnection> GetNetworkConnections()
 		{
-			var temp = new List<NetworkConnection>();
+			var connections = new List<NetworkConnection>();
 
 			// The Network List Manager is used here only for each connection's connect time.
-			var networkManger = (NETWORKLIST.INetworkListManager)new NETWORKLIST.NetworkListManagerClass();
+			var networkManager = (NETWORKLIST.INetworkListManager)new NETWORKLIST.NetworkListManagerClass();
 
-			var list = (System.Collections.IEnumerable)networkManger.GetNetworkConnections();
+			var list = networkManager.GetNetworkConnections();
 
 			var listconnection = list.Cast<NETWORKLIST.INetworkConnection>().ToList();
 
@@ -165,7 +165,7 @@ namespace EthInterfaces
 
 				var uptime = DateTime.UtcNow.Subtract(createdConnected);
 
-				temp.Add(new NetworkConnection()
+				connections.Add(new NetworkConnection()
 				{
 					AdapterID = AdapterID,
 					Name = name,
@@ -173,7 +173,7 @@ namespace EthInterfaces
 				});
 			}
 
-			return temp;
+			return connections;
 		}
 		
 		/// <summary>
@@ -224,7 +224,7 @@ namespace EthInterfaces
 
 				foreach (var r in pows.Invoke())
 				{
-					list.Add($"{((PSMemberInfo)r.Properties["Name"]).Value}");
+					list.Add($"{r.Properties["Name"].Value}");
 				}
 			}
 
