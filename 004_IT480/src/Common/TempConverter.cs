@@ -18,7 +18,7 @@ namespace IT_480.Common
         public static double CtoF(double tempC)
         {
             // For example, 25 °C gives 25 × 1.8 + 32 = 77 °F.
-            return (double)tempC * 1.8 + 32.0;
+            return tempC * 1.8 + 32.0;
         }
 
         /// <summary>
@@ -30,7 +30,7 @@ namespace IT_480.Common
         {
             // Rounding is applied after conversion. For example, 25.05 °C gives 77.09 °F, which
             // rounds to 77.1 at one decimal.
-            return Math.Round((double)tempC * 1.8 + 32.0, round, MidpointRounding.AwayFromZero);
+            return Math.Round(tempC * 1.8 + 32.0, round, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>
@@ -41,7 +41,7 @@ namespace IT_480.Common
         public static double FtoC(double tempF)
         {
             // For example, 77 °F gives (77 − 32) / 1.8 = 25 °C.
-            return ((double)tempF - 32.0) / 1.8;
+            return (tempF - 32.0) / 1.8;
         }
 
         /// <summary>
@@ -51,7 +51,7 @@ namespace IT_480.Common
         /// <returns>°C</returns>
         public static double FtoCRound(double tempF, int round)
         {
-            return Math.Round(((double)tempF - 32.0) / 1.8, round, MidpointRounding.AwayFromZero);
+            return Math.Round((tempF - 32.0) / 1.8, round, MidpointRounding.AwayFromZero);
         }
 
         /// <summary>

@@ -97,7 +97,6 @@ namespace IT_480.Model
         /// <returns>接続を確認した機器情報</returns>
         public static List<ComInfo> ScanAllDevice()
         {
-            var temp = new List<ComInfo>();
             return IT480Communication.ScanDevice();
         }
         /// <summary>

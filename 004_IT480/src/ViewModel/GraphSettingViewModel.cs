@@ -1275,8 +1275,8 @@ namespace IT_480.ViewModel
 
             // The range is stored low-to-high even when the chosen "to" time falls before the
             // "from" time, so a reversed pick is swapped rather than rejected.
-            if (xmin > xmax) setting.Display.XRangeMinMax.SetMinMax((double)xmax, (double)xmin);
-            else setting.Display.XRangeMinMax.SetMinMax((double)xmin, (double)xmax);
+            if (xmin > xmax) setting.Display.XRangeMinMax.SetMinMax(xmax, xmin);
+            else setting.Display.XRangeMinMax.SetMinMax(xmin, xmax);
         }
     }
 }
