@@ -68,10 +68,8 @@ namespace CTManagerModule
 
 
 
-            string[] allparameters = All.ToArray();
-
             StringBuilder sb = new StringBuilder();
-                foreach(string param in allparameters)
+                foreach(string param in All)
                 {
                     sb.Append(param);
                     sb.Append(",");
