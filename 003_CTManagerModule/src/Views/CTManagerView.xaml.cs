@@ -467,9 +467,6 @@ namespace CTManagerModule.Views
         {
             CTManagerModel.ctManModel.StartButton = false;
 
-            string productname = null;
-            string serialnumber = null;
-
             bool foundvalidCT210 = false;
                
 
