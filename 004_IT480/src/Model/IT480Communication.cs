@@ -85,9 +85,6 @@ namespace IT_480.Model
             List<ComInfo> comList = new List<ComInfo>();
             List<ComInfo> devicePortList = new List<ComInfo>();
 
-            // Commine comunication class wich device also accsess this metjod.
-            DeviceCommand command = new DeviceCommand();
-
             // Scan all USB devices.
             comList = iCommunication.ScanDevice();
 
