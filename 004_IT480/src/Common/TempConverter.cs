@@ -124,13 +124,13 @@ namespace IT_480.Common
         public object Convert(object values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             double? dResult = values as double?;
-            bool fBool = UnitMode;
-            double fDbl = 0;
+            bool isCelsius = UnitMode;
+            double fahrenheit = 0;
 
             // Celsius
             if (!dResult.HasValue || double.IsNaN(dResult.Value))
             {
-                if (fBool)
+                if (isCelsius)
                 {
                     return string.Format(IT_480.Properties.Resources.UnitC);
                 }
@@ -139,7 +139,7 @@ namespace IT_480.Common
                     return string.Format(IT_480.Properties.Resources.UnitF);
                 }
             }
-            if (fBool)
+            if (isCelsius)
             {
                 // The value is stored in Celsius and is formatted as it is when the display unit
                 // is °C.
@@ -147,8 +147,8 @@ namespace IT_480.Common
             }
             else
             {
-                fDbl = IT_480.Common.TempConverterCalc.CtoF((double)dResult);
-                return string.Format(IT_480.Properties.Resources.TempDataFormatF, fDbl);
+                fahrenheit = IT_480.Common.TempConverterCalc.CtoF((double)dResult);
+                return string.Format(IT_480.Properties.Resources.TempDataFormatF, fahrenheit);
             }
         }
 
@@ -240,8 +240,8 @@ namespace IT_480.Common
         public object Convert(object values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             double? dResult = values as double?;
-            bool fBool = UnitMode;
-            double fDbl = 0;
+            bool isCelsius = UnitMode;
+            double fahrenheit = 0;
 
             // A null value gives an empty string. A non-null value that is not a double still
             // reaches the cast and throws.
@@ -251,7 +251,7 @@ namespace IT_480.Common
             }
 
             // Celsius
-            if (fBool)
+            if (isCelsius)
             {
                 if (double.IsNaN((double)dResult))
                 {
@@ -264,10 +264,10 @@ namespace IT_480.Common
             {
                 // The value is converted from Celsius only for the °F display. NaN stays NaN and
                 // shows as an empty string.
-                fDbl = IT_480.Common.TempConverterCalc.CtoF((double)dResult);
+                fahrenheit = IT_480.Common.TempConverterCalc.CtoF((double)dResult);
 
                 //画面表示に変換後の値が非数値の時、表示していない
-                return double.IsNaN(fDbl) ? string.Empty : string.Format(IT_480.Properties.Resources.TempDataFormatPrograma, fDbl);
+                return double.IsNaN(fahrenheit) ? string.Empty : string.Format(IT_480.Properties.Resources.TempDataFormatPrograma, fahrenheit);
             }
         }
     }
