@@ -587,7 +587,7 @@ namespace CTManagerModule.Views
 
         /// <summary>
         /// Polls every 2 s until CTConnected is cleared elsewhere, then resets the UI and clears
-        /// done so the device list is rebuilt on the next scan.
+        /// deviceListUpToDate so the device list is rebuilt on the next scan.
         /// </summary>
         public async void ListenForDeviceDC()
         {
@@ -604,7 +604,7 @@ namespace CTManagerModule.Views
             CTManagerModel.ctManModel.CTStreaming = false;
             CTManagerModel.ctManModel.StopEntireGUI();
             ResetButtons();
-            done = false;
+            deviceListUpToDate = false;
 
             Application.Current.Dispatcher.Invoke(() =>
             {
@@ -620,8 +620,8 @@ namespace CTManagerModule.Views
 
         /// <summary>
         /// Every 500 ms the device list is rebuilt when it is marked stale and nothing is
-        /// streaming. Otherwise the devices are compared with the last snapshot, and done is
-        /// cleared when the set has changed.
+        /// streaming. Otherwise the devices are compared with the last snapshot, and
+        /// deviceListUpToDate is cleared when the set has changed.
         /// </summary>
         public async void ListenForDeviceChange()
         {
@@ -630,7 +630,7 @@ namespace CTManagerModule.Views
                 await Task.Delay(500);
                 bool selected_device_found = false;
 
-                if (!done && !CTManagerModel.ctManModel.CTStreaming)
+                if (!deviceListUpToDate && !CTManagerModel.ctManModel.CTStreaming)
                 {
                     CTManagerModel.ctManModel.DeviceListActive = true;
                     Application.Current.Dispatcher.Invoke(() =>
@@ -676,7 +676,7 @@ namespace CTManagerModule.Views
 
 
 
-                    done = true;
+                    deviceListUpToDate = true;
 
                 }
                 else
@@ -687,7 +687,7 @@ namespace CTManagerModule.Views
 
                     if (!CompareLists(TempBackEnd.TempBackEnd.Instance.ListOfDevices, PrevDevices))
                     {
-                        done = false;
+                        deviceListUpToDate = false;
                     }
                    
                 }
@@ -934,13 +934,13 @@ namespace CTManagerModule.Views
             CheckforDeviceChange_thread = new Thread(() =>
             {
                 Thread.CurrentThread.IsBackground = true;
-                done = false;
+                deviceListUpToDate = false;
                 ListenForDeviceChange();
 
             });
             CheckforDeviceChange_thread.Start();
         }
-        public bool done = false;
+        public bool deviceListUpToDate = false;
         public List<HidDevice> PrevDevices = new List<HidDevice>();
 
         private void LogButton_Click(object sender, RoutedEventArgs e)
