@@ -348,8 +348,8 @@ namespace BarModule
         public void HandleQueue(BlockingCollection<int[]> channels)
         {
             // Each item needs at least 14 ints: readings in 0 to 6 and baselines in 7 to 13.
-            List<int[]> pdiodes = new List<int[]>();
-            List<int[]> pdiodes_lta = new List<int[]>();
+            List<int[]> readings = new List<int[]>();
+            List<int[]> readings_lta = new List<int[]>();
             DeviceDictionary.GetDevDict(1);
             int ct = 0;
 
@@ -359,8 +359,8 @@ namespace BarModule
                 ct++;
 
 
-                pdiodes.Add(new[] { channel[0], channel[1], channel[2], channel[3], channel[4], channel[5], channel[6] });
-                pdiodes_lta.Add(new[] { channel[7], channel[8], channel[9], channel[10], channel[11], channel[12], channel[13] });
+                readings.Add(new[] { channel[0], channel[1], channel[2], channel[3], channel[4], channel[5], channel[6] });
+                readings_lta.Add(new[] { channel[7], channel[8], channel[9], channel[10], channel[11], channel[12], channel[13] });
 
                 // The chart is applied once per five items. Up to four items left when the queue
                 // completes are never drawn.
@@ -368,11 +368,11 @@ namespace BarModule
                 {
                     // Within a batch each item overwrites the last, so only the fifth sample of
                     // every five is visible.
-                    UpdateBarGraph(pdiodes);
-                    UpdateLTA(pdiodes_lta);
+                    UpdateBarGraph(readings);
+                    UpdateLTA(readings_lta);
                     ct = 0;
-                    pdiodes.Clear();
-                    pdiodes_lta.Clear();
+                    readings.Clear();
+                    readings_lta.Clear();
                 }
             }
         }
