@@ -720,17 +720,17 @@ namespace CTManagerModule.Views
             LoaderIcon.Visibility = Visibility.Visible;
 
             //Voltage
-            double Voltage = 3.3;
+            double Voltage = CT210_constants.VOLTAGE_CONSTANTS.Voltage_3v3;
             // If neither radio button is set, the default is 3.3 V. The later check wins if both
             // are set.
             if (CTManagerModel.ctManModel.Voltage_1_8)
             {
-                Voltage = 1.8;
+                Voltage = CT210_constants.VOLTAGE_CONSTANTS.Voltage_1v8;
             }
 
             if (CTManagerModel.ctManModel.Voltage_3_3)
             {
-                Voltage = 3.3;
+                Voltage = CT210_constants.VOLTAGE_CONSTANTS.Voltage_3v3;
             }
 
             //Comms
@@ -1040,11 +1040,11 @@ namespace CTManagerModule.Views
             DeviceWrapper dev = DeviceDictionary.GetDevDict(1);
             if (CTManagerModel.ctManModel.Voltage_1_8)
             {
-                dev.SetDUTVoltage(1.8);
+                dev.SetDUTVoltage(CT210_constants.VOLTAGE_CONSTANTS.Voltage_1v8);
             }
             if(CTManagerModel.ctManModel.Voltage_3_3)
             {
-                dev.SetDUTVoltage(3.3);
+                dev.SetDUTVoltage(CT210_constants.VOLTAGE_CONSTANTS.Voltage_3v3);
             }
         }
         private void ExportHButton_Click(object sender, RoutedEventArgs e)
