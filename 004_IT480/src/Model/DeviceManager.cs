@@ -274,10 +274,10 @@ namespace IT_480.Model
             error = err_common;
 
             // Make error message proper for sending to display window.
-            List<string> errList2 = errPort.Zip(errCode, (port, err) => port.PortName + "[" + err + "]").ToList();
+            List<string> errMessages = errPort.Zip(errCode, (port, err) => port.PortName + "[" + err + "]").ToList();
 
             // Display warning.
-            this.ShowMessageBoxError(error, errList2);
+            this.ShowMessageBoxError(error, errMessages);
 
             // When detecting more than the specified number of devices, perform the specified processes on devices in excess.
             if (Devices.Count > 8)
@@ -296,7 +296,7 @@ namespace IT_480.Model
             }
 
             // Return Portname[ErrorID] list
-            return errList2;
+            return errMessages;
         }
 
         /// <summary>
