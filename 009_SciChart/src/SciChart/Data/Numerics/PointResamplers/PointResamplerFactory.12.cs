@@ -238,7 +238,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
         }
 
-        private partial class ByteResampler : PointResamplerBase<float, byte>
+        private partial class FloatByteResampler : PointResamplerBase<float, byte>
         {
             /// <summary>
             /// Chooses a resampling strategy and writes the result into pointSeries, which is

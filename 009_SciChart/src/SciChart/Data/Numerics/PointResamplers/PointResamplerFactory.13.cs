@@ -11,7 +11,7 @@ namespace SciChart.Data.Numerics.PointResamplers
     public partial class PointResamplerFactory : IPointResamplerFactory
     {
         #region Int32 Resampler Implementation (Internal Use)
-        private partial class IntDoubleMaxResampler : PointResamplerBase<int, double>
+        private partial class IntDoubleResampler : PointResamplerBase<int, double>
         {
             /// <summary>
             /// A simple, fast max resampler, which pushes one output point per bucket.
@@ -279,7 +279,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         [UsedImplicitly]
         [SuppressMessage("ReSharper", "PossibleNullReferenceException")]
         [SuppressMessage("ReSharper", "SuggestVarOrType_SimpleTypes")]
-        private partial class FloatResampler : PointResamplerBase<int, float>
+        private partial class IntFloatResampler : PointResamplerBase<int, float>
         {
             public override sealed void Execute(IList<int> xValues, IList<float> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode,
                 IPointSeries pointSeries)

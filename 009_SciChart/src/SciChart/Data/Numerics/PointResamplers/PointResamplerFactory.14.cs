@@ -11,7 +11,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
     public partial class PointResamplerFactory : IPointResamplerFactory
     {
-        private partial class FloatResampler : PointResamplerBase<int, float>
+        private partial class IntFloatResampler : PointResamplerBase<int, float>
         {
             #region MinMax Resampler
 

@@ -263,7 +263,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
         }
 
-        private partial class BytePointResampler : PointResamplerBase<int, byte>
+        private partial class IntByteResampler : PointResamplerBase<int, byte>
         {
             /// <summary>
             /// Clears the output first, then either copies the points unchanged or dispatches to

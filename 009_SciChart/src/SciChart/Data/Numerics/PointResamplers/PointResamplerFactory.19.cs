@@ -8,11 +8,11 @@ namespace SciChart.Data.Numerics.PointResamplers
 {
     public partial class PointResamplerFactory : IPointResamplerFactory
     {
-        #region BytePointResampler
+        #region IntByteResampler
         /// <summary>
         /// Defines a point resampler for the <see cref="System.Byte" /> data type
         /// </summary>
-        private partial class BytePointResampler : PointResamplerBase<int, byte>
+        private partial class IntByteResampler : PointResamplerBase<int, byte>
         {
             /// <summary>
             /// Adds the points of the given index range to the output point series
@@ -131,17 +131,17 @@ namespace SciChart.Data.Numerics.PointResamplers
                 return value;
             }
 
-            public BytePointResampler()
+            public IntByteResampler()
             {
             }
         }
         #endregion
 
-        #region SByteResampler
+        #region IntSByteResampler
         /// <summary>
         /// Defines a point resampler for the <see cref="System.SByte" /> data type
         /// </summary>
-        private partial class SByteResampler : PointResamplerBase<int, sbyte>
+        private partial class IntSByteResampler : PointResamplerBase<int, sbyte>
         {
             public sealed override void Execute(IList<int> xValues, IList<sbyte> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode,
                 IPointSeries pointSeries)
@@ -461,7 +461,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 return value;
             }
 
-            public SByteResampler()
+            public IntSByteResampler()
             {
             }
         }

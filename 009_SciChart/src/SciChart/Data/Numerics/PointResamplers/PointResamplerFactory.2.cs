@@ -196,7 +196,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         /// Defines a concrete Point Resampler class, operating on double and float types
         /// </summary>
 #pragma warning disable 612
-        private partial class FloatYResampler : PointResamplerBase<double, float>
+        private partial class DoubleFloatResampler : PointResamplerBase<double, float>
 #pragma warning restore 612
         {
             /// <summary>

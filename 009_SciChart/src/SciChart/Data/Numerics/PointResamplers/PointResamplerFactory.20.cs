@@ -351,7 +351,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
         }
 
-        private partial class FloatValuesResampler : PointResamplerBase<uint, float>
+        private partial class UIntFloatResampler : PointResamplerBase<uint, float>
         {
             [SuppressMessage("ReSharper", "ForCanBeConvertedToForeach")]
             [SuppressMessage("ReSharper", "ParameterTypeCanBeEnumerable.Global")]

@@ -11,7 +11,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         /// <summary>
         ///     Resampler for series with X = uint, Y = float
         /// </summary>
-        private partial class FloatValuesResampler : PointResamplerBase<uint, float>
+        private partial class UIntFloatResampler : PointResamplerBase<uint, float>
         {
             /// <summary>
             ///     Outputs the minimum point of each group of points. Client code should never call this method directly
@@ -223,7 +223,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         /// <summary>
         ///     Resampler for series with X = uint, Y = int
         /// </summary>
-        private partial class IntValuesResampler : PointResamplerBase<uint, int>
+        private partial class UIntIntResampler : PointResamplerBase<uint, int>
         {
             /// <summary>
             /// Any earlier contents of pointSeries are cleared before output, so each call replaces

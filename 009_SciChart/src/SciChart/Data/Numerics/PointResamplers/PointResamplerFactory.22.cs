@@ -10,7 +10,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 {
     public partial class PointResamplerFactory : IPointResamplerFactory
     {
-        private partial class IntValuesResampler : PointResamplerBase<uint, int>
+        private partial class UIntIntResampler : PointResamplerBase<uint, int>
         {
             /// <summary>
             /// Defaults to the x values at both ends of pointRange; a non-index visible range

@@ -262,7 +262,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
         #region Sbyte Point Resamplers
 
-        private partial class SignedByteResampler : PointResamplerBase<uint, sbyte>
+        private partial class UIntSByteResampler : PointResamplerBase<uint, sbyte>
         {
             #region DataPointResampling
 

@@ -12,7 +12,7 @@ namespace SciChart.Data.Numerics.PointResamplers
     /// </summary>
     public partial class PointResamplerFactory : IPointResamplerFactory
     {
-        private partial class SignedByteResampler : PointResamplerBase<uint, sbyte>
+        private partial class UIntSByteResampler : PointResamplerBase<uint, sbyte>
         {
             private IPointSeries ResampleIndexRange(IList<uint> xValues, IList<sbyte> yValues, IndexRange range,
                 int viewportWidth, bool isSortedData, IRange visibleRange, IPointSeries resampledPoints)

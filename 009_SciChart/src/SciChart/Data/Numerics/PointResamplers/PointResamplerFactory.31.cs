@@ -199,7 +199,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
         }
 
-        private partial class Int16Resampler : PointResamplerBase<long, short>
+        private partial class LongShortResampler : PointResamplerBase<long, short>
         {
             public sealed override void Execute(IList<long> xValues, IList<short> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
             {

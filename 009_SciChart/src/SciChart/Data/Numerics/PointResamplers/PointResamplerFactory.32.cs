@@ -8,7 +8,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 {
     public partial class PointResamplerFactory : IPointResamplerFactory
     {
-        private partial class Int16Resampler : PointResamplerBase<long, short>
+        private partial class LongShortResampler : PointResamplerBase<long, short>
         {
             /// <summary>
             /// Defaults to the x values at the ends of the point range. A visible range given in

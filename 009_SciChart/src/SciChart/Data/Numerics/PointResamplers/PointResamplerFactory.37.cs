@@ -273,7 +273,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         /// <summary>
         /// x: IUnsignedLong y: ISignedShort
         /// </summary>
-        private partial class Int16Resampler2 : PointResamplerBase<ulong, short>
+        private partial class ULongShortResampler : PointResamplerBase<ulong, short>
         {
             public sealed override void Execute(IList<ulong> xValues, IList<short> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
             {

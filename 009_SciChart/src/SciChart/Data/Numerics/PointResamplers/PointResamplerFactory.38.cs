@@ -14,7 +14,7 @@ namespace SciChart.Data.Numerics.PointResamplers
     {
 #region Uint64/Short
 
-        private partial class Int16Resampler2 : PointResamplerBase<ulong, short>
+        private partial class ULongShortResampler : PointResamplerBase<ulong, short>
         {
             private IPointSeries ResampleWithViewport(IList<ulong> xValues, IList<short> yValues, IndexRange indexRange,
                 int viewportWidth, bool isCategoryData, IRange visibleRange, IPointSeries pointSeries)

@@ -295,7 +295,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
         }
 
-        private partial class UInt32Resampler : PointResamplerBase<ushort, uint>
+        private partial class UShortUIntResampler : PointResamplerBase<ushort, uint>
 		{
 			public sealed override void Execute(System.Collections.Generic.IList<ushort> xValues, System.Collections.Generic.IList<uint> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode, SciChart.Data.Model.IPointSeries pointSeries)
 			{

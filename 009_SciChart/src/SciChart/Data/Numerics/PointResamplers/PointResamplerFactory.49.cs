@@ -12,7 +12,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         /// <summary>
         /// The resampler implementation for 'ushort' X values, 'uint' Y values
         /// </summary>
-        private partial class UInt32Resampler : PointResamplerBase<ushort, uint>
+        private partial class UShortUIntResampler : PointResamplerBase<ushort, uint>
         {
             /// <summary>
             /// Keeps the lowest Y of each block of viewportWidth points. "!(minY &lt; element)" is
@@ -252,7 +252,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         /// <summary>
         /// The resampler implementation for 'ushort' X values, and 'long' Y values
         /// </summary>
-        private partial class Int64Resampler : PointResamplerBase<ushort, long>
+        private partial class UShortLongResampler : PointResamplerBase<ushort, long>
         {
             /// <summary>
             /// Executes point-resampling using xValues and yValues as input,

@@ -13,7 +13,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         /// <summary>
         /// PointResampler for XValues and YValues of type UInt16, Int64
         /// </summary>
-        private partial class Int64Resampler : PointResamplerBase<ushort, long>
+        private partial class UShortLongResampler : PointResamplerBase<ushort, long>
         {
             /// <summary>
             /// Scans a run of consecutive points starting at currentIndex. The pointers must

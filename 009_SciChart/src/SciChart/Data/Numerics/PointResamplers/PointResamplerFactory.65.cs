@@ -135,7 +135,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private static double ByteToDouble(byte value) => value;
         }
-        private partial class SByteResampler2 : PointResamplerBase<sbyte, sbyte>
+        private partial class SByteSByteResampler : PointResamplerBase<sbyte, sbyte>
         {
             /// <summary>
             /// Executes the resampling part taking into account the specified index range

@@ -348,7 +348,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 return (double)value;
             }
         }
-        private partial class DoublePointResampler : PointResamplerBase<float, double>
+        private partial class FloatDoubleResampler : PointResamplerBase<float, double>
         {
             public sealed override void Execute(IList<float> xValues, IList<double> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
             {

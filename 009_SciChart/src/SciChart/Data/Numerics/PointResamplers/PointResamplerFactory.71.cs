@@ -285,7 +285,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             private static double ToDoubleValue(ushort us) => us;
         }
 
-        private partial class ByteResampler2 : PointResamplerBase<DateTime, byte>
+        private partial class DateTimeByteResampler : PointResamplerBase<DateTime, byte>
         {
             /// <summary>
             /// Byte counterpart of the ushort Execute. It makes the same Auto choice, written as a

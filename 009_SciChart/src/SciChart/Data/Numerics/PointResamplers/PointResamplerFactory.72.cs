@@ -11,7 +11,7 @@ namespace SciChart.Data.Numerics.PointResamplers
     {
         #region X = DateTime, Y = byte
 
-        private partial class ByteResampler2 : PointResamplerBase<System.DateTime, System.Byte>
+        private partial class DateTimeByteResampler : PointResamplerBase<System.DateTime, System.Byte>
         {
             #region Private methods
 

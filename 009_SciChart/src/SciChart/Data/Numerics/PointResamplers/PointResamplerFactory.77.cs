@@ -265,7 +265,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         /// <summary>
         /// Implementation of <see cref="PointResamplerBase{TX,TY}"/> for <see cref="TimeSpan"/> and <see cref="short"/> Value Types
         /// </summary>
-        private partial class Int16TimeSpanResampler : PointResamplerBase<TimeSpan, short>
+        private partial class TimeSpanInt16Resampler : PointResamplerBase<TimeSpan, short>
         {
             /// <summary>
             /// Clears the output first so every path, including the early return, starts from an

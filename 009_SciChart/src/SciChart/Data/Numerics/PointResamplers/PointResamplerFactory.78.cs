@@ -11,7 +11,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         /// <summary>
         /// A <see cref="IPointResampler{T}"/> for X Values of type <see cref="TimeSpan"/> and Y values of type shorts
         /// </summary>
-        private partial class Int16TimeSpanResampler : PointResamplerBase<TimeSpan, short>
+        private partial class TimeSpanInt16Resampler : PointResamplerBase<TimeSpan, short>
         {
             /// <summary>
             /// Gets the minimum and maximum x values 
@@ -116,7 +116,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         /// <summary>
         /// A <see cref="IPointResampler{T}"/> for X Values of type <see cref="TimeSpan"/> and Y values of type ushorts
         /// </summary>
-        private partial class UInt16TimeSpanResampler : PointResamplerBase<TimeSpan, UInt16>
+        private partial class TimeSpanUInt16Resampler : PointResamplerBase<TimeSpan, UInt16>
         {
             public sealed override void Execute(IList<TimeSpan> xValues, IList<UInt16> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
             {
@@ -485,7 +485,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         /// <summary>
         /// A <see cref="IPointResampler{T}"/> for X Values of type <see cref="TimeSpan"/> and Y values of type bytes
         /// </summary>
-        private partial class ByteTimeSpanResampler : PointResamplerBase<TimeSpan, Byte>
+        private partial class TimeSpanByteResampler : PointResamplerBase<TimeSpan, Byte>
         {
             public sealed override void Execute(IList<TimeSpan> xValues, IList<Byte> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
             {

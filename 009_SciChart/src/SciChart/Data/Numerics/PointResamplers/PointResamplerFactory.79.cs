@@ -10,7 +10,7 @@ namespace SciChart.Data.Numerics.PointResamplers
     {
         #region PointResamplerBase implementations
 
-        private unsafe partial class ByteTimeSpanResampler : PointResamplerBase<TimeSpan, byte>
+        private unsafe partial class TimeSpanByteResampler : PointResamplerBase<TimeSpan, byte>
         {
             private void ResampleMid(
                 IList<TimeSpan> xValues,

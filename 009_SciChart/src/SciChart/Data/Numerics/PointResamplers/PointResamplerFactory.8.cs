@@ -340,7 +340,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         }
 
         /// <inheritdoc />
-        private partial class DoublePointResampler : PointResamplerBase<float, double>
+        private partial class FloatDoubleResampler : PointResamplerBase<float, double>
         {
             #region ExecuteInternal methods
 

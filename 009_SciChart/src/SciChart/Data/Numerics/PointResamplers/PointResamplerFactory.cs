@@ -380,7 +380,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 yDict.Add(typeof(short), new SByteInt16Resampler());
                 yDict.Add(typeof(ushort), new SByteUInt16Resampler());
                 yDict.Add(typeof(byte), new SByteByteResampler());
-                yDict.Add(typeof(sbyte), new SByteResampler2());
+                yDict.Add(typeof(sbyte), new SByteSByteResampler());
             }
 
             #endregion
@@ -413,8 +413,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                 yDict.Add(typeof(double), new UshortDoubleResampler());
                 yDict.Add(typeof(float), new UshortFloatResampler());
                 yDict.Add(typeof(int), new UShortIntPointResampler());
-                yDict.Add(typeof(uint), new UInt32Resampler());
-                yDict.Add(typeof(long), new Int64Resampler());
+                yDict.Add(typeof(uint), new UShortUIntResampler());
+                yDict.Add(typeof(long), new UShortLongResampler());
                 yDict.Add(typeof(ulong), new UshortUlongResampler());
                 yDict.Add(typeof(short), new UShortToShortResampler());
                 yDict.Add(typeof(ushort), new UShortPointResampler());
@@ -429,7 +429,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var yDict = new Dictionary<Type, object>();
                 pointResamplers.Add(typeof(float), yDict);  // i.e., Single
-                yDict.Add(typeof(double), new DoublePointResampler());
+                yDict.Add(typeof(double), new FloatDoubleResampler());
                 yDict.Add(typeof(float), new FloatFloatResampler());
                 yDict.Add(typeof(int), new FloatIntResampler());
                 yDict.Add(typeof(uint), new FloatUIntResampler());
@@ -437,7 +437,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 yDict.Add(typeof(ulong), new FloatToULongResampler());
                 yDict.Add(typeof(short), new SingleInt16Resampler());
                 yDict.Add(typeof(ushort), new SingleUInt16Resampler());
-                yDict.Add(typeof(byte), new ByteResampler());
+                yDict.Add(typeof(byte), new FloatByteResampler());
                 yDict.Add(typeof(sbyte), new FloatSByteResampler());
             }
 
@@ -449,16 +449,16 @@ namespace SciChart.Data.Numerics.PointResamplers
                 var yDict = new Dictionary<Type, object>();
                 pointResamplers.Add(typeof(int), yDict); // i.e. Int32
 
-                yDict.Add(typeof(double), new IntDoubleMaxResampler());
-                yDict.Add(typeof(float), new FloatResampler());
+                yDict.Add(typeof(double), new IntDoubleResampler());
+                yDict.Add(typeof(float), new IntFloatResampler());
                 yDict.Add(typeof(int), new IntResampler());
                 yDict.Add(typeof(uint), new IntUIntResampler());
                 yDict.Add(typeof(long), new IntLongResampler());
                 yDict.Add(typeof(ulong), new Int32UInt64Resampler());
                 yDict.Add(typeof(short), new Int32Int16Resampler());
                 yDict.Add(typeof(ushort), new Int32UInt16Resampler());
-                yDict.Add(typeof(byte), new BytePointResampler());
-                yDict.Add(typeof(sbyte), new SByteResampler());
+                yDict.Add(typeof(byte), new IntByteResampler());
+                yDict.Add(typeof(sbyte), new IntSByteResampler());
             }
 
             #endregion
@@ -469,15 +469,15 @@ namespace SciChart.Data.Numerics.PointResamplers
                 var yDict = new Dictionary<Type, object>();
                 pointResamplers.Add(typeof(uint), yDict); // i.e. UInt32
                 yDict.Add(typeof(double), new UIntDoubleResampler());
-                yDict.Add(typeof(float), new FloatValuesResampler());
-                yDict.Add(typeof(int), new IntValuesResampler());
+                yDict.Add(typeof(float), new UIntFloatResampler());
+                yDict.Add(typeof(int), new UIntIntResampler());
                 yDict.Add(typeof(uint), new UIntUIntResampler());
                 yDict.Add(typeof(long), new UIntLongResampler());
                 yDict.Add(typeof(ulong), new UIntULongPointResampler());
                 yDict.Add(typeof(short), new UInt32Int16Resampler());
                 yDict.Add(typeof(ushort), new UInt32UInt16Resampler());
                 yDict.Add(typeof(byte), new UInt32ByteResampler());
-                yDict.Add(typeof(sbyte), new SignedByteResampler());
+                yDict.Add(typeof(sbyte), new UIntSByteResampler());
             }
 
             #endregion
@@ -494,7 +494,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 yDict.Add(typeof(uint), new LongUIntResampler());
                 yDict.Add(typeof(long), new LongLongResampler());
                 yDict.Add(typeof(ulong), new LongULongResampler());
-                yDict.Add(typeof(short), new Int16Resampler());
+                yDict.Add(typeof(short), new LongShortResampler());
                 yDict.Add(typeof(ushort), new LongUShortPointResampler());
                 yDict.Add(typeof(byte), new LongBytePointResampler());
                 yDict.Add(typeof(sbyte), new LongSbyteResampler());
@@ -514,7 +514,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 yDict.Add(typeof(uint), new UInt64ToUInt32Resampler());
                 yDict.Add(typeof(long), new UInt64ToInt64Resampler());
                 yDict.Add(typeof(ulong), new UInt64Resampler());
-                yDict.Add(typeof(short), new Int16Resampler2());
+                yDict.Add(typeof(short), new ULongShortResampler());
                 yDict.Add(typeof(ushort), new UlongUshortResampler());
                 yDict.Add(typeof(byte), new ULongByteResampler());
                 yDict.Add(typeof(sbyte), new ULongSByteResampler());
@@ -536,7 +536,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 yDict.Add(typeof(ulong), new DateTimeUInt64Resampler());
                 yDict.Add(typeof(short), new DateTimeInt16Resampler());
                 yDict.Add(typeof(ushort), new DateTimeUShortResampler());
-                yDict.Add(typeof(byte), new ByteResampler2());
+                yDict.Add(typeof(byte), new DateTimeByteResampler());
                 yDict.Add(typeof(sbyte), new DateTimeSByteResampler());
             } 
             #endregion
@@ -553,9 +553,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                 yDict.Add(typeof(uint), new TimeSpanUInt32Resampler());
                 yDict.Add(typeof(long), new TimeSpanLongResampler());
                 yDict.Add(typeof(ulong), new TimeSpanULongResampler());
-                yDict.Add(typeof(short), new Int16TimeSpanResampler());
-                yDict.Add(typeof(ushort), new UInt16TimeSpanResampler());
-                yDict.Add(typeof(byte), new ByteTimeSpanResampler());
+                yDict.Add(typeof(short), new TimeSpanInt16Resampler());
+                yDict.Add(typeof(ushort), new TimeSpanUInt16Resampler());
+                yDict.Add(typeof(byte), new TimeSpanByteResampler());
                 yDict.Add(typeof(sbyte), new TimeSpanSByteResampler());
             }
 
@@ -568,7 +568,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 pointResamplers.Add(typeof(double), yDict); // i.e. Double
 
                 yDict.Add(typeof(double), new DoubleResampler());
-                yDict.Add(typeof(float), new FloatYResampler());
+                yDict.Add(typeof(float), new DoubleFloatResampler());
                 yDict.Add(typeof(int), new DoubleIntResampler());
                 yDict.Add(typeof(uint), new DoubleUIntResampler());
                 yDict.Add(typeof(long), new DoubleLongResampler());

@@ -9,7 +9,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
     public partial class PointResamplerFactory : IPointResamplerFactory
     {
-        private partial class ByteResampler : PointResamplerBase<float, byte>
+        private partial class FloatByteResampler : PointResamplerBase<float, byte>
         {
     
             /// <summary>
@@ -412,7 +412,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             #endregion    
         }
 
-        private partial class IntDoubleMaxResampler : PointResamplerBase<int, double>
+        private partial class IntDoubleResampler : PointResamplerBase<int, double>
         {
             /// <summary>
             /// Chooses the strategy the same way as the float/sbyte resampler, but uses the
