@@ -138,7 +138,7 @@ namespace SciChart.Data.Tests
         }
 
         [Fact]
-        public void Issue55ReusedSeriesRingsAndDateTimeSteps()
+        public void ReusedSeriesIsRefilledRingsReadAndCopyInOrderAndDateTimeStepsOneTick()
         {
             // A redraw below the threshold replaces the reused series' points.
             var resamplingParams = new ResamplingParams { PointRange = new IndexRange(0, 9), ViewportWidth = Width };
