@@ -9,7 +9,7 @@ namespace SciChart.Charting2D.Interop {
     /// when one of the public constructors created it.
     /// </summary>
     public class BRATETORPen : IDisposable {
-        private global::System.Runtime.InteropServices.HandleRef bmg;
+        private global::System.Runtime.InteropServices.HandleRef swigCPtr;
         /// <summary>
         /// True only while this wrapper is responsible for deleting the native pen. It is cleared
         /// before deletion so the delete runs at most once.
@@ -18,7 +18,7 @@ namespace SciChart.Charting2D.Interop {
         
         internal BRATETORPen(global::System.IntPtr cPtr, bool cMemoryOwn) {
             swigCMemOwn = cMemoryOwn;
-            bmg = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
+            swigCPtr = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
         }
 
         /// <summary>
@@ -27,7 +27,7 @@ namespace SciChart.Charting2D.Interop {
         /// </summary>
         internal static global::System.Runtime.InteropServices.HandleRef getCPtr(BRATETORPen obj) {
             if (obj != null) {
-                return obj.bmg;
+                return obj.swigCPtr;
             } else {
                 return new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
             }
@@ -52,16 +52,16 @@ namespace SciChart.Charting2D.Interop {
             // Locks the wrapper so an explicit Dispose and the finalizer, or two threads, cannot
             // both reach the native delete.
             lock(this) {
-                if (bmg.Handle != global::System.IntPtr.Zero) {
+                if (swigCPtr.Handle != global::System.IntPtr.Zero) {
                     if (swigCMemOwn) {
                         // Cleared before the native call so a repeated Dispose skips deletion even
                         // if this one is interrupted.
                         swigCMemOwn = false;
-                        NativeMethods.delete_BRATETORPen(bmg);
+                        NativeMethods.delete_BRATETORPen(swigCPtr);
                     }
                     // The handle is zeroed even for a non-owning wrapper, so later calls see it as
                     // released.
-                    bmg = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
+                    swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
                 }
             }
         }
@@ -100,12 +100,12 @@ namespace SciChart.Charting2D.Interop {
         public void Initialize(uint _uiColor, float _fThickness, bool _bAntiAliased, bool _bTransparent, Vectorf _aDashPattern, int _iLineCap) {
             // A zero handle is refused before reaching native code. The ownership flag selects
             // which exception is thrown.
-            if (bmg.Handle == global::System.IntPtr.Zero)
+            if (swigCPtr.Handle == global::System.IntPtr.Zero)
               if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(40738));
               else throw new global::System.NullReferenceException();
             // Re-initialises the existing native pen in place, so the handle and ownership do not
             // change.
-            NativeMethods.BRATETORPen_Initialize(bmg, _uiColor, _fThickness, _bAntiAliased, _bTransparent, Vectorf.getCPtr(_aDashPattern), _iLineCap);
+            NativeMethods.BRATETORPen_Initialize(swigCPtr, _uiColor, _fThickness, _bAntiAliased, _bTransparent, Vectorf.getCPtr(_aDashPattern), _iLineCap);
             if (NativeMethods.SWIGPendingException.Pending) {
                 throw NativeMethods.SWIGPendingException.Retrieve();
             }
@@ -117,14 +117,14 @@ namespace SciChart.Charting2D.Interop {
         /// </summary>
         public uint m_uiColor {
             get {
-                uint ret = NativeMethods.BRATETORPen_m_uiColor_get(bmg);
+                uint ret = NativeMethods.BRATETORPen_m_uiColor_get(swigCPtr);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
                 return ret;
             }
             set {
-                NativeMethods.BRATETORPen_m_uiColor_set(bmg, value);
+                NativeMethods.BRATETORPen_m_uiColor_set(swigCPtr, value);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
@@ -133,14 +133,14 @@ namespace SciChart.Charting2D.Interop {
 
         public float m_fThickness {
             get {
-                float ret = NativeMethods.BRATETORPen_m_fThickness_get(bmg);
+                float ret = NativeMethods.BRATETORPen_m_fThickness_get(swigCPtr);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
                 return ret;
             }
             set {
-                NativeMethods.BRATETORPen_m_fThickness_set(bmg, value);
+                NativeMethods.BRATETORPen_m_fThickness_set(swigCPtr, value);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
@@ -149,14 +149,14 @@ namespace SciChart.Charting2D.Interop {
 
         public float m_fDashTextureLength {
             get {
-                float ret = NativeMethods.BRATETORPen_m_fDashTextureLength_get(bmg);
+                float ret = NativeMethods.BRATETORPen_m_fDashTextureLength_get(swigCPtr);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
                 return ret;
             }
             set {
-                NativeMethods.BRATETORPen_m_fDashTextureLength_set(bmg, value);
+                NativeMethods.BRATETORPen_m_fDashTextureLength_set(swigCPtr, value);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
@@ -165,14 +165,14 @@ namespace SciChart.Charting2D.Interop {
 
         public bool m_bAntiAliased {
             get {
-                bool ret = NativeMethods.BRATETORPen_m_bAntiAliased_get(bmg);
+                bool ret = NativeMethods.BRATETORPen_m_bAntiAliased_get(swigCPtr);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
                 return ret;
             }
             set {
-                NativeMethods.BRATETORPen_m_bAntiAliased_set(bmg, value);
+                NativeMethods.BRATETORPen_m_bAntiAliased_set(swigCPtr, value);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
@@ -181,14 +181,14 @@ namespace SciChart.Charting2D.Interop {
 
         public bool m_bTransparent {
             get {
-                bool ret = NativeMethods.BRATETORPen_m_bTransparent_get(bmg);
+                bool ret = NativeMethods.BRATETORPen_m_bTransparent_get(swigCPtr);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
                 return ret;
             }
             set {
-                NativeMethods.BRATETORPen_m_bTransparent_set(bmg, value);
+                NativeMethods.BRATETORPen_m_bTransparent_set(swigCPtr, value);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
@@ -197,14 +197,14 @@ namespace SciChart.Charting2D.Interop {
 
         public int m_iLineCap {
             get {
-                int ret = NativeMethods.BRATETORPen_m_iLineCap_get(bmg);
+                int ret = NativeMethods.BRATETORPen_m_iLineCap_get(swigCPtr);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
                 return ret;
             }
             set {
-                NativeMethods.BRATETORPen_m_iLineCap_set(bmg, value);
+                NativeMethods.BRATETORPen_m_iLineCap_set(swigCPtr, value);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
@@ -213,14 +213,14 @@ namespace SciChart.Charting2D.Interop {
 
         public bool m_bGradient {
             get {
-                bool ret = NativeMethods.BRATETORPen_m_bGradient_get(bmg);
+                bool ret = NativeMethods.BRATETORPen_m_bGradient_get(swigCPtr);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
                 return ret;
             }
             set {
-                NativeMethods.BRATETORPen_m_bGradient_set(bmg, value);
+                NativeMethods.BRATETORPen_m_bGradient_set(swigCPtr, value);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
@@ -233,7 +233,7 @@ namespace SciChart.Charting2D.Interop {
         /// </summary>
         public Vectorf m_afDashPattern {
             get {
-                global::System.IntPtr cPtr = NativeMethods.BRATETORPen_m_afDashPattern_get(bmg);
+                global::System.IntPtr cPtr = NativeMethods.BRATETORPen_m_afDashPattern_get(swigCPtr);
                 // The wrapper is built before the pending check, but a native error still throws
                 // before it is returned.
                 Vectorf ret = (cPtr == global::System.IntPtr.Zero) ? null : new Vectorf(cPtr, false);
@@ -243,7 +243,7 @@ namespace SciChart.Charting2D.Interop {
                 return ret;
             }
             set {
-                NativeMethods.BRATETORPen_m_afDashPattern_set(bmg, Vectorf.getCPtr(value));
+                NativeMethods.BRATETORPen_m_afDashPattern_set(swigCPtr, Vectorf.getCPtr(value));
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
@@ -255,7 +255,7 @@ namespace SciChart.Charting2D.Interop {
         /// </summary>
         public SWIGTYPE_p_SELLAVEXRasterizerState m_pRasterizerState {
             get {
-                global::System.IntPtr cPtr = NativeMethods.BRATETORPen_m_pRasterizerState_get(bmg);
+                global::System.IntPtr cPtr = NativeMethods.BRATETORPen_m_pRasterizerState_get(swigCPtr);
                 SWIGTYPE_p_SELLAVEXRasterizerState ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXRasterizerState(cPtr, false);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
@@ -263,7 +263,7 @@ namespace SciChart.Charting2D.Interop {
                 return ret;
             }
             set {
-                NativeMethods.BRATETORPen_m_pRasterizerState_set(bmg, SWIGTYPE_p_SELLAVEXRasterizerState.GetCPtr(value));
+                NativeMethods.BRATETORPen_m_pRasterizerState_set(swigCPtr, SWIGTYPE_p_SELLAVEXRasterizerState.GetCPtr(value));
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }
@@ -275,7 +275,7 @@ namespace SciChart.Charting2D.Interop {
         /// </summary>
         public SELLAVEXTexture m_pTexture {
             get {
-                global::System.IntPtr cPtr = NativeMethods.BRATETORPen_m_pTexture_get(bmg);
+                global::System.IntPtr cPtr = NativeMethods.BRATETORPen_m_pTexture_get(swigCPtr);
                 SELLAVEXTexture ret = (cPtr == global::System.IntPtr.Zero) ? null : new SELLAVEXTexture(cPtr, false);
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
@@ -283,7 +283,7 @@ namespace SciChart.Charting2D.Interop {
                 return ret;
             }
             set {
-                NativeMethods.BRATETORPen_m_pTexture_set(bmg, SELLAVEXTexture.getCPtr(value));
+                NativeMethods.BRATETORPen_m_pTexture_set(swigCPtr, SELLAVEXTexture.getCPtr(value));
                 if (NativeMethods.SWIGPendingException.Pending) {
                     throw NativeMethods.SWIGPendingException.Retrieve();
                 }

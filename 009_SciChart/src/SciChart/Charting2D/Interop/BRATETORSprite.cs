@@ -9,19 +9,19 @@ namespace SciChart.Charting2D.Interop {
         /// This field belongs only to the sprite. It holds the pointer as the native sprite type,
         /// separate from the texture brush's own handle.
         /// </summary>
-        private global::System.Runtime.InteropServices.HandleRef auk;
+        private global::System.Runtime.InteropServices.HandleRef swigCPtr;
         
         /// <summary>
         /// The base receives the pointer upcast to the texture-brush type, and the sprite keeps the
         /// original for sprite calls.
         /// </summary>
         internal BRATETORSprite(global::System.IntPtr cPtr, bool cMemoryOwn) : base(NativeMethods.BRATETORSpriteDirector_SWIGUpcast(cPtr), cMemoryOwn) {
-            auk = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
+            swigCPtr = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
         }
 
         internal static global::System.Runtime.InteropServices.HandleRef GetHandle(BRATETORSprite obj) {
             if (obj != null) {
-                return obj.auk;
+                return obj.swigCPtr;
             } else {
                 return new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
             }
@@ -33,12 +33,12 @@ namespace SciChart.Charting2D.Interop {
         /// </summary>
         protected override void Dispose(bool disposing) {
             lock(this) {
-                if (auk.Handle != global::System.IntPtr.Zero) {
+                if (swigCPtr.Handle != global::System.IntPtr.Zero) {
                     if (swigCMemOwn) {
                         swigCMemOwn = false;
-                        NativeMethods.delete_BRATETORSprite(auk);
+                        NativeMethods.delete_BRATETORSprite(swigCPtr);
                     }
-                    auk = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
+                    swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
                 }
                 base.Dispose(disposing);
             }
@@ -67,11 +67,11 @@ namespace SciChart.Charting2D.Interop {
         }
 
         public SELLAVEXVector4 GetUVRect() {
-            if (auk.Handle == global::System.IntPtr.Zero)
+            if (swigCPtr.Handle == global::System.IntPtr.Zero)
               if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(40734));
               else throw new global::System.NullReferenceException();
             // Wraps the result as non-owning without a null check, unlike GetTexture.
-            SELLAVEXVector4 ret = new SELLAVEXVector4(NativeMethods.BRATETORSprite_GetUVRect(auk), false);
+            SELLAVEXVector4 ret = new SELLAVEXVector4(NativeMethods.BRATETORSprite_GetUVRect(swigCPtr), false);
             if (NativeMethods.SWIGPendingException.Pending) {
                 throw NativeMethods.SWIGPendingException.Retrieve();
             }

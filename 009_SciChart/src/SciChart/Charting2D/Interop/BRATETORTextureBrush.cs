@@ -9,19 +9,19 @@ namespace SciChart.Charting2D.Interop {
         /// Pointer to the native texture brush as its own type. The base class keeps a separately
         /// upcast pointer, and brush-specific calls must use this one.
         /// </summary>
-        private global::System.Runtime.InteropServices.HandleRef auk;
+        private global::System.Runtime.InteropServices.HandleRef swigCPtr;
         
         /// <summary>
         /// The base wrapper receives the pointer converted to the base native type, which need not
         /// equal the derived pointer.
         /// </summary>
         internal BRATETORTextureBrush(global::System.IntPtr cPtr, bool cMemoryOwn) : base(NativeMethods.BRATETORTextureBrushDirector_SWIGUpcast(cPtr), cMemoryOwn) {
-            auk = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
+            swigCPtr = new global::System.Runtime.InteropServices.HandleRef(this, cPtr);
         }
 
         internal static global::System.Runtime.InteropServices.HandleRef GetHandle(BRATETORTextureBrush obj) {
             if (obj != null) {
-                return obj.auk;
+                return obj.swigCPtr;
             } else {
                 return new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
             }
@@ -33,12 +33,12 @@ namespace SciChart.Charting2D.Interop {
         /// </summary>
         protected override void Dispose(bool disposing) {
             lock(this) {
-                if (auk.Handle != global::System.IntPtr.Zero) {
+                if (swigCPtr.Handle != global::System.IntPtr.Zero) {
                     if (swigCMemOwn) {
                         swigCMemOwn = false;
-                        NativeMethods.delete_BRATETORTextureBrush(auk);
+                        NativeMethods.delete_BRATETORTextureBrush(swigCPtr);
                     }
-                    auk = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
+                    swigCPtr = new global::System.Runtime.InteropServices.HandleRef(null, global::System.IntPtr.Zero);
                 }
                 base.Dispose(disposing);
             }
@@ -83,10 +83,10 @@ namespace SciChart.Charting2D.Interop {
         }
 
         public SELLAVEXTexture GetTexture() {
-            if (auk.Handle == global::System.IntPtr.Zero)
+            if (swigCPtr.Handle == global::System.IntPtr.Zero)
               if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(40751));
               else throw new global::System.NullReferenceException();
-            global::System.IntPtr cPtr = NativeMethods.BRATETORTextureBrush_GetTexture(auk);
+            global::System.IntPtr cPtr = NativeMethods.BRATETORTextureBrush_GetTexture(swigCPtr);
             // Returns a non-owning texture wrapper, or null for a null native pointer.
             SELLAVEXTexture ret = (cPtr == global::System.IntPtr.Zero) ? null : new SELLAVEXTexture(cPtr, false);
             if (NativeMethods.SWIGPendingException.Pending) {
@@ -99,7 +99,7 @@ namespace SciChart.Charting2D.Interop {
         /// Converts the native integer back to the enum.
         /// </summary>
         public eBRATETORBrushMappingMode GetMappingMode() {
-            int ret = NativeMethods.BRATETORTextureBrush_GetMappingMode(auk);
+            int ret = NativeMethods.BRATETORTextureBrush_GetMappingMode(swigCPtr);
             if (NativeMethods.SWIGPendingException.Pending) {
                 throw NativeMethods.SWIGPendingException.Retrieve();
             }
@@ -110,10 +110,10 @@ namespace SciChart.Charting2D.Interop {
         /// The sampler mode crosses to native code as its integer value.
         /// </summary>
         public void SetSamplerMode(BRATETORTextureBrushSamplerMode _samplerMode) {
-            if (auk.Handle == global::System.IntPtr.Zero)
+            if (swigCPtr.Handle == global::System.IntPtr.Zero)
               if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(40725));
               else throw new global::System.NullReferenceException();
-            NativeMethods.BRATETORTextureBrush_SetSamplerMode(auk, (int)_samplerMode);
+            NativeMethods.BRATETORTextureBrush_SetSamplerMode(swigCPtr, (int)_samplerMode);
             if (NativeMethods.SWIGPendingException.Pending) {
                 throw NativeMethods.SWIGPendingException.Retrieve();
             }
