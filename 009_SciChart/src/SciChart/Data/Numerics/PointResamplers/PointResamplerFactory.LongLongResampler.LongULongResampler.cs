@@ -49,131 +49,131 @@ namespace SciChart.Data.Numerics.PointResamplers
       }
     }
 
-    private void ResampleMax(IList<long> xValues, IList<long> yValues, IndexRange pointRange, int viewportResolution, bool isCategoryData, IPointSeries ro)
+    private void ResampleMax(IList<long> xValues, IList<long> yValues, IndexRange pointRange, int viewportResolution, bool isCategoryData, IPointSeries pointSeries)
     {
       int min = pointRange.Min;
       int max = pointRange.Max;
-      int num1 = 2 * viewportResolution;
+      int bucketCount = 2 * viewportResolution;
       // Bucket size in points; two buckets per pixel. Example: 10,000 points on 1,000 pixels gives
       // 10,000 / 2,000 = 5 points per bucket. This relies on ShouldResample having passed, so the
-      // range holds at least num1 points; otherwise num2 would be 0 and the next division would
-      // throw.
-      int num2 = (max - min + 1) / num1;
+      // range holds at least bucketCount points; otherwise pointsPerBucket would be 0 and the next
+      // division would throw.
+      int pointsPerBucket = (max - min + 1) / bucketCount;
       // Expected bucket count, used only to presize the output. With 5 per bucket and 10,000
       // points, that is 2,000.
-      int num3 = (max - min + 1) / num2;
-      ro.Capacity = num3;
-      long[] numArray = yValues.ToUncheckedList<long>();
-      int num4 = min;
+      int resampledCount = (max - min + 1) / pointsPerBucket;
+      pointSeries.Capacity = resampledCount;
+      long[] yArray = yValues.ToUncheckedList<long>();
+      int index = min;
       // Seeded with the lowest double so the first Y in each bucket always replaces it.
-      double num5 = double.MinValue;
-      int index1 = -1;
-      int num6 = 0;
-      while (num4 <= max)
+      double maxY = double.MinValue;
+      int maxIndex = -1;
+      int pointsInBucket = 0;
+      while (index <= max)
       {
-        double num7 = (double) numArray[num4];
+        double y = (double) yArray[index];
         // <= keeps the last index holding the maximum when values tie.
-        if (num5 <= num7)
+        if (maxY <= y)
         {
-          num5 = num7;
-          index1 = num4;
+          maxY = y;
+          maxIndex = index;
         }
-        // A bucket is flushed after num2 points. Trailing points that do not fill a whole bucket
-        // are never emitted.
-        if (++num6 >= num2)
+        // A bucket is flushed after pointsPerBucket points. Trailing points that do not fill a whole
+        // bucket are never emitted.
+        if (++pointsInBucket >= pointsPerBucket)
         {
           // The point is placed at the X of the bucket's last sample, or at its index for category
           // data. The index passed is the one of the maximum.
-          double index2;
+          double x;
           if (isCategoryData)
-            index2 = (double) num4;
+            x = (double) index;
           else
-            index2 = ConvertXToDouble(xValues[num4]);
-          PointSeriesExtensions.AddPoint(ro, index1, index2, num5);
-          num5 = double.MinValue;
-          num6 = 0;
+            x = ConvertXToDouble(xValues[index]);
+          PointSeriesExtensions.AddPoint(pointSeries, maxIndex, x, maxY);
+          maxY = double.MinValue;
+          pointsInBucket = 0;
         }
-        ++num4;
+        ++index;
       }
     }
 
-    private void ResampleMin(IList<long> xValues, IList<long> yValues, IndexRange pointRange, int viewportResolution, bool isCategoryData, IPointSeries ro)
+    private void ResampleMin(IList<long> xValues, IList<long> yValues, IndexRange pointRange, int viewportResolution, bool isCategoryData, IPointSeries pointSeries)
     {
       int min = pointRange.Min;
       int max = pointRange.Max;
-      int num1 = 2 * viewportResolution;
-      int num2 = (max - min + 1) / num1;
-      int num3 = (max - min + 1) / num2;
-      ro.Capacity = num3;
-      long[] numArray = yValues.ToUncheckedList<long>();
-      int num4 = min;
+      int bucketCount = 2 * viewportResolution;
+      int pointsPerBucket = (max - min + 1) / bucketCount;
+      int resampledCount = (max - min + 1) / pointsPerBucket;
+      pointSeries.Capacity = resampledCount;
+      long[] yArray = yValues.ToUncheckedList<long>();
+      int index = min;
       // Seeded with the highest double so the first Y in each bucket always replaces it. >= keeps
       // the last index holding the minimum on ties.
-      double num5 = double.MaxValue;
-      int index1 = -1;
-      int num6 = 0;
-      while (num4 <= max)
+      double minY = double.MaxValue;
+      int minIndex = -1;
+      int pointsInBucket = 0;
+      while (index <= max)
       {
-        double num7 = (double) numArray[num4];
-        if (num5 >= num7)
+        double y = (double) yArray[index];
+        if (minY >= y)
         {
-          num5 = num7;
-          index1 = num4;
+          minY = y;
+          minIndex = index;
         }
-        if (++num6 >= num2)
+        if (++pointsInBucket >= pointsPerBucket)
         {
-          double index2;
+          double x;
           if (isCategoryData)
-            index2 = (double) num4;
+            x = (double) index;
           else
-            index2 = ConvertXToDouble(xValues[num4]);
-          PointSeriesExtensions.AddPoint(ro, index1, index2, num5);
-          num5 = double.MaxValue;
-          num6 = 0;
+            x = ConvertXToDouble(xValues[index]);
+          PointSeriesExtensions.AddPoint(pointSeries, minIndex, x, minY);
+          minY = double.MaxValue;
+          pointsInBucket = 0;
         }
-        ++num4;
+        ++index;
       }
     }
 
-    private void ResampleMid(IList<long> xValues, IList<long> yValues, IndexRange pointRange, int viewportResolution, bool isCategoryData, IPointSeries ro)
+    private void ResampleMid(IList<long> xValues, IList<long> yValues, IndexRange pointRange, int viewportResolution, bool isCategoryData, IPointSeries pointSeries)
     {
       int min = pointRange.Min;
       int max = pointRange.Max;
-      int num1 = 2 * viewportResolution;
-      int num2 = (max - min + 1) / num1;
-      int num3 = (max - min + 1) / num2;
-      ro.Capacity = num3;
-      long[] numArray = yValues.ToUncheckedList<long>();
-      int num4 = min;
-      double num5 = double.MaxValue;
-      double num6 = double.MinValue;
-      int num7 = 0;
-      while (num4 <= max)
+      int bucketCount = 2 * viewportResolution;
+      int pointsPerBucket = (max - min + 1) / bucketCount;
+      int resampledCount = (max - min + 1) / pointsPerBucket;
+      pointSeries.Capacity = resampledCount;
+      long[] yArray = yValues.ToUncheckedList<long>();
+      int index = min;
+      double minY = double.MaxValue;
+      double maxY = double.MinValue;
+      int pointsInBucket = 0;
+      while (index <= max)
       {
-        double num8 = (double) numArray[num4];
+        double y = (double) yArray[index];
         // Tracks the running minimum and maximum of the bucket. The emitted Y is their midpoint.
         // Example: minimum 2 and maximum 10 give 6.
-        num5 = num5 >= num8 ? num8 : num5;
-        num6 = num6 >= num8 ? num6 : num8;
-        if (++num7 >= num2)
+        minY = minY >= y ? y : minY;
+        maxY = maxY >= y ? maxY : y;
+        if (++pointsInBucket >= pointsPerBucket)
         {
-          double index;
+          double x;
           if (isCategoryData)
-            index = (double) num4;
+            x = (double) index;
           else
-            index = ConvertXToDouble(xValues[num4]);
+            x = ConvertXToDouble(xValues[index]);
           // Unlike Max and Min, the index reported is the bucket's last sample, not the source of
           // a value.
-          PointSeriesExtensions.AddPoint(ro, num4, index, 0.5 * (num6 + num5));
-          num5 = double.MaxValue;
-          num6 = double.MinValue;
-          num7 = 0;
+          PointSeriesExtensions.AddPoint(pointSeries, index, x, 0.5 * (maxY + minY));
+          minY = double.MaxValue;
+          maxY = double.MinValue;
+          pointsInBucket = 0;
         }
-        ++num4;
+        ++index;
       }
     }
 
-    private IPointSeries ResampleMinMaxUneven(IList<long> xValues, IList<long> yValues, IndexRange pointRange, int viewportResolution, bool isCategoryData, IRange visibleRange, IPointSeries ro)
+    private IPointSeries ResampleMinMaxUneven(IList<long> xValues, IList<long> yValues, IndexRange pointRange, int viewportResolution, bool isCategoryData, IRange visibleRange, IPointSeries pointSeries)
     {
       double visibleMin;
       double visibleMax;
@@ -181,15 +181,15 @@ namespace SciChart.Data.Numerics.PointResamplers
       int max = pointRange.Max;
       int min = pointRange.Min;
       // Presizes for two points per pixel plus one spare.
-      int num = viewportResolution * 2 + 1;
-      ro.Capacity = num;
-      this.ResampleUnevenSpacing(xValues, yValues, ro, min, max, visibleMin, visibleMax, viewportResolution, isCategoryData);
-      return ro;
+      int capacity = viewportResolution * 2 + 1;
+      pointSeries.Capacity = capacity;
+      this.ResampleUnevenSpacing(xValues, yValues, pointSeries, min, max, visibleMin, visibleMax, viewportResolution, isCategoryData);
+      return pointSeries;
     }
 
     private void GetValueRange(IList<long> xValues, IndexRange pointRange, IRange visibleRange, out double visibleMin, out double visibleMax)
     {
-      double num = ConvertXToDouble((long) xValues[pointRange.Min]);
+      double min = ConvertXToDouble((long) xValues[pointRange.Min]);
       double max = ConvertXToDouble((long) xValues[pointRange.Max]);
       // An IndexRange holds indices, not X values, so in that case, or when no range is given, the
       // X span of the point range is used instead.
@@ -200,7 +200,7 @@ namespace SciChart.Data.Numerics.PointResamplers
       }
       else
       {
-        visibleMin = num;
+        visibleMin = min;
         visibleMax = max;
       }
     }
@@ -214,49 +214,49 @@ namespace SciChart.Data.Numerics.PointResamplers
     /// </summary>
     private static unsafe bool ScanSeriesSpacing(long* xPtr, long* yPtr, int index, int count, double xLimit, out double minY, out double maxY, out int minIndex, out int maxIndex, out int pointCount)
     {
-      bool flag1 = false;
-      bool flag2 = true;
+      bool isNaNRun = false;
+      bool hasMore = true;
       pointCount = 0;
       int num3;
       maxIndex = num3 = index;
       minIndex = num3;
-      double num4 = ConvertXToDouble(*xPtr);
-      double num5 = ConvertYToDouble(*yPtr);
+      double x = ConvertXToDouble(*xPtr);
+      double y = ConvertYToDouble(*yPtr);
       double num7;
-      maxY = num7 = num5;
+      maxY = num7 = y;
       minY = num7;
       // Non-short-circuit & is used, but both operands are plain bools here, so the effect is the
       // same as &&.
-      while (num4 <= xLimit & flag2)
+      while (x <= xLimit & hasMore)
       {
-        bool flag3 = double.IsNaN(num5);
+        bool isNaN = double.IsNaN(y);
         if (pointCount == 0)
-          flag1 = flag3;
-        else if (flag1 != flag3)
-          return !flag1;
+          isNaNRun = isNaN;
+        else if (isNaNRun != isNaN)
+          return !isNaNRun;
         // Uses <= and >= so that, on ties, the later index wins for both minimum and maximum.
-        if (num5 <= minY)
+        if (y <= minY)
         {
           minIndex = index;
-          minY = num5;
+          minY = y;
         }
-        if (num5 >= maxY)
+        if (y >= maxY)
         {
           maxIndex = index;
-          maxY = num5;
+          maxY = y;
         }
         ++index;
         ++pointCount;
-        flag2 = pointCount < count;
+        hasMore = pointCount < count;
         // Pointers are advanced only while more points remain, so the scan never reads past count
         // elements.
-        if (flag2)
+        if (hasMore)
         {
-          num4 = ConvertXToDouble(*++xPtr);
-          num5 = ConvertYToDouble(*++yPtr);
+          x = ConvertXToDouble(*++xPtr);
+          y = ConvertYToDouble(*++yPtr);
         }
       }
-      return !flag1;
+      return !isNaNRun;
     }
 
     private static double ConvertXToDouble(long value)
@@ -310,41 +310,41 @@ namespace SciChart.Data.Numerics.PointResamplers
       }
     }
 
-    private void ResampleMaxUnsigned(IList<long> xValues, IList<ulong> yValues, IndexRange pointRange, int viewportResolution, bool isCategoryData, IPointSeries ro)
+    private void ResampleMaxUnsigned(IList<long> xValues, IList<ulong> yValues, IndexRange pointRange, int viewportResolution, bool isCategoryData, IPointSeries pointSeries)
     {
       int min = pointRange.Min;
       int max = pointRange.Max;
-      int num1 = 2 * viewportResolution;
-      int num2 = (max - min + 1) / num1;
-      int num3 = (max - min + 1) / num2;
-      ro.Capacity = num3;
-      ulong[] numArray = yValues.ToUncheckedList<ulong>();
-      int num4 = min;
-      double num5 = double.MinValue;
-      int index1 = -1;
-      int num6 = 0;
-      while (num4 <= max)
+      int bucketCount = 2 * viewportResolution;
+      int pointsPerBucket = (max - min + 1) / bucketCount;
+      int resampledCount = (max - min + 1) / pointsPerBucket;
+      pointSeries.Capacity = resampledCount;
+      ulong[] yArray = yValues.ToUncheckedList<ulong>();
+      int index = min;
+      double maxY = double.MinValue;
+      int maxIndex = -1;
+      int pointsInBucket = 0;
+      while (index <= max)
       {
         // A ulong above 2^53 loses precision when converted to double, so nearby large values may
         // compare equal.
-        double num7 = (double) numArray[num4];
-        if (num5 <= num7)
+        double y = (double) yArray[index];
+        if (maxY <= y)
         {
-          num5 = num7;
-          index1 = num4;
+          maxY = y;
+          maxIndex = index;
         }
-        if (++num6 >= num2)
+        if (++pointsInBucket >= pointsPerBucket)
         {
-          double index2;
+          double x;
           if (isCategoryData)
-            index2 = (double) num4;
+            x = (double) index;
           else
-            index2 = ConvertLongToDouble(xValues[num4]);
-          PointSeriesExtensions.AddPoint(ro, index1, index2, num5);
-          num5 = double.MinValue;
-          num6 = 0;
+            x = ConvertLongToDouble(xValues[index]);
+          PointSeriesExtensions.AddPoint(pointSeries, maxIndex, x, maxY);
+          maxY = double.MinValue;
+          pointsInBucket = 0;
         }
-        ++num4;
+        ++index;
       }
     }
   }
