@@ -71,7 +71,7 @@ namespace SciChart.Data.Numerics.PointResamplers
       int pointsInBucket = 0;
       while (index <= max)
       {
-        double y = (double) yArray[index];
+        double y = yArray[index];
         // <= keeps the last index holding the maximum when values tie.
         if (maxY <= y)
         {
@@ -86,7 +86,7 @@ namespace SciChart.Data.Numerics.PointResamplers
           // data. The index passed is the one of the maximum.
           double x;
           if (isCategoryData)
-            x = (double) index;
+            x = index;
           else
             x = ConvertXToDouble(xValues[index]);
           PointSeriesExtensions.AddPoint(pointSeries, maxIndex, x, maxY);
@@ -114,7 +114,7 @@ namespace SciChart.Data.Numerics.PointResamplers
       int pointsInBucket = 0;
       while (index <= max)
       {
-        double y = (double) yArray[index];
+        double y = yArray[index];
         if (minY >= y)
         {
           minY = y;
@@ -124,7 +124,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         {
           double x;
           if (isCategoryData)
-            x = (double) index;
+            x = index;
           else
             x = ConvertXToDouble(xValues[index]);
           PointSeriesExtensions.AddPoint(pointSeries, minIndex, x, minY);
@@ -150,7 +150,7 @@ namespace SciChart.Data.Numerics.PointResamplers
       int pointsInBucket = 0;
       while (index <= max)
       {
-        double y = (double) yArray[index];
+        double y = yArray[index];
         // Tracks the running minimum and maximum of the bucket. The emitted Y is their midpoint.
         // Example: minimum 2 and maximum 10 give 6.
         minY = minY >= y ? y : minY;
@@ -159,7 +159,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         {
           double x;
           if (isCategoryData)
-            x = (double) index;
+            x = index;
           else
             x = ConvertXToDouble(xValues[index]);
           // Unlike Max and Min, the index reported is the bucket's last sample, not the source of
@@ -189,8 +189,8 @@ namespace SciChart.Data.Numerics.PointResamplers
 
     private void GetValueRange(IList<long> xValues, IndexRange pointRange, IRange visibleRange, out double visibleMin, out double visibleMax)
     {
-      double min = ConvertXToDouble((long) xValues[pointRange.Min]);
-      double max = ConvertXToDouble((long) xValues[pointRange.Max]);
+      double min = ConvertXToDouble(xValues[pointRange.Min]);
+      double max = ConvertXToDouble(xValues[pointRange.Max]);
       // An IndexRange holds indices, not X values, so in that case, or when no range is given, the
       // X span of the point range is used instead.
       if (visibleRange != null && !(visibleRange is IndexRange))
@@ -217,14 +217,10 @@ namespace SciChart.Data.Numerics.PointResamplers
       bool isNaNRun = false;
       bool hasMore = true;
       pointCount = 0;
-      int num3;
-      maxIndex = num3 = index;
-      minIndex = num3;
+      maxIndex = minIndex = index;
       double x = ConvertXToDouble(*xPtr);
       double y = ConvertYToDouble(*yPtr);
-      double num7;
-      maxY = num7 = y;
-      minY = num7;
+      maxY = minY = y;
       // Non-short-circuit & is used, but both operands are plain bools here, so the effect is the
       // same as &&.
       while (x <= xLimit & hasMore)
@@ -261,12 +257,12 @@ namespace SciChart.Data.Numerics.PointResamplers
 
     private static double ConvertXToDouble(long value)
     {
-      return (double) value;
+      return value;
     }
 
     private static double ConvertYToDouble(long value)
     {
-      return (double) value;
+      return value;
     }
   }
 
@@ -327,7 +323,7 @@ namespace SciChart.Data.Numerics.PointResamplers
       {
         // A ulong above 2^53 loses precision when converted to double, so nearby large values may
         // compare equal.
-        double y = (double) yArray[index];
+        double y = yArray[index];
         if (maxY <= y)
         {
           maxY = y;
@@ -337,7 +333,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         {
           double x;
           if (isCategoryData)
-            x = (double) index;
+            x = index;
           else
             x = ConvertLongToDouble(xValues[index]);
           PointSeriesExtensions.AddPoint(pointSeries, maxIndex, x, maxY);
