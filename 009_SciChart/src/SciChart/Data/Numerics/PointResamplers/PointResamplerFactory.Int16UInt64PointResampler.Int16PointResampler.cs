@@ -21,7 +21,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // When resampling isn't needed, the points in range are copied without thinning.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    jao(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    CopyAllPoints(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -42,7 +42,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        jak(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
                         ResampleMinMaxUnevenSpacing(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
@@ -51,7 +51,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        jak(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
                         ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
@@ -62,7 +62,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     case ResamplingMode.None:
                         // None passes false for the category flag here, unlike the path at the
                         // top.
-                        jao(xValues, yValues, pointRange, false, pointSeries);
+                        CopyAllPoints(xValues, yValues, pointRange, false, pointSeries);
                         break;
                 }
             }
@@ -261,7 +261,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // extra. For example, a viewportWidth of 800 reserves 1601 points.
                 pointSeries.Capacity = viewportWidth * 2 + 1;
 
-                jar(xValues, yValues, pointSeries, min, max, x0, x1, viewportWidth, isCategoryData);
+                MinMaxUnevenSpacing(xValues, yValues, pointSeries, min, max, x0, x1, viewportWidth, isCategoryData);
                 return pointSeries;
             }
 
@@ -390,7 +390,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    rya(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    CopyAllPoints(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -409,7 +409,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        rxw(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
                         ResampleWithRange(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
@@ -418,7 +418,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         ResampleMaxInt16(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        rxw(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
                         ResampleMaxOnly(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
@@ -429,7 +429,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     case ResamplingMode.None:
                         // None passes false for the category flag here, unlike the path at the
                         // top.
-                        rya(xValues, yValues, pointRange, false, pointSeries);
+                        CopyAllPoints(xValues, yValues, pointRange, false, pointSeries);
                         break;
                 }
             }

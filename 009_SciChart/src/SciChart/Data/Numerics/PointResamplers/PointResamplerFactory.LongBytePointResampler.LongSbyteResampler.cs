@@ -187,7 +187,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int capacity = viewportWidth * 2 + 1;
 
                 pointSeries.Capacity = capacity;
-                qhx(xValues, yValues, pointSeries, first, last, xStart, xEnd, viewportWidth, isCategoryData);
+                MinMaxUnevenSpacing(xValues, yValues, pointSeries, first, last, xStart, xEnd, viewportWidth, isCategoryData);
 
                 return pointSeries;
             }
@@ -294,7 +294,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // through.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth)) // No resampling
                 {
-                    bqh(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    CopyAllPoints(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                 }
                 else
                 {
@@ -315,7 +315,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         case ResamplingMode.MinMax:
                             // The last argument false selects min-and-max per bucket. MinOrMax
                             // below passes true.
-                            bqd(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                            ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                             break;
                         case ResamplingMode.MinMaxWithUnevenSpacing:
                             ResampleRange(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
@@ -324,7 +324,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                             ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         case ResamplingMode.MinOrMax:
-                            bqd(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                            ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                             break;
                         case ResamplingMode.Min:
                             ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
@@ -335,7 +335,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         case ResamplingMode.None:
                             // The explicit None mode always passes false for category, unlike the
                             // no-resample branch above, which passes IsCategoryData.
-                            bqh(xValues, yValues, pointRange, false, pointSeries);
+                            CopyAllPoints(xValues, yValues, pointRange, false, pointSeries);
                             break;
                         // Auto has already been replaced above, so this case is unreachable and
                         // only completes the switch.

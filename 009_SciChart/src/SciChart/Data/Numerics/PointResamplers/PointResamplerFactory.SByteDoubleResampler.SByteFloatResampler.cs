@@ -182,7 +182,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 pointSeries.Capacity = capacity;
 
                 // The X bounds from GetRangeBounds limit how far the uneven-spacing scan runs.
-                bpc(xValues, yValues, pointSeries, minBound, maxBound, xStart, xEnd, viewportWidth, isCategoryData);
+                MinMaxUnevenSpacing(xValues, yValues, pointSeries, minBound, maxBound, xStart, xEnd, viewportWidth, isCategoryData);
 
                 return pointSeries;
             }
@@ -295,7 +295,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // If no resampling is required, copy the points as they are and return
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    kpq(xValuesTransformed, yValuesTransformed, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    CopyAllPoints(xValuesTransformed, yValuesTransformed, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -329,7 +329,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     case ResamplingMode.MinMax:
                         // The last argument chooses between keeping both extremes and keeping one,
                         // matching MinMax and MinOrMax.
-                        kpm(xValuesTransformed, yValuesTransformed, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinAndMax(xValuesTransformed, yValuesTransformed, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
                         // Only this path uses VisibleRange.
@@ -339,7 +339,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         ResampleMaxToFloat(xValuesTransformed, yValuesTransformed, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        kpm(xValuesTransformed, yValuesTransformed, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinAndMax(xValuesTransformed, yValuesTransformed, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
                         ResampleMinToFloat(xValuesTransformed, yValuesTransformed, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
@@ -350,7 +350,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     case ResamplingMode.None:
                         // The None path passes false for category data, so each point keeps its
                         // own X value.
-                        kpq(xValuesTransformed, yValuesTransformed, pointRange, false, pointSeries);
+                        CopyAllPoints(xValuesTransformed, yValuesTransformed, pointRange, false, pointSeries);
                         break;
                 }
             }

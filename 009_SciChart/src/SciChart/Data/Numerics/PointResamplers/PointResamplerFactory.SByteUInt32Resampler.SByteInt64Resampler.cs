@@ -37,7 +37,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // Below the resampling threshold every point in pointRange is copied as is.
                     // The caller's category flag is passed through, so X is either the index or
                     // the sbyte value.
-                    ensure_NO_Resampling(xsTyped, ysTyped, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    CopyAllPoints(xsTyped, ysTyped, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -66,7 +66,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ensure_MinMax_Resampling(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinAndMax(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
                         ResampleUnevenSpacing(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
@@ -75,7 +75,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         ResampleMax(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        ensure_MinMax_Resampling(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinAndMax(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
                         ResampleMin(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
@@ -84,7 +84,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         ResampleMid(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
-                        ensure_NO_Resampling(xsTyped, ysTyped, pointRange, false, pointSeries);
+                        CopyAllPoints(xsTyped, ysTyped, pointRange, false, pointSeries);
                         break;
                     // Auto has been replaced by a concrete mode above, so reaching this case adds
                     // nothing to the series.
@@ -228,7 +228,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // make sure pointseries capacity is big enough to store both minimum and maximum values in resampled series
                 pointSeries.Capacity = numberOfPointsToSplit;
 
-                ensureMinMaxUnevenSpacing(xs, ys, pointSeries, firstIndex, lastIndex, visibleMin, visibleMax, viewportWidth,
+                MinMaxUnevenSpacing(xs, ys, pointSeries, firstIndex, lastIndex, visibleMin, visibleMax, viewportWidth,
                     isCategoryData);
 
                 return pointSeries;
@@ -355,7 +355,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // if resampling not required, just copy the data and bail out
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    ensure_NO_Resampling(xsTyped, ysTyped, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    CopyAllPoints(xsTyped, ysTyped, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -379,7 +379,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ensure_MinMax_Resampling(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinAndMax(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
                         ResampleWithRange(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
@@ -388,7 +388,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         ResampleMaxInt64(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        ensure_MinMax_Resampling(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinAndMax(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
                         ResampleMinLong(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
@@ -397,7 +397,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         ResampleMidLong(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
-                        ensure_NO_Resampling(xsTyped, ysTyped, pointRange, false, pointSeries);
+                        CopyAllPoints(xsTyped, ysTyped, pointRange, false, pointSeries);
                         break;
                     case ResamplingMode.Auto:
                         break;

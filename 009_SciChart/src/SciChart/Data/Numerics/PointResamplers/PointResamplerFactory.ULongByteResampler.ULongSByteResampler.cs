@@ -24,7 +24,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // keeping the caller's category flag.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, valuesPerPixel))
                 {
-                    this.qed(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    this.CopyAllPoints(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                 }
                 else
                 {
@@ -45,7 +45,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     switch (resamplingMode)
                     {
                         case ResamplingMode.MinMax:
-                            this.qdz(xValues, yValues, pointRange, valuesPerPixel, resamplingParams.IsCategoryData, pointSeries, false);
+                            this.ResampleMinAndMax(xValues, yValues, pointRange, valuesPerPixel, resamplingParams.IsCategoryData, pointSeries, false);
                             break;
                         case ResamplingMode.MinMaxWithUnevenSpacing:
                             this.ResampleMinMaxUnevenSpacing(xValues, yValues, pointRange, valuesPerPixel, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
@@ -54,7 +54,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                             this.ResampleMax(xValues, yValues, pointRange, valuesPerPixel, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         case ResamplingMode.MinOrMax:
-                            this.qdz(xValues, yValues, pointRange, valuesPerPixel, resamplingParams.IsCategoryData, pointSeries, true);
+                            this.ResampleMinAndMax(xValues, yValues, pointRange, valuesPerPixel, resamplingParams.IsCategoryData, pointSeries, true);
                             break;
                         case ResamplingMode.Min:
                             this.ResampleMin(xValues, yValues, pointRange, valuesPerPixel, resamplingParams.IsCategoryData, pointSeries);
@@ -65,7 +65,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         case ResamplingMode.None:
                             // The None path, including unsorted data under Auto, always passes
                             // false for the category flag, unlike the unreduced path above.
-                            this.qed(xValues, yValues, pointRange, false, pointSeries);
+                            this.CopyAllPoints(xValues, yValues, pointRange, false, pointSeries);
                             break;
                     }
                 }
@@ -218,7 +218,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int minIndex = pointRange.Min;
                 int capacity = valuesPerPixel * 2 + 1;
                 pointSeries.Capacity = capacity;
-                this.qeg(xValues, yValues, pointSeries, minIndex, maxIndex, dataMin, dataMax, valuesPerPixel, isCategoryData);
+                this.MinMaxUnevenSpacing(xValues, yValues, pointSeries, minIndex, maxIndex, dataMin, dataMax, valuesPerPixel, isCategoryData);
                 return pointSeries;
             }
 
@@ -327,7 +327,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 pointSeries.Clear(false);
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, valuesPerPixel))
                 {
-                    this.sub(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    this.CopyAllPoints(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                 }
                 else
                 {
@@ -345,7 +345,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     switch (resamplingMode)
                     {
                         case ResamplingMode.MinMax:
-                            this.stx(xValues, yValues, pointRange, valuesPerPixel, resamplingParams.IsCategoryData, pointSeries, false);
+                            this.ResampleMinAndMax(xValues, yValues, pointRange, valuesPerPixel, resamplingParams.IsCategoryData, pointSeries, false);
                             break;
                         case ResamplingMode.MinMaxWithUnevenSpacing:
                             this.ResampleMinMax(xValues, yValues, pointRange, valuesPerPixel, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
@@ -354,7 +354,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                             this.ResampleMax(xValues, yValues, pointRange, valuesPerPixel, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         case ResamplingMode.MinOrMax:
-                            this.stx(xValues, yValues, pointRange, valuesPerPixel, resamplingParams.IsCategoryData, pointSeries, true);
+                            this.ResampleMinAndMax(xValues, yValues, pointRange, valuesPerPixel, resamplingParams.IsCategoryData, pointSeries, true);
                             break;
                         case ResamplingMode.Min:
                             this.ResampleMin(xValues, yValues, pointRange, valuesPerPixel, resamplingParams.IsCategoryData, pointSeries);
@@ -365,7 +365,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         case ResamplingMode.None:
                             // As in the byte version, the None path passes false for the category
                             // flag.
-                            this.sub(xValues, yValues, pointRange, false, pointSeries);
+                            this.CopyAllPoints(xValues, yValues, pointRange, false, pointSeries);
                             break;
                     }
                 }

@@ -19,7 +19,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
 				if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
 				{
-					aji(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
+					CopyAllPoints(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
 					return;
 				}
 
@@ -46,7 +46,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 				switch (resamplingMode)
 				{
 					case ResamplingMode.MinMax:
-						aje(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+						ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
 						break;
 					case ResamplingMode.MinMaxWithUnevenSpacing:
 						ResampleMinMaxUneven(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
@@ -55,7 +55,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 						ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
 						break;
 					case ResamplingMode.MinOrMax:
-						aje(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+						ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
 						break;
 					case ResamplingMode.Min:
 						ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
@@ -65,7 +65,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 						break;
 					case ResamplingMode.None:
 						// Unreduced output here always uses real x values, even for category data.
-						aji(xValues, yValues, pointRange, false, pointSeries);
+						CopyAllPoints(xValues, yValues, pointRange, false, pointSeries);
 						break;
 				}
 			}
@@ -201,7 +201,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 				int capacity = viewportWidth * 2 + 1;
 				pointSeries.Capacity = capacity;
 
-				ajl(xValues, yValues, pointSeries, min, max, xMin, xMax, viewportWidth, isCategoryData);
+				MinMaxUnevenSpacing(xValues, yValues, pointSeries, min, max, xMin, xMax, viewportWidth, isCategoryData);
 				return pointSeries;
 			}
 
@@ -305,7 +305,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
 				if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
 				{
-					llh(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
+					CopyAllPoints(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
 					return;
 				}
 
@@ -328,7 +328,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 				switch (resamplingMode)
 				{
 					case ResamplingMode.MinMax:
-						lld(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+						ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
 						break;
 					case ResamplingMode.MinMaxWithUnevenSpacing:
 						ResampleWithRange(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
@@ -337,7 +337,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 						ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
 						break;
 					case ResamplingMode.MinOrMax:
-						lld(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+						ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
 						break;
 					case ResamplingMode.Min:
 						ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
@@ -346,7 +346,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 						ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
 						break;
 					case ResamplingMode.None:
-						llh(xValues, yValues, pointRange, false, pointSeries);
+						CopyAllPoints(xValues, yValues, pointRange, false, pointSeries);
 						break;
 				}
 			}
