@@ -149,7 +149,7 @@ internal partial class NativeHandleOwner
 
 internal partial class NativeRange
 {
-    private static unsafe IntPtr bqt(double[] stdDev, double[] calcStdDev)
+    private static unsafe IntPtr CreateNativeRange(double[] stdDev, double[] calcStdDev)
     {
         fixed (double* stdDevPinned = stdDev)
         fixed (double* calcStdDevPinned = calcStdDev)

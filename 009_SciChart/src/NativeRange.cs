@@ -55,9 +55,9 @@ throw NativeBindings.ExceptionState.TakePendingException();
 }
 
  /// <summary>
- /// The arrays are converted by bqt before the native object is created.
+ /// The arrays are converted by CreateNativeRange before the native object is created.
  /// </summary>
- public NativeRange(double[] _arrStdDev, double[] _arrCalcStdDev) : this(bqt(_arrStdDev, _arrCalcStdDev), true) {
+ public NativeRange(double[] _arrStdDev, double[] _arrCalcStdDev) : this(CreateNativeRange(_arrStdDev, _arrCalcStdDev), true) {
 if (NativeBindings.ExceptionState.HasNoPendingException) {
 throw NativeBindings.ExceptionState.TakePendingException();
 }

@@ -45,12 +45,12 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Scans points from the start index until X exceeds xMax, the point count is reached or the values switch between NaN and non-NaN
             /// </summary>
-            private static unsafe bool ScanExtremesUnsafe(double* xBufferPointerValue, ushort* yBufferPointerValue, int countXValues, int dataSeriesIndex, double xMax, out double min, out double max, out int indexMin, out int indexMax, out int mw)
+            private static unsafe bool ScanExtremesUnsafe(double* xBufferPointerValue, ushort* yBufferPointerValue, int index, int count, double xMax, out double min, out double max, out int indexMin, out int indexMax, out int pointCount)
             {
-                mw = 0;
+                pointCount = 0;
                 // Both indexes start at the start index, so they are valid even if the loop body
                 // never runs, for example when the first X already exceeds xMax.
-                indexMax = indexMin = countXValues;
+                indexMax = indexMin = index;
                 double xValue = ConvertX(*xBufferPointerValue);
                 double yValue = ConvertY(*yBufferPointerValue);
                 max = min = yValue;
@@ -62,7 +62,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 while (xValue <= xMax & hasMore)
                 {
                     bool isNan = double.IsNaN(yValue);
-                    if (mw == 0)
+                    if (pointCount == 0)
                     {
                         wasNan = isNan;
                     }
@@ -76,22 +76,22 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // pass both comparisons hold, since min and max start at that point's Y.
                     if (yValue <= min)
                     {
-                        indexMin = countXValues;
+                        indexMin = index;
                         min = yValue;
                     }
 
                     if (yValue >= max)
                     {
-                        indexMax = countXValues;
+                        indexMax = index;
                         max = yValue;
                     }
 
-                    countXValues++;
-                    // mw counts the points consumed in this call and is checked against
-                    // dataSeriesIndex, while countXValues carries the absolute index. Pointers
+                    index++;
+                    // pointCount counts the points consumed in this call and is checked against
+                    // count, while index carries the absolute index. Pointers
                     // advance only while hasMore holds, so they never read past the last counted
                     // point.
-                    hasMore = ++mw < dataSeriesIndex;
+                    hasMore = ++pointCount < count;
                     if (hasMore)
                     {
                         xBufferPointerValue++;
@@ -350,12 +350,12 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Scans points from the start index until X exceeds xMax, the point count is reached or the values switch between NaN and non-NaN
             /// </summary>
-            private static unsafe bool ScanExtremesUnsafeBytes(double* xBufferPointerValue, byte* yBufferPointerValue, int countXValues, int dataSeriesIndex, double xMax, out double min, out double max, out int indexMin, out int indexMax, out int mw)
+            private static unsafe bool ScanExtremesUnsafeBytes(double* xBufferPointerValue, byte* yBufferPointerValue, int index, int count, double xMax, out double min, out double max, out int indexMin, out int indexMax, out int pointCount)
             {
-                mw = 0;
+                pointCount = 0;
                 // Both indexes start at the start index, so they hold a valid position even when
                 // no point falls inside xMax.
-                indexMax = indexMin = countXValues;
+                indexMax = indexMin = index;
                 double xValue = ConvertXValue(*xBufferPointerValue);
                 double yValue = ConvertYValue(*yBufferPointerValue);
                 max = min = yValue;
@@ -365,7 +365,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 while (xValue <= xMax & hasMore)
                 {
                     bool isNan = double.IsNaN(yValue);
-                    if (mw == 0)
+                    if (pointCount == 0)
                     {
                         wasNan = isNan;
                     }
@@ -376,20 +376,20 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                     if (yValue <= min)
                     {
-                        indexMin = countXValues;
+                        indexMin = index;
                         min = yValue;
                     }
 
                     if (yValue >= max)
                     {
-                        indexMax = countXValues;
+                        indexMax = index;
                         max = yValue;
                     }
 
-                    countXValues++;
-                    // mw counts the points scanned in this call and is compared with
-                    // dataSeriesIndex; the pointers advance only while more points remain.
-                    hasMore = ++mw < dataSeriesIndex;
+                    index++;
+                    // pointCount counts the points scanned in this call and is compared with
+                    // count; the pointers advance only while more points remain.
+                    hasMore = ++pointCount < count;
                     if (hasMore)
                     {
                         xBufferPointerValue++;
