@@ -196,7 +196,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                 double accuY = double.MinValue;
                 int accuCtr = 0;
-                int minx = -1;
+                int maxIndex = -1;
                 var l = yValues.ToUncheckedList();
                 for (var i = emn; i <= emx; i++)
                 {
@@ -206,7 +206,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // values move the index to the later point.
                     if (!(accuY > t))
                     {
-                        minx = i;
+                        maxIndex = i;
                         accuY = t;
                     }
 
@@ -224,7 +224,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                                 ? i
                                 : ToTicks(xValues[i]);
 
-                    PointSeriesExtensions.AddPoint(pointSeries, minx, x, accuY);
+                    PointSeriesExtensions.AddPoint(pointSeries, maxIndex, x, accuY);
 
                     // Resetting to MinValue means the first element of the next bucket always
                     // wins.
@@ -253,7 +253,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                 double accuY = double.MaxValue;
                 int accuCtr = 0;
-                var minx = -1;
+                var minIndex = -1;
                 var l = yValues.ToUncheckedList();
                 for (var i = emn; i <= emx; i++)
                 {
@@ -263,7 +263,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // minimum.
                     if (!(accuY < t))
                     {
-                        minx = i;
+                        minIndex = i;
                         accuY = t;
                     }
 
@@ -276,7 +276,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                                 ? i
                                 : ToTicks(xValues[i]);
 
-                    PointSeriesExtensions.AddPoint(pointSeries, minx, x, accuY);
+                    PointSeriesExtensions.AddPoint(pointSeries, minIndex, x, accuY);
 
                     accuY = double.MaxValue;
                     accuCtr = 0;
