@@ -42,11 +42,11 @@ internal class AffineCoordinateCalculator : SciChart.Charting2D.Interop.Coordina
     }
   }
 /// <summary>
-/// Raises the exception held by ExceptionState whenever its HasNoPendingException flag is set after
+/// Raises the exception held by ExceptionState whenever its HasPendingException flag is set after
 /// the native call.
 /// </summary>
 public AffineCoordinateCalculator() : this(NativeBindings.oan(), true) {
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
 throw NativeBindings.ExceptionState.TakePendingException();
 }
 }
@@ -56,7 +56,7 @@ throw NativeBindings.ExceptionState.TakePendingException();
  /// whatever handle NativeCoordinateScale.GetHandleRef returns for null.
  /// </summary>
  public AffineCoordinateCalculator(NativeCoordinateScale _dtBase, double bias, double _dOffset, double slope, double slopeOffset, double scale, double scaleOffset, double _dDStep) : this(NativeBindings.oap(NativeCoordinateScale.GetHandleRef(_dtBase), bias, _dOffset, slope, slopeOffset, scale, scaleOffset, _dDStep), true) {
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
 throw NativeBindings.ExceptionState.TakePendingException();
 }
 }
@@ -75,7 +75,7 @@ throw NativeBindings.ExceptionState.TakePendingException();
   }
   {
 NativeBindings.oaq(swigCPtr, NativeCoordinateScale.GetHandleRef(_dtBase), bias, _dOffset, slope, slopeOffset, scale, scaleOffset, _dDStep);
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
  throw NativeBindings.ExceptionState.TakePendingException();
  }
  }
@@ -94,7 +94,7 @@ if (NativeBindings.ExceptionState.HasNoPendingException) {
   }
   {
 NativeBindings.oat(swigCPtr, SciChart.Charting2D.Interop.SWIGTYPE_p_int.GetHandleRef(_paIndices), _paOutput, _iCount, _iStride, _iPointerOffset, _dOffset);
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
  throw NativeBindings.ExceptionState.TakePendingException();
  }
  }
@@ -109,7 +109,7 @@ if (NativeBindings.ExceptionState.HasNoPendingException) {
   }
   {
 NativeBindings.oau(swigCPtr, SciChart.Charting2D.Interop.SWIGTYPE_p_int.GetHandleRef(_paIndices), _paOutput, _iCount, _iStride, _iPointerOffset);
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
  throw NativeBindings.ExceptionState.TakePendingException();
  }
  }
@@ -127,7 +127,7 @@ if (NativeBindings.ExceptionState.HasNoPendingException) {
   }
   {
 double ret =  NativeBindings.oav(swigCPtr, _dCoordinate);
-if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 return ret;
 }
 }
@@ -144,7 +144,7 @@ return ret;
   }
   {
 NativeBindings.oaw(swigCPtr, ref m, ref c);
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
  throw NativeBindings.ExceptionState.TakePendingException();
  }
  }
@@ -159,7 +159,7 @@ if (NativeBindings.ExceptionState.HasNoPendingException) {
   }
   {
 bool ret =  NativeBindings.oax(swigCPtr);
-if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 return ret;
 }
 }

@@ -77,7 +77,7 @@ internal class AxisHandle : IDisposable
 		get
 		{
 			int result = NativeBindings.nsh(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -86,7 +86,7 @@ internal class AxisHandle : IDisposable
 		set
 		{
 			NativeBindings.nsg(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -98,7 +98,7 @@ internal class AxisHandle : IDisposable
 		get
 		{
 			int result = NativeBindings.nsj(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -107,7 +107,7 @@ internal class AxisHandle : IDisposable
 		set
 		{
 			NativeBindings.nsi(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -119,7 +119,7 @@ internal class AxisHandle : IDisposable
 		get
 		{
 			short result = NativeBindings.nsl(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -128,7 +128,7 @@ internal class AxisHandle : IDisposable
 		set
 		{
 			NativeBindings.nsk(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -140,7 +140,7 @@ internal class AxisHandle : IDisposable
 		get
 		{
 			short result = NativeBindings.nsn(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -149,7 +149,7 @@ internal class AxisHandle : IDisposable
 		set
 		{
 			NativeBindings.nsm(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -162,7 +162,7 @@ internal class AxisHandle : IDisposable
 	public AxisHandle()
 		: this(NativeBindings.nso(), true)
 	{
-		if (NativeBindings.ExceptionState.HasNoPendingException)
+		if (NativeBindings.ExceptionState.HasPendingException)
 		{
 			throw NativeBindings.ExceptionState.TakePendingException();
 		}

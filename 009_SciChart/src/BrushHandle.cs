@@ -76,7 +76,7 @@ internal class BrushHandle : IDisposable
 		get
 		{
 			int result = NativeBindings.ntb(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -85,7 +85,7 @@ internal class BrushHandle : IDisposable
 		set
 		{
 			NativeBindings.nta(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -97,7 +97,7 @@ internal class BrushHandle : IDisposable
 		get
 		{
 			int result = NativeBindings.ntd(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -106,7 +106,7 @@ internal class BrushHandle : IDisposable
 		set
 		{
 			NativeBindings.ntc(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -118,7 +118,7 @@ internal class BrushHandle : IDisposable
 		get
 		{
 			byte result = NativeBindings.ntf(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -127,7 +127,7 @@ internal class BrushHandle : IDisposable
 		set
 		{
 			NativeBindings.nte(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -139,7 +139,7 @@ internal class BrushHandle : IDisposable
 		get
 		{
 			byte result = NativeBindings.nth(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -148,7 +148,7 @@ internal class BrushHandle : IDisposable
 		set
 		{
 			NativeBindings.ntg(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -161,7 +161,7 @@ internal class BrushHandle : IDisposable
 	public BrushHandle()
 		: this(NativeBindings.nti(), true)
 	{
-		if (NativeBindings.ExceptionState.HasNoPendingException)
+		if (NativeBindings.ExceptionState.HasPendingException)
 		{
 			throw NativeBindings.ExceptionState.TakePendingException();
 		}

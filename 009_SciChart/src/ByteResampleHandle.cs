@@ -49,7 +49,7 @@ internal class ByteResampleHandle : IDisposable {
   }
 
   public ByteResampleHandle() : this(NativeBindings.new_MinMaxMethodChar(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) {
+    if (NativeBindings.ExceptionState.HasPendingException) {
       throw NativeBindings.ExceptionState.TakePendingException();
     }
   }
@@ -64,7 +64,7 @@ internal class ByteResampleHandle : IDisposable {
       // The mode is passed as an int. The returned wrapper owns the native result, which the
       // caller must dispose.
       SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_char_DoubleArraysXyResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_char_DoubleArraysXyResampleOutput_t_t(NativeBindings.MinMaxMethodChar_Resample(swigCPtr, ResamplingArgs.GetHandle(resampleArgs), (int)mode), true);
-      if (NativeBindings.ExceptionState.HasNoPendingException) {
+      if (NativeBindings.ExceptionState.HasPendingException) {
         throw NativeBindings.ExceptionState.TakePendingException();
       }
       return ret;

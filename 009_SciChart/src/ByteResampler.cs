@@ -49,7 +49,7 @@ internal class ByteResampler : global::System.IDisposable {
 	}
 
 	public ByteResampler() : this(NativeBindings.NewByteResampler(), true) {
-		if (NativeBindings.ExceptionState.HasNoPendingException) {
+		if (NativeBindings.ExceptionState.HasPendingException) {
 			throw NativeBindings.ExceptionState.TakePendingException();
 		}
 	}
@@ -61,7 +61,7 @@ internal class ByteResampler : global::System.IDisposable {
 			throw (this.OwnsHandle) ? new global::System.ObjectDisposedException(ResourceStrings.GetString(39984)) : new global::System.NullReferenceException();
 		// The result wrapper takes ownership of the returned native shared pointer.
 		var cret = new global::SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_char_DoubleArraysXyResampleOutput_t_t(NativeBindings.ByteResamplerResample(this.nativeHandle, global::SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
-		if (NativeBindings.ExceptionState.HasNoPendingException) {
+		if (NativeBindings.ExceptionState.HasPendingException) {
 			throw NativeBindings.ExceptionState.TakePendingException();
 		} else {
 			return cret;

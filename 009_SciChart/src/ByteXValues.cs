@@ -43,13 +43,13 @@ internal partial class ByteXValues : XValuesProvider {
     }
 
     public ByteXValues(byte[] values) : this(CreateNativeValues(values), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
 
     public ByteXValues() : this(NativeBindings.new_ByteXValues(), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
@@ -64,7 +64,7 @@ internal partial class ByteXValues : XValuesProvider {
             throw new NullReferenceException();
         }
         double ret = NativeBindings.ByteXValues_GetDoubleValue(swigCPtr, index);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return ret;
@@ -78,7 +78,7 @@ internal partial class ByteXValues : XValuesProvider {
             throw new NullReferenceException();
         }
         int ret = NativeBindings.ByteXValues_FindNearestIndexBinarySearch(swigCPtr, startIndex, endIndex, valueToFind);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return ret;
@@ -92,7 +92,7 @@ internal partial class ByteXValues : XValuesProvider {
             throw new NullReferenceException();
         }
         int ret = NativeBindings.ByteXValues_FindNearestIndexBinarySearchInFifoData(swigCPtr, rawStartIndex, rawEndIndex, inputSize, valueToSearch);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return ret;

@@ -42,13 +42,13 @@ internal partial class DateTimeXValues : XValuesProvider {
     }
 
     public DateTimeXValues(DateTime[] values) : this(CreateNativeValues(values), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
 
     public DateTimeXValues() : this(NativeBindings.new_DateTimeXValues(), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
@@ -63,7 +63,7 @@ internal partial class DateTimeXValues : XValuesProvider {
             throw new NullReferenceException();
         }
         double ret = NativeBindings.DateTimeXValues_GetDoubleValue(swigCPtr, index);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return ret;
@@ -77,7 +77,7 @@ internal partial class DateTimeXValues : XValuesProvider {
             throw new NullReferenceException();
         }
         int ret = NativeBindings.DateTimeXValues_FindNearestIndexBinarySearch(swigCPtr, startIndex, endIndex, valueToFind);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return ret;
@@ -91,7 +91,7 @@ internal partial class DateTimeXValues : XValuesProvider {
             throw new NullReferenceException();
         }
         int ret = NativeBindings.DateTimeXValues_FindNearestIndexBinarySearchInFifoData(swigCPtr, rawStartIndex, rawEndIndex, inputSize, valueToSearch);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return ret;

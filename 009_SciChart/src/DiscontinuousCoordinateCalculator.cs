@@ -42,7 +42,7 @@ internal class DiscontinuousCoordinateCalculator : global::SciChart.Charting2D.I
   }
 
   public DiscontinuousCoordinateCalculator() : this(NativeBindings.new_DiscontinuousCoordinateCalculator__SWIG_0(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -50,7 +50,7 @@ internal class DiscontinuousCoordinateCalculator : global::SciChart.Charting2D.I
   /// and this wrapper does not take ownership of the calendar.
   /// </summary>
   public DiscontinuousCoordinateCalculator(global::SciChart.Charting2D.Interop.DiscontinuousCalender calender, double xMin, double xMax, double yMin, double yMax, double xView) : this(NativeBindings.new_DiscontinuousCoordinateCalculator__SWIG_1(global::SciChart.Charting2D.Interop.DiscontinuousCalender.GetHandle(calender), xMin, xMax, yMin, yMax, xView), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -65,7 +65,7 @@ internal class DiscontinuousCoordinateCalculator : global::SciChart.Charting2D.I
       throw new global::System.NullReferenceException();
     }
     NativeBindings.DiscontinuousCoordinateCalculator_SetMatrix(swigCPtr, global::SciChart.Charting2D.Interop.DiscontinuousCalender.GetHandle(calender), xMin, xMax, yMin, yMax, xView);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public override double GetDataValue(double _dCoordinate) {
@@ -74,7 +74,7 @@ internal class DiscontinuousCoordinateCalculator : global::SciChart.Charting2D.I
       throw new global::System.NullReferenceException();
     }
     double retObj = NativeBindings.DiscontinuousCoordinateCalculator_GetDataValue(swigCPtr, _dCoordinate);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return retObj;
   }
 
@@ -84,7 +84,7 @@ internal class DiscontinuousCoordinateCalculator : global::SciChart.Charting2D.I
       throw new global::System.NullReferenceException();
     }
     bool retObj = NativeBindings.DiscontinuousCoordinateCalculator_CanSupportMatrices(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return retObj;
   }
 
@@ -97,7 +97,7 @@ internal class DiscontinuousCoordinateCalculator : global::SciChart.Charting2D.I
       throw new global::System.NullReferenceException();
     }
     NativeBindings.DiscontinuousCoordinateCalculator_GetMatrixParameters(swigCPtr, ref m, ref c);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

@@ -48,7 +48,7 @@ internal class DoubleResampleHandle : IDisposable {
   }
 
   public DoubleResampleHandle() : this(NativeBindings.new_MinMaxMethodDouble(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) {
+    if (NativeBindings.ExceptionState.HasPendingException) {
       throw NativeBindings.ExceptionState.TakePendingException();
     }
   }
@@ -63,7 +63,7 @@ internal class DoubleResampleHandle : IDisposable {
       // The mode enum is passed as an int. The returned wrapper owns the native result and must be
       // disposed by the caller.
       SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_double_DoubleArraysXyResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_double_DoubleArraysXyResampleOutput_t_t(NativeBindings.MinMaxMethodDouble_Resample(swigCPtr, ResamplingArgs.GetHandle(resampleArgs), (int)mode), true);
-      if (NativeBindings.ExceptionState.HasNoPendingException) {
+      if (NativeBindings.ExceptionState.HasPendingException) {
         throw NativeBindings.ExceptionState.TakePendingException();
       }
       return ret;

@@ -51,7 +51,7 @@ internal class DoubleResampler : System.IDisposable {
     }
 
     public DoubleResampler() : this(NativeBindings.new_DoubleResampler(), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
@@ -66,7 +66,7 @@ internal class DoubleResampler : System.IDisposable {
         // The returned wrapper is created as owning, so the caller must dispose it to release the
         // native result.
         SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_double_DoubleArrayYResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_double_DoubleArrayYResampleOutput_t_t(NativeBindings.DoubleResampler_Resample(swigCPtr, ResamplingArgs.GetHandle(args), (int)mode), true);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return ret;

@@ -45,7 +45,7 @@ internal partial class DoubleXValues : SciChart.Charting2D.Interop.XValuesProvid
     /// </summary>
     public DoubleXValues(double[] values) : this(CreateNativeHandle(values), true)
     {
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -53,7 +53,7 @@ internal partial class DoubleXValues : SciChart.Charting2D.Interop.XValuesProvid
 
     public DoubleXValues() : this(NativeBindings.new_DoubleXValues(), true)
     {
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -73,7 +73,7 @@ internal partial class DoubleXValues : SciChart.Charting2D.Interop.XValuesProvid
 
         var result = NativeBindings.DoubleXValues_GetDoubleValue(swigCPtr, index);
 
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -98,7 +98,7 @@ internal partial class DoubleXValues : SciChart.Charting2D.Interop.XValuesProvid
 
         var result = NativeBindings.DoubleXValues_FindNearestIndexBinarySearch(swigCPtr, startIndex, endIndex, valueToFind);
 
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -127,7 +127,7 @@ internal partial class DoubleXValues : SciChart.Charting2D.Interop.XValuesProvid
 
         // Native errors are held as pending and must be taken here to reach the caller of this
         // search.
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }

@@ -48,7 +48,7 @@ internal class FloatResampleHandle : IDisposable {
   }
 
   public FloatResampleHandle() : this(NativeBindings.new_MinMaxMethodFloat(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) {
+    if (NativeBindings.ExceptionState.HasPendingException) {
       throw NativeBindings.ExceptionState.TakePendingException();
     }
   }
@@ -63,7 +63,7 @@ internal class FloatResampleHandle : IDisposable {
       // The HandleRef keeps this wrapper reachable during the call. The result wrapper owns the
       // native shared pointer, and the caller disposes it.
       SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_float_DoubleArraysXyResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_float_DoubleArraysXyResampleOutput_t_t(NativeBindings.MinMaxMethodFloat_Resample(swigCPtr, ResamplingArgs.GetHandle(resampleArgs), (int)mode), true);
-      if (NativeBindings.ExceptionState.HasNoPendingException) {
+      if (NativeBindings.ExceptionState.HasPendingException) {
         throw NativeBindings.ExceptionState.TakePendingException();
       }
       return ret;

@@ -51,7 +51,7 @@ internal class FloatResampler : System.IDisposable {
     }
 
     public FloatResampler() : this(NativeBindings.new_FloatResampler(), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
@@ -66,7 +66,7 @@ internal class FloatResampler : System.IDisposable {
         // The returned wrapper owns its native result, so the caller is responsible for disposing
         // it.
         SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_float_DoubleArrayYResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_float_DoubleArrayYResampleOutput_t_t(NativeBindings.FloatResampler_Resample(swigCPtr, ResamplingArgs.GetHandle(args), (int)mode), true);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return ret;

@@ -50,7 +50,7 @@ internal class FloatResampler2 : IDisposable {
   }
 
   public FloatResampler2() : this(NativeBindings.new_FloatResampler2(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_float_DoubleArraysXyResampleOutput_t_t Resample(ResamplingArgs args, ResamplingMode mode) {
@@ -60,7 +60,7 @@ internal class FloatResampler2 : IDisposable {
     }
     // The result wrapper owns the returned pointer. The mode is passed across as its int value.
     SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_float_DoubleArraysXyResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_float_DoubleArraysXyResampleOutput_t_t(NativeBindings.FloatResampler2_Resample(swigCPtr, ResamplingArgs.GetHandle(args), (int)mode), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 

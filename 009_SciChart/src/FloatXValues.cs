@@ -45,7 +45,7 @@ internal partial class FloatXValues : SciChart.Charting2D.Interop.XValuesProvide
     /// </summary>
     public FloatXValues(float[] values) : this(CreateNativeHandle(values), true)
     {
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -53,7 +53,7 @@ internal partial class FloatXValues : SciChart.Charting2D.Interop.XValuesProvide
 
     public FloatXValues() : this(NativeBindings.new_FloatXValues(), true)
     {
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -74,7 +74,7 @@ internal partial class FloatXValues : SciChart.Charting2D.Interop.XValuesProvide
         // The native float is returned widened to double, which is exact.
         var result = NativeBindings.FloatXValues_GetDoubleValue(swigCPtr, index);
 
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -96,7 +96,7 @@ internal partial class FloatXValues : SciChart.Charting2D.Interop.XValuesProvide
 
         var result = NativeBindings.FloatXValues_FindNearestIndexBinarySearch(swigCPtr, startIndex, endIndex, valueToFind);
 
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -123,7 +123,7 @@ internal partial class FloatXValues : SciChart.Charting2D.Interop.XValuesProvide
 
         var result = NativeBindings.FloatXValues_FindNearestIndexBinarySearchInFifoData(swigCPtr, rawStartIndex, rawEndIndex, inputSize, valueToSearch);
 
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }

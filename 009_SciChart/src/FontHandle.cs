@@ -70,7 +70,7 @@ internal class FontHandle : IDisposable
 	public FontHandle()
 		: this(NativeBindings.ntu(), true)
 	{
-		if (NativeBindings.ExceptionState.HasNoPendingException)
+		if (NativeBindings.ExceptionState.HasPendingException)
 		{
 			throw NativeBindings.ExceptionState.TakePendingException();
 		}

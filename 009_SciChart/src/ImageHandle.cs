@@ -70,7 +70,7 @@ internal class ImageHandle : IDisposable
 	public ImageHandle()
 		: this(NativeBindings.nue(), true)
 	{
-		if (NativeBindings.ExceptionState.HasNoPendingException)
+		if (NativeBindings.ExceptionState.HasPendingException)
 		{
 			throw NativeBindings.ExceptionState.TakePendingException();
 		}

@@ -52,7 +52,7 @@ internal class Int16Resampler : IDisposable {
 	}
 
 	public Int16Resampler() : this(NativeBindings.NewInt16Resampler(), true) {
-		if (NativeBindings.ExceptionState.HasNoPendingException) {
+		if (NativeBindings.ExceptionState.HasPendingException) {
 			throw NativeBindings.ExceptionState.TakePendingException();
 		}
 	}
@@ -64,7 +64,7 @@ internal class Int16Resampler : IDisposable {
 			throw (this.OwnsHandle) ? new global::System.ObjectDisposedException(ResourceStrings.GetString(40030)) : new global::System.NullReferenceException();
 		// The result wrapper owns the native shared pointer it receives.
 		var cret = new global::SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_short_DoubleArraysXyResampleOutput_t_t(NativeBindings.Int16ResamplerResample(this.nativeHandle, global::SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
-		if (NativeBindings.ExceptionState.HasNoPendingException) {
+		if (NativeBindings.ExceptionState.HasPendingException) {
 			throw NativeBindings.ExceptionState.TakePendingException();
 		} else {
 			return cret;

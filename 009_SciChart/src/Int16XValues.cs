@@ -47,11 +47,11 @@ internal partial class Int16XValues : XValuesProvider {
     /// Native memory built from the array belongs to this wrapper until dispose.
     /// </summary>
     public Int16XValues(short[] xValues) : this(CreateNative(xValues), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
 
     public Int16XValues() : this(NativeBindings.new_shortXValuesProvider__SWIG_1(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
 
     public override double GetDoubleValue(int index) {
@@ -59,7 +59,7 @@ internal partial class Int16XValues : XValuesProvider {
       if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39773));
       if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
       double ret = NativeBindings.shortXValuesProvider_GetDoubleValue(swigCPtr, index);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
 
@@ -67,7 +67,7 @@ internal partial class Int16XValues : XValuesProvider {
       if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39750));
       if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
       int ret = NativeBindings.shortXValuesProvider_FindNearestIndexBinarySearch(swigCPtr, startIndex, endIndex, valueToFind);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
 
@@ -79,7 +79,7 @@ internal partial class Int16XValues : XValuesProvider {
       if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39747));
       if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
       int ret = NativeBindings.shortXValuesProvider_FindNearestIndexBinarySearchInFifoData(swigCPtr, rawStartIndex, rawEndIndex, inputSize, valueToSearch);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
 

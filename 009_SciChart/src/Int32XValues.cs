@@ -48,11 +48,11 @@ internal partial class Int32XValues : XValuesProvider {
     /// Memory created from the array is owned by this wrapper and freed on dispose.
     /// </summary>
     public Int32XValues(int[] xValues) : this(CreateNative(xValues), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
 
     public Int32XValues() : this(NativeBindings.new_intXValuesProvider__SWIG_1(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
 
     public override double GetDoubleValue(int index) {
@@ -60,7 +60,7 @@ internal partial class Int32XValues : XValuesProvider {
       if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39797));
       if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
       double ret = NativeBindings.intXValuesProvider_GetDoubleValue(swigCPtr, index);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
 
@@ -68,7 +68,7 @@ internal partial class Int32XValues : XValuesProvider {
       if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39806));
       if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
       int ret = NativeBindings.intXValuesProvider_FindNearestIndexBinarySearch(swigCPtr, startIndex, endIndex, valueToFind);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
 
@@ -80,7 +80,7 @@ internal partial class Int32XValues : XValuesProvider {
       if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39803));
       if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
       int ret = NativeBindings.intXValuesProvider_FindNearestIndexBinarySearchInFifoData(swigCPtr, rawStartIndex, rawEndIndex, inputSize, valueToSearch);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
 

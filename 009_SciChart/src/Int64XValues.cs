@@ -45,14 +45,14 @@ internal partial class Int64XValues : XValuesProvider {
     }
 
     public Int64XValues(ulong[] xValues) : this(CreateNative(xValues), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
 
     /// <summary>
     /// The wrapper owns memory made by this constructor and frees it on dispose.
     /// </summary>
     public Int64XValues() : this(NativeBindings.new_ulongXValuesProvider__SWIG_1(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
 
     public override double GetDoubleValue(int index) {
@@ -61,7 +61,7 @@ internal partial class Int64XValues : XValuesProvider {
       if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39833));
       if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
       double ret = NativeBindings.ulongXValuesProvider_GetDoubleValue(swigCPtr, index);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
 
@@ -69,7 +69,7 @@ internal partial class Int64XValues : XValuesProvider {
       if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39810));
       if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
       int ret = NativeBindings.ulongXValuesProvider_FindNearestIndexBinarySearch(swigCPtr, startIndex, endIndex, valueToFind);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
 
@@ -81,7 +81,7 @@ internal partial class Int64XValues : XValuesProvider {
       if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39823));
       if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
       int ret = NativeBindings.ulongXValuesProvider_FindNearestIndexBinarySearchInFifoData(swigCPtr, rawStartIndex, rawEndIndex, inputSize, valueToSearch);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
 

@@ -49,7 +49,7 @@ internal class IntResampleHandle : IDisposable {
   }
 
   public IntResampleHandle() : this(NativeBindings.new_MinMaxMethodInt(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) {
+    if (NativeBindings.ExceptionState.HasPendingException) {
       throw NativeBindings.ExceptionState.TakePendingException();
     }
   }
@@ -64,7 +64,7 @@ internal class IntResampleHandle : IDisposable {
       // The result wrapper is created as owner, so the caller must dispose it to release the
       // native shared pointer.
       SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_int_DoubleArraysXyResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_int_DoubleArraysXyResampleOutput_t_t(NativeBindings.MinMaxMethodInt_Resample(swigCPtr, ResamplingArgs.GetHandle(resampleArgs), (int)mode), true);
-      if (NativeBindings.ExceptionState.HasNoPendingException) {
+      if (NativeBindings.ExceptionState.HasPendingException) {
         throw NativeBindings.ExceptionState.TakePendingException();
       }
       return ret;

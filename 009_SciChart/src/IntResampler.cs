@@ -57,7 +57,7 @@ internal class IntResampler : IDisposable
 
   public IntResampler() : this(NativeBindings.new_ResamplingMethodInt32__SWIG_0(), true)
   {
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_int_DoubleArrayYResampleOutput_t_t Resample(ResamplingArgs xValues, ResamplingMode mode)
@@ -70,7 +70,7 @@ internal class IntResampler : IDisposable
 	// The result wrapper is created as owning, which passes disposal of the native result to the
 	// caller.
 	SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_int_DoubleArrayYResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_int_DoubleArrayYResampleOutput_t_t(NativeBindings.ResamplingMethodInt32_ResampleMin(swigCPtr, ResamplingArgs.GetHandle(xValues), (int)mode), true);
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 	return ret;
   }
 }

@@ -70,7 +70,7 @@ internal class LabelHandle : IDisposable
 	public LabelHandle()
 		: this(NativeBindings.nuo(), true)
 	{
-		if (NativeBindings.ExceptionState.HasNoPendingException)
+		if (NativeBindings.ExceptionState.HasPendingException)
 		{
 			throw NativeBindings.ExceptionState.TakePendingException();
 		}

@@ -58,7 +58,7 @@ internal class LongLongResampler : IDisposable
 
   public LongLongResampler() : this(NativeBindings.new_ResamplingMethodInt64__SWIG_0(), true)
   {
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_long_long_DoubleArrayYResampleOutput_t_t Resample(ResamplingArgs xValues, ResamplingMode mode)
@@ -71,7 +71,7 @@ internal class LongLongResampler : IDisposable
 	// The wrapper is created with ownership true, so the caller is responsible for the returned
 	// native result.
 	SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_long_long_DoubleArrayYResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_long_long_DoubleArrayYResampleOutput_t_t(NativeBindings.ResamplingMethodInt64_ResampleMin(swigCPtr, ResamplingArgs.GetHandle(xValues), (int)mode), true);
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 	return ret;
   }
 

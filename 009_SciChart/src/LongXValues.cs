@@ -44,7 +44,7 @@ internal partial class LongXValues : SciChart.Charting2D.Interop.XValuesProvider
     /// </summary>
     public LongXValues(long[] values) : this(CreateNativeHandle(values), true)
     {
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -52,7 +52,7 @@ internal partial class LongXValues : SciChart.Charting2D.Interop.XValuesProvider
 
     public LongXValues() : this(NativeBindings.new_LongXValues(), true)
     {
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -74,7 +74,7 @@ internal partial class LongXValues : SciChart.Charting2D.Interop.XValuesProvider
         // 1 comes back as 2^53.
         var result = NativeBindings.LongXValues_GetDoubleValue(swigCPtr, index);
 
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -96,7 +96,7 @@ internal partial class LongXValues : SciChart.Charting2D.Interop.XValuesProvider
 
         var result = NativeBindings.LongXValues_FindNearestIndexBinarySearch(swigCPtr, startIndex, endIndex, valueToFind);
 
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -123,7 +123,7 @@ internal partial class LongXValues : SciChart.Charting2D.Interop.XValuesProvider
         var result = NativeBindings.LongXValues_FindNearestIndexBinarySearchInFifoData(swigCPtr, rawStartIndex, rawEndIndex, inputSize, valueToSearch);
 
         // Unchecked native errors would otherwise surface on a later unrelated interop call.
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }

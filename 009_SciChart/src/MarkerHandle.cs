@@ -70,7 +70,7 @@ internal class MarkerHandle : IDisposable
 	public MarkerHandle()
 		: this(NativeBindings.nuy(), true)
 	{
-		if (NativeBindings.ExceptionState.HasNoPendingException)
+		if (NativeBindings.ExceptionState.HasPendingException)
 		{
 			throw NativeBindings.ExceptionState.TakePendingException();
 		}

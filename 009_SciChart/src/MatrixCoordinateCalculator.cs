@@ -43,11 +43,11 @@ internal class MatrixCoordinateCalculator : global::SciChart.Charting2D.Interop.
   }
 
   public MatrixCoordinateCalculator() : this(NativeBindings.new_MatrixCoordinateCalculator__SWIG_0(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public MatrixCoordinateCalculator(double xMin, double xMax, double yMin, double yMax, double xView, double yView) : this(NativeBindings.new_MatrixCoordinateCalculator__SWIG_1(xMin, xMax, yMin, yMax, xView, yView), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -62,7 +62,7 @@ internal class MatrixCoordinateCalculator : global::SciChart.Charting2D.Interop.
       throw new global::System.NullReferenceException();
     }
     NativeBindings.MatrixCoordinateCalculator_SetMatrix(swigCPtr, xMin, xMax, yMin, yMax, xView, yView);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public override double GetDataValue(double _dCoordinate) {
@@ -71,7 +71,7 @@ internal class MatrixCoordinateCalculator : global::SciChart.Charting2D.Interop.
       throw new global::System.NullReferenceException();
     }
     double retObj = NativeBindings.MatrixCoordinateCalculator_GetDataValue(swigCPtr, _dCoordinate);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return retObj;
   }
 
@@ -81,7 +81,7 @@ internal class MatrixCoordinateCalculator : global::SciChart.Charting2D.Interop.
       throw new global::System.NullReferenceException();
     }
     bool retObj = NativeBindings.MatrixCoordinateCalculator_CanSupportMatrices(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return retObj;
   }
 
@@ -94,7 +94,7 @@ internal class MatrixCoordinateCalculator : global::SciChart.Charting2D.Interop.
       throw new global::System.NullReferenceException();
     }
     NativeBindings.MatrixCoordinateCalculator_GetMatrixParameters(swigCPtr, ref m, ref c);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

@@ -195,17 +195,17 @@ internal partial class NativeBindings
         [ThreadStatic]
         private static Exception pendingException;
         /// <summary>
-        /// The count is updated only under pendingLock. The reads in HasNoPendingException and
+        /// The count is updated only under pendingLock. The reads in HasPendingException and
         /// TakePendingException happen outside the lock.
         /// </summary>
         private static Int32 pendingCount;
         private static Object pendingLock;
 
         /// <summary>
-        /// Despite its name, this returns true only when this thread does have a pending exception.
-        /// The wrappers rely on that: true means throw.
+        /// True only when this thread has a pending exception. The wrappers rely on that: true
+        /// means throw.
         /// </summary>
-        public static Boolean HasNoPendingException
+        public static Boolean HasPendingException
         {
             get
             {

@@ -43,7 +43,7 @@ internal class NativeHandleOwner2 : IDisposable {
   }
 
   public NativeHandleOwner2() : this(NativeBindings.NewNativeHandleOwner2(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 public SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_signed_char_DoubleArraysXyResampleOutput_t_t Resample(ResamplingArgs args, ResamplingMode mode) {
@@ -57,7 +57,7 @@ public SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_signed_char_DoubleArraysXyR
     // The result is created with ownership true, so disposing the returned wrapper releases the
     // native shared pointer.
     SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_signed_char_DoubleArraysXyResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_signed_char_DoubleArraysXyResampleOutput_t_t(NativeBindings.NativeHandleOwner2Resample(swigCPtr, ResamplingArgs.GetHandle(args), (int)mode), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 }

@@ -45,6 +45,6 @@ internal class NativeHandleOwnerFive : IDisposable {
     }
   }
   public NativeHandleOwnerFive() : this(NativeBindings.NewNativeHandleOwnerFive(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }

@@ -45,6 +45,6 @@ internal class NativeHandleOwnerFour : IDisposable {
     }
   }
   public NativeHandleOwnerFour() : this(NativeBindings.NewNativeHandleOwnerFour(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }

@@ -45,6 +45,6 @@ internal class NativeHandleOwnerOne : IDisposable {
     }
   }
   public NativeHandleOwnerOne() : this(NativeBindings.NewNativeHandleOwnerOne(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }

@@ -45,6 +45,6 @@ internal class NativeHandleOwnerSix : IDisposable {
     }
   }
   public NativeHandleOwnerSix() : this(NativeBindings.NewNativeHandleOwnerSix(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }

@@ -45,6 +45,6 @@ internal class NativeHandleOwnerThree : IDisposable {
     }
   }
   public NativeHandleOwnerThree() : this(NativeBindings.NewNativeHandleOwnerThree(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }

@@ -45,6 +45,6 @@ internal class NativeHandleOwnerTwo : IDisposable {
     }
   }
   public NativeHandleOwnerTwo() : this(NativeBindings.NewNativeHandleOwnerTwo(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }

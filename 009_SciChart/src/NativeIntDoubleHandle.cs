@@ -85,7 +85,7 @@ internal class NativeIntDoubleHandle : IDisposable
             int result = NativeBindings.GetIntDoubleFirstInt(this.handle);
             // The error is taken from the shared state and rethrown here. It therefore surfaces
             // right after the call that raised it.
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -94,7 +94,7 @@ internal class NativeIntDoubleHandle : IDisposable
         set
         {
             NativeBindings.SetIntDoubleFirstInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -105,7 +105,7 @@ internal class NativeIntDoubleHandle : IDisposable
         get
         {
             int result = NativeBindings.GetIntDoubleSecondInt(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -114,7 +114,7 @@ internal class NativeIntDoubleHandle : IDisposable
         set
         {
             NativeBindings.SetIntDoubleSecondInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -125,7 +125,7 @@ internal class NativeIntDoubleHandle : IDisposable
         get
         {
             double result = NativeBindings.GetIntDoubleFirstDouble(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -134,7 +134,7 @@ internal class NativeIntDoubleHandle : IDisposable
         set
         {
             NativeBindings.SetIntDoubleFirstDouble(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -145,7 +145,7 @@ internal class NativeIntDoubleHandle : IDisposable
         get
         {
             double result = NativeBindings.GetIntDoubleSecondDouble(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -154,7 +154,7 @@ internal class NativeIntDoubleHandle : IDisposable
         set
         {
             NativeBindings.SetIntDoubleSecondDouble(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -166,7 +166,7 @@ internal class NativeIntDoubleHandle : IDisposable
     public NativeIntDoubleHandle() : this(NativeBindings.NewIntDoubleHandle(), true)
     {
         // A failure inside the native allocation is raised here, before the object is handed out.
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }

@@ -81,7 +81,7 @@ internal class NativeIntFloatHandle : IDisposable
         {
             int result = NativeBindings.GetIntFloatFirstInt(this.handle);
             // A pending native error is removed from the shared state and thrown on this thread.
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -90,7 +90,7 @@ internal class NativeIntFloatHandle : IDisposable
         set
         {
             NativeBindings.SetIntFloatFirstInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -101,7 +101,7 @@ internal class NativeIntFloatHandle : IDisposable
         get
         {
             int result = NativeBindings.GetIntFloatSecondInt(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -110,7 +110,7 @@ internal class NativeIntFloatHandle : IDisposable
         set
         {
             NativeBindings.SetIntFloatSecondInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -121,7 +121,7 @@ internal class NativeIntFloatHandle : IDisposable
         get
         {
             float result = NativeBindings.GetIntFloatFirstFloat(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -130,7 +130,7 @@ internal class NativeIntFloatHandle : IDisposable
         set
         {
             NativeBindings.SetIntFloatFirstFloat(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -141,7 +141,7 @@ internal class NativeIntFloatHandle : IDisposable
         get
         {
             float result = NativeBindings.GetIntFloatSecondFloat(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -150,7 +150,7 @@ internal class NativeIntFloatHandle : IDisposable
         set
         {
             NativeBindings.SetIntFloatSecondFloat(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -162,7 +162,7 @@ internal class NativeIntFloatHandle : IDisposable
     public NativeIntFloatHandle() : this(NativeBindings.NewIntFloatHandle(), true)
     {
         // An allocation error is reported at construction rather than on first field access.
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }

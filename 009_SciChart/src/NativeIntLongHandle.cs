@@ -79,7 +79,7 @@ internal class NativeIntLongHandle : IDisposable
             int result = NativeBindings.GetIntLongFirstInt(this.handle);
             // The native side records errors in shared state. This check throws them right after
             // the call.
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -88,7 +88,7 @@ internal class NativeIntLongHandle : IDisposable
         set
         {
             NativeBindings.SetIntLongFirstInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -99,7 +99,7 @@ internal class NativeIntLongHandle : IDisposable
         get
         {
             int result = NativeBindings.GetIntLongSecondInt(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -108,7 +108,7 @@ internal class NativeIntLongHandle : IDisposable
         set
         {
             NativeBindings.SetIntLongSecondInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -119,7 +119,7 @@ internal class NativeIntLongHandle : IDisposable
         get
         {
             long result = NativeBindings.GetIntLongFirstLong(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -128,7 +128,7 @@ internal class NativeIntLongHandle : IDisposable
         set
         {
             NativeBindings.SetIntLongFirstLong(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -139,7 +139,7 @@ internal class NativeIntLongHandle : IDisposable
         get
         {
             long result = NativeBindings.GetIntLongSecondLong(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -148,7 +148,7 @@ internal class NativeIntLongHandle : IDisposable
         set
         {
             NativeBindings.SetIntLongSecondLong(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -161,7 +161,7 @@ internal class NativeIntLongHandle : IDisposable
     {
         // If native allocation failed, construction throws instead of returning a wrapper around a
         // bad record.
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }

@@ -78,7 +78,7 @@ internal class NativeIntTripleHandle : IDisposable
         {
             int result = NativeBindings.GetIntTripleFirstInt(this.handle);
             // A native error is pulled from the shared state and rethrown to the caller.
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -87,7 +87,7 @@ internal class NativeIntTripleHandle : IDisposable
         set
         {
             NativeBindings.SetIntTripleFirstInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -98,7 +98,7 @@ internal class NativeIntTripleHandle : IDisposable
         get
         {
             int result = NativeBindings.GetIntTripleSecondInt(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -107,7 +107,7 @@ internal class NativeIntTripleHandle : IDisposable
         set
         {
             NativeBindings.SetIntTripleSecondInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -118,7 +118,7 @@ internal class NativeIntTripleHandle : IDisposable
         get
         {
             int result = NativeBindings.GetIntTripleThirdInt(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -127,7 +127,7 @@ internal class NativeIntTripleHandle : IDisposable
         set
         {
             NativeBindings.SetIntTripleThirdInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -138,7 +138,7 @@ internal class NativeIntTripleHandle : IDisposable
         get
         {
             int result = NativeBindings.GetIntTripleFourthInt(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -147,7 +147,7 @@ internal class NativeIntTripleHandle : IDisposable
         set
         {
             NativeBindings.SetIntTripleFourthInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -159,7 +159,7 @@ internal class NativeIntTripleHandle : IDisposable
     public NativeIntTripleHandle() : this(NativeBindings.NewIntTripleHandle(), true)
     {
         // Allocation failures surface from the constructor.
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }

@@ -77,7 +77,7 @@ internal class NativeIntUIntHandle : IDisposable
         {
             int result = NativeBindings.GetIntUIntFirstInt(this.handle);
             // A native error stored in the shared state is taken and thrown on this thread.
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -86,7 +86,7 @@ internal class NativeIntUIntHandle : IDisposable
         set
         {
             NativeBindings.SetIntUIntFirstInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -97,7 +97,7 @@ internal class NativeIntUIntHandle : IDisposable
         get
         {
             int result = NativeBindings.GetIntUIntSecondInt(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -106,7 +106,7 @@ internal class NativeIntUIntHandle : IDisposable
         set
         {
             NativeBindings.SetIntUIntSecondInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -117,7 +117,7 @@ internal class NativeIntUIntHandle : IDisposable
         get
         {
             uint result = NativeBindings.GetIntUIntFirstUInt(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -126,7 +126,7 @@ internal class NativeIntUIntHandle : IDisposable
         set
         {
             NativeBindings.SetIntUIntFirstUInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -137,7 +137,7 @@ internal class NativeIntUIntHandle : IDisposable
         get
         {
             uint result = NativeBindings.GetIntUIntSecondUInt(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -146,7 +146,7 @@ internal class NativeIntUIntHandle : IDisposable
         set
         {
             NativeBindings.SetIntUIntSecondUInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -158,7 +158,7 @@ internal class NativeIntUIntHandle : IDisposable
     public NativeIntUIntHandle() : this(NativeBindings.NewIntUIntHandle(), true)
     {
         // A native allocation error is raised before the wrapper is returned.
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }

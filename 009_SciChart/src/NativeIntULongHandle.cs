@@ -78,7 +78,7 @@ internal class NativeIntULongHandle : IDisposable
         {
             int result = NativeBindings.GetIntULongFirstInt(this.handle);
             // A native error left in the shared state is taken and thrown here.
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -87,7 +87,7 @@ internal class NativeIntULongHandle : IDisposable
         set
         {
             NativeBindings.SetIntULongFirstInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -98,7 +98,7 @@ internal class NativeIntULongHandle : IDisposable
         get
         {
             int result = NativeBindings.GetIntULongSecondInt(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -107,7 +107,7 @@ internal class NativeIntULongHandle : IDisposable
         set
         {
             NativeBindings.SetIntULongSecondInt(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -118,7 +118,7 @@ internal class NativeIntULongHandle : IDisposable
         get
         {
             ulong result = NativeBindings.GetIntULongFirstULong(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -127,7 +127,7 @@ internal class NativeIntULongHandle : IDisposable
         set
         {
             NativeBindings.SetIntULongFirstULong(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -138,7 +138,7 @@ internal class NativeIntULongHandle : IDisposable
         get
         {
             ulong result = NativeBindings.GetIntULongSecondULong(this.handle);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -147,7 +147,7 @@ internal class NativeIntULongHandle : IDisposable
         set
         {
             NativeBindings.SetIntULongSecondULong(this.handle, value);
-            if (NativeBindings.ExceptionState.HasNoPendingException)
+            if (NativeBindings.ExceptionState.HasPendingException)
             {
                 throw NativeBindings.ExceptionState.TakePendingException();
             }
@@ -159,7 +159,7 @@ internal class NativeIntULongHandle : IDisposable
     public NativeIntULongHandle() : this(NativeBindings.NewIntULongHandle(), true)
     {
         // A native allocation error surfaces from the constructor.
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }

@@ -46,10 +46,10 @@ internal partial class NativeRange : global::System.IDisposable {
     }
   }
 /// <summary>
-/// Throws the exception held by ExceptionState whenever its HasNoPendingException flag is set.
+/// Throws the exception held by ExceptionState whenever its HasPendingException flag is set.
 /// </summary>
 public NativeRange() : this(NativeBindings.obw(), true) {
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
 throw NativeBindings.ExceptionState.TakePendingException();
 }
 }
@@ -58,7 +58,7 @@ throw NativeBindings.ExceptionState.TakePendingException();
  /// The arrays are converted by CreateNativeRange before the native object is created.
  /// </summary>
  public NativeRange(double[] _arrStdDev, double[] _arrCalcStdDev) : this(CreateNativeRange(_arrStdDev, _arrCalcStdDev), true) {
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
 throw NativeBindings.ExceptionState.TakePendingException();
 }
 }
@@ -73,7 +73,7 @@ throw NativeBindings.ExceptionState.TakePendingException();
   }
   {
 NativeBindings.oby(swigCPtr, _dSlopeMain, _dSlopeInt);
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
  throw NativeBindings.ExceptionState.TakePendingException();
  }
  }

@@ -74,7 +74,7 @@ internal class PenHandle : IDisposable
 		get
 		{
 			int result = NativeBindings.ntl(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -83,7 +83,7 @@ internal class PenHandle : IDisposable
 		set
 		{
 			NativeBindings.ntk(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -95,7 +95,7 @@ internal class PenHandle : IDisposable
 		get
 		{
 			int result = NativeBindings.ntn(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -104,7 +104,7 @@ internal class PenHandle : IDisposable
 		set
 		{
 			NativeBindings.ntm(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -116,7 +116,7 @@ internal class PenHandle : IDisposable
 		get
 		{
 			sbyte result = NativeBindings.ntp(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -125,7 +125,7 @@ internal class PenHandle : IDisposable
 		set
 		{
 			NativeBindings.nto(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -137,7 +137,7 @@ internal class PenHandle : IDisposable
 		get
 		{
 			sbyte result = NativeBindings.ntr(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -146,7 +146,7 @@ internal class PenHandle : IDisposable
 		set
 		{
 			NativeBindings.ntq(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -159,7 +159,7 @@ internal class PenHandle : IDisposable
 	public PenHandle()
 		: this(NativeBindings.nts(), true)
 	{
-		if (NativeBindings.ExceptionState.HasNoPendingException)
+		if (NativeBindings.ExceptionState.HasPendingException)
 		{
 			throw NativeBindings.ExceptionState.TakePendingException();
 		}

@@ -58,7 +58,7 @@ internal class RangeXValues : SciChart.Charting2D.Interop.XValuesProvider
     {
         // Native code reports failures through a pending-exception slot, so it must be checked
         // after every call or the error surfaces on some unrelated later call.
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -80,7 +80,7 @@ internal class RangeXValues : SciChart.Charting2D.Interop.XValuesProvider
 
         NativeBindings.RangeXValues_SetRange(swigCPtr, min, max);
 
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -100,7 +100,7 @@ internal class RangeXValues : SciChart.Charting2D.Interop.XValuesProvider
 
         var result = NativeBindings.RangeXValues_GetDoubleValue(swigCPtr, index);
 
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -122,7 +122,7 @@ internal class RangeXValues : SciChart.Charting2D.Interop.XValuesProvider
 
         var result = NativeBindings.RangeXValues_FindNearestIndexBinarySearch(swigCPtr, startIndex, endIndex, valueToFind);
 
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -149,7 +149,7 @@ internal class RangeXValues : SciChart.Charting2D.Interop.XValuesProvider
 
         var result = NativeBindings.RangeXValues_FindNearestIndexBinarySearchInFifoData(swigCPtr, rawStartIndex, rawEndIndex, inputSize, valueToSearch);
 
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }

@@ -49,7 +49,7 @@ internal class SByteResampleHandle : IDisposable {
   }
 
   public SByteResampleHandle() : this(NativeBindings.new_MinMaxMethodSByte(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) {
+    if (NativeBindings.ExceptionState.HasPendingException) {
       throw NativeBindings.ExceptionState.TakePendingException();
     }
   }
@@ -64,7 +64,7 @@ internal class SByteResampleHandle : IDisposable {
       // The HandleRef keeps this wrapper alive across the native call. The result wrapper owns its
       // native shared pointer.
       SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_signed_char_DoubleArraysXyResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_signed_char_DoubleArraysXyResampleOutput_t_t(NativeBindings.MinMaxMethodSByte_Resample(swigCPtr, ResamplingArgs.GetHandle(resampleArgs), (int)mode), true);
-      if (NativeBindings.ExceptionState.HasNoPendingException) {
+      if (NativeBindings.ExceptionState.HasPendingException) {
         throw NativeBindings.ExceptionState.TakePendingException();
       }
       return ret;

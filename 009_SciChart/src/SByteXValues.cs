@@ -42,13 +42,13 @@ internal partial class SByteXValues : XValuesProvider {
     }
 
     public SByteXValues(sbyte[] values) : this(CreateNativeValues(values), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
 
     public SByteXValues() : this(NativeBindings.new_SByteXValues(), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
@@ -63,7 +63,7 @@ internal partial class SByteXValues : XValuesProvider {
             throw new NullReferenceException();
         }
         double ret = NativeBindings.SByteXValues_GetDoubleValue(swigCPtr, index);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return ret;
@@ -77,7 +77,7 @@ internal partial class SByteXValues : XValuesProvider {
             throw new NullReferenceException();
         }
         int ret = NativeBindings.SByteXValues_FindNearestIndexBinarySearch(swigCPtr, startIndex, endIndex, valueToFind);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return ret;
@@ -91,7 +91,7 @@ internal partial class SByteXValues : XValuesProvider {
             throw new NullReferenceException();
         }
         int ret = NativeBindings.SByteXValues_FindNearestIndexBinarySearchInFifoData(swigCPtr, rawStartIndex, rawEndIndex, inputSize, valueToSearch);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return ret;

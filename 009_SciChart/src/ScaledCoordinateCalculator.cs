@@ -42,11 +42,11 @@ internal class ScaledCoordinateCalculator : global::SciChart.Charting2D.Interop.
   }
 
   public ScaledCoordinateCalculator() : this(NativeBindings.new_ScaledCoordinateCalculator__SWIG_0(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public ScaledCoordinateCalculator(double xMin, double xMax, double yMin, double yMax, double xView, double yView) : this(NativeBindings.new_ScaledCoordinateCalculator__SWIG_1(xMin, xMax, yMin, yMax, xView, yView), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -61,7 +61,7 @@ internal class ScaledCoordinateCalculator : global::SciChart.Charting2D.Interop.
       throw new global::System.NullReferenceException();
     }
     NativeBindings.ScaledCoordinateCalculator_SetMatrix(swigCPtr, xMin, xMax, yMin, yMax, xView, yView);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public override double GetDataValue(double _dCoordinate) {
@@ -70,7 +70,7 @@ internal class ScaledCoordinateCalculator : global::SciChart.Charting2D.Interop.
       throw new global::System.NullReferenceException();
     }
     double retObj = NativeBindings.ScaledCoordinateCalculator_GetDataValue(swigCPtr, _dCoordinate);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return retObj;
   }
 
@@ -80,7 +80,7 @@ internal class ScaledCoordinateCalculator : global::SciChart.Charting2D.Interop.
       throw new global::System.NullReferenceException();
     }
     bool retObj = NativeBindings.ScaledCoordinateCalculator_CanSupportMatrices(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return retObj;
   }
 
@@ -93,7 +93,7 @@ internal class ScaledCoordinateCalculator : global::SciChart.Charting2D.Interop.
       throw new global::System.NullReferenceException();
     }
     NativeBindings.ScaledCoordinateCalculator_GetMatrixParameters(swigCPtr, ref m, ref c);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

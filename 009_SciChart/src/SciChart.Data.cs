@@ -67,7 +67,7 @@ internal class ResamplerDouble : System.IDisposable {
     /// ExceptionState rather than by return value, so that state is read right after the call.
     /// </summary>
     public ResamplerDouble() : this(NativeBindings.oku(), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
@@ -88,7 +88,7 @@ internal class ResamplerDouble : System.IDisposable {
         SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_double_DoubleArrayYResampleOutput_t_t result = new SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_double_DoubleArrayYResampleOutput_t_t(NativeBindings.olb(handle, SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
         // The error state is checked only after the result wrapper is built, so a native failure
         // surfaces as a managed exception from this method.
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return result;
@@ -137,7 +137,7 @@ internal class ResamplerFloat : System.IDisposable {
     /// after the call.
     /// </summary>
     public ResamplerFloat() : this(NativeBindings.olc(), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
@@ -151,7 +151,7 @@ internal class ResamplerFloat : System.IDisposable {
         // The mode is passed as its integer value. Null args become a zero handle through
         // GetHandle.
         SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_float_DoubleArrayYResampleOutput_t_t result = new SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_float_DoubleArrayYResampleOutput_t_t(NativeBindings.olj(handle, SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return result;
@@ -200,7 +200,7 @@ internal class ResamplerLongLong : System.IDisposable {
     /// ExceptionState right after the call.
     /// </summary>
     public ResamplerLongLong() : this(NativeBindings.olk(), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
@@ -214,7 +214,7 @@ internal class ResamplerLongLong : System.IDisposable {
         // The mode is passed as its integer value. Null args become a zero handle through
         // GetHandle.
         SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_long_long_DoubleArrayYResampleOutput_t_t result = new SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_long_long_DoubleArrayYResampleOutput_t_t(NativeBindings.olr(handle, SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return result;
@@ -263,7 +263,7 @@ internal class ResamplerULongLong : System.IDisposable {
     /// ExceptionState right after the call.
     /// </summary>
     public ResamplerULongLong() : this(NativeBindings.ols(), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
@@ -277,7 +277,7 @@ internal class ResamplerULongLong : System.IDisposable {
         // The mode is passed as its integer value. Null args become a zero handle through
         // GetHandle.
         SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_long_long_DoubleArrayYResampleOutput_t_t result = new SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_long_long_DoubleArrayYResampleOutput_t_t(NativeBindings.olz(this.handle, SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return result;
@@ -326,7 +326,7 @@ internal class ResamplerInt : System.IDisposable {
     /// ExceptionState right after the call.
     /// </summary>
     public ResamplerInt() : this(NativeBindings.oma(), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
@@ -340,7 +340,7 @@ internal class ResamplerInt : System.IDisposable {
         // The mode is passed as its integer value. Null args become a zero handle through
         // GetHandle.
         SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_int_DoubleArrayYResampleOutput_t_t result = new SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_int_DoubleArrayYResampleOutput_t_t(NativeBindings.omh(this.handle, SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return result;
@@ -389,7 +389,7 @@ internal class ResamplerUInt : System.IDisposable {
     /// ExceptionState right after the call.
     /// </summary>
     public ResamplerUInt() : this(NativeBindings.omi(), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
@@ -403,7 +403,7 @@ internal class ResamplerUInt : System.IDisposable {
         // The mode is passed as its integer value. Null args become a zero handle through
         // GetHandle.
         SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_int_DoubleArrayYResampleOutput_t_t result = new SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_int_DoubleArrayYResampleOutput_t_t(NativeBindings.omp(this.handle, SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return result;
@@ -452,7 +452,7 @@ internal class ResamplerShort : System.IDisposable {
     /// ExceptionState right after the call.
     /// </summary>
     public ResamplerShort() : this(NativeBindings.omq(), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
@@ -466,7 +466,7 @@ internal class ResamplerShort : System.IDisposable {
         // The mode is passed as its integer value. Null args become a zero handle through
         // GetHandle.
         SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_short_DoubleArrayYResampleOutput_t_t result = new SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_short_DoubleArrayYResampleOutput_t_t(NativeBindings.omx(this.handle, SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return result;

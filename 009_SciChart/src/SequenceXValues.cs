@@ -47,7 +47,7 @@ internal class SequenceXValues : SciChart.Charting2D.Interop.XValuesProvider
     {
         // Construction can fail natively without an immediate error, so the pending exception is
         // rethrown here before the object is used.
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -73,7 +73,7 @@ internal class SequenceXValues : SciChart.Charting2D.Interop.XValuesProvider
 
         // Skipping this check would leave the native error pending and raise it on the next
         // unrelated interop call.
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -93,7 +93,7 @@ internal class SequenceXValues : SciChart.Charting2D.Interop.XValuesProvider
 
         var result = NativeBindings.SequenceXValues_GetDoubleValue(swigCPtr, index);
 
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -115,7 +115,7 @@ internal class SequenceXValues : SciChart.Charting2D.Interop.XValuesProvider
 
         var result = NativeBindings.SequenceXValues_FindNearestIndexBinarySearch(swigCPtr, startIndex, endIndex, valueToFind);
 
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
@@ -141,7 +141,7 @@ internal class SequenceXValues : SciChart.Charting2D.Interop.XValuesProvider
 
         var result = NativeBindings.SequenceXValues_FindNearestIndexBinarySearchInFifoData(swigCPtr, rawStartIndex, rawEndIndex, inputSize, valueToSearch);
 
-        if (NativeBindings.ExceptionState.HasNoPendingException)
+        if (NativeBindings.ExceptionState.HasPendingException)
         {
             throw NativeBindings.ExceptionState.TakePendingException();
         }

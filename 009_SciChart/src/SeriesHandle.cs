@@ -77,7 +77,7 @@ internal class SeriesHandle : IDisposable
 		get
 		{
 			int result = NativeBindings.nsr(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -86,7 +86,7 @@ internal class SeriesHandle : IDisposable
 		set
 		{
 			NativeBindings.nsq(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -98,7 +98,7 @@ internal class SeriesHandle : IDisposable
 		get
 		{
 			int result = NativeBindings.nst(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -107,7 +107,7 @@ internal class SeriesHandle : IDisposable
 		set
 		{
 			NativeBindings.nss(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -119,7 +119,7 @@ internal class SeriesHandle : IDisposable
 		get
 		{
 			ushort result = NativeBindings.nsv(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -128,7 +128,7 @@ internal class SeriesHandle : IDisposable
 		set
 		{
 			NativeBindings.nsu(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -140,7 +140,7 @@ internal class SeriesHandle : IDisposable
 		get
 		{
 			ushort result = NativeBindings.nsx(this.handle);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -149,7 +149,7 @@ internal class SeriesHandle : IDisposable
 		set
 		{
 			NativeBindings.nsw(this.handle, value);
-			if (NativeBindings.ExceptionState.HasNoPendingException)
+			if (NativeBindings.ExceptionState.HasPendingException)
 			{
 				throw NativeBindings.ExceptionState.TakePendingException();
 			}
@@ -162,7 +162,7 @@ internal class SeriesHandle : IDisposable
 	public SeriesHandle()
 		: this(NativeBindings.nsy(), true)
 	{
-		if (NativeBindings.ExceptionState.HasNoPendingException)
+		if (NativeBindings.ExceptionState.HasPendingException)
 		{
 			throw NativeBindings.ExceptionState.TakePendingException();
 		}

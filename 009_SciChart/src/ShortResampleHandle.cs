@@ -47,7 +47,7 @@ internal class ShortResampleHandle : IDisposable {
   }
 
   public ShortResampleHandle() : this(NativeBindings.new_MinMaxMethodShort(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) {
+    if (NativeBindings.ExceptionState.HasPendingException) {
       throw NativeBindings.ExceptionState.TakePendingException();
     }
   }
@@ -62,7 +62,7 @@ internal class ShortResampleHandle : IDisposable {
       // The HandleRef keeps this wrapper reachable during the native call. The returned wrapper
       // owns the native result.
       SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_short_DoubleArraysXyResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_short_DoubleArraysXyResampleOutput_t_t(NativeBindings.MinMaxMethodShort_Resample(swigCPtr, ResamplingArgs.GetHandle(resampleArgs), (int)mode), true);
-      if (NativeBindings.ExceptionState.HasNoPendingException) {
+      if (NativeBindings.ExceptionState.HasPendingException) {
         throw NativeBindings.ExceptionState.TakePendingException();
       }
       return ret;

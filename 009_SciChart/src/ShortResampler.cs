@@ -57,7 +57,7 @@ internal class ShortResampler : IDisposable
 
   public ShortResampler() : this(NativeBindings.new_ResamplingMethodInt16__SWIG_0(), true)
   {
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_short_DoubleArrayYResampleOutput_t_t Resample(ResamplingArgs xValues, ResamplingMode mode)
@@ -69,7 +69,7 @@ internal class ShortResampler : IDisposable
 	}
 	// The result wrapper owns the native result, so the caller is responsible for disposing it.
 	SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_short_DoubleArrayYResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_short_DoubleArrayYResampleOutput_t_t(NativeBindings.ResamplingMethodInt16_ResampleMin(swigCPtr, ResamplingArgs.GetHandle(xValues), (int)mode), true);
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 	return ret;
   }
 }

@@ -58,7 +58,7 @@ internal class SignedCharResampler : IDisposable
 
   public SignedCharResampler() : this(NativeBindings.new_ResamplingMethodInt8__SWIG_0(), true)
   {
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_signed_char_DoubleArrayYResampleOutput_t_t Resample(ResamplingArgs xValues, ResamplingMode mode)
@@ -71,7 +71,7 @@ internal class SignedCharResampler : IDisposable
 	// The returned wrapper is created as owning, which passes disposal of the native result to the
 	// caller.
 	SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_signed_char_DoubleArrayYResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_signed_char_DoubleArrayYResampleOutput_t_t(NativeBindings.ResamplingMethodInt8_ResampleMin(swigCPtr, ResamplingArgs.GetHandle(xValues), (int)mode), true);
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 	return ret;
   }
 

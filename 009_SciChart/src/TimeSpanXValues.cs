@@ -41,13 +41,13 @@ internal partial class TimeSpanXValues : XValuesProvider {
     }
 
     public TimeSpanXValues(TimeSpan[] values) : this(CreateNativeValues(values), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
 
     public TimeSpanXValues() : this(NativeBindings.new_TimeSpanXValues(), true) {
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
     }
@@ -62,7 +62,7 @@ internal partial class TimeSpanXValues : XValuesProvider {
             throw new NullReferenceException();
         }
         double ret = NativeBindings.TimeSpanXValues_GetDoubleValue(swigCPtr, index);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return ret;
@@ -76,7 +76,7 @@ internal partial class TimeSpanXValues : XValuesProvider {
             throw new NullReferenceException();
         }
         int ret = NativeBindings.TimeSpanXValues_FindNearestIndexBinarySearch(swigCPtr, startIndex, endIndex, valueToFind);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return ret;
@@ -90,7 +90,7 @@ internal partial class TimeSpanXValues : XValuesProvider {
             throw new NullReferenceException();
         }
         int ret = NativeBindings.TimeSpanXValues_FindNearestIndexBinarySearchInFifoData(swigCPtr, rawStartIndex, rawEndIndex, inputSize, valueToSearch);
-        if (NativeBindings.ExceptionState.HasNoPendingException) {
+        if (NativeBindings.ExceptionState.HasPendingException) {
             throw NativeBindings.ExceptionState.TakePendingException();
         }
         return ret;

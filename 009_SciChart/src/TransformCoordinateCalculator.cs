@@ -41,10 +41,10 @@ internal class TransformCoordinateCalculator : SciChart.Charting2D.Interop.Coord
     }
   }
 /// <summary>
-/// Throws the exception taken from ExceptionState whenever its HasNoPendingException flag is set.
+/// Throws the exception taken from ExceptionState whenever its HasPendingException flag is set.
 /// </summary>
 public TransformCoordinateCalculator() : this(NativeBindings.oay(), true) {
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
 throw NativeBindings.ExceptionState.TakePendingException();
 }
 }
@@ -54,7 +54,7 @@ throw NativeBindings.ExceptionState.TakePendingException();
  /// managed side.
  /// </summary>
  public TransformCoordinateCalculator(NativeCoordinateScale _dtBase, double bias, double _dOffset, double slope, double slopeOffset, double scale, double scaleOffset, double _dDStep) : this(NativeBindings.oba(NativeCoordinateScale.GetHandleRef(_dtBase), bias, _dOffset, slope, slopeOffset, scale, scaleOffset, _dDStep), true) {
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
 throw NativeBindings.ExceptionState.TakePendingException();
 }
 }
@@ -70,7 +70,7 @@ throw NativeBindings.ExceptionState.TakePendingException();
   }
   {
 NativeBindings.obb(swigCPtr, NativeCoordinateScale.GetHandleRef(_dtBase), bias, _dOffset, slope, slopeOffset, scale, scaleOffset, _dDStep);
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
  throw NativeBindings.ExceptionState.TakePendingException();
  }
  }
@@ -89,7 +89,7 @@ if (NativeBindings.ExceptionState.HasNoPendingException) {
   }
   {
 NativeBindings.obe(swigCPtr, SciChart.Charting2D.Interop.SWIGTYPE_p_int.GetHandleRef(_paIndices), _paOutput, _iCount, _iStride, _iPointerOffset, _dOffset);
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
  throw NativeBindings.ExceptionState.TakePendingException();
  }
  }
@@ -104,7 +104,7 @@ if (NativeBindings.ExceptionState.HasNoPendingException) {
   }
   {
 NativeBindings.obf(swigCPtr, SciChart.Charting2D.Interop.SWIGTYPE_p_int.GetHandleRef(_paIndices), _paOutput, _iCount, _iStride, _iPointerOffset);
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
  throw NativeBindings.ExceptionState.TakePendingException();
  }
  }
@@ -122,7 +122,7 @@ if (NativeBindings.ExceptionState.HasNoPendingException) {
   }
   {
 double ret =  NativeBindings.obg(swigCPtr, _dCoordinate);
-if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 return ret;
 }
 }
@@ -139,7 +139,7 @@ return ret;
   }
   {
 NativeBindings.obh(swigCPtr, ref m, ref c);
-if (NativeBindings.ExceptionState.HasNoPendingException) {
+if (NativeBindings.ExceptionState.HasPendingException) {
  throw NativeBindings.ExceptionState.TakePendingException();
  }
  }
@@ -154,7 +154,7 @@ if (NativeBindings.ExceptionState.HasNoPendingException) {
   }
   {
 bool ret =  NativeBindings.obi(swigCPtr);
-if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 return ret;
 }
 }

@@ -50,7 +50,7 @@ internal class UCharResampler : IDisposable {
   }
 
   public UCharResampler() : this(NativeBindings.new_UCharResampler(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_char_DoubleArrayYResampleOutput_t_t Resample(ResamplingArgs args, ResamplingMode mode) {
@@ -60,7 +60,7 @@ internal class UCharResampler : IDisposable {
     }
     // The result wrapper is created as owner of the returned native pointer.
     SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_char_DoubleArrayYResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_char_DoubleArrayYResampleOutput_t_t(NativeBindings.UCharResampler_Resample(swigCPtr, ResamplingArgs.GetHandle(args), (int)mode), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 

@@ -50,7 +50,7 @@ internal class UInt16Resampler : global::System.IDisposable {
 	}
 
 	public UInt16Resampler() : this(NativeBindings.NewUInt16Resampler(), true) {
-		if (NativeBindings.ExceptionState.HasNoPendingException) {
+		if (NativeBindings.ExceptionState.HasPendingException) {
 			throw NativeBindings.ExceptionState.TakePendingException();
 		}
 	}
@@ -62,7 +62,7 @@ internal class UInt16Resampler : global::System.IDisposable {
 			throw (this.OwnsHandle) ? new global::System.ObjectDisposedException(ResourceStrings.GetString(40001)) : new global::System.NullReferenceException();
 		// The returned wrapper is created as the owner of the native shared pointer.
 		var cret = new global::SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_short_DoubleArraysXyResampleOutput_t_t(NativeBindings.UInt16ResamplerResample(this.nativeHandle, global::SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
-		if (NativeBindings.ExceptionState.HasNoPendingException) {
+		if (NativeBindings.ExceptionState.HasPendingException) {
 			throw NativeBindings.ExceptionState.TakePendingException();
 		} else {
 			return cret;

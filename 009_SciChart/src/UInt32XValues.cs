@@ -47,11 +47,11 @@ internal partial class UInt32XValues : XValuesProvider {
     /// The native copy built from the array is owned here and freed on dispose.
     /// </summary>
     public UInt32XValues(uint[] xValues) : this(CreateNative(xValues), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
 
     public UInt32XValues() : this(NativeBindings.new_uintXValuesProvider__SWIG_1(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
 
     public override double GetDoubleValue(int index) {
@@ -59,7 +59,7 @@ internal partial class UInt32XValues : XValuesProvider {
       if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39777));
       if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
       double ret = NativeBindings.uintXValuesProvider_GetDoubleValue(swigCPtr, index);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
 
@@ -67,7 +67,7 @@ internal partial class UInt32XValues : XValuesProvider {
       if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39786));
       if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
       int ret = NativeBindings.uintXValuesProvider_FindNearestIndexBinarySearch(swigCPtr, startIndex, endIndex, valueToFind);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
 
@@ -79,7 +79,7 @@ internal partial class UInt32XValues : XValuesProvider {
       if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39767));
       if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
       int ret = NativeBindings.uintXValuesProvider_FindNearestIndexBinarySearchInFifoData(swigCPtr, rawStartIndex, rawEndIndex, inputSize, valueToSearch);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
 

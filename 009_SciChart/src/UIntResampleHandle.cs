@@ -50,7 +50,7 @@ internal class UIntResampleHandle : IDisposable {
   }
 
   public UIntResampleHandle() : this(NativeBindings.new_MinMaxMethodUInt(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) {
+    if (NativeBindings.ExceptionState.HasPendingException) {
       throw NativeBindings.ExceptionState.TakePendingException();
     }
   }
@@ -65,7 +65,7 @@ internal class UIntResampleHandle : IDisposable {
       // The mode enum is passed as its int value. The returned wrapper owns the native result, and
       // the caller disposes it.
       SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_int_DoubleArraysXyResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_int_DoubleArraysXyResampleOutput_t_t(NativeBindings.MinMaxMethodUInt_Resample(swigCPtr, ResamplingArgs.GetHandle(resampleArgs), (int)mode), true);
-      if (NativeBindings.ExceptionState.HasNoPendingException) {
+      if (NativeBindings.ExceptionState.HasPendingException) {
         throw NativeBindings.ExceptionState.TakePendingException();
       }
       return ret;

@@ -50,7 +50,7 @@ internal class ULongLongResampler : IDisposable {
   }
 
   public ULongLongResampler() : this(NativeBindings.new_ULongLongResampler(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_long_long_DoubleArraysXyResampleOutput_t_t Resample(ResamplingArgs args, ResamplingMode mode) {
@@ -60,7 +60,7 @@ internal class ULongLongResampler : IDisposable {
     }
     // The result wrapper owns the returned pointer. The mode is passed across as its int value.
     SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_long_long_DoubleArraysXyResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_long_long_DoubleArraysXyResampleOutput_t_t(NativeBindings.ULongLongResampler_Resample(swigCPtr, ResamplingArgs.GetHandle(args), (int)mode), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 

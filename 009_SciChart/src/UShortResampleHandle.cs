@@ -49,7 +49,7 @@ internal class UShortResampleHandle : IDisposable {
   }
 
   public UShortResampleHandle() : this(NativeBindings.new_MinMaxMethodUShort(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) {
+    if (NativeBindings.ExceptionState.HasPendingException) {
       throw NativeBindings.ExceptionState.TakePendingException();
     }
   }
@@ -64,7 +64,7 @@ internal class UShortResampleHandle : IDisposable {
       // The result is wrapped as owner of its native shared pointer, so the caller must dispose
       // it.
       SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_short_DoubleArraysXyResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_short_DoubleArraysXyResampleOutput_t_t(NativeBindings.MinMaxMethodUShort_Resample(swigCPtr, ResamplingArgs.GetHandle(resampleArgs), (int)mode), true);
-      if (NativeBindings.ExceptionState.HasNoPendingException) {
+      if (NativeBindings.ExceptionState.HasPendingException) {
         throw NativeBindings.ExceptionState.TakePendingException();
       }
       return ret;

@@ -50,7 +50,7 @@ internal class UShortResampler : IDisposable {
   }
 
   public UShortResampler() : this(NativeBindings.new_UShortResampler(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_short_DoubleArrayYResampleOutput_t_t Resample(ResamplingArgs args, ResamplingMode mode) {
@@ -60,7 +60,7 @@ internal class UShortResampler : IDisposable {
     }
     // The result wrapper is created as owner of the returned native pointer.
     SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_short_DoubleArrayYResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_short_DoubleArrayYResampleOutput_t_t(NativeBindings.UShortResampler_Resample(swigCPtr, ResamplingArgs.GetHandle(args), (int)mode), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 

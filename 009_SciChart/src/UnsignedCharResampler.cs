@@ -57,7 +57,7 @@ internal class UnsignedCharResampler : IDisposable
 
   public UnsignedCharResampler() : this(NativeBindings.new_ResamplingMethodUint8__SWIG_0(), true)
   {
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_char_DoubleArrayYResampleOutput_t_t Resample(ResamplingArgs xValues, ResamplingMode mode)
@@ -69,7 +69,7 @@ internal class UnsignedCharResampler : IDisposable
 	}
 	// The result wrapper owns the native result, so the caller must dispose it.
 	SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_char_DoubleArrayYResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_char_DoubleArrayYResampleOutput_t_t(NativeBindings.ResamplingMethodUint8_ResampleMin(swigCPtr, ResamplingArgs.GetHandle(xValues), (int)mode), true);
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 	return ret;
   }
 

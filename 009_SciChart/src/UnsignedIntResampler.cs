@@ -58,7 +58,7 @@ internal class UnsignedIntResampler : IDisposable
 
   public UnsignedIntResampler() : this(NativeBindings.new_ResamplingMethodUint32__SWIG_0(), true)
   {
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_int_DoubleArrayYResampleOutput_t_t Resample(ResamplingArgs xValues, ResamplingMode mode)
@@ -70,7 +70,7 @@ internal class UnsignedIntResampler : IDisposable
 	}
 	// The wrapper for the result owns it, so the caller disposes of the native result.
 	SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_int_DoubleArrayYResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_int_DoubleArrayYResampleOutput_t_t(NativeBindings.ResamplingMethodUint32_ResampleMin(swigCPtr, ResamplingArgs.GetHandle(xValues), (int)mode), true);
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 	return ret;
   }
 

@@ -58,7 +58,7 @@ internal class UnsignedLongLongResampler : IDisposable
 
   public UnsignedLongLongResampler() : this(NativeBindings.new_ResamplingMethodUint64__SWIG_0(), true)
   {
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_long_long_DoubleArrayYResampleOutput_t_t Resample(ResamplingArgs xValues, ResamplingMode mode)
@@ -70,7 +70,7 @@ internal class UnsignedLongLongResampler : IDisposable
 	}
 	// The returned wrapper owns the native result, so the caller must dispose it.
 	SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_long_long_DoubleArrayYResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_long_long_DoubleArrayYResampleOutput_t_t(NativeBindings.ResamplingMethodUint64_ResampleMin(swigCPtr, ResamplingArgs.GetHandle(xValues), (int)mode), true);
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 	return ret;
   }
 

@@ -57,7 +57,7 @@ internal class UnsignedShortResampler : IDisposable
 
   public UnsignedShortResampler() : this(NativeBindings.new_ResamplingMethodUint16__SWIG_0(), true)
   {
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_short_DoubleArrayYResampleOutput_t_t Resample(ResamplingArgs xValues, ResamplingMode mode)
@@ -69,7 +69,7 @@ internal class UnsignedShortResampler : IDisposable
 	}
 	// The returned wrapper takes ownership of the native result, and the caller must dispose it.
 	SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_short_DoubleArrayYResampleOutput_t_t ret = new SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_short_DoubleArrayYResampleOutput_t_t(NativeBindings.ResamplingMethodUint16_ResampleMin(swigCPtr, ResamplingArgs.GetHandle(xValues), (int)mode), true);
-	if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+	if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 	return ret;
   }
 

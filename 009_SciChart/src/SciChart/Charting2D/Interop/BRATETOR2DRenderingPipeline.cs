@@ -27,7 +27,7 @@ public class BRATETOR2DRenderingPipeline : global::System.IDisposable {
   /// Passes true so that Dispose frees the native object.
   /// </summary>
   public BRATETOR2DRenderingPipeline() : this(NativeMethods.ptl(), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public void Begin() {
@@ -38,7 +38,7 @@ public class BRATETOR2DRenderingPipeline : global::System.IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.ptm(nativeHandle);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public void End() {
@@ -49,7 +49,7 @@ public class BRATETOR2DRenderingPipeline : global::System.IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.ptn(nativeHandle);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public virtual void SetWorld(SWIGTYPE_p_SELLAVEXSceneWorldInterface _pSceneWorld) {
@@ -60,7 +60,7 @@ public class BRATETOR2DRenderingPipeline : global::System.IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.pto(nativeHandle, SWIGTYPE_p_SELLAVEXSceneWorldInterface.GetHandleRef(_pSceneWorld));
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public virtual void Resize(uint _uiNewWidth, uint _uiNewHeight) {
@@ -71,7 +71,7 @@ public class BRATETOR2DRenderingPipeline : global::System.IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.ptp(nativeHandle, _uiNewWidth, _uiNewHeight);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   /// <summary>

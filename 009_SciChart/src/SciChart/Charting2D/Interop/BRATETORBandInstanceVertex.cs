@@ -72,14 +72,14 @@ public class BRATETORBandInstanceVertex : IDisposable {
   public SELLAVEXVector4 m_LerpCoords {
     set {
       NativeBindings.BRATETORBandInstanceVertex_m_LerpCoords_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORBandInstanceVertex_m_LerpCoords_get(swigCPtr);
       // The returned vector does not own its memory. It stays valid only while this vertex is
       // alive and not disposed.
       SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -87,12 +87,12 @@ public class BRATETORBandInstanceVertex : IDisposable {
   public SELLAVEXVector4 m_PrimitiveCoords {
     set {
       NativeBindings.BRATETORBandInstanceVertex_m_PrimitiveCoords_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORBandInstanceVertex_m_PrimitiveCoords_get(swigCPtr);
       SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -101,7 +101,7 @@ public class BRATETORBandInstanceVertex : IDisposable {
   /// Instances built here own their native memory.
   /// </summary>
   public BRATETORBandInstanceVertex() : this(NativeBindings.BRATETORBandInstanceVertex_Constructor(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }
 

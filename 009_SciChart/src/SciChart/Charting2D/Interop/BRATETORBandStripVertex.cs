@@ -68,20 +68,20 @@ using System.Runtime.InteropServices;
     public SWIGTYPE_p_SELLAVEXVector3 m_Position {
       set {
         NativeBindings.BRATETORBandStripVertex_m_Position_set(swigCPtr, SWIGTYPE_p_SELLAVEXVector3.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         // The returned wrapper is created as owning, so disposing it frees its native pointer
         // independently of this vertex.
         SWIGTYPE_p_SELLAVEXVector3 ret = new SWIGTYPE_p_SELLAVEXVector3(NativeBindings.BRATETORBandStripVertex_m_Position_get(swigCPtr), true);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
       }
     }
 
     public SELLAVEXVector4 m_ColorIndicesOffset {
       set {
         NativeBindings.BRATETORBandStripVertex_m_ColorIndicesOffset_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         // A zero pointer comes back as null rather than as a wrapper around a null handle.
@@ -89,77 +89,77 @@ using System.Runtime.InteropServices;
         // The wrapper is non-owning and points into this vertex's storage. It must not be used
         // after this vertex is disposed.
         SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
       }
     }
 
     public SWIGTYPE_p_SELLAVEXVector3 m_PositionA {
       set {
         NativeBindings.BRATETORBandStripVertex_m_PositionA_set(swigCPtr, SWIGTYPE_p_SELLAVEXVector3.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         SWIGTYPE_p_SELLAVEXVector3 ret = new SWIGTYPE_p_SELLAVEXVector3(NativeBindings.BRATETORBandStripVertex_m_PositionA_get(swigCPtr), true);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
       }
     }
 
     public SELLAVEXVector4 m_ColorIndicesOffsetA {
       set {
         NativeBindings.BRATETORBandStripVertex_m_ColorIndicesOffsetA_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORBandStripVertex_m_ColorIndicesOffsetA_get(swigCPtr);
         SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
       }
     }
 
     public SWIGTYPE_p_SELLAVEXVector3 m_PositionB {
       set {
         NativeBindings.BRATETORBandStripVertex_m_PositionB_set(swigCPtr, SWIGTYPE_p_SELLAVEXVector3.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         SWIGTYPE_p_SELLAVEXVector3 ret = new SWIGTYPE_p_SELLAVEXVector3(NativeBindings.BRATETORBandStripVertex_m_PositionB_get(swigCPtr), true);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
       }
     }
 
     public SELLAVEXVector4 m_ColorIndicesOffsetB {
       set {
         NativeBindings.BRATETORBandStripVertex_m_ColorIndicesOffsetB_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORBandStripVertex_m_ColorIndicesOffsetB_get(swigCPtr);
         SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
       }
     }
 
     public SELLAVEXVector4 m_LerpCoords {
       set {
         NativeBindings.BRATETORBandStripVertex_m_LerpCoords_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORBandStripVertex_m_LerpCoords_get(swigCPtr);
         SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
       }
     }
 
     public SELLAVEXVector4 m_PrimitiveCoords {
       set {
         NativeBindings.BRATETORBandStripVertex_m_PrimitiveCoords_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORBandStripVertex_m_PrimitiveCoords_get(swigCPtr);
         SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();return ret;
       }
     }
 
@@ -167,7 +167,7 @@ using System.Runtime.InteropServices;
     /// A vertex made here owns its native memory and deletes it on Dispose or finalization.
     /// </summary>
     public BRATETORBandStripVertex() : this(NativeBindings.new_BRATETORBandStripVertex(), true) {
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
 
   }

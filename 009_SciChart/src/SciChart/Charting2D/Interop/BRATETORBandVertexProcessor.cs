@@ -50,7 +50,7 @@ public class BRATETORBandVertexProcessor : IDisposable {
   /// finalization.
   /// </summary>
   public BRATETORBandVertexProcessor() : this(NativeBindings.new_BRATETORBandVertexProcessor(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>

@@ -43,13 +43,13 @@ public class BRATETORBrush : IDisposable {
 
   public float GetOpacity() {
     float ret = NativeBindings.BRATETORBrush_GetOpacity(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
   public void SetOpacity(float _fOpacity) {
     NativeBindings.BRATETORBrush_SetOpacity(swigCPtr, _fOpacity);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }
 

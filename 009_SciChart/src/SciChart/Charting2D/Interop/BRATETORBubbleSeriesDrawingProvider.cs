@@ -39,7 +39,7 @@ public class BRATETORBubbleSeriesDrawingProvider : BRATETORSeriesDrawingProvider
   }
 
   public BRATETORBubbleSeriesDrawingProvider() : this(NativeBindings.new_BRATETORBubbleSeriesDrawingProvider(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -50,7 +50,7 @@ public class BRATETORBubbleSeriesDrawingProvider : BRATETORSeriesDrawingProvider
     if (swigCPtr2.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(37617));
     if (swigCPtr2.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     NativeBindings.BRATETORBubbleSeriesDrawingProvider_DrawPointsVec(swigCPtr2, BRATETORRenderContext.GetHandleRef(nativeContext), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(_xValues), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(yValues), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(zValues), CoordinateCalculator.GetCPtr(xCalc), CoordinateCalculator.GetCPtr(yCalc), BRATETORPointDrawingParams.GetHandle(params_));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

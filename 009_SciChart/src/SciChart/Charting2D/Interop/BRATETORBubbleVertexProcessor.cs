@@ -48,7 +48,7 @@ public class BRATETORBubbleVertexProcessor : IDisposable {
   /// Creates a new native processor that this wrapper owns.
   /// </summary>
   public BRATETORBubbleVertexProcessor() : this(NativeBindings.new_BRATETORBubbleVertexProcessor(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>

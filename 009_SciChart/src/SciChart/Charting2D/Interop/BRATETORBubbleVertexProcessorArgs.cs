@@ -63,11 +63,11 @@ public class BRATETORBubbleVertexProcessorArgs : IDisposable {
   public uint m_uiColorDefault {
     set {
       NativeBindings.BRATETORBubbleVertexProcessorArgs_m_uiColorDefault_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.BRATETORBubbleVertexProcessorArgs_m_uiColorDefault_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -75,11 +75,11 @@ public class BRATETORBubbleVertexProcessorArgs : IDisposable {
   public bool m_bVerticalChart {
     set {
       NativeBindings.BRATETORBubbleVertexProcessorArgs_m_bVerticalChart_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORBubbleVertexProcessorArgs_m_bVerticalChart_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -91,11 +91,11 @@ public class BRATETORBubbleVertexProcessorArgs : IDisposable {
   public int m_iStartOffset {
     set {
       NativeBindings.BRATETORBubbleVertexProcessorArgs_m_iStartOffset_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORBubbleVertexProcessorArgs_m_iStartOffset_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -103,11 +103,11 @@ public class BRATETORBubbleVertexProcessorArgs : IDisposable {
   public int m_iNum {
     set {
       NativeBindings.BRATETORBubbleVertexProcessorArgs_m_iNum_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORBubbleVertexProcessorArgs_m_iNum_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -119,7 +119,7 @@ public class BRATETORBubbleVertexProcessorArgs : IDisposable {
   public CoordinateCalculator m_pXCalc {
     set {
       NativeBindings.BRATETORBubbleVertexProcessorArgs_m_pXCalc_set(swigCPtr, CoordinateCalculator.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       // Each read builds a new non-owning wrapper, so disposing the returned object never frees
@@ -127,7 +127,7 @@ public class BRATETORBubbleVertexProcessorArgs : IDisposable {
       IntPtr cPtr = NativeBindings.BRATETORBubbleVertexProcessorArgs_m_pXCalc_get(swigCPtr);
       // A zero pointer in the native field comes back as null, not as an empty wrapper.
       CoordinateCalculator ret = (cPtr == IntPtr.Zero) ? null : new CoordinateCalculator(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -135,12 +135,12 @@ public class BRATETORBubbleVertexProcessorArgs : IDisposable {
   public CoordinateCalculator m_pYCalc {
     set {
       NativeBindings.BRATETORBubbleVertexProcessorArgs_m_pYCalc_set(swigCPtr, CoordinateCalculator.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORBubbleVertexProcessorArgs_m_pYCalc_get(swigCPtr);
       CoordinateCalculator ret = (cPtr == IntPtr.Zero) ? null : new CoordinateCalculator(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -148,11 +148,11 @@ public class BRATETORBubbleVertexProcessorArgs : IDisposable {
   public bool m_bForceShaderMethod {
     set {
       NativeBindings.BRATETORBubbleVertexProcessorArgs_m_bForceShaderMethod_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORBubbleVertexProcessorArgs_m_bForceShaderMethod_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -160,11 +160,11 @@ public class BRATETORBubbleVertexProcessorArgs : IDisposable {
   public double m_dZMultiplier {
     set {
       NativeBindings.BRATETORBubbleVertexProcessorArgs_m_dZMultiplier_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       double ret = NativeBindings.BRATETORBubbleVertexProcessorArgs_m_dZMultiplier_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -173,7 +173,7 @@ public class BRATETORBubbleVertexProcessorArgs : IDisposable {
   /// Allocates a fresh native block that this wrapper owns and frees on Dispose.
   /// </summary>
   public BRATETORBubbleVertexProcessorArgs() : this(NativeBindings.new_BRATETORBubbleVertexProcessorArgs(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

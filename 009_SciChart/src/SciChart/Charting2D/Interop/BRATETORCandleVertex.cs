@@ -54,11 +54,11 @@ public class BRATETORCandleVertex : IDisposable {
   public float m_fPositionX {
     set {
       NativeMethods.BRATETORCandleVertex_m_fPositionX_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeMethods.BRATETORCandleVertex_m_fPositionX_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -67,14 +67,14 @@ public class BRATETORCandleVertex : IDisposable {
     set {
       // Null passes a zero handle through GetCPtr.
       NativeMethods.BRATETORCandleVertex_m_vOHLCValues_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeMethods.BRATETORCandleVertex_m_vOHLCValues_get(swigCPtr);
       // The wrapper does not own the vector's memory, so disposing it frees nothing. A zero
       // pointer gives null.
       SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -82,11 +82,11 @@ public class BRATETORCandleVertex : IDisposable {
   public uint m_uiFillColor {
     set {
       NativeMethods.BRATETORCandleVertex_m_uiFillColor_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeMethods.BRATETORCandleVertex_m_uiFillColor_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -94,17 +94,17 @@ public class BRATETORCandleVertex : IDisposable {
   public uint m_uiStrokeColor {
     set {
       NativeMethods.BRATETORCandleVertex_m_uiStrokeColor_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeMethods.BRATETORCandleVertex_m_uiStrokeColor_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
 
   public BRATETORCandleVertex() : this(NativeMethods.new_BRATETORCandleVertex(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

@@ -49,7 +49,7 @@ public class BRATETORCandleVertexProcessor : IDisposable {
   /// This wrapper takes ownership of the native object it creates.
   /// </summary>
   public BRATETORCandleVertexProcessor() : this(NativeBindings.new_BRATETORCandleVertexProcessor(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>

@@ -40,7 +40,7 @@ public class BRATETORCandlestickSeriesDrawingProvider : BRATETORSeriesDrawingPro
   }
 
   public BRATETORCandlestickSeriesDrawingProvider() : this(NativeBindings.new_BRATETORCandlestickSeriesDrawingProvider(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -52,7 +52,7 @@ public class BRATETORCandlestickSeriesDrawingProvider : BRATETORSeriesDrawingPro
     // A zero handle is rejected before the native call.
     if (swigCPtr.Handle == IntPtr.Zero) { if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(37697)); throw new global::System.NullReferenceException(); }
     NativeBindings.BRATETORCandlestickSeriesDrawingProvider_DrawPointsVec(swigCPtr, BRATETORRenderContext.GetHandleRef(nativeContext), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(_xValues), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(openValues), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(highValues), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(lowValues), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(closeValues), CoordinateCalculator.GetCPtr(xCoordinateCalculator), CoordinateCalculator.GetCPtr(yCoordinateCalculator), BRATETOROhlcDrawingParams.GetNativeHandle(params_));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }
 }

@@ -67,11 +67,11 @@ public class BRATETORColumnDrawingParams : IDisposable {
       // Every native call is followed by a check of the shared exception state, so native errors
       // surface here as managed exceptions.
       NativeBindings.BRATETORColumnDrawingParams_count_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORColumnDrawingParams_count_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -79,11 +79,11 @@ public class BRATETORColumnDrawingParams : IDisposable {
   public bool verticalChart {
     set {
       NativeBindings.BRATETORColumnDrawingParams_verticalChart_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORColumnDrawingParams_verticalChart_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -91,11 +91,11 @@ public class BRATETORColumnDrawingParams : IDisposable {
   public bool forceShaderMethod {
     set {
       NativeBindings.BRATETORColumnDrawingParams_forceShaderMethod_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORColumnDrawingParams_forceShaderMethod_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -103,11 +103,11 @@ public class BRATETORColumnDrawingParams : IDisposable {
   public double zeroLineY {
     set {
       NativeBindings.BRATETORColumnDrawingParams_zeroLineY_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       double ret = NativeBindings.BRATETORColumnDrawingParams_zeroLineY_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -115,11 +115,11 @@ public class BRATETORColumnDrawingParams : IDisposable {
   public float columnWidth {
     set {
       NativeBindings.BRATETORColumnDrawingParams_columnWidth_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeBindings.BRATETORColumnDrawingParams_columnWidth_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -127,11 +127,11 @@ public class BRATETORColumnDrawingParams : IDisposable {
   public double viewportWidth {
     set {
       NativeBindings.BRATETORColumnDrawingParams_viewportWidth_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       double ret = NativeBindings.BRATETORColumnDrawingParams_viewportWidth_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -139,11 +139,11 @@ public class BRATETORColumnDrawingParams : IDisposable {
   public double viewportHeight {
     set {
       NativeBindings.BRATETORColumnDrawingParams_viewportHeight_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       double ret = NativeBindings.BRATETORColumnDrawingParams_viewportHeight_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -151,11 +151,11 @@ public class BRATETORColumnDrawingParams : IDisposable {
   public float topRadius {
     set {
       NativeBindings.BRATETORColumnDrawingParams_topRadius_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeBindings.BRATETORColumnDrawingParams_topRadius_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -163,11 +163,11 @@ public class BRATETORColumnDrawingParams : IDisposable {
   public float bottomRadius {
     set {
       NativeBindings.BRATETORColumnDrawingParams_bottomRadius_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeBindings.BRATETORColumnDrawingParams_bottomRadius_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -180,14 +180,14 @@ public class BRATETORColumnDrawingParams : IDisposable {
   public BRATETORPen linesPen {
     set {
       NativeBindings.BRATETORColumnDrawingParams_linesPen_set(swigCPtr, BRATETORPen.getCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORColumnDrawingParams_linesPen_get(swigCPtr);
       // A zero pointer means no pen is set and yields null instead of a wrapper around a null
       // pointer.
       BRATETORPen ret = (cPtr == IntPtr.Zero) ? null : new BRATETORPen(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -195,12 +195,12 @@ public class BRATETORColumnDrawingParams : IDisposable {
   public BRATETORBrush fillBrush {
     set {
       NativeBindings.BRATETORColumnDrawingParams_fillBrush_set(swigCPtr, BRATETORBrush.getCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORColumnDrawingParams_fillBrush_get(swigCPtr);
       BRATETORBrush ret = (cPtr == IntPtr.Zero) ? null : new BRATETORBrush(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -212,12 +212,12 @@ public class BRATETORColumnDrawingParams : IDisposable {
   public Vectorui m_uaPalettedColors {
     set {
       NativeBindings.BRATETORColumnDrawingParams_m_uaPalettedColors_set(swigCPtr, Vectorui.getCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORColumnDrawingParams_m_uaPalettedColors_get(swigCPtr);
       Vectorui ret = (cPtr == IntPtr.Zero) ? null : new Vectorui(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -232,7 +232,7 @@ public class BRATETORColumnDrawingParams : IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeBindings.BRATETORColumnDrawingParams_SetLinesPen(swigCPtr, BRATETORPen.getCPtr(_pPen));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void SetFillBrush(BRATETORBrush _pBrush) {
@@ -241,7 +241,7 @@ public class BRATETORColumnDrawingParams : IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeBindings.BRATETORColumnDrawingParams_SetFillBrush(swigCPtr, BRATETORBrush.getCPtr(_pBrush));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -254,7 +254,7 @@ public class BRATETORColumnDrawingParams : IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeBindings.BRATETORColumnDrawingParams_SetPalettedColors(swigCPtr, Vectorui.getCPtr(_uaPalettedColors));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -262,7 +262,7 @@ public class BRATETORColumnDrawingParams : IDisposable {
   /// left to the finalizer.
   /// </summary>
   public BRATETORColumnDrawingParams() : this(NativeBindings.new_BRATETORColumnDrawingParams(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

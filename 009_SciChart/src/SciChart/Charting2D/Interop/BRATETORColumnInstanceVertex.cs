@@ -65,25 +65,25 @@ public class BRATETORColumnInstanceVertex : IDisposable {
   /// The new native record is owned by this wrapper and is freed when it is disposed.
   /// </summary>
   public BRATETORColumnInstanceVertex() : this(NativeBindings.new_BRATETORColumnInstanceVertex__SWIG_0(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public BRATETORColumnInstanceVertex(float _fX, float _fY) : this(NativeBindings.new_BRATETORColumnInstanceVertex__SWIG_1(_fX, _fY), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SELLAVEXVector2 m_vPosition {
     set {
       // A null value is passed to native code as a zero pointer.
       NativeBindings.BRATETORColumnInstanceVertex_m_vPosition_set(swigCPtr, SELLAVEXVector2.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORColumnInstanceVertex_m_vPosition_get(swigCPtr);
       // The wrapper is built with ownership false, so it views memory inside this vertex;
       // disposing it frees nothing, and it must not be used after this vertex is disposed.
       SELLAVEXVector2 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector2(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -91,12 +91,12 @@ public class BRATETORColumnInstanceVertex : IDisposable {
   public SELLAVEXVector2 m_vWidthHeight {
     set {
       NativeBindings.BRATETORColumnInstanceVertex_m_vWidthHeight_set(swigCPtr, SELLAVEXVector2.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORColumnInstanceVertex_m_vWidthHeight_get(swigCPtr);
       SELLAVEXVector2 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector2(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -104,11 +104,11 @@ public class BRATETORColumnInstanceVertex : IDisposable {
   public uint m_uiFillColor {
     set {
       NativeBindings.BRATETORColumnInstanceVertex_m_uiFillColor_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.BRATETORColumnInstanceVertex_m_uiFillColor_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -116,11 +116,11 @@ public class BRATETORColumnInstanceVertex : IDisposable {
   public uint m_uiStrokeColor {
     set {
       NativeBindings.BRATETORColumnInstanceVertex_m_uiStrokeColor_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.BRATETORColumnInstanceVertex_m_uiStrokeColor_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -128,12 +128,12 @@ public class BRATETORColumnInstanceVertex : IDisposable {
   public SELLAVEXVector2 m_LerpCoords {
     set {
       NativeBindings.BRATETORColumnInstanceVertex_m_LerpCoords_set(swigCPtr, SELLAVEXVector2.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORColumnInstanceVertex_m_LerpCoords_get(swigCPtr);
       SELLAVEXVector2 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector2(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -141,12 +141,12 @@ public class BRATETORColumnInstanceVertex : IDisposable {
   public SELLAVEXVector2 m_HeightCoords {
     set {
       NativeBindings.BRATETORColumnInstanceVertex_m_HeightCoords_set(swigCPtr, SELLAVEXVector2.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORColumnInstanceVertex_m_HeightCoords_get(swigCPtr);
       SELLAVEXVector2 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector2(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -154,12 +154,12 @@ public class BRATETORColumnInstanceVertex : IDisposable {
   public SELLAVEXVector4 m_PrimitiveCoords {
     set {
       NativeBindings.BRATETORColumnInstanceVertex_m_PrimitiveCoords_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORColumnInstanceVertex_m_PrimitiveCoords_get(swigCPtr);
       SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }

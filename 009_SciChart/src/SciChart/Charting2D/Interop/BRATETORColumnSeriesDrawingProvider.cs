@@ -39,7 +39,7 @@ public class BRATETORColumnSeriesDrawingProvider : BRATETORSeriesDrawingProvider
   }
 
   public BRATETORColumnSeriesDrawingProvider() : this(NativeBindings.new_BRATETORColumnSeriesDrawingProvider(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -52,7 +52,7 @@ public class BRATETORColumnSeriesDrawingProvider : BRATETORSeriesDrawingProvider
       throw new global::System.NullReferenceException();
     }
     NativeBindings.BRATETORColumnSeriesDrawingProvider_DrawPointsVec(swigCPtr, BRATETORRenderContext.GetHandleRef(nativeContext), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(xValues), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(yValues), CoordinateCalculator.GetCPtr(xCoordinateCalculator), CoordinateCalculator.GetCPtr(yCoordinateCalculator), BRATETORColumnDrawingParams.GetHandleRef(params_));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

@@ -54,24 +54,24 @@ public class BRATETORColumnVertex : IDisposable {
   /// Wrappers built by these constructors own the new native vertex.
   /// </summary>
   public BRATETORColumnVertex() : this(NativeMethods.new_BRATETORColumnVertex(), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
   
   public BRATETORColumnVertex(float _fX, float _fY) : this(NativeMethods.new_BRATETORColumnVertex__SWIG_1(_fX, _fY), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
 
   public SELLAVEXVector2 m_vPosition {
     set {
       NativeMethods.BRATETORColumnVertex_m_vPosition_set(swigCPtr, SELLAVEXVector2.getCPtr(value));
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeMethods.BRATETORColumnVertex_m_vPosition_get(swigCPtr);
       // The returned wrapper never frees this pointer; a zero pointer yields null.
       SELLAVEXVector2 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector2(cPtr, false);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -79,11 +79,11 @@ public class BRATETORColumnVertex : IDisposable {
   public float m_fWidth {
     set {
       NativeMethods.BRATETORColumnVertex_m_fWidth_set(swigCPtr, value);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeMethods.BRATETORColumnVertex_m_fWidth_get(swigCPtr);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -91,11 +91,11 @@ public class BRATETORColumnVertex : IDisposable {
   public float m_fHeight {
     set {
       NativeMethods.BRATETORColumnVertex_m_fHeight_set(swigCPtr, value);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeMethods.BRATETORColumnVertex_m_fHeight_get(swigCPtr);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -103,11 +103,11 @@ public class BRATETORColumnVertex : IDisposable {
   public uint m_uiFillColor {
     set {
       NativeMethods.BRATETORColumnVertex_m_uiFillColor_set(swigCPtr, value);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeMethods.BRATETORColumnVertex_m_uiFillColor_get(swigCPtr);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -115,11 +115,11 @@ public class BRATETORColumnVertex : IDisposable {
   public uint m_uiStrokeColor {
     set {
       NativeMethods.BRATETORColumnVertex_m_uiStrokeColor_set(swigCPtr, value);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeMethods.BRATETORColumnVertex_m_uiStrokeColor_get(swigCPtr);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }

@@ -49,7 +49,7 @@ public class BRATETORColumnVertexProcessor : IDisposable {
   /// A processor created here owns its native object and frees it on Dispose or finalization.
   /// </summary>
   public BRATETORColumnVertexProcessor() : this(NativeBindings.new_BRATETORColumnVertexProcessor(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException();
   }
 

@@ -41,7 +41,7 @@ public class BRATETORContourParams : IDisposable {
   }
 
   public BRATETORContourParams() : this(NativeBindings.new_BRATETORContourParams(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -51,7 +51,7 @@ public class BRATETORContourParams : IDisposable {
     get {
       IntPtr cPtr = NativeBindings.BRATETORContourParams_m_vColor_get(swigCPtr);
       SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }
@@ -63,7 +63,7 @@ public class BRATETORContourParams : IDisposable {
     get {
       IntPtr cPtr = NativeBindings.BRATETORContourParams_m_vParamsA_get(swigCPtr);
       SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }
@@ -75,7 +75,7 @@ public class BRATETORContourParams : IDisposable {
     get {
       IntPtr cPtr = NativeBindings.BRATETORContourParams_m_vParamsB_get(swigCPtr);
       SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }

@@ -59,14 +59,14 @@ public class BRATETORFrameRenderer2D : IDisposable
     if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(40855));
     else if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     NativeMethods.BRATETORFrameRenderer2D_DrawFrame(swigCPtr);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   private static Type[] swigMethodTypes0 = new Type[0];
   public delegate void SwigDelegateBRATETORFrameRenderer2D_0();
 
   public BRATETORFrameRenderer2D() : this(NativeMethods.new_BRATETORFrameRenderer2D__SWIG_0(), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     // Connects after the native object exists and the pending-exception check has passed.
     SwigDirectorConnect();
   }

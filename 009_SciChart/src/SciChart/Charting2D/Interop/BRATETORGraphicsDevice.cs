@@ -71,7 +71,7 @@ namespace SciChart.Charting2D.Interop
                 // The vector's contents are written into this vertex's native storage. The passed
                 // wrapper stays owned by the caller.
                 NativeBindings.BRATETORCandleStickInstanceVertex_m_LerpCoords_set(swigCPtr, SELLAVEXVector2.getCPtr(value));
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 // The returned vector is built with ownership false. It is a view into this
@@ -82,7 +82,7 @@ namespace SciChart.Charting2D.Interop
                 SELLAVEXVector2 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector2(cPtr, false);
                 // This check runs after the wrapper is built. Because that wrapper owns nothing,
                 // throwing here leaves no native memory to release.
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
@@ -90,12 +90,12 @@ namespace SciChart.Charting2D.Interop
         public SELLAVEXVector4 m_OHLCCoordsA {
             set {
                 NativeBindings.BRATETORCandleStickInstanceVertex_m_OHLCCoordsA_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 IntPtr cPtr = NativeBindings.BRATETORCandleStickInstanceVertex_m_OHLCCoordsA_get(swigCPtr);
                 SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
@@ -103,12 +103,12 @@ namespace SciChart.Charting2D.Interop
         public SELLAVEXVector4 m_OHLCCoordsB {
             set {
                 NativeBindings.BRATETORCandleStickInstanceVertex_m_OHLCCoordsB_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 IntPtr cPtr = NativeBindings.BRATETORCandleStickInstanceVertex_m_OHLCCoordsB_get(swigCPtr);
                 SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
@@ -116,12 +116,12 @@ namespace SciChart.Charting2D.Interop
         public SELLAVEXVector4 m_PrimitiveCoords {
             set {
                 NativeBindings.BRATETORCandleStickInstanceVertex_m_PrimitiveCoords_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 IntPtr cPtr = NativeBindings.BRATETORCandleStickInstanceVertex_m_PrimitiveCoords_get(swigCPtr);
                 SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
@@ -131,7 +131,7 @@ namespace SciChart.Charting2D.Interop
         /// or finalization will delete it.
         /// </summary>
         public BRATETORCandleStickInstanceVertex() : this(NativeBindings.new_BRATETORCandleStickInstanceVertex(), true) {
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
     }
@@ -185,11 +185,11 @@ namespace SciChart.Charting2D.Interop
         public float m_fPositionX {
             set {
                 NativeBindings.BRATETORCandleStickVertex_m_fPositionX_set(swigCPtr, value);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 float ret = NativeBindings.BRATETORCandleStickVertex_m_fPositionX_get(swigCPtr);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
@@ -197,14 +197,14 @@ namespace SciChart.Charting2D.Interop
         public SELLAVEXVector4 m_vOHLCValues {
             set {
                 NativeBindings.BRATETORCandleStickVertex_m_vOHLCValues_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 // As with the other vector getters, the result borrows this vertex's storage and
                 // is null when the native pointer is zero.
                 IntPtr cPtr = NativeBindings.BRATETORCandleStickVertex_m_vOHLCValues_get(swigCPtr);
                 SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
@@ -216,11 +216,11 @@ namespace SciChart.Charting2D.Interop
         public uint m_uiFillColor {
             set {
                 NativeBindings.BRATETORCandleStickVertex_m_uiFillColor_set(swigCPtr, value);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 uint ret = NativeBindings.BRATETORCandleStickVertex_m_uiFillColor_get(swigCPtr);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
@@ -228,11 +228,11 @@ namespace SciChart.Charting2D.Interop
         public uint m_uiStrokeColor {
             set {
                 NativeBindings.BRATETORCandleStickVertex_m_uiStrokeColor_set(swigCPtr, value);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 uint ret = NativeBindings.BRATETORCandleStickVertex_m_uiStrokeColor_get(swigCPtr);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
@@ -240,12 +240,12 @@ namespace SciChart.Charting2D.Interop
         public SELLAVEXVector2 m_LerpCoords {
             set {
                 NativeBindings.BRATETORCandleStickVertex_m_LerpCoords_set(swigCPtr, SELLAVEXVector2.getCPtr(value));
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 IntPtr cPtr = NativeBindings.BRATETORCandleStickVertex_m_LerpCoords_get(swigCPtr);
                 SELLAVEXVector2 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector2(cPtr, false);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
@@ -253,12 +253,12 @@ namespace SciChart.Charting2D.Interop
         public SELLAVEXVector4 m_OHLCCoordsA {
             set {
                 NativeBindings.BRATETORCandleStickVertex_m_OHLCCoordsA_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 IntPtr cPtr = NativeBindings.BRATETORCandleStickVertex_m_OHLCCoordsA_get(swigCPtr);
                 SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
@@ -266,12 +266,12 @@ namespace SciChart.Charting2D.Interop
         public SELLAVEXVector4 m_OHLCCoordsB {
             set {
                 NativeBindings.BRATETORCandleStickVertex_m_OHLCCoordsB_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 IntPtr cPtr = NativeBindings.BRATETORCandleStickVertex_m_OHLCCoordsB_get(swigCPtr);
                 SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
@@ -279,18 +279,18 @@ namespace SciChart.Charting2D.Interop
         public SELLAVEXVector4 m_PrimitiveCoords {
             set {
                 NativeBindings.BRATETORCandleStickVertex_m_PrimitiveCoords_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 IntPtr cPtr = NativeBindings.BRATETORCandleStickVertex_m_PrimitiveCoords_get(swigCPtr);
                 SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
 
         public BRATETORCandleStickVertex() : this(NativeBindings.new_BRATETORCandleStickVertex(), true) {
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
     }
@@ -341,12 +341,12 @@ namespace SciChart.Charting2D.Interop
         public SELLAVEXVector2 m_LerpCoords {
             set {
                 NativeBindings.BRATETORColumnQuadVertex_m_LerpCoords_set(swigCPtr, SELLAVEXVector2.getCPtr(value));
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 IntPtr cPtr = NativeBindings.BRATETORColumnQuadVertex_m_LerpCoords_get(swigCPtr);
                 SELLAVEXVector2 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector2(cPtr, false);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
@@ -358,12 +358,12 @@ namespace SciChart.Charting2D.Interop
         public SELLAVEXVector2 m_HeightCoords {
             set {
                 NativeBindings.BRATETORColumnQuadVertex_m_HeightCoords_set(swigCPtr, SELLAVEXVector2.getCPtr(value));
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 IntPtr cPtr = NativeBindings.BRATETORColumnQuadVertex_m_HeightCoords_get(swigCPtr);
                 SELLAVEXVector2 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector2(cPtr, false);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
@@ -371,12 +371,12 @@ namespace SciChart.Charting2D.Interop
         public SELLAVEXVector4 m_PrimitiveCoords {
             set {
                 NativeBindings.BRATETORColumnQuadVertex_m_PrimitiveCoords_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             } 
             get {
                 IntPtr cPtr = NativeBindings.BRATETORColumnQuadVertex_m_PrimitiveCoords_get(swigCPtr);
                 SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-                if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+                if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
                 return ret;
             } 
         }
@@ -386,7 +386,7 @@ namespace SciChart.Charting2D.Interop
         /// checked and surfaced here.
         /// </summary>
         public BRATETORColumnQuadVertex() : this(NativeBindings.new_BRATETORColumnQuadVertex(), true) {
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
     }

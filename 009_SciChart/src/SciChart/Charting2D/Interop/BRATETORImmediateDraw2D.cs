@@ -59,54 +59,54 @@ public class BRATETORImmediateDraw2D : IDisposable {
     NativeMethods.BRATETORImmediateDraw2D_Init();
     // This check runs straight after the native call, so the exception state belongs to that call
     // and not to a later one.
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void Shutdown() {
     NativeMethods.BRATETORImmediateDraw2D_Shutdown();
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void Clear() {
     NativeMethods.BRATETORImmediateDraw2D_Clear();
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void Begin(eSELLAVEXRenderMode renderMode) {
     // The enum crosses to native code as its underlying int. Renumbering eSELLAVEXRenderMode changes
     // what native code receives.
     NativeMethods.BRATETORImmediateDraw2D_Begin((int)renderMode);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void End(SELLAVEXShaderEffect _pEffect) {
     NativeMethods.BRATETORImmediateDraw2D_End__SWIG_0(SELLAVEXShaderEffect.GetCPtr(_pEffect));
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void End() {
     NativeMethods.BRATETORImmediateDraw2D_End__SWIG_1();
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void Vertex2f(float _fX, float _fY) {
     NativeMethods.BRATETORImmediateDraw2D_Vertex2f(_fX, _fY);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void Vertex2fv(SWIGTYPE_p_float _pafData) {
     NativeMethods.BRATETORImmediateDraw2D_Vertex2fv(SWIGTYPE_p_float.GetHandleRef(_pafData));
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void TexCoord2f(float _fU, float _fV) {
     NativeMethods.BRATETORImmediateDraw2D_TexCoord2f(_fU, _fV);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void TexCoord2fv(SWIGTYPE_p_float _pafData) {
     NativeMethods.BRATETORImmediateDraw2D_TexCoord2fv(SWIGTYPE_p_float.GetHandleRef(_pafData));
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -115,7 +115,7 @@ public class BRATETORImmediateDraw2D : IDisposable {
   /// </summary>
   public static void ColorARGB(uint _uiColor) {
     NativeMethods.BRATETORImmediateDraw2D_ColorARGB(_uiColor);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static SWIGTYPE_p_SELLAVEXMesh CreateMesh() {
@@ -124,73 +124,73 @@ public class BRATETORImmediateDraw2D : IDisposable {
     // pointer comes back as null.
     SWIGTYPE_p_SELLAVEXMesh ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXMesh(cPtr, false);
     // If this throws, the mesh wrapper already built is dropped without being returned.
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return ret;
   }
 
   public static void BeginLines(float _fThickness, float _fTextureLength) {
     NativeMethods.BRATETORImmediateDraw2D_BeginLines(_fThickness, _fTextureLength);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void BeginLineStrips(float _fThickness, float _fTextureLength) {
     NativeMethods.BRATETORImmediateDraw2D_BeginLineStrips(_fThickness, _fTextureLength);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void BeginDigitalLines(float _fThickness, float _fTextureLength) {
     NativeMethods.BRATETORImmediateDraw2D_BeginDigitalLines(_fThickness, _fTextureLength);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void BeginNanLineStrips(float _fThickness, float _fTextureLength, float _fNanPenThickness, float _fNanTextureLength) {
     NativeMethods.BRATETORImmediateDraw2D_BeginNanLineStrips(_fThickness, _fTextureLength, _fNanPenThickness, _fNanTextureLength);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void EndLines(SELLAVEXShaderEffect _pShaderEffect, SWIGTYPE_p_SELLAVEXVertexDeclaration _pVertexDeclaration) {
     NativeMethods.BRATETORImmediateDraw2D_EndLines(SELLAVEXShaderEffect.GetCPtr(_pShaderEffect), SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(_pVertexDeclaration));
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void LineVertex2f(float _fX, float _fY) {
     NativeMethods.BRATETORImmediateDraw2D_LineVertex2f(_fX, _fY);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void LineVertex2fv(SWIGTYPE_p_float _pData) {
     NativeMethods.BRATETORImmediateDraw2D_LineVertex2fv(SWIGTYPE_p_float.GetHandleRef(_pData));
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void LineVertex3fv(SWIGTYPE_p_float _pData) {
     NativeMethods.BRATETORImmediateDraw2D_LineVertex3fv(SWIGTYPE_p_float.GetHandleRef(_pData));
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void LineColor3f(float _fR, float _fG, float _fB) {
     NativeMethods.BRATETORImmediateDraw2D_LineColor3f(_fR, _fG, _fB);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void LineColor3fv(SWIGTYPE_p_float _pfColor) {
     NativeMethods.BRATETORImmediateDraw2D_LineColor3fv(SWIGTYPE_p_float.GetHandleRef(_pfColor));
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void LineColor4fv(SWIGTYPE_p_float _pfColor) {
     NativeMethods.BRATETORImmediateDraw2D_LineColor4fv(SWIGTYPE_p_float.GetHandleRef(_pfColor));
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void LineColor4f(float r, float g, float b, float a) {
     NativeMethods.BRATETORImmediateDraw2D_LineColor4f(r, g, b, a);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public static void LineColorARGB(uint _uiColor) {
     NativeMethods.BRATETORImmediateDraw2D_LineColorARGB(_uiColor);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -198,7 +198,7 @@ public class BRATETORImmediateDraw2D : IDisposable {
   /// the allocated object and deletes it.
   /// </summary>
   public BRATETORImmediateDraw2D() : this(NativeMethods.new_BRATETORImmediateDraw2D(), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
 }

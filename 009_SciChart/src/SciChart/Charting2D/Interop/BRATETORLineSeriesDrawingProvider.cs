@@ -19,7 +19,7 @@ public class BRATETORLineSeriesDrawingProvider : BRATETORSeriesDrawingProvider {
   }
 
   public BRATETORLineSeriesDrawingProvider() : this(NativeMethods.ptw(), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public void DrawLinesVec(BRATETORRenderContext nativeContext, SWIGTYPE_p_LinesDoubleVecType _xValues, SWIGTYPE_p_LinesDoubleVecType yValues, CoordinateCalculator xCoordinateCalculator, CoordinateCalculator yCoordinateCalculator, SWIGTYPE_p_BRATETORLineDrawingParams params_) {
@@ -32,7 +32,7 @@ public class BRATETORLineSeriesDrawingProvider : BRATETORSeriesDrawingProvider {
     // Calls through lineProviderHandle. The render context, vectors, calculators and params are
     // passed as handles and are not owned by this object.
     NativeMethods.pty(lineProviderHandle, BRATETORRenderContext.GetHandleRef(nativeContext), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(_xValues), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(yValues), CoordinateCalculator.GetCPtr(xCoordinateCalculator), CoordinateCalculator.GetCPtr(yCoordinateCalculator), SWIGTYPE_p_BRATETORLineDrawingParams.GetCPtr(params_));
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   /// <summary>

@@ -54,11 +54,11 @@ public class BRATETORMappedVertexData : IDisposable {
   public uint m_uiSizeInByte {
     set {
       NativeMethods.BRATETORMappedVertexData_m_uiSizeInByte_set(swigCPtr, value);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeMethods.BRATETORMappedVertexData_m_uiSizeInByte_get(swigCPtr);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -66,11 +66,11 @@ public class BRATETORMappedVertexData : IDisposable {
   public uint m_uiVertexCount {
     set {
       NativeMethods.BRATETORMappedVertexData_m_uiVertexCount_set(swigCPtr, value);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeMethods.BRATETORMappedVertexData_m_uiVertexCount_get(swigCPtr);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -78,11 +78,11 @@ public class BRATETORMappedVertexData : IDisposable {
   public uint m_uiBeginRepeats {
     set {
       NativeMethods.BRATETORMappedVertexData_m_uiBeginRepeats_set(swigCPtr, value);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeMethods.BRATETORMappedVertexData_m_uiBeginRepeats_get(swigCPtr);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -95,7 +95,7 @@ public class BRATETORMappedVertexData : IDisposable {
     if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(40775));
     else if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     NativeMethods.BRATETORMappedVertexData_SetPointer(swigCPtr, _pData);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public IntPtr GetPointer() {
@@ -107,7 +107,7 @@ public class BRATETORMappedVertexData : IDisposable {
   /// Creates and owns a new native struct, which is deleted on Dispose or finalization.
   /// </summary>
   public BRATETORMappedVertexData() : this(NativeMethods.new_BRATETORMappedVertexData(), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
 }

@@ -43,11 +43,11 @@ public class BRATETORMemoryConfig : IDisposable {
   public uint m_uiMaxBandsBufferSize {
     set {
       NativeBindings.BRATETORMemoryConfig_m_uiMaxBandsBufferSize_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
     get {
       uint ret = NativeBindings.BRATETORMemoryConfig_m_uiMaxBandsBufferSize_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }
@@ -55,11 +55,11 @@ public class BRATETORMemoryConfig : IDisposable {
   public uint m_uiMaxLinesBufferSize {
     set {
       NativeBindings.BRATETORMemoryConfig_m_uiMaxLinesBufferSize_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
     get {
       uint ret = NativeBindings.BRATETORMemoryConfig_m_uiMaxLinesBufferSize_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }
@@ -67,11 +67,11 @@ public class BRATETORMemoryConfig : IDisposable {
   public uint m_uiMaxSpritesBufferSize {
     set {
       NativeBindings.BRATETORMemoryConfig_m_uiMaxSpritesBufferSize_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
     get {
       uint ret = NativeBindings.BRATETORMemoryConfig_m_uiMaxSpritesBufferSize_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }
@@ -79,11 +79,11 @@ public class BRATETORMemoryConfig : IDisposable {
   public uint m_uiMaxCandlesBufferSize {
     set {
       NativeBindings.BRATETORMemoryConfig_m_uiMaxCandlesBufferSize_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
     get {
       uint ret = NativeBindings.BRATETORMemoryConfig_m_uiMaxCandlesBufferSize_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }
@@ -91,11 +91,11 @@ public class BRATETORMemoryConfig : IDisposable {
   public uint m_uiMaxColumnsBufferSize {
     set {
       NativeBindings.BRATETORMemoryConfig_m_uiMaxColumnsBufferSize_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
     get {
       uint ret = NativeBindings.BRATETORMemoryConfig_m_uiMaxColumnsBufferSize_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }
@@ -103,11 +103,11 @@ public class BRATETORMemoryConfig : IDisposable {
   public uint m_uiMaxEllipsesBufferSize {
     set {
       NativeBindings.BRATETORMemoryConfig_m_uiMaxEllipsesBufferSize_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
     get {
       uint ret = NativeBindings.BRATETORMemoryConfig_m_uiMaxEllipsesBufferSize_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }
@@ -115,11 +115,11 @@ public class BRATETORMemoryConfig : IDisposable {
   public uint m_uiMaxRectsBufferSize {
     set {
       NativeBindings.BRATETORMemoryConfig_m_uiMaxRectsBufferSize_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
     get {
       uint ret = NativeBindings.BRATETORMemoryConfig_m_uiMaxRectsBufferSize_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }

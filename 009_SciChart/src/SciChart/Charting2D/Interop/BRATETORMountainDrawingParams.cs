@@ -67,11 +67,11 @@ public class BRATETORMountainDrawingParams : IDisposable {
   public int count {
     set {
       NativeBindings.BRATETORMountainDrawingParams_count_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORMountainDrawingParams_count_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -79,11 +79,11 @@ public class BRATETORMountainDrawingParams : IDisposable {
   public bool verticalChart {
     set {
       NativeBindings.BRATETORMountainDrawingParams_verticalChart_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORMountainDrawingParams_verticalChart_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -91,11 +91,11 @@ public class BRATETORMountainDrawingParams : IDisposable {
   public bool forceShaderMethod {
     set {
       NativeBindings.BRATETORMountainDrawingParams_forceShaderMethod_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORMountainDrawingParams_forceShaderMethod_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -103,11 +103,11 @@ public class BRATETORMountainDrawingParams : IDisposable {
   public bool isDigitalLine {
     set {
       NativeBindings.BRATETORMountainDrawingParams_isDigitalLine_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORMountainDrawingParams_isDigitalLine_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -115,11 +115,11 @@ public class BRATETORMountainDrawingParams : IDisposable {
   public bool isSmoothColors {
     set {
       NativeBindings.BRATETORMountainDrawingParams_isSmoothColors_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORMountainDrawingParams_isSmoothColors_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -127,11 +127,11 @@ public class BRATETORMountainDrawingParams : IDisposable {
   public double zeroLineY {
     set {
       NativeBindings.BRATETORMountainDrawingParams_zeroLineY_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       double ret = NativeBindings.BRATETORMountainDrawingParams_zeroLineY_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -139,13 +139,13 @@ public class BRATETORMountainDrawingParams : IDisposable {
   public SWIGTYPE_p_BRATETORLineGapMode lineGaps {
     set {
       NativeBindings.BRATETORMountainDrawingParams_lineGaps_set(swigCPtr, SWIGTYPE_p_BRATETORLineGapMode.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       // The returned wrapper is created with ownership true, so disposing it frees the native copy
       // it refers to.
       SWIGTYPE_p_BRATETORLineGapMode ret = new SWIGTYPE_p_BRATETORLineGapMode(NativeBindings.BRATETORMountainDrawingParams_lineGaps_get(swigCPtr), true);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -153,7 +153,7 @@ public class BRATETORMountainDrawingParams : IDisposable {
   public BRATETORPen linesPen {
     set {
       NativeBindings.BRATETORMountainDrawingParams_linesPen_set(swigCPtr, BRATETORPen.getCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     // The wrapper returned here does not own the pen; it stays valid only while the native params
     // still hold it.
@@ -161,7 +161,7 @@ public class BRATETORMountainDrawingParams : IDisposable {
       IntPtr cPtr = NativeBindings.BRATETORMountainDrawingParams_linesPen_get(swigCPtr);
       // A zero native pointer comes back as null rather than as an empty wrapper.
       BRATETORPen ret = (cPtr == IntPtr.Zero) ? null : new BRATETORPen(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -169,13 +169,13 @@ public class BRATETORMountainDrawingParams : IDisposable {
   public BRATETORBrush fillBrush {
     set {
       NativeBindings.BRATETORMountainDrawingParams_fillBrush_set(swigCPtr, BRATETORBrush.getCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORMountainDrawingParams_fillBrush_get(swigCPtr);
       // Like linesPen, a non-owning wrapper, or null when the native brush pointer is zero.
       BRATETORBrush ret = (cPtr == IntPtr.Zero) ? null : new BRATETORBrush(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -183,13 +183,13 @@ public class BRATETORMountainDrawingParams : IDisposable {
   public BRATETORPalette m_pPalette {
     set {
       NativeBindings.BRATETORMountainDrawingParams_m_pPalette_set(swigCPtr, BRATETORPalette.GetHandleRef(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORMountainDrawingParams_m_pPalette_get(swigCPtr);
       // Like linesPen, a non-owning wrapper, or null when the native palette pointer is zero.
       BRATETORPalette ret = (cPtr == IntPtr.Zero) ? null : new BRATETORPalette(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -206,7 +206,7 @@ public class BRATETORMountainDrawingParams : IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.BRATETORMountainDrawingParams_SetLinesPen(swigCPtr, BRATETORPen.getCPtr(_pPen));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void SetFillBrush(BRATETORBrush _pBrush) {
@@ -215,7 +215,7 @@ public class BRATETORMountainDrawingParams : IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.BRATETORMountainDrawingParams_SetFillBrush(swigCPtr, BRATETORBrush.getCPtr(_pBrush));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void SetPalette(BRATETORPalette _pPalette) {
@@ -224,7 +224,7 @@ public class BRATETORMountainDrawingParams : IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.BRATETORMountainDrawingParams_SetPalette(swigCPtr, BRATETORPalette.GetHandleRef(_pPalette));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -232,7 +232,7 @@ public class BRATETORMountainDrawingParams : IDisposable {
   /// wrapper must be disposed to free it.
   /// </summary>
   public BRATETORMountainDrawingParams() : this(NativeBindings.new_BRATETORMountainDrawingParams(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }
 }

@@ -42,7 +42,7 @@ public class BRATETORMountainSeriesDrawingProvider : BRATETORSeriesDrawingProvid
   /// Allocates and owns a new native provider, which is released on Dispose or finalization.
   /// </summary>
   public BRATETORMountainSeriesDrawingProvider() : this(NativeBindings.new_BRATETORMountainSeriesDrawingProvider(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -57,7 +57,7 @@ public class BRATETORMountainSeriesDrawingProvider : BRATETORSeriesDrawingProvid
       throw new System.NullReferenceException();
     }
     NativeBindings.BRATETORMountainSeriesDrawingProvider_DrawPointsVec(swigCPtr, BRATETORRenderContext.GetHandleRef(nativeContext), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(xValues), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(yValues), CoordinateCalculator.GetCPtr(xCoordinateCalculator), CoordinateCalculator.GetCPtr(yCoordinateCalculator), BRATETORMountainDrawingParams.GetHandle(params_));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }
 }

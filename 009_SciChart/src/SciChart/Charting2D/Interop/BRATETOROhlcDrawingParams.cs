@@ -61,11 +61,11 @@ public class BRATETOROhlcDrawingParams : IDisposable {
   public int count {
     set {
       NativeBindings.BRATETOROhlcDrawingParams_count_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETOROhlcDrawingParams_count_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -73,11 +73,11 @@ public class BRATETOROhlcDrawingParams : IDisposable {
   public bool verticalChart {
     set {
       NativeBindings.BRATETOROhlcDrawingParams_verticalChart_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETOROhlcDrawingParams_verticalChart_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -85,11 +85,11 @@ public class BRATETOROhlcDrawingParams : IDisposable {
   public bool forceShaderMethod {
     set {
       NativeBindings.BRATETOROhlcDrawingParams_forceShaderMethod_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETOROhlcDrawingParams_forceShaderMethod_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -97,11 +97,11 @@ public class BRATETOROhlcDrawingParams : IDisposable {
   public double candleWidth {
     set {
       NativeBindings.BRATETOROhlcDrawingParams_candleWidth_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       double ret = NativeBindings.BRATETOROhlcDrawingParams_candleWidth_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -109,11 +109,11 @@ public class BRATETOROhlcDrawingParams : IDisposable {
   public bool drawAsOhlc {
     set {
       NativeBindings.BRATETOROhlcDrawingParams_drawAsOhlc_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETOROhlcDrawingParams_drawAsOhlc_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -125,11 +125,11 @@ public class BRATETOROhlcDrawingParams : IDisposable {
   public BRATETORPen strokeUpPen {
     set {
       NativeBindings.BRATETOROhlcDrawingParams_strokeUpPen_set(swigCPtr, BRATETORPen.getCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETOROhlcDrawingParams_strokeUpPen_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (cPtr == IntPtr.Zero) ? null : new BRATETORPen(cPtr, false);
     } 
   }
@@ -140,11 +140,11 @@ public class BRATETOROhlcDrawingParams : IDisposable {
   public BRATETORPen strokeDownPen {
     set {
       NativeBindings.BRATETOROhlcDrawingParams_strokeDownPen_set(swigCPtr, BRATETORPen.getCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETOROhlcDrawingParams_strokeDownPen_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (cPtr == IntPtr.Zero) ? null : new BRATETORPen(cPtr, false);
     } 
   }
@@ -156,11 +156,11 @@ public class BRATETOROhlcDrawingParams : IDisposable {
   public BRATETORBrush fillUpBrush {
     set {
       NativeBindings.BRATETOROhlcDrawingParams_fillUpBrush_set(swigCPtr, BRATETORBrush.getCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETOROhlcDrawingParams_fillUpBrush_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (cPtr == IntPtr.Zero) ? null : new BRATETORBrush(cPtr, false);
     } 
   }
@@ -171,11 +171,11 @@ public class BRATETOROhlcDrawingParams : IDisposable {
   public BRATETORBrush fillDownBrush {
     set {
       NativeBindings.BRATETOROhlcDrawingParams_fillDownBrush_set(swigCPtr, BRATETORBrush.getCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETOROhlcDrawingParams_fillDownBrush_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (cPtr == IntPtr.Zero) ? null : new BRATETORBrush(cPtr, false);
     } 
   }
@@ -187,11 +187,11 @@ public class BRATETOROhlcDrawingParams : IDisposable {
   public Vectorui m_uaPalettedColors {
     set {
       NativeBindings.BRATETOROhlcDrawingParams_m_uaPalettedColors_set(swigCPtr, Vectorui.getCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETOROhlcDrawingParams_m_uaPalettedColors_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (cPtr == IntPtr.Zero) ? null : new Vectorui(cPtr, false);
     } 
   }
@@ -203,7 +203,7 @@ public class BRATETOROhlcDrawingParams : IDisposable {
     // A zero handle is rejected before the native call.
     if (swigCPtr.Handle == IntPtr.Zero) { if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(37726)); throw new global::System.NullReferenceException(); }
     NativeBindings.BRATETOROhlcDrawingParams_SetPens(swigCPtr, BRATETORPen.getCPtr(_strokeUpPen), BRATETORPen.getCPtr(_strokeDownPen));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -212,7 +212,7 @@ public class BRATETOROhlcDrawingParams : IDisposable {
   public void SetBrushes(BRATETORBrush _fillUpBrush, BRATETORBrush _fillDownBrush) {
     if (swigCPtr.Handle == IntPtr.Zero) { if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(37723)); throw new global::System.NullReferenceException(); }
     NativeBindings.BRATETOROhlcDrawingParams_SetBrushes(swigCPtr, BRATETORBrush.getCPtr(_fillUpBrush), BRATETORBrush.getCPtr(_fillDownBrush));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -222,7 +222,7 @@ public class BRATETOROhlcDrawingParams : IDisposable {
   public void SetPalettedColors(Vectorui _uaPalettedColors) {
     if (swigCPtr.Handle == IntPtr.Zero) { if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(37700)); throw new global::System.NullReferenceException(); }
     NativeBindings.BRATETOROhlcDrawingParams_SetPalettedColors(swigCPtr, Vectorui.getCPtr(_uaPalettedColors));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -230,7 +230,7 @@ public class BRATETOROhlcDrawingParams : IDisposable {
   /// deletes it.
   /// </summary>
   public BRATETOROhlcDrawingParams() : this(NativeBindings.new_BRATETOROhlcDrawingParams(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }
 }

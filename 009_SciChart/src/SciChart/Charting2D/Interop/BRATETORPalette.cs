@@ -58,15 +58,15 @@ public partial class BRATETORPalette : IDisposable {
   /// Every public constructor passes true, so the new native palette is owned here.
   /// </summary>
   public BRATETORPalette() : this(NativeMethods.new_BRATETORPalette__SWIG_0(), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public BRATETORPalette(uint[] _puiColors, uint _uiColorCount, eSELLAVEXTextureFormat _format) : this(CreatePalette( _puiColors, _uiColorCount, _format ), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public BRATETORPalette(uint[] _puiColors, uint _uiColorCount) : this(CreatePalette( _puiColors, _uiColorCount ), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public SELLAVEXTexture GetTexture() {
@@ -78,7 +78,7 @@ public partial class BRATETORPalette : IDisposable {
     // The texture wrapper is created as non-owning, so disposing it never deletes the native
     // texture. A zero pointer gives null.
     SELLAVEXTexture ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXTexture(cPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -91,7 +91,7 @@ public partial class BRATETORPalette : IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.BRATETORPalette_Init(swigCPtr, _puiColors, _uiColorCount, (int)_format);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public SELLAVEXVector4 GetPaletteSize() {
@@ -100,7 +100,7 @@ public partial class BRATETORPalette : IDisposable {
       throw new global::System.NullReferenceException();
     }
     SELLAVEXVector4 ret = new SELLAVEXVector4(NativeMethods.BRATETORPalette_GetPaletteSize(swigCPtr), false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -110,13 +110,13 @@ public partial class BRATETORPalette : IDisposable {
       throw new global::System.NullReferenceException();
     }
     uint ret = NativeMethods.BRATETORPalette_GetOptimizedIndex(swigCPtr, _uiColorIndex);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return ret;
   }
 
   public static uint GetNoOverrideColorCode() {
     uint ret = NativeMethods.BRATETORPalette_GetNoOverrideColorCode();
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return ret;
   }
 

@@ -48,12 +48,12 @@ public class BRATETORPaletteColorProvider : IDisposable {
       throw new global::System.NullReferenceException();
     }
     uint ret = NativeMethods.BRATETORPaletteColorProvider_GetOverrideColor(swigCPtr, _iIndex);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return ret;
   }
 
   public BRATETORPaletteColorProvider() : this(NativeMethods.new_BRATETORPaletteColorProvider(), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     // Connecting needs swigCPtr, so it runs only after the native object exists.
     SwigDirectorConnect();
   }

@@ -66,11 +66,11 @@ public class BRATETORPointDrawingParams : IDisposable {
   public int count {
     set {
       NativeBindings.BRATETORPointDrawingParams_count_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORPointDrawingParams_count_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -78,11 +78,11 @@ public class BRATETORPointDrawingParams : IDisposable {
   public bool verticalChart {
     set {
       NativeBindings.BRATETORPointDrawingParams_verticalChart_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORPointDrawingParams_verticalChart_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -90,11 +90,11 @@ public class BRATETORPointDrawingParams : IDisposable {
   public bool forceShaderMethod {
     set {
       NativeBindings.BRATETORPointDrawingParams_forceShaderMethod_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORPointDrawingParams_forceShaderMethod_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -102,11 +102,11 @@ public class BRATETORPointDrawingParams : IDisposable {
   public double zMultiplier {
     set {
       NativeBindings.BRATETORPointDrawingParams_zMultiplier_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       double ret = NativeBindings.BRATETORPointDrawingParams_zMultiplier_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -114,14 +114,14 @@ public class BRATETORPointDrawingParams : IDisposable {
   public SELLAVEXTexture m_pSpriteTexture {
     set {
       NativeBindings.BRATETORPointDrawingParams_m_pSpriteTexture_set(swigCPtr, SELLAVEXTexture.getCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORPointDrawingParams_m_pSpriteTexture_get(swigCPtr);
       // The returned wrapper does not own the texture (false). Disposing it leaves the texture
       // referenced by these params alive.
       SELLAVEXTexture ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXTexture(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -129,14 +129,14 @@ public class BRATETORPointDrawingParams : IDisposable {
   public SELLAVEXTexture m_pStrokeMask {
     set {
       NativeBindings.BRATETORPointDrawingParams_m_pStrokeMask_set(swigCPtr, SELLAVEXTexture.getCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORPointDrawingParams_m_pStrokeMask_get(swigCPtr);
       // The wrapper is non-owning, as for the sprite texture. A zero pointer yields null rather
       // than a wrapper around nothing.
       SELLAVEXTexture ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXTexture(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -144,14 +144,14 @@ public class BRATETORPointDrawingParams : IDisposable {
   public SWIGTYPE_p_unsigned_int m_uaPalettedColors {
     set {
       NativeBindings.BRATETORPointDrawingParams_m_uaPalettedColors_set(swigCPtr, SWIGTYPE_p_unsigned_int.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORPointDrawingParams_m_uaPalettedColors_get(swigCPtr);
       // The result is a raw non-owning pointer wrapper around the native colour array. It stays
       // valid only while the native params keep that array.
       SWIGTYPE_p_unsigned_int ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_unsigned_int(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -161,14 +161,14 @@ public class BRATETORPointDrawingParams : IDisposable {
     // A zero handle is rejected here before it reaches native code.
     if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     NativeBindings.BRATETORPointDrawingParams_SetSpriteTexture(swigCPtr, SELLAVEXTexture.getCPtr(_pTexture));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void SetStrokeMask(SELLAVEXTexture _pTexture) {
     if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(37646));
     if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     NativeBindings.BRATETORPointDrawingParams_SetStrokeMask(swigCPtr, SELLAVEXTexture.getCPtr(_pTexture));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void SetPalettedColors(Vectorui _uaPalettedColors) {
@@ -177,21 +177,21 @@ public class BRATETORPointDrawingParams : IDisposable {
     // The colours arrive as a Vectorui, unlike the raw pointer accepted by the m_uaPalettedColors
     // setter.
     NativeBindings.BRATETORPointDrawingParams_SetPalettedColors(swigCPtr, Vectorui.getCPtr(_uaPalettedColors));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void Reset() {
     if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(37620));
     if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     NativeBindings.BRATETORPointDrawingParams_Reset(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
   /// The public constructor creates a new native object and takes ownership of it.
   /// </summary>
   public BRATETORPointDrawingParams() : this(NativeBindings.new_BRATETORPointDrawingParams(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

@@ -106,7 +106,7 @@ public partial class BRATETORRenderContext {
   }
 
   private static void ThrowPendingException() {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }
 

@@ -30,7 +30,7 @@ namespace SciChart.Charting2D.Interop
             // The pending-exception check must run right after the native call and before any
             // other native call. Otherwise a failure would be left pending and surface at an
             // unrelated later call.
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_DrawHeatmap__SWIG_1(nativeHandle, SWIGTYPE_p_float.GetHandleRef(_pafRects), _iStartIndex, _iCount, SELLAVEXTexture.getCPtr(_pGradientTexture), SELLAVEXTexture.getCPtr(_pHeightsTexture));
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -60,7 +60,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_DrawContours(nativeHandle, x, y, width, height, SELLAVEXTexture.getCPtr(_pHeightmapTexture), BRATETORContourParams.getCPtr(_contourParams));
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -75,7 +75,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_DrawTrianglesStrip(nativeHandle, VectorCTVertex.getCPtr(_aVertices), _iStartindex, _iCount, BRATETORBrush.getCPtr(_pBrush));
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         public void DrawTrianglesList(VectorCTVertex _aVertices, int _iStartindex, int _iCount, BRATETORBrush _pBrush) {
@@ -86,7 +86,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_DrawTrianglesList(nativeHandle, VectorCTVertex.getCPtr(_aVertices), _iStartindex, _iCount, BRATETORBrush.getCPtr(_pBrush));
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_DrawPrimitives(nativeHandle, VectorCTVertex.getCPtr(_aVertices), _iStartindex, _iCount, BRATETORBrush.getCPtr(_pBrush), (int)_renderMode);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -116,7 +116,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_DrawBlurredPrimitives(nativeHandle, BRATETORColorTextureVertex.getCPtr(_paVertices), _iStartindex, _iCount, BRATETORBrush.getCPtr(_pBrush), (int)_renderMode);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         public void DrawTexture(SELLAVEXTexture texture, float x, float y, float width, float height) {
@@ -127,7 +127,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_DrawTexture(nativeHandle, SELLAVEXTexture.getCPtr(texture), x, y, width, height);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -143,7 +143,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_DrawTexturedRects(nativeHandle, SELLAVEXTexture.getCPtr(texture), SWIGTYPE_p_float.GetHandleRef(_pfData), _uiRectCount);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -158,7 +158,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_DrawSprites(nativeHandle, VectorTsrv4.getCPtr(_aVertices), BRATETORBrush.getCPtr(_pBrush), _iStartindex, _iCount);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -173,7 +173,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_DrawEllipseRects(nativeHandle, SWIGTYPE_p_float.GetHandleRef(_pafRects), _iStartIndex, _iCount, BRATETORBrush.getCPtr(_pBrush), BRATETORPen.getCPtr(_pPen));
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -188,7 +188,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_SetClearColor(nativeHandle, _fRed, _fGreen, _fBlue, _fAlpha);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -203,7 +203,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_Clear(nativeHandle);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -218,7 +218,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_SetClipRect(nativeHandle, _uiX, _uiY, _uiWidth, _uiHeight);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -233,7 +233,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_SetBlendState(nativeHandle);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         public void SetRasterizerState() {
@@ -244,7 +244,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_SetRasterizerState(nativeHandle);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         public void SetSimpleLinesRasterizerState() {
@@ -255,7 +255,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_SetSimpleLinesRasterizerState(nativeHandle);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -273,7 +273,7 @@ namespace SciChart.Charting2D.Interop
             // disposing the wrapper will not free it. The wrapper is created before the exception
             // check, but it is only returned if that check does not throw.
             SELLAVEXVector2 ret = new SELLAVEXVector2(NativeBindings.BRATETORRenderContext_GetCurrentTranslation(nativeHandle), false);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
             return ret;
         }
 
@@ -289,7 +289,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_Translate(nativeHandle, _fX, _fY);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         public void Rotate(float _fAngle) {
@@ -300,7 +300,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_Rotate(nativeHandle, _fAngle);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         public void Scale(float _fX, float _fY) {
@@ -311,7 +311,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_Scale(nativeHandle, _fX, _fY);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -326,7 +326,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_PushMatrix(nativeHandle);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         public void PopMatrix() {
@@ -337,7 +337,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_PopMatrix(nativeHandle);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -352,7 +352,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_MultMatrix(nativeHandle, SELLAVEXMatrix4.GetHandle(_transform));
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -367,7 +367,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_PushState(nativeHandle);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         public void PopState() {
@@ -378,7 +378,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_PopState(nativeHandle);
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
         /// <summary>
@@ -393,7 +393,7 @@ namespace SciChart.Charting2D.Interop
                 throw new global::System.NullReferenceException();
             }
             NativeBindings.BRATETORRenderContext_SetTransform(nativeHandle, SELLAVEXMatrix4.GetHandle(_transform));
-            if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+            if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         }
 
     }

@@ -18,7 +18,7 @@ public partial class BRATETORRenderContext : IDisposable {
     NativeBindings.BRATETORRenderContext_SetTexCoordTransform(nativeHandle, SELLAVEXMatrix4.GetHandle(_texCoordTransform));
     // The shared error state is checked straight after the native call. Keep no other native call
     // between the two, or a pending error could be attributed to the wrong call.
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -31,7 +31,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
     // The values are forwarded with no range check on this side.
     NativeBindings.BRATETORRenderContext_SetViewport(nativeHandle, _iX, _iY, _iWidth, _iHeight);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -43,7 +43,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_OnFrameBegin(nativeHandle);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -55,7 +55,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_OnFrameEnd(nativeHandle);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -69,7 +69,7 @@ public partial class BRATETORRenderContext : IDisposable {
     // The value is held in a local so the error check can run before it is returned. If the check
     // throws, no width reaches the caller.
     float ret = NativeBindings.BRATETORRenderContext_GetWidth(nativeHandle);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -83,7 +83,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
     // As in GetWidth, the error check runs before the value is returned.
     float ret = NativeBindings.BRATETORRenderContext_GetHeight(nativeHandle);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -99,7 +99,7 @@ public partial class BRATETORRenderContext : IDisposable {
     // The int cast fixes the wire format. Reordering or renumbering eBRATETORBlendMode changes which
     // mode the native side applies.
     NativeBindings.BRATETORRenderContext_SetBlendMode(nativeHandle, (int)_blendMode);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -111,7 +111,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_SetHardwareLinesEnabled(nativeHandle, _bHardwareLinesEnabled);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -124,7 +124,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
     // The result is stored before the error check so nothing is returned when that check throws.
     bool ret = NativeBindings.BRATETORRenderContext_GethardwareLinesEnabled(nativeHandle);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -137,7 +137,7 @@ public partial class BRATETORRenderContext : IDisposable {
       // Only the raw pointer taken from the wrapper is stored natively. The managed wrapper object
       // passed in is not kept here.
       NativeBindings.BRATETORRenderContext_m_pLinesQuadDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pLinesQuadDeclaration_get(nativeHandle);
@@ -147,7 +147,7 @@ public partial class BRATETORRenderContext : IDisposable {
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
       // The wrapper is built before the error check, so if the check throws, the wrapper is simply
       // dropped.
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -159,12 +159,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pLinesCompoundDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pLinesCompoundDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pLinesCompoundDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -175,12 +175,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pLinesVertexDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pLinesVertexDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pLinesVertexDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -191,12 +191,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pGradientLinesVertexDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pGradientLinesVertexDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pGradientLinesVertexDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -207,12 +207,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pSpriteQuadDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pSpriteQuadDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pSpriteQuadDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -223,12 +223,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pCompoundRectsDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pCompoundRectsDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pCompoundRectsDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -239,12 +239,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pCompoundEllipsesDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pCompoundEllipsesDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pCompoundEllipsesDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -255,12 +255,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pFixedSpriteDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pFixedSpriteDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pFixedSpriteDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -271,12 +271,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pFixedSpriteQuadDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pFixedSpriteQuadDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pFixedSpriteQuadDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -287,12 +287,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pFixedSpriteCompoundDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pFixedSpriteCompoundDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pFixedSpriteCompoundDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -303,12 +303,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pBandQuadDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pBandQuadDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pBandQuadDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -319,12 +319,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pBandCompoundDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pBandCompoundDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pBandCompoundDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -335,12 +335,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pCandleStickQuadDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pCandleStickQuadDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pCandleStickQuadDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -351,12 +351,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pCandleStickDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pCandleStickDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pCandleStickDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -367,12 +367,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pColumnQuadDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pColumnQuadDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pColumnQuadDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -383,12 +383,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pColumnInstanceDeclaration {
     set {
       NativeBindings.BRATETORRenderContext_m_pColumnInstanceDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       global::System.IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pColumnInstanceDeclaration_get(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == global::System.IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }

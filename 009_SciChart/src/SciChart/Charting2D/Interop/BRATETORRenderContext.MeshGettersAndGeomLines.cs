@@ -21,10 +21,10 @@ public partial class BRATETORRenderContext : IDisposable {
     // Ownership false means disposing the returned wrapper never frees the context's mesh. A zero
     // result comes back as null, not as an empty wrapper.
     SWIGTYPE_p_SELLAVEXIndexedMesh returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXIndexedMesh(pIntPtr, false);
-    // Runs after every native call, even one that returned zero. When HasNoPendingException is
+    // Runs after every native call, even one that returned zero. When HasPendingException is
     // true, the exception taken from ExceptionState is thrown and the value built above is
     // dropped.
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -41,7 +41,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
 	IntPtr pIntPtr = NativeMethods.pro(nativeHandle);
     SWIGTYPE_p_TSRCPUIndexedMesh returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_TSRCPUIndexedMesh(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -54,7 +54,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
 	IntPtr pIntPtr = NativeMethods.prp(nativeHandle);
     SWIGTYPE_p_SELLAVEXIndexedMesh returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXIndexedMesh(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -67,7 +67,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
 	IntPtr pIntPtr = NativeMethods.prq(nativeHandle);
     SWIGTYPE_p_TSRCPUIndexedMesh returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_TSRCPUIndexedMesh(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -80,7 +80,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
 	IntPtr pIntPtr = NativeMethods.prr(nativeHandle);
     SWIGTYPE_p_SELLAVEXIndexedMesh returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXIndexedMesh(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -93,7 +93,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
 	IntPtr pIntPtr = NativeMethods.prs(nativeHandle);
     SWIGTYPE_p_TSRCPUIndexedMesh returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_TSRCPUIndexedMesh(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -106,7 +106,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
 	IntPtr pIntPtr = NativeMethods.prt(nativeHandle);
     SWIGTYPE_p_SELLAVEXIndexedMesh returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXIndexedMesh(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -119,7 +119,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
 	IntPtr pIntPtr = NativeMethods.pru(nativeHandle);
     SWIGTYPE_p_SELLAVEXVertexDeclaration returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -132,7 +132,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
 	IntPtr pIntPtr = NativeMethods.prv(nativeHandle);
     SWIGTYPE_p_SELLAVEXVertexDeclaration returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -145,7 +145,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
 	IntPtr pIntPtr = NativeMethods.prw(nativeHandle);
     SWIGTYPE_p_SELLAVEXVertexDeclaration returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -158,7 +158,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
 	IntPtr pIntPtr = NativeMethods.prx(nativeHandle);
     SELLAVEXShaderEffect returnValue = (pIntPtr == IntPtr.Zero) ? null : new SELLAVEXShaderEffect(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -171,7 +171,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
 	IntPtr pIntPtr = NativeMethods.pry(nativeHandle);
     SWIGTYPE_p_SELLAVEXSamplerState returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXSamplerState(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -184,7 +184,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
 	IntPtr pIntPtr = NativeMethods.prz(nativeHandle);
     SWIGTYPE_p_SELLAVEXSamplerState returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXSamplerState(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -195,7 +195,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
 	NativeMethods.psa(nativeHandle, SELLAVEXMatrix4.GetHandle(_matrix));
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
 
@@ -207,7 +207,7 @@ public partial class BRATETORRenderContext : IDisposable {
 	// The native pointer is wrapped without a zero check, so this never returns null. The wrapper
 	// does not own the matrix.
 	SELLAVEXMatrix4 returnValue = new SELLAVEXMatrix4(NativeMethods.psb(nativeHandle), false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -221,14 +221,14 @@ public partial class BRATETORRenderContext : IDisposable {
       // SWIG's GetCPtr yields a zero pointer for a null value, so assigning null stores a null
       // native pointer.
       NativeMethods.pse(nativeHandle, SWIGTYPE_p_SELLAVEXShaderConstant.GetCPtr(value));
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       // This getter builds its wrapper with ownership true, unlike the others here. Each read
       // gives an object that frees its native memory when disposed or finalized. No zero-handle
       // check guards this call.
       SWIGTYPE_p_SELLAVEXShaderConstant returnValue = new SWIGTYPE_p_SELLAVEXShaderConstant(NativeMethods.psf(nativeHandle), true);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return returnValue;
     } 
   }
@@ -237,14 +237,14 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pGeomLinesVertexDeclaration {
     set {
       NativeMethods.psg(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
 	  // Returns null for a zero pointer and a non-owning wrapper. This differs from
 	  // m_QuadSizeConstant, whose wrapper owns its memory.
 	  IntPtr pIntPtr = NativeMethods.psh(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(pIntPtr, false);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	  return returnValue;
     } 
   }
@@ -262,7 +262,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
 	IntPtr pIntPtr = NativeMethods.psi(nativeHandle);
     SWIGTYPE_p_SELLAVEXVertexDeclaration returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -270,12 +270,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SELLAVEXShaderEffect m_pGeomLinesShader {
     set {
       NativeMethods.psj(nativeHandle, SELLAVEXShaderEffect.GetCPtr(value));
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
 	  IntPtr pIntPtr = NativeMethods.psk(nativeHandle);
       SELLAVEXShaderEffect returnValue = (pIntPtr == IntPtr.Zero) ? null : new SELLAVEXShaderEffect(pIntPtr, false);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	  return returnValue;
     } 
   }
@@ -284,12 +284,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SELLAVEXShaderEffect m_pGeomLinesStripShader {
     set {
       NativeMethods.psl(nativeHandle, SELLAVEXShaderEffect.GetCPtr(value));
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
 	  IntPtr pIntPtr = NativeMethods.psm(nativeHandle);
       SELLAVEXShaderEffect returnValue = (pIntPtr == IntPtr.Zero) ? null : new SELLAVEXShaderEffect(pIntPtr, false);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	  return returnValue;
     } 
   }
@@ -298,12 +298,12 @@ public partial class BRATETORRenderContext : IDisposable {
   public SWIGTYPE_p_BRATETORImmediateGeomLinesMesh2D m_pGeomLinesMesh {
     set {
       NativeMethods.psn(nativeHandle, SWIGTYPE_p_BRATETORImmediateGeomLinesMesh2D.GetCPtr(value));
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
 	  IntPtr pIntPtr = NativeMethods.pso(nativeHandle);
       SWIGTYPE_p_BRATETORImmediateGeomLinesMesh2D returnValue = (pIntPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_BRATETORImmediateGeomLinesMesh2D(pIntPtr, false);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	  return returnValue;
     } 
   }
@@ -325,7 +325,7 @@ public partial class BRATETORRenderContext : IDisposable {
     // A zero pointer from native yields null rather than mapped data. Check for null before
     // writing vertices. The mapped data wrapper does not own its native memory.
     BRATETORMappedVertexData returnValue = (pIntPtr == IntPtr.Zero) ? null : new BRATETORMappedVertexData(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 
@@ -338,7 +338,7 @@ public partial class BRATETORRenderContext : IDisposable {
 	// Only the line type is passed, so the buffer to unlock is picked by type alone, with no count
 	// or mapped data.
 	NativeMethods.psv(nativeHandle, (int)_type);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
 
@@ -354,7 +354,7 @@ public partial class BRATETORRenderContext : IDisposable {
 	// Follows the same null-on-zero, non-owning rules as LockColorVertices.
 	IntPtr pIntPtr = NativeMethods.psw(nativeHandle, _uiCount);
     BRATETORMappedVertexData returnValue = (pIntPtr == IntPtr.Zero) ? null : new BRATETORMappedVertexData(pIntPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 	return returnValue;
   }
 }

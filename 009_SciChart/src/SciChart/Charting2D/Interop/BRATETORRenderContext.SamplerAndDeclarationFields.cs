@@ -18,7 +18,7 @@ namespace SciChart.Charting2D.Interop {
         // Every native call in this class is followed by this same check on the shared exception
         // state. It must stay directly after the call, before the result is used or returned, so
         // that state left by this call is not seen by a later one.
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         // A zero pointer from native code becomes null here, so callers must allow for a missing
@@ -28,7 +28,7 @@ namespace SciChart.Charting2D.Interop {
         // never frees the native sampler, which stays owned by the context and lives only as long
         // as the context does.
         SWIGTYPE_p_SELLAVEXSamplerState ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXSamplerState(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
     }
@@ -36,12 +36,12 @@ namespace SciChart.Charting2D.Interop {
     public SWIGTYPE_p_SELLAVEXSamplerState m_pPointClampSampler {
       set {
         NativeBindings.BRATETORRenderContext_m_pPointClampSampler_set(nativeHandle, SWIGTYPE_p_SELLAVEXSamplerState.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pPointClampSampler_get(nativeHandle);
         SWIGTYPE_p_SELLAVEXSamplerState ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXSamplerState(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
     }
@@ -53,14 +53,14 @@ namespace SciChart.Charting2D.Interop {
     public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pPositionColorVertexDeclaration {
       set {
         NativeBindings.BRATETORRenderContext_m_pPositionColorVertexDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pPositionColorVertexDeclaration_get(nativeHandle);
         // The flag is false because the declaration belongs to the native context. Do not keep
         // this wrapper after the context is disposed.
         SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
     }
@@ -68,12 +68,12 @@ namespace SciChart.Charting2D.Interop {
     public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pPositionColorVertexDeclarationX2 {
       set {
         NativeBindings.BRATETORRenderContext_m_pPositionColorVertexDeclarationX2_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pPositionColorVertexDeclarationX2_get(nativeHandle);
         SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
     }
@@ -81,12 +81,12 @@ namespace SciChart.Charting2D.Interop {
     public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pPositionColorVertexDeclarationX3 {
       set {
         NativeBindings.BRATETORRenderContext_m_pPositionColorVertexDeclarationX3_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pPositionColorVertexDeclarationX3_get(nativeHandle);
         SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
     }
@@ -94,12 +94,12 @@ namespace SciChart.Charting2D.Interop {
     public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pPositionColorVertexDeclarationX4 {
       set {
         NativeBindings.BRATETORRenderContext_m_pPositionColorVertexDeclarationX4_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pPositionColorVertexDeclarationX4_get(nativeHandle);
         SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
     }
@@ -107,12 +107,12 @@ namespace SciChart.Charting2D.Interop {
     public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pTexturedColorVertexDeclaration {
       set {
         NativeBindings.BRATETORRenderContext_m_pTexturedColorVertexDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pTexturedColorVertexDeclaration_get(nativeHandle);
         SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
     }
@@ -120,12 +120,12 @@ namespace SciChart.Charting2D.Interop {
     public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pBandVertexDeclaration {
       set {
         NativeBindings.BRATETORRenderContext_m_pBandVertexDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pBandVertexDeclaration_get(nativeHandle);
         SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
     }
@@ -133,12 +133,12 @@ namespace SciChart.Charting2D.Interop {
     public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pBandStripVertexDeclaration {
       set {
         NativeBindings.BRATETORRenderContext_m_pBandStripVertexDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pBandStripVertexDeclaration_get(nativeHandle);
         SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
     }
@@ -146,12 +146,12 @@ namespace SciChart.Charting2D.Interop {
     public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pCandleVertexDeclaration {
       set {
         NativeBindings.BRATETORRenderContext_m_pCandleVertexDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pCandleVertexDeclaration_get(nativeHandle);
         SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
     }
@@ -159,12 +159,12 @@ namespace SciChart.Charting2D.Interop {
     public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pCompoundCandleStickVertexDeclaration {
       set {
         NativeBindings.BRATETORRenderContext_m_pCompoundCandleStickVertexDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pCompoundCandleStickVertexDeclaration_get(nativeHandle);
         SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
     }
@@ -172,12 +172,12 @@ namespace SciChart.Charting2D.Interop {
     public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pColumnVertexDeclaration {
       set {
         NativeBindings.BRATETORRenderContext_m_pColumnVertexDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pColumnVertexDeclaration_get(nativeHandle);
         SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
     }
@@ -185,12 +185,12 @@ namespace SciChart.Charting2D.Interop {
     public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pCompoundColumnVertexDeclaration {
       set {
         NativeBindings.BRATETORRenderContext_m_pCompoundColumnVertexDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pCompoundColumnVertexDeclaration_get(nativeHandle);
         SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
     }
@@ -198,12 +198,12 @@ namespace SciChart.Charting2D.Interop {
     public SWIGTYPE_p_SELLAVEXVertexDeclaration m_pEllipsesQuadVertexDeclaration {
       set {
         NativeBindings.BRATETORRenderContext_m_pEllipsesQuadVertexDeclaration_set(nativeHandle, SWIGTYPE_p_SELLAVEXVertexDeclaration.GetCPtr(value));
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         IntPtr cPtr = NativeBindings.BRATETORRenderContext_m_pEllipsesQuadVertexDeclaration_get(nativeHandle);
         SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
     }
@@ -227,7 +227,7 @@ namespace SciChart.Charting2D.Interop {
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
       // This check runs after the wrapper is built, so a native error discards the wrapper and
       // nothing is returned.
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
     
@@ -238,7 +238,7 @@ namespace SciChart.Charting2D.Interop {
       }
       IntPtr cPtr = NativeBindings.BRATETORRenderContext_GetPositionColorVertexX2Declaration(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
     
@@ -249,7 +249,7 @@ namespace SciChart.Charting2D.Interop {
       }
       IntPtr cPtr = NativeBindings.BRATETORRenderContext_GetPositionColorVertexX3Declaration(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
     
@@ -260,7 +260,7 @@ namespace SciChart.Charting2D.Interop {
       }
       IntPtr cPtr = NativeBindings.BRATETORRenderContext_GetPositionColorVertexX4Declaration(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
     
@@ -271,7 +271,7 @@ namespace SciChart.Charting2D.Interop {
       }
       IntPtr cPtr = NativeBindings.BRATETORRenderContext_GetTexturedColorVertexDeclaration(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
     
@@ -286,7 +286,7 @@ namespace SciChart.Charting2D.Interop {
       }
       IntPtr cPtr = NativeBindings.BRATETORRenderContext_GetLinesVertexDeclaration(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
     
@@ -297,7 +297,7 @@ namespace SciChart.Charting2D.Interop {
       }
       IntPtr cPtr = NativeBindings.BRATETORRenderContext_GetBandVertexDeclaration(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
     
@@ -308,7 +308,7 @@ namespace SciChart.Charting2D.Interop {
       }
       IntPtr cPtr = NativeBindings.BRATETORRenderContext_GetBandStripVertexDeclaration(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
     
@@ -323,7 +323,7 @@ namespace SciChart.Charting2D.Interop {
       }
       IntPtr cPtr = NativeBindings.BRATETORRenderContext_GetCompoundLinesVertexDeclaration(nativeHandle);
       SWIGTYPE_p_SELLAVEXVertexDeclaration ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_SELLAVEXVertexDeclaration(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
     

@@ -20,7 +20,7 @@ public partial class BRATETORRenderContext : global::System.IDisposable {
     NativeMethods.psx(nativeHandle);
     // This is checked only after the native call, so an error raised inside the call is rethrown
     // here as a managed exception.
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -40,7 +40,7 @@ public partial class BRATETORRenderContext : global::System.IDisposable {
     BRATETORMappedVertexData tmp = cPtr == global::System.IntPtr.Zero ? null : new BRATETORMappedVertexData(cPtr, false);
     // The wrapper is built before this check, so on a native error it is dropped and never
     // returned.
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return tmp;
   }
 
@@ -55,7 +55,7 @@ public partial class BRATETORRenderContext : global::System.IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.psz(nativeHandle);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -71,7 +71,7 @@ public partial class BRATETORRenderContext : global::System.IDisposable {
     }
     global::System.IntPtr cPtr = NativeMethods.pta(nativeHandle, _uiCount);
     BRATETORMappedVertexData tmp = cPtr == global::System.IntPtr.Zero ? null : new BRATETORMappedVertexData(cPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return tmp;
   }
 
@@ -83,7 +83,7 @@ public partial class BRATETORRenderContext : global::System.IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.ptb(nativeHandle);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -99,7 +99,7 @@ public partial class BRATETORRenderContext : global::System.IDisposable {
     }
     global::System.IntPtr cPtr = NativeMethods.ptc(nativeHandle, _uiCount);
     BRATETORMappedVertexData tmp = cPtr == global::System.IntPtr.Zero ? null : new BRATETORMappedVertexData(cPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return tmp;
   }
 
@@ -111,7 +111,7 @@ public partial class BRATETORRenderContext : global::System.IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.ptd(nativeHandle);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -127,7 +127,7 @@ public partial class BRATETORRenderContext : global::System.IDisposable {
     }
     global::System.IntPtr cPtr = NativeMethods.pte(nativeHandle, _uiCount);
     BRATETORMappedVertexData tmp = cPtr == global::System.IntPtr.Zero ? null : new BRATETORMappedVertexData(cPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return tmp;
   }
 
@@ -139,7 +139,7 @@ public partial class BRATETORRenderContext : global::System.IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.ptf(nativeHandle);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -155,7 +155,7 @@ public partial class BRATETORRenderContext : global::System.IDisposable {
     global::System.IntPtr cPtr = NativeMethods.ptg(nativeHandle, SWIGTYPE_p_BRATETORFontKey.GetHandleRef(_fontCacheKey), _strText, _uicolor, _uiBackColor);
     // The texture wrapper is created with cMemoryOwn false and does not own the native texture.
     SELLAVEXTexture tmp = cPtr == global::System.IntPtr.Zero ? null : new SELLAVEXTexture(cPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return tmp;
   }
 
@@ -168,7 +168,7 @@ public partial class BRATETORRenderContext : global::System.IDisposable {
     }
     global::System.IntPtr cPtr = NativeMethods.pth(nativeHandle, SWIGTYPE_p_BRATETORFontKey.GetHandleRef(_fontCacheKey), _strText);
     SELLAVEXTexture tmp = cPtr == global::System.IntPtr.Zero ? null : new SELLAVEXTexture(cPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return tmp;
   }
 
@@ -184,7 +184,7 @@ public partial class BRATETORRenderContext : global::System.IDisposable {
     }
     global::System.IntPtr cPtr = NativeMethods.pti(nativeHandle, SWIGTYPE_p_BRATETORFontKey.GetHandleRef(_fontCacheKey), _strText);
     BRATETORSprite tmp = cPtr == global::System.IntPtr.Zero ? null : new BRATETORSprite(cPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return tmp;
   }
 
@@ -201,7 +201,7 @@ public partial class BRATETORRenderContext : global::System.IDisposable {
     }
     global::System.IntPtr cPtr = NativeMethods.ptj(nativeHandle, SWIGTYPE_p_BRATETORFontKey.GetHandleRef(_fontKey));
     SWIGTYPE_p_BRATETORFont tmp = cPtr == global::System.IntPtr.Zero ? null : new SWIGTYPE_p_BRATETORFont(cPtr, false);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return tmp;
   }
 

@@ -67,7 +67,7 @@ public partial class BRATETORRenderContext : IDisposable {
   /// The context created here is owned by this wrapper and is deleted on Dispose.
   /// </summary>
   public BRATETORRenderContext(BRATETORSettings2D _settings) : this(NativeBindings.new_BRATETORRenderContext(BRATETORSettings2D.getCPtr(_settings)), true) {
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public BRATETORSettings2D GetSettings() {
@@ -81,7 +81,7 @@ public partial class BRATETORRenderContext : IDisposable {
     // The settings wrapper does not own its native object. It must not be used after this context
     // is deleted.
     BRATETORSettings2D ret = new BRATETORSettings2D(NativeBindings.BRATETORRenderContext_GetSettings(nativeHandle), false);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -91,7 +91,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_SetSettings(nativeHandle, BRATETORSettings2D.getCPtr(_settings));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -101,7 +101,7 @@ public partial class BRATETORRenderContext : IDisposable {
   public static BRATETORRenderContext GetInstance(BRATETORSettings2D settings) {
     IntPtr cPtr = NativeBindings.BRATETORRenderContext_GetInstance(BRATETORSettings2D.getCPtr(settings));
     BRATETORRenderContext ret = (cPtr == IntPtr.Zero) ? null : new BRATETORRenderContext(cPtr, false);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -111,7 +111,7 @@ public partial class BRATETORRenderContext : IDisposable {
   /// </summary>
   public static void DestroySingleton() {
     NativeBindings.BRATETORRenderContext_DestroySingleton();
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void AddSeriesEffect(SWIGTYPE_p_BRATETORSeriesEffect _pSeriesEffect) {
@@ -122,7 +122,7 @@ public partial class BRATETORRenderContext : IDisposable {
     // The effect is passed by pointer, so it must stay alive for as long as the context may use
     // it.
     NativeBindings.BRATETORRenderContext_AddSeriesEffect(nativeHandle, SWIGTYPE_p_BRATETORSeriesEffect.GetCPtr(_pSeriesEffect));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void RemoveSeriesEffect(SWIGTYPE_p_BRATETORSeriesEffect _pSeriesEffect) {
@@ -131,7 +131,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_RemoveSeriesEffect(nativeHandle, SWIGTYPE_p_BRATETORSeriesEffect.GetCPtr(_pSeriesEffect));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void ClearSeriesEffects() {
@@ -140,7 +140,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_ClearSeriesEffects(nativeHandle);
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -152,7 +152,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_SetShaderAnchorParams(nativeHandle, SELLAVEXVector4.GetCPtr(_vAnchorParams));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void SetBandSmoothParams(SELLAVEXVector4 _vBandSmoothParams) {
@@ -161,7 +161,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_SetBandSmoothParams(nativeHandle, SELLAVEXVector4.GetCPtr(_vBandSmoothParams));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void SetAxisDirection(SELLAVEXVector4 _vAxisDirection) {
@@ -170,7 +170,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_SetAxisDirection(nativeHandle, SELLAVEXVector4.GetCPtr(_vAxisDirection));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -186,7 +186,7 @@ public partial class BRATETORRenderContext : IDisposable {
     // The texture wrapper does not own its native object and is null when creation fails.
     // Disposing it never frees the texture.
     SELLAVEXTexture ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXTexture(cPtr, false);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -201,7 +201,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
     IntPtr cPtr = NativeBindings.BRATETORRenderContext_AquireRegularPolygonSprite(nativeHandle, _uiSideCount);
     BRATETORSprite ret = (cPtr == IntPtr.Zero) ? null : new BRATETORSprite(cPtr, false);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -214,7 +214,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     bool ret = NativeBindings.BRATETORRenderContext_UpdateHeightmapTexture(nativeHandle, SELLAVEXTexture.getCPtr(_pTexture), SWIGTYPE_p_float.GetHandleRef(_pafHeights), SELLAVEXVector4.GetCPtr(_vPackedFloatParams));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -229,7 +229,7 @@ public partial class BRATETORRenderContext : IDisposable {
     }
     IntPtr cPtr = NativeBindings.BRATETORRenderContext_CreateGradientTexture(nativeHandle, _uiSize, _bVertical, SWIGTYPE_p_std__vectorT_SELLAVEXGradientStop_t.GetHandleRef(_aGraidentStops));
     SELLAVEXTexture ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXTexture(cPtr, false);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -243,7 +243,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_BeginLines__SWIG_0(nativeHandle, BRATETORPen.getCPtr(_pPen), BRATETORTextureBrush.getCPtr(_pTextureBrush));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void BeginLines(BRATETORPen _pPen) {
@@ -252,7 +252,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_BeginLines__SWIG_1(nativeHandle, BRATETORPen.getCPtr(_pPen));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void BeginLinesStrip(BRATETORPen _pPen, BRATETORTextureBrush _pTextureBrush) {
@@ -261,7 +261,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_BeginLinesStrip__SWIG_0(nativeHandle, BRATETORPen.getCPtr(_pPen), BRATETORTextureBrush.getCPtr(_pTextureBrush));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void BeginLinesStrip(BRATETORPen _pPen) {
@@ -270,7 +270,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_BeginLinesStrip__SWIG_1(nativeHandle, BRATETORPen.getCPtr(_pPen));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void BeginDigitalLines(BRATETORPen _pPen, BRATETORTextureBrush _pTextureBrush) {
@@ -279,7 +279,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_BeginDigitalLines__SWIG_0(nativeHandle, BRATETORPen.getCPtr(_pPen), BRATETORTextureBrush.getCPtr(_pTextureBrush));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void BeginDigitalLines(BRATETORPen _pPen) {
@@ -288,7 +288,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_BeginDigitalLines__SWIG_1(nativeHandle, BRATETORPen.getCPtr(_pPen));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -300,7 +300,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_BeginNanLines__SWIG_0(nativeHandle, BRATETORPen.getCPtr(_pPen), BRATETORPen.getCPtr(_pNanPen));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void BeginNanLines(BRATETORPen _pPen) {
@@ -309,7 +309,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_BeginNanLines__SWIG_1(nativeHandle, BRATETORPen.getCPtr(_pPen));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -322,7 +322,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_LineVertex2fv(nativeHandle, SWIGTYPE_p_float.GetHandleRef(_pfVertex));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -337,7 +337,7 @@ public partial class BRATETORRenderContext : IDisposable {
     // The line type enum is passed as its underlying int value, so the managed enum values must
     // match the native ones.
     NativeBindings.BRATETORRenderContext_DrawLinesBatch__SWIG_0(nativeHandle, (int)_lineType, VectorCVertex.getCPtr(_aVertices), _iStart, _iCount, BRATETORPen.getCPtr(_pPen), BRATETORPen.getCPtr(_pNanPen));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void DrawLinesBatch(BRATETORLineType _lineType, VectorCVertex _aVertices, int _iStart, int _iCount, BRATETORPen _pPen) {
@@ -346,7 +346,7 @@ public partial class BRATETORRenderContext : IDisposable {
       throw new NullReferenceException();
     }
     NativeBindings.BRATETORRenderContext_DrawLinesBatch__SWIG_1(nativeHandle, (int)_lineType, VectorCVertex.getCPtr(_aVertices), _iStart, _iCount, BRATETORPen.getCPtr(_pPen));
-  if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+  if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

@@ -42,13 +42,13 @@ public class BRATETORScatterSeriesDrawingProvider : BRATETORSeriesDrawingProvide
   }
 
   public BRATETORScatterSeriesDrawingProvider() : this(NativeBindings.new_BRATETORScatterSeriesDrawingProvider(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
   public void DrawPointsVec(BRATETORRenderContext nativeContext, SWIGTYPE_p_LinesDoubleVecType _xValues, SWIGTYPE_p_LinesDoubleVecType yValues, CoordinateCalculator xCoordinateCalculator, CoordinateCalculator yCoordinateCalculator, BRATETORPointDrawingParams params_) {
     // The zero handle is rejected here, before native code would dereference it.
     if (swigCPtr.Handle == IntPtr.Zero) { if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(37736)); throw new global::System.NullReferenceException(); }
     NativeBindings.BRATETORScatterSeriesDrawingProvider_DrawPointsVec(swigCPtr, BRATETORRenderContext.GetHandleRef(nativeContext), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(_xValues), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(yValues), CoordinateCalculator.GetCPtr(xCoordinateCalculator), CoordinateCalculator.GetCPtr(yCoordinateCalculator), BRATETORPointDrawingParams.GetHandle(params_));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }
 }

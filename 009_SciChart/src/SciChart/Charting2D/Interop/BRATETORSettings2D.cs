@@ -42,7 +42,7 @@ public class BRATETORSettings2D : IDisposable {
   }
 
   public BRATETORSettings2D() : this(NativeBindings.new_BRATETORSettings2D(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -52,7 +52,7 @@ public class BRATETORSettings2D : IDisposable {
     get {
       IntPtr cPtr = NativeBindings.BRATETORSettings2D_m_MemoryConfig_get(swigCPtr);
       BRATETORMemoryConfig ret = (cPtr == IntPtr.Zero) ? null : new BRATETORMemoryConfig(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }
@@ -60,11 +60,11 @@ public class BRATETORSettings2D : IDisposable {
   public bool m_bMemoryLimitsEnabled {
     set {
       NativeBindings.BRATETORSettings2D_m_bMemoryLimitsEnabled_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     }
     get {
       bool ret = NativeBindings.BRATETORSettings2D_m_bMemoryLimitsEnabled_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }

@@ -34,23 +34,23 @@ public class BRATETORSolidBrush : BRATETORBrush {
   }
 
   public BRATETORSolidBrush(uint _uiColor, bool _bTransparent) : this(NativeBindings.new_BRATETORSolidBrush(_uiColor, _bTransparent), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void SetColor(uint _uiColor) {
     NativeBindings.BRATETORSolidBrush_SetColor(swigCPtr, _uiColor);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public uint GetColor() {
     uint ret = NativeBindings.BRATETORSolidBrush_GetColor(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
   public void SetTransparent(bool _bTransparent) {
     NativeBindings.BRATETORSolidBrush_SetTransparent(swigCPtr, _bTransparent);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 }
 

@@ -53,24 +53,24 @@ public class BRATETORSpriteQuadVertex : IDisposable {
   }
 
   public BRATETORSpriteQuadVertex() : this(NativeMethods.new_BRATETORSpriteQuadVertex__SWIG_0(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public BRATETORSpriteQuadVertex(float _fX, float _fY, uint _uiFillColor, uint _uiStrokeColor) : this(NativeMethods.new_BRATETORSpriteQuadVertex__SWIG_1(_fX, _fY, _uiFillColor, _uiStrokeColor), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SELLAVEXVector2 m_vPosition {
     set {
       NativeMethods.BRATETORSpriteQuadVertex_m_vPosition_set(swigCPtr, SELLAVEXVector2.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeMethods.BRATETORSpriteQuadVertex_m_vPosition_get(swigCPtr);
       // Non-owning view of the position. Disposing it leaves the vertex intact. Null when the
       // native side returns zero.
       SELLAVEXVector2 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector2(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -79,13 +79,13 @@ public class BRATETORSpriteQuadVertex : IDisposable {
     set {
       // A null vector is passed as a zero handle, since GetCPtr maps null that way.
       NativeMethods.BRATETORSpriteQuadVertex_m_vQuadCoords_set(swigCPtr, SELLAVEXVector4.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeMethods.BRATETORSpriteQuadVertex_m_vQuadCoords_get(swigCPtr);
       // Same rule as the position getter: no ownership, and null on a zero pointer.
       SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -93,11 +93,11 @@ public class BRATETORSpriteQuadVertex : IDisposable {
   public uint m_uiFillColor {
     set {
       NativeMethods.BRATETORSpriteQuadVertex_m_uiFillColor_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeMethods.BRATETORSpriteQuadVertex_m_uiFillColor_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -105,11 +105,11 @@ public class BRATETORSpriteQuadVertex : IDisposable {
   public uint m_uiStrokeColor {
     set {
       NativeMethods.BRATETORSpriteQuadVertex_m_uiStrokeColor_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeMethods.BRATETORSpriteQuadVertex_m_uiStrokeColor_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }

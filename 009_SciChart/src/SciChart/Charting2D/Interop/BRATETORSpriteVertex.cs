@@ -50,24 +50,24 @@ public class BRATETORSpriteVertex : IDisposable {
   }
 
   public BRATETORSpriteVertex() : this(NativeMethods.new_BRATETORSpriteVertex__SWIG_0(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public BRATETORSpriteVertex(float _fX, float _fY, uint _uiFillColor, uint _uiStrokeColor) : this(NativeMethods.new_BRATETORSpriteVertex__SWIG_1(_fX, _fY, _uiFillColor, _uiStrokeColor), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SELLAVEXVector2 m_vPosition {
     set {
       NativeMethods.BRATETORSpriteVertex_m_vPosition_set(swigCPtr, SELLAVEXVector2.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeMethods.BRATETORSpriteVertex_m_vPosition_get(swigCPtr);
       // The returned vector does not own its native memory, so disposing it frees nothing. A zero
       // pointer yields null.
       SELLAVEXVector2 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector2(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -75,11 +75,11 @@ public class BRATETORSpriteVertex : IDisposable {
   public uint m_uiFillColor {
     set {
       NativeMethods.BRATETORSpriteVertex_m_uiFillColor_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeMethods.BRATETORSpriteVertex_m_uiFillColor_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -87,11 +87,11 @@ public class BRATETORSpriteVertex : IDisposable {
   public uint m_uiStrokeColor {
     set {
       NativeMethods.BRATETORSpriteVertex_m_uiStrokeColor_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeMethods.BRATETORSpriteVertex_m_uiStrokeColor_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }

@@ -47,7 +47,7 @@ public class BRATETORStripeVertexProcessor : IDisposable {
   /// A processor built here owns its native memory, released by Dispose or the finalizer.
   /// </summary>
   public BRATETORStripeVertexProcessor() : this(NativeBindings.new_BRATETORStripeVertexProcessor(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>

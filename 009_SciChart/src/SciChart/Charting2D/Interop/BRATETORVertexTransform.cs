@@ -45,11 +45,11 @@ public class BRATETORVertexTransform : IDisposable {
   public bool m_bSwapAxis {
     set {
       NativeMethods.BRATETORVertexTransform_m_bSwapAxis_set(swigCPtr, value);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeMethods.BRATETORVertexTransform_m_bSwapAxis_get(swigCPtr);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -60,7 +60,7 @@ public class BRATETORVertexTransform : IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.BRATETORVertexTransform_ApplyTransform(swigCPtr);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public virtual void PopTransform() {
@@ -69,7 +69,7 @@ public class BRATETORVertexTransform : IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.BRATETORVertexTransform_PopTransform(swigCPtr);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
 }

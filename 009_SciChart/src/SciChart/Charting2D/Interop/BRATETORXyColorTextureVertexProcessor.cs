@@ -50,7 +50,7 @@ public class BRATETORXyColorTextureVertexProcessor : IDisposable {
   /// finalization.
   /// </summary>
   public BRATETORXyColorTextureVertexProcessor() : this(NativeBindings.new_BRATETORXyColorTextureVertexProcessor(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

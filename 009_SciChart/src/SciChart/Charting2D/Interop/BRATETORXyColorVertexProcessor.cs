@@ -52,7 +52,7 @@ public class BRATETORXyColorVertexProcessor : IDisposable {
   /// finalization.
   /// </summary>
   public BRATETORXyColorVertexProcessor() : this(NativeBindings.new_BRATETORXyColorVertexProcessor(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>

@@ -64,11 +64,11 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_uiColorDefault_set(swigCPtr, value);
       // Every accessor checks the native exception state right after the call, so a native failure
       // surfaces here rather than on some later call.
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_uiColorDefault_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -76,11 +76,11 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public int m_iStartOffset {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_iStartOffset_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_iStartOffset_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -88,11 +88,11 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public int m_iBeginRepeats {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_iBeginRepeats_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_iBeginRepeats_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -100,11 +100,11 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public int m_iNum {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_iNum_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_iNum_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -112,11 +112,11 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public int m_iNumToDigitize {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_iNumToDigitize_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_iNumToDigitize_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -128,14 +128,14 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public CoordinateCalculator m_pXCalc {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_pXCalc_set(swigCPtr, CoordinateCalculator.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_pXCalc_get(swigCPtr);
       // Each read returns a new wrapper that does not own the native object. Disposing it never
       // frees the calculator, and a zero pointer comes back as null.
       CoordinateCalculator ret = (cPtr == IntPtr.Zero) ? null : new CoordinateCalculator(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -143,12 +143,12 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public CoordinateCalculator m_pYCalc {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_pYCalc_set(swigCPtr, CoordinateCalculator.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_pYCalc_get(swigCPtr);
       CoordinateCalculator ret = (cPtr == IntPtr.Zero) ? null : new CoordinateCalculator(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -156,11 +156,11 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public bool m_bForceShaderMethod {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_bForceShaderMethod_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_bForceShaderMethod_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -168,11 +168,11 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public bool m_bForceViewportClamp {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_bForceViewportClamp_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_bForceViewportClamp_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -180,11 +180,11 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public bool m_bForceBoundaryValuesClamp {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_bForceBoundaryValuesClamp_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_bForceBoundaryValuesClamp_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -192,11 +192,11 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public bool m_bVerticalChart {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_bVerticalChart_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_bVerticalChart_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -204,11 +204,11 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public bool m_bCalculateOffsets {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_bCalculateOffsets_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_bCalculateOffsets_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -216,11 +216,11 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public bool m_bCloseNaNGaps {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_bCloseNaNGaps_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_bCloseNaNGaps_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -228,11 +228,11 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public float m_fLastNormalXValue {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_fLastNormalXValue_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_fLastNormalXValue_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -240,11 +240,11 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public float m_fLastNormalYValue {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_fLastNormalYValue_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_fLastNormalYValue_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -252,11 +252,11 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public bool m_bDigitize {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_bDigitize_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_bDigitize_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -268,13 +268,13 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   public SWIGTYPE_p_unsigned_int m_puiPalettetedColors {
     set {
       NativeBindings.BRATETORXyColorVertexProcessorArgs_m_puiPalettetedColors_set(swigCPtr, SWIGTYPE_p_unsigned_int.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORXyColorVertexProcessorArgs_m_puiPalettetedColors_get(swigCPtr);
       // The returned wrapper does not own the buffer. A zero pointer reads back as null.
       SWIGTYPE_p_unsigned_int ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_unsigned_int(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -283,7 +283,7 @@ public class BRATETORXyColorVertexProcessorArgs : IDisposable {
   /// Args made through this constructor own their native struct and delete it on disposal.
   /// </summary>
   public BRATETORXyColorVertexProcessorArgs() : this(NativeBindings.new_BRATETORXyColorVertexProcessorArgs(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

@@ -55,11 +55,11 @@ public class BRATETORXyColumnVertexProcessorArgs : IDisposable {
   public uint m_uiDefaultFillColor {
     set {
       NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_uiDefaultFillColor_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_uiDefaultFillColor_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -67,11 +67,11 @@ public class BRATETORXyColumnVertexProcessorArgs : IDisposable {
   public uint m_uiDefaultStrokeColor {
     set {
       NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_uiDefaultStrokeColor_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_uiDefaultStrokeColor_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -83,11 +83,11 @@ public class BRATETORXyColumnVertexProcessorArgs : IDisposable {
   public int m_iStartOffset {
     set {
       NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_iStartOffset_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_iStartOffset_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -95,11 +95,11 @@ public class BRATETORXyColumnVertexProcessorArgs : IDisposable {
   public int m_iCount {
     set {
       NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_iCount_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_iCount_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -111,7 +111,7 @@ public class BRATETORXyColumnVertexProcessorArgs : IDisposable {
   public CoordinateCalculator m_pXCalc {
     set {
       NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_pXCalc_set(swigCPtr, CoordinateCalculator.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       // Each read builds a new non-owning wrapper, and disposing that wrapper never frees the
@@ -119,7 +119,7 @@ public class BRATETORXyColumnVertexProcessorArgs : IDisposable {
       IntPtr cPtr = NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_pXCalc_get(swigCPtr);
       // A zero native pointer is returned as null.
       CoordinateCalculator ret = (cPtr == IntPtr.Zero) ? null : new CoordinateCalculator(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -127,12 +127,12 @@ public class BRATETORXyColumnVertexProcessorArgs : IDisposable {
   public CoordinateCalculator m_pYCalc {
     set {
       NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_pYCalc_set(swigCPtr, CoordinateCalculator.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_pYCalc_get(swigCPtr);
       CoordinateCalculator ret = (cPtr == IntPtr.Zero) ? null : new CoordinateCalculator(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -140,11 +140,11 @@ public class BRATETORXyColumnVertexProcessorArgs : IDisposable {
   public bool m_bIsVerticalChart {
     set {
       NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_bIsVerticalChart_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_bIsVerticalChart_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -152,11 +152,11 @@ public class BRATETORXyColumnVertexProcessorArgs : IDisposable {
   public bool m_bDrawZeroPoints {
     set {
       NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_bDrawZeroPoints_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_bDrawZeroPoints_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -168,11 +168,11 @@ public class BRATETORXyColumnVertexProcessorArgs : IDisposable {
   public float m_fZeroLineY {
     set {
       NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_fZeroLineY_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_fZeroLineY_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -180,11 +180,11 @@ public class BRATETORXyColumnVertexProcessorArgs : IDisposable {
   public float m_fColumnWidth {
     set {
       NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_fColumnWidth_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_fColumnWidth_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -192,11 +192,11 @@ public class BRATETORXyColumnVertexProcessorArgs : IDisposable {
   public bool m_bForceShaderMethod {
     set {
       NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_bForceShaderMethod_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyColumnVertexProcessorArgs_m_bForceShaderMethod_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -205,7 +205,7 @@ public class BRATETORXyColumnVertexProcessorArgs : IDisposable {
   /// Allocates a fresh native block that this wrapper owns and frees on Dispose.
   /// </summary>
   public BRATETORXyColumnVertexProcessorArgs() : this(NativeBindings.new_BRATETORXyColumnVertexProcessorArgs(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

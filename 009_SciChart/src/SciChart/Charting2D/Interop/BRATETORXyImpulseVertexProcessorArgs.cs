@@ -54,11 +54,11 @@ public class BRATETORXyImpulseVertexProcessorArgs : IDisposable {
   public uint m_uiColorDefault {
     set {
       NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_uiColorDefault_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_uiColorDefault_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -66,11 +66,11 @@ public class BRATETORXyImpulseVertexProcessorArgs : IDisposable {
   public int m_iStartOffset {
     set {
       NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_iStartOffset_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_iStartOffset_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -78,11 +78,11 @@ public class BRATETORXyImpulseVertexProcessorArgs : IDisposable {
   public double m_dZeroLineY {
     set {
       NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_dZeroLineY_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       double ret = NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_dZeroLineY_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -90,11 +90,11 @@ public class BRATETORXyImpulseVertexProcessorArgs : IDisposable {
   public int m_iNum {
     set {
       NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_iNum_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_iNum_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -106,14 +106,14 @@ public class BRATETORXyImpulseVertexProcessorArgs : IDisposable {
   public CoordinateCalculator m_pXCalc {
     set {
       NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_pXCalc_set(swigCPtr, CoordinateCalculator.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_pXCalc_get(swigCPtr);
       // This wrapper does not own the calculator, so disposing it leaves the native object intact.
       // A zero pointer yields null.
       CoordinateCalculator ret = (cPtr == IntPtr.Zero) ? null : new CoordinateCalculator(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -121,12 +121,12 @@ public class BRATETORXyImpulseVertexProcessorArgs : IDisposable {
   public CoordinateCalculator m_pYCalc {
     set {
       NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_pYCalc_set(swigCPtr, CoordinateCalculator.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_pYCalc_get(swigCPtr);
       CoordinateCalculator ret = (cPtr == IntPtr.Zero) ? null : new CoordinateCalculator(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -134,11 +134,11 @@ public class BRATETORXyImpulseVertexProcessorArgs : IDisposable {
   public bool m_bVerticalChart {
     set {
       NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_bVerticalChart_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_bVerticalChart_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -146,11 +146,11 @@ public class BRATETORXyImpulseVertexProcessorArgs : IDisposable {
   public bool m_bForceShaderMethod {
     set {
       NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_bForceShaderMethod_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyImpulseVertexProcessorArgs_m_bForceShaderMethod_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -160,7 +160,7 @@ public class BRATETORXyImpulseVertexProcessorArgs : IDisposable {
   /// finalizer.
   /// </summary>
   public BRATETORXyImpulseVertexProcessorArgs() : this(NativeBindings.new_BRATETORXyImpulseVertexProcessorArgs(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

@@ -51,11 +51,11 @@ public class BRATETORXySpriteVertexProcessor : global::System.IDisposable {
   /// </summary>
   public static void InterleaveVerticesAvx(BRATETORSpriteVertex dst, SWIGTYPE_p_double pXValues, SWIGTYPE_p_double pYValues, int len, uint _uiColorDefault) {
     NativeMethods.BRATETORXySpriteVertexProcessor_InterleaveVerticesAvx(BRATETORSpriteVertex.GetCPtr(dst), SWIGTYPE_p_double.GetCPtr(pXValues), SWIGTYPE_p_double.GetCPtr(pYValues), len, _uiColorDefault);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public BRATETORXySpriteVertexProcessor() : this(NativeMethods.new_BRATETORXySpriteVertexProcessor(), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   /// <summary>

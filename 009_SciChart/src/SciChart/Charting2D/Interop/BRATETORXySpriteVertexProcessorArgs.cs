@@ -55,11 +55,11 @@ public class BRATETORXySpriteVertexProcessorArgs : global::System.IDisposable {
   public uint m_uiColorDefault { 
     set {
       NativeMethods.BRATETORXySpriteVertexProcessorArgs_m_uiColorDefault_set(swigCPtr, value);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeMethods.BRATETORXySpriteVertexProcessorArgs_m_uiColorDefault_get(swigCPtr);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -67,11 +67,11 @@ public class BRATETORXySpriteVertexProcessorArgs : global::System.IDisposable {
   public bool m_bVerticalChart { 
     set {
       NativeMethods.BRATETORXySpriteVertexProcessorArgs_m_bVerticalChart_set(swigCPtr, value);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeMethods.BRATETORXySpriteVertexProcessorArgs_m_bVerticalChart_get(swigCPtr);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -79,11 +79,11 @@ public class BRATETORXySpriteVertexProcessorArgs : global::System.IDisposable {
   public int m_iStartOffset { 
     set {
       NativeMethods.BRATETORXySpriteVertexProcessorArgs_m_iStartOffset_set(swigCPtr, value);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeMethods.BRATETORXySpriteVertexProcessorArgs_m_iStartOffset_get(swigCPtr);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -91,11 +91,11 @@ public class BRATETORXySpriteVertexProcessorArgs : global::System.IDisposable {
   public int m_iNum { 
     set {
       NativeMethods.BRATETORXySpriteVertexProcessorArgs_m_iNum_set(swigCPtr, value);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeMethods.BRATETORXySpriteVertexProcessorArgs_m_iNum_get(swigCPtr);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -107,7 +107,7 @@ public class BRATETORXySpriteVertexProcessorArgs : global::System.IDisposable {
   public CoordinateCalculator m_pXCalc { 
     set {
       NativeMethods.BRATETORXySpriteVertexProcessorArgs_m_pXCalc_set(swigCPtr, CoordinateCalculator.GetCPtr(value));
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeMethods.BRATETORXySpriteVertexProcessorArgs_m_pXCalc_get(swigCPtr);
@@ -115,7 +115,7 @@ public class BRATETORXySpriteVertexProcessorArgs : global::System.IDisposable {
       // Each get builds a new non-owning wrapper, so disposing it never frees the calculator. A
       // zero pointer yields null.
       CoordinateCalculator ret = (tempPtr == IntPtr.Zero) ? null : new CoordinateCalculator(tempPtr, false);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -123,13 +123,13 @@ public class BRATETORXySpriteVertexProcessorArgs : global::System.IDisposable {
   public CoordinateCalculator m_pYCalc { 
     set {
       NativeMethods.BRATETORXySpriteVertexProcessorArgs_m_pYCalc_set(swigCPtr, CoordinateCalculator.GetCPtr(value));
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeMethods.BRATETORXySpriteVertexProcessorArgs_m_pYCalc_get(swigCPtr);
       global::System.IntPtr tempPtr = cPtr;
       CoordinateCalculator ret = (tempPtr == IntPtr.Zero) ? null : new CoordinateCalculator(tempPtr, false);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -137,11 +137,11 @@ public class BRATETORXySpriteVertexProcessorArgs : global::System.IDisposable {
   public bool m_bForceShaderMethod { 
     set {
       NativeMethods.BRATETORXySpriteVertexProcessorArgs_m_bForceShaderMethod_set(swigCPtr, value);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeMethods.BRATETORXySpriteVertexProcessorArgs_m_bForceShaderMethod_get(swigCPtr);
-      if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+      if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -150,7 +150,7 @@ public class BRATETORXySpriteVertexProcessorArgs : global::System.IDisposable {
   /// Instances built here own the native object and free it when disposed.
   /// </summary>
   public BRATETORXySpriteVertexProcessorArgs() : this(NativeMethods.new_BRATETORXySpriteVertexProcessorArgs(), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
 }

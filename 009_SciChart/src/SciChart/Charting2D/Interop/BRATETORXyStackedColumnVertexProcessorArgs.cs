@@ -59,12 +59,12 @@ public class BRATETORXyStackedColumnVertexProcessorArgs : IDisposable {
   public uint m_uiDefaultFillColor {
     set {
       NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_uiDefaultFillColor_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_uiDefaultFillColor_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
@@ -73,12 +73,12 @@ public class BRATETORXyStackedColumnVertexProcessorArgs : IDisposable {
   public uint m_uiDefaultStrokeColor {
     set {
       NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_uiDefaultStrokeColor_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_uiDefaultStrokeColor_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
@@ -87,12 +87,12 @@ public class BRATETORXyStackedColumnVertexProcessorArgs : IDisposable {
   public int m_iStartOffset {
     set {
       NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_iStartOffset_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_iStartOffset_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
@@ -101,12 +101,12 @@ public class BRATETORXyStackedColumnVertexProcessorArgs : IDisposable {
   public int m_iCount {
     set {
       NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_iCount_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_iCount_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
@@ -117,7 +117,7 @@ public class BRATETORXyStackedColumnVertexProcessorArgs : IDisposable {
       // Only the calculator's native pointer is stored. This object keeps no reference to the
       // managed wrapper, so that wrapper's lifetime is managed separately from these args.
       NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_pXCalc_set(swigCPtr, CoordinateCalculator.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
@@ -125,7 +125,7 @@ public class BRATETORXyStackedColumnVertexProcessorArgs : IDisposable {
       // A zero pointer gives null. Otherwise the result is a non-owning wrapper (false), so
       // disposing it never frees the calculator held by these args.
       CoordinateCalculator ret = (cPtr == IntPtr.Zero) ? null : new CoordinateCalculator(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
@@ -134,7 +134,7 @@ public class BRATETORXyStackedColumnVertexProcessorArgs : IDisposable {
   public CoordinateCalculator m_pYCalc {
     set {
       NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_pYCalc_set(swigCPtr, CoordinateCalculator.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
@@ -142,7 +142,7 @@ public class BRATETORXyStackedColumnVertexProcessorArgs : IDisposable {
       // This has the same rule as the X calculator: null for a zero pointer, otherwise a wrapper
       // that does not own the native calculator.
       CoordinateCalculator ret = (cPtr == IntPtr.Zero) ? null : new CoordinateCalculator(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
@@ -151,12 +151,12 @@ public class BRATETORXyStackedColumnVertexProcessorArgs : IDisposable {
   public bool m_bIsVerticalChart {
     set {
       NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_bIsVerticalChart_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_bIsVerticalChart_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
@@ -165,12 +165,12 @@ public class BRATETORXyStackedColumnVertexProcessorArgs : IDisposable {
   public bool m_bDrawZeroPoints {
     set {
       NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_bDrawZeroPoints_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_bDrawZeroPoints_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
@@ -179,12 +179,12 @@ public class BRATETORXyStackedColumnVertexProcessorArgs : IDisposable {
   public float m_fColumnWidth {
     set {
       NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_fColumnWidth_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_fColumnWidth_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
@@ -193,12 +193,12 @@ public class BRATETORXyStackedColumnVertexProcessorArgs : IDisposable {
   public float m_fSpacing {
     set {
       NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_fSpacing_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_fSpacing_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
@@ -207,12 +207,12 @@ public class BRATETORXyStackedColumnVertexProcessorArgs : IDisposable {
   public bool m_bForceShaderMethod {
     set {
       NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_bForceShaderMethod_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.BRATETORXyStackedColumnVertexProcessorArgs_m_bForceShaderMethod_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
@@ -223,7 +223,7 @@ public class BRATETORXyStackedColumnVertexProcessorArgs : IDisposable {
   /// finalizer deletes it.
   /// </summary>
   public BRATETORXyStackedColumnVertexProcessorArgs() : this(NativeBindings.new_BRATETORXyStackedColumnVertexProcessorArgs(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException();
   }
 

@@ -49,7 +49,7 @@ public class BRATETORXyTextureVertexProcessor : IDisposable {
   /// This wrapper owns the native object it creates here.
   /// </summary>
   public BRATETORXyTextureVertexProcessor() : this(NativeBindings.new_BRATETORXyTextureVertexProcessor(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

@@ -51,7 +51,7 @@ public class BRATETORXyVertexProcessor : IDisposable {
   /// memory.
   /// </summary>
   public BRATETORXyVertexProcessor() : this(NativeBindings.new_BRATETORXyVertexProcessor(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

@@ -68,7 +68,7 @@ public class BrateZaEngine2D {
     // Every wrapper follows the same pattern: call native code, then throw any exception a native
     // callback recorded during that call. The property name reads the opposite of what it checks;
     // true means an exception is pending.
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
     return result;
   }
@@ -77,14 +77,14 @@ public class BrateZaEngine2D {
     set {
       HandleRef handle = SWIGTYPE_p_unsigned_int.GetCPtr (value);
       NativeBindings.pzj (handle);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException ();
     }
     get {
       IntPtr pointer = NativeBindings.pzk ();
       // A null native pointer comes back as null instead of a wrapper around IntPtr.Zero.
       SWIGTYPE_p_unsigned_int result = (pointer == IntPtr.Zero) ? null : new SWIGTYPE_p_unsigned_int (pointer, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException)
+      if (NativeBindings.ExceptionState.HasPendingException)
         throw NativeBindings.ExceptionState.TakePendingException ();
       return result;
     }
@@ -92,44 +92,44 @@ public class BrateZaEngine2D {
 
   public static SWIGTYPE_p_p_SELLAVEXTextureManager TextureManager () {
     SWIGTYPE_p_p_SELLAVEXTextureManager result = new SWIGTYPE_p_p_SELLAVEXTextureManager (NativeBindings.qkh (), false);
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
     return result;
   }
 
   public static void SELLAVEXPrint(string _pcMsg) {
     NativeBindings.qkq (_pcMsg);
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
   }
 
   public static void SELLAVEXPrintln(string _pcMsg) {
     NativeBindings.qkr (_pcMsg);
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
   }
 
   public static void SELLAVEXWarn(string _pcMsg) {
     NativeBindings.qks (_pcMsg);
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
   }
 
   public static void SELLAVEXFatalError(string _pcMsg) {
     NativeBindings.qkt (_pcMsg);
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
   }
 
   public static void SELLAVEXSetLoggingEnabled(bool _bEnabled) {
     NativeBindings.qku (_bEnabled);
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
   }
 
   public static void SELLAVEXSetLoggingFileName(string _strFilename) {
     NativeBindings.qkv (_strFilename);
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
   }
 
@@ -139,13 +139,13 @@ public class BrateZaEngine2D {
   /// </summary>
   public static void SELLAVEXRegisterLogger(SELLAVEXLoggerInterface _pLogger) {
     NativeBindings.qkw (SELLAVEXLoggerInterface.GetCPtr (_pLogger));
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
   }
 
   public static void SELLAVEXUnregisterLogger(SELLAVEXLoggerInterface _pLogger) {
     NativeBindings.qkx (SELLAVEXLoggerInterface.GetCPtr (_pLogger));
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
   }
 
@@ -155,13 +155,13 @@ public class BrateZaEngine2D {
   /// </summary>
   public static void SELLAVEXRegisterExceptionThrower(SELLAVEXExcpetionThrowerInterface _pThrower) {
     NativeBindings.qky (SELLAVEXExcpetionThrowerInterface.GetCPtr (_pThrower));
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
   }
 
   public static void SELLAVEXUnregisterExceptionThrower(SELLAVEXExcpetionThrowerInterface _pThrower) {
     NativeBindings.qkz (SELLAVEXExcpetionThrowerInterface.GetCPtr (_pThrower));
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
   }
 
@@ -171,7 +171,7 @@ public class BrateZaEngine2D {
   /// </summary>
   public static bool Vector4Equality(SELLAVEXVector4 a, SELLAVEXVector4 b, float epsilon) {
     bool result = NativeBindings.qnr (SELLAVEXVector4.GetCPtr (a), SELLAVEXVector4.GetCPtr (b), epsilon);
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
     return result;
   }
@@ -180,35 +180,35 @@ public class BrateZaEngine2D {
     // The result owns its native memory (true), so disposing or finalizing the returned vector
     // frees it. Min, Max, Floor and Round follow the same rule.
     SELLAVEXVector4 result = new SELLAVEXVector4 (NativeBindings.qns (SELLAVEXVector4.GetCPtr (_v1), SELLAVEXVector4.GetCPtr (_v2), SWIGTYPE_p_unsigned_int.GetCPtr (_puiControlMask)), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
     return result;
   }
 
   public static SELLAVEXVector4 Vector4Max(SELLAVEXVector4 _a, SELLAVEXVector4 _b) {
     SELLAVEXVector4 result = new SELLAVEXVector4 (NativeBindings.qnt (SELLAVEXVector4.GetCPtr (_a), SELLAVEXVector4.GetCPtr (_b)), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
     return result;
   }
 
   public static SELLAVEXVector4 Vector4Min(SELLAVEXVector4 _a, SELLAVEXVector4 _b) {
     SELLAVEXVector4 result = new SELLAVEXVector4 (NativeBindings.qnu (SELLAVEXVector4.GetCPtr (_a), SELLAVEXVector4.GetCPtr (_b)), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
     return result;
   }
 
   public static SELLAVEXVector4 Vector4Floor(SELLAVEXVector4 _a) {
     SELLAVEXVector4 result = new SELLAVEXVector4 (NativeBindings.qnv (SELLAVEXVector4.GetCPtr (_a)), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
     return result;
   }
 
   public static SELLAVEXVector4 Vector4Round(SELLAVEXVector4 _a) {
     SELLAVEXVector4 result = new SELLAVEXVector4 (NativeBindings.qnw (SELLAVEXVector4.GetCPtr (_a)), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
     return result;
   }
@@ -219,7 +219,7 @@ public class BrateZaEngine2D {
   /// </summary>
   public static bool SELLAVEXMatrix4Invert(SELLAVEXMatrix4 src, SELLAVEXMatrix4 dst) {
     bool result = NativeBindings.qqr (SELLAVEXMatrix4.GetHandle (src), SELLAVEXMatrix4.GetHandle (dst));
-    if (NativeBindings.ExceptionState.HasNoPendingException)
+    if (NativeBindings.ExceptionState.HasPendingException)
       throw NativeBindings.ExceptionState.TakePendingException ();
     return result;
   }

@@ -59,7 +59,7 @@ public class CoordinateCalculator : IDisposable {
   public void Update(double _dViewportDimension, double _dVisibleMin, double _dVisibleMax, double _dViewportOffset, double _dCoordOffset) {
     if (handle.Handle != IntPtr.Zero) {
       NativeBindings.CoordinateCalculatorUpdate(handle, _dViewportDimension, _dVisibleMin, _dVisibleMax, _dViewportOffset, _dCoordOffset);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } else {
       // A zero handle with the ownership flag still set gives ObjectDisposedException. Otherwise
       // it gives NullReferenceException. After Dispose the flag is false, so a disposed wrapper
@@ -79,7 +79,7 @@ public class CoordinateCalculator : IDisposable {
     double temp_value;
     if (handle.Handle != IntPtr.Zero) {
       temp_value = NativeBindings.CoordinateCalculatorGetCoordinate(handle, _dDataValue);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return temp_value;
     } else {
       if (swigCMemOwn) {
@@ -99,7 +99,7 @@ public class CoordinateCalculator : IDisposable {
   public virtual void GetCoordinates(SWIGTYPE_p_int _paIndices, System.IntPtr _paOutput, int _iCount, int _iStride, int _iPointerOffset, double _dOffset) {
     if (handle.Handle != IntPtr.Zero) {
       NativeBindings.CoordinateCalculatorGetCoordinatesWithOffset(handle, SWIGTYPE_p_int.GetHandleRef(_paIndices), _paOutput, _iCount, _iStride, _iPointerOffset, _dOffset);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } else {
       if (swigCMemOwn) {
         throw new System.ObjectDisposedException("Attempting to call a method on a null native object");
@@ -115,7 +115,7 @@ public class CoordinateCalculator : IDisposable {
   public virtual void GetCoordinates(SWIGTYPE_p_int _paIndices, System.IntPtr _paOutput, int _iCount, int _iStride, int _iPointerOffset) {
     if (handle.Handle != IntPtr.Zero) {
       NativeBindings.CoordinateCalculatorGetCoordinates(handle, SWIGTYPE_p_int.GetHandleRef(_paIndices), _paOutput, _iCount, _iStride, _iPointerOffset);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } else {
       if (swigCMemOwn) {
         throw new System.ObjectDisposedException("Attempting to call a method on a null native object");
@@ -132,7 +132,7 @@ public class CoordinateCalculator : IDisposable {
     double temp_value;
     if (handle.Handle != IntPtr.Zero) {
       temp_value = NativeBindings.CoordinateCalculatorGetDataValue(handle, _dCoordinate);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return temp_value;
     } else {
       if (swigCMemOwn) {
@@ -151,7 +151,7 @@ public class CoordinateCalculator : IDisposable {
     bool temp_value;
     if (handle.Handle != IntPtr.Zero) {
       temp_value = NativeBindings.CoordinateCalculatorCanSupportMatrices(handle);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return temp_value;
     } else {
       if (swigCMemOwn) {
@@ -169,7 +169,7 @@ public class CoordinateCalculator : IDisposable {
   public void GetMatrixParameters(ref float fM, ref float fC) {
     if (handle.Handle != IntPtr.Zero) {
       NativeBindings.CoordinateCalculatorGetMatrixParametersFloat(handle, ref fM, ref fC);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } else {
       if (swigCMemOwn) {
         throw new System.ObjectDisposedException("Attempting to call a method on a null native object");
@@ -185,7 +185,7 @@ public class CoordinateCalculator : IDisposable {
   public virtual void GetMatrixParameters(ref double m, ref double c) {
     if (handle.Handle != IntPtr.Zero) {
       NativeBindings.CoordinateCalculatorGetMatrixParametersDouble(handle, ref m, ref c);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } else {
       if (swigCMemOwn) {
         throw new System.ObjectDisposedException("Attempting to call a method on a null native object");
@@ -202,7 +202,7 @@ public class CoordinateCalculator : IDisposable {
     double temp_value;
     if (handle.Handle != IntPtr.Zero) {
       temp_value = NativeBindings.CoordinateCalculatorGetCoordinatesOffset(handle);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return temp_value;
     } else {
       if (swigCMemOwn) {
@@ -217,7 +217,7 @@ public class CoordinateCalculator : IDisposable {
     double temp_value;
     if (handle.Handle != IntPtr.Zero) {
       temp_value = NativeBindings.CoordinateCalculatorGetViewportOffset(handle);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return temp_value;
     } else {
       if (swigCMemOwn) {
@@ -232,7 +232,7 @@ public class CoordinateCalculator : IDisposable {
     double temp_value;
     if (handle.Handle != IntPtr.Zero) {
       temp_value = NativeBindings.CoordinateCalculatorGetVisibleMin(handle);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return temp_value;
     } else {
       if (swigCMemOwn) {
@@ -247,7 +247,7 @@ public class CoordinateCalculator : IDisposable {
     double temp_value;
     if (handle.Handle != IntPtr.Zero) {
       temp_value = NativeBindings.CoordinateCalculatorGetVisibleMax(handle);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return temp_value;
     } else {
       if (swigCMemOwn) {

@@ -67,7 +67,7 @@ public class GpuCapabilityTester : IDisposable {
       throw new global::System.NullReferenceException();
     }
     bool ret = NativeMethods.GpuCapabilityTester_GetOutputToDebug(swigCPtr);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -77,7 +77,7 @@ public class GpuCapabilityTester : IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.GpuCapabilityTester_SetOutputToDebug(swigCPtr, _bValue);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public bool GetOutputToConsole() {
@@ -86,7 +86,7 @@ public class GpuCapabilityTester : IDisposable {
       throw new global::System.NullReferenceException();
     }
     bool ret = NativeMethods.GpuCapabilityTester_GetOutputToConsole(swigCPtr);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -96,7 +96,7 @@ public class GpuCapabilityTester : IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.GpuCapabilityTester_SetOutputToConsole(swigCPtr, _bValue);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public bool GetOutputToFile() {
@@ -105,7 +105,7 @@ public class GpuCapabilityTester : IDisposable {
       throw new global::System.NullReferenceException();
     }
     bool ret = NativeMethods.GpuCapabilityTester_GetOutputToFile(swigCPtr);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -115,7 +115,7 @@ public class GpuCapabilityTester : IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.GpuCapabilityTester_SetOutputToFile(swigCPtr, _bValue);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public bool GetOutputToString() {
@@ -124,7 +124,7 @@ public class GpuCapabilityTester : IDisposable {
       throw new global::System.NullReferenceException();
     }
     bool ret = NativeMethods.GpuCapabilityTester_GetOutputToString(swigCPtr);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -134,7 +134,7 @@ public class GpuCapabilityTester : IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeMethods.GpuCapabilityTester_SetOutputToString(swigCPtr, _bValue);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   public GpuCapabilities FindOptimalAdapter(GpuRequirements _Reqs) {
@@ -145,7 +145,7 @@ public class GpuCapabilityTester : IDisposable {
     // The result wrapper is created as owner, so disposing the returned object frees the native
     // result.
     GpuCapabilities ret = new GpuCapabilities(NativeMethods.GpuCapabilityTester_FindOptimalAdapter(swigCPtr, GpuRequirements.GetHandle(_Reqs)), true);
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -153,7 +153,7 @@ public class GpuCapabilityTester : IDisposable {
   /// The native object is created here and owned by this wrapper, so Dispose deletes it.
   /// </summary>
   public GpuCapabilityTester() : this(NativeMethods.new_GpuCapabilityTester(), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
 }

@@ -56,14 +56,14 @@ internal partial class NativeHandleOwner : IDisposable {
   /// Allocates a new native object that this wrapper owns, so it is freed on dispose.
   /// </summary>
   public NativeHandleOwner() : this(NativeBindings.new_ManagedHandle__SWIG_0(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();;
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();;
   }
 
   /// <summary>
   /// The native object is built from the given values and is owned by this wrapper.
   /// </summary>
   public NativeHandleOwner(double[] value) : this(CreateFromValues(value), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();;
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();;
   }
 
   public void SetValue(double size_hint) {
@@ -78,7 +78,7 @@ internal partial class NativeHandleOwner : IDisposable {
     }
     // Takes one hint. SetRange calls the two-argument overload of the same native reset.
     NativeBindings.ManagedHandle_Reset__SWIG_0(swigCPtr, size_hint);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();;
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();;
   }
 
   /// <summary>
@@ -93,7 +93,7 @@ internal partial class NativeHandleOwner : IDisposable {
       }
     }
     NativeBindings.ManagedHandle_Reset__SWIG_1(swigCPtr, count_hint, size_hint);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();;
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();;
   }
 
 }
@@ -170,12 +170,12 @@ public class ResamplingArgs : IDisposable {
       // The mode crosses the native boundary as an int and is cast back to the enum. Its numeric
       // values must match the native enumeration.
       int ret = NativeBindings.ResamplingArgs_Resampling_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (ResamplingMode)ret;
     } 
     set {
       NativeBindings.ResamplingArgs_Resampling_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -187,13 +187,13 @@ public class ResamplingArgs : IDisposable {
       // Like Resampling, this travels as an int, so the ResamplingData enum values must stay in
       // step with the native side.
       int ret = NativeBindings.ResamplingArgs_Data_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (ResamplingData)ret;
     } 
     set {
       // The enum is narrowed to int for the native setter. Only defined members should be passed.
       NativeBindings.ResamplingArgs_Data_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -205,12 +205,12 @@ public class ResamplingArgs : IDisposable {
       // The index refers to the raw input buffer. When IsFifo is true, the native side interprets
       // it against FifoCapacity.
       int ret = NativeBindings.ResamplingArgs_StartIndex_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
     set {
       NativeBindings.ResamplingArgs_StartIndex_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -220,12 +220,12 @@ public class ResamplingArgs : IDisposable {
   public int EndIndex { 
     get {
       int ret = NativeBindings.ResamplingArgs_EndIndex_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
     set {
       NativeBindings.ResamplingArgs_EndIndex_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -237,12 +237,12 @@ public class ResamplingArgs : IDisposable {
       // Typically the X axis pixel width. Resampling output is bounded relative to this count and
       // ResamplingPrecision.
       int ret = NativeBindings.ResamplingArgs_ViewportWidth_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
     set {
       NativeBindings.ResamplingArgs_ViewportWidth_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -255,12 +255,12 @@ public class ResamplingArgs : IDisposable {
     get {
       // The property is unsigned, so negative precisions cannot be expressed from managed code.
       uint ret = NativeBindings.ResamplingArgs_ResamplingPrecision_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
     set {
       NativeBindings.ResamplingArgs_ResamplingPrecision_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -272,12 +272,12 @@ public class ResamplingArgs : IDisposable {
       // This bound and MaxXInclusive are both inclusive, so a point exactly on either edge counts
       // as visible.
       double ret = NativeBindings.ResamplingArgs_MinXInclusive_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
     set {
       NativeBindings.ResamplingArgs_MinXInclusive_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -287,12 +287,12 @@ public class ResamplingArgs : IDisposable {
   public double MaxXInclusive { 
     get {
       double ret = NativeBindings.ResamplingArgs_MaxXInclusive_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
     set {
       NativeBindings.ResamplingArgs_MaxXInclusive_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -305,12 +305,12 @@ public class ResamplingArgs : IDisposable {
       // When this is true, NewDataPointCount and FifoCapacity describe the incoming window instead
       // of StartIndex and EndIndex alone.
       bool ret = NativeBindings.ResamplingArgs_IsFifo_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
     set {
       NativeBindings.ResamplingArgs_IsFifo_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -321,12 +321,12 @@ public class ResamplingArgs : IDisposable {
     get {
       // Counted in points, not bytes.
       int ret = NativeBindings.ResamplingArgs_FifoCapacity_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
     set {
       NativeBindings.ResamplingArgs_FifoCapacity_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -337,12 +337,12 @@ public class ResamplingArgs : IDisposable {
     get {
       // This is an offset added on the native side when indexing the input.
       int ret = NativeBindings.ResamplingArgs_InputBaseIndex_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
     set {
       NativeBindings.ResamplingArgs_InputBaseIndex_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -354,12 +354,12 @@ public class ResamplingArgs : IDisposable {
     get {
       // Set in advance so the native resampler can skip NaN handling when it is false.
       bool ret = NativeBindings.ResamplingArgs_HasNaN_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
     set {
       NativeBindings.ResamplingArgs_HasNaN_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -369,12 +369,12 @@ public class ResamplingArgs : IDisposable {
   public double ZeroLineY { 
     get {
       double ret = NativeBindings.ResamplingArgs_ZeroLineY_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
     set {
       NativeBindings.ResamplingArgs_ZeroLineY_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -385,12 +385,12 @@ public class ResamplingArgs : IDisposable {
     get {
       // Only consulted when IsFifo is true.
       int ret = NativeBindings.ResamplingArgs_NewDataPointCount_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
     set {
       NativeBindings.ResamplingArgs_NewDataPointCount_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -400,12 +400,12 @@ public class ResamplingArgs : IDisposable {
   public bool ForceMinMaxForSameValues { 
     get {
       bool ret = NativeBindings.ResamplingArgs_ForceMinMaxForSameValues_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
     set {
       NativeBindings.ResamplingArgs_ForceMinMaxForSameValues_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
   }
 
@@ -422,14 +422,14 @@ public class ResamplingArgs : IDisposable {
       }
     }
     NativeBindings.ResamplingArgs_Reset(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();;
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();;
   }
 
   /// <summary>
   /// Creates and owns a fresh native ResamplingArgs, which is deleted on Dispose.
   /// </summary>
   public ResamplingArgs() : this(NativeBindings.new_ResamplingArgs(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();;
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();;
   }
 }
 
@@ -487,7 +487,7 @@ public class XValuesProvider : IDisposable {
       }
     }
     double ret = NativeBindings.XValuesProvider_GetDoubleValue(swigCPtr, index);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -504,7 +504,7 @@ public class XValuesProvider : IDisposable {
       }
     }
     int ret = NativeBindings.XValuesProvider_FindNearestIndexBinarySearch(swigCPtr, startIndex, endIndex, valueToFind);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -521,7 +521,7 @@ public class XValuesProvider : IDisposable {
       }
     }
     int ret = NativeBindings.XValuesProvider_FindNearestIndexBinarySearchInFifoData(swigCPtr, rawStartIndex, rawEndIndex, inputSize, valueToSearch);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 }
@@ -569,7 +569,7 @@ internal class InteropFunctions : IDisposable {
   /// </summary>
   public static int ComputeVectorIndex(SciChart.Charting2D.Interop.Vectori requests, int inputSize, int inputStride) {
     int ret = NativeBindings.Sample1D(SciChart.Charting2D.Interop.Vectori.GetHandle(requests), inputSize, inputStride);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -579,7 +579,7 @@ internal class InteropFunctions : IDisposable {
   /// </summary>
   public static SciChart.Charting2D.Interop.ResamplingMode GetResamplingMode(SciChart.Charting2D.Interop.ResamplingArgs args) {
     SciChart.Charting2D.Interop.ResamplingMode ret = (SciChart.Charting2D.Interop.ResamplingMode)NativeBindings.BaseResampler_GetResamplingMode(SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -588,12 +588,12 @@ internal class InteropFunctions : IDisposable {
   /// </summary>
   public static void CopyToArray(SciChart.Charting2D.Interop.Vectori source, int[] destination) {
     NativeBindings.InteropFunctions_CopyToArray(SciChart.Charting2D.Interop.Vectori.GetHandle(source), destination);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public static void CopyVectoriToArray(SciChart.Charting2D.Interop.Vectori source, int[] destination) {
     NativeBindings.InteropFunctions_CopyVectoriToArray(SciChart.Charting2D.Interop.Vectori.GetHandle(source), destination);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -602,7 +602,7 @@ internal class InteropFunctions : IDisposable {
   /// </summary>
   public static bool IsAvailable() {
     bool ret = NativeBindings.ImageSampler_EnableImageSamplerCaching();
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 }

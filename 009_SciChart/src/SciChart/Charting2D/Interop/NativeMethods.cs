@@ -18,7 +18,7 @@ internal class NativeMethods : NativeBindings {
   /// </summary>
   public class SWIGPendingException {
     public static bool Pending {
-      get { return ExceptionState.HasNoPendingException; }
+      get { return ExceptionState.HasPendingException; }
     }
 
     public static Exception Retrieve() {

@@ -44,7 +44,7 @@ namespace SciChart.Charting2D.Interop {
 		public static TSRWPFTarget CreateRenderTarget(SELLAVEXRenderingPipeline _pRenderingPipeline, int _iWidth, int _iHeight) {
 			IntPtr cPtr = NativeBindings.CreateRenderTarget(SELLAVEXRenderingPipeline.GetHandle(_pRenderingPipeline), _iWidth, _iHeight);
 			TSRWPFTarget ret = (cPtr == IntPtr.Zero) ? null : new TSRWPFTarget(cPtr, true);
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 			return ret;
 		}
 
@@ -53,7 +53,7 @@ namespace SciChart.Charting2D.Interop {
 		/// </summary>
 		public static void BindTarget(TSRWPFTarget _pTarget) {
 			NativeBindings.BindTarget(TSRWPFTarget.GetHandle(_pTarget));
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 		}
 
 		/// <summary>
@@ -62,33 +62,33 @@ namespace SciChart.Charting2D.Interop {
 		/// </summary>
 		public static bool TwisterInitEngine(uint _uPreferableDeviceId, uint multiSampleAntiAliasing, bool _bUseDirectX9, string _callbacksClassName) {
 			bool ret = NativeBindings.TwisterInitEngine(_uPreferableDeviceId, multiSampleAntiAliasing, _bUseDirectX9, _callbacksClassName);
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 			return ret;
 		}
 
 		public static void TwisterEngineShutdown() {
 			NativeBindings.TwisterEngineShutdown();
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 		}
 
 		public static void BeginScene() {
 			NativeBindings.BeginScene();
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 		}
 
 		public static void EndScene() {
 			NativeBindings.EndScene();
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 		}
 
 		public static void StallUntilGPUIsIdle() {
 			NativeBindings.StallUntilGPUIsIdle();
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 		}
 
 		public static bool IsDeviceLost() {
 			bool ret = NativeBindings.IsDeviceLost();
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 			return ret;
 		}
 
@@ -97,7 +97,7 @@ namespace SciChart.Charting2D.Interop {
 		/// or finalization.
 		/// </summary>
 		public SCRTWPFInterop() : this(NativeBindings.new_SCRTWPFInterop(), true) {
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 		}
 
 	}

@@ -45,11 +45,11 @@ namespace SciChart.Charting2D.Interop {
 		public sbyte AlphaToCoverageEnable {
 			set {
 				NativeMethods.SELLAVEXBlendDescriptor_AlphaToCoverageEnable_set(swigCPtr, value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				sbyte ret = NativeMethods.SELLAVEXBlendDescriptor_AlphaToCoverageEnable_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return ret;
 			} 
 		}
@@ -57,11 +57,11 @@ namespace SciChart.Charting2D.Interop {
 		public sbyte IndependentBlendEnable {
 			set {
 				NativeMethods.SELLAVEXBlendDescriptor_IndependentBlendEnable_set(swigCPtr, value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				sbyte ret = NativeMethods.SELLAVEXBlendDescriptor_IndependentBlendEnable_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return ret;
 			} 
 		}
@@ -70,7 +70,7 @@ namespace SciChart.Charting2D.Interop {
 			set {
 				// A null value sends a zero handle to native code.
 				NativeMethods.SELLAVEXBlendDescriptor_RenderTarget_set(swigCPtr, SELLAVEXRenderTargetBlendDescriptor.GetHandle(value));
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				// Each read builds a new non-owning wrapper that keeps no reference to this
@@ -78,7 +78,7 @@ namespace SciChart.Charting2D.Interop {
 				// gives null.
 				IntPtr cPtr = NativeMethods.SELLAVEXBlendDescriptor_RenderTarget_get(swigCPtr);
 				SELLAVEXRenderTargetBlendDescriptor ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXRenderTargetBlendDescriptor(cPtr, false);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return ret;
 			} 
 		}
@@ -87,7 +87,7 @@ namespace SciChart.Charting2D.Interop {
 		/// Creates a new native object that this wrapper owns.
 		/// </summary>
 		public SELLAVEXBlendDescriptor() : this(NativeMethods.new_SELLAVEXBlendDescriptor(), true) {
-			if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+			if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 		}
 
 		protected bool swigCMemOwn;

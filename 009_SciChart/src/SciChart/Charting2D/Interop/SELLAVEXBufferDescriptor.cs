@@ -68,11 +68,11 @@ public class SELLAVEXBufferDescriptor : IDisposable {
   public uint m_uiSizeInBytes {
     set {
       NativeBindings.SELLAVEXBufferDescriptor_m_uiSizeInBytes_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.SELLAVEXBufferDescriptor_m_uiSizeInBytes_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -84,11 +84,11 @@ public class SELLAVEXBufferDescriptor : IDisposable {
   public SELLAVEXBufferUsage m_Usage {
     set {
       NativeBindings.SELLAVEXBufferDescriptor_m_Usage_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXBufferDescriptor_m_Usage_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (SELLAVEXBufferUsage)ret;
     } 
   }
@@ -96,11 +96,11 @@ public class SELLAVEXBufferDescriptor : IDisposable {
   public uint m_uiBindFlags {
     set {
       NativeBindings.SELLAVEXBufferDescriptor_m_uiBindFlags_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.SELLAVEXBufferDescriptor_m_uiBindFlags_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -108,11 +108,11 @@ public class SELLAVEXBufferDescriptor : IDisposable {
   public uint m_uiCPUAccessFlags {
     set {
       NativeBindings.SELLAVEXBufferDescriptor_m_uiCPUAccessFlags_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.SELLAVEXBufferDescriptor_m_uiCPUAccessFlags_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -120,11 +120,11 @@ public class SELLAVEXBufferDescriptor : IDisposable {
   public uint m_uiMiscFlags {
     set {
       NativeBindings.SELLAVEXBufferDescriptor_m_uiMiscFlags_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.SELLAVEXBufferDescriptor_m_uiMiscFlags_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -132,11 +132,11 @@ public class SELLAVEXBufferDescriptor : IDisposable {
   public uint m_uiStructureByteStride {
     set {
       NativeBindings.SELLAVEXBufferDescriptor_m_uiStructureByteStride_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.SELLAVEXBufferDescriptor_m_uiStructureByteStride_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -146,7 +146,7 @@ public class SELLAVEXBufferDescriptor : IDisposable {
   /// delete it.
   /// </summary>
   public SELLAVEXBufferDescriptor() : this(NativeBindings.new_SELLAVEXBufferDescriptor(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

@@ -50,7 +50,7 @@ namespace SciChart.Charting2D.Interop {
 		}
 
 		public SELLAVEXDepthStencilDescriptor() : this(NativeMethods.new_SELLAVEXDepthStencilDescriptor(), true) {
-			if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+			if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 		}
 
 		/// <summary>
@@ -60,11 +60,11 @@ namespace SciChart.Charting2D.Interop {
 		public sbyte DepthEnable {
 			set {
 				NativeMethods.SELLAVEXDepthStencilDescriptor_DepthEnable_set(swigCPtr, value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				sbyte ret = NativeMethods.SELLAVEXDepthStencilDescriptor_DepthEnable_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return ret;
 			} 
 		}
@@ -72,11 +72,11 @@ namespace SciChart.Charting2D.Interop {
 		public eSELLAVEXDepthWriteMask DepthWriteMask {
 			set {
 				NativeMethods.SELLAVEXDepthStencilDescriptor_DepthWriteMask_set(swigCPtr, (int)value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				int ret = NativeMethods.SELLAVEXDepthStencilDescriptor_DepthWriteMask_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return (eSELLAVEXDepthWriteMask)ret;
 			} 
 		}
@@ -84,11 +84,11 @@ namespace SciChart.Charting2D.Interop {
 		public eSELLAVEXCompareFunc DepthFunc {
 			set {
 				NativeMethods.SELLAVEXDepthStencilDescriptor_DepthFunc_set(swigCPtr, (int)value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				int ret = NativeMethods.SELLAVEXDepthStencilDescriptor_DepthFunc_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return (eSELLAVEXCompareFunc)ret;
 			} 
 		}
@@ -96,11 +96,11 @@ namespace SciChart.Charting2D.Interop {
 		public sbyte StencilEnable {
 			set {
 				NativeMethods.SELLAVEXDepthStencilDescriptor_StencilEnable_set(swigCPtr, value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				sbyte ret = NativeMethods.SELLAVEXDepthStencilDescriptor_StencilEnable_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return ret;
 			} 
 		}
@@ -111,11 +111,11 @@ namespace SciChart.Charting2D.Interop {
 		public byte StencilReadMask {
 			set {
 				NativeMethods.SELLAVEXDepthStencilDescriptor_StencilReadMask_set(swigCPtr, value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				byte ret = NativeMethods.SELLAVEXDepthStencilDescriptor_StencilReadMask_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return ret;
 			} 
 		}
@@ -123,11 +123,11 @@ namespace SciChart.Charting2D.Interop {
 		public byte StencilWriteMask {
 			set {
 				NativeMethods.SELLAVEXDepthStencilDescriptor_StencilWriteMask_set(swigCPtr, value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				byte ret = NativeMethods.SELLAVEXDepthStencilDescriptor_StencilWriteMask_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return ret;
 			} 
 		}
@@ -135,7 +135,7 @@ namespace SciChart.Charting2D.Interop {
 		public SELLAVEXDepthStencilOpDescriptor FrontFace {
 			set {
 				NativeMethods.SELLAVEXDepthStencilDescriptor_FrontFace_set(swigCPtr, SELLAVEXDepthStencilOpDescriptor.GetHandle(value));
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				// Each read builds a new non-owning wrapper, so two reads never return the same
@@ -144,7 +144,7 @@ namespace SciChart.Charting2D.Interop {
 				// pointer gives null.
 				IntPtr cPtr = NativeMethods.SELLAVEXDepthStencilDescriptor_FrontFace_get(swigCPtr);
 				SELLAVEXDepthStencilOpDescriptor ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXDepthStencilOpDescriptor(cPtr, false);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return ret;
 			} 
 		}
@@ -154,12 +154,12 @@ namespace SciChart.Charting2D.Interop {
 				// This passes the given wrapper's handle and leaves that wrapper's swigCMemOwn
 				// flag as it is.
 				NativeMethods.SELLAVEXDepthStencilDescriptor_BackFace_set(swigCPtr, SELLAVEXDepthStencilOpDescriptor.GetHandle(value));
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				IntPtr cPtr = NativeMethods.SELLAVEXDepthStencilDescriptor_BackFace_get(swigCPtr);
 				SELLAVEXDepthStencilOpDescriptor ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXDepthStencilOpDescriptor(cPtr, false);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return ret;
 			} 
 		}

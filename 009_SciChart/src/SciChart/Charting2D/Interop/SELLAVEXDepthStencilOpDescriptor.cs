@@ -50,13 +50,13 @@ namespace SciChart.Charting2D.Interop {
 		public eSELLAVEXStencilOp StencilFailOp {
 			set {
 				NativeMethods.SELLAVEXDepthStencilOpDescriptor_StencilFailOp_set(swigCPtr, (int)value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				// The int from native code is cast without a range check, so a value outside
 				// eSELLAVEXStencilOp comes back as a raw number, not a named member.
 				int ret = NativeMethods.SELLAVEXDepthStencilOpDescriptor_StencilFailOp_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return (eSELLAVEXStencilOp)ret;
 			} 
 		}
@@ -64,11 +64,11 @@ namespace SciChart.Charting2D.Interop {
 		public eSELLAVEXStencilOp StencilDepthFailOp {
 			set {
 				NativeMethods.SELLAVEXDepthStencilOpDescriptor_StencilDepthFailOp_set(swigCPtr, (int)value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				int ret = NativeMethods.SELLAVEXDepthStencilOpDescriptor_StencilDepthFailOp_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return (eSELLAVEXStencilOp)ret;
 			} 
 		}
@@ -76,11 +76,11 @@ namespace SciChart.Charting2D.Interop {
 		public eSELLAVEXStencilOp StencilPassOp {
 			set {
 				NativeMethods.SELLAVEXDepthStencilOpDescriptor_StencilPassOp_set(swigCPtr, (int)value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				int ret = NativeMethods.SELLAVEXDepthStencilOpDescriptor_StencilPassOp_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return (eSELLAVEXStencilOp)ret;
 			} 
 		}
@@ -88,11 +88,11 @@ namespace SciChart.Charting2D.Interop {
 		public eSELLAVEXCompareFunc StencilFunc {
 			set {
 				NativeMethods.SELLAVEXDepthStencilOpDescriptor_StencilFunc_set(swigCPtr, (int)value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				int ret = NativeMethods.SELLAVEXDepthStencilOpDescriptor_StencilFunc_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return (eSELLAVEXCompareFunc)ret;
 			} 
 		}
@@ -101,7 +101,7 @@ namespace SciChart.Charting2D.Interop {
 		/// Creates a new native object that this wrapper owns.
 		/// </summary>
 		public SELLAVEXDepthStencilOpDescriptor() : this(NativeMethods.new_SELLAVEXDepthStencilOpDescriptor(), true) {
-			if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+			if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 		}
 
 		protected bool swigCMemOwn;

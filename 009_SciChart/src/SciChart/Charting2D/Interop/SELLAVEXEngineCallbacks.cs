@@ -62,42 +62,42 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
     NativeBindings.SELLAVEXEngineCallbacks_OnInitEngine(swigCPtr, SWIGTYPE_p_SELLAVEXEngine.GetHandleRef(_pEngine));
     // The native call records failures in shared state rather than throwing. Pending state is
     // checked right after the call and rethrown as a managed exception.
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public virtual void OnInitGraphics() {
     if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(40921));
     if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     NativeBindings.SELLAVEXEngineCallbacks_OnInitGraphics(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public virtual void OnShutdownEngine(SWIGTYPE_p_SELLAVEXEngine _pEngine) {
     if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(40898));
     if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     NativeBindings.SELLAVEXEngineCallbacks_OnShutdownEngine(swigCPtr, SWIGTYPE_p_SELLAVEXEngine.GetHandleRef(_pEngine));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public virtual void OnUpdate(float _fDeltaTime) {
     if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(40911));
     if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     NativeBindings.SELLAVEXEngineCallbacks_OnUpdate(swigCPtr, _fDeltaTime);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public virtual void OnDrawFrame() {
     if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(40904));
     if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     NativeBindings.SELLAVEXEngineCallbacks_OnDrawFrame(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public virtual void OnDrawInterface() {
     if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(40885));
     if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     NativeBindings.SELLAVEXEngineCallbacks_OnDrawInterface(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public virtual void OnTouchEvent(int _iX, int _iY, eSELLAVEXTouchEventType _type, int _TouchIndex) {
@@ -105,28 +105,28 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
     if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     // The enum crosses the native boundary as its underlying int value.
     NativeBindings.SELLAVEXEngineCallbacks_OnTouchEvent(swigCPtr, _iX, _iY, (int)_type, _TouchIndex);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public virtual void OnTouchDelta(float _fx, float _fy, int _iType) {
     if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(40891));
     if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     NativeBindings.SELLAVEXEngineCallbacks_OnTouchDelta(swigCPtr, _fx, _fy, _iType);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public virtual void OnEvent(SWIGTYPE_p_SELLAVEXEvent _event) {
     if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(40868));
     if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     NativeBindings.SELLAVEXEngineCallbacks_OnEvent(swigCPtr, SWIGTYPE_p_SELLAVEXEvent.GetCPtr(_event));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public virtual void OnFileSystemInitialized() {
     if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(40865));
     if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
     NativeBindings.SELLAVEXEngineCallbacks_OnFileSystemInitialized(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public virtual SELLAVEXRenderingPipeline GetRenderingPipeline() {
@@ -136,7 +136,7 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
     // The wrapper is built with cMemoryOwn false, so disposing it never frees the pipeline. A zero
     // native pointer comes back as null rather than as a wrapper around zero.
     SELLAVEXRenderingPipeline ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXRenderingPipeline(cPtr, false);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 }

@@ -69,13 +69,13 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
   public SWIGTYPE_p_HINSTANCE m_hInstance  {
     set {
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_hInstance_set(swigCPtr, SWIGTYPE_p_HINSTANCE.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       // Each read builds a new wrapper flagged as owning its native pointer, so two reads give two
       // separate objects rather than one shared instance.
       SWIGTYPE_p_HINSTANCE tmpValue = new SWIGTYPE_p_HINSTANCE(NativeBindings.SELLAVEXEngineInitConfigWindows_m_hInstance_get(swigCPtr), true);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return tmpValue;
     } 
   }
@@ -83,11 +83,11 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
   public SWIGTYPE_p_HWND WindowHandle  {
     set {
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_hWnd_set(swigCPtr, SWIGTYPE_p_HWND.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       SWIGTYPE_p_HWND tmpValue = new SWIGTYPE_p_HWND(NativeBindings.SELLAVEXEngineInitConfigWindows_m_hWnd_get(swigCPtr), true);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return tmpValue;
     } 
   }
@@ -95,11 +95,11 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
   public SWIGTYPE_p_HWND m_hParentWnd  {
     set {
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_hParentWnd_set(swigCPtr, SWIGTYPE_p_HWND.GetCPtr(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       SWIGTYPE_p_HWND tmpValue = new SWIGTYPE_p_HWND(NativeBindings.SELLAVEXEngineInitConfigWindows_m_hParentWnd_get(swigCPtr), true);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return tmpValue;
     } 
   }
@@ -109,11 +109,11 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
       // The message handler is passed through GetHandleRef rather than GetCPtr, unlike the window
       // and instance handles, so it keeps its own wrapper reachable for the duration of the call.
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_MessagesHandler_set(swigCPtr, SWIGTYPE_p_WNDPROC.GetHandleRef(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       SWIGTYPE_p_WNDPROC tmpValue = new SWIGTYPE_p_WNDPROC(NativeBindings.SELLAVEXEngineInitConfigWindows_m_MessagesHandler_get(swigCPtr), true);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return tmpValue;
     } 
   }
@@ -121,11 +121,11 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
   public int m_iMenuID {
     set {
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_iMenuID_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXEngineInitConfigWindows_m_iMenuID_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -133,11 +133,11 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
   public int m_iIconID {
     set {
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_iIconID_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXEngineInitConfigWindows_m_iIconID_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -145,11 +145,11 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
   public uint m_uiMultiSamplingQuality {
     set {
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_uiMultiSamplingQuality_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.SELLAVEXEngineInitConfigWindows_m_uiMultiSamplingQuality_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -157,11 +157,11 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
   public bool m_bBackBufferUsesDesktopResolution {
     set {
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_bBackBufferUsesDesktopResolution_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.SELLAVEXEngineInitConfigWindows_m_bBackBufferUsesDesktopResolution_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -171,11 +171,11 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
       // The string is marshalled across on each set. Each get builds a new managed string from
       // native memory, so reference equality between reads never holds.
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_pDatabaseObjectsPath_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       string ret = NativeBindings.SELLAVEXEngineInitConfigWindows_m_pDatabaseObjectsPath_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -183,11 +183,11 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
   public string m_pWorkingPath {
     set {
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_pWorkingPath_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       string ret = NativeBindings.SELLAVEXEngineInitConfigWindows_m_pWorkingPath_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -195,11 +195,11 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
   public bool m_bUsingWPF {
     set {
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_bUsingWPF_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.SELLAVEXEngineInitConfigWindows_m_bUsingWPF_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -207,11 +207,11 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
   public uint m_iPreferredDeviceId {
     set {
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_iPreferredDeviceId_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.SELLAVEXEngineInitConfigWindows_m_iPreferredDeviceId_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -219,11 +219,11 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
   public bool m_bForceD3D9Renderer {
     set {
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_bForceD3D9Renderer_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.SELLAVEXEngineInitConfigWindows_m_bForceD3D9Renderer_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -231,11 +231,11 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
   public bool m_bCreateInitialPrimaryTarget {
     set {
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_bCreateInitialPrimaryTarget_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.SELLAVEXEngineInitConfigWindows_m_bCreateInitialPrimaryTarget_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -243,11 +243,11 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
   public bool m_bLoadSettings {
     set {
       NativeBindings.SELLAVEXEngineInitConfigWindows_m_bLoadSettings_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       bool ret = NativeBindings.SELLAVEXEngineInitConfigWindows_m_bLoadSettings_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -257,7 +257,7 @@ public class SELLAVEXEngineInitConfigWindows : IDisposable {
   /// finalizer, to release it.
   /// </summary>
   public SELLAVEXEngineInitConfigWindows() : this(NativeBindings.new_SELLAVEXEngineInitConfigWindows(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   private HandleRef swigCPtr;

@@ -56,11 +56,11 @@ public class SELLAVEXExcpetionThrowerInterface : IDisposable {
       throw new System.ObjectDisposedException(ResourceStrings.GetString(38390));
     else
       throw new System.NullReferenceException();
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SELLAVEXExcpetionThrowerInterface() : this(NativeBindings.new_SELLAVEXExcpetionThrowerInterface(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     SwigInit();
   }
 

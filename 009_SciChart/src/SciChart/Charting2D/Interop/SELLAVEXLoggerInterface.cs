@@ -50,7 +50,7 @@ public class SELLAVEXLoggerInterface : IDisposable {
   }
 
   public SELLAVEXLoggerInterface() : this(NativeBindings.new_SELLAVEXLoggerInterface(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     SwigInit();
   }
 
@@ -61,7 +61,7 @@ public class SELLAVEXLoggerInterface : IDisposable {
       throw new System.ObjectDisposedException(ResourceStrings.GetString(37377));
     else
       throw new System.NullReferenceException();
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   private static Type[] swigMethodTypes0 = new Type[] { typeof(string), typeof(eSELLAVEXLogType) };

@@ -63,11 +63,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M11 {
       set {
         NativeBindings.qnx(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qny(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -75,11 +75,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M12 {
       set {
         NativeBindings.qnz(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qoa(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -87,11 +87,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M13 {
       set {
         NativeBindings.qob(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qoc(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -99,11 +99,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M14 {
       set {
         NativeBindings.qod(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qoe(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -111,11 +111,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M21 {
       set {
         NativeBindings.qof(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qog(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -123,11 +123,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M22 {
       set {
         NativeBindings.qoh(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qoi(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -135,11 +135,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M23 {
       set {
         NativeBindings.qoj(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qok(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -147,11 +147,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M24 {
       set {
         NativeBindings.qol(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qom(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -159,11 +159,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M31 {
       set {
         NativeBindings.qon(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qoo(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -171,11 +171,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M32 {
       set {
         NativeBindings.qop(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qoq(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -183,11 +183,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M33 {
       set {
         NativeBindings.qor(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qos(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -195,11 +195,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M34 {
       set {
         NativeBindings.qot(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qou(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -207,11 +207,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M41 {
       set {
         NativeBindings.qov(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qow(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -219,11 +219,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M42 {
       set {
         NativeBindings.qox(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qoy(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -231,11 +231,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M43 {
       set {
         NativeBindings.qoz(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qpa(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -243,11 +243,11 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public float M44 {
       set {
         NativeBindings.qpb(swigCPtr, value);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       } 
       get {
         float ret = NativeBindings.qpc(swigCPtr);
-        if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+        if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
         return ret;
       } 
   }
@@ -259,12 +259,12 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public SWIGTYPE_p_a_4__float RowPointers {
     set {
       NativeBindings.qpd(swigCPtr, SWIGTYPE_p_a_4__float.GetHandleRef(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.qpe(swigCPtr);
       SWIGTYPE_p_a_4__float ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_a_4__float(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -276,12 +276,12 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   public SWIGTYPE_p_float DataPointer {
     set {
       NativeBindings.qpf(swigCPtr, SWIGTYPE_p_float.GetHandleRef(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       IntPtr cPtr = NativeBindings.qpg(swigCPtr);
       SWIGTYPE_p_float ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_float(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -290,14 +290,14 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   /// The native object is allocated before the body runs and is owned by this wrapper.
   /// </summary>
   public SELLAVEXMatrix4() : this(NativeBindings.qph(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
   /// Arguments are in row-major order: in11 to in14 form the first row, and in44 is the last cell.
   /// </summary>
   public SELLAVEXMatrix4(float in11, float in12, float in13, float in14, float in21, float in22, float in23, float in24, float in31, float in32, float in33, float in34, float in41, float in42, float in43, float in44) : this(NativeBindings.qpi(in11, in12, in13, in14, in21, in22, in23, in24, in31, in32, in33, in34, in41, in42, in43, in44), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void MakeIdent() {
@@ -308,7 +308,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qpj(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -319,7 +319,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
     get {
       IntPtr cPtr = NativeBindings.qpk();
       SELLAVEXMatrix4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXMatrix4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -331,7 +331,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
     get {
       IntPtr cPtr = NativeBindings.qpl();
       SELLAVEXMatrix4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXMatrix4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -343,7 +343,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
     get {
       IntPtr cPtr = NativeBindings.qpm();
       SELLAVEXMatrix4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXMatrix4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -355,7 +355,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
     get {
       IntPtr cPtr = NativeBindings.qpn();
       SELLAVEXMatrix4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXMatrix4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -370,7 +370,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qpo(swigCPtr, SELLAVEXMatrix4.GetHandle(_matrixA), SELLAVEXMatrix4.GetHandle(_matrixB));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -383,7 +383,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qpp(swigCPtr, SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_vAxis), _fAngleRadians);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -392,7 +392,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   /// </summary>
   public static SELLAVEXMatrix4 AxisRotation(SWIGTYPE_p_SELLAVEXVector3 _vAxis, float _fAngleRadians) {
     SELLAVEXMatrix4 ret = new SELLAVEXMatrix4(NativeBindings.qpq(SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_vAxis), _fAngleRadians), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -402,7 +402,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qpr(swigCPtr, _fYaw, _fPitch, _fRoll);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void Translate(float _fX, float _fY, float _fZ) {
@@ -411,7 +411,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qps(swigCPtr, _fX, _fY, _fZ);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -423,7 +423,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qpt(swigCPtr, SELLAVEXMatrix4.GetHandle(_in));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -431,7 +431,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   /// </summary>
   public static SELLAVEXMatrix4 Inverse(SELLAVEXMatrix4 _in) {
     SELLAVEXMatrix4 ret = new SELLAVEXMatrix4(NativeBindings.qpu(SELLAVEXMatrix4.GetHandle(_in)), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -441,7 +441,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qpv(swigCPtr, SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_vLoc), SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_vLookAt), SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_vUp));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void SetPerspectiveProjection(float _fZNear, float _fZFar, float _fFOVAngle, float _fAspectRatio) {
@@ -450,7 +450,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qpw(swigCPtr, _fZNear, _fZFar, _fFOVAngle, _fAspectRatio);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void SetOrthogonalProjection(float _fStartX, float _fEndX, float _fStartY, float _fEndY, float _fNearZ, float _fFarZ) {
@@ -459,7 +459,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qpx(swigCPtr, _fStartX, _fEndX, _fStartY, _fEndY, _fNearZ, _fFarZ);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void SetLookAt(SWIGTYPE_p_SELLAVEXVector3 _vLoc, SWIGTYPE_p_SELLAVEXVector3 _vAt, SWIGTYPE_p_SELLAVEXVector3 _vUp) {
@@ -468,7 +468,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qpy(swigCPtr, SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_vLoc), SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_vAt), SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_vUp));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -481,7 +481,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     SWIGTYPE_p_SELLAVEXVector3 ret = new SWIGTYPE_p_SELLAVEXVector3(NativeBindings.qpz(swigCPtr), false);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -494,7 +494,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     SWIGTYPE_p_SELLAVEXVector3 ret = new SWIGTYPE_p_SELLAVEXVector3(NativeBindings.qqa(swigCPtr), false);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -507,7 +507,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     SWIGTYPE_p_SELLAVEXVector3 ret = new SWIGTYPE_p_SELLAVEXVector3(NativeBindings.qqb(swigCPtr), false);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -520,7 +520,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     SWIGTYPE_p_SELLAVEXVector3 ret = new SWIGTYPE_p_SELLAVEXVector3(NativeBindings.qqc(swigCPtr), false);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -530,7 +530,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qqd(swigCPtr, _fSx, _fSy, _fSz);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void SetRotationFromMatrix3(SWIGTYPE_p_SELLAVEXMatrix3 _source) {
@@ -539,7 +539,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qqe(swigCPtr, SWIGTYPE_p_SELLAVEXMatrix3.GetHandleRef(_source));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -552,7 +552,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     SWIGTYPE_p_SELLAVEXMatrix3 ret = new SWIGTYPE_p_SELLAVEXMatrix3(NativeBindings.qqf(swigCPtr), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -562,7 +562,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qqg(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -575,7 +575,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qqh(swigCPtr, SWIGTYPE_p_SELLAVEXMatrix3.GetHandleRef(_submat), i, j);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public float Determinant() {
@@ -584,7 +584,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     float ret = NativeBindings.qqi(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -597,7 +597,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     int ret = NativeBindings.qqj(swigCPtr, SELLAVEXMatrix4.GetHandle(_matrix));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -606,7 +606,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   /// </summary>
   public static bool Equals(SELLAVEXMatrix4 a, SELLAVEXMatrix4 b) {
     bool ret = NativeBindings.qqk(SELLAVEXMatrix4.GetHandle(a), SELLAVEXMatrix4.GetHandle(b));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -619,7 +619,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     SWIGTYPE_p_SELLAVEXVector3 ret = new SWIGTYPE_p_SELLAVEXVector3(NativeBindings.qql(swigCPtr, SWIGTYPE_p_SELLAVEXVector3.GetCPtr(point)), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -632,7 +632,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     SWIGTYPE_p_SELLAVEXVector3 ret = new SWIGTYPE_p_SELLAVEXVector3(NativeBindings.qqm(swigCPtr, SWIGTYPE_p_SELLAVEXVector3.GetCPtr(point)), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -645,7 +645,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     SWIGTYPE_p_SELLAVEXVector3 ret = new SWIGTYPE_p_SELLAVEXVector3(NativeBindings.qqn(swigCPtr, SWIGTYPE_p_SELLAVEXVector3.GetCPtr(point)), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -658,7 +658,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
       throw new System.NullReferenceException();
     }
     NativeBindings.qqo(swigCPtr, SELLAVEXMatrix4.GetHandle(_other), _fWeight);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -667,7 +667,7 @@ public class SELLAVEXMatrix4 : global::System.IDisposable {
   /// </summary>
   public static SELLAVEXMatrix4 Transposed(SELLAVEXMatrix4 _matrix) {
     SELLAVEXMatrix4 ret = new SELLAVEXMatrix4(NativeBindings.qqp(SELLAVEXMatrix4.GetHandle(_matrix)), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 

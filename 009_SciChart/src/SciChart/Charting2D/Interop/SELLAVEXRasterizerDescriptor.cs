@@ -79,7 +79,7 @@ namespace SciChart.Charting2D.Interop
     public SELLAVEXRasterizerDescriptor()
       : this(NativeMethods.new_SELLAVEXRasterizerDescriptor(), true)
     {
-      if (NativeMethods.ExceptionState.HasNoPendingException)
+      if (NativeMethods.ExceptionState.HasPendingException)
         throw NativeMethods.ExceptionState.TakePendingException();
     }
 
@@ -88,7 +88,7 @@ namespace SciChart.Charting2D.Interop
       get
       {
         int num = NativeMethods.SELLAVEXRasterizerDescriptor_FillMode_get(this.swigCPtr);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
         // Casting an int to an enum does not validate it, so a value outside eSELLAVEXFillMode is
         // returned as is.
@@ -98,7 +98,7 @@ namespace SciChart.Charting2D.Interop
       {
         // Any int value of the enum is passed through, including ones the enum does not define.
         NativeMethods.SELLAVEXRasterizerDescriptor_FillMode_set(this.swigCPtr, (int) value);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
       }
     }
@@ -108,7 +108,7 @@ namespace SciChart.Charting2D.Interop
       get
       {
         int num = NativeMethods.SELLAVEXRasterizerDescriptor_CullMode_get(this.swigCPtr);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
         // As with FillMode, an undefined native value is returned unchecked.
         return (eSELLAVEXCullMode) num;
@@ -116,7 +116,7 @@ namespace SciChart.Charting2D.Interop
       set
       {
         NativeMethods.SELLAVEXRasterizerDescriptor_CullMode_set(this.swigCPtr, (int) value);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
       }
     }
@@ -130,14 +130,14 @@ namespace SciChart.Charting2D.Interop
       get
       {
         sbyte num = NativeMethods.SELLAVEXRasterizerDescriptor_FrontIsCounterClockwise_get(this.swigCPtr);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
         return num;
       }
       set
       {
         NativeMethods.SELLAVEXRasterizerDescriptor_FrontIsCounterClockwise_set(this.swigCPtr, value);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
       }
     }
@@ -147,14 +147,14 @@ namespace SciChart.Charting2D.Interop
       get
       {
         int num = NativeMethods.SELLAVEXRasterizerDescriptor_DepthBias_get(this.swigCPtr);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
         return num;
       }
       set
       {
         NativeMethods.SELLAVEXRasterizerDescriptor_DepthBias_set(this.swigCPtr, value);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
       }
     }
@@ -164,14 +164,14 @@ namespace SciChart.Charting2D.Interop
       get
       {
         float num = NativeMethods.SELLAVEXRasterizerDescriptor_DepthBiasClamp_get(this.swigCPtr);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
         return num;
       }
       set
       {
         NativeMethods.SELLAVEXRasterizerDescriptor_DepthBiasClamp_set(this.swigCPtr, value);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
       }
     }
@@ -181,14 +181,14 @@ namespace SciChart.Charting2D.Interop
       get
       {
         float num = NativeMethods.SELLAVEXRasterizerDescriptor_SlopeScaledDepthBias_get(this.swigCPtr);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
         return num;
       }
       set
       {
         NativeMethods.SELLAVEXRasterizerDescriptor_SlopeScaledDepthBias_set(this.swigCPtr, value);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
       }
     }
@@ -198,14 +198,14 @@ namespace SciChart.Charting2D.Interop
       get
       {
         sbyte num = NativeMethods.SELLAVEXRasterizerDescriptor_DepthClipEnable_get(this.swigCPtr);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
         return num;
       }
       set
       {
         NativeMethods.SELLAVEXRasterizerDescriptor_DepthClipEnable_set(this.swigCPtr, value);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
       }
     }
@@ -215,14 +215,14 @@ namespace SciChart.Charting2D.Interop
       get
       {
         sbyte num = NativeMethods.SELLAVEXRasterizerDescriptor_ScissorEnable_get(this.swigCPtr);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
         return num;
       }
       set
       {
         NativeMethods.SELLAVEXRasterizerDescriptor_ScissorEnable_set(this.swigCPtr, value);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
       }
     }
@@ -232,14 +232,14 @@ namespace SciChart.Charting2D.Interop
       get
       {
         sbyte num = NativeMethods.SELLAVEXRasterizerDescriptor_MultisampleEnable_get(this.swigCPtr);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
         return num;
       }
       set
       {
         NativeMethods.SELLAVEXRasterizerDescriptor_MultisampleEnable_set(this.swigCPtr, value);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
       }
     }
@@ -249,14 +249,14 @@ namespace SciChart.Charting2D.Interop
       get
       {
         sbyte num = NativeMethods.SELLAVEXRasterizerDescriptor_AntialiasedLineEnable_get(this.swigCPtr);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
         return num;
       }
       set
       {
         NativeMethods.SELLAVEXRasterizerDescriptor_AntialiasedLineEnable_set(this.swigCPtr, value);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
       }
     }
@@ -266,14 +266,14 @@ namespace SciChart.Charting2D.Interop
       get
       {
         float num = NativeMethods.SELLAVEXRasterizerDescriptor_LineWidth_get(this.swigCPtr);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
         return num;
       }
       set
       {
         NativeMethods.SELLAVEXRasterizerDescriptor_LineWidth_set(this.swigCPtr, value);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
       }
     }
@@ -283,14 +283,14 @@ namespace SciChart.Charting2D.Interop
       get
       {
         float num = NativeMethods.SELLAVEXRasterizerDescriptor_PointSize_get(this.swigCPtr);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
         return num;
       }
       set
       {
         NativeMethods.SELLAVEXRasterizerDescriptor_PointSize_set(this.swigCPtr, value);
-        if (NativeMethods.ExceptionState.HasNoPendingException)
+        if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
       }
     }

@@ -58,11 +58,11 @@ namespace SciChart.Charting2D.Interop {
 		public sbyte BlendEnable {
 			set {
 				NativeMethods.SELLAVEXRenderTargetBlendDescriptor_BlendEnable_set(swigCPtr, value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				sbyte ret = NativeMethods.SELLAVEXRenderTargetBlendDescriptor_BlendEnable_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return ret;
 			} 
 		}
@@ -74,11 +74,11 @@ namespace SciChart.Charting2D.Interop {
 		public eSELLAVEXBlend SrcBlend {
 			set {
 				NativeMethods.SELLAVEXRenderTargetBlendDescriptor_SrcBlend_set(swigCPtr, (int)value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				int ret = NativeMethods.SELLAVEXRenderTargetBlendDescriptor_SrcBlend_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return (eSELLAVEXBlend)ret;
 			} 
 		}
@@ -86,11 +86,11 @@ namespace SciChart.Charting2D.Interop {
 		public eSELLAVEXBlend DestBlend {
 			set {
 				NativeMethods.SELLAVEXRenderTargetBlendDescriptor_DestBlend_set(swigCPtr, (int)value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				int ret = NativeMethods.SELLAVEXRenderTargetBlendDescriptor_DestBlend_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return (eSELLAVEXBlend)ret;
 			} 
 		}
@@ -98,11 +98,11 @@ namespace SciChart.Charting2D.Interop {
 		public eSELLAVEXBlendOp BlendOp {
 			set {
 				NativeMethods.SELLAVEXRenderTargetBlendDescriptor_BlendOp_set(swigCPtr, (int)value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				int ret = NativeMethods.SELLAVEXRenderTargetBlendDescriptor_BlendOp_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return (eSELLAVEXBlendOp)ret;
 			} 
 		}
@@ -113,11 +113,11 @@ namespace SciChart.Charting2D.Interop {
 		public eSELLAVEXBlend SrcBlendAlpha {
 			set {
 				NativeMethods.SELLAVEXRenderTargetBlendDescriptor_SrcBlendAlpha_set(swigCPtr, (int)value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				int ret = NativeMethods.SELLAVEXRenderTargetBlendDescriptor_SrcBlendAlpha_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return (eSELLAVEXBlend)ret;
 			} 
 		}
@@ -125,11 +125,11 @@ namespace SciChart.Charting2D.Interop {
 		public eSELLAVEXBlend DestBlendAlpha {
 			set {
 				NativeMethods.SELLAVEXRenderTargetBlendDescriptor_DestBlendAlpha_set(swigCPtr, (int)value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				int ret = NativeMethods.SELLAVEXRenderTargetBlendDescriptor_DestBlendAlpha_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return (eSELLAVEXBlend)ret;
 			} 
 		}
@@ -137,11 +137,11 @@ namespace SciChart.Charting2D.Interop {
 		public eSELLAVEXBlendOp BlendOpAlpha {
 			set {
 				NativeMethods.SELLAVEXRenderTargetBlendDescriptor_BlendOpAlpha_set(swigCPtr, (int)value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				int ret = NativeMethods.SELLAVEXRenderTargetBlendDescriptor_BlendOpAlpha_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return (eSELLAVEXBlendOp)ret;
 			} 
 		}
@@ -152,11 +152,11 @@ namespace SciChart.Charting2D.Interop {
 		public byte RenderTargetWriteMask {
 			set {
 				NativeMethods.SELLAVEXRenderTargetBlendDescriptor_RenderTargetWriteMask_set(swigCPtr, value);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 			} 
 			get {
 				byte ret = NativeMethods.SELLAVEXRenderTargetBlendDescriptor_RenderTargetWriteMask_get(swigCPtr);
-				if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+				if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 				return ret;
 			} 
 		}
@@ -165,7 +165,7 @@ namespace SciChart.Charting2D.Interop {
 		/// Creates a new native object that this wrapper owns.
 		/// </summary>
 		public SELLAVEXRenderTargetBlendDescriptor() : this(NativeMethods.new_SELLAVEXRenderTargetBlendDescriptor(), true) {
-			if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+			if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
 		}
 
 		protected bool swigCMemOwn;

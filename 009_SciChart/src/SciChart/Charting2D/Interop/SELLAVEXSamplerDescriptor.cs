@@ -70,12 +70,12 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
     set {
       NativeBindings.SELLAVEXSamplerDescriptor_m_MinFilter_set(swigCPtr, (int)value);
       // Each accessor checks the native exception state straight after the call. When
-      // HasNoPendingException is true, the taken exception is thrown before any value is used.
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      // HasPendingException is true, the taken exception is thrown before any value is used.
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXSamplerDescriptor_m_MinFilter_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (eSELLAVEXFilter)ret;
     } 
   }
@@ -83,11 +83,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public eSELLAVEXFilter m_MagFilter {
     set {
       NativeBindings.SELLAVEXSamplerDescriptor_m_MagFilter_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXSamplerDescriptor_m_MagFilter_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (eSELLAVEXFilter)ret;
     } 
   }
@@ -95,11 +95,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public eSELLAVEXFilter m_MipFilter {
     set {
       NativeBindings.SELLAVEXSamplerDescriptor_m_MipFilter_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXSamplerDescriptor_m_MipFilter_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (eSELLAVEXFilter)ret;
     } 
   }
@@ -107,11 +107,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public eSELLAVEXAddressingMode m_AddressModeU {
     set {
       NativeBindings.SELLAVEXSamplerDescriptor_m_AddressModeU_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXSamplerDescriptor_m_AddressModeU_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (eSELLAVEXAddressingMode)ret;
     } 
   }
@@ -119,11 +119,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public eSELLAVEXAddressingMode m_AddressModeV {
     set {
       NativeBindings.SELLAVEXSamplerDescriptor_m_AddressModeV_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXSamplerDescriptor_m_AddressModeV_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (eSELLAVEXAddressingMode)ret;
     } 
   }
@@ -131,11 +131,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public eSELLAVEXAddressingMode m_AddressModeW {
     set {
       NativeBindings.SELLAVEXSamplerDescriptor_m_AddressModeW_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXSamplerDescriptor_m_AddressModeW_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (eSELLAVEXAddressingMode)ret;
     } 
   }
@@ -143,11 +143,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public float m_fMipMapLodBias {
     set {
       NativeBindings.SELLAVEXSamplerDescriptor_m_fMipMapLodBias_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeBindings.SELLAVEXSamplerDescriptor_m_fMipMapLodBias_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -155,11 +155,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public uint m_uiMaxAnisotropy {
     set {
       NativeBindings.SELLAVEXSamplerDescriptor_m_uiMaxAnisotropy_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.SELLAVEXSamplerDescriptor_m_uiMaxAnisotropy_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -167,11 +167,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public eSELLAVEXCompareFunc m_CompareFunc {
     set {
       NativeBindings.SELLAVEXSamplerDescriptor_m_CompareFunc_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXSamplerDescriptor_m_CompareFunc_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (eSELLAVEXCompareFunc)ret;
     } 
   }
@@ -183,13 +183,13 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public SWIGTYPE_p_SELLAVEXColor4 m_BorderColor {
     set {
       NativeBindings.SELLAVEXSamplerDescriptor_m_BorderColor_set(swigCPtr, SWIGTYPE_p_SELLAVEXColor4.GetHandleRef(value));
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       // The getter wraps the returned pointer with ownership true, so each read creates a new
       // wrapper that frees that pointer when disposed.
       SWIGTYPE_p_SELLAVEXColor4 ret = new SWIGTYPE_p_SELLAVEXColor4(NativeBindings.SELLAVEXSamplerDescriptor_m_BorderColor_get(swigCPtr), true);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -201,11 +201,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public float m_fMinLod {
     set {
       NativeBindings.SELLAVEXSamplerDescriptor_m_fMinLod_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeBindings.SELLAVEXSamplerDescriptor_m_fMinLod_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -213,11 +213,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public float m_fMaxLod {
     set {
       NativeBindings.SELLAVEXSamplerDescriptor_m_fMaxLod_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeBindings.SELLAVEXSamplerDescriptor_m_fMaxLod_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -227,7 +227,7 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   /// after the base constructor has already wrapped the pointer.
   /// </summary>
   public SELLAVEXSamplerDescriptor() : this(NativeBindings.new_SELLAVEXSamplerDescriptor(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

@@ -55,7 +55,7 @@ public class SELLAVEXShaderEffect : IDisposable {
   /// </summary>
   public static void SetLazyLoadingEnabled(bool _bEnabled) {
     NativeBindings.SELLAVEXShaderEffect_SetLazyLoadingEnabled(_bEnabled);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -64,23 +64,23 @@ public class SELLAVEXShaderEffect : IDisposable {
   /// as a zero handle.
   /// </summary>
   public SELLAVEXShaderEffect(string _pFileName, uint _uiFlags, SWIGTYPE_p_SELLAVEXShaderMacroResolver _pShaderMacroResolver, uint _uiActiveStages) : this(NativeBindings.new_SELLAVEXShaderEffect__SWIG_0(_pFileName, _uiFlags, SWIGTYPE_p_SELLAVEXShaderMacroResolver.GetCPtr(_pShaderMacroResolver), _uiActiveStages), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SELLAVEXShaderEffect(string _pFileName, uint _uiFlags, SWIGTYPE_p_SELLAVEXShaderMacroResolver _pShaderMacroResolver) : this(NativeBindings.new_SELLAVEXShaderEffect__SWIG_1(_pFileName, _uiFlags, SWIGTYPE_p_SELLAVEXShaderMacroResolver.GetCPtr(_pShaderMacroResolver)), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SELLAVEXShaderEffect(string _pFileName, uint _uiFlags) : this(NativeBindings.new_SELLAVEXShaderEffect__SWIG_2(_pFileName, _uiFlags), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SELLAVEXShaderEffect(string _pFileName) : this(NativeBindings.new_SELLAVEXShaderEffect__SWIG_3(_pFileName), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SELLAVEXShaderEffect() : this(NativeBindings.new_SELLAVEXShaderEffect__SWIG_4(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -94,7 +94,7 @@ public class SELLAVEXShaderEffect : IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeBindings.SELLAVEXShaderEffect_Load(swigCPtr, _pFileName, _uiFlags, SWIGTYPE_p_SELLAVEXShaderMacroResolver.GetCPtr(_pShaderMacroResolver), _uiActiveStages);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -108,7 +108,7 @@ public class SELLAVEXShaderEffect : IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeBindings.SELLAVEXShaderEffect_Activate(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -122,7 +122,7 @@ public class SELLAVEXShaderEffect : IDisposable {
       throw new global::System.NullReferenceException();
     }
     NativeBindings.SELLAVEXShaderEffect_RefreshConstant(swigCPtr, _uiTableIndex);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

@@ -63,11 +63,11 @@ public class SELLAVEXShaderResource : IDisposable {
   public string m_acName {
     set {
       NativeBindings.SELLAVEXShaderResource_m_acName_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       string ret = NativeBindings.SELLAVEXShaderResource_m_acName_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -78,11 +78,11 @@ public class SELLAVEXShaderResource : IDisposable {
   public eSELLAVEXShaderConstantType m_Type {
     set {
       NativeBindings.SELLAVEXShaderResource_m_Type_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXShaderResource_m_Type_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (eSELLAVEXShaderConstantType)ret;
     } 
   }
@@ -94,11 +94,11 @@ public class SELLAVEXShaderResource : IDisposable {
   public uint m_uiSizeInBytes {
     set {
       NativeBindings.SELLAVEXShaderResource_m_uiSizeInBytes_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.SELLAVEXShaderResource_m_uiSizeInBytes_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -106,11 +106,11 @@ public class SELLAVEXShaderResource : IDisposable {
   public uint m_uiOffset {
     set {
       NativeBindings.SELLAVEXShaderResource_m_uiOffset_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.SELLAVEXShaderResource_m_uiOffset_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -118,11 +118,11 @@ public class SELLAVEXShaderResource : IDisposable {
   public uint m_uiStageUsageFlags {
     set {
       NativeBindings.SELLAVEXShaderResource_m_uiStageUsageFlags_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.SELLAVEXShaderResource_m_uiStageUsageFlags_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -130,11 +130,11 @@ public class SELLAVEXShaderResource : IDisposable {
   public int m_iBindSlot {
     set {
       NativeBindings.SELLAVEXShaderResource_m_iBindSlot_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXShaderResource_m_iBindSlot_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -142,11 +142,11 @@ public class SELLAVEXShaderResource : IDisposable {
   public int m_iRegisterSpace {
     set {
       NativeBindings.SELLAVEXShaderResource_m_iRegisterSpace_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXShaderResource_m_iRegisterSpace_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -158,11 +158,11 @@ public class SELLAVEXShaderResource : IDisposable {
   public int m_iParentIndex {
     set {
       NativeBindings.SELLAVEXShaderResource_m_iParentIndex_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXShaderResource_m_iParentIndex_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -171,7 +171,7 @@ public class SELLAVEXShaderResource : IDisposable {
   /// Allocates a native resource record that this wrapper owns and later deletes.
   /// </summary>
   public SELLAVEXShaderResource() : this(NativeBindings.new_SELLAVEXShaderResource(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

@@ -56,11 +56,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public sbyte Enabled {
     set {
       NativeBindings.SELLAVEXSimpleBlendDescriptor_Enabled_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       sbyte ret = NativeBindings.SELLAVEXSimpleBlendDescriptor_Enabled_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -68,11 +68,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public eSELLAVEXBlend SrcBlend {
     set {
       NativeBindings.SELLAVEXSimpleBlendDescriptor_SrcBlend_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXSimpleBlendDescriptor_SrcBlend_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (eSELLAVEXBlend)ret;
     } 
   }
@@ -80,11 +80,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public eSELLAVEXBlend DestBlend {
     set {
       NativeBindings.SELLAVEXSimpleBlendDescriptor_DestBlend_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXSimpleBlendDescriptor_DestBlend_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (eSELLAVEXBlend)ret;
     } 
   }
@@ -92,11 +92,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public eSELLAVEXBlendOp BlendOp {
     set {
       NativeBindings.SELLAVEXSimpleBlendDescriptor_BlendOp_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXSimpleBlendDescriptor_BlendOp_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (eSELLAVEXBlendOp)ret;
     } 
   }
@@ -108,11 +108,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public eSELLAVEXBlend SrcBlendAlpha {
     set {
       NativeBindings.SELLAVEXSimpleBlendDescriptor_SrcBlendAlpha_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXSimpleBlendDescriptor_SrcBlendAlpha_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (eSELLAVEXBlend)ret;
     } 
   }
@@ -120,11 +120,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public eSELLAVEXBlend DestBlendAlpha {
     set {
       NativeBindings.SELLAVEXSimpleBlendDescriptor_DestBlendAlpha_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXSimpleBlendDescriptor_DestBlendAlpha_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (eSELLAVEXBlend)ret;
     } 
   }
@@ -132,11 +132,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public eSELLAVEXBlendOp BlendOpAlpha {
     set {
       NativeBindings.SELLAVEXSimpleBlendDescriptor_BlendOpAlpha_set(swigCPtr, (int)value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXSimpleBlendDescriptor_BlendOpAlpha_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return (eSELLAVEXBlendOp)ret;
     } 
   }
@@ -155,14 +155,14 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
     }
     NativeBindings.SELLAVEXSimpleBlendDescriptor_Fill(swigCPtr, SELLAVEXBlendDescriptor.GetHandle(_srcBlendDescriptor));
     // Native errors raised while filling are rethrown here as managed exceptions.
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
   /// Creates and owns a fresh native blend descriptor.
   /// </summary>
   public SELLAVEXSimpleBlendDescriptor() : this(NativeBindings.new_SELLAVEXSimpleBlendDescriptor(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

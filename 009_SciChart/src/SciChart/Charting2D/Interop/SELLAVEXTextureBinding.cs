@@ -63,11 +63,11 @@ public class SELLAVEXTextureBinding : IDisposable {
   public int m_iTableIndex {
     set {
       NativeBindings.SELLAVEXTextureBinding_m_iTableIndex_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXTextureBinding_m_iTableIndex_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -75,11 +75,11 @@ public class SELLAVEXTextureBinding : IDisposable {
   public int m_iBindSlot {
     set {
       NativeBindings.SELLAVEXTextureBinding_m_iBindSlot_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXTextureBinding_m_iBindSlot_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -87,11 +87,11 @@ public class SELLAVEXTextureBinding : IDisposable {
   public int m_iRegisterSpace {
     set {
       NativeBindings.SELLAVEXTextureBinding_m_iRegisterSpace_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXTextureBinding_m_iRegisterSpace_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -99,11 +99,11 @@ public class SELLAVEXTextureBinding : IDisposable {
   public int m_iSamplerBindIndex {
     set {
       NativeBindings.SELLAVEXTextureBinding_m_iSamplerBindIndex_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXTextureBinding_m_iSamplerBindIndex_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -111,11 +111,11 @@ public class SELLAVEXTextureBinding : IDisposable {
   public uint m_uiShaderUsageFlags {
     set {
       NativeBindings.SELLAVEXTextureBinding_m_uiShaderUsageFlags_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.SELLAVEXTextureBinding_m_uiShaderUsageFlags_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -124,7 +124,7 @@ public class SELLAVEXTextureBinding : IDisposable {
   /// Creates a native binding owned by this wrapper.
   /// </summary>
   public SELLAVEXTextureBinding() : this(NativeBindings.new_SELLAVEXTextureBinding(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

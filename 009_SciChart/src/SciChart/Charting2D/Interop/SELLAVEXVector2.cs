@@ -31,7 +31,7 @@ public class SELLAVEXVector2 : IDisposable {
   }
 
   public SELLAVEXVector2(float _x, float _y) : this(NativeBindings.new_SELLAVEXVector2(_x, _y), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   ~SELLAVEXVector2() {

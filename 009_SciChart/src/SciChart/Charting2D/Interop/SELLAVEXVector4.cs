@@ -68,7 +68,7 @@ public class SELLAVEXVector4 : IDisposable {
       NativeBindings.SELLAVEXVector4_v_set(swigCPtr, SWIGTYPE_p_float.GetHandleRef(value));
       // The shared native exception state is checked right after the call, and the exception it
       // holds is thrown on the calling thread.
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       ThrowIfNoHandle();
@@ -76,7 +76,7 @@ public class SELLAVEXVector4 : IDisposable {
       // The float pointer is wrapped without ownership, so it stays valid only while this vector's
       // native memory is alive.
       SWIGTYPE_p_float ret = (cPtr == IntPtr.Zero) ? null : new SWIGTYPE_p_float(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -85,12 +85,12 @@ public class SELLAVEXVector4 : IDisposable {
     set {
       ThrowIfNoHandle();
       NativeBindings.SELLAVEXVector4_x_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       ThrowIfNoHandle();
       float ret = NativeBindings.SELLAVEXVector4_x_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -99,12 +99,12 @@ public class SELLAVEXVector4 : IDisposable {
     set {
       ThrowIfNoHandle();
       NativeBindings.SELLAVEXVector4_y_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       ThrowIfNoHandle();
       float ret = NativeBindings.SELLAVEXVector4_y_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -113,12 +113,12 @@ public class SELLAVEXVector4 : IDisposable {
     set {
       ThrowIfNoHandle();
       NativeBindings.SELLAVEXVector4_z_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       ThrowIfNoHandle();
       float ret = NativeBindings.SELLAVEXVector4_z_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -127,12 +127,12 @@ public class SELLAVEXVector4 : IDisposable {
     set {
       ThrowIfNoHandle();
       NativeBindings.SELLAVEXVector4_w_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       ThrowIfNoHandle();
       float ret = NativeBindings.SELLAVEXVector4_w_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -142,11 +142,11 @@ public class SELLAVEXVector4 : IDisposable {
   /// owned native object already exists if this throws.
   /// </summary>
   public SELLAVEXVector4() : this(NativeBindings.new_SELLAVEXVector4__SWIG_0(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SELLAVEXVector4(float _x, float _y, float _z, float _w) : this(NativeBindings.new_SELLAVEXVector4__SWIG_1(_x, _y, _z, _w), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -154,7 +154,7 @@ public class SELLAVEXVector4 : IDisposable {
   /// handled.
   /// </summary>
   public SELLAVEXVector4(SWIGTYPE_p_SELLAVEXVector3 _vec3, float _w) : this(NativeBindings.new_SELLAVEXVector4__SWIG_2(SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_vec3), _w), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void Assign(float _x, float _y, float _z, float _w) {
@@ -167,7 +167,7 @@ public class SELLAVEXVector4 : IDisposable {
     }
 
     NativeBindings.SELLAVEXVector4_Assign(swigCPtr, _x, _y, _z, _w);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void Add(SWIGTYPE_p_SELLAVEXVector3 _p1, SWIGTYPE_p_SELLAVEXVector3 _p2) {
@@ -180,7 +180,7 @@ public class SELLAVEXVector4 : IDisposable {
     // The result of the native operation on the two vec3 inputs is written into this vector in
     // place.
     NativeBindings.SELLAVEXVector4_Add(swigCPtr, SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_p1), SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_p2));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void Subtract(SWIGTYPE_p_SELLAVEXVector3 _p1, SWIGTYPE_p_SELLAVEXVector3 _p2) {
@@ -191,7 +191,7 @@ public class SELLAVEXVector4 : IDisposable {
     }
 
     NativeBindings.SELLAVEXVector4_Subtract(swigCPtr, SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_p1), SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_p2));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public float MagSquared() {
@@ -201,7 +201,7 @@ public class SELLAVEXVector4 : IDisposable {
       throw new System.NullReferenceException();
     }
     float ret = NativeBindings.SELLAVEXVector4_MagSquared(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -212,7 +212,7 @@ public class SELLAVEXVector4 : IDisposable {
       throw new System.NullReferenceException();
     }
     float ret = NativeBindings.SELLAVEXVector4_Mag(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -226,7 +226,7 @@ public class SELLAVEXVector4 : IDisposable {
       throw new System.NullReferenceException();
     }
     float ret = NativeBindings.SELLAVEXVector4_Normalize(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -237,7 +237,7 @@ public class SELLAVEXVector4 : IDisposable {
       throw new System.NullReferenceException();
     }
     float ret = NativeBindings.SELLAVEXVector4_Dot__SWIG_0(swigCPtr, SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_a));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -251,7 +251,7 @@ public class SELLAVEXVector4 : IDisposable {
       throw new System.NullReferenceException();
     }
     float ret = NativeBindings.SELLAVEXVector4_Dot__SWIG_1(swigCPtr, SELLAVEXVector4.GetCPtr(_a));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -262,7 +262,7 @@ public class SELLAVEXVector4 : IDisposable {
       throw new System.NullReferenceException();
     }
     float ret = NativeBindings.SELLAVEXVector4_Dot4(swigCPtr, SELLAVEXVector4.GetCPtr(_a));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -275,7 +275,7 @@ public class SELLAVEXVector4 : IDisposable {
 
     // The result is written into this vector. The two inputs are only read through their handles.
     NativeBindings.SELLAVEXVector4_Cross(swigCPtr, SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_a), SWIGTYPE_p_SELLAVEXVector3.GetCPtr(_b));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void Negate() {
@@ -286,7 +286,7 @@ public class SELLAVEXVector4 : IDisposable {
     }
 
     NativeBindings.SELLAVEXVector4_Negate(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SELLAVEXVector4 Absolute4() {
@@ -298,7 +298,7 @@ public class SELLAVEXVector4 : IDisposable {
     // The native result is wrapped with ownership, so disposing the returned vector frees its
     // native memory independently of this one.
     SELLAVEXVector4 ret = new SELLAVEXVector4(NativeBindings.SELLAVEXVector4_Absolute4(swigCPtr), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -309,7 +309,7 @@ public class SELLAVEXVector4 : IDisposable {
       throw new System.NullReferenceException();
     }
     int ret = NativeBindings.SELLAVEXVector4_MaxAxis4(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -320,7 +320,7 @@ public class SELLAVEXVector4 : IDisposable {
       throw new System.NullReferenceException();
     }
     int ret = NativeBindings.SELLAVEXVector4_MinAxis4(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -331,7 +331,7 @@ public class SELLAVEXVector4 : IDisposable {
       throw new System.NullReferenceException();
     }
     int ret = NativeBindings.SELLAVEXVector4_ClosestAxis4(swigCPtr);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -345,7 +345,7 @@ public class SELLAVEXVector4 : IDisposable {
     // The native side writes the matrix through the float pointer, so the buffer must stay
     // allocated for the duration of the call.
     NativeBindings.SELLAVEXVector4_CreateMatrixFromQuaternion(swigCPtr, SWIGTYPE_p_float.GetHandleRef(_pfMatrix));
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public void CreateQuaternionFromMatrix(SWIGTYPE_p_float _pfMatrix, int _iRowColumnCount) {
@@ -358,7 +358,7 @@ public class SELLAVEXVector4 : IDisposable {
     // The row and column count is forwarded unchanged, and the native side reads the matrix buffer
     // according to it.
     NativeBindings.SELLAVEXVector4_CreateQuaternionFromMatrix(swigCPtr, SWIGTYPE_p_float.GetHandleRef(_pfMatrix), _iRowColumnCount);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public SELLAVEXVector4 Floor() {
@@ -370,7 +370,7 @@ public class SELLAVEXVector4 : IDisposable {
     // Like Absolute4, the result is a separately owned vector that the caller is responsible for
     // disposing.
     SELLAVEXVector4 ret = new SELLAVEXVector4(NativeBindings.SELLAVEXVector4_Floor(swigCPtr), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -386,7 +386,7 @@ public class SELLAVEXVector4 : IDisposable {
       throw new System.NullReferenceException();
     }
     SELLAVEXVector4 ret = new SELLAVEXVector4(NativeBindings.SELLAVEXVector4_Slerp(swigCPtr, SELLAVEXVector4.GetCPtr(_q1), SELLAVEXVector4.GetCPtr(_q2), t), true);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     return ret;
   }
 
@@ -399,7 +399,7 @@ public class SELLAVEXVector4 : IDisposable {
 
     // This vector is updated in place from the two inputs and the weight.
     NativeBindings.SELLAVEXVector4_AddLerp(swigCPtr, SELLAVEXVector4.GetCPtr(_p1), SELLAVEXVector4.GetCPtr(_p2), _fWieght);
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   public static SELLAVEXVector4 Zero { 
@@ -409,7 +409,7 @@ public class SELLAVEXVector4 : IDisposable {
       // its handle and never deletes the shared native value. A zero pointer gives null instead of
       // a wrapper.
       SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }
@@ -420,7 +420,7 @@ public class SELLAVEXVector4 : IDisposable {
       // are not cached on the managed side.
       IntPtr cPtr = NativeBindings.SELLAVEXVector4_i_get();
       SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }
@@ -429,7 +429,7 @@ public class SELLAVEXVector4 : IDisposable {
     get {
       IntPtr cPtr = NativeBindings.SELLAVEXVector4_j_get();
       SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }
@@ -438,7 +438,7 @@ public class SELLAVEXVector4 : IDisposable {
     get {
       IntPtr cPtr = NativeBindings.SELLAVEXVector4_k_get();
       SELLAVEXVector4 ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXVector4(cPtr, false);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     }
   }

@@ -52,11 +52,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public int TopLeftX {
     set {
       NativeBindings.SELLAVEXViewPort_TopLeftX_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXViewPort_TopLeftX_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -64,11 +64,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public int TopLeftY {
     set {
       NativeBindings.SELLAVEXViewPort_TopLeftY_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       int ret = NativeBindings.SELLAVEXViewPort_TopLeftY_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -80,11 +80,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public uint Width {
     set {
       NativeBindings.SELLAVEXViewPort_Width_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.SELLAVEXViewPort_Width_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -92,11 +92,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public uint Height {
     set {
       NativeBindings.SELLAVEXViewPort_Height_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       uint ret = NativeBindings.SELLAVEXViewPort_Height_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -107,11 +107,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public float MinDepth {
     set {
       NativeBindings.SELLAVEXViewPort_MinDepth_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeBindings.SELLAVEXViewPort_MinDepth_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -119,11 +119,11 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   public float MaxDepth {
     set {
       NativeBindings.SELLAVEXViewPort_MaxDepth_set(swigCPtr, value);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
     } 
     get {
       float ret = NativeBindings.SELLAVEXViewPort_MaxDepth_get(swigCPtr);
-      if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+      if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
       return ret;
     } 
   }
@@ -132,7 +132,7 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   /// Creates and owns a native viewport with whatever defaults native code supplies.
   /// </summary>
   public SELLAVEXViewPort() : this(NativeBindings.new_SELLAVEXViewPort(), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -141,7 +141,7 @@ SciChart.Core.Helpers.FinalizerDebugHelper.DebugFinalizer(this);
   /// range of 0 to 1.
   /// </summary>
   public SELLAVEXViewPort(int _x, int _y, uint _width, uint _height, float _minZ, float _maxZ) : this(NativeBindings.new_SELLAVEXViewPort__SWIG_1(_x, _y, _width, _height, _minZ, _maxZ), true) {
-    if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+    if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
 }

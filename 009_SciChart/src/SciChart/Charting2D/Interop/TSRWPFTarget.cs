@@ -52,7 +52,7 @@ namespace SciChart.Charting2D.Interop {
 		}
 
 		public TSRWPFTarget(SELLAVEXRenderingPipeline _pRenderingPipeline, uint _uiWidth, uint _uiHeight) : this(NativeBindings.TSRWPFTarget__SWIG_0(SELLAVEXRenderingPipeline.GetHandle(_pRenderingPipeline), _uiWidth, _uiHeight), true) {
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 		}
 
 		public IntPtr GetSurface() {
@@ -66,7 +66,7 @@ namespace SciChart.Charting2D.Interop {
 				throw new NullReferenceException();
 			}
 			uint ret = NativeBindings.TSRWPFTarget_GetWidth(swigCPtr);
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 			return ret;
 		}
 
@@ -76,7 +76,7 @@ namespace SciChart.Charting2D.Interop {
 				throw new NullReferenceException();
 			}
 			uint ret = NativeBindings.TSRWPFTarget_GetHeight(swigCPtr);
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 			return ret;
 		}
 
@@ -90,7 +90,7 @@ namespace SciChart.Charting2D.Interop {
 				throw new NullReferenceException();
 			}
 			NativeBindings.TSRWPFTarget_ReadPixelsData(swigCPtr, _pDestPointer);
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 		}
 
 		public void ResolveFinalImage() {
@@ -99,7 +99,7 @@ namespace SciChart.Charting2D.Interop {
 				throw new NullReferenceException();
 			}
 			NativeBindings.TSRWPFTarget_ResolveFinalImage(swigCPtr);
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 		}
 
 		public virtual void Bind() {
@@ -108,7 +108,7 @@ namespace SciChart.Charting2D.Interop {
 				throw new NullReferenceException();
 			}
 			NativeBindings.TSRWPFTarget_Bind(swigCPtr);
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 		}
 
 		public void SetRenderingPipeline(SELLAVEXRenderingPipeline _pRenderingPipeline) {
@@ -117,7 +117,7 @@ namespace SciChart.Charting2D.Interop {
 				throw new NullReferenceException();
 			}
 			NativeBindings.TSRWPFTarget_SetRenderingPipeline(swigCPtr, SELLAVEXRenderingPipeline.GetHandle(_pRenderingPipeline));
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 		}
 
 		public SELLAVEXRenderingPipeline GetRenderingPipeline() {
@@ -129,7 +129,7 @@ namespace SciChart.Charting2D.Interop {
 			// deletes the native object. A zero pointer yields null.
 			IntPtr cPtr = NativeBindings.TSRWPFTarget_GetRenderingPipeline(swigCPtr);
 			SELLAVEXRenderingPipeline ret = (cPtr == IntPtr.Zero) ? null : new SELLAVEXRenderingPipeline(cPtr, false);
-			if (NativeBindings.ExceptionState.HasNoPendingException) throw NativeBindings.ExceptionState.TakePendingException();
+			if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
 			return ret;
 		}
 	}

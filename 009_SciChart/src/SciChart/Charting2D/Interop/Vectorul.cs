@@ -262,7 +262,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
           NativeMethods.Vectorul_Clear(swigCPtr);
           // Checks ExceptionState after the native call and throws the exception it holds, so
           // errors raised natively surface in managed code.
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
         }
 
         public void Add(ulong x) {
@@ -271,7 +271,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           NativeMethods.Vectorul_Add(swigCPtr, x);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
         }
 
         private uint size() {
@@ -280,7 +280,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           uint ret = NativeMethods.Vectorul_size(swigCPtr);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
           return ret;
         }
 
@@ -290,7 +290,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           uint ret = NativeMethods.Vectorul_capacity(swigCPtr);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
           return ret;
         }
 
@@ -300,21 +300,21 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           NativeMethods.Vectorul_reserve(swigCPtr, n);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
         }
 
   /// <summary>
   /// This wrapper owns the new native vector and deletes it on Dispose or finalization.
   /// </summary>
   public Vectorul() : this(NativeMethods.new_Vectorul__SWIG_0(), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   /// <summary>
   /// Builds a separate native vector from other. A null other is passed as a zero handle.
   /// </summary>
   public Vectorul(Vectorul other) : this(NativeMethods.new_Vectorul__SWIG_1(Vectorul.GetNativeHandle(other)), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
   /// <summary>
@@ -322,7 +322,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
   /// of its own.
   /// </summary>
   public Vectorul(int capacity) : this(NativeMethods.new_Vectorul__SWIG_2(capacity), true) {
-    if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+    if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
   }
 
         /// <summary>
@@ -334,7 +334,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           ulong ret = NativeMethods.Vectorul_getitemcopy(swigCPtr, index);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
           return ret;
         }
 
@@ -344,7 +344,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           ulong ret = NativeMethods.Vectorul_getitem(swigCPtr, index);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
           return ret;
         }
 
@@ -354,7 +354,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           NativeMethods.Vectorul_setitem(swigCPtr, index, val);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
         }
 
         public void AddRange(Vectorul values) {
@@ -365,7 +365,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
           // values is passed by handle, so a null list becomes a zero handle and is not rejected
           // here.
           NativeMethods.Vectorul_AddRange(swigCPtr, Vectorul.GetNativeHandle(values));
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
         }
 
         public Vectorul GetRange(int index, int count) {
@@ -378,7 +378,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
           // before the exception check, so if a pending exception is thrown, that wrapper's
           // finalizer still frees the memory.
           Vectorul ret = (cPtr == IntPtr.Zero) ? null : new Vectorul(cPtr, true);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
           return ret;
         }
 
@@ -388,7 +388,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           NativeMethods.Vectorul_Insert(swigCPtr, index, x);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
         }
 
         public void InsertRange(int index, Vectorul values) {
@@ -397,7 +397,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           NativeMethods.Vectorul_InsertRange(swigCPtr, index, Vectorul.GetNativeHandle(values));
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
         }
 
         public void RemoveAt(int index) {
@@ -406,7 +406,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           NativeMethods.Vectorul_RemoveAt(swigCPtr, index);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
         }
 
         public void RemoveRange(int index, int count) {
@@ -415,14 +415,14 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           NativeMethods.Vectorul_RemoveRange(swigCPtr, index, count);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
         }
 
         public static Vectorul Repeat(ulong value, int count) {
           IntPtr cPtr = NativeMethods.Vectorul_Repeat(value, count);
           // The result is owned the same way as GetRange. A zero pointer returns null.
           Vectorul ret = (cPtr == IntPtr.Zero) ? null : new Vectorul(cPtr, true);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
           return ret;
         }
 
@@ -432,7 +432,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           NativeMethods.Vectorul_Reverse__SWIG_0(swigCPtr);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
         }
 
         public void Reverse(int index, int count) {
@@ -441,7 +441,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           NativeMethods.Vectorul_Reverse__SWIG_1(swigCPtr, index, count);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
         }
 
         public void SetRange(int index, Vectorul values) {
@@ -452,7 +452,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
           // Writes the items of values over this list starting at index. The list's own size
           // handling is left to the native side.
           NativeMethods.Vectorul_SetRange(swigCPtr, index, Vectorul.GetNativeHandle(values));
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
         }
 
         public bool Contains(ulong value) {
@@ -461,7 +461,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           bool ret = NativeMethods.Vectorul_Contains(swigCPtr, value);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
           return ret;
         }
 
@@ -472,7 +472,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
           }
           // Only the native side decides the result for a value that is not found.
           int ret = NativeMethods.Vectorul_IndexOf(swigCPtr, value);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
           return ret;
         }
 
@@ -482,7 +482,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           int ret = NativeMethods.Vectorul_LastIndexOf(swigCPtr, value);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
           return ret;
         }
 
@@ -492,7 +492,7 @@ public class Vectorul : IDisposable, IEnumerable, IList<ulong> {
             throw new NullReferenceException();
           }
           bool ret = NativeMethods.Vectorul_Remove(swigCPtr, value);
-          if (NativeMethods.ExceptionState.HasNoPendingException) throw NativeMethods.ExceptionState.TakePendingException();
+          if (NativeMethods.ExceptionState.HasPendingException) throw NativeMethods.ExceptionState.TakePendingException();
           return ret;
         }
 
