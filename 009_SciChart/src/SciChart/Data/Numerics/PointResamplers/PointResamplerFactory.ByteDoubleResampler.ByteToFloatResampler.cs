@@ -111,21 +111,21 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
 
             private IPointSeries ResampleUnevenSpacing(IList<byte> xValues, IList<double> yValues, IndexRange pointRange,
-                int pixelsPerPoint, bool isCategory, IRange visibleRange, IPointSeries pointSeries)
+                int viewportWidth, bool isCategory, IRange visibleRange, IPointSeries pointSeries)
             {
-                double yMinSpaceFilling;
-                double yMaxSpaceFilling;
-                // The out values hold X bounds despite their names. They are the first and last X
-                // of the point range, or the visible range bounds.
-                GetValueRange(xValues, pointRange, visibleRange, out yMinSpaceFilling, out yMaxSpaceFilling);
+                double xMin;
+                double xMax;
+                // The X bounds are the first and last X of the point range, or the visible range
+                // bounds.
+                GetValueRange(xValues, pointRange, visibleRange, out xMin, out xMax);
 
                 int min = pointRange.Min;
                 int max = pointRange.Max;
-                // Sized by pixels rather than by points. Example: pixelsPerPoint 500 reserves 1001
+                // Sized by pixels rather than by points. Example: viewportWidth 500 reserves 1001
                 // slots.
-                var capacity = pixelsPerPoint * 2 + 1;
+                var capacity = viewportWidth * 2 + 1;
                 pointSeries.Capacity = capacity;    // reserve enough space to make future resizing unnecessary    
-                ResampleUnevenSpacingCore(xValues, yValues, pointSeries, min, max, yMinSpaceFilling, yMaxSpaceFilling, pixelsPerPoint, isCategory);
+                ResampleUnevenSpacingCore(xValues, yValues, pointSeries, min, max, xMin, xMax, viewportWidth, isCategory);
 
                 return pointSeries;
             }

@@ -133,7 +133,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// Keeps the largest Y of each group of consecutive points, placed at the X of the last
             /// point in the group. The group length is N / (2 * viewportWidth); for example 10,000
             /// points in a 500 pixel viewport gives groups of 10 points. N must be at least twice
-            /// the width, or buckets is zero and the division on the next lines throws.
+            /// the width, or pointsPerBucket is zero and the division on the next lines throws.
             /// </summary>
             private void ResampleMaxLong(
                 IList<byte> xValues, 
@@ -146,16 +146,15 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int from = range.Min;
                 int to = range.Max;
                 int N = to - from + 1;
-                int bucketSize = viewportWidth * 2;
-                // Despite its name, buckets is the number of points per group, and the loop closes
-                // a group each time it has counted that many.
-                int buckets = N / bucketSize;
-                // For the example above, actualBucketSize is 10,000 / 10 = 1,000, the number of
+                int bucketCount = viewportWidth * 2;
+                // The loop closes a group each time it has counted pointsPerBucket points.
+                int pointsPerBucket = N / bucketCount;
+                // For the example above, resampledCount is 10,000 / 10 = 1,000, the number of
                 // groups, and it is used as the capacity hint.
-                int actualBucketSize = N / buckets;
+                int resampledCount = N / pointsPerBucket;
                 double maxPrev = double.MinValue;
 
-                result.Capacity = actualBucketSize;
+                result.Capacity = resampledCount;
 
                 long[] list = yValues.ToUncheckedList();
 
@@ -173,7 +172,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         maxIndex = i;
                     }
 
-                    if (++pointsInBucket >= buckets)
+                    if (++pointsInBucket >= pointsPerBucket)
                     {
                         // For category data X is the point index; otherwise it is the byte X value
                         // widened to double.
@@ -203,12 +202,12 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int from = range.Min;
                 int to = range.Max;
                 int N = to - from + 1;
-                int bucketSize = viewportWidth * 2;
-                int buckets = N / bucketSize;
-                int actualBucketSize = N / buckets;
+                int bucketCount = viewportWidth * 2;
+                int pointsPerBucket = N / bucketCount;
+                int resampledCount = N / pointsPerBucket;
                 double minPrev = double.MaxValue;
 
-                result.Capacity = actualBucketSize;
+                result.Capacity = resampledCount;
 
                 long[] list = yValues.ToUncheckedList();
 
@@ -223,7 +222,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         minIndex = i;
                     }
 
-                    if (++pointsInBucket >= buckets)
+                    if (++pointsInBucket >= pointsPerBucket)
                     {
                         var xVal = isCategoryData ? i : ByteToDouble(xValues[i]);
                         PointSeriesExtensions.AddPoint(result, minIndex, xVal, minPrev);
@@ -249,13 +248,13 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int from = range.Min;
                 int to = range.Max;
                 int N = to - from + 1;
-                int bucketSize = viewportWidth * 2;
-                int buckets = N / bucketSize;
-                int actualBucketSize = N / buckets;
+                int bucketCount = viewportWidth * 2;
+                int pointsPerBucket = N / bucketCount;
+                int resampledCount = N / pointsPerBucket;
                 double minPrev = double.MaxValue;
                 double maxPrev = double.MinValue;
 
-                result.Capacity = actualBucketSize;
+                result.Capacity = resampledCount;
 
                 long[] list = yValues.ToUncheckedList();
 
@@ -266,7 +265,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     minPrev = minPrev < nextMin ? minPrev : nextMin;
                     maxPrev = maxPrev > nextMin ? maxPrev : nextMin;
 
-                    if (++pointsInBucket >= buckets)
+                    if (++pointsInBucket >= pointsPerBucket)
                     {
                         var xVal = isCategoryData ? i : ByteToDouble(xValues[i]);
                         PointSeriesExtensions.AddPoint(result, i, xVal, (0.5 * (minPrev + maxPrev)));
@@ -296,12 +295,12 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int from = range.Min;
                 int to = range.Max;
                 int N = to - from + 1;
-                int bucketSize = viewportWidth * 2;
-                int buckets = N / bucketSize;
-                int actualBucketSize = N / buckets;
+                int bucketCount = viewportWidth * 2;
+                int pointsPerBucket = N / bucketCount;
+                int resampledCount = N / pointsPerBucket;
                 double maxPrev = double.MinValue;
 
-                result.Capacity = actualBucketSize;
+                result.Capacity = resampledCount;
 
                 uint[] list = yValues.ToUncheckedList();
 
@@ -317,7 +316,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         maxIndex = i;
                     }
 
-                    if (++pointsInBucket >= buckets)
+                    if (++pointsInBucket >= pointsPerBucket)
                     {
                         var xVal = isCategoryData ? i : ByteToDouble(xValues[i]);
                         PointSeriesExtensions.AddPoint(result, maxIndex, xVal, maxPrev);
@@ -338,12 +337,12 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int from = range.Min;
                 int to = range.Max;
                 int N = to - from + 1;
-                int bucketSize = viewportWidth * 2;
-                int buckets = N / bucketSize;
-                int actualBucketSize = N / buckets;
+                int bucketCount = viewportWidth * 2;
+                int pointsPerBucket = N / bucketCount;
+                int resampledCount = N / pointsPerBucket;
                 double minPrev = double.MaxValue;
 
-                result.Capacity = actualBucketSize;
+                result.Capacity = resampledCount;
 
                 uint[] list = yValues.ToUncheckedList();
 
@@ -358,7 +357,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         minIndex = i;
                     }
 
-                    if (++pointsInBucket >= buckets)
+                    if (++pointsInBucket >= pointsPerBucket)
                     {
                         var xVal = isCategoryData ? i : ByteToDouble(xValues[i]);
                         PointSeriesExtensions.AddPoint(result, minIndex, xVal, minPrev);
@@ -382,13 +381,13 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int from = range.Min;
                 int to = range.Max;
                 int N = to - from + 1;
-                int bucketSize = viewportWidth * 2;
-                int buckets = N / bucketSize;
-                int actualBucketSize = N / buckets;
+                int bucketCount = viewportWidth * 2;
+                int pointsPerBucket = N / bucketCount;
+                int resampledCount = N / pointsPerBucket;
                 double minPrev = double.MaxValue;
                 double maxPrev = double.MinValue;
 
-                result.Capacity = actualBucketSize;
+                result.Capacity = resampledCount;
 
                 uint[] list = yValues.ToUncheckedList();
 
@@ -399,7 +398,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     minPrev = minPrev < nextMin ? minPrev : nextMin;
                     maxPrev = maxPrev > nextMin ? maxPrev : nextMin;
 
-                    if (++pointsInBucket >= buckets)
+                    if (++pointsInBucket >= pointsPerBucket)
                     {
                         var xVal = isCategoryData ? i : ByteToDouble(xValues[i]);
                         PointSeriesExtensions.AddPoint(result, i, xVal, (0.5 * (minPrev + maxPrev)));

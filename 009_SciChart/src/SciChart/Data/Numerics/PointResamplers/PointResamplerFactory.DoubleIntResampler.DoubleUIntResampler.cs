@@ -361,7 +361,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.Mid:
-                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.None:
                         ResampleNone(xValues, yValues, pointRange, false, pointSeries);

@@ -38,19 +38,18 @@ namespace SciChart.Data.Numerics.PointResamplers
                 
                 int count = 0;
                 int n = -1;
-                // max1 holds the running minimum despite its name. It starts at double.MaxValue so
-                // the first value always replaces it.
-                double max1 = double.MaxValue;
+                // minY starts at double.MaxValue so the first value always replaces it.
+                double minY = double.MaxValue;
 
                 for (int i = min; i <= max; i++)
                 {
                     double y2 = yValues2[i];
 
                     // The >= test lets the last of several equal minima set the reported index.
-                    if (max1 >= y2)
+                    if (minY >= y2)
                     {
                         n = i; //Store index, so we can return min index value
-                        max1 = y2; //Store min value
+                        minY = y2; //Store min value
                     }
  
                     count++;
@@ -63,11 +62,11 @@ namespace SciChart.Data.Numerics.PointResamplers
                         // or as that point's X value. The Y comes from index n.
                         double index = isCategoryData ? i : AsDouble(xValues[i]);
  
-                        PointSeriesExtensions.AddPoint(pointSeries, n, index, max1);
+                        PointSeriesExtensions.AddPoint(pointSeries, n, index, minY);
  
                         // Resets so the next bucket starts a fresh minimum. Index n keeps its old
                         // value until the next comparison replaces it.
-                        max1 = double.MaxValue;
+                        minY = double.MaxValue;
                         count = 0;
                     }
                 }
@@ -76,7 +75,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Filters data of type UInt32 down using Mid algorithm
             /// </summary>
-            private void ResampleMinMax(IList<double> xValues, IList<uint> yValues, IndexRange pointRange, int containerWidth, bool isCategoryData, IPointSeries pointSeries)
+            private void ResampleMid(IList<double> xValues, IList<uint> yValues, IndexRange pointRange, int containerWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 int min = pointRange.Min;
                 int max = pointRange.Max;
@@ -92,17 +91,17 @@ namespace SciChart.Data.Numerics.PointResamplers
                 uint[] yValues2 = yValues.ToUncheckedList();
  
                 int count = 0;
-                // max1 tracks the bucket minimum and min1 the bucket maximum. Each starts at the
+                // minY tracks the bucket minimum and maxY the bucket maximum. Each starts at the
                 // opposite extreme so the first value sets both.
-                double max1 = double.MaxValue;
-                double min1 = double.MinValue;
+                double minY = double.MaxValue;
+                double maxY = double.MinValue;
  
                 for (int i = min; i <= max; i++)
                 {
                     double y2 = yValues2[i];
 
-                    max1 = max1 < y2 ? max1 : y2;
-                    min1 = min1 > y2 ? min1 : y2;
+                    minY = minY < y2 ? minY : y2;
+                    maxY = maxY > y2 ? maxY : y2;
                     count++;
 
                 
@@ -112,11 +111,11 @@ namespace SciChart.Data.Numerics.PointResamplers
  
                         // Y is the midpoint of the bucket's extremes. For example, values 2 and 10
                         // give 6. The point index is the last index in the bucket.
-                        PointSeriesExtensions.AddPoint(pointSeries, i, index, (max1 + min1)*0.5f);
+                        PointSeriesExtensions.AddPoint(pointSeries, i, index, (minY + maxY)*0.5f);
                         
  
-                        max1 = double.MaxValue;
-                        min1 = double.MinValue;
+                        minY = double.MaxValue;
+                        maxY = double.MinValue;
                         count = 0;
                     }
                 }
@@ -388,16 +387,16 @@ namespace SciChart.Data.Numerics.PointResamplers
                 long[] yValues2 = yValues.ToUncheckedList();
  
                 int count = 0;
-                // max1 tracks the minimum and min1 the maximum, as in the UInt32 Mid routine.
-                double max1 = double.MaxValue;
-                double min1 = double.MinValue;
+                // minY tracks the minimum and maxY the maximum, as in the UInt32 Mid routine.
+                double minY = double.MaxValue;
+                double maxY = double.MinValue;
  
                 for (int i = min; i <= max; i++)
                 {
                     double y2 = yValues2[i];
 
-                    max1 = max1 < y2 ? max1 : y2;
-                    min1 = min1 > y2 ? min1 : y2;
+                    minY = minY < y2 ? minY : y2;
+                    maxY = maxY > y2 ? maxY : y2;
                     count++;
 
                 
@@ -407,10 +406,10 @@ namespace SciChart.Data.Numerics.PointResamplers
  
                         // Y is the average of the bucket's extremes, plotted at the bucket's last
                         // index.
-                        PointSeriesExtensions.AddPoint(pointSeries, i, index, (max1 + min1)*0.5f);
+                        PointSeriesExtensions.AddPoint(pointSeries, i, index, (minY + maxY)*0.5f);
  
-                        max1 = double.MaxValue;
-                        min1 = double.MinValue;
+                        minY = double.MaxValue;
+                        maxY = double.MinValue;
                         count = 0;
                     }
                 }
@@ -436,17 +435,17 @@ namespace SciChart.Data.Numerics.PointResamplers
  
                 int count = 0;
                 int n = -1;
-                double max1 = double.MaxValue;
+                double minY = double.MaxValue;
  
                 for (int i = min; i <= max; i++)
                 {
                     double y2 = yValues2[i];
 
                     // The >= test keeps the latest index among equal minima.
-                    if (max1 >= y2)
+                    if (minY >= y2)
                     {
                         n = i;
-                        max1 = y2;
+                        minY = y2;
                     }
                     
                     
@@ -456,9 +455,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                     {
                         double index = isCategoryData ? i : ConvertX(xValues[i]);
                         
-                        PointSeriesExtensions.AddPoint(pointSeries, n, index, max1);
+                        PointSeriesExtensions.AddPoint(pointSeries, n, index, minY);
                         
-                        max1 = double.MaxValue;
+                        minY = double.MaxValue;
                         count = 0;
                     }
                 }

@@ -100,16 +100,14 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 int firstIndex = pointRange.Min;
                 int lastIndex = pointRange.Max;
-                int pointsGap = 2 * viewportWidth;
-                // Despite the names, "buckets" holds the number of input points per output point,
-                // and "bucketSpacing" holds the number of output points. For example, 10000 points
-                // (0..9999) and a viewport of 500 give pointsGap 1000, buckets 10 and
-                // bucketSpacing 1000.
-                int buckets = (lastIndex - firstIndex + 1)/pointsGap;
-                int bucketSpacing = (lastIndex - firstIndex + 1)/buckets;
+                int bucketCount = 2 * viewportWidth;
+                // For example, 10000 points (0..9999) and a viewport of 500 give bucketCount 1000,
+                // pointsPerBucket 10 and resampledCount 1000.
+                int pointsPerBucket = (lastIndex - firstIndex + 1)/bucketCount;
+                int resampledCount = (lastIndex - firstIndex + 1)/pointsPerBucket;
                 // Capacity is sized for one output point per group, which is 1000 in the example
                 // above.
-                pointSeries.Capacity = bucketSpacing;
+                pointSeries.Capacity = resampledCount;
                 double max = double.MinValue;
                 int maxIndex = -1;
                 var ysr = ys.ToUncheckedList();
@@ -123,9 +121,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                         maxIndex = i;
                         max = ysr[i];
                     }
-                    // A point is emitted only after a full group of "buckets" inputs. Trailing
+                    // A point is emitted only after a full group of pointsPerBucket inputs. Trailing
                     // inputs that do not complete a group produce no point.
-                    if (++j < buckets)
+                    if (++j < pointsPerBucket)
                         continue;
 
                     // X comes from the group's last index, while the Y maximum may come from an
@@ -146,10 +144,10 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 int firstIndex = pointRange.Min;
                 int lastIndex = pointRange.Max;
-                int pointsGap = 2*viewportWidth;
-                int buckets = (lastIndex - firstIndex + 1)/pointsGap;
-                int bucketSpacing = (lastIndex - firstIndex + 1)/buckets;
-                pointSeries.Capacity = bucketSpacing;
+                int bucketCount = 2*viewportWidth;
+                int pointsPerBucket = (lastIndex - firstIndex + 1)/bucketCount;
+                int resampledCount = (lastIndex - firstIndex + 1)/pointsPerBucket;
+                pointSeries.Capacity = resampledCount;
                 double min = double.MaxValue;
                 int minIndex = -1;
                 var ysr = ys.ToUncheckedList();
@@ -162,7 +160,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         min = ysr[i];
                         minIndex = i;
                     }
-                    if (++j < buckets)
+                    if (++j < pointsPerBucket)
                         continue;
 
                     // As in ResampleMax, X is taken at the group's last index, and minIndex
@@ -181,10 +179,10 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 int firstIndex = pointRange.Min;
                 int lastIndex = pointRange.Max;
-                int pointsGap = 2*viewportWidth;
-                int buckets = (lastIndex - firstIndex + 1)/pointsGap;
-                int bucketSpacing = (lastIndex - firstIndex + 1)/buckets;
-                pointSeries.Capacity = bucketSpacing;
+                int bucketCount = 2*viewportWidth;
+                int pointsPerBucket = (lastIndex - firstIndex + 1)/bucketCount;
+                int resampledCount = (lastIndex - firstIndex + 1)/pointsPerBucket;
+                pointSeries.Capacity = resampledCount;
                 double min = double.MaxValue;
                 double max = double.MinValue;
                 var ysr = ys.ToUncheckedList();
@@ -195,7 +193,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // For example, Y values 4, 10 and 6 give 7.
                     min = min < ysr[i] ? min : ysr[i];
                     max = max > ysr[i] ? max : ysr[i];
-                    if (++j < buckets)
+                    if (++j < pointsPerBucket)
                         continue;
 
                     double x = isCategoryData ? i : ConvertSByteToDouble(xs[i]);
@@ -411,10 +409,10 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 int firstIndex = pointRange.Min;
                 int lastIndex = pointRange.Max;
-                int pointsGap = 2 * viewportWidth;
-                int buckets = (lastIndex - firstIndex + 1) / pointsGap;
-                int bucketSpacing = (lastIndex - firstIndex + 1) / buckets;
-                pointSeries.Capacity = bucketSpacing;
+                int bucketCount = 2 * viewportWidth;
+                int pointsPerBucket = (lastIndex - firstIndex + 1) / bucketCount;
+                int resampledCount = (lastIndex - firstIndex + 1) / pointsPerBucket;
+                pointSeries.Capacity = resampledCount;
                 // Converting a long above 2^53 in magnitude to double can round, so nearby large Y
                 // values may compare equal here.
                 double max = double.MinValue;
@@ -430,9 +428,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                         maxIndex = i;
                         max = ysr[i];
                     }
-                    // As with uint Y values, "buckets" is the number of points per output point,
+                    // As with uint Y values, pointsPerBucket is the number of points per output point,
                     // and inputs left over after the last full group are not emitted.
-                    if (++j < buckets)
+                    if (++j < pointsPerBucket)
                         continue;
 
                     // X is taken at the group's last index, and maxIndex records where the maximum

@@ -83,17 +83,16 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 int xIndexMax = indexRange.Max;
                 int xIndexMin = indexRange.Min;
-                int numPointsPerBucket = 2 * viewportWidth;
+                int bucketCount = 2 * viewportWidth;
 
                 int count = xIndexMax - xIndexMin + 1;
-                // Despite the name, this is the number of samples folded into each output point.
-                // With 10000 points and viewportWidth 500: numPointsPerBucket = 1000, bucketCount
-                // = 10, chunkSize = 1000.
-                int bucketCount = count / numPointsPerBucket;
-                int chunkSize = count / bucketCount;
+                // With 10000 points and viewportWidth 500: bucketCount = 1000, pointsPerBucket
+                // = 10, resampledCount = 1000.
+                int pointsPerBucket = count / bucketCount;
+                int resampledCount = count / pointsPerBucket;
 
                 // Expected output size, about two points per pixel (1000 in the example above).
-                pointSeries.Capacity = chunkSize;
+                pointSeries.Capacity = resampledCount;
 
                 double max = double.MinValue;
 
@@ -115,9 +114,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                         max = yValue_max;
                     }
 
-                    // A point is emitted only after every bucketCount samples. Samples after the
+                    // A point is emitted only after every pointsPerBucket samples. Samples after the
                     // last full bucket add no point.
-                    if (++j < bucketCount)
+                    if (++j < pointsPerBucket)
                     {
                         continue;
                     }
@@ -139,15 +138,15 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 int xIndexMax = indexRange.Max;
                 int xIndexMin = indexRange.Min;
-                int numPointsPerBucket = 2 * viewportWidth;
+                int bucketCount = 2 * viewportWidth;
 
                 int count = xIndexMax - xIndexMin + 1;
-                // Same sizing as MaxResample: bucketCount samples per output point, and chunkSize
+                // Same sizing as MaxResample: pointsPerBucket samples per output point, and resampledCount
                 // output points.
-                int bucketCount = count / numPointsPerBucket;
-                int chunkSize = count / bucketCount;
+                int pointsPerBucket = count / bucketCount;
+                int resampledCount = count / pointsPerBucket;
 
-                pointSeries.Capacity = chunkSize;
+                pointSeries.Capacity = resampledCount;
 
                 double min = double.MaxValue;
 
@@ -168,9 +167,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                         min = yValue_min;
                     }
 
-                    // Only full buckets of bucketCount samples produce a point. A trailing partial
+                    // Only full buckets of pointsPerBucket samples produce a point. A trailing partial
                     // bucket is dropped.
-                    if (++j < bucketCount)
+                    if (++j < pointsPerBucket)
                     {
                         continue;
                     }
@@ -188,13 +187,13 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 int xIndexMax = indexRange.Max;
                 int xIndexMin = indexRange.Min;
-                int numPointsPerBucket = 2 * viewportWidth;
+                int bucketCount = 2 * viewportWidth;
 
                 int count = xIndexMax - xIndexMin + 1;
-                int bucketCount = count / numPointsPerBucket;
-                int chunkSize = count / bucketCount;
+                int pointsPerBucket = count / bucketCount;
+                int resampledCount = count / pointsPerBucket;
 
-                pointSeries.Capacity = chunkSize;
+                pointSeries.Capacity = resampledCount;
 
                 double min = double.MaxValue;
                 double max = double.MinValue;
@@ -212,7 +211,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     min = yValue_mid < min ? yValue_mid : min;
                     max = yValue_mid > max ? yValue_mid : max;
 
-                    if (++j < bucketCount)
+                    if (++j < pointsPerBucket)
                     {
                         continue;
                     }
@@ -239,11 +238,11 @@ namespace SciChart.Data.Numerics.PointResamplers
                 var indexMin = indexRange.Min;
 
                 // Capacity is two points per pixel plus one.
-                int numPointsPerBucket = viewportWidth * 2 + 1;
+                int capacity = viewportWidth * 2 + 1;
 
                 // The X bounds passed on come from GetXBounds, so bucketing follows the visible
                 // range when one is given.
-                pointSeries.Capacity = numPointsPerBucket;
+                pointSeries.Capacity = capacity;
                 
                 GroupbyWithUnevenSpacing(xValues, yValues, pointSeries, indexMin, indexMax, rangeMin, rangeMax, viewportWidth, isCategoryData);
 

@@ -20,18 +20,18 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <param name="yValues">The y values of the original data</param>
             /// <param name="pointRange">The point range in the original data that should be sampled</param>
             /// <param name="bufferSize">Should be a multiple of 2</param>
-            /// <param name="isWordWide">If true, the point index is output as the x value</param>
+            /// <param name="isCategoryData">If true, the point index is output as the x value</param>
             /// <param name="pointSeries">An output list of points that will contain the result of resampling</param>
-            private void ResampleMinFloat(IList<uint> xValues, IList<float> yValues, IndexRange pointRange, int bufferSize, bool isWordWide, IPointSeries pointSeries)
+            private void ResampleMinFloat(IList<uint> xValues, IList<float> yValues, IndexRange pointRange, int bufferSize, bool isCategoryData, IPointSeries pointSeries)
             {
-                // Despite its name, groupCount is the number of input points in each output group,
-                // and outputCount is the number of groups. For example, 10000 points with
-                // bufferSize 500 give groupSize 1000, groupCount 10 and outputCount 1000.
+                // pointsPerBucket is the number of input points in each output group, and
+                // outputCount is the number of groups. For example, 10000 points with bufferSize
+                // 500 give bucketCount 1000, pointsPerBucket 10 and outputCount 1000.
                 var index = pointRange.Min;
                 var inputCount = pointRange.Max - index + 1;
-                int groupSize = 2 * bufferSize;
-                int groupCount = inputCount / groupSize;
-                int outputCount = inputCount / groupCount;
+                int bucketCount = 2 * bufferSize;
+                int pointsPerBucket = inputCount / bucketCount;
+                int outputCount = inputCount / pointsPerBucket;
 
                 pointSeries.Capacity = outputCount;
 
@@ -43,7 +43,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                 float[] yValuesArray = yValues.ToUncheckedList();
                 // Points left over after the last full group are not emitted. With 10005 points
-                // and groupCount 10, the final 5 are dropped.
+                // and pointsPerBucket 10, the final 5 are dropped.
                 for (; index <= pointRange.Max; ++index)
                 {
                     double yValue = yValuesArray[index];
@@ -54,11 +54,11 @@ namespace SciChart.Data.Numerics.PointResamplers
                         groupIndex = index;
                         minValue = yValue;
                     }
-                    if (++count == groupCount)
+                    if (++count == pointsPerBucket)
                     {
                         // The X of the emitted point is taken from the last point of the group,
                         // while the point index passed to AddPoint is that of the minimum.
-                        double value = isWordWide ? index : ToDoubleX(xValues[index]);
+                        double value = isCategoryData ? index : ToDoubleX(xValues[index]);
                         PointSeriesExtensions.AddPoint(pointSeries, groupIndex, value, minValue);
                         minValue = double.MaxValue;
                         count = 0;
@@ -73,18 +73,18 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <param name="yValues">The y values of the original data</param>
             /// <param name="pointRange">The point range in the original data that should be sampled</param>
             /// <param name="bufferSize">Should be a multiple of 2</param>
-            /// <param name="isWordWide">If true, the point index is output as the x value</param>
+            /// <param name="isCategoryData">If true, the point index is output as the x value</param>
             /// <param name="pointSeries">An output list of points that will contain the result of resampling</param>
-            private void ResampleMinMaxFloat(IList<uint> xValues, IList<float> yValues, IndexRange pointRange, int bufferSize, bool isWordWide, IPointSeries pointSeries)
+            private void ResampleMinMaxFloat(IList<uint> xValues, IList<float> yValues, IndexRange pointRange, int bufferSize, bool isCategoryData, IPointSeries pointSeries)
             {
-                // groupCount is the number of points per group, and outputCount is the number of
+                // pointsPerBucket is the number of points per group, and outputCount is the number of
                 // groups. For example, 8000 points with bufferSize 400 give groups of 10 and 800
                 // output points.
                 var index = pointRange.Min;
                 var inputCount = pointRange.Max - index + 1;
-                int groupSize = 2 * bufferSize;
-                int groupCount = inputCount / groupSize;
-                int outputCount = inputCount / groupCount;
+                int bucketCount = 2 * bufferSize;
+                int pointsPerBucket = inputCount / bucketCount;
+                int outputCount = inputCount / pointsPerBucket;
 
                 pointSeries.Capacity = outputCount;
 
@@ -93,16 +93,16 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int count = 0;
 
                 float[] yValuesArray = yValues.ToUncheckedList();
-                // Only complete groups of groupCount points produce output, so any trailing
+                // Only complete groups of pointsPerBucket points produce output, so any trailing
                 // remainder is ignored.
                 for (; index <= pointRange.Max; ++index)
                 {
                     double yValue = yValuesArray[index];
                     minValue = minValue < yValue ? minValue : yValue;
                     maxValue = maxValue > yValue ? maxValue : yValue;
-                    if (++count == groupCount)
+                    if (++count == pointsPerBucket)
                     {
-                        var value = isWordWide ? index : ToDoubleX(xValues[index]);
+                        var value = isCategoryData ? index : ToDoubleX(xValues[index]);
                         // One point is emitted per group, at the group's last index and X. Its Y
                         // is the midpoint of the extremes: a min of 2 and a max of 6 give 4.
                         PointSeriesExtensions.AddPoint(pointSeries, index, value, 0.5 * (maxValue + minValue));
@@ -113,7 +113,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 }
             }
 
-            private IPointSeries ResampleRangeFloat(IList<uint> xValues, IList<float> yValues, IndexRange pointRange, int bufferSize, bool isWordWide, IRange visibleRange, IPointSeries pointSeries)
+            private IPointSeries ResampleRangeFloat(IList<uint> xValues, IList<float> yValues, IndexRange pointRange, int bufferSize, bool isCategoryData, IRange visibleRange, IPointSeries pointSeries)
             {
                 double firstX;
                 double lastX;
@@ -125,7 +125,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int xMin = pointRange.Min;
                 // This reserves room for a minimum and a maximum per pixel, plus one extra point.
                 pointSeries.Capacity = bufferSize * 2 + 1;
-                ResampleMinAndMaxImpl(xValues, yValues, pointSeries, xMin, xMax, firstX, lastX, bufferSize, isWordWide);
+                ResampleMinAndMaxImpl(xValues, yValues, pointSeries, xMin, xMax, firstX, lastX, bufferSize, isCategoryData);
 
                 return pointSeries;
             }
@@ -317,9 +317,9 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <param name="yValues">The y values of the original data</param> 
             /// <param name="indexRange">The point range in the original data that should be sampled</param> 
             /// <param name="viewportWidth">The width of the viewport in pixels</param> 
-            /// <param name="isWordWide">If true, the point index is output as the x value</param>
+            /// <param name="isCategoryData">If true, the point index is output as the x value</param>
             /// <param name="pointSeries">An output list of points that will contain the result of resampling</param>
-            private void ResampleMaxInt(IList<uint> xValues, IList<int> yValues, IndexRange indexRange, int viewportWidth, bool isWordWide, IPointSeries pointSeries)
+            private void ResampleMaxInt(IList<uint> xValues, IList<int> yValues, IndexRange indexRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 // Here intervalCount is the number of points per interval, and intervalSize is the
                 // number of intervals. For example, 6000 points with a viewport of 300 give
@@ -359,7 +359,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     {
                         // The X is taken from the interval's last point, while the index passed to
                         // AddPoint is that of the maximum.
-                        double xValue = isWordWide ? index : ConvertXToDouble(xValues[index]);
+                        double xValue = isCategoryData ? index : ConvertXToDouble(xValues[index]);
                         PointSeriesExtensions.AddPoint(pointSeries, groupIndex, xValue, maxValue);
 
                         maxValue = double.MinValue;
@@ -375,17 +375,17 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <param name="yValues">The y values of the original data</param>
             /// <param name="pointRange">The range of points in the source x, y values to sample</param>
             /// <param name="bufferSize">The number of points in the resampling window. If maximum resampling is desired use 2</param> 
-            /// <param name="isWordWide">If true, the point index is output as the x value</param>
+            /// <param name="isCategoryData">If true, the point index is output as the x value</param>
             /// <param name="pointSeries">An output list of points that will contain the result of resampling</param>
-            private void ResampleMinInt(IList<uint> xValues, IList<int> yValues, IndexRange pointRange, int bufferSize, bool isWordWide, IPointSeries pointSeries)
+            private void ResampleMinInt(IList<uint> xValues, IList<int> yValues, IndexRange pointRange, int bufferSize, bool isCategoryData, IPointSeries pointSeries)
             {
                 var index = pointRange.Min;
                 var inputCount = pointRange.Max - index + 1;
-                int groupSize = 2 * bufferSize;
-                // groupCount is the number of points per group, and outputCount is the number of
+                int bucketCount = 2 * bufferSize;
+                // pointsPerBucket is the number of points per group, and outputCount is the number of
                 // groups.
-                int groupCount = inputCount / groupSize;
-                int outputCount = inputCount / groupCount;
+                int pointsPerBucket = inputCount / bucketCount;
+                int outputCount = inputCount / pointsPerBucket;
 
                 pointSeries.Capacity = outputCount;
 
@@ -403,11 +403,11 @@ namespace SciChart.Data.Numerics.PointResamplers
                         groupIndex = index;
                         minValue = yValue;
                     }
-                    if (++count == groupCount)
+                    if (++count == pointsPerBucket)
                     {
                         // The X is taken from the group's last point, while the index passed to
                         // AddPoint is that of the minimum.
-                        double value = isWordWide ? index : ConvertXToDouble(xValues[index]);
+                        double value = isCategoryData ? index : ConvertXToDouble(xValues[index]);
                         PointSeriesExtensions.AddPoint(pointSeries, groupIndex, value, minValue);
                         minValue = double.MaxValue;
                         count = 0;
@@ -422,17 +422,17 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <param name="yValues">The y values of the original data</param>
             /// <param name="pointRange">The range of points in the source x, y values to sample</param>
             /// <param name="bufferSize">The number of points in the resampling window. If maximum resampling is desired use 2</param>
-            /// <param name="isWordWide">If true, the point index is output as the x value</param>
+            /// <param name="isCategoryData">If true, the point index is output as the x value</param>
             /// <param name="pointSeries">An output list of points that will contain the result of resampling</param>
-            private void ResampleMidInt(IList<uint> xValues, IList<int> yValues, IndexRange pointRange, int bufferSize, bool isWordWide, IPointSeries pointSeries)
+            private void ResampleMidInt(IList<uint> xValues, IList<int> yValues, IndexRange pointRange, int bufferSize, bool isCategoryData, IPointSeries pointSeries)
             {
                 var index = pointRange.Min;
                 var inputCount = pointRange.Max - index + 1;
-                int groupSize = 2 * bufferSize;
+                int bucketCount = 2 * bufferSize;
                 // For example, 4000 points with bufferSize 200 give groups of 10 points and 400
                 // output points.
-                int groupCount = inputCount / groupSize;
-                int outputCount = inputCount / groupCount;
+                int pointsPerBucket = inputCount / bucketCount;
+                int outputCount = inputCount / pointsPerBucket;
 
                 pointSeries.Capacity = outputCount;
 
@@ -447,9 +447,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                     minValue = minValue < yValue ? minValue : yValue;
                     maxValue = maxValue > yValue ? maxValue : yValue;
 
-                    if (++count == groupCount)
+                    if (++count == pointsPerBucket)
                     {
-                        double xValue = isWordWide ? index : ConvertXToDouble(xValues[index]);
+                        double xValue = isCategoryData ? index : ConvertXToDouble(xValues[index]);
                         // The midpoint of min -3 and max 5 is 1. Integer Y values are widened to
                         // double first, so the sum cannot overflow int.
                         double yMid = 0.5 * (maxValue + minValue);
@@ -462,7 +462,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 }
             }
 
-            private IPointSeries ResampleUnevenInt(IList<uint> xValues, IList<int> yValues, IndexRange pointRange, int bufferSize, bool isWordWide, IRange visibleRange, IPointSeries pointSeries)
+            private IPointSeries ResampleUnevenInt(IList<uint> xValues, IList<int> yValues, IndexRange pointRange, int bufferSize, bool isCategoryData, IRange visibleRange, IPointSeries pointSeries)
             {
                 double firstX;
                 double lastX;
@@ -474,7 +474,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int xMin = pointRange.Min;
                 // This reserves room for a minimum and a maximum per pixel, plus one extra point.
                 pointSeries.Capacity = bufferSize * 2 + 1;
-                ResampleMinAndMaxImpl(xValues, yValues, pointSeries, xMin, xMax, firstX, lastX, bufferSize, isWordWide);
+                ResampleMinAndMaxImpl(xValues, yValues, pointSeries, xMin, xMax, firstX, lastX, bufferSize, isCategoryData);
 
                 return pointSeries;
             }
