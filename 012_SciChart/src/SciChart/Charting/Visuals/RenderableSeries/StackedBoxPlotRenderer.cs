@@ -21,14 +21,14 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         /// <inheritdoc />
         public override void DrawStackedSeries(IRenderContext2D renderContext)
         {
-            var visibleSeries = ahp.Where(s => s.IsVisible);
+            var visibleSeries = stackedSeriesList.Where(s => s.IsVisible);
             // Every series in the collection calls this once per frame; only the call that reaches
             // the visible count draws, so all shifted columns are laid out from the same group
             // widths, and the counter is reset for the next frame.
-            ahr++;
-            if (ahr < visibleSeries.Count())
+            drawRequestCount++;
+            if (drawRequestCount < visibleSeries.Count())
                 return;
-            ahr = 0;
+            drawRequestCount = 0;
 
             var orderedList = visibleSeries.Where(s => s.CurrentRenderPassData?.PointSeries != null).ToList();
             if (!orderedList.Any())
@@ -64,7 +64,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
                 if (!(stackedSeries is BaseRenderableSeries))
                     continue;
 
-                candlestickSeries.rto(renderContext, stackedSeries.CurrentRenderPassData);
+                candlestickSeries.EndRenderPass(renderContext, stackedSeries.CurrentRenderPassData);
             }
         }
 
@@ -72,7 +72,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         public int CalculateGroupCountAtX(IStackedBoxPlotRenderableSeries series, double xValue, out int groupIndex)
         {
             var visibleStackedSeries =
-                ahp.Where(s => s.IsVisible).Where(s => s.StackedGroupId == series.StackedGroupId).ToList();
+                stackedSeriesList.Where(s => s.IsVisible).Where(s => s.StackedGroupId == series.StackedGroupId).ToList();
             // The slot index follows the series' position in the collection among the visible
             // members of its group; it is -1 when the series itself is hidden.
             groupIndex = visibleStackedSeries.IndexOf(series);
@@ -83,11 +83,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         public double CalculateColumnWidth(IStackedBoxPlotRenderableSeries series, out double columnSpacing)
         {
             columnSpacing = 0d;
-            var groupsCount = ahp.Where(s => s.IsVisible).Count(s => s.StackedGroupId == series.StackedGroupId);
+            var groupsCount = stackedSeriesList.Where(s => s.IsVisible).Count(s => s.StackedGroupId == series.StackedGroupId);
             if (groupsCount == 0)
                 return 0.0;
 
-            var foundStackedSeries = ahp.Where(s => s.IsVisible && s.StackedGroupId == series.StackedGroupId)
+            var foundStackedSeries = stackedSeriesList.Where(s => s.IsVisible && s.StackedGroupId == series.StackedGroupId)
                 .FirstOrDefault();
             // Spacing is taken from the first visible series of the group and is always at least
             // one pixel more than that value.
@@ -136,7 +136,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         public IRange GetXRange(bool isLogarithmicAxis)
         {
             IRange rangeFactory = null;
-            foreach (var t in ahp.Where(s => s.IsVisible))
+            foreach (var t in stackedSeriesList.Where(s => s.IsVisible))
             {
                 var stuff = t.DataSeries?.XRange;
                 rangeFactory = rangeFactory == null ? stuff : rangeFactory.Union(stuff);
@@ -149,7 +149,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
                 return rangeFactory;
 
             var numericRange = rangeFactory.AsDoubleRange();
-            var count = ahp.FirstOrDefault(s => s.IsVisible && s.DataSeries != null)?.DataSeries.Count ?? 0;
+            var count = stackedSeriesList.FirstOrDefault(s => s.IsVisible && s.DataSeries != null)?.DataSeries.Count ?? 0;
             // Pads the X range by half a data point on each side, scaled by DataPointWidth. E.g.
             // range 0..10 over 11 points with width 0.8: step 1, padding 0.4, giving -0.4..10.4.
             // With one point, padding is half the width.
@@ -163,7 +163,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
         private double GetDataPointWidth()
         {
-            var firstOrDefault = ahp.FirstOrDefault();
+            var firstOrDefault = stackedSeriesList.FirstOrDefault();
             if (firstOrDefault == null)
                 return 0.0;
             return firstOrDefault.DataPointWidth;
@@ -178,7 +178,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             var min = double.MaxValue;
             var max = double.MinValue;
 
-            foreach (var curSeries in ahp.Where(s => s.IsVisible && s.DataSeries != null))
+            foreach (var curSeries in stackedSeriesList.Where(s => s.IsVisible && s.DataSeries != null))
             {
                 // A null index range gives only index 0; the upper bound is clipped to the last
                 // valid index of each series.

@@ -16,7 +16,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         public double CalculateColumnWidth(IStackedColumnRenderableSeries series, out double columnSpacing)
         {
             var groups = VisibleGroups();
-            var first = ahp.FirstOrDefault(s => s.IsVisible && s.CurrentRenderPassData != null);
+            var first = stackedSeriesList.FirstOrDefault(s => s.IsVisible && s.CurrentRenderPassData != null);
             columnSpacing = first != null ? first.Spacing : 0d;
             if (groups.Length == 0 || first == null)
             {
@@ -109,7 +109,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
 
         private string[] VisibleGroups()
         {
-            return ahp.Where(s => s.IsVisible).Select(s => s.StackedGroupId).Distinct().ToArray();
+            return stackedSeriesList.Where(s => s.IsVisible).Select(s => s.StackedGroupId).Distinct().ToArray();
         }
     }
 }

@@ -61,12 +61,12 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         /// </summary>
         public bool StackedAlsoY0(string stackedSeriesId)
         {
-            var series = ahp.FirstOrDefault(s => s.StackedSeriesId == stackedSeriesId);
+            var series = stackedSeriesList.FirstOrDefault(s => s.StackedSeriesId == stackedSeriesId);
             if (series == null)
             {
                 return false;
             }
-            var below = ahp.TakeWhile(s => !ReferenceEquals(s, series)).LastOrDefault(s => s.IsVisible && s.StackedGroupId == series.StackedGroupId);
+            var below = stackedSeriesList.TakeWhile(s => !ReferenceEquals(s, series)).LastOrDefault(s => s.IsVisible && s.StackedGroupId == series.StackedGroupId);
             return below != null && below.IsDigitalLine;
         }
 

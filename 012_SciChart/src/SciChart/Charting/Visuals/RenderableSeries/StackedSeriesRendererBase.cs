@@ -47,40 +47,40 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         /// <summary>
         /// The stacked series, in stacking order.
         /// </summary>
-        protected readonly List<T> ahp = new List<T>();
+        protected readonly List<T> stackedSeriesList = new List<T>();
 
         /// <summary>
         /// How many series have asked to be drawn in this frame.
         /// </summary>
-        protected int ahr;
+        protected int drawRequestCount;
 
         public int StackedSeriesCount
         {
-            get { return ahp.Count; }
+            get { return stackedSeriesList.Count; }
         }
 
         public void AddSeries(T series)
         {
-            if (!ahp.Contains(series))
+            if (!stackedSeriesList.Contains(series))
             {
-                ahp.Add(series);
+                stackedSeriesList.Add(series);
             }
         }
 
         public void RemoveSeries(T series)
         {
-            ahp.Remove(series);
+            stackedSeriesList.Remove(series);
         }
 
         public virtual void DrawStackedSeries(IRenderContext2D renderContext)
         {
-            var visibleSeries = ahp.Where(s => s.IsVisible).ToList();
-            ahr++;
-            if (ahr < visibleSeries.Count)
+            var visibleSeries = stackedSeriesList.Where(s => s.IsVisible).ToList();
+            drawRequestCount++;
+            if (drawRequestCount < visibleSeries.Count)
             {
                 return;
             }
-            ahr = 0;
+            drawRequestCount = 0;
 
             var drawn = visibleSeries.Where(s => s.CurrentRenderPassData?.PointSeries != null).ToList();
             foreach (var series in drawn)
@@ -96,13 +96,13 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             // The frame ends for each series once all are drawn, so labels sit on top.
             foreach (var series in drawn.OfType<BaseRenderableSeries>())
             {
-                series.rto(renderContext, series.CurrentRenderPassData);
+                series.EndRenderPass(renderContext, series.CurrentRenderPassData);
             }
         }
 
         public IList<T> GetStackedSeriesFromSameGroup(string groupId)
         {
-            return ahp.Where(s => s.StackedGroupId == groupId).ToList();
+            return stackedSeriesList.Where(s => s.StackedGroupId == groupId).ToList();
         }
 
         /// <summary>
@@ -119,7 +119,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         /// </summary>
         public bool IsOneHundredPercentGroup(string groupId)
         {
-            return ahp.Any(s => s.StackedGroupId == groupId && IsOneHundredPercent(s));
+            return stackedSeriesList.Any(s => s.StackedGroupId == groupId && IsOneHundredPercent(s));
         }
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         /// </summary>
         public virtual Tuple<double, double> AccumulateYValueAtX(T series, int index, bool useResampledData = false)
         {
-            var group = ahp.Where(s => s.IsVisible && s.StackedGroupId == series.StackedGroupId).ToList();
+            var group = stackedSeriesList.Where(s => s.IsVisible && s.StackedGroupId == series.StackedGroupId).ToList();
             var position = group.IndexOf(series);
             if (position < 0)
             {
