@@ -317,14 +317,14 @@ namespace SciChart.Charting.Visuals.RenderableSeries
                 provider.OnBeginRenderPass(renderContext);
                 provider.OnDraw(renderContext, renderPassData);
             }
-            rto(renderContext, renderPassData);
+            EndRenderPass(renderContext, renderPassData);
         }
 
         /// <summary>
         /// Ends a frame of the series, also when a stacked-series renderer drew it: the pass data
         /// becomes the series' current one and its data labels, when shown, are drawn.
         /// </summary>
-        internal void rto(IRenderContext2D renderContext, IRenderPassData renderPassData)
+        internal void EndRenderPass(IRenderContext2D renderContext, IRenderPassData renderPassData)
         {
             CurrentRenderPassData = renderPassData;
             var labelSeries = this as IDataLabelProviderSeries;
