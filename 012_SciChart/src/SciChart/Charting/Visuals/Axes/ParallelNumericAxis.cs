@@ -10,17 +10,17 @@ namespace SciChart.Charting.Visuals.Axes
     /// </summary>
     public class ParallelNumericAxis : NumericAxis, IParallelAxis, IAxis, IHitTestable
     {
-        private int bby;
-        private string bbz;
+        private int _axisIndex;
+        private string _axisLabel;
         public int AxisIndex
         {
             get
             {
-                return this.bby;
+                return this._axisIndex;
             }
             set
             {
-                this.bby = value;
+                this._axisIndex = value;
             }
         }
 
@@ -28,11 +28,11 @@ namespace SciChart.Charting.Visuals.Axes
         {
             get
             {
-                return this.bbz;
+                return this._axisLabel;
             }
             set
             {
-                this.bbz = value;
+                this._axisLabel = value;
             }
         }
         public ParallelNumericAxis()
