@@ -342,16 +342,16 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
                 // Arrowhead points are computed only after all length filters pass, so rejected
                 // arrows cost no extra work.
-                ComputeArrowHead(dx, dy, dSq, dp.ArrowHeadLength, dp.ArrowHeadWidth, endX, endY, out var hxb, out var hyb, out var hxt, out var hyt);
+                ComputeArrowHead(dx, dy, dSq, dp.ArrowHeadLength, dp.ArrowHeadWidth, endX, endY, out var arrowLeftX, out var arrowLeftY, out var arrowRightX, out var arrowRightY);
                 using (var lineContext = renderContext.BeginLine(pen, startX, startY))
                 {
                     // The shaft and both barbs are drawn as one polyline going end, barb, end,
                     // barb, so each arrow takes one line call.
                     lineContext
                         .MoveTo(endX, endY)
-                        .MoveTo(hxb, hyb)
+                        .MoveTo(arrowLeftX, arrowLeftY)
                         .MoveTo(endX, endY)
-                        .MoveTo(hxt, hyt);
+                        .MoveTo(arrowRightX, arrowRightY);
                 }
             }
         }
@@ -388,7 +388,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     continue;
                 }
 
-                ComputeArrowHead(dx, dy, dSq, dp.ArrowHeadLength, dp.ArrowHeadWidth, endX, endY, out var hxb, out var hyb, out var hxt, out var hyt);
+                ComputeArrowHead(dx, dy, dSq, dp.ArrowHeadLength, dp.ArrowHeadWidth, endX, endY, out var arrowLeftX, out var arrowLeftY, out var arrowRightX, out var arrowRightY);
                 using (var lineContext = renderContext.BeginLine(pen, startX, startY))
                 {
                     lineContext.MoveTo(endX, endY);
@@ -397,8 +397,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 // over the end of the shaft.
                 using (var ctx = renderContext.BeginPolygon(brush, endX, endY, 0d))
                 {
-                    ctx.MoveTo(hxb, hyb)
-                        .MoveTo(hxt, hyt)
+                    ctx.MoveTo(arrowLeftX, arrowLeftY)
+                        .MoveTo(arrowRightX, arrowRightY)
                         .MoveTo(endX, endY);
                 }
             }
@@ -447,14 +447,14 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 var color = ResolveColor(rs, colorMode, cmap, paletteProvider, index, vx, vy, colorMagnitude, metadata);
                 // Pens are fetched per arrow, since each arrow may have its own colour.
                 var pen = GetOrCreatePen(renderContext, color);
-                ComputeArrowHead(dx, dy, dSq, dp.ArrowHeadLength, dp.ArrowHeadWidth, endX, endY, out var hxb, out var hyb, out var hxt, out var hyt);
+                ComputeArrowHead(dx, dy, dSq, dp.ArrowHeadLength, dp.ArrowHeadWidth, endX, endY, out var arrowLeftX, out var arrowLeftY, out var arrowRightX, out var arrowRightY);
                 using (var lineContext = renderContext.BeginLine(pen, startX, startY))
                 {
                     lineContext
                         .MoveTo(endX, endY)
-                        .MoveTo(hxb, hyb)
+                        .MoveTo(arrowLeftX, arrowLeftY)
                         .MoveTo(endX, endY)
-                        .MoveTo(hxt, hyt);
+                        .MoveTo(arrowRightX, arrowRightY);
                 }
             }
         }
@@ -499,15 +499,15 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 var color = ResolveColor(rs, colorMode, cmap, paletteProvider, index, vx, vy, colorMagnitude, metadata);
                 var pen = GetOrCreatePen(renderContext, color);
                 var brush = GetOrCreateBrush(renderContext, color);
-                ComputeArrowHead(dx, dy, dSq, dp.ArrowHeadLength, dp.ArrowHeadWidth, endX, endY, out var hxb, out var hyb, out var hxt, out var hyt);
+                ComputeArrowHead(dx, dy, dSq, dp.ArrowHeadLength, dp.ArrowHeadWidth, endX, endY, out var arrowLeftX, out var arrowLeftY, out var arrowRightX, out var arrowRightY);
                 using (var lineContext = renderContext.BeginLine(pen, startX, startY))
                 {
                     lineContext.MoveTo(endX, endY);
                 }
                 using (var ctx = renderContext.BeginPolygon(brush, endX, endY, 0d))
                 {
-                    ctx.MoveTo(hxb, hyb)
-                        .MoveTo(hxt, hyt)
+                    ctx.MoveTo(arrowLeftX, arrowLeftY)
+                        .MoveTo(arrowRightX, arrowRightY)
                         .MoveTo(endX, endY);
                 }
             }

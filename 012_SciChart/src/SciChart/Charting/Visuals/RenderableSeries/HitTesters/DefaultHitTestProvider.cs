@@ -400,7 +400,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
         {
             // Move HitTestPoint in a way to make the point rest on a logical line joining both data points.
             // This is also valid in cases wherein if XAxis values are not uniformly distributed.
-            var xds = RenderableSeries.DataSeries;
+            var dataSeries = RenderableSeries.DataSeries;
             if (!nearestHitResult.IsEmpty())
             {
                 var xValue = nearestHitResult.DataSeriesIndex;
@@ -408,12 +408,12 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
 
                 // The last point has no following point to interpolate towards, so the nearest
                 // result is returned unchanged.
-                if (nextIndex < 0 || nextIndex >= xds.Count)
+                if (nextIndex < 0 || nextIndex >= dataSeries.Count)
                 {
                     return nearestHitResult;
                 }
 
-                var yValues = GetPrevAndNextYValues(xValue, dataPoint => ((IComparable)xds.YValues[dataPoint]).ToDouble());
+                var yValues = GetPrevAndNextYValues(xValue, dataPoint => ((IComparable)dataSeries.YValues[dataPoint]).ToDouble());
 
                 nearestHitResult = InterpolatePoint(rawPoint, nearestHitResult, hitTestRadius, yValues);
             }
@@ -423,7 +423,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
 
         protected HitTestInfo InterpolatePoint(Point rawPoint, HitTestInfo nearestHitResult, double hitTestRadius, Tuple<double, double> yValues, Tuple<double, double> y1Values = null)
         {
-            var xds = RenderableSeries.DataSeries;
+            var dataSeries = RenderableSeries.DataSeries;
 
             var xPointVal = nearestHitResult.XValue.ToDouble();
             var yPointVal = yValues.Item1;
@@ -438,8 +438,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
 
             // With NaN drawn as gaps, the next point skips over NaN Y values, so interpolation
             // runs to the next defined value.
-            var xIndex = GetNextPointIndexAndYValue(nearestHitResult.DataSeriesIndex, dataPoint => ((IComparable)xds.YValues[dataPoint]).ToDouble()).Item1;
-            var xPrev = GetXValueByIndex(xds, xIndex).ToDouble();
+            var xIndex = GetNextPointIndexAndYValue(nearestHitResult.DataSeriesIndex, dataPoint => ((IComparable)dataSeries.YValues[dataPoint]).ToDouble()).Item1;
+            var xPrev = GetXValueByIndex(dataSeries, xIndex).ToDouble();
             var nextPointValue = new Point(xPrev, yValues.Item2);
 
             var hitTestData = GetHitDataValue(rawPoint);
@@ -451,11 +451,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
             {
                 y1PointValue = new Point(pointValue.X, y1Values.Item1);
                 var y1NextIvalvValue = new Point(xPrev, y1Values.Item2);
-                y1PointValue = InterpolateBetweenPoints(hitData, y1PointValue, y1NextIvalvValue, xIndex == xds.Count - 1);
-                nearestHitResult.Y1Value = NumericTypes.AsComparable(y1PointValue.Y, xds.YType); //set Y1Value
+                y1PointValue = InterpolateBetweenPoints(hitData, y1PointValue, y1NextIvalvValue, xIndex == dataSeries.Count - 1);
+                nearestHitResult.Y1Value = NumericTypes.AsComparable(y1PointValue.Y, dataSeries.YType); //set Y1Value
             }
 
-            pointValue = InterpolateBetweenPoints(hitData, pointValue, nextPointValue, xIndex == xds.Count - 1); //interpolate Y-For X where X equals mouseDown, X (not uniform)
+            pointValue = InterpolateBetweenPoints(hitData, pointValue, nextPointValue, xIndex == dataSeries.Count - 1); //interpolate Y-For X where X equals mouseDown, X (not uniform)
 
             var hitTestPointUnit =
                 (y1Values == null)
@@ -472,11 +472,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                 nearestHitResult.IsHit = IsHitTest(rawPoint, nearestHitResult, hitTestRadius, previousPointValue, nextPointValue);
             }
 
-            nearestHitResult.XValue = NumericTypes.AsComparable(pointValue.X, xds.XType); //set XValue
-            nearestHitResult.YValue = NumericTypes.AsComparable(pointValue.Y, xds.YType); //set YValue
+            nearestHitResult.XValue = NumericTypes.AsComparable(pointValue.X, dataSeries.XType); //set XValue
+            nearestHitResult.YValue = NumericTypes.AsComparable(pointValue.Y, dataSeries.YType); //set YValue
 
             var index = nearestHitResult.DataSeriesIndex;
-            if ((index + 1) < xds.Count) //if not at end of data set
+            if ((index + 1) < dataSeries.Count) //if not at end of data set
             {
                 double xCoordCurrent;
                 double xCoordNext;
@@ -487,12 +487,12 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                 }
                 else
                 {
-                    xCoordCurrent = xCoordsCalc.GetCoordinate(GetXValueByIndex(xds, index).ToDouble());
-                    xCoordNext = xCoordsCalc.GetCoordinate(GetXValueByIndex(xds, index + 1).ToDouble());
+                    xCoordCurrent = xCoordsCalc.GetCoordinate(GetXValueByIndex(dataSeries, index).ToDouble());
+                    xCoordNext = xCoordsCalc.GetCoordinate(GetXValueByIndex(dataSeries, index + 1).ToDouble());
                 }
 
-                var yCoordCurrentFixed = yCoordsCalc.GetCoordinate(((IComparable)xds.YValues[index]).ToDouble());
-                var yCoordNextFixed = yCoordsCalc.GetCoordinate(((IComparable)xds.YValues[index + 1]).ToDouble());
+                var yCoordCurrentFixed = yCoordsCalc.GetCoordinate(((IComparable)dataSeries.YValues[index]).ToDouble());
+                var yCoordNextFixed = yCoordsCalc.GetCoordinate(((IComparable)dataSeries.YValues[index + 1]).ToDouble());
 
                 var nearestFixedY = new Point(xCoordCurrent, yCoordCurrentFixed);
                 var selectedFixedY = new Point(xCoordNext, yCoordNextFixed);
@@ -504,9 +504,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                 // the index and metadata to the next point when that one is nearer.
                 if (distanceFromNearestNew > distanceFromNearest)
                 {
-                    if (xds.Metadata != null && (xds.HasMetadata))
+                    if (dataSeries.Metadata != null && (dataSeries.HasMetadata))
                     {
-                        nearestHitResult.Metadata = xds.Metadata[index + 1];
+                        nearestHitResult.Metadata = dataSeries.Metadata[index + 1];
                     }
                     nearestHitResult.DataSeriesIndex = index + 1;
                 }
