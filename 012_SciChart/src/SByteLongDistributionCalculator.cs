@@ -5,7 +5,7 @@ using SciChart.Data.Model;
 
 internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalculator<sbyte, long>
 {
-    private const double mul = 0.000125;
+    private const double SpacingTolerance = 0.000125;
 
     private bool _skipCheckThatDataIsEvenlySpaced;
     private double _previousXStep = 1.0;
@@ -66,7 +66,7 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
         var newStep = 1.0;
         // The tolerance scales with the last known step, e.g. a step of 4.0 gives 4.0 * 0.000125 =
         // 0.0005, so near-equal steps still count as even.
-        var xSpacingThreshold = _previousXStep * mul;
+        var xSpacingThreshold = _previousXStep * SpacingTolerance;
         // A single appended point has no internal spacing, so only the gap to the previous point
         // (checked below) can make the series uneven.
         var isEvenlySpaced = (appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, xSpacingThreshold, out newStep));
@@ -163,7 +163,7 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
         }
 
         var newStep = 1.0;
-        var xSpacingThreshold = _previousXStep * mul;
+        var xSpacingThreshold = _previousXStep * SpacingTolerance;
         var isEvenlySpaced = (insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, xSpacingThreshold, out newStep));
         if (insertedCount > 1)
         {
@@ -352,7 +352,7 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
         // A removal can happen anywhere, so spacing is recomputed over the whole list instead of
         // being patched up at a join.
         double newStep;
-        var _xSpacingThreshold = _previousXStep * mul;
+        var _xSpacingThreshold = _previousXStep * SpacingTolerance;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, _xSpacingThreshold, out newStep);
         _previousXStep = DataIsEvenlySpaced ? newStep : _previousXStep;
         RecomputeSortedAscending(xValues);
