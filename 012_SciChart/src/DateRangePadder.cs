@@ -30,8 +30,8 @@ internal static class DateRangePadder
                     range.GrowBy(_growFraction, _growFraction);
                     return range;
                 }
-                long num2 = span2.Ticks;
-                range = RangeFactory.NewRange(range.Min.ToDouble() - num2, range.Max.ToDouble() + num2);
+                long ticks = span2.Ticks;
+                range = RangeFactory.NewRange(range.Min.ToDouble() - ticks, range.Max.ToDouble() + ticks);
             }
         }
         return range;

@@ -11,30 +11,29 @@ internal class IndexRangeZoomer : AxisInteractivityHelper
     public override IRange ZoomBy(IRange initialRange, double minFraction, double maxFraction)
     {
         IRange range = initialRange;
-        IndexRange range2 = initialRange as IndexRange;
-        if (range2 != null)
+        IndexRange indexRange = initialRange as IndexRange;
+        if (indexRange != null)
         {
-            IndexRange range3 = (IndexRange) initialRange;
-            int num = range3.Diff;
-            bool isEmpty = num == 0;
-            bool flag = minFraction > 0.0;
+            int diff = indexRange.Diff;
+            bool isEmpty = diff == 0;
+            bool isMinFractionPositive = minFraction > 0.0;
             // An empty range scales from its own bounds instead of the zero width.
-            int num2 = (int) (maxFraction * (isEmpty ? range3.Max : num)).RoundOff();
-            int num3 = (int) (minFraction * (isEmpty ? range3.Min : num)).RoundOff();
+            int max = (int) (maxFraction * (isEmpty ? indexRange.Max : diff)).RoundOff();
+            int min = (int) (minFraction * (isEmpty ? indexRange.Min : diff)).RoundOff();
             // If a nonzero fraction rounds to 0, the edge still moves by one index, so the zoom
             // always has an effect. With Min 10, Max 20 and maxFraction 0.04, 0.4 rounds to 0 and
             // the step becomes 1, or -1 when minFraction is not positive.
-            num2 = range3.Max + (((num2 != 0) || (maxFraction == 0.0)) ? num2 : (flag ? 1 : -1));
-            num3 = range3.Min - (((num3 != 0) || (minFraction == 0.0)) ? num3 : (flag ? 1 : -1));
+            max = indexRange.Max + (((max != 0) || (maxFraction == 0.0)) ? max : (isMinFractionPositive ? 1 : -1));
+            min = indexRange.Min - (((min != 0) || (minFraction == 0.0)) ? min : (isMinFractionPositive ? 1 : -1));
             // The bounds are swapped if they cross, so Min never exceeds Max.
-            if (num2 < num3)
+            if (max < min)
             {
-                ValueSwapper.Swap(ref num3, ref num2);
+                ValueSwapper.Swap(ref min, ref max);
             }
             // When both bounds meet, the original range is returned unchanged.
-            if (num2 > num3)
+            if (max > min)
             {
-                range = new IndexRange(num3, num2);
+                range = new IndexRange(min, max);
             }
         }
         return range;

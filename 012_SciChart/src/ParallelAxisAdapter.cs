@@ -96,24 +96,22 @@ internal class ParallelAxisAdapter<TItem, TValue> : IParallelCoordinateAxisWrapp
             return;
         // The surface's first X and Y axes supply the coordinate mapping. Before they can map, the
         // method returns and leaves the axis hidden.
-        ICoordinateCalculator<double> calculator1 = this.surface.XAxes[0].GetCurrentCoordinateCalculator();
-        ICoordinateCalculator<double> calculator2 = this.surface.YAxes[0].GetCurrentCoordinateCalculator();
-        ICoordinateCalculator<double> obj1 = calculator1;
-        ICoordinateCalculator<double> obj2 = calculator2;
-        if (obj1 == null || obj2 == null)
+        ICoordinateCalculator<double> xCalculator = this.surface.XAxes[0].GetCurrentCoordinateCalculator();
+        ICoordinateCalculator<double> yCalculator = this.surface.YAxes[0].GetCurrentCoordinateCalculator();
+        if (xCalculator == null || yCalculator == null)
             return;
         using (IUpdateSuspender updateSuspender = this.surface.SuspendUpdates())
         {
             // Column i sits at X value i. For example, axisIndex 2 is placed at the pixel of x =
             // 2.
-            double num1 = obj1.GetCoordinate((double) this.axisIndex);
+            double left = xCalculator.GetCoordinate((double) this.axisIndex);
             // The plot spans Y values 0 to 1. Top is the pixel of 1 and height is pixel(0) minus
             // pixel(1), e.g. 400 - 20 = 380.
-            double num2 = obj2.GetCoordinate(1.0);
-            double num3 = obj2.GetCoordinate(0.0);
-            Canvas.SetLeft((UIElement) this.axis, num1);
-            Canvas.SetTop((UIElement) this.axis, num2);
-            this.axis.Height = num3 - num2;
+            double top = yCalculator.GetCoordinate(1.0);
+            double bottom = yCalculator.GetCoordinate(0.0);
+            Canvas.SetLeft((UIElement) this.axis, left);
+            Canvas.SetTop((UIElement) this.axis, top);
+            this.axis.Height = bottom - top;
             // The range is applied again on each render, so the axis keeps the column's range
             // after a redraw.
             this.axis.VisibleRange = this.dataItem.Range;

@@ -377,17 +377,17 @@ namespace SciChart.Charting.Visuals.Axes
         /// </summary>
         private void DrawScaleGridLines(IRenderContext2D renderContext, Style style, IEnumerable<float> coordinates)
         {
-            double num1;
-            double num2;
+            double lineStart;
+            double lineEnd;
             if (AxisAlignment == AxisAlignment.Top)
             {
-                num1 = 0.0;
-                num2 = renderContext.ViewportSize.Height / 2.0;
+                lineStart = 0.0;
+                lineEnd = renderContext.ViewportSize.Height / 2.0;
             }
             else
             {
-                num1 = renderContext.ViewportSize.Height / 2.0;
-                num2 = renderContext.ViewportSize.Height;
+                lineStart = renderContext.ViewportSize.Height / 2.0;
+                lineEnd = renderContext.ViewportSize.Height;
             }
 
             var lineToStyle = LineToStyle;
@@ -402,7 +402,7 @@ namespace SciChart.Charting.Visuals.Axes
                 // finally.
                 if (styledPen == null || styledPen.Color.A == (byte)0) return;
                 foreach (float optimalBakedCoordinate in coordinates)
-                    DrawScaleGridLine(renderContext, styledPen, optimalBakedCoordinate, num1, num2);
+                    DrawScaleGridLine(renderContext, styledPen, optimalBakedCoordinate, lineStart, lineEnd);
             }
             finally
             {
