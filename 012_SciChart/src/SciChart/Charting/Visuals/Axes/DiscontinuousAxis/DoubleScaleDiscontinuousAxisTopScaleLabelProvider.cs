@@ -12,12 +12,12 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
 
         public override string FormatCursorLabel(IComparable dataValue)
         {
-            return dataValue.ToDateTime().ToString("yyyy/MM/dd ddd");
+            return dataValue.ToDateTime().ToString(FormatYear);
         }
 
         public override string FormatLabel(IComparable dataValue)
         {
-            string str;
+            string label;
             base.CheckAxisType();
             DateTime time = dataValue.ToDateTime();
             // The visible band ratio picks the format: under 8 gives the full date, under 366
@@ -25,24 +25,24 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
             double totalDays = AxisBandsHelper.GetVisibleBandRatio(this.ParentAxis as DoubleScaleDiscontinuousDateTimeAxis);
             if (totalDays < 8.0)
             {
-                return time.ToString("yyyy/MM/dd ddd");
+                return time.ToString(FormatYear);
             }
             if (totalDays < 366.0)
             {
                 // Only the hour digits are kept and put in front of the day text, so 14:30 on 5
                 // March gives "14Mar 05".
-                string str2 = time.ToString("HH:mm");
-                if (str2.Length > 2)
+                string hourText = time.ToString(FormatHour);
+                if (hourText.Length > 2)
                 {
-                    str2 = str2.Substring(0, 2);
+                    hourText = hourText.Substring(0, 2);
                 }
-                str = str2 + time.ToString("MMM dd");
+                label = hourText + time.ToString(FormatDay);
             }
             else
             {
-                str = time.ToString("MMM dd");
+                label = time.ToString(FormatDay);
             }
-            return str;
+            return label;
         }
     }
 }
