@@ -11,7 +11,7 @@ internal sealed class DecimalFloatDistributionCalculator : BaseDataDistributionC
     /// <summary>
     /// Relative tolerance factor applied to the current X spacing when testing for even spacing.
     /// </summary>
-    const double RE1 = 12.5e-5;
+    const double SpacingTolerance = 12.5e-5;
     double m_dataXSpacing = 1.0; // Used when the data is evenly spaced, computed for the xValues that are evenly spaced
     readonly bool m_isXCategoryAxis;
     public DecimalFloatDistributionCalculator(bool xIsIndex)
@@ -83,14 +83,14 @@ internal sealed class DecimalFloatDistributionCalculator : BaseDataDistributionC
         double evenlySpacedXDelta = 1;
         // The tolerance scales with the current spacing, so spacing 1.0 allows a drift of 0.000125
         // and spacing 0.01 allows 0.00000125.
-        double spacingDelta = m_dataXSpacing*RE1;
+        double spacingDelta = m_dataXSpacing*SpacingTolerance;
         var isEvenlySpaced = count == 1 || xValues.IsEvenlySpaced(startIndex, count, spacingDelta, out evenlySpacedXDelta); // Returns true if the new items added are evenly spaced
 
         // A single existing point has no spacing of its own, so the new range sets the reference spacing.
         if (xValuesCount - count == 1 && count >= 2)
         {
             m_dataXSpacing = evenlySpacedXDelta;
-            spacingDelta = m_dataXSpacing*RE1;
+            spacingDelta = m_dataXSpacing*SpacingTolerance;
         }
 
         if (count > 1)
@@ -264,7 +264,7 @@ internal sealed class DecimalFloatDistributionCalculator : BaseDataDistributionC
         IList<decimal> xList = xValues;
         IList<float> yList = yValues;
 
-        var spacingDelta = m_dataXSpacing*RE1;
+        var spacingDelta = m_dataXSpacing*SpacingTolerance;
         double newMinX;
         // After a removal, evenness and minimum spacing are recomputed over the whole X list,
         // because the gap left by the removed points is unknown.
