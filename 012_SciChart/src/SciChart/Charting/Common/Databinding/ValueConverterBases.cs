@@ -124,14 +124,14 @@ namespace SciChart.Charting.Common.Databinding
                 {
                     // The parameter is a required invariant-culture number; a null or unparseable
                     // parameter throws here.
-                    var ppp = double.Parse((string)parameter, CultureInfo.InvariantCulture);
+                    var heightFraction = double.Parse((string)parameter, CultureInfo.InvariantCulture);
                      
                         // The shared measuring block takes the label's font size so its height
                         // matches the label. For example a height of 16 with parameter "0.5" gives
                         // a top margin of 8.
                         tempBlock.FontSize = tb.FontSize;
                         tempBlock.MeasureArrange();
-                        margin.Top = tempBlock.ActualHeight * ppp;
+                        margin.Top = tempBlock.ActualHeight * heightFraction;
                 }
 
                 break;

@@ -100,11 +100,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             // Splits the group's pixel width among its visible members after removing the gaps
             // between them. E.g. width 40, 3 series, spacing 2: (40 - 4) / 3 = 12 per column; a
             // negative result is clamped to zero below.
-            var num = (all - ((groupsCount - 1) * (spacing))) / groupsCount;
+            var columnWidth = (all - ((groupsCount - 1) * (spacing))) / groupsCount;
 
             columnSpacing = spacing;
 
-            return Math.Max(num, 0.0);
+            return Math.Max(columnWidth, 0.0);
         }
 
         /// <inheritdoc />
@@ -248,8 +248,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             var swappedHitPoint = PathGeometryHelper.SwapPointXY(nearestHitResult.HitTestPoint, isVerticalChart);
             double shiftedColumnCenter = CalculateShiftedColumnCenter(series,
                 nearestHitResult.XValue.ToDouble(), groupWidth, spacing);
-            var num = new Point(shiftedColumnCenter, swappedHitPoint.Y);
-            nearestHitResult.HitTestPoint = PathGeometryHelper.SwapPointXY(num, isVerticalChart);
+            var shiftedPoint = new Point(shiftedColumnCenter, swappedHitPoint.Y);
+            nearestHitResult.HitTestPoint = PathGeometryHelper.SwapPointXY(shiftedPoint, isVerticalChart);
             nearestHitResult.IsHit = PointUtil.Distance(nearestHitResult.HitTestPoint, rawPoint) < hitTestRadius;
             // A vertical hit means the cursor lies inside the column's half-width along the column
             // axis, whatever its distance along Y.

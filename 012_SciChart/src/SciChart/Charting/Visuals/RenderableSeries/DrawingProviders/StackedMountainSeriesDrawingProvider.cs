@@ -118,7 +118,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             // when the brush was kept from a previous pass.
             nativeContext.UpdateBrush(_brush2d, this.RenderableSeries.Fill, this.RenderableSeries.Opacity);
 
-            int num = pointSeries.Count;
+            int remainingPoints = pointSeries.Count;
             int index = 0;
 
             var stackedMountainSeries = wrapper;
@@ -138,11 +138,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
                 // The native context may map fewer vertices than requested, so points are
                 // processed in batches: each pass draws metadataPointCount points and advances
-                // index, until num reaches zero. For example, 10,000 points mapped 4,096 at a time
+                // index, until remainingPoints reaches zero. For example, 10,000 points mapped 4,096 at a time
                 // take three passes of 4,096, 4,096 and 1,808.
-                while (num > 0)
+                while (remainingPoints > 0)
                 {
-                    var vertexMap = nativeContext.RegisterBandVertices((uint)num);
+                    var vertexMap = nativeContext.RegisterBandVertices((uint)remainingPoints);
                     int metadataPointCount = (int)vertexMap.m_uiVertexCount;
                     int beginRepeats = (int)vertexMap.m_uiBeginRepeats;
                     var pXyyVertexBuffer = vertexMap.GetPointer();
@@ -215,7 +215,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     nativeContext.CommitBandVertices();
                     nativeContext.DrawMountainBatch(null, metadataPointCount, _pen2d, _brush2d, stackedAlsoY0, transform, _paletteBuilder?.GetPalette());
 
-                    num -= metadataPointCount;
+                    remainingPoints -= metadataPointCount;
                     index += metadataPointCount;
 
                     // Each batch produces its own transform, which is disposed after drawing so
