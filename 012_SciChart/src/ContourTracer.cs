@@ -523,61 +523,61 @@ internal class ContourTracer
         // Joins neighbouring chains whose ends touch, reversing one when needed, and restarts
         // after every merge. It stops after a full pass with no merge, or when one chain remains.
         // Only chains adjacent in the list are compared.
-        var flag2 = true;
-        while (flag2)
+        var keepMerging = true;
+        while (keepMerging)
         {
             var count = result.Count;
-            flag2 = count > 1;
+            keepMerging = count > 1;
             for (var k = 1; k < count; k++)
             {
-                var overIsoLineSegment2 = result[k - 1].First();
-                var overIsoLineSegment3 = result[k - 1].Last();
-                var overIsoLineSegment4 = result[k].First();
-                var overIsoLineSegment5 = result[k].Last();
+                var prevFirst = result[k - 1].First();
+                var prevLast = result[k - 1].Last();
+                var nextFirst = result[k].First();
+                var nextLast = result[k].Last();
 
-                if (IsConnected(overIsoLineSegment3, overIsoLineSegment4))
+                if (IsConnected(prevLast, nextFirst))
                 {
                     result[k - 1].AddRange(result[k]);
-                    flag2 = true;
+                    keepMerging = true;
                     result.Remove(result[k]);
                     break;
                 }
 
-                if (IsConnected(overIsoLineSegment3, overIsoLineSegment5))
+                if (IsConnected(prevLast, nextLast))
                 {
                     for (var l = result[k].Count - 1; l >= 0; l--)
                         result[k - 1].Add(result[k][l]);
-                    flag2 = true;
+                    keepMerging = true;
                     result.Remove(result[k]);
                     break;
                 }
 
-                if (IsConnected(overIsoLineSegment2, overIsoLineSegment4))
+                if (IsConnected(prevFirst, nextFirst))
                 {
-                    var enumerable = new List<ContourSegment>(result[k].Count + result[k - 1].Count);
+                    var joined = new List<ContourSegment>(result[k].Count + result[k - 1].Count);
                     for (var m = result[k].Count - 1; m >= 0; m--)
-                        enumerable.Add(result[k][m]);
-                    enumerable.AddRange(result[k - 1]);
-                    result[k - 1] = enumerable;
-                    flag2 = true;
+                        joined.Add(result[k][m]);
+                    joined.AddRange(result[k - 1]);
+                    result[k - 1] = joined;
+                    keepMerging = true;
                     result.Remove(result[k]);
                     Trace.WriteLine("CONNECT 2");
                     break;
                 }
 
-                if (IsConnected(overIsoLineSegment2, overIsoLineSegment5))
+                if (IsConnected(prevFirst, nextLast))
                 {
-                    var enumerable2 = new List<ContourSegment>(result[k].Count + result[k - 1].Count);
-                    enumerable2.AddRange(result[k]);
-                    enumerable2.AddRange(result[k - 1]);
-                    result[k - 1] = enumerable2;
-                    flag2 = true;
+                    var joined = new List<ContourSegment>(result[k].Count + result[k - 1].Count);
+                    joined.AddRange(result[k]);
+                    joined.AddRange(result[k - 1]);
+                    result[k - 1] = joined;
+                    keepMerging = true;
                     result.Remove(result[k]);
                     Trace.WriteLine("CONNECT 1");
                     break;
                 }
 
-                flag2 = false;
+                keepMerging = false;
             }
         }
 
@@ -630,43 +630,43 @@ internal class ContourTracer
         // The flip reflects across the clamped height, so a height of 300 with maxHeight 200
         // reflects across 200.
         var height = Math.Min(bounds.Height, maxHeight);
-        var enumerable = new List<List<Point>>();
-        var num = 0;
-        foreach (var enumerable2 in contours)
+        var projected = new List<List<Point>>();
+        var contourIndex = 0;
+        foreach (var contour in contours)
         {
-            enumerable.Add(new List<Point>());
-            foreach (var overIsoLineSegment in enumerable2)
+            projected.Add(new List<Point>());
+            foreach (var segment in contour)
             {
-                var anchorPoint = overIsoLineSegment.AnchorPoint;
+                var anchorPoint = segment.AnchorPoint;
                 if (!anchorPoint.Equals(_usedPoint))
                 {
-                    var num3 = (swapAxes ? anchorPoint.Y : anchorPoint.X) * xScale;
-                    var num5 = (swapAxes ? anchorPoint.X : anchorPoint.Y) * yScale;
+                    var anchorX = (swapAxes ? anchorPoint.Y : anchorPoint.X) * xScale;
+                    var anchorY = (swapAxes ? anchorPoint.X : anchorPoint.Y) * yScale;
                     // With swapAxes the flags act on the swapped axes: flipY mirrors the
                     // horizontal value and flipX the vertical one.
-                    num3 = (swapAxes ? flipY : flipX) ? width - num3 : num3;
-                    num5 = (swapAxes ? flipX : flipY) ? height - num5 : num5;
-                    num5 += y;
-                    num3 += x;
-                    enumerable[num].Add(new Point(num3, num5));
+                    anchorX = (swapAxes ? flipY : flipX) ? width - anchorX : anchorX;
+                    anchorY = (swapAxes ? flipX : flipY) ? height - anchorY : anchorY;
+                    anchorY += y;
+                    anchorX += x;
+                    projected[contourIndex].Add(new Point(anchorX, anchorY));
                 }
 
-                var targetPoint = overIsoLineSegment.TargetPoint;
+                var targetPoint = segment.TargetPoint;
                 if (targetPoint.Equals(_usedPoint))
                     continue;
 
-                var num7 = (swapAxes ? targetPoint.Y : targetPoint.X) * xScale;
-                var num9 = (swapAxes ? targetPoint.X : targetPoint.Y) * yScale;
-                num7 = (swapAxes ? flipY : flipX) ? width - num7 : num7;
-                num9 = (swapAxes ? flipX : flipY) ? height - num9 : num9;
-                num9 += y;
-                num7 += x;
-                enumerable[num].Add(new Point(num7, num9));
+                var targetX = (swapAxes ? targetPoint.Y : targetPoint.X) * xScale;
+                var targetY = (swapAxes ? targetPoint.X : targetPoint.Y) * yScale;
+                targetX = (swapAxes ? flipY : flipX) ? width - targetX : targetX;
+                targetY = (swapAxes ? flipX : flipY) ? height - targetY : targetY;
+                targetY += y;
+                targetX += x;
+                projected[contourIndex].Add(new Point(targetX, targetY));
             }
 
-            num++;
+            contourIndex++;
         }
 
-        return enumerable;
+        return projected;
     }
 }
