@@ -205,28 +205,26 @@ internal struct IntVector2
     /// </summary>
     public static double AngleDifference(double fromAngle, double toAngle)
     {
-        double num = fromAngle;
-        double num2 = IntVector2.NormalizeAngle(fromAngle);
-        if (num != num2)
+        double normalizedFrom = IntVector2.NormalizeAngle(fromAngle);
+        if (fromAngle != normalizedFrom)
         {
             throw new Exception(ResourceStore.GetString(21158));
         }
-        double num3 = toAngle;
-        double num4 = IntVector2.NormalizeAngle(toAngle);
-        if (num3 != num4)
+        double normalizedTo = IntVector2.NormalizeAngle(toAngle);
+        if (toAngle != normalizedTo)
         {
             throw new Exception(ResourceStore.GetString(21132));
         }
-        double num5 = toAngle - fromAngle;
-        if (num5 > 3.141592653589793)
+        double difference = toAngle - fromAngle;
+        if (difference > 3.141592653589793)
         {
-            num5 -= 6.283185307179586;
+            difference -= 6.283185307179586;
         }
-        if (num5 < -3.141592653589793)
+        if (difference < -3.141592653589793)
         {
-            num5 += 6.283185307179586;
+            difference += 6.283185307179586;
         }
-        return num5;
+        return difference;
     }
 
     public double Angle()
@@ -242,18 +240,18 @@ internal struct IntVector2
 
     public void Normalize()
     {
-        double num = this.Length();
-        double num2;
-        if (num <= 0.0)
+        double length = this.Length();
+        double inverseLength;
+        if (length <= 0.0)
         {
             throw new Exception(ResourceStore.GetString(21104));
         }
-        num2 = 1.0 / num;
+        inverseLength = 1.0 / length;
         // Adding 0.5 then truncating toward zero rounds positive results to nearest but negative
         // ones toward zero, so (-3,4) normalizes to (0,1), not (-1,1). Most inputs come out as a
         // unit axis vector or (0,0).
-        this.X = (int)(this.X * num2 + 0.5);
-        this.Y = (int)(this.Y * num2 + 0.5);
+        this.X = (int)(this.X * inverseLength + 0.5);
+        this.Y = (int)(this.Y * inverseLength + 0.5);
     }
 
     public void Divide(double divisor)
@@ -265,9 +263,9 @@ internal struct IntVector2
 
         if (divisor != 0.0)
         {
-            double num = 1.0 / divisor;
-            this.X = (int)(this.X * num + 0.5);
-            this.Y = (int)(this.Y * num + 0.5);
+            double inverseDivisor = 1.0 / divisor;
+            this.X = (int)(this.X * inverseDivisor + 0.5);
+            this.Y = (int)(this.Y * inverseDivisor + 0.5);
         }
     }
 
@@ -277,18 +275,18 @@ internal struct IntVector2
     /// </summary>
     public double NormalizeGetLength()
     {
-        double num = this.Length();
+        double length = this.Length();
         double result;
-        if (num <= 0.0)
+        if (length <= 0.0)
         {
             result = 0.0;
         }
         else
         {
-            double num2 = 1.0 / num;
-            this.X = (int)(this.X * num2 + 0.5);
-            this.Y = (int)(this.Y * num2 + 0.5);
-            result = num;
+            double inverseLength = 1.0 / length;
+            this.X = (int)(this.X * inverseLength + 0.5);
+            this.Y = (int)(this.Y * inverseLength + 0.5);
+            result = length;
         }
         return result;
     }

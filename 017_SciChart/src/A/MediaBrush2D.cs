@@ -101,20 +101,20 @@ namespace A {
             if (linearGradientBrush != null || radialGradientBrush != null) {
                 // A radial gradient reuses the linear logic, treating Center as the start and
                 // GradientOrigin as the end.
-                Point point = (linearGradientBrush != null) ? linearGradientBrush.StartPoint : radialGradientBrush.Center;
-                Point point2 = (linearGradientBrush != null) ? linearGradientBrush.EndPoint : radialGradientBrush.GradientOrigin;
+                Point startPoint = (linearGradientBrush != null) ? linearGradientBrush.StartPoint : radialGradientBrush.Center;
+                Point endPoint = (linearGradientBrush != null) ? linearGradientBrush.EndPoint : radialGradientBrush.GradientOrigin;
                 if (Math.Abs(angle) > double.Epsilon) {
                     // The angle must match exactly within double.Epsilon. A quarter turn swaps X
                     // and Y, a half turn swaps the two points, and three quarters does both. Other
                     // angles leave the points as they are.
                     if (Math.Abs(angle - 1.5707963267948966) < double.Epsilon || Math.Abs(angle - 4.71238898038469) < double.Epsilon) {
-                        point = new Point(point.Y, point.X);
-                        point2 = new Point(point2.Y, point2.X);
+                        startPoint = new Point(startPoint.Y, startPoint.X);
+                        endPoint = new Point(endPoint.Y, endPoint.X);
                     }
                     if (Math.Abs(angle - 3.141592653589793) < double.Epsilon || Math.Abs(angle - 4.71238898038469) < double.Epsilon) {
-                        Point point3 = point;
-                        point = point2;
-                        point2 = point3;
+                        Point swapped = startPoint;
+                        startPoint = endPoint;
+                        endPoint = swapped;
                     }
                 }
                 double width = viewport.Width;
@@ -122,28 +122,28 @@ namespace A {
                 // Gives the fraction of the viewport by which the rect is offset. For example, an
                 // offset of 50 in a length of 200 gives 0.25. A zero offset divides length by
                 // zero, which is infinity, and 100 divided by infinity is 0.
-                double value = this.GetRelativeOffset(Math.Abs(viewport.Top - rect.Top), height);
-                double value2 = this.GetRelativeOffset(Math.Abs(viewport.Left - rect.Left), width);
-                double num = rect.Height / height;
-                double num2 = rect.Width / width;
+                double offsetY = this.GetRelativeOffset(Math.Abs(viewport.Top - rect.Top), height);
+                double offsetX = this.GetRelativeOffset(Math.Abs(viewport.Left - rect.Left), width);
+                double scaleY = rect.Height / height;
+                double scaleX = rect.Width / width;
                 // Scales a point by the rect-to-viewport ratio and shifts it by the offset. For
                 // example, a ratio of 0.5, a point of 1 and an offset of 0.25 gives 0.25.
-                double x = this.ScaleAndShift(num2, point.X, value2);
-                double y = this.ScaleAndShift(num, point.Y, value);
-                double x2 = this.ScaleAndShift(num2, point2.X, value2);
-                double y2 = this.ScaleAndShift(num, point2.Y, value);
-                point = new Point(x, y);
-                point2 = new Point(x2, y2);
+                double x = this.ScaleAndShift(scaleX, startPoint.X, offsetX);
+                double y = this.ScaleAndShift(scaleY, startPoint.Y, offsetY);
+                double x2 = this.ScaleAndShift(scaleX, endPoint.X, offsetX);
+                double y2 = this.ScaleAndShift(scaleY, endPoint.Y, offsetY);
+                startPoint = new Point(x, y);
+                endPoint = new Point(x2, y2);
                 if (linearGradientBrush != null) {
-                    linearGradientBrush.StartPoint = point;
-                    linearGradientBrush.EndPoint = point2;
+                    linearGradientBrush.StartPoint = startPoint;
+                    linearGradientBrush.EndPoint = endPoint;
                 } else {
-                    radialGradientBrush.Center = point;
-                    radialGradientBrush.GradientOrigin = point2;
+                    radialGradientBrush.Center = startPoint;
+                    radialGradientBrush.GradientOrigin = endPoint;
                     // The radii are scaled by the same ratios as the points, so the circle's
                     // extent stays in proportion to the sub-rect.
-                    radialGradientBrush.RadiusX *= num2;
-                    radialGradientBrush.RadiusY *= num;
+                    radialGradientBrush.RadiusX *= scaleX;
+                    radialGradientBrush.RadiusY *= scaleY;
                 }
             }
             // The brush is frozen before it is returned, so callers cannot change it afterwards.

@@ -98,15 +98,15 @@ namespace SciChart.Drawing.XamlRasterizer
                 var top = RelativeCoord(Math.Abs(primitiveRect.Top - viewportRect.Top), height);
                 var left = RelativeCoord(Math.Abs(primitiveRect.Left - viewportRect.Left), width);
 
-                // A viewport twice the primitive's height gives ksy = 2. A zero-sized primitive
+                // A viewport twice the primitive's height gives scaleY = 2. A zero-sized primitive
                 // yields infinity here.
-                var ksy = viewportRect.Height / height;
-                var ksx = viewportRect.Width / width;
+                var scaleY = viewportRect.Height / height;
+                var scaleX = viewportRect.Width / width;
 
-                var startX = ScaleCoord(ksx, startPoint.X, left);
-                var startY = ScaleCoord(ksy, startPoint.Y, top);
-                var endX = ScaleCoord(ksx, endPoint.X, left);
-                var endY = ScaleCoord(ksy, endPoint.Y, top);
+                var startX = ScaleCoord(scaleX, startPoint.X, left);
+                var startY = ScaleCoord(scaleY, startPoint.Y, top);
+                var endX = ScaleCoord(scaleX, endPoint.X, left);
+                var endY = ScaleCoord(scaleY, endPoint.Y, top);
 
                 startPoint = new Point(startX, startY);
                 endPoint = new Point(endX, endY);
@@ -122,8 +122,8 @@ namespace SciChart.Drawing.XamlRasterizer
                     radialGradientBrush.GradientOrigin = endPoint;
                     // Radii are scaled by the same factors as the points so the ellipse keeps its
                     // proportion to the area.
-                    radialGradientBrush.RadiusX *= ksx;
-                    radialGradientBrush.RadiusY *= ksy;
+                    radialGradientBrush.RadiusX *= scaleX;
+                    radialGradientBrush.RadiusY *= scaleY;
                 }
             }
 
