@@ -77,25 +77,25 @@ public class NativeFloatList : IDisposable, IList<float>
         // already allocated the native list, and that list is never disposed when this throws.
         if (g == null)
             throw new ArgumentNullException(ResourceStrings.GetStoredString(6851));
-        var btg = g.GetEnumerator();
+        var enumerator = g.GetEnumerator();
         try
         {
-            for (; btg.MoveNext(); )
+            for (; enumerator.MoveNext(); )
             {
                // The unboxing cast throws InvalidCastException for any element that is not a boxed
                // float, even a boxed double or int. Elements added before that point stay in the
                // list.
-               var br = (float)btg.Current;
-               Add(br);
+               var item = (float)enumerator.Current;
+               Add(item);
             }
         }
         finally
         {
             // The non-generic IEnumerator does not implement IDisposable, so the enumerator is
             // disposed only when it happens to support it.
-            if(btg is IDisposable)
+            if(enumerator is IDisposable)
             {
-                ((IDisposable)btg).Dispose();
+                ((IDisposable)enumerator).Dispose();
             }
         }
 
@@ -106,20 +106,20 @@ public class NativeFloatList : IDisposable, IList<float>
     {
         if (g == null)
             throw new ArgumentNullException(ResourceStrings.GetStoredString(6849));
-        var btg = g.GetEnumerator();
+        var enumerator = g.GetEnumerator();
         try
         {
-            for (; btg.MoveNext(); )
+            for (; enumerator.MoveNext(); )
             {
-               var br = btg.Current;
-               Add(br);
+               var item = enumerator.Current;
+               Add(item);
             }
         }
         finally
         {
-            if (btg != null)
+            if (enumerator != null)
             {
-              btg.Dispose();
+              enumerator.Dispose();
             }
         }
     }

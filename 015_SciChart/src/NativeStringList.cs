@@ -71,23 +71,23 @@ public class NativeStringList : IDisposable, IList<string>
         // and that list is not released when this throws.
         if (g == null)
             throw new ArgumentNullException(ResourceStrings.GetStoredString(6855));
-        var btg = g.GetEnumerator();
+        var enumerator = g.GetEnumerator();
         try
         {
-            for (; btg.MoveNext(); )
+            for (; enumerator.MoveNext(); )
             {
                // The cast accepts null elements and throws InvalidCastException for non-string
                // ones. Items added earlier remain in the list.
-               var br = (string)btg.Current;
-               Add(br);
+               var item = (string)enumerator.Current;
+               Add(item);
             }
         }
         finally
         {
             // A non-generic enumerator is disposed only if it implements IDisposable.
-            if(btg is IDisposable)
+            if(enumerator is IDisposable)
             {
-                ((IDisposable)btg).Dispose();
+                ((IDisposable)enumerator).Dispose();
             }
         }
     }
@@ -97,20 +97,20 @@ public class NativeStringList : IDisposable, IList<string>
     {
         if (g == null)
             throw new ArgumentNullException(ResourceStrings.GetStoredString(6853));
-        var btg = g.GetEnumerator();
+        var enumerator = g.GetEnumerator();
         try
         {
-            for (; btg.MoveNext(); )
+            for (; enumerator.MoveNext(); )
             {
-               var br = btg.Current;
-               Add(br);
+               var item = enumerator.Current;
+               Add(item);
             }
         }
         finally
         {
-            if (btg != null)
+            if (enumerator != null)
             {
-              btg.Dispose();
+              enumerator.Dispose();
             }
         }
     }
