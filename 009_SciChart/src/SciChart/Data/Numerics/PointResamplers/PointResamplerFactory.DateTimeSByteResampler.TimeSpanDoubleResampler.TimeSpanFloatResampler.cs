@@ -175,30 +175,31 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private void ResampleMax(IList<TimeSpan> xValues, IList<double> yValues, IndexRange range, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
-                var emx = range.Max;
+                var lastIndex = range.Max;
 
-                var emn = range.Min;
+                var firstIndex = range.Min;
 
-                int ctr, elem_count;
+                int pointsPerBucket, resampledCount;
 
                 // Set up the bucket lengths
 
-                int nbuckets = 2 * viewportWidth;
+                int bucketCount = 2 * viewportWidth;
                 // Bucket size is the point count divided by twice the viewport width. For example,
-                // 10 000 points over 500 pixels gives 1000 buckets, ctr = 10 and elem_count =
-                // 1000. If the range holds fewer points than nbuckets, ctr becomes 0 and the next
-                // division throws, so this relies on ShouldResample having rejected small ranges.
-                int mm_count = (emx - emn + 1);
-                ctr = mm_count / nbuckets;
-                elem_count = mm_count / ctr;
+                // 10 000 points over 500 pixels gives 1000 buckets, pointsPerBucket = 10 and
+                // resampledCount = 1000. If the range holds fewer points than bucketCount,
+                // pointsPerBucket becomes 0 and the next division throws, so this relies on
+                // ShouldResample having rejected small ranges.
+                int pointCount = (lastIndex - firstIndex + 1);
+                pointsPerBucket = pointCount / bucketCount;
+                resampledCount = pointCount / pointsPerBucket;
 
-                pointSeries.Capacity = elem_count;
+                pointSeries.Capacity = resampledCount;
 
                 double accuY = double.MinValue;
                 int accuCtr = 0;
                 int maxIndex = -1;
                 var l = yValues.ToUncheckedList();
-                for (var i = emn; i <= emx; i++)
+                for (var i = firstIndex; i <= lastIndex; i++)
                 {
                     var t = l[i];
 
@@ -210,10 +211,11 @@ namespace SciChart.Data.Numerics.PointResamplers
                         accuY = t;
                     }
 
-                    // A point is emitted only when a full bucket of ctr elements has been seen.
-                    // Trailing elements after the last full bucket are dropped. For example, 1005
-                    // points with ctr = 10 emit 100 points, and the last 5 are discarded.
-                    if (++accuCtr < ctr)
+                    // A point is emitted only when a full bucket of pointsPerBucket elements has
+                    // been seen. Trailing elements after the last full bucket are dropped. For
+                    // example, 1005 points with pointsPerBucket = 10 emit 100 points, and the last
+                    // 5 are discarded.
+                    if (++accuCtr < pointsPerBucket)
                     {
                         continue;
                     }
@@ -238,24 +240,24 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private void ResampleMin(IList<TimeSpan> xValues, IList<double> yValues, IndexRange range, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
-                var emx = range.Max;
+                var lastIndex = range.Max;
 
-                var emn = range.Min;
+                var firstIndex = range.Min;
 
                 // Set up the bucket lengths
 
-                int nbuckets = 2 * viewportWidth;
-                int mm_count = (emx - emn + 1);
-                int ctr = mm_count / nbuckets;
-                int elem_count = mm_count / ctr;
+                int bucketCount = 2 * viewportWidth;
+                int pointCount = (lastIndex - firstIndex + 1);
+                int pointsPerBucket = pointCount / bucketCount;
+                int resampledCount = pointCount / pointsPerBucket;
 
-                pointSeries.Capacity = elem_count;
+                pointSeries.Capacity = resampledCount;
 
                 double accuY = double.MaxValue;
                 int accuCtr = 0;
                 var minIndex = -1;
                 var l = yValues.ToUncheckedList();
-                for (var i = emn; i <= emx; i++)
+                for (var i = firstIndex; i <= lastIndex; i++)
                 {
                     var t = l[i];
 
@@ -267,7 +269,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         accuY = t;
                     }
 
-                    if (++accuCtr < ctr)
+                    if (++accuCtr < pointsPerBucket)
                     {
                         continue;
                     }
@@ -287,26 +289,26 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private void ResampleMid(IList<TimeSpan> xValues, IList<double> yValues, IndexRange range, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
-                var emx = range.Max;
+                var lastIndex = range.Max;
 
-                var emn = range.Min;
+                var firstIndex = range.Min;
 
-                int ctr, elem_count;
+                int pointsPerBucket, resampledCount;
 
                 // Set up the bucket lengths
 
-                int nbuckets = 2 * viewportWidth;
-                int mm_count = (emx - emn + 1);
-                ctr = mm_count / nbuckets;
-                elem_count = mm_count / ctr;
+                int bucketCount = 2 * viewportWidth;
+                int pointCount = (lastIndex - firstIndex + 1);
+                pointsPerBucket = pointCount / bucketCount;
+                resampledCount = pointCount / pointsPerBucket;
 
-                pointSeries.Capacity = elem_count;
+                pointSeries.Capacity = resampledCount;
 
                 double accuMaxY = double.MinValue;
                 double accuMinY = double.MaxValue;
                 int accuCtr = 0;
                 var l = yValues.ToUncheckedList();
-                for (var i = emn; i <= emx; i++)
+                for (var i = firstIndex; i <= lastIndex; i++)
                 {
                     var t = l[i];
 
@@ -316,7 +318,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     accuMinY = accuMinY < t ? accuMinY : t;
                     accuMaxY = accuMaxY > t ? accuMaxY : t;
 
-                    if (++accuCtr < ctr)
+                    if (++accuCtr < pointsPerBucket)
                     {
                         continue;
                     }
@@ -337,47 +339,47 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             // Helper
             
-            private void GetViewportRange(IList<TimeSpan> xValues, IndexRange emiRange, IRange lValueRange, out double actualMin, out double actualMax)
+            private void GetViewportRange(IList<TimeSpan> xValues, IndexRange indexRange, IRange visibleRange, out double actualMin, out double actualMax)
             {
                 // Compute the actual range
-                var e0 = ToTicks(xValues[emiRange.Min]);
-                var e1 = ToTicks(xValues[emiRange.Max]);
+                var firstX = ToTicks(xValues[indexRange.Min]);
+                var lastX = ToTicks(xValues[indexRange.Max]);
 
                 // Now compute the actual ranges
 
-               if (lValueRange != null && !(lValueRange is IndexRange))
+               if (visibleRange != null && !(visibleRange is IndexRange))
                {
-                   actualMin = lValueRange.Min.ToDouble();
-                   actualMax = lValueRange.Max.ToDouble();
+                   actualMin = visibleRange.Min.ToDouble();
+                   actualMax = visibleRange.Max.ToDouble();
                }
                else
                {
-                    actualMin = e0;
-                    actualMax = e1;
+                    actualMin = firstX;
+                    actualMax = lastX;
                 }
             }
 
             /// <summary>
             /// Optimized resampling mechanism for when the mode is set to MinMaxWithUnevenSpacing
             /// </summary>
-            private IPointSeries ResampleMinMaxUnevenSpacing(IList<TimeSpan> xValues, IList<double> yValues, IndexRange emiRange, int assignedChartWidthInPixels, bool isCategoryDataSeries,IRange lValueRange, IPointSeries pointSeries)
+            private IPointSeries ResampleMinMaxUnevenSpacing(IList<TimeSpan> xValues, IList<double> yValues, IndexRange indexRange, int assignedChartWidthInPixels, bool isCategoryDataSeries,IRange visibleRange, IPointSeries pointSeries)
             {
                 double actualMin;
                 double actualMax;
-                GetViewportRange(xValues, emiRange, lValueRange, out actualMin, out actualMax);
+                GetViewportRange(xValues, indexRange, visibleRange, out actualMin, out actualMax);
 
                 // Maximize and minimize ranges
-                var emx = emiRange.Max;
+                var lastIndex = indexRange.Max;
 
-                var emn = emiRange.Min;
+                var firstIndex = indexRange.Min;
 
                 // Set up the bucket lengths
 
-                int nbuckets = 2 * assignedChartWidthInPixels + 1;
+                int bucketCount = 2 * assignedChartWidthInPixels + 1;
 
-                pointSeries.Capacity = nbuckets;
+                pointSeries.Capacity = bucketCount;
 
-                DoUnevenSpacingResample(xValues, yValues, pointSeries, emn, emx, actualMin, actualMax, assignedChartWidthInPixels, isCategoryDataSeries);
+                DoUnevenSpacingResample(xValues, yValues, pointSeries, firstIndex, lastIndex, actualMin, actualMax, assignedChartWidthInPixels, isCategoryDataSeries);
 
                 return pointSeries;
             }

@@ -13,12 +13,12 @@ namespace SciChart.Data.Numerics.PointResamplers
         {
     
             /// <summary>
-            /// Scans forward from one point while x stays at or below pptw, collecting the min and
+            /// Scans forward from one point while x stays at or below xLimit, collecting the min and
             /// max y and their indices. The caller must ensure pointsToSummarize points are
             /// readable past the start pointer. Returns false when NaN and non-NaN y values mix
             /// after the first scanned point, or when every scanned y is NaN.
             /// </summary>
-            private static unsafe bool ScanPointRange(float* xValues, byte* yValues, int xytoResample, int pointsToSummarize, double pptw, out double minY, out double maxY, out int minIndex, out int maxIndex, out int count)
+            private static unsafe bool ScanPointRange(float* xValues, byte* yValues, int index, int pointsToSummarize, double xLimit, out double minY, out double maxY, out int minIndex, out int maxIndex, out int count)
             {
                 count = 0;
 
@@ -32,13 +32,13 @@ namespace SciChart.Data.Numerics.PointResamplers
                 
                 // Both indices start at the first point so a group of one point still reports a
                 // valid min and max.
-                maxIndex = minIndex = xytoResample;    
+                maxIndex = minIndex = index;    
 
                 // The pre-increment skips the first point, which is already counted in minYVal and
-                // maxYVal, and stops at pointsToSummarize or at the first x past pptw.
-                while (++count < pointsToSummarize && *++xValues <= pptw)
+                // maxYVal, and stops at pointsToSummarize or at the first x past xLimit.
+                while (++count < pointsToSummarize && *++xValues <= xLimit)
                 {
-                    xytoResample++;
+                    index++;
                     y = ConvertByte(*++yValues);
 
                     // The first scanned point decides whether the group is treated as all-NaN. Any
@@ -59,12 +59,12 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // max.
                     if (y <= minYVal)
                     {
-                        minIndex = xytoResample;
+                        minIndex = index;
                         minYVal = y;
                     }
                     if (y >= maxYVal)
                     {
-                        maxIndex = xytoResample;
+                        maxIndex = index;
                         maxYVal = y;
                     }
                 }
@@ -350,7 +350,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// Same scan as the byte version. An sbyte also converts exactly, so the NaN path is
             /// never taken.
             /// </summary>
-            private unsafe static bool ScanPointRange(float* xValues, sbyte* yValues, int xytoResample, int pointsToSummarize, double pptw, out double minY,out double maxY, out int minIndex, out int maxIndex, out int count)
+            private unsafe static bool ScanPointRange(float* xValues, sbyte* yValues, int index, int pointsToSummarize, double xLimit, out double minY,out double maxY, out int minIndex, out int maxIndex, out int count)
             {
                 count = 0;
 
@@ -362,13 +362,13 @@ namespace SciChart.Data.Numerics.PointResamplers
                 bool allYNaNs = false;
                 bool first = true;
                 
-                maxIndex = minIndex = xytoResample;    
+                maxIndex = minIndex = index;    
 
                 // Reads one element past the start on each pass with no bounds check.
                 // pointsToSummarize must not exceed the points left in the buffers.
-                while (++count < pointsToSummarize && *++xValues <= pptw)
+                while (++count < pointsToSummarize && *++xValues <= xLimit)
                 {
-                    xytoResample++;
+                    index++;
                     y = ConvertSByte(*++yValues);
 
                     if (first)
@@ -385,12 +385,12 @@ namespace SciChart.Data.Numerics.PointResamplers
                     
                     if (y <= minYVal)
                     {
-                        minIndex = xytoResample;
+                        minIndex = index;
                         minYVal = y;
                     }
                     if (y >= maxYVal)
                     {
-                        maxIndex = xytoResample;
+                        maxIndex = index;
                         maxYVal = y;
                     }
                 }

@@ -110,16 +110,16 @@ namespace SciChart.Data.Numerics.PointResamplers
                 pointSeries.Capacity = resampledCount;
                 double max = double.MinValue;
                 int maxIndex = -1;
-                var ysr = ys.ToUncheckedList();
+                var yArray = ys.ToUncheckedList();
                 int j = 0;
                 for (int i = firstIndex; i <= lastIndex; i++)
                 {
                     // The <= means that on ties the later index wins. The first point of each
                     // group always replaces the double.MinValue sentinel.
-                    if (max <= ysr[i])
+                    if (max <= yArray[i])
                     {
                         maxIndex = i;
-                        max = ysr[i];
+                        max = yArray[i];
                     }
                     // A point is emitted only after a full group of pointsPerBucket inputs. Trailing
                     // inputs that do not complete a group produce no point.
@@ -150,14 +150,14 @@ namespace SciChart.Data.Numerics.PointResamplers
                 pointSeries.Capacity = resampledCount;
                 double min = double.MaxValue;
                 int minIndex = -1;
-                var ysr = ys.ToUncheckedList();
+                var yArray = ys.ToUncheckedList();
                 int j = 0;
                 for (int i = firstIndex; i <= lastIndex; i++)
                 {
                     // The >= means that on ties the later index wins, mirroring ResampleMax.
-                    if (min >= ysr[i])
+                    if (min >= yArray[i])
                     {
-                        min = ysr[i];
+                        min = yArray[i];
                         minIndex = i;
                     }
                     if (++j < pointsPerBucket)
@@ -185,14 +185,14 @@ namespace SciChart.Data.Numerics.PointResamplers
                 pointSeries.Capacity = resampledCount;
                 double min = double.MaxValue;
                 double max = double.MinValue;
-                var ysr = ys.ToUncheckedList();
+                var yArray = ys.ToUncheckedList();
                 int j = 0;
                 for (int i = firstIndex; i <= lastIndex; i++)
                 {
                     // Min and max are tracked together so the group's midpoint is (max + min) / 2.
                     // For example, Y values 4, 10 and 6 give 7.
-                    min = min < ysr[i] ? min : ysr[i];
-                    max = max > ysr[i] ? max : ysr[i];
+                    min = min < yArray[i] ? min : yArray[i];
+                    max = max > yArray[i] ? max : yArray[i];
                     if (++j < pointsPerBucket)
                         continue;
 
@@ -417,16 +417,16 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // values may compare equal here.
                 double max = double.MinValue;
                 int maxIndex = -1;
-                var ysr = ys.ToUncheckedList();
+                var yArray = ys.ToUncheckedList();
                 int j = 0;
                 for (int i = firstIndex; i <= lastIndex; i++)
                 {
                     // The <= means that on ties the later index wins. The first point of each
                     // group always replaces the sentinel.
-                    if (max <= ysr[i])
+                    if (max <= yArray[i])
                     {
                         maxIndex = i;
-                        max = ysr[i];
+                        max = yArray[i];
                     }
                     // As with uint Y values, pointsPerBucket is the number of points per output point,
                     // and inputs left over after the last full group are not emitted.
