@@ -17,15 +17,15 @@ namespace SciChart.Charting3D.RenderableSeries
         {
             base.GetPoints3DData(renderableSeries, pointSeries, rpi, out data);
 
-            var s = renderableSeries.PaletteProvider as IStrokePaletteProvider3D;
-            var pbs = (IXyzPointSeries3D)pointSeries;
+            var paletteProvider = renderableSeries.PaletteProvider as IStrokePaletteProvider3D;
+            var xyzPointSeries = (IXyzPointSeries3D)pointSeries;
 
-            for (var index = 0; index < pbs.Count; ++index)
+            for (var index = 0; index < xyzPointSeries.Count; ++index)
             {
                 // Metadata is optional and may be shorter than the point series; points past its
                 // end get null metadata and fall back to the series stroke.
-                var metadata3D = pbs.WValues != null && index < pbs.WValues.Length ? pbs.WValues[index] : null;
-                data.MainColors[index] = GetImpulseColor(index, renderableSeries, s, metadata3D).ToArgb();
+                var metadata3D = xyzPointSeries.WValues != null && index < xyzPointSeries.WValues.Length ? xyzPointSeries.WValues[index] : null;
+                data.MainColors[index] = GetImpulseColor(index, renderableSeries, paletteProvider, metadata3D).ToArgb();
             }
         }
 
