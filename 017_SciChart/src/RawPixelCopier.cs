@@ -28,18 +28,18 @@ class RawPixelCopier : IEffect
 
         while (true)
         {
-            int iI, ii;
-            interpolator.GetFirstPair(out iI, out ii); // transform screen to image to get row and column in image
+            int x, y;
+            interpolator.GetFirstPair(out x, out y); // transform screen to image to get row and column in image
 
             // Truncating the 24.8 coordinates picks the pixel whose cell contains the sample
             // point.
-            int ji = r_whSrc.GetPixelOffset(iI >> 8, ii >> 8);
+            int offset = r_whSrc.GetPixelOffset(x >> 8, y >> 8);
 
             // Source bytes are stored blue, green, red, alpha.
-            color.ByteBlue = pixels[ji++];
-            color.ByteGreen = pixels[ji++];
-            color.ByteRed = pixels[ji++];
-            color.ByteAlpha = pixels[ji++];
+            color.ByteBlue = pixels[offset++];
+            color.ByteGreen = pixels[offset++];
+            color.ByteRed = pixels[offset++];
+            color.ByteAlpha = pixels[offset++];
 
             r_pDest[r_iDestIndex] = color;
             r_iDestIndex++;		// move to the next pixel of the destination

@@ -55,8 +55,7 @@ internal class VxElementSprite : DisposableBase, IElementSprite, IVxType
         // for a visible element. Zero or negative sizes pass through the ceiling unchanged.
         if (fe.DesiredSize.Width <= 0.0 || fe.DesiredSize.Width >= 1.0)
         {
-            var val1 = (int)Math.Ceiling(fe.DesiredSize.Width);
-            width = val1;
+            width = (int)Math.Ceiling(fe.DesiredSize.Width);
         }
         else
         {
@@ -65,8 +64,7 @@ internal class VxElementSprite : DisposableBase, IElementSprite, IVxType
         int height;
         if (fe.DesiredSize.Height <= 0.0 || fe.DesiredSize.Height >= 1.0)
         {
-            var val2 = (int)Math.Ceiling(fe.DesiredSize.Height);
-            height = val2;
+            height = (int)Math.Ceiling(fe.DesiredSize.Height);
         }
         else
         {
