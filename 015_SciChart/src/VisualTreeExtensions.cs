@@ -96,18 +96,18 @@ using System.Windows.Media;
         private static IEnumerable<DependencyObject> GetDescendantsIterator(
                 DependencyObject item)
         {
-            var th = new Queue<DependencyObject>();
-            th.Enqueue(item);
+            var queue = new Queue<DependencyObject>();
+            queue.Enqueue(item);
 
-            while (th.Count > 0)
+            while (queue.Count > 0)
             {
-                var current = th.Dequeue();
+                var current = queue.Dequeue();
                 yield return current;
 
                 var children = Children(current);
                 foreach (var child in children)
                 {
-                    th.Enqueue(child);
+                    queue.Enqueue(child);
                 }
             }
         }
