@@ -2,13 +2,13 @@ using SciChart.Drawing.Common;
 
 internal sealed class DashSplittingContext : IDashSplittingContext
 {
-    private bool isAntialias;
+    private bool hasDashes;
     private double[] stDashArr;
     private int stDashArrIndex;
     private double stDashArrItemPassedLen;
 
 
-    public bool HasDashes { get { return isAntialias; } }
+    public bool HasDashes { get { return hasDashes; } }
     public double[] StrokeDashArray { get { return stDashArr; } }
     public int StrokeDashArrayIndex { get { return stDashArrIndex; } set { stDashArrIndex = value; } }
     public double StrokeDashArrayItemPassedLength { get { return stDashArrItemPassedLen; } set { stDashArrItemPassedLen = value; } }
@@ -20,7 +20,7 @@ internal sealed class DashSplittingContext : IDashSplittingContext
     /// </summary>
     public void Reset(double[] strokeDashArray)
     {
-        this.isAntialias = strokeDashArray != null && strokeDashArray.Length >= 2;
+        this.hasDashes = strokeDashArray != null && strokeDashArray.Length >= 2;
         this.StrokeDashArrayIndex = 0;
         this.StrokeDashArrayItemPassedLength = 0d;
         this.stDashArr = strokeDashArray;

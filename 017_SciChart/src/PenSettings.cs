@@ -14,7 +14,7 @@ internal class PenSettings : IPen2D, IPathColor, IDisposable, IEquatable<IPathCo
     private readonly float thickness;
     private readonly bool antialiased;
     private readonly PenLineCap strokeEndLineCap;
-    private readonly bool isAntialias;
+    private readonly bool hasDashes;
     private readonly double[] strokeDashArray;
 
     public void Dispose()
@@ -35,6 +35,6 @@ internal class PenSettings : IPen2D, IPathColor, IDisposable, IEquatable<IPathCo
     public float StrokeThickness => thickness;
     public bool Antialiased => antialiased;
     public PenLineCap StrokeEndLineCap => strokeEndLineCap;
-    public bool HasDashes => isAntialias;
+    public bool HasDashes => hasDashes;
     public double[] StrokeDashArray => strokeDashArray;
 }
