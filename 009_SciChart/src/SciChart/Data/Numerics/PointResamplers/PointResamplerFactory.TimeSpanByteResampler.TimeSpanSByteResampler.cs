@@ -186,17 +186,17 @@ namespace SciChart.Data.Numerics.PointResamplers
             private IPointSeries ResampleWithinRange(
                 IList<TimeSpan> xValues,
                 IList<byte> yValues,
-                IndexRange vr,
+                IndexRange indexRange,
                 int maxWidth,
                 bool isCategoryData,
                 IRange xVisibleRange,
                 IPointSeries pointSeries)
             {
                 double xLower, xUpper;
-                GetViewportBounds(xValues, vr, xVisibleRange, out xLower, out xUpper);
+                GetViewportBounds(xValues, indexRange, xVisibleRange, out xLower, out xUpper);
 
-                var pmax = vr.Max;
-                var pmin = vr.Min;
+                var pmax = indexRange.Max;
+                var pmin = indexRange.Min;
 
                 // Capacity allows two points per pixel plus one, as room for the output of
                 // ResampleBins.
@@ -211,15 +211,15 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private void GetViewportBounds(
                 IList<TimeSpan> xValues,
-                IndexRange vr,
+                IndexRange indexRange,
                 IRange xVisibleRange,
                 out double xLower,
                 out double xUpper)
             {
                 // The defaults are the x values at the ends of the index range, converted from
                 // ticks.
-                xLower = TicksToDouble(xValues[vr.Min]);
-                xUpper = TicksToDouble(xValues[vr.Max]);
+                xLower = TicksToDouble(xValues[indexRange.Min]);
+                xUpper = TicksToDouble(xValues[indexRange.Max]);
 
                 // An IndexRange holds indices, not x values, so only a non-index visible range can
                 // replace the tick-based bounds.
