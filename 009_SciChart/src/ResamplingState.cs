@@ -8,11 +8,11 @@ internal class ResamplingState
     private readonly ResamplingParams _resamplingParams;
     private readonly IPointSeries _pointSeries;
     private ResamplingOperation _resamplingOperation;
-    private int _sourcePos;
-    private int _destPos;
-    private int _destStartPos;
-    private int _halfDestPointsCount;
-    private int _destPointCount;
+    private int _newPointsWidth;
+    private int _firstNewIndex;
+    private int _lastNewIndex;
+    private int _xRangeStartIndex;
+    private int _xRangeEndIndex;
 
     public ResamplingState(IPointSeries pointSeries, ResamplingParams resamplingParams)
     {
@@ -27,45 +27,45 @@ internal class ResamplingState
         private set { _resamplingOperation = value; }
     }
 
-    internal int StartIndex
+    internal int NewPointsWidth
     {
-        get { return _sourcePos; }
-        private set { _sourcePos = value; }
+        get { return _newPointsWidth; }
+        private set { _newPointsWidth = value; }
     }
 
-    internal int EndIndex
+    internal int FirstNewIndex
     {
-        get { return _destPos; }
-        private set { _destPos = value; }
+        get { return _firstNewIndex; }
+        private set { _firstNewIndex = value; }
     }
 
-    internal int PointCount
+    internal int LastNewIndex
     {
-        get { return _destStartPos; }
-        private set { _destStartPos = value; }
+        get { return _lastNewIndex; }
+        private set { _lastNewIndex = value; }
     }
 
-    internal int OutputCount
+    internal int XRangeStartIndex
     {
-        get { return _halfDestPointsCount; }
-        private set { _halfDestPointsCount = value; }
+        get { return _xRangeStartIndex; }
+        private set { _xRangeStartIndex = value; }
     }
 
-    internal int Remainder
+    internal int XRangeEndIndex
     {
-        get { return _destPointCount; }
-        private set { _destPointCount = value; }
+        get { return _xRangeEndIndex; }
+        private set { _xRangeEndIndex = value; }
     }
 
     /// <summary>
     /// Decides how the resampler brings the last point series up to date. A full resample is the
     /// default. Where the last pass may be reused and the visible range is unchanged, the points
     /// appended since then are resampled on their own and added to the series (PartialResample),
-    /// or nothing is done when none was appended (NoOperation). For a partial pass StartIndex is
-    /// the number of pixel columns the new points span, EndIndex and PointCount the first and last
-    /// new point, and OutputCount and Remainder the indices whose X values bound the pass: it starts
-    /// at the last point already resampled, so the new columns go on from there and a single new
-    /// point still spans a range.
+    /// or nothing is done when none was appended (NoOperation). For a partial pass NewPointsWidth
+    /// is the number of pixel columns the new points span, FirstNewIndex and LastNewIndex the first
+    /// and last new point, and XRangeStartIndex and XRangeEndIndex the indices whose X values
+    /// bound the pass: it starts at the last point already resampled, so the new columns go on
+    /// from there and a single new point still spans a range.
     /// </summary>
     /// <param name="xRange">The X range of the whole data; undefined for unsorted data</param>
     /// <param name="indexToXRange">Gives the X range of an index range</param>
@@ -113,11 +113,11 @@ internal class ResamplingState
 
         var newXRange = indexToXRange(new IndexRange(lastPointRange.Max, pointRange.Max));
         Operation = ResamplingOperation.PartialResample;
-        StartIndex = Math.Max(1, (int)Math.Ceiling(newXRange.Diff * viewportWidth / visibleRange.Diff));
-        EndIndex = lastPointRange.Max + 1;
-        PointCount = pointRange.Max;
-        OutputCount = lastPointRange.Max;
-        Remainder = pointRange.Max;
+        NewPointsWidth = Math.Max(1, (int)Math.Ceiling(newXRange.Diff * viewportWidth / visibleRange.Diff));
+        FirstNewIndex = lastPointRange.Max + 1;
+        LastNewIndex = pointRange.Max;
+        XRangeStartIndex = lastPointRange.Max;
+        XRangeEndIndex = pointRange.Max;
     }
 
     /// <summary>

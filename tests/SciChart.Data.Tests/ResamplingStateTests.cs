@@ -44,19 +44,19 @@ namespace SciChart.Data.Tests
 
             Assert.Equal(ResamplingOperation.PartialResample, state.Operation);
             // 100 new points at 10 points per column.
-            Assert.Equal(10, state.StartIndex);
-            Assert.Equal(1000, state.EndIndex);
-            Assert.Equal(1099, state.PointCount);
+            Assert.Equal(10, state.NewPointsWidth);
+            Assert.Equal(1000, state.FirstNewIndex);
+            Assert.Equal(1099, state.LastNewIndex);
             // The X window starts at the last point already resampled.
-            Assert.Equal(999, state.OutputCount);
-            Assert.Equal(1099, state.Remainder);
+            Assert.Equal(999, state.XRangeStartIndex);
+            Assert.Equal(1099, state.XRangeEndIndex);
 
             // One new point still gets a column and a window of two points.
             var onePoint = Calculate(1000);
-            Assert.Equal(1, onePoint.StartIndex);
-            Assert.Equal(1000, onePoint.EndIndex);
-            Assert.Equal(1000, onePoint.PointCount);
-            Assert.Equal(999, onePoint.OutputCount);
+            Assert.Equal(1, onePoint.NewPointsWidth);
+            Assert.Equal(1000, onePoint.FirstNewIndex);
+            Assert.Equal(1000, onePoint.LastNewIndex);
+            Assert.Equal(999, onePoint.XRangeStartIndex);
         }
 
         [Fact]
@@ -83,9 +83,9 @@ namespace SciChart.Data.Tests
 
             Assert.Equal(ResamplingOperation.PartialResample, state.Operation);
             // The columns follow the new points' X span, 209.8 units at 10 units a column.
-            Assert.Equal(21, state.StartIndex);
-            Assert.Equal(999, state.OutputCount);
-            Assert.Equal(1099, state.Remainder);
+            Assert.Equal(21, state.NewPointsWidth);
+            Assert.Equal(999, state.XRangeStartIndex);
+            Assert.Equal(1099, state.XRangeEndIndex);
 
             // A last pass that reached past the data's end is not built on; evenly spaced data
             // is not checked for it.

@@ -65,9 +65,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                             // In a partial resample the state's fields are reused for the native
                             // args under different names. Viewport width takes StartIndex, the
                             // start index takes EndIndex, and the end index takes PointCount.
-                            nativeArgs.ViewportWidth = state.StartIndex;
-                            nativeArgs.StartIndex = state.EndIndex;
-                            nativeArgs.EndIndex = state.PointCount;
+                            nativeArgs.ViewportWidth = state.NewPointsWidth;
+                            nativeArgs.StartIndex = state.FirstNewIndex;
+                            nativeArgs.EndIndex = state.LastNewIndex;
 
                             // A RingBuffer column is passed to Concat as category data, so the
                             // appended points are handled as category data.
@@ -77,11 +77,11 @@ namespace SciChart.Data.Numerics.PointResamplers
                             // column at OutputCount and Remainder. Both must be valid indices into
                             // xColumn.
                             var interval = new DoubleRange(
-                                xColumn[state.OutputCount].ToDouble(),
-                                xColumn[state.Remainder].ToDouble());
+                                xColumn[state.XRangeStartIndex].ToDouble(),
+                                xColumn[state.XRangeEndIndex].ToDouble());
 
-                            nativeArgs.CorrectXRange(xColumn, state.OutputCount,
-                                state.Remainder);
+                            nativeArgs.CorrectXRange(xColumn, state.XRangeStartIndex,
+                                state.XRangeEndIndex);
 
                             // New points go into a temporary series first, so the existing
                             // lastPointSeries is only extended and not overwritten.

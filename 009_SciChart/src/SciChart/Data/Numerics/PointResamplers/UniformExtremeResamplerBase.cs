@@ -65,18 +65,18 @@ namespace SciChart.Data.Numerics.PointResamplers
                         case ResamplingOperation.PartialResample:
                         
                             // Resample only the new part and append it to the existing point series
-                            _resamplingArgs.ViewportWidth = resamplingState.StartIndex;
-                            _resamplingArgs.StartIndex = resamplingState.EndIndex;
-                            _resamplingArgs.EndIndex = resamplingState.PointCount;
+                            _resamplingArgs.ViewportWidth = resamplingState.NewPointsWidth;
+                            _resamplingArgs.StartIndex = resamplingState.FirstNewIndex;
+                            _resamplingArgs.EndIndex = resamplingState.LastNewIndex;
 
                             // X span of the newly added points, used to bound this partial pass.
-                            var sortedMinMaxResampledX = grid.IndexToValueRange(resamplingState.OutputCount, resamplingState.Remainder);
+                            var sortedMinMaxResampledX = grid.IndexToValueRange(resamplingState.XRangeStartIndex, resamplingState.XRangeEndIndex);
                             _resamplingArgs.MinXInclusive = sortedMinMaxResampledX.Min;
                             _resamplingArgs.MaxXInclusive = sortedMinMaxResampledX.Max;
 
                             // Inclusive index span, so both ends count. For example, 100 to 109
                             // gives 10 points.
-                            var count = resamplingState.Remainder - resamplingState.OutputCount + 1;
+                            var count = resamplingState.XRangeEndIndex - resamplingState.XRangeStartIndex + 1;
                             UniformXyPointSeries newSeries = new UniformXyPointSeries(grid.Start, grid.Step, count);
                             ResampleExtrema(grid.Start, grid.Step, yColumn, newSeries, resamplingParams, sortedMinMaxResampledX);
                             // Appends the new points to the existing series. The flag tells Concat
