@@ -133,22 +133,22 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Gets the X range of the point range, or the visible range when one is given that is not an index range
             /// </summary>
-            private void GetValueRange(IList<byte> xValues, IndexRange pointRange, IRange visibleRange, out double yMinSpaceFilling, out double yMaxSpaceFilling)
+            private void GetValueRange(IList<byte> xValues, IndexRange pointRange, IRange visibleRange, out double xMin, out double xMax)
             {
                 // Both ends of pointRange are read directly, so the range must lie inside xValues.
-                var yMinValue = ByteToDouble(xValues[pointRange.Min]);
-                var yMaxValue = ByteToDouble(xValues[pointRange.Max]);
-                yMaxSpaceFilling = yMaxValue;
+                var firstX = ByteToDouble(xValues[pointRange.Min]);
+                var lastX = ByteToDouble(xValues[pointRange.Max]);
+                xMax = lastX;
 
                 // An IndexRange holds indices, not X values, so only a non-index visible range can
                 // replace the data bounds.
                 if (visibleRange != null && visibleRange is IndexRange == false)
                 {
-                    yMinSpaceFilling = visibleRange.Min.ToDouble();
-                    yMaxSpaceFilling = visibleRange.Max.ToDouble();
+                    xMin = visibleRange.Min.ToDouble();
+                    xMax = visibleRange.Max.ToDouble();
                     return;
                 }
-                yMinSpaceFilling = yMinValue;
+                xMin = firstX;
             }
 
             /// <summary>
@@ -443,19 +443,19 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
 
             private IPointSeries ResampleUnevenSpacing(IList<byte> xValues, IList<float> yValues, IndexRange pointRange,
-                int pixelsPerPoint, bool isCategory, IRange visibleRange, IPointSeries pointSeries)
+                int viewportWidth, bool isCategory, IRange visibleRange, IPointSeries pointSeries)
             {
-                double yMinSpaceFilling;
-                double yMaxSpaceFilling;
-                GetValueRange(xValues, pointRange, visibleRange, out yMinSpaceFilling, out yMaxSpaceFilling);
+                double xMin;
+                double xMax;
+                GetValueRange(xValues, pointRange, visibleRange, out xMin, out xMax);
 
                 int min = pointRange.Min;
                 int max = pointRange.Max;
-                // One reserved slot more than twice the pixel count. Example: pixelsPerPoint 300
+                // One reserved slot more than twice the pixel count. Example: viewportWidth 300
                 // gives 601.
-                var capacity = pixelsPerPoint * 2 + 1;
+                var capacity = viewportWidth * 2 + 1;
                 pointSeries.Capacity = capacity;    // reserve enough space to make future resizing unnecessary    
-                ResampleUnevenSpacingCore(xValues, yValues, pointSeries, min, max, yMinSpaceFilling, yMaxSpaceFilling, pixelsPerPoint, isCategory);
+                ResampleUnevenSpacingCore(xValues, yValues, pointSeries, min, max, xMin, xMax, viewportWidth, isCategory);
 
                 return pointSeries;
             }
@@ -463,21 +463,21 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Gets the X range of the point range, or the visible range when one is given that is not an index range
             /// </summary>
-            private void GetValueRange(IList<byte> xValues, IndexRange pointRange, IRange visibleRange, out double yMinSpaceFilling, out double yMaxSpaceFilling)
+            private void GetValueRange(IList<byte> xValues, IndexRange pointRange, IRange visibleRange, out double xMin, out double xMax)
             {
-                var yMinValue = ConvertByte(xValues[pointRange.Min]);
-                var yMaxValue = ConvertByte(xValues[pointRange.Max]);
-                yMaxSpaceFilling = yMaxValue;
+                var firstX = ConvertByte(xValues[pointRange.Min]);
+                var lastX = ConvertByte(xValues[pointRange.Max]);
+                xMax = lastX;
 
                 // Only a visible range in X units overrides the data bounds. An IndexRange or null
                 // keeps the first and last X of pointRange.
                 if (visibleRange != null && visibleRange is IndexRange == false)
                 {
-                    yMinSpaceFilling = visibleRange.Min.ToDouble();
-                    yMaxSpaceFilling = visibleRange.Max.ToDouble();
+                    xMin = visibleRange.Min.ToDouble();
+                    xMax = visibleRange.Max.ToDouble();
                     return;
                 }
-                yMinSpaceFilling = yMinValue;
+                xMin = firstX;
             }
         }
     }

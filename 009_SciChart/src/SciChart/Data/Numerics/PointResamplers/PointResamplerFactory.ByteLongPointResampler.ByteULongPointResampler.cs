@@ -16,8 +16,8 @@ namespace SciChart.Data.Numerics.PointResamplers
             private IPointSeries ResampleMinMax(IList<byte> xValues, IList<long> yValues, IndexRange indexRange, int chartWidth, bool categoryData, IRange visibleRange, IPointSeries pointSeries)
             {
                 int start, end;
-                double yMinULong, yMaxULong;
-                ComputeValueRange(xValues, indexRange, visibleRange, out yMinULong, out yMaxULong);
+                double xMin, xMax;
+                ComputeValueRange(xValues, indexRange, visibleRange, out xMin, out xMax);
 
                 start = indexRange.Min;
                 end = indexRange.Max;
@@ -26,7 +26,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int capacity = chartWidth * 2 + 1;
                 pointSeries.Capacity = capacity;
 
-                Resample_MinMaxSequential(xValues, yValues, pointSeries, start, end, yMinULong, yMaxULong, chartWidth, categoryData);
+                Resample_MinMaxSequential(xValues, yValues, pointSeries, start, end, xMin, xMax, chartWidth, categoryData);
 
                 return pointSeries;
             }
@@ -36,16 +36,16 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// the index range. A visible range that is a data range, rather than an IndexRange,
             /// replaces both bounds.
             /// </summary>
-            private void ComputeValueRange(IList<byte> xValues, IndexRange indexRange, IRange visibleRange, out double yMinULong, out double yMaxULong)
+            private void ComputeValueRange(IList<byte> xValues, IndexRange indexRange, IRange visibleRange, out double xMin, out double xMax)
             {
                 double start = ByteToDouble(xValues[indexRange.Min]);
                 double end = ByteToDouble(xValues[indexRange.Max]);
-                yMinULong = start;
-                yMaxULong = end;
+                xMin = start;
+                xMax = end;
                 if (visibleRange != null && !(visibleRange is IndexRange))
                 {
-                    yMinULong = visibleRange.Min.ToDouble();
-                    yMaxULong = visibleRange.Max.ToDouble();
+                    xMin = visibleRange.Min.ToDouble();
+                    xMax = visibleRange.Max.ToDouble();
                 }
             }
 
@@ -330,8 +330,8 @@ namespace SciChart.Data.Numerics.PointResamplers
             private IPointSeries ResampleMinMaxUnevenSpacing(IList<byte> xValues, IList<ulong> yValues, IndexRange indexRange, int chartWidth, bool categoryData, IRange visibleRange, IPointSeries pointSeries)
             {
                 int start, end;
-                double yMinULong, yMaxULong;
-                ComputeValueRange(xValues, indexRange, visibleRange, out yMinULong, out yMaxULong);
+                double xMin, xMax;
+                ComputeValueRange(xValues, indexRange, visibleRange, out xMin, out xMax);
 
                 end = indexRange.Max;
                 start = indexRange.Min;
@@ -340,21 +340,21 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int capacity = chartWidth * 2 + 1;
                 pointSeries.Capacity = capacity;
 
-                Resample_MinMaxSequential(xValues, yValues, pointSeries, start, end, yMinULong, yMaxULong, chartWidth, categoryData);
+                Resample_MinMaxSequential(xValues, yValues, pointSeries, start, end, xMin, xMax, chartWidth, categoryData);
 
                 return pointSeries;
             }
 
-            private void ComputeValueRange(IList<byte> xValues, IndexRange indexRange, IRange visibleRange, out double yMinULong, out double yMaxULong)
+            private void ComputeValueRange(IList<byte> xValues, IndexRange indexRange, IRange visibleRange, out double xMin, out double xMax)
             {
                 double start = ByteToDouble(xValues[indexRange.Min]);
                 double end = ByteToDouble(xValues[indexRange.Max]);
-                yMinULong = start;
-                yMaxULong = end;
+                xMin = start;
+                xMax = end;
                 if (visibleRange != null && !(visibleRange is IndexRange))
                 {
-                    yMinULong = visibleRange.Min.ToDouble();
-                    yMaxULong = visibleRange.Max.ToDouble();
+                    xMin = visibleRange.Min.ToDouble();
+                    xMax = visibleRange.Max.ToDouble();
                 }
             }
 
