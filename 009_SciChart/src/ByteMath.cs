@@ -101,10 +101,7 @@ internal sealed class ByteMath : IMath<byte>
 	/// </summary>
 	public byte Inc(ref byte value)
 	{
-		ref byte value2 = ref value;
-		byte b = (byte)(value + 1);
-		value2 = b;
-		return b;
+		return ++value;
 	}
 
 	/// <summary>
@@ -112,10 +109,7 @@ internal sealed class ByteMath : IMath<byte>
 	/// </summary>
 	public byte Dec(ref byte value)
 	{
-		ref byte value2 = ref value;
-		byte b = (byte)(value - 1);
-		value2 = b;
-		return b;
+		return --value;
 	}
 
 	/// <summary>

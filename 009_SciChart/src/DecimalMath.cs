@@ -96,18 +96,12 @@ internal sealed class DecimalMath : IMath<decimal>
 	/// </summary>
 	public decimal Inc(ref decimal value)
 	{
-		ref decimal value2 = ref value;
-		decimal num = value + 1m;
-		value2 = num;
-		return num;
+		return ++value;
 	}
 
 	public decimal Dec(ref decimal value)
 	{
-		ref decimal value2 = ref value;
-		decimal num = value - 1m;
-		value2 = num;
-		return num;
+		return --value;
 	}
 
 	/// <summary>

@@ -325,9 +325,9 @@ internal sealed class ItemBuffer<T> : BufferBase<T>
         var enumerator = collection.GetEnumerator();
         using (enumerator)
         {
-            var num = Count - index;
-            var destinationArray = new T[num];
-            Array.Copy(ItemsArray, index, destinationArray, 0, num);
+            var tailCount = Count - index;
+            var destinationArray = new T[tailCount];
+            Array.Copy(ItemsArray, index, destinationArray, 0, tailCount);
             while (enumerator.MoveNext())
             {
                 EnsureCapacity(Count + 1);
@@ -335,7 +335,7 @@ internal sealed class ItemBuffer<T> : BufferBase<T>
                 ItemsArray[index++] = enumerator.Current;
             }
 
-            Array.Copy(destinationArray, 0, ItemsArray, index, num);
+            Array.Copy(destinationArray, 0, ItemsArray, index, tailCount);
             _version++;
         }
     }
@@ -347,8 +347,7 @@ internal sealed class ItemBuffer<T> : BufferBase<T>
     /// </summary>
     protected override void RemoveItemsAt(int index, int count)
     {
-        var num = Count - count;
-        Count = num;
+        Count -= count;
         while (index < Count)
         {
             Array.Copy(ItemsArray, index + count, ItemsArray, index, Count - index);
