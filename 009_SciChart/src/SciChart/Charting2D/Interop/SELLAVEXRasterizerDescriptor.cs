@@ -87,12 +87,12 @@ namespace SciChart.Charting2D.Interop
     {
       get
       {
-        int num = NativeMethods.SELLAVEXRasterizerDescriptor_FillMode_get(this.swigCPtr);
+        int ret = NativeMethods.SELLAVEXRasterizerDescriptor_FillMode_get(this.swigCPtr);
         if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
         // Casting an int to an enum does not validate it, so a value outside eSELLAVEXFillMode is
         // returned as is.
-        return (eSELLAVEXFillMode) num;
+        return (eSELLAVEXFillMode) ret;
       }
       set
       {
@@ -107,11 +107,11 @@ namespace SciChart.Charting2D.Interop
     {
       get
       {
-        int num = NativeMethods.SELLAVEXRasterizerDescriptor_CullMode_get(this.swigCPtr);
+        int ret = NativeMethods.SELLAVEXRasterizerDescriptor_CullMode_get(this.swigCPtr);
         if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
         // As with FillMode, an undefined native value is returned unchecked.
-        return (eSELLAVEXCullMode) num;
+        return (eSELLAVEXCullMode) ret;
       }
       set
       {
@@ -129,10 +129,10 @@ namespace SciChart.Charting2D.Interop
     {
       get
       {
-        sbyte num = NativeMethods.SELLAVEXRasterizerDescriptor_FrontIsCounterClockwise_get(this.swigCPtr);
+        sbyte ret = NativeMethods.SELLAVEXRasterizerDescriptor_FrontIsCounterClockwise_get(this.swigCPtr);
         if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
-        return num;
+        return ret;
       }
       set
       {
@@ -146,10 +146,10 @@ namespace SciChart.Charting2D.Interop
     {
       get
       {
-        int num = NativeMethods.SELLAVEXRasterizerDescriptor_DepthBias_get(this.swigCPtr);
+        int ret = NativeMethods.SELLAVEXRasterizerDescriptor_DepthBias_get(this.swigCPtr);
         if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
-        return num;
+        return ret;
       }
       set
       {
@@ -163,10 +163,10 @@ namespace SciChart.Charting2D.Interop
     {
       get
       {
-        float num = NativeMethods.SELLAVEXRasterizerDescriptor_DepthBiasClamp_get(this.swigCPtr);
+        float ret = NativeMethods.SELLAVEXRasterizerDescriptor_DepthBiasClamp_get(this.swigCPtr);
         if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
-        return num;
+        return ret;
       }
       set
       {
@@ -180,10 +180,10 @@ namespace SciChart.Charting2D.Interop
     {
       get
       {
-        float num = NativeMethods.SELLAVEXRasterizerDescriptor_SlopeScaledDepthBias_get(this.swigCPtr);
+        float ret = NativeMethods.SELLAVEXRasterizerDescriptor_SlopeScaledDepthBias_get(this.swigCPtr);
         if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
-        return num;
+        return ret;
       }
       set
       {
@@ -197,10 +197,10 @@ namespace SciChart.Charting2D.Interop
     {
       get
       {
-        sbyte num = NativeMethods.SELLAVEXRasterizerDescriptor_DepthClipEnable_get(this.swigCPtr);
+        sbyte ret = NativeMethods.SELLAVEXRasterizerDescriptor_DepthClipEnable_get(this.swigCPtr);
         if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
-        return num;
+        return ret;
       }
       set
       {
@@ -214,10 +214,10 @@ namespace SciChart.Charting2D.Interop
     {
       get
       {
-        sbyte num = NativeMethods.SELLAVEXRasterizerDescriptor_ScissorEnable_get(this.swigCPtr);
+        sbyte ret = NativeMethods.SELLAVEXRasterizerDescriptor_ScissorEnable_get(this.swigCPtr);
         if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
-        return num;
+        return ret;
       }
       set
       {
@@ -231,10 +231,10 @@ namespace SciChart.Charting2D.Interop
     {
       get
       {
-        sbyte num = NativeMethods.SELLAVEXRasterizerDescriptor_MultisampleEnable_get(this.swigCPtr);
+        sbyte ret = NativeMethods.SELLAVEXRasterizerDescriptor_MultisampleEnable_get(this.swigCPtr);
         if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
-        return num;
+        return ret;
       }
       set
       {
@@ -248,10 +248,10 @@ namespace SciChart.Charting2D.Interop
     {
       get
       {
-        sbyte num = NativeMethods.SELLAVEXRasterizerDescriptor_AntialiasedLineEnable_get(this.swigCPtr);
+        sbyte ret = NativeMethods.SELLAVEXRasterizerDescriptor_AntialiasedLineEnable_get(this.swigCPtr);
         if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
-        return num;
+        return ret;
       }
       set
       {
@@ -265,10 +265,10 @@ namespace SciChart.Charting2D.Interop
     {
       get
       {
-        float num = NativeMethods.SELLAVEXRasterizerDescriptor_LineWidth_get(this.swigCPtr);
+        float ret = NativeMethods.SELLAVEXRasterizerDescriptor_LineWidth_get(this.swigCPtr);
         if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
-        return num;
+        return ret;
       }
       set
       {
@@ -282,10 +282,10 @@ namespace SciChart.Charting2D.Interop
     {
       get
       {
-        float num = NativeMethods.SELLAVEXRasterizerDescriptor_PointSize_get(this.swigCPtr);
+        float ret = NativeMethods.SELLAVEXRasterizerDescriptor_PointSize_get(this.swigCPtr);
         if (NativeMethods.ExceptionState.HasPendingException)
           throw NativeMethods.ExceptionState.TakePendingException();
-        return num;
+        return ret;
       }
       set
       {
