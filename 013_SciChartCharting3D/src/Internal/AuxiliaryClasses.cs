@@ -131,13 +131,13 @@ namespace SciChart.Charting3D.Internal
         {
             Guard.NotNull(doubleList, "doubleList");
             Guard.NotZero(doubleList.Count, "doubleList");
-            double num = doubleList[0];
+            double max = doubleList[0];
             for (int index = 0; index < doubleList.Count; ++index)
             {
-                if (doubleList[index] > num || double.IsNaN(num))
-                    num = doubleList[index];
+                if (doubleList[index] > max || double.IsNaN(max))
+                    max = doubleList[index];
             }
-            return num;
+            return max;
         }
 
         /// <summary>
@@ -147,13 +147,13 @@ namespace SciChart.Charting3D.Internal
         {
             Guard.NotNull(doubleList, "doubleList");
             Guard.NotZero(doubleList.Count, "doubleList");
-            double num = doubleList[0];
+            double min = doubleList[0];
             for (int index = 0; index < doubleList.Count; ++index)
             {
-                if (doubleList[index] < num || double.IsNaN(num))
-                    num = doubleList[index];
+                if (doubleList[index] < min || double.IsNaN(min))
+                    min = doubleList[index];
             }
-            return num;
+            return min;
         }
     }
 

@@ -333,10 +333,10 @@ namespace SciChart.Charting3D.Primitives
 	    {
 			// Takes the world from the parent, if it is a native entity, and sets it on both this
 			// wrapper and the wrapped entity.
-			var w = Parent as BRATETORSceneEntity;
-		    if (w != null)
+			var parentEntity = Parent as BRATETORSceneEntity;
+		    if (parentEntity != null)
 		    {
-			    var world = w.GetWorld();
+			    var world = parentEntity.GetWorld();
 			    SetWorld(world);
 			    _entitySafe.GetEntity().SetWorld(world);
 		    }
