@@ -87,10 +87,10 @@ internal class DynamicList<T> : IBuffer<T>
 			items = null;
 			// With size and extra both zero the array stays null, so later Capacity reads would
 			// throw.
-			int num = size + extra;
-			if (num != 0)
+			int newCapacity = size + extra;
+			if (newCapacity != 0)
 			{
-				items = new T[num];
+				items = new T[newCapacity];
 			}
 		}
 	}
@@ -137,8 +137,8 @@ internal class DynamicList<T> : IBuffer<T>
 
 	public void ResetItems()
 	{
-		int num = items.Length;
-		for (int i = 0; i < num; i++)
+		int length = items.Length;
+		for (int i = 0; i < length; i++)
 		{
 			items[i] = DynamicList<T>.defaultValue;
 		}

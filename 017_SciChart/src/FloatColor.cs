@@ -508,8 +508,8 @@ internal struct FloatColor : IColorValue
         {
             return new FloatColor(end);
         }
-        double num = 1.0 - fraction;
-        return new FloatColor((double)start.RedChannel * num + (double)end.RedChannel * fraction, (double)start.GreenChannel * num + (double)end.GreenChannel * fraction, (double)start.BlueChannel * num + (double)end.BlueChannel * fraction);
+        double startWeight = 1.0 - fraction;
+        return new FloatColor((double)start.RedChannel * startWeight + (double)end.RedChannel * fraction, (double)start.GreenChannel * startWeight + (double)end.GreenChannel * fraction, (double)start.BlueChannel * startWeight + (double)end.BlueChannel * fraction);
     }
 
     public FloatColor BlendWith(FloatColor other, double fraction)

@@ -203,12 +203,12 @@
 
     public bool IsDistinctFrom(Vertex2 other)
     {
-      double num = GeometryMath.Distance(this.X, this.Y, other.X, other.Y);
+      double distance = GeometryMath.Distance(this.X, this.Y, other.X, other.Y);
       // Each call overwrites Distance, which caches the gap to the compared point; coincident
       // points store 1E+14 instead.
-      this.Distance = num;
+      this.Distance = distance;
       // Points closer than 1E-14 count as the same point.
-      bool distinct = num > 1E-14;
+      bool distinct = distance > 1E-14;
       if (!distinct)
         this.Distance = 1E+14;
       return distinct;

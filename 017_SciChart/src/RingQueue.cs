@@ -46,12 +46,12 @@ internal class RingQueue<T>
 		{
 			// When full, the oldest item sits at the masked head; the two copies unroll the ring
 			// so it starts at slot 0 of the doubled array.
-			int num = head & mask;
+			int start = head & mask;
 			capacityBits++;
 			mask = (1 << capacityBits) - 1;
 			T[] array = new T[1 << capacityBits];
-			Array.Copy(buffer, num, array, 0, count - num);
-			Array.Copy(buffer, 0, array, count - num, num);
+			Array.Copy(buffer, start, array, 0, count - start);
+			Array.Copy(buffer, 0, array, count - start, start);
 			buffer = array;
 			head = 0;
 		}
