@@ -275,8 +275,6 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 IndexRange pointRange = resamplingParams.PointRange;
                 int viewportWidth = resamplingParams.ViewportWidth;
-                IList<DateTime> xValues2 = xValues;
-                IList<sbyte> yValues2 = yValues;
                 // The output is cleared first, so every path, including the early copy, starts
                 // from an empty series.
                 pointSeries.Clear(false);
@@ -285,7 +283,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // also guards the per-bucket methods against a zero bucket size.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    CopySByteValues(xValues2, yValues2, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    CopySByteValues(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
                 // Auto picks a mode from the data's shape. Category data always uses MinMax.
@@ -314,24 +312,24 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        this.ResampleSByteMinMax(xValues2, yValues2, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        this.ResampleSByteMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         return;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        this.ResampleSByteUnevenMinMax(xValues2, yValues2, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        this.ResampleSByteUnevenMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         return;
                     case ResamplingMode.Max:
-                        this.ResampleSByteMax(xValues2, yValues2, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        this.ResampleSByteMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.MinOrMax:
                         // MinOrMax shares the MinMax routine, and the trailing flag selects the
                         // variant.
-                        this.ResampleSByteMinMax(xValues2, yValues2, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        this.ResampleSByteMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         return;
                     case ResamplingMode.Min:
-                        this.ResampleSByteMin(xValues2, yValues2, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        this.ResampleSByteMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.Mid:
-                        this.ResampleSByteMid(xValues2, yValues2, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        this.ResampleSByteMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.None:
                         break;
@@ -341,7 +339,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 }
                 // The None path always passes false for category data here, unlike the early copy
                 // above, which passes the actual flag.
-                CopySByteValues(xValues2, yValues2, pointRange, false, pointSeries);
+                CopySByteValues(xValues, yValues, pointRange, false, pointSeries);
             }
             #region Private methods
 

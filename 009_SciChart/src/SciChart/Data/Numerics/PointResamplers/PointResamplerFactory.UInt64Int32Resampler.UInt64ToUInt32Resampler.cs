@@ -201,15 +201,13 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var pointRange = resamplingParams.PointRange;
                 var viewportWidth = resamplingParams.ViewportWidth;
-                IList<ulong> xValues2 = xValues;
-                IList<uint> yValues2 = yValues;
 
                 // Clearing first means every path, including the plain copy, starts from an empty
                 // output series.
                 pointSeries.Clear(false);
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    CopyValues(xValues2, yValues2, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    CopyValues(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                 }
                 else
                 {
@@ -231,32 +229,32 @@ namespace SciChart.Data.Numerics.PointResamplers
                     switch (resamplingMode)
                     {
                         case ResamplingMode.MinMax:
-                            ResampleMinMaxValues(xValues2, yValues2, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                            ResampleMinMaxValues(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                             break;
                         case ResamplingMode.MinMaxWithUnevenSpacing:
-                            ResampleUnevenValues(xValues2, yValues2, pointRange, viewportWidth,
+                            ResampleUnevenValues(xValues, yValues, pointRange, viewportWidth,
                                 resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                             break;
                         case ResamplingMode.Max:
-                            ResampleMaxValues(xValues2, yValues2, pointRange, viewportWidth, resamplingParams.IsCategoryData,
+                            ResampleMaxValues(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData,
                                 pointSeries);
                             break;
                         case ResamplingMode.MinOrMax:
-                            ResampleMinMaxValues(xValues2, yValues2, pointRange, viewportWidth, resamplingParams.IsCategoryData,
+                            ResampleMinMaxValues(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData,
                                 pointSeries, true);
                             break;
                         case ResamplingMode.Min:
-                            ResampleMinValues(xValues2, yValues2, pointRange, viewportWidth, resamplingParams.IsCategoryData,
+                            ResampleMinValues(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData,
                                 pointSeries);
                             break;
                         case ResamplingMode.Mid:
-                            ResampleMidValues(xValues2, yValues2, pointRange, viewportWidth, resamplingParams.IsCategoryData,
+                            ResampleMidValues(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData,
                                 pointSeries);
                             break;
                         // The None path always passes false for category data, unlike the copy
                         // made when resampling is skipped.
                         case ResamplingMode.None:
-                            CopyValues(xValues2, yValues2, pointRange, false, pointSeries);
+                            CopyValues(xValues, yValues, pointRange, false, pointSeries);
                             break;
                     }
                 }
