@@ -116,8 +116,6 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var pointRange = resamplingParams.PointRange;
                 var viewportWidth = resamplingParams.ViewportWidth;
-                var xValuesList = xValues;
-                var yValuesList = yValues;
 
                 pointSeries.Clear(false);
 
@@ -125,7 +123,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // pointRange is appended as is.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    NonResampledAppend(xValuesList, yValuesList, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    NonResampledAppend(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -149,27 +147,27 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        MinMaxResample(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        MinMaxResample(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleMinMaxUnevenSpacing(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleMinMaxUnevenSpacing(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        MinMaxResample(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        MinMaxResample(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
                         // Category handling is passed as false here, unlike the early return
                         // above, so real X values are used.
-                        NonResampledAppend(xValuesList, yValuesList, pointRange, false, pointSeries);
+                        NonResampledAppend(xValues, yValues, pointRange, false, pointSeries);
                         break;
                 }
             }
@@ -179,7 +177,6 @@ namespace SciChart.Data.Numerics.PointResamplers
                 IndexRange pointRange, int viewportWidth,
                 bool sortedIndicesXValues, IPointSeries pointSeries)
             {
-                var xValuesArray = xValues;
                 var yValuesArray = yValues.ToUncheckedList();
                 
                 var minIndex = pointRange.Min;
@@ -219,7 +216,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     {
                         // Category data uses the index itself as X; otherwise the X of the
                         // bucket's last point is used, not the X of the maximum.
-                        var xForPoint = sortedIndicesXValues ? index : ToDoubleFromByte(xValuesArray[index]);
+                        var xForPoint = sortedIndicesXValues ? index : ToDoubleFromByte(xValues[index]);
 
                         PointSeriesExtensions.AddPoint(pointSeries, indexOfMax, xForPoint, yMaxSoFar);
 
@@ -237,7 +234,6 @@ namespace SciChart.Data.Numerics.PointResamplers
                 IndexRange pointRange, int viewportWidth,
                 bool sortedIndicesXValues, IPointSeries pointSeries)
             {
-                var xValuesArray = xValues;
                 var yValuesArray = yValues.ToUncheckedList();
 
                 var minIndex = pointRange.Min;
@@ -270,7 +266,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     {
                         // X comes from the last point of the bucket, or from its index for
                         // category data.
-                        var xForPoint = sortedIndicesXValues ? index : ToDoubleFromByte(xValuesArray[index]);
+                        var xForPoint = sortedIndicesXValues ? index : ToDoubleFromByte(xValues[index]);
 
                         PointSeriesExtensions.AddPoint(pointSeries, indexOfMin, xForPoint, yMinSoFar);
 
@@ -285,7 +281,6 @@ namespace SciChart.Data.Numerics.PointResamplers
                 IndexRange pointRange, int viewportWidth,
                 bool sortedIndicesXValues, IPointSeries pointSeries)
             {
-                var xValuesArray = xValues;
                 var yValuesArray = yValues.ToUncheckedList();
 
                 var minIndex = pointRange.Min;
@@ -318,7 +313,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         // It need not equal any real Y value.
                         var middle = (yMaxSoFar + yMinSoFar) * 0.5;
 
-                        var xForPoint = sortedIndicesXValues ? index : ToDoubleFromByte(xValuesArray[index]);
+                        var xForPoint = sortedIndicesXValues ? index : ToDoubleFromByte(xValues[index]);
 
                         // The point is tagged with the bucket's last index, since the midpoint has
                         // no source index of its own.
@@ -460,8 +455,6 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var pointRange = resamplingParams.PointRange;
                 var viewportWidth = resamplingParams.ViewportWidth;
-                var xValuesList = xValues;
-                var yValuesList = yValues;
 
                 // Clearing first means the series holds only the output of this call, including
                 // when it returns early.
@@ -469,7 +462,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    NonResampledAppend(xValuesList, yValuesList, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    NonResampledAppend(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -493,42 +486,42 @@ namespace SciChart.Data.Numerics.PointResamplers
                 {
                     case ResamplingMode.MinMax:
                         MinMaxResample(
-                            xValuesList, yValuesList,
+                            xValues, yValues,
                             pointRange, viewportWidth,
                             resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
                         ResampleSeriesToDouble(
-                            xValuesList, yValuesList,
+                            xValues, yValues,
                             pointRange, viewportWidth,
                             resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
                         ResampleMaxToDouble(
-                            xValuesList, yValuesList,
+                            xValues, yValues,
                             pointRange, viewportWidth,
                             resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
                         MinMaxResample(
-                            xValuesList, yValuesList,
+                            xValues, yValues,
                             pointRange, viewportWidth,
                             resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
                         ResampleMinToDouble(
-                            xValuesList, yValuesList,
+                            xValues, yValues,
                             pointRange, viewportWidth,
                             resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
                         ResampleMidToDouble(
-                            xValuesList, yValuesList,
+                            xValues, yValues,
                             pointRange, viewportWidth,
                             resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
-                        NonResampledAppend(xValuesList, yValuesList, pointRange, false, pointSeries);
+                        NonResampledAppend(xValues, yValues, pointRange, false, pointSeries);
                         break;
                 }
             }

@@ -206,8 +206,6 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // Execute the algorithm
                 var pointRange = resamplingParams.PointRange;
                 var viewportWidth = resamplingParams.ViewportWidth;
-                var xcoords = xValues;
-                var ycoords = yValues;
 
                 // Cleared up front, so every path below, including the early return, fills the
                 // series from empty.
@@ -216,7 +214,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // Validate mode can't even do resampling
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    ResampleNone(xcoords, ycoords, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResampleNone(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -235,33 +233,33 @@ namespace SciChart.Data.Numerics.PointResamplers
                     case ResamplingMode.None:
                         // The category flag is passed as false here, unlike the early return
                         // above.
-                        ResampleNone(xcoords, ycoords, pointRange, false, pointSeries);
+                        ResampleNone(xValues, yValues, pointRange, false, pointSeries);
                         break;
 
                     case ResamplingMode.MinMax:
                         // The final flag distinguishes plain MinMax (false) from MinOrMax (true)
                         // in the shared routine.
-                        ResampleMinMax(xcoords, ycoords, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
 
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        this.ResampleInt16MinMaxUneven(xcoords, ycoords, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        this.ResampleInt16MinMaxUneven(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
 
                     case ResamplingMode.Max:
-                        this.ResampleInt16Max(xcoords, ycoords, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        this.ResampleInt16Max(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
 
                     case ResamplingMode.MinOrMax:
-                        ResampleMinMax(xcoords, ycoords, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
 
                     case ResamplingMode.Min:
-                        this.ResampleInt16Min(xcoords, ycoords, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        this.ResampleInt16Min(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
 
                     case ResamplingMode.Mid:
-                        this.ResampleInt16Mid(xcoords, ycoords, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        this.ResampleInt16Mid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                 }
             }

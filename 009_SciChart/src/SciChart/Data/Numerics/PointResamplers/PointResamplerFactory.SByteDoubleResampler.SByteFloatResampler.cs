@@ -285,8 +285,6 @@ namespace SciChart.Data.Numerics.PointResamplers
                 var pointRange = resamplingParams.PointRange;
                 var viewportWidth = resamplingParams.ViewportWidth;
 
-                var xValuesTransformed = xValues;
-                IList<float> yValuesTransformed = yValues;
 
                 // The series is emptied first, so every path below fills it from scratch. A mode
                 // not handled by the switch leaves it empty.
@@ -295,7 +293,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // If no resampling is required, copy the points as they are and return
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    CopyAllPoints(xValuesTransformed, yValuesTransformed, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    CopyAllPoints(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -329,28 +327,28 @@ namespace SciChart.Data.Numerics.PointResamplers
                     case ResamplingMode.MinMax:
                         // The last argument chooses between keeping both extremes and keeping one,
                         // matching MinMax and MinOrMax.
-                        ResampleMinAndMax(xValuesTransformed, yValuesTransformed, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
                         // Only this path uses VisibleRange.
-                        Resample(xValuesTransformed, yValuesTransformed, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        Resample(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMaxToFloat(xValuesTransformed, yValuesTransformed, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMaxToFloat(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        ResampleMinAndMax(xValuesTransformed, yValuesTransformed, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMinToFloat(xValuesTransformed, yValuesTransformed, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMinToFloat(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMidToFloat(xValuesTransformed, yValuesTransformed, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMidToFloat(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
                         // The None path passes false for category data, so each point keeps its
                         // own X value.
-                        CopyAllPoints(xValuesTransformed, yValuesTransformed, pointRange, false, pointSeries);
+                        CopyAllPoints(xValues, yValues, pointRange, false, pointSeries);
                         break;
                 }
             }

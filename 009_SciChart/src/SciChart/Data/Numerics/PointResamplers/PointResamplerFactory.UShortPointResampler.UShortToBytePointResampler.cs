@@ -124,12 +124,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 var dataRange = resamplingParams.PointRange;
                 int viewportSize;
 
-                IList<ushort> xVals;
-                IList<byte> yVals;
-
                 viewportSize = resamplingParams.ViewportWidth;
-                xVals = xValues;
-                yVals = yValues;
 
                 // The series is cleared first so that both the copy path and the resampling paths
                 // start from an empty series.
@@ -137,7 +132,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                 if (!PointResamplerBase.ShouldResample(resamplingMode, dataRange, viewportSize))
                 {
-                    CopyPoints(xVals, yVals, dataRange, resamplingParams.IsCategoryData, pointSeries);
+                    CopyPoints(xValues, yValues, dataRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -163,27 +158,27 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        FillMinMax(xVals, yVals, dataRange, viewportSize, resamplingParams.IsCategoryData, pointSeries, false);
+                        FillMinMax(xValues, yValues, dataRange, viewportSize, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleMinMaxUnevenSpacing(xVals, yVals, dataRange, viewportSize, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleMinMaxUnevenSpacing(xValues, yValues, dataRange, viewportSize, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xVals, yVals, dataRange, viewportSize, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, dataRange, viewportSize, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        FillMinMax(xVals, yVals, dataRange, viewportSize, resamplingParams.IsCategoryData, pointSeries, true);
+                        FillMinMax(xValues, yValues, dataRange, viewportSize, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(xVals, yVals, dataRange, viewportSize, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, dataRange, viewportSize, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(xVals, yVals, dataRange, viewportSize, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, dataRange, viewportSize, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
                         // Copies with isCategoryData false, unlike the early copy path, which
                         // passes the real flag.
-                        CopyPoints(xVals, yVals, dataRange, false, pointSeries);
+                        CopyPoints(xValues, yValues, dataRange, false, pointSeries);
                         break;
                 }
             }
