@@ -17,37 +17,36 @@ namespace SciChart.Data.Numerics.PointResamplers
         {
             private void ResampleMin(IList<ulong> xValues, IList<ulong> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
-                IndexRange range = pointRange;
-                int bin0 = range.Min, pixelCount = range.Max - bin0 + 1;
+                int bin0 = pointRange.Min, pointCount = pointRange.Max - bin0 + 1;
                 const int binWidth = 2;
                 int binCount = binWidth * viewportWidth;
                 // Two bins per pixel. For example, 10,000 points over an 800 pixel viewport gives
                 // binCount 1600 and pointsPerBin 10000 / 1600 = 6. If the range holds fewer points
                 // than binCount, pointsPerBin is 0 and the next division throws.
-                int pointsPerBin = pixelCount / binCount;
+                int pointsPerBin = pointCount / binCount;
                 // The capacity rounds down (10000 / 6 = 1666), and the leftover points that do not
                 // fill a whole bin are never emitted.
-                int arrayCapacity = pixelCount / pointsPerBin;
+                int arrayCapacity = pointCount / pointsPerBin;
 
                 pointSeries.Capacity = arrayCapacity;
 
                 // Starts above any reachable Y value, so the first sample of each bin always
                 // becomes the minimum.
-                Double val = double.MaxValue;
-                int i, minX = -1;
+                Double minY = double.MaxValue;
+                int i, minIndex = -1;
 
                 ulong[] y = yValues.ToUncheckedList();
 
                 int j = 0;
-                for (i = bin0; i <= range.Max; i++)
+                for (i = bin0; i <= pointRange.Max; i++)
                 {
                     ulong v = y[i];
 
                     // Uses >= so that on ties the latest index in the bin is kept.
-                    if (val >= v)
+                    if (minY >= v)
                     {
-                        minX = i;
-                        val = v;
+                        minIndex = i;
+                        minY = v;
                     }
 
                     // Reached pointsPerBin
@@ -55,12 +54,12 @@ namespace SciChart.Data.Numerics.PointResamplers
                     if (++j >= pointsPerBin)
                     {
                         // The point is placed at the X of the bin's last sample. Its index is
-                        // minX, so X and index can refer to different samples.
+                        // minIndex, so X and index can refer to different samples.
                         double x = isCategoryData ? i : (double) (xValues[i]);
-                        PointSeriesExtensions.AddPoint(pointSeries, minX, x, val);
-                        // Reset only the value. minX carries over, but the first sample of the
+                        PointSeriesExtensions.AddPoint(pointSeries, minIndex, x, minY);
+                        // Reset only the value. minIndex carries over, but the first sample of the
                         // next bin always overwrites it.
-                        val = double.MaxValue;
+                        minY = double.MaxValue;
                         j = 0;
                     }
                 }
@@ -68,32 +67,31 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private void ResampleMax(IList<ulong> xValues, IList<ulong> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
-                IndexRange range = pointRange;
-                int bin0 = range.Min, pixelCount = range.Max - bin0 + 1;
+                int bin0 = pointRange.Min, pointCount = pointRange.Max - bin0 + 1;
                 const int binWidth = 2;
                 int binCount = binWidth * viewportWidth;
-                int pointsPerBin = pixelCount / binCount;
-                int arrayCapacity = pixelCount / pointsPerBin;
+                int pointsPerBin = pointCount / binCount;
+                int arrayCapacity = pointCount / pointsPerBin;
 
                 pointSeries.Capacity = arrayCapacity;
 
                 // Starts below any reachable Y value, so the first sample of each bin always
                 // becomes the maximum.
-                Double val = double.MinValue;
-                int i, maxX = -1;
+                Double maxY = double.MinValue;
+                int i, maxIndex = -1;
 
                 ulong[] y = yValues.ToUncheckedList();
 
                 int j = 0;
-                for (i = bin0; i <= range.Max; i++)
+                for (i = bin0; i <= pointRange.Max; i++)
                 {
                     ulong v = y[i];
 
                     // Uses <= so that on ties the latest index in the bin is kept.
-                    if (val <= v)
+                    if (maxY <= v)
                     {
-                        maxX = i;
-                        val = v;
+                        maxIndex = i;
+                        maxY = v;
                     }
 
                     // Reached pointsPerBin
@@ -101,8 +99,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                     if (++j >= pointsPerBin)
                     {
                         double x = isCategoryData ? i : (double) (xValues[i]);
-                        PointSeriesExtensions.AddPoint(pointSeries, maxX, x, val);
-                        val = double.MinValue;
+                        PointSeriesExtensions.AddPoint(pointSeries, maxIndex, x, maxY);
+                        maxY = double.MinValue;
                         j = 0;
                     }
                 }
@@ -110,29 +108,28 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private void ResampleMid(IList<ulong> xValues, IList<ulong> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
-                IndexRange range = pointRange;
-                int bin0 = range.Min, pixelCount = range.Max - bin0 + 1;
+                int bin0 = pointRange.Min, pointCount = pointRange.Max - bin0 + 1;
                 const int binWidth = 2;
                 int binCount = binWidth * viewportWidth;
-                int pointsPerBin = pixelCount / binCount;
-                int arrayCapacity = pixelCount / pointsPerBin;
+                int pointsPerBin = pointCount / binCount;
+                int arrayCapacity = pointCount / pointsPerBin;
 
                 pointSeries.Capacity = arrayCapacity;
 
-                // val tracks the bin minimum and maxVal the bin maximum. Both are reset after
+                // minY tracks the bin minimum and maxY the bin maximum. Both are reset after
                 // every emitted point.
-                Double val = double.MaxValue, maxVal = double.MinValue;
+                Double minY = double.MaxValue, maxY = double.MinValue;
                 int i;
 
                 ulong[] y = yValues.ToUncheckedList();
 
                 int j = 0;
-                for (i = bin0; i <= range.Max; i++)
+                for (i = bin0; i <= pointRange.Max; i++)
                 {
                     ulong v = y[i];
 
-                    val = val < v ? val : v;
-                    maxVal = maxVal > v ? maxVal : v;
+                    minY = minY < v ? minY : v;
+                    maxY = maxY > v ? maxY : v;
 
                     // Reached pointsPerBin
                     // Work out the corresponding Xvalue 
@@ -141,12 +138,12 @@ namespace SciChart.Data.Numerics.PointResamplers
                         double x = isCategoryData ? i : (double) (xValues[i]);
                         // Midpoint of the bin's Y extent. For example, min 4 and max 10 give 7. It
                         // is not the mean of the samples.
-                        double mid = 0.5 * (maxVal + val);
+                        double mid = 0.5 * (maxY + minY);
                         // Unlike Min and Max, the index here is the bin's last sample, matching
                         // its X.
                         PointSeriesExtensions.AddPoint(pointSeries, i, x, mid);
-                        val = double.MaxValue;
-                        maxVal = double.MinValue;
+                        minY = double.MaxValue;
+                        maxY = double.MinValue;
                         j = 0;
                     }
                 }
@@ -161,10 +158,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                 double xMin, xMax;
                 GetXRange(xValues, pointRange, visibleXRange, out xMin, out xMax);
 
-                IndexRange range = pointRange;
-
-                int end = range.Max;
-                int start = range.Min;
+                int end = pointRange.Max;
+                int start = pointRange.Min;
                 // Two points per pixel plus one.
                 int arrayCapacity = viewportWidth*2 + 1;
 
@@ -349,33 +344,32 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private void ResampleMin(IList<ulong> xValues, IList<short> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
-                IndexRange range = pointRange;
-                int bin0 = range.Min, pixelCount = range.Max - bin0 + 1;
+                int bin0 = pointRange.Min, pointCount = pointRange.Max - bin0 + 1;
                 const int binWidth = 2;
                 int binCount = binWidth * viewportWidth;
-                int pointsPerBin = pixelCount / binCount;
+                int pointsPerBin = pointCount / binCount;
                 // Same binning as the unsigned Y version: two bins per pixel. If the range holds
                 // fewer points than binCount, pointsPerBin is 0 and this division throws.
-                int arrayCapacity = pixelCount / pointsPerBin;
+                int arrayCapacity = pointCount / pointsPerBin;
 
                 pointSeries.Capacity = arrayCapacity;
 
-                Double val = double.MaxValue;
-                int i, minX = -1;
+                Double minY = double.MaxValue;
+                int i, minIndex = -1;
 
                 short[] y = yValues.ToUncheckedList();
 
                 int j = 0;
-                for (i = bin0; i <= range.Max; i++)
+                for (i = bin0; i <= pointRange.Max; i++)
                 {
                     short v = y[i];
 
                     // Short Y values widen exactly to double, so the comparisons match the integer
                     // order.
-                    if (val >= v)
+                    if (minY >= v)
                     {
-                        minX = i;
-                        val = v;
+                        minIndex = i;
+                        minY = v;
                     }
 
                     // Reached pointsPerBin
@@ -383,8 +377,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                     if (++j >= pointsPerBin)
                     {
                         double x = isCategoryData ? i : (double) (xValues[i]);
-                        PointSeriesExtensions.AddPoint(pointSeries, minX, x, val);
-                        val = double.MaxValue;
+                        PointSeriesExtensions.AddPoint(pointSeries, minIndex, x, minY);
+                        minY = double.MaxValue;
                         j = 0;
                     }
                 }
@@ -392,29 +386,28 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private void ResampleMax(IList<ulong> xValues, IList<short> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
-                IndexRange range = pointRange;
-                int bin0 = range.Min, pixelCount = range.Max - bin0 + 1;
+                int bin0 = pointRange.Min, pointCount = pointRange.Max - bin0 + 1;
                 const int binWidth = 2;
                 int binCount = binWidth * viewportWidth;
-                int pointsPerBin = pixelCount / binCount;
-                int arrayCapacity = pixelCount / pointsPerBin;
+                int pointsPerBin = pointCount / binCount;
+                int arrayCapacity = pointCount / pointsPerBin;
 
                 pointSeries.Capacity = arrayCapacity;
 
-                Double val = double.MinValue;
-                int i, maxX = -1;
+                Double maxY = double.MinValue;
+                int i, maxIndex = -1;
 
                 short[] y = yValues.ToUncheckedList();
 
                 int j = 0;
-                for (i = bin0; i <= range.Max; i++)
+                for (i = bin0; i <= pointRange.Max; i++)
                 {
                     short v = y[i];
 
-                    if (val <= v)
+                    if (maxY <= v)
                     {
-                        maxX = i;
-                        val = v;
+                        maxIndex = i;
+                        maxY = v;
                     }
 
                     // Reached pointsPerBin
@@ -422,8 +415,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                     if (++j >= pointsPerBin)
                     {
                         double x = isCategoryData ? i : (double) (xValues[i]);
-                        PointSeriesExtensions.AddPoint(pointSeries, maxX, x, val);
-                        val = double.MinValue;
+                        PointSeriesExtensions.AddPoint(pointSeries, maxIndex, x, maxY);
+                        maxY = double.MinValue;
                         j = 0;
                     }
                 }
@@ -431,27 +424,26 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private void ResampleMid(IList<ulong> xValues, IList<short> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
-                IndexRange range = pointRange;
-                int bin0 = range.Min, pixelCount = range.Max - bin0 + 1;
+                int bin0 = pointRange.Min, pointCount = pointRange.Max - bin0 + 1;
                 const int binWidth = 2;
                 int binCount = binWidth * viewportWidth;
-                int pointsPerBin = pixelCount / binCount;
-                int arrayCapacity = pixelCount / pointsPerBin;
+                int pointsPerBin = pointCount / binCount;
+                int arrayCapacity = pointCount / pointsPerBin;
 
                 pointSeries.Capacity = arrayCapacity;
 
-                Double val = double.MaxValue, maxVal = double.MinValue;
+                Double minY = double.MaxValue, maxY = double.MinValue;
                 int i;
 
                 short[] y = yValues.ToUncheckedList();
 
                 int j = 0;
-                for (i = bin0; i <= range.Max; i++)
+                for (i = bin0; i <= pointRange.Max; i++)
                 {
                     short v = y[i];
 
-                    val = val < v ? val : v;
-                    maxVal = maxVal > v ? maxVal : v;
+                    minY = minY < v ? minY : v;
+                    maxY = maxY > v ? maxY : v;
 
                     // Reached pointsPerBin
                     // Work out the corresponding Xvalue 
@@ -460,10 +452,10 @@ namespace SciChart.Data.Numerics.PointResamplers
                         double x = isCategoryData ? i : (double) (xValues[i]);
                         // With short inputs, the sum of max and min is exact in double. For
                         // example, -32768 and 32767 give -0.5.
-                        double mid = 0.5 * (maxVal + val);
+                        double mid = 0.5 * (maxY + minY);
                         PointSeriesExtensions.AddPoint(pointSeries, i, x, mid);
-                        val = double.MaxValue;
-                        maxVal = double.MinValue;
+                        minY = double.MaxValue;
+                        maxY = double.MinValue;
                         j = 0;
                     }
                 }
