@@ -18,53 +18,53 @@ namespace SciChart.Data.Numerics.PointResamplers
             private void ResampleMin(IList<double> xValues, IList<uint> yValues, IndexRange pointRange, int containerWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 // Buckets hold length/(2*containerWidth) points each. For example, 10000 points at
-                // width 500 gives a step of 1000, num 10 and capacity 1000, so about two output
-                // points per pixel.
+                // width 500 gives bucketCount 1000, pointsPerBucket 10 and capacity 1000, so about
+                // two output points per pixel.
                 int min = pointRange.Min;
                 int max = pointRange.Max;
                 int length = max - min + 1;
                 
                 
-                int step = 2*containerWidth;
-                int num = length/step;
-                // capacity = length/num is the number of full buckets, which is at most about
-                // twice the width.
-                int capacity = length/num; // Ensure x2 containerWidth not more
+                int bucketCount = 2*containerWidth;
+                int pointsPerBucket = length/bucketCount;
+                // capacity = length/pointsPerBucket is the number of full buckets, which is at most
+                // about twice the width.
+                int capacity = length/pointsPerBucket; // Ensure x2 containerWidth not more
  
                 pointSeries.Capacity = capacity;
  
                 // Indexes an array directly so the hot loop avoids IList calls.
-                uint[] yValues2 = yValues.ToUncheckedList();
+                uint[] yArray = yValues.ToUncheckedList();
                 
                 int count = 0;
-                int n = -1;
+                int minIndex = -1;
                 // minY starts at double.MaxValue so the first value always replaces it.
                 double minY = double.MaxValue;
 
                 for (int i = min; i <= max; i++)
                 {
-                    double y2 = yValues2[i];
+                    double y = yArray[i];
 
                     // The >= test lets the last of several equal minima set the reported index.
-                    if (minY >= y2)
+                    if (minY >= y)
                     {
-                        n = i; //Store index, so we can return min index value
-                        minY = y2; //Store min value
+                        minIndex = i; //Store index, so we can return min index value
+                        minY = y; //Store min value
                     }
  
                     count++;
 
-                    // A bucket is emitted only once num points are counted. Points left after the
-                    // last full bucket add nothing to the output.
-                    if (count >= num)
+                    // A bucket is emitted only once pointsPerBucket points are counted. Points left
+                    // after the last full bucket add nothing to the output.
+                    if (count >= pointsPerBucket)
                     {
                         // The X of a bucket is always its last point, either as a category index
-                        // or as that point's X value. The Y comes from index n.
-                        double index = isCategoryData ? i : AsDouble(xValues[i]);
+                        // or as that point's X value. The Y comes from minIndex.
+                        double x = isCategoryData ? i : AsDouble(xValues[i]);
  
-                        PointSeriesExtensions.AddPoint(pointSeries, n, index, minY);
+                        PointSeriesExtensions.AddPoint(pointSeries, minIndex, x, minY);
  
-                        // Resets so the next bucket starts a fresh minimum. Index n keeps its old
+                        // Resets so the next bucket starts a fresh minimum. minIndex keeps its old
                         // value until the next comparison replaces it.
                         minY = double.MaxValue;
                         count = 0;
@@ -82,13 +82,13 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int length = max - min + 1;
                 
                 
-                int step = 2*containerWidth;
-                int num = length/step;
-                int capacity = length/num;
+                int bucketCount = 2*containerWidth;
+                int pointsPerBucket = length/bucketCount;
+                int capacity = length/pointsPerBucket;
  
                 pointSeries.Capacity = capacity;
  
-                uint[] yValues2 = yValues.ToUncheckedList();
+                uint[] yArray = yValues.ToUncheckedList();
  
                 int count = 0;
                 // minY tracks the bucket minimum and maxY the bucket maximum. Each starts at the
@@ -98,20 +98,20 @@ namespace SciChart.Data.Numerics.PointResamplers
  
                 for (int i = min; i <= max; i++)
                 {
-                    double y2 = yValues2[i];
+                    double y = yArray[i];
 
-                    minY = minY < y2 ? minY : y2;
-                    maxY = maxY > y2 ? maxY : y2;
+                    minY = minY < y ? minY : y;
+                    maxY = maxY > y ? maxY : y;
                     count++;
 
                 
-                    if (count >= num)
+                    if (count >= pointsPerBucket)
                     {
-                        double index = isCategoryData ? i : AsDouble(xValues[i]);
+                        double x = isCategoryData ? i : AsDouble(xValues[i]);
  
                         // Y is the midpoint of the bucket's extremes. For example, values 2 and 10
                         // give 6. The point index is the last index in the bucket.
-                        PointSeriesExtensions.AddPoint(pointSeries, i, index, (minY + maxY)*0.5f);
+                        PointSeriesExtensions.AddPoint(pointSeries, i, x, (minY + maxY)*0.5f);
                         
  
                         minY = double.MaxValue;
@@ -329,40 +329,40 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int length = max - min + 1;
  
                 
-                int step = 2*containerWidth;
-                int num = length/step;
-                int capacity = length/num;
+                int bucketCount = 2*containerWidth;
+                int pointsPerBucket = length/bucketCount;
+                int capacity = length/pointsPerBucket;
  
                 pointSeries.Capacity = capacity;
  
-                long[] yValues2 = yValues.ToUncheckedList();
+                long[] yArray = yValues.ToUncheckedList();
                 
                 int count = 0;
-                int n = -1;
+                int maxIndex = -1;
                 // Starts at double.MinValue so the first value always sets the running maximum.
-                double max1 = double.MinValue;
+                double maxY = double.MinValue;
                 
                 for (int i = min; i <= max; i++)
                 {
-                    double y2 = yValues2[i];
+                    double y = yArray[i];
 
                     // The <= test lets the last of several equal maxima set the reported index.
-                    if (max1 <= y2)
+                    if (maxY <= y)
                     {
-                        n = i; //Store index, so we can return max index value
-                        max1 = y2; //Store max value
+                        maxIndex = i; //Store index, so we can return max index value
+                        maxY = y; //Store max value
                     }
                     
                     count++;
                     
-                    if (count >= num)
+                    if (count >= pointsPerBucket)
                     {
                         // As in the other modes, the bucket is plotted at its last point's X.
-                        double index = isCategoryData ? i : ConvertX(xValues[i]);
+                        double x = isCategoryData ? i : ConvertX(xValues[i]);
                         
-                        PointSeriesExtensions.AddPoint(pointSeries, n, index, max1);
+                        PointSeriesExtensions.AddPoint(pointSeries, maxIndex, x, maxY);
                         
-                        max1 = double.MinValue;
+                        maxY = double.MinValue;
                         count = 0;
                     }
                 }
@@ -378,13 +378,13 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int length = max - min + 1;
                 
                 
-                int step = 2*containerWidth;
-                int num = length/step;
-                int capacity = length/num;
+                int bucketCount = 2*containerWidth;
+                int pointsPerBucket = length/bucketCount;
+                int capacity = length/pointsPerBucket;
  
                 pointSeries.Capacity = capacity;
  
-                long[] yValues2 = yValues.ToUncheckedList();
+                long[] yArray = yValues.ToUncheckedList();
  
                 int count = 0;
                 // minY tracks the minimum and maxY the maximum, as in the UInt32 Mid routine.
@@ -393,20 +393,20 @@ namespace SciChart.Data.Numerics.PointResamplers
  
                 for (int i = min; i <= max; i++)
                 {
-                    double y2 = yValues2[i];
+                    double y = yArray[i];
 
-                    minY = minY < y2 ? minY : y2;
-                    maxY = maxY > y2 ? maxY : y2;
+                    minY = minY < y ? minY : y;
+                    maxY = maxY > y ? maxY : y;
                     count++;
 
                 
-                    if (count >= num)
+                    if (count >= pointsPerBucket)
                     {
-                        double index = isCategoryData ? i : ConvertX(xValues[i]);
+                        double x = isCategoryData ? i : ConvertX(xValues[i]);
  
                         // Y is the average of the bucket's extremes, plotted at the bucket's last
                         // index.
-                        PointSeriesExtensions.AddPoint(pointSeries, i, index, (minY + maxY)*0.5f);
+                        PointSeriesExtensions.AddPoint(pointSeries, i, x, (minY + maxY)*0.5f);
  
                         minY = double.MaxValue;
                         maxY = double.MinValue;
@@ -425,37 +425,37 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int length = max - min + 1;
                 
                 
-                int step = 2*containerWidth;
-                int num = length/step;
-                int capacity = length/num;
+                int bucketCount = 2*containerWidth;
+                int pointsPerBucket = length/bucketCount;
+                int capacity = length/pointsPerBucket;
  
                 pointSeries.Capacity = capacity;
  
-                long[] yValues2 = yValues.ToUncheckedList();
+                long[] yArray = yValues.ToUncheckedList();
  
                 int count = 0;
-                int n = -1;
+                int minIndex = -1;
                 double minY = double.MaxValue;
  
                 for (int i = min; i <= max; i++)
                 {
-                    double y2 = yValues2[i];
+                    double y = yArray[i];
 
                     // The >= test keeps the latest index among equal minima.
-                    if (minY >= y2)
+                    if (minY >= y)
                     {
-                        n = i;
-                        minY = y2;
+                        minIndex = i;
+                        minY = y;
                     }
                     
                     
                     count++;
                     
-                    if (count >= num)
+                    if (count >= pointsPerBucket)
                     {
-                        double index = isCategoryData ? i : ConvertX(xValues[i]);
+                        double x = isCategoryData ? i : ConvertX(xValues[i]);
                         
-                        PointSeriesExtensions.AddPoint(pointSeries, n, index, minY);
+                        PointSeriesExtensions.AddPoint(pointSeries, minIndex, x, minY);
                         
                         minY = double.MaxValue;
                         count = 0;
