@@ -7,18 +7,18 @@ using System.Runtime.InteropServices;
 /// by the base class.
 /// </summary>
 public class BRATETORBubbleSeriesDrawingProvider : BRATETORSeriesDrawingProvider {
-  private HandleRef swigCPtr2;
+  private HandleRef swigCPtr;
 
   /// <summary>
-  /// The base receives the pointer converted to the base native type, while swigCPtr2 keeps the
+  /// The base receives the pointer converted to the base native type, while swigCPtr keeps the
   /// original pointer for bubble-specific calls.
   /// </summary>
   internal BRATETORBubbleSeriesDrawingProvider(IntPtr cPtr, bool cMemoryOwn) : base(NativeBindings.BRATETORBubbleSeriesDrawingProvider_SWIGSmartPtrUpcast(cPtr), cMemoryOwn) {
-    swigCPtr2 = new HandleRef(this, cPtr);
+    swigCPtr = new HandleRef(this, cPtr);
   }
 
   internal static HandleRef GetHandle(BRATETORBubbleSeriesDrawingProvider obj) {
-    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr2;
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
   /// <summary>
@@ -26,13 +26,13 @@ public class BRATETORBubbleSeriesDrawingProvider : BRATETORSeriesDrawingProvider
   /// </summary>
   protected override void Dispose(bool disposing) {
     lock(this) {
-      if (swigCPtr2.Handle != IntPtr.Zero) {
+      if (swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
           // Ownership is cleared before the delete, so a repeated call does not delete again.
           swigCMemOwn = false;
-          NativeBindings.delete_BRATETORBubbleSeriesDrawingProvider(swigCPtr2);
+          NativeBindings.delete_BRATETORBubbleSeriesDrawingProvider(swigCPtr);
         }
-        swigCPtr2 = new HandleRef(null, IntPtr.Zero);
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
       base.Dispose(disposing);
     }
@@ -47,9 +47,9 @@ public class BRATETORBubbleSeriesDrawingProvider : BRATETORSeriesDrawingProvider
   /// coordinates, and params_ may be null, which becomes a zero handle.
   /// </summary>
   public void DrawPointsVec(BRATETORRenderContext nativeContext, SWIGTYPE_p_LinesDoubleVecType _xValues, SWIGTYPE_p_LinesDoubleVecType yValues, SWIGTYPE_p_LinesDoubleVecType zValues, CoordinateCalculator xCalc, CoordinateCalculator yCalc, BRATETORPointDrawingParams params_) {
-    if (swigCPtr2.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(37617));
-    if (swigCPtr2.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
-    NativeBindings.BRATETORBubbleSeriesDrawingProvider_DrawPointsVec(swigCPtr2, BRATETORRenderContext.GetHandleRef(nativeContext), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(_xValues), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(yValues), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(zValues), CoordinateCalculator.GetCPtr(xCalc), CoordinateCalculator.GetCPtr(yCalc), BRATETORPointDrawingParams.GetHandle(params_));
+    if (swigCPtr.Handle == IntPtr.Zero && swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(37617));
+    if (swigCPtr.Handle == IntPtr.Zero) throw new global::System.NullReferenceException();
+    NativeBindings.BRATETORBubbleSeriesDrawingProvider_DrawPointsVec(swigCPtr, BRATETORRenderContext.GetHandleRef(nativeContext), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(_xValues), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(yValues), SWIGTYPE_p_LinesDoubleVecType.GetHandleRef(zValues), CoordinateCalculator.GetCPtr(xCalc), CoordinateCalculator.GetCPtr(yCalc), BRATETORPointDrawingParams.GetHandle(params_));
     if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
   }
 
