@@ -25,16 +25,16 @@ namespace SciChart.Data.Numerics.PointResamplers
                     return uncheckedList;
                 case ItemBuffer<T> column:
                     return new UncheckedList<T>(column.ItemsArray, column.Count);
-                case RingBuffer<T> array:
+                case RingBuffer<T> ringBuffer:
                     // The view starts at the ring buffer's physical position of logical index
                     // zero, so items are read in logical order.
-                    return new UncheckedList<T>(array.ItemsArray, array.ToPhysicalIndex(0), array.Count);
+                    return new UncheckedList<T>(ringBuffer.ItemsArray, ringBuffer.ToPhysicalIndex(0), ringBuffer.Count);
                 case T[] arr:
                     return new UncheckedList<T>(arr);
-                case List<T> list1:
+                case List<T> genericList:
                     // Reads the list's private backing array by reflection so its items are not
                     // copied; the array can be longer than the list's Count.
-                    return new UncheckedList<T>((T[])typeof(List<T>).GetField(ResourceStrings.GetString(38638), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(list1), list1.Count);
+                    return new UncheckedList<T>((T[])typeof(List<T>).GetField(ResourceStrings.GetString(38638), BindingFlags.Instance | BindingFlags.NonPublic).GetValue(genericList), genericList.Count);
                 default:
                     // Any other list is copied into a new array.
                     return new UncheckedList<T>(list.ToArray());
