@@ -14,36 +14,36 @@ namespace SciChart.Data.Numerics.PointResamplers
             #region Methods
 
             /// <summary>
-            /// Scans forward from the given pointers while X stays at or below dataValueMax,
-            /// tracking the lowest and highest Y and their indices. indexMax is used as a count of
-            /// points to read from the start pointer, not as an absolute index, so the caller must
-            /// pass at most the number of readable elements.
+            /// Scans forward from the given pointers while X stays at or below xMax, tracking the
+            /// lowest and highest Y and their indices. maxCount is the number of points to read
+            /// from the start pointer, not an absolute index, so the caller must pass at most the
+            /// number of readable elements.
             /// </summary>
-            private unsafe static bool FindByteExtremes(byte* xValueStartPtr, byte* yValueStartPtr, int indexMin, int indexMax, double dataValueMax, out double xMinSoFar, out double xMaxSoFar, out int xIndexOfMin, out int xIndexOfMax, out int indexRangesContributingToNaNChecks)
+            private unsafe static bool FindByteExtremes(byte* xPtr, byte* yPtr, int index, int maxCount, double xMax, out double minY, out double maxY, out int minIndex, out int maxIndex, out int count)
             {
-                indexRangesContributingToNaNChecks = 0;
-                xIndexOfMin = indexMin;
-                xIndexOfMax = indexMin;
+                count = 0;
+                minIndex = index;
+                maxIndex = index;
 
-                double xVal = ToDoubleX(*xValueStartPtr);
-                double yVal = ToDoubleY(*yValueStartPtr);
+                double xVal = ToDoubleX(*xPtr);
+                double yVal = ToDoubleY(*yPtr);
 
                 // Both extremes start at the first Y so a single-point run reports that point as
                 // both minimum and maximum.
-                xMinSoFar = yVal;
-                xMaxSoFar = yVal;
+                minY = yVal;
+                maxY = yVal;
 
                 bool coordinateIsNaN = false;
                 bool hasMorePoints = true;
 
-                while (xVal <= dataValueMax && hasMorePoints)
+                while (xVal <= xMax && hasMorePoints)
                 {
                     bool yValIsNaN = double.IsNaN(yVal);
 
                     // The first point decides whether this run is NaN or not; the scan stops at
                     // the first point whose NaN state differs, so a run never mixes NaN and real
                     // values.
-                    if (indexRangesContributingToNaNChecks == 0)
+                    if (count == 0)
                     {
                         coordinateIsNaN = yValIsNaN;
                     }
@@ -52,34 +52,34 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                     // Using <= and >= means ties move the recorded index to the later point, so
                     // with equal values the last occurrence wins.
-                    if (yVal <= xMinSoFar)
+                    if (yVal <= minY)
                     {
-                        xIndexOfMin = indexMin;
-                        xMinSoFar = yVal;
+                        minIndex = index;
+                        minY = yVal;
                     }
 
-                    if (yVal >= xMaxSoFar)
+                    if (yVal >= maxY)
                     {
-                        xIndexOfMax = indexMin;
-                        xMaxSoFar = yVal;
+                        maxIndex = index;
+                        maxY = yVal;
                     }
 
                     // increment index
-                    ++indexMin;
+                    ++index;
 
-                    ++indexRangesContributingToNaNChecks;
+                    ++count;
                     // Pointers are advanced only when another point remains, so the scan never
                     // dereferences past the last counted element. On exit
-                    // indexRangesContributingToNaNChecks holds how many points were consumed.
-                    hasMorePoints = indexRangesContributingToNaNChecks < indexMax;
+                    // count holds how many points were consumed.
+                    hasMorePoints = count < maxCount;
 
                     if (hasMorePoints)
                     {
-                        xValueStartPtr = xValueStartPtr+1;
-                        yValueStartPtr = yValueStartPtr+1;
+                        xPtr = xPtr+1;
+                        yPtr = yPtr+1;
 
-                        xVal = ToDoubleX(*xValueStartPtr);
-                        yVal = ToDoubleY(*yValueStartPtr);
+                        xVal = ToDoubleX(*xPtr);
+                        yVal = ToDoubleY(*yPtr);
                     }
                 }
 
@@ -88,14 +88,14 @@ namespace SciChart.Data.Numerics.PointResamplers
                 return !coordinateIsNaN;
             }
 
-            private static double ToDoubleY(byte yIndex)
+            private static double ToDoubleY(byte value)
             {
-                return yIndex;
+                return value;
             }
 
-            private static double ToDoubleX(byte xIndex)
+            private static double ToDoubleX(byte value)
             {
-                return xIndex;
+                return value;
             }
 
             #endregion
@@ -175,7 +175,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             private void ResampleMax(
                 IList<byte> xValues, IList<sbyte> yValues,
                 IndexRange pointRange, int viewportWidth,
-                bool sortedIndicesXValues, IPointSeries pointSeries)
+                bool isCategoryData, IPointSeries pointSeries)
             {
                 var yValuesArray = yValues.ToUncheckedList();
                 
@@ -216,7 +216,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     {
                         // Category data uses the index itself as X; otherwise the X of the
                         // bucket's last point is used, not the X of the maximum.
-                        var xForPoint = sortedIndicesXValues ? index : ToDoubleFromByte(xValues[index]);
+                        var xForPoint = isCategoryData ? index : ToDoubleFromByte(xValues[index]);
 
                         PointSeriesExtensions.AddPoint(pointSeries, indexOfMax, xForPoint, yMaxSoFar);
 
@@ -232,7 +232,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             private void ResampleMin(
                 IList<byte> xValues, IList<sbyte> yValues,
                 IndexRange pointRange, int viewportWidth,
-                bool sortedIndicesXValues, IPointSeries pointSeries)
+                bool isCategoryData, IPointSeries pointSeries)
             {
                 var yValuesArray = yValues.ToUncheckedList();
 
@@ -266,7 +266,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     {
                         // X comes from the last point of the bucket, or from its index for
                         // category data.
-                        var xForPoint = sortedIndicesXValues ? index : ToDoubleFromByte(xValues[index]);
+                        var xForPoint = isCategoryData ? index : ToDoubleFromByte(xValues[index]);
 
                         PointSeriesExtensions.AddPoint(pointSeries, indexOfMin, xForPoint, yMinSoFar);
 
@@ -279,7 +279,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             private void ResampleMid(
                 IList<byte> xValues, IList<sbyte> yValues,
                 IndexRange pointRange, int viewportWidth,
-                bool sortedIndicesXValues, IPointSeries pointSeries)
+                bool isCategoryData, IPointSeries pointSeries)
             {
                 var yValuesArray = yValues.ToUncheckedList();
 
@@ -313,7 +313,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         // It need not equal any real Y value.
                         var middle = (yMaxSoFar + yMinSoFar) * 0.5;
 
-                        var xForPoint = sortedIndicesXValues ? index : ToDoubleFromByte(xValues[index]);
+                        var xForPoint = isCategoryData ? index : ToDoubleFromByte(xValues[index]);
 
                         // The point is tagged with the bucket's last index, since the midpoint has
                         // no source index of its own.
@@ -329,12 +329,12 @@ namespace SciChart.Data.Numerics.PointResamplers
             private IPointSeries ResampleMinMaxUnevenSpacing(
                 IList<byte> xValues, IList<sbyte> yValues,
                 IndexRange pointRange, int viewportWidth, 
-                bool sortedIndicesXValues, IRange visibleRange, IPointSeries pointSeries)
+                bool isCategoryData, IRange visibleRange, IPointSeries pointSeries)
             {
-                double unusedMinXValue, unusedMaxXValue;
+                double xMin, xMax;
                 // The bounds come from the visible X range when it is given in data units, and
                 // from the X values at the ends of pointRange otherwise.
-                GetRangeBounds(xValues, pointRange, visibleRange, out unusedMinXValue, out unusedMaxXValue);
+                GetRangeBounds(xValues, pointRange, visibleRange, out xMin, out xMax);
 
                 int maxIndex = pointRange.Max;
                 int minIndex = pointRange.Min;
@@ -346,7 +346,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 pointSeries.Capacity = expectedNewSeriesCount;   
 
                 MinMaxResampleUnevenImpl(
-                    xValues, yValues, pointSeries, minIndex, maxIndex, unusedMinXValue, unusedMaxXValue, viewportWidth, sortedIndicesXValues);
+                    xValues, yValues, pointSeries, minIndex, maxIndex, xMin, xMax, viewportWidth, isCategoryData);
 
                 return pointSeries;
             }
@@ -369,62 +369,62 @@ namespace SciChart.Data.Numerics.PointResamplers
             #region MinMaxResampleUneven Core Code
 
             /// <summary>
-            /// Same scan as the byte-byte version with sbyte Y values; indexMax is again a count of
+            /// Same scan as the byte-byte version with sbyte Y values; maxCount is again a count of
             /// points to read from the start pointers, and the return value tells whether the run
             /// was non-NaN.
             /// </summary>
-            private unsafe static bool FindByteSByteExtremes(byte* xValueStartPtr, sbyte* yValueStartPtr, int indexMin, int indexMax, double dataValueMax, out double xMinSoFar, out double xMaxSoFar, out int xIndexOfMin, out int xIndexOfMax, out int indexRangesContributingToNaNChecks)
+            private unsafe static bool FindByteSByteExtremes(byte* xPtr, sbyte* yPtr, int index, int maxCount, double xMax, out double minY, out double maxY, out int minIndex, out int maxIndex, out int count)
             {
-                indexRangesContributingToNaNChecks = 0;
-                xIndexOfMin = indexMin;
-                xIndexOfMax = indexMin;
+                count = 0;
+                minIndex = index;
+                maxIndex = index;
 
-                double xVal = ToDoubleFromByte(*xValueStartPtr);
-                double yVal = ToDoubleFromSByte(*yValueStartPtr);
+                double xVal = ToDoubleFromByte(*xPtr);
+                double yVal = ToDoubleFromSByte(*yPtr);
 
-                xMinSoFar = yVal;
-                xMaxSoFar = yVal;
+                minY = yVal;
+                maxY = yVal;
 
                 bool coordinateIsNaN = false;
                 bool hasMorePoints = true;
 
-                while (xVal <= dataValueMax && hasMorePoints)
+                while (xVal <= xMax && hasMorePoints)
                 {
                     bool yValIsNaN = double.IsNaN(yVal);
 
-                    if (indexRangesContributingToNaNChecks == 0)
+                    if (count == 0)
                     {
                         coordinateIsNaN = yValIsNaN;
                     }
                     else if (coordinateIsNaN != yValIsNaN) break;
 
-                    if (yVal <= xMinSoFar)
+                    if (yVal <= minY)
                     {
-                        xIndexOfMin = indexMin;
-                        xMinSoFar = yVal;
+                        minIndex = index;
+                        minY = yVal;
                     }
 
-                    if (yVal >= xMaxSoFar)
+                    if (yVal >= maxY)
                     {
-                        xIndexOfMax = indexMin;
-                        xMaxSoFar = yVal;
+                        maxIndex = index;
+                        maxY = yVal;
                     }
 
                     // increment index
-                    ++indexMin;
+                    ++index;
 
-                    ++indexRangesContributingToNaNChecks;
+                    ++count;
                     // Stops before reading past the counted points; the pointers move only when
                     // another point is due.
-                    hasMorePoints = indexRangesContributingToNaNChecks < indexMax;
+                    hasMorePoints = count < maxCount;
 
                     if (hasMorePoints)
                     {
-                        xValueStartPtr = xValueStartPtr + 1;
-                        yValueStartPtr = yValueStartPtr + 1;
+                        xPtr = xPtr + 1;
+                        yPtr = yPtr + 1;
 
-                        xVal = ToDoubleFromByte(*xValueStartPtr);
-                        yVal = ToDoubleFromSByte(*yValueStartPtr);
+                        xVal = ToDoubleFromByte(*xPtr);
+                        yVal = ToDoubleFromSByte(*yPtr);
                     }
                 }
 
@@ -433,14 +433,14 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             #endregion
 
-            private static double ToDoubleFromSByte(sbyte yIndex)
+            private static double ToDoubleFromSByte(sbyte value)
             {
-                return yIndex;
+                return value;
             }
 
-            private static double ToDoubleFromByte(byte xIndex)
+            private static double ToDoubleFromByte(byte value)
             {
-                return xIndex;
+                return value;
             }
         }
 
