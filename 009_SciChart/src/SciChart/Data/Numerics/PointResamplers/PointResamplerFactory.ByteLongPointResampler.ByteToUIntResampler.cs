@@ -34,9 +34,6 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                 int width = resamplingParams.ViewportWidth;
 
-                var xArray = xValues;
-                var yArray = yValues;
-
                 // The series is cleared first, so every branch, including the early returns,
                 // starts from an empty result rather than appending to points left from an earlier
                 // call.
@@ -46,7 +43,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // thinning, all points in the range are copied as they are.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, range, width))
                 {
-                    ExecuteTrivial(xArray, yArray, range, resamplingParams.IsCategoryData, pointSeries);
+                    ExecuteTrivial(xValues, yValues, range, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -90,40 +87,40 @@ namespace SciChart.Data.Numerics.PointResamplers
                         }
                     case ResamplingMode.MinMax:
                         {
-                            ExecuteMinMax(xArray, yArray, range, width, resamplingParams.IsCategoryData, pointSeries);
+                            ExecuteMinMax(xValues, yValues, range, width, resamplingParams.IsCategoryData, pointSeries);
                             return;
                         }
                     case ResamplingMode.MinMaxWithUnevenSpacing:
                         {
-                            ResampleMinMax(xArray, yArray, range, width, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                            ResampleMinMax(xValues, yValues, range, width, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                             return;
                         }
                     case ResamplingMode.Max:
                         {
-                            ResampleMaxLong(xArray, yArray, range, width, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMaxLong(xValues, yValues, range, width, resamplingParams.IsCategoryData, pointSeries);
                             return;
                         }
                     case ResamplingMode.MinOrMax:
                         {
-                            ExecuteMinMax(xArray, yArray, range, width, resamplingParams.IsCategoryData, pointSeries, mergeIntoMinOrMax: true);
+                            ExecuteMinMax(xValues, yValues, range, width, resamplingParams.IsCategoryData, pointSeries, mergeIntoMinOrMax: true);
                             return;
                         }
                     case ResamplingMode.Min:
                         {
-                            ResampleMinLong(xArray, yArray, range, width, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMinLong(xValues, yValues, range, width, resamplingParams.IsCategoryData, pointSeries);
                             return;
                         }
                     case ResamplingMode.Mid:
                         {
                             // Mid mode keeps one point per group at the middle of its Y extent.
-                            ResampleMinMaxUnevenLong(xArray, yArray, range, width, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMinMaxUnevenLong(xValues, yValues, range, width, resamplingParams.IsCategoryData, pointSeries);
                             return;
                         }
                     case ResamplingMode.None:
                         {
                             // Category flag is passed as false here, so X comes from the byte
                             // values even for category data.
-                            ExecuteTrivial(xArray, yArray, range, false, pointSeries);
+                            ExecuteTrivial(xValues, yValues, range, false, pointSeries);
                             return;
                         }
                 }

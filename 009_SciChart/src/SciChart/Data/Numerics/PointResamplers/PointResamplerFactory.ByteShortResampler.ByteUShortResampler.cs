@@ -20,11 +20,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                 var viewportWidth = resamplingParams.ViewportWidth;
                 pointSeries.Clear(false);
                 
-                var XValues = xValues;
-                var YValues = yValues;
-
                 if (!PointResamplerBase.ShouldResample(resamplingMode, indexRange, viewportWidth))
-                    ResamplerDefaultNone(XValues, YValues, indexRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResamplerDefaultNone(xValues, yValues, indexRange, resamplingParams.IsCategoryData, pointSeries);
                 else
                 {
                     if (resamplingMode == ResamplingMode.Auto)
@@ -42,25 +39,25 @@ namespace SciChart.Data.Numerics.PointResamplers
                     switch (resamplingMode)
                     {
                         case ResamplingMode.MinMax:
-                            ResamplerDefaultWithMinMax(XValues, YValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                            ResamplerDefaultWithMinMax(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                             break;
                         case ResamplingMode.MinMaxWithUnevenSpacing:
-                            ResampleUnevenSpacing(XValues, YValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                            ResampleUnevenSpacing(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                             break;
                         case ResamplingMode.Max:
-                            ResampleMax(XValues, YValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMax(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         case ResamplingMode.MinOrMax:
-                            ResamplerDefaultWithMinMax(XValues, YValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                            ResamplerDefaultWithMinMax(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                             break;
                         case ResamplingMode.Min:
-                            ResampleMin(XValues, YValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMin(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         case ResamplingMode.Mid:
-                            ResampleMid(XValues, YValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMid(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         case ResamplingMode.None:
-                            ResamplerDefaultNone(XValues, YValues, indexRange, false, pointSeries);
+                            ResamplerDefaultNone(xValues, yValues, indexRange, false, pointSeries);
                             break;
                     }
                 }
@@ -282,11 +279,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                 var viewportWidth = resamplingParams.ViewportWidth;
                 pointSeries.Clear(false);
                 
-                var XValues = xValues;
-                var YValues = yValues;
-
                 if (!PointResamplerBase.ShouldResample(resamplingMode, indexRange, viewportWidth))
-                    ResamplerIntXNoneUshortYNone(XValues, YValues, indexRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResamplerIntXNoneUshortYNone(xValues, yValues, indexRange, resamplingParams.IsCategoryData, pointSeries);
                 else
                 {
                     if (resamplingMode == ResamplingMode.Auto)
@@ -304,25 +298,25 @@ namespace SciChart.Data.Numerics.PointResamplers
                     switch (resamplingMode)
                     {
                         case ResamplingMode.MinMax:
-                            ResamplerIntXMinMaxUshortYNone(XValues, YValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                            ResamplerIntXMinMaxUshortYNone(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                             break;
                         case ResamplingMode.MinMaxWithUnevenSpacing:
-                            ResampleMinMaxUneven(XValues, YValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                            ResampleMinMaxUneven(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                             break;
                         case ResamplingMode.Max:
-                            ResampleMaxUShort(XValues, YValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMaxUShort(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         case ResamplingMode.MinOrMax:
-                            ResamplerIntXMinMaxUshortYNone(XValues, YValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                            ResamplerIntXMinMaxUshortYNone(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                             break;
                         case ResamplingMode.Min:
-                            ResampleMinUShort(XValues, YValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMinUShort(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         case ResamplingMode.Mid:
-                            ResampleMid(XValues, YValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMid(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         case ResamplingMode.None:
-                            ResamplerIntXNoneUshortYNone(XValues, YValues, indexRange, false, pointSeries);
+                            ResamplerIntXNoneUshortYNone(xValues, yValues, indexRange, false, pointSeries);
                             break;
                     }
                 }

@@ -154,18 +154,14 @@ namespace SciChart.Data.Numerics.PointResamplers
             public sealed override void Execute(IList<byte> xValues, IList<byte> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
             {
                 int resamplingWidth;
-                IList<byte> associatedCategoryY;
-                IList<byte> associatedCategoryYFloat;
                 IndexRange indexRange = resamplingParams.PointRange;
                 resamplingWidth = resamplingParams.ViewportWidth;
-                associatedCategoryY = xValues;
-                associatedCategoryYFloat = yValues;
                 pointSeries.Clear(false);
                 // When resampling is not needed for this range and width, every point is copied as
                 // is, whatever mode was asked for.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, indexRange, resamplingWidth))
                 {
-                    ResampleNone(associatedCategoryY, associatedCategoryYFloat, indexRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResampleNone(xValues, yValues, indexRange, resamplingParams.IsCategoryData, pointSeries);
                 }
                 else
                 {
@@ -201,33 +197,33 @@ namespace SciChart.Data.Numerics.PointResamplers
                     switch (resamplingMode)
                     {
                         case ResamplingMode.MinMax:
-                            ResampleMinMax(associatedCategoryY, associatedCategoryYFloat, indexRange, resamplingWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                            ResampleMinMax(xValues, yValues, indexRange, resamplingWidth, resamplingParams.IsCategoryData, pointSeries, false);
                             break;
 
                         case ResamplingMode.MinMaxWithUnevenSpacing:
-                            ResampleMinMaxUneven(associatedCategoryY, associatedCategoryYFloat, indexRange, resamplingWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                            ResampleMinMaxUneven(xValues, yValues, indexRange, resamplingWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                             break;
 
                         case ResamplingMode.Max:
-                            ResampleMax(associatedCategoryY, associatedCategoryYFloat, indexRange, resamplingWidth, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMax(xValues, yValues, indexRange, resamplingWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
 
                         case ResamplingMode.MinOrMax:
-                            ResampleMinMax(associatedCategoryY, associatedCategoryYFloat, indexRange, resamplingWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                            ResampleMinMax(xValues, yValues, indexRange, resamplingWidth, resamplingParams.IsCategoryData, pointSeries, true);
                             break;
 
                         case ResamplingMode.Min:
-                            ResampleMin(associatedCategoryY, associatedCategoryYFloat, indexRange, resamplingWidth, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMin(xValues, yValues, indexRange, resamplingWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
 
                         case ResamplingMode.Mid:
-                            ResampleMid(associatedCategoryY, associatedCategoryYFloat, indexRange, resamplingWidth, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMid(xValues, yValues, indexRange, resamplingWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
 
                         // Unlike the early path above, this passes false for category data, so X
                         // comes from the stored values.
                         case ResamplingMode.None:
-                            ResampleNone(associatedCategoryY, associatedCategoryYFloat, indexRange, false, pointSeries);
+                            ResampleNone(xValues, yValues, indexRange, false, pointSeries);
                             break;
 
                         // Auto has already been replaced above, so this case does nothing.

@@ -224,8 +224,6 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var range = resamplingParams.PointRange;
                 var viewportWidthInPixels = resamplingParams.ViewportWidth;
-                var xFlatValues = xValues;
-                var yFlatValues = yValues;
 
                 // Clears the output before any path writes to it, so each call starts from an
                 // empty series.
@@ -235,7 +233,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // through instead.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, range, viewportWidthInPixels))
                 {
-                    FindEvenlySpacedPoints(xFlatValues, yFlatValues, range, resamplingParams.IsCategoryData, pointSeries);
+                    FindEvenlySpacedPoints(xValues, yValues, range, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -270,27 +268,27 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        FindExtremes(xFlatValues, yFlatValues, range, viewportWidthInPixels, resamplingParams.IsCategoryData, pointSeries, false);
+                        FindExtremes(xValues, yValues, range, viewportWidthInPixels, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleUnevenInt(xFlatValues, yFlatValues, range, viewportWidthInPixels,
+                        ResampleUnevenInt(xValues, yValues, range, viewportWidthInPixels,
                             resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMaxInt(xFlatValues, yFlatValues, range, viewportWidthInPixels, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMaxInt(xValues, yValues, range, viewportWidthInPixels, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        FindExtremes(xFlatValues, yFlatValues, range, viewportWidthInPixels, resamplingParams.IsCategoryData, pointSeries, true);
+                        FindExtremes(xValues, yValues, range, viewportWidthInPixels, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMinInt(xFlatValues, yFlatValues, range, viewportWidthInPixels, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMinInt(xValues, yValues, range, viewportWidthInPixels, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMidInt(xFlatValues, yFlatValues, range, viewportWidthInPixels, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMidInt(xValues, yValues, range, viewportWidthInPixels, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
                         // Passes false for the category flag regardless of the input.
-                        FindEvenlySpacedPoints(xFlatValues, yFlatValues, range, false, pointSeries);
+                        FindEvenlySpacedPoints(xValues, yValues, range, false, pointSeries);
                         break;
                     default:
                         break;

@@ -167,8 +167,6 @@ namespace SciChart.Data.Numerics.PointResamplers
                 IndexRange pointRange = resamplingParams.PointRange;
                 pointSeries.Clear(false);
                 int viewportWidth = resamplingParams.ViewportWidth;
-                IList<DateTime> xValuesList = xValues;
-                IList<Int16> yValuesList = yValues;
 
                 //
                 // If no resampling is required, just copy the points across as-is
@@ -176,7 +174,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 //
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    ResampleNone(xValuesList, yValuesList, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResampleNone(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
                 
@@ -215,27 +213,27 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ResampleMinMax(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleUnevenMinMax(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleUnevenMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        ResampleMinMax(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Auto:
                         break;
                     case ResamplingMode.None:
-                        ResampleNone(xValuesList, yValuesList, pointRange, false, pointSeries);
+                        ResampleNone(xValues, yValues, pointRange, false, pointSeries);
                         break;
                 }
             }

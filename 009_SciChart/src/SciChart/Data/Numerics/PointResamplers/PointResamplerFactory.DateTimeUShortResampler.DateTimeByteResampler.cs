@@ -23,12 +23,8 @@ namespace SciChart.Data.Numerics.PointResamplers
             public sealed override void Execute(IList<DateTime> xValues, IList<ushort> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
             {
                 int viewportWidth;
-                IList<DateTime> xList;
-                IList<ushort> yArray;
                 IndexRange indexRange = resamplingParams.PointRange;
                 
-                yArray = yValues;
-                xList = xValues;
                 viewportWidth = resamplingParams.ViewportWidth;
 
                 // Cleared before the early return as well, so a call that skips resampling never
@@ -37,7 +33,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                 if (!PointResamplerBase.ShouldResample(resamplingMode, indexRange, viewportWidth))
                 {
-                    None(xList, yArray, indexRange, resamplingParams.IsCategoryData, pointSeries);
+                    None(xValues, yValues, indexRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -54,27 +50,27 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        DoMinMaxResample(xList, yArray, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        DoMinMaxResample(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleUnevenUShort(xList, yArray, indexRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleUnevenUShort(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMaxUShort(xList, yArray, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMaxUShort(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        DoMinMaxResample(xList, yArray, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        DoMinMaxResample(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMinUShort(xList, yArray, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMinUShort(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMidUShort(xList, yArray, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMidUShort(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
                         // Unlike the early-exit path above, this explicit None passes false for
                         // category data.
-                        None(xList, yArray, indexRange, false, pointSeries);
+                        None(xValues, yValues, indexRange, false, pointSeries);
                         break;
                 }
             }
@@ -299,16 +295,12 @@ namespace SciChart.Data.Numerics.PointResamplers
                 IPointSeries pointSeries)
             {
                 int viewportWidth;
-                IList<DateTime> dateTimeList;
-                IList<byte> byteList;
                 IndexRange pointRange = resamplingParams.PointRange;
                 viewportWidth = resamplingParams.ViewportWidth;
-                dateTimeList = xValues;
-                byteList = yValues;
                 pointSeries.Clear(false);
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    this.None(dateTimeList, byteList, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    this.None(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                 }
                 else
                 {
@@ -319,25 +311,25 @@ namespace SciChart.Data.Numerics.PointResamplers
                     switch (resamplingMode)
                     {
                         case ResamplingMode.MinMax:
-                            this.DoMinMaxResample(dateTimeList, byteList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                            this.DoMinMaxResample(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                             break;
                         case ResamplingMode.MinMaxWithUnevenSpacing:
-                            this.ResampleByteUnevenMinMax(dateTimeList, byteList, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                            this.ResampleByteUnevenMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                             break;
                         case ResamplingMode.Max:
-                            this.ResampleMaxByte(dateTimeList, byteList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                            this.ResampleMaxByte(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         case ResamplingMode.MinOrMax:
-                            this.DoMinMaxResample(dateTimeList, byteList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                            this.DoMinMaxResample(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                             break;
                         case ResamplingMode.Min:
-                            this.ResampleByteMin(dateTimeList, byteList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                            this.ResampleByteMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         case ResamplingMode.Mid:
-                            this.ResampleByteMid(dateTimeList, byteList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                            this.ResampleByteMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         case ResamplingMode.None:
-                            this.None(dateTimeList, byteList, pointRange, false, pointSeries);
+                            this.None(xValues, yValues, pointRange, false, pointSeries);
                             break;
                     }
                 }

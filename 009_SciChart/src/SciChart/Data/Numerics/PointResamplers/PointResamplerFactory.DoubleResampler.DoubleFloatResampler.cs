@@ -213,9 +213,6 @@ namespace SciChart.Data.Numerics.PointResamplers
                 var indexRange = resamplingParams.PointRange;
                 var viewportWidth = resamplingParams.ViewportWidth;
 
-                IList<double> resamplingXValues = xValues;
-                IList<float> resamplingYValues = yValues;
-
                 // The output is cleared before any branch, so every path starts from an empty
                 // series.
                 pointSeries.Clear(false);
@@ -223,7 +220,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // Below the resampling threshold, every point in range is copied unchanged.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, indexRange, viewportWidth))
                 {
-                    ResampleXY(resamplingXValues, resamplingYValues, indexRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResampleXY(xValues, yValues, indexRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -255,27 +252,27 @@ namespace SciChart.Data.Numerics.PointResamplers
                     case ResamplingMode.MinMax:
                         // The final flag selects MinOrMax behaviour, used in the MinOrMax case
                         // below.
-                        ResampleXYMinMax(resamplingXValues, resamplingYValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleXYMinMax(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleWithUnevenSpacing(resamplingXValues, resamplingYValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleWithUnevenSpacing(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(resamplingXValues, resamplingYValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        ResampleXYMinMax(resamplingXValues, resamplingYValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleXYMinMax(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(resamplingXValues, resamplingYValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(resamplingXValues, resamplingYValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
                         // The category flag is passed as false here, so stored X values are always
                         // used, unlike the branch above.
-                        ResampleXY(resamplingXValues, resamplingYValues, indexRange, false, pointSeries);
+                        ResampleXY(xValues, yValues, indexRange, false, pointSeries);
                         break;
                     default:
                         // Unrecognised modes leave the series empty.

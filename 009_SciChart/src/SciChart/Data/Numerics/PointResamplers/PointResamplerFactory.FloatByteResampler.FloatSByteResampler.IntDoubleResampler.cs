@@ -101,9 +101,6 @@ namespace SciChart.Data.Numerics.PointResamplers
                 IndexRange indexRange = resamplingParams.PointRange;
                 int viewportWidth = resamplingParams.ViewportWidth;
 
-                IList<float> xs = xValues;
-                IList<sbyte> ys = yValues;
-
                 pointSeries.Clear(false);
 
                 // If the expected number of points in this series is less than the resampler.MaxPointsThreshold
@@ -112,7 +109,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // OR (max, min)
                 if (!PointResamplerBase.ShouldResample(resamplingMode, indexRange, viewportWidth))
                 {
-                    IterateAndCopyPoints(xs, ys, indexRange, resamplingParams.IsCategoryData, pointSeries);
+                    IterateAndCopyPoints(xValues, yValues, indexRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -142,27 +139,27 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        IterateMinMax(xs, ys, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        IterateMinMax(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleMinMaxUneven(xs, ys, indexRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleMinMaxUneven(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xs, ys, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        IterateMinMax(xs, ys, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        IterateMinMax(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(xs, ys, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(xs, ys, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
                         // Unsorted data is copied with isCategoryData forced to false, so real x
                         // values are kept rather than indices.
-                        IterateAndCopyPoints(xs, ys, indexRange, false, pointSeries); 
+                        IterateAndCopyPoints(xValues, yValues, indexRange, false, pointSeries); 
                         break;
                 }
             }

@@ -97,14 +97,12 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var pointRange = resamplingParams.PointRange;
                 int viewPortWidth = resamplingParams.ViewportWidth;
-                IList<int> xs = xValues;
-                IList<short> ys = yValues;
                 // The output is cleared first, so every branch below, including the early return,
                 // starts from an empty series.
                 pointSeries.Clear(false);
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewPortWidth))
                 {
-                    ResamplingNone(xs, ys, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResamplingNone(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -135,31 +133,31 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.None:
-                        ResamplingNone(xs, ys, pointRange, false, pointSeries);
+                        ResamplingNone(xValues, yValues, pointRange, false, pointSeries);
                         break;
 
                     case ResamplingMode.MinMax:
-                        ResamplingMinMax(xs, ys, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResamplingMinMax(xValues, yValues, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
 
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleMinMaxUnevenSpacing(xs, ys, pointRange, viewPortWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleMinMaxUnevenSpacing(xValues, yValues, pointRange, viewPortWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
 
                     case ResamplingMode.Max:
-                        ResampleMax(xs, ys, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
 
                     case ResamplingMode.MinOrMax:
-                        ResamplingMinMax(xs, ys, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResamplingMinMax(xValues, yValues, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
 
                     case ResamplingMode.Min:
-                        ResampleMin(xs, ys, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
 
                     case ResamplingMode.Mid:
-                        ResampleMid(xs, ys, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
 
                     default:
@@ -441,14 +439,12 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var pointRange = resamplingParams.PointRange;
                 int viewPortWidth = resamplingParams.ViewportWidth;
-                IList<int> xs = xValues;
-                IList<ushort> ys = yValues;
                 pointSeries.Clear(false);
                 // Same early path as Int32Int16Resampler: no resampling needed means the points in
                 // range are copied as they are.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewPortWidth))
                 {
-                    ResamplingNone(xs, ys, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResamplingNone(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -476,31 +472,31 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.None:
-                        ResamplingNone(xs, ys, pointRange, false, pointSeries);
+                        ResamplingNone(xValues, yValues, pointRange, false, pointSeries);
                         break;
 
                     case ResamplingMode.MinMax:
-                        ResamplingMinMax(xs, ys, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResamplingMinMax(xValues, yValues, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
 
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleOverRange(xs, ys, pointRange, viewPortWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleOverRange(xValues, yValues, pointRange, viewPortWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
 
                     case ResamplingMode.Max:
-                        ResampleMaxOfUShort(xs, ys, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMaxOfUShort(xValues, yValues, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
 
                     case ResamplingMode.MinOrMax:
-                        ResamplingMinMax(xs, ys, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResamplingMinMax(xValues, yValues, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
 
                     case ResamplingMode.Min:
-                        ResampleMinOfUShort(xs, ys, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMinOfUShort(xValues, yValues, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
 
                     case ResamplingMode.Mid:
-                        ResampleMinMaxOfUShort(xs, ys, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMinMaxOfUShort(xValues, yValues, pointRange, viewPortWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
 
                     default:

@@ -147,8 +147,6 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 IndexRange pointRange = resamplingParams.PointRange;
                 int viewportWidth = resamplingParams.ViewportWidth;
-                IList<int> xVals = xValues;
-                IList<int> yVals = yValues;
 
                 // The output is emptied first so every path below writes into an empty series.
                 pointSeries.Clear(false);
@@ -157,7 +155,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // are.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    MinMaxUnchecked(xVals, yVals, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    MinMaxUnchecked(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -190,27 +188,27 @@ namespace SciChart.Data.Numerics.PointResamplers
                     case ResamplingMode.None:
                         // False is passed here, unlike the early path above, so the copied points
                         // keep their real X values.
-                        MinMaxUnchecked(xVals, yVals, pointRange, false, pointSeries);
+                        MinMaxUnchecked(xValues, yValues, pointRange, false, pointSeries);
                         break;
                     case ResamplingMode.MinMax:
-                        MinMaxResampleEven(xVals, yVals, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        MinMaxResampleEven(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleMinMaxUneven(xVals, yVals, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleMinMaxUneven(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xVals, yVals, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
                         // MinOrMax shares the even MinMax routine and differs only by the final
                         // flag.
-                        MinMaxResampleEven(xVals, yVals, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        MinMaxResampleEven(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(xVals, yVals, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(xVals, yVals, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                 }
             }

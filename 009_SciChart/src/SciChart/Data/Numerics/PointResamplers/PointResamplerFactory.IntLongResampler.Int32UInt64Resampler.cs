@@ -251,9 +251,6 @@ namespace SciChart.Data.Numerics.PointResamplers
                 IndexRange pointRange = resamplingParams.PointRange;
                 var viewportWidth = resamplingParams.ViewportWidth;  
 
-                var x = xValues;
-                var y = yValues;
-                
                 // Ensure backing array is cleared
                 pointSeries.Clear(false);
                 
@@ -261,7 +258,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // the bucket size from being zero in the methods below.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    Decimate(x, y, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    Decimate(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -291,27 +288,27 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        DecimateMinMax(x, y, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false); 
+                        DecimateMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false); 
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleUnevenMinMax(x, y, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries); 
+                        ResampleUnevenMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries); 
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(x, y, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
                         // MinOrMax uses the same routine as MinMax, with the flag set to true.
-                        DecimateMinMax(x, y, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        DecimateMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(x, y, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(x, y, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
                         // Category flag is always false here, even for category data.
-                        Decimate(x, y, pointRange, false, pointSeries);
+                        Decimate(xValues, yValues, pointRange, false, pointSeries);
                         break;
                 }
             }

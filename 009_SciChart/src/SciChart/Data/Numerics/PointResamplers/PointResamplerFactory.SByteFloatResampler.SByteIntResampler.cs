@@ -184,8 +184,6 @@ namespace SciChart.Data.Numerics.PointResamplers
 			public override sealed void Execute(IList<sbyte> xValues, IList<int> yValues, ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
 			{
 				int viewportWidth;
-				IList<sbyte> typedXValues;
-				IList<int> typedYValues;
 
 				var indexRange = resamplingParams.PointRange;
 
@@ -225,35 +223,32 @@ namespace SciChart.Data.Numerics.PointResamplers
 					}
 
 					// Invokes the resampling method
-					typedXValues = xValues;
-					typedYValues = yValues;
-
 					switch(resamplingMode)
 					{
 						case ResamplingMode.MinMax:
-							ResampleMinMax(typedXValues, typedYValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+							ResampleMinMax(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
 							break;
 						case ResamplingMode.MinMaxWithUnevenSpacing:
-							ResampleMinMaxUnevenSpacing(typedXValues, typedYValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+							ResampleMinMaxUnevenSpacing(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
 							break;
 						case ResamplingMode.Max:
-							ResampleMax(typedXValues, typedYValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+							ResampleMax(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
 							break;
 						case ResamplingMode.MinOrMax:
 							// MinOrMax shares ResampleMinMax with MinMax and differs only by the
 							// final flag.
-							ResampleMinMax(typedXValues, typedYValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+							ResampleMinMax(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
 							break;
 						case ResamplingMode.Min:
-							ResampleMin(typedXValues, typedYValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+							ResampleMin(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
 							break;
 						case ResamplingMode.Mid:
-							ResampleMid(typedXValues, typedYValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+							ResampleMid(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
 							break;
 						case ResamplingMode.None:
 							// Unsorted data is copied with isCategoryData false, even when the
 							// series is category data.
-							CopyPoints(typedXValues, typedYValues, indexRange, false, pointSeries);
+							CopyPoints(xValues, yValues, indexRange, false, pointSeries);
 							break;
 						case ResamplingMode.Auto:
 						default:

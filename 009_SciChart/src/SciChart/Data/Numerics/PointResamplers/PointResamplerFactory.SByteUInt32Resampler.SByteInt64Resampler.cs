@@ -25,9 +25,6 @@ namespace SciChart.Data.Numerics.PointResamplers
                 var pointRange = resamplingParams.PointRange;
                 int viewportWidth = resamplingParams.ViewportWidth;
 
-                var xsTyped = xValues;
-                var ysTyped = yValues;
-
                 // clear existing values, so they can be resampled
                 pointSeries.Clear(false);
 
@@ -37,7 +34,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // Below the resampling threshold every point in pointRange is copied as is.
                     // The caller's category flag is passed through, so X is either the index or
                     // the sbyte value.
-                    CopyAllPoints(xsTyped, ysTyped, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    CopyAllPoints(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -66,25 +63,25 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ResampleMinAndMax(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleUnevenSpacing(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleUnevenSpacing(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        ResampleMinAndMax(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
-                        CopyAllPoints(xsTyped, ysTyped, pointRange, false, pointSeries);
+                        CopyAllPoints(xValues, yValues, pointRange, false, pointSeries);
                         break;
                     // Auto has been replaced by a concrete mode above, so reaching this case adds
                     // nothing to the series.
@@ -344,16 +341,13 @@ namespace SciChart.Data.Numerics.PointResamplers
                 var pointRange = resamplingParams.PointRange;
                 int viewportWidth = resamplingParams.ViewportWidth;
 
-                var xsTyped = xValues;
-                var ysTyped = yValues;
-
                 // clear existing values, so they can be resampled
                 pointSeries.Clear(false);
 
                 // if resampling not required, just copy the data and bail out
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    CopyAllPoints(xsTyped, ysTyped, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    CopyAllPoints(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -377,25 +371,25 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ResampleMinAndMax(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleWithRange(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleWithRange(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMaxInt64(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMaxInt64(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        ResampleMinAndMax(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinAndMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMinLong(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMinLong(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMidLong(xsTyped, ysTyped, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMidLong(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
-                        CopyAllPoints(xsTyped, ysTyped, pointRange, false, pointSeries);
+                        CopyAllPoints(xValues, yValues, pointRange, false, pointSeries);
                         break;
                     case ResamplingMode.Auto:
                         break;

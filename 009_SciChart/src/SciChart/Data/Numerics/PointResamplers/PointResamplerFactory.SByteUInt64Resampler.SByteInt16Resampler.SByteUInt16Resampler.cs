@@ -85,8 +85,6 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var visibleRange = resamplingParams.PointRange;
                 int pixelWidth = resamplingParams.ViewportWidth;
-                IList<sbyte> xVals = xValues;
-                IList<short> yVals = yValues;
 
                 // Cleared first so every path, including the early return below, fills an empty
                 // series rather than appending to old points.
@@ -94,7 +92,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                 if (!PointResamplerBase.ShouldResample(resamplingMode, visibleRange, pixelWidth))
                 {
-                    ResampleNone(xVals, yVals, visibleRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResampleNone(xValues, yValues, visibleRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -131,27 +129,27 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ResampleMinMax(xVals, yVals, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinMax(xValues, yValues, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleMinMaxUneven(xVals, yVals, visibleRange, pixelWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleMinMaxUneven(xValues, yValues, visibleRange, pixelWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xVals, yVals, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        ResampleMinMax(xVals, yVals, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinMax(xValues, yValues, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(xVals, yVals, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(xVals, yVals, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     // Passes false for the category flag, so points keep their real X values here
                     // even though Execute's early return passes the actual flag.
                     case ResamplingMode.None:
-                        ResampleNone(xVals, yVals, visibleRange, false, pointSeries);
+                        ResampleNone(xValues, yValues, visibleRange, false, pointSeries);
                         break;
                 }
             }
@@ -367,14 +365,12 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var visibleRange = resamplingParams.PointRange;
                 int pixelWidth = resamplingParams.ViewportWidth;
-                IList<sbyte> xVals = xValues;
-                IList<ushort> yVals = yValues;
 
                 pointSeries.Clear(false);
 
                 if (!PointResamplerBase.ShouldResample(resamplingMode, visibleRange, pixelWidth))
                 {
-                    ResampleNone(xVals, yVals, visibleRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResampleNone(xValues, yValues, visibleRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -407,25 +403,25 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ResampleMinMax(xVals, yVals, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinMax(xValues, yValues, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleRange(xVals, yVals, visibleRange, pixelWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleRange(xValues, yValues, visibleRange, pixelWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xVals, yVals, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        ResampleMinMax(xVals, yVals, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinMax(xValues, yValues, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(xVals, yVals, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(xVals, yVals, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, visibleRange, pixelWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
-                        ResampleNone(xVals, yVals, visibleRange, false, pointSeries);
+                        ResampleNone(xValues, yValues, visibleRange, false, pointSeries);
                         break;
                 }
             }

@@ -84,15 +84,13 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var range = resamplingParams.PointRange;
                 int viewportWidth = resamplingParams.ViewportWidth;
-                IList<short> xList = xValues;
-                IList<byte> yList = yValues;
                 pointSeries.Clear(false);
 
                 // When resampling is not warranted the visible points are copied as they are,
                 // keeping category indices if the data is category data.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, range, viewportWidth))
                 {
-                    CopyPoints(xList, yList, range, resamplingParams.IsCategoryData, pointSeries);
+                    CopyPoints(xValues, yValues, range, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -122,22 +120,22 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ResampleMinMax(xList, yList, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinMax(xValues, yValues, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         return;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleMinMaxUneven(xList, yList, range, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleMinMaxUneven(xValues, yValues, range, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         return;
                     case ResamplingMode.Max:
-                        ResampleMax(xList, yList, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.MinOrMax:
-                        ResampleMinMax(xList, yList, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinMax(xValues, yValues, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         return;
                     case ResamplingMode.Min:
-                        ResampleMin(xList, yList, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.Mid:
-                        ResampleMid(xList, yList, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.None:
                         break;
@@ -148,7 +146,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 }
                 // Only None reaches here; unlike the early copy, X values are always taken from
                 // the data and never replaced by indices.
-                CopyPoints(xList, yList, range, false, pointSeries);
+                CopyPoints(xValues, yValues, range, false, pointSeries);
             }
 
             private void ResampleMax(IList<short> xValues, IList<byte> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
@@ -367,13 +365,11 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var range = resamplingParams.PointRange;
                 int viewportWidth = resamplingParams.ViewportWidth;
-                IList<short> xList = xValues;
-                IList<sbyte> yList = yValues;
                 pointSeries.Clear(false);
 
                 if (!PointResamplerBase.ShouldResample(resamplingMode, range, viewportWidth))
                 {
-                    CopyPoints(xList, yList, range, resamplingParams.IsCategoryData, pointSeries);
+                    CopyPoints(xValues, yValues, range, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -400,22 +396,22 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ResampleMinMax(xList, yList, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinMax(xValues, yValues, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         return;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleRange(xList, yList, range, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleRange(xValues, yValues, range, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         return;
                     case ResamplingMode.Max:
-                        ResampleMax(xList, yList, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.MinOrMax:
-                        ResampleMinMax(xList, yList, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinMax(xValues, yValues, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         return;
                     case ResamplingMode.Min:
-                        ResampleMin(xList, yList, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.Mid:
-                        ResampleMid(xList, yList, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, range, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.None:
                         break;
@@ -424,7 +420,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     default:
                         return;
                 }
-                CopyPoints(xList, yList, range, false, pointSeries);
+                CopyPoints(xValues, yValues, range, false, pointSeries);
             }
         }
     }

@@ -249,15 +249,12 @@ namespace SciChart.Data.Numerics.PointResamplers
                 var fullIndexRange = resamplingParams.PointRange;
                 var viewportWidth = resamplingParams.ViewportWidth;
 
-                var xValuesInternal = xValues;
-                var yValuesInternal = yValues;
-
                 pointSeries.Clear(false);
 
                 // If resampling is not required, we use full detail
                 if (!PointResamplerBase.ShouldResample(resamplingMode, fullIndexRange, viewportWidth))
                 {
-                    ResampleFullDetail(xValuesInternal, yValuesInternal, fullIndexRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResampleFullDetail(xValues, yValues, fullIndexRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -294,33 +291,33 @@ namespace SciChart.Data.Numerics.PointResamplers
                     case ResamplingMode.None:
                         // Passes false for category data, unlike the ShouldResample branch above.
                         // Here the X values are copied as stored.
-                        ResampleFullDetail(xValuesInternal, yValuesInternal, fullIndexRange, false, pointSeries);
+                        ResampleFullDetail(xValues, yValues, fullIndexRange, false, pointSeries);
                         break;
 
                     case ResamplingMode.MinMax:
-                        ResampleMinMax(xValuesInternal, yValuesInternal, fullIndexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinMax(xValues, yValues, fullIndexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
 
                     case ResamplingMode.Max:
-                        ResampleMax(xValuesInternal, yValuesInternal, fullIndexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, fullIndexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
 
                     case ResamplingMode.Min:
-                        ResampleMin(xValuesInternal, yValuesInternal, fullIndexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, fullIndexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                         
                     case ResamplingMode.MinOrMax:
                         // The same routine as MinMax, with the last flag set to true to select the
                         // MinOrMax variant.
-                        ResampleMinMax(xValuesInternal, yValuesInternal, fullIndexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinMax(xValues, yValues, fullIndexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
 
                     case ResamplingMode.Mid:
-                        ResampleMid(xValuesInternal, yValuesInternal, fullIndexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, fullIndexRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
 
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleWithUnevenSpacing(xValuesInternal, yValuesInternal, fullIndexRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleWithUnevenSpacing(xValues, yValues, fullIndexRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                 }
             }

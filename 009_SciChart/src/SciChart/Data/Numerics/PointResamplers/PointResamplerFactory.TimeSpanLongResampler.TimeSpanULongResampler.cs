@@ -18,8 +18,6 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var indexRange = resamplingParams.PointRange;
                 var viewportWidth = resamplingParams.ViewportWidth;
-                var xArr = xValues;
-                var yArr = yValues;
                 // Cleared first so every path below, including the early return, fills an empty
                 // series.
                 pointSeries.Clear(false);
@@ -28,7 +26,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // keeping the category flag, and the mode is not consulted.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, indexRange, viewportWidth))
                 {
-                    CreateNoResampling(xArr, yArr, indexRange, resamplingParams.IsCategoryData, pointSeries);
+                    CreateNoResampling(xValues, yValues, indexRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -64,32 +62,32 @@ namespace SciChart.Data.Numerics.PointResamplers
                 {
                     case ResamplingMode.None:
                         // The category flag is passed as false here, unlike the early-return path.
-                        CreateNoResampling(xArr, yArr, indexRange, false, pointSeries);
+                        CreateNoResampling(xValues, yValues, indexRange, false, pointSeries);
                         break;
                     case ResamplingMode.MinMax:
-                        CreateMinMaxResampling(xArr, yArr, indexRange, viewportWidth, resamplingParams.IsCategoryData,
+                        CreateMinMaxResampling(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData,
                             pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleUnevenSpacing(xArr, yArr, indexRange, viewportWidth,
+                        ResampleUnevenSpacing(xValues, yValues, indexRange, viewportWidth,
                             resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xArr, yArr, indexRange, viewportWidth, resamplingParams.IsCategoryData,
+                        ResampleMax(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData,
                             pointSeries);
                         break;
                     // Shares the MinMax routine, with the final flag selecting the MinOrMax
                     // variant.
                     case ResamplingMode.MinOrMax:
-                        CreateMinMaxResampling(xArr, yArr, indexRange, viewportWidth, resamplingParams.IsCategoryData,
+                        CreateMinMaxResampling(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData,
                             pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(xArr, yArr, indexRange, viewportWidth, resamplingParams.IsCategoryData,
+                        ResampleMin(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData,
                             pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(xArr, yArr, indexRange, viewportWidth, resamplingParams.IsCategoryData,
+                        ResampleMid(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData,
                             pointSeries);
                         break;
                 }
@@ -363,14 +361,12 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var indexRange = resamplingParams.PointRange;
                 var viewportWidth = resamplingParams.ViewportWidth;
-                var xArr = xValues;
-                var yArr = yValues;
                 pointSeries.Clear(false);
 
                 // The same dispatch as the long-Y resampler, but over unsigned 64-bit Y values.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, indexRange, viewportWidth))
                 {
-                    CreateNoResampling(xArr, yArr, indexRange, resamplingParams.IsCategoryData, pointSeries);
+                    CreateNoResampling(xValues, yValues, indexRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -401,31 +397,31 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.None:
-                        CreateNoResampling(xArr, yArr, indexRange, false, pointSeries);
+                        CreateNoResampling(xValues, yValues, indexRange, false, pointSeries);
                         break;
                     case ResamplingMode.MinMax:
-                        CreateMinMaxResampling(xArr, yArr, indexRange, viewportWidth, resamplingParams.IsCategoryData,
+                        CreateMinMaxResampling(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData,
                             pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleMinMaxUnevenUnsigned(xArr, yArr, indexRange, viewportWidth,
+                        ResampleMinMaxUnevenUnsigned(xValues, yValues, indexRange, viewportWidth,
                             resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xArr, yArr, indexRange, viewportWidth, resamplingParams.IsCategoryData,
+                        ResampleMax(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData,
                             pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        CreateMinMaxResampling(xArr, yArr, indexRange, viewportWidth, resamplingParams.IsCategoryData,
+                        CreateMinMaxResampling(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData,
                             pointSeries, true);
                         break;
                     case ResamplingMode.Min:
                         // The Min mode is routed to ResampleMaxUnsigned here.
-                        ResampleMaxUnsigned(xArr, yArr, indexRange, viewportWidth, resamplingParams.IsCategoryData,
+                        ResampleMaxUnsigned(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData,
                             pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMidUnsigned(xArr, yArr, indexRange, viewportWidth, resamplingParams.IsCategoryData,
+                        ResampleMidUnsigned(xValues, yValues, indexRange, viewportWidth, resamplingParams.IsCategoryData,
                             pointSeries);
                         break;
                 }

@@ -280,9 +280,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // When resampling is not needed, the points in pointRange are copied unchanged.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    var castXValues = xValues;
-                    var castYValues = yValues;
-                    CopyAllPoints(castXValues, castYValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    CopyAllPoints(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
                 // Auto is resolved to a concrete mode from the data's shape before dispatch.
@@ -317,55 +315,41 @@ namespace SciChart.Data.Numerics.PointResamplers
                 {
                     case ResamplingMode.MinMax:
                         {
-                            var castXValues = xValues;
-                            var castYValues = yValues;
                             // The final argument false keeps both extremes per interval.
-                            ResampleMinMax(castXValues, castYValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                            ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                             break;
                         }
                     case ResamplingMode.MinMaxWithUnevenSpacing:
                         {
-                            var castXValues = xValues;
-                            var castYValues = yValues;
-                            ResampleMinMaxUneven(castXValues, castYValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                            ResampleMinMaxUneven(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                             break;
                         }
                     case ResamplingMode.Max:
                         {
-                            var castXValues = xValues;
-                            var castYValues = yValues;
-                            ResampleMax(castXValues, castYValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         }
                     case ResamplingMode.MinOrMax:
                         {
-                            var castXValues = xValues;
-                            var castYValues = yValues;
                             // The argument true selects the MinOrMax variant of the same routine.
-                            ResampleMinMax(castXValues, castYValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                            ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                             break;
                         }
                     case ResamplingMode.Min:
                         {
-                            var castXValues = xValues;
-                            var castYValues = yValues;
-                            ResampleMin(castXValues, castYValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         }
                     case ResamplingMode.Mid:
                         {
-                            var castXValues = xValues;
-                            var castYValues = yValues;
-                            ResampleMid(castXValues, castYValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                            ResampleMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                             break;
                         }
                     case ResamplingMode.None:
                         {
-                            var castXValues = xValues;
-                            var castYValues = yValues;
                             // Copies with category handling forced off, unlike the early-return
                             // copy above.
-                            CopyAllPoints(castXValues, castYValues, pointRange, false, pointSeries);
+                            CopyAllPoints(xValues, yValues, pointRange, false, pointSeries);
                             break;
                         }
                 }

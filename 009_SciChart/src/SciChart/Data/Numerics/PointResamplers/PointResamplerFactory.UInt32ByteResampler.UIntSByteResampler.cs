@@ -409,15 +409,13 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var pointRange = resamplingParams.PointRange;
                 int viewportWidth = resamplingParams.ViewportWidth;
-                IList<uint> xval = xValues;
-                IList<sbyte> yval = yValues;
                 // The series is emptied first so that every branch below fills it from scratch.
                 pointSeries.Clear(false);
                 // Small ranges compared with the viewport are copied through unchanged, and the
                 // Auto selection below is skipped.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    ResampleNone(xval, yval, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResampleNone(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
                 if (resamplingMode == ResamplingMode.Auto)
@@ -449,29 +447,29 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ResampleMinMax(xval, yval, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleIndexRange(xval, yval, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleIndexRange(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xval, yval, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
                         // The last argument selects MinOrMax behaviour within the shared MinMax
                         // routine.
-                        ResampleMinMax(xval, yval, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(xval, yval, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(xval, yval, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
                         // This passes false for isCategory, whereas the early-return path above
                         // passes resamplingParams.IsCategoryData.
-                        ResampleNone(xval, yval, pointRange, false, pointSeries);
+                        ResampleNone(xValues, yValues, pointRange, false, pointSeries);
                         break;
                 }
             }

@@ -21,14 +21,11 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // Clear the point series
                 pointSeries.Clear(false);
 
-                var xArr = xValues;
-                var yArr = yValues;
-
                 // Resampling not required
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
                     // No resampling so return all values in range
-                    NoResampling(xArr, yArr, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    NoResampling(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -69,27 +66,27 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        MinMaxResampling(xArr, yArr, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        MinMaxResampling(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleMinMaxUnevenSpacing(xArr, yArr, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleMinMaxUnevenSpacing(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xArr, yArr, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        MinMaxResampling(xArr, yArr, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        MinMaxResampling(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(xArr, yArr, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(xArr, yArr, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
                         // Category data is passed as false here, unlike the early return above, so
-                        // X values are taken from xArr.
-                        NoResampling(xArr, yArr, pointRange, false, pointSeries);
+                        // X values are taken from xValues.
+                        NoResampling(xValues, yValues, pointRange, false, pointSeries);
                         break;
                     // Auto has always been replaced with a concrete mode above, so this branch is
                     // never reached.
@@ -363,14 +360,11 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // Clear the point series
                 pointSeries.Clear(false);
 
-                var xArr = xValues;
-                var yArr = yValues;
-
                 // Resampling not required
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
                     // No resampling so return all values in range
-                    NoResampling(xArr, yArr, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    NoResampling(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -408,26 +402,26 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        MinMaxResampling(xArr, yArr, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        MinMaxResampling(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleRangeFloat(xArr, yArr, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleRangeFloat(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xArr, yArr, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        MinMaxResampling(xArr, yArr, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        MinMaxResampling(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMinFloat(xArr, yArr, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMinFloat(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
                         // Mid mode is routed to ResampleMinMaxFloat for float Y values.
-                        ResampleMinMaxFloat(xArr, yArr, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMinMaxFloat(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
-                        NoResampling(xArr, yArr, pointRange, false, pointSeries);
+                        NoResampling(xValues, yValues, pointRange, false, pointSeries);
                         break;
                     case ResamplingMode.Auto:
                         break;

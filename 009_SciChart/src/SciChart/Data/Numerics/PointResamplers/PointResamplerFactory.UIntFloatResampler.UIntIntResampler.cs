@@ -233,8 +233,6 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var range = resamplingParams.PointRange;
                 var bufferSize = resamplingParams.ViewportWidth;
-                var xArray = xValues;
-                var yArray = yValues;
 
                 pointSeries.Clear(false);
 
@@ -242,7 +240,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // copied through unchanged.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, range, bufferSize))
                 {
-                    this.ResampleNone(xArray, yArray, range, resamplingParams.IsCategoryData, pointSeries);
+                    this.ResampleNone(xValues, yValues, range, resamplingParams.IsCategoryData, pointSeries);
                 }
                 else
                 {
@@ -278,33 +276,33 @@ namespace SciChart.Data.Numerics.PointResamplers
                     switch (resamplingMode)
                     {
                         case ResamplingMode.MinMax:
-                            this.ResampleMinAndMax(xArray, yArray, range, bufferSize, resamplingParams.IsCategoryData, pointSeries, false);
+                            this.ResampleMinAndMax(xValues, yValues, range, bufferSize, resamplingParams.IsCategoryData, pointSeries, false);
                             break;
 
                         case ResamplingMode.MinMaxWithUnevenSpacing:
-                             this.ResampleUnevenInt(xArray, yArray, range, bufferSize, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                             this.ResampleUnevenInt(xValues, yValues, range, bufferSize, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                             break;
 
                         case ResamplingMode.Max:
-                            this.ResampleMaxInt(xArray, yArray, range, bufferSize, resamplingParams.IsCategoryData, pointSeries);
+                            this.ResampleMaxInt(xValues, yValues, range, bufferSize, resamplingParams.IsCategoryData, pointSeries);
                             break;
 
                         case ResamplingMode.MinOrMax:
-                            this.ResampleMinAndMax(xArray, yArray, range, bufferSize, resamplingParams.IsCategoryData, pointSeries, true);
+                            this.ResampleMinAndMax(xValues, yValues, range, bufferSize, resamplingParams.IsCategoryData, pointSeries, true);
                             break;
 
                         case ResamplingMode.Min:
-                            this.ResampleMinInt(xArray, yArray, range, bufferSize, resamplingParams.IsCategoryData, pointSeries);
+                            this.ResampleMinInt(xValues, yValues, range, bufferSize, resamplingParams.IsCategoryData, pointSeries);
                             break;
 
                         case ResamplingMode.Mid:
-                            this.ResampleMidInt(xArray, yArray, range, bufferSize, resamplingParams.IsCategoryData, pointSeries);
+                            this.ResampleMidInt(xValues, yValues, range, bufferSize, resamplingParams.IsCategoryData, pointSeries);
                             break;
 
                         case ResamplingMode.None:
                             // An explicit None mode always passes false for the category flag,
                             // unlike the non-resampling path above.
-                            this.ResampleNone(xArray, yArray, range, false, pointSeries);
+                            this.ResampleNone(xValues, yValues, range, false, pointSeries);
                             break;
                     }
                 }

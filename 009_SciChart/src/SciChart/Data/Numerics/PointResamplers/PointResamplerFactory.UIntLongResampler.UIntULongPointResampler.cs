@@ -257,15 +257,13 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var pointRange = resamplingParams.PointRange;
                 int viewportWidth = resamplingParams.ViewportWidth;
-                IList<uint> xList = xValues;
-                IList<ulong> yList = yValues;
 
                 pointSeries.Clear(false);
 
                 // When resampling is not worthwhile, every point in the range is copied unchanged.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    this.ApplyNone(xList, yList, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    this.ApplyNone(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -293,27 +291,27 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        this.ApplyMinMaxHighPerformance(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        this.ApplyMinMaxHighPerformance(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        this.ResampleRange(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        this.ResampleRange(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        this.ResampleMax(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        this.ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        this.ApplyMinMaxHighPerformance(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        this.ApplyMinMaxHighPerformance(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
                     case ResamplingMode.Min:
-                        this.ResampleMin(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        this.ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        this.ResampleMid(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        this.ResampleMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
                         // The None branch always passes false for category data, unlike the early
                         // exit above, which passes the real flag.
-                        this.ApplyNone(xList, yList, pointRange, false, pointSeries);
+                        this.ApplyNone(xValues, yValues, pointRange, false, pointSeries);
                         break;
                 }
             }

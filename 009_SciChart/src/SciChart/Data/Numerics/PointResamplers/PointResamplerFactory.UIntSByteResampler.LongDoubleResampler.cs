@@ -131,14 +131,12 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 var pointRange = resamplingParams.PointRange;
                 var viewportWidth = resamplingParams.ViewportWidth;
-                var xValuesList = xValues;
-                var yValuesList = yValues;
 
                 pointSeries.Clear(false);
 
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    ResampleNone(xValuesList, yValuesList, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResampleNone(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -168,32 +166,32 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ResampleMinMaxFirstValue(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinMaxFirstValue(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         break;
 
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleMinMaxLttb(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleMinMaxLttb(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         break;
 
                     case ResamplingMode.Max:
-                        ResampleMax(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
 
                     case ResamplingMode.MinOrMax:
-                        ResampleMinMaxFirstValue(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinMaxFirstValue(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         break;
 
                     case ResamplingMode.Min:
-                        ResampleMin(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
 
                     case ResamplingMode.Mid:
-                        ResampleMiddle(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMiddle(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     // This passes false for category data, unlike the copy made above when no
                     // resampling is needed, so x values are always taken from xValues here.
                     case ResamplingMode.None:
-                        ResampleNone(xValuesList, yValuesList, pointRange, false, pointSeries);
+                        ResampleNone(xValues, yValues, pointRange, false, pointSeries);
                         break;
                     // Auto has always been replaced by the time control reaches the switch, so
                     // this case adds nothing.

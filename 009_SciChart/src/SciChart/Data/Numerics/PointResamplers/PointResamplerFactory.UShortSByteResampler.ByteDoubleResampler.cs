@@ -13,20 +13,16 @@ namespace SciChart.Data.Numerics.PointResamplers
                 ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
             {
                 int viewportWidth;
-                IList<ushort> xValuesList;
-                IList<sbyte> yValuesList;
                 var pointRange = resamplingParams.PointRange;
 
                 viewportWidth = resamplingParams.ViewportWidth;
-                xValuesList = xValues;
-                yValuesList = yValues;
                 // The output series is cleared before any branch runs, so it only ever holds the
                 // points produced by this call, including on the early return below.
                 pointSeries.Clear(false);
 
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    FixedResample(xValuesList, yValuesList, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    FixedResample(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -54,30 +50,30 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ResampleMinMax(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData,
+                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData,
                                        pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleUnevenSpacing(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData,
+                        ResampleUnevenSpacing(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData,
                                               resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        ResampleMinMax(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries,
+                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries,
                                        true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
                         // Unlike the early return above, None always passes false for category, so
                         // X values are converted rather than replaced by indices.
-                        FixedResample(xValuesList, yValuesList, pointRange, false, pointSeries);
+                        FixedResample(xValues, yValues, pointRange, false, pointSeries);
                         break;
                 }
             }
@@ -325,18 +321,14 @@ namespace SciChart.Data.Numerics.PointResamplers
                 ResamplingParams resamplingParams, ResamplingMode resamplingMode, IPointSeries pointSeries)
             {
                 int viewportWidth;
-                IList<byte> xValuesList;
-                IList<double> yValuesList;
                 var pointRange = resamplingParams.PointRange;
 
                 viewportWidth = resamplingParams.ViewportWidth;
-                xValuesList = xValues;
-                yValuesList = yValues;
                 pointSeries.Clear(false);
 
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    FixedResample(xValuesList, yValuesList, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    FixedResample(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -361,28 +353,28 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ResampleMinMax(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData,
+                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData,
                                        pointSeries, false);
                         break;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleUnevenSpacing(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData,
+                        ResampleUnevenSpacing(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData,
                                               resamplingParams.VisibleRange, pointSeries);
                         break;
                     case ResamplingMode.Max:
-                        ResampleMax(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.MinOrMax:
-                        ResampleMinMax(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries,
+                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries,
                                        true);
                         break;
                     case ResamplingMode.Min:
-                        ResampleMin(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.Mid:
-                        ResampleMid(xValuesList, yValuesList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         break;
                     case ResamplingMode.None:
-                        FixedResample(xValuesList, yValuesList, pointRange, false, pointSeries);
+                        FixedResample(xValues, yValues, pointRange, false, pointSeries);
                         break;
                 }
             }

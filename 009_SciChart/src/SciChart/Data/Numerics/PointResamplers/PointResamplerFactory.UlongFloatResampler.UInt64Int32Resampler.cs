@@ -14,8 +14,6 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 IndexRange pointRange = resamplingParams.PointRange;
                 int viewportWidth = resamplingParams.ViewportWidth;
-                IList<ulong> xList = xValues;
-                IList<float> yList = yValues;
                 // Cleared first, so every path, including the ones that emit nothing, leaves only
                 // this call's output.
                 pointSeries.Clear(false);
@@ -24,7 +22,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // is passed through here, unlike in the explicit None case further down.
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    ResampleNone(xList, yList, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResampleNone(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -54,26 +52,26 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ResampleMinMax(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         return;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleUnevenMinMax(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleUnevenMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         return;
                     case ResamplingMode.Max:
-                        ResampleMax(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.MinOrMax:
-                        ResampleMinMax(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         return;
                     case ResamplingMode.Min:
-                        ResampleMin(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMin(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.Mid:
-                        ResampleMid(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMid(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.None:
                         // An explicit None always copies with the category flag off.
-                        ResampleNone(xList, yList, pointRange, false, pointSeries);
+                        ResampleNone(xValues, yValues, pointRange, false, pointSeries);
                         return;
                     // Auto has already been resolved above, so nothing is emitted here or for any
                     // unknown mode. The series stays cleared.
@@ -315,13 +313,11 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 IndexRange pointRange = resamplingParams.PointRange;
                 int viewportWidth = resamplingParams.ViewportWidth;
-                IList<ulong> xList = xValues;
-                IList<int> yList = yValues;
                 pointSeries.Clear(false);
 
                 if (!PointResamplerBase.ShouldResample(resamplingMode, pointRange, viewportWidth))
                 {
-                    ResampleNone(xList, yList, pointRange, resamplingParams.IsCategoryData, pointSeries);
+                    ResampleNone(xValues, yValues, pointRange, resamplingParams.IsCategoryData, pointSeries);
                     return;
                 }
 
@@ -349,26 +345,26 @@ namespace SciChart.Data.Numerics.PointResamplers
                 switch (resamplingMode)
                 {
                     case ResamplingMode.MinMax:
-                        ResampleMinMax(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
+                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, false);
                         return;
                     case ResamplingMode.MinMaxWithUnevenSpacing:
-                        ResampleUnevenPoints(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
+                        ResampleUnevenPoints(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, resamplingParams.VisibleRange, pointSeries);
                         return;
                     case ResamplingMode.Max:
-                        ResampleMax(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.MinOrMax:
-                        ResampleMinMax(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
+                        ResampleMinMax(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries, true);
                         return;
                     // Min mode goes to ResampleMaxPoints here.
                     case ResamplingMode.Min:
-                        ResampleMaxPoints(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMaxPoints(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.Mid:
-                        ResampleMidPoints(xList, yList, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
+                        ResampleMidPoints(xValues, yValues, pointRange, viewportWidth, resamplingParams.IsCategoryData, pointSeries);
                         return;
                     case ResamplingMode.None:
-                        ResampleNone(xList, yList, pointRange, false, pointSeries);
+                        ResampleNone(xValues, yValues, pointRange, false, pointSeries);
                         return;
                     case ResamplingMode.Auto:
                         return;

@@ -20,11 +20,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 IndexRange range = resamplingParams.PointRange;
                 int width = resamplingParams.ViewportWidth;
-                IList<double> xValuesList;
-                IList<double> yValuesList;
 
-                xValuesList = xValues;
-                yValuesList = yValues;
                 // The series is cleared before any branch, so every path starts empty. A mode with
                 // no case in the switch below leaves it empty.
                 pointSeries.Clear(false);
@@ -34,8 +30,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                 if (!PointResamplerBase.ShouldResample(resamplingMode, range, width))
                 {
                     CopyPoints(
-                        xValuesList,
-                        yValuesList,
+                        xValues,
+                        yValues,
                         range,
                         resamplingParams.IsCategoryData,
                         pointSeries);
@@ -75,8 +71,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                 {
                     case ResamplingMode.MinMax:
                         ResampleMinMax(
-                            xValuesList,
-                            yValuesList,
+                            xValues,
+                            yValues,
                             range,
                             width,
                             resamplingParams.IsCategoryData,
@@ -85,8 +81,8 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                     case ResamplingMode.MinMaxWithUnevenSpacing:
                         ResampleWithUnevenSpacing(
-                            xValuesList,
-                            yValuesList,
+                            xValues,
+                            yValues,
                             range,
                             width,
                             resamplingParams.IsCategoryData,
@@ -96,8 +92,8 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                     case ResamplingMode.Max:
                         ResampleMax(
-                            xValuesList,
-                            yValuesList,
+                            xValues,
+                            yValues,
                             range,
                             width,
                             resamplingParams.IsCategoryData,
@@ -108,8 +104,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                         // MinOrMax runs the same routine as MinMax and differs only in the final
                         // argument, true instead of false.
                         ResampleMinMax(
-                            xValuesList,
-                            yValuesList,
+                            xValues,
+                            yValues,
                             range,
                             width,
                             resamplingParams.IsCategoryData,
@@ -118,8 +114,8 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                     case ResamplingMode.Min:
                         ResampleMin(
-                            xValuesList,
-                            yValuesList,
+                            xValues,
+                            yValues,
                             range,
                             width,
                             resamplingParams.IsCategoryData,
@@ -128,8 +124,8 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                     case ResamplingMode.Mid:
                         ResampleMid(
-                            xValuesList,
-                            yValuesList,
+                            xValues,
+                            yValues,
                             range,
                             width,
                             resamplingParams.IsCategoryData,
@@ -139,8 +135,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                     case ResamplingMode.None:
                         {
                             CopyPoints(
-                                xValuesList,
-                                yValuesList,
+                                xValues,
+                                yValues,
                                 range,
                                 false,
                                 pointSeries);
