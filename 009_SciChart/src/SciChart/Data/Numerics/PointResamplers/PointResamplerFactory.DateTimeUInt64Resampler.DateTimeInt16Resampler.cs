@@ -21,7 +21,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Performs the resampling, taking into account that the X values may be unevenly spaced
             /// </summary>
-            private IPointSeries ResampleUnevenMinMax(IList<DateTime> xValues, IList<ulong> yValues, IndexRange pointRange, int viewportWidth, bool visibleRangeIsSorted, IRange visibleRange, IPointSeries pointSeries)
+            private IPointSeries ResampleUnevenMinMax(IList<DateTime> xValues, IList<ulong> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IRange visibleRange, IPointSeries pointSeries)
             {
                 int minViewportIndex = 0;
                 int maxViewportIndex = 0;
@@ -37,7 +37,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 pointSeriesCapacity = viewportWidth * 2 + 1;       // two output points per pixel column, plus one
                 pointSeries.Capacity = pointSeriesCapacity;          // adjust the capacity now if required
 
-                ResampleUnevenBuckets(xValues, yValues, pointSeries, minViewportIndex, maxViewportIndex, minVisibleRangeValue, maxVisibleRangeValue, viewportWidth, visibleRangeIsSorted);
+                ResampleUnevenBuckets(xValues, yValues, pointSeries, minViewportIndex, maxViewportIndex, minVisibleRangeValue, maxVisibleRangeValue, viewportWidth, isCategoryData);
 
                 return pointSeries;
 
@@ -241,7 +241,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Performs the Max resampling
             /// </summary>
-            private void ResampleMax(IList<DateTime> xValues, IList<Int16> yValues, IndexRange pointRange, int viewportWidth, bool visibleRangeIsSorted, IPointSeries pointSeries)
+            private void ResampleMax(IList<DateTime> xValues, IList<Int16> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 int minViewportIndex;
                 int maxViewportIndex;
@@ -275,7 +275,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     if (++bucketCounter < bucketSize)
                         continue;
 
-                    double xValue0 = visibleRangeIsSorted ? i : DateTimeToDouble(xValues[i]);
+                    double xValue0 = isCategoryData ? i : DateTimeToDouble(xValues[i]);
 
                     PointSeriesExtensions.AddPoint(pointSeries, index0, xValue0, yValue0);
                     yValue0 = double.MinValue;
@@ -286,7 +286,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Performs the Min resampling
             /// </summary>
-            private void ResampleMin(IList<DateTime> xValues, IList<Int16> yValues, IndexRange pointRange, int viewportWidth, bool visibleRangeIsSorted, IPointSeries pointSeries)
+            private void ResampleMin(IList<DateTime> xValues, IList<Int16> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 int minViewportIndex;
                 int maxViewportIndex;
@@ -320,7 +320,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     if (++bucketCounter < bucketSize)
                         continue;
 
-                    double xValue0 = visibleRangeIsSorted ? i : DateTimeToDouble(xValues[i]);
+                    double xValue0 = isCategoryData ? i : DateTimeToDouble(xValues[i]);
 
                     PointSeriesExtensions.AddPoint(pointSeries, index0, xValue0, yValue0);
                     yValue0 = double.MaxValue;
@@ -331,7 +331,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Performs the Mid resampling
             /// </summary>
-            private void ResampleMid(IList<DateTime> xValues, IList<Int16> yValues, IndexRange pointRange, int viewportWidth, bool visibleRangeIsSorted, IPointSeries pointSeries)
+            private void ResampleMid(IList<DateTime> xValues, IList<Int16> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 int minViewportIndex;
                 int maxViewportIndex;
@@ -362,7 +362,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     if (++bucketCounter < bucketSize)
                         continue;
 
-                    double xValue0 = visibleRangeIsSorted ? i : DateTimeToDouble(xValues[i]);
+                    double xValue0 = isCategoryData ? i : DateTimeToDouble(xValues[i]);
 
                     PointSeriesExtensions.AddPoint(pointSeries, i, xValue0, 0.5*(maxYValue0+minYValue0));
                     minYValue0 = double.MaxValue;
@@ -378,10 +378,10 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <param name="yValues">The yValues data series</param>
             /// <param name="pointRange">The indices to resample between</param>
             /// <param name="viewportWidth">The viewportWidth in pixels</param>
-            /// <param name="visibleRangeIsSorted">An indication as to whether the visible range is sorted</param>
+            /// <param name="isCategoryData">If true, the point index is output as the x value</param>
             /// <param name="visibleRange">The visible range</param>
             /// <param name="pointSeries">The destination point series</param>
-            private IPointSeries ResampleUnevenMinMax(IList<DateTime> xValues, IList<Int16> yValues, IndexRange pointRange, int viewportWidth, bool visibleRangeIsSorted, IRange visibleRange, IPointSeries pointSeries)
+            private IPointSeries ResampleUnevenMinMax(IList<DateTime> xValues, IList<Int16> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IRange visibleRange, IPointSeries pointSeries)
             {
                 int minViewportIndex = 0;
                 int maxViewportIndex = 0;
@@ -397,7 +397,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 pointSeriesCapacity = viewportWidth * 2 + 1;       // two output points per pixel column, plus one
                 pointSeries.Capacity = pointSeriesCapacity;          // adjust the capacity now if required
 
-                ResampleUnevenBuckets(xValues, yValues, pointSeries, minViewportIndex, maxViewportIndex, minVisibleRangeValue, maxVisibleRangeValue, viewportWidth, visibleRangeIsSorted);
+                ResampleUnevenBuckets(xValues, yValues, pointSeries, minViewportIndex, maxViewportIndex, minVisibleRangeValue, maxVisibleRangeValue, viewportWidth, isCategoryData);
 
                 return pointSeries;
 

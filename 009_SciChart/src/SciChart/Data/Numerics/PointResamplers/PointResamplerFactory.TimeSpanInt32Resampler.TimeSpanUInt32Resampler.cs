@@ -18,10 +18,10 @@ namespace SciChart.Data.Numerics.PointResamplers
             #region Private Functions
             
             private IPointSeries ResampleIndexed(IList<TimeSpan> xValues, IList<int> yValues, IndexRange pointRange, 
-                                                 int viewportWidth, bool timeIndexed, IRange isVisibleRange, IPointSeries resampledValues)
+                                                 int viewportWidth, bool isCategoryData, IRange visibleRange, IPointSeries resampledValues)
             {
                 double xMin, xMax;
-                this.GetDataRange(xValues, pointRange, isVisibleRange, out xMin, out xMax);
+                this.GetDataRange(xValues, pointRange, visibleRange, out xMin, out xMax);
 
                 int maxIndex = pointRange.Max;
                 int minIndex = pointRange.Min;
@@ -29,11 +29,11 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // of 500 gives 1001.
                 resampledValues.Capacity = viewportWidth * 2 + 1;
 
-                ResampleRange(xValues, yValues, resampledValues, minIndex, maxIndex, xMin, xMax, viewportWidth, timeIndexed);
+                ResampleRange(xValues, yValues, resampledValues, minIndex, maxIndex, xMin, xMax, viewportWidth, isCategoryData);
                 return resampledValues;
             }
 
-            private void GetDataRange(IList<TimeSpan> xValues, IndexRange pointRange, IRange isVisibleRange, out double xMin, out double xMax)
+            private void GetDataRange(IList<TimeSpan> xValues, IndexRange pointRange, IRange visibleRange, out double xMin, out double xMax)
             {
                 // The x-values are compared as tick counts. For example, one second is 10,000,000
                 // ticks.
@@ -45,11 +45,11 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                 // An IndexRange holds indices, not x-values, so it cannot bound the data in x. Any
                 // other visible range replaces the first and last data x-values.
-                if (isVisibleRange != null && !(isVisibleRange is IndexRange))
+                if (visibleRange != null && !(visibleRange is IndexRange))
                 {
                     // Override xMin, xMax
-                    xMin = isVisibleRange.Min.ToDouble();
-                    xMax = isVisibleRange.Max.ToDouble();
+                    xMin = visibleRange.Min.ToDouble();
+                    xMax = visibleRange.Max.ToDouble();
                 }
             }
 
@@ -244,7 +244,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             #region Private Functions
 
             private void ResampleMax(IList<TimeSpan> xValues, IList<uint> yValues, 
-                IndexRange pointRange, int viewportWidth, bool timeIndexed, IPointSeries resampledValues)
+                IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries resampledValues)
             {
                 // The range is cut into two chunks per pixel, with integer division for the chunk
                 // size. For example, 10,000 points over 1000 pixels gives 2000 chunks of 5 points.
@@ -275,7 +275,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     {
                         // The x position is taken from the chunk's last point, while the stored
                         // index is that of the maximum.
-                        double pos = timeIndexed ? index : TimeSpanToDouble(xValues[index]);
+                        double pos = isCategoryData ? index : TimeSpanToDouble(xValues[index]);
 
                         PointSeriesExtensions.AddPoint(resampledValues, curChunk, pos, maxX);
                         // The running maximum is reset here, but curChunk is not. It is
@@ -289,7 +289,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
 
             private void ResampleMin(IList<TimeSpan> xValues, IList<uint> yValues, 
-                IndexRange pointRange, int viewportWidth, bool timeIndexed, IPointSeries resampledValues)
+                IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries resampledValues)
             {
                 int count = pointRange.Max - pointRange.Min + 1;
                 int realChunksCount = 2 * viewportWidth;
@@ -318,7 +318,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     {
                         // The position comes from the chunk's last point, not from the point that
                         // held the minimum.
-                        double pos = timeIndexed ? index : TimeSpanToDouble(xValues[index]);
+                        double pos = isCategoryData ? index : TimeSpanToDouble(xValues[index]);
                         PointSeriesExtensions.AddPoint(resampledValues, curChunk, pos, minX);
 
                         // Resetting to double.MaxValue makes the next chunk's first point become
@@ -331,7 +331,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
 
             private void ResampleMid(IList<TimeSpan> xValues, IList<uint> yValues, 
-                IndexRange pointRange, int viewportWidth, bool timeIndexed, IPointSeries resampledValues)
+                IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries resampledValues)
             {
                 int count = pointRange.Max - pointRange.Min + 1;
                 int realChunksCount = 2 * viewportWidth;
@@ -355,7 +355,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // If we've reached the end of this chunk, write the point for this chunk and start a new one
                     if ((++pointsInChunk) >= numberOfPointsPerChunk)
                     {
-                        double pos = timeIndexed ? index : TimeSpanToDouble(xValues[index]);
+                        double pos = isCategoryData ? index : TimeSpanToDouble(xValues[index]);
                         // The emitted value is the midpoint of the chunk's y-extremes and need not
                         // match any real point. For example, min 10 and max 30 give 20. The index
                         // and position are those of the chunk's last point.
@@ -376,15 +376,15 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <param name="yValues">IList of y-coordinates (UInts)</param>
             /// <param name="pointRange">The range of points to resample</param>
             /// <param name="viewportWidth">The visible width of the viewport</param>
-            /// <param name="timeIndexed">Whether the indices are used as x-values</param>
-            /// <param name="isVisibleRange">The visible range of the x-axis</param>
+            /// <param name="isCategoryData">Whether the indices are used as x-values</param>
+            /// <param name="visibleRange">The visible range of the x-axis</param>
             /// <param name="resampledValues">The IPointSeries that should be filled with resampled data</param>
             /// <returns>The IPointSeries that is filled with resampled data</returns>
             private IPointSeries ResampleMinMaxUnevenSpacing(IList<TimeSpan> xValues, IList<uint> yValues,
-                IndexRange pointRange, int viewportWidth, bool timeIndexed, IRange isVisibleRange, IPointSeries resampledValues)
+                IndexRange pointRange, int viewportWidth, bool isCategoryData, IRange visibleRange, IPointSeries resampledValues)
             {
                 double xMin, xMax;
-                this.GetDataRange(xValues, pointRange, isVisibleRange, out xMin, out xMax);
+                this.GetDataRange(xValues, pointRange, visibleRange, out xMin, out xMax);
 
                 int maxIndex = pointRange.Max;
                 int minIndex = pointRange.Min;
@@ -392,12 +392,12 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // width of 800 gives 1601.
                 resampledValues.Capacity = viewportWidth * 2 + 1;
 
-                ResampleRange(xValues, yValues, resampledValues, minIndex, maxIndex, xMin, xMax, viewportWidth, timeIndexed);
+                ResampleRange(xValues, yValues, resampledValues, minIndex, maxIndex, xMin, xMax, viewportWidth, isCategoryData);
 
                 return resampledValues;
             }
 
-            private void GetDataRange(IList<TimeSpan> xValues, IndexRange pointRange, IRange isVisibleRange, out double xMin, out double xMax)
+            private void GetDataRange(IList<TimeSpan> xValues, IndexRange pointRange, IRange visibleRange, out double xMin, out double xMax)
             {
                 var xCoordinate = TimeSpanToDouble(xValues[pointRange.Min]);
                 xMin = xCoordinate;
@@ -407,11 +407,11 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                 // This follows the same rule as the Int32 version: an index-based visible range is
                 // ignored and any other one sets the x-limits.
-                if (isVisibleRange != null && !(isVisibleRange is IndexRange))
+                if (visibleRange != null && !(visibleRange is IndexRange))
                 {
                     // Override xMin, xMax
-                    xMin = isVisibleRange.Min.ToDouble();
-                    xMax = isVisibleRange.Max.ToDouble();
+                    xMin = visibleRange.Min.ToDouble();
+                    xMax = visibleRange.Max.ToDouble();
                 }
             }
 

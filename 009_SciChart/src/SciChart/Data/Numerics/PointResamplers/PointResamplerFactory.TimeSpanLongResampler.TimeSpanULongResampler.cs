@@ -94,7 +94,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
 
             private void ResampleMax(IList<TimeSpan> xValues, IList<long> yValues, IndexRange indexRange,
-                int viewportWidth, bool ignoreIndex, IPointSeries pointSeries)
+                int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 // compute some values
                 var endIndex = indexRange.Max;
@@ -143,7 +143,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // For category data the X coordinate is the bucket's last index rather than
                     // its ticks. In both cases X comes from the bucket's last point, while the Y
                     // value and the index come from the extreme point.
-                    var xValue = ignoreIndex ? i : ToTicks(xValues[i]);
+                    var xValue = isCategoryData ? i : ToTicks(xValues[i]);
                     PointSeriesExtensions.AddPoint(pointSeries, maxIndex, xValue, yMax);
                     // Reset per bucket so every emitted maximum is local to its own
                     // pointsPerPixel-sized slice. maxIndex is not reset but is always overwritten
@@ -154,7 +154,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
 
             private void ResampleMin(IList<TimeSpan> xValues, IList<long> yValues, IndexRange indexRange,
-                int viewportWidth, bool ignoreIndex, IPointSeries pointSeries)
+                int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 // compute some values
                 var endIndex = indexRange.Max;
@@ -190,7 +190,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         continue;
                     }
 
-                    var xValue = ignoreIndex ? i : ToTicks(xValues[i]);
+                    var xValue = isCategoryData ? i : ToTicks(xValues[i]);
                     PointSeriesExtensions.AddPoint(pointSeries, minIndex, xValue, yMin);
                     yMin = double.MaxValue;
                     j = 0;
@@ -198,7 +198,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
 
             private void ResampleMid(IList<TimeSpan> xValues, IList<long> yValues, IndexRange indexRange,
-                   int viewportWidth, bool ignoreIndex, IPointSeries pointSeries)
+                   int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 // compute some values
                 var endIndex = indexRange.Max;
@@ -229,7 +229,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         continue;
                     }
 
-                    var xValue = ignoreIndex ? i : ToTicks(xValues[i]);
+                    var xValue = isCategoryData ? i : ToTicks(xValues[i]);
                     // The midpoint is halfway between the bucket's min and max, not an average,
                     // and it is attributed to the bucket's last index. For example, values 2, 9
                     // and 4 give 5.5. Summing two longs converted to doubles loses precision
@@ -242,7 +242,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
 
             private IPointSeries ResampleUnevenSpacing(IList<TimeSpan> xValues, IList<long> yValues,
-                IndexRange indexRange, int desiredWidth, bool ignoreCreateIndex, IRange visibleRange, IPointSeries pointSeries)
+                IndexRange indexRange, int desiredWidth, bool isCategoryData, IRange visibleRange, IPointSeries pointSeries)
             {
                 // Gets the X span as ticks. A non-index visible range overrides the data's own
                 // endpoints, so bucketing follows what is on screen rather than the first and last
@@ -258,7 +258,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 pointSeries.Capacity = capacity;
 
                 ResampleAtMinMaxWithUnevenSpacing(xValues, yValues, pointSeries, startIndex, endIndex,
-                    xMin, xMax, desiredWidth, ignoreCreateIndex);
+                    xMin, xMax, desiredWidth, isCategoryData);
                 return pointSeries;
             }
 
@@ -428,7 +428,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
 
             private void ResampleMax(IList<TimeSpan> xValues, IList<ulong> yValues, IndexRange indexRange,
-                int viewportWidth, bool ignoreIndex, IPointSeries pointSeries)
+                int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 // compute some values
                 var endIndex = indexRange.Max;
@@ -466,7 +466,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                     // X is converted through TimeSpanToDouble here, whereas the long-Y class uses
                     // ToTicks.
-                    var xValue = ignoreIndex ? i : TimeSpanToDouble(xValues[i]);
+                    var xValue = isCategoryData ? i : TimeSpanToDouble(xValues[i]);
                     PointSeriesExtensions.AddPoint(pointSeries, maxIndex, xValue, yMax);
                     yMax = double.MinValue;
                     j = 0;

@@ -15,7 +15,7 @@ namespace SciChart.Data.Numerics.PointResamplers
         private partial class UIntSByteResampler : PointResamplerBase<uint, sbyte>
         {
             private IPointSeries ResampleIndexRange(IList<uint> xValues, IList<sbyte> yValues, IndexRange range,
-                int viewportWidth, bool isSortedData, IRange visibleRange, IPointSeries resampledPoints)
+                int viewportWidth, bool isCategoryData, IRange visibleRange, IPointSeries resampledPoints)
             {
                 double minX, maxX;
                 this.ComputeXBounds(xValues, range, visibleRange, out minX, out maxX);
@@ -29,7 +29,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // Preallocating some memory to work with, and to generate the output series
                 resampledPoints.Capacity = capacity;
 
-                ResampleUIntSByteLttb(xValues, yValues, resampledPoints, min, max, minX, maxX, viewportWidth, isSortedData);
+                ResampleUIntSByteLttb(xValues, yValues, resampledPoints, min, max, minX, maxX, viewportWidth, isCategoryData);
 
                 return resampledPoints;
             }
