@@ -12,17 +12,17 @@ namespace SciChart.Data.Numerics.PointResamplers
         private partial class DateTimeInt32Resampler : PointResamplerBase<DateTime, int>
         {
             /// <summary>
-            /// Scans at most desiredLength points from pX and pY, stopping early once an X exceeds
-            /// xMaxValue. pX and pY must both be readable for desiredLength elements starting at
-            /// index id. A run never mixes NaN and non-NaN Y values. It ends at the first change,
+            /// Scans at most maxCount points from pX and pY, stopping early once an X exceeds
+            /// xMaxValue. pX and pY must both be readable for maxCount elements starting at
+            /// index. A run never mixes NaN and non-NaN Y values. It ends at the first change,
             /// so a gap in the data becomes its own run.
             /// </summary>
-            private static unsafe bool FindExtremeValues(DateTime* pX, int* pY, int id, int desiredLength, double xMaxValue, out double yMinValue, out double yMaxValue, out int indexOfMinValue, out int indexOfMaxValue, out int pointCount)
+            private static unsafe bool FindExtremeValues(DateTime* pX, int* pY, int index, int maxCount, double xMaxValue, out double yMinValue, out double yMaxValue, out int indexOfMinValue, out int indexOfMaxValue, out int pointCount)
             {
                 pointCount = 0;
                 // If the first X already exceeds xMaxValue, the loop never runs. The indexes then
-                // stay at id, and pointCount stays 0.
-                indexOfMinValue = indexOfMaxValue = id;
+                // stay at index, and pointCount stays 0.
+                indexOfMinValue = indexOfMaxValue = index;
 
                 double lastX = DateTimeToDouble(*pX);
                 double lastY = Int32ToDouble(*pY);
@@ -46,19 +46,19 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // the max.
                     if (lastY <= yMinValue)
                     {
-                        indexOfMinValue = id;
+                        indexOfMinValue = index;
                         yMinValue = lastY;
                     }
                     if (lastY >= yMaxValue)
                     {
-                        indexOfMaxValue = id;
+                        indexOfMaxValue = index;
                         yMaxValue = lastY;
                     }
-                    ++id;
+                    ++index;
 
                     // The pointers advance only when another point is allowed. This stops a read
-                    // one element past desiredLength.
-                    hasMorePoints = ++pointCount < desiredLength;
+                    // one element past maxCount.
+                    hasMorePoints = ++pointCount < maxCount;
                     if (hasMorePoints)
                     {
                         lastX = DateTimeToDouble(*++pX);
@@ -301,10 +301,10 @@ namespace SciChart.Data.Numerics.PointResamplers
                 }
             }
 
-            private static unsafe bool FindExtremeValues(DateTime* pX, uint* pY, int id, int desiredLength, double xMaxValue, out double yMinValue, out double yMaxValue, out int indexOfMinValue, out int indexOfMaxValue, out int pointCount)
+            private static unsafe bool FindExtremeValues(DateTime* pX, uint* pY, int index, int maxCount, double xMaxValue, out double yMinValue, out double yMaxValue, out int indexOfMinValue, out int indexOfMaxValue, out int pointCount)
             {
                 pointCount = 0;
-                indexOfMinValue = indexOfMaxValue = id;
+                indexOfMinValue = indexOfMaxValue = index;
 
                 double lastX = DateTimeToDouble(*pX);
                 double lastY = UInt32ToDouble(*pY);
@@ -323,17 +323,17 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                     if (lastY <= yMinValue)
                     {
-                        indexOfMinValue = id;
+                        indexOfMinValue = index;
                         yMinValue = lastY;
                     }
                     if (lastY >= yMaxValue)
                     {
-                        indexOfMaxValue = id;
+                        indexOfMaxValue = index;
                         yMaxValue = lastY;
                     }
-                    ++id;
+                    ++index;
 
-                    hasMorePoints = ++pointCount < desiredLength;
+                    hasMorePoints = ++pointCount < maxCount;
                     if (hasMorePoints)
                     {
                         lastX = DateTimeToDouble(*++pX);

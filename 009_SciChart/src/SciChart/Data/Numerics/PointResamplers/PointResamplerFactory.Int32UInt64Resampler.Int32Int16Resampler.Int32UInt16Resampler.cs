@@ -15,12 +15,12 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// so maxCount must be at least 1 and both pointers must be valid for maxCount
             /// elements.
             /// </summary>
-            private static unsafe bool FindExtremeIndices(int* xValues, ulong* yValues, int startIndex, int maxCount, double xMax, out double min, out double max, out int resultsCountMin, out int resultsCountMax, out int count)
+            private static unsafe bool FindExtremeIndices(int* xValues, ulong* yValues, int startIndex, int maxCount, double xMax, out double min, out double max, out int minIndex, out int maxIndex, out int count)
             {
                 count = 0;
                 // Both indices start at startIndex, so a run of one point reports that point as
                 // both its minimum and its maximum.
-                resultsCountMin = resultsCountMax = startIndex;
+                minIndex = maxIndex = startIndex;
 
                 double x = IntToDouble(*xValues);
                 double y = ULongToDouble(*yValues);
@@ -49,16 +49,16 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // point.
                     if (y <= min)
                     {
-                        resultsCountMin = startIndex;
+                        minIndex = startIndex;
                         min = y;
                     }
                     if (y >= max)
                     {
-                        resultsCountMax = startIndex;
+                        maxIndex = startIndex;
                         max = y;
                     }
 
-                    // startIndex moves with the loop, so resultsCountMin and resultsCountMax are
+                    // startIndex moves with the loop, so minIndex and maxIndex are
                     // absolute indices into the source, not offsets within the run.
                     startIndex++;
                     count++;
@@ -183,7 +183,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 resampledPointSeries.Capacity = count;
 
                 double max = double.MinValue;
-                int resultsCountMax = -1;
+                int maxIndex = -1;
 
                 var ys = yValues.ToUncheckedList();
 
@@ -193,7 +193,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     double value = ys[i];
                     if (max <= value)
                     {
-                        resultsCountMax = i;
+                        maxIndex = i;
                         max = value;
                     }
 
@@ -210,9 +210,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // found.
                     double xMed = isCategoryData ? i : IntToDouble(xValues[i]);
 
-                    PointSeriesExtensions.AddPoint(resampledPointSeries, resultsCountMax, xMed, max);
+                    PointSeriesExtensions.AddPoint(resampledPointSeries, maxIndex, xMed, max);
                     // Resetting to double.MinValue means the first value of the next bucket always
-                    // replaces it, so resultsCountMax never carries over from the previous bucket.
+                    // replaces it, so maxIndex never carries over from the previous bucket.
                     max = double.MinValue;
                     j = 0;
                 }
@@ -235,7 +235,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 resampledPointSeries.Capacity = count;
 
                 double min = double.MaxValue;
-                int resultsCountMin = -1;
+                int minIndex = -1;
 
                 var ys = yValues.ToUncheckedList();
 
@@ -246,7 +246,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     if (min >= value)
                     {
                         min = value;
-                        resultsCountMin = i;
+                        minIndex = i;
                     }
 
                     // As with Max, only complete buckets of step points are emitted.
@@ -257,7 +257,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                     double xMed = isCategoryData ? i : IntToDouble(xValues[i]);
 
-                    PointSeriesExtensions.AddPoint(resampledPointSeries, resultsCountMin, xMed, min);
+                    PointSeriesExtensions.AddPoint(resampledPointSeries, minIndex, xMed, min);
                     // Resetting to double.MaxValue makes the first value of the next bucket always
                     // win the >= test.
                     min = double.MaxValue;
@@ -375,10 +375,10 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// Same scan as the ulong version above, reading short Y values. A short converts to
             /// double exactly.
             /// </summary>
-            private static unsafe bool FindExtremeIndices(int* xValues, short* yValues, int startIndex, int maxCount, double xMax, out double min, out double max, out int resultsCountMin, out int resultsCountMax, out int count)
+            private static unsafe bool FindExtremeIndices(int* xValues, short* yValues, int startIndex, int maxCount, double xMax, out double min, out double max, out int minIndex, out int maxIndex, out int count)
             {
                 count = 0;
-                resultsCountMin = resultsCountMax = startIndex;
+                minIndex = maxIndex = startIndex;
 
                 double x = IntToDouble(*xValues);
                 double y = ShortToDouble(*yValues);
@@ -400,12 +400,12 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                     if (y <= min)
                     {
-                        resultsCountMin = startIndex;
+                        minIndex = startIndex;
                         min = y;
                     }
                     if (y >= max)
                     {
-                        resultsCountMax = startIndex;
+                        maxIndex = startIndex;
                         max = y;
                     }
 

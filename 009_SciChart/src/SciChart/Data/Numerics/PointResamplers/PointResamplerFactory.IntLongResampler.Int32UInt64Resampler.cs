@@ -162,7 +162,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// source indices. The caller must guarantee at least one readable point, because the
             /// first X and Y are read before any bound check.
             /// </summary>
-            private static unsafe bool ScanBucketExtremes(int* pXIntArray, long* pYLongArray, int start, int totalAvailablePoints, double targetX, out double yFirst, out double yLast, out int valueIndexOfYFirst, out int valueIndexOfYLast, out int pointsUsedForThisPixel)
+            private static unsafe bool ScanBucketExtremes(int* pXIntArray, long* pYLongArray, int start, int totalAvailablePoints, double targetX, out double minY, out double maxY, out int minIndex, out int maxIndex, out int pointsUsedForThisPixel)
             {
                 double xCurrent, yCurrent;
                 bool nanSeen = false, hasMorePoints, isNAN;
@@ -171,12 +171,12 @@ namespace SciChart.Data.Numerics.PointResamplers
                 pointsUsedForThisPixel = 0;
 
                 // We'll need these two and will figure it out as we compute the min/max for this split.
-                valueIndexOfYFirst = valueIndexOfYLast = start;
+                minIndex = maxIndex = start;
 
                 // Load the current values pointed to.
                 xCurrent = ToDouble(*pXIntArray);
                 yCurrent = ToDouble(*pYLongArray);
-                yFirst = yLast = yCurrent;
+                minY = maxY = yCurrent;
 
                 hasMorePoints = true;
 
@@ -201,17 +201,17 @@ namespace SciChart.Data.Numerics.PointResamplers
                     }
                     
                     // Uses <= so that among equal minimums the latest index wins.
-                    if (yCurrent <= yFirst)
+                    if (yCurrent <= minY)
                     {
-                        valueIndexOfYFirst = start;
-                        yFirst = yCurrent;
+                        minIndex = start;
+                        minY = yCurrent;
                     }
 
                     // Uses >= so that among equal maximums the latest index wins.
-                    if (yCurrent >= yLast)
+                    if (yCurrent >= maxY)
                     {
-                        valueIndexOfYLast = start;
-                        yLast = yCurrent;
+                        maxIndex = start;
+                        maxY = yCurrent;
                     }
 
                     start++;
@@ -228,7 +228,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     }
                 }
 
-                // False means the bucket held only NaN values, so yFirst and yLast are NaN and
+                // False means the bucket held only NaN values, so minY and maxY are NaN and
                 // should be treated as a gap.
                 return !nanSeen;
             }           

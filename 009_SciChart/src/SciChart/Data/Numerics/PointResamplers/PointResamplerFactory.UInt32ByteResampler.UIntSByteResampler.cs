@@ -171,10 +171,8 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private void GetValueBounds(IList<uint> xValues, IndexRange pointRange, IRange visibleRange, out double xRangeMin, out double xRangeMax)
             {
-                double xMinUnboxed = ToDoubleFromUInt(xValues[pointRange.Min]);
-                xRangeMin = xMinUnboxed;
-                double xMaxUnboxed = ToDoubleFromUInt(xValues[pointRange.Max]);
-                xRangeMax = xMaxUnboxed;
+                xRangeMin = ToDoubleFromUInt(xValues[pointRange.Min]);
+                xRangeMax = ToDoubleFromUInt(xValues[pointRange.Max]);
 
                 // An IndexRange holds indices, not x values, so in that case the bounds stay at
                 // the data's first and last x.
@@ -186,19 +184,19 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
 
             /// <summary>
-            /// Scans forward from ptrx/prycurrent while x stays at or below xCurMax, for at most
+            /// Scans forward from xPtr/yPtr while x stays at or below xCurMax, for at most
             /// count points. It returns false when the run scanned is NaN. count must be at least
             /// 1, because the first element is read before count is checked.
             /// </summary>
-            private static unsafe bool ScanExtremes(uint* ptrx, byte* prycurrent, int index, int count, double xCurMax,
-                out double yMinUnboxed, out double yMaxUnboxed, out int yMinIndex, out int yMaxIndex, out int scanned)
+            private static unsafe bool ScanExtremes(uint* xPtr, byte* yPtr, int index, int count, double xCurMax,
+                out double yMin, out double yMax, out int yMinIndex, out int yMaxIndex, out int scanned)
             {
                 scanned = 0;
                 yMinIndex = yMaxIndex = index;
 
-                double xcurrent = ToDoubleFromUInt(*ptrx);
-                double ycurrent = ToDoubleFromByte(*prycurrent);
-                yMinUnboxed = yMaxUnboxed = ycurrent;
+                double xcurrent = ToDoubleFromUInt(*xPtr);
+                double ycurrent = ToDoubleFromByte(*yPtr);
+                yMin = yMax = ycurrent;
 
                 bool firstIsNaN = false;
                 bool hasMore = true;
@@ -207,29 +205,29 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // is the same as &&.
                 while (xcurrent <= xCurMax & hasMore)
                 {
-                    bool b = double.IsNaN(ycurrent);
+                    bool isNaN = double.IsNaN(ycurrent);
                     // A run never mixes NaN and non-NaN y values. The first point decides which
                     // kind the run is, and the scan stops at the first change.
                     if (scanned == 0)
                     {
-                        firstIsNaN = b;
+                        firstIsNaN = isNaN;
                     }
-                    else if (firstIsNaN != b)
+                    else if (firstIsNaN != isNaN)
                     {
                         break;
                     }
 
                     // <= and >= let later equal values take the index. Both extremes start at the
                     // first point, so both indices are always valid.
-                    if (ycurrent <= yMinUnboxed)
+                    if (ycurrent <= yMin)
                     {
                         yMinIndex = index;
-                        yMinUnboxed = ycurrent;
+                        yMin = ycurrent;
                     }
-                    if (ycurrent >= yMaxUnboxed)
+                    if (ycurrent >= yMax)
                     {
                         yMaxIndex = index;
-                        yMaxUnboxed = ycurrent;
+                        yMax = ycurrent;
                     }
                     index++;
 
@@ -239,8 +237,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                     hasMore = scanned < count;
                     if (hasMore)
                     {
-                        xcurrent = ToDoubleFromUInt(*(++ptrx));
-                        ycurrent = ToDoubleFromByte(*(++prycurrent));
+                        xcurrent = ToDoubleFromUInt(*(++xPtr));
+                        ycurrent = ToDoubleFromByte(*(++yPtr));
                     }
                 }
 

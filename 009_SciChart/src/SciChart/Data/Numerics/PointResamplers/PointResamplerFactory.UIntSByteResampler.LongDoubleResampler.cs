@@ -49,18 +49,18 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
 
             /// <summary>
-            /// Scans one bucket of the x and y arrays, starting at `length` as the absolute index
-            /// of *xPtr. It stops at the first x beyond xRes, after bucketCount points, or when NaN
+            /// Scans one bucket of the x and y arrays, starting at `index`, the absolute index
+            /// of *xPtr. It stops at the first x beyond xMax, after maxCount points, or when NaN
             /// and non-NaN y values would mix. It always reads the first element, so the caller
             /// must pass at least one valid element. Returns false when the bucket is made of NaN y
             /// values.
             /// </summary>
-            private static unsafe bool ScanExtremes(uint* xPtr, sbyte* yPtr, int length, int bucketCount, double xRes, out double minY, out double maxY, out int indexMin, out int indexMax, out int pointCount)
+            private static unsafe bool ScanExtremes(uint* xPtr, sbyte* yPtr, int index, int maxCount, double xMax, out double minY, out double maxY, out int indexMin, out int indexMax, out int pointCount)
             {
                 pointCount = 0;
                 // Indexes reported here are absolute, so both start at the first scanned point and
-                // move forward with `length`.
-                indexMin = (indexMax = length);
+                // move forward with `index`.
+                indexMin = (indexMax = index);
 
                 double tX = ConvertX(*xPtr);
                 double tY = ConvertY(*yPtr);
@@ -68,7 +68,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                 bool isNan = false;
                 bool hasMore = true;
-                while (tX <= xRes && hasMore)
+                while (tX <= xMax && hasMore)
                 {
                     bool isCurrentNan = Double.IsNaN(tY);
                     if (pointCount == 0)
@@ -85,23 +85,23 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // indexMin points to its last element.
                     if (tY <= minY)
                     {
-                        indexMin = length;
+                        indexMin = index;
                         minY = tY;
                     }
 
                     if (tY >= maxY)
                     {
-                        indexMax = length;
+                        indexMax = index;
                         maxY = tY;
                     }
 
-                    // `length` is a by-value copy, so advancing it here only tracks the absolute
+                    // `index` is a by-value copy, so advancing it here only tracks the absolute
                     // index of the current point and never changes the caller's variable.
-                    length++;
+                    index++;
                     pointCount++;
-                    hasMore = pointCount < bucketCount;
+                    hasMore = pointCount < maxCount;
                     // The pointers only advance while another point is allowed, so the read never
-                    // goes past bucketCount elements from the start.
+                    // goes past maxCount elements from the start.
                     if (hasMore)
                     {
                         xPtr++;
@@ -389,15 +389,15 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
 
             /// <summary>
-            /// Same bucket scan as for uint and sbyte data. `length` is the absolute index of
+            /// Same bucket scan as for uint and sbyte data. `index` is the absolute index of
             /// *xPtr, and at least one element must be readable.
             /// </summary>
             private static unsafe bool ScanExtremes(
-                long* xPtr, double* yPtr, int length, int bucketCount, double xRes, 
+                long* xPtr, double* yPtr, int index, int maxCount, double xMax, 
                 out double minY, out double maxY, out int indexMin, out int indexMax, out int pointCount)
             {
                 pointCount = 0;
-                indexMin = (indexMax = length);
+                indexMin = (indexMax = index);
 
                 double tX = ConvertToAxisValueLong(*xPtr);
                 double tY = ConvertToAxisValueDouble(*yPtr);
@@ -405,7 +405,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                 bool isNan = false;
                 bool hasMore = true;
-                while (tX <= xRes && hasMore)
+                while (tX <= xMax && hasMore)
                 {
                     bool isYNan = Double.IsNaN(tY);
                     if (pointCount == 0)
@@ -421,21 +421,21 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // Ties go to the latest point, so repeated extremes report their last index.
                     if (tY <= minY)
                     {
-                        indexMin = length;
+                        indexMin = index;
                         minY = tY;
                     }
 
                     if (tY >= maxY)
                     {
-                        indexMax = length;
+                        indexMax = index;
                         maxY = tY;
                     }
 
-                    length++;
+                    index++;
                     pointCount++;
-                    // Caps the bucket at bucketCount points even when more x values fall at or
-                    // below xRes.
-                    hasMore = pointCount < bucketCount;
+                    // Caps the bucket at maxCount points even when more x values fall at or
+                    // below xMax.
+                    hasMore = pointCount < maxCount;
                     if (hasMore)
                     {
                         xPtr++;

@@ -166,7 +166,7 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// are read. It reports the min, the max and their indices. count must be at least 1,
             /// because the first element is read before the loop.
             /// </summary>
-            private static unsafe bool ScanPointsInRange(ushort* xValueIterator, uint* tValueIterator, int xIndex, int count, double xMax, out double minValue, out double maxValue, out int minIndex, out int maxIndex, out int loopCount)
+            private static unsafe bool ScanPointsInRange(ushort* xValueIterator, uint* yValueIterator, int xIndex, int count, double xMax, out double minValue, out double maxValue, out int minIndex, out int maxIndex, out int loopCount)
             {
                 bool doubleIsNan = false;
                 bool hasMore = true;
@@ -178,7 +178,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                 double xValue = ConvertUShort(*xValueIterator);
                 // Reads the first Y before the loop, so minValue and maxValue start at a real
                 // element rather than a sentinel.
-                double current = ConvertUInt(*tValueIterator);
+                double current = ConvertUInt(*yValueIterator);
                 maxValue = minValue = current;
 
                 // The non-short-circuit "&" evaluates both operands, which are plain bools. The
@@ -226,7 +226,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     {
                         // advance the pointers to the next elements.
                         xValue = ConvertUShort(*++xValueIterator);
-                        current = ConvertUInt(*++tValueIterator);
+                        current = ConvertUInt(*++yValueIterator);
                     }
                 }
 
