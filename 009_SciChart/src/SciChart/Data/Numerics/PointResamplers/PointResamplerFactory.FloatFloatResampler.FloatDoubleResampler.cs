@@ -319,11 +319,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // due to backwards compat reasons.
 
                 // ------------------
-                var minXValue = ToDoubleFromXValue(xValues[pointRange.Min]);
-                minX = minXValue;
+                minX = ToDoubleFromXValue(xValues[pointRange.Min]);
 
-                var maxXValue = ToDoubleFromXValue(xValues[pointRange.Max]);
-                maxX = maxXValue;
+                maxX = ToDoubleFromXValue(xValues[pointRange.Max]);
 
                 // A missing range, or one measured in indices, cannot be compared with X values,
                 // so the data's own first and last X are kept.
@@ -589,11 +587,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                 // due to backwards compat reasons.
 
                 // ------------------
-                var minXValue = FloatToDouble(xValues[pointRange.Min]);
-                minX = minXValue;
+                minX = FloatToDouble(xValues[pointRange.Min]);
 
-                var maxXValue = FloatToDouble(xValues[pointRange.Max]);
-                maxX = maxXValue;
+                maxX = FloatToDouble(xValues[pointRange.Max]);
 
                 if (visibleRange == null || visibleRange is IndexRange)
                     return;

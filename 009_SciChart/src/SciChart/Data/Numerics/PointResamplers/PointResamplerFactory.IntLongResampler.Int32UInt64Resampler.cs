@@ -138,10 +138,8 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private void GetRangeValues(IList<int> xValues, IndexRange pointRange, IRange pointViewRange, out double xMin, out double xMax)
             {
-                double minXIndex = ToDouble(xValues[pointRange.Min]);
-                xMin = minXIndex;
-                double maxXIndex = ToDouble(xValues[pointRange.Max]);
-                xMax = maxXIndex;
+                xMin = ToDouble(xValues[pointRange.Min]);
+                xMax = ToDouble(xValues[pointRange.Max]);
 
                 // A missing view range, or one that is only an index range, gives no X limits, so
                 // the first and last X in pointRange are used instead.
@@ -470,11 +468,9 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private void GetRangeValues(IList<int> xValues, IndexRange pointRange, IRange pointViewRange, out double xMin, out double xMax)
             {
-                var minXIndex = (double)xValues[pointRange.Min];
-                xMin = minXIndex;
+                xMin = xValues[pointRange.Min];
 
-                var maxXIndex = (double)xValues[pointRange.Max];
-                xMax = maxXIndex;
+                xMax = xValues[pointRange.Max];
 
                 // Without a real X view range, the first and last X of pointRange bound the
                 // buckets.

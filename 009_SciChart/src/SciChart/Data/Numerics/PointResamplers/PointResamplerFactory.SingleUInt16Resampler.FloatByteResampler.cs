@@ -150,10 +150,8 @@ namespace SciChart.Data.Numerics.PointResamplers
             {
                 // Defaults to the data's own X extent at the range ends. This relies on sorted
                 // data, so the first and last points hold the smallest and largest X.
-                double dataXMin = FloatToDouble(xValues[fullRange.Min]);
-                visibleMin = dataXMin;
-                double dataXMax = FloatToDouble(xValues[fullRange.Max]);
-                visibleMax = dataXMax;
+                visibleMin = FloatToDouble(xValues[fullRange.Min]);
+                visibleMax = FloatToDouble(xValues[fullRange.Max]);
 
                 // An IndexRange holds point indices rather than X values, so it cannot narrow the
                 // X window and the data extent is kept.
@@ -478,10 +476,8 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// </summary>
             private void GetXRange(IList<float> xValues, IndexRange fullRange, IRange visibleRange, out double visibleMin, out double visibleMax)
             {
-                double dataXMin = ConvertFloat(xValues[fullRange.Min]);
-                visibleMin = dataXMin;
-                double dataXMax = ConvertFloat(xValues[fullRange.Max]);
-                visibleMax = dataXMax;
+                visibleMin = ConvertFloat(xValues[fullRange.Min]);
+                visibleMax = ConvertFloat(xValues[fullRange.Max]);
 
                 // Index ranges give positions, not X values, so only a value range replaces the
                 // data extent.

@@ -265,10 +265,8 @@ namespace SciChart.Data.Numerics.PointResamplers
             private void ConvertRangeToDoubles(IList<TimeSpan> xValues, IndexRange indexRange, IRange visibleRange,
                 out double xMin, out double xMax)
             {
-                double minResult = ToTicks(xValues[indexRange.Min]);
-                xMin = minResult;
-                double maxResult = ToTicks(xValues[indexRange.Max]);
-                xMax = maxResult;
+                xMin = ToTicks(xValues[indexRange.Min]);
+                xMax = ToTicks(xValues[indexRange.Max]);
                 // An IndexRange holds indices, not X values, so it is not used as an X span, and
                 // the tick endpoints of the point range are kept.
                 if (visibleRange != null && !(visibleRange is IndexRange))
