@@ -90,31 +90,31 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private void ResampleMax(IList<double> xValues, IList<sbyte> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
-                var start = pointRange.Max;
-                var end = pointRange.Min;
-                // Inclusive index range: Min=10, Max=19 gives count 10. Here "start" holds the
-                // upper index and "end" the lower one; the loop runs from end up to start.
-                var count = ((start - end) + 1);
-                var pointStep = (2 * viewportWidth);
+                var lastIndex = pointRange.Max;
+                var firstIndex = pointRange.Min;
+                // Inclusive index range: Min=10, Max=19 gives count 10. The loop runs from
+                // firstIndex up to lastIndex.
+                var count = ((lastIndex - firstIndex) + 1);
+                var bucketCount = (2 * viewportWidth);
                 // Number of input points folded into each output point. With count 10000 and
-                // viewportWidth 500, pointStep is 1000 and singlesCount is 10. If count is below
-                // pointStep this is 0 and the next division throws DivideByZeroException.
-                var singlesCount = (count / pointStep);
+                // viewportWidth 500, bucketCount is 1000 and pointsPerBucket is 10. If count is
+                // below bucketCount this is 0 and the next division throws DivideByZeroException.
+                var pointsPerBucket = (count / bucketCount);
                 // Estimated output size, used only as the series capacity: 10000 / 10 = 1000
                 // points, about two per pixel.
-                var pointsPerPixel = (count / singlesCount);
-                pointSeries.Capacity = pointsPerPixel;
+                var resampledCount = (count / pointsPerBucket);
+                pointSeries.Capacity = resampledCount;
 
                 var max = double.MinValue;
                 var maxIndex = -1;
 
-                var yValues2 = yValues.ToUncheckedList<sbyte>();
+                var yArray = yValues.ToUncheckedList<sbyte>();
 
-                var dCnt = 0;
+                var pointsInBucket = 0;
 
-                for (var i = end; i <= start; i++)
+                for (var i = firstIndex; i <= lastIndex; i++)
                 {
-                    var yVal = yValues2[i];
+                    var yVal = yArray[i];
 
                     var newMax = ConvertYToDouble(yVal);
 
@@ -126,9 +126,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                         max = newMax;
                     }
 
-                    // A bucket closes after singlesCount points. Any trailing points that do not
-                    // fill a whole bucket are never emitted.
-                    if (++dCnt >= singlesCount)
+                    // A bucket closes after pointsPerBucket points. Any trailing points that do
+                    // not fill a whole bucket are never emitted.
+                    if (++pointsInBucket >= pointsPerBucket)
                     {
                         // The x of the emitted point is the x of the bucket's last sample (or its
                         // index for category data), not the x at maxIndex, so the peak is drawn at
@@ -140,31 +140,31 @@ namespace SciChart.Data.Numerics.PointResamplers
                         // >= test against double.MinValue always passes, so it is overwritten
                         // before the next emit.
                         max = Double.MinValue;
-                        dCnt = 0;
+                        pointsInBucket = 0;
                     }
                 }
             }
 
             private void ResampleMin(IList<double> xValues, IList<sbyte> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
-                var start = pointRange.Max;
-                var end = pointRange.Min;
-                var count = ((start - end) + 1);
-                var pointStep = (2 * viewportWidth);
-                var singlesCount = (count / pointStep);
-                var pointsPerPixel = (count / singlesCount);
-                pointSeries.Capacity = pointsPerPixel;
+                var lastIndex = pointRange.Max;
+                var firstIndex = pointRange.Min;
+                var count = ((lastIndex - firstIndex) + 1);
+                var bucketCount = (2 * viewportWidth);
+                var pointsPerBucket = (count / bucketCount);
+                var resampledCount = (count / pointsPerBucket);
+                pointSeries.Capacity = resampledCount;
 
                 var min = double.MaxValue;
                 var minIndex = -1;
 
-                var yValues2 = yValues.ToUncheckedList<sbyte>();
+                var yArray = yValues.ToUncheckedList<sbyte>();
 
-                var dCnt = 0;
+                var pointsInBucket = 0;
 
-                for (var i = end; i <= start; i++)
+                for (var i = firstIndex; i <= lastIndex; i++)
                 {
-                    var yVal = yValues2[i];
+                    var yVal = yArray[i];
 
                     var newMin = ConvertYToDouble(yVal);
 
@@ -176,7 +176,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         minIndex = i;
                     }
 
-                    if (++dCnt >= singlesCount)
+                    if (++pointsInBucket >= pointsPerBucket)
                     {
                         var xPoint = (isCategoryData ? i : ConvertXToDouble(xValues[i]));
 
@@ -184,31 +184,31 @@ namespace SciChart.Data.Numerics.PointResamplers
                         // from the minimum, as in ResampleMax.
                         PointSeriesExtensions.AddPoint(pointSeries, minIndex, xPoint, min);
                         min = Double.MaxValue;
-                        dCnt = 0;
+                        pointsInBucket = 0;
                     }
                 }
             }
 
             private void ResampleMid(IList<double> xValues, IList<sbyte> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
-                var start = pointRange.Max;
-                var end = pointRange.Min;
-                var count = ((start - end) + 1);
-                var pointStep = (2 * viewportWidth);
-                var singlesCount = (count / pointStep);
-                var pointsPerPixel = (count / singlesCount);
-                pointSeries.Capacity = pointsPerPixel;
+                var lastIndex = pointRange.Max;
+                var firstIndex = pointRange.Min;
+                var count = ((lastIndex - firstIndex) + 1);
+                var bucketCount = (2 * viewportWidth);
+                var pointsPerBucket = (count / bucketCount);
+                var resampledCount = (count / pointsPerBucket);
+                pointSeries.Capacity = resampledCount;
 
                 var min = double.MaxValue;
                 var max = double.MinValue;
 
-                var yValues2 = yValues.ToUncheckedList<sbyte>();
+                var yArray = yValues.ToUncheckedList<sbyte>();
 
-                var dCnt = 0;
+                var pointsInBucket = 0;
 
-                for (var i = end; i <= start; i++)
+                for (var i = firstIndex; i <= lastIndex; i++)
                 {
-                    var yVal = yValues2[i];
+                    var yVal = yArray[i];
 
                     // For a single value, min and max are the same number; both are kept so the
                     // running min and max update in one pass.
@@ -218,7 +218,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     min = min > newMax ? newMax : min;
                     max = max > newMin ? max : newMin;
 
-                    if (++dCnt >= singlesCount)
+                    if (++pointsInBucket >= pointsPerBucket)
                     {
                         var xPoint = (isCategoryData ? i : ConvertXToDouble(xValues[i]));
 
@@ -229,7 +229,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                         min = double.MaxValue;
                         max = double.MinValue;
-                        dCnt = 0;
+                        pointsInBucket = 0;
                     }
                 }
             }
@@ -239,15 +239,15 @@ namespace SciChart.Data.Numerics.PointResamplers
                 double minX, maxX;
                 GetXRange(xValues, pointRange, visibleRange, out minX, out maxX);
 
-                int start = pointRange.Max;
-                int end = pointRange.Min;
+                int lastIndex = pointRange.Max;
+                int firstIndex = pointRange.Min;
                 // Two points per pixel (a min and a max) plus one extra slot.
                 int capacity = viewportWidth * 2 + 1;
 
                 pointSeries.Capacity = capacity;
 
-                // Arguments are passed as (lower index, upper index), that is end then start.
-                ResampleMinMaxUnevenRange(xValues, yValues, pointSeries, end, start, minX, maxX, viewportWidth, isCategoryData);
+                // Arguments are passed as (lower index, upper index).
+                ResampleMinMaxUnevenRange(xValues, yValues, pointSeries, firstIndex, lastIndex, minX, maxX, viewportWidth, isCategoryData);
 
                 return pointSeries;
             }
@@ -449,27 +449,27 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             private void ResampleMaxFloatDouble(IList<float> xValues, IList<double> yValues, IndexRange pointRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
-                var start = pointRange.Max;
-                var end = pointRange.Min;
-                var count = ((start - end) + 1);
-                var pointStep = (2 * viewportWidth);
+                var lastIndex = pointRange.Max;
+                var firstIndex = pointRange.Min;
+                var count = ((lastIndex - firstIndex) + 1);
+                var bucketCount = (2 * viewportWidth);
                 // The same bucket sizing as ResampleMax: count / (2 * viewportWidth) samples per
                 // output point, which is zero, and throws on the next line, when count is below 2
                 // * viewportWidth.
-                var singlesCount = (count / pointStep);
-                var pointsPerPixel = (count / singlesCount);
-                pointSeries.Capacity = pointsPerPixel;
+                var pointsPerBucket = (count / bucketCount);
+                var resampledCount = (count / pointsPerBucket);
+                pointSeries.Capacity = resampledCount;
 
                 var max = double.MinValue;
                 var maxIndex = -1;
 
-                var yValues2 = yValues.ToUncheckedList<double>();
+                var yArray = yValues.ToUncheckedList<double>();
 
-                var dCnt = 0;
+                var pointsInBucket = 0;
 
-                for (var i = end; i <= start; i++)
+                for (var i = firstIndex; i <= lastIndex; i++)
                 {
-                    var yVal = yValues2[i];
+                    var yVal = yArray[i];
 
                     // With max <= yVal, ties also take the later index. A NaN yVal never passes,
                     // so NaN samples are ignored unless a whole bucket is NaN, in which case
@@ -480,7 +480,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                         max = yVal;
                     }
 
-                    if (++dCnt >= singlesCount)
+                    if (++pointsInBucket >= pointsPerBucket)
                     {
                         // The x comes from the bucket's last sample, as in the other single-value
                         // modes.
@@ -488,7 +488,7 @@ namespace SciChart.Data.Numerics.PointResamplers
 
                         PointSeriesExtensions.AddPoint(pointSeries, maxIndex, xPoint, max);
                         max = Double.MinValue;
-                        dCnt = 0;
+                        pointsInBucket = 0;
                     }
                 }
             }
