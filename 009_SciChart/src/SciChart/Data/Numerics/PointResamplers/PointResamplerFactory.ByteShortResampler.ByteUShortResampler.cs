@@ -66,21 +66,21 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Resapler for data with max strategy
             /// </summary>
-            private void ResampleMax(IList<byte> XValues, IList<short> YValues, IndexRange dataRange, int viewportRange, bool isCategoryData, IPointSeries pointSeries)
+            private void ResampleMax(IList<byte> xValues, IList<short> yValues, IndexRange dataRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 var max = double.MinValue;
-                var doubleRange = 2 * viewportRange;
-                var n = dataRange.Max - dataRange.Min + 1;
-                var itemsPerX = n / doubleRange;
-                var drawPoints = n / itemsPerX;
-                pointSeries.Capacity = drawPoints;
+                var bucketCount = 2 * viewportWidth;
+                var pointCount = dataRange.Max - dataRange.Min + 1;
+                var pointsPerBucket = pointCount / bucketCount;
+                var resampledCount = pointCount / pointsPerBucket;
+                pointSeries.Capacity = resampledCount;
 
                 var maxIndex = -1;
                 var count = 0;
-                short[] yValues1 = YValues.ToUncheckedList();
+                short[] yArray = yValues.ToUncheckedList();
                 for (var i = dataRange.Min; i <= dataRange.Max; i++)
                 {
-                    var yv = (double)yValues1[i];
+                    var yv = (double)yArray[i];
 
                     if (max <= yv)
                     {
@@ -88,9 +88,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                         maxIndex = i;
                     }
 
-                    if (++count >= itemsPerX)
+                    if (++count >= pointsPerBucket)
                     {
-                        var x = isCategoryData ? i : ByteToDouble(XValues[i]);
+                        var x = isCategoryData ? i : ByteToDouble(xValues[i]);
                         PointSeriesExtensions.AddPoint(pointSeries, maxIndex, x, max);
                         max = double.MinValue;
                         count = 0;
@@ -101,21 +101,21 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Resampler for data with min strategy
             /// </summary>
-            private void ResampleMin(IList<byte> XValues, IList<short> YValues, IndexRange dataRange, int viewportRange, bool isCategoryData, IPointSeries pointSeries)
+            private void ResampleMin(IList<byte> xValues, IList<short> yValues, IndexRange dataRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 var min = double.MaxValue;
-                var doubleRange = 2 * viewportRange;
-                var n = dataRange.Max - dataRange.Min + 1;
-                var itemsPerX = n / doubleRange;
-                var drawPoints = n / itemsPerX;
-                pointSeries.Capacity = drawPoints;
+                var bucketCount = 2 * viewportWidth;
+                var pointCount = dataRange.Max - dataRange.Min + 1;
+                var pointsPerBucket = pointCount / bucketCount;
+                var resampledCount = pointCount / pointsPerBucket;
+                pointSeries.Capacity = resampledCount;
 
                 var minIndex = -1;
                 var count = 0;
-                short[] yValues1 = YValues.ToUncheckedList();
+                short[] yArray = yValues.ToUncheckedList();
                 for (var i = dataRange.Min; i <= dataRange.Max; i++)
                 {
-                    var yv = (double)yValues1[i];
+                    var yv = (double)yArray[i];
 
                     if (min >= yv)
                     {
@@ -123,9 +123,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                         minIndex = i;
                     }
 
-                    if (++count >= itemsPerX)
+                    if (++count >= pointsPerBucket)
                     {
-                        var x = isCategoryData ? i : ByteToDouble(XValues[i]);
+                        var x = isCategoryData ? i : ByteToDouble(xValues[i]);
                         PointSeriesExtensions.AddPoint(pointSeries, minIndex, x, min);
                         min = double.MaxValue;
                         count = 0;
@@ -136,28 +136,28 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Resampler for data with mid strategy
             /// </summary>
-            private void ResampleMid(IList<byte> XValues, IList<short> YValues, IndexRange dataRange, int viewportRange, bool isCategoryData, IPointSeries pointSeries)
+            private void ResampleMid(IList<byte> xValues, IList<short> yValues, IndexRange dataRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 var min = double.MaxValue;
                 var max = double.MinValue;
-                var doubleRange = 2 * viewportRange;
-                var n = dataRange.Max - dataRange.Min + 1;
-                var itemsPerX = n / doubleRange;
-                var drawPoints = n / itemsPerX;
-                pointSeries.Capacity = drawPoints;
+                var bucketCount = 2 * viewportWidth;
+                var pointCount = dataRange.Max - dataRange.Min + 1;
+                var pointsPerBucket = pointCount / bucketCount;
+                var resampledCount = pointCount / pointsPerBucket;
+                pointSeries.Capacity = resampledCount;
 
                 var count = 0;
-                short[] yValues1 = YValues.ToUncheckedList();
+                short[] yArray = yValues.ToUncheckedList();
                 for (var i = dataRange.Min; i <= dataRange.Max; i++)
                 {
-                    var yv = (double)yValues1[i];
+                    var yv = (double)yArray[i];
 
                     min = min < yv ? min : yv;
                     max = max > yv ? max : yv;
 
-                    if (++count >= itemsPerX)
+                    if (++count >= pointsPerBucket)
                     {
-                        PointSeriesExtensions.AddPoint(pointSeries, i, isCategoryData ? i : ByteToDouble(XValues[i]), 0.5 * (max + min));
+                        PointSeriesExtensions.AddPoint(pointSeries, i, isCategoryData ? i : ByteToDouble(xValues[i]), 0.5 * (max + min));
                         min = double.MaxValue;
                         max = double.MinValue;
                         count = 0;
@@ -168,22 +168,21 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Resampler for min/max data where the X axis has gaps in it
             /// </summary>
-            private IPointSeries ResampleUnevenSpacing(IList<byte> XValues, IList<short> YValues, IndexRange dataRange, int viewportRange,
+            private IPointSeries ResampleUnevenSpacing(IList<byte> xValues, IList<short> yValues, IndexRange dataRange, int viewportWidth,
                 bool isCategoryData, IRange rangeOfData, IPointSeries pointSeries)
             {
                 double dataRangeMin;
                 double dataRangeMax;
 
-                GetVisibleXRange(XValues, dataRange, rangeOfData, out dataRangeMin, out dataRangeMax);
+                GetVisibleXRange(xValues, dataRange, rangeOfData, out dataRangeMin, out dataRangeMax);
 
                 var minIndex = dataRange.Min;
                 var maxIndex = dataRange.Max;
 
-                var doubleRange = viewportRange * 2 + 1;
-                var drawPoints = doubleRange;
-                pointSeries.Capacity = drawPoints;
+                var capacity = viewportWidth * 2 + 1;
+                pointSeries.Capacity = capacity;
                 {
-                    Add(XValues, YValues, pointSeries, minIndex, maxIndex, dataRangeMin, dataRangeMax, viewportRange,
+                    Add(xValues, yValues, pointSeries, minIndex, maxIndex, dataRangeMin, dataRangeMax, viewportWidth,
                         isCategoryData);
                 }
 
@@ -193,10 +192,10 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Helper method to get the range of the X data, taking into account the visible range when one is given
             /// </summary>
-            private void GetVisibleXRange(IList<byte> XValues, IndexRange dataRange, IRange rangeOfData, out double dataRangeMin, out double dataRangeMax)
+            private void GetVisibleXRange(IList<byte> xValues, IndexRange dataRange, IRange rangeOfData, out double dataRangeMin, out double dataRangeMax)
             {
-                var xDataMin = ByteToDouble(XValues[dataRange.Min]);
-                var dataMax = ByteToDouble(XValues[dataRange.Max]);
+                var xDataMin = ByteToDouble(xValues[dataRange.Min]);
+                var dataMax = ByteToDouble(xValues[dataRange.Max]);
 
                 if (rangeOfData == null || rangeOfData is IndexRange)
                 {
@@ -325,21 +324,21 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Resapler for data with max strategy
             /// </summary>
-            private void ResampleMaxUShort(IList<byte> XValues, IList<ushort> YValues, IndexRange dataRange, int viewportRange, bool isCategoryData, IPointSeries pointSeries)
+            private void ResampleMaxUShort(IList<byte> xValues, IList<ushort> yValues, IndexRange dataRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 var max = double.MinValue;
-                var doubleRange = 2 * viewportRange;
-                var n = dataRange.Max - dataRange.Min + 1;
-                var itemsPerX = n / doubleRange;
-                var drawPoints = n / itemsPerX;
-                pointSeries.Capacity = drawPoints;
+                var bucketCount = 2 * viewportWidth;
+                var pointCount = dataRange.Max - dataRange.Min + 1;
+                var pointsPerBucket = pointCount / bucketCount;
+                var resampledCount = pointCount / pointsPerBucket;
+                pointSeries.Capacity = resampledCount;
 
                 var maxIndex = -1;
                 var count = 0;
-                ushort[] yValues1 = YValues.ToUncheckedList();
+                ushort[] yArray = yValues.ToUncheckedList();
                 for (var i = dataRange.Min; i <= dataRange.Max; i++)
                 {
-                    var yv = (double)yValues1[i];
+                    var yv = (double)yArray[i];
 
                     if (max <= yv)
                     {
@@ -347,9 +346,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                         maxIndex = i;
                     }
 
-                    if (++count >= itemsPerX)
+                    if (++count >= pointsPerBucket)
                     {
-                        var x = isCategoryData ? i : ByteToDouble(XValues[i]);
+                        var x = isCategoryData ? i : ByteToDouble(xValues[i]);
                         PointSeriesExtensions.AddPoint(pointSeries, maxIndex, x, max);
                         max = double.MinValue;
                         count = 0;
@@ -360,21 +359,21 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Resampler for data with min strategy
             /// </summary>
-            private void ResampleMinUShort(IList<byte> XValues, IList<ushort> YValues, IndexRange dataRange, int viewportRange, bool isCategoryData, IPointSeries pointSeries)
+            private void ResampleMinUShort(IList<byte> xValues, IList<ushort> yValues, IndexRange dataRange, int viewportWidth, bool isCategoryData, IPointSeries pointSeries)
             {
                 var min = double.MaxValue;
-                var doubleRange = 2 * viewportRange;
-                var n = dataRange.Max - dataRange.Min + 1;
-                var itemsPerX = n / doubleRange;
-                var drawPoints = n / itemsPerX;
-                pointSeries.Capacity = drawPoints;
+                var bucketCount = 2 * viewportWidth;
+                var pointCount = dataRange.Max - dataRange.Min + 1;
+                var pointsPerBucket = pointCount / bucketCount;
+                var resampledCount = pointCount / pointsPerBucket;
+                pointSeries.Capacity = resampledCount;
 
                 var minIndex = -1;
                 var count = 0;
-                ushort[] yValues1 = YValues.ToUncheckedList();
+                ushort[] yArray = yValues.ToUncheckedList();
                 for (var i = dataRange.Min; i <= dataRange.Max; i++)
                 {
-                    var yv = (double)yValues1[i];
+                    var yv = (double)yArray[i];
 
                     if (min >= yv)
                     {
@@ -382,9 +381,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                         minIndex = i;
                     }
 
-                    if (++count >= itemsPerX)
+                    if (++count >= pointsPerBucket)
                     {
-                        var x = isCategoryData ? i : ByteToDouble(XValues[i]);
+                        var x = isCategoryData ? i : ByteToDouble(xValues[i]);
                         PointSeriesExtensions.AddPoint(pointSeries, minIndex, x, min);
                         min = double.MaxValue;
                         count = 0;
