@@ -35,13 +35,13 @@ internal sealed class ByteMath : IMath<byte>
 	/// </summary>
 	public byte MinGreaterThan(byte floor, byte a, byte b)
 	{
-		byte val = Min(a, b);
-		byte b2 = Max(a, b);
-		if (val.CompareTo(floor) <= 0)
+		byte min = Min(a, b);
+		byte max = Max(a, b);
+		if (min.CompareTo(floor) <= 0)
 		{
-			return b2;
+			return max;
 		}
-		return val;
+		return min;
 	}
 
 	public bool IsNaN(byte value)

@@ -35,13 +35,13 @@ internal sealed class DateTimeMath : IMath<global::System.DateTime>
 
 	public global::System.DateTime MinGreaterThan(global::System.DateTime floor, global::System.DateTime a, global::System.DateTime b)
 	{
-		global::System.DateTime val = Min(a, b);
-		global::System.DateTime result = Max(a, b);
-		if (val.CompareTo(floor) <= 0)
+		global::System.DateTime min = Min(a, b);
+		global::System.DateTime max = Max(a, b);
+		if (min.CompareTo(floor) <= 0)
 		{
-			return result;
+			return max;
 		}
-		return val;
+		return min;
 	}
 
 	public bool IsNaN(global::System.DateTime value)

@@ -34,13 +34,13 @@ internal sealed class DecimalMath : IMath<decimal>
 
 	public decimal MinGreaterThan(decimal floor, decimal a, decimal b)
 	{
-		decimal val = Min(a, b);
-		decimal result = Max(a, b);
-		if (val.CompareTo(floor) <= 0)
+		decimal min = Min(a, b);
+		decimal max = Max(a, b);
+		if (min.CompareTo(floor) <= 0)
 		{
-			return result;
+			return max;
 		}
-		return val;
+		return min;
 	}
 
 	public bool IsNaN(decimal value)
