@@ -44,9 +44,9 @@ namespace SciChart.Data.Model
         /// </summary>
         public override IRange<DateTime> SetMinMax(double min, double max)
         {
-            var min1 = TickClamp.Clip((long)min.RoundOff(), DateTime.MinValue.Ticks, DateTime.MaxValue.Ticks);
-            var max1 = TickClamp.Clip((long)max.RoundOff(), DateTime.MinValue.Ticks, DateTime.MaxValue.Ticks);
-            SetMinMaxInternal(new DateTime(min1), new DateTime(max1));
+            var minTicks = TickClamp.Clip((long)min.RoundOff(), DateTime.MinValue.Ticks, DateTime.MaxValue.Ticks);
+            var maxTicks = TickClamp.Clip((long)max.RoundOff(), DateTime.MinValue.Ticks, DateTime.MaxValue.Ticks);
+            SetMinMaxInternal(new DateTime(minTicks), new DateTime(maxTicks));
             return this;
         }
 

@@ -84,9 +84,9 @@ namespace SciChart.Data.Model
         {
             // Rounds before the cast so fractional ticks go to the nearest whole tick, then clips
             // to the tick range TimeSpan accepts.
-            var max1 = TickClamp.Clip((long)max.RoundOff(), TimeSpan.MinValue.Ticks, TimeSpan.MaxValue.Ticks);
-            var min1 = TickClamp.Clip((long)min.RoundOff(), TimeSpan.MinValue.Ticks, TimeSpan.MaxValue.Ticks);
-            SetMinMaxInternal(new TimeSpan(min1), new TimeSpan(max1));
+            var maxTicks = TickClamp.Clip((long)max.RoundOff(), TimeSpan.MinValue.Ticks, TimeSpan.MaxValue.Ticks);
+            var minTicks = TickClamp.Clip((long)min.RoundOff(), TimeSpan.MinValue.Ticks, TimeSpan.MaxValue.Ticks);
+            SetMinMaxInternal(new TimeSpan(minTicks), new TimeSpan(maxTicks));
             return this;
         }
 
