@@ -218,24 +218,24 @@ namespace SciChart.Data.Numerics.PointResamplers
                 visibleMin = visibleRange.Min.ToDouble();
                 visibleMax = visibleRange.Max.ToDouble();
             }
-            private static unsafe bool FindMinMaxIndices(DateTime* pDateTime, double* pDouble, int start, int count, double visibleMax, out double min, out double max, out int minIndex, out int maxIndex, out int j)
+            private static unsafe bool FindMinMaxIndices(DateTime* pDateTime, double* pDouble, int start, int count, double visibleMax, out double min, out double max, out int minIndex, out int maxIndex, out int pointCount)
             {
-                j = 0;
+                pointCount = 0;
                 minIndex = maxIndex = start;
                 // The first x and y are read before the loop checks anything, so callers must pass
                 // count of at least 1 and valid pointers at start.
-                double point = ToTicks(*pDateTime);
-                double p2 = ToDoubleValue(*pDouble);
-                max = min = p2;
+                double x = ToTicks(*pDateTime);
+                double y = ToDoubleValue(*pDouble);
+                max = min = y;
                 bool isNanConsistent = false;
                 bool hasMore = true;
                 // The non-short-circuit & evaluates both sides on every pass. The run stops at the
                 // first point past visibleMax, after count points, or where NaN-ness changes from
                 // that of the first point, so a run never mixes NaN and numeric values.
-                while (point <= visibleMax & hasMore)
+                while (x <= visibleMax & hasMore)
                 {
-                    bool isNanCurrent = double.IsNaN(p2);
-                    if (j == 0)
+                    bool isNanCurrent = double.IsNaN(y);
+                    if (pointCount == 0)
                     {
                         isNanConsistent = isNanCurrent;
                     }
@@ -245,25 +245,25 @@ namespace SciChart.Data.Numerics.PointResamplers
                     }
                     // The <= and >= comparisons let a later equal value replace an earlier one, so
                     // ties report the last index in the run.
-                    if (p2 <= min)
+                    if (y <= min)
                     {
                         minIndex = start;
-                        min = p2;
+                        min = y;
                     }
-                    if (p2 >= max)
+                    if (y >= max)
                     {
                         maxIndex = start;
-                        max = p2;
+                        max = y;
                     }
                     ++start;
-                    ++j;
+                    ++pointCount;
                     // Pointers advance only while more points remain, so they never step past the
                     // count-th element.
-                    hasMore = j < count;
+                    hasMore = pointCount < count;
                     if (hasMore)
                     {
-                        point = ToTicks(*(++pDateTime));
-                        p2 = ToDoubleValue(*(++pDouble));
+                        x = ToTicks(*(++pDateTime));
+                        y = ToDoubleValue(*(++pDouble));
                     }
                 }
                 // True means the run just scanned held real numbers; false means it was a run of

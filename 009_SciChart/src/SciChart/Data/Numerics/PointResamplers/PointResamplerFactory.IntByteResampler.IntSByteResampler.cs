@@ -335,11 +335,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                 {
                     var yValue = uncheckedYvalues[i];
 
-                    var yMin2 = yMin < yValue ? yMin : yValue;
-                    var yMax2 = yMax > yValue ? yMax : yValue;
-
-                    yMin = yMin2;
-                    yMax = yMax2;
+                    yMin = yMin < yValue ? yMin : yValue;
+                    yMax = yMax > yValue ? yMax : yValue;
 
                     // At the end of each group, add a point
                     if (++j >= numGroups)
