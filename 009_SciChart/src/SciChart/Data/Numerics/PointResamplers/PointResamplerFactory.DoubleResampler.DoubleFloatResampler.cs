@@ -61,11 +61,11 @@ namespace SciChart.Data.Numerics.PointResamplers
                         continue;
 
                     // Category data uses the data index as X, not the stored X value.
-                    var cx2 = isCategoryData ? i : ToXValue(xPoints[i]);
+                    var x = isCategoryData ? i : ToXValue(xPoints[i]);
 
                     // Passes the bucket's last index, not the index of an extreme, because the
                     // midpoint is not an actual data point.
-                    PointSeriesExtensions.AddPoint(pointSeries, i, cx2, (max+min)/2);
+                    PointSeriesExtensions.AddPoint(pointSeries, i, x, (max+min)/2);
 
                     min = double.MaxValue;
                     max = double.MinValue;
@@ -318,10 +318,10 @@ namespace SciChart.Data.Numerics.PointResamplers
                         continue;
                     }
 
-                    var cx2 = isCategoryData ? i : ToXValue(xValues[i]);
+                    var x = isCategoryData ? i : ToXValue(xValues[i]);
 
                     // Y comes from the extreme point, while X comes from the bucket's last point.
-                    PointSeriesExtensions.AddPoint(pointSeries, indexOfMax, cx2, max);
+                    PointSeriesExtensions.AddPoint(pointSeries, indexOfMax, x, max);
 
                     max = double.MinValue;
                     pointsNumberToFindMax = 0;
@@ -396,9 +396,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                         continue;
                     }
 
-                    var cx2 = isCategoryData ? i : ToXValue(xValues[i]);
+                    var x = isCategoryData ? i : ToXValue(xValues[i]);
 
-                    PointSeriesExtensions.AddPoint(pointSeries, indexOfMin, cx2, min);
+                    PointSeriesExtensions.AddPoint(pointSeries, indexOfMin, x, min);
 
                     min = double.MaxValue;
                     pointsNumberToFindMin = 0;
@@ -434,8 +434,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                     if (++pointsNumberToFindMinMax < bucketSize)
                         continue;
 
-                    var cx2 = isCategoryData ? i : ToXValue(xValues[i]);
-                    PointSeriesExtensions.AddPoint(pointSeries, i, cx2, (max+min) / 2);
+                    var x = isCategoryData ? i : ToXValue(xValues[i]);
+                    PointSeriesExtensions.AddPoint(pointSeries, i, x, (max+min) / 2);
 
                     min = double.MaxValue;
                     max = double.MinValue;
