@@ -73,9 +73,9 @@ internal class DiscontinuousCoordinateCalculator : global::SciChart.Charting2D.I
       if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39180));
       throw new global::System.NullReferenceException();
     }
-    double retObj = NativeBindings.DiscontinuousCoordinateCalculator_GetDataValue(swigCPtr, _dCoordinate);
+    double ret = NativeBindings.DiscontinuousCoordinateCalculator_GetDataValue(swigCPtr, _dCoordinate);
     if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
-    return retObj;
+    return ret;
   }
 
   public override bool CanSupportMatrices() {
@@ -83,9 +83,9 @@ internal class DiscontinuousCoordinateCalculator : global::SciChart.Charting2D.I
       if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39177));
       throw new global::System.NullReferenceException();
     }
-    bool retObj = NativeBindings.DiscontinuousCoordinateCalculator_CanSupportMatrices(swigCPtr);
+    bool ret = NativeBindings.DiscontinuousCoordinateCalculator_CanSupportMatrices(swigCPtr);
     if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
-    return retObj;
+    return ret;
   }
 
   /// <summary>

@@ -63,11 +63,11 @@ internal class Int16Resampler : IDisposable {
 		if (this.nativeHandle.Handle == global::System.IntPtr.Zero)
 			throw (this.OwnsHandle) ? new global::System.ObjectDisposedException(ResourceStrings.GetString(40030)) : new global::System.NullReferenceException();
 		// The result wrapper owns the native shared pointer it receives.
-		var cret = new global::SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_short_DoubleArraysXyResampleOutput_t_t(NativeBindings.Int16ResamplerResample(this.nativeHandle, global::SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
+		var ret = new global::SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_short_DoubleArraysXyResampleOutput_t_t(NativeBindings.Int16ResamplerResample(this.nativeHandle, global::SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
 		if (NativeBindings.ExceptionState.HasPendingException) {
 			throw NativeBindings.ExceptionState.TakePendingException();
 		} else {
-			return cret;
+			return ret;
 		}
 	}
 }

@@ -63,11 +63,11 @@ internal class Int32Resampler : IDisposable {
 		if (this.nativeHandle.Handle == global::System.IntPtr.Zero)
 			throw (this.OwnsHandle) ? new global::System.ObjectDisposedException(ResourceStrings.GetString(40060)) : new global::System.NullReferenceException();
 		// The wrapper around the result takes ownership of the returned native shared pointer.
-		var cret = new global::SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_int_DoubleArraysXyResampleOutput_t_t(NativeBindings.Int32ResamplerResample(this.nativeHandle, global::SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
+		var ret = new global::SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_int_DoubleArraysXyResampleOutput_t_t(NativeBindings.Int32ResamplerResample(this.nativeHandle, global::SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
 		if (NativeBindings.ExceptionState.HasPendingException) {
 			throw NativeBindings.ExceptionState.TakePendingException();
 		} else {
-			return cret;
+			return ret;
 		}
 	}
 }

@@ -64,11 +64,11 @@ internal class Int64Resampler : IDisposable {
 		if (this.nativeHandle.Handle == global::System.IntPtr.Zero)
 			throw (this.OwnsHandle) ? new global::System.ObjectDisposedException(ResourceStrings.GetString(40090)) : new global::System.NullReferenceException();
 		// The returned wrapper is created as owner of the native shared pointer it holds.
-		var cret = new global::SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_long_long_DoubleArraysXyResampleOutput_t_t(NativeBindings.Int64ResamplerResample(this.nativeHandle, global::SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
+		var ret = new global::SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_long_long_DoubleArraysXyResampleOutput_t_t(NativeBindings.Int64ResamplerResample(this.nativeHandle, global::SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
 		if (NativeBindings.ExceptionState.HasPendingException) {
 			throw NativeBindings.ExceptionState.TakePendingException();
 		} else {
-			return cret;
+			return ret;
 		}
 	}
 }

@@ -70,9 +70,9 @@ internal class MatrixCoordinateCalculator : global::SciChart.Charting2D.Interop.
       if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39264));
       throw new global::System.NullReferenceException();
     }
-    double retObj = NativeBindings.MatrixCoordinateCalculator_GetDataValue(swigCPtr, _dCoordinate);
+    double ret = NativeBindings.MatrixCoordinateCalculator_GetDataValue(swigCPtr, _dCoordinate);
     if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
-    return retObj;
+    return ret;
   }
 
   public override bool CanSupportMatrices() {
@@ -80,9 +80,9 @@ internal class MatrixCoordinateCalculator : global::SciChart.Charting2D.Interop.
       if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39277));
       throw new global::System.NullReferenceException();
     }
-    bool retObj = NativeBindings.MatrixCoordinateCalculator_CanSupportMatrices(swigCPtr);
+    bool ret = NativeBindings.MatrixCoordinateCalculator_CanSupportMatrices(swigCPtr);
     if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
-    return retObj;
+    return ret;
   }
 
   /// <summary>

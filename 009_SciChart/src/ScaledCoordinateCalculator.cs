@@ -69,9 +69,9 @@ internal class ScaledCoordinateCalculator : global::SciChart.Charting2D.Interop.
       if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39234));
       throw new global::System.NullReferenceException();
     }
-    double retObj = NativeBindings.ScaledCoordinateCalculator_GetDataValue(swigCPtr, _dCoordinate);
+    double ret = NativeBindings.ScaledCoordinateCalculator_GetDataValue(swigCPtr, _dCoordinate);
     if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
-    return retObj;
+    return ret;
   }
 
   public override bool CanSupportMatrices() {
@@ -79,9 +79,9 @@ internal class ScaledCoordinateCalculator : global::SciChart.Charting2D.Interop.
       if (swigCMemOwn) throw new global::System.ObjectDisposedException(ResourceStrings.GetString(39247));
       throw new global::System.NullReferenceException();
     }
-    bool retObj = NativeBindings.ScaledCoordinateCalculator_CanSupportMatrices(swigCPtr);
+    bool ret = NativeBindings.ScaledCoordinateCalculator_CanSupportMatrices(swigCPtr);
     if (NativeBindings.ExceptionState.HasPendingException) throw NativeBindings.ExceptionState.TakePendingException();
-    return retObj;
+    return ret;
   }
 
   /// <summary>

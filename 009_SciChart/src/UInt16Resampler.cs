@@ -61,11 +61,11 @@ internal class UInt16Resampler : global::System.IDisposable {
 		if (this.nativeHandle.Handle == global::System.IntPtr.Zero)
 			throw (this.OwnsHandle) ? new global::System.ObjectDisposedException(ResourceStrings.GetString(40001)) : new global::System.NullReferenceException();
 		// The returned wrapper is created as the owner of the native shared pointer.
-		var cret = new global::SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_short_DoubleArraysXyResampleOutput_t_t(NativeBindings.UInt16ResamplerResample(this.nativeHandle, global::SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
+		var ret = new global::SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_short_DoubleArraysXyResampleOutput_t_t(NativeBindings.UInt16ResamplerResample(this.nativeHandle, global::SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
 		if (NativeBindings.ExceptionState.HasPendingException) {
 			throw NativeBindings.ExceptionState.TakePendingException();
 		} else {
-			return cret;
+			return ret;
 		}
 	}
 }

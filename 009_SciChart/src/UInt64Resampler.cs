@@ -62,11 +62,11 @@ internal class UInt64Resampler : IDisposable {
 		if (this.nativeHandle.Handle == global::System.IntPtr.Zero)
 			throw (this.OwnsHandle) ? new global::System.ObjectDisposedException(ResourceStrings.GetString(40077)) : new global::System.NullReferenceException();
 		// The result wrapper is marked as owner of the returned native shared pointer.
-		var cret = new global::SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_long_long_DoubleArraysXyResampleOutput_t_t(NativeBindings.UInt64ResamplerResample(this.nativeHandle, global::SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
+		var ret = new global::SciChart.Charting2D.Interop.SWIGTYPE_p_std__shared_ptrT_ResamplingMethodT_unsigned_long_long_DoubleArraysXyResampleOutput_t_t(NativeBindings.UInt64ResamplerResample(this.nativeHandle, global::SciChart.Charting2D.Interop.ResamplingArgs.GetHandle(args), (int)mode), true);
 		if (NativeBindings.ExceptionState.HasPendingException) {
 			throw NativeBindings.ExceptionState.TakePendingException();
 		} else {
-			return cret;
+			return ret;
 		}
 	}
 }
