@@ -41,11 +41,11 @@ internal sealed class ItemBuffer<T> : BufferBase<T>
         {
             Count = 0;
             ItemsArray = new T[0];
-            using (var en = collection.GetEnumerator())
+            using (var enumerator = collection.GetEnumerator())
             {
-                while (en.MoveNext())
+                while (enumerator.MoveNext())
                 {
-                    Add(en.Current);
+                    Add(enumerator.Current);
                 }
             }
         }
@@ -360,11 +360,11 @@ internal sealed class ItemBuffer<T> : BufferBase<T>
 
     public T[] ToArray()
     {
-        var numArray = new T[Count];
+        var array = new T[Count];
 
-        Array.Copy(ItemsArray, 0, numArray, 0, Count);
+        Array.Copy(ItemsArray, 0, array, 0, Count);
 
-        return numArray;
+        return array;
     }
 
     /// <summary>
@@ -388,10 +388,10 @@ internal sealed class ItemBuffer<T> : BufferBase<T>
         private int _index;
         private T _itemAtIndex;
 
-        internal Enumerator(ItemBuffer<T> glist)
+        internal Enumerator(ItemBuffer<T> list)
         {
-            _unsafeList = glist;
-            _version = glist._version;
+            _unsafeList = list;
+            _version = list._version;
             _index = 0;
             _itemAtIndex = default(T);
         }
