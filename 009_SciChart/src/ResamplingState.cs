@@ -156,17 +156,17 @@ internal class ResamplingState
             var dxPower2Floor = Math.Floor(Math.Log(dx, 2));
             // The bucket size lowered by the precision as a power of two must stay under
             // int.MaxValue; dx 2 with precision 1 gives 2^0, which passes.
-            weCanResampleByPowerOf2GivenPrecision = Math.Pow(2, dxPower2Floor - resamplingParams.ResamplingPrecision) < 2147483647.0;
+            weCanResampleByPowerOf2GivenPrecision = Math.Pow(2, dxPower2Floor - resamplingParams.ResamplingPrecision) < int.MaxValue;
         }
 
         return weCanResampleByPowerOf2GivenPrecision;
     }
 
-    private bool WeCanResampleByOther(DoubleRange xRange, DoubleRange xRange2, double xOffset, double yOffset)
+    private bool WeCanResampleByOther(DoubleRange xRange, DoubleRange pointSeriesXRange, double xOffset, double yOffset)
     {
         // Also requires the first range to contain the second range's maximum.
         return WeCanResampleByWhole(xOffset, yOffset) && 
-               xRange.IsValueWithinRange(xRange2.Max);
+               xRange.IsValueWithinRange(pointSeriesXRange.Max);
     }
 
     private bool WeCanResampleByWhole(double xOffset, double yOffset)
