@@ -80,7 +80,7 @@ internal sealed class ByteMath : IMath<byte>
 	/// </summary>
 	public byte Mult(byte lhs, double rhs)
 	{
-		return (byte)((double)(int)lhs * rhs);
+		return (byte)(lhs * rhs);
 	}
 
 	/// <summary>

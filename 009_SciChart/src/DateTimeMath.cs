@@ -79,7 +79,7 @@ internal sealed class DateTimeMath : IMath<global::System.DateTime>
 
 	public global::System.DateTime Mult(global::System.DateTime lhs, double rhs)
 	{
-		return FromTicks((long)((double)lhs.Ticks * rhs));
+		return FromTicks((long)(lhs.Ticks * rhs));
 	}
 
 	public global::System.DateTime Div(global::System.DateTime lhs, global::System.DateTime rhs)
