@@ -554,7 +554,7 @@ internal sealed class DoubleMath : IMath<double>
 
 	public double FromDouble(double dValue)
 	{
-		return (double)dValue;
+		return dValue;
 	}
 }
 
