@@ -59,31 +59,31 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Scans values from the given pointers while X stays within the limit, collecting the Y extremes
             /// </summary>
-            private unsafe static bool ScanSegment(int* xValues, byte* yValues, int iStart, int iEnd, double xRangeWidth,
-                out double yMin, out double yMax, out int yMinIndex, out int yMaxIndex, out int dataPointWidth)
+            private unsafe static bool ScanSegment(int* xValues, byte* yValues, int index, int maxCount, double xMax,
+                out double yMin, out double yMax, out int yMinIndex, out int yMaxIndex, out int pointCount)
             {
                 double doubleYValue;
                 bool prevIsNaN = false;
                 bool isNan;
 
-                dataPointWidth = 0;
-                yMinIndex = yMaxIndex = iStart;
+                pointCount = 0;
+                yMinIndex = yMaxIndex = index;
                 double xValue = WidenInt(*xValues);
                 doubleYValue = WidenByte(*yValues);
                 yMin = yMax = doubleYValue;
 
                 bool hasMore = true;
-                // The scan ends at the first X beyond xRangeWidth or after iEnd points, whichever
+                // The scan ends at the first X beyond xMax or after maxCount points, whichever
                 // comes first. The first point is always counted when its X is within the limit,
                 // so a segment that is not empty holds at least one point.
-                while (xValue <= xRangeWidth && hasMore)
+                while (xValue <= xMax && hasMore)
                 {
                     isNan = Double.IsNaN(doubleYValue);
 
                     // The first point sets the NaN state for the segment. A later point whose NaN
                     // state differs ends the segment, so NaN gaps never merge with real values in
                     // one segment.
-                    if (dataPointWidth == 0)
+                    if (pointCount == 0)
                         prevIsNaN = isNan;
                     else if (isNan != prevIsNaN)
                         break; // Stop when the NaN state changes
@@ -91,24 +91,24 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // Get yMin and Max
                     if (doubleYValue <= yMin)
                     {
-                        yMinIndex = iStart;
+                        yMinIndex = index;
                         yMin = doubleYValue;
                     }
 
                     if (doubleYValue >= yMax)
                     {
-                        yMaxIndex = iStart;
+                        yMaxIndex = index;
                         yMax = doubleYValue;
                     }
 
                     // Increment counters and pointers
-                    iStart++;
-                    dataPointWidth++;
+                    index++;
+                    pointCount++;
 
-                    // iEnd is a count of points to scan from the starting pointer, compared
-                    // against dataPointWidth, and not an absolute index. The pointers advance only
+                    // maxCount is a count of points to scan from the starting pointer, compared
+                    // against pointCount, and not an absolute index. The pointers advance only
                     // while more points remain, so they never read past the last counted point.
-                    hasMore = dataPointWidth < iEnd;
+                    hasMore = pointCount < maxCount;
                     if (hasMore)
                     {
                         xValues++;
@@ -396,25 +396,25 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Scans values from the given pointers while X stays within the limit, collecting the Y extremes
             /// </summary>
-            private unsafe static bool ScanSegment(int* xValues, sbyte* yValues, int iStart, int iEnd, double xRangeWidth,
-                out double yMin, out double yMax, out int yMinIndex, out int yMaxIndex, out int dataPointWidth)
+            private unsafe static bool ScanSegment(int* xValues, sbyte* yValues, int index, int maxCount, double xMax,
+                out double yMin, out double yMax, out int yMinIndex, out int yMaxIndex, out int pointCount)
             {
                 double doubleYValue;
                 bool prevIsNaN = false;
                 bool isNan;
 
-                dataPointWidth = 0;
-                yMinIndex = yMaxIndex = iStart;
+                pointCount = 0;
+                yMinIndex = yMaxIndex = index;
                 double xValue = WidenInt(*xValues);
                 doubleYValue = WidenSByte(*yValues);
                 yMin = yMax = doubleYValue;
 
                 bool hasMore = true;
-                while (xValue <= xRangeWidth && hasMore)
+                while (xValue <= xMax && hasMore)
                 {
                     isNan = Double.IsNaN(doubleYValue);
 
-                    if (dataPointWidth == 0)
+                    if (pointCount == 0)
                         prevIsNaN = isNan;
                     else if (isNan != prevIsNaN)
                         break; // Stop when the NaN state changes
@@ -422,21 +422,21 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // Get yMin and Max
                     if (doubleYValue <= yMin)
                     {
-                        yMinIndex = iStart;
+                        yMinIndex = index;
                         yMin = doubleYValue;
                     }
 
                     if (doubleYValue >= yMax)
                     {
-                        yMaxIndex = iStart;
+                        yMaxIndex = index;
                         yMax = doubleYValue;
                     }
 
                     // Increment counters and pointers
-                    iStart++;
-                    dataPointWidth++;
+                    index++;
+                    pointCount++;
 
-                    hasMore = dataPointWidth < iEnd;
+                    hasMore = pointCount < maxCount;
                     if (hasMore)
                     {
                         xValues++;
