@@ -263,20 +263,20 @@ namespace SciChart.Data.Numerics.PointResamplers
 
             /// <summary>
             /// Walks forward from xBase/yBase while X stays at or below xThreshold, and never reads
-            /// more than drawLoopExitIndex samples. This makes drawLoopExitIndex the count of
-            /// readable elements past the base pointers, and the caller must guarantee at least
-            /// one, because the first element is read before any check.
+            /// more than maxCount samples. This makes maxCount the count of readable elements
+            /// past the base pointers, and the caller must guarantee at least one, because the
+            /// first element is read before any check.
             /// </summary>
-            private unsafe static bool ScanMinMaxIndices(uint* xBase, double* yBase, int loopIndex, int drawLoopExitIndex,
+            private unsafe static bool ScanMinMaxIndices(uint* xBase, double* yBase, int index, int maxCount,
                 double xThreshold,
-                out double yMin, out double yMax, out int minimumLoopIndex,
-                out int maximumLoopIndex, out int exitLoopIndex)
+                out double yMin, out double yMax, out int minIndex,
+                out int maxIndex, out int count)
             {
                 // Counts the samples taken into this bucket. The caller gets it back and uses it
                 // to advance its position.
-                exitLoopIndex = 0;
+                count = 0;
 
-                maximumLoopIndex = minimumLoopIndex = loopIndex;
+                maxIndex = minIndex = index;
                 var x = UIntToDouble(*xBase);
                 var y = NormalizeDouble(*yBase);
                 yMax = yMin = y;
@@ -292,7 +292,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // The first sample decides whether this bucket is a run of NaN or a run of
                     // numbers. The bucket ends as soon as the kind changes, so NaN gaps are never
                     // merged with real values.
-                    if (exitLoopIndex == 0)
+                    if (count == 0)
                     {
                         allDataIsNaN = isNaN;
                     }
@@ -305,22 +305,22 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // stay at the first sample.
                     if (y <= yMin)
                     {
-                        minimumLoopIndex = loopIndex;
+                        minIndex = index;
                         yMin = y;
                     }
 
                     if (y >= yMax)
                     {
-                        maximumLoopIndex = loopIndex;
+                        maxIndex = index;
                         yMax = y;
                     }
 
-                    loopIndex++;
+                    index++;
 
-                    exitLoopIndex = exitLoopIndex + 1;
+                    count = count + 1;
                     // Pointers are only advanced while another element exists, so the last valid
                     // element is never read past.
-                    haveData = exitLoopIndex < drawLoopExitIndex;
+                    haveData = count < maxCount;
                     if (haveData)
                     {
                         x = UIntToDouble(*(xBase += 1));
