@@ -137,23 +137,23 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// <summary>
             /// Scans a run of points up to xMax, recording the extremes of the run
             /// </summary>
-            private static unsafe bool ScanForExtremes(short* xValues, short* yValues, int i, int imax, double xMax, out double yMin, out double yMax, out int indMin, out int indMax, out int count)
+            private static unsafe bool ScanForExtremes(short* xValues, short* yValues, int index, int maxCount, double xMax, out double yMin, out double yMax, out int minIndex, out int maxIndex, out int count)
             {
                 count = 0;
                 double xValue, yValue;
                 bool isNaNRun = false, hasMore = true, isNaN;
 
                 // A one-point run reports that point as both its minimum and its maximum.
-                indMin = indMax = i;
+                minIndex = maxIndex = index;
 
                 // Read values from pointers
                 xValue = ToDoubleX(*xValues);
                 yValue = ToDoubleY(*yValues);
                 yMin = yMax = yValue;
 
-                // The loop ends at the first X beyond xMax, after imax points, or where a NaN run
-                // meets a real run (or the reverse); count tells the caller how many points were
-                // consumed, so the next call starts right after them.
+                // The loop ends at the first X beyond xMax, after maxCount points, or where a NaN
+                // run meets a real run (or the reverse); count tells the caller how many points
+                // were consumed, so the next call starts right after them.
                 while (xValue <= xMax && hasMore)
                 {
                     isNaN = double.IsNaN(yValue);
@@ -172,20 +172,21 @@ namespace SciChart.Data.Numerics.PointResamplers
                     // extremes.
                     if (yValue <= yMin)
                     {
-                        indMin = i;
+                        minIndex = index;
                         yMin = yValue;
                     }
                     if (yValue >= yMax)
                     {
-                        indMax = i;
+                        maxIndex = index;
                         yMax = yValue;
                     }
-                    ++i;
+                    ++index;
 
                     ++count;
-                    // imax is a count of points from i, not an absolute index: the scan stops
-                    // after imax points and never reads past the pointers' last valid element.
-                    hasMore = count < imax;
+                    // maxCount is a count of points from index, not an absolute index: the scan
+                    // stops after maxCount points and never reads past the pointers' last valid
+                    // element.
+                    hasMore = count < maxCount;
 
                     if (hasMore)
                     {
