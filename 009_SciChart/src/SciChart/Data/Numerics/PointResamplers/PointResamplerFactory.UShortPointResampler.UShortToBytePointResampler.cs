@@ -52,47 +52,47 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// Same scan as the byte overload, but for ushort y values. Widening a ushort never
             /// gives NaN, so the NaN split never triggers.
             /// </summary>
-            private static unsafe bool ScanMinMax(ushort* xVals, ushort* yVals, int index, int maxCount, double maxRange,
-                out double localMinValue, out double localMaxValue, out int localMinXIndex, out int localMaxXIndex, out int localResampledSize)
+            private static unsafe bool ScanMinMax(ushort* xVals, ushort* yVals, int index, int maxCount, double xMax,
+                out double minY, out double maxY, out int minIndex, out int maxIndex, out int count)
             {
-                localResampledSize = 0;
-                localMaxXIndex = localMinXIndex = index;
+                count = 0;
+                maxIndex = minIndex = index;
 
                 var xValue = XToDouble(*xVals);
                 var yValue = YToDouble(*yVals);
-                localMaxValue = localMinValue = yValue;
+                maxY = minY = yValue;
 
-                var isEmpty = false;
+                var isNaNRun = false;
                 var canContinue = true;
 
-                while (xValue <= maxRange && canContinue)
+                while (xValue <= xMax && canContinue)
                 {
-                    var localIsEmpty = double.IsNaN(yValue);
-                    if (localResampledSize == 0)
+                    var isNaN = double.IsNaN(yValue);
+                    if (count == 0)
                     {
-                        isEmpty = localIsEmpty;
+                        isNaNRun = isNaN;
                     }
-                    else if (isEmpty != localIsEmpty)
+                    else if (isNaNRun != isNaN)
                     {
                         break;
                     }
 
                     // Ties go to the later index here as well.
-                    if (yValue <= localMinValue)
+                    if (yValue <= minY)
                     {
-                        localMinXIndex = index;
-                        localMinValue = yValue;
+                        minIndex = index;
+                        minY = yValue;
                     }
 
-                    if (yValue >= localMaxValue)
+                    if (yValue >= maxY)
                     {
-                        localMaxXIndex = index;
-                        localMaxValue = yValue;
+                        maxIndex = index;
+                        maxY = yValue;
                     }
 
                     index++;
-                    localResampledSize++;
-                    canContinue = localResampledSize < maxCount;
+                    count++;
+                    canContinue = count < maxCount;
 
                     // The pointer advances only when a further read is allowed, so at most
                     // maxCount points are touched.
@@ -103,7 +103,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     }
                 }
 
-                return !isEmpty;
+                return !isNaNRun;
             }
 
             private static double XToDouble(ushort xOrY)
@@ -349,56 +349,56 @@ namespace SciChart.Data.Numerics.PointResamplers
             }
 
             /// <summary>
-            /// Walks one run of points starting at index, stopping once x passes maxRange or
+            /// Walks one run of points starting at index, stopping once x passes xMax or
             /// maxCount points have been read. A run holds either only NaN y values or only non-NaN
             /// ones, and the first point decides which. The return value is false only for a NaN
             /// run. Because YToDouble widens a byte, y is never NaN here, so the split never
             /// happens and the result is always true.
             /// </summary>
-            private static unsafe bool ScanMinMax(ushort* xVals, byte* yVals, int index, int maxCount, double maxRange,
-                out double localMinValue, out double localMaxValue, out int localMinXIndex, out int localMaxXIndex, out int localResampledSize)
+            private static unsafe bool ScanMinMax(ushort* xVals, byte* yVals, int index, int maxCount, double xMax,
+                out double minY, out double maxY, out int minIndex, out int maxIndex, out int count)
             {
-                localResampledSize = 0;
+                count = 0;
                 // Both extremes start at the first point, so a run of one point reports the same
                 // index for min and max.
-                localMaxXIndex = localMinXIndex = index;
+                maxIndex = minIndex = index;
 
                 var xValue = XToDouble(*xVals);
                 var yValue = YToDouble(*yVals);
-                localMaxValue = localMinValue = yValue;
+                maxY = minY = yValue;
 
-                var isEmpty = false;
+                var isNaNRun = false;
                 var canContinue = true;
 
-                while (xValue <= maxRange && canContinue)
+                while (xValue <= xMax && canContinue)
                 {
-                    var localIsEmpty = double.IsNaN(yValue);
-                    if (localResampledSize == 0)
+                    var isNaN = double.IsNaN(yValue);
+                    if (count == 0)
                     {
-                        isEmpty = localIsEmpty;
+                        isNaNRun = isNaN;
                     }
-                    else if (isEmpty != localIsEmpty)
+                    else if (isNaNRun != isNaN)
                     {
                         break;
                     }
 
                     // Using <= and >= means that on ties the later index wins for both the min and
                     // the max.
-                    if (yValue <= localMinValue)
+                    if (yValue <= minY)
                     {
-                        localMinXIndex = index;
-                        localMinValue = yValue;
+                        minIndex = index;
+                        minY = yValue;
                     }
 
-                    if (yValue >= localMaxValue)
+                    if (yValue >= maxY)
                     {
-                        localMaxXIndex = index;
-                        localMaxValue = yValue;
+                        maxIndex = index;
+                        maxY = yValue;
                     }
 
                     index++;
-                    localResampledSize++;
-                    canContinue = localResampledSize < maxCount;
+                    count++;
+                    canContinue = count < maxCount;
 
                     // The pointers move on only while another point may be read. This keeps the
                     // scan from reading past the maxCount points that follow index.
@@ -409,7 +409,7 @@ namespace SciChart.Data.Numerics.PointResamplers
                     }
                 }
 
-                return !isEmpty;
+                return !isNaNRun;
             }
 
             private static double XToDouble(ushort xOrY)
