@@ -317,45 +317,45 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
         /// </summary>
         public override void UpdatePolygonById(string id)
         {
-            var @this = this.GetPolygonAnnotation(id);
-            if (@this == null)
+            var polygon = GetPolygonAnnotation(id);
+            if (polygon == null)
             {
                 return;
             }
 
-            var cp = GetBasePoints();
+            var basePoints = GetBasePoints();
 
             if (IsLoaded)
             {
                 if (LeftPolygonId.Equals(id))
                 {
-                    @this.SetCurrentValue(IsHiddenProperty, !_isStartPointInSide);
+                    polygon.SetCurrentValue(IsHiddenProperty, !_isStartPointInSide);
                     if (_isStartPointInSide)
                     {
-                        @this.UpdateBasePoint(0, _startCrossPoint.X, _startCrossPoint.Y);
-                        @this.UpdateBasePoint(1, cp[1].X, cp[1].Y);
-                        @this.UpdateBasePoint(2, cp[2].X, cp[2].Y);
+                        polygon.UpdateBasePoint(0, _startCrossPoint.X, _startCrossPoint.Y);
+                        polygon.UpdateBasePoint(1, basePoints[1].X, basePoints[1].Y);
+                        polygon.UpdateBasePoint(2, basePoints[2].X, basePoints[2].Y);
                     }
                 }
 
                 if (MiddlePolygonId.Equals(id))
                 {
-                    @this.UpdateBasePoint(0, cp[2].X, cp[2].Y);
-                    @this.UpdateBasePoint(1, cp[3].X, cp[3].Y);
-                    @this.UpdateBasePoint(2, cp[4].X, cp[4].Y);
+                    polygon.UpdateBasePoint(0, basePoints[2].X, basePoints[2].Y);
+                    polygon.UpdateBasePoint(1, basePoints[3].X, basePoints[3].Y);
+                    polygon.UpdateBasePoint(2, basePoints[4].X, basePoints[4].Y);
                 }
 
                 if (RightPolygonId.Equals(id))
                 {
-                    @this.SetCurrentValue(IsHiddenProperty, !_isEndPointInSide);
+                    polygon.SetCurrentValue(IsHiddenProperty, !_isEndPointInSide);
                     if (_isEndPointInSide == false)
                     {
                         return;
                     }
 
-                    @this.UpdateBasePoint(2, _endCrossPoint.X, _endCrossPoint.Y);
-                    @this.UpdateBasePoint(0, cp[4].X, cp[4].Y);
-                    @this.UpdateBasePoint(1, cp[5].X, cp[5].Y);
+                    polygon.UpdateBasePoint(2, _endCrossPoint.X, _endCrossPoint.Y);
+                    polygon.UpdateBasePoint(0, basePoints[4].X, basePoints[4].Y);
+                    polygon.UpdateBasePoint(1, basePoints[5].X, basePoints[5].Y);
                 }
                 
                 return;
@@ -373,7 +373,7 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
             {
                 // Without the cached crossings, the side polygons use the leg end points 0 and 6
                 // directly.
-                @this.UpdateBasePoints(new List<IComparable>
+                polygon.UpdateBasePoints(new List<IComparable>
                 {
                     lines[0].X1, lines[0].Y1,
                     lines[1].X1, lines[1].Y1,
@@ -384,7 +384,7 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
 
             if (id == MiddlePolygonId)
             {
-                @this.UpdateBasePoints(new List<IComparable>
+                polygon.UpdateBasePoints(new List<IComparable>
                 {
                     lines[2].X1, lines[2].Y1,
                     lines[3].X1, lines[3].Y1,
@@ -395,7 +395,7 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
 
             if (id == RightPolygonId)
             {
-                @this.UpdateBasePoints(new List<IComparable>
+                polygon.UpdateBasePoints(new List<IComparable>
                 {
                     lines[4].X1, lines[4].Y1,
                     lines[5].X1, lines[5].Y1,
@@ -500,12 +500,12 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
         /// (last two points), and whether it crosses each. The polygon updates read those fields,
         /// so this must run before them.
         /// </summary>
-        private AnnotationCoordinates GetExtendedCoordinates(AnnotationCoordinates aa)
+        private AnnotationCoordinates GetExtendedCoordinates(AnnotationCoordinates neckline)
         {
             // Slope and intercept of the neckline. With ends (100,200) and (300,100), a = 100 /
             // -200 = -0.5 and b = 200 + 50 = 250.
-            double a = (aa.Y1Coord - aa.Y2Coord) / (aa.X1Coord - aa.X2Coord);
-            double b = aa.Y1Coord - a * aa.X1Coord;
+            double a = (neckline.Y1Coord - neckline.Y2Coord) / (neckline.X1Coord - neckline.X2Coord);
+            double b = neckline.Y1Coord - a * neckline.X1Coord;
 
             // Equal X coordinates give an infinite slope, or NaN if both ends coincide. The
             // neckline is then drawn vertically over the full surface height, and the cached
@@ -514,8 +514,8 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
             {
                 return new AnnotationCoordinates
                 {
-                    X1Coord = aa.X1Coord,
-                    X2Coord = aa.X1Coord,
+                    X1Coord = neckline.X1Coord,
+                    X2Coord = neckline.X1Coord,
                     Y1Coord = 0,
                     Y2Coord = ParentSurface.ModifierSurface.ActualHeight
                 };
@@ -538,14 +538,14 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
             var startX2 = secondBasePointLine2.X > saveZone2 ? secondBasePointLine2.X : saveZone2;
             var startY1 = a * startX1 + b;
             var startY2 = a * startX2 + b;
-            var line1 = new PointUtil.Line(startX1, startY1, aa.X2Coord, aa.Y2Coord);
+            var line1 = new PointUtil.Line(startX1, startY1, neckline.X2Coord, neckline.Y2Coord);
             var line2 = new PointUtil.Line(firstBasePointLine1, secondBasePointLine1);
 
             Point startCrossPoint;
             _isStartPointInSide = PointUtil.LineSegmentsIntersection2D(line1, line2, out startCrossPoint);
 
 
-            var line3 = new PointUtil.Line(startX2, startY2, aa.X1Coord, aa.Y1Coord);
+            var line3 = new PointUtil.Line(startX2, startY2, neckline.X1Coord, neckline.Y1Coord);
             var line4 = new PointUtil.Line(firstBasePointLine2, secondBasePointLine2);
 
             Point endCrossPoint;
@@ -554,8 +554,8 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
             {
                 // The neckline starts at the first-leg crossing, but never to the right of its own
                 // start (point 2).
-                startX1 = startCrossPoint.X > aa.X1Coord ? aa.X1Coord : startCrossPoint.X;
-                startY1 = startCrossPoint.X > aa.X1Coord ? aa.Y1Coord : startCrossPoint.Y;
+                startX1 = startCrossPoint.X > neckline.X1Coord ? neckline.X1Coord : startCrossPoint.X;
+                startY1 = startCrossPoint.X > neckline.X1Coord ? neckline.Y1Coord : startCrossPoint.Y;
                 _startCrossPoint = startCrossPoint;
             }
 
@@ -564,8 +564,8 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
             {
                 // The neckline ends at the last-leg crossing, but never to the left of its own end
                 // (point 4).
-                startX2 = endCrossPoint.X < aa.X2Coord ? aa.X2Coord : endCrossPoint.X;
-                startY2 = endCrossPoint.X < aa.X2Coord ? aa.Y2Coord : endCrossPoint.Y;
+                startX2 = endCrossPoint.X < neckline.X2Coord ? neckline.X2Coord : endCrossPoint.X;
+                startY2 = endCrossPoint.X < neckline.X2Coord ? neckline.Y2Coord : endCrossPoint.Y;
                 _endCrossPoint = endCrossPoint;
             }
 
