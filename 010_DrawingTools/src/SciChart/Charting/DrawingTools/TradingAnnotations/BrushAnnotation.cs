@@ -249,9 +249,9 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
             for (var i = 0; i < _cashedBasePoints.Count; i++)
             {
                 var basePoint = _cashedBasePoints[i];
-                var xx = XAxis.GetCoordinate(basePoint.X);
-                var yy = YAxis.GetCoordinate(basePoint.Y);
-                var point = new Point(xx, yy);
+                var x = XAxis.GetCoordinate(basePoint.X);
+                var y = YAxis.GetCoordinate(basePoint.Y);
+                var point = new Point(x, y);
 
                 _polyline.Points[i] = point;
                 _ghostPolyline.Points[i] = point;
@@ -352,15 +352,15 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
 
             if (attached)
             {
-                var xx = XAxis.GetCoordinate(x);
-                var yy = YAxis.GetCoordinate(y);
+                var xCoordinate = XAxis.GetCoordinate(x);
+                var yCoordinate = YAxis.GetCoordinate(y);
                 var lastPoint = _polyline.Points.Last();
 
                 // Drops any point within 1 pixel of the last one on both axes. For example, with
                 // the last point at (100, 50), a point at (100.8, 50.5) is skipped. The index is
                 // not used while attached, because points are only appended. This relies on at
                 // least one point already being drawn by SetBasePoint.
-                if (Math.Abs(xx - lastPoint.X) > 1 || Math.Abs(yy - lastPoint.Y) > 1)
+                if (Math.Abs(xCoordinate - lastPoint.X) > 1 || Math.Abs(yCoordinate - lastPoint.Y) > 1)
                 {
                     var point = new Point(XAxis.GetCoordinate(x), YAxis.GetCoordinate(y));
                     _polyline.Points.Add(point);
