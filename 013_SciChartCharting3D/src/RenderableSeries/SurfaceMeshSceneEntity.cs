@@ -118,22 +118,22 @@ namespace SciChart.Charting3D.RenderableSeries
 
             // The visible ranges come from each axis's visible min and max, converted to
             // coordinates. The mesh ranges below come from the data extents.
-            var visibleXRange2 = new DoubleRange(xCalc.GetCoordinate(xCalc.VisibleMin), xCalc.GetCoordinate(xCalc.VisibleMax));
-            var visibleYRange2 = new DoubleRange(yCalc.GetCoordinate(yCalc.VisibleMin), yCalc.GetCoordinate(yCalc.VisibleMax));
-            var visibleZRange2 = new DoubleRange(zCalc.GetCoordinate(zCalc.VisibleMin), zCalc.GetCoordinate(zCalc.VisibleMax));
-            var xRange2 = new DoubleRange(xCalc.GetCoordinate(xRange.Min),xCalc.GetCoordinate(xRange.Max));
+            var visibleXCoordRange = new DoubleRange(xCalc.GetCoordinate(xCalc.VisibleMin), xCalc.GetCoordinate(xCalc.VisibleMax));
+            var visibleYCoordRange = new DoubleRange(yCalc.GetCoordinate(yCalc.VisibleMin), yCalc.GetCoordinate(yCalc.VisibleMax));
+            var visibleZCoordRange = new DoubleRange(zCalc.GetCoordinate(zCalc.VisibleMin), zCalc.GetCoordinate(zCalc.VisibleMax));
+            var xCoordRange = new DoubleRange(xCalc.GetCoordinate(xRange.Min),xCalc.GetCoordinate(xRange.Max));
             // The Y mesh range uses the series Minimum and Maximum, not the data series' Y range.
-            var yRange2 = new DoubleRange(yCalc.GetCoordinate(_renderableSeries.Minimum), yCalc.GetCoordinate(_renderableSeries.Maximum));
-            var zRange2 = new DoubleRange(zCalc.GetCoordinate(zRange.Min),zCalc.GetCoordinate(zRange.Max));
+            var yCoordRange = new DoubleRange(yCalc.GetCoordinate(_renderableSeries.Minimum), yCalc.GetCoordinate(_renderableSeries.Maximum));
+            var zCoordRange = new DoubleRange(zCalc.GetCoordinate(zRange.Min),zCalc.GetCoordinate(zRange.Max));
 
             _nativeEntity.SetMeshRange(
-                new BRATETORAxisRange((float)xRange2.Min, (float)xRange2.Max, (float)xRange2.Diff),
-                new BRATETORAxisRange((float)yRange2.Min, (float)yRange2.Max, (float)yRange2.Diff),
-                new BRATETORAxisRange((float)zRange2.Min, (float)zRange2.Max, (float)zRange2.Diff));
+                new BRATETORAxisRange((float)xCoordRange.Min, (float)xCoordRange.Max, (float)xCoordRange.Diff),
+                new BRATETORAxisRange((float)yCoordRange.Min, (float)yCoordRange.Max, (float)yCoordRange.Diff),
+                new BRATETORAxisRange((float)zCoordRange.Min, (float)zCoordRange.Max, (float)zCoordRange.Diff));
             _nativeEntity.SetVisibleRange(
-                new BRATETORAxisRange((float)visibleXRange2.Min, (float)visibleXRange2.Max, (float)visibleXRange2.Diff),
-                new BRATETORAxisRange((float)visibleYRange2.Min, (float)visibleYRange2.Max, (float)visibleYRange2.Diff),
-                new BRATETORAxisRange((float)visibleZRange2.Min, (float)visibleZRange2.Max, (float)visibleZRange2.Diff));
+                new BRATETORAxisRange((float)visibleXCoordRange.Min, (float)visibleXCoordRange.Max, (float)visibleXCoordRange.Diff),
+                new BRATETORAxisRange((float)visibleYCoordRange.Min, (float)visibleYCoordRange.Max, (float)visibleYCoordRange.Diff),
+                new BRATETORAxisRange((float)visibleZCoordRange.Min, (float)visibleZCoordRange.Max, (float)visibleZCoordRange.Diff));
 
             _nativeEntity.SetHeightmapScaleOffset(_renderableSeries.HeightScaleFactor, heightOffset);
 
