@@ -69,15 +69,15 @@ namespace SciChart.Charting3D.Model
             var a = XMath.ToDouble(A);
             var b = XMath.ToDouble(B);
             // Sin(PI/2) is 1, so this is just Cos(u), the unit direction in X.
-            var cos1 = Math.Sin(vMin)*Math.Cos(u);
-            var sin = v / vMin;
+            var directionX = Math.Sin(vMin)*Math.Cos(u);
+            var blend = v / vMin;
             // The ring is flat, so height is always zero.
             y = YMath.FromDouble(0.0);
-            var cos2 = Math.Sin(vMin) * Math.Sin(u);
+            var directionZ = Math.Sin(vMin) * Math.Sin(u);
             // Radius blends linearly from A at v = 0 to B at v = PI/2; with A = 1, B = 2 and v =
             // PI/4 the radius is 1.5.
-            z = XMath.FromDouble(a * cos2 + (b - a) * cos2 * sin);
-            x = XMath.FromDouble(a * cos1 + (b - a) * cos1 * sin);
+            z = XMath.FromDouble(a * directionZ + (b - a) * directionZ * blend);
+            x = XMath.FromDouble(a * directionX + (b - a) * directionX * blend);
 
         }
 
