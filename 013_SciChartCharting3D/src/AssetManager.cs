@@ -9,14 +9,12 @@ namespace SciChart.Charting3D
             // The template enum is cast to the native enum by value, so their numeric values must
             // stay aligned.
             var nativeTexture = BrateZaEngine3D.GetTemplateTexture((eBRATETORTexture)texture);
-            var tex = new Texture2D(nativeTexture, true);
-            return tex;
+            return new Texture2D(nativeTexture, true);
         }
         
         public static SELLAVEXIndexedMesh GetMesh(SciChartMeshTemplate mesh)
         {
-            var nativeMesh = BrateZaEngine3D.GetTemplateMesh((eBRATETORMesh)mesh);
-            return nativeMesh;
+            return BrateZaEngine3D.GetTemplateMesh((eBRATETORMesh)mesh);
         }
     }
     
