@@ -536,7 +536,7 @@ namespace SciChart.Charting3D.Axis
         /// </summary>
         private bool IsFontSizeValid(Style wpfStyle)
         {
-            var fontSizeSetter = wpfStyle.Setters.OfType<Setter>().FirstOrDefault(x => (object) x.Property == FontSizeProperty);
+            var fontSizeSetter = wpfStyle.Setters.OfType<Setter>().FirstOrDefault(x => x.Property == FontSizeProperty);
             var fontSize = fontSizeSetter?.Value;
             if (fontSize != null && fontSize.GetType() != typeof (Binding))
             {
