@@ -20,7 +20,7 @@ namespace SciChart.Charting3D.Model
         {
             for (var i = 0; i < count; i++)
             {
-                outputArray[i] = (double)inputArray[i];
+                outputArray[i] = inputArray[i];
             }
         }
 
@@ -28,7 +28,7 @@ namespace SciChart.Charting3D.Model
         {
             for (var i = 0; i < count; i++)
             {
-                outputArray[i] = (double)inputArray[i];
+                outputArray[i] = inputArray[i];
             }
         }
 
@@ -36,7 +36,7 @@ namespace SciChart.Charting3D.Model
         {
             for (var i = 0; i < count; i++)
             {
-                outputArray[i] = (double)inputArray[i];
+                outputArray[i] = inputArray[i];
             }
         }
 
@@ -44,7 +44,7 @@ namespace SciChart.Charting3D.Model
         {
             for (var i = 0; i < count; i++)
             {
-                outputArray[i] = (double)inputArray[i];
+                outputArray[i] = inputArray[i];
             }
         }
 
@@ -52,7 +52,7 @@ namespace SciChart.Charting3D.Model
         {
             for (var i = 0; i < count; i++)
             {
-                outputArray[i] = (double)inputArray[i];
+                outputArray[i] = inputArray[i];
             }
         }
 
@@ -60,7 +60,7 @@ namespace SciChart.Charting3D.Model
         {
             for (var i = 0; i < count; i++)
             {
-                outputArray[i] = (double)inputArray[i];
+                outputArray[i] = inputArray[i];
             }
         }
 
@@ -68,7 +68,7 @@ namespace SciChart.Charting3D.Model
         {
             for (var i = 0; i < count; i++)
             {
-                outputArray[i] = (double)inputArray[i];
+                outputArray[i] = inputArray[i];
             }
         }
 
@@ -76,7 +76,7 @@ namespace SciChart.Charting3D.Model
         {
             for (var i = 0; i < count; i++)
             {
-                outputArray[i] = (double)inputArray[i];
+                outputArray[i] = inputArray[i];
             }
         }
 
@@ -84,7 +84,7 @@ namespace SciChart.Charting3D.Model
         {
             for (var i = 0; i < count; i++)
             {
-                outputArray[i] = (double)inputArray[i];
+                outputArray[i] = inputArray[i];
             }
         }
 
