@@ -54,14 +54,14 @@ namespace SciChart.Charting3D.Model
         /// <summary>
         /// The column index is passed to the X lookup here, as in GetX.
         /// </summary>
-        public IComparable GetXValue(int i, int j) => (IComparable)_dataSeries.GetX(j);
+        public IComparable GetXValue(int i, int j) => _dataSeries.GetX(j);
 
         /// <summary>
         /// The Y value is read from the shared grid array at row i and column j.
         /// </summary>
-        public IComparable GetYValue(int i, int j) => (IComparable)_yValues[i, j];
+        public IComparable GetYValue(int i, int j) => _yValues[i, j];
 
-        public IComparable GetZValue(int i, int j) => (IComparable)_dataSeries.GetZ(i);
+        public IComparable GetZValue(int i, int j) => _dataSeries.GetZ(i);
 
         /// <summary>
         /// The dirty flag belongs to the data series, so setting it here changes the series itself.

@@ -96,7 +96,7 @@ namespace SciChart.Charting3D.Model
         {
             // Only i is used as the point index; j is ignored because a point series has a single
             // row.
-            return (IComparable)XValues[i];
+            return XValues[i];
         }
 
         /// <summary>
@@ -107,7 +107,7 @@ namespace SciChart.Charting3D.Model
         /// <returns>The Y value as <see cref="IComparable"/></returns>
         public IComparable GetYValue(int i, int j)
         {
-            return (IComparable) YValues[i];
+            return YValues[i];
         }
 
         /// <summary>
@@ -118,7 +118,7 @@ namespace SciChart.Charting3D.Model
         /// <returns>The Z value as <see cref="IComparable"/></returns>
         public IComparable GetZValue(int i, int j)
         {
-            return (IComparable) ZValues[i];
+            return ZValues[i];
         }
 
         /// <summary>
