@@ -17,7 +17,7 @@ namespace SciChart.Charting3D.Primitives
         /// Passing a null texture means points are drawn without a sprite.
         /// </summary>
         public PointsPixelsMesh()
-            : base(0f, (SELLAVEXTexture)null)
+            : base(0f, null)
         {}
     }
 }

@@ -45,7 +45,7 @@ namespace SciChart.Charting3D.RenderableSeries
             // Overriding the metadata of the inherited WPF Visibility, Opacity and
             // IsHitTestVisible properties lets changes to them reach this series' scene entity and
             // chart.
-            VisibilityProperty.OverrideMetadata(typeof(BaseRenderableSeries3D), new FrameworkPropertyMetadata((PropertyChangedCallback)OnVisibilityDependencyPropertyChanged));
+            VisibilityProperty.OverrideMetadata(typeof(BaseRenderableSeries3D), new FrameworkPropertyMetadata(OnVisibilityDependencyPropertyChanged));
             OpacityProperty.OverrideMetadata(typeof (BaseRenderableSeries3D), new FrameworkPropertyMetadata(InvalidateWithoutHasChanges));
             IsHitTestVisibleProperty.OverrideMetadata(typeof(BaseRenderableSeries3D), new FrameworkPropertyMetadata(OnHitTestVisibleDependencyPropertyChanged));
 

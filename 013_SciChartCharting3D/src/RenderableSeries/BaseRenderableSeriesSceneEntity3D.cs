@@ -266,7 +266,7 @@ namespace SciChart.Charting3D.RenderableSeries
                         break;
                 }
 
-                ((SELLAVEXSceneEntity) _nativeEntity).SetPosition(vector);
+                _nativeEntity.SetPosition(vector);
             }
         }
 

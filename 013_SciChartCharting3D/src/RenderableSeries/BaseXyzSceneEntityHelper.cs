@@ -120,24 +120,24 @@ namespace SciChart.Charting3D.RenderableSeries
                     // back to the series stroke, or to the marker fill if one is set.
                     if (i < points.WValues.Length && points.WValues[i] != null)
                     {
-                        _lastColors[i] = (uint) (points.WValues[i].VertexColor?.ToArgb() ?? 0);
+                        _lastColors[i] = points.WValues[i].VertexColor?.ToArgb() ?? 0;
                         _lastScales[i] = points.WValues[i].PointScale;
                         // Selected points take the marker's selected fill. If there is no point
                         // marker, this is 0.
                         _lastPointMarkerColors[i] = points.WValues[i].IsSelected 
-                            ? (uint) (pmSelectedColor ?? 0) 
-                            : (uint) (points.WValues[i].VertexColor?.ToArgb() ?? 0);
+                            ? pmSelectedColor ?? 0 
+                            : points.WValues[i].VertexColor?.ToArgb() ?? 0;
                     }
                     else
                     {
                         _lastColors[i] = rsColor;
-                        _lastPointMarkerColors[i] = (uint) (pmColor ?? rsColor);
+                        _lastPointMarkerColors[i] = pmColor ?? rsColor;
                     }
                 }
                 else
                 {
                     _lastColors[i] = rsColor;
-                    _lastPointMarkerColors[i] = (uint) (pmColor ?? rsColor);
+                    _lastPointMarkerColors[i] = pmColor ?? rsColor;
                 }
             };
 

@@ -448,7 +448,7 @@ namespace SciChart.Charting3D.RenderableSeries
                 return;
             }
 
-            ((IInvalidatableElement)parentSurface).InvalidateElement();
+            parentSurface.InvalidateElement();
         }
 
         /// <summary>

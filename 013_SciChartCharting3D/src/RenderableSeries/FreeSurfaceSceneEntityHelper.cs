@@ -67,7 +67,7 @@ namespace SciChart.Charting3D.RenderableSeries
             var pointMarker = renderableSeries.PointMarker;
             // Cells the palette provider does not override fall back to the point marker fill, or
             // to 0 when there is no point marker.
-            var fillColor = (uint) (pointMarker != null ? pointMarker.Fill.ToArgb() : 0);
+            var fillColor = pointMarker != null ? pointMarker.Fill.ToArgb() : 0;
             var points = (IFreeSurfacePointSeries3D) pointSeries;
 
             // One slot per grid node, stored row by row: index = vIndex * UCount + uIndex. With
