@@ -141,7 +141,7 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
                 // parent places their corners.
                 foreach (var item in InitialBasePoints.ToList())
                 {
-                    var point = (ComparablePoint)item;
+                    var point = item;
                     SetBasePoint(point.X, point.Y);
                 }
             }
