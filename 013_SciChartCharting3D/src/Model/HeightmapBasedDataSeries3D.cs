@@ -132,12 +132,12 @@ namespace SciChart.Charting3D.Model
         protected override void MarkIsDirtyOnResumeUpdates(IUpdateSuspender suspender)
         {
             // Suspenders of other types fall back to the base behaviour.
-            MyUpdateSuspender suspender1 = suspender as MyUpdateSuspender;
-            if (suspender1 != null)
+            MyUpdateSuspender heightmapSuspender = suspender as MyUpdateSuspender;
+            if (heightmapSuspender != null)
             {
                 // On resume a flag is only set, so passing false keeps a flag that was already dirty.
-                IsMeshDirty |= suspender1._invalidateMesh;
-                IsHeightmapDirty |= suspender1._invalidateHeightmap;
+                IsMeshDirty |= heightmapSuspender._invalidateMesh;
+                IsHeightmapDirty |= heightmapSuspender._invalidateHeightmap;
             }
             else
                 base.MarkIsDirtyOnResumeUpdates(suspender);
