@@ -1007,16 +1007,16 @@ namespace SciChart.Charting3D
 
             // Old items are detached before new ones are attached, so a Replace with the same
             // series ends with it attached.
-            var cs = e.OldItems;
-            if (cs != null)
+            var changedItems = e.OldItems;
+            if (changedItems != null)
             {
-                cs.Cast<IRenderableSeries3D>().ForEachDo(DetachRenderableSeries);
+                changedItems.Cast<IRenderableSeries3D>().ForEachDo(DetachRenderableSeries);
             }
 
-            cs = e.NewItems;
-            if (cs != null)
+            changedItems = e.NewItems;
+            if (changedItems != null)
             {
-                cs.Cast<IRenderableSeries3D>().ForEachDo(AttachRenderableSeries);
+                changedItems.Cast<IRenderableSeries3D>().ForEachDo(AttachRenderableSeries);
                 
             }
 
