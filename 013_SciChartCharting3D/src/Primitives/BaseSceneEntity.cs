@@ -240,18 +240,18 @@ namespace SciChart.Charting3D.Primitives
 	    /// </summary>
 	    public T0 GetEntity<T0>() where T0 : IBaseSceneEntity
 	    {
-		    var e = _children.GetEnumerator();
+		    var enumerator = _children.GetEnumerator();
 		    try
 		    {
-			    while (e.MoveNext())
+			    while (enumerator.MoveNext())
 			    {
-				    var entity = e.Current;
+				    var entity = enumerator.Current;
 				    if (entity is T0) return (T0) entity;
 			    }
 		    }
 		    finally
 		    {
-			    if (e != null) e.Dispose();
+			    if (enumerator != null) enumerator.Dispose();
 		    }
 
 		    return default(T0);
@@ -421,17 +421,17 @@ namespace SciChart.Charting3D.Primitives
 			// Pre-order walk: the operation runs on this node before any of its children.
 			operation(this);
 
-			var e = _children.GetEnumerator();
+			var enumerator = _children.GetEnumerator();
             try
 			{
-				while (e.MoveNext())
+				while (enumerator.MoveNext())
 				{
- 				   e.Current.VisitEntities(operation);
+ 				   enumerator.Current.VisitEntities(operation);
 				}
 			}
 			finally
 			{
-				if (e != null) e.Dispose();
+				if (enumerator != null) enumerator.Dispose();
 			}
         }
 
