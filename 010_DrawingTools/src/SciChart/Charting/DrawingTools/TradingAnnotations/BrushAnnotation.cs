@@ -323,9 +323,7 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
 
         public void SetBasePoint(IComparable x, IComparable y)
         {
-            var attached = IsAttached;
-
-            if (attached)
+            if (IsAttached)
             {
                 var point = new Point(XAxis.GetCoordinate(x), YAxis.GetCoordinate(y));
                 _polyline.Points.Add(point);
@@ -348,9 +346,7 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
 
         public void UpdateBasePoint(int index, IComparable x, IComparable y)
         {
-            var attached = IsAttached;
-
-            if (attached)
+            if (IsAttached)
             {
                 var xCoordinate = XAxis.GetCoordinate(x);
                 var yCoordinate = YAxis.GetCoordinate(y);
