@@ -183,8 +183,7 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
 
         protected virtual void OnLoaded(object sender, RoutedEventArgs routedEventArgs)
         {
-            var loaded = IsLoaded;
-            if (loaded)
+            if (IsLoaded)
             {
                 // Replays every seeded point. InitialBasePoints must be non-null by the time the
                 // annotation loads while attached.
@@ -219,9 +218,7 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
 
         public override void Update(ICoordinateCalculator<double> xCoordinateCalculator, ICoordinateCalculator<double> yCoordinateCalculator)
         {
-            var loaded = IsLoaded;
-
-            if (loaded && _needToUpdateChart)
+            if (IsLoaded && _needToUpdateChart)
             {
                 UpdateChartCoordinates();
             }
