@@ -116,10 +116,10 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
             // Only additions are applied, and only once loaded and attached. Removals and moves
             // leave the corners unchanged. Points added before loading are picked up by
             // LoadBasePoints instead.
-            IList ilist = e.NewItems;
-            if (ilist != null && IsLoaded && IsAttached)
+            IList newItems = e.NewItems;
+            if (newItems != null && IsLoaded && IsAttached)
             {
-                foreach (var item in ilist)
+                foreach (var item in newItems)
                 {
                     var point = (ComparablePoint)item;
                     SetBasePoint(point.X, point.Y);
@@ -139,9 +139,8 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
                 // Iterates a copy, so changes to InitialBasePoints during the loop do not break
                 // the enumeration. Polygons with a parent annotation are skipped because the
                 // parent places their corners.
-                foreach (var item in InitialBasePoints.ToList())
+                foreach (var point in InitialBasePoints.ToList())
                 {
-                    var point = item;
                     SetBasePoint(point.X, point.Y);
                 }
             }
@@ -208,8 +207,8 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
             // must exist in both _polygon.Points and _basePoints.
             if (IsLoaded)
             {
-                Point PPoint = _polygon.Points[index];
-                _basePoints[index] = new ComparablePoint(XAxis.GetDataValue(PPoint.X), YAxis.GetDataValue(PPoint.Y));
+                Point polygonPoint = _polygon.Points[index];
+                _basePoints[index] = new ComparablePoint(XAxis.GetDataValue(polygonPoint.X), YAxis.GetDataValue(polygonPoint.Y));
             }
         }
 
@@ -222,16 +221,16 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
             // Converts the current pixel corners back to data values through the axes, so the
             // result reflects the latest render.
             Point[] points = GetBasePoints();
-            ComparablePoint[] points2 = new ComparablePoint[points.Length];
+            ComparablePoint[] result = new ComparablePoint[points.Length];
             for (int i = 0; i < points.Length; i++)
             {
                 Point point = points[i];
                 var x = XAxis.GetDataValue(point.X);
                 var y = YAxis.GetDataValue(point.Y);
 
-                points2[i] = new ComparablePoint(x, y);
+                result[i] = new ComparablePoint(x, y);
             }
-            return points2;
+            return result;
         }
 
         public void SetCashedBasePoints()
