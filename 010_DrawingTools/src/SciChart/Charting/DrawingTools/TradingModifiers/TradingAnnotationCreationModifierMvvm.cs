@@ -42,11 +42,10 @@ namespace SciChart.Charting.DrawingTools.TradingModifiers
 
         public override void OnModifierMouseMove(ModifierMouseArgs mouseEventArgs)
         {
-            // A null view-model type means there is nothing to draw. The variable name says the
-            // opposite of what it tests.
-            var isTradingAnnotation = AnnotationViewModelType == null;
+            // A null view-model type means there is nothing to draw.
+            var noViewModelType = AnnotationViewModelType == null;
             // A selected annotation is being edited, not drawn, so moves must not drag its points.
-            if (isTradingAnnotation || Annotation == null || Annotation.IsSelected)
+            if (noViewModelType || Annotation == null || Annotation.IsSelected)
             {
                 return;
             }
@@ -69,10 +68,10 @@ namespace SciChart.Charting.DrawingTools.TradingModifiers
 
         public override void OnModifierMouseDown(ModifierMouseArgs mouseButtonEventArgs)
         {
-            var isTradingAnnotation = AnnotationViewModelType == null;
+            var noViewModelType = AnnotationViewModelType == null;
             // Only a brush view model starts on press, since it is drawn by dragging. Other types
             // start on mouse-up.
-            if (isTradingAnnotation
+            if (noViewModelType
                 || AnnotationViewModelType != typeof(BrushAnnotationViewModel)
                 || !MatchesExecuteOn(mouseButtonEventArgs.MouseButtons, mouseButtonEventArgs.Modifier)
                 || !mouseButtonEventArgs.IsMaster)
@@ -116,8 +115,8 @@ namespace SciChart.Charting.DrawingTools.TradingModifiers
 
         public override void OnModifierMouseUp(ModifierMouseArgs mouseButtonEventArgs)
         {
-            var isTradingAnnotation = AnnotationViewModelType == null;
-            if (isTradingAnnotation
+            var noViewModelType = AnnotationViewModelType == null;
+            if (noViewModelType
                || !MatchesExecuteOn(mouseButtonEventArgs.MouseButtons, mouseButtonEventArgs.Modifier)
                || !mouseButtonEventArgs.IsMaster)
             {
