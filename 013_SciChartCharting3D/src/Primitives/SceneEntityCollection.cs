@@ -299,9 +299,9 @@ namespace SciChart.Charting3D.Primitives
         /// </summary>
         public bool ContainsManagedRef(IBaseSceneEntity item)
         {
-            foreach (var instanceWeakRef in _instancesMap.Values)
+            foreach (var pair in _instancesMap.Values)
             {
-                if (instanceWeakRef.Resolved == item)
+                if (pair.Resolved == item)
                 { return true;
                     }
             }
