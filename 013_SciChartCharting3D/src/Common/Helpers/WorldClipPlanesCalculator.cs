@@ -36,17 +36,17 @@ namespace SciChart.Charting3D.Common.Helpers
         {
             // The native descriptors are disposed when this block ends, so their range sizes must
             // be read inside it.
-            using (var axis2D5Descriptor1 = new BRATETORAxisDescriptor())
-            using (var axis2D5Descriptor2 = new BRATETORAxisDescriptor())
-            using (var axis2D5Descriptor3 = new BRATETORAxisDescriptor())
+            using (var xAxisDescriptor = new BRATETORAxisDescriptor())
+            using (var yAxisDescriptor = new BRATETORAxisDescriptor())
+            using (var zAxisDescriptor = new BRATETORAxisDescriptor())
             {
-                axisCubeDescriptor.XAxisDescriptor.ToBratetorAxisDescriptor(axis2D5Descriptor1);
-                axisCubeDescriptor.YAxisDescriptor.ToBratetorAxisDescriptor(axis2D5Descriptor2);
-                axisCubeDescriptor.ZAxisDescriptor.ToBratetorAxisDescriptor(axis2D5Descriptor3);
+                axisCubeDescriptor.XAxisDescriptor.ToBratetorAxisDescriptor(xAxisDescriptor);
+                axisCubeDescriptor.YAxisDescriptor.ToBratetorAxisDescriptor(yAxisDescriptor);
+                axisCubeDescriptor.ZAxisDescriptor.ToBratetorAxisDescriptor(zAxisDescriptor);
                 var planeCalculator = new BRATETORAxisPlaneCalculator();
                 // The cube size comes from the three axis range sizes in X, Y, Z order.
-                planeCalculator.SetSize(axis2D5Descriptor1.m_fRangeSize, axis2D5Descriptor2.m_fRangeSize,
-                    axis2D5Descriptor3.m_fRangeSize);
+                planeCalculator.SetSize(xAxisDescriptor.m_fRangeSize, yAxisDescriptor.m_fRangeSize,
+                    zAxisDescriptor.m_fRangeSize);
                 // Without changes the previous planes for this axis are kept as they are.
                 if (xAxis.HasChanges)
                 {
