@@ -316,17 +316,17 @@ namespace SciChart.Charting3D.Model
 
             for (int i = 0; i < UCount; i++)
             {
-                var xVal = GetU(i);
+                var u = GetU(i);
                 for (int j = 0; j < VCount; j++)
                 {
-                    var yVal = GetV(j);
+                    var v = GetV(j);
                     TX xValue;
                     TY yValue;
                     TZ zValue;
                     // Ranges are taken over the displaced values, so they already include the
                     // current offsets. This is why changing an offset must clear the cached
                     // ranges.
-                    GetDisplacedDataValue(i, j, xVal, yVal, out xValue, out yValue, out zValue);
+                    GetDisplacedDataValue(i, j, u, v, out xValue, out yValue, out zValue);
 
                     min = XMath.Min(min, xValue);
                     max = XMath.Max(max, xValue);
