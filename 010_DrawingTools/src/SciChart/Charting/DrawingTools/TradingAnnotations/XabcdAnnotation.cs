@@ -278,23 +278,23 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
             // D drives the ends of the B-D and X-D lines and the second triangle's last vertex.
             if (index != 4) return;
 
-            var lastAnnotationLine1 = Annotations.FirstOrDefault(x1 => (((AnnotationBase)x1).Tag != null) && (((AnnotationBase)x1).Tag.Equals("FourthPolyLine")));
-            if (lastAnnotationLine1 != null)
+            var fourthLine = Annotations.FirstOrDefault(x1 => (((AnnotationBase)x1).Tag != null) && (((AnnotationBase)x1).Tag.Equals("FourthPolyLine")));
+            if (fourthLine != null)
             {
-                lastAnnotationLine1.X2 = x;
-                lastAnnotationLine1.Y2 = y;
+                fourthLine.X2 = x;
+                fourthLine.Y2 = y;
             }
-            var lastAnnotat = Annotations.FirstOrDefault(x1 => (((AnnotationBase)x1).Tag != null) && (((AnnotationBase)x1).Tag.Equals("FifthPolyLine1")));
-            if (lastAnnotat != null)
+            var fifthLine = Annotations.FirstOrDefault(x1 => (((AnnotationBase)x1).Tag != null) && (((AnnotationBase)x1).Tag.Equals("FifthPolyLine1")));
+            if (fifthLine != null)
             {
-                lastAnnotat.X2 = x;
-                lastAnnotat.Y2 = y;
+                fifthLine.X2 = x;
+                fifthLine.Y2 = y;
             }
 
-            var lastPolygonAnnotat = GetPolygonAnnotation(PolySecondId);
-            if (lastPolygonAnnotat != null)
+            var secondPolygonAnnotation = GetPolygonAnnotation(PolySecondId);
+            if (secondPolygonAnnotation != null)
             {
-                lastPolygonAnnotat.UpdateBasePoint(2, x, y);
+                secondPolygonAnnotation.UpdateBasePoint(2, x, y);
             }
         }
 
