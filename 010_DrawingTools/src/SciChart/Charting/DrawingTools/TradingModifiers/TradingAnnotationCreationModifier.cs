@@ -135,24 +135,24 @@ namespace SciChart.Charting.DrawingTools.TradingModifiers
                 }
             }
 
-            var trainingAnnotation = Annotation as ITradingAnnotation;
+            var tradingAnnotation = Annotation as ITradingAnnotation;
             // When nothing is being drawn, this release creates the annotation and fixes its first
             // point.
             if (Annotation == null)
             {
                 _refAnchorPoint = GetPointRelativeTo(mouseButtonEventArgs.MousePoint, ModifierSurface);
-                trainingAnnotation = Annotation as ITradingAnnotation;
-                if (trainingAnnotation == null)
+                tradingAnnotation = Annotation as ITradingAnnotation;
+                if (tradingAnnotation == null)
                 {
                     Annotation = CreateAnnotation(AnnotationType, AnnotationStyle);
-                    trainingAnnotation = Annotation as ITradingAnnotation;
-                    if (trainingAnnotation == null)
+                    tradingAnnotation = Annotation as ITradingAnnotation;
+                    if (tradingAnnotation == null)
                     {
                         _isDragging = false;
                         return;
                     }
 
-                    trainingAnnotation.AnnotationCreated += OnModifierAnnotationCreated;
+                    tradingAnnotation.AnnotationCreated += OnModifierAnnotationCreated;
                 }
 
                 IComparable x1, y1;
@@ -161,14 +161,14 @@ namespace SciChart.Charting.DrawingTools.TradingModifiers
                     y1 = GetYAxis(YAxisId).GetDataValue(_refAnchorPoint.Y);
                 }
 
-                trainingAnnotation.SetBasePoint(x1, y1);
+                tradingAnnotation.SetBasePoint(x1, y1);
                 // The first point is fixed, so mouse moves now drive point 1.
                 _builderAnchorPoints = 1;
             }
             else
             {
-                var trainingAnnotationChart = Annotation as ITradingAnnotation;
-                if (trainingAnnotationChart == null)
+                var tradingAnnotationChart = Annotation as ITradingAnnotation;
+                if (tradingAnnotationChart == null)
                 {
                     _isDragging = false;
                     return;
@@ -179,7 +179,7 @@ namespace SciChart.Charting.DrawingTools.TradingModifiers
                     _refAnchorPoint = GetPointRelativeTo(mouseButtonEventArgs.MousePoint, ModifierSurface);
                     x1 = GetXAxis(XAxisId).GetDataValue(_refAnchorPoint.X);
                     y1 = GetYAxis(YAxisId).GetDataValue(_refAnchorPoint.Y);
-                    trainingAnnotationChart.SetBasePoint(x1, y1);
+                    tradingAnnotationChart.SetBasePoint(x1, y1);
                     _builderAnchorPoints++;
                 }
                 
