@@ -228,8 +228,8 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
                 translateTransform.X = 0;
                 translateTransform.Y = 0;
 
-                var xNumber = GetXDataValue(prevPoint.X);
-                var yNumber = GetYDataValue(prevPoint.Y);
+                var xDataValue = GetXDataValue(prevPoint.X);
+                var yDataValue = GetYDataValue(prevPoint.Y);
 
                 translateTransform.X = -lastTextAnnotation.ActualWidth / 2;
 
@@ -241,8 +241,8 @@ namespace SciChart.Charting.DrawingTools.TradingAnnotations
                 }
 
 
-                lastTextAnnotation.X1 = xNumber;
-                lastTextAnnotation.Y1 = yNumber;
+                lastTextAnnotation.X1 = xDataValue;
+                lastTextAnnotation.Y1 = yDataValue;
             }
 
 
