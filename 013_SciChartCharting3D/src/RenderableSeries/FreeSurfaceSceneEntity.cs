@@ -211,21 +211,21 @@ namespace SciChart.Charting3D.RenderableSeries
         protected override void CreateNativeMeshes(IRenderPassInfo3D rpi, IPointSeries3D pointSeries, Point3DXyzDisplacementData data)
         {
             // The cast assumes a free-surface point series. It throws for any other kind.
-            var freeSurfasePointSeries = (IFreeSurfacePointSeries3D) pointSeries;
+            var freeSurfacePointSeries = (IFreeSurfacePointSeries3D) pointSeries;
 
             // This is the same half-world shift on X and Z as in RenderScene. Y is not shifted.
             var xOffset = rpi.WorldDimensions.x*0.5;
             var zOffset = rpi.WorldDimensions.z*0.5;
 
-            var x = (float) (rpi.XCalc.GetCoordinate(freeSurfasePointSeries.OffsetXAsDouble) - xOffset);
-            var y = (float) rpi.YCalc.GetCoordinate(freeSurfasePointSeries.OffsetYAsDouble);
-            var z = (float) (rpi.ZCalc.GetCoordinate(freeSurfasePointSeries.OffsetZAsDouble) - zOffset);
+            var x = (float) (rpi.XCalc.GetCoordinate(freeSurfacePointSeries.OffsetXAsDouble) - xOffset);
+            var y = (float) rpi.YCalc.GetCoordinate(freeSurfacePointSeries.OffsetYAsDouble);
+            var z = (float) (rpi.ZCalc.GetCoordinate(freeSurfacePointSeries.OffsetZAsDouble) - zOffset);
 
             _nativeEntity.SetCoordinatesOffset(x, y, z);
 
             // Only displaceable series get axis propagation computed from the axes and a height
             // scale factor.
-            var displaceablePointSeries = freeSurfasePointSeries as IDisplaceableFreeSurfacePointSeries;
+            var displaceablePointSeries = freeSurfacePointSeries as IDisplaceableFreeSurfacePointSeries;
             if (displaceablePointSeries != null)
             {
                 var displacementValueCalc = new DisplacementValueCalc(
