@@ -420,7 +420,7 @@ namespace SciChart.Charting3D.RenderableSeries
         /// </summary>
         protected virtual void OnColorPaletteChanged(object sender, EventArgs e)
         {
-            var oldCMT = ColorMapTexture;
+            var oldTexture = ColorMapTexture;
 
             // The new texture has to be in place before the scene entity's texture is cleared, so
             // the next draw picks up the new map. SetCurrentValue keeps any binding on
@@ -437,7 +437,7 @@ namespace SciChart.Charting3D.RenderableSeries
 
             // The old texture is disposed only after the property and the scene entity have moved
             // off it. Disposing it earlier would leave a disposed texture reachable during a draw.
-            oldCMT?.SafeDispose();
+            oldTexture?.SafeDispose();
 
             // This can run before the series is attached, for example when the palette is set in
             // XAML. In that case there is no surface to invalidate, and the texture is still
