@@ -113,9 +113,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             // length.
             RenderableSeries.LastBarWidth = (int)(dataPointWidthProvider != null ? dataPointWidthProvider.GetAbsoluteDataPointWidth(renderPassData.PointRange, renderPassData.XCoordinateCalculator) : 0.0);
 
-            using (RenderObjectCache scope = new RenderObjectCache(renderContext3d, RenderableSeries.AntiAliasing, RenderableSeries.StrokeThickness, RenderableSeries.Opacity, null))
+            using (RenderObjectCache penCache = new RenderObjectCache(renderContext3d, RenderableSeries.AntiAliasing, RenderableSeries.StrokeThickness, RenderableSeries.Opacity, null))
             {
-                using (RenderObjectCache scope2 = new RenderObjectCache(renderContext3d, RenderableSeries.AntiAliasing, RenderableSeries.StrokeThickness + 1, RenderableSeries.Opacity, null))
+                using (RenderObjectCache horizontalLinePenCache = new RenderObjectCache(renderContext3d, RenderableSeries.AntiAliasing, RenderableSeries.StrokeThickness + 1, RenderableSeries.Opacity, null))
                 {
                     int strokeThickness = RenderableSeries.StrokeThickness;
                     bool antiAliasing = StrokeHelper.IsAntiAliased(strokeThickness, RenderableSeries.AntiAliasing);
@@ -131,7 +131,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     for (int i = 0; i < count; i++)
                     {
                         IPen2D pen = _pen;
-                        IPen2D pen2 = _penForHorizontalLines;
+                        IPen2D horizontalLinePen = _penForHorizontalLines;
                         IBrush2D brush = _brush;
                         int dataPointIndex = indexes[i];
                         // Indexes maps the culled position i back to the original data index,
@@ -144,15 +144,15 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                             Color? color = strokePaletteProvider.OverrideStrokeColor(RenderableSeries, dataPointIndex, pointMetadata);
                             // The same override colour is taken from both caches so the outline
                             // and the thicker median pen stay the same colour.
-                            pen = (color.HasValue ? scope.GetPen(color.Value) : _pen);
-                            pen2 = (color.HasValue ? scope2.GetPen(color.Value) : _penForHorizontalLines);
+                            pen = (color.HasValue ? penCache.GetPen(color.Value) : _pen);
+                            horizontalLinePen = (color.HasValue ? horizontalLinePenCache.GetPen(color.Value) : _penForHorizontalLines);
                         }
 
                         IFillPaletteProvider fillPaletteProvider = RenderableSeries.PaletteProvider as IFillPaletteProvider;
                         if (fillPaletteProvider != null)
                         {
-                            Brush brush2 = fillPaletteProvider.OverrideFillBrush(RenderableSeries, dataPointIndex, pointMetadata);
-                            brush = ((brush2 != null) ? scope.CreateBrush(brush2) : _brush);
+                            Brush fillOverride = fillPaletteProvider.OverrideFillBrush(RenderableSeries, dataPointIndex, pointMetadata);
+                            brush = ((fillOverride != null) ? penCache.CreateBrush(fillOverride) : _brush);
                         }
 
                         double x = xValues[i];
@@ -202,7 +202,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                 // a series with zero stroke would still show a 1-unit median line.
                                 if (RenderableSeries.StrokeThickness > 0)
                                 {
-                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(left, medianCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, medianCoordinate), renderPassData.IsVerticalChart), pen2);
+                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(left, medianCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, medianCoordinate), renderPassData.IsVerticalChart), horizontalLinePen);
                                 }
                             }
                         }
@@ -230,14 +230,14 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             IUniformDataPointWidthProvider dataPointWidthProvider = RenderableSeries.DataPointWidthProvider;
             RenderableSeries.LastBarWidth = (int)(dataPointWidthProvider != null ? dataPointWidthProvider.GetAbsoluteDataPointWidth(renderPassData.PointRange, renderPassData.XCoordinateCalculator) : 0.0);
 
-            using (RenderObjectCache scope = new RenderObjectCache(renderContext, RenderableSeries.AntiAliasing, RenderableSeries.StrokeThickness, RenderableSeries.Opacity, null))
+            using (RenderObjectCache penCache = new RenderObjectCache(renderContext, RenderableSeries.AntiAliasing, RenderableSeries.StrokeThickness, RenderableSeries.Opacity, null))
             {
-                using (RenderObjectCache scope2 = new RenderObjectCache(renderContext, RenderableSeries.AntiAliasing, RenderableSeries.StrokeThickness + 1, RenderableSeries.Opacity, null))
+                using (RenderObjectCache horizontalLinePenCache = new RenderObjectCache(renderContext, RenderableSeries.AntiAliasing, RenderableSeries.StrokeThickness + 1, RenderableSeries.Opacity, null))
                 {
                     // Normal pen and one-unit-thicker median pen. Both come from caches scoped to
                     // this pass.
-                    using (IPen2D pen = scope.GetPen(RenderableSeries.Stroke))
-                    using (IPen2D pen2 = scope2.GetPen(RenderableSeries.Stroke))
+                    using (IPen2D pen = penCache.GetPen(RenderableSeries.Stroke))
+                    using (IPen2D horizontalLinePen = horizontalLinePenCache.GetPen(RenderableSeries.Stroke))
                     using (IBrush2D brush = renderContext.CreateBrush(RenderableSeries.Fill, RenderableSeries.Opacity, TextureMappingMode.PerPrimitive))
                     {
                         ISeriesDrawingHelper seriesDrawingHelper = SeriesDrawingHelpersFactory.GetSeriesDrawingHelper(renderContext, renderPassData);
@@ -245,24 +245,24 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                         System.Collections.Generic.IList<IPointMetadata> metadata = RenderableSeries.DataSeries.Metadata;
                         for (int i = 0; i < count; i++)
                         {
-                            IPen2D pen3 = pen;
-                            IPen2D pen4 = pen2;
-                            IBrush2D brush2 = brush;
+                            IPen2D pointPen = pen;
+                            IPen2D pointHorizontalLinePen = horizontalLinePen;
+                            IBrush2D pointBrush = brush;
                             int dataPointIndex = indexes[i];
                             IPointMetadata pointMetadata = ((!hasMetadata) ? null : metadata[dataPointIndex]);
                             IStrokePaletteProvider strokePaletteProvider = RenderableSeries.PaletteProvider as IStrokePaletteProvider;
                             if (strokePaletteProvider != null)
                             {
                                 Color? color = strokePaletteProvider.OverrideStrokeColor(RenderableSeries, dataPointIndex, pointMetadata);
-                                pen3 = (color.HasValue ? scope.GetPen(color.Value) : pen);
-                                pen4 = (color.HasValue ? scope2.GetPen(color.Value) : pen2);
+                                pointPen = (color.HasValue ? penCache.GetPen(color.Value) : pen);
+                                pointHorizontalLinePen = (color.HasValue ? horizontalLinePenCache.GetPen(color.Value) : horizontalLinePen);
                             }
 
                             IFillPaletteProvider fillPaletteProvider = RenderableSeries.PaletteProvider as IFillPaletteProvider;
                             if (fillPaletteProvider != null)
                             {
-                                Brush brush3 = fillPaletteProvider.OverrideFillBrush(RenderableSeries, dataPointIndex, pointMetadata);
-                                brush2 = ((brush3 != null) ? scope.CreateBrush(brush3) : brush);
+                                Brush fillOverride = fillPaletteProvider.OverrideFillBrush(RenderableSeries, dataPointIndex, pointMetadata);
+                                pointBrush = ((fillOverride != null) ? penCache.CreateBrush(fillOverride) : brush);
                             }
 
                             double x = xValues[i];
@@ -293,16 +293,16 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
                                 if (!(Math.Min(minCoordinate, maxCoordinate) > height) && !(Math.Max(minCoordinate, maxCoordinate) < 0.0) && !(left > width) && !(right < 0.0))
                                 {
-                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(left, maxCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, maxCoordinate), renderPassData.IsVerticalChart), pen3);
-                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(xCoordinate, maxCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(xCoordinate, upperCoordinate), renderPassData.IsVerticalChart), pen3);
-                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(xCoordinate, lowerCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(xCoordinate, minCoordinate), renderPassData.IsVerticalChart), pen3);
-                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(left, minCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, minCoordinate), renderPassData.IsVerticalChart), pen3);
-                                    seriesDrawingHelper.DrawBox(PathGeometryHelper.SwapPointXY(new Point(left, lowerCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, upperCoordinate), renderPassData.IsVerticalChart), brush2, pen3, extrusion);
+                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(left, maxCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, maxCoordinate), renderPassData.IsVerticalChart), pointPen);
+                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(xCoordinate, maxCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(xCoordinate, upperCoordinate), renderPassData.IsVerticalChart), pointPen);
+                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(xCoordinate, lowerCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(xCoordinate, minCoordinate), renderPassData.IsVerticalChart), pointPen);
+                                    seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(left, minCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, minCoordinate), renderPassData.IsVerticalChart), pointPen);
+                                    seriesDrawingHelper.DrawBox(PathGeometryHelper.SwapPointXY(new Point(left, lowerCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, upperCoordinate), renderPassData.IsVerticalChart), pointBrush, pointPen, extrusion);
                                     if (RenderableSeries.StrokeThickness > 0)
                                     {
                                         // Unlike the native path, the median here starts one unit
                                         // to the right of the box's left edge.
-                                        seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(left + 1.0, medianCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, medianCoordinate), renderPassData.IsVerticalChart), pen4);
+                                        seriesDrawingHelper.DrawLine(PathGeometryHelper.SwapPointXY(new Point(left + 1.0, medianCoordinate), renderPassData.IsVerticalChart), PathGeometryHelper.SwapPointXY(new Point(right, medianCoordinate), renderPassData.IsVerticalChart), pointHorizontalLinePen);
                                     }
                                 }
                             }
