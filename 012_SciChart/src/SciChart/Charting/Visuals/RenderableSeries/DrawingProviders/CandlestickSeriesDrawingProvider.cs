@@ -250,9 +250,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         {
             RenderableSeries.AssertPointSeriesType<OhlcPointSeries>(StringResources.GetString(8141));
 
-            using (var vxrc = new RenderObjectCache(renderContext, RenderableSeries.AntiAliasing, RenderableSeries.StrokeThickness, RenderableSeries.Opacity, null))
-            using (var penUp = vxrc.GetPen(RenderableSeries.StrokeUp))
-            using (var penDown = vxrc.GetPen(RenderableSeries.StrokeDown))
+            using (var penCache = new RenderObjectCache(renderContext, RenderableSeries.AntiAliasing, RenderableSeries.StrokeThickness, RenderableSeries.Opacity, null))
+            using (var penUp = penCache.GetPen(RenderableSeries.StrokeUp))
+            using (var penDown = penCache.GetPen(RenderableSeries.StrokeDown))
             {
                 var brushUp = GetVxBrush(renderContext, RenderableSeries.FillUp);
                 var brushDown = GetVxBrush(renderContext, RenderableSeries.FillDown);
@@ -271,11 +271,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 {
                     // On vector contexts the low end is padded through GetPaddedBound, while other
                     // contexts use the raw low coordinate.
-                    VectorDrawThin(renderContext, renderPassData, RenderableSeries.PaletteProvider as IStrokePaletteProvider, vxrc, penUp, penDown, (y2, y1) => renderContext is IVxRenderContext ? PathGeometryHelper.GetPaddedBound(y2, y1) : y1);
+                    VectorDrawThin(renderContext, renderPassData, RenderableSeries.PaletteProvider as IStrokePaletteProvider, penCache, penUp, penDown, (y2, y1) => renderContext is IVxRenderContext ? PathGeometryHelper.GetPaddedBound(y2, y1) : y1);
                 }
                 else
                 {
-                    VectorDrawThick(renderContext, renderPassData, RenderableSeries.PaletteProvider as IStrokePaletteProvider, RenderableSeries.PaletteProvider as IFillPaletteProvider, vxrc, penUp, penDown, brushUp, brushDown, (y2, y1) => renderContext is IVxRenderContext ? PathGeometryHelper.GetPaddedBound(y2, y1) : y1);
+                    VectorDrawThick(renderContext, renderPassData, RenderableSeries.PaletteProvider as IStrokePaletteProvider, RenderableSeries.PaletteProvider as IFillPaletteProvider, penCache, penUp, penDown, brushUp, brushDown, (y2, y1) => renderContext is IVxRenderContext ? PathGeometryHelper.GetPaddedBound(y2, y1) : y1);
                 }
 
                 renderContext.SetPrimitivesCachingEnabled(false);
@@ -296,7 +296,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             return renderContext.CreateBrush(fillBrush, RenderableSeries.Opacity, TextureMappingMode.PerPrimitive);
         }
 
-        private void VectorDrawThin(IRenderContext2D renderContext, IRenderPassData renderPassData, IStrokePaletteProvider strokePaletteProvider, IBrushPenFactory vxrc, IPen2D penUp,
+        private void VectorDrawThin(IRenderContext2D renderContext, IRenderPassData renderPassData, IStrokePaletteProvider strokePaletteProvider, IBrushPenFactory brushPenHelper, IPen2D penUp,
             IPen2D penDown, Func<double, double, double> getYCoordinateOffsetIfNotVertical)
         {
             // The thin path draws only wicks, so with candlesticks hidden there is nothing to draw
@@ -330,7 +330,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     var metadataItem = RenderableSeries.DataSeries.HasMetadata ? RenderableSeries.DataSeries.Metadata[dataPointIndex] : null;
 
                     var colorOverride = strokePaletteProvider.OverrideStrokeColor(RenderableSeries, dataPointIndex, metadataItem);
-                    pen = colorOverride != null ? vxrc.CreatePen(colorOverride.Value) : pen;
+                    pen = colorOverride != null ? brushPenHelper.CreatePen(colorOverride.Value) : pen;
                 }
 
                 histRenderer.DrawLine(PathGeometryHelper.SwapPointXY(new Point(xBottom, highValue), isVertical), PathGeometryHelper.SwapPointXY(new Point(xBottom, getYCoordinateOffsetIfNotVertical(highValue, lowValue)), isVertical), pen);
@@ -338,7 +338,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         }
 
         private void VectorDrawThick(IRenderContext2D renderContext, IRenderPassData renderPassData, IStrokePaletteProvider strokePaletteProvider,
-            IFillPaletteProvider fillPaletteProvider,  IBrushPenFactory vxrc, IPen2D penUp, IPen2D penDown, IBrush2D brushUp,
+            IFillPaletteProvider fillPaletteProvider,  IBrushPenFactory brushPenHelper, IPen2D penUp, IPen2D penDown, IBrush2D brushUp,
             IBrush2D brushDown, Func<double, double, double> getYCoordinateOffsetIfNotVertical)
         {
             var isVertical = renderPassData.IsVerticalChart;
@@ -392,7 +392,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 if (strokePaletteProvider != null)
                 {
                     var colorOverride = strokePaletteProvider.OverrideStrokeColor(RenderableSeries, dataPointIndex, metadataItem);
-                    stroke = colorOverride != null ? vxrc.CreatePen(colorOverride.Value) : stroke;
+                    stroke = colorOverride != null ? brushPenHelper.CreatePen(colorOverride.Value) : stroke;
                 }
                 if (fillPaletteProvider != null)
                 {

@@ -79,20 +79,20 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             IRenderPassData renderPassData,
             IStrokePaletteProvider strokePP,
             IFillPaletteProvider fillPP,
-            IBrushPenFactory gps)
+            IBrushPenFactory brushPenHelper)
         {
             bool isVerticalChart = renderPassData.IsVerticalChart;
 
             double angle = RenderableSeries.GetChartRotationAngle(renderPassData);
 
-            OhlcPointSeries spx = renderPassData.PointSeries as OhlcPointSeries;
-            Values<int> idx = spx.Indexes;
-            Values<double> xs = spx.XValues;
-            Values<double> highs = spx.HighValues;
-            Values<double> lows = spx.LowValues;
-            Values<double> closes = spx.YValues;
+            OhlcPointSeries ohlcPointSeries = renderPassData.PointSeries as OhlcPointSeries;
+            Values<int> idx = ohlcPointSeries.Indexes;
+            Values<double> xs = ohlcPointSeries.XValues;
+            Values<double> highs = ohlcPointSeries.HighValues;
+            Values<double> lows = ohlcPointSeries.LowValues;
+            Values<double> closes = ohlcPointSeries.YValues;
 
-            int pointCount = spx.Count;
+            int pointCount = ohlcPointSeries.Count;
             Size viewportSize = renderContext.ViewportSize;
             renderContext.SetPrimitivesCachingEnabled(false);
             ISeriesDrawingHelper provider = SeriesDrawingHelpersFactory.GetSeriesDrawingHelper(renderContext, renderPassData);
@@ -165,7 +165,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     var strokeColor = strokePP.OverrideStrokeColor(RenderableSeries, index, pointMetadata);
                     // A pen made here for an override is not disposed in this method, unlike the
                     // shared up and down pens.
-                    strokePen = strokeColor.HasValue ? gps.CreatePen(new Color?(strokeColor.Value)) : strokePen;
+                    strokePen = strokeColor.HasValue ? brushPenHelper.CreatePen(new Color?(strokeColor.Value)) : strokePen;
                 }
 
                 IBrush2D overrideFillBrush = null;
