@@ -30,18 +30,16 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
         public override void OnDraw(SciChart.Drawing.Common.IRenderContext2D renderContext, IRenderPassData renderPassData)
         {
-            VectorFieldRenderableSeries renderableSeries = base.RenderableSeries;
-            VectorFieldRenderableSeries vectorFieldRenderableSeries = renderableSeries;
+            VectorFieldRenderableSeries vectorFieldRenderableSeries = base.RenderableSeries;
             SciChart.Charting.Model.DataSeries.VectorFieldDataSeriesBase vectorFieldDataSeriesBase = vectorFieldRenderableSeries.DataSeries as SciChart.Charting.Model.DataSeries.VectorFieldDataSeriesBase;
-            SciChart.Charting.Model.DataSeries.VectorFieldDataSeriesBase vectorFieldDataSeriesBase2 = vectorFieldDataSeriesBase;
-            if (vectorFieldDataSeriesBase2 == null || vectorFieldDataSeriesBase2.Count == 0) return;
-            IFlatVectorFieldData vectorFieldDataSeries = (IFlatVectorFieldData)vectorFieldDataSeriesBase2;
+            if (vectorFieldDataSeriesBase == null || vectorFieldDataSeriesBase.Count == 0) return;
+            IFlatVectorFieldData vectorFieldDataSeries = (IFlatVectorFieldData)vectorFieldDataSeriesBase;
             double[] xValues = vectorFieldDataSeries.GetFlatXValuesArrayForEditing();
             double[] yValues = vectorFieldDataSeries.GetFlatYValuesArrayForEditing();
             double[] vectorXs = vectorFieldDataSeries.GetFlatDXValuesArrayForEditing();
             double[] vectorYs = vectorFieldDataSeries.GetFlatDYValuesArrayForEditing();
             double[] magnitudes = vectorFieldDataSeries.GetCachedMagnitudesArrayForEditing();
-            int count = vectorFieldDataSeriesBase2.Count;
+            int count = vectorFieldDataSeriesBase.Count;
             SciChart.Charting.Numerics.CoordinateCalculators.ICoordinateCalculator<double> xCoordinateCalculator = renderPassData.XCoordinateCalculator;
             SciChart.Charting.Numerics.CoordinateCalculators.ICoordinateCalculator<double> yCoordinateCalculator = renderPassData.YCoordinateCalculator;
             System.Windows.Size size = renderContext.ViewportSize;
@@ -49,10 +47,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             size = renderContext.ViewportSize;
             double viewportHeight = size.Height;
             double cullingCellSizePx = vectorFieldRenderableSeries.CullingCellSizePx;
-            CellGrid cellGrid = ComputeCellGrid(vectorFieldDataSeriesBase2, xCoordinateCalculator, yCoordinateCalculator, viewportWidth, viewportHeight, cullingCellSizePx, count);
+            CellGrid cellGrid = ComputeCellGrid(vectorFieldDataSeriesBase, xCoordinateCalculator, yCoordinateCalculator, viewportWidth, viewportHeight, cullingCellSizePx, count);
             // The arrowhead width is halved here, so ArrowHeadWidth in DrawParameters is the
             // half-width on each side of the shaft.
-            DrawParameters drawParameters = new DrawParameters(xValues, yValues, vectorXs, vectorYs, magnitudes, xCoordinateCalculator, yCoordinateCalculator, vectorFieldRenderableSeries.LengthMode, vectorFieldRenderableSeries.MagnitudeScale, vectorFieldRenderableSeries.PixelLength, vectorFieldRenderableSeries.ArrowHeadLength, vectorFieldRenderableSeries.ArrowHeadWidth * 0.5, viewportWidth, viewportHeight, vectorFieldRenderableSeries.MinVisibleLengthPx, vectorFieldRenderableSeries.MaxVisibleLengthPx, count, vectorFieldDataSeriesBase2.HasMetadata, cellGrid.IsValid, cellGrid.CellSize, cellGrid.ColumnCount, cellGrid.RowCount, cellGrid.CellCount, cellGrid.OriginX, cellGrid.OriginY, vectorFieldRenderableSeries.CullingMaxVectorsPerCell);
+            DrawParameters drawParameters = new DrawParameters(xValues, yValues, vectorXs, vectorYs, magnitudes, xCoordinateCalculator, yCoordinateCalculator, vectorFieldRenderableSeries.LengthMode, vectorFieldRenderableSeries.MagnitudeScale, vectorFieldRenderableSeries.PixelLength, vectorFieldRenderableSeries.ArrowHeadLength, vectorFieldRenderableSeries.ArrowHeadWidth * 0.5, viewportWidth, viewportHeight, vectorFieldRenderableSeries.MinVisibleLengthPx, vectorFieldRenderableSeries.MaxVisibleLengthPx, count, vectorFieldDataSeriesBase.HasMetadata, cellGrid.IsValid, cellGrid.CellSize, cellGrid.ColumnCount, cellGrid.RowCount, cellGrid.CellCount, cellGrid.OriginX, cellGrid.OriginY, vectorFieldRenderableSeries.CullingMaxVectorsPerCell);
             EnsureCapacity(ref _screenXs, drawParameters.VectorCount);
             EnsureCapacity(ref _screenYs, drawParameters.VectorCount);
             // The origins go to screen one by one through the managed calculators: the native
@@ -81,9 +79,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             else
             {
                 if (isArrowHeadFilled)
-                    DrawFilledArrowsColored(renderContext, in drawParameters, vectorFieldRenderableSeries, vectorFieldDataSeriesBase2, strokePaletteProvider, _drawIndices, _drawCount, _screenXs, _screenYs);
+                    DrawFilledArrowsColored(renderContext, in drawParameters, vectorFieldRenderableSeries, vectorFieldDataSeriesBase, strokePaletteProvider, _drawIndices, _drawCount, _screenXs, _screenYs);
                 else
-                    DrawOpenArrowsColored(renderContext, in drawParameters, vectorFieldRenderableSeries, vectorFieldDataSeriesBase2, strokePaletteProvider, _drawIndices, _drawCount, _screenXs, _screenYs);
+                    DrawOpenArrowsColored(renderContext, in drawParameters, vectorFieldRenderableSeries, vectorFieldDataSeriesBase, strokePaletteProvider, _drawIndices, _drawCount, _screenXs, _screenYs);
             }
         }
 
@@ -117,17 +115,17 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 return new CellGrid(0.0, 0.0, cellSize, 1, 1, cellSize > 0.0);
             SciChart.Data.Model.IRange xRange = dataSeries.XRange;
             SciChart.Data.Model.IRange yRange = dataSeries.YRange;
-            double xCoordinate = xCalculator.GetCoordinate((double)xRange.Min);
-            double xCoordinate2 = xCalculator.GetCoordinate((double)xRange.Max);
-            double yCoordinate = yCalculator.GetCoordinate((double)yRange.Min);
-            double yCoordinate2 = yCalculator.GetCoordinate((double)yRange.Max);
+            double xMinCoordinate = xCalculator.GetCoordinate((double)xRange.Min);
+            double xMaxCoordinate = xCalculator.GetCoordinate((double)xRange.Max);
+            double yMinCoordinate = yCalculator.GetCoordinate((double)yRange.Min);
+            double yMaxCoordinate = yCalculator.GetCoordinate((double)yRange.Max);
             // The grid covers only the part of the data's screen bounds inside the viewport.
             // Min/Max allow for axes that map higher values to smaller coordinates, such as a
             // flipped axis or the usual downward Y axis.
-            double originX = Math.Max(0.0, Math.Min(xCoordinate, xCoordinate2));
-            double originY = Math.Max(0.0, Math.Min(yCoordinate, yCoordinate2));
-            double width = Math.Min(viewportWidth, Math.Max(xCoordinate, xCoordinate2)) - originX;
-            double height = Math.Min(viewportHeight, Math.Max(yCoordinate, yCoordinate2)) - originY;
+            double originX = Math.Max(0.0, Math.Min(xMinCoordinate, xMaxCoordinate));
+            double originY = Math.Max(0.0, Math.Min(yMinCoordinate, yMaxCoordinate));
+            double width = Math.Min(viewportWidth, Math.Max(xMinCoordinate, xMaxCoordinate)) - originX;
+            double height = Math.Min(viewportHeight, Math.Max(yMinCoordinate, yMaxCoordinate)) - originY;
             double size = cellSize;
             // The +1 keeps a cell for the remainder and for a point on the far edge. A range that
             // collapses to a line or lies off screen still gets one column or row.
@@ -368,11 +366,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 if (parameters.MaxVisibleLengthSquared > 0.0 && lengthSquared > parameters.MaxVisibleLengthSquared)
                     continue;
                 VectorFieldDrawingProviderBase.ComputeArrowHead(dx, dy, lengthSquared, parameters.ArrowHeadLength, parameters.ArrowHeadWidth, lineX, lineY, out double arrowLeftX, out double arrowLeftY, out double arrowRightX, out double arrowRightY);
-                using (SciChart.Drawing.Common.IPathDrawingContext dr = renderContext.BeginLine(pen, x, y))
+                using (SciChart.Drawing.Common.IPathDrawingContext lineContext = renderContext.BeginLine(pen, x, y))
                 {
                     // The path draws shaft, left barb, back to the tip, then right barb as one
                     // polyline, so one BeginLine draws the whole open arrow.
-                    dr.MoveTo(lineX, lineY).MoveTo(arrowLeftX, arrowLeftY).MoveTo(lineX, lineY).MoveTo(arrowRightX, arrowRightY);
+                    lineContext.MoveTo(lineX, lineY).MoveTo(arrowLeftX, arrowLeftY).MoveTo(lineX, lineY).MoveTo(arrowRightX, arrowRightY);
                 }
             }
         }
@@ -396,16 +394,16 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 if (parameters.MaxVisibleLengthSquared > 0.0 && lengthSquared > parameters.MaxVisibleLengthSquared)
                     continue;
                 VectorFieldDrawingProviderBase.ComputeArrowHead(dx, dy, lengthSquared, parameters.ArrowHeadLength, parameters.ArrowHeadWidth, lineX, lineY, out double arrowLeftX, out double arrowLeftY, out double arrowRightX, out double arrowRightY);
-                using (SciChart.Drawing.Common.IPathDrawingContext dr = renderContext.BeginLine(pen, x, y))
+                using (SciChart.Drawing.Common.IPathDrawingContext lineContext = renderContext.BeginLine(pen, x, y))
                 {
-                    dr.MoveTo(lineX, lineY);
+                    lineContext.MoveTo(lineX, lineY);
                 }
 
                 // The head is a polygon with left barb, right barb and tip. It starts and ends at
                 // the tip, which closes the shape.
-                using (SciChart.Drawing.Common.IPathDrawingContext dr2 = renderContext.BeginPolygon(brush, lineX, lineY, 0.0))
+                using (SciChart.Drawing.Common.IPathDrawingContext polygonContext = renderContext.BeginPolygon(brush, lineX, lineY, 0.0))
                 {
-                    dr2.MoveTo(arrowLeftX, arrowLeftY).MoveTo(arrowRightX, arrowRightY).MoveTo(lineX, lineY);
+                    polygonContext.MoveTo(arrowLeftX, arrowLeftY).MoveTo(arrowRightX, arrowRightY).MoveTo(lineX, lineY);
                 }
             }
         }
@@ -439,9 +437,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 System.Windows.Media.Color color = VectorFieldDrawingProviderBase.ResolveColor(series, colorMode, colorMap, paletteProvider, index, parameters.XVectors[index], parameters.YVectors[index], magnitude, metadata);
                 SciChart.Drawing.Common.IPen2D pen = GetOrCreatePen(renderContext, color);
                 VectorFieldDrawingProviderBase.ComputeArrowHead(dx, dy, lengthSquared, parameters.ArrowHeadLength, parameters.ArrowHeadWidth, lineX, lineY, out double arrowLeftX, out double arrowLeftY, out double arrowRightX, out double arrowRightY);
-                using (SciChart.Drawing.Common.IPathDrawingContext dr = renderContext.BeginLine(pen, x, y))
+                using (SciChart.Drawing.Common.IPathDrawingContext lineContext = renderContext.BeginLine(pen, x, y))
                 {
-                    dr.MoveTo(lineX, lineY).MoveTo(arrowLeftX, arrowLeftY).MoveTo(lineX, lineY).MoveTo(arrowRightX, arrowRightY);
+                    lineContext.MoveTo(lineX, lineY).MoveTo(arrowLeftX, arrowLeftY).MoveTo(lineX, lineY).MoveTo(arrowRightX, arrowRightY);
                 }
             }
         }
@@ -470,16 +468,16 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 SciChart.Charting.Model.DataSeries.IPointMetadata metadata = parameters.HasMetadata ? dataSeries.Metadata[index] : null;
                 System.Windows.Media.Color color = VectorFieldDrawingProviderBase.ResolveColor(series, colorMode, colorMap, paletteProvider, index, parameters.XVectors[index], parameters.YVectors[index], magnitude, metadata);
                 SciChart.Drawing.Common.IPen2D pen = GetOrCreatePen(renderContext, color);
-                SciChart.Drawing.Common.IBrush2D orCreateBrush = GetOrCreateBrush(renderContext, color);
+                SciChart.Drawing.Common.IBrush2D brush = GetOrCreateBrush(renderContext, color);
                 VectorFieldDrawingProviderBase.ComputeArrowHead(dx, dy, lengthSquared, parameters.ArrowHeadLength, parameters.ArrowHeadWidth, lineX, lineY, out double arrowLeftX, out double arrowLeftY, out double arrowRightX, out double arrowRightY);
-                using (SciChart.Drawing.Common.IPathDrawingContext dr = renderContext.BeginLine(pen, x, y))
+                using (SciChart.Drawing.Common.IPathDrawingContext lineContext = renderContext.BeginLine(pen, x, y))
                 {
-                    dr.MoveTo(lineX, lineY);
+                    lineContext.MoveTo(lineX, lineY);
                 }
 
-                using (SciChart.Drawing.Common.IPathDrawingContext dr2 = renderContext.BeginPolygon(orCreateBrush, lineX, lineY, 0.0))
+                using (SciChart.Drawing.Common.IPathDrawingContext polygonContext = renderContext.BeginPolygon(brush, lineX, lineY, 0.0))
                 {
-                    dr2.MoveTo(arrowLeftX, arrowLeftY).MoveTo(arrowRightX, arrowRightY).MoveTo(lineX, lineY);
+                    polygonContext.MoveTo(arrowLeftX, arrowLeftY).MoveTo(arrowRightX, arrowRightY).MoveTo(lineX, lineY);
                 }
             }
         }
