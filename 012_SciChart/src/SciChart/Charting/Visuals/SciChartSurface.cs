@@ -204,8 +204,7 @@ namespace SciChart.Charting.Visuals
                 // The selection handler is unhooked only when a render surface exists, which
                 // mirrors AttachRenderableSeries, where it is hooked only in that case.
                 renderableSeries.SelectionChanged -= this.OnRenderableSeriesSelectionChanged;
-                IRenderableSeries series = renderableSeries;
-                renderSurface.RemoveSeries(series as System.Windows.FrameworkElement);
+                renderSurface.RemoveSeries(renderableSeries as System.Windows.FrameworkElement);
             }
             if (renderableSeries.DataSeries != null)
             {

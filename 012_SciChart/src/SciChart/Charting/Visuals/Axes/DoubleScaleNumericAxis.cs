@@ -251,32 +251,31 @@ namespace SciChart.Charting.Visuals.Axes
           IRenderContext2D renderContext,
           TickCoordinates tickCoords)
         {
-            IRenderContext2D rc1 = renderContext;
-            if (rc1 == null)
+            if (renderContext == null)
                 return;
             if (DrawMajorBands && !_bandTickCoords.MajorTicks.IsNullOrEmpty())
             {
                 // The brush is recreated when none exists yet or when it does not match the
                 // current context's type. The old one is disposed first.
-                if (_axisBandsBrush == null || !rc1.IsCompatibleType<IBrush2D>(_axisBandsBrush))
+                if (_axisBandsBrush == null || !renderContext.IsCompatibleType<IBrush2D>(_axisBandsBrush))
                 {
                     if (_axisBandsBrush is IDisposable)
                         ((IDisposable) _axisBandsBrush).Dispose();
-                    _axisBandsBrush = rc1.CreateBrush(AxisBandsFill, 1.0);
+                    _axisBandsBrush = renderContext.CreateBrush(AxisBandsFill, 1.0);
                 }
-                rc1.Layers[RenderLayer.AxisBands].Enqueue(() => DrawBands(rc1, _bandTickCoords.MajorTicks, _bandTickCoords.MajorTickCoordinates, _axisBandsBrush));
+                renderContext.Layers[RenderLayer.AxisBands].Enqueue(() => DrawBands(renderContext, _bandTickCoords.MajorTicks, _bandTickCoords.MajorTickCoordinates, _axisBandsBrush));
             }
             if (DrawMajorGridLines && !_minorScaleTickCoords.MajorTickCoordinates.IsNullOrEmpty())
             {
-                _minorGridlinesPen = GetGridlinesPen(rc1, _minorGridlinesPen, MinorGridLineStyle);
+                _minorGridlinesPen = GetGridlinesPen(renderContext, _minorGridlinesPen, MinorGridLineStyle);
                 // The chart gridlines use the bottom-scale coordinates with the minor gridline
                 // style, even though they are queued on the major gridline layer.
-                rc1.Layers[RenderLayer.AxisMajorGridlines].Enqueue(() => base.DrawGridLines(rc1, _minorGridlinesPen, _minorScaleTickCoords.MajorTickCoordinates));
+                renderContext.Layers[RenderLayer.AxisMajorGridlines].Enqueue(() => base.DrawGridLines(renderContext, _minorGridlinesPen, _minorScaleTickCoords.MajorTickCoordinates));
             }
 
             var axisBandsProvider = AxisBandsProvider;
 
-            axisBandsProvider?.DrawAxisBands(rc1, tickCoords);
+            axisBandsProvider?.DrawAxisBands(renderContext, tickCoords);
 
 
             // The axis's own surface is cleared and redrawn on each gridline pass. Its layers are

@@ -133,13 +133,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 return;
 
             var lineThickness = StrokeHelper.GetStrokeThickness(RenderableSeries.AntiAliasing, _isDigitalLine, RenderableSeries.StrokeThickness);
-            // The computed thickness is passed as the pen thickness argument despite the variable
-            // name.
-            var lineColor = lineThickness;
 
             if (_pen == null)
             {
-                _pen = ((RenderContextBase)dc).CreatePen(_penKey.Stroke, _penKey.AntiAliasing, lineColor, _penKey.Opacity, _penKey.StrokeDashArray, PenLineCap.Round);
+                _pen = ((RenderContextBase)dc).CreatePen(_penKey.Stroke, _penKey.AntiAliasing, lineThickness, _penKey.Opacity, _penKey.StrokeDashArray, PenLineCap.Round);
             }
             if (_brush == null)
                 _brush = ((RenderContextBase)dc).CreateBrush(RenderableSeries.Fill, RenderableSeries.Opacity);

@@ -121,8 +121,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             int remainingPoints = pointSeries.Count;
             int index = 0;
 
-            var stackedMountainSeries = wrapper;
-            bool stackedAlsoY0 = stackedMountainSeries.StackedAlsoY0(stackedId);
+            bool stackedAlsoY0 = wrapper.StackedAlsoY0(stackedId);
 
             using (var args = new BRATETORBandVertexProcessorArgs())
             using (var nativeXCalc = xCalc.ToNativeCalculator(eAxisType.X, pointSeries.OriginalXType))
@@ -132,7 +131,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 ArgumentGuard.NotNull(nativeYCalc, StringResources.GetString(60299));
 
                 // Get the line and area point-series of this stacked series
-                var stackedArea = stackedMountainSeries.EnsureStackedMountainArea2(this.RenderableSeries);
+                var stackedArea = wrapper.EnsureStackedMountainArea2(this.RenderableSeries);
                 var stackedY = stackedArea.Item1;
                 var stackedY1 = stackedArea.Item2;
 

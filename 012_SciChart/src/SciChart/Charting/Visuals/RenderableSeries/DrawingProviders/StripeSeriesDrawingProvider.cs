@@ -48,7 +48,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             {
                 return;
             }
-            var sv = verticesBuffer;
             int strokeSize = RenderableSeries.StrokeThickness;
             bool antiAliasing = StrokeHelper.IsAntiAliased(strokeSize, RenderableSeries.AntiAliasing);
             if (strokeSize > 0)
@@ -133,7 +132,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     // Each lock can return fewer vertices than requested, so the loop keeps going
                     // until every point is written. start and toDraw move forward by the count
                     // actually returned.
-                    var mappedVerticesData = sv.LockColumnVertices((uint)toDraw);
+                    var mappedVerticesData = verticesBuffer.LockColumnVertices((uint)toDraw);
                     var vertexCount = (int)mappedVerticesData.m_uiVertexCount;
                     var pVertices = mappedVerticesData.GetPointer();
 
@@ -150,7 +149,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                         // Colour overrides must be written into the mapped vertices before they
                         // are unlocked. After UnlockColumnVertices the batch is handed to
                         // DrawColumnsBatch, which draws the colours as they stand.
-                        sv.UnlockColumnVertices();
+                        verticesBuffer.UnlockColumnVertices();
                         targetContext.DrawColumnsBatch(null, vertexCount, _pen2D, _brush2D, xyVtxTransform);
                     }
 
