@@ -14,7 +14,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         /// <summary>
         /// The tops and the bottoms of the series at the points drawn in this frame.
         /// </summary>
-        public Tuple<IPointSeries, IPointSeries> EnsureStackedMountainArea2(IStackedMountainRenderableSeries series)
+        public Tuple<IPointSeries, IPointSeries> GetTopAndBottomPointSeries(IStackedMountainRenderableSeries series)
         {
             var points = series.CurrentRenderPassData.PointSeries;
             var count = points.Count;
@@ -39,7 +39,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         /// </summary>
         public Tuple<IPointSeries, IPointSeries> GetLineAndAreaPointSeries(IStackedMountainRenderableSeries series)
         {
-            var topsAndBottoms = EnsureStackedMountainArea2(series);
+            var topsAndBottoms = GetTopAndBottomPointSeries(series);
             var tops = topsAndBottoms.Item1;
             var bottoms = topsAndBottoms.Item2;
             var count = tops.Count;

@@ -131,7 +131,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 ArgumentGuard.NotNull(nativeYCalc, StringResources.GetString(60299));
 
                 // Get the line and area point-series of this stacked series
-                var stackedArea = wrapper.EnsureStackedMountainArea2(this.RenderableSeries);
+                var stackedArea = wrapper.GetTopAndBottomPointSeries(this.RenderableSeries);
                 var stackedY = stackedArea.Item1;
                 var stackedY1 = stackedArea.Item2;
 
