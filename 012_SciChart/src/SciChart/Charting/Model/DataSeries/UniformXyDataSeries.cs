@@ -1445,8 +1445,8 @@ namespace SciChart.Charting.Model.DataSeries
             }
 
             impXValues.Count = Count;
-            impXValues.XStart2 = GetXValue(0);
-            impXValues.XStep2 = XStep;
+            impXValues.XStart = GetXValue(0);
+            impXValues.XStep = XStep;
         }
 
         private class UniformXValues : IList
@@ -1455,7 +1455,7 @@ namespace SciChart.Charting.Model.DataSeries
             private double xStep = 1.0;
             private int count;
 
-            public double XStart2
+            public double XStart
             {
                 get
                 {
@@ -1467,7 +1467,7 @@ namespace SciChart.Charting.Model.DataSeries
                 }
             }
 
-            public double XStep2
+            public double XStep
             {
                 get
                 {
@@ -1493,7 +1493,7 @@ namespace SciChart.Charting.Model.DataSeries
 
             public IEnumerator GetEnumerator()
             {
-                return Enumerable.Range(0, Count).Select(i => XStart2 + (XStep2*i)).GetEnumerator();
+                return Enumerable.Range(0, Count).Select(i => XStart + (XStep*i)).GetEnumerator();
             }
 
             public void CopyTo(Array array, int index)
@@ -1542,7 +1542,7 @@ namespace SciChart.Charting.Model.DataSeries
             {
                 get
                 {
-                    return (XStart2 + (XStep2*index));
+                    return (XStart + (XStep*index));
                 }
                 set
                 {

@@ -205,7 +205,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 StartY = yStartInd,
                 YIncrement = yInc,
                 Owner = this,
-                PeakDetector2 = peakDetector,
+                PeakDetector = peakDetector,
                 TextureWidth = textureWidth,
                 DataSeries = dataSeries,
                 Palette = cmap,
@@ -229,7 +229,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             }
 
             // Called once before any row is filled, including before the parallel rows start.
-            context.PeakDetector2.OnBeginHeatmapDraw(_zValues, RenderableSeries);
+            context.PeakDetector.OnBeginHeatmapDraw(_zValues, RenderableSeries);
 
             if (((ISciChartSurfaceBase)RenderableSeries.GetParentSurface()).EnableMultiThreadedRendering)
             {
@@ -278,7 +278,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             public int StartY;
             public int YIncrement;
             public UniformHeatmapSeriesDrawingProvider Owner;
-            public IHeatmapPeakDetector PeakDetector2;
+            public IHeatmapPeakDetector PeakDetector;
             public int XSign;
             public int AbsXIncrement;
             public int YSign;
@@ -306,7 +306,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                         secondInd = xInd;
                     }
 
-                    var peakVal = PeakDetector2.GetPeakZValue(firstInd, XSign, AbsXIncrement, secondInd, YSign, AbsYIncrement, out var peakXInd, out var peakYInd);
+                    var peakVal = PeakDetector.GetPeakZValue(firstInd, XSign, AbsXIncrement, secondInd, YSign, AbsYIncrement, out var peakXInd, out var peakYInd);
 
                     // GetColor takes the row index before the column index, so the peak indices
                     // are passed Y first.
