@@ -806,24 +806,24 @@ namespace SciChart.Charting.Model.DataSeries
 					// The Y test applies only when both default levels are set. If either follows
 					// the axis, the band fills the visible height, so any Y inside the plot is
 					// taken as a hit.
-					var direction = storedYValue == null || storedY1Value == null;
+					var isYHit = storedYValue == null || storedY1Value == null;
 
 					// A negative ratio or a null Y leaves the result false, so the point is
 					// reported as a miss.
-					if (!direction && xyScaleRatio > 0 && yValue != null)
+					if (!isYHit && xyScaleRatio > 0 && yValue != null)
 					{ 
 						// The hit radius is in X data units, so it is divided by the X:Y ratio to
 						// get a Y tolerance. For example, radius 3 with ratio 1.5 gives 2, so a
 						// band 10..20 accepts Y values from 8 to 22.
-						double num = hitTestDataRadius / xyScaleRatio;
+						double yTolerance = hitTestDataRadius / xyScaleRatio;
                         var yDouble = yValue.ToDouble();
                         var min = this.YMin.ToDouble();
                         var max = this.YMax.ToDouble();
 
-						direction = ((yDouble >= min - num) && (yDouble <= max + num));
+						isYHit = ((yDouble >= min - yTolerance) && (yDouble <= max + yTolerance));
 					}
 
-					if (!direction)
+					if (!isYHit)
 					{
 						return result;
 					}

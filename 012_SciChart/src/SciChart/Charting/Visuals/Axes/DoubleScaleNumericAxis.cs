@@ -127,26 +127,26 @@ namespace SciChart.Charting.Visuals.Axes
 
         /// <summary>
         /// Picks the coarse (major) and fine (minor) steps from the visible span. For a span of
-        /// 250: powFloor is 3, d is 100, num1 is 2 and num2 is 25, so the major step is 100 and the
-        /// minor step is 20. A span of 150 gives a minor step of 10 because num2 is 15. A span of
-        /// 800 gives num1 of 8, so the major step is 1000 and the minor step is 100.
+        /// 250: powFloor is 3, d is 100, leadingDigit is 2 and fineUnits is 25, so the major step is 100 and the
+        /// minor step is 20. A span of 150 gives a minor step of 10 because fineUnits is 15. A span of
+        /// 800 gives leadingDigit of 8, so the major step is 1000 and the minor step is 100.
         /// </summary>
         protected override void CalculateDelta()
         {
             var axisLength = VisibleRange.Diff.ToDouble();
             var powFloor = Math.Floor(Math.Log10(axisLength) + 1d);
             var d = Math.Pow(10.0, powFloor - 1.0);
-            var num1 = Math.Truncate(axisLength / d);
-            var num2 = Math.Truncate(axisLength / (d / 10.0));
+            var leadingDigit = Math.Truncate(axisLength / d);
+            var fineUnits = Math.Truncate(axisLength / (d / 10.0));
             // Spans whose leading digit is 1 to 4 keep d as the coarse step. Larger leading digits
-            // move up one decade. A zero span makes d zero and num1 NaN, so the else branch sets
+            // move up one decade. A zero span makes d zero and leadingDigit NaN, so the else branch sets
             // both deltas to zero.
-            if (num1 > 0.0 && num1 <= 4.0)
+            if (leadingDigit > 0.0 && leadingDigit <= 4.0)
             {
                 MajorDelta = d;
                 // With 23 or more fine units, the span is split into fifths of d rather than
                 // tenths, which keeps the bottom scale from crowding.
-                MinorDelta = num2 >= 23.0 ? d / 5.0 : d / 10.0;
+                MinorDelta = fineUnits >= 23.0 ? d / 5.0 : d / 10.0;
             }
             else
             {
@@ -192,8 +192,8 @@ namespace SciChart.Charting.Visuals.Axes
             base.DrawTickLabels(canvas, tickCoords, offset);
             if (canvas.Children.IsNullOrEmptyList()) return;
 
-            var num = tickCoords.MajorTickCoordinates.Length;
-            for (int index = 0; index < num; ++index)
+            var majorTickCount = tickCoords.MajorTickCoordinates.Length;
+            for (int index = 0; index < majorTickCount; ++index)
             {
                 // This assumes the base call added exactly one DefaultTickLabel child per major
                 // tick, in tick order.
@@ -439,8 +439,8 @@ namespace SciChart.Charting.Visuals.Axes
                 return;
             // A new provider is initialised against this axis before the redraw uses it. A null
             // value skips Init but still triggers a redraw.
-            if (e.NewValue is ILabelProvider newValue2)
-                newValue2.Init(doubleScaleNumericAxis);
+            if (e.NewValue is ILabelProvider labelProvider)
+                labelProvider.Init(doubleScaleNumericAxis);
             doubleScaleNumericAxis.OnDependencyPropertyChanged();
         }
 

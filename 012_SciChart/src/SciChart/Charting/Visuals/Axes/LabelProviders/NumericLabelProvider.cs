@@ -58,10 +58,10 @@ namespace SciChart.Charting.Visuals.Axes.LabelProviders
                     double tmpExp = exp < 0 ? System.Math.Floor(exp) : System.Math.Ceiling(exp);
                     exp = System.Math.Abs(tmpExp - exp) <= 0.1 ? tmpExp : System.Math.Floor(exp);
                 }
-                var num = dataDouble / System.Math.Pow(axis.LogarithmicBase, exp);
+                var mantissa = dataDouble / System.Math.Pow(axis.LogarithmicBase, exp);
 
                 // Invariant culture keeps '.' as the decimal separator on every machine.
-                dataContext.Text = String.Format(CultureInfo.InvariantCulture, "{0:" + tickFormat + "}", num);
+                dataContext.Text = String.Format(CultureInfo.InvariantCulture, "{0:" + tickFormat + "}", mantissa);
                 dataContext.Exponent = String.Format(CultureInfo.InvariantCulture, "{0:" + baseExpFormat + "}", exp);
 
                 dataContext.HasExponent = true;
