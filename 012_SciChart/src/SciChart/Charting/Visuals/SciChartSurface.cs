@@ -288,8 +288,7 @@ namespace SciChart.Charting.Visuals
             {
                 if (this.StackedColumnsWrapper == null)
                 {
-                    var wrapper = new ColumnSeriesWrapper();
-                    this.StackedColumnsWrapper = wrapper;
+                    this.StackedColumnsWrapper = new ColumnSeriesWrapper();
                 }
                 this.StackedColumnsWrapper.AddSeries(stackedColumn);
             }
@@ -298,8 +297,7 @@ namespace SciChart.Charting.Visuals
             {
                 if (this.StackedBoxPlotWrapper == null)
                 {
-                    var wrapper2 = new StackedBoxPlotRenderer();
-                    this.StackedBoxPlotWrapper = wrapper2;
+                    this.StackedBoxPlotWrapper = new StackedBoxPlotRenderer();
                 }
                 this.StackedBoxPlotWrapper.AddSeries(stackedBoxPlot);
             }
@@ -308,8 +306,7 @@ namespace SciChart.Charting.Visuals
             {
                 if (this.StackedMountainsWrapper == null)
                 {
-                    var wrapper3 = new StackedSeriesWrapper();
-                    this.StackedMountainsWrapper = wrapper3;
+                    this.StackedMountainsWrapper = new StackedSeriesWrapper();
                 }
                 this.StackedMountainsWrapper.AddSeries(stackedMountain);
             }

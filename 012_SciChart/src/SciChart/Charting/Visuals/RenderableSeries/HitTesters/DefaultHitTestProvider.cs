@@ -185,13 +185,13 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                 // A discontinuous date axis can hide gaps, so the data-nearest point may not be
                 // the pixel-nearest one; the neighbour on the mouse side is compared in screen
                 // coordinates and wins if it lies closer.
-                if (RenderableSeries.XAxis is DiscontinuousDateTimeAxis xAxis1)
+                if (RenderableSeries.XAxis is DiscontinuousDateTimeAxis discontinuousXAxis)
                 {
-                    var xValueCoordinate = xAxis1.GetCoordinate(GetXValueByIndex(dataSeries, nearestDataPointIndex));
+                    var xValueCoordinate = discontinuousXAxis.GetCoordinate(GetXValueByIndex(dataSeries, nearestDataPointIndex));
                     var compareIndex = unit.X >= xValueCoordinate ? nearestDataPointIndex + 1 : nearestDataPointIndex - 1;
                     if (compareIndex >= 0 && compareIndex < dataSeries.Count)
                     {
-                        var anotherValueCoordinate = xAxis1.GetCoordinate(GetXValueByIndex(dataSeries, compareIndex));
+                        var anotherValueCoordinate = discontinuousXAxis.GetCoordinate(GetXValueByIndex(dataSeries, compareIndex));
                         var distanceFromNearestPoint = Math.Abs(unit.X - xValueCoordinate);
                         if (Math.Abs(unit.X - anotherValueCoordinate) < distanceFromNearestPoint)
                         {
@@ -309,13 +309,13 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
         {
             // Get the hit test info from the data series
             //The HitTestInfo is in DataSeries index. e.g. the first point has DataIndex of 0
-            foreach (var renderableSeries1 in new[] { RenderableSeries })
+            foreach (var renderableSeries in new[] { RenderableSeries })
             {
                 // Processing bit
-                var dataSeries = renderableSeries1.DataSeries;
+                var dataSeries = renderableSeries.DataSeries;
 
                 // Look up the render pass data of the series                
-                var renderPassData = renderableSeries1.CurrentRenderPassData;
+                var renderPassData = renderableSeries.CurrentRenderPassData;
                 var hitTestInfo = dataSeries.ToHitTestInfo(nearestDataPointIndex);
                 lock (dataSeries.SyncRoot)
                 {
