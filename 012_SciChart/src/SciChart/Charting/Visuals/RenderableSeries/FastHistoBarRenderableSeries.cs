@@ -218,8 +218,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries
         private void DrawHistogramBarForCumulativeMode(IRenderContext2D renderContext, float xAxisCoord, double xCoord, double barThickness, double cumWidth, double yCoord, long totalBidSize, long totalAskSize, double pixelsPerVolumeUnit, double yPrice, double volumeBarHeight)
         {
             var xLeft = yCoord + HorizontalBarSpacing;
-            var halfCandleWidth = xAxisCoord - xCoord;
-            var halfCandleWidth1 = xAxisCoord + xCoord;
+            var barTop = xAxisCoord - xCoord;
+            var barBottom = xAxisCoord + xCoord;
             // When bid equals ask the difference is zero, which selects downCandle.
             var bidAskDifference = totalBidSize - totalAskSize;
             // The style follows the sign of the bid minus ask difference, so only one bar is drawn
@@ -234,8 +234,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             // The bar has a fixed width of barThickness, starting at xLeft. Vertically it spans
             // xAxisCoord ± xCoord. For example, 100 and 4 give 96 to 104.
             xBidAskCoordLeft = xLeft + barThickness;
-            nextPointAsk = new Point(xBidAskCoordLeft, halfCandleWidth + drawStrokeOffset);
-            Point nextPointBid = new Point(xLeft, halfCandleWidth1 - drawStrokeOffset);
+            nextPointAsk = new Point(xBidAskCoordLeft, barTop + drawStrokeOffset);
+            Point nextPointBid = new Point(xLeft, barBottom - drawStrokeOffset);
 
             DrawHistogramBar(renderContext, growthDirection, bidAskDifference, nextPointBid, nextPointAsk, xLeft, showLabel);
         }

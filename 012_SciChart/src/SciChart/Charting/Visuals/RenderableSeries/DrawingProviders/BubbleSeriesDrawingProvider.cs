@@ -214,8 +214,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                             if (hasPaletteProvider)
                             {
                                 int index = bubbleSeries.Indexes[i];
-                                var metadata1 = hasMetadata ? metadata[index] : null;
-                                PointPaletteInfo? markerColor = paletteProvider.OverridePointMarker(RenderableSeries, index, metadata1);
+                                var pointMetadata = hasMetadata ? metadata[index] : null;
+                                PointPaletteInfo? markerColor = paletteProvider.OverridePointMarker(RenderableSeries, index, pointMetadata);
                                 var stroke = markerColor?.Stroke;
                                 argb = stroke.HasValue ? VxColorExtensions.ToArgb(stroke.Value) : (uint?)null;
                             }
@@ -228,8 +228,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                 if (colorValueProvider != null)
                                 {
                                     int index = bubbleSeries.Indexes[i];
-                                    var metadata1 = hasMetadata ? metadata[index] : null;
-                                    zValue = colorValueProvider.GetValue(RenderableSeries, index, metadata1);
+                                    var pointMetadata = hasMetadata ? metadata[index] : null;
+                                    zValue = colorValueProvider.GetValue(RenderableSeries, index, pointMetadata);
                                 }
                                 else
                                 {
@@ -325,8 +325,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     uint? argb = null;
                     if (hasPaletteProvider)
                     {
-                        var metadata1 = hasMetadata ? metadata[index] : null;
-                        var markerColor = paletteProvider.OverridePointMarker(RenderableSeries, index, metadata1);
+                        var pointMetadata = hasMetadata ? metadata[index] : null;
+                        var markerColor = paletteProvider.OverridePointMarker(RenderableSeries, index, pointMetadata);
                         var stroke = markerColor?.Stroke;
                         argb = stroke.HasValue ? VxColorExtensions.ToArgb(stroke.Value) : (uint?)null;
                     }
@@ -336,8 +336,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                         double zValue;
                         if (colorValueProvider != null)
                         {
-                            var metadata1 = hasMetadata ? metadata[index] : null;
-                            zValue = colorValueProvider.GetValue(RenderableSeries, index, metadata1);
+                            var pointMetadata = hasMetadata ? metadata[index] : null;
+                            zValue = colorValueProvider.GetValue(RenderableSeries, index, pointMetadata);
                         }
                         else
                         {

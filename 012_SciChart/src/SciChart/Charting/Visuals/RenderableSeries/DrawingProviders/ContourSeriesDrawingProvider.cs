@@ -56,15 +56,15 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var yStart = renderPassData.YCoordinateCalculator.GetCoordinate(RenderableSeries.DataSeries.YMax.ToDouble());
             var yEnd = renderPassData.YCoordinateCalculator.GetCoordinate(RenderableSeries.DataSeries.YMin.ToDouble());
 
-            var min = Math.Min(xStart, xEnd);
-            var max = Math.Max(xStart, xEnd);
-            var min2 = Math.Min(yStart, yEnd);
-            var max2 = Math.Max(yStart, yEnd);
+            var xMin = Math.Min(xStart, xEnd);
+            var xMax = Math.Max(xStart, xEnd);
+            var yMin = Math.Min(yStart, yEnd);
+            var yMax = Math.Max(yStart, yEnd);
 
             // Width and height swap in a vertical chart to follow the rotated grid.
-            var rectWidth = isVertical ? max2 - min2 : max - min;
-            var rectHeight = isVertical ? max - min : max2 - min2;
-            var rect = new Rect(min, min2, rectWidth, rectHeight);
+            var rectWidth = isVertical ? yMax - yMin : xMax - xMin;
+            var rectHeight = isVertical ? xMax - xMin : yMax - yMin;
+            var rect = new Rect(xMin, yMin, rectWidth, rectHeight);
 
             // Texture drawing is taken only when no condition here holds: any dash pattern, a
             // colour map, Accurate mode, or a hardware, software or fallback context forces line
@@ -78,7 +78,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                            || renderContext is IFallbackRenderContext;
             if (useLines)
             {
-                DrawLineContours(renderContext, renderPassData, rect, height, width, max2, zRange);
+                DrawLineContours(renderContext, renderPassData, rect, height, width, yMax, zRange);
                 return;
             }
             DrawTextureContours(renderContext, renderPassData, rect, height, width, zRange);

@@ -309,17 +309,15 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                 return false;
             }
 
-            // The xd and yd names are swapped relative to their content: xd holds the clipped
-            // radius values and yd the clipped angle values.
-            var xd1 = y1 + t1 * y2MinusY1;
-            var xd2 = y1 + t2 * y2MinusY1;
-            var yd1 = x1 + t1 * x2MinusX1;
-            var yd2 = x1 + t2 * x2MinusX1;
+            var clippedY1 = y1 + t1 * y2MinusY1;
+            var clippedY2 = y1 + t2 * y2MinusY1;
+            var clippedX1 = x1 + t1 * x2MinusX1;
+            var clippedX2 = x1 + t2 * x2MinusX1;
 
-            y1 = xd1;
-            y2 = xd2;
-            x1 = yd1;
-            x2 = yd2;
+            y1 = clippedY1;
+            y2 = clippedY2;
+            x1 = clippedX1;
+            x2 = clippedX2;
             return true;
         }
 
