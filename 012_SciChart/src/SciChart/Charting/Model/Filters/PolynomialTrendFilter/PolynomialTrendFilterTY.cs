@@ -57,7 +57,7 @@ namespace SciChart.Charting.Model.Filters.PolynomialTrendFilter
             var x = new double[count];
             // X values are read by index so the fit uses the same x positions as the source
             // points.
-            Enumerable.Range(0, count).ForEachDo(dxv => x[dxv] = _originalDataSeries.GetXValue(dxv));
+            Enumerable.Range(0, count).ForEachDo(i => x[i] = _originalDataSeries.GetXValue(i));
             PolynomialFitter<double, TY> leastSquares = new PolynomialFitter<double, TY>(x, _originalDataSeries.YValues.ToArray(), _polyOrder);
             PolynomialCoefs = leastSquares.Coefficients;
             // Predicting at the same x yields one fitted value per source point, keeping the

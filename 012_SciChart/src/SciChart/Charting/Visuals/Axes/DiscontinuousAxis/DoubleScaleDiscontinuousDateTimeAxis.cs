@@ -446,27 +446,27 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
                 renderContext.Layers[RenderLayer.AxisMajorGridlines].Enqueue(() => base.DrawGridLines(renderContext, this._minorGridlinesPen, this._topScaleTickCoordinates.MajorTickCoordinates));
             }
 
-            var tickBarSeries = this.AxisBandsProvider;
-            if (tickBarSeries != null)
+            var axisBandsProvider = this.AxisBandsProvider;
+            if (axisBandsProvider != null)
             {
-                tickBarSeries.DrawAxisBands(renderContext, tickCoords);
+                axisBandsProvider.DrawAxisBands(renderContext, tickCoords);
             }
 
             // The axis scale surface is cleared and fully redrawn on every call. Queued work runs
             // when the layers are flushed, before the context is disposed.
-            using (var renderContext2 = this._topScaleHighSpeedRenderSurface.GetRenderContext())
+            using (var scaleRenderContext = this._topScaleHighSpeedRenderSurface.GetRenderContext())
             {
-                renderContext2.Clear();
+                scaleRenderContext.Clear();
 
                 if (this.DrawAxisScaleBands)
                 {
                     // Bands are queued on a lower layer than gridlines, so the gridlines always
                     // draw on top of the bands.
-                    renderContext2.Layers[RenderLayer.AxisBands].Enqueue(() => this.DrawAxisScaleMajorBands(renderContext2, this._bottomScaleTickCoordinates, _topScaleTickCoordinates));
+                    scaleRenderContext.Layers[RenderLayer.AxisBands].Enqueue(() => this.DrawAxisScaleMajorBands(scaleRenderContext, this._bottomScaleTickCoordinates, _topScaleTickCoordinates));
                 }
 
-                renderContext2.Layers[RenderLayer.AxisMajorGridlines].Enqueue(() => this.DrawAxisScaleGridLines(renderContext2, this._bottomScaleTickCoordinates));
-                renderContext2.Layers.Flush();
+                scaleRenderContext.Layers[RenderLayer.AxisMajorGridlines].Enqueue(() => this.DrawAxisScaleGridLines(scaleRenderContext, this._bottomScaleTickCoordinates));
+                scaleRenderContext.Layers.Flush();
             }
         }
 

@@ -76,12 +76,12 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
         public override void OnDraw(IRenderContext2D renderContext, IRenderPassData renderPassData)
         {
-            NativeRenderContext renderContext2 = renderContext as NativeRenderContext;
+            NativeRenderContext nativeContext = renderContext as NativeRenderContext;
             // Both conditions are needed for the native path. A native context whose pass data
             // lacks native coordinate calculators still goes through Draw2d.
-            if (renderContext2 != null && renderPassData.SupportsNativeCoordinateCalculators)
+            if (nativeContext != null && renderPassData.SupportsNativeCoordinateCalculators)
             {
-                Draw3d(renderContext2, renderPassData);
+                Draw3d(nativeContext, renderPassData);
             }
             else
             {

@@ -137,7 +137,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             }
         }
 
-        private unsafe void DrawNative(NativeRenderContext cxt, XyzPointSeries bubbleSeries, bool hasColorMap)
+        private unsafe void DrawNative(NativeRenderContext nativeContext, XyzPointSeries bubbleSeries, bool hasColorMap)
         {
             var paletteProvider = RenderableSeries.PaletteProvider as IPointMarkerPaletteProvider;
             bool hasPaletteProvider = paletteProvider != null;
@@ -147,8 +147,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             // Create bubble fill sprite (either cached or new)
             ISprite2D bubbleFillSprite = vertexColorsEnabled
-                ? CreateCachedBubbleSprite(cxt, _defaultBubbleColor)
-                : CreateCachedBubbleSprite(cxt, DefaultPointColor);
+                ? CreateCachedBubbleSprite(nativeContext, _defaultBubbleColor)
+                : CreateCachedBubbleSprite(nativeContext, DefaultPointColor);
 
             // Prepare colormap settings
             IColorMap colorMap = hasColorMap ? RenderableSeries.ColorMap : null;
@@ -183,7 +183,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 // returned.
                 while (count > 0)
                 {
-                    BRATETORMappedVertexData data = cxt.LockBubbleVertices((uint)count);
+                    BRATETORMappedVertexData data = nativeContext.LockBubbleVertices((uint)count);
 
                     int bubbleVertexCountPerPass = (int)data.m_uiVertexCount;
 
@@ -247,9 +247,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     }
 
                     // The vertex buffer must be unlocked before the batch draw uses it.
-                    cxt.UnlockBubbleVertices();
+                    nativeContext.UnlockBubbleVertices();
 
-                    cxt.DrawRectsBatch(null, bubbleVertexCountPerPass, bubbleFillSprite,
+                    nativeContext.DrawRectsBatch(null, bubbleVertexCountPerPass, bubbleFillSprite,
                         structVertexProcessor,
                         null);
 
@@ -517,7 +517,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             }
         }
 
-        private ISprite2D CreateCachedBubbleSprite(IRenderContext2D cxt, uint argb)
+        private ISprite2D CreateCachedBubbleSprite(IRenderContext2D nativeContext, uint argb)
         {
             if (_spritesCache == null)
             {
@@ -554,14 +554,14 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     });
                 }
 
-                bubbleFillSprite = new SmartDisposable<ISprite2D>(CreateBubbleFillSprite(cxt, fillBrush));
+                bubbleFillSprite = new SmartDisposable<ISprite2D>(CreateBubbleFillSprite(nativeContext, fillBrush));
                 _spritesCache[argb] = bubbleFillSprite;
             }
 
             return bubbleFillSprite.Inner;
         }
 
-        private ISprite2D CreateBubbleFillSprite(IRenderContext2D cxt, Brush fillBrush)
+        private ISprite2D CreateBubbleFillSprite(IRenderContext2D nativeContext, Brush fillBrush)
         {
             // The sprite is drawn at MaxBubbleSizeInPixels and is scaled down to each bubble's
             // bounds when drawn.
@@ -574,10 +574,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             };
 
             // On DirectX versions a texture is created
-            var requiresTexture = cxt is IVxRenderContext;
+            var requiresTexture = nativeContext is IVxRenderContext;
             return requiresTexture
-                ? ((IVxRenderContext)cxt).CreateTexturedSprite(ellipse, TextureFiltering.Linear)
-                : cxt.CreateSprite(ellipse);
+                ? ((IVxRenderContext)nativeContext).CreateTexturedSprite(ellipse, TextureFiltering.Linear)
+                : nativeContext.CreateSprite(ellipse);
         }
 
         /// <summary>
@@ -588,7 +588,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         /// gathered as candidates. Only the single largest point overall is tested first; the rest
         /// go through SetMaxSize.
         /// </summary>
-        private IEnumerable<int> FillCoveredPointsIndexes(IRenderContext2D cxt, IRenderPassData renderpassdata)
+        private IEnumerable<int> FillCoveredPointsIndexes(IRenderContext2D nativeContext, IRenderPassData renderpassdata)
         {
             var indexes = new List<int>();
             var excludeindexes = new List<int>();
@@ -600,7 +600,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var xValues = points.XValues;
             var yValues = points.YValues;
             IList<IComparable> zValues = points.ZPoints;
-            var viewportSize = cxt.ViewportSize;
+            var viewportSize = nativeContext.ViewportSize;
 
             for (int i = 0; i < count; i++)
             {
@@ -645,7 +645,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 var pointX = renderpassdata.XCoordinateCalculator.GetCoordinate(xValues[maxsizeindex]);
                 var pointY = renderpassdata.YCoordinateCalculator.GetCoordinate(yValues[maxsizeindex]);
                 var max = RenderableSeries.MaxBubbleSizeInPixels / 2d;
-                if (IsAtLeastOnePartiallyVisible(pointX, pointY, max, cxt.ViewportSize))
+                if (IsAtLeastOnePartiallyVisible(pointX, pointY, max, nativeContext.ViewportSize))
                 {
                     RenderableSeries.MaxZValue = maxsize;
                 }
@@ -655,7 +655,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     // The excluded point is removed from the candidate list so SetMaxSize does not
                     // test it again.
                     indexes.Remove(maxsizeindex);
-                    RenderableSeries.MaxZValue = SetMaxSize(renderpassdata, indexes, excludeindexes, cxt.ViewportSize, maxZValue);
+                    RenderableSeries.MaxZValue = SetMaxSize(renderpassdata, indexes, excludeindexes, nativeContext.ViewportSize, maxZValue);
                 }
             }
             return excludeindexes;
