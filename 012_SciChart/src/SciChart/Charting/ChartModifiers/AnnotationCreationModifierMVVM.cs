@@ -113,8 +113,8 @@ namespace SciChart.Charting.ChartModifiers
 
         private void UpdateAnnotation(Point startPoint, Point endPoint)
         {
-            var xCalc = ((IAxisCore) GetXAxis(XAxisId)).GetCurrentCoordinateCalculator();
-            var yCalc = ((IAxisCore) GetYAxis(YAxisId)).GetCurrentCoordinateCalculator();
+            var xCalc = GetXAxis(XAxisId).GetCurrentCoordinateCalculator();
+            var yCalc = GetYAxis(YAxisId).GetCurrentCoordinateCalculator();
             // When the X axis is vertical, screen X and Y are swapped so each coordinate goes to
             // the calculator of the axis that runs along it.
             var invertXy = !xCalc.IsHorizontalAxisCalculator;

@@ -519,7 +519,7 @@ namespace SciChart.Charting.ViewportManagers
 
             // A clone keeps the concrete range type, such as DateRange, and leaves the axis's own
             // range unchanged. It relies on every IRange here implementing ICloneable.
-            IRange workingRange = (IRange)((ICloneable)currentRange!).Clone();
+            IRange workingRange = (IRange)currentRange!.Clone();
             try
             {
                 // Range types with narrower storage, such as ticks, may overflow when set from a

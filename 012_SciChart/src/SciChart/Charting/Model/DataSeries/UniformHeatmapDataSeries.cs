@@ -17,7 +17,7 @@ namespace SciChart.Charting.Model.DataSeries
         private static readonly IMath<TY> YMath = GenericMathExt<TY>.Math;
 
         public UniformHeatmapDataSeries(TZ[,] zValues, TX xStart, TX xStep, TY yStart, TY yStep, IPointMetadata[,] metadata = null)
-            : base(zValues, x => XMath.Add(xStart, XMath.Mult(xStep, (double)x)), y => YMath.Add(yStart, YMath.Mult(yStep, (double)y)), metadata)
+            : base(zValues, x => XMath.Add(xStart, XMath.Mult(xStep, x)), y => YMath.Add(yStart, YMath.Mult(yStep, y)), metadata)
         {
             XStart = xStart;
             XStep = xStep;

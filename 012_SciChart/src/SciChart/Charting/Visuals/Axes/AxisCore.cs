@@ -323,8 +323,8 @@ namespace SciChart.Charting.Visuals.Axes
                 {
                     // Undoes the calendar offset from GetRangeVector, turning an offset from
                     // DateTime.MinValue back into a date expressed as a double.
-                    minimum = ((IComparable)dateTimeAxis.Calendar.GetValueByOffset(DateTime.MinValue, minimum)).ToDouble();
-                    maximum = ((IComparable)dateTimeAxis.Calendar.GetValueByOffset(DateTime.MinValue, maximum)).ToDouble();
+                    minimum = dateTimeAxis.Calendar.GetValueByOffset(DateTime.MinValue, minimum).ToDouble();
+                    maximum = dateTimeAxis.Calendar.GetValueByOffset(DateTime.MinValue, maximum).ToDouble();
                 }
 
                 if (axis.IsLogarithmicAxis)
@@ -1085,7 +1085,7 @@ namespace SciChart.Charting.Visuals.Axes
                     EasingFunction = new ExponentialEase { EasingMode = EasingMode.EaseOut, Exponent = 7 }
                 };
                 // Store current range so we can report it when the animation completes
-                var cachedRange = (IRange) ((ICloneable) VisibleRange).Clone();
+                var cachedRange = (IRange) VisibleRange.Clone();
                 ani.Completed += (o, e) =>
                 {
                     // Stop lets the animated VisibleRangePoint return to its base value instead of

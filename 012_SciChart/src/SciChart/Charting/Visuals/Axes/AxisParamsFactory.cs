@@ -8,7 +8,7 @@ namespace SciChart.Charting.Visuals.Axes
         public static AxisParams Create(IAxis axis)
         {
             // An axis with no visible range gets NaN extents rather than a null reference.
-            var visibleRange = ((IAxisParams)axis).VisibleRange ??
+            var visibleRange = axis.VisibleRange ??
                                new SciChart.Data.Model.DoubleRange(Double.NaN, Double.NaN);
 
             var visibleRangeAsDoubleRange = visibleRange.AsDoubleRange();

@@ -141,7 +141,7 @@ namespace SciChart.Charting.Visuals.Axes
         /// <returns></returns>
         protected override IRange CalculateDataRange()
         {
-            var parentSurface = ParentSurface as ISciChartSurface;
+            var parentSurface = ParentSurface;
 
             // Returns null when there is no surface or it has no series.
             return parentSurface == null || parentSurface.RenderableSeries.IsNullOrEmpty()

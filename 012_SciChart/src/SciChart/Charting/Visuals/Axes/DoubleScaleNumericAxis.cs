@@ -260,7 +260,7 @@ namespace SciChart.Charting.Visuals.Axes
                 if (_axisBandsBrush == null || !renderContext.IsCompatibleType<IBrush2D>(_axisBandsBrush))
                 {
                     if (_axisBandsBrush is IDisposable)
-                        ((IDisposable) _axisBandsBrush).Dispose();
+                        _axisBandsBrush.Dispose();
                     _axisBandsBrush = renderContext.CreateBrush(AxisBandsFill, 1.0);
                 }
                 renderContext.Layers[RenderLayer.AxisBands].Enqueue(() => DrawBands(renderContext, _bandTickCoords.MajorTicks, _bandTickCoords.MajorTickCoordinates, _axisBandsBrush));
@@ -399,7 +399,7 @@ namespace SciChart.Charting.Visuals.Axes
             {
                 // A missing or fully transparent pen draws nothing. The pen is still disposed in
                 // finally.
-                if (styledPen == null || styledPen.Color.A == (byte)0) return;
+                if (styledPen == null || styledPen.Color.A == 0) return;
                 foreach (float optimalBakedCoordinate in coordinates)
                     DrawScaleGridLine(renderContext, styledPen, optimalBakedCoordinate, lineStart, lineEnd);
             }
@@ -493,7 +493,7 @@ namespace SciChart.Charting.Visuals.Axes
         {
             public override IList<double> GetMajorTicks(IAxisParams axis)
             {
-                return GetMajorTicks((IRange<double>) axis.VisibleRange.AsDoubleRange(), (IAxisDelta<double>) new DoubleAxisDelta(axis.MinorDelta.ToDouble(), axis.MajorDelta.ToDouble()));
+                return GetMajorTicks(axis.VisibleRange.AsDoubleRange(), new DoubleAxisDelta(axis.MinorDelta.ToDouble(), axis.MajorDelta.ToDouble()));
             }
 
             public override IList<double> GetMinorTicks(IAxisParams axis)
@@ -510,7 +510,7 @@ namespace SciChart.Charting.Visuals.Axes
         {
             public override IList<double> GetMajorTicks(IAxisParams axis)
             {
-                return GetMinorTicks((IRange<double>) axis.VisibleRange.AsDoubleRange(), (IAxisDelta<double>) new DoubleAxisDelta(axis.MinorDelta.ToDouble(), axis.MajorDelta.ToDouble()));
+                return GetMinorTicks(axis.VisibleRange.AsDoubleRange(), new DoubleAxisDelta(axis.MinorDelta.ToDouble(), axis.MajorDelta.ToDouble()));
             }
 
             public override IList<double> GetMinorTicks(IAxisParams axis)

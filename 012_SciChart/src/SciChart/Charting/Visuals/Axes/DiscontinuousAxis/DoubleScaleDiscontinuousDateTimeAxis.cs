@@ -320,7 +320,7 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
 
                 // Ticks left of the visible area are clamped to 0, so a partly visible first
                 // interval centres its label within the visible part.
-                x = Math.Max((float)majorTickCoordinates[tickIndex], 0);
+                x = Math.Max(majorTickCoordinates[tickIndex], 0);
                 var secondCoord = tickIndex < tickCount - 1 ? majorTickCoordinates[tickIndex + 1] : _topScaleHighSpeedRenderSurface.ActualWidth;
                 // Each bottom label is centred in the interval that starts at its tick and ends at
                 // the next tick. The last interval ends at the render surface width. With x = 100,

@@ -56,7 +56,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DataLabelProviders
             var y1Values = dataSeries.Y1Values;
 
             var indexes = dataSeries.Indexes;
-            var xValueProvider = new XValueProvider((IPointSeries) dataSeries, xCoordinateCalculator is ICategoryCoordinateCalculator);
+            var xValueProvider = new XValueProvider(dataSeries, xCoordinateCalculator is ICategoryCoordinateCalculator);
             int index = 0;
             // When the points are too dense, the first point that is not skipped is labelled and
             // the loop ends there.

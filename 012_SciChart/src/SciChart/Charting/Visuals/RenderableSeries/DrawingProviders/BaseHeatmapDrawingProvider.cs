@@ -42,8 +42,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             _isVertical = renderPassData.IsVerticalChart;
 
-            var xIndexRange = ((IHeatmapDataSeries)heatmapDataSeries).GetXIndicesRange(RenderableSeries.XAxis.VisibleRange);
-            var yIndexRange = ((IHeatmapDataSeries)heatmapDataSeries).GetYIndicesRange(RenderableSeries.YAxis.VisibleRange);
+            var xIndexRange = heatmapDataSeries.GetXIndicesRange(RenderableSeries.XAxis.VisibleRange);
+            var yIndexRange = heatmapDataSeries.GetYIndicesRange(RenderableSeries.YAxis.VisibleRange);
 
             // Index ranges are inclusive of their last visible cell; adding one makes Max the
             // exclusive end, so its X/Y value is the far edge of the last cell and Diff below

@@ -78,7 +78,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             // Calculate LastCandleWidth
             var renderPassData = RenderableSeries.CurrentRenderPassData;
             // With no DataPointWidthProvider the width is 0, which the next step turns into -1.
-            RenderableSeries.LastCandleWidth = (int)((int?)RenderableSeries.DataPointWidthProvider?.GetAbsoluteDataPointWidth(renderPassData.PointRange, renderPassData.XCoordinateCalculator) ?? 0);
+            RenderableSeries.LastCandleWidth = (int)(RenderableSeries.DataPointWidthProvider?.GetAbsoluteDataPointWidth(renderPassData.PointRange, renderPassData.XCoordinateCalculator) ?? 0);
 
             // Forces the width to an even number so the body splits into two equal halves about
             // the x centre: 7 becomes 6, while 8 stays 8. A width of 1 or less also drops by one,
@@ -106,10 +106,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             // Set the stroke/fill
             var antiAliasing = StrokeHelper.IsAntiAliased(RenderableSeries.StrokeThickness, RenderableSeries.AntiAliasing);
-            _penUp = _penUp ?? ((RenderContextBase)renderContextCpu).CreatePen(RenderableSeries.StrokeUp, antiAliasing, RenderableSeries.StrokeThickness, RenderableSeries.Opacity, RenderableSeries.StrokeDashArray, PenLineCap.Round);
-            _penDown = _penDown ?? ((RenderContextBase)renderContextCpu).CreatePen(RenderableSeries.StrokeDown, antiAliasing, RenderableSeries.StrokeThickness, RenderableSeries.Opacity, RenderableSeries.StrokeDashArray, PenLineCap.Round);
-            _brushUp = _brushUp ?? ((RenderContextBase)renderContextCpu).CreateBrush(RenderableSeries.FillUp, RenderableSeries.Opacity, TextureMappingMode.PerScreen);
-            _brushDown = _brushDown ?? ((RenderContextBase)renderContextCpu).CreateBrush(RenderableSeries.FillDown, RenderableSeries.Opacity, TextureMappingMode.PerScreen);
+            _penUp = _penUp ?? renderContextCpu.CreatePen(RenderableSeries.StrokeUp, antiAliasing, RenderableSeries.StrokeThickness, RenderableSeries.Opacity, RenderableSeries.StrokeDashArray, PenLineCap.Round);
+            _penDown = _penDown ?? renderContextCpu.CreatePen(RenderableSeries.StrokeDown, antiAliasing, RenderableSeries.StrokeThickness, RenderableSeries.Opacity, RenderableSeries.StrokeDashArray, PenLineCap.Round);
+            _brushUp = _brushUp ?? renderContextCpu.CreateBrush(RenderableSeries.FillUp, RenderableSeries.Opacity, TextureMappingMode.PerScreen);
+            _brushDown = _brushDown ?? renderContextCpu.CreateBrush(RenderableSeries.FillDown, RenderableSeries.Opacity, TextureMappingMode.PerScreen);
 
             IBrush2D brushUp = _brushUp;
             IBrush2D brushDown = _brushDown;
@@ -141,10 +141,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             // needed only as fallbacks for points that the provider leaves unchanged.
             if (strokePaletteProvider != null || fillPaletteProvider != null)
             {
-                strokeUpColorArgb = ((IPathColor)penUp).Color.ToArgb();
-                strokeDownColorArgb = ((IPathColor)penDown).Color.ToArgb();
-                fillUpColorArgb = ((IPathColor)brushUp).Color.ToArgb();
-                fillDownColorArgb = ((IPathColor)brushDown).Color.ToArgb();
+                strokeUpColorArgb = penUp.Color.ToArgb();
+                strokeDownColorArgb = penDown.Color.ToArgb();
+                fillUpColorArgb = brushUp.Color.ToArgb();
+                fillDownColorArgb = brushDown.Color.ToArgb();
                 hasMetadata = RenderableSeries.DataSeries.HasMetadata;
                 metadata = RenderableSeries.DataSeries.Metadata;
             }

@@ -445,8 +445,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 // Coordinates are truncated to whole pixels so thin lines land on pixel
                 // boundaries; the int.MaxValue check above keeps these casts in range.
                 int tempXCoord = (int)xCoord, tempYCoord = (int)yCoord, tempYTransformedCoord = (int)yTransformedCoord;
-                var startPoint = PathGeometryHelper.SwapPointXY(new Point((double)tempXCoord, (double)tempYTransformedCoord), isVertical);
-                var endPoint = PathGeometryHelper.SwapPointXY(new Point((double)tempXCoord, (double)tempYCoord), isVertical);
+                var startPoint = PathGeometryHelper.SwapPointXY(new Point(tempXCoord, tempYTransformedCoord), isVertical);
+                var endPoint = PathGeometryHelper.SwapPointXY(new Point(tempXCoord, tempYCoord), isVertical);
 
                 // Clip the lines to the viewport of the SciChartSurface (prevents perf degradation)
                 RenderContextBase.ClipLineToViewport(ref startPoint, ref endPoint, renderContext.ViewportSize);

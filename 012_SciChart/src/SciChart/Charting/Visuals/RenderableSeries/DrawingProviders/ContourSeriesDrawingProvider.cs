@@ -102,7 +102,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             ComputeHeightMap(height, width, zValues, isVertical, xFlipped, yFlipped);
             _heightTexture = ResourceHelper.RecreateIf<ITexture2D>(_heightTexture, recreateTexture, () =>
             {
-                ((IDisposable)_heightTexture).SafeDispose();
+                _heightTexture.SafeDispose();
                 return CreateTexture(renderContext, width, height);
             });
             _heightTexture.SetFloatData(_heightData);
@@ -134,7 +134,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     // rect and 100 columns, each cell is 4 pixels wide.
                     var cellHeight = rect.Height / rows;
                     var cellWidth = rect.Width / columns;
-                    var useParallel = ((ISciChartSurfaceBase)RenderableSeries.GetParentSurface()).EnableMultiThreadedRendering;
+                    var useParallel = RenderableSeries.GetParentSurface().EnableMultiThreadedRendering;
                     var tracer = new ContourTracer(zValues) { UseParallel = useParallel };
 
                     var index = 0;
@@ -260,7 +260,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             // Each row writes to its own span of the buffer, so rows can be filled in parallel
             // without overlapping.
-            if (((ISciChartSurfaceBase)this.RenderableSeries.GetParentSurface()).EnableMultiThreadedRendering)
+            if (this.RenderableSeries.GetParentSurface().EnableMultiThreadedRendering)
             {
                 Parallel.For(0, textureHeight, fillRow);
                 return;

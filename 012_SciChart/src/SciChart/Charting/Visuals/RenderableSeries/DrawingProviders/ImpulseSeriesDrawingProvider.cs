@@ -97,7 +97,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             // The pen is created only when the begin-pass step has cleared it, so unchanged
             // settings reuse one pen across frames.
-            this.callBackPen = this.callBackPen ?? ((IRenderContext2D)renderContext).CreatePen(RenderableSeries.Stroke, antiAliasing, thickness,
+            this.callBackPen = this.callBackPen ?? renderContext.CreatePen(RenderableSeries.Stroke, antiAliasing, thickness,
                 RenderableSeries.Opacity, null, PenLineCap.Round);
 
             {

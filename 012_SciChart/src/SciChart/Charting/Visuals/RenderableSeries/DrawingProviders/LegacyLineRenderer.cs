@@ -62,7 +62,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             this.hasDrawingManager = services != null && services.HasService<IDrawingManager>();
             IDrawingManager service = this.hasDrawingManager ? renderSeries.Services?.GetService<IDrawingManager>() : null;
             this.drawingManager = service;
-            IDataDistributionProvider r = (IDataDistributionProvider)renderSeries.DataSeries;
+            IDataDistributionProvider r = renderSeries.DataSeries;
             // A null result means the data series does not implement the distribution provider;
             // GetValueOrDefault later treats that as containing no NaN.
             bool? nullable = r != null ? new bool?(r.DataContainsNaN) : new bool?();

@@ -156,7 +156,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             if (_pen == null)
             {
-                _pen = ((IRenderContext2D)nativeRenderContext).CreatePen(_penCacheKey.Stroke, _penCacheKey.AntiAliasing, thickness, _penCacheKey.Opacity, _penCacheKey.StrokeDashArray, System.Windows.Media.PenLineCap.Round);
+                _pen = nativeRenderContext.CreatePen(_penCacheKey.Stroke, _penCacheKey.AntiAliasing, thickness, _penCacheKey.Opacity, _penCacheKey.StrokeDashArray, System.Windows.Media.PenLineCap.Round);
             }
 
             var vertexBufferRenderContext = nativeRenderContext as NativeRenderContext;
@@ -209,7 +209,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 colorVertexProcessorArgs.m_bVerticalChart = !xCoordinateCalculator.IsHorizontalAxisCalculator;
                 colorVertexProcessorArgs.m_bCloseNaNGaps = _drawNaNsAsGaps == false;
                 colorVertexProcessorArgs.m_bCalculateOffsets = _pen.HasDashes;
-                colorVertexProcessorArgs.m_bForceBoundaryValuesClamp = ((IDataDistributionProvider)RenderableSeries.DataSeries).DataContainsBoundaryValues;
+                colorVertexProcessorArgs.m_bForceBoundaryValuesClamp = RenderableSeries.DataSeries.DataContainsBoundaryValues;
                 
                 // The buffer may return fewer vertices than requested, so points are drawn in as
                 // many batches as needed.

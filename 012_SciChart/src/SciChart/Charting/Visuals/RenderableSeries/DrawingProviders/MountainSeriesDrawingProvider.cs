@@ -136,10 +136,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             if (_pen == null)
             {
-                _pen = ((RenderContextBase)dc).CreatePen(_penKey.Stroke, _penKey.AntiAliasing, lineThickness, _penKey.Opacity, _penKey.StrokeDashArray, PenLineCap.Round);
+                _pen = dc.CreatePen(_penKey.Stroke, _penKey.AntiAliasing, lineThickness, _penKey.Opacity, _penKey.StrokeDashArray, PenLineCap.Round);
             }
             if (_brush == null)
-                _brush = ((RenderContextBase)dc).CreateBrush(RenderableSeries.Fill, RenderableSeries.Opacity);
+                _brush = dc.CreateBrush(RenderableSeries.Fill, RenderableSeries.Opacity);
             // The brush is refreshed each draw, so Fill and Opacity stay current even when the
             // cached instance is reused.
             dc.UpdateBrush(_brush, RenderableSeries.Fill, RenderableSeries.Opacity);
@@ -191,7 +191,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     processorArgs.m_pYCalc = nativePointLineSeriesY;
                     // Assumes the data series implements IDataDistributionProvider, because this
                     // cast throws otherwise.
-                    processorArgs.m_bForceBoundaryValuesClamp = ((IDataDistributionProvider)RenderableSeries.DataSeries).DataContainsBoundaryValues;
+                    processorArgs.m_bForceBoundaryValuesClamp = RenderableSeries.DataSeries.DataContainsBoundaryValues;
                     processorArgs.m_bCalculateOffsetsXY = doDashes;
                     processorArgs.m_bCalculateOffsetsXY1 = false;
                     processorArgs.m_bForceShaderMethod = true;

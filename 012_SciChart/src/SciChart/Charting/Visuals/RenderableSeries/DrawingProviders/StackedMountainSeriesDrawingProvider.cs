@@ -106,12 +106,12 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
             if (_pen2d == null)
             {
-                _pen2d = ((RenderContextBase)nativeContext).CreatePen(this.RenderableSeries.Stroke, this.RenderableSeries.AntiAliasing, (float)this.RenderableSeries.StrokeThickness, this.RenderableSeries.Opacity, this.RenderableSeries.StrokeDashArray, PenLineCap.Round);
+                _pen2d = nativeContext.CreatePen(this.RenderableSeries.Stroke, this.RenderableSeries.AntiAliasing, (float)this.RenderableSeries.StrokeThickness, this.RenderableSeries.Opacity, this.RenderableSeries.StrokeDashArray, PenLineCap.Round);
             }
 
             if (_brush2d == null)
             {
-                _brush2d = ((RenderContextBase)nativeContext).CreateBrush(this.RenderableSeries.Fill, this.RenderableSeries.Opacity, default(TextureMappingMode));
+                _brush2d = nativeContext.CreateBrush(this.RenderableSeries.Fill, this.RenderableSeries.Opacity, default(TextureMappingMode));
             }
 
             // The cached brush is refreshed every frame so fill and opacity match the series even

@@ -231,7 +231,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             // Called once before any row is filled, including before the parallel rows start.
             context.PeakDetector.OnBeginHeatmapDraw(_zValues, RenderableSeries);
 
-            if (((ISciChartSurfaceBase)RenderableSeries.GetParentSurface()).EnableMultiThreadedRendering)
+            if (RenderableSeries.GetParentSurface().EnableMultiThreadedRendering)
             {
                 // Each row writes only its own slice, from y * TextureWidth up to the next row's
                 // start, so the parallel rows never write to the same element.
@@ -261,7 +261,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 XIncrement = xInc,
             };
 
-            if (((ISciChartSurfaceBase)RenderableSeries.GetParentSurface()).EnableMultiThreadedRendering)
+            if (RenderableSeries.GetParentSurface().EnableMultiThreadedRendering)
             {
                 Parallel.For(0, textureHeight, context.FillRow);
                 return;

@@ -156,7 +156,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 var strokePen = upCandle ? _strokeUpPen : _strokeDownPen;
                 var fillBrush = upCandle ? _fillUpBrush : _fillDownBrush;
 
-                int index = (int) idx[i];
+                int index = idx[i];
                 // Metadata is looked up by the point's index in the data series, not by the loop
                 // position, so it still lines up when the point series is resampled.
                 IPointMetadata pointMetadata = hasMetadata ? metadata[index] : null;

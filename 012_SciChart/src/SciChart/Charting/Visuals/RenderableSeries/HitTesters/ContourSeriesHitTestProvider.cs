@@ -27,7 +27,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                 var yValue = RenderableSeries.CurrentRenderPassData.YCoordinateCalculator.GetDataValue(rawPoint.Y);
                 // The cell is found from the data values at the point, so the hit test radius has
                 // no effect here.
-                hitTestInfo = ((IHeatmapDataSeries)heatmapDataSeries).ToHitTestInfo((IComparable)xValue, (IComparable)yValue);
+                hitTestInfo = heatmapDataSeries.ToHitTestInfo(xValue, yValue);
                 hitTestInfo.HitTestPoint = rawPoint;
 
                 var contourInfo = ContourStepExtensions.ComputeContourRange(RenderableSeries);
@@ -39,7 +39,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                 // Rounding up snaps to the band's upper edge; with ZMin 0, step 10 and Z 23 the
                 // index is 3, reported as 30.
                 var index = (int)Math.Ceiling((zMin - contourInfo.ZMin) / zDelta);
-                hitTestInfo.ZValue = (IComparable)(contourInfo.ZMin + index * zDelta);
+                hitTestInfo.ZValue = contourInfo.ZMin + index * zDelta;
             }
             return hitTestInfo;
         }

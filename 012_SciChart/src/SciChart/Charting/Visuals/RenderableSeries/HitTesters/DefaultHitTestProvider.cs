@@ -257,7 +257,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                 {
                     var index = (int)xDataValue;
                     var valueLeft = categoryCoordinateCalculator.TransformIndexToData(index).ToDouble();
-                    var xLeft = ((IAxisCore)RenderableSeries.XAxis).GetCoordinate((IComparable)index);
+                    var xLeft = RenderableSeries.XAxis.GetCoordinate(index);
 
                     var isLeftToRight = xLeft <= rawPoint.X;
                     // The neighbour lies to the right unless the mouse is left of the index or the
@@ -269,7 +269,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                     if (index != indexCompare)
                     {
                         var valueRight = categoryCoordinateCalculator.TransformIndexToData(indexCompare).ToDouble();
-                        var xRight = ((IAxisCore)RenderableSeries.XAxis).GetCoordinate((IComparable)indexCompare);
+                        var xRight = RenderableSeries.XAxis.GetCoordinate(indexCompare);
                         // When the neighbour lies on the left, the pair is swapped so that t is
                         // always measured from the left point.
                         if (!isLeftToRight)
@@ -594,7 +594,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                 // Category calculators take indices, so data values are first turned back into
                 // indices.
                 if (xCalc is ICategoryCoordinateCalculator<DateTime> dateTimeCategory)
-                    xDataValue = ((ICategoryCoordinateCalculator)dateTimeCategory).TransformDataToIndex((IComparable)xDataValue);
+                    xDataValue = dateTimeCategory.TransformDataToIndex(xDataValue);
                 else if (xCalc is ICategoryCoordinateCalculator<double> doubleCategory)
                 {
                     xDataValue = doubleCategory.TransformDataToIndex(xDataValue);

@@ -32,7 +32,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
 
                 var dataValueX = renderPassData.XCoordinateCalculator.GetDataValue(x);
                 var dataValueY = renderPassData.YCoordinateCalculator.GetDataValue(y);
-                hitTestInfo = ((IHeatmapDataSeries)heatmapDataSeries).ToHitTestInfo(dataValueX, dataValueY);
+                hitTestInfo = heatmapDataSeries.ToHitTestInfo(dataValueX, dataValueY);
                 // The reported point stays at the mouse position, not at a cell center.
                 hitTestInfo.HitTestPoint = rawPoint;
             }

@@ -37,7 +37,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
 
                     var valueX = RenderableSeries.XAxis.GetDataValue(newHitTestPoint.X);
                     var valueY = RenderableSeries.YAxis.GetDataValue(newHitTestPoint.Y);
-                    result = ((IHeatmapDataSeries)parentSeries).ToHitTestInfo(valueX, valueY);
+                    result = parentSeries.ToHitTestInfo(valueX, valueY);
                     // The reported point is the original mouse position, not the rotated one.
                     result.HitTestPoint = rawPoint;
                 }

@@ -208,8 +208,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
             var modifiedPoint = transformation.Transform(interpolatedPoint);
 
             // The start angle removed earlier is added back before converting to data values.
-            nearestHitResult.XValue = (IComparable)xAxis.GetDataValue(modifiedPoint.X + startAngle);
-            nearestHitResult.YValue = (IComparable)yAxis.GetDataValue(modifiedPoint.Y);
+            nearestHitResult.XValue = xAxis.GetDataValue(modifiedPoint.X + startAngle);
+            nearestHitResult.YValue = yAxis.GetDataValue(modifiedPoint.Y);
             nearestHitResult.HitTestPoint = modifiedPoint;
             nearestHitResult.IsHit = PointUtil.DistanceFromLine(unshiftedHtPoint, unshiftedStartPoint, unshiftedEndPoint, isLineSegment: true) < hitTestRadius;
             // The index moves to whichever end point the projected spot is closer to. With t = 0.4

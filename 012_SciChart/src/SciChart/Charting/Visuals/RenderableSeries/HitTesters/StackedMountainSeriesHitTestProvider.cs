@@ -73,7 +73,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                         {
                             return
                                 ((IComparable)
-                                    ((IDataSeries)this.RenderableSeries.DataSeries).YValues[index])
+                                    this.RenderableSeries.DataSeries.YValues[index])
                                     .ToDouble();
                         });
 

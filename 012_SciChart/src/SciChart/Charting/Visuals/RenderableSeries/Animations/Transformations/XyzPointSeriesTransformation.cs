@@ -18,7 +18,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.Animations.Transformations
         {
             if (RenderableSeries.DataSeries is IXyzDataSeries series)
             {
-                ((IList<IComparable>)pointSeries.ZPoints)[pointSeriesIndex] = Convert.ToDouble(series.ZValues[originalIndex]) * currentProgress;
+                pointSeries.ZPoints[pointSeriesIndex] = Convert.ToDouble(series.ZValues[originalIndex]) * currentProgress;
             }
         }
     }
