@@ -383,7 +383,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 double xCoord2 = xCoord + halfColumnWidth;
 
                 // Coordinates beyond int.MaxValue are skipped because they cannot be rasterised.
-                if (columnTop > 2147483647 || xCoord2 > 2147483647)
+                if (columnTop > int.MaxValue || xCoord2 > int.MaxValue)
                 {
                     continue;
                 }
@@ -437,7 +437,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 }
 
                 var xCoord = xCalc.GetCoordinate(hzDataCoords[i]);
-                if (xCoord > 2147483647 || yTransformedCoord > 2147483647)
+                if (xCoord > int.MaxValue || yTransformedCoord > int.MaxValue)
                 {
                     continue;
                 }
