@@ -49,8 +49,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         public LegacyLineRenderer(IRenderableSeries renderSeries, bool isDigitalLine, double[] strokeDashArray = null)
         {
             renderableSeries = renderSeries;
-            Color seriesStroke = renderSeries.Stroke;
-            stroke = seriesStroke;
+            stroke = renderSeries.Stroke;
             strokeThickness = renderSeries.StrokeThickness;
             antiAliasing = renderSeries.AntiAliasing;
             opacity = renderSeries.Opacity;
@@ -60,33 +59,31 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             strokePaletteProvider = renderSeries.PaletteProvider as IStrokePaletteProvider;
             IServiceContainer services = renderSeries.Services;
             this.hasDrawingManager = services != null && services.HasService<IDrawingManager>();
-            IDrawingManager service = this.hasDrawingManager ? renderSeries.Services?.GetService<IDrawingManager>() : null;
-            this.drawingManager = service;
-            IDataDistributionProvider r = renderSeries.DataSeries;
-            // A null result means the data series does not implement the distribution provider;
-            // GetValueOrDefault later treats that as containing no NaN.
-            bool? nullable = r != null ? new bool?(r.DataContainsNaN) : new bool?();
-            this.dataContainsNaN = nullable;
-            IDataSeries t = renderSeries.DataSeries;
+            this.drawingManager = this.hasDrawingManager ? renderSeries.Services?.GetService<IDrawingManager>() : null;
+            IDataDistributionProvider distributionProvider = renderSeries.DataSeries;
+            // A null result means the series has no data series; GetValueOrDefault later treats
+            // that as containing no NaN.
+            this.dataContainsNaN = distributionProvider != null ? new bool?(distributionProvider.DataContainsNaN) : new bool?();
+            IDataSeries dataSeries = renderSeries.DataSeries;
             bool seriesHasMetadata;
-            if (t == null)
+            if (dataSeries == null)
             {
                 seriesHasMetadata = false;
             }
             else
             {
-                seriesHasMetadata = t.HasMetadata;
+                seriesHasMetadata = dataSeries.HasMetadata;
             }
             this.hasMetadata = seriesHasMetadata;
-            IDataSeries u = renderSeries.DataSeries;
+            IDataSeries metadataSeries = renderSeries.DataSeries;
             IList<IPointMetadata> list;
-            if (u == null)
+            if (metadataSeries == null)
             {
                 list = null;
             }
             else
             {
-                list = u.Metadata;
+                list = metadataSeries.Metadata;
             }
             this.metadata = list;
             this.seriesAnimation = renderSeries.SeriesAnimation;
