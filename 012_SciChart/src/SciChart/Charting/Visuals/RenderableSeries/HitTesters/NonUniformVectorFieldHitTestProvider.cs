@@ -23,14 +23,14 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
         protected override HitTestInfo HitTestInternal(Point rawPoint, double hitTestRadius, bool interpolate)
         {
             var renderableSeries = RenderableSeries;
-            var database = renderableSeries?.CurrentRenderPassData;
+            var renderPassData = renderableSeries?.CurrentRenderPassData;
             var dataSeries = renderableSeries?.DataSeries;
 
             // Returns an empty result when there is no data, when the series does not provide flat
             // vector-field arrays, or before the first render pass.
             if (dataSeries == null || dataSeries.Count == 0
                 || !(dataSeries is IFlatVectorFieldData vectorFieldDataSeries)
-                || database == null)
+                || renderPassData == null)
             {
                 return HitTestInfo.Empty;
             }
@@ -42,8 +42,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                 return HitTestInfo.Empty;
             }
 
-            var xCoordinateCalculator = database.XCoordinateCalculator;
-            var yCoordinateCalculator = database.YCoordinateCalculator;
+            var xCoordinateCalculator = renderPassData.XCoordinateCalculator;
+            var yCoordinateCalculator = renderPassData.YCoordinateCalculator;
 
             var xCoords = vectorFieldDataSeries.GetFlatXValuesArrayForEditing();
             var yCoords = vectorFieldDataSeries.GetFlatYValuesArrayForEditing();

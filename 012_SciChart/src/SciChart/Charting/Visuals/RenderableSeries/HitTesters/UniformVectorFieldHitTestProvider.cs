@@ -17,34 +17,34 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
 
         protected override HitTestInfo HitTestInternal(Point rawPoint, double hitTestRadius, bool interpolate)
         {
-            var rs = this.RenderableSeries;
-            var rpd = rs?.CurrentRenderPassData;
-            var dataSeries = rs?.DataSeries;
-            var ds = dataSeries as IVectorFieldSource;
+            var renderableSeries = this.RenderableSeries;
+            var renderPassData = renderableSeries?.CurrentRenderPassData;
+            var dataSeries = renderableSeries?.DataSeries;
+            var vectorFieldSource = dataSeries as IVectorFieldSource;
 
-            if (dataSeries == null || dataSeries.Count == 0 || ds == null || rpd == null)
+            if (dataSeries == null || dataSeries.Count == 0 || vectorFieldSource == null || renderPassData == null)
             {
                 return HitTestInfo.Empty;
             }
 
-            var visibleIndices = rs.GetVisibleIndices();
+            var visibleIndices = renderableSeries.GetVisibleIndices();
             if (visibleIndices.Count == 0)
             {
                 return HitTestInfo.Empty;
             }
 
-            var xCalc = rpd.XCoordinateCalculator;
-            var yCalc = rpd.YCoordinateCalculator;
+            var xCalc = renderPassData.XCoordinateCalculator;
+            var yCalc = renderPassData.YCoordinateCalculator;
 
             double x = xCalc.GetDataValue(rawPoint.X);
             double y = yCalc.GetDataValue(rawPoint.Y);
 
-            int XCount = ds.XCount;
-            int YCount = ds.YCount;
-            double XStart = ds.XStart;
-            double XStep = ds.XStep;
-            double YStart = ds.YStart;
-            double YStep = ds.YStep;
+            int XCount = vectorFieldSource.XCount;
+            int YCount = vectorFieldSource.YCount;
+            double XStart = vectorFieldSource.XStart;
+            double XStep = vectorFieldSource.XStep;
+            double YStart = vectorFieldSource.YStart;
+            double YStep = vectorFieldSource.YStep;
 
             // Rounds to the nearest grid column and clamps into 0..XCount-1, so a mouse outside
             // the grid still picks the edge vector.
@@ -82,8 +82,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                 }
             }
 
-            double[,] xVectors = ds.GetDxSource();
-            double[,] yVectors = ds.GetDySource();
+            double[,] xVectors = vectorFieldSource.GetDxSource();
+            double[,] yVectors = vectorFieldSource.GetDySource();
 
             double vx = xVectors[i, j];
             double vy = yVectors[i, j];
@@ -107,9 +107,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                 pixelBaseY,
                 xCalc,
                 yCalc,
-                rs.LengthMode,
-                rs.MagnitudeScale,
-                rs.PixelLength,
+                renderableSeries.LengthMode,
+                renderableSeries.MagnitudeScale,
+                renderableSeries.PixelLength,
                 out double headX,
                 out double headY);
 
@@ -130,7 +130,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.HitTesters
                 pixelBaseX,
                 pixelBaseY,
                 isHit,
-                ds);
+                vectorFieldSource);
         }
     }
 }
