@@ -96,8 +96,8 @@ namespace SciChart.Charting.Common.Extensions
                 if (strokePaletteProvider != null)
                 {
                     // A null from the palette provider keeps the colour chosen above.
-                    Color? nullable = strokePaletteProvider.OverrideStrokeColor(rSeries, hitTestInfo.DataSeriesIndex, hitTestInfo.Metadata);
-                    serColor = nullable.GetValueOrDefault(serColor);
+                    Color? overrideColor = strokePaletteProvider.OverrideStrokeColor(rSeries, hitTestInfo.DataSeriesIndex, hitTestInfo.Metadata);
+                    serColor = overrideColor.GetValueOrDefault(serColor);
                 }
                 IFillPaletteProvider fillPaletteProvider = rSeries.PaletteProvider as IFillPaletteProvider;
                 if (fillPaletteProvider != null)

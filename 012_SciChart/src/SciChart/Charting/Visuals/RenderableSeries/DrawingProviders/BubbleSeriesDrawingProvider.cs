@@ -368,8 +368,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         {
             var bubbleColor = DefaultPointColor;
 
-            var dictionary = _spritesCache;
-            if (dictionary != null)
+            var spritesCache = _spritesCache;
+            if (spritesCache != null)
             {
                 if (_spritesCache.TryGetValue(bubbleColor, out var fillSprite) 
                     && !renderContext2D.IsCompatibleType<ISprite2D>(fillSprite.Inner))

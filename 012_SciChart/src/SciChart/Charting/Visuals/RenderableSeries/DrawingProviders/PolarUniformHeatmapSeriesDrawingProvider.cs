@@ -274,19 +274,19 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 this._arrayToFill = GetVertexArray<float>(this._arrayToFill, arrayHeight * arrayWidth);
             }
 
-            var array = series.GetZValuesAsDoubles();
+            var zValues = series.GetZValuesAsDoubles();
 
             var height = series.ArrayHeight;
 
             // Walks column-major: i = column * height + row, matching the transposed texture
             // layout.
-            for (var i = 0; i < array.Length; i++)
+            for (var i = 0; i < zValues.Length; i++)
             {
                 var row = i % height;
 
                 var column = i / height;
 
-                this._arrayToFill[i] = (float)array[row, column];
+                this._arrayToFill[i] = (float)zValues[row, column];
             }
 
             this._texture.SetFloatData(this._arrayToFill);
