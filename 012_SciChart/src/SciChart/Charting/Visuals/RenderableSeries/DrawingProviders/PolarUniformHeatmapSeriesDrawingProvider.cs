@@ -193,7 +193,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 uBottom = this._y1;
             }
 
-            this._count = cellCount * 6;
+            this._count = cellCount * VERTICES_PER_CELL;
 
             var i = 0;
 
