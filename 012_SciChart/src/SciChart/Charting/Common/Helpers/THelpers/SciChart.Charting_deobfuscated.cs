@@ -382,7 +382,7 @@ namespace SciChart.Charting.Common.Helpers.Strategies
 			this.bitmapSprite = bitmapSpriteBase;
 			this.spriteCache = new Dictionary<FontCacheKey, ISprite2D>();
 		}
-		public override ISprite2D DrawPointMarkers(IRenderContext2D context, Color strokeColor, Color strokeBrush, System.Windows.Size spriteSize, Action<IRenderContext2D, IPen2D, IBrush2D> renderToCacheMethod)
+		public override ISprite2D DrawPointMarkers(IRenderContext2D context, Color strokeColor, Color fillColor, System.Windows.Size spriteSize, Action<IRenderContext2D, IPen2D, IBrush2D> renderToCacheMethod)
 		{
 			Canvas canvas = new Canvas
 			{
@@ -401,7 +401,7 @@ namespace SciChart.Charting.Common.Helpers.Strategies
 			}, canvas, new System.Windows.Size(spriteSize.Width, spriteSize.Height), this.spriteCache))
 			{
 				IPen2D pen = fallbackRenderContext.CreatePen(strokeColor, this.bitmapSprite.AntiAliasing, (float)this.bitmapSprite.StrokeThickness.RoundOff(), this.bitmapSprite.Opacity, null, PenLineCap.Flat);
-				IBrush2D brush = fallbackRenderContext.CreateBrush(strokeBrush, this.bitmapSprite.Opacity, null);
+				IBrush2D brush = fallbackRenderContext.CreateBrush(fillColor, this.bitmapSprite.Opacity, null);
 				fallbackRenderContext.DisposeResourceAfterDraw(pen);
 				fallbackRenderContext.DisposeResourceAfterDraw(brush);
 				renderToCacheMethod(fallbackRenderContext, pen, brush);
