@@ -91,17 +91,17 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DataLabelProviders
 
                 // The cached extents come from MaxValues and MinValues. The label anchor itself
                 // sits at YValues.
-                var max = yCoordCalc.GetCoordinate(maxValues[i]);
-                var min = yCoordCalc.GetCoordinate(yValue);
-                var median = yCoordCalc.GetCoordinate(minValues[i]);
+                var maxCoordinate = yCoordCalc.GetCoordinate(maxValues[i]);
+                var medianCoordinate = yCoordCalc.GetCoordinate(yValue);
+                var minCoordinate = yCoordCalc.GetCoordinate(minValues[i]);
 
                 // Keyed by the data index, not the loop position, so it matches DataLabel.Key in
                 // GetLabelPosition.
-                _cache[index] = new BoxExtents { MaxCoordinate = max, MinCoordinate = median };
+                _cache[index] = new BoxExtents { MaxCoordinate = maxCoordinate, MinCoordinate = minCoordinate };
 
                 // In a vertical chart the Y coordinate is horizontal, so the X and Y components
                 // are swapped.
-                var position = isVerticalChart ? new Point(min, valueTransformed) : new Point(valueTransformed, min);
+                var position = isVerticalChart ? new Point(medianCoordinate, valueTransformed) : new Point(valueTransformed, medianCoordinate);
 
                 if (tooDense)
                 {

@@ -87,16 +87,16 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DataLabelProviders
 
                 var valueTransformed = xCoordCalc.GetCoordinate(xValue);
 
-                var max = yCoordCalc.GetCoordinate(highValues[i]);
-                var min = yCoordCalc.GetCoordinate(yValue);
-                var bottom = yCoordCalc.GetCoordinate(lowValues[i]);
+                var highCoordinate = yCoordCalc.GetCoordinate(highValues[i]);
+                var yCoordinate = yCoordCalc.GetCoordinate(yValue);
+                var lowCoordinate = yCoordCalc.GetCoordinate(lowValues[i]);
 
                 // Keyed by the data index, matching DataLabel.Key. The label anchor itself is at
                 // YValues.
-                _cache[index] = new ErrorBarExtents { HighCoordinate = max, LowCoordinate = bottom };
+                _cache[index] = new ErrorBarExtents { HighCoordinate = highCoordinate, LowCoordinate = lowCoordinate };
 
                 // Axes are swapped in a vertical chart.
-                var position = isVerticalChart ? new Point(min, valueTransformed) : new Point(valueTransformed, min);
+                var position = isVerticalChart ? new Point(yCoordinate, valueTransformed) : new Point(valueTransformed, yCoordinate);
 
                 if (tooDense)
                 {

@@ -316,13 +316,13 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                                                     this.RenderableSeries,
                                                     dataPointIndex,
                                                     customPointMetadata);
-                                                var colIndex =
+                                                var fillArgb =
                                                     fillCache.GetArgb(fill);
-                                                if (colIndex != null)
+                                                if (fillArgb != null)
                                                 {
                                                     vertexPointer[pointIndexInVertexBuffer].FillColorPaletteIndex =
                                                         this._bratetorPalette.AddColor(
-                                                            colIndex.Value);
+                                                            fillArgb.Value);
                                                 }
                                                 else
                                                 {
