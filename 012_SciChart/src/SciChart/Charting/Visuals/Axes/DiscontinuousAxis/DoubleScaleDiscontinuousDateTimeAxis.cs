@@ -422,13 +422,13 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
                     // current render context. The previous brush is disposed first.
                     if (this._axisBandsBrush == null || !renderContext.IsCompatibleType<IBrush2D>(this._axisBandsBrush))
                     {
-                        var currentValue = (IDisposable)this._axisBandsBrush;
-                        if (currentValue == null)
+                        var previousBrush = (IDisposable)this._axisBandsBrush;
+                        if (previousBrush == null)
                         {
                         }
                         else
                         {
-                            currentValue.Dispose();
+                            previousBrush.Dispose();
                         }
 
                         this._axisBandsBrush = renderContext.CreateBrush(this.AxisBandsFill, 1d);
@@ -638,11 +638,11 @@ namespace SciChart.Charting.Visuals.Axes.DiscontinuousAxis
         /// </summary>
         private static void OnDependencyPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
-            var series = d as DoubleScaleDiscontinuousDateTimeAxis;
+            var axis = d as DoubleScaleDiscontinuousDateTimeAxis;
 
-            if (series != null)
+            if (axis != null)
             {
-                series.OnDependencyPropertyChanged();
+                axis.OnDependencyPropertyChanged();
             }
         }
 
