@@ -13,7 +13,7 @@ namespace SciChart.Charting.ViewportManagers
     /// </summary>
     public abstract class ViewportManagerBase : IViewportManager
     {
-        private ISciChartSurface _scs;
+        private ISciChartSurface _parentSurface;
 
         public IServiceContainer Services { get; set; }
 
@@ -21,19 +21,19 @@ namespace SciChart.Charting.ViewportManagers
 
         protected ISciChartSurface ParentSurface
         {
-            get { return _scs; }
+            get { return _parentSurface; }
         }
 
         public virtual void AttachSciChartSurface(ISciChartSurface scs)
         {
-            _scs = scs;
+            _parentSurface = scs;
             Services = scs.Services;
             IsAttached = true;
         }
 
         public virtual void DetachSciChartSurface()
         {
-            _scs = null;
+            _parentSurface = null;
             Services = null;
             IsAttached = false;
         }
