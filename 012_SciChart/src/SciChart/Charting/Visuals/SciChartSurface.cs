@@ -51,9 +51,9 @@ namespace SciChart.Charting.Visuals
             }
             if (e.NewItems != null)
             {
-                foreach (var axis2 in e.NewItems)
+                foreach (var axis in e.NewItems)
                 {
-                    this.AttachAxis((IAxis) axis2, false);
+                    this.AttachAxis((IAxis) axis, false);
                 }
             }
             // On Reset, OldItems is empty, so axes that are still parented must be found through
@@ -96,9 +96,9 @@ namespace SciChart.Charting.Visuals
             }
             if (e.NewItems != null)
             {
-                foreach (var axis2 in e.NewItems)
+                foreach (var axis in e.NewItems)
                 {
-                    this.AttachAxis((IAxis) axis2, true);
+                    this.AttachAxis((IAxis) axis, true);
                 }
             }
             if (e.Action == NotifyCollectionChangedAction.Reset)

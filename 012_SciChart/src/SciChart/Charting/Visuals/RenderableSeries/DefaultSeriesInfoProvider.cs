@@ -67,7 +67,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             // Every series gets a Y column. Xyy series also get a Y1 column.
             var rSeries = seriesInfo.RenderableSeries;
             var bandRSeries = rSeries as FastBandRenderableSeries;
-            var dataSeries2 = rSeries.DataSeries as IXyyDataSeries;
+            var xyyDataSeries = rSeries.DataSeries as IXyyDataSeries;
             var tooltipYColumn = new DataColumnInfo(rSeries)
             {
                 DataColumnName = StringResources.GetString(4416),
@@ -84,7 +84,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries
                 {
                     DataColumnName = "Y1 Value",
                     ColorSource = ((bandRSeries != null) ? bandRSeries.StrokeY1 : rSeries.Stroke),
-                    LastDataValue = DataColumnInfo.GetLastDataValue(dataSeries2?.Y1Values),
+                    LastDataValue = DataColumnInfo.GetLastDataValue(xyyDataSeries?.Y1Values),
                     HitTestValue = hitTestInfo.Y1Value
                 };
                 seriesInfo.DataColumnInfo.Add(tooltipY1Column);
