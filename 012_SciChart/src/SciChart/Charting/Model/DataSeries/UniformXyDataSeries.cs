@@ -843,20 +843,20 @@ namespace SciChart.Charting.Model.DataSeries
                 }
                 else
                 {
-                    var min1 = visibleRange.Min.ToDouble();
-                    var max1 = visibleRange.Max.ToDouble();
+                    var visibleMin = visibleRange.Min.ToDouble();
+                    var visibleMax = visibleRange.Max.ToDouble();
 
                     var xRange = XRange.AsDoubleRange();
 
-                    if (min1 > xRange.Max || max1 < xRange.Min)
+                    if (visibleMin > xRange.Max || visibleMax < xRange.Min)
                     {
                         return result;
                     }
 
                     // Data bounds that fall inside the visible range are located by uniform index
                     // math. Bounds beyond the data clamp to the first or last point.
-                    min = min1 > xRange.Min ? UniformIndexMath.GetNearestIndex(GetXValue(0), XStep, min1, SearchIndexMode.RoundDown) : 0;
-                    max = max1 < xRange.Max ? UniformIndexMath.GetNearestIndex(GetXValue(0), XStep, max1, SearchModeExtensions.ToSearchIndexMode(SearchMode.RoundUp)) : Count - 1;
+                    min = visibleMin > xRange.Min ? UniformIndexMath.GetNearestIndex(GetXValue(0), XStep, visibleMin, SearchIndexMode.RoundDown) : 0;
+                    max = visibleMax < xRange.Max ? UniformIndexMath.GetNearestIndex(GetXValue(0), XStep, visibleMax, SearchModeExtensions.ToSearchIndexMode(SearchMode.RoundUp)) : Count - 1;
                 }
 
                 // With the default rounding, the range is widened by one point on each side, so

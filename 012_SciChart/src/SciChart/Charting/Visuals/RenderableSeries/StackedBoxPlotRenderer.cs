@@ -183,22 +183,22 @@ namespace SciChart.Charting.Visuals.RenderableSeries
                 // A null index range gives only index 0; the upper bound is clipped to the last
                 // valid index of each series.
                 var startIndex = Math.Max(xIndexRange != null ? xIndexRange.Min : 0, 0);
-                var max1 = Math.Min(xIndexRange != null ? xIndexRange.Max : 0, curSeries.DataSeries.Count - 1);
+                var endIndex = Math.Min(xIndexRange != null ? xIndexRange.Max : 0, curSeries.DataSeries.Count - 1);
 
                 if (!(curSeries.DataSeries is IBoxPlotDataSeries boxSeries))
                     continue;
 
-                for (var index = startIndex; index <= max1; ++index)
+                for (var index = startIndex; index <= endIndex; ++index)
                 {
-                    var d1 = ((IComparable)boxSeries.MinimumValues[index]).ToDouble();
-                    var d2 = ((IComparable)boxSeries.MaximumValues[index]).ToDouble();
+                    var minimumValue = ((IComparable)boxSeries.MinimumValues[index]).ToDouble();
+                    var maximumValue = ((IComparable)boxSeries.MaximumValues[index]).ToDouble();
 
                     // NaN values are skipped so gaps do not widen or poison the range.
-                    if (!d1.IsNaN())
-                        min = Math.Min(min, d1);
+                    if (!minimumValue.IsNaN())
+                        min = Math.Min(min, minimumValue);
 
-                    if (!d2.IsNaN())
-                        max = Math.Max(max, d2);
+                    if (!maximumValue.IsNaN())
+                        max = Math.Max(max, maximumValue);
                 }
             }
 
