@@ -213,11 +213,11 @@ namespace SciChart.Charting.Visuals.Axes
             // NaN is returned when no coordinate calculator is available yet.
             var finalResult = Double.NaN;
 
-            var retVal = GetCurrentCoordinateCalculator();
+            var coordinateCalculator = GetCurrentCoordinateCalculator();
 
-            if (retVal != null)
+            if (coordinateCalculator != null)
             {
-                var categoryCoordinateCalculator = retVal as ICategoryCoordinateCalculator<double>;
+                var categoryCoordinateCalculator = coordinateCalculator as ICategoryCoordinateCalculator<double>;
                 if (categoryCoordinateCalculator != null && value is double)
                 {
                     // Convert exact data-value x pos into index (because the axis has a category width)
@@ -227,7 +227,7 @@ namespace SciChart.Charting.Visuals.Axes
                     value = categoryCoordinateCalculator.TransformDataToIndex(doubleVal);
                 }
 
-                finalResult = retVal.GetCoordinate(value.ToDouble());
+                finalResult = coordinateCalculator.GetCoordinate(value.ToDouble());
             }
 
             return finalResult;
@@ -243,13 +243,13 @@ namespace SciChart.Charting.Visuals.Axes
             // double.MinValue is returned when no coordinate calculator is available yet.
             double axisValue = double.MinValue;
 
-            var retVal = GetCurrentCoordinateCalculator();
+            var coordinateCalculator = GetCurrentCoordinateCalculator();
 
-            if (retVal != null)
+            if (coordinateCalculator != null)
             {
-                var categoryAxisCalculator = retVal as ICategoryCoordinateCalculator<double>;
+                var categoryAxisCalculator = coordinateCalculator as ICategoryCoordinateCalculator<double>;
 
-                var value = retVal.GetDataValue(pixelCoordinate);
+                var value = coordinateCalculator.GetDataValue(pixelCoordinate);
 
                 // The cast truncates the fractional index, so a pixel between two points reports
                 // the data value of the lower index.
