@@ -105,15 +105,15 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             IPointSeries pointSeries = renderPassData != null ? renderPassData.PointSeries : null;
             ArgumentGuard.NotNull(pointSeries, StringResources.GetString(8146));
 
-            // Despite its name, singleDraw is true when columns are narrower than 3 pixels or
-            // there is no fill palette provider; only then may the native vertex path be taken, so
+            // canDrawNative is true when columns are narrower than 3 pixels or there is no fill
+            // palette provider; only then may the native vertex path be taken, so
             // wide per-point-filled columns always use the managed path.
-            bool singleDraw = (this.RenderableSeries.GetColumnWidth(pointSeries, renderPassData.XCoordinateCalculator) < 3.0 || !(this.RenderableSeries.PaletteProvider is IFillPaletteProvider));
+            bool canDrawNative = (this.RenderableSeries.GetColumnWidth(pointSeries, renderPassData.XCoordinateCalculator) < 3.0 || !(this.RenderableSeries.PaletteProvider is IFillPaletteProvider));
             var vertexContext = renderContext as IVxRenderContext;
             // The native path needs a vertex-capable context and native coordinate calculators;
             // the calculators are cached in fields because the native DrawColumns takes only the
             // point series.
-            if (vertexContext != null && renderPassData.SupportsNativeCoordinateCalculators && singleDraw)
+            if (vertexContext != null && renderPassData.SupportsNativeCoordinateCalculators && canDrawNative)
             {
                 // Cache the coordinate calculators for use in DrawColumns
                 _xCalc = renderPassData.XCoordinateCalculator;
