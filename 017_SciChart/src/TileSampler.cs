@@ -28,8 +28,8 @@ class TileSampler : IEffect
     public override void SampleTiledRow(RgbaColor[] r_pDest, int r_iDestIndex, int r_iStartX, int r_iStartY, int r_iCount)
     {
         PixelSurface r_whSrc = (PixelSurface)GetSourceReader().Source;
-        int ji;
-        byte[] j;
+        int offset;
+        byte[] pixels;
 
         // An identity transform means screen and image pixels coincide, so the row is copied
         // straight across with no interpolation.
@@ -37,15 +37,15 @@ class TileSampler : IEffect
             && ((ChainedSource)this.interpolator).Tile().GetType() == typeof(AffineTransform)
             && ((AffineTransform)((ChainedSource)this.interpolator).Tile()).IsIdentity())
         {
-            j = r_whSrc.GetPixelsAt(r_iStartX, r_iStartY, out ji);
+            pixels = r_whSrc.GetPixelsAt(r_iStartX, r_iStartY, out offset);
             do
             {
                 // Source bytes are blue, green, red, alpha, and alpha is kept, unlike the opaque
                 // samplers.
-                r_pDest[r_iDestIndex].ByteBlue = j[ji++];
-                r_pDest[r_iDestIndex].ByteGreen = j[ji++];
-                r_pDest[r_iDestIndex].ByteRed = j[ji++];
-                r_pDest[r_iDestIndex].ByteAlpha = j[ji++];
+                r_pDest[r_iDestIndex].ByteBlue = pixels[offset++];
+                r_pDest[r_iDestIndex].ByteGreen = pixels[offset++];
+                r_pDest[r_iDestIndex].ByteRed = pixels[offset++];
+                r_pDest[r_iDestIndex].ByteAlpha = pixels[offset++];
                 r_iDestIndex++;
             } while (--r_iCount != 0);
             return;
@@ -64,66 +64,66 @@ class TileSampler : IEffect
 
         do
         {
-            int iI, ii;
-            interpolator.GetFirstPair(out iI, out ii); // transform screen to image to get row and column in image
-            iI -= GetSubpixelSampleOffsetX();
-            ii -= GetSubpixelSampleOffsetY();
+            int x, y;
+            interpolator.GetFirstPair(out x, out y); // transform screen to image to get row and column in image
+            x -= GetSubpixelSampleOffsetX();
+            y -= GetSubpixelSampleOffsetY();
 
-            int iX = iI >> 8;
-            int iY = ii >> 8;
-            int iVal;
+            int iX = x >> 8;
+            int iY = y >> 8;
+            int iWeight;
 
             // The strict upper bounds keep the right and lower neighbours (iX + 1 and iY + 1)
             // inside the image, so no bounds check is needed per tap.
             if (iX >= 0 && iY >= 0 && iX < iMaxX && iY < iMaxY)
             {
                 colors[0] = colors[1] = colors[2] = colors[3] = 32768;
-                iI &= c_iENT2;
-                ii &= c_iENT2;
+                x &= c_iENT2;
+                y &= c_iENT2;
 
-                j = r_whSrc.GetPixelsAt(iX, iY, out ji);
-                iVal = (c_iENT - iI) * (c_iENT - ii);
+                pixels = r_whSrc.GetPixelsAt(iX, iY, out offset);
+                iWeight = (c_iENT - x) * (c_iENT - y);
                 // A weight of at most 255 adds at most 255 * 255 = 65025, which is under one unit
                 // after the shift by 16, so such a tap is skipped without changing the result.
-                if (iVal > c_iENT2)
+                if (iWeight > c_iENT2)
                 {
-                    colors[0] += iVal * j[ji + 2];
-                    colors[1] += iVal * j[ji + 1];
-                    colors[2] += iVal * j[ji];
-                    colors[3] += iVal * j[ji + 3];
+                    colors[0] += iWeight * pixels[offset + 2];
+                    colors[1] += iWeight * pixels[offset + 1];
+                    colors[2] += iWeight * pixels[offset];
+                    colors[3] += iWeight * pixels[offset + 3];
                 }
 
-                iVal = iI * (c_iENT - ii);
-                if (iVal > c_iENT2)
+                iWeight = x * (c_iENT - y);
+                if (iWeight > c_iENT2)
                 {
                     // The step is taken only when this tap is used; the lower row is then fetched
                     // afresh, so a skipped tap leaves nothing misaligned.
-                    ji += iPixelSize;
-                    colors[0] += iVal * j[ji + 2];
-                    colors[1] += iVal * j[ji + 1];
-                    colors[2] += iVal * j[ji];
-                    colors[3] += iVal * j[ji + 3];
+                    offset += iPixelSize;
+                    colors[0] += iWeight * pixels[offset + 2];
+                    colors[1] += iWeight * pixels[offset + 1];
+                    colors[2] += iWeight * pixels[offset];
+                    colors[3] += iWeight * pixels[offset + 3];
                 }
 
-                iVal = (c_iENT - iI) * ii;
+                iWeight = (c_iENT - x) * y;
                 iY++;
-                if (iVal > c_iENT2)
+                if (iWeight > c_iENT2)
                 {
-                    j = r_whSrc.GetPixelsAt(iX, iY, out ji);
-                    colors[0] += iVal * j[ji + 2];
-                    colors[1] += iVal * j[ji + 1];
-                    colors[2] += iVal * j[ji];
-                    colors[3] += iVal * j[ji + 3];
+                    pixels = r_whSrc.GetPixelsAt(iX, iY, out offset);
+                    colors[0] += iWeight * pixels[offset + 2];
+                    colors[1] += iWeight * pixels[offset + 1];
+                    colors[2] += iWeight * pixels[offset];
+                    colors[3] += iWeight * pixels[offset + 3];
                 }
 
-                iVal = iI * ii;
-                if (iVal > c_iENT2)
+                iWeight = x * y;
+                if (iWeight > c_iENT2)
                 {
-                    j = r_whSrc.GetPixelsAt(iX + 1, iY, out ji);
-                    colors[0] += iVal * j[ji + 2];
-                    colors[1] += iVal * j[ji + 1];
-                    colors[2] += iVal * j[ji];
-                    colors[3] += iVal * j[ji + 3];
+                    pixels = r_whSrc.GetPixelsAt(iX + 1, iY, out offset);
+                    colors[0] += iWeight * pixels[offset + 2];
+                    colors[1] += iWeight * pixels[offset + 1];
+                    colors[2] += iWeight * pixels[offset];
+                    colors[3] += iWeight * pixels[offset + 3];
                 }
 
                 colors[0] >>= 16;
@@ -143,30 +143,30 @@ class TileSampler : IEffect
                 // The block straddles the border: taps inside read the image and taps outside read
                 // the background, each weighted as usual.
                 colors[0] = colors[1] = colors[2] = colors[3] = 32768;
-                iI &= c_iENT2;
-                ii &= c_iENT2;
+                x &= c_iENT2;
+                y &= c_iENT2;
 
-                iVal = (c_iENT - iI) * (c_iENT - ii);
-                if (iVal > c_iENT2)
-                    BlendEdgeSample(colors, iRed, iGreen, iBlue, iAlpha, r_whSrc, iMaxX, iMaxY, iX, iY, iVal);
+                iWeight = (c_iENT - x) * (c_iENT - y);
+                if (iWeight > c_iENT2)
+                    BlendEdgeSample(colors, iRed, iGreen, iBlue, iAlpha, r_whSrc, iMaxX, iMaxY, iX, iY, iWeight);
 
                 // iX and iY are stepped through the four corners in the order the weights are
                 // computed; the increments and decrements must stay paired.
                 iX++;
-                iVal = iI * (c_iENT - ii);
-                if (iVal > c_iENT2)
-                    BlendEdgeSample(colors, iRed, iGreen, iBlue, iAlpha, r_whSrc, iMaxX, iMaxY, iX, iY, iVal);
+                iWeight = x * (c_iENT - y);
+                if (iWeight > c_iENT2)
+                    BlendEdgeSample(colors, iRed, iGreen, iBlue, iAlpha, r_whSrc, iMaxX, iMaxY, iX, iY, iWeight);
 
                 iX--;
                 iY++;
-                iVal = (c_iENT - iI) * ii;
-                if (iVal > c_iENT2)
-                    BlendEdgeSample(colors, iRed, iGreen, iBlue, iAlpha, r_whSrc, iMaxX, iMaxY, iX, iY, iVal);
+                iWeight = (c_iENT - x) * y;
+                if (iWeight > c_iENT2)
+                    BlendEdgeSample(colors, iRed, iGreen, iBlue, iAlpha, r_whSrc, iMaxX, iMaxY, iX, iY, iWeight);
 
                 iX++;
-                iVal = iI * ii;
-                if (iVal > c_iENT2)
-                    BlendEdgeSample(colors, iRed, iGreen, iBlue, iAlpha, r_whSrc, iMaxX, iMaxY, iX, iY, iVal);
+                iWeight = x * y;
+                if (iWeight > c_iENT2)
+                    BlendEdgeSample(colors, iRed, iGreen, iBlue, iAlpha, r_whSrc, iMaxX, iMaxY, iX, iY, iWeight);
 
                 colors[0] >>= 16;
                 colors[1] >>= 16;
@@ -200,11 +200,11 @@ class TileSampler : IEffect
             return;
         }
 
-        int ji = surface.GetPixelOffset(iX, iY);
+        int offset = surface.GetPixelOffset(iX, iY);
         byte[] pixels = surface.GetPixels();
-        colors[0] += iWeight * pixels[ji + 2];
-        colors[1] += iWeight * pixels[ji + 1];
-        colors[2] += iWeight * pixels[ji];
-        colors[3] += iWeight * pixels[ji + 3];
+        colors[0] += iWeight * pixels[offset + 2];
+        colors[1] += iWeight * pixels[offset + 1];
+        colors[2] += iWeight * pixels[offset];
+        colors[3] += iWeight * pixels[offset + 3];
     }
 }

@@ -16,55 +16,55 @@ class WeightedBlendSampler : IEffect
 		PixelSurface r_refSrc = (PixelSurface)GetSourceReader().Source;
 		IPathSink interpolator = GetInterpolator();
 
-		int ji;
-		byte[] l = r_refSrc.GetPixelsWithOffset(out ji);
+		int offset;
+		byte[] pixels = r_refSrc.GetPixelsWithOffset(out offset);
 		RgbaColor color = default(RgbaColor);
 
 		while (true)
 		{
-			int iI, ii;
-			interpolator.GetFirstPair(out iI, out ii);        // transform screen to image to get row and column in image
-			iI -= GetSubpixelSampleOffsetX();
-			ii -= GetSubpixelSampleOffsetY();
+			int x, y;
+			interpolator.GetFirstPair(out x, out y);        // transform screen to image to get row and column in image
+			x -= GetSubpixelSampleOffsetX();
+			y -= GetSubpixelSampleOffsetY();
 
-			int iX = iI >> 8;
-			int iY = ii >> 8;
+			int iX = x >> 8;
+			int iY = y >> 8;
 
-			int iColor0, iColor1, iColor2, q;
+			int iColor0, iColor1, iColor2, weight;
 			// The four weights always sum to 256 * 256 = 65536, so starting at half of that makes
 			// the shift by 16 round to nearest.
 			iColor0 = iColor1 = iColor2 = 32768;         // 32768 = 2^15 forces rounding
 
-			iI &= c_iENT2;
-			ii &= c_iENT2;
+			x &= c_iENT2;
+			y &= c_iENT2;
 
-			ji = r_refSrc.GetPixelOffset(iX, iY);
-			// For example, fractions iI = 64 and ii = 0 give 192 * 256 = 49152 and 64 * 256 =
+			offset = r_refSrc.GetPixelOffset(iX, iY);
+			// For example, fractions x = 64 and y = 0 give 192 * 256 = 49152 and 64 * 256 =
 			// 16384, which sum to 65536.
-			q = (c_iENT - iI) * (c_iENT - ii);
-			iColor0 += q * l[ji + 2];
-			iColor1 += q * l[ji + 1];
-			iColor2 += q * l[ji];
+			weight = (c_iENT - x) * (c_iENT - y);
+			iColor0 += weight * pixels[offset + 2];
+			iColor1 += weight * pixels[offset + 1];
+			iColor2 += weight * pixels[offset];
 
 			// 4 bytes per pixel, so this moves to the right-hand neighbour.
-			ji += 4;
-			q = iI * (c_iENT - ii);
-			iColor0 += q * l[ji + 2];
-			iColor1 += q * l[ji + 1];
-			iColor2 += q * l[ji];
+			offset += 4;
+			weight = x * (c_iENT - y);
+			iColor0 += weight * pixels[offset + 2];
+			iColor1 += weight * pixels[offset + 1];
+			iColor2 += weight * pixels[offset];
 
 			iY++;
-			ji = r_refSrc.GetPixelOffset(iX, iY);
-			q = (c_iENT - iI) * ii;
-			iColor0 += q * l[ji + 2];
-			iColor1 += q * l[ji + 1];
-			iColor2 += q * l[ji];
+			offset = r_refSrc.GetPixelOffset(iX, iY);
+			weight = (c_iENT - x) * y;
+			iColor0 += weight * pixels[offset + 2];
+			iColor1 += weight * pixels[offset + 1];
+			iColor2 += weight * pixels[offset];
 
-			ji += 4;
-			q = iI * ii;
-			iColor0 += q * l[ji + 2];
-			iColor1 += q * l[ji + 1];
-			iColor2 += q * l[ji];
+			offset += 4;
+			weight = x * y;
+			iColor0 += weight * pixels[offset + 2];
+			iColor1 += weight * pixels[offset + 1];
+			iColor2 += weight * pixels[offset];
 
 			iColor0 >>= 16;
 			iColor1 >>= 16;
