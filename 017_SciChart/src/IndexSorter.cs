@@ -18,11 +18,10 @@ internal class IndexSorter
     public void SortRange(IntSegment segment, int start, int end)
     {
         if (end <= start) return;
-        int r = Partition(segment, start, end);
-        int p = start;
-        if (r > p) { SortRange(segment, start, r - 1); }
-        if (r >= end) return;
-        SortRange(segment, r + 1, end);
+        int pivot = Partition(segment, start, end);
+        if (pivot > start) { SortRange(segment, start, pivot - 1); }
+        if (pivot >= end) return;
+        SortRange(segment, pivot + 1, end);
     }
 
     private int Partition(IntSegment segment, int start, int end)

@@ -18,14 +18,13 @@ internal class ItemSorter
     {
         // Empty or single-element ranges end recursion; an empty array gives end = -1.
         if (end <= start) return;
-        int r = Partition(items, start, end);
-        int p = start;
+        int pivot = Partition(items, start, end);
 
         // Recursion depth grows linearly on already sorted input, which can overflow the stack for
         // large arrays.
-        if (r > p) { SortRange(items, start, r - 1); }
-        if (r >= end) return;
-        SortRange(items, r + 1, end);
+        if (pivot > start) { SortRange(items, start, pivot - 1); }
+        if (pivot >= end) return;
+        SortRange(items, pivot + 1, end);
     }
 
     private int Partition(ScanState[] items, int start, int end)
