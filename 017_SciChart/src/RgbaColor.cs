@@ -196,18 +196,18 @@ struct RgbaColor : IColorValue
 
 	public RgbaColor BlendTowards(RgbaColor target, double amount)
 	{
-		RgbaColor a = default(RgbaColor);
+		RgbaColor blended = default(RgbaColor);
 		// The amount becomes a weight out of 256, so 0.5 gives 128 and 1.0 gives 256. The shift by
 		// 8 then divides by 256.
 		int weight = ArrayOps.RoundToUInt(amount * 256.0);
 		// The difference can be negative, and an arithmetic right shift rounds it toward minus
 		// infinity. With red 100, a target of 0 and weight 128, the result is 100 + (-12800 >> 8)
 		// = 50.
-		a.Red2 = (byte)(Red2 + ((target.Red2 - Red2) * weight >> 8));
-		a.Green = (byte)(Green + ((target.Green - Green) * weight >> 8));
-		a.Blue2 = (byte)(Blue2 + ((target.Blue2 - Blue2) * weight >> 8));
-		a.Alpha = (byte)(Alpha + ((target.Alpha - Alpha) * weight >> 8));
-		return a;
+		blended.Red2 = (byte)(Red2 + ((target.Red2 - Red2) * weight >> 8));
+		blended.Green = (byte)(Green + ((target.Green - Green) * weight >> 8));
+		blended.Blue2 = (byte)(Blue2 + ((target.Blue2 - Blue2) * weight >> 8));
+		blended.Alpha = (byte)(Alpha + ((target.Alpha - Alpha) * weight >> 8));
+		return blended;
 	}
 
 	public static RgbaColor operator +(RgbaColor A, RgbaColor B)
@@ -344,10 +344,9 @@ struct RgbaColor : IColorValue
 
 	public RgbaColor Lerp(RgbaColor other, double amount)
 	{
-		RgbaColor obj = new RgbaColor(this);
 		// Both halves are rounded to bytes before the saturating add, so the result can differ by
 		// one from an exact mix.
-		return obj * (1.0 - amount) + other * amount;
+		return new RgbaColor(this) * (1.0 - amount) + other * amount;
 	}
 
 	static RgbaColor()

@@ -174,10 +174,8 @@ namespace A {
             if (other == null) {
                 return false;
             }
-            double a = this.Opacity;
-            if (a.Equals(other.Opacity)) {
-                Color b = this.Color;
-                return b.Equals(other.Color);
+            if (this.Opacity.Equals(other.Opacity)) {
+                return this.Color.Equals(other.Color);
             }
             return false;
         }

@@ -178,34 +178,34 @@ namespace SciChart.Drawing.RenderContext2D
         {
             // Every call places a fresh element. A WPF element can have only one parent, so the
             // sprite's own content is never added itself.
-            var d = ((XamlSprite2D) srcSprite).Content;
-            if (d != null)
+            var element = ((XamlSprite2D) srcSprite).Content;
+            if (element != null)
             {
                 // A shape is copied by making a new instance of the same type and carrying over
                 // only stroke thickness, stroke and fill. Other properties, such as geometry data,
                 // are not copied.
-                if (d is Shape)
+                if (element is Shape)
                 {
                     // This needs a public parameterless constructor on the concrete shape type.
-                    var defaultShape = Activator.CreateInstance(d.GetType()) as Shape;
-                    defaultShape.StrokeThickness = ((Shape) d).StrokeThickness;
-                    defaultShape.Stroke = ((Shape) d).Stroke;
-                    defaultShape.Fill = ((Shape) d).Fill;
-                    d = defaultShape;
+                    var defaultShape = Activator.CreateInstance(element.GetType()) as Shape;
+                    defaultShape.StrokeThickness = ((Shape) element).StrokeThickness;
+                    defaultShape.Stroke = ((Shape) element).Stroke;
+                    defaultShape.Fill = ((Shape) element).Fill;
+                    element = defaultShape;
                 }
                 else
                 {
                     // Other elements are deep copied by saving them to XAML and loading them
                     // again. Anything that XamlWriter cannot serialise is lost.
-                    d = CopyXaml(((XamlSprite2D) srcSprite).Content);
+                    element = CopyXaml(((XamlSprite2D) srcSprite).Content);
                 }
 
                 // The sprite is sized from srcRect, not from its own measured size.
-                d.Width = srcRect.Width;
-                d.Height = srcRect.Height;
-                Canvas.SetLeft(d, destPoint.X);
-                Canvas.SetTop(d, destPoint.Y);
-                _canvas.Children.Add(d);
+                element.Width = srcRect.Width;
+                element.Height = srcRect.Height;
+                Canvas.SetLeft(element, destPoint.X);
+                Canvas.SetTop(element, destPoint.Y);
+                _canvas.Children.Add(element);
             }
         }
 
