@@ -185,9 +185,7 @@ internal class TextureCache : IDisposable
             if (customKey != null)
                 return customKey.GetHashCode();
 
-            var s = size;
-
-            var hash = s.Width.GetHashCode() ^ s.Height.GetHashCode() ^ scale.GetHashCode();
+            var hash = size.Width.GetHashCode() ^ size.Height.GetHashCode() ^ scale.GetHashCode();
 
             // Brushes other than LinearGradientBrush use their own hash, which for WPF brushes is
             // normally by reference, so an equal but separate brush instance misses the cache.

@@ -208,26 +208,26 @@ namespace A
 
                 // XOR-combining lets equal widths and heights cancel out, e.g. 50 x 50 hashes the
                 // same as 0 x 0; collisions only slow lookup, Equals still decides.
-                int num = this.size.Width.GetHashCode() ^ this.size.Height.GetHashCode() ^ this.angle.GetHashCode();
+                int hash = this.size.Width.GetHashCode() ^ this.size.Height.GetHashCode() ^ this.angle.GetHashCode();
                 // Gradient brushes are hashed by content so separately created brushes with equal
                 // stops and points share one texture; other brushes use their own hash.
                 if (this.brush is LinearGradientBrush)
                 {
                     foreach (GradientStop gradientStop in ((LinearGradientBrush)this.brush).GradientStops)
                     {
-                        num ^= gradientStop.Color.GetHashCode();
-                        num ^= gradientStop.Offset.GetHashCode();
+                        hash ^= gradientStop.Color.GetHashCode();
+                        hash ^= gradientStop.Offset.GetHashCode();
                     }
 
-                    num ^= ((LinearGradientBrush)this.brush).StartPoint.GetHashCode();
-                    num ^= ((LinearGradientBrush)this.brush).EndPoint.GetHashCode();
+                    hash ^= ((LinearGradientBrush)this.brush).StartPoint.GetHashCode();
+                    hash ^= ((LinearGradientBrush)this.brush).EndPoint.GetHashCode();
                 }
                 else
                 {
-                    num ^= this.brush.GetHashCode();
+                    hash ^= this.brush.GetHashCode();
                 }
 
-                return num;
+                return hash;
             }
 
             // override object.Equals
