@@ -22,12 +22,12 @@ internal struct FloatColor : IColorValue
         {
             // Scales 0..1 to 0..255 and rounds, e.g. 0.5 * 255 = 127.5 rounds to 127 or 128
             // depending on RoundToUInt. Out-of-range channels are not clamped first.
-            return ArrayOps.RoundToUInt(RedChannel * (float)255);
+            return ArrayOps.RoundToUInt(RedChannel * 255);
         }
         set
         {
             // Inverse of the getter: 128 becomes about 0.502. Setting 255 gives exactly 1.
-            RedChannel = (float)value / (float)255;
+            RedChannel = (float)value / 255;
         }
     }
 
@@ -35,11 +35,11 @@ internal struct FloatColor : IColorValue
     {
         get
         {
-            return ArrayOps.RoundToUInt(GreenChannel * (float)255);
+            return ArrayOps.RoundToUInt(GreenChannel * 255);
         }
         set
         {
-            GreenChannel = (float)value / (float)255;
+            GreenChannel = (float)value / 255;
         }
     }
 
@@ -47,11 +47,11 @@ internal struct FloatColor : IColorValue
     {
         get
         {
-            return ArrayOps.RoundToUInt(BlueChannel * (float)255);
+            return ArrayOps.RoundToUInt(BlueChannel * 255);
         }
         set
         {
-            BlueChannel = (float)value / (float)255;
+            BlueChannel = (float)value / 255;
         }
     }
 
@@ -59,11 +59,11 @@ internal struct FloatColor : IColorValue
     {
         get
         {
-            return ArrayOps.RoundToUInt(AlphaChannel * (float)255);
+            return ArrayOps.RoundToUInt(AlphaChannel * 255);
         }
         set
         {
-            AlphaChannel = (float)value / (float)255;
+            AlphaChannel = (float)value / 255;
         }
     }
 
@@ -335,7 +335,7 @@ internal struct FloatColor : IColorValue
     {
         // A zero or negative alpha or scale collapses to fully transparent black, which also
         // avoids dividing by zero below.
-        if ((double)this.AlphaChannel <= 0.0 || (double)scale <= 0.0)
+        if (this.AlphaChannel <= 0.0 || (double)scale <= 0.0)
         {
             this.AlphaChannel = 0f;
             this.BlueChannel = 0f;
@@ -381,10 +381,10 @@ internal struct FloatColor : IColorValue
         FloatColor end = target.ToFloatColor();
         // Interpolates in double and then narrows. The fraction is not clamped, so values outside
         // 0..1 extrapolate, and the byte conversion then rounds the result.
-        result.AlphaChannel = (float)((double)this.AlphaChannel + (double)(end.AlphaChannel - this.AlphaChannel) * fraction);
-        result.RedChannel = (float)((double)this.RedChannel + (double)(end.RedChannel - this.RedChannel) * fraction);
-        result.BlueChannel = (float)((double)this.BlueChannel + (double)(end.BlueChannel - this.BlueChannel) * fraction);
-        result.GreenChannel = (float)((double)this.GreenChannel + (double)(end.GreenChannel - this.GreenChannel) * fraction);
+        result.AlphaChannel = (float)(this.AlphaChannel + (double)(end.AlphaChannel - this.AlphaChannel) * fraction);
+        result.RedChannel = (float)(this.RedChannel + (double)(end.RedChannel - this.RedChannel) * fraction);
+        result.BlueChannel = (float)(this.BlueChannel + (double)(end.BlueChannel - this.BlueChannel) * fraction);
+        result.GreenChannel = (float)(this.GreenChannel + (double)(end.GreenChannel - this.GreenChannel) * fraction);
         return result.ToRgba();
     }
 
@@ -509,7 +509,7 @@ internal struct FloatColor : IColorValue
             return new FloatColor(end);
         }
         double startWeight = 1.0 - fraction;
-        return new FloatColor((double)start.RedChannel * startWeight + (double)end.RedChannel * fraction, (double)start.GreenChannel * startWeight + (double)end.GreenChannel * fraction, (double)start.BlueChannel * startWeight + (double)end.BlueChannel * fraction);
+        return new FloatColor(start.RedChannel * startWeight + end.RedChannel * fraction, start.GreenChannel * startWeight + end.GreenChannel * fraction, start.BlueChannel * startWeight + end.BlueChannel * fraction);
     }
 
     public FloatColor BlendWith(FloatColor other, double fraction)

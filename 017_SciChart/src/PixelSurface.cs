@@ -220,7 +220,7 @@ internal partial class PixelSurface : Surface, IBitmap
     public CanvasBase CreateEditor()
     {
         PixelSurface.Renderer renderer = new PixelSurface.Renderer(this);
-        renderer.Output.SetRect(0.0, 0.0, (double)this.Width, (double)this.Height);
+        renderer.Output.SetRect(0.0, 0.0, this.Width, this.Height);
         return renderer;
     }
     public void DrawSurface(Surface source)
@@ -535,7 +535,7 @@ internal partial class PixelSurface : Surface, IBitmap
             }
             do
             {
-                this.painter.BlendPixelInto(buffer, start, new RgbaColor((int)color.ByteRed, (int)color.ByteGreen, (int)color.ByteBlue, blended));
+                this.painter.BlendPixelInto(buffer, start, new RgbaColor(color.ByteRed, color.ByteGreen, color.ByteBlue, blended));
                 start += this.bytesPerPixel;
             }
             while (--count != 0);
@@ -559,7 +559,7 @@ internal partial class PixelSurface : Surface, IBitmap
                 }
                 else
                 {
-                    this.painter.BlendPixelInto(buffer, start, new RgbaColor((int)color.ByteRed, (int)color.ByteGreen, (int)color.ByteBlue, blended));
+                    this.painter.BlendPixelInto(buffer, start, new RgbaColor(color.ByteRed, color.ByteGreen, color.ByteBlue, blended));
                 }
                 start += this.bytesPerPixel;
                 maskIndex++;
@@ -581,7 +581,7 @@ internal partial class PixelSurface : Surface, IBitmap
             do
             {
                 byte savedAlpha = color.ByteAlpha;
-                color.ByteAlpha = (byte)((int)color.ByteAlpha * (int)(mask[maskIndex++] + 1) >> 8);
+                color.ByteAlpha = (byte)(color.ByteAlpha * (mask[maskIndex++] + 1) >> 8);
                 if (color.ByteAlpha == OpaqueAlpha)
                 {
                     this.painter.WritePixelRun(this.pixels, start, color, 1);
@@ -920,7 +920,7 @@ internal partial class PixelSurface : Surface, IBitmap
                 }
                 if (sum < best)
                 {
-                    location = new Vector2((double)x, (double)y);
+                    location = new Vector2(x, y);
                     best = sum;
                 }
             }
@@ -962,12 +962,12 @@ internal partial class PixelSurface : Surface, IBitmap
         {
             CanvasBase canvas = this.CreateEditor();
             // The clip call gets a fully transparent colour before the paint.
-            canvas.SetClip((IColorValue)new RgbaColor(0, 0, 0, 0));
+            canvas.SetClip(new RgbaColor(0, 0, 0, 0));
             // The paint position cancels both the region's corner and the source offset, so the
             // region's top-left pixel lands at (0, 0).
             int x = -region.Left - (int)source.Offset.X;
             int y = -region.Top - (int)source.Offset.Y;
-            canvas.Paint((Surface)source, (double)x, (double)y, 0.0, 1.0, 1.0);
+            canvas.Paint(source, x, y, 0.0, 1.0, 1.0);
         }
     }
     /// <summary>

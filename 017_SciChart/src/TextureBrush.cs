@@ -172,8 +172,8 @@ internal class TextureBrush : IBrush2D, IPathColor
 
             // The point is normalised to the texture size before rotating, so non-square textures
             // rotate in relative units rather than pixels.
-            double relativeX = (double)(x - centerX) / (double)width;
-            double relativeY = (double)(y - centerY) / (double)height;
+            double relativeX = (double)(x - centerX) / width;
+            double relativeY = (double)(y - centerY) / height;
             double rotatedX = relativeX * Math.Cos(angle) - relativeY * Math.Sin(angle);
             double rotatedY = relativeX * Math.Sin(angle) + relativeY * Math.Cos(angle);
 

@@ -119,9 +119,9 @@ namespace A {
                     for (int i = 0; i < this._byteTexture.Length; i += 4)
                     {
                         int alpha = Math.Max((int)this._byteTexture[i + 3], 1);
-                        this._byteTexture[i + 2] = (byte)((int)this._byteTexture[i + 2] * 255 / alpha);
-                        this._byteTexture[i + 1] = (byte)((int)this._byteTexture[i + 1] * 255 / alpha);
-                        this._byteTexture[i] = (byte)((int)this._byteTexture[i] * 255 / alpha);
+                        this._byteTexture[i + 2] = (byte)(this._byteTexture[i + 2] * 255 / alpha);
+                        this._byteTexture[i + 1] = (byte)(this._byteTexture[i + 1] * 255 / alpha);
+                        this._byteTexture[i] = (byte)(this._byteTexture[i] * 255 / alpha);
                     }
                     // The un-premultiplied bytes are what gets cached, so other brushes that hit
                     // this entry receive the same converted data.
@@ -147,8 +147,8 @@ namespace A {
             }
             int width = (int)this._textureSize.Width;
             int height = (int)this._textureSize.Height;
-            int textureX = (int)((double)(x - bounds.Left) / bounds.Width * (double)width);
-            int textureY = (int)((double)(y - bounds.Top) / bounds.Height * (double)height);
+            int textureX = (int)((double)(x - bounds.Left) / bounds.Width * width);
+            int textureY = (int)((double)(y - bounds.Top) / bounds.Height * height);
             this.TransformAndClamp(ref textureX, ref textureY, angle);
             return textureY * width + textureX;
         }
@@ -165,12 +165,12 @@ namespace A {
             if (angle != 0.0) {
                 int centerX = width / 2;
                 int centerY = height / 2;
-                double relativeX = (double)(x - centerX) / (double)width;
-                double relativeY = (double)(y - centerY) / (double)height;
+                double relativeX = (double)(x - centerX) / width;
+                double relativeY = (double)(y - centerY) / height;
                 double rotatedX = relativeX * Math.Cos(angle) - relativeY * Math.Sin(angle);
                 double rotatedY = relativeX * Math.Sin(angle) + relativeY * Math.Cos(angle);
-                x = centerX + (int)(rotatedX * (double)width);
-                y = centerY + (int)(rotatedY * (double)height);
+                x = centerX + (int)(rotatedX * width);
+                y = centerY + (int)(rotatedY * height);
             }
             if (x >= width) {
                 x = width - 1;
