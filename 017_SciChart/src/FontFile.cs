@@ -423,7 +423,7 @@ internal class FontFile
     internal Canvas2 GetGlyphPath(char character)
     {
         FontFile.Glyph glyph;
-        if (glyphs.TryGetValue((int)character, out glyph))
+        if (glyphs.TryGetValue(character, out glyph))
         {
             return glyph.Path;
         }
@@ -437,7 +437,7 @@ internal class FontFile
     internal double GetAdvanceWidth(char character, char nextCharacter)
     {
         FontFile.Glyph glyph;
-        if (glyphs.TryGetValue((int)character, out glyph))
+        if (glyphs.TryGetValue(character, out glyph))
         {
             return glyph.Advance;
         }
@@ -447,7 +447,7 @@ internal class FontFile
     internal double GetCharWidth(char character)
     {
         FontFile.Glyph glyph;
-        if (glyphs.TryGetValue((int)character, out glyph))
+        if (glyphs.TryGetValue(character, out glyph))
         {
             return glyph.Advance;
         }
@@ -548,7 +548,7 @@ internal class FontFile
         transform *= AffineTransform.Translation(10d, offset);
         ClipWrapper clip = new ClipWrapper(
             sample,
-            (ElementList)transform
+            transform
         );
         canvas.PaintDefault(
             clip,

@@ -257,7 +257,7 @@ internal class FontMetrics
         // Only a uniform scale is applied here, so the outline keeps the font's orientation and
         // its origin.
         transform *= AffineTransform.UniformScale(scale);
-        result = new ClipWrapper(path, (ElementList) transform);
+        result = new ClipWrapper(path, transform);
         if (isEnabled)
         {
             // When IsEnabled is set, the clipped outline is wrapped once more before it is

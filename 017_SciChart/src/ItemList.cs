@@ -86,7 +86,7 @@ internal class ItemList<T>
                 // Linear congruential step on uint wraps silently; the remainder picks a random
                 // pivot in low..high.
                 seed = seed * 1539415821u + 1u;
-                int left = low + (int)(seed % (long)(high - low + 1));
+                int left = low + (int)(seed % (high - low + 1));
                 int pivot = _order[left];
                 _order[left] = _order[low];
                 _order[low] = pivot;

@@ -16,7 +16,7 @@ internal struct LineEdgeWalker
         // computed in double and rounded once, so the products cannot wrap in int. For example,
         // with an edge from (0,0) to (256,0) and a start at (0,0), the value is (128-256)*0 -
         // (128-0)*256 = -32768.
-        this.edgeValue = ArrayOps.RoundToNearestInt((double)(px + 128 - x1) * (double)this.deltaY - (double)(py + 128 - y1) * (double)this.deltaX);
+        this.edgeValue = ArrayOps.RoundToNearestInt((double)(px + 128 - x1) * this.deltaY - (double)(py + 128 - y1) * this.deltaX);
         // The deltas are scaled by 256 only after the seed is computed. With the example above,
         // deltaX becomes 65536, so one SeekDown adds 65536. Large deltas can wrap in unchecked int
         // arithmetic.

@@ -228,7 +228,7 @@ internal class PaletteGenerator
         {
             // The ramp fades from the level toward zero but stops one step short of it, since i
             // never reaches rampCount.
-            bytes[position++] = this.palette[(int)((level - level * ((double)i / (double)rampCount)) * 255.0)];
+            bytes[position++] = this.palette[(int)((level - level * ((double)i / rampCount)) * 255.0)];
         }
 
         // The tail fills the remainder of the buffer after the flat section and the ramp with the

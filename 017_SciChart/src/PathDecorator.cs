@@ -98,7 +98,7 @@
           length = this.subdivSize;
         // Adding length here gives the end of the new piece, since sourceX already points at the
         // current pixel.
-        this.inner.BuildCellsInverse((double) this.sourceX / 256.0 + length, this.sourceY, length);
+        this.inner.BuildCellsInverse(this.sourceX / 256.0 + length, this.sourceY, length);
         this.position = 0;
       }
       this.sourceX += SubpixelScale;

@@ -88,7 +88,7 @@ internal class ProfileEntry
         StartTicks = 0;
 
         // Converts ticks to seconds, e.g. 50,000 ticks at a frequency of 10,000,000 gives 0.005 s.
-        double value = (double)ticks / (double)System.Diagnostics.Stopwatch.Frequency;
+        double value = (double)ticks / System.Diagnostics.Stopwatch.Frequency;
 
         InclusiveSeconds += value;
         ExclusiveSeconds += value;

@@ -677,7 +677,7 @@ internal class RasterBuffer : Figure, IBitmap {
             drawingContext.SetClip(new FloatColor(0f, 0f, 0f, 0f));
             var convert_offsetX = -rect.Left - (int)source.Offset.X;
             var convert_offsetY = -rect.Top - (int)source.Offset.Y;
-            drawingContext.Paint((Figure)source, convert_offsetX, convert_offsetY, 0d, 1d, 1d);
+            drawingContext.Paint(source, convert_offsetX, convert_offsetY, 0d, 1d, 1d);
         }
     }
 

@@ -18,8 +18,8 @@ static class SplineBounds
       var found = false;
       // Min starts above max (1 > 0) so an empty walk leaves an inverted box and the final check
       // returns false; the first point found overwrites both.
-      minX = minY = (double)1;
-      maxX = maxY = (double)0;
+      minX = minY = 1;
+      maxX = maxY = 0;
       for (int index = 0; index < count; ++index)
       {
          editor.SetCursor(indices[start + index]);
@@ -83,8 +83,8 @@ static class SplineBounds
       var x = (double)0;
       var y = (double)0;
       var found = false;
-      minX = minY = (double)1;
-      maxX = maxY = (double)0;
+      minX = minY = 1;
+      maxX = maxY = 0;
       canvas.SetCursor(index);
       {
          var kind = default(Iteration.ElementKind);

@@ -114,7 +114,7 @@ internal class TextMeasurer : TextMeasurerBase
             if (isCached && !_renderContext.IsCompatibleType<ISprite2D>(charSprite))
             {
                 _fontsCache.Remove(key);
-                ((IDisposable)charSprite).SafeDispose();
+                charSprite.SafeDispose();
                 isCached = false;
             }
 

@@ -59,7 +59,7 @@ internal class VxPalette : DisposableBase, IPenStateSource
                     (long) _vxPaletteSourceBuffer.Capacity + InitialPaletteCapacity > VxTexture2D.MaxTextureSize
                         ? VxTexture2D.MaxTextureSize
                         : _vxPaletteSourceBuffer.Capacity + InitialPaletteCapacity;
-                _vxPaletteSourceBuffer.Capacity = (int) newCapacity;
+                _vxPaletteSourceBuffer.Capacity = newCapacity;
             }
 
             // Reached when the buffer is already at the maximum size and cannot grow any further.
