@@ -21,7 +21,7 @@ internal static class PropertyCopier
             // Indexers also report CanRead and CanWrite, but SetValue with null index would fail
             // on them.
             if (cantCopyBecauseGetterNotPublicOrMissing || cantCopyBecauseSetterNotPublicOrMissing || prop.GetIndexParameters().Length > 0) continue;
-            prop.SetValue(dest, prop.GetValue(source, null), (object[]) null);
+            prop.SetValue(dest, prop.GetValue(source, null), null);
         }
     }
 
