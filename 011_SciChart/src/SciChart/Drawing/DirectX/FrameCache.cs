@@ -30,7 +30,7 @@ namespace SciChart.Drawing.DirectX
         /// <summary>
         /// This is a running byte total of all entries, not a count.
         /// </summary>
-        private int _currentCacheItemCount;
+        private int _currentCacheSize;
         private long _currentFrame;
 
         public FrameCache()
@@ -51,7 +51,7 @@ namespace SciChart.Drawing.DirectX
 
             _cachedBrushTextures.Clear();
             _cachedBrushKeys.Clear();
-            _currentCacheItemCount = 0;
+            _currentCacheSize = 0;
         }
 
         /// <summary>
@@ -59,36 +59,36 @@ namespace SciChart.Drawing.DirectX
         /// only after GetEntry returned null for the same size, brush and angle. cacheSize is in
         /// bytes.
         /// </summary>
-        public void AddOrUpdateEntry(Size size, Brush brush, double rotationAngleDegrees, Texture2D texture, int cacheSize, int foregroundZIndex)
+        public void AddOrUpdateEntry(Size size, Brush brush, double rotationAngleDegrees, Texture2D texture, int cacheSize, int frameIndex)
         {
             var key = new WpfBrushHelper(size, brush, rotationAngleDegrees);
             _cachedBrushTextures.Add(key, new CacheEntry()
             {
-                FrameIndex = foregroundZIndex,
+                FrameIndex = frameIndex,
                 Size = cacheSize,
                 Texture = texture
             });
 
-            _currentCacheItemCount += cacheSize;
-            var wpfBrushHelperLinkedListNode = _cachedBrushKeys.AddLast(key);
+            _currentCacheSize += cacheSize;
+            _cachedBrushKeys.AddLast(key);
 
             // Enforce the cache slack, avoid holding too much memory for the cache
             EnforceCacheSizeLimit();
         }
 
-        public Texture2D GetEntry(Size size, Brush brush, double rotationAngleDegrees, int foregroundZIndex)
+        public Texture2D GetEntry(Size size, Brush brush, double rotationAngleDegrees, int frameIndex)
         {
             // Every lookup moves the current frame, and eviction spares only entries stamped with
             // this value.
-            _currentFrame = foregroundZIndex;
+            _currentFrame = frameIndex;
             var key = new WpfBrushHelper(size, brush, rotationAngleDegrees);
-            CacheEntry texture2D;
-            if (_cachedBrushTextures.TryGetValue(key, out texture2D))
+            CacheEntry cacheEntry;
+            if (_cachedBrushTextures.TryGetValue(key, out cacheEntry))
             {
                 // Restamping protects this entry from eviction while its value matches the current
                 // frame.
-                texture2D.FrameIndex = foregroundZIndex;
-                return texture2D.Texture;
+                cacheEntry.FrameIndex = frameIndex;
+                return cacheEntry.Texture;
             }
             return null;
         }
@@ -98,7 +98,7 @@ namespace SciChart.Drawing.DirectX
             // Evicts from the oldest end until the total is within the limit. It stops at the
             // first entry stamped with the current frame, so the cache can stay over the limit
             // until a later add.
-            while (_currentCacheItemCount > CACHE_SIZE_LIMIT)
+            while (_currentCacheSize > CACHE_SIZE_LIMIT)
             {
                 // Get the least recent texture
                 var wpfBrushHelper = _cachedBrushKeys.First.Value;
@@ -113,8 +113,8 @@ namespace SciChart.Drawing.DirectX
                 // Remove from recency list, remove from cache, dispose
                 _cachedBrushKeys.RemoveFirst();
                 _cachedBrushTextures[wpfBrushHelper].Texture.Dispose();
-                _currentCacheItemCount -= cacheEntry.Size;
-                var removed = _cachedBrushTextures.Remove(wpfBrushHelper);
+                _currentCacheSize -= cacheEntry.Size;
+                _cachedBrushTextures.Remove(wpfBrushHelper);
             }
         }
 
@@ -124,7 +124,7 @@ namespace SciChart.Drawing.DirectX
             private Texture2D _texture;
             private int _width;
             private int _height;
-            private long _foregroundZIndex;
+            private long _frameIndex;
 
             public CacheEntry()
             {
@@ -162,8 +162,8 @@ namespace SciChart.Drawing.DirectX
 
             public long FrameIndex
             {
-                get { return _foregroundZIndex; }
-                set { _foregroundZIndex = value; }
+                get { return _frameIndex; }
+                set { _frameIndex = value; }
             }
         }
 
