@@ -30,9 +30,9 @@ namespace A
 
         public void Dispose()
         {
-            foreach (CacheEntry texture2DCache in this.entries.Values)
+            foreach (CacheEntry entry in this.entries.Values)
             {
-                texture2DCache.Texture.Dispose();
+                entry.Texture.Dispose();
             }
 
             this.entries.Clear();
@@ -93,7 +93,7 @@ namespace A
 
             this.totalSize += sizeInBytes;
             // The returned node is not kept; removal always goes through the front of the list.
-            LinkedListNode<CacheKey> node = this.insertionOrder.AddLast(key);
+            this.insertionOrder.AddLast(key);
             this.TrimCache();
         }
 
