@@ -1,21 +1,21 @@
 /// <summary>
-/// Immutable options a pen is built with: an optional colour and whether the DirectX9c path is
-/// used.
+/// Immutable options a pen is built with: the render engine's init version, if any, and whether
+/// the DirectX9c path is used.
 /// </summary>
 internal class PenOptions
 {
-    private readonly uint? _optionalColor;
+    private readonly uint? _initVersion;
     private readonly bool _useDirectX;
 
-    internal PenOptions(uint? optionalColor, bool useDirectX)
+    internal PenOptions(uint? initVersion, bool useDirectX)
     {
-        _optionalColor = optionalColor;
+        _initVersion = initVersion;
         _useDirectX = useDirectX;
     }
 
-    internal uint? OptionalColor
+    internal uint? InitVersion
     {
-        get { return _optionalColor; }
+        get { return _initVersion; }
     }
 
     internal bool UseDirectX

@@ -899,25 +899,25 @@ internal class VxRenderContext : RenderContextBase, IVxRenderContext, IRenderCon
 
     public override bool IsCompatibleType<T>(T obj)
     {
-        var iv = obj as IPenStateSource;
+        var stateSource = obj as IPenStateSource;
         // An object with no cached context state is treated as incompatible, so the caller
         // recreates it.
-        if (iv?.Options == null)
+        if (stateSource?.Options == null)
         {
             return false;
         }
 
         // If either version is missing, the object is treated as incompatible rather than equal.
         // This holds even when both versions are missing.
-        if (!RenderEngine.Instance.InitVersion.HasValue || !iv.Options.OptionalColor.HasValue)
+        if (!RenderEngine.Instance.InitVersion.HasValue || !stateSource.Options.InitVersion.HasValue)
         {
             return false;
         }
 
         // Both the init version and the DirectX mode must match the current engine. A change of
         // either one invalidates every resource created earlier.
-        return iv.Options.OptionalColor == RenderEngine.Instance.InitVersion &&
-            iv.Options.UseDirectX == RenderEngine.Instance.IsDirectX9cMode;
+        return stateSource.Options.InitVersion == RenderEngine.Instance.InitVersion &&
+            stateSource.Options.UseDirectX == RenderEngine.Instance.IsDirectX9cMode;
     }
 
     public override void DrawPixelsVertically(int xLeft, int xRight, int[] yCoordinates, IList<int> pixelColorsArgb,
