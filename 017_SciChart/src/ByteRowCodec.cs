@@ -85,7 +85,7 @@ internal sealed class ByteRowCodec : ByteCodecBase, GlyphPainter
     /// <summary>
     /// Blends a line of pixel colors; only fully covered lines are supported
     /// </summary>
-    public void BlendRow(byte[] buf, int offset, RgbaColor[] col, int temp, byte[] source, int sourceOffset, bool useAlpha, int numPixels)
+    public void BlendRow(byte[] buf, int offset, RgbaColor[] col, int colorOffset, byte[] source, int sourceOffset, bool useAlpha, int numPixels)
     {
         if (!useAlpha)
         {
@@ -101,9 +101,9 @@ internal sealed class ByteRowCodec : ByteCodecBase, GlyphPainter
 
         for (int i = 0; i < numPixels; i++)
         {
-            // Colors are taken from col starting at index temp, one per pixel.
-            BlendPixelInto(buf, offset, col[temp]);
-            temp++;
+            // Colors are taken from col starting at index colorOffset, one per pixel.
+            BlendPixelInto(buf, offset, col[colorOffset]);
+            colorOffset++;
             offset += 4;
         }
     }

@@ -76,15 +76,15 @@ internal sealed class FloatRowBlender : FloatCodecBase, IFloatCodec
         buf[offset + 3] = col.AlphaChannel + dstA - col.AlphaChannel * dstA;
     }
 
-    public void WriteFloatRunRaw(float[] buf, int offset, FloatColor[] col, int temp, int numPixels)
+    public void WriteFloatRunRaw(float[] buf, int offset, FloatColor[] col, int colorOffset, int numPixels)
     {
     }
 
-    public void WriteFloatPixelsMasked(float[] buf, int offset, FloatColor[] col, int temp, byte cover, int numPixels)
+    public void WriteFloatPixelsMasked(float[] buf, int offset, FloatColor[] col, int colorOffset, byte cover, int numPixels)
     {
     }
 
-    public void BlendFloatPixelsWithMask(float[] buf, int offset, FloatColor[] col, int temp, byte[] source, int sourceOffset, int numPixels)
+    public void BlendFloatPixelsWithMask(float[] buf, int offset, FloatColor[] col, int colorOffset, byte[] source, int sourceOffset, int numPixels)
     {
     }
 
