@@ -187,9 +187,9 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
         WriteRowPatches(x, y, count, colors, colorOffset, mask, maskOffset, useMask);
     }
 
-    public virtual void WriteRowPatches(int x, int y, int length, RgbaColor[] colors, int colorOffset, byte[] data, int dataOffset, bool flag)
+    public virtual void WriteRowPatches(int x, int y, int length, RgbaColor[] colors, int colorOffset, byte[] data, int dataOffset, bool useMask)
     {
-        wrapped.WriteRows(x, y, length, colors, colorOffset, data, dataOffset, flag);
+        wrapped.WriteRows(x, y, length, colors, colorOffset, data, dataOffset, useMask);
     }
 
     public void BlendRows(int x, int y, int count, RgbaColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask)
@@ -197,8 +197,8 @@ internal abstract class Canvas3 : BitmapProxy<Surface>, Surface
         WriteColumnPatches(x, y, count, colors, colorOffset, mask, maskOffset, useMask);
     }
 
-    public virtual void WriteColumnPatches(int x, int y, int length, RgbaColor[] colors, int colorOffset, byte[] data, int dataOffset, bool flag)
+    public virtual void WriteColumnPatches(int x, int y, int length, RgbaColor[] colors, int colorOffset, byte[] data, int dataOffset, bool useMask)
     {
-        wrapped.BlendRows(x, y, length, colors, colorOffset, data, dataOffset, flag);
+        wrapped.BlendRows(x, y, length, colors, colorOffset, data, dataOffset, useMask);
     }
 }

@@ -172,21 +172,21 @@ internal abstract class Canvas4 : BitmapProxy<Figure>, Figure
 
     public void WriteMasked(int x, int y, int length, FloatColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask)
     {
-        ReadRegion(x, y, length, colors, colorOffset, mask, maskOffset, useMask);
+        WriteRowPatches(x, y, length, colors, colorOffset, mask, maskOffset, useMask);
     }
 
-    public virtual void ReadRegion(int x, int y, int count, FloatColor[] pixels, int pixelOffset, byte[] alpha, int alphaOffset, bool flag)
+    public virtual void WriteRowPatches(int x, int y, int count, FloatColor[] pixels, int pixelOffset, byte[] alpha, int alphaOffset, bool useMask)
     {
-        wrapped.WriteMasked(x, y, count, pixels, pixelOffset, alpha, alphaOffset, flag);
+        wrapped.WriteMasked(x, y, count, pixels, pixelOffset, alpha, alphaOffset, useMask);
     }
 
     public void BlendMasked(int x, int y, int length, FloatColor[] colors, int colorOffset, byte[] mask, int maskOffset, bool useMask)
     {
-        WriteRegion(x, y, length, colors, colorOffset, mask, maskOffset, useMask);
+        WriteColumnPatches(x, y, length, colors, colorOffset, mask, maskOffset, useMask);
     }
 
-    public virtual void WriteRegion(int x, int y, int count, FloatColor[] pixels, int pixelOffset, byte[] alpha, int alphaOffset, bool flag)
+    public virtual void WriteColumnPatches(int x, int y, int count, FloatColor[] pixels, int pixelOffset, byte[] alpha, int alphaOffset, bool useMask)
     {
-        wrapped.BlendMasked(x, y, count, pixels, pixelOffset, alpha, alphaOffset, flag);
+        wrapped.BlendMasked(x, y, count, pixels, pixelOffset, alpha, alphaOffset, useMask);
     }
 }

@@ -332,7 +332,7 @@ internal class ClippedCanvas : Canvas3 {
         }
         base.DrawColumnPatches(x, y, length, colors, offset);
     }
-    public override void WriteRowPatches(int x, int y, int length, RgbaColor[] colors, int colorOffset, byte[] data, int dataOffset, bool flag) {
+    public override void WriteRowPatches(int x, int y, int length, RgbaColor[] colors, int colorOffset, byte[] data, int dataOffset, bool useMask) {
         int count = length;
         if (y > GetBottom()) {
             return;
@@ -362,7 +362,7 @@ internal class ClippedCanvas : Canvas3 {
                 return;
             }
         }
-        base.WriteRowPatches(x, y, count, colors, colorOffset, data, dataOffset, flag);
+        base.WriteRowPatches(x, y, count, colors, colorOffset, data, dataOffset, useMask);
     }
     public void BlitFrom(Surface source) {
         // Right and Bottom here are Width and Height, not minus one.
@@ -443,7 +443,7 @@ internal class ClippedCanvas : Canvas3 {
         }
         return size;
     }
-    public override void WriteColumnPatches(int x, int y, int length, RgbaColor[] colors, int colorOffset, byte[] data, int dataOffset, bool flag) {
+    public override void WriteColumnPatches(int x, int y, int length, RgbaColor[] colors, int colorOffset, byte[] data, int dataOffset, bool useMask) {
         if (x > GetRight()) {
             return;
         }
@@ -468,6 +468,6 @@ internal class ClippedCanvas : Canvas3 {
                 return;
             }
         }
-        base.WriteColumnPatches(x, y, length, colors, colorOffset, data, dataOffset, flag);
+        base.WriteColumnPatches(x, y, length, colors, colorOffset, data, dataOffset, useMask);
     }
 }

@@ -430,8 +430,8 @@ internal class ClippedCanvas2 : Canvas4
         base.ReadColumnPixels(x, y, count, pixels, offset);
     }
 
-    /// <summary>Reads a horizontal run of pixels and alpha values clipped to the clip region</summary>
-    public override void ReadRegion(int x, int y, int count, FloatColor[] pixels, int pixelOffset, byte[] alpha, int alphaOffset, bool flag)
+    /// <summary>Writes a horizontal run of pixels and alpha values clipped to the clip region</summary>
+    public override void WriteRowPatches(int x, int y, int count, FloatColor[] pixels, int pixelOffset, byte[] alpha, int alphaOffset, bool useMask)
     {
         if (y > this.ClipBottom() || y < this.ClipTop())
         {
@@ -464,7 +464,7 @@ internal class ClippedCanvas2 : Canvas4
                 return;
             }
         }
-        base.ReadRegion(x, y, count, pixels, pixelOffset, alpha, alphaOffset, flag);
+        base.WriteRowPatches(x, y, count, pixels, pixelOffset, alpha, alphaOffset, useMask);
     }
 
     /// <summary>Copies the whole of the given figure onto this canvas, clipped to the clip region</summary>
@@ -581,7 +581,7 @@ internal class ClippedCanvas2 : Canvas4
     }
 
     /// <summary>Writes a vertical run of pixels and alpha values clipped to the clip region</summary>
-    public override void WriteRegion(int x, int y, int count, FloatColor[] pixels, int pixelOffset, byte[] alpha, int alphaOffset, bool flag)
+    public override void WriteColumnPatches(int x, int y, int count, FloatColor[] pixels, int pixelOffset, byte[] alpha, int alphaOffset, bool useMask)
     {
         if (x > this.ClipRight() || x < this.ClipLeft())
         {
@@ -612,6 +612,6 @@ internal class ClippedCanvas2 : Canvas4
                 return;
             }
         }
-        base.WriteRegion(x, y, count, pixels, pixelOffset, alpha, alphaOffset, flag);
+        base.WriteColumnPatches(x, y, count, pixels, pixelOffset, alpha, alphaOffset, useMask);
     }
 }
