@@ -11,8 +11,7 @@ internal class PathBrush : IBrush2D
     {
         Color = color;
         Brush = new SolidColorBrush(color) { Opacity = opacity };
-        Color c = Color;
-        IsTransparent = c.A == 0;
+        IsTransparent = Color.A == 0;
         ColorCode = color.ToInt();
         AlphaBlend = true;
         Opacity = opacity;
@@ -26,8 +25,7 @@ internal class PathBrush : IBrush2D
         {
             Color = solidColorBrush.Color;
             ColorCode = Color.ToInt();
-            Color c = Color;
-            IsTransparent = c.A == 0;
+            IsTransparent = Color.A == 0;
         }
         else if (brush is GradientBrush gradientBrush)
         {
@@ -36,8 +34,7 @@ internal class PathBrush : IBrush2D
             {
                 Color = gradientBrush.GradientStops.First().Color;
                 ColorCode = Color.ToInt();
-                Color c = Color;
-                IsTransparent = c.A == 0;
+                IsTransparent = Color.A == 0;
             }
         }
 

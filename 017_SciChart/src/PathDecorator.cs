@@ -129,9 +129,7 @@
   {
     public override void Add(Vertex2 vertex)
     {
-      int index = this.GetCount();
-      int index1 = 1;
-      if (index > index1)
+      if (this.GetCount() > 1)
       {
         // Checks the last two stored points, not the incoming one, so a duplicate is only dropped
         // when the next point arrives.

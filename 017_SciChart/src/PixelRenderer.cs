@@ -54,8 +54,7 @@ internal class PixelRenderer : CanvasBase
 	/// </summary>
 	public override void Paint(Canvas2 canvas, int flags, RgbaColor color)
 	{
-		History history = CurrentOutput;
-		history.Detach();
+		CurrentOutput.Detach();
 		AffineTransform transform = PeekState();
 		// A non-identity transform on the state stack is applied by wrapping the canvas before it
 		// is handed to the output.

@@ -304,14 +304,14 @@ internal sealed class StrokeTextLayout : Canvas2
                     }
                     int dx = (sbyte)this.fontData[this.strokeIndex++];
                     sbyte packed = (sbyte)this.fontData[this.strokeIndex++];
-                    int flag = packed & 128;
+                    int penFlag = packed & 128;
                     int dy = (sbyte)((sbyte)(packed << 1) >> 1);
                     this.penX += dx * this.scaleX;
                     this.penY += dy * this.scaleY;
                     x = this.penX;
                     y = this.penY;
                     // A clear bit 7 means Arc; a set bit 7 means Line.
-                    if (flag == 0)
+                    if (penFlag == 0)
                         return Iteration.ElementKind.Arc;
                     return Iteration.ElementKind.Line;
                 default:

@@ -169,8 +169,7 @@ internal class TextBlock2 : Canvas2
         // text leaves currentElement unchanged.
         charIndex = 0;
         caret = new Vector2(0, 0);
-        string current = text;
-        if (current != null)
+        if (text != null)
         {
             if (text.Length > 0)
             {
@@ -198,8 +197,7 @@ internal class TextBlock2 : Canvas2
         x = 0;
         y = 0;
 
-        string current = text;
-        if (current != null)
+        if (text != null)
         {
             if (text.Length > 0)
             {
