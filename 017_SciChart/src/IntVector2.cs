@@ -182,17 +182,17 @@ internal struct IntVector2
         // range check below throws.
         if (angle < 0.0)
         {
-            angle = angle + 6.283185307179586;
+            angle = angle + Math.PI * 2;
         }
 
-        if (angle >= 6.283185307179586)
+        if (angle >= Math.PI * 2)
         {
-            angle = angle - 6.283185307179586;
+            angle = angle - Math.PI * 2;
         }
 
         // An input of exactly -2*pi becomes 0; an input of -tiny can become exactly 2*pi after
         // rounding, which still passes because the upper bound is inclusive.
-        if (angle < 0.0 || angle > 6.283185307179586)
+        if (angle < 0.0 || angle > Math.PI * 2)
         {
             throw new Exception(ResourceStore.GetString(21192));
         }
@@ -216,13 +216,13 @@ internal struct IntVector2
             throw new Exception(ResourceStore.GetString(21132));
         }
         double difference = toAngle - fromAngle;
-        if (difference > 3.141592653589793)
+        if (difference > Math.PI)
         {
-            difference -= 6.283185307179586;
+            difference -= Math.PI * 2;
         }
-        if (difference < -3.141592653589793)
+        if (difference < -Math.PI)
         {
-            difference += 6.283185307179586;
+            difference += Math.PI * 2;
         }
         return difference;
     }

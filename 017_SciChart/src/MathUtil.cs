@@ -124,11 +124,11 @@ internal static class MathUtil {
   }
 
   public static double DegreesToRadians(double degrees) {
-    return degrees * 0.017453292519943295;
+    return degrees * (Math.PI / 180);
   }
 
   public static double RadiansToDegrees(double radians) {
-    return radians * 57.29577951308232;
+    return radians * (180 / Math.PI);
   }
 
   public static double Clamp(double value, double min, double max) {

@@ -107,11 +107,11 @@ namespace A {
                     // The angle must match exactly within double.Epsilon. A quarter turn swaps X
                     // and Y, a half turn swaps the two points, and three quarters does both. Other
                     // angles leave the points as they are.
-                    if (Math.Abs(angle - 1.5707963267948966) < double.Epsilon || Math.Abs(angle - 4.71238898038469) < double.Epsilon) {
+                    if (Math.Abs(angle - Math.PI / 2) < double.Epsilon || Math.Abs(angle - Math.PI * 3 / 2) < double.Epsilon) {
                         startPoint = new Point(startPoint.Y, startPoint.X);
                         endPoint = new Point(endPoint.Y, endPoint.X);
                     }
-                    if (Math.Abs(angle - 3.141592653589793) < double.Epsilon || Math.Abs(angle - 4.71238898038469) < double.Epsilon) {
+                    if (Math.Abs(angle - Math.PI) < double.Epsilon || Math.Abs(angle - Math.PI * 3 / 2) < double.Epsilon) {
                         Point swapped = startPoint;
                         startPoint = endPoint;
                         endPoint = swapped;

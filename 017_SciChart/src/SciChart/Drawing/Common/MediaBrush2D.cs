@@ -143,12 +143,12 @@ namespace SciChart.Drawing.Common
             {
                 // At pi/2 and 3pi/2 the axes are swapped; at pi and 3pi/2 start and end are
                 // exchanged, so 3pi/2 gets both.
-                if ((Math.Abs(angle - 1.5707963267948966) < double.Epsilon) || (Math.Abs(angle - 4.71238898038469) < double.Epsilon))
+                if ((Math.Abs(angle - Math.PI / 2) < double.Epsilon) || (Math.Abs(angle - Math.PI * 3 / 2) < double.Epsilon))
                 {
                     startPoint = new Point(startPoint.Y, startPoint.X);
                     endPoint = new Point(endPoint.Y, endPoint.X);
                 }
-                if ((Math.Abs(angle - 3.141592653589793) < double.Epsilon) || (Math.Abs(angle - 4.71238898038469) < double.Epsilon))
+                if ((Math.Abs(angle - Math.PI) < double.Epsilon) || (Math.Abs(angle - Math.PI * 3 / 2) < double.Epsilon))
                 {
                     Point point = startPoint;
                     startPoint = endPoint;
