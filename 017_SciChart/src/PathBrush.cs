@@ -81,9 +81,9 @@ internal class PathBrush : IBrush2D
 
                 if (Math.Abs(angle - Math.PI) < double.Epsilon || Math.Abs(angle - (Math.PI * 3 / 2)) < double.Epsilon)
                 {
-                    var start2 = start;
+                    var swapped = start;
                     start = end;
-                    end = start2;
+                    end = swapped;
                 }
             }
 

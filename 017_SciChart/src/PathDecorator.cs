@@ -220,9 +220,9 @@
     public Grid2(int width, int height)
     {
       this.rows = new T[height][];
-      for (int index2 = 0; index2 < height; ++index2)
+      for (int row = 0; row < height; ++row)
       {
-        this.rows[index2] = new T[width];
+        this.rows[row] = new T[width];
       }
     }
 
@@ -250,12 +250,12 @@
 
     public void Fill(T value)
     {
-      for (int index2 = 0; index2 < this.Height; ++index2)
+      for (int row = 0; row < this.Height; ++row)
       {
-        T[] items = this.GetRow(index2);
-        for (int index3 = 0; index3 < this.Width; ++index3)
+        T[] items = this.GetRow(row);
+        for (int column = 0; column < this.Width; ++column)
         {
-          items[index3] = value;
+          items[column] = value;
         }
       }
     }

@@ -128,17 +128,17 @@ namespace SciChart.Drawing.Common
         public Brush GetRelativeBrush(Rect shapeRect, Rect viewportRect, double angle)
         {
             Brush brush = InnerBrush.Clone();
-            LinearGradientBrush item = brush as LinearGradientBrush;
-            RadialGradientBrush brush2 = brush as RadialGradientBrush;
-            if ((item == null) && (brush2 == null))
+            LinearGradientBrush linearGradientBrush = brush as LinearGradientBrush;
+            RadialGradientBrush radialGradientBrush = brush as RadialGradientBrush;
+            if ((linearGradientBrush == null) && (radialGradientBrush == null))
             {
                 brush.Freeze();
                 return brush;
             }
             // For radial gradients, Center and GradientOrigin play the roles of the start and end
             // points.
-            Point startPoint = (item != null) ? item.StartPoint : brush2.Center;
-            Point endPoint = (item != null) ? item.EndPoint : brush2.GradientOrigin;
+            Point startPoint = (linearGradientBrush != null) ? linearGradientBrush.StartPoint : radialGradientBrush.Center;
+            Point endPoint = (linearGradientBrush != null) ? linearGradientBrush.EndPoint : radialGradientBrush.GradientOrigin;
             if (Math.Abs(angle) > double.Epsilon)
             {
                 // At pi/2 and 3pi/2 the axes are swapped; at pi and 3pi/2 start and end are
@@ -170,19 +170,19 @@ namespace SciChart.Drawing.Common
             double endY = this.ScaleCoordinate(scaleY, endPoint.Y, offsetY);
             startPoint = new Point(startX, startY);
             endPoint = new Point(endX, endY);
-            if (item != null)
+            if (linearGradientBrush != null)
             {
-                item.StartPoint = startPoint;
-                item.EndPoint = endPoint;
+                linearGradientBrush.StartPoint = startPoint;
+                linearGradientBrush.EndPoint = endPoint;
             }
             else
             {
-                brush2.Center = startPoint;
-                brush2.GradientOrigin = endPoint;
+                radialGradientBrush.Center = startPoint;
+                radialGradientBrush.GradientOrigin = endPoint;
                 // Radii are scaled by the same factors so the gradient keeps its proportions on
                 // the shape.
-                brush2.RadiusX *= scaleX;
-                brush2.RadiusY *= scaleY;
+                radialGradientBrush.RadiusX *= scaleX;
+                radialGradientBrush.RadiusY *= scaleY;
             }
             brush.Freeze();
             return brush;
