@@ -110,20 +110,20 @@ internal class TextureBrush : IBrush2D, IPathColor
 
             _bBitmapData = bitmap.GetAsByteTexture();
 
-            int pA = 0;
+            int pixelOffset = 0;
 
-            int A = 1;
+            int alpha = 1;
 
             // Un-premultiplies each BGRA pixel in place: every colour channel is scaled by
             // 255/alpha, and the alpha byte itself is skipped by the extra j++.
-            for (int j = 0; j < _bBitmapData.Length; pA += 4)
+            for (int j = 0; j < _bBitmapData.Length; pixelOffset += 4)
             {
                 // Alpha is floored at 1 so fully transparent pixels do not divide by zero.
                 // Example: channel 64 with alpha 128 becomes 64*255/128 = 127.
-                A = Math.Max((int)_bBitmapData[pA + 3], 1);
+                alpha = Math.Max((int)_bBitmapData[pixelOffset + 3], 1);
                 for (int i = 0; i < 3; i++, ++j)
                 {
-                    _bBitmapData[j] = (byte)(_bBitmapData[j] * 255 / A);
+                    _bBitmapData[j] = (byte)(_bBitmapData[j] * 255 / alpha);
                 }
                 j++;
             }
