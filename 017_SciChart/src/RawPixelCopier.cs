@@ -33,7 +33,7 @@ class RawPixelCopier : IEffect
 
             // Truncating the 24.8 coordinates picks the pixel whose cell contains the sample
             // point.
-            int offset = r_whSrc.GetPixelOffset(x >> 8, y >> 8);
+            int offset = r_whSrc.GetPixelOffset(x >> c_iBits, y >> c_iBits);
 
             // Source bytes are stored blue, green, red, alpha.
             color.ByteBlue = pixels[offset++];

@@ -69,8 +69,8 @@ class TileSampler : IEffect
             x -= GetSubpixelSampleOffsetX();
             y -= GetSubpixelSampleOffsetY();
 
-            int iX = x >> 8;
-            int iY = y >> 8;
+            int iX = x >> c_iBits;
+            int iY = y >> c_iBits;
             int iWeight;
 
             // The strict upper bounds keep the right and lower neighbours (iX + 1 and iY + 1)

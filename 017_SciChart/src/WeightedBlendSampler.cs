@@ -27,8 +27,8 @@ class WeightedBlendSampler : IEffect
 			x -= GetSubpixelSampleOffsetX();
 			y -= GetSubpixelSampleOffsetY();
 
-			int iX = x >> 8;
-			int iY = y >> 8;
+			int iX = x >> c_iBits;
+			int iY = y >> c_iBits;
 
 			int iColor0, iColor1, iColor2, weight;
 			// The four weights always sum to 256 * 256 = 65536, so starting at half of that makes
