@@ -23,8 +23,7 @@ namespace TempBackEnd
             // The first data byte is sent as 0 and the IC type goes in the second.
             input[2] = 0;
             input[3] = (byte)ic_type;
-            bool result = SendReceive(input, receiveBuffer);
-            return result;
+            return SendReceive(input, receiveBuffer);
         }
         public bool PowerOn()
         {
@@ -32,16 +31,14 @@ namespace TempBackEnd
             byte[] input = new byte[2 + 32];
             input[0] = (byte)CT210_constants.CT_COMMANDS.POWER_ON;
 
-            bool result = SendReceive(input, receiveBuffer);
-            return result;
+            return SendReceive(input, receiveBuffer);
         }
         public bool PowerOff()
         {
             byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = (byte)CT210_constants.CT_COMMANDS.POWER_OFF;
-            bool result = SendReceive(input, receiveBuffer);
-            return result;
+            return SendReceive(input, receiveBuffer);
         }
         public bool SetDUTVoltage(double voltage)
         {
@@ -60,10 +57,7 @@ namespace TempBackEnd
             input[1] = 0x02;
             input[2] = digitalH;
             input[3] = digitalL;
-            bool result = SendReceive(input, receiveBuffer);
-            
-
-            return result;
+            return SendReceive(input, receiveBuffer);
         }
 
         public bool PowerOnPSU()
@@ -75,8 +69,7 @@ namespace TempBackEnd
             input[1] = 0x01;
             input[2] = 0x01;
 
-            bool result = SendReceive(input, receiveBuffer);
-            return result;
+            return SendReceive(input, receiveBuffer);
         }
         public bool PowerOffPSU()
         {
@@ -85,8 +78,7 @@ namespace TempBackEnd
             input[0] = (byte)CT210_constants.CT_COMMANDS.POWER_OFF;
             input[1] = 0x01; //no. of bytes after command
             input[2] = 0x01; //PSU
-            bool result = SendReceive(input,  receiveBuffer);
-            return result;
+            return SendReceive(input,  receiveBuffer);
         }
         public bool SetPSUVoltage(double voltage)
         {
@@ -102,9 +94,7 @@ namespace TempBackEnd
             input[1] = 0x02;
             input[2] = digitalH;
             input[3] = digitalL;
-            bool result = SendReceive(input,  receiveBuffer);
-            
-            return result;
+            return SendReceive(input,  receiveBuffer);
         }
 
 
@@ -119,8 +109,7 @@ namespace TempBackEnd
 
             TMEntry_data.CopyTo(input,2); //amount of bytes (data is inputted as an array of bytes)
 
-            bool result = SendReceive(input, receiveBuffer);
-            return result;
+            return SendReceive(input, receiveBuffer);
         }
 
 
@@ -149,8 +138,7 @@ namespace TempBackEnd
             input[2] = (byte)comms_type;
             input[3] = (byte)comms_speed;
             
-            bool result = SendReceive(input,  receiveBuffer);
-            return result;
+            return SendReceive(input,  receiveBuffer);
         }
 
 
@@ -171,8 +159,7 @@ namespace TempBackEnd
             input[5] = b1;
             input[6] = b0;
 
-            bool result = SendReceive(input,  receiveBuffer);
-            return result;
+            return SendReceive(input,  receiveBuffer);
         }
 
         public bool GetFWVersion()
@@ -183,8 +170,7 @@ namespace TempBackEnd
             input[1] = 0x00;
             input[2] = 0x00;
 
-            bool result = SendReceive(input,  receiveBuffer);
-            return result;
+            return SendReceive(input,  receiveBuffer);
         }
 
         public bool GetMCUID()
@@ -195,8 +181,7 @@ namespace TempBackEnd
             input[1] = 0x00;
             input[2] = 0x00;
 
-            bool result = SendReceive(input, receiveBuffer);
-            return result;
+            return SendReceive(input, receiveBuffer);
         }
 
 
@@ -223,8 +208,7 @@ namespace TempBackEnd
             // Data longer than 32 bytes makes CopyTo throw.
             data.CopyTo(input,2);
 
-            bool result = SendReceive(input,  receiveBuffer);
-            return result;
+            return SendReceive(input,  receiveBuffer);
         }
         public bool ConfigI2C(CT210_constants.I2C_TYPE i2c_type, CT210_constants.I2C_PULLUP i2c_pullup, CT210_constants.I2C_ADDRESS i2c_address, CT210_constants.I2C_RDYPIN i2c_rdypin, CT210_constants.I2C_STOP i2c_stop, CT210_constants.I2C_POLL i2c_poll)
         {
@@ -239,8 +223,7 @@ namespace TempBackEnd
             input[6] = (byte)i2c_stop;
             input[7] = (byte)i2c_poll;
 
-            bool result = SendReceive(input, receiveBuffer);
-            return result;
+            return SendReceive(input, receiveBuffer);
         }
         public bool ReadIO(CT210_constants.IO_NR io_nr)
         {
@@ -250,8 +233,7 @@ namespace TempBackEnd
             input[1] = 0x01; //no.ofbytes after
             input[2] = (byte)io_nr;
 
-            bool result = SendReceive(input, receiveBuffer);
-            return result;
+            return SendReceive(input, receiveBuffer);
         }
         public bool WriteIO(CT210_constants.IO_NR io_nr, CT210_constants.IO_STATE io_state)
         {
@@ -261,8 +243,7 @@ namespace TempBackEnd
             input[1] = 0x02;
             input[2] = (byte)io_nr;
             input[3] = (byte)io_state;
-            bool result = SendReceive(input, receiveBuffer);
-            return result;
+            return SendReceive(input, receiveBuffer);
         }
 
         public byte[] I2CRead(byte addr, int amountofbytestoread)
@@ -287,8 +268,7 @@ namespace TempBackEnd
             input[0] = 0x13;
             input[1] = 0x01; //no. of bytesafter
             input[2] = (byte)stopBit;
-            bool result = SendReceive(input, receiveBuffer);
-            return result;
+            return SendReceive(input, receiveBuffer);
         }
         public bool SetLSVoltage()
         {
@@ -297,8 +277,7 @@ namespace TempBackEnd
             input[0] = 0x06;
             input[1] = 1;
             input[2] = 0x02;
-            bool result = SendReceive(input, receiveBuffer);
-            return result;
+            return SendReceive(input, receiveBuffer);
         }
 
 
@@ -311,16 +290,14 @@ namespace TempBackEnd
             // Big-endian 16-bit length; 300 gives 0x01, 0x2C. Lengths above 65535 wrap.
             input[2] = (byte)(((length >> 8) % 256));
             input[3] = (byte)(length % 256);
-            bool result = SendReceive(input,  receiveBuffer);
-            return result;
+            return SendReceive(input,  receiveBuffer);
         }
         public bool StopStreaming()
         {
             byte[] receiveBuffer = new byte[36];
             byte[] input = new byte[2 + 32];
             input[0] = (byte)CT210_constants.CT_COMMANDS.STOP_STREAMING;
-            bool result = SendReceive(input,  receiveBuffer);
-            return result;
+            return SendReceive(input,  receiveBuffer);
         }
         
         /// <summary>
@@ -411,8 +388,7 @@ namespace TempBackEnd
             input[1] = 0x01;
             input[2] = (byte)eventmode_state;
 
-            bool result = SendReceive(input,  receiveBuffer);
-            return result;
+            return SendReceive(input,  receiveBuffer);
         }
         public bool EventMode(int rdy_usage, int polling_speed, int polling_duration, int polling_window)
         {
@@ -436,8 +412,7 @@ namespace TempBackEnd
             input[6] = duratinonlow;
             input[7] = windowhigh;
             input[8] = windowlow;
-            bool result = SendReceive(input,  receiveBuffer);
-            return result;
+            return SendReceive(input,  receiveBuffer);
         }
 
         public bool setLed(CT210_constants.LED_COLOURS colour)
@@ -448,8 +423,7 @@ namespace TempBackEnd
             input[1] = 0x01;
             input[2] = (byte)colour;
             
-            bool result = SendReceive(input, receiveBuffer);
-            return result;
+            return SendReceive(input, receiveBuffer);
         }
     }
 }
