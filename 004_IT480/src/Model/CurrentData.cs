@@ -247,11 +247,11 @@ namespace IT_480.Model
             }
             
             // With no acquired data, the method returns false even though the cursor exists.
-            int num = ResData.AcqData.Count;
+            int channelCount = ResData.AcqData.Count;
 
             try
             {
-                if (num >= 1)
+                if (channelCount >= 1)
                 {
                     try
                     {
@@ -315,11 +315,11 @@ namespace IT_480.Model
                 return result;
             }
 
-            int num = ResData.AcqData.Count;
+            int channelCount = ResData.AcqData.Count;
 
             try
             {
-                if (num >= 1)
+                if (channelCount >= 1)
                 {
                     try
                     {
@@ -382,15 +382,15 @@ namespace IT_480.Model
                 return result;
             }
 
-            int num = ResData.AcqData.Count;
+            int channelCount = ResData.AcqData.Count;
 
             try
             {
-                if (num >= 1)
+                if (channelCount >= 1)
                 {
-                    // The diff time is computed only when SelectChannleData(num) finds something;
+                    // The diff time is computed only when SelectChannleData(channelCount) finds something;
                     // otherwise the previous value stays.
-                    if (ResData.SelectChannleData(num) != null)
+                    if (ResData.SelectChannleData(channelCount) != null)
                     {
                         // Positive when B is after A; null if either time is null.
                         CursorDiffTime = CursorBTime - CursorATime;
