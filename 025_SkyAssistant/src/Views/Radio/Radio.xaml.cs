@@ -109,14 +109,14 @@ namespace SkyAssistant.Views.Radio
                         // Each raw device value is used directly as a combo box index, so the item
                         // order in the page must match the device's numbering. A value of -1
                         // leaves the box empty.
-                        radioSetting_NRF.radioWorkModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param1.mode;
-                        radioSetting_NRF.radioAirRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param1.air_rate;
-                        radioSetting_NRF.radioPowerComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param1.power;
-                        radioSetting_NRF.radioFreqComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param1.channel;
+                        radioSetting_NRF.radioWorkModeComboBox.SelectedIndex = Skylink.G_RAIDO.param1.mode;
+                        radioSetting_NRF.radioAirRateComboBox.SelectedIndex = Skylink.G_RAIDO.param1.air_rate;
+                        radioSetting_NRF.radioPowerComboBox.SelectedIndex = Skylink.G_RAIDO.param1.power;
+                        radioSetting_NRF.radioFreqComboBox.SelectedIndex = Skylink.G_RAIDO.param1.channel;
                         // The address is shown in decimal as the device reports it.
                         radioSetting_NRF.radioAddrTextBox.Text = Skylink.G_RAIDO.param1.address.ToString();
-                        radioSetting_NRF.radioUartRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param1.baudrate;
-                        radioSetting_NRF.radioRepeatNumComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param1.repeat_num;
+                        radioSetting_NRF.radioUartRateComboBox.SelectedIndex = Skylink.G_RAIDO.param1.baudrate;
+                        radioSetting_NRF.radioRepeatNumComboBox.SelectedIndex = Skylink.G_RAIDO.param1.repeat_num;
                     }
                 }
                 else if (Skylink.G_HEARTBEAT.data.product_ver == (byte)Skylink.RADIO_TYPE.HM_24_H)
@@ -146,14 +146,14 @@ namespace SkyAssistant.Views.Radio
                     {
                         Skylink.G_RAIDO.getParam2 = false;
 
-                        radioSetting_LR24.radioWorkModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.mode;
-                        radioSetting_LR24.radioAirRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.air_rate;
-                        radioSetting_LR24.radioPowerComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.power;
-                        radioSetting_LR24.radioFreqComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.channel;
+                        radioSetting_LR24.radioWorkModeComboBox.SelectedIndex = Skylink.G_RAIDO.param2.mode;
+                        radioSetting_LR24.radioAirRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.air_rate;
+                        radioSetting_LR24.radioPowerComboBox.SelectedIndex = Skylink.G_RAIDO.param2.power;
+                        radioSetting_LR24.radioFreqComboBox.SelectedIndex = Skylink.G_RAIDO.param2.channel;
                         radioSetting_LR24.radioAddrTextBox.Text = Skylink.G_RAIDO.param2.address.ToString();
-                        radioSetting_LR24.radioUartRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.baudrate;
-                        radioSetting_LR24.radioUsbRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.usb_baudrate;
-                        radioSetting_LR24.chanModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.chan_mode;
+                        radioSetting_LR24.radioUartRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.baudrate;
+                        radioSetting_LR24.radioUsbRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.usb_baudrate;
+                        radioSetting_LR24.chanModeComboBox.SelectedIndex = Skylink.G_RAIDO.param2.chan_mode;
 
                     }
 
@@ -189,14 +189,14 @@ namespace SkyAssistant.Views.Radio
                     {
                         Skylink.G_RAIDO.getParam2 = false;
 
-                        radioSetting_LR24_F.radioWorkModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.mode;
-                        radioSetting_LR24_F.radioAirRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.air_rate;
-                        radioSetting_LR24_F.radioPowerComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.power;
-                        radioSetting_LR24_F.radioFreqComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.channel;
+                        radioSetting_LR24_F.radioWorkModeComboBox.SelectedIndex = Skylink.G_RAIDO.param2.mode;
+                        radioSetting_LR24_F.radioAirRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.air_rate;
+                        radioSetting_LR24_F.radioPowerComboBox.SelectedIndex = Skylink.G_RAIDO.param2.power;
+                        radioSetting_LR24_F.radioFreqComboBox.SelectedIndex = Skylink.G_RAIDO.param2.channel;
                         radioSetting_LR24_F.radioAddrTextBox.Text = Skylink.G_RAIDO.param2.address.ToString();
-                        radioSetting_LR24_F.chanModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.chan_mode;
-                        radioSetting_LR24_F.radioUartRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.baudrate;
-                        radioSetting_LR24_F.radioUsbRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.usb_baudrate;
+                        radioSetting_LR24_F.chanModeComboBox.SelectedIndex = Skylink.G_RAIDO.param2.chan_mode;
+                        radioSetting_LR24_F.radioUartRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.baudrate;
+                        radioSetting_LR24_F.radioUsbRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.usb_baudrate;
                     }
 
                     radioNameText.Text = "LR24-F";
@@ -228,14 +228,14 @@ namespace SkyAssistant.Views.Radio
                     {
                         Skylink.G_RAIDO.getParam2 = false;
 
-                        radioSetting_LR24_P2.radioWorkModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.mode;
-                        radioSetting_LR24_P2.radioAirRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.air_rate;
-                        radioSetting_LR24_P2.radioPowerComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.power;
-                        radioSetting_LR24_P2.radioFreqComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.channel;
+                        radioSetting_LR24_P2.radioWorkModeComboBox.SelectedIndex = Skylink.G_RAIDO.param2.mode;
+                        radioSetting_LR24_P2.radioAirRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.air_rate;
+                        radioSetting_LR24_P2.radioPowerComboBox.SelectedIndex = Skylink.G_RAIDO.param2.power;
+                        radioSetting_LR24_P2.radioFreqComboBox.SelectedIndex = Skylink.G_RAIDO.param2.channel;
                         radioSetting_LR24_P2.radioAddrTextBox.Text = Skylink.G_RAIDO.param2.address.ToString();
-                        radioSetting_LR24_P2.chanModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.chan_mode;
-                        radioSetting_LR24_P2.radioUartRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.baudrate;
-                        radioSetting_LR24_P2.radioUsbRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.usb_baudrate;
+                        radioSetting_LR24_P2.chanModeComboBox.SelectedIndex = Skylink.G_RAIDO.param2.chan_mode;
+                        radioSetting_LR24_P2.radioUartRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.baudrate;
+                        radioSetting_LR24_P2.radioUsbRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.usb_baudrate;
                     }
 
                     radioNameText.Text = "LR24-P";
@@ -268,15 +268,15 @@ namespace SkyAssistant.Views.Radio
                         // This model reads parameter set 3 and is the only one that also fills a
                         // module type. HM_24_P2 uses set 2 with a different page, yet both are
                         // labelled "LR24-P".
-                        radioSetting_LR24_P.radioModuleTypeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param3.module_type;
-                        radioSetting_LR24_P.radioWorkModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param3.mode;
-                        radioSetting_LR24_P.radioAirRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param3.air_rate;
-                        radioSetting_LR24_P.radioPowerComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param3.power;
-                        radioSetting_LR24_P.radioFreqComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param3.channel;
+                        radioSetting_LR24_P.radioModuleTypeComboBox.SelectedIndex = Skylink.G_RAIDO.param3.module_type;
+                        radioSetting_LR24_P.radioWorkModeComboBox.SelectedIndex = Skylink.G_RAIDO.param3.mode;
+                        radioSetting_LR24_P.radioAirRateComboBox.SelectedIndex = Skylink.G_RAIDO.param3.air_rate;
+                        radioSetting_LR24_P.radioPowerComboBox.SelectedIndex = Skylink.G_RAIDO.param3.power;
+                        radioSetting_LR24_P.radioFreqComboBox.SelectedIndex = Skylink.G_RAIDO.param3.channel;
                         radioSetting_LR24_P.radioAddrTextBox.Text = Skylink.G_RAIDO.param3.address.ToString();
-                        radioSetting_LR24_P.chanModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param3.chan_mode;
-                        radioSetting_LR24_P.radioUartRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param3.baudrate;
-                        radioSetting_LR24_P.radioUsbRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param3.usb_baudrate;
+                        radioSetting_LR24_P.chanModeComboBox.SelectedIndex = Skylink.G_RAIDO.param3.chan_mode;
+                        radioSetting_LR24_P.radioUartRateComboBox.SelectedIndex = Skylink.G_RAIDO.param3.baudrate;
+                        radioSetting_LR24_P.radioUsbRateComboBox.SelectedIndex = Skylink.G_RAIDO.param3.usb_baudrate;
                     }
 
                     radioNameText.Text = "LR24-P";
@@ -306,14 +306,14 @@ namespace SkyAssistant.Views.Radio
                     {
                         Skylink.G_RAIDO.getParam2 = false;
 
-                        radioSetting_LR900.radioWorkModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.mode;
-                        radioSetting_LR900.radioAirRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.air_rate;
-                        radioSetting_LR900.radioPowerComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.power;
-                        radioSetting_LR900.radioFreqComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.channel;
+                        radioSetting_LR900.radioWorkModeComboBox.SelectedIndex = Skylink.G_RAIDO.param2.mode;
+                        radioSetting_LR900.radioAirRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.air_rate;
+                        radioSetting_LR900.radioPowerComboBox.SelectedIndex = Skylink.G_RAIDO.param2.power;
+                        radioSetting_LR900.radioFreqComboBox.SelectedIndex = Skylink.G_RAIDO.param2.channel;
                         radioSetting_LR900.radioAddrTextBox.Text = Skylink.G_RAIDO.param2.address.ToString();
-                        radioSetting_LR900.radioUartRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.baudrate;
-                        radioSetting_LR900.chanModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.chan_mode;
-                        radioSetting_LR900.radioUsbRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.usb_baudrate;
+                        radioSetting_LR900.radioUartRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.baudrate;
+                        radioSetting_LR900.chanModeComboBox.SelectedIndex = Skylink.G_RAIDO.param2.chan_mode;
+                        radioSetting_LR900.radioUsbRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.usb_baudrate;
                     }
 
                     radioNameText.Text = "LR900";
@@ -343,14 +343,14 @@ namespace SkyAssistant.Views.Radio
                     {
                         Skylink.G_RAIDO.getParam2 = false;
 
-                        radioSetting_LR868.radioWorkModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.mode;
-                        radioSetting_LR868.radioAirRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.air_rate;
-                        radioSetting_LR868.radioPowerComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.power;
-                        radioSetting_LR868.radioFreqComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.channel;
+                        radioSetting_LR868.radioWorkModeComboBox.SelectedIndex = Skylink.G_RAIDO.param2.mode;
+                        radioSetting_LR868.radioAirRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.air_rate;
+                        radioSetting_LR868.radioPowerComboBox.SelectedIndex = Skylink.G_RAIDO.param2.power;
+                        radioSetting_LR868.radioFreqComboBox.SelectedIndex = Skylink.G_RAIDO.param2.channel;
                         radioSetting_LR868.radioAddrTextBox.Text = Skylink.G_RAIDO.param2.address.ToString();
-                        radioSetting_LR868.radioUartRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.baudrate;
-                        radioSetting_LR868.chanModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.chan_mode;
-                        radioSetting_LR868.radioUsbRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.usb_baudrate;
+                        radioSetting_LR868.radioUartRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.baudrate;
+                        radioSetting_LR868.chanModeComboBox.SelectedIndex = Skylink.G_RAIDO.param2.chan_mode;
+                        radioSetting_LR868.radioUsbRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.usb_baudrate;
                     }
 
                     radioNameText.Text = "LR868-F";
@@ -374,10 +374,10 @@ namespace SkyAssistant.Views.Radio
                         // The air-rate list starts at device value 2, so index = air_rate - 2. For
                         // example, air_rate 5 selects index 3 and air_rate 2 selects index 0.
                         radioSetting_MSTAR24_TX.radioAirRateComboBox.SelectedIndex = Skylink.G_RAIDO.param4.air_rate - 2;
-                        radioSetting_MSTAR24_TX.radioPowerComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param4.power;
-                        radioSetting_MSTAR24_TX.radioFreqComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param4.channel;              
+                        radioSetting_MSTAR24_TX.radioPowerComboBox.SelectedIndex = Skylink.G_RAIDO.param4.power;
+                        radioSetting_MSTAR24_TX.radioFreqComboBox.SelectedIndex = Skylink.G_RAIDO.param4.channel;              
                         radioSetting_MSTAR24_TX.radioAddrTextBox.Text = Skylink.G_RAIDO.param4.address.ToString();
-                        radioSetting_MSTAR24_TX.chanModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param4.chan_mode;                       
+                        radioSetting_MSTAR24_TX.chanModeComboBox.SelectedIndex = Skylink.G_RAIDO.param4.chan_mode;                       
                         // Slave numbers start at 1 and the list starts at index 0, so slave_number
                         // 1 selects the first item and slave_number 4 selects the fourth.
                         radioSetting_MSTAR24_TX.slaveNumComboBox.SelectedIndex = Skylink.G_RAIDO.param4.slave_number-1;
@@ -401,17 +401,17 @@ namespace SkyAssistant.Views.Radio
                     {
                         Skylink.G_RAIDO.getParam4 = false;
 
-                        radioSetting_MSTAR24_RX_F.radioWorkModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param4.mode;
-                        radioSetting_MSTAR24_RX_F.radioAirRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param4.air_rate;
-                        radioSetting_MSTAR24_RX_F.radioPowerComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param4.power;
-                        radioSetting_MSTAR24_RX_F.radioFreqComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param4.channel;
+                        radioSetting_MSTAR24_RX_F.radioWorkModeComboBox.SelectedIndex = Skylink.G_RAIDO.param4.mode;
+                        radioSetting_MSTAR24_RX_F.radioAirRateComboBox.SelectedIndex = Skylink.G_RAIDO.param4.air_rate;
+                        radioSetting_MSTAR24_RX_F.radioPowerComboBox.SelectedIndex = Skylink.G_RAIDO.param4.power;
+                        radioSetting_MSTAR24_RX_F.radioFreqComboBox.SelectedIndex = Skylink.G_RAIDO.param4.channel;
                         radioSetting_MSTAR24_RX_F.radioAddrTextBox.Text = Skylink.G_RAIDO.param4.address.ToString();
-                        radioSetting_MSTAR24_RX_F.chanModeComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param4.chan_mode;
+                        radioSetting_MSTAR24_RX_F.chanModeComboBox.SelectedIndex = Skylink.G_RAIDO.param4.chan_mode;
                         // Slave sequence is filled only on this receiver page. The base page
                         // instead fills a slave count with a -1 offset.
-                        radioSetting_MSTAR24_RX_F.slaveSeqComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param4.slave_seq;
-                        radioSetting_MSTAR24_RX_F.radioUartRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param4.baudrate;
-                        radioSetting_MSTAR24_RX_F.radioUsbRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param4.usb_baudrate;
+                        radioSetting_MSTAR24_RX_F.slaveSeqComboBox.SelectedIndex = Skylink.G_RAIDO.param4.slave_seq;
+                        radioSetting_MSTAR24_RX_F.radioUartRateComboBox.SelectedIndex = Skylink.G_RAIDO.param4.baudrate;
+                        radioSetting_MSTAR24_RX_F.radioUsbRateComboBox.SelectedIndex = Skylink.G_RAIDO.param4.usb_baudrate;
                     }
 
                     radioNameText.Text = "MSTAR24-RX-F";
@@ -439,8 +439,8 @@ namespace SkyAssistant.Views.Radio
                     {
                         Skylink.G_RAIDO.getParam2 = false;
 
-                        radioSetting_TRS.radioAirRateComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.air_rate;
-                        radioSetting_TRS.radioPowerComboBox.SelectedIndex = (int)Skylink.G_RAIDO.param2.power;
+                        radioSetting_TRS.radioAirRateComboBox.SelectedIndex = Skylink.G_RAIDO.param2.air_rate;
+                        radioSetting_TRS.radioPowerComboBox.SelectedIndex = Skylink.G_RAIDO.param2.power;
                         radioSetting_TRS.radioAddrTextBox.Text = Skylink.G_RAIDO.param2.address.ToString();
                     }
 

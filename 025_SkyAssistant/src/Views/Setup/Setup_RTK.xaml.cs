@@ -61,7 +61,7 @@ namespace SkyAssistant.Views.Setup
                 //接收完毕， 清除标志位
                 Skylink.G_RTK.getParam1 = false;
                 //更新组件选项
-                rtkFreqComboBox.SelectedIndex = (int)Skylink.G_RTK.param1.channel;
+                rtkFreqComboBox.SelectedIndex = Skylink.G_RTK.param1.channel;
                 // Filled only once per reply, as the flag is cleared above, so user edits survive
                 // later ticks.
                 rtkAddrTextBox.Text = Skylink.G_RTK.param1.address.ToString();

@@ -63,11 +63,11 @@ namespace SkyAssistant.Views.Setup
                 //接收完毕， 清除标志位
                 Skylink.G_RANGE_SENSOR.getParam1 = false;
                 //更新组件选项
-                rangeSensorProtocolComboBox.SelectedIndex = (int)Skylink.G_RANGE_SENSOR.param1.protocol;
+                rangeSensorProtocolComboBox.SelectedIndex = Skylink.G_RANGE_SENSOR.param1.protocol;
                 // Fields are filled only on the first tick after a reply, since the flag is
                 // cleared above. Edits the user makes between replies are not overwritten by later
                 // ticks.
-                rangeSensorOrientationComboBox.SelectedIndex = (int)Skylink.G_RANGE_SENSOR.param1.orientation; 
+                rangeSensorOrientationComboBox.SelectedIndex = Skylink.G_RANGE_SENSOR.param1.orientation; 
                 flowScaleTextBox.Text = Skylink.G_RANGE_SENSOR.param1.flow_scale.ToString();
                 mavSysIDTextBox.Text = Skylink.G_RANGE_SENSOR.param1.mav_sys_id.ToString();
                 mavCompIDTextBox.Text = Skylink.G_RANGE_SENSOR.param1.mav_comp_id.ToString();
@@ -76,15 +76,15 @@ namespace SkyAssistant.Views.Setup
                 // For other products these controls keep what they showed.
                 if (((Skylink.G_HEARTBEAT.data.product_ver == 0x01) | (Skylink.G_HEARTBEAT.data.product_ver == 0x10)))
                 {
-                    rangeSensorIDComboBox.SelectedIndex = (int)Skylink.G_RANGE_SENSOR.param1.tof_id;
-                    rangeSensorFreqComboBox.SelectedIndex = (int)Skylink.G_RANGE_SENSOR.param1.tof_freq;
-                    rangeSensorTofOrientComboBox.SelectedIndex = (int)Skylink.G_RANGE_SENSOR.param1.rngfnd_orient;
-                    rangeSensorInterfaceComboBox.SelectedIndex = (int)Skylink.G_RANGE_SENSOR.param1.interface_type;
-                    rangeSensorInquireModeComboBox.SelectedIndex = (int)Skylink.G_RANGE_SENSOR.param1.inquire_mode;
+                    rangeSensorIDComboBox.SelectedIndex = Skylink.G_RANGE_SENSOR.param1.tof_id;
+                    rangeSensorFreqComboBox.SelectedIndex = Skylink.G_RANGE_SENSOR.param1.tof_freq;
+                    rangeSensorTofOrientComboBox.SelectedIndex = Skylink.G_RANGE_SENSOR.param1.rngfnd_orient;
+                    rangeSensorInterfaceComboBox.SelectedIndex = Skylink.G_RANGE_SENSOR.param1.interface_type;
+                    rangeSensorInquireModeComboBox.SelectedIndex = Skylink.G_RANGE_SENSOR.param1.inquire_mode;
                 }
                 else if((Skylink.G_HEARTBEAT.data.product_ver == 0x03))
                 {
-                    rangeSensorInterfaceComboBox.SelectedIndex = (int)Skylink.G_RANGE_SENSOR.param1.interface_type;
+                    rangeSensorInterfaceComboBox.SelectedIndex = Skylink.G_RANGE_SENSOR.param1.interface_type;
                 }
 
             }
