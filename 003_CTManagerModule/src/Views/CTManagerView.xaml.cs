@@ -867,7 +867,7 @@ namespace CTManagerModule.Views
         {
             DeviceWrapper dev = DeviceDictionary.GetDevDict(1);
             byte[] InfoResponseArr = new byte[36];
-            InfoResponseArr = dev.I2CRead_8bitAddr((byte)0x00, 2);
+            InfoResponseArr = dev.I2CRead_8bitAddr(0x00, 2);
             CTManagerModel.ctManModel.DeviceVersion = InfoResponseArr[4] + " : " + InfoResponseArr[5];
             CTManagerModel.ctManModel.VersionVisible = Visibility.Visible;
 
@@ -1018,7 +1018,7 @@ namespace CTManagerModule.Views
         private void ShowHideMenu(string Storyboard, Button btnHide, Button btnShow, StackPanel pnl)
         {
 
-            ((Storyboard)this.Resources[Storyboard]).Begin((FrameworkElement)pnl);
+            ((Storyboard)this.Resources[Storyboard]).Begin(pnl);
             if (Storyboard.Contains("Show"))
             {
                 btnHide.Visibility = System.Windows.Visibility.Visible;
