@@ -36,7 +36,7 @@ namespace ScichartV6Helpers
             var offsets = new double[count];
             for (int i = 0; i < count; i++)
             {
-                offsets[i] = Math.Pow(ratio, (double)(lastStopIndex - i));
+                offsets[i] = Math.Pow(ratio, lastStopIndex - i);
             }
             return offsets;
         }

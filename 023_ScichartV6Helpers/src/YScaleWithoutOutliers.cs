@@ -118,7 +118,7 @@ namespace ScichartV6Helpers
             double maxArrLength = 4000;
             if (list.Length < maxArrLength + 1)
                 return QuickSelect(list, (int)(k * list.Length), 0, list.Length);
-            double skipStepSize = Math.Floor(((double)list.Length / maxArrLength));
+            double skipStepSize = Math.Floor(list.Length / maxArrLength);
             // The extra slot covers the rounding in the division; only the sampledCount filled slots
             // are searched.
             double[] sampled = new double[(int)Math.Floor(list.Length / skipStepSize) + 1];
