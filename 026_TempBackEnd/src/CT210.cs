@@ -506,7 +506,7 @@ namespace TempBackEnd
 
             foreach (Byte oneByte in data)
             {
-                if (oneByte != (Byte)0x00) { trailingzeros = 0; }
+                if (oneByte != 0x00) { trailingzeros = 0; }
                 else { trailingzeros += 1; }
                 data_list_before.Add(oneByte);
             }
@@ -560,7 +560,7 @@ namespace TempBackEnd
                 sequence.Add(listAddress[i]);
                 for (int j = 0; j < listLen[i] - 1; j++)
                 {
-                    sequence.Add((byte)0);
+                    sequence.Add(0);
                 }
             }
             var finalArrayToSend = sequence.ToArray();
