@@ -301,7 +301,7 @@ namespace TempBackEnd
         }
         
         /// <summary>
-        /// z counts the zero bytes at the end of data. When data has 33 or more bytes, the last
+        /// trailingzeros counts the zero bytes at the end of data. When data has 33 or more bytes, the last
         /// nonzero byte and the zeros after it move to a second report, with the entries before it
         /// while the first report would hold more than 33 bytes. For example, a trailing
         /// 0x10, 00, 00, 00 becomes four leftover bytes. The first report is sent with input[1] = 0
@@ -315,33 +315,33 @@ namespace TempBackEnd
             byte[] input = new byte[3 + 32];
 
             input[0] = (byte)CT210_constants.CT_COMMANDS.LONGSTREAM_STARTSTREAMING;
-            int z = 0;     
+            int trailingzeros = 0;     
                             
-            List<byte> NoFFstemp = new List<byte>();
+            List<byte> data_list_before = new List<byte>();
             List<byte> leftovers = new List<byte>();
 
             foreach (byte b in data)
             {
                 if (b != 0x00)
                 {
-                    z = 0;
+                    trailingzeros = 0;
                 }
                 else
                 {
-                    z++;
+                    trailingzeros++;
                 }
-                NoFFstemp.Add(b);
+                data_list_before.Add(b);
             }
 
             //Need to account for last few bytes leftover (modulo between amountofdata and arraystream / 32)
-            if (NoFFstemp.Count >= 33)
+            if (data_list_before.Count >= 33)
             {
-                int start = NoFFstemp.FindLastIndex(Math.Min(33, NoFFstemp.Count - z - 1), b => b != 0);
-                leftovers = NoFFstemp.GetRange(start, NoFFstemp.Count - start);
-                NoFFstemp.RemoveRange(start, NoFFstemp.Count - start);
+                int start = data_list_before.FindLastIndex(Math.Min(33, data_list_before.Count - trailingzeros - 1), b => b != 0);
+                leftovers = data_list_before.GetRange(start, data_list_before.Count - start);
+                data_list_before.RemoveRange(start, data_list_before.Count - start);
             }
             input[1] = 0x00;
-            NoFFstemp.CopyTo(input, 2);
+            data_list_before.CopyTo(input, 2);
             SendReceive(input, receiveBuffer);
             input[1] = 0x01;
             leftovers.CopyTo(input, 2);
