@@ -185,8 +185,8 @@ namespace IT_480.Model
         {
             using (var xpsDoc = new XpsDocument(fileName, FileAccess.Write))
             {
-                var rsm = XpsDocument.CreateXpsDocumentWriter(xpsDoc);
-                rsm.Write(doc);
+                var writer = XpsDocument.CreateXpsDocumentWriter(xpsDoc);
+                writer.Write(doc);
                 xpsDoc.Close();
             }
         }
