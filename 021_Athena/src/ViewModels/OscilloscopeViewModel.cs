@@ -469,56 +469,56 @@ namespace Athena.ViewModels
             InitializeChannelOptions();
             var settings = sqlSugar.Queryable<OscilloscopeSetting>().Where(t => !t.IsEdit).ToList();
             Configuration config = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-            // bases2 keeps only 16-bit sources, because odd channels can carry a 16-bit value
+            // sources16Bit keeps only 16-bit sources, because odd channels can carry a 16-bit value
             // only. A Language setting of "0" picks English names, and any other value picks
             // Chinese.
-            OscilloscopeModelBase[] bases = settings.Select(t => { return new OscilloscopeModelBase() { Id = t.Id, ShowAddress = t.ShowAddress, Address = t.Address, DataType = t.DataType, IsEdit = t.IsEdit, Name = config.AppSettings.Settings["Language"].Value == "0" ? t.EnName : t.ChName }; }).ToArray();
-            OscilloscopeModelBase[] bases2 = settings.Where(t => t.DataType == DataTypeEnum.Int16 || t.DataType == DataTypeEnum.UInt16).Select(t => { return new OscilloscopeModelBase() { Id = t.Id, ShowAddress = t.ShowAddress, Address = t.Address, DataType = t.DataType, IsEdit = t.IsEdit, Name = config.AppSettings.Settings["Language"].Value == "0" ? t.EnName : t.ChName }; }).ToArray();
-            DataTypeEnum[] types = new DataTypeEnum[] { DataTypeEnum.UInt16, DataTypeEnum.Int16, DataTypeEnum.UInt32, DataTypeEnum.Int32 };
-            DataTypeEnum[] types2 = new DataTypeEnum[] { DataTypeEnum.UInt16, DataTypeEnum.Int16 };
+            OscilloscopeModelBase[] allSources = settings.Select(t => { return new OscilloscopeModelBase() { Id = t.Id, ShowAddress = t.ShowAddress, Address = t.Address, DataType = t.DataType, IsEdit = t.IsEdit, Name = config.AppSettings.Settings["Language"].Value == "0" ? t.EnName : t.ChName }; }).ToArray();
+            OscilloscopeModelBase[] sources16Bit = settings.Where(t => t.DataType == DataTypeEnum.Int16 || t.DataType == DataTypeEnum.UInt16).Select(t => { return new OscilloscopeModelBase() { Id = t.Id, ShowAddress = t.ShowAddress, Address = t.Address, DataType = t.DataType, IsEdit = t.IsEdit, Name = config.AppSettings.Settings["Language"].Value == "0" ? t.EnName : t.ChName }; }).ToArray();
+            DataTypeEnum[] allTypes = new DataTypeEnum[] { DataTypeEnum.UInt16, DataTypeEnum.Int16, DataTypeEnum.UInt32, DataTypeEnum.Int32 };
+            DataTypeEnum[] types16Bit = new DataTypeEnum[] { DataTypeEnum.UInt16, DataTypeEnum.Int16 };
             Chanels = new List<OscilloscopeModel>
             {
             new OscilloscopeModel
                 {
-                    Chanels = new ObservableCollection<OscilloscopeModelBase>(bases),
-                    DataTypes = new ObservableCollection<DataTypeEnum>(types),
+                    Chanels = new ObservableCollection<OscilloscopeModelBase>(allSources),
+                    DataTypes = new ObservableCollection<DataTypeEnum>(allTypes),
                     Index=0,
                     IsVisible=true
                 },
             new OscilloscopeModel
             {
-                Chanels = new ObservableCollection<OscilloscopeModelBase>(bases2),
-                DataTypes = new ObservableCollection<DataTypeEnum>(types2),
+                Chanels = new ObservableCollection<OscilloscopeModelBase>(sources16Bit),
+                DataTypes = new ObservableCollection<DataTypeEnum>(types16Bit),
                 Index=1,
                 IsVisible=true},
             new OscilloscopeModel
-            {Chanels = new ObservableCollection<OscilloscopeModelBase>(bases),
-                DataTypes = new ObservableCollection<DataTypeEnum>(types),
+            {Chanels = new ObservableCollection<OscilloscopeModelBase>(allSources),
+                DataTypes = new ObservableCollection<DataTypeEnum>(allTypes),
                 Index=2,
                 IsVisible=false},
             new OscilloscopeModel
-            {Chanels = new ObservableCollection<OscilloscopeModelBase>(bases2),
-                DataTypes = new ObservableCollection<DataTypeEnum>(types2),
+            {Chanels = new ObservableCollection<OscilloscopeModelBase>(sources16Bit),
+                DataTypes = new ObservableCollection<DataTypeEnum>(types16Bit),
                 Index=3,
                 IsVisible=false},
             new OscilloscopeModel
-            {Chanels = new ObservableCollection<OscilloscopeModelBase>(bases),
-                DataTypes = new ObservableCollection<DataTypeEnum>(types),
+            {Chanels = new ObservableCollection<OscilloscopeModelBase>(allSources),
+                DataTypes = new ObservableCollection<DataTypeEnum>(allTypes),
                 Index=4,
                 IsVisible=false},
             new OscilloscopeModel
-            {Chanels = new ObservableCollection<OscilloscopeModelBase>(bases2),
-                DataTypes = new ObservableCollection<DataTypeEnum>(types2),
+            {Chanels = new ObservableCollection<OscilloscopeModelBase>(sources16Bit),
+                DataTypes = new ObservableCollection<DataTypeEnum>(types16Bit),
                 Index=5,
                 IsVisible=false},
             new OscilloscopeModel
-            {Chanels = new ObservableCollection<OscilloscopeModelBase>(bases),
-                DataTypes = new ObservableCollection<DataTypeEnum>(types),
+            {Chanels = new ObservableCollection<OscilloscopeModelBase>(allSources),
+                DataTypes = new ObservableCollection<DataTypeEnum>(allTypes),
                 Index=6,
                 IsVisible=false},
             new OscilloscopeModel
-            {Chanels = new ObservableCollection<OscilloscopeModelBase>(bases2),
-                DataTypes = new ObservableCollection<DataTypeEnum>(types2),
+            {Chanels = new ObservableCollection<OscilloscopeModelBase>(sources16Bit),
+                DataTypes = new ObservableCollection<DataTypeEnum>(types16Bit),
                 Index=7,
                 IsVisible=false}
             };
