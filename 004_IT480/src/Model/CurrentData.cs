@@ -220,17 +220,17 @@ namespace IT_480.Model
         /// </summary>
         public void UpdateCursorPosition(Cursors cur)
         {
-            var res1 = UpdateCursorA(cur);
-            var res2 = UpdateCursorB(cur);
-            if (res1 && res2)
+            var cursorAUpdated = UpdateCursorA(cur);
+            var cursorBUpdated = UpdateCursorB(cur);
+            if (cursorAUpdated && cursorBUpdated)
             {
                 UpdateCursorDiff(cur);
             }
             else
             {
                 CursorDiffOFF(cur);
-                if (!res1) CursorADataOFF(cur);
-                if (!res2) CursorBDataOFF(cur);
+                if (!cursorAUpdated) CursorADataOFF(cur);
+                if (!cursorBUpdated) CursorBDataOFF(cur);
             }
         }
 
