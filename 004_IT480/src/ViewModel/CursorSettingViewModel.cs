@@ -339,11 +339,11 @@ namespace IT_480.ViewModel
                     // 10:00 on one day and latest is 12:00 on the next, the span is 1 day 2 hours,
                     // so max is 0001-01-02 02:00:00.
                     TimeSpan sub = latest - this.oldest;
-                    DateTime sub2 = now + sub;
+                    DateTime maxTime = now + sub;
 
                     attributes.Add("regx", @"^([0-1][0-9]|[2][0-3])\:[0-5][0-9]\:[0-5][0-9]$");
                     attributes.Add("min", now.ToString());
-                    attributes.Add("max", sub2.ToString());
+                    attributes.Add("max", maxTime.ToString());
                     attributes.Add("isAbsolute", isAbsoluteTime);
                     attributes.Add("isEnable", this.IsEnabledAFIX);
                 }
@@ -424,11 +424,11 @@ namespace IT_480.ViewModel
                     String[] getDate = addDays.ToString().Split(' ');
                     this.bFix = getDate[0] + " " + value;
                     TimeSpan sub = latest - this.oldest;
-                    DateTime sub2 = now + sub;
+                    DateTime maxTime = now + sub;
 
                     attributes.Add("regx", @"^([0-1][0-9]|[2][0-3])\:[0-5][0-9]\:[0-5][0-9]$");
                     attributes.Add("min", now.ToString());
-                    attributes.Add("max", sub2.ToString());
+                    attributes.Add("max", maxTime.ToString());
                     attributes.Add("isAbsolute", isAbsoluteTime);
                     attributes.Add("isEnable", this.IsEnabledBFIX);
                 }
