@@ -263,14 +263,14 @@ namespace EthInterfaces
 				}
 			}
 			
-			var props2 = GetAdvancedAdapterProperties(adapterName);
+			var updatedProps = GetAdvancedAdapterProperties(adapterName);
 
-			if (props2.ContainsKey(HiddenLCProperty) == false)
+			if (updatedProps.ContainsKey(HiddenLCProperty) == false)
 			{
 				return false;
 			}
 
-			if (props2[HiddenLCProperty] == valueAsText)
+			if (updatedProps[HiddenLCProperty] == valueAsText)
 			{
 				return true;
 			}
@@ -305,14 +305,14 @@ namespace EthInterfaces
 				pows.Invoke();
 			}
 
-			var props2 = GetAdvancedAdapterProperties(adapterName);
+			var updatedProps = GetAdvancedAdapterProperties(adapterName);
 
-			if (props2.ContainsKey(displayName) == false)
+			if (updatedProps.ContainsKey(displayName) == false)
 			{
 				return false;
 			}
 
-			if (props2[displayName] == value)
+			if (updatedProps[displayName] == value)
 			{
 				return true;
 			}
