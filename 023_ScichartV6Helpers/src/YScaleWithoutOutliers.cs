@@ -46,19 +46,19 @@ namespace ScichartV6Helpers
             // Copies the visible slice so the in-place selection below never reorders the series
             // data.
             double[] arr = (new ArraySegment<double>(dataSeries.YValues.ToArray(), visibleRange.Min, visibleCount)).ToArray();
-            double p1 = OutliersFinder.ExtraQuickSelect(arr, (double)OutliersPercent / 100.0);
+            double lowerBound = OutliersFinder.ExtraQuickSelect(arr, (double)OutliersPercent / 100.0);
             // Negating turns the upper percentile into a lower one, so the same selection finds
             // the value below which the top share lies.
             for (int i = 0; i < arr.Length; i++)
                 arr[i] = arr[i] * (-1f);
-            double p2 = -1f * OutliersFinder.ExtraQuickSelect(arr, (double)OutliersPercent / 100.0);
-            double range = p2 - p1;
+            double upperBound = -1f * OutliersFinder.ExtraQuickSelect(arr, (double)OutliersPercent / 100.0);
+            double range = upperBound - lowerBound;
             var windowRange = dataSeries.GetWindowedYRange(visibleRange);
             // An inner range of zero would make the ratio infinite or NaN, so the outlier range is
             // then not used.
             var useOutliers = (range > 0) && (((double)windowRange.Diff / range) >= MinRangeRatioWWOOutliersToEnable);
             if (useOutliers)
-                yRange = new DoubleRange(p1, p2);
+                yRange = new DoubleRange(lowerBound, upperBound);
             else
                 yRange = new DoubleRange((double)windowRange.Min, (double)windowRange.Max);
             return growRange(yAxis, yRange, useOutliers);
