@@ -700,10 +700,10 @@ namespace CTManagerModule.Views
         /// </summary>
         public bool CompareLists(List<HidDevice> list1, List<HidDevice> list2)
         {
-            List<HidDevice> l1 = list1.Except(list2).ToList();
-            List<HidDevice> l2 = list2.Except(list1).ToList();
+            List<HidDevice> onlyInFirst = list1.Except(list2).ToList();
+            List<HidDevice> onlyInSecond = list2.Except(list1).ToList();
 
-            return !l1.Any() && !l2.Any();
+            return !onlyInFirst.Any() && !onlyInSecond.Any();
         }
 
 
