@@ -217,16 +217,16 @@ public class TestProViewModel : BaseMainViewModel
                         await Task.Delay(1000);
                         sb.AppendLine("4.1.1开始采样当前位置和lu且对象");
                         OptDesc = sb.ToString();
-                        var result2 = await ReadWaveData();
-                        sb.AppendLine($"4.2.1结束采样当前位置和lu以及二次对象值[{result2.current[100]},{result2.current[900]},{result2.yd},{result2.ced}]---");
+                        var reversedWaveResult = await ReadWaveData();
+                        sb.AppendLine($"4.2.1结束采样当前位置和lu以及二次对象值[{reversedWaveResult.current[100]},{reversedWaveResult.current[900]},{reversedWaveResult.yd},{reversedWaveResult.ced}]---");
                         OptDesc = sb.ToString();
-                        if (Math.Abs((int)(result2.yd - result2.ced)) > 500)
+                        if (Math.Abs((int)(reversedWaveResult.yd - reversedWaveResult.ced)) > 500)
                         {
 
                             HandyControl.Controls.MessageBox.Warning("两次对象值大于等于500，人工干预");
                             return;
                         }
-                        if (result2.current[900] < result2.current[100])
+                        if (reversedWaveResult.current[900] < reversedWaveResult.current[100])
                         {
                             HandyControl.Controls.MessageBox.Warning("[P0.08设置成1依然失败]");
                             return;
