@@ -130,15 +130,15 @@ namespace IT_480.ViewModel
                 // The minimum interval is one sampling period in the selected unit, rounded down
                 // and raised to 1. For example, a rate of 30 in minutes gives 30 / 60 = 0, so the
                 // minimum becomes 1.
-                int tmp = SamplingRate / SelectedUnit.Magnification;
-                if (tmp < 1)
+                int minInterval = SamplingRate / SelectedUnit.Magnification;
+                if (minInterval < 1)
                 {
-                    tmp = 1;
+                    minInterval = 1;
                 }
                 // The maximum is 10000 sampling periods in the selected unit. For example, a rate
                 // of 5 in seconds gives 50000, and in minutes gives 5 * 10000 / 60 = 833.
                 validationContext.Add("max", SamplingRate * 10000 / SelectedUnit.Magnification);
-                validationContext.Add("min", tmp);
+                validationContext.Add("min", minInterval);
 
                 HasViewError = !base.ValidateProperty(value, "SamplingTime", validationContext);
             }
