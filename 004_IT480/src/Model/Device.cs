@@ -16,18 +16,18 @@ namespace IT_480.Model
     {
         public ComInfo(string accessPortName)
         {
-            System.IO.Ports.SerialPort temp = new System.IO.Ports.SerialPort();
-            AccessPort = temp;
+            System.IO.Ports.SerialPort port = new System.IO.Ports.SerialPort();
+            AccessPort = port;
             try
             {
-                temp.PortName = accessPortName;
+                port.PortName = accessPortName;
             }
             catch (ArgumentException)
             {
             }
             finally
             {
-                PortName = temp.PortName;
+                PortName = port.PortName;
             }
         }
         public string PortName { get; set; }
