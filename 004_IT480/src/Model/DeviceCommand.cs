@@ -105,60 +105,60 @@ namespace IT_480.Model
                 return result;
             }
             //エラーコードの判定
-            int res = PickUpWorstError(splited[1]);
-            if (res == 99)
+            int worstError = PickUpWorstError(splited[1]);
+            if (worstError == 99)
             {
                 result.Error = Error.DeviceCommandError;
             }
-            else if (res == 40)
+            else if (worstError == 40)
             {
                 result.Error = Error.DeviceAdcVthn2Error;
             }
-            else if (res == 20)
+            else if (worstError == 20)
             {
                 result.Error = Error.DeviceAdcVthmError;
             }
-            else if (res == 10)
+            else if (worstError == 10)
             {
                 result.Error = Error.DeviceAdcVtpError;
             }
-            else if (res == 9)
+            else if (worstError == 9)
             {
                 result.Error = Error.DeviceCalcError;
             }
-            else if (res == 8)
+            else if (worstError == 8)
             {
                 result.Error = Error.DeviceOverError;
             }
-            else if (res == 7)
+            else if (worstError == 7)
             {
                 result.Error = Error.DeviceUnderError;
             }
-            else if (res == 6)
+            else if (worstError == 6)
             {
                 result.Error = Error.DeviceReadError;
             }
-            else if (res == 5)
+            else if (worstError == 5)
             {
                 result.Error = Error.DeviceWriteError;
             }
-            else if (res == 4)
+            else if (worstError == 4)
             {
                 result.Error = Error.DeviceRockError;
             }
-            else if (res == 3)
+            else if (worstError == 3)
             {
                 result.Error = Error.CantExecuteError;
             }
-            else if (res == 2)
+            else if (worstError == 2)
             {
                 result.Error = Error.DeviceRangeError;
             }
-            else if (res == 1)
+            else if (worstError == 1)
             {
                 result.Error = Error.DeviceFormatError;
             }
-            else if (res == 0)
+            else if (worstError == 0)
             {
                 result.Error = Error.NoError;
             }
