@@ -186,13 +186,10 @@ namespace IT_480.Model
         /// <returns></returns>
         private string ConvertToString(object param)
         {
-            string paramToString = string.Empty;
             // Uses en-US formatting so decimals are always sent with a period regardless of the PC
             // locale.
             System.Globalization.NumberFormatInfo nfi = new System.Globalization.CultureInfo("en-US", false).NumberFormat;
-            paramToString = Convert.ToString(param,nfi);
-            
-            return paramToString;
+            return Convert.ToString(param,nfi);
         }
 
 
