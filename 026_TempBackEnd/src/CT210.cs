@@ -412,7 +412,7 @@ namespace TempBackEnd
         /// </summary>
         public bool UARTConfig(int polling)
         {
-            bool stdby = true; ;
+            bool success = true; ;
             byte[] receiveBuffer = new byte[36];
             byte[] receiveBuffer2 = new byte[36];
             byte[] sendBuffer = new byte[34];
@@ -423,8 +423,8 @@ namespace TempBackEnd
             sendBuffer2[1] = 0x01;
             sendBuffer2[2] = (byte)polling;
             // Non-short-circuit &, so the second command is sent even if the first returns false.
-            stdby = stdby & SendReceive(sendBuffer, receiveBuffer) & SendReceive(sendBuffer2, receiveBuffer2);
-            return stdby;
+            success = success & SendReceive(sendBuffer, receiveBuffer) & SendReceive(sendBuffer2, receiveBuffer2);
+            return success;
         }
         public bool UARTWrite(byte[] data)
         {
@@ -529,14 +529,14 @@ namespace TempBackEnd
             // a length.
             sendBuffer[1] = 0x00;
             data_list_before.CopyTo(sendBuffer, 2);
-            Boolean stdby;
-            stdby = SendReceive(sendBuffer, receiveBuffer);
+            Boolean success;
+            success = SendReceive(sendBuffer, receiveBuffer);
 
             sendBuffer[1] = 0x01;
             // The second packet overwrites only the leading bytes, so bytes from the first packet
-            // remain after them. The result in stdby is not returned; true is always returned.
+            // remain after them. The result in success is not returned; true is always returned.
             data_list_after.CopyTo(sendBuffer, 2);
-            stdby = stdby & SendReceive(sendBuffer, receiveBuffer);
+            success = success & SendReceive(sendBuffer, receiveBuffer);
 
             return true;
         }
