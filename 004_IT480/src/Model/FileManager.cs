@@ -112,9 +112,9 @@ namespace IT_480.Model
             IFileOperation wb = null;
 
             // 拡張子で、CSVまたはXLSXを振り分ける
-            string[] s = path.Split('.');
+            string[] pathParts = path.Split('.');
             string extType = string.Empty;
-            extType = s[s.Length - 1];
+            extType = pathParts[pathParts.Length - 1];
 
             List<string[]> exportData = null;
             if (DisplaySettings.Instance.Unit == DisplaySettings.TempUnitMode.Celsius)
