@@ -330,19 +330,19 @@ namespace IT_480.ViewModel
                 {
                     // Relative mode counts from 0001-01-01. ADays "2" with time "03:00:00" gives
                     // 0001-01-03 03:00:00.
-                    DateTime now = new DateTime(1, 1, 1, 0, 0, 0);
+                    DateTime timeZero = new DateTime(1, 1, 1, 0, 0, 0);
                     TimeSpan days = new TimeSpan(Convert.ToInt32(this.aDays), 0, 0, 0, 0);
-                    DateTime addDays = now + days;
+                    DateTime addDays = timeZero + days;
                     String[] getDate = addDays.ToString().Split(' ');
                     this.aFix = getDate[0] + " " + value;
                     // The upper bound is the recorded span moved onto that origin. If oldest is
                     // 10:00 on one day and latest is 12:00 on the next, the span is 1 day 2 hours,
                     // so max is 0001-01-02 02:00:00.
                     TimeSpan sub = latest - this.oldest;
-                    DateTime maxTime = now + sub;
+                    DateTime maxTime = timeZero + sub;
 
                     attributes.Add("regx", @"^([0-1][0-9]|[2][0-3])\:[0-5][0-9]\:[0-5][0-9]$");
-                    attributes.Add("min", now.ToString());
+                    attributes.Add("min", timeZero.ToString());
                     attributes.Add("max", maxTime.ToString());
                     attributes.Add("isAbsolute", isAbsoluteTime);
                     attributes.Add("isEnable", this.IsEnabledAFIX);
@@ -418,16 +418,16 @@ namespace IT_480.ViewModel
                 }
                 else
                 {
-                    DateTime now = new DateTime(1, 1, 1, 0, 0, 0);
+                    DateTime timeZero = new DateTime(1, 1, 1, 0, 0, 0);
                     TimeSpan days = new TimeSpan(Convert.ToInt32(this.bDays), 0, 0, 0, 0);
-                    DateTime addDays = now + days;
+                    DateTime addDays = timeZero + days;
                     String[] getDate = addDays.ToString().Split(' ');
                     this.bFix = getDate[0] + " " + value;
                     TimeSpan sub = latest - this.oldest;
-                    DateTime maxTime = now + sub;
+                    DateTime maxTime = timeZero + sub;
 
                     attributes.Add("regx", @"^([0-1][0-9]|[2][0-3])\:[0-5][0-9]\:[0-5][0-9]$");
-                    attributes.Add("min", now.ToString());
+                    attributes.Add("min", timeZero.ToString());
                     attributes.Add("max", maxTime.ToString());
                     attributes.Add("isAbsolute", isAbsoluteTime);
                     attributes.Add("isEnable", this.IsEnabledBFIX);

@@ -417,9 +417,9 @@ namespace IT_480.ViewModel
                 if (this.xfromDays == null) return;
                 // The relative base 0001-01-01 is time zero; a day count of 2 and "01:30:00" gives
                 // 0001-01-03 01:30:00, i.e. 49.5 hours after the first sample.
-                DateTime res = new DateTime(1, 1, 1, 0, 0, 0);
+                DateTime timeZero = new DateTime(1, 1, 1, 0, 0, 0);
                 TimeSpan sp = new TimeSpan(Convert.ToInt32(xfromDays), 0, 0, 0, 0);
-                DateTime day = res + sp;
+                DateTime day = timeZero + sp;
                 string[] buffdate = day.ToString().Split(' ');
                 xfromDateTimeRef = buffdate[0] + " " + value;
                 if (dataCount == 0 || value == null) return;
@@ -427,21 +427,21 @@ namespace IT_480.ViewModel
                 // The relative upper limit is the acquired duration placed on the same base, e.g.
                 // 90 minutes of data gives 0001-01-01 01:30:00.
                 TimeSpan spmax = this.latest - this.oldest;
-                DateTime max = res + spmax;
+                DateTime max = timeZero + spmax;
                 string max_str = string.Empty;
                 if (dataCount == 1) max_str = max.ToString();
                 else
                 {
                     if (xtoDateTimeRef != null && Convert.ToDateTime(xtoDateTimeRef) != default(DateTime))
                     {
-                        if (Convert.ToDateTime(xtoDateTimeRef) <= res) max_str = res.ToString();
+                        if (Convert.ToDateTime(xtoDateTimeRef) <= timeZero) max_str = timeZero.ToString();
                         else if (max < Convert.ToDateTime(xtoDateTimeRef)) max_str = (max - new TimeSpan(0, 0, 0, 1)).ToString();
                         else max_str = (Convert.ToDateTime(xtoDateTimeRef) - new TimeSpan(0, 0, 0, 1)).ToString();
                     }
                     else max_str = (max - new TimeSpan(0, 0, 0, 1)).ToString();
                 }
                 parameters.Add("regx", @"^([0-1][0-9]|[2][0-3])\:[0-5][0-9]\:[0-5][0-9]$");
-                parameters.Add("min", res.ToString());
+                parameters.Add("min", timeZero.ToString());
                 parameters.Add("max", max_str);
                 if (IsAbsoluteTime == true)
                     parameters.Add("isAbsolute", true);
@@ -555,15 +555,15 @@ namespace IT_480.ViewModel
             {
                 SetProperty(ref this.xtoTimeRef, value);
                 if (this.xtoDays == null) return;
-                DateTime res = new DateTime(1, 1, 1, 0, 0, 0);
+                DateTime timeZero = new DateTime(1, 1, 1, 0, 0, 0);
                 TimeSpan sp = new TimeSpan(Convert.ToInt32(xtoDays), 0, 0, 0, 0);
-                DateTime day = res + sp;
+                DateTime day = timeZero + sp;
                 string[] buffdate = day.ToString().Split(' ');
                 xtoDateTimeRef = buffdate[0] + " " + value;
                 if (dataCount == 0 || value == null) return;
                 IDictionary<object, object> parameters = new Dictionary<object, object>();
                 TimeSpan spmax = this.latest - this.oldest;
-                DateTime max = res + spmax;
+                DateTime max = timeZero + spmax;
                 string min = string.Empty;
                 if (dataCount == 1) min = max.ToString();
                 else
@@ -571,10 +571,10 @@ namespace IT_480.ViewModel
                     if (xfromDateTimeRef != null && Convert.ToDateTime(xfromDateTimeRef) != default(DateTime))
                     {
                         if (Convert.ToDateTime(xfromDateTimeRef) >= max) min = max.ToString();
-                        else if (res > Convert.ToDateTime(xfromDateTimeRef)) min = (res + new TimeSpan(0, 0, 0, 1)).ToString();
+                        else if (timeZero > Convert.ToDateTime(xfromDateTimeRef)) min = (timeZero + new TimeSpan(0, 0, 0, 1)).ToString();
                         else min = (Convert.ToDateTime(xfromDateTimeRef) + new TimeSpan(0, 0, 0, 1)).ToString();
                     }
-                    else min = (res + new TimeSpan(0, 0, 0, 1)).ToString();
+                    else min = (timeZero + new TimeSpan(0, 0, 0, 1)).ToString();
                 }
                 parameters.Add("regx", @"^([0-1][0-9]|[2][0-3])\:[0-5][0-9]\:[0-5][0-9]$");
                 parameters.Add("min", min);
