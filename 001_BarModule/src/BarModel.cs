@@ -351,12 +351,12 @@ namespace BarModule
             List<int[]> readings = new List<int[]>();
             List<int[]> readings_lta = new List<int[]>();
             DeviceDictionary.GetDevDict(1);
-            int ct = 0;
+            int batchCount = 0;
 
 
             foreach (var channel in channels.GetConsumingEnumerable())
             {
-                ct++;
+                batchCount++;
 
 
                 readings.Add(new[] { channel[0], channel[1], channel[2], channel[3], channel[4], channel[5], channel[6] });
@@ -364,13 +364,13 @@ namespace BarModule
 
                 // The chart is applied once per five items. Up to four items left when the queue
                 // completes are never drawn.
-                if (ct == 5)
+                if (batchCount == 5)
                 {
                     // Within a batch each item overwrites the last, so only the fifth sample of
                     // every five is visible.
                     UpdateBarGraph(readings);
                     UpdateLTA(readings_lta);
-                    ct = 0;
+                    batchCount = 0;
                     readings.Clear();
                     readings_lta.Clear();
                 }
