@@ -343,12 +343,12 @@ namespace IT_480.Model
                 DevInfo devInfo = new DevInfo();
                 dev.Open();
                 
-                Error res = dev.GetDeviceSetting(ref devInfo);
-                if (res == Error.NoError)
+                Error errorResult = dev.GetDeviceSetting(ref devInfo);
+                if (errorResult == Error.NoError)
                 {
                     string model = string.Empty;
-                    res = dev.GetModel(ref model);
-                    if (res == Error.NoError)
+                    errorResult = dev.GetModel(ref model);
+                    if (errorResult == Error.NoError)
                     {
                         devInfo.Model = model;
                     }
@@ -356,7 +356,7 @@ namespace IT_480.Model
 
                 // A failure in either the settings read or the model read counts as "not
                 // connected", and the check stops at the first device that fails.
-                if (res != Error.NoError)
+                if (errorResult != Error.NoError)
                 {
                     return false;
                 }

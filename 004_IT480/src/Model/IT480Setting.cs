@@ -150,28 +150,28 @@ namespace IT_480.Model
         /// </summary>
         public bool GetFT(double td,double ts,double tx,double tb,ref double ftd,ref double fts,ref double ftx,ref double ftb)
         {
-            Error res = Error.NoError;
+            Error errorResult = Error.NoError;
             td = Math.Round(td, 3);
             ts = Math.Round(ts, 3);
             tx = Math.Round(tx, 3);
             tb = Math.Round(tb, 3);
-            res = targetDevice.GetFT(td, ref ftd);
-            if(res != Error.NoError)
+            errorResult = targetDevice.GetFT(td, ref ftd);
+            if(errorResult != Error.NoError)
             {
                 return false;
             }
-            res = targetDevice.GetFT(ts, ref fts);
-            if(res != Error.NoError)
+            errorResult = targetDevice.GetFT(ts, ref fts);
+            if(errorResult != Error.NoError)
             {
                 return false;
             }
-            res = targetDevice.GetFT(tx, ref ftx);
-            if (res != Error.NoError)
+            errorResult = targetDevice.GetFT(tx, ref ftx);
+            if (errorResult != Error.NoError)
             {
                 return false;
             }
-            res = targetDevice.GetFT(tb, ref ftb);
-            if (res != Error.NoError)
+            errorResult = targetDevice.GetFT(tb, ref ftb);
+            if (errorResult != Error.NoError)
             {
                 return false;
             }
