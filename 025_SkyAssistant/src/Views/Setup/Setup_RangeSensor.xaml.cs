@@ -74,7 +74,7 @@ namespace SkyAssistant.Views.Setup
 
                 // Products 0x01 and 0x10 carry the TOF fields, and 0x03 only the interface type.
                 // For other products these controls keep what they showed.
-                if (((Skylink.G_HEARTBEAT.data.product_ver == 0x01) | (Skylink.G_HEARTBEAT.data.product_ver == 0x10)))
+                if (((Skylink.G_HEARTBEAT.data.product_ver == (byte)Skylink.PRODUCT_ID_RANGE_SENSOR.MT_01) | (Skylink.G_HEARTBEAT.data.product_ver == (byte)Skylink.PRODUCT_ID_RANGE_SENSOR.MT_15)))
                 {
                     rangeSensorIDComboBox.SelectedIndex = Skylink.G_RANGE_SENSOR.param1.tof_id;
                     rangeSensorFreqComboBox.SelectedIndex = Skylink.G_RANGE_SENSOR.param1.tof_freq;
@@ -82,7 +82,7 @@ namespace SkyAssistant.Views.Setup
                     rangeSensorInterfaceComboBox.SelectedIndex = Skylink.G_RANGE_SENSOR.param1.interface_type;
                     rangeSensorInquireModeComboBox.SelectedIndex = Skylink.G_RANGE_SENSOR.param1.inquire_mode;
                 }
-                else if((Skylink.G_HEARTBEAT.data.product_ver == 0x03))
+                else if((Skylink.G_HEARTBEAT.data.product_ver == (byte)Skylink.PRODUCT_ID_RANGE_SENSOR.MTF_02))
                 {
                     rangeSensorInterfaceComboBox.SelectedIndex = Skylink.G_RANGE_SENSOR.param1.interface_type;
                 }
@@ -226,7 +226,7 @@ namespace SkyAssistant.Views.Setup
 
             // Product-specific fields follow the same product split as the display. For other
             // products they keep their previous values.
-            if (((Skylink.G_HEARTBEAT.data.product_ver == 0x01) | (Skylink.G_HEARTBEAT.data.product_ver == 0x10)))
+            if (((Skylink.G_HEARTBEAT.data.product_ver == (byte)Skylink.PRODUCT_ID_RANGE_SENSOR.MT_01) | (Skylink.G_HEARTBEAT.data.product_ver == (byte)Skylink.PRODUCT_ID_RANGE_SENSOR.MT_15)))
             {
                 Skylink.G_RANGE_SENSOR.param1.tof_id = (byte)rangeSensorIDComboBox.SelectedIndex;
                 Skylink.G_RANGE_SENSOR.param1.tof_freq = (byte)rangeSensorFreqComboBox.SelectedIndex;
@@ -234,7 +234,7 @@ namespace SkyAssistant.Views.Setup
                 Skylink.G_RANGE_SENSOR.param1.interface_type = (byte)rangeSensorInterfaceComboBox.SelectedIndex;
                 Skylink.G_RANGE_SENSOR.param1.inquire_mode = (byte)rangeSensorInquireModeComboBox.SelectedIndex;
             }
-            else if ((Skylink.G_HEARTBEAT.data.product_ver == 0x03))
+            else if ((Skylink.G_HEARTBEAT.data.product_ver == (byte)Skylink.PRODUCT_ID_RANGE_SENSOR.MTF_02))
             {
                 Skylink.G_RANGE_SENSOR.param1.interface_type = (byte)rangeSensorInterfaceComboBox.SelectedIndex;
             }
