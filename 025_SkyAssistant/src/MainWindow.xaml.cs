@@ -712,80 +712,80 @@ namespace SkyAssistant
 
                 // Get commands use odd codes and set commands use the next even code (1/2, 3/4,
                 // 5/6, 7/8). CMD_Ack_Update depends on the same pairing to tell reads from writes.
-                SkylinkSendRadioCMD(_seq++, 1);
+                SkylinkSendRadioCMD(_seq++, (UInt16)Skylink.RADIO_CMD.GET_PARAM1);
             }
             else if (Skylink.G_RAIDO.needSetParam1)
             {
                 Skylink.G_RAIDO.needSetParam1 = false;
 
-                SkylinkSendRadioCMD(_seq++, 2);
+                SkylinkSendRadioCMD(_seq++, (UInt16)Skylink.RADIO_CMD.SET_PARAM1);
             }
             else if (Skylink.G_RAIDO.needGetParam2)
             {
                 Skylink.G_RAIDO.needGetParam2 = false;
 
-                SkylinkSendRadioCMD(_seq++, 3);
+                SkylinkSendRadioCMD(_seq++, (UInt16)Skylink.RADIO_CMD.GET_PARAM2);
             }
             else if (Skylink.G_RAIDO.needSetParam2)
             {
                 Skylink.G_RAIDO.needSetParam2 = false;
 
-                SkylinkSendRadioCMD(_seq++, 4);
+                SkylinkSendRadioCMD(_seq++, (UInt16)Skylink.RADIO_CMD.SET_PARAM2);
             }
             else if (Skylink.G_RAIDO.needGetParam3)
             {
                 Skylink.G_RAIDO.needGetParam3 = false;
 
-                SkylinkSendRadioCMD(_seq++, 5);
+                SkylinkSendRadioCMD(_seq++, (UInt16)Skylink.RADIO_CMD.GET_PARAM3);
             }
             else if (Skylink.G_RAIDO.needSetParam3)
             {
                 Skylink.G_RAIDO.needSetParam3 = false;
 
-                SkylinkSendRadioCMD(_seq++, 6);
+                SkylinkSendRadioCMD(_seq++, (UInt16)Skylink.RADIO_CMD.SET_PARAM3);
             }
             else if (Skylink.G_RAIDO.needGetParam4)
             {
                 Skylink.G_RAIDO.needGetParam4 = false;
 
-                SkylinkSendRadioCMD(_seq++, 7);
+                SkylinkSendRadioCMD(_seq++, (UInt16)Skylink.RADIO_CMD.GET_PARAM4);
             }
             else if (Skylink.G_RAIDO.needSetParam4)
             {
                 Skylink.G_RAIDO.needSetParam4 = false;
 
-                SkylinkSendRadioCMD(_seq++, 8);
+                SkylinkSendRadioCMD(_seq++, (UInt16)Skylink.RADIO_CMD.SET_PARAM4);
             }
             else if (Skylink.G_RAIDO.needResetParam)
             {
                 Skylink.G_RAIDO.needResetParam = false;
 
                 // CMD_Ack_Update reports the ack for 0x30 as a restore of default parameters.
-                SkylinkSendRadioCMD(_seq++, 0x30);
+                SkylinkSendRadioCMD(_seq++, (UInt16)Skylink.RADIO_CMD.RESET_PARAM);
             }
             else if (Skylink.G_RTK.needGetParam1)
             {
                 Skylink.G_RTK.needGetParam1 = false;
 
-                SkylinkSendRtkCMD(_seq++, 1);
+                SkylinkSendRtkCMD(_seq++, (UInt16)Skylink.RTK_CMD.GET_PARAM1);
             }
             else if (Skylink.G_RTK.needSetParam1)
             {
                 Skylink.G_RTK.needSetParam1 = false;
 
-                SkylinkSendRtkCMD(_seq++, 2);
+                SkylinkSendRtkCMD(_seq++, (UInt16)Skylink.RTK_CMD.SET_PARAM1);
             }
             else if (Skylink.G_RANGE_SENSOR.needGetParam1)
             {
                 Skylink.G_RANGE_SENSOR.needGetParam1 = false;
 
-                SkylinkSendRangeSensorCMD(_seq++, 1);
+                SkylinkSendRangeSensorCMD(_seq++, (UInt16)Skylink.RANGE_SENSOR_CMD.GET_PARAM1);
             }
             else if (Skylink.G_RANGE_SENSOR.needSetParam1)
             {
                 Skylink.G_RANGE_SENSOR.needSetParam1 = false;
 
-                SkylinkSendRangeSensorCMD(_seq++, 2);
+                SkylinkSendRangeSensorCMD(_seq++, (UInt16)Skylink.RANGE_SENSOR_CMD.SET_PARAM1);
             }
 
             // _cnt starts at 0, so a heartbeat is queued on the very first pass and then every
@@ -866,7 +866,7 @@ namespace SkyAssistant
             Skylink.CMD_t data = new Skylink.CMD_t();
 
             data.cmd = cmd;
-            if(data.cmd == 2)
+            if(data.cmd == (UInt16)Skylink.RADIO_CMD.SET_PARAM1)
             {
                 data.cmd_param1 = Skylink.G_RAIDO.param1.mode;
                 data.cmd_param2 = Skylink.G_RAIDO.param1.air_rate;
@@ -879,7 +879,7 @@ namespace SkyAssistant
                 data.cmd_param7 = Skylink.G_RAIDO.param1.baudrate;
                 data.cmd_param8 = Skylink.G_RAIDO.param1.repeat_num;
             }
-            else if(data.cmd == 4)
+            else if(data.cmd == (UInt16)Skylink.RADIO_CMD.SET_PARAM2)
             {
                 data.cmd_param1 = Skylink.G_RAIDO.param2.mode;
                 data.cmd_param2 = Skylink.G_RAIDO.param2.air_rate;
@@ -891,7 +891,7 @@ namespace SkyAssistant
                 data.cmd_param8 = Skylink.G_RAIDO.param2.chan_mode;
                 data.cmd_param9 = Skylink.G_RAIDO.param2.usb_baudrate;
             }
-            else if(data.cmd == 6)
+            else if(data.cmd == (UInt16)Skylink.RADIO_CMD.SET_PARAM3)
             {
                 data.cmd_param1 = Skylink.G_RAIDO.param3.mode;
                 data.cmd_param2 = Skylink.G_RAIDO.param3.air_rate;
@@ -904,7 +904,7 @@ namespace SkyAssistant
                 data.cmd_param9 = Skylink.G_RAIDO.param3.usb_baudrate;
                 data.cmd_param10 = Skylink.G_RAIDO.param3.module_type;
             }
-            else if(data.cmd == 8)
+            else if(data.cmd == (UInt16)Skylink.RADIO_CMD.SET_PARAM4)
             {
                 data.cmd_param1 = Skylink.G_RAIDO.param4.mode;
                 data.cmd_param2 = Skylink.G_RAIDO.param4.air_rate;
@@ -930,7 +930,7 @@ namespace SkyAssistant
             Skylink.CMD_t data = new Skylink.CMD_t();
 
             data.cmd = cmd;
-            if (data.cmd == 2)
+            if (data.cmd == (UInt16)Skylink.RTK_CMD.SET_PARAM1)
             {
                 data.cmd_param1 = Skylink.G_RTK.param1.channel;
                 data.cmd_param2 = (byte)(Skylink.G_RTK.param1.address);
@@ -947,7 +947,7 @@ namespace SkyAssistant
             Skylink.CMD_t data = new Skylink.CMD_t();
 
             data.cmd = cmd;
-            if (data.cmd == 2)
+            if (data.cmd == (UInt16)Skylink.RANGE_SENSOR_CMD.SET_PARAM1)
             {
                 data.cmd_param1 = Skylink.G_RANGE_SENSOR.param1.protocol;
                 data.cmd_param2 = 0;
@@ -1443,41 +1443,41 @@ namespace SkyAssistant
                 switch(Skylink.G_CMD_ACK.product_type)
                 {
                     case (byte)Skylink.Message.MOD_TYPE_RANGE_SENSOR:
-                        if(Skylink.G_CMD_ACK.data.cmd == 1)
+                        if(Skylink.G_CMD_ACK.data.cmd == (UInt16)Skylink.RANGE_SENSOR_CMD.GET_PARAM1)
                         {
                             Information("读取RANGE_SENSOR设置成功！");
                         }
-                        else if (Skylink.G_CMD_ACK.data.cmd == 2)
+                        else if (Skylink.G_CMD_ACK.data.cmd == (UInt16)Skylink.RANGE_SENSOR_CMD.SET_PARAM1)
                         {
                             Information("修改RANGE_SENSOR设置成功！");
                         }
                         break;
                     case (byte)Skylink.Message.MOD_TYPE_RADIO:
-                        if(Skylink.G_CMD_ACK.data.cmd == 1 ||
-                            Skylink.G_CMD_ACK.data.cmd == 3 ||
-                            Skylink.G_CMD_ACK.data.cmd == 5 ||
-                            Skylink.G_CMD_ACK.data.cmd == 7)
+                        if(Skylink.G_CMD_ACK.data.cmd == (UInt16)Skylink.RADIO_CMD.GET_PARAM1 ||
+                            Skylink.G_CMD_ACK.data.cmd == (UInt16)Skylink.RADIO_CMD.GET_PARAM2 ||
+                            Skylink.G_CMD_ACK.data.cmd == (UInt16)Skylink.RADIO_CMD.GET_PARAM3 ||
+                            Skylink.G_CMD_ACK.data.cmd == (UInt16)Skylink.RADIO_CMD.GET_PARAM4)
                         {
                             Information("读取数传设置成功！");
                         }
-                        else if (Skylink.G_CMD_ACK.data.cmd == 2 ||
-                            Skylink.G_CMD_ACK.data.cmd == 4 ||
-                            Skylink.G_CMD_ACK.data.cmd == 6 ||
-                            Skylink.G_CMD_ACK.data.cmd == 8)
+                        else if (Skylink.G_CMD_ACK.data.cmd == (UInt16)Skylink.RADIO_CMD.SET_PARAM1 ||
+                            Skylink.G_CMD_ACK.data.cmd == (UInt16)Skylink.RADIO_CMD.SET_PARAM2 ||
+                            Skylink.G_CMD_ACK.data.cmd == (UInt16)Skylink.RADIO_CMD.SET_PARAM3 ||
+                            Skylink.G_CMD_ACK.data.cmd == (UInt16)Skylink.RADIO_CMD.SET_PARAM4)
                         {
                             Information("修改数传设置成功，重启模块生效！");
                         }
-                        else if(Skylink.G_CMD_ACK.data.cmd == 0x30)
+                        else if(Skylink.G_CMD_ACK.data.cmd == (UInt16)Skylink.RADIO_CMD.RESET_PARAM)
                         {
                             Information("恢复默认参数成功，重启模块生效！");
                         }
                         break;
                     case (byte)Skylink.Message.MOD_TYPE_RTK:
-                        if (Skylink.G_CMD_ACK.data.cmd == 1)
+                        if (Skylink.G_CMD_ACK.data.cmd == (UInt16)Skylink.RTK_CMD.GET_PARAM1)
                         {
                             Information("读取RTK设置成功！");
                         }
-                        else if (Skylink.G_CMD_ACK.data.cmd == 2)
+                        else if (Skylink.G_CMD_ACK.data.cmd == (UInt16)Skylink.RTK_CMD.SET_PARAM1)
                         {
                             Information("修改RTK设置成功！");
                         }
