@@ -852,7 +852,7 @@ namespace SkyAssistant
             // 49.7 days.
             data.time = GetTickCount();
         
-            databuf = Skylink.SkylinkSend.Format(seq, 1, data, (byte)sizeof(Skylink.HEARTBEAT_t));
+            databuf = Skylink.SkylinkSend.Format(seq, (byte)Skylink.SkylinkMsgID.HEARTBEAT, data, (byte)sizeof(Skylink.HEARTBEAT_t));
             serialWrite(databuf.ToArray(), 0, databuf.Count);
         }
 
@@ -920,7 +920,7 @@ namespace SkyAssistant
                 data.cmd_param12 = Skylink.G_RAIDO.param4.slave_seq;
             }
 
-            databuf = Skylink.SkylinkSend.Format(seq, 2, data, (byte)sizeof(Skylink.CMD_t));
+            databuf = Skylink.SkylinkSend.Format(seq, (byte)Skylink.SkylinkMsgID.CMD, data, (byte)sizeof(Skylink.CMD_t));
             serialWrite(databuf.ToArray(), 0, databuf.Count);
         }
 
@@ -937,7 +937,7 @@ namespace SkyAssistant
                 data.cmd_param3 = (byte)(Skylink.G_RTK.param1.address >> 8);
             }
 
-            databuf = Skylink.SkylinkSend.Format(seq, 2, data, (byte)sizeof(Skylink.CMD_t));
+            databuf = Skylink.SkylinkSend.Format(seq, (byte)Skylink.SkylinkMsgID.CMD, data, (byte)sizeof(Skylink.CMD_t));
             serialWrite(databuf.ToArray(), 0, databuf.Count);
         }
 
@@ -965,7 +965,7 @@ namespace SkyAssistant
                 data.cmd_param12 = Skylink.G_RANGE_SENSOR.param1.mav_comp_id;                
             }
 
-            databuf = Skylink.SkylinkSend.Format(seq, 2, data, (byte)sizeof(Skylink.CMD_t));
+            databuf = Skylink.SkylinkSend.Format(seq, (byte)Skylink.SkylinkMsgID.CMD, data, (byte)sizeof(Skylink.CMD_t));
             serialWrite(databuf.ToArray(), 0, databuf.Count);
         }
 
