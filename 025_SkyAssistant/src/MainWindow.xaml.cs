@@ -1138,7 +1138,7 @@ namespace SkyAssistant
                     case (byte)Skylink.Message.MOD_TYPE_FLOW_SENSOR:
                         switch(Skylink.G_HEARTBEAT.data.product_ver)
                         {
-                            case 0x01:
+                            case (byte)Skylink.PRODUCT_ID_OPTICALFLOW.FL01:
                                 productNameText.Text = "FL01";
                                 _product_type_str = "光流传感器";
                                 _product_name_str = "FL01";
@@ -1148,7 +1148,7 @@ namespace SkyAssistant
                                 hardwareVerText.Text = (Skylink.G_HEARTBEAT.data.hardware_ver / 10).ToString() + "."
                                         + (Skylink.G_HEARTBEAT.data.hardware_ver % 10).ToString();
                                 break;
-                            case 0x02:
+                            case (byte)Skylink.PRODUCT_ID_OPTICALFLOW.FL02:
                                 productNameText.Text = "FL02";
                                 _product_type_str = "光流传感器";
                                 _product_name_str = "FL02";
@@ -1173,7 +1173,7 @@ namespace SkyAssistant
                     case (byte)Skylink.Message.MOD_TYPE_RANGE_SENSOR:
                         switch (Skylink.G_HEARTBEAT.data.product_ver)
                         {
-                            case 0x01:
+                            case (byte)Skylink.PRODUCT_ID_RANGE_SENSOR.MT_01:
                                 productNameText.Text = "MT-01";
                                 _product_type_str = "距离传感器";
                                 _product_name_str = "MT-01";
@@ -1183,7 +1183,7 @@ namespace SkyAssistant
                                 hardwareVerText.Text = (Skylink.G_HEARTBEAT.data.hardware_ver / 10).ToString() + "."
                                         + (Skylink.G_HEARTBEAT.data.hardware_ver % 10).ToString();
                                 break;
-                            case 0x02:
+                            case (byte)Skylink.PRODUCT_ID_RANGE_SENSOR.MTF_01:
                                 productNameText.Text = "MTF-01";
                                 _product_type_str = "光流测距一体传感器";
                                 _product_name_str = "MTF-01";
@@ -1193,7 +1193,7 @@ namespace SkyAssistant
                                 hardwareVerText.Text = (Skylink.G_HEARTBEAT.data.hardware_ver / 10).ToString() + "."
                                         + (Skylink.G_HEARTBEAT.data.hardware_ver % 10).ToString();
                                 break;
-                            case 0x03:
+                            case (byte)Skylink.PRODUCT_ID_RANGE_SENSOR.MTF_02:
                                 productNameText.Text = "MTF-02";
                                 _product_type_str = "光流测距一体传感器";
                                 _product_name_str = "MTF-02";
@@ -1203,7 +1203,7 @@ namespace SkyAssistant
                                 hardwareVerText.Text = (Skylink.G_HEARTBEAT.data.hardware_ver / 10).ToString() + "."
                                         + (Skylink.G_HEARTBEAT.data.hardware_ver % 10).ToString();
                                 break;
-                            case 0x10:
+                            case (byte)Skylink.PRODUCT_ID_RANGE_SENSOR.MT_15:
                                 productNameText.Text = "MT-15";
                                 _product_type_str = "激光测距传感器";
                                 _product_name_str = "MT-15";
@@ -1339,7 +1339,7 @@ namespace SkyAssistant
                     case (byte)Skylink.Message.MOD_TYPE_RTK:
                         switch (Skylink.G_HEARTBEAT.data.product_ver)
                         {
-                            case 0x01:
+                            case (byte)Skylink.PRODUCT_ID_RTK.F9P_BASE:
                                 productNameText.Text = "RTK-F9P基站";
                                 _product_type_str = "RTK";
                                 _product_name_str = "F9P基站";
@@ -1349,7 +1349,7 @@ namespace SkyAssistant
                                 hardwareVerText.Text = (Skylink.G_HEARTBEAT.data.hardware_ver / 10).ToString() + "."
                                         + (Skylink.G_HEARTBEAT.data.hardware_ver % 10).ToString();
                                 break;
-                            case 0x02:
+                            case (byte)Skylink.PRODUCT_ID_RTK.F9P_CLIENT:
                                 productNameText.Text = "RTK-F9P移动站";
                                 _product_type_str = "RTK";
                                 _product_name_str = "F9P移动站";
