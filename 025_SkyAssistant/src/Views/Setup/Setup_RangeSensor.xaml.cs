@@ -93,7 +93,7 @@ namespace SkyAssistant.Views.Setup
             // not listed here leaves them unchanged.
             switch(Skylink.G_HEARTBEAT.data.product_ver)
             {
-                case 0x02:
+                case (byte)Skylink.PRODUCT_ID_RANGE_SENSOR.MTF_01:
                     rangeSensorOrientationComboBox.IsEnabled = true;
                     flowScaleTextBox.IsEnabled = true;
                     rangeSensorIDComboBox.IsEnabled = false;
@@ -112,7 +112,7 @@ namespace SkyAssistant.Views.Setup
                         mavCompIDTextBox.IsEnabled = false;
                     }
                     break;
-                case 0x03:
+                case (byte)Skylink.PRODUCT_ID_RANGE_SENSOR.MTF_02:
                     rangeSensorOrientationComboBox.IsEnabled = true;
                     flowScaleTextBox.IsEnabled = true;
                     rangeSensorIDComboBox.IsEnabled = false;
@@ -130,9 +130,8 @@ namespace SkyAssistant.Views.Setup
                         mavCompIDTextBox.IsEnabled = false;
                     }
                     break;
-                case 0x01:
-                // 16 is 0x10, the same product that the TOF field checks test for.
-                case 16:
+                case (byte)Skylink.PRODUCT_ID_RANGE_SENSOR.MT_01:
+                case (byte)Skylink.PRODUCT_ID_RANGE_SENSOR.MT_15:
                     rangeSensorOrientationComboBox.IsEnabled = false;
                     flowScaleTextBox.IsEnabled = false;
                     rangeSensorIDComboBox.IsEnabled = true;
