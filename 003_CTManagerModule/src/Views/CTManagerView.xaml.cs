@@ -288,7 +288,6 @@ namespace CTManagerModule.Views
             byte trackpadFlags = 0;
 
             int datapointstore = 0; //stores amount of data points;
-            List<int[]> arrlist = new List<int[]>();
 
          
             DateTime PrevTime = DateTime.Now;
