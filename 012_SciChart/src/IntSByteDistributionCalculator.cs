@@ -74,9 +74,9 @@ internal sealed class IntSByteDistributionCalculator : BaseDataDistributionCalcu
     /// </summary>
     private void NewCalculateProperties(ISciList<int> xValues, ISciList<sbyte> yValues, int appendedCount)
     {
-        double num6;
-        double num7 = 1.0;
-        double num8;
+        double previous;
+        double spacing = 1.0;
+        double tolerance;
         int totalCount = xValues.Count;
         int startFrom = totalCount - appendedCount;
 
@@ -88,60 +88,60 @@ internal sealed class IntSByteDistributionCalculator : BaseDataDistributionCalcu
             SortedAscending = (appendedCount == 1 || xValues.IsSortedAscending(startFrom, appendedCount)) && (totalCount <= 1 || startFrom <= 0 || xValues[startFrom] >= xValues[startFrom - 1]);
         }
 
-        num7 = 1.0;
-        num8 = _xSpacing * SpacingTolerance;
-        // For a single point no spacing is measured and num7 stays 1.0, which is why MinXSpacing
+        spacing = 1.0;
+        tolerance = _xSpacing * SpacingTolerance;
+        // For a single point no spacing is measured and spacing stays 1.0, which is why MinXSpacing
         // is only updated when more than one point arrives.
-        bool flag = appendedCount == 1 || xValues.IsEvenlySpaced(startFrom, appendedCount, num8, out num7);
+        bool evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(startFrom, appendedCount, tolerance, out spacing);
         if (appendedCount > 1)
         {
-            MinXSpacing = (num7 < MinXSpacing) ? num7 : MinXSpacing;
+            MinXSpacing = (spacing < MinXSpacing) ? spacing : MinXSpacing;
         }
-        if (!flag)
+        if (!evenlySpaced)
         {
             EvenlySpaced = false;
         }
 
         // A single earlier point gives no spacing yet, so an even block sets it.
-        if (startFrom == 1 && appendedCount >= 2 && flag)
+        if (startFrom == 1 && appendedCount >= 2 && evenlySpaced)
         {
-            _xSpacing = num7;
+            _xSpacing = spacing;
         }
 
         // A multi-point block appended to existing data must keep the spacing already stored, e.g.
         // stored 1, block spaced 2, gives uneven data.
-        if ((totalCount > appendedCount && appendedCount >= 2) && (Math.Abs(_xSpacing - num7) > num8))
+        if ((totalCount > appendedCount && appendedCount >= 2) && (Math.Abs(_xSpacing - spacing) > tolerance))
         {
             EvenlySpaced = false;
         }
         if (startFrom > 0)
         {
-            num6 = GetDouble(xValues[startFrom - 1]);
-            double num3 = GetDouble(xValues[startFrom]) - num6;
+            previous = GetDouble(xValues[startFrom - 1]);
+            double delta = GetDouble(xValues[startFrom]) - previous;
 
             // With at most two points there is no stored spacing to compare against, so only a
             // zero gap breaks even spacing.
             if (xValues.Count <= 2)
             {
-                if (num3 == 0)
+                if (delta == 0)
                 {
                     EvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(num3 - _xSpacing) > num8)
+            else if (Math.Abs(delta - _xSpacing) > tolerance)
             {
                 EvenlySpaced = false;
             }
             // The joining gap becomes the stored spacing while data stays even, so the next append
             // is compared against it.
-            _xSpacing = EvenlySpaced ? num3 : _xSpacing;
+            _xSpacing = EvenlySpaced ? delta : _xSpacing;
             // Zero gaps from duplicate X values are left out of the minimum.
-            MinXSpacing = ((num3 < MinXSpacing) && (num3 != 0)) ? num3 : MinXSpacing;
+            MinXSpacing = ((delta < MinXSpacing) && (delta != 0)) ? delta : MinXSpacing;
         }
         // On the first append the block's own spacing becomes the reference.
         if (startFrom == 0)
         {
-            _xSpacing = EvenlySpaced ? num7 : _xSpacing;
+            _xSpacing = EvenlySpaced ? spacing : _xSpacing;
         }
         CalculateContainsNaN(yValues, startFrom, appendedCount);
     }
@@ -172,80 +172,80 @@ internal sealed class IntSByteDistributionCalculator : BaseDataDistributionCalcu
     {
         // Index of the last inserted point; it is compared with Count - 1 to tell whether a point
         // follows the block.
-        int num = indexWhereInserted + insertedCount - 1;
-        double num2;
-        double num3 = 1.0;
-        double num4;
+        int lastIndex = indexWhereInserted + insertedCount - 1;
+        double previous;
+        double spacing = 1.0;
+        double tolerance;
         bool isSortedAscendingWithInsert = SortedAscending;
 
         if (isSortedAscendingWithInsert)
         {
             SortedAscending = (insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount))
                 && (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1])
-                && (num >= xValues.Count - 1 || xValues[num] <= xValues[num + 1]);
+                && (lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1]);
         }
 
-        num3 = 1.0;
-        num4 = _xSpacing * SpacingTolerance;
-        bool flag1 = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, num4, out num3);
+        spacing = 1.0;
+        tolerance = _xSpacing * SpacingTolerance;
+        bool evenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out spacing);
         if (insertedCount > 1)
         {
-            MinXSpacing = (num3 < MinXSpacing) ? num3 : MinXSpacing;
+            MinXSpacing = (spacing < MinXSpacing) ? spacing : MinXSpacing;
         }
-        if (!flag1)
+        if (!evenlySpaced)
         {
             EvenlySpaced = false;
         }
 
-        if ((xValues.Count > insertedCount && insertedCount >= 2) && (Math.Abs(_xSpacing - num3) > num4))
+        if ((xValues.Count > insertedCount && insertedCount >= 2) && (Math.Abs(_xSpacing - spacing) > tolerance))
         {
             EvenlySpaced = false;
         }
         if (indexWhereInserted > 0)
         {
-            num2 = GetDouble(xValues[indexWhereInserted - 1]);
-            double num5 = GetDouble(xValues[indexWhereInserted]) - num2;
+            previous = GetDouble(xValues[indexWhereInserted - 1]);
+            double deltaBefore = GetDouble(xValues[indexWhereInserted]) - previous;
             if (xValues.Count <= 2)
             {
-                if (num5 == 0)
+                if (deltaBefore == 0)
                 {
                     EvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(num5 - _xSpacing) > num4)
+            else if (Math.Abs(deltaBefore - _xSpacing) > tolerance)
             {
                 EvenlySpaced = false;
             }
-            _xSpacing = EvenlySpaced ? num5 : _xSpacing;
-            MinXSpacing = ((num5 < MinXSpacing) && (num5 != 0)) ? num5 : MinXSpacing;
+            _xSpacing = EvenlySpaced ? deltaBefore : _xSpacing;
+            MinXSpacing = ((deltaBefore < MinXSpacing) && (deltaBefore != 0)) ? deltaBefore : MinXSpacing;
         }
 
-        if (num < xValues.Count - 1)
+        if (lastIndex < xValues.Count - 1)
         {
-            num2 = GetDouble(xValues[num]);
-            double num6 = GetDouble(xValues[num + 1]) - num2;
+            previous = GetDouble(xValues[lastIndex]);
+            double deltaAfter = GetDouble(xValues[lastIndex + 1]) - previous;
 
             if (xValues.Count <= 2)
             {
-                if (num6 == 0)
+                if (deltaAfter == 0)
                 {
                     EvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(num6 - _xSpacing) > num4)
+            else if (Math.Abs(deltaAfter - _xSpacing) > tolerance)
             {
                 EvenlySpaced = false;
             }
             // When both joins are checked, the gap after the block is the one kept as spacing.
-            _xSpacing = EvenlySpaced ? num6 : _xSpacing;
-            MinXSpacing = ((num6 < MinXSpacing) && (num6 != 0)) ? num6 : MinXSpacing;
+            _xSpacing = EvenlySpaced ? deltaAfter : _xSpacing;
+            MinXSpacing = ((deltaAfter < MinXSpacing) && (deltaAfter != 0)) ? deltaAfter : MinXSpacing;
         }
 
         // Only when the insert makes up the whole series does its inner spacing become the
         // reference.
-        if (indexWhereInserted == 0 && num >= xValues.Count - 1)
+        if (indexWhereInserted == 0 && lastIndex >= xValues.Count - 1)
         {
-            _xSpacing = EvenlySpaced ? num3 : _xSpacing;
+            _xSpacing = EvenlySpaced ? spacing : _xSpacing;
         }
         CalculateContainsNaN(yValues, indexWhereInserted, insertedCount);
     }
@@ -349,14 +349,14 @@ internal sealed class IntSByteDistributionCalculator : BaseDataDistributionCalcu
     /// </summary>
     private void NewRemove(ISciList<int> xValues, ISciList<sbyte> yValues)
     {
-        double num2;
-        double num = _xSpacing * SpacingTolerance;
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, num, out num2);
-        _xSpacing = DataIsEvenlySpaced ? num2 : _xSpacing;
+        double spacing;
+        double tolerance = _xSpacing * SpacingTolerance;
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
         RecomputeSortedAscending(xValues);
 
         // MinXSpacing takes whatever spacing the full scan reports, not a running minimum.
-        MinXSpacing = num2;
+        MinXSpacing = spacing;
 
         // Only flags that are set are rechecked, since removing points cannot introduce NaN or
         // boundary values.
