@@ -57,8 +57,8 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
 
     private void UpdateForAppend(ISciList<double> xValues, ISciList<long> yValues, int appendedCount)
     {
-        double num;
-        double num3 = 0;
+        double spacing;
+        double delta = 0;
         IList<double> xList = xValues;
         var count = ((ICollection<double>)xValues).Count;
         int startIndex = count - appendedCount;
@@ -73,16 +73,16 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
             this.IsSortedAscending = appendedSorted & joinSorted;
         }
 
-        num = 1.0;
+        spacing = 1.0;
         // The tolerance scales with the last known spacing, so series with large x steps tolerate
         // proportionally larger jitter.
         double comparisonForMinSpacing = this._xSpacing*MinSpacingPercent;
-        // With a single point there is nothing to measure, so num stays 1.0 and the block is taken
+        // With a single point there is nothing to measure, so spacing stays 1.0 and the block is taken
         // as evenly spaced.
-        bool hasEvenSpacing = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, comparisonForMinSpacing, out num);
+        bool hasEvenSpacing = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, comparisonForMinSpacing, out spacing);
         if (appendedCount > 1)
         {
-            this.MinXSpacing = ((num < this.MinXSpacing) ? num : this.MinXSpacing);
+            this.MinXSpacing = ((spacing < this.MinXSpacing) ? spacing : this.MinXSpacing);
         }
 
         if (!hasEvenSpacing)
@@ -93,12 +93,12 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (startIndex == 1 && appendedCount >= 2 && hasEvenSpacing)
         {
-            this._xSpacing = num;
+            this._xSpacing = spacing;
         }
 
         // A multi-point block can be evenly spaced within itself and still use a different step
         // from the data already held.
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(this._xSpacing - num) > comparisonForMinSpacing)
+        if (count > appendedCount && appendedCount >= 2 && Math.Abs(this._xSpacing - spacing) > comparisonForMinSpacing)
         {
             this.IsEvenlySpaced = false;
         }
@@ -106,30 +106,30 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
         // The gap across the join between the old data and the new block must also match the step.
         if (startIndex > 0)
         {
-            double num2 = Cast_double_X(xList[startIndex - 1]);
-            num3 = Cast_double_X(xList[startIndex]) - num2;
+            double previous = Cast_double_X(xList[startIndex - 1]);
+            delta = Cast_double_X(xList[startIndex]) - previous;
 
             if (count > 2)
             {
-                if (Math.Abs(num3 - this._xSpacing) > comparisonForMinSpacing)
+                if (Math.Abs(delta - this._xSpacing) > comparisonForMinSpacing)
                 {
                     this.IsEvenlySpaced = false;
                 }
             }
-            else if (num3 == 0.0)
+            else if (delta == 0.0)
             {
                 this.IsEvenlySpaced = false;
             }
 
-            this._xSpacing = (this.IsEvenlySpaced ? num3 : this._xSpacing);
+            this._xSpacing = (this.IsEvenlySpaced ? delta : this._xSpacing);
             // Zero gaps from duplicate x values are ignored so MinXSpacing stays positive.
-            this.MinXSpacing = ((num3 < this.MinXSpacing) && num3 != 0.0) ? num3 : this.MinXSpacing;
+            this.MinXSpacing = ((delta < this.MinXSpacing) && delta != 0.0) ? delta : this.MinXSpacing;
         }
 
         // When the whole series is new, its spacing comes from the block itself.
         if (startIndex == 0)
         {
-            this._xSpacing = (this.IsEvenlySpaced ? num : this._xSpacing);
+            this._xSpacing = (this.IsEvenlySpaced ? spacing : this._xSpacing);
         }
 
         this.HasNaN_HasBoundaryValues(yValues, startIndex, appendedCount);
@@ -147,43 +147,42 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
 
     private void UpdateForInsert(ISciList<double> xValues, ISciList<long> yValues, int indexWhereInserted, int insertedCount)
     {
-        double num;
-        double num3 = 0;
-        double num4 = 0;
+        double spacing;
+        double deltaBefore = 0;
+        double deltaAfter = 0;
         IList<double> xList = xValues;
-        // Despite its name, count is the index of the last inserted item.
-        int count = indexWhereInserted + insertedCount - 1;
+        int lastIndex = indexWhereInserted + insertedCount - 1;
 
         if (this.IsSortedAscending)
         {
-            bool flag2;
+            bool sortedAscending;
             bool insertedSorted = insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount);
             if (insertedSorted && (indexWhereInserted == 0 || xList[indexWhereInserted] >= xList[indexWhereInserted - 1]))
             {
                 // The last inserted x must not exceed the x that follows the block.
-                if (count < xList.Count - 1)
+                if (lastIndex < xList.Count - 1)
                 {
-                    flag2 = xList[count] <= xList[count + 1];
+                    sortedAscending = xList[lastIndex] <= xList[lastIndex + 1];
                 }
                 else
                 {
-                    flag2 = true;
+                    sortedAscending = true;
                 }
             }
             else
             {
-                flag2 = false;
+                sortedAscending = false;
             }
 
-            this.IsSortedAscending = flag2;
+            this.IsSortedAscending = sortedAscending;
         }
 
-        num = 1.0;
+        spacing = 1.0;
         double dMinXSpacing = this._xSpacing*MinSpacingPercent;
-        bool hasEvenSpacing = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, dMinXSpacing, out num);
+        bool hasEvenSpacing = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, dMinXSpacing, out spacing);
         if (insertedCount > 1)
         {
-            this.MinXSpacing = ((num < this.MinXSpacing) ? num : this.MinXSpacing);
+            this.MinXSpacing = ((spacing < this.MinXSpacing) ? spacing : this.MinXSpacing);
         }
 
         if (!hasEvenSpacing)
@@ -191,59 +190,59 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
             this.IsEvenlySpaced = false;
         }
 
-        if (xList.Count > insertedCount && insertedCount >= 2 && Math.Abs(this._xSpacing - num) > dMinXSpacing)
+        if (xList.Count > insertedCount && insertedCount >= 2 && Math.Abs(this._xSpacing - spacing) > dMinXSpacing)
         {
             this.IsEvenlySpaced = false;
         }
 
         if (indexWhereInserted > 0)
         {
-            double num2 = Cast_double_X(xList[indexWhereInserted - 1]);
-            num3 = Cast_double_X(xList[indexWhereInserted]) - num2;
+            double previous = Cast_double_X(xList[indexWhereInserted - 1]);
+            deltaBefore = Cast_double_X(xList[indexWhereInserted]) - previous;
 
             if (xList.Count > 2)
             {
-                if (Math.Abs(num3 - this._xSpacing) > dMinXSpacing)
+                if (Math.Abs(deltaBefore - this._xSpacing) > dMinXSpacing)
                 {
                     this.IsEvenlySpaced = false;
                 }
             }
-            else if (num3 == 0.0)
+            else if (deltaBefore == 0.0)
             {
                 this.IsEvenlySpaced = false;
             }
 
-            this._xSpacing = (this.IsEvenlySpaced ? num3 : this._xSpacing);
-            this.MinXSpacing = ((num3 < this.MinXSpacing) && num3 != 0.0) ? num3 : this.MinXSpacing;
+            this._xSpacing = (this.IsEvenlySpaced ? deltaBefore : this._xSpacing);
+            this.MinXSpacing = ((deltaBefore < this.MinXSpacing) && deltaBefore != 0.0) ? deltaBefore : this.MinXSpacing;
         }
 
         // An insert has two joins; the gap after the block is checked the same way as the gap
         // before it.
-        if (count < xList.Count - 1)
+        if (lastIndex < xList.Count - 1)
         {
-            double num5 = Cast_double_X(xList[count]);
-            num4 = Cast_double_X(xList[count + 1]) - num5;
+            double last = Cast_double_X(xList[lastIndex]);
+            deltaAfter = Cast_double_X(xList[lastIndex + 1]) - last;
 
             if (xList.Count > 2)
             {
-                if (Math.Abs(num4 - this._xSpacing) > dMinXSpacing)
+                if (Math.Abs(deltaAfter - this._xSpacing) > dMinXSpacing)
                 {
                     this.IsEvenlySpaced = false;
                 }
             }
-            else if (num4 == 0.0)
+            else if (deltaAfter == 0.0)
             {
                 this.IsEvenlySpaced = false;
             }
 
-            this._xSpacing = (this.IsEvenlySpaced ? num4 : this._xSpacing);
-            this.MinXSpacing = ((num4 < this.MinXSpacing) && num4 != 0.0) ? num4 : this.MinXSpacing;
+            this._xSpacing = (this.IsEvenlySpaced ? deltaAfter : this._xSpacing);
+            this.MinXSpacing = ((deltaAfter < this.MinXSpacing) && deltaAfter != 0.0) ? deltaAfter : this.MinXSpacing;
         }
 
         // Only when the insert covers the whole series is the spacing taken from the block alone.
-        if (indexWhereInserted == 0 && count >= xList.Count - 1)
+        if (indexWhereInserted == 0 && lastIndex >= xList.Count - 1)
         {
-            this._xSpacing = (this.IsEvenlySpaced ? num : this._xSpacing);
+            this._xSpacing = (this.IsEvenlySpaced ? spacing : this._xSpacing);
         }
 
         this.HasNaN_HasBoundaryValues(yValues, indexWhereInserted, insertedCount);
@@ -341,18 +340,18 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
 
     private void UpdateForRemove(ISciList<double> xValues, ISciList<long> yValues)
     {
-        double num;
+        double spacing;
         int yCount = ((ICollection<long>)yValues).Count;
-        double num2 = this._xSpacing*MinSpacingPercent;
+        double tolerance = this._xSpacing*MinSpacingPercent;
 
         // Removal can make uneven data even again, so spacing is recomputed over all remaining x
         // values instead of being cleared incrementally.
-        this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<double>)xValues).Count, num2, out num);
-        this._xSpacing = this.DataIsEvenlySpaced ? num : this._xSpacing;
+        this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<double>)xValues).Count, tolerance, out spacing);
+        this._xSpacing = this.DataIsEvenlySpaced ? spacing : this._xSpacing;
         RecomputeSortedAscending(xValues);
         // MinXSpacing is replaced outright rather than kept at its minimum, since the smallest gap
         // may have been removed.
-        this.MinXSpacing = num;
+        this.MinXSpacing = spacing;
 
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
         {
