@@ -81,56 +81,56 @@ internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCal
         {
             // A single point is trivially sorted; the join with the previous point is checked
             // separately below.
-            bool flag = appendedCount == 1 || xValues.IsSortedAscending(startIndex, appendedCount);
-            bool flag2 = count <= 1 || startIndex <= 0 || ((IList<int>)xValues)[startIndex] >= ((IList<int>)xValues)[startIndex - 1];
-            SortedAscending &= flag && flag2;
+            bool sortedInRange = appendedCount == 1 || xValues.IsSortedAscending(startIndex, appendedCount);
+            bool sortedAtJoin = count <= 1 || startIndex <= 0 || ((IList<int>)xValues)[startIndex] >= ((IList<int>)xValues)[startIndex - 1];
+            SortedAscending &= sortedInRange && sortedAtJoin;
         }
         double new_XSpacing = 1.0;
-        double num = xSpacing * SpacingTolerance;
+        double tolerance = xSpacing * SpacingTolerance;
         // A single appended point gives no internal spacing, so new_XSpacing keeps its default of
         // 1 and is not used for the minimum.
-        bool flag3 = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, num, out new_XSpacing);
+        bool evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, tolerance, out new_XSpacing);
         if (appendedCount > 1)
         {
             MinXSpacing = (new_XSpacing < MinXSpacing) ? new_XSpacing : MinXSpacing;
         }
-        if (!flag3)
+        if (!evenlySpaced)
         {
             EvenlySpaced = false;
         }
         // A single earlier point gives no spacing yet, so an even block sets it.
-        if (startIndex == 1 && appendedCount >= 2 && flag3)
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
         {
             xSpacing = new_XSpacing;
         }
 
         // Only a block of two or more appended to existing data can disagree with the established
         // step.
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(xSpacing - new_XSpacing) > num)
+        if (count > appendedCount && appendedCount >= 2 && Math.Abs(xSpacing - new_XSpacing) > tolerance)
         {
             EvenlySpaced = false;
         }
         if (startIndex > 0)
         {
             // The gap across the join between old and new data must also match the step.
-            double num2 = ToDouble(((IList<int>)xValues)[startIndex - 1]);
-            double num3 = ToDouble(((IList<int>)xValues)[startIndex]) - num2;
+            double previous = ToDouble(((IList<int>)xValues)[startIndex - 1]);
+            double delta = ToDouble(((IList<int>)xValues)[startIndex]) - previous;
             // With two points there is no established step yet, so only a zero gap breaks even
             // spacing.
             if (((ICollection<int>)xValues).Count <= 2)
             {
-                if (num3 == 0.0)
+                if (delta == 0.0)
                 {
                     EvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(num3 - xSpacing) > num)
+            else if (Math.Abs(delta - xSpacing) > tolerance)
             {
                 EvenlySpaced = false;
             }
             // Zero gaps are excluded from the minimum so duplicate X values cannot make it 0.
-            xSpacing = (EvenlySpaced ? num3 : xSpacing);
-            MinXSpacing = ((num3 < MinXSpacing && num3 != 0.0) ? num3 : MinXSpacing);
+            xSpacing = (EvenlySpaced ? delta : xSpacing);
+            MinXSpacing = ((delta < MinXSpacing && delta != 0.0) ? delta : MinXSpacing);
         }
         // The first batch sets the step, e.g. appending 10, 20, 30 to an empty series gives 10.
         if (startIndex == 0)
@@ -152,7 +152,7 @@ internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCal
     private void UpdateOnInsert(ISciList<int> xValues, ISciList<decimal> yValues, int insertIndex, int insertedCount)
     {
         // Index of the last inserted point.
-        int num = insertIndex + insertedCount - 1;
+        int lastIndex = insertIndex + insertedCount - 1;
         if (SortedAscending)
         {
             bool insertedSorted = insertedCount == 1 || xValues.IsSortedAscending(insertIndex, insertedCount);
@@ -160,62 +160,62 @@ internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCal
             // right neighbour.
             SortedAscending = insertedSorted
                 && (insertIndex == 0 || ((IList<int>)xValues)[insertIndex] >= ((IList<int>)xValues)[insertIndex - 1])
-                && (num >= ((ICollection<int>)xValues).Count - 1 || ((IList<int>)xValues)[num] <= ((IList<int>)xValues)[num + 1]);
+                && (lastIndex >= ((ICollection<int>)xValues).Count - 1 || ((IList<int>)xValues)[lastIndex] <= ((IList<int>)xValues)[lastIndex + 1]);
         }
         double new_XSpacing = 1.0;
-        double num4 = xSpacing * SpacingTolerance;
-        bool flag = insertedCount == 1 || xValues.IsEvenlySpaced(insertIndex, insertedCount, num4, out new_XSpacing);
+        double tolerance = xSpacing * SpacingTolerance;
+        bool evenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(insertIndex, insertedCount, tolerance, out new_XSpacing);
         if (insertedCount > 1)
         {
             MinXSpacing = ((new_XSpacing < MinXSpacing) ? new_XSpacing : MinXSpacing);
         }
-        if (!flag)
+        if (!evenlySpaced)
         {
             EvenlySpaced = false;
         }
-        if (((ICollection<int>)xValues).Count > insertedCount && insertedCount >= 2 && Math.Abs(xSpacing - new_XSpacing) > num4)
+        if (((ICollection<int>)xValues).Count > insertedCount && insertedCount >= 2 && Math.Abs(xSpacing - new_XSpacing) > tolerance)
         {
             EvenlySpaced = false;
         }
         if (insertIndex > 0)
         {
-            double num5 = ToDouble(((IList<int>)xValues)[insertIndex - 1]);
-            double num6 = ToDouble(((IList<int>)xValues)[insertIndex]) - num5;
+            double previous = ToDouble(((IList<int>)xValues)[insertIndex - 1]);
+            double deltaBefore = ToDouble(((IList<int>)xValues)[insertIndex]) - previous;
             if (((ICollection<int>)xValues).Count <= 2)
             {
-                if (num6 == 0.0)
+                if (deltaBefore == 0.0)
                 {
                     EvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(num6 - xSpacing) > num4)
+            else if (Math.Abs(deltaBefore - xSpacing) > tolerance)
             {
                 EvenlySpaced = false;
             }
-            xSpacing = (EvenlySpaced ? num6 : xSpacing);
-            MinXSpacing = ((num6 < MinXSpacing && num6 != 0.0) ? num6 : MinXSpacing);
+            xSpacing = (EvenlySpaced ? deltaBefore : xSpacing);
+            MinXSpacing = ((deltaBefore < MinXSpacing && deltaBefore != 0.0) ? deltaBefore : MinXSpacing);
         }
         // Unlike append, an insert also has a join on its right side to check.
-        if (num < ((ICollection<int>)xValues).Count - 1)
+        if (lastIndex < ((ICollection<int>)xValues).Count - 1)
         {
-            double num7 = ToDouble(((IList<int>)xValues)[num]);
-            double num8 = ToDouble(((IList<int>)xValues)[num + 1]) - num7;
+            double last = ToDouble(((IList<int>)xValues)[lastIndex]);
+            double deltaAfter = ToDouble(((IList<int>)xValues)[lastIndex + 1]) - last;
             if (((ICollection<int>)xValues).Count <= 2)
             {
-                if (num8 == 0.0)
+                if (deltaAfter == 0.0)
                 {
                     EvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(num8 - xSpacing) > num4)
+            else if (Math.Abs(deltaAfter - xSpacing) > tolerance)
             {
                 EvenlySpaced = false;
             }
-            xSpacing = (EvenlySpaced ? num8 : xSpacing);
-            MinXSpacing = ((num8 < MinXSpacing && num8 != 0.0) ? num8 : MinXSpacing);
+            xSpacing = (EvenlySpaced ? deltaAfter : xSpacing);
+            MinXSpacing = ((deltaAfter < MinXSpacing && deltaAfter != 0.0) ? deltaAfter : MinXSpacing);
         }
         // Only when the inserted block is the whole series does its own step become the reference.
-        if (insertIndex == 0 && num >= ((ICollection<int>)xValues).Count - 1)
+        if (insertIndex == 0 && lastIndex >= ((ICollection<int>)xValues).Count - 1)
         {
             xSpacing = (EvenlySpaced ? new_XSpacing : xSpacing);
         }
