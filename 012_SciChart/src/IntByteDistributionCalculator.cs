@@ -66,7 +66,7 @@ internal sealed class IntByteDistributionCalculator : BaseDataDistributionCalcul
 
 	private void AnalyzeXValuesAppend(ISciList<int> xValues, ISciList<byte> yValues, int appendedCount)
 	{
-		double val = 0.0;
+		double delta = 0.0;
 		int count = xValues.Count;
 		int index = count - appendedCount;
 		if (XValuesSorted)
@@ -75,59 +75,59 @@ internal sealed class IntByteDistributionCalculator : BaseDataDistributionCalcul
 			// Clear resets the base state.
 			XValuesSorted = (appendedCount == 1 || xValues.IsSortedAscending(index, appendedCount)) && (count <= 1 || index <= 0 || xValues[index] >= xValues[index - 1]);
 		}
-		double a = 1.0;
+		double spacing = 1.0;
 		// Spacing tolerance is relative to the last known spacing: with a cache of 8.0 the
 		// tolerance is 0.001, so any differing int gap fails.
-		double num = xSpacingCache * XSpacingCoefficient;
-		bool flag = appendedCount == 1 || xValues.IsEvenlySpaced(index, appendedCount, num, out a);
+		double tolerance = xSpacingCache * XSpacingCoefficient;
+		bool evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(index, appendedCount, tolerance, out spacing);
 		if (appendedCount > 1)
 		{
-			MinXSpacing = ((a < MinXSpacing) ? a : MinXSpacing);
+			MinXSpacing = ((spacing < MinXSpacing) ? spacing : MinXSpacing);
 		}
-		if (!flag)
+		if (!evenlySpaced)
 		{
 			XValuesEvenlySpaced = false;
 		}
 		// A single earlier point gives no spacing yet, so an even block sets it.
-		if (index == 1 && appendedCount >= 2 && flag)
+		if (index == 1 && appendedCount >= 2 && evenlySpaced)
 		{
-			xSpacingCache = a;
+			xSpacingCache = spacing;
 		}
 
 		// A multi-point batch must also match the spacing already seen, not just be even within
 		// itself.
-		if (count > appendedCount && appendedCount >= 2 && Math.Abs(xSpacingCache - a) > num)
+		if (count > appendedCount && appendedCount >= 2 && Math.Abs(xSpacingCache - spacing) > tolerance)
 		{
 			XValuesEvenlySpaced = false;
 		}
 		if (index > 0)
 		{
-			double num2 = ConvertXValue(xValues[index - 1]);
-			val = ConvertXValue(xValues[index]) - num2;
+			double previous = ConvertXValue(xValues[index - 1]);
+			delta = ConvertXValue(xValues[index]) - previous;
 			// With two or fewer points there is no earlier spacing to compare against, so only a
 			// zero gap (duplicate X) breaks even spacing.
 			if (xValues.Count > 2)
 			{
-				if (Math.Abs(val - xSpacingCache) > num)
+				if (Math.Abs(delta - xSpacingCache) > tolerance)
 				{
 					XValuesEvenlySpaced = false;
 				}
 			}
-			else if (val == 0.0)
+			else if (delta == 0.0)
 			{
 				XValuesEvenlySpaced = false;
 			}
 			// The cache follows the newest gap only while the series is still even; otherwise the
 			// last good spacing is kept as the tolerance base.
-			xSpacingCache = (XValuesEvenlySpaced ? val : xSpacingCache);
+			xSpacingCache = (XValuesEvenlySpaced ? delta : xSpacingCache);
 			// Zero gaps from duplicate X are skipped so MinXSpacing never becomes 0.
-			MinXSpacing = ((val < MinXSpacing && val != 0.0) ? val : MinXSpacing);
+			MinXSpacing = ((delta < MinXSpacing && delta != 0.0) ? delta : MinXSpacing);
 		}
 		// When the append starts the series, the batch's own spacing seeds the cache; for a single
 		// point that is the default 1.0.
 		if (index == 0)
 		{
-			xSpacingCache = (XValuesEvenlySpaced ? a : xSpacingCache);
+			xSpacingCache = (XValuesEvenlySpaced ? spacing : xSpacingCache);
 		}
 		AnalyzeYValues(yValues, index, appendedCount);
 	}
@@ -147,69 +147,69 @@ internal sealed class IntByteDistributionCalculator : BaseDataDistributionCalcul
 	private void AnalyzeXValuesInsertion(ISciList<int> xValues, ISciList<byte> yValues, int indexWhereInserted, int insertedCount)
 	{
 		// Index of the last inserted point; used to check the seam with the point after the block.
-		int index = indexWhereInserted + insertedCount - 1;
+		int lastIndex = indexWhereInserted + insertedCount - 1;
 		if (XValuesSorted)
 		{
-			bool flag = insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount);
-			XValuesSorted = flag && (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1]) && (index >= xValues.Count - 1 || xValues[index] <= xValues[index + 1]);
+			bool sortedInRange = insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount);
+			XValuesSorted = sortedInRange && (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1]) && (lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1]);
 		}
-		double a = 1.0;
-		double num3 = xSpacingCache * XSpacingCoefficient;
-		bool flag3 = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, num3, out a);
+		double spacing = 1.0;
+		double tolerance = xSpacingCache * XSpacingCoefficient;
+		bool evenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out spacing);
 		if (insertedCount > 1)
 		{
-			MinXSpacing = ((a < MinXSpacing) ? a : MinXSpacing);
+			MinXSpacing = ((spacing < MinXSpacing) ? spacing : MinXSpacing);
 		}
-		if (!flag3)
+		if (!evenlySpaced)
 		{
 			XValuesEvenlySpaced = false;
 		}
-		if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(xSpacingCache - a) > num3)
+		if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(xSpacingCache - spacing) > tolerance)
 		{
 			XValuesEvenlySpaced = false;
 		}
 		if (indexWhereInserted > 0)
 		{
-			double num4 = ConvertXValue(xValues[indexWhereInserted - 1]);
-			double num5 = ConvertXValue(xValues[indexWhereInserted]) - num4;
+			double previous = ConvertXValue(xValues[indexWhereInserted - 1]);
+			double deltaBefore = ConvertXValue(xValues[indexWhereInserted]) - previous;
 			if (xValues.Count > 2)
 			{
-				if (Math.Abs(num5 - xSpacingCache) > num3)
+				if (Math.Abs(deltaBefore - xSpacingCache) > tolerance)
 				{
 					XValuesEvenlySpaced = false;
 				}
 			}
-			else if (num5 == 0.0)
+			else if (deltaBefore == 0.0)
 			{
 				XValuesEvenlySpaced = false;
 			}
-			xSpacingCache = (XValuesEvenlySpaced ? num5 : xSpacingCache);
-			MinXSpacing = ((num5 < MinXSpacing && num5 != 0.0) ? num5 : MinXSpacing);
+			xSpacingCache = (XValuesEvenlySpaced ? deltaBefore : xSpacingCache);
+			MinXSpacing = ((deltaBefore < MinXSpacing && deltaBefore != 0.0) ? deltaBefore : MinXSpacing);
 		}
 		// The seam after the block is checked the same way as the seam before it, so both
 		// neighbours must keep the spacing.
-		if (index < xValues.Count - 1)
+		if (lastIndex < xValues.Count - 1)
 		{
-			double num6 = ConvertXValue(xValues[index]);
-			double num5 = ConvertXValue(xValues[index + 1]) - num6;
+			double last = ConvertXValue(xValues[lastIndex]);
+			double deltaAfter = ConvertXValue(xValues[lastIndex + 1]) - last;
 			if (xValues.Count > 2)
 			{
-				if (Math.Abs(num5 - xSpacingCache) > num3)
+				if (Math.Abs(deltaAfter - xSpacingCache) > tolerance)
 				{
 					XValuesEvenlySpaced = false;
 				}
 			}
-			else if (num5 == 0.0)
+			else if (deltaAfter == 0.0)
 			{
 				XValuesEvenlySpaced = false;
 			}
-			xSpacingCache = (XValuesEvenlySpaced ? num5 : xSpacingCache);
-			MinXSpacing = ((num5 < MinXSpacing && num5 != 0.0) ? num5 : MinXSpacing);
+			xSpacingCache = (XValuesEvenlySpaced ? deltaAfter : xSpacingCache);
+			MinXSpacing = ((deltaAfter < MinXSpacing && deltaAfter != 0.0) ? deltaAfter : MinXSpacing);
 		}
 		// Only when the insert covers the whole series does the batch spacing replace the cache.
-		if (indexWhereInserted == 0 && index >= xValues.Count - 1)
+		if (indexWhereInserted == 0 && lastIndex >= xValues.Count - 1)
 		{
-			xSpacingCache = (XValuesEvenlySpaced ? a : xSpacingCache);
+			xSpacingCache = (XValuesEvenlySpaced ? spacing : xSpacingCache);
 		}
 		AnalyzeYValues(yValues, indexWhereInserted, insertedCount);
 	}
@@ -295,14 +295,14 @@ internal sealed class IntByteDistributionCalculator : BaseDataDistributionCalcul
 
 	private void AnalyzeXValuesRemoval(ISciList<int> xValues, ISciList<byte> yValues)
 	{
-		double val = 0.0;
-		double num = xSpacingCache * XSpacingCoefficient;
+		double spacing = 0.0;
+		double tolerance = xSpacingCache * XSpacingCoefficient;
 		// Removal gives no local range, so spacing is recomputed over all X and MinXSpacing is
 		// overwritten with the measured spacing.
-		DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, num, out val);
-		xSpacingCache = DataIsEvenlySpaced ? val : xSpacingCache;
+		DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
+		xSpacingCache = DataIsEvenlySpaced ? spacing : xSpacingCache;
 		RecomputeSortedAscending(xValues);
-		MinXSpacing = val;
+		MinXSpacing = spacing;
 		// Removing points can only clear Y flags, so only flags that are set are rechecked over
 		// the full series.
 		if (DataContainsNaN && DataContainsBoundaryValues)
