@@ -64,14 +64,14 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 
 	private void CalcParams(ISciList<uint> xValues, ISciList<short> yValues, int appendedCount)
 	{
-		int num = xValues.Count;
-		int i = num - appendedCount;
+		int count = xValues.Count;
+		int i = count - appendedCount;
 		if (this.IsAscending)
 		{
 			bool isSortedAscending = appendedCount == 1 || xValues.IsSortedAscending(i, appendedCount);
 			// The appended block must also not start below the last existing point; a sorted block
 			// alone is not enough.
-			bool followsPrevious = num <= 1 || i <= 0 || xValues[i] >= xValues[i - 1];
+			bool followsPrevious = count <= 1 || i <= 0 || xValues[i] >= xValues[i - 1];
 			this.IsAscending = isSortedAscending & followsPrevious;
 		}
 		double minSpacing = 1.0;
@@ -95,32 +95,32 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 
 		// When a block of two or more lands after existing data, its internal spacing must match
 		// the step already established.
-		if (num > appendedCount && appendedCount >= 2 && Math.Abs(this._xStep - minSpacing) > epsilon)
+		if (count > appendedCount && appendedCount >= 2 && Math.Abs(this._xStep - minSpacing) > epsilon)
 		{
 			this.IsEvenlySpaced = false;
 		}
 		if (i > 0)
 		{
 			double leftX = GetNumXValue(xValues[i - 1]);
-			double num2 = GetNumXValue(xValues[i]) - leftX;
+			double delta = GetNumXValue(xValues[i]) - leftX;
 			// With only two points there is no earlier step to compare against, so only a zero gap
 			// (duplicate X) breaks even spacing.
-			if (num <= 2)
+			if (count <= 2)
 			{
-				if (num2 == 0.0)
+				if (delta == 0.0)
 				{
 					this.IsEvenlySpaced = false;
 				}
 			}
-			else if (Math.Abs(num2 - this._xStep) > epsilon)
+			else if (Math.Abs(delta - this._xStep) > epsilon)
 			{
 				this.IsEvenlySpaced = false;
 			}
 			// The step follows the newest gap only while the series is still evenly spaced; once
 			// uneven, the last good step is kept.
-			this._xStep = ((!this.IsEvenlySpaced) ? this._xStep : num2);
+			this._xStep = ((!this.IsEvenlySpaced) ? this._xStep : delta);
 			// Zero gaps from duplicate X values are excluded so MinXSpacing never collapses to 0.
-			base.MinXSpacing = ((num2 < base.MinXSpacing && num2 != 0.0) ? num2 : base.MinXSpacing);
+			base.MinXSpacing = ((delta < base.MinXSpacing && delta != 0.0) ? delta : base.MinXSpacing);
 		}
 		// The appended block is the whole series, so the step comes from the block's own spacing.
 		if (i == 0)
@@ -179,40 +179,40 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 		if (indexWhereInserted > 0)
 		{
 			double leftX = GetNumXValue(xValues[indexWhereInserted - 1]);
-			double num2 = GetNumXValue(xValues[indexWhereInserted]) - leftX;
+			double deltaBefore = GetNumXValue(xValues[indexWhereInserted]) - leftX;
 			if (xValues.Count <= 2)
 			{
-				if (num2 == 0.0)
+				if (deltaBefore == 0.0)
 				{
 					this.IsEvenlySpaced = false;
 				}
 			}
-			else if (Math.Abs(num2 - this._xStep) > epsilon)
+			else if (Math.Abs(deltaBefore - this._xStep) > epsilon)
 			{
 				this.IsEvenlySpaced = false;
 			}
-			this._xStep = ((!this.IsEvenlySpaced) ? this._xStep : num2);
-			base.MinXSpacing = ((num2 < base.MinXSpacing && num2 != 0.0) ? num2 : base.MinXSpacing);
+			this._xStep = ((!this.IsEvenlySpaced) ? this._xStep : deltaBefore);
+			base.MinXSpacing = ((deltaBefore < base.MinXSpacing && deltaBefore != 0.0) ? deltaBefore : base.MinXSpacing);
 		}
 		// The right seam is checked like the left one, because an insert splits an existing gap
 		// into two.
 		if (i < xValues.Count - 1)
 		{
 			double leftX2 = GetNumXValue(xValues[i]);
-			double num3 = GetNumXValue(xValues[i + 1]) - leftX2;
+			double deltaAfter = GetNumXValue(xValues[i + 1]) - leftX2;
 			if (xValues.Count <= 2)
 			{
-				if (num3 == 0.0)
+				if (deltaAfter == 0.0)
 				{
 					this.IsEvenlySpaced = false;
 				}
 			}
-			else if (Math.Abs(num3 - this._xStep) > epsilon)
+			else if (Math.Abs(deltaAfter - this._xStep) > epsilon)
 			{
 				this.IsEvenlySpaced = false;
 			}
-			this._xStep = ((!this.IsEvenlySpaced) ? this._xStep : num3);
-			base.MinXSpacing = ((num3 < base.MinXSpacing && num3 != 0.0) ? num3 : base.MinXSpacing);
+			this._xStep = ((!this.IsEvenlySpaced) ? this._xStep : deltaAfter);
+			base.MinXSpacing = ((deltaAfter < base.MinXSpacing && deltaAfter != 0.0) ? deltaAfter : base.MinXSpacing);
 		}
 		// The insert covered the whole series, so neither seam exists and the step comes from the
 		// block.
