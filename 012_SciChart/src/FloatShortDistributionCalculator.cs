@@ -189,39 +189,39 @@ internal sealed class FloatShortDistributionCalculator : BaseDataDistributionCal
 
         if (CachedSortedAscending)
         {
-            bool flag = insertedCount == 1 || xValues.IsSortedAscending(insertIndex, insertedCount);
-            bool flag2 = insertIndex == 0 || xValues[insertIndex] >= xValues[insertIndex - 1];
+            bool isSortedAscending = insertedCount == 1 || xValues.IsSortedAscending(insertIndex, insertedCount);
+            bool sortedAtStart = insertIndex == 0 || xValues[insertIndex] >= xValues[insertIndex - 1];
             // The inserted block must also fit under the following point, unlike appends, which
             // have nothing after them.
-            bool flag3 = lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1];
-            CachedSortedAscending = flag && flag2 && flag3;
+            bool sortedAtEnd = lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1];
+            CachedSortedAscending = isSortedAscending && sortedAtStart && sortedAtEnd;
         }
 
-        double num2 = 1;
-        double num3 = _xSpacing * SpacingTolerance;
-        bool flag4 = insertedCount == 1 || xValues.IsEvenlySpaced(insertIndex, insertedCount, num3, out num2);
+        double rightToLeftSpan = 1;
+        double evenWithin = _xSpacing * SpacingTolerance;
+        bool isStrictlyEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(insertIndex, insertedCount, evenWithin, out rightToLeftSpan);
         if (insertedCount > 1)
         {
-            MinXSpacing = ((num2 < MinXSpacing) ? num2 : MinXSpacing);
+            MinXSpacing = ((rightToLeftSpan < MinXSpacing) ? rightToLeftSpan : MinXSpacing);
         }
 
-        if (!flag4)
+        if (!isStrictlyEvenlySpaced)
         {
             CachedEvenlySpaced = false;
         }
 
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - num2) > num3)
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - rightToLeftSpan) > evenWithin)
         {
             CachedEvenlySpaced = false;
         }
 
         if (insertIndex > 0)
         {
-            double num4 = ToDouble(xValues[insertIndex - 1]);
-            spanBefore = ToDouble(xValues[insertIndex]) - num4;
+            double endValue = ToDouble(xValues[insertIndex - 1]);
+            spanBefore = ToDouble(xValues[insertIndex]) - endValue;
             if (xValues.Count > 2)
             {
-                if (Math.Abs(spanBefore - _xSpacing) > num3)
+                if (Math.Abs(spanBefore - _xSpacing) > evenWithin)
                 {
                     CachedEvenlySpaced = false;
                 }
@@ -239,11 +239,11 @@ internal sealed class FloatShortDistributionCalculator : BaseDataDistributionCal
         // it wins as the reference spacing.
         if (lastIndex < xValues.Count - 1)
         {
-            double num5 = ToDouble(xValues[lastIndex]);
-            spanAfter = ToDouble(xValues[lastIndex + 1]) - num5;
+            double lastValue = ToDouble(xValues[lastIndex]);
+            spanAfter = ToDouble(xValues[lastIndex + 1]) - lastValue;
             if (xValues.Count > 2)
             {
-                if (Math.Abs(spanAfter - _xSpacing) > num3)
+                if (Math.Abs(spanAfter - _xSpacing) > evenWithin)
                 {
                     CachedEvenlySpaced = false;
                 }
@@ -261,7 +261,7 @@ internal sealed class FloatShortDistributionCalculator : BaseDataDistributionCal
         // the reference.
         if (insertIndex == 0 && lastIndex >= xValues.Count - 1)
         {
-            _xSpacing = ((CachedEvenlySpaced) ? num2 : _xSpacing);
+            _xSpacing = ((CachedEvenlySpaced) ? rightToLeftSpan : _xSpacing);
         }
 
         UpdateYFlags(yValues, insertIndex, insertedCount);
