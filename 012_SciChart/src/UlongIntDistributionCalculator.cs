@@ -70,19 +70,19 @@ internal sealed class UlongIntDistributionCalculator : BaseDataDistributionCalcu
         double xSpacingToCheck = 1.0;
         // Tolerance scales with the current spacing, so it is relative: 0.0125% of the gap.
         double tolerance = _xSpacing * SpacingTolerance;
-        bool flag = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, tolerance, out xSpacingToCheck);
+        bool evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, tolerance, out xSpacingToCheck);
         if (appendedCount > 1)
         {
             MinXSpacing = xSpacingToCheck < MinXSpacing ? xSpacingToCheck : MinXSpacing;
         }
 
-        if (!flag)
+        if (!evenlySpaced)
         {
             EvenlySpaced = false;
         }
 
         // A single earlier point gives no spacing yet, so an even block sets it.
-        if (startIndex == 1 && appendedCount >= 2 && flag)
+        if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
         {
             _xSpacing = xSpacingToCheck;
         }
@@ -150,21 +150,21 @@ internal sealed class UlongIntDistributionCalculator : BaseDataDistributionCalcu
         int lastIndex = indexWhereInserted + insertedCount - 1;
         if (SortedAscending)
         {
-            bool flag = insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount);
-            SortedAscending = flag
+            bool sortedInRange = insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount);
+            SortedAscending = sortedInRange
                 && (indexWhereInserted == 0 || xList[indexWhereInserted] >= xList[indexWhereInserted - 1])
                 && (lastIndex >= xList.Count - 1 || xList[lastIndex] <= xList[lastIndex + 1]);
         }
 
         double xSpacingToCheck = 1.0;
         double tolerance = _xSpacing * SpacingTolerance;
-        bool flag2 = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out xSpacingToCheck);
+        bool evenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out xSpacingToCheck);
         if (insertedCount > 1)
         {
             MinXSpacing = xSpacingToCheck < MinXSpacing ? xSpacingToCheck : MinXSpacing;
         }
 
-        if (!flag2)
+        if (!evenlySpaced)
         {
             EvenlySpaced = false;
         }
