@@ -125,9 +125,9 @@ internal sealed class DateTimeSByteDistributionCalculator :
         if (i > 0)
         {
             // This is the gap across the join between the old data and the first appended point.
-            double currentTS = (Ticked(xValues[i - 1]));
+            double currentTS = (ToDouble(xValues[i - 1]));
 
-            var ts = Ticked(xValues[i]) - (currentTS);
+            var ts = ToDouble(xValues[i]) - (currentTS);
 
             // With two points or fewer there is no earlier spacing to compare against. Only a zero
             // gap marks the data as uneven then.
@@ -226,8 +226,8 @@ internal sealed class DateTimeSByteDistributionCalculator :
         if (indexWhereInserted > 0)
         {
             // This is the gap between the left neighbour and the first inserted item.
-            double currentTS = (Ticked(xValues[indexWhereInserted - 1]));
-            var ts = Ticked(xValues[indexWhereInserted]) - (currentTS);
+            double currentTS = (ToDouble(xValues[indexWhereInserted - 1]));
+            var ts = ToDouble(xValues[indexWhereInserted]) - (currentTS);
 
             if (xValues.Count > 2)
             {
@@ -247,8 +247,8 @@ internal sealed class DateTimeSByteDistributionCalculator :
         // when the insert reaches the end.
         if (upTo < xValues.Count - 1)
         {
-            double currentTS = (Ticked(xValues[upTo]));
-            var ts = Ticked(xValues[upTo + 1]) - (currentTS);
+            double currentTS = (ToDouble(xValues[upTo]));
+            var ts = ToDouble(xValues[upTo + 1]) - (currentTS);
 
             if (xValues.Count > 2)
             {
@@ -434,10 +434,10 @@ internal sealed class DateTimeSByteDistributionCalculator :
     /// <summary>
     /// Gets the number of ticks from a system.datetime 
     /// </summary>
-    /// <param name="sender">The sender of the Datetime</param>
-    /// <returns>The ticks of the sender DateTime</returns>
-    private static double Ticked(DateTime sender)
+    /// <param name="value">The DateTime</param>
+    /// <returns>The ticks of the DateTime</returns>
+    private static double ToDouble(DateTime value)
     {
-        return (double)sender.Ticks;
+        return (double)value.Ticks;
     }
 }

@@ -101,8 +101,8 @@ internal sealed class DecimalDoubleDistributionCalculator : BaseDataDistribution
         {
             // Only the gap between the last old point and the first new point is checked here,
             // because gaps inside the block were handled above.
-            double prevX = SpacingToDouble(xValues[startIndex - 1]);
-            double currSpacing = SpacingToDouble(xValues[startIndex]) - prevX;
+            double prevX = ToDouble(xValues[startIndex - 1]);
+            double currSpacing = ToDouble(xValues[startIndex]) - prevX;
             // With two points there is no earlier spacing to compare against, so only a zero gap
             // breaks evenness.
             if (xValues.Count > 2)
@@ -223,8 +223,8 @@ internal sealed class DecimalDoubleDistributionCalculator : BaseDataDistribution
         {
             // Gaps inside the block were checked above, so only the two seams need checking: this
             // one on the left and the one after the block.
-            double prevX = SpacingToDouble(xValues[indexWhereInserted - 1]);
-            double currSpacing = SpacingToDouble(xValues[indexWhereInserted]) - prevX;
+            double prevX = ToDouble(xValues[indexWhereInserted - 1]);
+            double currSpacing = ToDouble(xValues[indexWhereInserted]) - prevX;
             if (xValues.Count > 2)
             {
                 if (Math.Abs(currSpacing - _spacing) > accuracy)
@@ -242,8 +242,8 @@ internal sealed class DecimalDoubleDistributionCalculator : BaseDataDistribution
         // Check for evenness at the end point
         if (lastInsertedIndex < xValues.Count - 1)
         {
-            double lastX = SpacingToDouble(xValues[lastInsertedIndex]);
-            double currSpacing = SpacingToDouble(xValues[lastInsertedIndex + 1]) - lastX;
+            double lastX = ToDouble(xValues[lastInsertedIndex]);
+            double currSpacing = ToDouble(xValues[lastInsertedIndex + 1]) - lastX;
             if (xValues.Count > 2)
             {
                 if (Math.Abs(currSpacing - _spacing) > accuracy)
@@ -359,11 +359,11 @@ internal sealed class DecimalDoubleDistributionCalculator : BaseDataDistribution
         _spacing = 1.0;
     }
 
-    private static double SpacingToDouble(decimal spacing)
+    private static double ToDouble(decimal value)
     {
         // Converting decimal to double can round, which is why the gaps are compared with a
         // tolerance rather than for exact equality.
-        return (double)spacing;
+        return (double)value;
     }
 
 }

@@ -114,9 +114,9 @@ internal sealed class TimeSpanDecimalDistributionCalculator : BaseDataDistributi
         if (index > 0)
         {
             // Spacing is measured in ticks, so a one-second gap gives a delta of 10,000,000.
-            double xCurrent = XFromIndex(xList[index - 1]);
+            double xCurrent = ToDouble(xList[index - 1]);
 
-            var delta = XFromIndex(xList[index]) - xCurrent;
+            var delta = ToDouble(xList[index]) - xCurrent;
 
             if (count > 2)
             {
@@ -225,9 +225,9 @@ internal sealed class TimeSpanDecimalDistributionCalculator : BaseDataDistributi
         // Compare the spacing to the point before the inserted range
         if (indexWhereInserted > 0)
         {
-            double xCurrent = XFromIndex(xList[indexWhereInserted - 1]);
+            double xCurrent = ToDouble(xList[indexWhereInserted - 1]);
 
-            var delta = XFromIndex(xList[indexWhereInserted]) - xCurrent;
+            var delta = ToDouble(xList[indexWhereInserted]) - xCurrent;
 
             if (count > 2)
             {
@@ -255,9 +255,9 @@ internal sealed class TimeSpanDecimalDistributionCalculator : BaseDataDistributi
         // Compare the spacing to the point after the inserted range
         if (lastInserted < count - 1)
         {
-            double xCurrent = XFromIndex(xList[lastInserted]);
+            double xCurrent = ToDouble(xList[lastInserted]);
 
-            var delta = XFromIndex(xList[lastInserted + 1]) - xCurrent;
+            var delta = ToDouble(xList[lastInserted + 1]) - xCurrent;
 
             if (count > 2)
             {
@@ -443,8 +443,8 @@ internal sealed class TimeSpanDecimalDistributionCalculator : BaseDataDistributi
         MinXSpacing = double.MaxValue;
     }
 
-    private static double XFromIndex(TimeSpan index)
+    private static double ToDouble(TimeSpan value)
     {
-        return index.Ticks;
+        return value.Ticks;
     }
 }
