@@ -398,8 +398,8 @@ internal sealed class ByteDistributionCalculator : BaseDataDistributionCalculato
     /// Widens a byte X to double so that gaps are computed in double rather than in byte
     /// arithmetic.
     /// </summary>
-    private static double X(byte obj)
+    private static double X(byte value)
     {
-        return obj;
+        return value;
     }
 }

@@ -318,8 +318,8 @@ internal sealed class ULongUShortDistributionCalculator : BaseDataDistributionCa
         MinXSpacing = double.MaxValue;
     }
 
-    private static double ToDouble(ulong a)
+    private static double ToDouble(ulong value)
     {
-        return a;
+        return value;
     }
 }

@@ -379,9 +379,9 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
     /// Values above 2^53 lose precision as double, so gaps between very large X values may come out
     /// inexact.
     /// </summary>
-    private static double ConvertToDouble(ulong obj)
+    private static double ConvertToDouble(ulong value)
     {
-        return (double)obj;
+        return (double)value;
     }
 
     #endregion
