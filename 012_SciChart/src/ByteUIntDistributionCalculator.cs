@@ -405,17 +405,17 @@ internal sealed class ByteUIntDistributionCalculator : BaseDataDistributionCalcu
 
     private void OnRemove(ISciList<byte> xValues, ISciList<uint> yValues)
     {            
-        double ux = 0d;
-        double tmp = currentXSpacingValue * ProblematicSpacingRelativeTol;
+        double spacing = 0d;
+        double tolerance = currentXSpacingValue * ProblematicSpacingRelativeTol;
         // After a removal the spacing is worked out again from the whole series, not from the
         // removed range, and so is AllAscending, which the public overload checks.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tmp, out ux);
-        currentXSpacingValue = DataIsEvenlySpaced ? ux : currentXSpacingValue;
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
+        currentXSpacingValue = DataIsEvenlySpaced ? spacing : currentXSpacingValue;
         RecomputeSortedAscending(xValues);
 
         // This replaces MinXSpacing outright with the step reported for the remaining series; it
         // is not a minimum over earlier values.
-        MinXSpacing = ux;
+        MinXSpacing = spacing;
 
         // if the series contained NaN or boundary values, we perform entire series check for these values
         if (DataContainsNaN && DataContainsBoundaryValues)

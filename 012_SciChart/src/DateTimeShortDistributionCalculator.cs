@@ -361,13 +361,13 @@ internal sealed class DateTimeShortDistributionCalculator : BaseDataDistribution
     {
         // Receives the constant spacing found over the whole remaining series, which then becomes
         // MinXSpacing.
-        var yBar = 0.0;
+        var spacing = 0.0;
         var tolerance = _xSpacing * DataSpacingToleranceFactor;
         // Removal gives no index, so even spacing is recomputed over the entire remaining X range.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out yBar);
-        _xSpacing = DataIsEvenlySpaced ? yBar : _xSpacing;
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
         RecomputeSortedAscending(xValues);
-        MinXSpacing = yBar;
+        MinXSpacing = spacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
