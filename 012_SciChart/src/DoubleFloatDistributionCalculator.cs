@@ -58,14 +58,14 @@ internal sealed class DoubleFloatDistributionCalculator : BaseDataDistributionCa
 			throw new InvalidOperationException(StringResources.GetString(37006));
 		}
 	}
-	private void Append(ISciList<double> xstart, ISciList<float> ystart, int appendedCount)
+	private void Append(ISciList<double> xValues, ISciList<float> yValues, int appendedCount)
 	{
-		IList<double> xList = xstart;
+		IList<double> xList = xValues;
 		int count = xList.Count;
 		int startIndex = count - appendedCount;
 		if (this.XIsSortedAscending)
 		{
-			bool appendedSorted = appendedCount == 1 || xstart.IsSortedAscending(startIndex, appendedCount);
+			bool appendedSorted = appendedCount == 1 || xValues.IsSortedAscending(startIndex, appendedCount);
 			bool joinsSorted = count <= 1 || startIndex <= 0 || xList[startIndex] >= xList[startIndex - 1];
 			this.XIsSortedAscending = appendedSorted & joinsSorted;
 		}
@@ -73,7 +73,7 @@ internal sealed class DoubleFloatDistributionCalculator : BaseDataDistributionCa
 		// The tolerance scales with the current step, so a step of 2.0 allows a deviation of 2.0 *
 		// 1.25E-04 = 0.00025.
 		double tolerance = this.stepValue * epsilon;
-		bool evenlySpaced = appendedCount == 1 || xstart.IsEvenlySpaced(startIndex, appendedCount, tolerance, out spacing);
+		bool evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, tolerance, out spacing);
 		if (appendedCount > 1)
 		{
 			this.MinXSpacing = ((spacing < this.MinXSpacing) ? spacing : this.MinXSpacing);
@@ -124,7 +124,7 @@ internal sealed class DoubleFloatDistributionCalculator : BaseDataDistributionCa
 		{
 			this.stepValue = ((!this.XIsEvenlySpaced) ? this.stepValue : spacing);
 		}
-		this.Append(ystart, startIndex, appendedCount);
+		this.Append(yValues, startIndex, appendedCount);
 	}
 	private void Append(ISciList<float> yValues, int indexWhereInserted, int insertedCount)
 	{
@@ -162,13 +162,13 @@ internal sealed class DoubleFloatDistributionCalculator : BaseDataDistributionCa
 			throw new InvalidOperationException(StringResources.GetString(37232));
 		}
 	}
-	private void Insert(ISciList<double> xstart, ISciList<float> ystart, int indexWhereInserted, int insertedCount)
+	private void Insert(ISciList<double> xValues, ISciList<float> yValues, int indexWhereInserted, int insertedCount)
 	{
-		IList<double> xList = xstart;
+		IList<double> xList = xValues;
 		int lastIndex = indexWhereInserted + insertedCount - 1;
 		if (this.XIsSortedAscending)
 		{
-			bool insertedSorted = insertedCount == 1 || xstart.IsSortedAscending(indexWhereInserted, insertedCount);
+			bool insertedSorted = insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount);
 			bool isSorted;
 			// An inserted block is sorted only if it fits after its left neighbour and before its
 			// right neighbour.
@@ -191,7 +191,7 @@ internal sealed class DoubleFloatDistributionCalculator : BaseDataDistributionCa
 		}
 		double spacing = 1.0;
 		double tolerance = this.stepValue * epsilon;
-		bool evenlySpaced = insertedCount == 1 || xstart.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out spacing);
+		bool evenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out spacing);
 		if (insertedCount > 1)
 		{
 			this.MinXSpacing = ((spacing < this.MinXSpacing) ? spacing : this.MinXSpacing);
@@ -246,7 +246,7 @@ internal sealed class DoubleFloatDistributionCalculator : BaseDataDistributionCa
 		{
 			this.stepValue = ((!this.XIsEvenlySpaced) ? this.stepValue : spacing);
 		}
-		this.Append(ystart, indexWhereInserted, insertedCount);
+		this.Append(yValues, indexWhereInserted, insertedCount);
 	}
 	public override void OnUpdate(ISciList<float> yValues, int indexWhereUpdated, int updatedCount, bool acceptsUnsortedData)
 	{
@@ -302,20 +302,20 @@ internal sealed class DoubleFloatDistributionCalculator : BaseDataDistributionCa
 	/// Removal can change any gap and can leave unsorted data sorted, so spacing and sortedness are
 	/// recomputed over the whole series rather than incrementally.
 	/// </summary>
-	private void Remove(ISciList<double> xstart, ISciList<float> ystart)
+	private void Remove(ISciList<double> xValues, ISciList<float> yValues)
 	{
-		IList<double> xList = xstart;
-		IList<float> yList = ystart;
+		IList<double> xList = xValues;
+		IList<float> yList = yValues;
 		double spacing;
-		base.DataIsEvenlySpaced = xstart.IsEvenlySpaced(0, xList.Count, this.stepValue * epsilon, out spacing);
+		base.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, this.stepValue * epsilon, out spacing);
 		this.stepValue = base.DataIsEvenlySpaced ? spacing : this.stepValue;
-		RecomputeSortedAscending(xstart);
+		RecomputeSortedAscending(xValues);
 		// Unlike append, this takes the full-series spacing directly, which may raise the minimum
 		// spacing.
 		this.MinXSpacing = spacing;
 		if (base.DataContainsNaN && base.DataContainsBoundaryValues)
 		{
-			RangeFlags flags = ValueScanner.ScanFlags<float>(ystart.ItemsArray, 0, yList.Count);
+			RangeFlags flags = ValueScanner.ScanFlags<float>(yValues.ItemsArray, 0, yList.Count);
 			base.DataContainsNaN = flags.ContainsNaN;
 			base.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
 			return;
@@ -324,12 +324,12 @@ internal sealed class DoubleFloatDistributionCalculator : BaseDataDistributionCa
 		// never set one.
 		if (base.DataContainsNaN)
 		{
-			base.DataContainsNaN = ystart.ContainsNaN(0, yList.Count);
+			base.DataContainsNaN = yValues.ContainsNaN(0, yList.Count);
 			return;
 		}
 		if (base.DataContainsBoundaryValues)
 		{
-			base.DataContainsBoundaryValues = ystart.ContainsBoundaryValues(0, yList.Count);
+			base.DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, yList.Count);
 		}
 	}
 	/// <summary>
