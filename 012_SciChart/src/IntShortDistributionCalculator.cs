@@ -58,11 +58,7 @@ internal sealed class IntShortDistributionCalculator : BaseDataDistributionCalcu
 
     public override void OnAppend(ISciList<int> xValues, ISciList<short> yValues, int appendedCount, bool acceptsUnsortedData)
     {
-        var iVals = xValues;
-        var depVals = yValues;
-        var count = appendedCount;
-
-        DetectPropertiesInternal_I4(iVals, depVals, count);
+        DetectPropertiesInternal_I4(xValues, yValues, appendedCount);
 
         if (!acceptsUnsortedData && !DataIsSortedAscending)
         {
@@ -154,12 +150,7 @@ internal sealed class IntShortDistributionCalculator : BaseDataDistributionCalcu
 
     public override void OnInsert(ISciList<int> xValues, ISciList<short> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
     {
-        var iVals = xValues;
-        var depVals = yValues;
-        var index = indexWhereInserted;
-        var count = insertedCount;
-
-        DetectPropertiesInternal_I4(iVals, depVals, index, count);
+        DetectPropertiesInternal_I4(xValues, yValues, indexWhereInserted, insertedCount);
 
         if (!acceptsUnsortedData && !IsAscending)
         {
@@ -341,10 +332,7 @@ internal sealed class IntShortDistributionCalculator : BaseDataDistributionCalcu
 
     public override void OnRemove(ISciList<int> xValues, ISciList<short> yValues, bool acceptsUnsortedData)
     {
-        var iVals = xValues;
-        var depVals = yValues;
-
-        DetectRemovedPropertiesInternal(iVals, depVals);
+        DetectRemovedPropertiesInternal(xValues, yValues);
 
         if (!acceptsUnsortedData && !IsAscending)
             throw new InvalidOperationException(StringResources.GetString(127596));
@@ -357,9 +345,9 @@ internal sealed class IntShortDistributionCalculator : BaseDataDistributionCalcu
     private void DetectRemovedPropertiesInternal(ISciList<int> iVals, ISciList<short> depVals)
     {
         var spacing = 1.0;
-        var spState = _prevSpacing * KCoeffY;
+        var spacingEpsilon = _prevSpacing * KCoeffY;
 
-        DataIsEvenlySpaced = iVals.IsEvenlySpaced(0, iVals.Count, spState, out spacing);
+        DataIsEvenlySpaced = iVals.IsEvenlySpaced(0, iVals.Count, spacingEpsilon, out spacing);
         RecomputeSortedAscending(iVals);
         _prevSpacing = DataIsEvenlySpaced ? spacing : _prevSpacing;
 
