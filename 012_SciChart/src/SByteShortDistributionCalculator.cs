@@ -188,8 +188,7 @@ internal sealed class SByteShortDistributionCalculator : BaseDataDistributionCal
 
     private void OnInsert(ISciList<sbyte> xValuesList, ISciList<short> yValuesList, int indexWhereInserted, int insertedCount)
     {
-        var index = indexWhereInserted;
-        var lastInsertedIndex = index + insertedCount - 1;
+        var lastInsertedIndex = indexWhereInserted + insertedCount - 1;
 
         // check inserted data for sortedness
         if (this.SortedAscending)
