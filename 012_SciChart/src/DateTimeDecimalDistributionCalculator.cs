@@ -94,11 +94,7 @@ internal sealed class DateTimeDecimalDistributionCalculator : BaseDataDistributi
     /// <param name="appendedCount">The number of appended elements.</param>
     public override void OnAppend(ISciList<DateTime> xValues, ISciList<decimal> yValues, int appendedCount, bool acceptsUnsortedData = false)
     {
-        var dateTimes = xValues;
-        var decimals = yValues;
-        int count = appendedCount;
-
-        this.AnalyzeAppendedData(dateTimes, decimals, count);
+        this.AnalyzeAppendedData(xValues, yValues, appendedCount);
 
         if (!acceptsUnsortedData)
         {
@@ -203,12 +199,7 @@ internal sealed class DateTimeDecimalDistributionCalculator : BaseDataDistributi
     /// <param name="insertedCount">The number of inserted elements.</param>
     public override void OnInsert(ISciList<DateTime> xValues, ISciList<decimal> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData = false)
     {
-        var dateTimes = xValues;
-        var decimals = yValues;
-        int index = indexWhereInserted;
-        int count = insertedCount;
-
-        this.AnalyzeInsertedData(dateTimes, decimals, index, count);
+        this.AnalyzeInsertedData(xValues, yValues, indexWhereInserted, insertedCount);
 
         if (!acceptsUnsortedData)
         {
@@ -405,10 +396,7 @@ internal sealed class DateTimeDecimalDistributionCalculator : BaseDataDistributi
     /// <param name="acceptsUnsortedData">if set to <c>true</c> analyzes removed data for false positives as well.</param>
     public override void OnRemove(ISciList<DateTime> xValues, ISciList<decimal> yValues, bool acceptsUnsortedData = false)
     {
-        var dateTimes = xValues;
-        var decimals = yValues;
-
-        this.AnalyzeAfterRemove(dateTimes, decimals);
+        this.AnalyzeAfterRemove(xValues, yValues);
 
         if (!acceptsUnsortedData)
         {

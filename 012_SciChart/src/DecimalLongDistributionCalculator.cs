@@ -61,10 +61,7 @@ internal sealed class DecimalLongDistributionCalculator : BaseDataDistributionCa
     /// </summary>
     public override void OnAppend(ISciList<decimal> xValues, ISciList<long> yValues, int appendedCount, bool acceptsUnsortedData)
     {
-        var xData = xValues;
-        var yData = yValues;
-        var count = appendedCount;
-        ProcessAppend(xData, yData, count);
+        ProcessAppend(xValues, yValues, appendedCount);
 
         bool
             isValid;
@@ -169,11 +166,7 @@ internal sealed class DecimalLongDistributionCalculator : BaseDataDistributionCa
 
     public override void OnInsert(ISciList<decimal> xValues, ISciList<long> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
     {
-        var xData = xValues;
-        var yData = yValues;
-        var index = indexWhereInserted;
-        var count = insertedCount;
-        ProcessInsert(xData, yData, index, count);
+        ProcessInsert(xValues, yValues, indexWhereInserted, insertedCount);
 
         bool
             isValid;
@@ -347,9 +340,7 @@ internal sealed class DecimalLongDistributionCalculator : BaseDataDistributionCa
 
     public override void OnRemove(ISciList<decimal> xValues, ISciList<long> yValues, bool acceptsUnsortedData)
     {
-        var xData = xValues;
-        var yData = yValues;
-        ProcessRemove(xData, yData);
+        ProcessRemove(xValues, yValues);
 
         bool isValid;
         if (acceptsUnsortedData)

@@ -58,11 +58,7 @@ internal sealed class IntLongDistributionCalculator : BaseDataDistributionCalcul
     /// <param name="acceptsUnsortedData">Indicates whether the DataSeries is configured to accept unsorted data</param>
     public override void OnAppend(ISciList<int> xValues, ISciList<long> yValues, int appendedCount, bool acceptsUnsortedData)
     {
-        ISciList<int> xValues1 = xValues;
-        ISciList<long> yValues1 = yValues;
-        int appendedCount1 = appendedCount;
-
-        OnAppendInternal(xValues1, yValues1, appendedCount1);
+        OnAppendInternal(xValues, yValues, appendedCount);
 
         if (!acceptsUnsortedData && DataIsSortedAscending != true)
             throw new InvalidOperationException(StringResources.GetString(123676));
@@ -147,10 +143,7 @@ internal sealed class IntLongDistributionCalculator : BaseDataDistributionCalcul
     /// <param name="acceptsUnsortedData">Indicates whether the DataSeries is configured to accept unsorted data</param>
     public override void OnInsert(ISciList<int> xValues, ISciList<long> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
     {
-        ISciList<int> xValues1 = xValues;
-        ISciList<long> yValues1 = yValues;
-
-        OnInsertInternal(xValues1, yValues1, indexWhereInserted, insertedCount);
+        OnInsertInternal(xValues, yValues, indexWhereInserted, insertedCount);
 
         // The calculator's state is updated before this check, so it already reflects the rejected
         // data when the exception is thrown.
@@ -298,10 +291,7 @@ internal sealed class IntLongDistributionCalculator : BaseDataDistributionCalcul
     /// <param name="acceptsUnsortedData">Indicates whether the DataSeries is configured to accept unsorted data</param>
     public override void OnRemove(ISciList<int> xValues, ISciList<long> yValues, bool acceptsUnsortedData)
     {
-        ISciList<int> xValues1 = xValues;
-        ISciList<long> yValues1 = yValues;
-
-        OnRemoveInternal(xValues1, yValues1);
+        OnRemoveInternal(xValues, yValues);
 
         // if we are allowed to accept unsorted data - there is no need to ensure integrity of the data source
         if (!acceptsUnsortedData)

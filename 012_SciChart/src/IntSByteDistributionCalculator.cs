@@ -53,11 +53,7 @@ internal sealed class IntSByteDistributionCalculator : BaseDataDistributionCalcu
     /// </summary>
     public override void OnAppend(ISciList<int> xValues, ISciList<sbyte> yValues, int appendedCount, bool acceptsUnsortedData)
     {
-        ISciList<int> tx = xValues;
-        ISciList<sbyte> ty = yValues;
-        int ta = appendedCount;
-
-        NewCalculateProperties(tx, ty, ta);
+        NewCalculateProperties(xValues, yValues, appendedCount);
 
         if (!acceptsUnsortedData)
         {
@@ -148,12 +144,7 @@ internal sealed class IntSByteDistributionCalculator : BaseDataDistributionCalcu
 
     public override void OnInsert(ISciList<int> xValues, ISciList<sbyte> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
     {
-        ISciList<int> tx = xValues;
-        ISciList<sbyte> ty = yValues;
-        int ta = indexWhereInserted;
-        int tb = insertedCount;
-
-        NewInsert(tx, ty, ta, tb);
+        NewInsert(xValues, yValues, indexWhereInserted, insertedCount);
 
         if (!acceptsUnsortedData)
         {
@@ -329,10 +320,7 @@ internal sealed class IntSByteDistributionCalculator : BaseDataDistributionCalcu
 
     public override void OnRemove(ISciList<int> xValues, ISciList<sbyte> yValues, bool acceptsUnsortedData)
     {
-        ISciList<int> tx = xValues;
-        ISciList<sbyte> ty = yValues;
-
-        NewRemove(tx, ty);
+        NewRemove(xValues, yValues);
 
         if (!acceptsUnsortedData)
         {

@@ -289,11 +289,8 @@ internal sealed class IntShortDistributionCalculator : BaseDataDistributionCalcu
 
     public override void OnUpdate(ISciList<short> yValues, int indexWhereUpdated, int updatedCount, bool acceptsUnsortedData)
     {
-        var depVals = yValues;
-        var index = indexWhereUpdated;
-        var count = updatedCount;
         // Spacing is not modified
-        DetectUpdatedPropertiesInternal_SH(depVals, index, count);
+        DetectUpdatedPropertiesInternal_SH(yValues, indexWhereUpdated, updatedCount);
     }
 
     /// <summary>

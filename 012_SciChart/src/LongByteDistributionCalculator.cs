@@ -38,11 +38,7 @@ internal sealed class LongByteDistributionCalculator : BaseDataDistributionCalcu
 
     public override void OnAppend(ISciList<long> xValues, ISciList<byte> yValues, int appendedCount, bool acceptsUnsortedData)
     {
-        var appendXValues = xValues;
-        var appendYValues = yValues;
-        var appendCount = appendedCount;
-
-        CalculateXSettingsForAppend(appendXValues, appendYValues, appendCount);
+        CalculateXSettingsForAppend(xValues, yValues, appendedCount);
         if (!acceptsUnsortedData && !DataIsSortedAscending)
         {
             throw new InvalidOperationException(StringResources.GetString(160864));
@@ -168,12 +164,7 @@ internal sealed class LongByteDistributionCalculator : BaseDataDistributionCalcu
 
     public override void OnInsert(ISciList<long> xValues, ISciList<byte> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
     {
-        var insertXValues = xValues;
-        var insertYValues = yValues;
-        var insertIndex = indexWhereInserted;
-        var insertCount = insertedCount;
-
-        CalculateXSettingsForInsert(insertXValues, insertYValues, insertIndex, insertCount);
+        CalculateXSettingsForInsert(xValues, yValues, indexWhereInserted, insertedCount);
         if (!acceptsUnsortedData && !DataIsSortedAscending)
         {
             throw new InvalidOperationException(StringResources.GetString(162378));
@@ -318,10 +309,7 @@ internal sealed class LongByteDistributionCalculator : BaseDataDistributionCalcu
 
     public override void OnRemove(ISciList<long> xValues, ISciList<byte> yValues, bool acceptsUnsortedData)
     {
-        var removeXValues = xValues;
-        var removeYValues = yValues;
-
-        CalculateXSettingsForRemove(removeXValues, removeYValues);
+        CalculateXSettingsForRemove(xValues, yValues);
         if (!acceptsUnsortedData && !DataIsSortedAscending)
         {
             throw new InvalidOperationException(StringResources.GetString(161852));

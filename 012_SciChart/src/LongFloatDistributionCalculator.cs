@@ -47,11 +47,7 @@ internal sealed class LongFloatDistributionCalculator : BaseDataDistributionCalc
     ///<inheritdoc/>
     public override void OnAppend(ISciList<long> xValues, ISciList<float> yValues, int appendedCount, bool acceptsUnsortedData)
     {
-        var xvals = xValues;
-        var yvals = yValues;
-        var attCount = appendedCount;
-
-        UpdateOnAppend(xvals, yvals, attCount);
+        UpdateOnAppend(xValues, yValues, appendedCount);
 
         // Sorting state is updated before the check, so the calculator already holds the unsorted
         // state when the exception is thrown.
@@ -138,12 +134,7 @@ internal sealed class LongFloatDistributionCalculator : BaseDataDistributionCalc
     /// <inheritdoc/>
     public override void OnInsert(ISciList<long> xValues, ISciList<float> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
     {
-        var xvals = xValues;
-        var yvals = yValues;
-        var attWhereInserted = indexWhereInserted;
-        var aintCount = insertedCount;
-
-        UpdateOnInsert(xvals, yvals, attWhereInserted, aintCount);
+        UpdateOnInsert(xValues, yValues, indexWhereInserted, insertedCount);
 
         // Is it possible to insert unsorted data?
         if (!acceptsUnsortedData && !IsDataSorted)
@@ -327,9 +318,7 @@ internal sealed class LongFloatDistributionCalculator : BaseDataDistributionCalc
     /// <inheritdoc/>
     public override void OnRemove(ISciList<long> xValues, ISciList<float> yValues, bool acceptsUnsortedData)
     {
-        var xvals = xValues;
-        var yvals = yValues;
-        UpdateOnRemove(xvals, yvals);
+        UpdateOnRemove(xValues, yValues);
 
         if (!acceptsUnsortedData && !IsDataSorted)
             throw new InvalidOperationException(StringResources.GetString(102402));

@@ -54,11 +54,7 @@ internal sealed class SByteSByteDistributionCalculator : BaseDataDistributionCal
 
     public override void OnAppend(ISciList<sbyte> xValues, ISciList<sbyte> yValues, int appendedCount, bool acceptsUnsortedData)
     {
-        var xISciList = xValues;
-        var yISciList = yValues;
-        var appendCount = appendedCount;
-
-        CalculateOnAppend(xISciList, yISciList, appendCount);
+        CalculateOnAppend(xValues, yValues, appendedCount);
 
         // Runs at most once; it throws only when unsorted data is not accepted and the flags were
         // already updated to unsorted.
@@ -164,12 +160,7 @@ internal sealed class SByteSByteDistributionCalculator : BaseDataDistributionCal
 
     public override void OnInsert(ISciList<sbyte> xValues, ISciList<sbyte> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
     {
-        var xISciList = xValues;
-        var yISciList = yValues;
-        var indexWhereDataInserted = indexWhereInserted;
-        var dataInsertedCount = insertedCount;
-
-        CalculateOnInsert(xISciList, yISciList, indexWhereDataInserted, dataInsertedCount);
+        CalculateOnInsert(xValues, yValues, indexWhereInserted, insertedCount);
 
         while (!acceptsUnsortedData)
         {
@@ -363,10 +354,7 @@ internal sealed class SByteSByteDistributionCalculator : BaseDataDistributionCal
 
     public override void OnRemove(ISciList<sbyte> xValues, ISciList<sbyte> yValues, bool acceptsUnsortedData)
     {
-        var xISciList = xValues;
-        var yISciList = yValues;
-
-        CalculateOnRemove(xISciList, yISciList);
+        CalculateOnRemove(xValues, yValues);
 
         while (!acceptsUnsortedData)
         {

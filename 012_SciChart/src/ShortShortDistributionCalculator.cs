@@ -68,11 +68,7 @@ internal sealed class ShortShortDistributionCalculator : BaseDataDistributionCal
 
     public override void OnAppend(ISciList<short> xValues, ISciList<short> yValues, int appendedCount, bool acceptsUnsortedData)
     {
-        var xList = xValues;
-        var yList = yValues;
-        var count = appendedCount;
-
-        this.Revise(xList, yList, count); 
+        this.Revise(xValues, yValues, appendedCount); 
 
         if (!acceptsUnsortedData)
         {
@@ -177,12 +173,7 @@ internal sealed class ShortShortDistributionCalculator : BaseDataDistributionCal
 
     public override void OnInsert(ISciList<short> xValues, ISciList<short> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
     {
-        var xList = xValues;
-        var yList = yValues;
-        var index = indexWhereInserted;
-        var count = insertedCount;
-
-        this.Revise(xList, yList, index, count); 
+        this.Revise(xValues, yValues, indexWhereInserted, insertedCount); 
 
         if (!acceptsUnsortedData)
         {
@@ -364,10 +355,7 @@ internal sealed class ShortShortDistributionCalculator : BaseDataDistributionCal
 
     public override void OnRemove(ISciList<short> xValues, ISciList<short> yValues, bool acceptsUnsortedData)
     {
-        var xList = xValues;
-        var yList = yValues;
-
-        this.Revise(xList, yList);  
+        this.Revise(xValues, yValues);  
 
         if (!acceptsUnsortedData)
         {

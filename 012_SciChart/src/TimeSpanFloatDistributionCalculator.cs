@@ -54,13 +54,9 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
     /// <param name="acceptsUnsortedData">True if the underlying DataSeries with which the calculator was initialized accepts unsorted data</param>
     public override void OnAppend(ISciList<TimeSpan> xValues, ISciList<float> yValues, int appendedCount, bool acceptsUnsortedData)
     {
-        var xList = xValues;
-        var yList = yValues;
-        int count = appendedCount;
-
         // Flags are updated before the check below, so the throw reflects the data including the
         // appended points; the points themselves stay in the lists.
-        CheckSortAndScaleAppended(xList, yList, count);
+        CheckSortAndScaleAppended(xValues, yValues, appendedCount);
 
         if (!acceptsUnsortedData && !DataIsSortedAscending)
         {
@@ -80,12 +76,7 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
     /// <param name="acceptsUnsortedData">True if the underlying DataSeries with which the calculator was initialized accepts unsorted data</param>
     public override void OnInsert(ISciList<TimeSpan> xValues, ISciList<float> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
     {
-        var xList = xValues;
-        var yList = yValues;
-        int indexWhereInsertedCount = indexWhereInserted;
-        int count = insertedCount;
-
-        CheckSortAndScale(xList, yList, indexWhereInsertedCount, count);
+        CheckSortAndScale(xValues, yValues, indexWhereInserted, insertedCount);
 
         // The insert has already been applied to the lists when this throws, so the data stays
         // unsorted.
@@ -119,10 +110,7 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
     /// <param name="acceptsUnsortedData">True if the underlying DataSeries with which the calculator was initialized accepts unsorted data</param>
     public override void OnRemove(ISciList<TimeSpan> xValues, ISciList<float> yValues, bool acceptsUnsortedData)
     {
-        var xList = xValues;
-        var yList = yValues;
-
-        CheckRemoved(xList, yList);
+        CheckRemoved(xValues, yValues);
 
         if (!acceptsUnsortedData && !SortedAscending)
         {

@@ -34,10 +34,7 @@ internal sealed class UIntSByteDistributionCalculator : BaseDataDistributionCalc
 
     public override void OnAppend(ISciList<uint> xValues, ISciList<sbyte> yValues, int appendedCount, bool acceptsUnsortedData)
     {
-        var xs = xValues;
-        var ys = yValues;
-        var count = appendedCount;
-        HandleUpdate(xs, ys, count);
+        HandleUpdate(xValues, yValues, appendedCount);
         if (!acceptsUnsortedData && !DataIsSortedAscending)
         {
             throw new InvalidOperationException(StringResources.GetString(114684));
@@ -202,11 +199,7 @@ internal sealed class UIntSByteDistributionCalculator : BaseDataDistributionCalc
 
     public override void OnInsert(ISciList<uint> xValues, ISciList<sbyte> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
     {
-        var xs = xValues;
-        var ys = yValues;
-        var index = indexWhereInserted;
-        var count = insertedCount;
-        HandleInsert(xs, ys, index, count);
+        HandleInsert(xValues, yValues, indexWhereInserted, insertedCount);
         if (!acceptsUnsortedData && !SortedAscending)
         {
             throw new InvalidOperationException(StringResources.GetString(114150));
@@ -311,9 +304,7 @@ internal sealed class UIntSByteDistributionCalculator : BaseDataDistributionCalc
 
     public override void OnRemove(ISciList<uint> xValues, ISciList<sbyte> yValues, bool acceptsUnsortedData)
     {
-        var xs = xValues;
-        var ys = yValues;
-        HandleRemove(xs, ys);
+        HandleRemove(xValues, yValues);
         if (!acceptsUnsortedData && !SortedAscending)
         {
             throw new InvalidOperationException(StringResources.GetString(99272));

@@ -59,11 +59,7 @@ internal sealed class UIntULongDistributionCalculator : BaseDataDistributionCalc
 
     public override void OnAppend(ISciList<uint> xValues, ISciList<ulong> yValues, int appendedCount, bool acceptsUnsortedData)
     {
-        var x = xValues;
-        var y = yValues;
-        int appended = appendedCount;
-
-        OnAddNew(x, y, appended);
+        OnAddNew(xValues, yValues, appendedCount);
 
         // The check runs after the flags are updated, so the state already reflects the rejected
         // data when the exception is thrown.
@@ -184,12 +180,7 @@ internal sealed class UIntULongDistributionCalculator : BaseDataDistributionCalc
 
     public override void OnInsert(ISciList<uint> xValues, ISciList<ulong> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
     {
-        var x = xValues;
-        var y = yValues;
-        int startIndex = indexWhereInserted;
-        int count = insertedCount;
-
-        OnInsertNew(x, y, startIndex, count);
+        OnInsertNew(xValues, yValues, indexWhereInserted, insertedCount);
 
         if (!acceptsUnsortedData && !AscendingSorted)
             throw new InvalidOperationException(StringResources.GetString(109294));
@@ -317,10 +308,7 @@ internal sealed class UIntULongDistributionCalculator : BaseDataDistributionCalc
 
     public override void OnRemove(ISciList<uint> xValues, ISciList<ulong> yValues, bool acceptsUnsortedData)
     {
-        var x = xValues;
-        var y = yValues;
-
-        OnRemoveNew(x, y);
+        OnRemoveNew(xValues, yValues);
 
         // AscendingSorted is recomputed by the removal, so this only throws if the remaining data
         // is unsorted.

@@ -56,11 +56,7 @@ internal sealed class ULongDecimalDistributionCalculator : BaseDataDistributionC
 
     public override void OnAppend(ISciList<ulong> xValues, ISciList<decimal> yValues, int appendedCount, bool acceptsUnsortedData)
     {
-        var appendedX = xValues;
-        var appendedY = yValues;
-        var count = appendedCount;
-
-        UpdateAppendStats(appendedX, appendedY, count);
+        UpdateAppendStats(xValues, yValues, appendedCount);
         // Stats are updated before the check, so after the exception the flags already describe
         // the rejected data.
         if (acceptsUnsortedData == false && DataIsSortedAscending == false)
@@ -137,11 +133,7 @@ internal sealed class ULongDecimalDistributionCalculator : BaseDataDistributionC
 
     public override void OnInsert(ISciList<ulong> xValues, ISciList<decimal> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
     {
-        var insertedX = xValues;
-        var insertedY = yValues;
-        var index = indexWhereInserted;
-        var count = insertedCount;
-        UpdateInsertStats(insertedX, insertedY, index, count);
+        UpdateInsertStats(xValues, yValues, indexWhereInserted, insertedCount);
         if (acceptsUnsortedData == false && XValuesSorted == false)
             throw new InvalidOperationException(StringResources.GetString(149198));
     }
@@ -290,9 +282,7 @@ internal sealed class ULongDecimalDistributionCalculator : BaseDataDistributionC
 
     public override void OnRemove(ISciList<ulong> xValues, ISciList<decimal> yValues, bool acceptsUnsortedData)
     {
-        var remainingX = xValues;
-        var remainingY = yValues;
-        UpdateRemoveStats(remainingX, remainingY);
+        UpdateRemoveStats(xValues, yValues);
         if (acceptsUnsortedData == false && XValuesSorted == false)
             throw new InvalidOperationException(StringResources.GetString(148656));
     }

@@ -54,11 +54,7 @@ internal sealed class ULongDoubleDistributionCalculator : BaseDataDistributionCa
     /// </summary>
     public override void OnAppend(ISciList<ulong> xValues, ISciList<double> yValues, int appendedCount, bool acceptsUnsortedData)
     {
-        ISciList<ulong> xValuesCopy = xValues;
-        ISciList<double> yValuesCopy = yValues;
-        int appendedCountCopy = appendedCount;
-
-        this.UpdateStatistics(xValuesCopy, yValuesCopy, appendedCountCopy);
+        this.UpdateStatistics(xValues, yValues, appendedCount);
 
         // Statistics are updated before the check, so the new unsorted state is already recorded
         // when the exception is thrown.
@@ -187,12 +183,7 @@ internal sealed class ULongDoubleDistributionCalculator : BaseDataDistributionCa
     /// </summary>
     public override void OnInsert(ISciList<ulong> xValues, ISciList<double> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
     {
-        ISciList<ulong> xValuesCopy = xValues;
-        ISciList<double> yValuesCopy = yValues;
-        int indexCopy = indexWhereInserted;
-        int insertedCountCopy = insertedCount;
-
-        this.UpdateStatisticsForInsert(xValuesCopy, yValuesCopy, indexCopy, insertedCountCopy);
+        this.UpdateStatisticsForInsert(xValues, yValues, indexWhereInserted, insertedCount);
 
         if (!acceptsUnsortedData)
         {
@@ -356,10 +347,7 @@ internal sealed class ULongDoubleDistributionCalculator : BaseDataDistributionCa
     /// <param name="xValues">The <see cref="ISciList{T}"/> that was removed from</param> 
     public override void OnRemove(ISciList<ulong> xValues, ISciList<double> yValues, bool acceptsUnsortedData)
     {
-        ISciList<ulong> xValuesCopy = xValues;
-        ISciList<double> yValuesCopy = yValues;
-
-        this.UpdateStatisticsForRemove(xValuesCopy, yValuesCopy);
+        this.UpdateStatisticsForRemove(xValues, yValues);
 
         if (!acceptsUnsortedData)
         {

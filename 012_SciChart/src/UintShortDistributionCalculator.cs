@@ -52,10 +52,7 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 
 	public override void OnAppend(ISciList<uint> xValues, ISciList<short> yValues, int appendedCount, bool acceptsUnsortedData)
 	{
-		ISciList<uint> xValues2 = xValues;
-		ISciList<short> yValues2 = yValues;
-		int appendedCount2 = appendedCount;
-		this.CalcParams(xValues2, yValues2, appendedCount2);
+		this.CalcParams(xValues, yValues, appendedCount);
 		if (!acceptsUnsortedData && !this.IsAscending)
 		{
 			throw new InvalidOperationException(StringResources.GetString(110266));
@@ -132,11 +129,7 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 
 	public override void OnInsert(ISciList<uint> xValues, ISciList<short> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
 	{
-		ISciList<uint> xValues2 = xValues;
-		ISciList<short> yValues2 = yValues;
-		int indexWhereInserted2 = indexWhereInserted;
-		int insertedCount2 = insertedCount;
-		this.CalcParams(xValues2, yValues2, indexWhereInserted2, insertedCount2);
+		this.CalcParams(xValues, yValues, indexWhereInserted, insertedCount);
 		if (!acceptsUnsortedData && !this.IsAscending)
 		{
 			throw new InvalidOperationException(StringResources.GetString(109740));
@@ -298,9 +291,7 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 
 	public override void OnRemove(ISciList<uint> xValues, ISciList<short> yValues, bool acceptsUnsortedData)
 	{
-		ISciList<uint> xValues2 = xValues;
-		ISciList<short> yValues2 = yValues;
-		this.CalcParams(xValues2, yValues2);
+		this.CalcParams(xValues, yValues);
 		if (!acceptsUnsortedData && !this.IsAscending)
 		{
 			throw new InvalidOperationException(StringResources.GetString(111254));
