@@ -12,14 +12,14 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
     /// Tolerance factor for spacing comparisons: the allowed deviation is the current spacing times
     /// this value, e.g. a spacing of 2 gives a tolerance of 0.00025.
     /// </summary>
-    private const double YSpacingThreshold = 0.000125;
+    private const double SpacingTolerance = 0.000125;
 
     private bool _useBinarySearch;
     /// <summary>
-    /// Holds the last X step accepted as the common spacing, not a Y value; starts at 1 and goes
+    /// Holds the last X step accepted as the common spacing; starts at 1 and goes
     /// back to 1 on Clear.
     /// </summary>
-    private double _ySpacing = 1;
+    private double _xSpacing = 1;
 
     /// <summary>
     /// </summary>
@@ -47,7 +47,7 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
         set => this.DataIsEvenlySpaced = value;
     }
 
-    internal double Spacing => this._ySpacing;
+    internal double Spacing => this._xSpacing;
 
     #region IDataDistributionCalculator Members
     /// <summary>
@@ -96,7 +96,7 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
         double xSpacing = 1d;
         // Computed from the spacing before this append, so the tolerance follows the old step
         // size.
-        double newDataSpacing = this._ySpacing * YSpacingThreshold;
+        double newDataSpacing = this._xSpacing * SpacingTolerance;
 
         //check if x are evenly spaced within this appended range
         bool xValuesAreEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(first, appendedCount, newDataSpacing, out xSpacing);
@@ -116,12 +116,12 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (first == 1 && appendedCount >= 2 && xValuesAreEvenlySpaced)
         {
-            this._ySpacing = xSpacing;
+            this._xSpacing = xSpacing;
         }
 
         // Only applies when old data exists; the step inside the new batch must match the stored
         // spacing, e.g. a stored 2 against a batch step of 3 fails.
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(this._ySpacing - xSpacing) > newDataSpacing)
+        if (count > appendedCount && appendedCount >= 2 && Math.Abs(this._xSpacing - xSpacing) > newDataSpacing)
         {
             this.IsEvenlySpacedCached = false;
         }
@@ -136,7 +136,7 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
             // (a duplicate X) breaks even spacing.
             if (xValues.Count > 2)
             {
-                if (Math.Abs(xSpacingI - this._ySpacing) > newDataSpacing)
+                if (Math.Abs(xSpacingI - this._xSpacing) > newDataSpacing)
                 {
                     this.IsEvenlySpacedCached = false;
                 }
@@ -148,7 +148,7 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
 
             // Once the series is not evenly spaced the stored spacing stays frozen, so later
             // tolerances keep using the last good value.
-            this._ySpacing = (this.IsEvenlySpacedCached) ? xSpacingI : this._ySpacing;
+            this._xSpacing = (this.IsEvenlySpacedCached) ? xSpacingI : this._xSpacing;
 
             // Zero steps from duplicate X values are left out so that MinXSpacing stays positive.
             this.MinXSpacing = (xSpacingI < this.MinXSpacing && xSpacingI != 0) ? xSpacingI : this.MinXSpacing;
@@ -158,7 +158,7 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
         // single item.
         if (first == 0)
         {
-            this._ySpacing = (this.IsEvenlySpacedCached) ? xSpacing : this._ySpacing;
+            this._xSpacing = (this.IsEvenlySpacedCached) ? xSpacing : this._xSpacing;
         }
 
         //check Y NaN and BoundaryValues
@@ -213,7 +213,7 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
         }
 
         double xSpacing = 1d;
-        double newDataSpacing = this._ySpacing * YSpacingThreshold;
+        double newDataSpacing = this._xSpacing * SpacingTolerance;
 
         //check if x are evenly spaced within this inserted range
         bool xValuesAreEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, newDataSpacing, out xSpacing);
@@ -230,7 +230,7 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
 
         // Same rule as for append: a batch step that differs from the stored spacing while other
         // data exist breaks even spacing.
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(this._ySpacing - xSpacing) > newDataSpacing)
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(this._xSpacing - xSpacing) > newDataSpacing)
         {
             this.IsEvenlySpacedCached = false;
         }
@@ -243,7 +243,7 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
 
             if (xValues.Count > 2)
             {
-                if (Math.Abs(xSpacingI - this._ySpacing) > newDataSpacing)
+                if (Math.Abs(xSpacingI - this._xSpacing) > newDataSpacing)
                 {
                     this.IsEvenlySpacedCached = false;
                 }
@@ -253,7 +253,7 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
                 this.IsEvenlySpacedCached = false;
             }
 
-            this._ySpacing = (this.IsEvenlySpacedCached) ? xSpacingI : this._ySpacing;
+            this._xSpacing = (this.IsEvenlySpacedCached) ? xSpacingI : this._xSpacing;
 
             this.MinXSpacing = (xSpacingI < this.MinXSpacing && xSpacingI != 0) ? xSpacingI : this.MinXSpacing;
         }
@@ -266,7 +266,7 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
 
             if (xValues.Count > 2)
             {
-                if (Math.Abs(xSpacingIPlusOne - this._ySpacing) > newDataSpacing)
+                if (Math.Abs(xSpacingIPlusOne - this._xSpacing) > newDataSpacing)
                 {
                     this.IsEvenlySpacedCached = false;
                 }
@@ -278,7 +278,7 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
 
             // Runs after the previous-join step, so the following join's step wins as the stored
             // spacing when both joins apply.
-            this._ySpacing = (this.IsEvenlySpacedCached) ? xSpacingIPlusOne : this._ySpacing;
+            this._xSpacing = (this.IsEvenlySpacedCached) ? xSpacingIPlusOne : this._xSpacing;
 
             this.MinXSpacing = (xSpacingIPlusOne < this.MinXSpacing && xSpacingIPlusOne != 0) ? xSpacingIPlusOne : this.MinXSpacing;
         }
@@ -286,7 +286,7 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
         //update spacing if the inserted data cover the whole series
         if (indexWhereInserted == 0 && last >= xValues.Count - 1)
         {
-            this._ySpacing = (this.IsEvenlySpacedCached) ? xSpacing : this._ySpacing;
+            this._xSpacing = (this.IsEvenlySpacedCached) ? xSpacing : this._xSpacing;
         }
 
         //check Y NaN and BoundaryValues
@@ -414,13 +414,13 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
     /// <param name="yValues">The YValues</param>
     private void OnRemoveByte(ISciList<byte> xValues, ISciList<double> yValues)
     {
-        double newDataSpacing = this._ySpacing * YSpacingThreshold;
+        double newDataSpacing = this._xSpacing * SpacingTolerance;
         //recalculate if data are still evenly spaced after remove
         double xSpacing;
         // After a removal, spacing is recomputed over the whole list instead of incrementally, so
         // even spacing can come back. MinXSpacing takes the scan result.
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, newDataSpacing, out xSpacing);
-        this._ySpacing = this.DataIsEvenlySpaced ? xSpacing : this._ySpacing;
+        this._xSpacing = this.DataIsEvenlySpaced ? xSpacing : this._xSpacing;
         RecomputeSortedAscending(xValues);
         this.MinXSpacing = xSpacing;
 
@@ -460,7 +460,7 @@ internal sealed class ByteDoubleDistributionCalculator : BaseDataDistributionCal
         base.Clear();
 
         // If all data is cleared, there is no data distributed
-        this._ySpacing = 1;
+        this._xSpacing = 1;
         this.MinXSpacing = double.MaxValue;
     }
     #endregion

@@ -12,7 +12,7 @@ using SciChart.Data.Model;
 internal sealed class FloatSByteDistributionCalculator : BaseDataDistributionCalculator<float, sbyte>
 {
     private const double FP_TOLERANCE = 0.000125;
-    private double _YDelta = 1.0;
+    private double _xSpacing = 1.0;
     private readonly bool _lookForYRange;
 
     public FloatSByteDistributionCalculator(bool lookForYRange)
@@ -53,7 +53,7 @@ internal sealed class FloatSByteDistributionCalculator : BaseDataDistributionCal
     {
         get
         {
-            return _YDelta;
+            return _xSpacing;
         }
     }
 
@@ -93,7 +93,7 @@ internal sealed class FloatSByteDistributionCalculator : BaseDataDistributionCal
         double tmpMinXSpacing = 1.0;
         // Equality tolerance scales with the current step: a step of 2.0 gives 2.0 * 0.000125 =
         // 0.00025, so spacing checks stay relative to the data's own scale.
-        double dDelta = this._YDelta * FP_TOLERANCE;
+        double dDelta = this._xSpacing * FP_TOLERANCE;
         // A single appended point has no internal gap, so tmpMinXSpacing keeps its 1.0 default and
         // only the junction with the previous point is checked below.
         var xIsEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, dDelta, out tmpMinXSpacing);
@@ -110,14 +110,14 @@ internal sealed class FloatSByteDistributionCalculator : BaseDataDistributionCal
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (startIndex == 1 && appendedCount >= 2 && xIsEvenlySpaced)
         {
-            this._YDelta = tmpMinXSpacing;
+            this._xSpacing = tmpMinXSpacing;
         }
 
         // Only for a batch of two or more joining existing data: the batch's own step must match
         // the step already recorded, or the whole series is no longer evenly spaced.
         if (iCount > appendedCount && appendedCount >= 2 /* Not first run*/)
         {
-            if (Math.Abs(this._YDelta - tmpMinXSpacing) > dDelta)
+            if (Math.Abs(this._xSpacing - tmpMinXSpacing) > dDelta)
             {
                 // When appending, if the spacing within this batch differs from our arithmetic sequence,
                 // the data isn't evenly spaced
@@ -142,14 +142,14 @@ internal sealed class FloatSByteDistributionCalculator : BaseDataDistributionCal
                     this.IsDataEvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(combinedToAppendSpace - this._YDelta) > dDelta)
+            else if (Math.Abs(combinedToAppendSpace - this._xSpacing) > dDelta)
             {
                 this.IsDataEvenlySpaced = false;
             }
 
             // The recorded step follows the latest gap only while data is still even; once uneven,
             // the last good step is kept.
-            this._YDelta = this.IsDataEvenlySpaced ? combinedToAppendSpace : this._YDelta;
+            this._xSpacing = this.IsDataEvenlySpaced ? combinedToAppendSpace : this._xSpacing;
             // Zero gaps from duplicate x values are ignored so MinXSpacing never drops to zero.
             this.MinXSpacing = (combinedToAppendSpace < this.MinXSpacing && combinedToAppendSpace != 0.0) ? combinedToAppendSpace : this.MinXSpacing;
         }
@@ -157,7 +157,7 @@ internal sealed class FloatSByteDistributionCalculator : BaseDataDistributionCal
         // First batch into an empty series: its own internal step becomes the recorded step.
         if (startIndex == 0)
         {
-            this._YDelta = this.IsDataEvenlySpaced ? tmpMinXSpacing : this._YDelta;
+            this._xSpacing = this.IsDataEvenlySpaced ? tmpMinXSpacing : this._xSpacing;
         }
 
         UpdateFlagsForData(yValues, startIndex, appendedCount);
@@ -193,7 +193,7 @@ internal sealed class FloatSByteDistributionCalculator : BaseDataDistributionCal
 
         double tmpMinXSpacing = 1.0;
 
-        double dDelta = this._YDelta * FP_TOLERANCE;
+        double dDelta = this._xSpacing * FP_TOLERANCE;
         var xIsEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, dDelta, out tmpMinXSpacing);
         if (insertedCount > 1)
         {
@@ -207,7 +207,7 @@ internal sealed class FloatSByteDistributionCalculator : BaseDataDistributionCal
 
         if (xValues.Count > insertedCount && insertedCount >= 2 /* Not first run*/)
         {
-            if (Math.Abs(this._YDelta - tmpMinXSpacing) > dDelta)
+            if (Math.Abs(this._xSpacing - tmpMinXSpacing) > dDelta)
             {
                 this.IsDataEvenlySpaced = false;
             }
@@ -223,12 +223,12 @@ internal sealed class FloatSByteDistributionCalculator : BaseDataDistributionCal
                 if (combinedToInsertSpace == 0)
                     this.IsDataEvenlySpaced = false;
             }
-            else if (Math.Abs(combinedToInsertSpace - this._YDelta) > dDelta)
+            else if (Math.Abs(combinedToInsertSpace - this._xSpacing) > dDelta)
             {
                 this.IsDataEvenlySpaced = false;
             }
 
-            this._YDelta = this.IsDataEvenlySpaced ? combinedToInsertSpace : this._YDelta;
+            this._xSpacing = this.IsDataEvenlySpaced ? combinedToInsertSpace : this._xSpacing;
             this.MinXSpacing = (combinedToInsertSpace < this.MinXSpacing && combinedToInsertSpace != 0.0) ? combinedToInsertSpace : this.MinXSpacing;
         }
 
@@ -245,12 +245,12 @@ internal sealed class FloatSByteDistributionCalculator : BaseDataDistributionCal
                 if (combinedToNextSpace == 0)
                     this.IsDataEvenlySpaced = false;
             }
-            else if (Math.Abs(combinedToNextSpace - this._YDelta) > dDelta)
+            else if (Math.Abs(combinedToNextSpace - this._xSpacing) > dDelta)
             {
                 this.IsDataEvenlySpaced = false;
             }
 
-            this._YDelta = this.IsDataEvenlySpaced ? combinedToNextSpace : this._YDelta;
+            this._xSpacing = this.IsDataEvenlySpaced ? combinedToNextSpace : this._xSpacing;
             this.MinXSpacing = (combinedToNextSpace < this.MinXSpacing && combinedToNextSpace != 0.0) ? combinedToNextSpace : this.MinXSpacing;
         }
 
@@ -258,7 +258,7 @@ internal sealed class FloatSByteDistributionCalculator : BaseDataDistributionCal
         // becomes the recorded step.
         if (indexWhereInserted == 0 && iLastInsertedIndex >= xValues.Count - 1)
         {
-            this._YDelta = this.IsDataEvenlySpaced ? tmpMinXSpacing : this._YDelta;
+            this._xSpacing = this.IsDataEvenlySpaced ? tmpMinXSpacing : this._xSpacing;
         }
 
         this.UpdateFlagsForData(yValues, indexWhereInserted, insertedCount);
@@ -345,10 +345,10 @@ internal sealed class FloatSByteDistributionCalculator : BaseDataDistributionCal
     private void OnRemove(ISciList<float> xValues, ISciList<sbyte> yValues)
     {
         double minSpacingForLastItem_andAppendedBatch;
-        double dDelta = this._YDelta * FP_TOLERANCE;
+        double dDelta = this._xSpacing * FP_TOLERANCE;
 
         this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, dDelta, out minSpacingForLastItem_andAppendedBatch);
-        this._YDelta = this.DataIsEvenlySpaced ? minSpacingForLastItem_andAppendedBatch : this._YDelta;
+        this._xSpacing = this.DataIsEvenlySpaced ? minSpacingForLastItem_andAppendedBatch : this._xSpacing;
         RecomputeSortedAscending(xValues);
 
         // Replaces MinXSpacing rather than taking the minimum, since the old smallest gap may have
@@ -385,7 +385,7 @@ internal sealed class FloatSByteDistributionCalculator : BaseDataDistributionCal
     {
         base.Clear();
         this.MinXSpacing = double.MaxValue;
-        this._YDelta = 1.0;
+        this._xSpacing = 1.0;
     }
 
     /// <summary>

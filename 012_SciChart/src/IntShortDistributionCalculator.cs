@@ -10,7 +10,7 @@ using SciChart.Data.Model;
 /// </summary>
 internal sealed class IntShortDistributionCalculator : BaseDataDistributionCalculator<int, short>
 {
-    private const double KCoeffY = 0.000125;
+    private const double SpacingTolerance = 0.000125;
     private bool _avoidBoundaryValuesDetection;
     private double _prevSpacing = 1.0;
 
@@ -87,7 +87,7 @@ internal sealed class IntShortDistributionCalculator : BaseDataDistributionCalcu
         double spacing = 1.0;
         // Tolerance scales with the last known step, e.g. a step of 8 gives 8 * 0.000125 = 0.001,
         // so integer steps must match exactly in practice.
-        var spacingEpsilon = _prevSpacing * KCoeffY;
+        var spacingEpsilon = _prevSpacing * SpacingTolerance;
         // fast check - like IsEvenlySpaced() method, but limited to 1 operation per point
         var isEvenly = count == 1 ||
                        iVals.IsEvenlySpaced(startIndex, count, spacingEpsilon, out spacing);
@@ -184,7 +184,7 @@ internal sealed class IntShortDistributionCalculator : BaseDataDistributionCalcu
         }
 
         double spacing = 1.0;
-        var spacingEpsilon = _prevSpacing * KCoeffY;
+        var spacingEpsilon = _prevSpacing * SpacingTolerance;
         // fast check - like IsEvenlySpaced() method, but limited to 1 operation per point
         var isEvenly = count == 1 ||
                        iVals.IsEvenlySpaced(index, count, spacingEpsilon, out spacing);
@@ -342,7 +342,7 @@ internal sealed class IntShortDistributionCalculator : BaseDataDistributionCalcu
     private void DetectRemovedPropertiesInternal(ISciList<int> iVals, ISciList<short> depVals)
     {
         var spacing = 1.0;
-        var spacingEpsilon = _prevSpacing * KCoeffY;
+        var spacingEpsilon = _prevSpacing * SpacingTolerance;
 
         DataIsEvenlySpaced = iVals.IsEvenlySpaced(0, iVals.Count, spacingEpsilon, out spacing);
         RecomputeSortedAscending(iVals);

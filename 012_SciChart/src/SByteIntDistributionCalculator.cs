@@ -14,7 +14,7 @@ internal sealed class SByteIntDistributionCalculator : BaseDataDistributionCalcu
     /// Relative tolerance for spacing checks, scaled by the current step. With a step of 2 the
     /// allowed deviation is 2 * 0.000125 = 0.00025.
     /// </summary>
-    private const double _yAxisSpacingErrorFactor = 0.000125;
+    private const double SpacingTolerance = 0.000125;
     private bool _enableNanChecks;
     private double _xStep = 1d;
 
@@ -82,7 +82,7 @@ internal sealed class SByteIntDistributionCalculator : BaseDataDistributionCalcu
         double newRangeMinStep = 1.0;
         // The tolerance comes from the step before this append. That value is used for every
         // comparison in this call.
-        double tolerance = (CurrentSpacing * _yAxisSpacingErrorFactor);
+        double tolerance = (CurrentSpacing * SpacingTolerance);
         bool isSpacingConstant = appendedCount == 1 ||
                                  xValues.IsEvenlySpaced(
                                     appendIndex,
@@ -180,7 +180,7 @@ internal sealed class SByteIntDistributionCalculator : BaseDataDistributionCalcu
 
         // Calculate spacings for newly inserted points and compare with the existing step
         double newRangeMinStep = 1.0;
-        double tolerance = (CurrentSpacing * _yAxisSpacingErrorFactor);
+        double tolerance = (CurrentSpacing * SpacingTolerance);
         bool isSpacingConstant = insertedCount == 1 ||
                                  xValues.IsEvenlySpaced(
                                     indexWhereInserted,
@@ -362,7 +362,7 @@ internal sealed class SByteIntDistributionCalculator : BaseDataDistributionCalcu
 
         // After removal, the spacing and the sort flag are recomputed over the whole series and the
         // tolerance is scaled by the old step.
-        double tolerance = (CurrentSpacing * _yAxisSpacingErrorFactor);
+        double tolerance = (CurrentSpacing * SpacingTolerance);
 
         bool isSpacingConstant = xValues.IsEvenlySpaced(
                                   0,
