@@ -16,7 +16,7 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
     /// Relative tolerance for spacing comparisons: with a 1-second spacing (10,000,000 ticks) gaps
     /// may differ by up to 1,250 ticks and still count as even.
     /// </summary>
-    private const double INCREMENT_NUMERICAL_X_AXIS_COORD_BY_N_UNITS = 0.000125;
+    private const double SpacingTolerance = 0.000125;
     /// <summary>
     /// Last known common spacing in ticks; it is only replaced while the data still counts as
     /// evenly spaced, and it scales the tolerance on every change.
@@ -94,7 +94,7 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
         }
 
         double commonRatio = 1.0;
-        var tolerance = _xScale * INCREMENT_NUMERICAL_X_AXIS_COORD_BY_N_UNITS;
+        var tolerance = _xScale * SpacingTolerance;
         var evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(appendFromIndx, appendedCount, tolerance, out commonRatio);
 
         if (appendedCount > 1)
@@ -111,7 +111,7 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
         if (DataIsEvenlySpaced && appendFromIndx == 1 && appendedCount >= 2)
         {
             _xScale = commonRatio;
-            tolerance = _xScale * INCREMENT_NUMERICAL_X_AXIS_COORD_BY_N_UNITS;
+            tolerance = _xScale * SpacingTolerance;
         }
 
         // Only applies when points already existed and the block has its own spacing: a block
@@ -225,7 +225,7 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
         }
 
         double commonRatio = 1.0;
-        var tolerance = _xScale * INCREMENT_NUMERICAL_X_AXIS_COORD_BY_N_UNITS;
+        var tolerance = _xScale * SpacingTolerance;
         var evenlySpaced = insertCount == 1 || xValues.IsEvenlySpaced(insertFromIndx, insertCount, tolerance, out commonRatio);
 
         if (insertCount > 1)
@@ -370,7 +370,7 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
 
     private void RemoveSortedWithinRange(ISciList<DateTime> xValues, ISciList<ulong> yValues)
     {
-        var tolerance = _xScale * INCREMENT_NUMERICAL_X_AXIS_COORD_BY_N_UNITS;
+        var tolerance = _xScale * SpacingTolerance;
 
         // After a removal, spacing is recomputed from the whole series, so earlier results no
         // longer count.

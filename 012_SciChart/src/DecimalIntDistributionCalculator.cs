@@ -10,7 +10,7 @@ using SciChart.Data.Model;
 /// </summary>
 internal sealed class DecimalIntDistributionCalculator : BaseDataDistributionCalculator<decimal, int>
 {
-    private const double _defaultGenericXSpacing = 0.000125;
+    private const double SpacingTolerance = 0.000125;
     private readonly bool _respectNaN;
     /// <summary>
     /// Reference X step used to judge even spacing; also scales the tolerance. Starts at 1.0 until
@@ -77,8 +77,8 @@ internal sealed class DecimalIntDistributionCalculator : BaseDataDistributionCal
         double actualMinSpacingInCurrentBatch = 1.0;
         // Tolerance is relative to the current spacing: with spacing 2.0 the allowed deviation is
         // 2.0 * 0.000125 = 0.00025, so 2.0002 still counts as even.
-        var tempSpacing = _xNozeroEvenlySpacingValueInternal*_defaultGenericXSpacing;
-        var isEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(first, appendedCount, tempSpacing,
+        var tolerance = _xNozeroEvenlySpacingValueInternal*SpacingTolerance;
+        var isEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(first, appendedCount, tolerance,
                                  out actualMinSpacingInCurrentBatch);
 
         if (appendedCount > 1)
@@ -97,7 +97,7 @@ internal sealed class DecimalIntDistributionCalculator : BaseDataDistributionCal
         if (numItems > appendedCount
             && appendedCount >= 2
             && System.Math.Abs(_xNozeroEvenlySpacingValueInternal - actualMinSpacingInCurrentBatch) >
-            tempSpacing)
+            tolerance)
         {
             // spacing for 2nd new elements differs from original spacing 
             ValuesEvenlySpaced = false;
@@ -115,7 +115,7 @@ internal sealed class DecimalIntDistributionCalculator : BaseDataDistributionCal
                 if (newSpacing == 0d)
                     ValuesEvenlySpaced = false;
             }
-            else if (System.Math.Abs(newSpacing - _xNozeroEvenlySpacingValueInternal) > tempSpacing)
+            else if (System.Math.Abs(newSpacing - _xNozeroEvenlySpacingValueInternal) > tolerance)
             {
                 ValuesEvenlySpaced = false;
             }
@@ -175,9 +175,9 @@ internal sealed class DecimalIntDistributionCalculator : BaseDataDistributionCal
         }
 
         double actualMinSpacingInCurrentBatch = 1.0;
-        var maxSpacing = _xNozeroEvenlySpacingValueInternal*_defaultGenericXSpacing;
+        var tolerance = _xNozeroEvenlySpacingValueInternal*SpacingTolerance;
         bool isEvenlySpaced = insertedCount == 1 ||
-                              xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, maxSpacing,
+                              xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance,
                                   out actualMinSpacingInCurrentBatch);
 
         if (insertedCount > 1)
@@ -193,7 +193,7 @@ internal sealed class DecimalIntDistributionCalculator : BaseDataDistributionCal
         if (xList.Count > insertedCount &&
             insertedCount >= 2 &&
             System.Math.Abs(_xNozeroEvenlySpacingValueInternal - actualMinSpacingInCurrentBatch)
-            > maxSpacing)
+            > tolerance)
         {
             // spacing for 2nd new elements differs from original spacing 
             ValuesEvenlySpaced = false;
@@ -209,7 +209,7 @@ internal sealed class DecimalIntDistributionCalculator : BaseDataDistributionCal
                 if (newSpacing == 0d)
                     ValuesEvenlySpaced = false;
             }
-            else if (System.Math.Abs(newSpacing - _xNozeroEvenlySpacingValueInternal) > maxSpacing)
+            else if (System.Math.Abs(newSpacing - _xNozeroEvenlySpacingValueInternal) > tolerance)
             {
                 ValuesEvenlySpaced = false;
             }
@@ -233,7 +233,7 @@ internal sealed class DecimalIntDistributionCalculator : BaseDataDistributionCal
                 if (afterSpacing == 0d)
                     ValuesEvenlySpaced = false;
             }
-            else if (System.Math.Abs(afterSpacing - _xNozeroEvenlySpacingValueInternal) > maxSpacing)
+            else if (System.Math.Abs(afterSpacing - _xNozeroEvenlySpacingValueInternal) > tolerance)
             {
                 ValuesEvenlySpaced = false;
             }
@@ -351,8 +351,8 @@ internal sealed class DecimalIntDistributionCalculator : BaseDataDistributionCal
         IList<int> yList = yValues;
 
         double minSpacing = 0d;
-        var maxSpacing = _xNozeroEvenlySpacingValueInternal*_defaultGenericXSpacing;
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, maxSpacing, out minSpacing);
+        var tolerance = _xNozeroEvenlySpacingValueInternal*SpacingTolerance;
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, tolerance, out minSpacing);
         _xNozeroEvenlySpacingValueInternal = DataIsEvenlySpaced ? minSpacing : _xNozeroEvenlySpacingValueInternal;
         RecomputeSortedAscending(xValues);
         MinXSpacing = minSpacing;

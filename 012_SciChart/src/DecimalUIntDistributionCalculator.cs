@@ -10,7 +10,7 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
     private readonly bool _invalidateDataIndicesCache;
     private double _xStep = 1.0;
 
-    private const double BoundaryValue = 0.000125;
+    private const double SpacingTolerance = 0.000125;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="DecimalUIntDistributionCalculator"/> class.
@@ -86,9 +86,9 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
         double computedXStep = 1;
         // The tolerance scales with the current step, so with step 2.0 two gaps count as equal
         // when they differ by at most 0.00025.
-        double boundaryValue = _xStep * BoundaryValue;
+        double tolerance = _xStep * SpacingTolerance;
         bool evenlySpaced = appendedCount == 1 ||
-                            xValues.IsEvenlySpaced(startIndex, appendedCount, boundaryValue, out computedXStep);
+                            xValues.IsEvenlySpaced(startIndex, appendedCount, tolerance, out computedXStep);
 
         if (appendedCount > 1)
         {
@@ -110,7 +110,7 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
 
         // A block that is evenly spaced on its own still breaks even spacing when its step differs
         // from the step already recorded for earlier data.
-        if (itemCount > appendedCount && appendedCount >= 2 && (System.Math.Abs(_xStep - computedXStep) > boundaryValue))
+        if (itemCount > appendedCount && appendedCount >= 2 && (System.Math.Abs(_xStep - computedXStep) > tolerance))
         {
             EvenlySpaced = false;
         }
@@ -125,7 +125,7 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
             // marks the data as uneven.
             if (itemCount > 2)
             {
-                if (System.Math.Abs(xStep - _xStep) > boundaryValue)
+                if (System.Math.Abs(xStep - _xStep) > tolerance)
                 {
                     EvenlySpaced = false;
                 }
@@ -193,9 +193,9 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
 
         double computedXStep = 1.0;
 
-        double boundaryValue = _xStep * BoundaryValue;
+        double tolerance = _xStep * SpacingTolerance;
 
-        bool evenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, boundaryValue, out computedXStep);
+        bool evenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out computedXStep);
 
         if (insertedCount > 1)
         {
@@ -208,7 +208,7 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
         }
         // Same rule as for append: the inserted block's own step must match the recorded step when
         // other data already exists.
-        if (xList.Count > insertedCount && insertedCount >= 2 && (System.Math.Abs(_xStep - computedXStep) > boundaryValue))
+        if (xList.Count > insertedCount && insertedCount >= 2 && (System.Math.Abs(_xStep - computedXStep) > tolerance))
         {
             EvenlySpaced = false;
         }
@@ -219,7 +219,7 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
             xStep = ToDouble(xList[indexWhereInserted]) - lastX;
             if (xList.Count > 2)
             {
-                if (System.Math.Abs(xStep - _xStep) > boundaryValue)
+                if (System.Math.Abs(xStep - _xStep) > tolerance)
                 {
                     EvenlySpaced = false;
                 }
@@ -239,7 +239,7 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
             xStep = ToDouble(xList[endIndex + 1]) - endX;
             if (xList.Count > 2)
             {
-                if (System.Math.Abs(xStep - _xStep) > boundaryValue)
+                if (System.Math.Abs(xStep - _xStep) > tolerance)
                 {
                     EvenlySpaced = false;
                 }
@@ -373,10 +373,10 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
     private void OnRemovexy(ISciList<decimal> xValues, ISciList<uint> yValues)
     {
         double xStep;
-        double boundaryValue = _xStep * BoundaryValue;
+        double tolerance = _xStep * SpacingTolerance;
         // After removal the spacing cannot be patched locally, so even spacing and MinXSpacing are
         // recomputed from all X values.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<decimal>)xValues).Count, boundaryValue, out xStep);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<decimal>)xValues).Count, tolerance, out xStep);
         _xStep = DataIsEvenlySpaced ? xStep : _xStep;
         RecomputeSortedAscending(xValues);
         this.MinXSpacing = xStep;

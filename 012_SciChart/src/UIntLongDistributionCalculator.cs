@@ -10,7 +10,7 @@ using SciChart.Charting.Common.Extensions;
 
 internal sealed class UIntLongDistributionCalculator : BaseDataDistributionCalculator<uint, long>
 {
-    private const double MachineDoubleEpsilon = 0.000125;
+    private const double SpacingTolerance = 0.000125;
 
     private readonly bool _isSpecialYValueVerificationEnabled;
     private double _spacing = 1.0;
@@ -92,7 +92,7 @@ internal sealed class UIntLongDistributionCalculator : BaseDataDistributionCalcu
         double delta = 1;
         // The tolerance scales with the current spacing, so it stays relative: with a spacing of 8
         // the allowed drift is 8 * 0.000125 = 0.001.
-        var epsilon = _spacing * MachineDoubleEpsilon;
+        var epsilon = _spacing * SpacingTolerance;
         var isEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(index, appendedCount, epsilon, out delta);
         if (appendedCount > 1) MinXSpacing = (delta < MinXSpacing) ? delta : MinXSpacing;
 
@@ -208,7 +208,7 @@ internal sealed class UIntLongDistributionCalculator : BaseDataDistributionCalcu
 
         //IsEvenlySpaced, MinSpacing
         double delta = 1;
-        var epsilon = _spacing * MachineDoubleEpsilon;
+        var epsilon = _spacing * SpacingTolerance;
         var isEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, epsilon, out delta);
         if (insertedCount > 1) MinXSpacing = (delta < MinXSpacing) ? delta : MinXSpacing;
 
@@ -325,7 +325,7 @@ internal sealed class UIntLongDistributionCalculator : BaseDataDistributionCalcu
     {
         //IsEvenlySpaced, MinSpacing
         double delta;
-        var epsilon = _spacing * MachineDoubleEpsilon;
+        var epsilon = _spacing * SpacingTolerance;
         // After a removal the earlier facts cannot be patched locally, so spacing, MinXSpacing and
         // sort order are recalculated over all remaining x-values.
         var evenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out delta);

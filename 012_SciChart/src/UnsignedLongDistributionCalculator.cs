@@ -13,7 +13,7 @@ using SciChart.Data.Model;
 /// </summary>
 internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionCalculator<ulong, ulong>
 {
-    private const double MACHINE_EPS = 1.25E-4;
+    private const double SpacingTolerance = 1.25E-4;
     private bool _acceptsUnsortedData;
 
     private double _smallestDelta = 1.0;
@@ -80,7 +80,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         double smallestDelta = 1.0;
         // Tolerance scales with the spacing seen so far, so with spacing 1.0 two gaps count as
         // equal when they differ by at most 0.000125; with spacing 1000 the allowance is 0.125.
-        double tolerance = _smallestDelta * MACHINE_EPS;
+        double tolerance = _smallestDelta * SpacingTolerance;
 
         bool appendedAreEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(index, appendedCount, tolerance, out smallestDelta);
         if (appendedCount > 1)
@@ -246,7 +246,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         }
 
         double smallestDelta = 1.0;
-        double tolerance = _smallestDelta * MACHINE_EPS;
+        double tolerance = _smallestDelta * SpacingTolerance;
 
         bool insertedAreEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out smallestDelta);
         if (insertedCount > 1)
@@ -335,7 +335,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
     private void OnRemove(ISciList<ulong> xValues, ISciList<ulong> yValues)
     {
         double smallestDelta;
-        double tolerance = _smallestDelta * MACHINE_EPS;
+        double tolerance = _smallestDelta * SpacingTolerance;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out smallestDelta);
         _smallestDelta = DataIsEvenlySpaced ? smallestDelta : _smallestDelta;
         RecomputeSortedAscending(xValues);
