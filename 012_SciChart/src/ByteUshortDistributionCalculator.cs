@@ -63,14 +63,14 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
 
   private void UpdateOnAppend(ISciList<byte> xValues, ISciList<ushort> yValues, int appendedCount)
   {
-    int count = ((ICollection<byte>) xValues).Count;
+    int count = xValues.Count;
     int startIndex = count - appendedCount;
     if (this.IsDataSortedAscending)
     {
       bool appendedSorted = appendedCount == 1 || xValues.IsSortedAscending(startIndex, appendedCount);
       // The join with already-stored points can break ordering even when the new block is sorted;
       // a first append (startIndex 0) or a single-point series has no join to check.
-      bool joinSorted = count <= 1 || startIndex <= 0 || ((IList<byte>) xValues)[startIndex] >= ((IList<byte>) xValues)[startIndex - 1];
+      bool joinSorted = count <= 1 || startIndex <= 0 || xValues[startIndex] >= xValues[startIndex - 1];
       this.IsDataSortedAscending = appendedSorted & joinSorted;
     }
     double spacing = 1.0;
@@ -92,11 +92,11 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
       this.IsDataEvenlySpaced = false;
     if (startIndex > 0)
     {
-      double previous = ByteUshortDistributionCalculator.ToDouble(((IList<byte>) xValues)[startIndex - 1]);
-      double joinSpacing = ByteUshortDistributionCalculator.ToDouble(((IList<byte>) xValues)[startIndex]) - previous;
+      double previous = ByteUshortDistributionCalculator.ToDouble(xValues[startIndex - 1]);
+      double joinSpacing = ByteUshortDistributionCalculator.ToDouble(xValues[startIndex]) - previous;
       // With only two points there is no earlier step to compare against, so only a zero step
       // (duplicate X) marks the data uneven.
-      if (((ICollection<byte>) xValues).Count <= 2)
+      if (xValues.Count <= 2)
       {
         if (joinSpacing == 0.0)
           this.IsDataEvenlySpaced = false;
@@ -133,8 +133,8 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
       // Both edges of the inserted block must fit their neighbours; an edge at the start or end of
       // the list has no neighbour and passes.
       this.IsDataSortedAscending = insertedSorted
-        && (insertIndex == 0 || ((IList<byte>) xValues)[insertIndex] >= ((IList<byte>) xValues)[insertIndex - 1])
-        && (lastIndex >= ((ICollection<byte>) xValues).Count - 1 || ((IList<byte>) xValues)[lastIndex] <= ((IList<byte>) xValues)[lastIndex + 1]);
+        && (insertIndex == 0 || xValues[insertIndex] >= xValues[insertIndex - 1])
+        && (lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1]);
     }
     double spacing = 1.0;
     double tolerance = this._spacing * SpacingTolerance;
@@ -143,13 +143,13 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
       this.MinXSpacing = spacing < this.MinXSpacing ? spacing : this.MinXSpacing;
     if (!evenlySpaced)
       this.IsDataEvenlySpaced = false;
-    if (((ICollection<byte>) xValues).Count > insertedCount && insertedCount >= 2 && Math.Abs(this._spacing - spacing) > tolerance)
+    if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(this._spacing - spacing) > tolerance)
       this.IsDataEvenlySpaced = false;
     if (insertIndex > 0)
     {
-      double previous = ByteUshortDistributionCalculator.ToDouble(((IList<byte>) xValues)[insertIndex - 1]);
-      double startSpacing = ByteUshortDistributionCalculator.ToDouble(((IList<byte>) xValues)[insertIndex]) - previous;
-      if (((ICollection<byte>) xValues).Count <= 2)
+      double previous = ByteUshortDistributionCalculator.ToDouble(xValues[insertIndex - 1]);
+      double startSpacing = ByteUshortDistributionCalculator.ToDouble(xValues[insertIndex]) - previous;
+      if (xValues.Count <= 2)
       {
         if (startSpacing == 0.0)
           this.IsDataEvenlySpaced = false;
@@ -162,11 +162,11 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
       this.MinXSpacing = startSpacing < this.MinXSpacing && startSpacing != 0.0 ? startSpacing : this.MinXSpacing;
     }
     // The step after the block is checked too, since an insert in the middle creates two joins.
-    if (lastIndex < ((ICollection<byte>) xValues).Count - 1)
+    if (lastIndex < xValues.Count - 1)
     {
-      double last = ByteUshortDistributionCalculator.ToDouble(((IList<byte>) xValues)[lastIndex]);
-      double endSpacing = ByteUshortDistributionCalculator.ToDouble(((IList<byte>) xValues)[lastIndex + 1]) - last;
-      if (((ICollection<byte>) xValues).Count <= 2)
+      double last = ByteUshortDistributionCalculator.ToDouble(xValues[lastIndex]);
+      double endSpacing = ByteUshortDistributionCalculator.ToDouble(xValues[lastIndex + 1]) - last;
+      if (xValues.Count <= 2)
       {
         if (endSpacing == 0.0)
           this.IsDataEvenlySpaced = false;
@@ -180,7 +180,7 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
     }
     // Only when the inserted block is the whole series does its internal spacing replace the
     // recorded one.
-    if (insertIndex == 0 && lastIndex >= ((ICollection<byte>) xValues).Count - 1)
+    if (insertIndex == 0 && lastIndex >= xValues.Count - 1)
       this._spacing = this.IsDataEvenlySpaced ? spacing : this._spacing;
     this.UpdateFlagsOnAdd(yValues, insertIndex, insertedCount);
   }
@@ -221,7 +221,7 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
     // whole series is rescanned.
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
     {
-      RangeFlags allFlags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, ((ICollection<ushort>) yValues).Count);
+      RangeFlags allFlags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yValues.Count);
       this.DataContainsNaN = allFlags.ContainsNaN;
       this.DataContainsBoundaryValues = allFlags.ContainsBoundaryValues;
       return;
@@ -236,11 +236,11 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
     // A set flag needs a full rescan to clear, while a clear flag can only become set by the
     // updated range.
     if (this.DataContainsNaN)
-      this.DataContainsNaN = yValues.ContainsNaN(0, ((ICollection<ushort>) yValues).Count);
+      this.DataContainsNaN = yValues.ContainsNaN(0, yValues.Count);
     else
       this.DataContainsNaN = yValues.ContainsNaN(startIndex, count);
     if (this.DataContainsBoundaryValues)
-      this.DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, ((ICollection<ushort>) yValues).Count);
+      this.DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, yValues.Count);
     else
       this.DataContainsBoundaryValues = yValues.ContainsBoundaryValues(startIndex, count);
   }
@@ -258,13 +258,13 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
     double tolerance = this._spacing * SpacingTolerance;
     // Removal can change any step, so spacing and MinXSpacing are recomputed over the full
     // remaining series rather than adjusted.
-    this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<byte>) xValues).Count, tolerance, out spacing);
+    this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
     this._spacing = this.DataIsEvenlySpaced ? spacing : this._spacing;
     RecomputeSortedAscending(xValues);
     this.MinXSpacing = spacing;
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
     {
-      RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, ((ICollection<ushort>) yValues).Count);
+      RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yValues.Count);
       this.DataContainsNaN = flags.ContainsNaN;
       this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
       return;
@@ -273,11 +273,11 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
     // rescan; the early return leaves the boundary flag as it is when only NaN is set.
     if (this.DataContainsNaN)
     {
-      this.DataContainsNaN = yValues.ContainsNaN(0, ((ICollection<ushort>) yValues).Count);
+      this.DataContainsNaN = yValues.ContainsNaN(0, yValues.Count);
       return;
     }
     if (this.DataContainsBoundaryValues)
-      this.DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, ((ICollection<ushort>) yValues).Count);
+      this.DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, yValues.Count);
   }
 
   /// <summary>

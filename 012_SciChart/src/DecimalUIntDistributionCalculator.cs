@@ -327,7 +327,7 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var arr = yValues.ItemsArray;
-            var mm = ValueScanner.ScanFlags<uint>(arr, 0, ((ICollection<uint>)yValues).Count);
+            var mm = ValueScanner.ScanFlags<uint>(arr, 0, yValues.Count);
             DataContainsNaN = mm.ContainsNaN;
             DataContainsBoundaryValues = mm.ContainsBoundaryValues;
             return;
@@ -337,7 +337,7 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
         // list; a clear flag only needs the updated range.
         if (DataContainsNaN)
         {
-            DataContainsNaN = yValues.ContainsNaN(0, ((ICollection<uint>)yValues).Count);
+            DataContainsNaN = yValues.ContainsNaN(0, yValues.Count);
         }
         else
         {
@@ -346,7 +346,7 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
 
         if (DataContainsBoundaryValues)
         {
-            DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, ((ICollection<uint>)yValues).Count);
+            DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, yValues.Count);
         }
         else
         {
@@ -376,7 +376,7 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
         double tolerance = _xStep * SpacingTolerance;
         // After removal the spacing cannot be patched locally, so even spacing and MinXSpacing are
         // recomputed from all X values.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<decimal>)xValues).Count, tolerance, out xStep);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out xStep);
         _xStep = DataIsEvenlySpaced ? xStep : _xStep;
         RecomputeSortedAscending(xValues);
         this.MinXSpacing = xStep;
@@ -386,17 +386,17 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var arr = yValues.ItemsArray;
-            var mm = ValueScanner.ScanFlags<uint>(arr, 0, ((ICollection<uint>)yValues).Count);
+            var mm = ValueScanner.ScanFlags<uint>(arr, 0, yValues.Count);
             DataContainsNaN = mm.ContainsNaN;
             DataContainsBoundaryValues = mm.ContainsBoundaryValues;
         }
         else if (this.DataContainsNaN)
         {
-            this.DataContainsNaN = yValues.ContainsNaN(0, ((ICollection<uint>)yValues).Count);
+            this.DataContainsNaN = yValues.ContainsNaN(0, yValues.Count);
         }
         else if (this.DataContainsBoundaryValues)
         {
-            this.DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, ((ICollection<uint>)yValues).Count);
+            this.DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, yValues.Count);
         }
     }
 

@@ -60,7 +60,7 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
         double spacing;
         double delta = 0;
         IList<double> xList = xValues;
-        var count = ((ICollection<double>)xValues).Count;
+        var count = xValues.Count;
         int startIndex = count - appendedCount;
 
         // Once the series is unsorted it stays unsorted for appends, so the scan is skipped.
@@ -287,7 +287,7 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
 
     private void HasNaN_HasBoundaryValuesForUpdate(ISciList<long> yValues, int indexWhereUpdated, int updatedCount)
     {
-        int yCount = ((ICollection<long>)yValues).Count;
+        int yCount = yValues.Count;
 
         // When both flags are set, the updated values may have cleared them, so the whole series
         // is rescanned.
@@ -341,12 +341,12 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
     private void UpdateForRemove(ISciList<double> xValues, ISciList<long> yValues)
     {
         double spacing;
-        int yCount = ((ICollection<long>)yValues).Count;
+        int yCount = yValues.Count;
         double tolerance = this._xSpacing*MinSpacingPercent;
 
         // Removal can make uneven data even again, so spacing is recomputed over all remaining x
         // values instead of being cleared incrementally.
-        this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<double>)xValues).Count, tolerance, out spacing);
+        this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
         this._xSpacing = this.DataIsEvenlySpaced ? spacing : this._xSpacing;
         RecomputeSortedAscending(xValues);
         // MinXSpacing is replaced outright rather than kept at its minimum, since the smallest gap

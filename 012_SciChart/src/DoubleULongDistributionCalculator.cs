@@ -48,7 +48,7 @@ internal sealed class DoubleULongDistributionCalculator : BaseDataDistributionCa
   private void ProcessAppend(ISciList<double> xValues, ISciList<ulong> yValues, int appendedCount)
   {
     IList<double> xs = xValues;
-    int count = ((ICollection<double>) xValues).Count;
+    int count = xValues.Count;
     int startIndex = count - appendedCount;
     if (this.CachedSortedAscending)
     {
@@ -81,7 +81,7 @@ internal sealed class DoubleULongDistributionCalculator : BaseDataDistributionCa
       double gap = ToDouble(xs[startIndex]) - ToDouble(xs[startIndex - 1]);
       // With only two points there is no earlier spacing to compare against, so the single gap is
       // accepted unless it is zero.
-      if (((ICollection<double>) xValues).Count > 2)
+      if (xValues.Count > 2)
       {
         if (Math.Abs(gap - this._currentSpacing) > tolerance)
           this.CachedEvenlySpaced = false;
@@ -124,7 +124,7 @@ internal sealed class DoubleULongDistributionCalculator : BaseDataDistributionCa
       // An inserted block keeps the series sorted only if it is sorted internally and fits between
       // both neighbours; either end is skipped at the series boundary.
       if (insertedSorted && (index == 0 || xs[index] >= xs[index - 1]))
-        sorted = lastIndex < ((ICollection<double>) xValues).Count - 1 ? xs[lastIndex] <= xs[lastIndex + 1] : true;
+        sorted = lastIndex < xValues.Count - 1 ? xs[lastIndex] <= xs[lastIndex + 1] : true;
       this.CachedSortedAscending = sorted;
     }
     double spacing = 1.0;
@@ -134,12 +134,12 @@ internal sealed class DoubleULongDistributionCalculator : BaseDataDistributionCa
       this.MinXSpacing = spacing < this.MinXSpacing ? spacing : this.MinXSpacing;
     if (!evenlySpaced)
       this.CachedEvenlySpaced = false;
-    if (((ICollection<double>) xValues).Count > insertedCount && insertedCount >= 2 && Math.Abs(this._currentSpacing - spacing) > tolerance)
+    if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(this._currentSpacing - spacing) > tolerance)
       this.CachedEvenlySpaced = false;
     if (index > 0)
     {
       double gapBefore = ToDouble(xs[index]) - ToDouble(xs[index - 1]);
-      if (((ICollection<double>) xValues).Count > 2)
+      if (xValues.Count > 2)
       {
         if (Math.Abs(gapBefore - this._currentSpacing) > tolerance)
           this.CachedEvenlySpaced = false;
@@ -151,10 +151,10 @@ internal sealed class DoubleULongDistributionCalculator : BaseDataDistributionCa
     }
     // Insertion creates a second join after the block, which must also match the reference
     // spacing.
-    if (lastIndex < ((ICollection<double>) xValues).Count - 1)
+    if (lastIndex < xValues.Count - 1)
     {
       double gapAfter = ToDouble(xs[lastIndex + 1]) - ToDouble(xs[lastIndex]);
-      if (((ICollection<double>) xValues).Count > 2)
+      if (xValues.Count > 2)
       {
         if (Math.Abs(gapAfter - this._currentSpacing) > tolerance)
           this.CachedEvenlySpaced = false;
@@ -166,7 +166,7 @@ internal sealed class DoubleULongDistributionCalculator : BaseDataDistributionCa
     }
     // Only when the insert spans the whole series does the block's own spacing replace the
     // reference.
-    if (index == 0 && lastIndex >= ((ICollection<double>) xValues).Count - 1)
+    if (index == 0 && lastIndex >= xValues.Count - 1)
       this._currentSpacing = this.CachedEvenlySpaced ? spacing : this._currentSpacing;
     this.UpdateYValueFlags(yValues, index, insertedCount);
   }
@@ -210,7 +210,7 @@ internal sealed class DoubleULongDistributionCalculator : BaseDataDistributionCa
   /// </summary>
   private void RescanYValueFlags(ISciList<ulong> yValues, int index, int count)
   {
-    int totalCount = ((ICollection<ulong>) yValues).Count;
+    int totalCount = yValues.Count;
     // With both flags set, both need a full rescan, so one combined pass over all values is used.
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
     {
@@ -257,11 +257,11 @@ internal sealed class DoubleULongDistributionCalculator : BaseDataDistributionCa
     // Sort order is rechecked here, since removing points can leave an unsorted series sorted.
     double spacing = 0.0;
     double tolerance = this._currentSpacing * SpacingTolerance;
-    this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<double>) xValues).Count, tolerance, out spacing);
+    this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
     this._currentSpacing = this.DataIsEvenlySpaced ? spacing : this._currentSpacing;
     RecomputeSortedAscending(xValues);
     this.MinXSpacing = spacing;
-    int yCount = ((ICollection<ulong>) yValues).Count;
+    int yCount = yValues.Count;
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
     {
       RangeFlags flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yCount);

@@ -223,7 +223,7 @@ internal sealed class FloatFloatDistributionCalculator : BaseDataDistributionCal
     /// </summary>
     private void UpdateDataFlagsOnUpdate(ISciList<float> yValues, int indexWhereUpdated, int updatedCount)
     {
-        int count = ((ICollection<float>)yValues).Count;
+        int count = yValues.Count;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
@@ -262,11 +262,11 @@ internal sealed class FloatFloatDistributionCalculator : BaseDataDistributionCal
     {
         double spacing;
         double tolerance = _xSpacingToTest * Tolerance;
-        int yCount = ((ICollection<float>)yValues).Count;
+        int yCount = yValues.Count;
 
         // After a removal, spacing and minimum spacing are recomputed over all remaining X values,
         // because the removed points may have been the only uneven or closest ones.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<float>)xValues).Count, tolerance, out spacing);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
         _xSpacingToTest = DataIsEvenlySpaced ? spacing : _xSpacingToTest;
         RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;

@@ -223,7 +223,7 @@ internal sealed class FloatLongDistributionCalculator : BaseDataDistributionCalc
 
     private void UpdateNaNsAndBoundaryValuesFlags(ISciList<long> yValues, int indexFrom, int count)
     {
-        int totalCount = ((ICollection<long>)yValues).Count;
+        int totalCount = yValues.Count;
 
         // With both flags set, one full scan recomputes both, since an update may have removed the
         // values that set them.
@@ -280,13 +280,13 @@ internal sealed class FloatLongDistributionCalculator : BaseDataDistributionCalc
     {
         double deltaSpacing;
         double precision = _evenSpacing * Precision;
-        int yCount = ((ICollection<long>)yValues).Count;
+        int yCount = yValues.Count;
 
         // Removal can make uneven data even again, so this flag is reassigned outright and can
         // turn back to true.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<float>)xValues).Count, precision, out deltaSpacing);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, precision, out deltaSpacing);
         _evenSpacing = DataIsEvenlySpaced ? deltaSpacing : _evenSpacing;
-        DataIsSortedAscending = ((ICollection<float>)xValues).Count <= 1 || xValues.IsSortedAscending(0, ((ICollection<float>)xValues).Count);
+        DataIsSortedAscending = xValues.Count <= 1 || xValues.IsSortedAscending(0, xValues.Count);
         MinXSpacing = deltaSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)

@@ -75,14 +75,14 @@ internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCal
 
     private void UpdateOnAppend(ISciList<int> xValues, ISciList<decimal> yValues, int appendedCount)
     {
-        int count = ((ICollection<int>)xValues).Count;
+        int count = xValues.Count;
         int startIndex = count - appendedCount;
         if (SortedAscending)
         {
             // A single point is trivially sorted; the join with the previous point is checked
             // separately below.
             bool sortedInRange = appendedCount == 1 || xValues.IsSortedAscending(startIndex, appendedCount);
-            bool sortedAtJoin = count <= 1 || startIndex <= 0 || ((IList<int>)xValues)[startIndex] >= ((IList<int>)xValues)[startIndex - 1];
+            bool sortedAtJoin = count <= 1 || startIndex <= 0 || xValues[startIndex] >= xValues[startIndex - 1];
             SortedAscending &= sortedInRange && sortedAtJoin;
         }
         double new_XSpacing = 1.0;
@@ -113,11 +113,11 @@ internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCal
         if (startIndex > 0)
         {
             // The gap across the join between old and new data must also match the step.
-            double previous = ToDouble(((IList<int>)xValues)[startIndex - 1]);
-            double delta = ToDouble(((IList<int>)xValues)[startIndex]) - previous;
+            double previous = ToDouble(xValues[startIndex - 1]);
+            double delta = ToDouble(xValues[startIndex]) - previous;
             // With two points there is no established step yet, so only a zero gap breaks even
             // spacing.
-            if (((ICollection<int>)xValues).Count <= 2)
+            if (xValues.Count <= 2)
             {
                 if (delta == 0.0)
                 {
@@ -159,8 +159,8 @@ internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCal
             // Sorted only if the block is sorted and fits under its left neighbour and over its
             // right neighbour.
             SortedAscending = insertedSorted
-                && (insertIndex == 0 || ((IList<int>)xValues)[insertIndex] >= ((IList<int>)xValues)[insertIndex - 1])
-                && (lastIndex >= ((ICollection<int>)xValues).Count - 1 || ((IList<int>)xValues)[lastIndex] <= ((IList<int>)xValues)[lastIndex + 1]);
+                && (insertIndex == 0 || xValues[insertIndex] >= xValues[insertIndex - 1])
+                && (lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1]);
         }
         double new_XSpacing = 1.0;
         double tolerance = xSpacing * SpacingTolerance;
@@ -173,15 +173,15 @@ internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCal
         {
             EvenlySpaced = false;
         }
-        if (((ICollection<int>)xValues).Count > insertedCount && insertedCount >= 2 && Math.Abs(xSpacing - new_XSpacing) > tolerance)
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(xSpacing - new_XSpacing) > tolerance)
         {
             EvenlySpaced = false;
         }
         if (insertIndex > 0)
         {
-            double previous = ToDouble(((IList<int>)xValues)[insertIndex - 1]);
-            double deltaBefore = ToDouble(((IList<int>)xValues)[insertIndex]) - previous;
-            if (((ICollection<int>)xValues).Count <= 2)
+            double previous = ToDouble(xValues[insertIndex - 1]);
+            double deltaBefore = ToDouble(xValues[insertIndex]) - previous;
+            if (xValues.Count <= 2)
             {
                 if (deltaBefore == 0.0)
                 {
@@ -196,11 +196,11 @@ internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCal
             MinXSpacing = ((deltaBefore < MinXSpacing && deltaBefore != 0.0) ? deltaBefore : MinXSpacing);
         }
         // Unlike append, an insert also has a join on its right side to check.
-        if (lastIndex < ((ICollection<int>)xValues).Count - 1)
+        if (lastIndex < xValues.Count - 1)
         {
-            double last = ToDouble(((IList<int>)xValues)[lastIndex]);
-            double deltaAfter = ToDouble(((IList<int>)xValues)[lastIndex + 1]) - last;
-            if (((ICollection<int>)xValues).Count <= 2)
+            double last = ToDouble(xValues[lastIndex]);
+            double deltaAfter = ToDouble(xValues[lastIndex + 1]) - last;
+            if (xValues.Count <= 2)
             {
                 if (deltaAfter == 0.0)
                 {
@@ -215,7 +215,7 @@ internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCal
             MinXSpacing = ((deltaAfter < MinXSpacing && deltaAfter != 0.0) ? deltaAfter : MinXSpacing);
         }
         // Only when the inserted block is the whole series does its own step become the reference.
-        if (insertIndex == 0 && lastIndex >= ((ICollection<int>)xValues).Count - 1)
+        if (insertIndex == 0 && lastIndex >= xValues.Count - 1)
         {
             xSpacing = (EvenlySpaced ? new_XSpacing : xSpacing);
         }
@@ -262,7 +262,7 @@ internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCal
         // the full series is scanned.
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, 0, ((ICollection<decimal>)yValues).Count);
+            RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = flags.ContainsNaN;
             DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
@@ -278,7 +278,7 @@ internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCal
         // range to be raised.
         if (DataContainsNaN)
         {
-            DataContainsNaN = yValues.ContainsNaN(0, ((ICollection<decimal>)yValues).Count);
+            DataContainsNaN = yValues.ContainsNaN(0, yValues.Count);
         }
         else
         {
@@ -286,7 +286,7 @@ internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCal
         }
         if (DataContainsBoundaryValues)
         {
-            DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, ((ICollection<decimal>)yValues).Count);
+            DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, yValues.Count);
         }
         else
         {
@@ -309,7 +309,7 @@ internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCal
         double tolerance = xSpacing * SpacingTolerance;
         // Removal can only make X more regular, so spacing is recomputed from scratch rather than
         // updated.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<int>)xValues).Count, tolerance, out new_XSpacing);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out new_XSpacing);
         xSpacing = DataIsEvenlySpaced ? new_XSpacing : xSpacing;
         RecomputeSortedAscending(xValues);
         // The whole-series step replaces the minimum, since removed points may have held the old
@@ -319,19 +319,19 @@ internal sealed class IntDecimalDistributionCalculator : BaseDataDistributionCal
         // whole series.
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, 0, ((ICollection<decimal>)yValues).Count);
+            RangeFlags flags = ValueScanner.ScanFlags(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = flags.ContainsNaN;
             DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
         if (DataContainsNaN)
         {
-            DataContainsNaN = yValues.ContainsNaN(0, ((ICollection<decimal>)yValues).Count);
+            DataContainsNaN = yValues.ContainsNaN(0, yValues.Count);
             return;
         }
         if (DataContainsBoundaryValues)
         {
-            DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, ((ICollection<decimal>)yValues).Count);
+            DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, yValues.Count);
         }
     }
 

@@ -257,7 +257,7 @@ internal sealed class IntUIntDistributionCalculator : BaseDataDistributionCalcul
 
     private void CheckSpecialValues(ISciList<uint> yValues, int dirtyIndex, int dirtyCount)
     {
-        var count = ((ICollection<uint>)yValues).Count;
+        var count = yValues.Count;
 
         // With both flags set, the changed values may have removed either kind, so the whole
         // series is rescanned.
@@ -304,7 +304,7 @@ internal sealed class IntUIntDistributionCalculator : BaseDataDistributionCalcul
     {
         // The whole set of data points is rechecked, since it might not be evenly spaced anymore after removing points.
         IList<int> xArray = xValues;
-        var count = ((ICollection<uint>)yValues).Count;
+        var count = yValues.Count;
         var allowMaxTruncation = _xDelta * multiplier;
 
         double spacing;

@@ -223,7 +223,7 @@ internal sealed class LongShortDistributionCalculator : BaseDataDistributionCalc
 
     private void UpdateYFlagsAfterChange(ISciList<short> yValues, int startIndex, int count)
     {
-        int totalCount = ((ICollection<short>)yValues).Count;
+        int totalCount = yValues.Count;
 
         // A changed value may have been the only NaN or extreme value, so a flag that is already
         // set needs the whole series rescanned; a clear flag needs only the changed range.
@@ -266,12 +266,12 @@ internal sealed class LongShortDistributionCalculator : BaseDataDistributionCalc
         double tolerance = _xSpacing * SpacingTolerance;
         // After a removal the spacing is measured again over the whole series, since the removed
         // points may have been the cause of uneven spacing or of the smallest gap.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<long>)xValues).Count, tolerance, out spacing);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
         _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
-        int totalCount = ((ICollection<short>)yValues).Count;
+        int totalCount = yValues.Count;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {

@@ -84,7 +84,7 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
     /// </summary>
     private void UpdateDataDistributionValues(ISciList<sbyte> xValues, ISciList<uint> yValues, int updatedCount)
     {
-        var count = ((ICollection<sbyte>)xValues).Count;
+        var count = xValues.Count;
         var startIndex = count - updatedCount;
 
         // Other data distribution analysis
@@ -95,7 +95,7 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
             var isSortedAscending = updatedCount == 1 || xValues.IsSortedAscending(startIndex, updatedCount);
             // Compares the first new X with the last old one, so equal X values across the join
             // still count as sorted.
-            bool isSortedAscendingNotDuplicates = count <= 1 || startIndex <= 0 || ((IList<sbyte>)xValues)[startIndex] >= ((IList<sbyte>)xValues)[startIndex - 1];
+            bool isSortedAscendingNotDuplicates = count <= 1 || startIndex <= 0 || xValues[startIndex] >= xValues[startIndex - 1];
             // Sorting is only re-checked while still true; once false it stays false until a remove
             // or Clear.
             XValuesSortedAscending = isSortedAscending && isSortedAscendingNotDuplicates;
@@ -125,8 +125,8 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
 
         if (startIndex > 0)
         {
-            var prevX = ToDouble(((IList<sbyte>)xValues)[startIndex - 1]);
-            var newXGrad = ToDouble(((IList<sbyte>)xValues)[startIndex]) - prevX;
+            var prevX = ToDouble(xValues[startIndex - 1]);
+            var newXGrad = ToDouble(xValues[startIndex]) - prevX;
             // With two points there is no earlier step to compare, so only coincident X values
             // break even spacing.
             if (count <= 2)
@@ -206,7 +206,7 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
     /// </summary>
     private void UpdateDataDistributionValues(ISciList<sbyte> xValues, ISciList<uint> yValues, int startIndex, int updatedCount)
     {
-        var count = ((ICollection<sbyte>)xValues).Count;
+        var count = xValues.Count;
         var endIndex = startIndex + updatedCount - 1;
 
         // Other data distribution analysis
@@ -215,7 +215,7 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
             var isSortedAscending = updatedCount == 1 || xValues.IsSortedAscending(startIndex, updatedCount);
             // Checks both borders: the first inserted X against its left neighbour and the last
             // against its right one; either side missing counts as ordered.
-            var isSortedAscendingNotDuplicates = ((startIndex == 0 || ((IList<sbyte>)xValues)[startIndex] >= ((IList<sbyte>)xValues)[startIndex - 1]) && (endIndex >= count - 1 || ((IList<sbyte>)xValues)[endIndex] <= ((IList<sbyte>)xValues)[endIndex + 1]));
+            var isSortedAscendingNotDuplicates = ((startIndex == 0 || xValues[startIndex] >= xValues[startIndex - 1]) && (endIndex >= count - 1 || xValues[endIndex] <= xValues[endIndex + 1]));
             XValuesSortedAscending = isSortedAscending && isSortedAscendingNotDuplicates;
         }
 
@@ -235,11 +235,11 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
         
         if (startIndex > 0)
         {
-            var prevX = ToDouble(((IList<sbyte>)xValues)[startIndex - 1]);
+            var prevX = ToDouble(xValues[startIndex - 1]);
 
             // Check if the indices for insertion is greater than 0, i.e we're not inserting at the start of the list
             // We compare our gradient to the previous gradient and, if it differs, we change the DataIsEvenlySpaced to be false
-            var newXGrad = ToDouble(((IList<sbyte>)xValues)[startIndex]) - prevX;
+            var newXGrad = ToDouble(xValues[startIndex]) - prevX;
             if (count <= 2)
             {
                 // If there are 2 data-points or fewer, only a zero gradient breaks the even spacing
@@ -259,8 +259,8 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
         {
             // Despite its name, nextX is the last inserted X; the step measured is from it to the
             // first old point after the block.
-            var nextX = ToDouble(((IList<sbyte>)xValues)[endIndex]);
-            var newXGrad = ToDouble(((IList<sbyte>)xValues)[endIndex + 1]) - nextX;
+            var nextX = ToDouble(xValues[endIndex]);
+            var newXGrad = ToDouble(xValues[endIndex + 1]) - nextX;
             if (count <= 2)
             {
                 if (newXGrad == 0d)
@@ -292,7 +292,7 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
     
     private void RecalculateNaNAndBoundaryFlags(ISciList<uint> yValues, int indexWhereUpdated, int updatedCount)
     {
-        var count = ((ICollection<uint>)yValues).Count;
+        var count = yValues.Count;
 
         // Both flags set, the updated values may have cleared them, so rescan everything
         if (DataContainsNaN && DataContainsBoundaryValues)
@@ -342,13 +342,13 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
         var quantizationConstant = _previousXDelta * DoubleQuantizationConstant;
         double delta;
 
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<sbyte>)xValues).Count, quantizationConstant, out delta);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, quantizationConstant, out delta);
         _previousXDelta = DataIsEvenlySpaced ? delta : _previousXDelta;
         RecomputeSortedAscending(xValues);
         // MinXSpacing takes the delta from this full scan, dropping the earlier minimum.
         MinXSpacing = delta;
 
-        var count = ((ICollection<uint>)yValues).Count;
+        var count = yValues.Count;
 
         // Only flags already set can be cleared by removing points; unset flags cannot become set,
         // so they are not scanned.

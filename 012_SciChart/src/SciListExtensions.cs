@@ -85,14 +85,14 @@ internal static class SciListExtensions
     {
         if (list.HasValues)
         {
-            ((IList<IPointMetadata>)list)[idx] = metadata;
+            list[idx] = metadata;
             return;
         }
 
         if (metadata != null)
         {
             PadAndAppendPoints(Enumerable.Empty<IPointMetadata>(), 0, valuesCount, ref list);
-            ((IList<IPointMetadata>)list)[idx] = metadata;
+            list[idx] = metadata;
         }
     }
 

@@ -233,7 +233,7 @@ internal sealed class ShortIntDistributionCalculator : BaseDataDistributionCalcu
 
     private void RescanValueFlags(ISciList<int> yValues, int index, int count)
     {
-        int totalCount = ((ICollection<int>)yValues).Count;
+        int totalCount = yValues.Count;
 
         // Updates can remove NaN or boundary values, so a flag that is already true needs a full
         // rescan to clear it; a false flag only needs the updated range.
@@ -276,11 +276,11 @@ internal sealed class ShortIntDistributionCalculator : BaseDataDistributionCalcu
     {
         double remainingSpacing = 0.0;
         double tolerance = this.spacing * SpacingTolerance;
-        int yCount = ((ICollection<int>)yValues).Count;
+        int yCount = yValues.Count;
 
         // After removal the gaps can change anywhere, so even spacing and MinXSpacing are
         // recomputed over all points.
-        this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<short>)xValues).Count, tolerance, out remainingSpacing);
+        this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out remainingSpacing);
         this.spacing = this.DataIsEvenlySpaced ? remainingSpacing : this.spacing;
         RecomputeSortedAscending(xValues);
         this.MinXSpacing = remainingSpacing;

@@ -199,7 +199,7 @@ internal sealed class ShortUShortDistributionCalculator : BaseDataDistributionCa
 
     private void UpdateYFlags(ISciList<ushort> yValues, int startIndex, int count)
     {
-        var totalCount = ((ICollection<ushort>)yValues).Count;
+        var totalCount = yValues.Count;
 
         // Flags already set may have been cleared by the change, so the whole series is rescanned for them
         if (DataContainsNaN && DataContainsBoundaryValues)
@@ -248,13 +248,13 @@ internal sealed class ShortUShortDistributionCalculator : BaseDataDistributionCa
         var tolerance = _spacing * RelativeSpacingTolerance;
 
         // Restart calculations if samples were removed at any position
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<short>)xValues).Count, tolerance, out minXSpacing);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out minXSpacing);
         RecomputeSortedAscending(xValues);
         MinXSpacing = minXSpacing;
-        if (DataIsEvenlySpaced && ((ICollection<short>)xValues).Count > 1)
+        if (DataIsEvenlySpaced && xValues.Count > 1)
             _spacing = minXSpacing;
 
-        var totalCount = ((ICollection<ushort>)yValues).Count;
+        var totalCount = yValues.Count;
 
         // Removing data can only clear flags that are already set
         if (DataContainsNaN && DataContainsBoundaryValues)

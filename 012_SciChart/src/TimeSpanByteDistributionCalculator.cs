@@ -43,7 +43,7 @@ internal sealed class TimeSpanByteDistributionCalculator : BaseDataDistributionC
     {
         // We have appended values to the end of an array. Check for evenly spaced only the new values
         // as previous values have already been checked and they don't change.
-        int totalCount = ((ICollection<TimeSpan>)xValues).Count;
+        int totalCount = xValues.Count;
         int start = totalCount - appendedCount;
 
         // If we have data sorted check if values are appended properly. If (on this or some 
@@ -53,7 +53,7 @@ internal sealed class TimeSpanByteDistributionCalculator : BaseDataDistributionC
             bool sorted = appendedCount == 1 || xValues.IsSortedAscending(start, appendedCount);
             // A single appended point only needs comparing with the point before it; the range
             // check on line 53 covers points inside the appended block.
-            bool first = totalCount <= 1 || start <= 0 || ((IList<TimeSpan>)xValues)[start] >= ((IList<TimeSpan>)xValues)[start - 1];
+            bool first = totalCount <= 1 || start <= 0 || xValues[start] >= xValues[start - 1];
 
             this.DataIsSortedAscending = sorted && first;
         }
@@ -80,8 +80,8 @@ internal sealed class TimeSpanByteDistributionCalculator : BaseDataDistributionC
         // Check spacing with a previous point BEFORE the first appended value if there is one
         if (start > 0)
         {
-            double oldspacing = ToDouble(((IList<TimeSpan>)xValues)[start - 1]);
-            double spacing = ToDouble(((IList<TimeSpan>)xValues)[start]) - oldspacing;
+            double oldspacing = ToDouble(xValues[start - 1]);
+            double spacing = ToDouble(xValues[start]) - oldspacing;
 
             // With two or more earlier points a reference spacing already exists; with one, the
             // first gap becomes the reference, so it must be non-zero and match the appended values.
@@ -135,10 +135,10 @@ internal sealed class TimeSpanByteDistributionCalculator : BaseDataDistributionC
         if (this.DataIsSortedAscending)
         {
             bool sorted = insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount);
-            bool sortedBefore = indexWhereInserted == 0 || ((IList<TimeSpan>)xValues)[indexWhereInserted] >= ((IList<TimeSpan>)xValues)[indexWhereInserted - 1];
+            bool sortedBefore = indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1];
             // The last inserted point must not exceed the point that follows it; the check is
             // skipped when the insert reaches the end.
-            bool sortedAfter = last >= ((ICollection<TimeSpan>)xValues).Count - 1 || ((IList<TimeSpan>)xValues)[last] <= ((IList<TimeSpan>)xValues)[last + 1];
+            bool sortedAfter = last >= xValues.Count - 1 || xValues[last] <= xValues[last + 1];
 
             this.DataIsSortedAscending = sorted && sortedBefore && sortedAfter;
         }
@@ -156,16 +156,16 @@ internal sealed class TimeSpanByteDistributionCalculator : BaseDataDistributionC
             this.DataIsEvenlySpaced = false;
 
         // Data cannot be evenly spaced if the spacing within the inserted values differs from the previous spacing
-        if ((((ICollection<TimeSpan>)xValues).Count > insertedCount && insertedCount >= 2) && Math.Abs(this._spacing - spacingWithinSelection) > uncertainty)
+        if ((xValues.Count > insertedCount && insertedCount >= 2) && Math.Abs(this._spacing - spacingWithinSelection) > uncertainty)
             this.DataIsEvenlySpaced = false;
 
         // Check spacing with a previous point BEFORE the first inserted value if there is one
         if (indexWhereInserted > 0)
         {
-            double oldspacing = ToDouble(((IList<TimeSpan>)xValues)[indexWhereInserted - 1]);
-            double spacing = ToDouble(((IList<TimeSpan>)xValues)[indexWhereInserted]) - oldspacing;
+            double oldspacing = ToDouble(xValues[indexWhereInserted - 1]);
+            double spacing = ToDouble(xValues[indexWhereInserted]) - oldspacing;
 
-            if (((ICollection<TimeSpan>)xValues).Count > 2)
+            if (xValues.Count > 2)
             {
                 if (Math.Abs(spacing - _spacing) > uncertainty)
                     this.DataIsEvenlySpaced = false;
@@ -182,12 +182,12 @@ internal sealed class TimeSpanByteDistributionCalculator : BaseDataDistributionC
         }
 
         // Check spacing with a next point AFTER the last inserted value if there is one
-        if (last < ((ICollection<TimeSpan>)xValues).Count - 1)
+        if (last < xValues.Count - 1)
         {
-            double oldspacing = ToDouble(((IList<TimeSpan>)xValues)[last]);
-            double spacing = ToDouble(((IList<TimeSpan>)xValues)[last + 1]) - oldspacing;
+            double oldspacing = ToDouble(xValues[last]);
+            double spacing = ToDouble(xValues[last + 1]) - oldspacing;
 
-            if (((ICollection<TimeSpan>)xValues).Count > 2)
+            if (xValues.Count > 2)
             {
                 if (Math.Abs(spacing - _spacing) > uncertainty)
                     this.DataIsEvenlySpaced = false;
@@ -204,7 +204,7 @@ internal sealed class TimeSpanByteDistributionCalculator : BaseDataDistributionC
         }
 
         // When the inserted values are the whole series take the spacing from within the selection
-        if (indexWhereInserted == 0 && last >= ((ICollection<TimeSpan>)xValues).Count - 1)
+        if (indexWhereInserted == 0 && last >= xValues.Count - 1)
         {
             _spacing = this.DataIsEvenlySpaced ? spacingWithinSelection : _spacing;
         }
@@ -259,7 +259,7 @@ internal sealed class TimeSpanByteDistributionCalculator : BaseDataDistributionC
 
     private void RecalculateNaNAndBoundaryFlags(ISciList<byte> yValues, int indexWhereChanged, int changedCount)
     {
-        int totalCount = ((ICollection<byte>)yValues).Count;
+        int totalCount = yValues.Count;
 
         // Flags already set may have been cleared by the change, so the whole array is checked again
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)
@@ -295,12 +295,12 @@ internal sealed class TimeSpanByteDistributionCalculator : BaseDataDistributionC
         double spacing;
         // After a removal the whole X range is checked again for even spacing, and MinXSpacing
         // becomes the spacing it reports. Sortedness is recomputed too.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<TimeSpan>)xValues).Count, uncertainty, out spacing);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, uncertainty, out spacing);
         this._spacing = DataIsEvenlySpaced ? spacing : this._spacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
-        int totalCount = ((ICollection<byte>)yValues).Count;
+        int totalCount = yValues.Count;
 
         // Removing values may clear flags that were set, so the whole array is checked again
         if (this.DataContainsNaN && this.DataContainsBoundaryValues)

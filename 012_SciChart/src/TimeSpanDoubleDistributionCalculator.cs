@@ -326,7 +326,7 @@ internal sealed class TimeSpanDoubleDistributionCalculator : BaseDataDistributio
     {
         // The list is cast to ICollection for Count. The scans below use the same count over
         // ItemsArray.
-        int yCount = ((ICollection<double>)yValues).Count;
+        int yCount = yValues.Count;
 
         // When both flags are set, the whole list is rescanned, since the updated values may have
         // removed the last NaN or boundary value.
@@ -393,12 +393,12 @@ internal sealed class TimeSpanDoubleDistributionCalculator : BaseDataDistributio
         // After a removal, evenness and minimum spacing are recomputed over the whole remaining
         // list rather than adjusted. This overwrites MinXSpacing even where it was larger before.
         // The sort flag is recomputed too.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<TimeSpan>)xValues).Count, tolerance, out xSpacing);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out xSpacing);
         _previousDifference = DataIsEvenlySpaced ? xSpacing : _previousDifference;
         RecomputeSortedAscending(xValues);
         MinXSpacing = xSpacing;
 
-        int yCount = ((ICollection<double>)yValues).Count;
+        int yCount = yValues.Count;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {

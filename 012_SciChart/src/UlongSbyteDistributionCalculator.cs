@@ -250,7 +250,7 @@ internal sealed class UlongSbyteDistributionCalculator : BaseDataDistributionCal
 
     private void UpdateYFlagsOnUpdate(ISciList<sbyte> yValues, int startIndex, int count)
     {
-        var totalCount = ((ICollection<sbyte>)yValues).Count;
+        var totalCount = yValues.Count;
         // With both flags set, an update may have overwritten the only such values, so the whole
         // series is rescanned.
         if (DataContainsNaN && DataContainsBoundaryValues)
@@ -287,10 +287,10 @@ internal sealed class UlongSbyteDistributionCalculator : BaseDataDistributionCal
     private void UpdateOnRemove(ISciList<ulong> xValues, ISciList<sbyte> yValues)
     {
         var tolerance = _xSpacing * DefaultSpacingScale;
-        var yCount = ((ICollection<sbyte>)yValues).Count;
+        var yCount = yValues.Count;
         // Removal can split or join gaps anywhere, so spacing is recomputed over all remaining X
         // values rather than updated incrementally.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, ((ICollection<ulong>)xValues).Count, tolerance, out double xSpacing);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out double xSpacing);
         _xSpacing = DataIsEvenlySpaced ? xSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = xSpacing;
