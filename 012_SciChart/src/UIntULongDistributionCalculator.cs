@@ -113,8 +113,8 @@ internal sealed class UIntULongDistributionCalculator : BaseDataDistributionCalc
         if (startIndex > 0)
         {
             // Consider X-transition from [startIndex-1] to [startIndex]
-            var previous = GetSpacing(x[startIndex - 1]);
-            var next = GetSpacing(x[startIndex]);
+            var previous = ToDouble(x[startIndex - 1]);
+            var next = ToDouble(x[startIndex]);
             var xSpacingNext = next - previous;
             // With two or fewer points there is no earlier spacing to compare against, so only a
             // zero step (duplicate X) breaks even spacing.
@@ -221,8 +221,8 @@ internal sealed class UIntULongDistributionCalculator : BaseDataDistributionCalc
         if (startIndex > 0)
         {
             // Consider X-transition from [startIndex-1] to inserted [startIndex]
-            var previous = GetSpacing(x[startIndex - 1]);
-            var next = GetSpacing(x[startIndex]);
+            var previous = ToDouble(x[startIndex - 1]);
+            var next = ToDouble(x[startIndex]);
             var xSpacingNext = next - previous;
             if (x.Count <= 2)
             {
@@ -245,8 +245,8 @@ internal sealed class UIntULongDistributionCalculator : BaseDataDistributionCalc
         if (endIndex < x.Count - 1)
         {
             // Consider X-transition from inserted [endIndex] to [endIndex+1]
-            var previous = GetSpacing(x[endIndex]);
-            var next = GetSpacing(x[endIndex + 1]);
+            var previous = ToDouble(x[endIndex]);
+            var next = ToDouble(x[endIndex + 1]);
             var xSpacingNext = next - previous;
             if (x.Count <= 2)
             {
@@ -356,9 +356,9 @@ internal sealed class UIntULongDistributionCalculator : BaseDataDistributionCalc
 
     #endregion
 
-    private static double GetSpacing(uint categoryIndex)
+    private static double ToDouble(uint value)
     {
-        return (double)categoryIndex;
+        return (double)value;
     }
 
 }
