@@ -293,6 +293,6 @@ internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCal
 
   private static double ToDouble(byte value)
   {
-    return (double) value;
+    return value;
   }
 }

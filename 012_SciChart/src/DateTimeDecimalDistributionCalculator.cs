@@ -452,6 +452,6 @@ internal sealed class DateTimeDecimalDistributionCalculator : BaseDataDistributi
     private static double ToDouble(DateTime value)
     {
         // Spacing arithmetic uses raw ticks, each 100 ns, converted to double.
-        return (double)value.Ticks;
+        return value.Ticks;
     }
 }

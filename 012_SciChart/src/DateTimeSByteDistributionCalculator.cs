@@ -438,6 +438,6 @@ internal sealed class DateTimeSByteDistributionCalculator :
     /// <returns>The ticks of the DateTime</returns>
     private static double ToDouble(DateTime value)
     {
-        return (double)value.Ticks;
+        return value.Ticks;
     }
 }

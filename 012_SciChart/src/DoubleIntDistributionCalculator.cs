@@ -383,6 +383,6 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
 
     private static double Cast(double x)
     {
-        return (double)x;
+        return x;
     }
 }

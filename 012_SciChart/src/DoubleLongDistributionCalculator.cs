@@ -388,6 +388,6 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
 
     private static double Cast_double_X(double doubleValue)
     {
-        return (double)doubleValue;
+        return doubleValue;
     }
 }

@@ -290,5 +290,5 @@ internal sealed class DoubleULongDistributionCalculator : BaseDataDistributionCa
     this.MinXSpacing = double.MaxValue;
   }
 
-  private static double ToDouble(double value) => (double) value;
+  private static double ToDouble(double value) => value;
 }

@@ -399,6 +399,6 @@ internal sealed class DoubleUShortDistributionCalculator : BaseDataDistributionC
 
     private static double ToDouble(double val)
     {
-        return (double) val;
+        return val;
     }
 }

@@ -339,6 +339,6 @@ internal sealed class IntDoubleDistributionCalculator : BaseDataDistributionCalc
 
 	private static double ToDouble(int value)
 	{
-		return (double)value;
+		return value;
 	}
 }

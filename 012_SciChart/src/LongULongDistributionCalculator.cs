@@ -373,6 +373,6 @@ internal sealed class LongULongDistributionCalculator : BaseDataDistributionCalc
 
     private static double ToDouble(long value)
     {
-        return (double)value;
+        return value;
     }
 }

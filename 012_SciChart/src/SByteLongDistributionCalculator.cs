@@ -397,6 +397,6 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
 
     private static double ToDouble(sbyte value)
     {
-        return (double)value;
+        return value;
     }
 }

@@ -459,6 +459,6 @@ internal sealed class SByteShortDistributionCalculator : BaseDataDistributionCal
     private static double ToDouble(sbyte value)
     {
         // The widening is exact, since every sbyte fits in a double.
-        return (double)value;
+        return value;
     }
 }

@@ -445,6 +445,6 @@ internal sealed class ShortSByteDistributionCalculator : BaseDataDistributionCal
 
     private static double ToDouble(Int16 input)
     {
-        return (double)input;
+        return input;
     }
 }

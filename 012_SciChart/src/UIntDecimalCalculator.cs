@@ -333,6 +333,6 @@ internal sealed class UIntDecimalCalculator : BaseDataDistributionCalculator<uin
 
     private static double AsDouble(uint arg)
     {
-        return (double)arg;            
+        return arg;            
     }
 }

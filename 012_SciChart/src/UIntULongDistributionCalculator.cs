@@ -358,7 +358,7 @@ internal sealed class UIntULongDistributionCalculator : BaseDataDistributionCalc
 
     private static double ToDouble(uint value)
     {
-        return (double)value;
+        return value;
     }
 
 }

@@ -361,6 +361,6 @@ internal sealed class ULongByteDistributionCalculator : BaseDataDistributionCalc
 
     private static double ConvertX(ulong value)
     {
-        return (double)value;
+        return value;
     }
 }

@@ -302,7 +302,7 @@ internal sealed class UShortUIntDistributionCalculator : BaseDataDistributionCal
 
     private static double ConvertToDouble(ushort x)
     {
-        return (double)x;
+        return x;
     }
 
     #endregion

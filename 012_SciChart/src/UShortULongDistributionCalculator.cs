@@ -363,6 +363,6 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
 
     private static double ToDouble(ushort value)
     {
-        return (double)value;
+        return value;
     }
 }

@@ -381,7 +381,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
     /// </summary>
     private static double ConvertToDouble(ulong value)
     {
-        return (double)value;
+        return value;
     }
 
     #endregion
