@@ -188,17 +188,17 @@ internal class ContourTracer
                 break;
         }
         // Only saddles get the detailed type, which the caller uses to emit the second segment.
-        var overIsoLineSegment = isSaddle ? new SaddleContourSegment() : new ContourSegment();
-        overIsoLineSegment.AnchorPoint = GetEdgePoint(start, column, row, level, current, nextColumn, diagonal, nextRow);
-        overIsoLineSegment.TargetPoint = GetEdgePoint(end, column, row, level, current, nextColumn, diagonal, nextRow);
+        var segment = isSaddle ? new SaddleContourSegment() : new ContourSegment();
+        segment.AnchorPoint = GetEdgePoint(start, column, row, level, current, nextColumn, diagonal, nextRow);
+        segment.TargetPoint = GetEdgePoint(end, column, row, level, current, nextColumn, diagonal, nextRow);
         if (isSaddle)
         {
-            var temp = (SaddleContourSegment) overIsoLineSegment;
-            temp.StartPoint = GetEdgePoint(secondStart, column, row, level, current, nextColumn, diagonal, nextRow);
-            temp.EndPoint = GetEdgePoint(secondEnd, column, row, level, current, nextColumn, diagonal, nextRow);
+            var saddle = (SaddleContourSegment) segment;
+            saddle.StartPoint = GetEdgePoint(secondStart, column, row, level, current, nextColumn, diagonal, nextRow);
+            saddle.EndPoint = GetEdgePoint(secondEnd, column, row, level, current, nextColumn, diagonal, nextRow);
         }
 
-        return overIsoLineSegment;
+        return segment;
     }
 
     private Point GetEdgePoint(EdgeSide side, int column, int row, double level, double current, double nextColumn,
@@ -256,94 +256,94 @@ internal class ContourTracer
     /// </summary>
     private IEnumerable<IEnumerable<ContourSegment>> LinkSegments(IEnumerable<ContourSegment> segments)
     {
-        var enumerable = new List<LinkedList<ContourSegment>>();
-        foreach (var overIsoLineSegment in segments)
+        var chains = new List<LinkedList<ContourSegment>>();
+        foreach (var segment in segments)
         {
-            var flag = false;
-            foreach (var linkedList in enumerable)
+            var linked = false;
+            foreach (var chain in chains)
             {
-                if (linkedList.First.Value.AnchorPoint.Equals(overIsoLineSegment.AnchorPoint))
+                if (chain.First.Value.AnchorPoint.Equals(segment.AnchorPoint))
                 {
                     // The shared point is already present on the neighbour, so it is marked here
                     // to avoid emitting it twice.
-                    overIsoLineSegment.AnchorPoint = _usedPoint;
-                    linkedList.AddFirst(overIsoLineSegment);
-                    flag = true;
+                    segment.AnchorPoint = _usedPoint;
+                    chain.AddFirst(segment);
+                    linked = true;
                     break;
                 }
 
-                if (linkedList.First.Value.AnchorPoint.Equals(overIsoLineSegment.TargetPoint))
+                if (chain.First.Value.AnchorPoint.Equals(segment.TargetPoint))
                 {
-                    overIsoLineSegment.TargetPoint = _usedPoint;
-                    linkedList.AddFirst(overIsoLineSegment);
-                    flag = true;
+                    segment.TargetPoint = _usedPoint;
+                    chain.AddFirst(segment);
+                    linked = true;
                     break;
                 }
 
-                if (linkedList.First.Value.TargetPoint.Equals(overIsoLineSegment.AnchorPoint))
+                if (chain.First.Value.TargetPoint.Equals(segment.AnchorPoint))
                 {
                     // The chain's head is flipped so that its shared point becomes its target,
                     // keeping the head's outer point at the front.
-                    var anchorPoint = linkedList.First.Value.AnchorPoint;
-                    linkedList.First.Value.AnchorPoint = linkedList.First.Value.TargetPoint;
-                    linkedList.First.Value.TargetPoint = anchorPoint;
-                    flag = true;
-                    linkedList.AddFirst(overIsoLineSegment);
-                    overIsoLineSegment.AnchorPoint = _usedPoint;
+                    var anchorPoint = chain.First.Value.AnchorPoint;
+                    chain.First.Value.AnchorPoint = chain.First.Value.TargetPoint;
+                    chain.First.Value.TargetPoint = anchorPoint;
+                    linked = true;
+                    chain.AddFirst(segment);
+                    segment.AnchorPoint = _usedPoint;
                     break;
                 }
 
-                if (linkedList.First.Value.TargetPoint.Equals(overIsoLineSegment.TargetPoint))
+                if (chain.First.Value.TargetPoint.Equals(segment.TargetPoint))
                 {
-                    var anchorPoint2 = linkedList.First.Value.AnchorPoint;
-                    linkedList.First.Value.AnchorPoint = linkedList.First.Value.TargetPoint;
-                    linkedList.First.Value.TargetPoint = anchorPoint2;
-                    flag = true;
-                    linkedList.AddFirst(overIsoLineSegment);
-                    overIsoLineSegment.TargetPoint = _usedPoint;
+                    var anchorPoint = chain.First.Value.AnchorPoint;
+                    chain.First.Value.AnchorPoint = chain.First.Value.TargetPoint;
+                    chain.First.Value.TargetPoint = anchorPoint;
+                    linked = true;
+                    chain.AddFirst(segment);
+                    segment.TargetPoint = _usedPoint;
                     break;
                 }
 
-                if (linkedList.Last.Value.AnchorPoint.Equals(overIsoLineSegment.AnchorPoint))
+                if (chain.Last.Value.AnchorPoint.Equals(segment.AnchorPoint))
                 {
-                    overIsoLineSegment.AnchorPoint = _usedPoint;
-                    linkedList.AddLast(overIsoLineSegment);
-                    flag = true;
+                    segment.AnchorPoint = _usedPoint;
+                    chain.AddLast(segment);
+                    linked = true;
                     break;
                 }
 
-                if (linkedList.Last.Value.AnchorPoint.Equals(overIsoLineSegment.TargetPoint))
+                if (chain.Last.Value.AnchorPoint.Equals(segment.TargetPoint))
                 {
-                    overIsoLineSegment.TargetPoint = _usedPoint;
-                    linkedList.AddLast(overIsoLineSegment);
-                    flag = true;
+                    segment.TargetPoint = _usedPoint;
+                    chain.AddLast(segment);
+                    linked = true;
                     break;
                 }
 
-                if (linkedList.Last.Value.TargetPoint.Equals(overIsoLineSegment.AnchorPoint))
+                if (chain.Last.Value.TargetPoint.Equals(segment.AnchorPoint))
                 {
-                    overIsoLineSegment.AnchorPoint = _usedPoint;
-                    linkedList.AddLast(overIsoLineSegment);
-                    flag = true;
+                    segment.AnchorPoint = _usedPoint;
+                    chain.AddLast(segment);
+                    linked = true;
                     break;
                 }
 
-                if (linkedList.Last.Value.TargetPoint.Equals(overIsoLineSegment.TargetPoint))
+                if (chain.Last.Value.TargetPoint.Equals(segment.TargetPoint))
                 {
-                    overIsoLineSegment.TargetPoint = _usedPoint;
-                    linkedList.AddLast(overIsoLineSegment);
-                    flag = true;
+                    segment.TargetPoint = _usedPoint;
+                    chain.AddLast(segment);
+                    linked = true;
                     break;
                 }
             }
 
-            if (flag) continue;
-            var linkedList2 = new LinkedList<ContourSegment>();
-            linkedList2.AddFirst(overIsoLineSegment);
-            enumerable.Add(linkedList2);
+            if (linked) continue;
+            var newChain = new LinkedList<ContourSegment>();
+            newChain.AddFirst(segment);
+            chains.Add(newChain);
         }
 
-        return enumerable;
+        return chains;
     }
 
     private IEnumerable<IEnumerable<ContourSegment>> JoinSortedSegments(IEnumerable<ContourSegment> segments)
@@ -351,9 +351,9 @@ internal class ContourTracer
         var list = new List<ContourSegment>();
         foreach (var item in segments)
             list.Add(item);
-        var list2 = BuildChains(list);
-        MarkSharedEndpoints(list2);
-        return list2;
+        var chains = BuildChains(list);
+        MarkSharedEndpoints(chains);
+        return chains;
     }
 
     /// <summary>
@@ -362,14 +362,14 @@ internal class ContourTracer
     /// </summary>
     private void MarkSharedEndpoints(IEnumerable<IEnumerable<ContourSegment>> chains)
     {
-        foreach (var enumerable in chains)
+        foreach (var chain in chains)
         {
             ContourSegment current = null;
-            var last = enumerable.Last();
-            foreach (var overIsoLineSegment in enumerable)
+            var last = chain.Last();
+            foreach (var segment in chain)
             {
                 var previous = current;
-                current = overIsoLineSegment;
+                current = segment;
                 if (previous == null)
                     continue;
                 if (current.Equals(last))
@@ -416,33 +416,33 @@ internal class ContourTracer
         if (segments.Count == 0)
             return result;
 
-        var list = new List<Tuple<Point, int>>();
+        var endpoints = new List<Tuple<Point, int>>();
         for (var i = 0; i < segments.Count; i++)
         {
-            list.Add(new Tuple<Point, int>(segments[i].AnchorPoint, i));
-            list.Add(new Tuple<Point, int>(segments[i].TargetPoint, i));
+            endpoints.Add(new Tuple<Point, int>(segments[i].AnchorPoint, i));
+            endpoints.Add(new Tuple<Point, int>(segments[i].TargetPoint, i));
         }
 
-        var source = from tp in list
+        var source = from tp in endpoints
             orderby tp.Item1.X, tp.Item1.Y
             select tp;
-        var list2 = source.ToList();
-        var list3 = new List<LinkedList<int>>();
-        for (var j = 0; j < list2.Count - 1; j++)
+        var sortedEndpoints = source.ToList();
+        var indexChains = new List<LinkedList<int>>();
+        for (var j = 0; j < sortedEndpoints.Count - 1; j++)
         {
-            var point = list2[j].Item1;
-            if (!point.Equals(list2[j + 1].Item1))
+            var point = sortedEndpoints[j].Item1;
+            if (!point.Equals(sortedEndpoints[j + 1].Item1))
                 continue;
-            var item = list2[j].Item2;
-            var item2 = list2[j + 1].Item2;
-            var chainA = list3.FirstOrDefault(c => c.First.Value == item || c.Last.Value == item);
-            var chainB = list3.FirstOrDefault(c => c.First.Value == item2 || c.Last.Value == item2);
+            var indexA = sortedEndpoints[j].Item2;
+            var indexB = sortedEndpoints[j + 1].Item2;
+            var chainA = indexChains.FirstOrDefault(c => c.First.Value == indexA || c.Last.Value == indexA);
+            var chainB = indexChains.FirstOrDefault(c => c.First.Value == indexB || c.Last.Value == indexB);
             if (chainA != null && chainB != null)
             {
                 if (chainA != chainB)
                 {
-                    MergeChains(chainA, item, chainB, item2);
-                    list3.Remove(chainB);
+                    MergeChains(chainA, indexA, chainB, indexB);
+                    indexChains.Remove(chainB);
                 }
 
                 j++;
@@ -452,26 +452,26 @@ internal class ContourTracer
             var chain = chainA ?? chainB;
             if (chain == null)
             {
-                var linkedList2 = new LinkedList<int>();
-                linkedList2.AddFirst(item);
-                linkedList2.AddLast(item2);
-                list3.Add(linkedList2);
+                var newChain = new LinkedList<int>();
+                newChain.AddFirst(indexA);
+                newChain.AddLast(indexB);
+                indexChains.Add(newChain);
             }
-            else if (chain.First.Value == item)
-                chain.AddFirst(item2);
-            else if (chain.First.Value == item2)
-                chain.AddFirst(item);
-            else if (chain.Last.Value == item)
-                chain.AddLast(item2);
+            else if (chain.First.Value == indexA)
+                chain.AddFirst(indexB);
+            else if (chain.First.Value == indexB)
+                chain.AddFirst(indexA);
+            else if (chain.Last.Value == indexA)
+                chain.AddLast(indexB);
             else
-                chain.AddLast(item);
+                chain.AddLast(indexA);
 
             // Skips the second point of the pair just consumed, so a point is never paired twice.
             j++;
         }
 
         var inChain = new bool[segments.Count];
-        foreach (var index in list3.SelectMany(c => c))
+        foreach (var index in indexChains.SelectMany(c => c))
             inChain[index] = true;
         for (var n = 0; n < segments.Count; n++)
         {
@@ -479,15 +479,15 @@ internal class ContourTracer
                 continue;
             var single = new LinkedList<int>();
             single.AddFirst(n);
-            list3.Add(single);
+            indexChains.Add(single);
         }
 
-        var num = 0;
-        foreach (var linkedList3 in list3)
+        var chainIndex = 0;
+        foreach (var indexChain in indexChains)
         {
             result.Add(new List<ContourSegment>());
             ContourSegment current = null;
-            foreach (var index in linkedList3)
+            foreach (var index in indexChain)
             {
                 var previous = current;
                 current = segments[index];
@@ -514,10 +514,10 @@ internal class ContourTracer
                 if (current.AnchorPoint.Equals(_usedPoint) && current.TargetPoint.Equals(_usedPoint))
                     continue;
 
-                result[num].Add(current);
+                result[chainIndex].Add(current);
             }
 
-            num++;
+            chainIndex++;
         }
 
         // Joins neighbouring chains whose ends touch, reversing one when needed, and restarts
