@@ -131,17 +131,17 @@ internal class BrushEqualityComparer : IEqualityComparer<Brush>
     private bool ComapreGradientStops(GradientStopCollection items, GradientStopCollection other)
     {
         // Stays true while every compared stop matches
-        var flag = true;
+        var stopsMatch = true;
 
         // Counts were checked by the callers, so indexing the second collection cannot run past
         // its end; the loop stops at the first mismatch.
-        for (var i = 0; flag && i < items.Count; i++)
+        for (var i = 0; stopsMatch && i < items.Count; i++)
         {
-            flag &= (items[i].Color == other[i].Color) &&
+            stopsMatch &= (items[i].Color == other[i].Color) &&
                     Math.Abs(items[i].Offset - other[i].Offset) < double.Epsilon;
         }
 
-        return flag;
+        return stopsMatch;
     }
 
     /// <summary>
@@ -150,13 +150,13 @@ internal class BrushEqualityComparer : IEqualityComparer<Brush>
     /// </summary>
     public int GetHashCode(Brush obj)
     {
-        var num = obj.GetType().GetHashCode();
+        var hashCode = obj.GetType().GetHashCode();
         // Throws if either transform is null.
-        num = (num * 397) ^ (obj.RelativeTransform.GetHashCode());
-        num = (num * 397) ^ (obj.Transform.GetHashCode());
-        num = (num * 397) ^ (obj.CanFreeze.GetHashCode());
-        num = (num * 397) ^ (obj.IsFrozen.GetHashCode());
-        num = (num * 397) ^ (obj.Opacity.GetHashCode());
-        return num;
+        hashCode = (hashCode * 397) ^ (obj.RelativeTransform.GetHashCode());
+        hashCode = (hashCode * 397) ^ (obj.Transform.GetHashCode());
+        hashCode = (hashCode * 397) ^ (obj.CanFreeze.GetHashCode());
+        hashCode = (hashCode * 397) ^ (obj.IsFrozen.GetHashCode());
+        hashCode = (hashCode * 397) ^ (obj.Opacity.GetHashCode());
+        return hashCode;
     }
 }
