@@ -345,19 +345,19 @@ internal sealed class HuffmanEncoder {
 	}
 
 	internal static HuffmanNode BuildTree(CodeEntry[] codes) {
-		SymbolEntry[] array = new SymbolEntry[codes.Length];
-		int num = 0;
+		SymbolEntry[] entries = new SymbolEntry[codes.Length];
+		int count = 0;
 		for (int i = 0; i < codes.Length; i++) {
 			if (codes[i].Length <= 0) {
 				continue;
 			}
-			array[num++] = new SymbolEntry
+			entries[count++] = new SymbolEntry
 			{
 				Symbol = codes[i],
 				Index = (ushort)i
 			};
 		}
-		return BuildNode(array, num, 0, 0);
+		return BuildNode(entries, count, 0, 0);
 	}
 
 	/// <summary>
