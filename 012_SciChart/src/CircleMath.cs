@@ -10,8 +10,8 @@ internal static class CircleMath
     {
         // Circumference divided by chord length, e.g. radius 100 and chord 10 give round(62.83) =
         // 63, then clamped to [minimum, maximum].
-        int num = (int)Math.Round(Math.PI * 2.0 * radius / chordLength);
-        return Math.Max(minimum, Math.Min(maximum, num));
+        int pointCount = (int)Math.Round(Math.PI * 2.0 * radius / chordLength);
+        return Math.Max(minimum, Math.Min(maximum, pointCount));
     }
 
     /// <summary> Returns the cached point on the unit circle centered at (0, 0) for 'currentIteration' of a circle split into 'numberOfSegmentsInCircle' segments </summary>
@@ -35,7 +35,7 @@ internal static class CircleMath
         double n;
         while (count < cachedNoOfPoints)
         {
-            n = Math.PI * 2.0 * (double)count / (double)cachedNoOfPoints;
+            n = Math.PI * 2.0 * count / cachedNoOfPoints;
             cachedCirclePoints[count] = new Point(Math.Cos(n), Math.Sin(n));
             ++count;
         }
