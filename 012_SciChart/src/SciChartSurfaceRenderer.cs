@@ -121,10 +121,10 @@ internal sealed class SciChartSurfaceRenderer : ISciChartRenderer
 					axis.Clear();
 				});
 			}
-			IVxRenderContext vxContext2 = renderContext as IVxRenderContext;
-			if (vxContext2 != null)
+			IVxRenderContext vxContext = renderContext as IVxRenderContext;
+			if (vxContext != null)
 			{
-				vxContext2.BeginFrame();
+				vxContext.BeginFrame();
 			}
 			if (renderContext != null)
 			{
@@ -240,8 +240,8 @@ internal sealed class SciChartSurfaceRenderer : ISciChartRenderer
 			using (IUpdateSuspender suspender = axis.SuspendUpdates())
 			{
 				suspender.ResumeTargetOnDispose = false;
-				IRange range2 = sciChart.ViewportManager.CalculateNewXAxisRange(axis);
-				TryAddZoomHistoryToSource(axis, range2, sciChart.ZoomHistoryManager);
+				IRange range = sciChart.ViewportManager.CalculateNewXAxisRange(axis);
+				TryAddZoomHistoryToSource(axis, range, sciChart.ZoomHistoryManager);
 			}
 		});
 	}
@@ -322,8 +322,8 @@ internal sealed class SciChartSurfaceRenderer : ISciChartRenderer
 		}
 		IAxis xAxis = xAxes.GetAxisById(renderableSeries.XAxisId, allowDefaultAxis: true);
 		xAxis.AssertDataType(dataSeries.XType);
-		IRange visibleRange2 = xAxis.VisibleRange;
-		indicesRange = renderableSeries.GetIndicesRange(visibleRange2);
+		IRange visibleRange = xAxis.VisibleRange;
+		indicesRange = renderableSeries.GetIndicesRange(visibleRange);
 		if (indicesRange == null || !indicesRange.IsDefined)
 		{
 			return;
@@ -336,7 +336,7 @@ internal sealed class SciChartSurfaceRenderer : ISciChartRenderer
 		resamplingParams.ViewportWidth = (int)maxWidth;
 		resamplingParams.IsCategoryData = xAxis is ICategoryAxis;
 		resamplingParams.IsXAxisAutoRanged = xAxis.AutoRange == AutoRange.Always;
-		resamplingParams.VisibleRange = visibleRange2;
+		resamplingParams.VisibleRange = visibleRange;
 		AxisCore axisCore = xAxis as AxisCore;
 		resamplingParams.IsAnimationChange = (axisCore != null && axisCore.IsAnimating);
 		resamplingParams.ResamplingMode = renderableSeries.ResamplingMode;
