@@ -34,9 +34,9 @@ where TX : IComparable
             var actualList = _originalDataSeries.YValues.ToUncheckedList();
             // This is the start of the window that ends at i. It is negative for the first
             // _maxDataPointsCount - 1 points: with a window of 5, i = 2 gives -2.
-            var actualCount = i - _maxDataPointsCount + 1;
+            var windowStart = i - _maxDataPointsCount + 1;
             var actualSize = _maxDataPointsCount;
-            var filteredYValue = MovingAverageCalculator.Average(actualList, actualCount, actualSize);
+            var filteredYValue = MovingAverageCalculator.Average(actualList, windowStart, actualSize);
             _filteredDataSeries.Append(_originalDataSeries.XValues[i], filteredYValue, _originalDataSeries.Metadata?[i]);
         }
     }
@@ -48,9 +48,9 @@ where TX : IComparable
         for (var i = originalStartIndex; i < _originalDataSeries.Count && i < originalStartIndex + _maxDataPointsCount; ++i)
         {
             var actualList = _originalDataSeries.YValues.ToUncheckedList();
-            var actualCount = i - _maxDataPointsCount + 1;
+            var windowStart = i - _maxDataPointsCount + 1;
             var actualSize = _maxDataPointsCount;
-            var filteredYValue = MovingAverageCalculator.Average(actualList, actualCount, actualSize);
+            var filteredYValue = MovingAverageCalculator.Average(actualList, windowStart, actualSize);
             _filteredDataSeries.Update(i, filteredYValue, _originalDataSeries.Metadata?[i]);
         }
     }
@@ -60,9 +60,9 @@ where TX : IComparable
         for (var i = originalStartIndex; i < _originalDataSeries.Count; ++i)
         {
             var actualList = _originalDataSeries.YValues.ToUncheckedList();
-            var actualCount = i - _maxDataPointsCount + 1;
+            var windowStart = i - _maxDataPointsCount + 1;
             var actualSize = _maxDataPointsCount;
-            var filteredYValue = MovingAverageCalculator.Average(actualList, actualCount, actualSize);
+            var filteredYValue = MovingAverageCalculator.Average(actualList, windowStart, actualSize);
             // Positions inside the inserted range are new and are inserted. Later positions
             // already exist and are recomputed, since their windows now hold different values.
             if (i - originalStartIndex < changedItemsCount)
@@ -89,9 +89,9 @@ where TX : IComparable
             else
             {
                 var actualList = _originalDataSeries.YValues.ToUncheckedList();
-                var actualCount2 = i - changedItemsCount - _maxDataPointsCount + 1;
+                var windowStart = i - changedItemsCount - _maxDataPointsCount + 1;
                 var actualSize = _maxDataPointsCount;
-                var filteredYValue = MovingAverageCalculator.Average(actualList, actualCount2, actualSize);
+                var filteredYValue = MovingAverageCalculator.Average(actualList, windowStart, actualSize);
                 _filteredDataSeries.Update(i - changedItemsCount, filteredYValue, _originalDataSeries.Metadata?[i - changedItemsCount]);
             }
         }
