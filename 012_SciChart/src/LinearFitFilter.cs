@@ -44,12 +44,12 @@ internal class LinearFitFilter<T> : FilterBase where T : IComparable
 
         // Least-squares slope numerator n*Σxy - Σx*Σy; for points (0,1),(1,3) this is 2*3 - 1*4 =
         // 2.
-        double temp = (sumXY * _source.Count - (sumX * sumY));
+        double numerator = (sumXY * _source.Count - (sumX * sumY));
         // Denominator n*Σx² - (Σx)²; for x = 0,1 this is 2*1 - 1 = 1, so the slope is 2 and the
         // intercept (4 - 2*1)/2 = 1. With fewer than two points it is zero and the fit becomes
         // NaN.
-        double temp1 = (sumX2 * _source.Count - (Math.Pow(sumX, 2)));
-        Slope = temp / temp1;
+        double denominator = (sumX2 * _source.Count - (Math.Pow(sumX, 2)));
+        Slope = numerator / denominator;
         // Intercept is the mean of y minus slope times the mean of x.
         Intercept = (sumY - Slope * sumX) / _source.Count;
         var newYs = new List<T>();
