@@ -19,7 +19,7 @@ internal class LineCreator : LineBuilderBase
 
     public Line CreateLine(Point point, bool isXAxis)
     {
-        IStrategyManager sm = null;
+        IStrategyManager strategyManager = null;
         ITransformationStrategy strategy = null;
         Point point0 = new Point();
         Point point1 = new Point();
@@ -35,8 +35,8 @@ internal class LineCreator : LineBuilderBase
 
         line = new Line();
 
-        sm = _parentModifier.Services.GetService<IStrategyManager>();
-        strategy = sm.GetTransformationStrategy();
+        strategyManager = _parentModifier.Services.GetService<IStrategyManager>();
+        strategy = strategyManager.GetTransformationStrategy();
         point0 = strategy.Transform(point);
 
         // The endpoints are taken at 0 and the viewport height (X axis) or width (Y axis) in
