@@ -133,15 +133,15 @@ internal static class WeekTickGenerator
         return result;
     }
 
-    private static IList<double> GetValuesOfEqualDistance(IDiscontinuousDateTimeCalendar calendar, IRange visibleRange, DateTime val1, DateTime val2, int labelInterval)
+    private static IList<double> GetValuesOfEqualDistance(IDiscontinuousDateTimeCalendar calendar, IRange visibleRange, DateTime next, DateTime current, int labelInterval)
     {
-        var secondsRange = calendar.GetDiffBetweenValues(DateTime.MinValue, val1, true) - calendar.GetDiffBetweenValues(DateTime.MinValue, val2, true);
+        var secondsRange = calendar.GetDiffBetweenValues(DateTime.MinValue, next, true) - calendar.GetDiffBetweenValues(DateTime.MinValue, current, true);
         double stepSecondsCount = secondsRange / labelInterval;
         var result = new List<double>();
         
         for (int i = 0; i < labelInterval; i++)
         {
-            var val = calendar.GetValueByOffset(val2, stepSecondsCount * i);
+            var val = calendar.GetValueByOffset(current, stepSecondsCount * i);
 
             if (val >= visibleRange.Min.ToDateTime() && visibleRange.Max.ToDateTime() >= val)
             {
