@@ -61,11 +61,11 @@ internal class ParallelAxisAdapter<TItem, TValue> : IParallelCoordinateAxisWrapp
         ITickProvider tickProvider = this.dataItem.TickProvider;
         if (tickProvider != null)
             this.axis.TickProvider = tickProvider;
-        IParallelAxis obj = this.axis as IParallelAxis;
-        if (obj != null)
+        IParallelAxis parallelAxis = this.axis as IParallelAxis;
+        if (parallelAxis != null)
         {
-            obj.AxisIndex = this.axisIndex;
-            obj.AxisLabel = this.dataItem.Title;
+            parallelAxis.AxisIndex = this.axisIndex;
+            parallelAxis.AxisLabel = this.dataItem.Title;
         }
         // The axis stays hidden until the first render places it, so it never shows at a default
         // position.
