@@ -294,12 +294,12 @@ internal sealed class HuffmanEncoder {
 	}
 
 	internal static CodeEntry[] CreateCodeArray(int[] lengths) {
-		CodeEntry[] array = new CodeEntry[lengths.Length];
+		CodeEntry[] codes = new CodeEntry[lengths.Length];
 		for (int i = 0; i < lengths.Length; i++) {
-			array[i].Length = lengths[i];
+			codes[i].Length = lengths[i];
 		}
-		AssignCanonicalCodes(array);
-		return array;
+		AssignCanonicalCodes(codes);
+		return codes;
 	}
 
 	/// <summary>
