@@ -107,30 +107,30 @@ internal sealed class DateTimeFloatDistributionCalculator : BaseDataDistribution
             // Gap between the last point that was already present and the first new one, in ticks;
             // checked against the expected spacing so that a jump at the join clears the evenly
             // spaced flag.
-            var diff9 = ToDouble(xValues[updateFromIndex]) - prevX;
+            var diff = ToDouble(xValues[updateFromIndex]) - prevX;
 
             // With two points or fewer there is no earlier spacing to compare against, so only a
             // zero gap (a duplicate timestamp) counts as uneven.
             if (xValuesCount > 2)
             {
-                var thirdOrEvenToEndSpacingNotEqualToExpected = Math.Abs(diff9 - _expectedSpacing) > tolerance;
+                var thirdOrEvenToEndSpacingNotEqualToExpected = Math.Abs(diff - _expectedSpacing) > tolerance;
 
                 if (thirdOrEvenToEndSpacingNotEqualToExpected)
                 {
                     this.DataIsEvenlySpaced = false;
                 }
             }
-            else if (diff9 == 0)
+            else if (diff == 0)
             {
                 this.DataIsEvenlySpaced = false;
             }
 
             // While the series is still even, the join gap becomes the new expected spacing; once
             // it is uneven, the last good spacing is kept.
-            _expectedSpacing = this.DataIsEvenlySpaced ? diff9 : _expectedSpacing;
+            _expectedSpacing = this.DataIsEvenlySpaced ? diff : _expectedSpacing;
 
             // Zero gaps never lower MinXSpacing, so duplicate timestamps cannot make it zero.
-            this.MinXSpacing = diff9 < this.MinXSpacing && diff9 != 0 ? diff9 : this.MinXSpacing;
+            this.MinXSpacing = diff < this.MinXSpacing && diff != 0 ? diff : this.MinXSpacing;
         }
 
         // When the whole series was just appended there is no join gap, so the spacing measured
@@ -229,25 +229,25 @@ internal sealed class DateTimeFloatDistributionCalculator : BaseDataDistribution
         {
             var prevX = ToDouble(xValues[indexWhereInserted - 1]);
 
-            var diff3 = ToDouble(xValues[indexWhereInserted]) - prevX;
+            var diff = ToDouble(xValues[indexWhereInserted]) - prevX;
 
             if (xValuesCount > 2)
             {
-                var thirdOrEvenToEndSpacingNotEqualToExpected = Math.Abs(diff3 - _expectedSpacing) > tolerance;
+                var thirdOrEvenToEndSpacingNotEqualToExpected = Math.Abs(diff - _expectedSpacing) > tolerance;
 
                 if (thirdOrEvenToEndSpacingNotEqualToExpected)
                 {
                     this.DataIsEvenlySpaced = false;
                 }
             }
-            else if (diff3 == 0)
+            else if (diff == 0)
             {
                 this.DataIsEvenlySpaced = false;
             }
 
-            _expectedSpacing = this.DataIsEvenlySpaced ? diff3 : _expectedSpacing;
+            _expectedSpacing = this.DataIsEvenlySpaced ? diff : _expectedSpacing;
 
-            this.MinXSpacing = diff3 < this.MinXSpacing && diff3 != 0 ? diff3 : this.MinXSpacing;
+            this.MinXSpacing = diff < this.MinXSpacing && diff != 0 ? diff : this.MinXSpacing;
         }
 
         // Gap between the last inserted point and the point after it; this applies only when the

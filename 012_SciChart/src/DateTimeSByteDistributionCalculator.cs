@@ -202,12 +202,12 @@ internal sealed class DateTimeSByteDistributionCalculator :
 
         double thresholdValue = _lastUnitValue * UniformSpacingThreshold;
 
-        var inserted2 = insertedCount == 1 ||
+        var evenlySpaced = insertedCount == 1 ||
                        xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, thresholdValue, out minXSpacing);
 
         if (insertedCount > 1) MinXSpacing = minXSpacing < MinXSpacing ? minXSpacing : MinXSpacing;
 
-        if (inserted2 == false)
+        if (evenlySpaced == false)
         {
             XIsEvenlySpaced = false;
         }

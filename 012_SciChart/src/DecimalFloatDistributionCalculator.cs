@@ -135,20 +135,20 @@ internal sealed class DecimalFloatDistributionCalculator : BaseDataDistributionC
         if (endIndex < xValuesCount - 1)
         {
             double next = ConvertXValueToDouble(xList[endIndex]);
-            double dif2 = ConvertXValueToDouble(xList[endIndex + 1]) - next;
+            double dif = ConvertXValueToDouble(xList[endIndex + 1]) - next;
 
             if (xValuesCount > 2)
             {
-                if (Math.Abs(dif2 - m_dataXSpacing) > spacingDelta)
+                if (Math.Abs(dif - m_dataXSpacing) > spacingDelta)
                     EvenlySpaced = false;
             }
-            else if (dif2 == 0)
+            else if (dif == 0)
             {
                 EvenlySpaced = false;
             }
 
-            m_dataXSpacing = EvenlySpaced ? dif2 : m_dataXSpacing;
-            MinXSpacing = dif2 < MinXSpacing && dif2 != 0 ? dif2 : MinXSpacing;
+            m_dataXSpacing = EvenlySpaced ? dif : m_dataXSpacing;
+            MinXSpacing = dif < MinXSpacing && dif != 0 ? dif : MinXSpacing;
         }
 
         // If the range covers the whole series, use the spacing computed for the range

@@ -282,10 +282,10 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var arr = yValues.ItemsArray;
-            var mm = ValueScanner.ScanFlags<uint>(arr, start, count);
+            var flags = ValueScanner.ScanFlags<uint>(arr, start, count);
 
-            DataContainsNaN = mm.ContainsNaN;
-            DataContainsBoundaryValues = mm.ContainsBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -327,9 +327,9 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
             var arr = yValues.ItemsArray;
-            var mm = ValueScanner.ScanFlags<uint>(arr, 0, yValues.Count);
-            DataContainsNaN = mm.ContainsNaN;
-            DataContainsBoundaryValues = mm.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<uint>(arr, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -386,9 +386,9 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             var arr = yValues.ItemsArray;
-            var mm = ValueScanner.ScanFlags<uint>(arr, 0, yValues.Count);
-            DataContainsNaN = mm.ContainsNaN;
-            DataContainsBoundaryValues = mm.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<uint>(arr, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
         }
         else if (this.DataContainsNaN)
         {

@@ -85,8 +85,8 @@ internal sealed class DoubleUIntDistributionCalculator : BaseDataDistributionCal
             var sorted = appendedCount == 1 || xValues.IsSortedAscending(startIndex, appendedCount);
             // The first appended X must not be smaller than the last existing X. Otherwise the
             // joined data is unsorted even if each part is sorted.
-            var orderbyX = pointCount <= 1 || startIndex <= 0 || xValues[startIndex] >= xValues[startIndex - 1];
-            this.DataIsSortedAscending = sorted && orderbyX;
+            var sortedAtJoin = pointCount <= 1 || startIndex <= 0 || xValues[startIndex] >= xValues[startIndex - 1];
+            this.DataIsSortedAscending = sorted && sortedAtJoin;
         }
 
         // This default of 1 is only a placeholder for a single point. The checks below only use it
@@ -302,9 +302,9 @@ internal sealed class DoubleUIntDistributionCalculator : BaseDataDistributionCal
             var sorted = insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount);
             // An insert must fit between both neighbours. The first inserted X must be at least
             // the previous X, and the last must be at most the following X.
-            var orderbyX = indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1];
-            var orderbyX2 = indexOfLastPoint >= xValues.Count - 1 || xValues[indexOfLastPoint] <= xValues[indexOfLastPoint + 1];
-            this.DataIsSortedAscending = sorted && orderbyX && orderbyX2;
+            var sortedAtStart = indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1];
+            var sortedAtEnd = indexOfLastPoint >= xValues.Count - 1 || xValues[indexOfLastPoint] <= xValues[indexOfLastPoint + 1];
+            this.DataIsSortedAscending = sorted && sortedAtStart && sortedAtEnd;
         }
 
         var minSpacingInThisAppend = 1D;

@@ -118,27 +118,27 @@ internal sealed class FloatByteSpacingCalculator : BaseDataDistributionCalculato
         if (index > 0)
         {
             var previousX = GetValue(xValues[index - 1]);
-            var xSpacing2 = GetValue(xValues[index]) - previousX;
+            var delta = GetValue(xValues[index]) - previousX;
             // With three or more points the gap to the previous point must match the recorded
             // spacing. With only two points there is no earlier spacing to compare against, so
             // only a zero gap counts as uneven.
             if (xValues.Count > 2)
             {
-                if (Math.Abs(xSpacing2 - _xSpacing) > tolerance)
+                if (Math.Abs(delta - _xSpacing) > tolerance)
                     DataIsEvenlySpaced = false;
             }
             else
             {
-                if (xSpacing2 == 0.0)
+                if (delta == 0.0)
                     DataIsEvenlySpaced = false;
             }
 
             // The recorded spacing only follows the new gap while the data is still evenly spaced,
             // so it keeps the last spacing that was known to be even.
-            _xSpacing = DataIsEvenlySpaced ? xSpacing2 : _xSpacing;
+            _xSpacing = DataIsEvenlySpaced ? delta : _xSpacing;
             // Zero gaps from duplicate x values are skipped, so the smallest spacing never drops
             // to zero.
-            MinXSpacing = xSpacing2 < MinXSpacing && xSpacing2 != 0 ? xSpacing2 : MinXSpacing;
+            MinXSpacing = delta < MinXSpacing && delta != 0 ? delta : MinXSpacing;
         }
 
         // appended to an empty list, take the spacing of the appended values
@@ -186,40 +186,40 @@ internal sealed class FloatByteSpacingCalculator : BaseDataDistributionCalculato
         if (index > 0)
         {
             var previousX = GetValue(xValues[index - 1]);
-            var xSpacing2 = GetValue(xValues[index]) - previousX;
+            var deltaBefore = GetValue(xValues[index]) - previousX;
             if (xValues.Count > 2)
             {
-                if (Math.Abs(xSpacing2 - _xSpacing) > tolerance)
+                if (Math.Abs(deltaBefore - _xSpacing) > tolerance)
                     DataIsEvenlySpaced = false;
             }
             else
             {
-                if (xSpacing2 == 0.0)
+                if (deltaBefore == 0.0)
                     DataIsEvenlySpaced = false;
             }
 
-            _xSpacing = DataIsEvenlySpaced ? xSpacing2 : _xSpacing;
-            MinXSpacing = xSpacing2 < MinXSpacing && xSpacing2 != 0 ? xSpacing2 : MinXSpacing;
+            _xSpacing = DataIsEvenlySpaced ? deltaBefore : _xSpacing;
+            MinXSpacing = deltaBefore < MinXSpacing && deltaBefore != 0 ? deltaBefore : MinXSpacing;
         }
 
         // This is the same as the above code for the next point
         if (lastIndex < xValues.Count - 1)
         {
             var lastX = GetValue(xValues[lastIndex]);
-            var xSpacing2 = GetValue(xValues[lastIndex + 1]) - lastX;
+            var deltaAfter = GetValue(xValues[lastIndex + 1]) - lastX;
             if (xValues.Count > 2)
             {
-                if (Math.Abs(xSpacing2 - _xSpacing) > tolerance)
+                if (Math.Abs(deltaAfter - _xSpacing) > tolerance)
                     DataIsEvenlySpaced = false;
             }
             else
             {
-                if (xSpacing2 == 0.0)
+                if (deltaAfter == 0.0)
                     DataIsEvenlySpaced = false;
             }
 
-            _xSpacing = DataIsEvenlySpaced ? xSpacing2 : _xSpacing;
-            MinXSpacing = xSpacing2 < MinXSpacing && xSpacing2 != 0 ? xSpacing2 : MinXSpacing;
+            _xSpacing = DataIsEvenlySpaced ? deltaAfter : _xSpacing;
+            MinXSpacing = deltaAfter < MinXSpacing && deltaAfter != 0 ? deltaAfter : MinXSpacing;
         }
 
         // the inserted values span the whole list, take their spacing

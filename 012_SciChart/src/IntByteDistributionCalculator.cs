@@ -260,9 +260,9 @@ internal sealed class IntByteDistributionCalculator : BaseDataDistributionCalcul
 		}
 		if (!DataContainsNaN && !DataContainsBoundaryValues)
 		{
-			RangeFlags rangeFlags2 = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-			DataContainsNaN = rangeFlags2.ContainsNaN;
-			DataContainsBoundaryValues = rangeFlags2.ContainsBoundaryValues;
+			RangeFlags rangeFlags = ValueScanner.ScanFlags<byte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
+			DataContainsNaN = rangeFlags.ContainsNaN;
+			DataContainsBoundaryValues = rangeFlags.ContainsBoundaryValues;
 			return;
 		}
 		if (DataContainsNaN)
