@@ -274,9 +274,9 @@ internal sealed class IntShortDistributionCalculator : BaseDataDistributionCalcu
         // once.
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
-            var sd = ValueScanner.ScanFlags<short>(depVals.ItemsArray, index, count);
-            DataContainsNaN = sd.ContainsNaN;
-            DataContainsBoundaryValues = sd.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<short>(depVals.ItemsArray, index, count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -303,20 +303,20 @@ internal sealed class IntShortDistributionCalculator : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             // Loop through the whole array here
-            var sd = ValueScanner.ScanFlags<short>(depVals.ItemsArray, 0, depVals.Count);
+            var flags = ValueScanner.ScanFlags<short>(depVals.ItemsArray, 0, depVals.Count);
 
-            DataContainsNaN = sd.ContainsNaN;
-            DataContainsBoundaryValues = sd.ContainsBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
 
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
-            var sd = ValueScanner.ScanFlags<short>(depVals.ItemsArray, index, count);
+            var flags = ValueScanner.ScanFlags<short>(depVals.ItemsArray, index, count);
 
-            DataContainsNaN = sd.ContainsNaN;
-            DataContainsBoundaryValues = sd.ContainsBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
 
             return;
         }
@@ -355,10 +355,10 @@ internal sealed class IntShortDistributionCalculator : BaseDataDistributionCalcu
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             // Loop through the array here
-            var sd = ValueScanner.ScanFlags<short>(depVals.ItemsArray, 0, depVals.Count);
+            var flags = ValueScanner.ScanFlags<short>(depVals.ItemsArray, 0, depVals.Count);
 
-            DataContainsNaN = sd.ContainsNaN;
-            DataContainsBoundaryValues = sd.ContainsBoundaryValues;
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
 
             return;
         }

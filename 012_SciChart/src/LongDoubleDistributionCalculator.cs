@@ -178,8 +178,8 @@ internal sealed class LongDoubleDistributionCalculator : BaseDataDistributionCal
         if (_endIndex < _x.Count - 1)
         {
             double _lastX = ToDouble(_x[_endIndex]);
-            double _xDiff2 = ToDouble(_x[_endIndex + 1]) - _lastX;
-            ApplyNeighbourGap(_xDiff2, _x.Count, _tolerance);
+            double _xDiff = ToDouble(_x[_endIndex + 1]) - _lastX;
+            ApplyNeighbourGap(_xDiff, _x.Count, _tolerance);
         }
 
         // Reference spacing is replaced only when the insert covered the whole series.

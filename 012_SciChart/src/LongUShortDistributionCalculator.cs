@@ -248,14 +248,14 @@ internal sealed class LongUShortDistributionCalculator : BaseDataDistributionCal
 
 	private void GetNaNandBoundaries(ISciList<ushort> yValues, int indexWhereUpdated, int updatedCount)
 	{
-		bool TEMP_DataContainsNaN = DataContainsNaN;
-		bool TEMP_DataContainsBoundaryValues = DataContainsBoundaryValues;
+		bool containedNaN = DataContainsNaN;
+		bool containedBoundaryValues = DataContainsBoundaryValues;
 		IList<ushort> yList = yValues;
 		RangeFlags minMaxResult;
 
 		// When both flags are set, an update may have removed the offending values, so the whole
 		// series is rescanned.
-		if (TEMP_DataContainsNaN && TEMP_DataContainsBoundaryValues)
+		if (containedNaN && containedBoundaryValues)
 		{
 			minMaxResult = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yList.Count);
 			DataContainsNaN = minMaxResult.ContainsNaN;
@@ -263,7 +263,7 @@ internal sealed class LongUShortDistributionCalculator : BaseDataDistributionCal
 			return;
 		}
 
-		if (!TEMP_DataContainsNaN && !TEMP_DataContainsBoundaryValues)
+		if (!containedNaN && !containedBoundaryValues)
 		{
 			minMaxResult = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
 			DataContainsNaN = minMaxResult.ContainsNaN;
@@ -273,7 +273,7 @@ internal sealed class LongUShortDistributionCalculator : BaseDataDistributionCal
 
 		// A set flag can only be cleared by rescanning everything; an unset flag needs only the
 		// updated range.
-		if (TEMP_DataContainsNaN)
+		if (containedNaN)
 		{
 			DataContainsNaN = yValues.ContainsNaN(0, yList.Count);
 		}
@@ -281,7 +281,7 @@ internal sealed class LongUShortDistributionCalculator : BaseDataDistributionCal
 		{
 			DataContainsNaN = yValues.ContainsNaN(indexWhereUpdated, updatedCount);
 		}
-		if (TEMP_DataContainsBoundaryValues)
+		if (containedBoundaryValues)
 		{
 			DataContainsBoundaryValues = yValues.ContainsBoundaryValues(0, yList.Count);
 		}

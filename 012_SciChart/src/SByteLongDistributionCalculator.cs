@@ -98,8 +98,8 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
 
         if (startIndex > 0)
         {
-            var prevX1 = ToDouble(xValues[startIndex - 1]);
-            var diff = ToDouble(xValues[startIndex]) - prevX1;
+            var prevX = ToDouble(xValues[startIndex - 1]);
+            var diff = ToDouble(xValues[startIndex]) - prevX;
             // With only two points there is no earlier step to compare against, so only a zero gap
             // (duplicate X) marks the series uneven.
             if (xValues.Count > 2)
@@ -185,8 +185,8 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
 
         if (indexWhereInserted > 0)
         {
-            var prevX3 = ToDouble(xValues[indexWhereInserted - 1]);
-            var diff = ToDouble(xValues[indexWhereInserted]) - prevX3;
+            var prevX = ToDouble(xValues[indexWhereInserted - 1]);
+            var diff = ToDouble(xValues[indexWhereInserted]) - prevX;
             if (xValues.Count > 2)
             {
                 if (Math.Abs(diff - _previousXStep) > xSpacingThreshold)
@@ -264,9 +264,9 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
             {
                 if (DataContainsBoundaryValues == false)
                 {
-                    var h1 = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-                    DataContainsNaN = h1.ContainsNaN;
-                    DataContainsBoundaryValues = h1.ContainsBoundaryValues;
+                    var flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
+                    DataContainsNaN = flags.ContainsNaN;
+                    DataContainsBoundaryValues = flags.ContainsBoundaryValues;
                     return;
                 }
             }
@@ -365,9 +365,9 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
         {
             if (DataContainsBoundaryValues)
             {
-                var h1 = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-                DataContainsNaN = h1.ContainsNaN;
-                DataContainsBoundaryValues = h1.ContainsBoundaryValues;
+                var flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
+                DataContainsNaN = flags.ContainsNaN;
+                DataContainsBoundaryValues = flags.ContainsBoundaryValues;
                 return;
             }
         }

@@ -354,9 +354,9 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
         // so they are not scanned.
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            var r = ValueScanner.ScanFlags(yValues.ItemsArray, 0, count);
-            DataContainsNaN = r.ContainsNaN;
-            DataContainsBoundaryValues = r.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags(yValues.ItemsArray, 0, count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
