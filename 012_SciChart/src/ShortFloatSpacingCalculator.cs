@@ -96,25 +96,24 @@ internal sealed class ShortFloatSpacingCalculator : BaseDataDistributionCalculat
         if (offset > 0)
         {
             var xMinus1 = ToDouble(xValues[offset - 1]);
-            var s = ToDouble(xValues[offset]) - xMinus1;
+            var localSpacing = ToDouble(xValues[offset]) - xMinus1;
             if (DataIsEvenlySpaced)
             {
                 // With only two points there is no earlier spacing to compare against; only a zero
                 // gap breaks evenness.
                 if (xValues.Count > 2)
                 {
-                    if (Math.Abs(s - currentSpacing) > epsilon)
+                    if (Math.Abs(localSpacing - currentSpacing) > epsilon)
                         DataIsEvenlySpaced = false;
                 }
-                else if (s == 0)
+                else if (localSpacing == 0)
                     DataIsEvenlySpaced = false;
             }
             // While even, the join gap becomes the new step; once uneven, the last even step is
             // kept.
-            var ds = DataIsEvenlySpaced ? s : currentSpacing;
-            currentSpacing = ds;
+            currentSpacing = DataIsEvenlySpaced ? localSpacing : currentSpacing;
             // Zero gaps from duplicate X are ignored so the minimum stays usable as a divisor.
-            MinXSpacing = s < MinXSpacing && s != 0 ? s : MinXSpacing;
+            MinXSpacing = localSpacing < MinXSpacing && localSpacing != 0 ? localSpacing : MinXSpacing;
         }
 
         // First append into an empty series: the block's own spacing becomes the step.
@@ -197,8 +196,7 @@ internal sealed class ShortFloatSpacingCalculator : BaseDataDistributionCalculat
                 else if (localSpacing == 0)
                     DataIsEvenlySpaced = false;
             }
-            var ds = DataIsEvenlySpaced ? localSpacing : currentSpacing;
-            currentSpacing = ds;
+            currentSpacing = DataIsEvenlySpaced ? localSpacing : currentSpacing;
             MinXSpacing = localSpacing < MinXSpacing && localSpacing != 0 ? localSpacing : MinXSpacing;
         }
 
@@ -207,20 +205,19 @@ internal sealed class ShortFloatSpacingCalculator : BaseDataDistributionCalculat
         {
             var x0 = ToDouble(xValues[lastInsertedIndex]);
             var x1 = ToDouble(xValues[lastInsertedIndex + 1]);
-            var spacing2 = x1 - x0;
+            var localSpacing = x1 - x0;
             if (DataIsEvenlySpaced)
             {
                 if (xValues.Count > 2)
                 {
-                    if (Math.Abs(spacing2 - currentSpacing) > epsilon)
+                    if (Math.Abs(localSpacing - currentSpacing) > epsilon)
                         DataIsEvenlySpaced = false;
                 }
-                else if (spacing2 == 0)
+                else if (localSpacing == 0)
                     DataIsEvenlySpaced = false;
             }
-            var ds = DataIsEvenlySpaced ? spacing2 : currentSpacing;
-            currentSpacing = ds;
-            MinXSpacing = spacing2 < MinXSpacing && spacing2 != 0 ? spacing2 : MinXSpacing;
+            currentSpacing = DataIsEvenlySpaced ? localSpacing : currentSpacing;
+            MinXSpacing = localSpacing < MinXSpacing && localSpacing != 0 ? localSpacing : MinXSpacing;
         }
 
         // The insert covers the whole series, so there are no neighbours and the block's spacing
