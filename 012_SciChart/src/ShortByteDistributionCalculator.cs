@@ -218,9 +218,9 @@ internal sealed class ShortByteDistributionCalculator : BaseDataDistributionCalc
         // 1 point after - stitch
         if (lastInserted < xValues.Count - 1)
         {
-            var xn1 = Convert(xValues[lastInserted]);
-            var xn2 = Convert(xValues[lastInserted + 1]);
-            insertSpacing = xn2 - xn1;
+            var last = Convert(xValues[lastInserted]);
+            var next = Convert(xValues[lastInserted + 1]);
+            insertSpacing = next - last;
 
             if (xValues.Count > 2)
             {

@@ -60,16 +60,16 @@ internal sealed class ShortLongDistributionCalculator : BaseDataDistributionCalc
 
     private void AppendData(ISciList<short> xValues, ISciList<long> yValues, int appendedCount)
     {
-        int n = xValues.Count;
+        int count = xValues.Count;
 
-        int appendStartIndex = n - appendedCount;
+        int appendStartIndex = count - appendedCount;
 
         if (SortedAscending)
         {
             bool appendedSorted = appendedCount == 1 || xValues.IsSortedAscending(appendStartIndex, appendedCount);
             // A gap between the last existing point and the first appended one breaks sorting even
             // when both runs are sorted; equal values are allowed.
-            bool joinSorted = n <= 1 || appendStartIndex <= 0 || !(xValues[appendStartIndex] < xValues[appendStartIndex - 1]);
+            bool joinSorted = count <= 1 || appendStartIndex <= 0 || !(xValues[appendStartIndex] < xValues[appendStartIndex - 1]);
             SortedAscending = appendedSorted && joinSorted;
         }
 
@@ -97,7 +97,7 @@ internal sealed class ShortLongDistributionCalculator : BaseDataDistributionCalc
 
         // Appending a run of at least two onto existing data also requires the run's spacing to
         // match the spacing already tracked, within tolerance.
-        if (n > appendedCount && appendedCount >= 2 && Math.Abs(_pureDeltaValue - minSpacing) > tolerance)
+        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_pureDeltaValue - minSpacing) > tolerance)
             EvenlySpaced = false; // datasets are not evenly spaced
 
         if (appendStartIndex > 0)
@@ -228,7 +228,7 @@ internal sealed class ShortLongDistributionCalculator : BaseDataDistributionCalc
     {
         // Index of the last inserted point; when it equals Count - 1 the insertion has no points
         // after it.
-        var n = indexWhereInserted + insertedCount - 1;
+        var lastIndex = indexWhereInserted + insertedCount - 1;
 
         if (SortedAscending)
         {
@@ -236,7 +236,7 @@ internal sealed class ShortLongDistributionCalculator : BaseDataDistributionCalc
             // neighbours; equal values are allowed at either join.
             SortedAscending = (insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount))
                               && (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1])
-                              && (n >= xValues.Count - 1 || xValues[n] <= xValues[n + 1]);
+                              && (lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1]);
         }
 
         double minSpacing = 1.0;
@@ -277,11 +277,11 @@ internal sealed class ShortLongDistributionCalculator : BaseDataDistributionCalc
 
         // Checks the gap on the far side of the insertion, which can break even spacing on its
         // own.
-        if (n < xValues.Count - 1)
+        if (lastIndex < xValues.Count - 1)
         {
             // Delta between the last inserted point and the point after the insertion
-            double last = ItemToDouble(xValues[n]);
-            double delta = ItemToDouble(xValues[n + 1]) - last;
+            double last = ItemToDouble(xValues[lastIndex]);
+            double delta = ItemToDouble(xValues[lastIndex + 1]) - last;
 
             if (xValues.Count <= 2)
             {
@@ -299,7 +299,7 @@ internal sealed class ShortLongDistributionCalculator : BaseDataDistributionCalc
 
         // Only when the inserted run is the whole list does the run's own spacing become the
         // estimate.
-        if (indexWhereInserted == 0 && n >= xValues.Count - 1)
+        if (indexWhereInserted == 0 && lastIndex >= xValues.Count - 1)
         {
             _pureDeltaValue = EvenlySpaced ? minSpacing : _pureDeltaValue;
         }
