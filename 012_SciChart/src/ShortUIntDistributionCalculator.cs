@@ -71,8 +71,8 @@ internal sealed class ShortUIntDistributionCalculator : BaseDataDistributionCalc
             bool isSortedAscending = appendedCount == 1 || xValues.IsSortedAscending(startIndex, appendedCount);
             // The joint between the old data and the new block is checked separately, since the
             // block check covers only the appended range.
-            var b = count <= 1 || startIndex <= 0 || xValues[startIndex] >= xValues[startIndex - 1];
-            this.DataIsSortedAscending = isSortedAscending & b;
+            var joinSorted = count <= 1 || startIndex <= 0 || xValues[startIndex] >= xValues[startIndex - 1];
+            this.DataIsSortedAscending = isSortedAscending & joinSorted;
         }
 
         var newSpacing = 1.0;
@@ -164,10 +164,10 @@ internal sealed class ShortUIntDistributionCalculator : BaseDataDistributionCalc
             if (dataSorted)
             {
                 // Check that the first item being inserted and the last item being inserted are in order
-                bool n = ((indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1]) &&
+                bool joinsSorted = ((indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1]) &&
                     (lastInsertedIndex >= xValues.Count - 1 || xValues[lastInsertedIndex] <= xValues[lastInsertedIndex + 1]));
 
-                this.DataIsSortedAscending = n;
+                this.DataIsSortedAscending = joinsSorted;
             }
             else
             {
