@@ -79,8 +79,8 @@ internal sealed class TimeSpanDecimalDistributionCalculator : BaseDataDistributi
 
         // Tolerance scales with the current typical spacing: at one second (10,000,000 ticks) gaps
         // may differ by up to 1,250 ticks and still count as even.
-        var cmp = this._timeSpanInTicks * CompareFactor;
-        bool evenlySpacedTest = appendedCount == 1 || xValues.IsEvenlySpaced(index, appendedCount, cmp, out xSpacingCorrected);
+        var tolerance = this._timeSpanInTicks * CompareFactor;
+        bool evenlySpacedTest = appendedCount == 1 || xValues.IsEvenlySpaced(index, appendedCount, tolerance, out xSpacingCorrected);
 
         // A single point gives no spacing of its own, so the minimum is only taken from blocks of
         // two or more.
@@ -104,7 +104,7 @@ internal sealed class TimeSpanDecimalDistributionCalculator : BaseDataDistributi
         // tracked.
         if (count > appendedCount && appendedCount >= 2)
         {
-            if (Math.Abs(this._timeSpanInTicks - xSpacingCorrected) > cmp)
+            if (Math.Abs(this._timeSpanInTicks - xSpacingCorrected) > tolerance)
             {
                 this.DataIsEvenlySpaced = false;
             }
@@ -120,7 +120,7 @@ internal sealed class TimeSpanDecimalDistributionCalculator : BaseDataDistributi
 
             if (count > 2)
             {
-                if (Math.Abs(delta - this._timeSpanInTicks) > cmp)
+                if (Math.Abs(delta - this._timeSpanInTicks) > tolerance)
                 {
                     this.DataIsEvenlySpaced = false;
                 }
@@ -201,8 +201,8 @@ internal sealed class TimeSpanDecimalDistributionCalculator : BaseDataDistributi
 
         double xSpacingCorrected = 1d;
 
-        var cmp = this._timeSpanInTicks * CompareFactor;
-        bool evenlySpacedTest = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, cmp, out xSpacingCorrected);
+        var tolerance = this._timeSpanInTicks * CompareFactor;
+        bool evenlySpacedTest = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out xSpacingCorrected);
 
         if (insertedCount > 1)
         {
@@ -216,7 +216,7 @@ internal sealed class TimeSpanDecimalDistributionCalculator : BaseDataDistributi
 
         if (count > insertedCount && insertedCount >= 2)
         {
-            if (Math.Abs(this._timeSpanInTicks - xSpacingCorrected) > cmp)
+            if (Math.Abs(this._timeSpanInTicks - xSpacingCorrected) > tolerance)
             {
                 this.DataIsEvenlySpaced = false;
             }
@@ -231,7 +231,7 @@ internal sealed class TimeSpanDecimalDistributionCalculator : BaseDataDistributi
 
             if (count > 2)
             {
-                if (Math.Abs(delta - this._timeSpanInTicks) > cmp)
+                if (Math.Abs(delta - this._timeSpanInTicks) > tolerance)
                 {
                     this.DataIsEvenlySpaced = false;
                 }
@@ -261,7 +261,7 @@ internal sealed class TimeSpanDecimalDistributionCalculator : BaseDataDistributi
 
             if (count > 2)
             {
-                if (Math.Abs(delta - this._timeSpanInTicks) > cmp)
+                if (Math.Abs(delta - this._timeSpanInTicks) > tolerance)
                 {
                     this.DataIsEvenlySpaced = false;
                 }
@@ -404,10 +404,10 @@ internal sealed class TimeSpanDecimalDistributionCalculator : BaseDataDistributi
 
         double minXSpacing;
 
-        double cmp = this._timeSpanInTicks * CompareFactor;
+        double tolerance = this._timeSpanInTicks * CompareFactor;
         // After a removal the spacing is checked again over the whole series, replacing both the
         // even-spacing flag and the minimum spacing.
-        this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, cmp, out minXSpacing);
+        this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, tolerance, out minXSpacing);
         this._timeSpanInTicks = this.DataIsEvenlySpaced ? minXSpacing : this._timeSpanInTicks;
         RecomputeSortedAscending(xValues);
         this.MinXSpacing = minXSpacing;
