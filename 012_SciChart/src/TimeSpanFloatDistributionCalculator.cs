@@ -172,22 +172,22 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
     /// </summary>
     /// <param name="xSrc">The x-values</param>
     /// <param name="ySrc">The y-values</param>
-    /// <param name="countFromX">Number of appended points</param>
-    private void CheckSortAndScaleAppended(ISciList<TimeSpan> xSrc, ISciList<float> ySrc, int countFromX)
+    /// <param name="count">Number of appended points</param>
+    private void CheckSortAndScaleAppended(ISciList<TimeSpan> xSrc, ISciList<float> ySrc, int count)
     {
         double dt;
         int totalCount = xSrc.Count;
         // Index of the first appended point; 0 when the appended points are the whole data.
-        int x = totalCount - countFromX;
+        int startIndex = totalCount - count;
 
         if (SortedAscending)
         {
             // A single point is trivially sorted, so only the join with the previous point
             // decides.
-            bool appendedSorted = countFromX == 1 || xSrc.IsSortedAscending(x, countFromX);
+            bool appendedSorted = count == 1 || xSrc.IsSortedAscending(startIndex, count);
             // The join check compares the first appended point with the last existing one, e.g.
             // existing ..., 5s then appended 4s, 6s gives false.
-            bool joinSorted = totalCount <= 1 || x <= 0 || xSrc[x] >= xSrc[x - 1];
+            bool joinSorted = totalCount <= 1 || startIndex <= 0 || xSrc[startIndex] >= xSrc[startIndex - 1];
             // Once false, SortedAscending is never set back to true here; only a remove or Clear
             // resets it.
             SortedAscending = appendedSorted & joinSorted;
@@ -195,11 +195,11 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
 
         //// Update the evenly-spaced check
         double dx = 1.0;
-        double xsp = _xSpacing * X_SPACING_TOLERANCE;
-        var isEvenlySpaced = countFromX == 1 || xSrc.IsEvenlySpaced(x, countFromX, xsp, out dx);
+        double tolerance = _xSpacing * X_SPACING_TOLERANCE;
+        var isEvenlySpaced = count == 1 || xSrc.IsEvenlySpaced(startIndex, count, tolerance, out dx);
         // dx is only a measured gap when more than one point was appended; otherwise it is the 1.0
         // default and must not reach MinXSpacing.
-        MinXSpacing = countFromX > 1 && dx < MinXSpacing ? dx : MinXSpacing;
+        MinXSpacing = count > 1 && dx < MinXSpacing ? dx : MinXSpacing;
 
         // If any point is not evenly spaced, the entire collection is not
         if (isEvenlySpaced == false)
@@ -207,20 +207,20 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
             EvenlySpaced = false;
         }
         // A single earlier point gives no spacing yet, so an even block sets it.
-        if (x == 1 && countFromX >= 2 && isEvenlySpaced)
+        if (startIndex == 1 && count >= 2 && isEvenlySpaced)
         {
             _xSpacing = dx;
         }
         // If we're appending lots of new points with a totally different spacing, flag it as not evenly spaced.
-        if (totalCount > countFromX && countFromX >= 2 && Math.Abs(_xSpacing - dx) > xsp)
+        if (totalCount > count && count >= 2 && Math.Abs(_xSpacing - dx) > tolerance)
         {
             EvenlySpaced = false;
         }
 
-        if (x > 0)
+        if (startIndex > 0)
         {
-            var xb = XVal(xSrc[x - 1]);
-            dt = XVal(xSrc[x]) - xb;
+            var previous = XVal(xSrc[startIndex - 1]);
+            dt = XVal(xSrc[startIndex]) - previous;
 
             // With at most two points there is no established spacing to compare against, so only
             // a zero gap (duplicate X) breaks even spacing.
@@ -231,7 +231,7 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
                     EvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(dt - _xSpacing) > xsp)
+            else if (Math.Abs(dt - _xSpacing) > tolerance)
             {
                 EvenlySpaced = false;
             }
@@ -244,14 +244,14 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
             MinXSpacing = dt < MinXSpacing && dt != 0 ? dt : MinXSpacing;
         }
         // If the appended points make up the whole data, take the spacing from them
-        if (x == 0)
+        if (startIndex == 0)
         {
             // With no earlier point there is no join gap, so the spacing comes from the appended
             // range; with one point dx is the 1.0 default.
             _xSpacing = EvenlySpaced ? dx : _xSpacing;
         }
 
-        CheckFilter(ySrc, x, countFromX);
+        CheckFilter(ySrc, startIndex, count);
     }
 
     /// <summary>
@@ -259,29 +259,29 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
     /// </summary>
     /// <param name="xSrc">The x-values</param>
     /// <param name="ySrc">The y-values</param>
-    /// <param name="x">Index of the first inserted point</param>
-    /// <param name="countFromX">Number of inserted points</param>
-    private void CheckSortAndScale(ISciList<TimeSpan> xSrc, ISciList<float> ySrc, int x, int countFromX)
+    /// <param name="startIndex">Index of the first inserted point</param>
+    /// <param name="count">Number of inserted points</param>
+    private void CheckSortAndScale(ISciList<TimeSpan> xSrc, ISciList<float> ySrc, int startIndex, int count)
     {
         double dt;
         // Index of the last inserted point; at or past the end of the list when inserting at the
         // end.
-        int lastIndex = x + countFromX - 1;
+        int lastIndex = startIndex + count - 1;
 
         if (SortedAscending)
         {
             // Sorted only if the inserted range is sorted and both joins hold: previous point <=
             // first inserted, and last inserted <= following point.
-            SortedAscending = (countFromX == 1 || xSrc.IsSortedAscending(x, countFromX))
-                && (x == 0 || xSrc[x] >= xSrc[x - 1])
+            SortedAscending = (count == 1 || xSrc.IsSortedAscending(startIndex, count))
+                && (startIndex == 0 || xSrc[startIndex] >= xSrc[startIndex - 1])
                 && (lastIndex >= xSrc.Count - 1 || xSrc[lastIndex] <= xSrc[lastIndex + 1]);
         }
 
         //// Update the evenly-spaced check
         double dx = 1.0;
-        double xsp = _xSpacing * X_SPACING_TOLERANCE;
-        var isEvenlySpaced = countFromX == 1 || xSrc.IsEvenlySpaced(x, countFromX, xsp, out dx);
-        MinXSpacing = countFromX > 1 && dx < MinXSpacing ? dx : MinXSpacing;
+        double tolerance = _xSpacing * X_SPACING_TOLERANCE;
+        var isEvenlySpaced = count == 1 || xSrc.IsEvenlySpaced(startIndex, count, tolerance, out dx);
+        MinXSpacing = count > 1 && dx < MinXSpacing ? dx : MinXSpacing;
 
         // If any point is not evenly spaced, the entire collection is not
         if (isEvenlySpaced == false)
@@ -289,15 +289,15 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
             EvenlySpaced = false;
         }
         // If we're inserting lots of new points with a totally different spacing, flag it as not evenly spaced.
-        if (xSrc.Count > countFromX && countFromX >= 2 && Math.Abs(_xSpacing - dx) > xsp)
+        if (xSrc.Count > count && count >= 2 && Math.Abs(_xSpacing - dx) > tolerance)
         {
             EvenlySpaced = false;
         }
 
-        if (x > 0)
+        if (startIndex > 0)
         {
-            var xb = XVal(xSrc[x - 1]);
-            dt = XVal(xSrc[x]) - xb;
+            var previous = XVal(xSrc[startIndex - 1]);
+            dt = XVal(xSrc[startIndex]) - previous;
 
             if (xSrc.Count <= 2)
             {
@@ -306,7 +306,7 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
                     EvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(dt - _xSpacing) > xsp)
+            else if (Math.Abs(dt - _xSpacing) > tolerance)
             {
                 EvenlySpaced = false;
             }
@@ -319,8 +319,8 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
         // same way as the gap to the preceding point.
         if (lastIndex < xSrc.Count - 1)
         {
-            var xa = XVal(xSrc[lastIndex]);
-            dt = XVal(xSrc[lastIndex + 1]) - xa;
+            var last = XVal(xSrc[lastIndex]);
+            dt = XVal(xSrc[lastIndex + 1]) - last;
 
             if (xSrc.Count <= 2)
             {
@@ -329,7 +329,7 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
                     EvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(dt - _xSpacing) > xsp)
+            else if (Math.Abs(dt - _xSpacing) > tolerance)
             {
                 EvenlySpaced = false;
             }
@@ -341,12 +341,12 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
             MinXSpacing = dt < MinXSpacing && dt != 0 ? dt : MinXSpacing;
         }
         // If the inserted points make up the whole data, take the spacing from them
-        if (x == 0 && lastIndex >= xSrc.Count - 1)
+        if (startIndex == 0 && lastIndex >= xSrc.Count - 1)
         {
             _xSpacing = EvenlySpaced ? dx : _xSpacing;
         }
 
-        CheckFilter(ySrc, x, countFromX);
+        CheckFilter(ySrc, startIndex, count);
     }
 
     /// <summary>
@@ -396,9 +396,9 @@ internal sealed class TimeSpanFloatDistributionCalculator : BaseDataDistribution
         // combined scan covers them.
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            var mm = ValueScanner.ScanFlags<float>(ySrc.ItemsArray, 0, ySrc.Count);
-            DataContainsNaN = mm.ContainsNaN;
-            DataContainsBoundaryValues = mm.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<float>(ySrc.ItemsArray, 0, ySrc.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
