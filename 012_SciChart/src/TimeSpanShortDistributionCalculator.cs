@@ -127,8 +127,8 @@ internal sealed class TimeSpanShortDistributionCalculator : BaseDataDistribution
         if (arrayIndex > 0)
         {
             // Calculate the spacing between this and the previous value
-            var val0 = CastToDouble(xValues[arrayIndex - 1]);
-            var deltaX = CastToDouble(xValues[arrayIndex]) - val0;
+            var previous = CastToDouble(xValues[arrayIndex - 1]);
+            var deltaX = CastToDouble(xValues[arrayIndex]) - previous;
 
             // With just two points there is no earlier spacing to compare against, so only a zero
             // gap counts as uneven.
