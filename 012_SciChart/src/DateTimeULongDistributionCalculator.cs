@@ -421,8 +421,8 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
     /// X positions are measured in DateTime ticks, so every spacing, tolerance and _xScale value in
     /// this class is in ticks (one tick is 100 ns, so one second is 10,000,000).
     /// </summary>
-    private static double AsDouble(DateTime d)
+    private static double AsDouble(DateTime value)
     {
-        return d.Ticks;
+        return value.Ticks;
     }
 }

@@ -364,8 +364,8 @@ internal sealed class DecimalUlongDistributionCalculator : BaseDataDistributionC
         this.MinXSpacing = double.MaxValue;
     }
 
-    private static double ToDouble(decimal d)
+    private static double ToDouble(decimal value)
     {
-        return (double)d;
+        return (double)value;
     }
 }

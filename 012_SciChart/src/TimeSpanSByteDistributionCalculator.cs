@@ -388,9 +388,9 @@ internal sealed class TimeSpanSByteDistributionCalculator : BaseDataDistribution
         _delta = 1.0;
     }
 
-    private static double ConvertToDouble(TimeSpan d)
+    private static double ConvertToDouble(TimeSpan value)
     {
         // Ticks keep full TimeSpan precision, so all spacing and tolerance values are in ticks.
-        return d.Ticks;
+        return value.Ticks;
     }
 }
