@@ -21,7 +21,7 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
     /// Last known common spacing in ticks; it is only replaced while the data still counts as
     /// evenly spaced, and it scales the tolerance on every change.
     /// </summary>
-    private double _xScale = 1.0;
+    private double _xSpacing = 1.0;
     private bool _isYValuesTypeUnsigned;
 
     /// <summary>
@@ -58,7 +58,7 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
 
     internal double EstimatedSpacing
     {
-        get { return _xScale; }
+        get { return _xSpacing; }
     }
 
     /// <summary>
@@ -80,7 +80,7 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
 
     private void AppendSortedWithinRange(ISciList<DateTime> xValues, ISciList<ulong> yValues, int appendedCount)
     {
-        double optimizedDenominator;
+        double delta;
         int xValuesLength = xValues.Count;
         int appendFromIndx = xValuesLength - appendedCount;
 
@@ -93,13 +93,13 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
                 && (xValuesLength <= 1 || appendFromIndx <= 0 || xValues[appendFromIndx] >= xValues[appendFromIndx - 1]);
         }
 
-        double commonRatio = 1.0;
-        var tolerance = _xScale * SpacingTolerance;
-        var evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(appendFromIndx, appendedCount, tolerance, out commonRatio);
+        double spacing = 1.0;
+        var tolerance = _xSpacing * SpacingTolerance;
+        var evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(appendFromIndx, appendedCount, tolerance, out spacing);
 
         if (appendedCount > 1)
         {
-            MinXSpacing = commonRatio < MinXSpacing ? commonRatio : MinXSpacing;
+            MinXSpacing = spacing < MinXSpacing ? spacing : MinXSpacing;
         }
 
         if (!evenlySpaced)
@@ -110,49 +110,49 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
         // A single existing point gives no spacing yet, so the block's own spacing becomes the estimate.
         if (DataIsEvenlySpaced && appendFromIndx == 1 && appendedCount >= 2)
         {
-            _xScale = commonRatio;
-            tolerance = _xScale * SpacingTolerance;
+            _xSpacing = spacing;
+            tolerance = _xSpacing * SpacingTolerance;
         }
 
         // Only applies when points already existed and the block has its own spacing: a block
         // spaced 2 s joined to data spaced 1 s breaks even spacing even though each part is even.
-        if (DataIsEvenlySpaced && xValuesLength > appendedCount && appendedCount >= 2 && Math.Abs(_xScale - commonRatio) > tolerance)
+        if (DataIsEvenlySpaced && xValuesLength > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
         {
             DataIsEvenlySpaced = false;
         }
 
-        // The gap across the join between old and new points must also match _xScale, otherwise
+        // The gap across the join between old and new points must also match _xSpacing, otherwise
         // data spaced 1 s followed by a block that starts 5 s later would still count as even.
         if (appendFromIndx > 0) // Not first point
         {
             double currentXValue = AsDouble(xValues[appendFromIndx - 1]);
 
             // Process denominators
-            optimizedDenominator = AsDouble(xValues[appendFromIndx]) - currentXValue;
+            delta = AsDouble(xValues[appendFromIndx]) - currentXValue;
             // With only two points there is no earlier spacing to compare against, so only a zero
             // gap (a duplicate X) breaks even spacing.
             if (xValues.Count > 2)
             {
-                if (Math.Abs(optimizedDenominator - _xScale) > tolerance)
+                if (Math.Abs(delta - _xSpacing) > tolerance)
                 {
                     DataIsEvenlySpaced = false;
                 }
             }
-            else if (optimizedDenominator == 0)
+            else if (delta == 0)
             {
                 DataIsEvenlySpaced = false;
             }
 
-            _xScale = DataIsEvenlySpaced ? optimizedDenominator : _xScale;
+            _xSpacing = DataIsEvenlySpaced ? delta : _xSpacing;
             // Zero gaps from duplicate X values are ignored so MinXSpacing stays positive.
-            MinXSpacing = optimizedDenominator < MinXSpacing && optimizedDenominator != 0 ? optimizedDenominator : MinXSpacing;
+            MinXSpacing = delta < MinXSpacing && delta != 0 ? delta : MinXSpacing;
         }
 
         // For the first batch there is no join gap, so the spacing inside the batch becomes the
-        // estimate; for a single point commonRatio stays 1.0.
+        // estimate; for a single point spacing stays 1.0.
         if (appendFromIndx == 0)
         {
-            _xScale = DataIsEvenlySpaced ? commonRatio : _xScale;
+            _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
         }
 
         ComputeDataContainsNaNOnAppend(yValues, appendFromIndx, appendedCount);
@@ -209,7 +209,7 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
 
     private void InsertSortedWithinRange(ISciList<DateTime> xValues, ISciList<ulong> yValues, int insertFromIndx, int insertCount)
     {
-        double optimizedDenominator;
+        double delta;
         int insertUpToIndx = insertFromIndx + insertCount - 1;
 
         if (DataIsSortedAscending)
@@ -224,13 +224,13 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
             DataIsSortedAscending = dataIsSorted && !changedDataSortedOrder && !changedDataSortedOrderInTheEnd;
         }
 
-        double commonRatio = 1.0;
-        var tolerance = _xScale * SpacingTolerance;
-        var evenlySpaced = insertCount == 1 || xValues.IsEvenlySpaced(insertFromIndx, insertCount, tolerance, out commonRatio);
+        double spacing = 1.0;
+        var tolerance = _xSpacing * SpacingTolerance;
+        var evenlySpaced = insertCount == 1 || xValues.IsEvenlySpaced(insertFromIndx, insertCount, tolerance, out spacing);
 
         if (insertCount > 1)
         {
-            MinXSpacing = commonRatio < MinXSpacing ? commonRatio : MinXSpacing;
+            MinXSpacing = spacing < MinXSpacing ? spacing : MinXSpacing;
         }
 
         if (!evenlySpaced)
@@ -240,7 +240,7 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
 
         // Unlike append, this runs even when the data is no longer evenly spaced; it can only
         // clear the flag.
-        if (xValues.Count > insertCount && insertCount >= 2 && Math.Abs(_xScale - commonRatio) > tolerance)
+        if (xValues.Count > insertCount && insertCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
         {
             DataIsEvenlySpaced = false;
         }
@@ -248,21 +248,21 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
         if (insertFromIndx > 0) // Not first point
         {
             double priorToIndexWhereInsertedXValue = AsDouble(xValues[insertFromIndx - 1]);
-            optimizedDenominator = AsDouble(xValues[insertFromIndx]) - priorToIndexWhereInsertedXValue;
+            delta = AsDouble(xValues[insertFromIndx]) - priorToIndexWhereInsertedXValue;
             if (xValues.Count > 2)
             {
-                if (Math.Abs(optimizedDenominator - _xScale) > tolerance)
+                if (Math.Abs(delta - _xSpacing) > tolerance)
                 {
                     DataIsEvenlySpaced = false;
                 }
             }
-            else if (optimizedDenominator == 0)
+            else if (delta == 0)
             {
                 DataIsEvenlySpaced = false;
             }
 
-            _xScale = DataIsEvenlySpaced ? optimizedDenominator : _xScale;
-            MinXSpacing = optimizedDenominator < MinXSpacing && optimizedDenominator != 0 ? optimizedDenominator : MinXSpacing;
+            _xSpacing = DataIsEvenlySpaced ? delta : _xSpacing;
+            MinXSpacing = delta < MinXSpacing && delta != 0 ? delta : MinXSpacing;
         }
 
         // An insert inside the series has a second join, to the following point, which must also
@@ -270,28 +270,28 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
         if (insertUpToIndx < xValues.Count - 1) // Not Last point
         {
             var currentXValue = AsDouble(xValues[insertUpToIndx]);
-            optimizedDenominator = AsDouble(xValues[insertUpToIndx + 1]) - currentXValue;
+            delta = AsDouble(xValues[insertUpToIndx + 1]) - currentXValue;
             if (xValues.Count > 2)
             {
-                if (Math.Abs(optimizedDenominator - _xScale) > tolerance)
+                if (Math.Abs(delta - _xSpacing) > tolerance)
                 {
                     DataIsEvenlySpaced = false;
                 }
             }
-            else if (optimizedDenominator == 0)
+            else if (delta == 0)
             {
                 DataIsEvenlySpaced = false;
             }
 
-            _xScale = DataIsEvenlySpaced ? optimizedDenominator : _xScale;
-            MinXSpacing = optimizedDenominator < MinXSpacing && optimizedDenominator != 0 ? optimizedDenominator : MinXSpacing;
+            _xSpacing = DataIsEvenlySpaced ? delta : _xSpacing;
+            MinXSpacing = delta < MinXSpacing && delta != 0 ? delta : MinXSpacing;
         }
 
         // Only when the insert replaced the whole series does the block's own spacing become the
         // estimate.
         if (insertFromIndx == 0 && insertUpToIndx >= xValues.Count - 1)
         {
-            _xScale = DataIsEvenlySpaced ? commonRatio : _xScale;
+            _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
         }
 
         ComputeDataContainsNaNOnAppend(yValues, insertFromIndx, insertCount);
@@ -370,17 +370,17 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
 
     private void RemoveSortedWithinRange(ISciList<DateTime> xValues, ISciList<ulong> yValues)
     {
-        var tolerance = _xScale * SpacingTolerance;
+        var tolerance = _xSpacing * SpacingTolerance;
 
         // After a removal, spacing is recomputed from the whole series, so earlier results no
         // longer count.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out double commonRatio);
-        _xScale = DataIsEvenlySpaced ? commonRatio : _xScale;
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out double spacing);
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
         RecomputeSortedAscending(xValues);
 
         // MinXSpacing becomes the common ratio of the remaining points, even where that is larger
         // than a gap seen before.
-        MinXSpacing = commonRatio;
+        MinXSpacing = spacing;
 
         // Removing points can only clear flags, so only flags that are already set are rechecked,
         // scanning the remaining items.
@@ -410,15 +410,15 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
     /// </summary>
     public override void Clear()
     {
-        // Resets _xScale to 1.0 and MinXSpacing to double.MaxValue, the same values the
+        // Resets _xSpacing to 1.0 and MinXSpacing to double.MaxValue, the same values the
         // constructor sets, so the next append starts fresh.
         base.Clear();
-        _xScale = 1.0;
+        _xSpacing = 1.0;
         MinXSpacing = double.MaxValue;
     }
 
     /// <summary>
-    /// X positions are measured in DateTime ticks, so every spacing, tolerance and _xScale value in
+    /// X positions are measured in DateTime ticks, so every spacing, tolerance and _xSpacing value in
     /// this class is in ticks (one tick is 100 ns, so one second is 10,000,000).
     /// </summary>
     private static double AsDouble(DateTime value)
