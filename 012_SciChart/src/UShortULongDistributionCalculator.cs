@@ -10,10 +10,10 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
     /// Relative tolerance, scaled by the current spacing: a spacing of 4 allows a deviation of 4 *
     /// 125E-6 = 0.0005.
     /// </summary>
-    private const double OverflowTolerance = 125E-6;
+    private const double SpacingTolerance = 125E-6;
 
     private readonly bool _checkNaNForYValues;
-    private double _xRirectionCoefficient = 1.0;
+    private double _xSpacing = 1.0;
 
     public UShortULongDistributionCalculator(bool checkNaNForYValues)
         : base()
@@ -41,7 +41,7 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
 
     internal double CurrentSpacing
     {
-        get { return _xRirectionCoefficient; }
+        get { return _xSpacing; }
     }
 
     // APPEND(x, y)
@@ -63,15 +63,15 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
 
 
         // Check even spacing
-        var factor = 1.0;
-        var tolerance = _xRirectionCoefficient * OverflowTolerance;
-        // A single point has no internal spacing, so factor stays 1.0 and spacing is taken as
+        var xSpacing = 1.0;
+        var tolerance = _xSpacing * SpacingTolerance;
+        // A single point has no internal spacing, so xSpacing stays 1.0 and spacing is taken as
         // regular.
-        var spacingIsRegular = appendedCount == 1 || xValues.IsEvenlySpaced(appIndex, appendedCount, tolerance, out factor);
+        var spacingIsRegular = appendedCount == 1 || xValues.IsEvenlySpaced(appIndex, appendedCount, tolerance, out xSpacing);
 
         if (appendedCount > 1)
         {
-            MinXSpacing = factor < MinXSpacing ? factor : MinXSpacing;
+            MinXSpacing = xSpacing < MinXSpacing ? xSpacing : MinXSpacing;
         }
 
         if (!spacingIsRegular)
@@ -81,12 +81,12 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (appIndex == 1 && appendedCount >= 2 && spacingIsRegular)
         {
-            _xRirectionCoefficient = factor;
+            _xSpacing = xSpacing;
         }
 
         // With points already present, a multi-point block must match the spacing seen so far. For
         // example, spacing 2 followed by a block spaced 3 clears the flag.
-        if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(_xRirectionCoefficient - factor) > tolerance)
+        if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - xSpacing) > tolerance)
         {
             DataIsEvenlySpaced = false;
         }
@@ -97,14 +97,13 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
         if (appIndex > 0)
         {
             var prevValue = ToDouble(xValues[appIndex - 1]);
-            double t = tolerance;
 
             spacing = ToDouble(xValues[appIndex]) - prevValue;
             // With two or fewer points there is no spacing to compare against. Only a zero gap
             // (duplicate X) clears the flag.
             if (xValues.Count > 2)
             {
-                if (System.Math.Abs(spacing - _xRirectionCoefficient) > t)
+                if (System.Math.Abs(spacing - _xSpacing) > tolerance)
                 {
                     DataIsEvenlySpaced = false;
                 }
@@ -116,7 +115,7 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
 
             // The tracked spacing follows the newest gap only while data is still evenly spaced.
             // Otherwise the last good value is kept.
-            _xRirectionCoefficient = DataIsEvenlySpaced ? spacing : _xRirectionCoefficient;
+            _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
             // Zero gaps from duplicate X values never become the minimum spacing.
             MinXSpacing = (spacing < MinXSpacing && spacing != 0.0) ? spacing : MinXSpacing;
         }
@@ -124,7 +123,7 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
         if (appIndex == 0)
         {
             // When the append fills an empty list, the block's own spacing becomes the reference.
-            _xRirectionCoefficient = DataIsEvenlySpaced ? factor : _xRirectionCoefficient;
+            _xSpacing = DataIsEvenlySpaced ? xSpacing : _xSpacing;
         }
 
 
@@ -158,20 +157,20 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
 
 
         // Check even spacing
-        var factor = 1.0;
-        var tolerance = _xRirectionCoefficient * OverflowTolerance;
-        var spacingIsRegular = insertedCnt == 1 || xValues.IsEvenlySpaced(insIndex, insertedCount, tolerance, out factor);
+        var xSpacing = 1.0;
+        var tolerance = _xSpacing * SpacingTolerance;
+        var spacingIsRegular = insertedCnt == 1 || xValues.IsEvenlySpaced(insIndex, insertedCount, tolerance, out xSpacing);
 
         if (insertedCount > 1)
         {
-            MinXSpacing = factor < MinXSpacing ? factor : MinXSpacing;
+            MinXSpacing = xSpacing < MinXSpacing ? xSpacing : MinXSpacing;
         }
 
         if (!spacingIsRegular)
         {
             DataIsEvenlySpaced = false;
         }
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xRirectionCoefficient - factor) > tolerance)
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - xSpacing) > tolerance)
         {
             DataIsEvenlySpaced = false;
         }
@@ -181,11 +180,10 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
 
         {
             double prevValue = ToDouble(xValues[insIndex - 1]);
-            double t = tolerance;
             double spacing = ToDouble(xValues[insIndex]) - prevValue;
             if (xValues.Count > 2)
             {
-                if (System.Math.Abs(spacing - _xRirectionCoefficient) > t)
+                if (System.Math.Abs(spacing - _xSpacing) > tolerance)
                 {
                     DataIsEvenlySpaced = false;
                 }
@@ -195,7 +193,7 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
                 DataIsEvenlySpaced = false;
             }
 
-            _xRirectionCoefficient = DataIsEvenlySpaced ? spacing : _xRirectionCoefficient;
+            _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
             MinXSpacing = (spacing < MinXSpacing && spacing != 0.0) ? spacing : MinXSpacing;
         }
 
@@ -203,11 +201,10 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
         if (lastIndex < xValues.Count - 1) // Not the right boundary
         {
             double nextValue = ToDouble(xValues[lastIndex]);
-            double t = tolerance;
             double spacing = ToDouble(xValues[lastIndex + 1]) - nextValue;
             if (xValues.Count > 2)
             {
-                if (Math.Abs(spacing - _xRirectionCoefficient) > t)
+                if (Math.Abs(spacing - _xSpacing) > tolerance)
                 {
                     DataIsEvenlySpaced = false;
                 }
@@ -217,7 +214,7 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
                 DataIsEvenlySpaced = false;
             }
 
-            _xRirectionCoefficient = DataIsEvenlySpaced ? spacing : _xRirectionCoefficient;
+            _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
             MinXSpacing = (spacing < MinXSpacing && spacing != 0.0) ? spacing : MinXSpacing;
         }
 
@@ -225,7 +222,7 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
         // spacing is used.
         if (insIndex == 0 && lastIndex >= xValues.Count - 1) // Both the left boundary and the right boundary
         {
-            _xRirectionCoefficient = DataIsEvenlySpaced ? factor : _xRirectionCoefficient;
+            _xSpacing = DataIsEvenlySpaced ? xSpacing : _xSpacing;
         }
 
         UpdateYRelatedData(yValues, insIndex, insertedCount);
@@ -301,15 +298,15 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
     public override void OnRemove(ISciList<ushort> xValues, ISciList<ulong> yValues, bool acceptsUnsortedData)
     {
         // Check even spacing
-        double factor = 1;
-        double tolerance = _xRirectionCoefficient * OverflowTolerance;
+        double xSpacing = 1;
+        double tolerance = _xSpacing * SpacingTolerance;
         // Removal can break or restore regularity anywhere, so spacing is recomputed over the
-        // whole list. MinXSpacing is then overwritten with the resulting factor, not kept as a
+        // whole list. MinXSpacing is then overwritten with the resulting xSpacing, not kept as a
         // running minimum.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out factor);
-        _xRirectionCoefficient = DataIsEvenlySpaced ? factor : _xRirectionCoefficient;
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out xSpacing);
+        _xSpacing = DataIsEvenlySpaced ? xSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
-        MinXSpacing = factor;
+        MinXSpacing = xSpacing;
 
         UpdateYRelatedDataOnRemove(yValues);
 
@@ -358,7 +355,7 @@ internal sealed class UShortULongDistributionCalculator : BaseDataDistributionCa
         // Restores the constructor's starting values so the next append rebuilds spacing from
         // scratch.
         MinXSpacing = double.MaxValue;
-        _xRirectionCoefficient = 1;
+        _xSpacing = 1;
     }
 
     private static double ToDouble(ushort value)
