@@ -17,7 +17,7 @@ internal sealed class DoubleUShortDistributionCalculator : BaseDataDistributionC
     /// Last known even spacing; starts at 1.0 so the first tolerance is nonzero before any spacing
     /// is measured.
     /// </summary>
-    private double _xRange = 1.0;
+    private double _xSpacing = 1.0;
 
     public DoubleUShortDistributionCalculator(bool allowUnsortedData)
     {
@@ -44,7 +44,7 @@ internal sealed class DoubleUShortDistributionCalculator : BaseDataDistributionC
     {
         get
         {
-            return _xRange;
+            return _xSpacing;
         }
     }
 
@@ -80,7 +80,7 @@ internal sealed class DoubleUShortDistributionCalculator : BaseDataDistributionC
         // Defaults to 1.0 when a single value is appended, since no spacing can be measured within
         // one item.
         double xDif = 1.0;
-        double epsilon = _xRange * _epsilon;
+        double epsilon = _xSpacing * _epsilon;
 
         var isConsistent = appendedCount == 1
             || xValues.IsEvenlySpaced(startIndex, appendedCount, epsilon, out xDif);
@@ -99,7 +99,7 @@ internal sealed class DoubleUShortDistributionCalculator : BaseDataDistributionC
         // existing data.
         if (count > appendedCount + 1
             && appendedCount >= 2
-            && System.Math.Abs(_xRange - xDif) > epsilon)
+            && System.Math.Abs(_xSpacing - xDif) > epsilon)
         {
             EvenlySpaced = false;
         }
@@ -120,16 +120,16 @@ internal sealed class DoubleUShortDistributionCalculator : BaseDataDistributionC
             }
             else
             {
-                if (System.Math.Abs(diffCur - _xRange) > epsilon)
+                if (System.Math.Abs(diffCur - _xSpacing) > epsilon)
                 {
                     EvenlySpaced = false;
                 }
             }
             // Keeps the last measured spacing while evenly spaced, so later tolerances scale with
             // the data's actual step.
-            _xRange = EvenlySpaced
+            _xSpacing = EvenlySpaced
                       ? diffCur
-                      : _xRange;
+                      : _xSpacing;
 
             // Zero gaps (duplicate X) are skipped so MinXSpacing never becomes zero.
             MinXSpacing = (diffCur < MinXSpacing && diffCur != 0) ? diffCur : MinXSpacing;
@@ -138,9 +138,9 @@ internal sealed class DoubleUShortDistributionCalculator : BaseDataDistributionC
         // A first batch has no predecessor, so its spacing comes from the block itself.
         if (startIndex == 0)
         {
-            _xRange = EvenlySpaced
+            _xSpacing = EvenlySpaced
                       ? xDif
-                      : _xRange;
+                      : _xSpacing;
         }
 
         ProcessInsertedValues(yValues, startIndex, appendedCount);
@@ -170,7 +170,7 @@ internal sealed class DoubleUShortDistributionCalculator : BaseDataDistributionC
         }
 
         double xDif = 1.0;
-        double epsilon = _xRange * _epsilon;
+        double epsilon = _xSpacing * _epsilon;
 
         var isConsistent = insertedCount == 1
             || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, epsilon, out xDif);
@@ -187,7 +187,7 @@ internal sealed class DoubleUShortDistributionCalculator : BaseDataDistributionC
 
         if (xValues.Count > insertedCount
             && insertedCount >= 2
-            && System.Math.Abs(_xRange - xDif) > epsilon)
+            && System.Math.Abs(_xSpacing - xDif) > epsilon)
         {
             EvenlySpaced = false;
         }
@@ -206,14 +206,14 @@ internal sealed class DoubleUShortDistributionCalculator : BaseDataDistributionC
             }
             else
             {
-                if (EvenlySpaced && System.Math.Abs(diffCur - _xRange) > epsilon)
+                if (EvenlySpaced && System.Math.Abs(diffCur - _xSpacing) > epsilon)
                 {
                     EvenlySpaced = false;
                 }
             }
-            _xRange = EvenlySpaced
+            _xSpacing = EvenlySpaced
                       ? diffCur
-                      : _xRange;
+                      : _xSpacing;
 
             MinXSpacing = (diffCur < MinXSpacing && diffCur != 0) ? diffCur : MinXSpacing;
         }
@@ -236,15 +236,15 @@ internal sealed class DoubleUShortDistributionCalculator : BaseDataDistributionC
             {
                 if (EvenlySpaced)
                 {
-                    if (System.Math.Abs(diffAfter - _xRange) > epsilon)
+                    if (System.Math.Abs(diffAfter - _xSpacing) > epsilon)
                     {
                         EvenlySpaced = false;
                     }
                 }
             }
-            _xRange = EvenlySpaced
+            _xSpacing = EvenlySpaced
                       ? diffAfter
-                      : _xRange;
+                      : _xSpacing;
 
             MinXSpacing = (diffAfter < MinXSpacing && diffAfter != 0) ? diffAfter : MinXSpacing;
         }
@@ -253,9 +253,9 @@ internal sealed class DoubleUShortDistributionCalculator : BaseDataDistributionC
         // reference.
         if (indexWhereInserted == 0 && lastIndex >= xValues.Count - 1)
         {
-            _xRange = EvenlySpaced
+            _xSpacing = EvenlySpaced
                       ? xDif
-                      : _xRange;
+                      : _xSpacing;
         }
 
         ProcessInsertedValues(yValues, indexWhereInserted, insertedCount);
@@ -355,15 +355,15 @@ internal sealed class DoubleUShortDistributionCalculator : BaseDataDistributionC
 
     private void ProcessRemoves(ISciList<double> xValues, ISciList<ushort> yValues)
     {
-        double max;
-        double epsilon = _xRange * _epsilon;
+        double spacing;
+        double epsilon = _xSpacing * _epsilon;
 
         // Removal can split or close gaps anywhere, so spacing is recomputed over the whole
         // series; the out value is stored as MinXSpacing.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out max);
-        _xRange = DataIsEvenlySpaced ? max : _xRange;
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out spacing);
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
         RecomputeSortedAscending(xValues);
-        MinXSpacing = max;
+        MinXSpacing = spacing;
 
         // Removal can only clear flags, so only flags already true need rechecking across all
         // remaining values.
@@ -394,7 +394,7 @@ internal sealed class DoubleUShortDistributionCalculator : BaseDataDistributionC
 
         MinXSpacing = double.MaxValue;
         // Restores the initial state so the next append starts fresh.
-        _xRange = 1.0;
+        _xSpacing = 1.0;
     }
 
     private static double ToDouble(double val)
