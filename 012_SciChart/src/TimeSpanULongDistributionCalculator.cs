@@ -80,28 +80,28 @@ internal sealed class TimeSpanULongDistributionCalculator : BaseDataDistribution
 
         // Tolerance comes from the spacing before this append. The new spacing is adopted further
         // down.
-        var crit = _deltaCoordinate * PrecisionForEquality;
-        bool xSpacingChanged = appendedCount == 1 || xValues.IsEvenlySpaced(countPriorToAppend, appendedCount, crit, out xSpacing);
+        var tolerance = _deltaCoordinate * PrecisionForEquality;
+        bool evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(countPriorToAppend, appendedCount, tolerance, out xSpacing);
 
         if (appendedCount > 1)
         {
             MinXSpacing = xSpacing < MinXSpacing ? xSpacing : MinXSpacing;
         }
 
-        if (xSpacingChanged == false)
+        if (evenlySpaced == false)
         {
             DataEvenlySpaced = false;
         }
 
         // A single earlier point gives no spacing yet, so an even block sets it.
-        if (countPriorToAppend == 1 && appendedCount >= 2 && xSpacingChanged)
+        if (countPriorToAppend == 1 && appendedCount >= 2 && evenlySpaced)
         {
             _deltaCoordinate = xSpacing;
         }
 
         // A batch of two or more points appended to existing data must also match the existing
         // step, not just be even within itself.
-        if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(_deltaCoordinate - xSpacing) > crit)
+        if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(_deltaCoordinate - xSpacing) > tolerance)
         {
             DataEvenlySpaced = false;
         }
@@ -122,7 +122,7 @@ internal sealed class TimeSpanULongDistributionCalculator : BaseDataDistribution
                     DataEvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(difference - _deltaCoordinate) > crit)
+            else if (Math.Abs(difference - _deltaCoordinate) > tolerance)
             {
                 DataEvenlySpaced = false;
             }
@@ -184,20 +184,20 @@ internal sealed class TimeSpanULongDistributionCalculator : BaseDataDistribution
 
         xSpacing = 1.0;
 
-        var crit = _deltaCoordinate * PrecisionForEquality;
-        bool xSpacingChanged = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, crit, out xSpacing);
+        var tolerance = _deltaCoordinate * PrecisionForEquality;
+        bool evenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out xSpacing);
 
         if (insertedCount > 1)
         {
             MinXSpacing = xSpacing < MinXSpacing ? xSpacing : MinXSpacing;
         }
 
-        if (xSpacingChanged == false)
+        if (evenlySpaced == false)
         {
             DataEvenlySpaced = false;
         }
 
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_deltaCoordinate - xSpacing) > crit)
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_deltaCoordinate - xSpacing) > tolerance)
         {
             DataEvenlySpaced = false;
         }
@@ -215,7 +215,7 @@ internal sealed class TimeSpanULongDistributionCalculator : BaseDataDistribution
                     DataEvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(difference - _deltaCoordinate) > crit)
+            else if (Math.Abs(difference - _deltaCoordinate) > tolerance)
             {
                 DataEvenlySpaced = false;
             }
@@ -242,7 +242,7 @@ internal sealed class TimeSpanULongDistributionCalculator : BaseDataDistribution
                     DataEvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(difference - _deltaCoordinate) > crit)
+            else if (Math.Abs(difference - _deltaCoordinate) > tolerance)
             {
                 DataEvenlySpaced = false;
             }
@@ -362,11 +362,11 @@ internal sealed class TimeSpanULongDistributionCalculator : BaseDataDistribution
     private void UpdateIndexSortedAndEvenlySpacedData(ISciList<TimeSpan> xValues, ISciList<ulong> yValues)
     {
         double spacing;
-        var crit = _deltaCoordinate * PrecisionForEquality;
+        var tolerance = _deltaCoordinate * PrecisionForEquality;
 
         // After a removal, even spacing and minimum spacing are recomputed over the whole list
         // rather than incrementally, and so is sorted order.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, crit, out spacing);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
         _deltaCoordinate = DataIsEvenlySpaced ? spacing : _deltaCoordinate;
         RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
