@@ -305,12 +305,12 @@ internal sealed class IntUIntDistributionCalculator : BaseDataDistributionCalcul
         // The whole set of data points is rechecked, since it might not be evenly spaced anymore after removing points.
         IList<int> xArray = xValues;
         var count = yValues.Count;
-        var allowMaxTruncation = _xDelta * multiplier;
+        var tolerance = _xDelta * multiplier;
 
         double spacing;
         // The whole series is rechecked, since removing points can open a larger gap. The smallest
         // spacing is rebuilt from that scan rather than kept as a running minimum.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xArray.Count, allowMaxTruncation, out spacing);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xArray.Count, tolerance, out spacing);
         _xDelta = DataIsEvenlySpaced ? spacing : _xDelta;
         RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;

@@ -85,18 +85,18 @@ internal sealed class LongDataDistributionCalculator : BaseDataDistributionCalcu
         // Tolerance scales with the current spacing, e.g. a spacing of 1000 gives 1000 * 0.000125
         // = 0.125, so on whole-number X any nonzero difference in step breaks even spacing.
         var tol = _xSpacing * LongTolerance;
-        var initialFlag = appendedCount == 1 || xValues.IsEvenlySpaced(i, appendedCount, tol, out initialSpacing);
+        var evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(i, appendedCount, tol, out initialSpacing);
 
         if (appendedCount > 1)
         {
             MinXSpacing = initialSpacing < MinXSpacing ? initialSpacing : MinXSpacing;
         }
 
-        if (!initialFlag)
+        if (!evenlySpaced)
             EvenlySpaced = false;
 
         // A single earlier point gives no spacing yet, so an even block sets it.
-        if (i == 1 && appendedCount >= 2 && initialFlag)
+        if (i == 1 && appendedCount >= 2 && evenlySpaced)
             _xSpacing = initialSpacing;
 
         // The spacing of the appended range must match the spacing of the existing data
@@ -186,14 +186,14 @@ internal sealed class LongDataDistributionCalculator : BaseDataDistributionCalcu
 
         var insertSpacing = 1.0;
         var tol = _xSpacing * LongTolerance;
-        var number = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tol, out insertSpacing);
+        var evenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tol, out insertSpacing);
 
         if (insertedCount > 1)
         {
             MinXSpacing = insertSpacing < MinXSpacing ? insertSpacing : MinXSpacing;
         }
 
-        if (!number)
+        if (!evenlySpaced)
             EvenlySpaced = false;
 
         // The spacing of the inserted range must match the spacing of the existing data

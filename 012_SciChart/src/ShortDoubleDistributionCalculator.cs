@@ -166,18 +166,18 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         if (IsXSortedAscending)
             IsXSortedAscending = (insertedCount == 1 || xValues.IsSortedAscending(startIndex, insertedCount)) & (startIndex == 0 || xValues[startIndex] >= xValues[startIndex - 1]) & (endIndex >= xValues.Count-1 || xValues[endIndex] <= xValues[endIndex+1]);
 
-        var outReturnValue = 1.0;
+        var spacing = 1.0;
         var averageXSpacingTolerance = _averageXSpacing*AverageXSpacingTolerance;
-        var dataIsEvenlySpacedAfterInsert = insertedCount == 1 || xValues.IsEvenlySpaced(startIndex, insertedCount, averageXSpacingTolerance, out outReturnValue);
+        var dataIsEvenlySpacedAfterInsert = insertedCount == 1 || xValues.IsEvenlySpaced(startIndex, insertedCount, averageXSpacingTolerance, out spacing);
 
         if (insertedCount > 1)
-            MinXSpacing = (outReturnValue < MinXSpacing ? outReturnValue : MinXSpacing);
+            MinXSpacing = (spacing < MinXSpacing ? spacing : MinXSpacing);
 
         if (!dataIsEvenlySpacedAfterInsert)
             IsXEvenlySpaced = false;
 
         // If all the data has been appended evenly, then check the first xValue segment against the others
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_averageXSpacing - outReturnValue) > averageXSpacingTolerance)    // Can't determine evenness on count 1
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_averageXSpacing - spacing) > averageXSpacingTolerance)    // Can't determine evenness on count 1
             IsXEvenlySpaced = false;
 
         // And if there was already a valid interval, then check that against this one
@@ -211,7 +211,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         // The block spacing replaces the average only when the insert covers the whole series,
         // meaning there is no neighbour on either side to measure against.
         if (startIndex == 0 && endIndex >= xValues.Count - 1)
-            _averageXSpacing = (IsXEvenlySpaced ? outReturnValue : _averageXSpacing);
+            _averageXSpacing = (IsXEvenlySpaced ? spacing : _averageXSpacing);
 
         CalculateDataInformation(yValues, startIndex, insertedCount);
     }

@@ -106,20 +106,20 @@ internal sealed class ShortShortDistributionCalculator : BaseDataDistributionCal
         // before xSpacing is overwritten below.
         var precision = this.xSpacing * RelativeSpacingTolerance;
                         
-        var result = appendedCount == 1 || xValues.IsEvenlySpaced(startOfAppend, appendedCount, precision, out xspacing);
+        var evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(startOfAppend, appendedCount, precision, out xspacing);
 
         if (appendedCount > 1)
         {
             this.MinXSpacing = xspacing < this.MinXSpacing ? xspacing : this.MinXSpacing;
         }
 
-        if (!result)
+        if (!evenlySpaced)
         {
             this.DataIsEvenlySpaced = false;
         }
 
         // A single earlier point gives no spacing yet, so an even block sets it.
-        if (startOfAppend == 1 && appendedCount >= 2 && result)
+        if (startOfAppend == 1 && appendedCount >= 2 && evenlySpaced)
         {
             this.xSpacing = xspacing;
         }

@@ -338,10 +338,10 @@ internal sealed class TimeSpanUShortDistributionCalculator : BaseDataDistributio
     {
         // cache data to work with
         double  spacing;
-        double temp = minimumStepSpacing * margin;
+        double tolerance = minimumStepSpacing * margin;
 
         // calculate if data is evenly spaced
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, temp, out spacing);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
         minimumStepSpacing = DataIsEvenlySpaced ? spacing : minimumStepSpacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
