@@ -61,18 +61,18 @@ internal sealed class FloatDecimalDistributionCalculator : BaseDataDistributionC
         ISciList<decimal> yValues, 
         int count)
     {
-        var maxIndex = xValues.Count;
-        var k = maxIndex - count;
+        var totalCount = xValues.Count;
+        var startIndex = totalCount - count;
 
         // Update IsKnownSortedAscending
         if (IsKnownSortedAscending)
         {
             // A single new point is sorted by itself; only its join to the previous point needs
             // checking.
-            bool isSortedAsc = count == 1 || xValues.IsSortedAscending(k, count);
+            bool isSortedAsc = count == 1 || xValues.IsSortedAscending(startIndex, count);
 
             // check whether the appended part joins the existing values in ascending order
-            bool isRightPartSorted = maxIndex <= 1 || k <= 0 || (xValues[k] >= xValues[k - 1]);
+            bool isRightPartSorted = totalCount <= 1 || startIndex <= 0 || (xValues[startIndex] >= xValues[startIndex - 1]);
 
             IsKnownSortedAscending = isSortedAsc & isRightPartSorted;
         }
@@ -82,7 +82,7 @@ internal sealed class FloatDecimalDistributionCalculator : BaseDataDistributionC
         // The tolerance scales with the current spacing, so with spacing 2.0 gaps may differ by up
         // to 2.0 * 0.000125 = 0.00025 and still count as even.
         var minSpacingAllowedInRange = _currentSpacing*MinSpacingAsPercentageOfRange;
-        bool dataIsEvenlySpaced = count == 1 || xValues.IsEvenlySpaced(k, count, minSpacingAllowedInRange, out spacingForCurrentIndex);
+        bool dataIsEvenlySpaced = count == 1 || xValues.IsEvenlySpaced(startIndex, count, minSpacingAllowedInRange, out spacingForCurrentIndex);
 
         // A single point has no inner gap, so MinXSpacing is not updated from its default spacing
         // of 1.
@@ -97,22 +97,22 @@ internal sealed class FloatDecimalDistributionCalculator : BaseDataDistributionC
         }
 
         // A single earlier point gives no spacing yet, so an even block sets it.
-        if (k == 1 && count >= 2 && dataIsEvenlySpaced)
+        if (startIndex == 1 && count >= 2 && dataIsEvenlySpaced)
         {
             _currentSpacing = spacingForCurrentIndex;
         }
 
         // check whether the appended part keeps the spacing of the existing values
-        if (maxIndex > count && count >= 2 && Math.Abs(_currentSpacing - spacingForCurrentIndex) > minSpacingAllowedInRange)
+        if (totalCount > count && count >= 2 && Math.Abs(_currentSpacing - spacingForCurrentIndex) > minSpacingAllowedInRange)
         {
             IsKnownEvenlySpaced = false;
         }
 
         // Check the left spacing where the appended part joins the existing values
-        if (k > 0)
+        if (startIndex > 0)
         {
-            var rightToLeftSpacing = ToDouble(xValues[k - 1]);
-            var currentLeftSpacing = ToDouble(xValues[k]) - rightToLeftSpacing;
+            var previous = ToDouble(xValues[startIndex - 1]);
+            var currentLeftSpacing = ToDouble(xValues[startIndex]) - previous;
 
             // With only two points there is no earlier spacing to compare against, so only a zero
             // gap breaks even spacing.
@@ -139,12 +139,12 @@ internal sealed class FloatDecimalDistributionCalculator : BaseDataDistributionC
         }
 
         // If there is no left spacing part and the data is defined evenly spaced, then assign the appended spacing to the current spacing
-        if (k == 0)
+        if (startIndex == 0)
         {
             _currentSpacing = IsKnownEvenlySpaced ? spacingForCurrentIndex : _currentSpacing;
         }
 
-        UpdateSpecialValuesFlags(yValues, k, count);
+        UpdateSpecialValuesFlags(yValues, startIndex, count);
     }
     
     #region Special values
