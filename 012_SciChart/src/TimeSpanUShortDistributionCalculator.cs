@@ -160,8 +160,7 @@ internal sealed class TimeSpanUShortDistributionCalculator : BaseDataDistributio
     private void InternalInsert(ISciList<TimeSpan> xValues, ISciList<ushort> yValues, int indexWhereInserted, int insertedCount)
     {
         double currentMinSpacing = 0;
-        // iter is the index of the last inserted value.
-        int iter = indexWhereInserted + insertedCount - 1;
+        int lastIndex = indexWhereInserted + insertedCount - 1;
 
         // verify IsSorted & EvenlySpaced
         if(SortedAscending)
@@ -170,7 +169,7 @@ internal sealed class TimeSpanUShortDistributionCalculator : BaseDataDistributio
             // checks must pass.
             bool isSorted = (insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount) );
             bool previousIndexIsLess = (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1] );
-            bool nextIndexIsGreater = (iter >= (xValues.Count - 1) || xValues[iter] <= xValues[iter+1]);
+            bool nextIndexIsGreater = (lastIndex >= (xValues.Count - 1) || xValues[lastIndex] <= xValues[lastIndex+1]);
             SortedAscending = (isSorted && previousIndexIsLess && nextIndexIsGreater);
         }
 
@@ -216,11 +215,11 @@ internal sealed class TimeSpanUShortDistributionCalculator : BaseDataDistributio
         }
 
         // check if we can determine any differences to the next value
-        if(iter < xValues.Count - 1)
+        if(lastIndex < xValues.Count - 1)
         {
-            TimeSpan next = xValues[iter];
+            TimeSpan next = xValues[lastIndex];
             double nextValue = Convert(next);
-            double stepVal = Convert(xValues[iter + 1]) - nextValue;
+            double stepVal = Convert(xValues[lastIndex + 1]) - nextValue;
 
             if(xValues.Count <= 2)
             {
@@ -240,7 +239,7 @@ internal sealed class TimeSpanUShortDistributionCalculator : BaseDataDistributio
         if(indexWhereInserted == 0)
         {
             // if we are sitting at end then minStepSpacing can be assigned from currentMinSpacing
-            if(iter >= xValues.Count - 1)
+            if(lastIndex >= xValues.Count - 1)
             {
                 minimumStepSpacing = EvenlySpaced ? currentMinSpacing : minimumStepSpacing;
             }

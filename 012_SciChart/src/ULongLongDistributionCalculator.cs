@@ -162,7 +162,7 @@ internal sealed class ULongLongDistributionCalculator : BaseDataDistributionCalc
     /// </summary>
     public override void OnInsert(ISciList<ulong> xValues, ISciList<long> yValues, int indexWhereInserted, int insertedCount, bool acceptsUnsortedData)
     {
-        var i1 = indexWhereInserted + insertedCount - 1;
+        var lastIndex = indexWhereInserted + insertedCount - 1;
 
         if (XIsSortedAscending)
         {
@@ -171,7 +171,7 @@ internal sealed class ULongLongDistributionCalculator : BaseDataDistributionCalc
             // the first inserted point and the one after the last.
             XIsSortedAscending = isSortedAscending
                 && (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1])
-                && (i1 >= xValues.Count - 1 || xValues[i1] <= xValues[i1 + 1]);
+                && (lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1]);
         }
 
         var newDistanceMin = 1.0;
@@ -203,15 +203,15 @@ internal sealed class ULongLongDistributionCalculator : BaseDataDistributionCalc
         }
 
         // Checks the gap from the last inserted point to the point that now follows it.
-        if (i1 < xValues.Count - 1)
+        if (lastIndex < xValues.Count - 1)
         {
-            var current = ToDouble(xValues[i1]);
-            CheckNewΔX(xValues, i1 + 1, current, δX);
+            var current = ToDouble(xValues[lastIndex]);
+            CheckNewΔX(xValues, lastIndex + 1, current, δX);
         }
 
         // Only when the insert covers the whole series is the spacing reseeded from the block
         // itself.
-        if ((indexWhereInserted == 0) && (i1 >= xValues.Count - 1))
+        if ((indexWhereInserted == 0) && (lastIndex >= xValues.Count - 1))
         {
             _xValuesSpacing = XIsEvenlySpaced ? newDistanceMin : _xValuesSpacing;
         }
