@@ -210,8 +210,8 @@ internal sealed class SByteLongDistributionCalculator : BaseDataDistributionCalc
         // step check as the left one.
         if (lastIndex < xValues.Count - 1)
         {
-            var nX = ToDouble(xValues[lastIndex]);
-            var diff = ToDouble(xValues[lastIndex + 1]) - nX;
+            var last = ToDouble(xValues[lastIndex]);
+            var diff = ToDouble(xValues[lastIndex + 1]) - last;
             if (xValues.Count > 2)
             {
                 if (Math.Abs(diff - _previousXStep) > xSpacingThreshold)

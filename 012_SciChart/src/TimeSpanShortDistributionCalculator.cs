@@ -223,8 +223,8 @@ internal sealed class TimeSpanShortDistributionCalculator : BaseDataDistribution
         if (indexWhereInserted > 0)
         {
             // Calculate the spacing between this and the previous value
-            var minus1 = CastToDouble(xValues[indexWhereInserted - 1]);
-            var deltaX = CastToDouble(xValues[indexWhereInserted]) - minus1;
+            var previous = CastToDouble(xValues[indexWhereInserted - 1]);
+            var deltaX = CastToDouble(xValues[indexWhereInserted]) - previous;
 
             if (xValues.Count > 2)
             {
@@ -244,8 +244,8 @@ internal sealed class TimeSpanShortDistributionCalculator : BaseDataDistribution
         // This block checks the gap to the point after the range, if there is one.
         if (arrayIndex < xValues.Count - 1)
         {
-            var plusN = CastToDouble(xValues[arrayIndex]);
-            var deltaX = CastToDouble(xValues[arrayIndex + 1]) - plusN;
+            var last = CastToDouble(xValues[arrayIndex]);
+            var deltaX = CastToDouble(xValues[arrayIndex + 1]) - last;
 
             if (xValues.Count > 2)
             {
@@ -288,9 +288,9 @@ internal sealed class TimeSpanShortDistributionCalculator : BaseDataDistribution
         // With both flags clear, one scan of the new range sets both at once.
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
-            var valores = ValueScanner.ScanFlags<short>(yValues.ItemsArray, startIndex, count);
-            DataContainsNaN = valores.ContainsNaN;
-            DataContainsBoundaryValues = valores.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, startIndex, count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -324,18 +324,18 @@ internal sealed class TimeSpanShortDistributionCalculator : BaseDataDistribution
         // Both flags set: the update may have cleared them, so the whole series is scanned again
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            var valores = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = valores.ContainsNaN;
-            DataContainsBoundaryValues = valores.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
         // No flags set: only the updated values need checking
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
-            var valores = ValueScanner.ScanFlags<short>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = valores.ContainsNaN;
-            DataContainsBoundaryValues = valores.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -390,9 +390,9 @@ internal sealed class TimeSpanShortDistributionCalculator : BaseDataDistribution
         // Check for boundary values, NaN etc...
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            var valores = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = valores.ContainsNaN;
-            DataContainsBoundaryValues = valores.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<short>(yValues.ItemsArray, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -214,9 +214,9 @@ internal sealed class ULongUShortDistributionCalculator : BaseDataDistributionCa
         // With neither flag set, one combined scan of just the new range sets both flags at once.
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
-            RangeFlags a = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, index, count);
-            DataContainsNaN = a.ContainsNaN;
-            DataContainsBoundaryValues = a.ContainsBoundaryValues;
+            RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, index, count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -240,17 +240,17 @@ internal sealed class ULongUShortDistributionCalculator : BaseDataDistributionCa
         // so the full series is rescanned.
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            RangeFlags a = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = a.ContainsNaN;
-            DataContainsBoundaryValues = a.ContainsBoundaryValues;
+            RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
-            RangeFlags a = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, index, count);
-            DataContainsNaN = a.ContainsNaN;
-            DataContainsBoundaryValues = a.ContainsBoundaryValues;
+            RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, index, count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -290,9 +290,9 @@ internal sealed class ULongUShortDistributionCalculator : BaseDataDistributionCa
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            RangeFlags a = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = a.ContainsNaN;
-            DataContainsBoundaryValues = a.ContainsBoundaryValues;
+            RangeFlags flags = ValueScanner.ScanFlags<ushort>(yValues.ItemsArray, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -108,8 +108,8 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         // Check the delta between the first appended X and the X that was the last before appending
         if (index > 0)
         {
-            double xi_1 = ConvertToDouble(xValues[index - 1]);
-            double smallestDeltaBefore = ConvertToDouble(xValues[index]) - xi_1;
+            double previous = ConvertToDouble(xValues[index - 1]);
+            double smallestDeltaBefore = ConvertToDouble(xValues[index]) - previous;
 
             // With two points or fewer there is no earlier spacing to compare against, so only a
             // repeated X (zero gap) marks the data as uneven.
@@ -267,8 +267,8 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
 
         if (indexWhereInserted > 0)
         {
-            double xi_2 = ConvertToDouble(xValues[indexWhereInserted - 1]);
-            double smallestDeltaBefore = ConvertToDouble(xValues[indexWhereInserted]) - xi_2;
+            double previous = ConvertToDouble(xValues[indexWhereInserted - 1]);
+            double smallestDeltaBefore = ConvertToDouble(xValues[indexWhereInserted]) - previous;
 
             if (xValues.Count <= 2)
             {
@@ -291,8 +291,8 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         // insertion point.
         if (lastInsertedIndex < xValues.Count - 1)
         {
-            double xi_1 = ConvertToDouble(xValues[lastInsertedIndex]);
-            double smallestDeltaAfter = ConvertToDouble(xValues[lastInsertedIndex + 1]) - xi_1;
+            double last = ConvertToDouble(xValues[lastInsertedIndex]);
+            double smallestDeltaAfter = ConvertToDouble(xValues[lastInsertedIndex + 1]) - last;
 
             if (xValues.Count <= 2)
             {
