@@ -28,9 +28,9 @@ internal sealed class ColorRunPathRenderer : SeriesDrawingHelper
 				ColoredVertex singleVertex = vertices[0];
 				float x = singleVertex.X;
 				float y = singleVertex.Y;
-				using (IPathDrawingContext singleContext = this.pathContextFactory.Begin(this.renderObjectCache.GetPen(singleVertex.ColorArgb.ToColor()), (double)x, (double)y))
+				using (IPathDrawingContext singleContext = this.pathContextFactory.Begin(this.renderObjectCache.GetPen(singleVertex.ColorArgb.ToColor()), x, y))
 				{
-					singleContext.MoveTo((double)x, (double)y);
+					singleContext.MoveTo(x, y);
 				}
 			}
 			return;
@@ -40,7 +40,7 @@ internal sealed class ColorRunPathRenderer : SeriesDrawingHelper
 		int i = 0;
 		ColoredVertex previous = vertices[i++];
 		int currentColor = previous.ColorArgb;
-		IPathDrawingContext pathDrawingContext = this.pathContextFactory.Begin(this.renderObjectCache.GetPen(currentColor.ToColor()), (double)previous.X, (double)previous.Y);
+		IPathDrawingContext pathDrawingContext = this.pathContextFactory.Begin(this.renderObjectCache.GetPen(currentColor.ToColor()), previous.X, previous.Y);
 		while (i < count)
 		{
 			ColoredVertex vertex = vertices[i++];
@@ -52,10 +52,10 @@ internal sealed class ColorRunPathRenderer : SeriesDrawingHelper
 				pathDrawingContext.Dispose();
 				// The new path starts at the previous vertex so it joins the old run without a
 				// gap.
-				pathDrawingContext = this.pathContextFactory.Begin(this.renderObjectCache.GetPen(segmentColor.ToColor()), (double)previous.X, (double)previous.Y);
+				pathDrawingContext = this.pathContextFactory.Begin(this.renderObjectCache.GetPen(segmentColor.ToColor()), previous.X, previous.Y);
 				currentColor = segmentColor;
 			}
-			pathDrawingContext.MoveTo((double)vertex.X, (double)vertex.Y);
+			pathDrawingContext.MoveTo(vertex.X, vertex.Y);
 			previous = vertex;
 		}
 		// The last run is ended and disposed here because the loop only closes runs on a colour

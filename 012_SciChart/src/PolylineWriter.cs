@@ -26,9 +26,9 @@ internal sealed class PolylineWriter : SeriesDrawingHelper
 				ColoredVertex singleVertex = vertices[0];
 				float x = singleVertex.X;
 				float y = singleVertex.Y;
-				using (IPathDrawingContext singleContext = this.pathContextFactory.Begin(this.pathColor, (double)x, (double)y))
+				using (IPathDrawingContext singleContext = this.pathContextFactory.Begin(this.pathColor, x, y))
 				{
-					singleContext.MoveTo((double)x, (double)y);
+					singleContext.MoveTo(x, y);
 				}
 			}
 			return;
@@ -37,12 +37,12 @@ internal sealed class PolylineWriter : SeriesDrawingHelper
 		int i = 0;
 		ColoredVertex vertex = items[i++];
 		// The first vertex starts the path, so the loop moves to vertex 1 onward.
-		using (IPathDrawingContext pathDrawingContext = this.pathContextFactory.Begin(this.pathColor, (double)vertex.X, (double)vertex.Y))
+		using (IPathDrawingContext pathDrawingContext = this.pathContextFactory.Begin(this.pathColor, vertex.X, vertex.Y))
 		{
 			while (i < count)
 			{
 				vertex = items[i++];
-				pathDrawingContext.MoveTo((double)vertex.X, (double)vertex.Y);
+				pathDrawingContext.MoveTo(vertex.X, vertex.Y);
 			}
 		}
 	}
