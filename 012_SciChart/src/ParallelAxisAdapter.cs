@@ -42,8 +42,8 @@ internal class ParallelAxisAdapter<TItem, TValue> : IParallelCoordinateAxisWrapp
         this.axis.Style = this.dataItem.AxisStyle;
         // Both zoom modifiers are told to leave this axis out, so its range stays the column's own
         // range.
-        this.axis.SetValue(ZoomPanModifier.IncludeAxisProperty, (object) false);
-        this.axis.SetValue(RelativeZoomModifierBase.IncludeAxisProperty, (object) false);
+        this.axis.SetValue(ZoomPanModifier.IncludeAxisProperty, false);
+        this.axis.SetValue(RelativeZoomModifierBase.IncludeAxisProperty, false);
     }
 
     public void Attach(ISciChartSurface surface)
@@ -70,7 +70,7 @@ internal class ParallelAxisAdapter<TItem, TValue> : IParallelCoordinateAxisWrapp
         // The axis stays hidden until the first render places it, so it never shows at a default
         // position.
         this.axis.Visibility = Visibility.Hidden;
-        this.surface.YAxes.Add((IAxis) this.axis);
+        this.surface.YAxes.Add(this.axis);
     }
 
     public void Detach()
@@ -86,7 +86,7 @@ internal class ParallelAxisAdapter<TItem, TValue> : IParallelCoordinateAxisWrapp
             return;
         // This removes from this.surface rather than oldSurface. The two are the same object on
         // every path shown here.
-        this.surface.YAxes.Remove((IAxis) this.axis);
+        this.surface.YAxes.Remove(this.axis);
         ((ISciChartSurfaceBase) oldSurface).Rendered -= new EventHandler<EventArgs>(this.OnSurfaceRendered);
     }
 
