@@ -72,7 +72,7 @@ internal sealed class DateTimeFloatDistributionCalculator : BaseDataDistribution
         double spacing = 1.0;
         // Tolerance scales with the expected spacing. For example, a spacing of 10,000,000 ticks
         // (one second) allows a deviation of 1,250 ticks.
-        double tolerance = _expectedSpacing * 1.25e-4;
+        double tolerance = _expectedSpacing * ToleranceCoefficient;
         var isEvenlySpaced = numPointsAppended == 1 || xValues.IsEvenlySpaced(updateFromIndex, numPointsAppended, tolerance, out spacing);
 
         if (numPointsAppended > 1)
@@ -205,7 +205,7 @@ internal sealed class DateTimeFloatDistributionCalculator : BaseDataDistribution
         }
 
         double spacing = 1.0;
-        double tolerance = _expectedSpacing * 1.25e-4;
+        double tolerance = _expectedSpacing * ToleranceCoefficient;
         var isEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out spacing);
 
         if (insertedCount > 1)
@@ -349,7 +349,7 @@ internal sealed class DateTimeFloatDistributionCalculator : BaseDataDistribution
     {
         // After a removal the whole series is re-measured, because gaps that were once uneven may
         // be gone and the old incremental state cannot show that.
-        double tolerance = _expectedSpacing * 1.25e-4;
+        double tolerance = _expectedSpacing * ToleranceCoefficient;
 
         double spacing;
         var isEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out spacing);
