@@ -13,16 +13,15 @@ internal static class DateRangePadder
             if (axisCore is DateTimeAxis)
             {
                 // A DateTime range is padded by one day of ticks on each side.
-                TimeSpan span1 = TimeSpan.FromDays(1.0);
-                long ticks = span1.Ticks;
+                long ticks = TimeSpan.FromDays(1.0).Ticks;
                 range = RangeFactory.NewRange(range.Min.ToDouble() - ticks, range.Max.ToDouble() + ticks);
             }
             else
             {
-                TimeSpan span2;
+                TimeSpan span;
                 if (axisCore is TimeSpanAxis)
                 {
-                    span2 = TimeSpan.FromSeconds(1.0);
+                    span = TimeSpan.FromSeconds(1.0);
                 }
                 else
                 {
@@ -30,7 +29,7 @@ internal static class DateRangePadder
                     range.GrowBy(_growFraction, _growFraction);
                     return range;
                 }
-                long ticks = span2.Ticks;
+                long ticks = span.Ticks;
                 range = RangeFactory.NewRange(range.Min.ToDouble() - ticks, range.Max.ToDouble() + ticks);
             }
         }
