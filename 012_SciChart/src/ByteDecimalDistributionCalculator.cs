@@ -10,7 +10,7 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
 {
     private const double DoubleTolerancePercentage = 0.000125;
     private bool _checkDataForNaNAndBoundaryValues;
-    private double _mostOccurringXDelta = 1.0;
+    private double _xSpacing = 1.0;
 
     public ByteDecimalDistributionCalculator(bool acceptsUnsortedData)
     {
@@ -31,7 +31,7 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
         get { return base.DataIsEvenlySpaced; }
         set { base.DataIsEvenlySpaced = value; }
     }
-    internal double Spacing { get { return _mostOccurringXDelta; } }
+    internal double Spacing { get { return _xSpacing; } }
 
     public override void OnAppend(ISciList<byte> xValues, ISciList<decimal> yValues, int appendedCount, bool acceptsUnsortedData)
     {
@@ -62,7 +62,7 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
 
         // Tolerance scales with the current delta: a delta of 4 gives 4 * 0.000125 = 0.0005, so
         // spacing must match to within that band.
-        double xTolerance = _mostOccurringXDelta * DoubleTolerancePercentage;
+        double xTolerance = _xSpacing * DoubleTolerancePercentage;
         double spacing = 1.0;
 
         // A single appended point has no internal spacing, so spacing stays 1.0 and only the
@@ -81,14 +81,14 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
         // A single earlier point gives no delta yet, so an even batch sets it.
         if (startingIndex == 1 && appendedCount >= 2 && needCheckSpacing)
         {
-            _mostOccurringXDelta = spacing;
+            _xSpacing = spacing;
         }
 
         // Only a batch of two or more appended after existing data has its own spacing to compare
         // against the established delta.
         if (totalCount > appendedCount && appendedCount >= 2)
         {
-            if (Math.Abs(_mostOccurringXDelta - spacing) > xTolerance)
+            if (Math.Abs(_xSpacing - spacing) > xTolerance)
             {
                 DataIsEvenlySpaced = false;
             }
@@ -103,7 +103,7 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
             // evenness.
             if (xValues.Count > 2)
             {
-                if(Math.Abs(xDelta - _mostOccurringXDelta) > xTolerance)
+                if(Math.Abs(xDelta - _xSpacing) > xTolerance)
                 {
                     DataIsEvenlySpaced = false;
                 }
@@ -114,7 +114,7 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
             }
             // The delta is adopted only while the series is still evenly spaced, so the first gap
             // of a two-point series becomes the reference for later appends.
-            _mostOccurringXDelta = DataIsEvenlySpaced ? xDelta : _mostOccurringXDelta;
+            _xSpacing = DataIsEvenlySpaced ? xDelta : _xSpacing;
             // Zero gaps (duplicate x) never become the minimum spacing.
             MinXSpacing = xDelta < MinXSpacing && xDelta != 0 ? xDelta : MinXSpacing;
         }
@@ -123,7 +123,7 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
         // batch's internal spacing.
         if (startingIndex == 0)
         {
-            _mostOccurringXDelta = DataIsEvenlySpaced ? spacing : _mostOccurringXDelta;
+            _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
         }
 
         // Scans only the newly added y-range, so the cost stays proportional to the batch size.
@@ -157,7 +157,7 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
                                 (lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1]);
         }
 
-        double xTolerance = _mostOccurringXDelta * DoubleTolerancePercentage;
+        double xTolerance = _xSpacing * DoubleTolerancePercentage;
         double spacing = 1.0;
         var needCheckSpacing = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, xTolerance, out spacing);
 
@@ -172,7 +172,7 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
 
         if (xValues.Count > insertedCount && insertedCount >= 2)
         {
-            if (Math.Abs(_mostOccurringXDelta - spacing) > xTolerance)
+            if (Math.Abs(_xSpacing - spacing) > xTolerance)
             {
                 DataIsEvenlySpaced = false;
             }
@@ -184,7 +184,7 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
             var xDelta = ConvertByteToDouble(xValues[indexWhereInserted]) - prevXValue;
             if (xValues.Count > 2)
             {
-                if (Math.Abs(xDelta - _mostOccurringXDelta) > xTolerance)
+                if (Math.Abs(xDelta - _xSpacing) > xTolerance)
                 {
                     DataIsEvenlySpaced = false;
                 }
@@ -193,7 +193,7 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
             {
                 DataIsEvenlySpaced = false;
             }
-            _mostOccurringXDelta = DataIsEvenlySpaced ? xDelta : _mostOccurringXDelta;
+            _xSpacing = DataIsEvenlySpaced ? xDelta : _xSpacing;
             MinXSpacing = xDelta < MinXSpacing && xDelta != 0 ? xDelta : MinXSpacing;
         }
         // Inserting in the middle creates a second junction, after the block, which is checked the
@@ -204,7 +204,7 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
             var xDelta = ConvertByteToDouble(xValues[lastIndex + 1]) - nextXValue;
             if (xValues.Count > 2)
             {
-                if (Math.Abs(xDelta - _mostOccurringXDelta) > xTolerance)
+                if (Math.Abs(xDelta - _xSpacing) > xTolerance)
                 {
                     DataIsEvenlySpaced = false;
                 }
@@ -213,13 +213,13 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
             {
                 DataIsEvenlySpaced = false;
             }
-            _mostOccurringXDelta = DataIsEvenlySpaced ? xDelta : _mostOccurringXDelta;
+            _xSpacing = DataIsEvenlySpaced ? xDelta : _xSpacing;
             MinXSpacing = xDelta < MinXSpacing && xDelta != 0 ? xDelta : MinXSpacing;
         }
         // The batch spacing becomes the reference only when the insert covers the whole series.
         if (indexWhereInserted == 0 && (lastIndex >= xValues.Count - 1))
         {
-            _mostOccurringXDelta = DataIsEvenlySpaced ? spacing : _mostOccurringXDelta;
+            _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
         }
         UpdateDataPropertiesInternal(yValues, indexWhereInserted, insertedCount);
     }
@@ -315,13 +315,13 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
     private void OnRemoveImpl(ISciList<byte> xValues, ISciList<decimal> yValues)
     {
         double spacing;
-        var xTolerance = _mostOccurringXDelta * DoubleTolerancePercentage;
+        var xTolerance = _xSpacing * DoubleTolerancePercentage;
         var totalCount = xValues.Count;
         
         // After a removal, evenness and minimum spacing are recomputed over the whole remaining
         // series instead of being updated incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, totalCount, xTolerance, out spacing);
-        _mostOccurringXDelta = DataIsEvenlySpaced ? spacing : _mostOccurringXDelta;
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
@@ -356,7 +356,7 @@ internal sealed class ByteDecimalDistributionCalculator : BaseDataDistributionCa
         // it.
         MinXSpacing = double.MaxValue;
         // The reference delta restarts at 1.0, which also resets the tolerance to 0.000125.
-        _mostOccurringXDelta = 1.0;
+        _xSpacing = 1.0;
     }
 
     private static double ConvertByteToDouble(byte dataValue)

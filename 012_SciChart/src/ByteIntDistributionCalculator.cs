@@ -21,7 +21,7 @@ internal sealed class ByteIntDistributionCalculator : BaseDataDistributionCalcul
     /// while the series is still evenly spaced, so one uneven gap does not become the new
     /// reference.
     /// </summary>
-    private double _previousMinSpacing = 1;
+    private double _xSpacing = 1;
 
     public ByteIntDistributionCalculator(bool extractBoundaryData)
     {
@@ -47,7 +47,7 @@ internal sealed class ByteIntDistributionCalculator : BaseDataDistributionCalcul
 
     internal double SampleSpacing
     {
-        get { return _previousMinSpacing; }
+        get { return _xSpacing; }
     }
 
     public override void OnAppend(ISciList<byte> xValues, ISciList<int> yValues, int appendedCount, bool acceptsUnsortedData)
@@ -95,7 +95,7 @@ internal sealed class ByteIntDistributionCalculator : BaseDataDistributionCalcul
         // to reset them; without this, a cleared series would compare new points against the old
         // spacing.
         MinXSpacing = double.MaxValue;
-        _previousMinSpacing = 1;
+        _xSpacing = 1;
     }
 
     /// <summary>
@@ -123,8 +123,8 @@ internal sealed class ByteIntDistributionCalculator : BaseDataDistributionCalcul
         // Evenly Spaced
         double localMinXSpacing = 1.0;
         // The tolerance is computed from the spacing before this append, because
-        // _previousMinSpacing may change further down.
-        double tolerance = _previousMinSpacing * _tolerance;
+        // _xSpacing may change further down.
+        double tolerance = _xSpacing * _tolerance;
 
         //The check is done with a tolerance to absorb double imprecision when comparing spacings
         bool localDataIsEvenlySpaced = (appendedCount == 1 || xValues.IsEvenlySpaced(firstAppendedIndex, appendedCount, tolerance, out localMinXSpacing));
@@ -143,12 +143,12 @@ internal sealed class ByteIntDistributionCalculator : BaseDataDistributionCalcul
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (firstAppendedIndex == 1 && appendedCount >= 2 && localDataIsEvenlySpaced)
         {
-            _previousMinSpacing = localMinXSpacing;
+            _xSpacing = localMinXSpacing;
         }
 
         // The block can be evenly spaced inside itself and still not match the existing series.
         // Example: existing spacing 1 and an appended block with spacing 2 clears the flag.
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_previousMinSpacing - localMinXSpacing) > tolerance)
+        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - localMinXSpacing) > tolerance)
         {
             XValuesEvenlySpaced = false;
         }
@@ -165,14 +165,14 @@ internal sealed class ByteIntDistributionCalculator : BaseDataDistributionCalcul
                 if (firstItemXSpacing == 0)
                     XValuesEvenlySpaced = false;
             }
-            else if (Math.Abs(firstItemXSpacing - _previousMinSpacing) > tolerance)
+            else if (Math.Abs(firstItemXSpacing - _xSpacing) > tolerance)
             {
                 XValuesEvenlySpaced = false;
             }
 
             // The reference is only updated while the data is still even, so after the flag clears
             // it keeps the last good spacing.
-            _previousMinSpacing = XValuesEvenlySpaced ? firstItemXSpacing : _previousMinSpacing;
+            _xSpacing = XValuesEvenlySpaced ? firstItemXSpacing : _xSpacing;
             // Zero gaps from duplicate X values are skipped so that MinXSpacing never becomes 0.
             MinXSpacing = firstItemXSpacing < MinXSpacing && firstItemXSpacing != 0 ? firstItemXSpacing : MinXSpacing;
         }
@@ -181,7 +181,7 @@ internal sealed class ByteIntDistributionCalculator : BaseDataDistributionCalcul
         // spacing becomes the reference.
         if (firstAppendedIndex == 0)
         {
-            _previousMinSpacing = XValuesEvenlySpaced ? localMinXSpacing : _previousMinSpacing;
+            _xSpacing = XValuesEvenlySpaced ? localMinXSpacing : _xSpacing;
         }
 
         // Only the appended Y range is scanned here; flags that are already set stay set.
@@ -212,7 +212,7 @@ internal sealed class ByteIntDistributionCalculator : BaseDataDistributionCalcul
 
         // Evenly Spaced
         double localMinXSpacing = 1.0;
-        double tolerance = _previousMinSpacing * _tolerance;
+        double tolerance = _xSpacing * _tolerance;
 
         bool localDataIsEvenlySpaced = (insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out localMinXSpacing));
         if (insertedCount > 1)
@@ -225,7 +225,7 @@ internal sealed class ByteIntDistributionCalculator : BaseDataDistributionCalcul
             XValuesEvenlySpaced = false;
         }
 
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_previousMinSpacing - localMinXSpacing) > tolerance)
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - localMinXSpacing) > tolerance)
         {
             XValuesEvenlySpaced = false;
         }
@@ -240,12 +240,12 @@ internal sealed class ByteIntDistributionCalculator : BaseDataDistributionCalcul
                 if (firstItemXSpacing == 0)
                     XValuesEvenlySpaced = false;
             }
-            else if (Math.Abs(firstItemXSpacing - _previousMinSpacing) > tolerance)
+            else if (Math.Abs(firstItemXSpacing - _xSpacing) > tolerance)
             {
                 XValuesEvenlySpaced = false;
             }
 
-            _previousMinSpacing = XValuesEvenlySpaced ? firstItemXSpacing : _previousMinSpacing;
+            _xSpacing = XValuesEvenlySpaced ? firstItemXSpacing : _xSpacing;
             MinXSpacing = firstItemXSpacing < MinXSpacing && firstItemXSpacing != 0 ? firstItemXSpacing : MinXSpacing;
         }
 
@@ -261,21 +261,21 @@ internal sealed class ByteIntDistributionCalculator : BaseDataDistributionCalcul
                 if (secondItemXSpacing == 0)
                     XValuesEvenlySpaced = false;
             }
-            else if (Math.Abs(secondItemXSpacing - _previousMinSpacing) > tolerance)
+            else if (Math.Abs(secondItemXSpacing - _xSpacing) > tolerance)
             {
                 XValuesEvenlySpaced = false;
             }
 
             // When both joins are checked, the right join is the one that sets the reference
             // spacing.
-            _previousMinSpacing = XValuesEvenlySpaced ? secondItemXSpacing : _previousMinSpacing;
+            _xSpacing = XValuesEvenlySpaced ? secondItemXSpacing : _xSpacing;
             MinXSpacing = secondItemXSpacing < MinXSpacing && secondItemXSpacing != 0 ? secondItemXSpacing : MinXSpacing;
         }
 
         // when the inserted block spans the whole series, its own spacing is the reference
         if (indexWhereInserted == 0 && lastInsertedIndex >= xValues.Count - 1)
         {
-            _previousMinSpacing = XValuesEvenlySpaced ? localMinXSpacing : _previousMinSpacing;
+            _xSpacing = XValuesEvenlySpaced ? localMinXSpacing : _xSpacing;
         }
 
         UpdateDataDistributionDataFromYData(yValues, indexWhereInserted, insertedCount);
@@ -365,11 +365,11 @@ internal sealed class ByteIntDistributionCalculator : BaseDataDistributionCalcul
     private void OnRemoveT(ISciList<byte> xValues, ISciList<int> yValues)
     {
         double previousFirstItemXSpacing;
-        double tolerance = (_previousMinSpacing * _tolerance);
+        double tolerance = (_xSpacing * _tolerance);
 
         // Evenly Spaced
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out previousFirstItemXSpacing);
-        _previousMinSpacing = DataIsEvenlySpaced ? previousFirstItemXSpacing : _previousMinSpacing;
+        _xSpacing = DataIsEvenlySpaced ? previousFirstItemXSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
         // MinXSpacing is overwritten with the full recomputed value instead of being kept as a
         // running minimum, since the old minimum may belong to removed points.

@@ -13,7 +13,7 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
     private const double Tolerance = 0.000125;
 
     private readonly bool _detectDataContainsNanOrBoundary;
-    private double _xAverageSpacing = 1.0;
+    private double _xSpacing = 1.0;
 
     public ByteSByteDataDistributionCalculator(bool detectDataContainsNanOrBoundary)
     {
@@ -37,7 +37,7 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
 
     internal double SpacingValue
     {
-        get { return _xAverageSpacing; }
+        get { return _xSpacing; }
     }
 
     #region OnAppend
@@ -69,7 +69,7 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         double spacing = 1.0;
         // The tolerance scales with the current average spacing: with spacing 4 the allowed
         // deviation is 4 * 0.000125 = 0.0005, so byte gaps must match exactly.
-        double tolerance = _xAverageSpacing*Tolerance;
+        double tolerance = _xSpacing*Tolerance;
         bool isEvenlySpaced = appendedCount == 1 ||
                               xValues.IsEvenlySpaced(xStartIndex, appendedCount, tolerance, out spacing);
 
@@ -84,11 +84,11 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (xStartIndex == 1 && appendedCount >= 2 && isEvenlySpaced)
         {
-            _xAverageSpacing = spacing;
+            _xSpacing = spacing;
         }
 
         // when appended points boundaries are not matching with existing points
-        if (length > appendedCount && appendedCount >= 2 && Math.Abs(_xAverageSpacing - spacing) > tolerance)
+        if (length > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
         {
             HasEvenlySpacedData = false;
         }
@@ -107,14 +107,14 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
                     HasEvenlySpacedData = false;
                 }
             }
-            else if (Math.Abs(spacingDouble - _xAverageSpacing) > tolerance)
+            else if (Math.Abs(spacingDouble - _xSpacing) > tolerance)
             {
                 HasEvenlySpacedData = false;
             }
 
             // The average follows the junction gap only while data stays even; once uneven, the
             // last good average is kept as the reference.
-            _xAverageSpacing = HasEvenlySpacedData ? spacingDouble : _xAverageSpacing;
+            _xSpacing = HasEvenlySpacedData ? spacingDouble : _xSpacing;
             // Zero gaps (duplicate X) are excluded so MinXSpacing never collapses to zero.
             MinXSpacing = (spacingDouble < MinXSpacing && spacingDouble != 0d) ? spacingDouble : MinXSpacing;
         }
@@ -122,7 +122,7 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         // Finish up by doing batch calculation of data distribution
         if (xStartIndex == 0)
         {
-            _xAverageSpacing = HasEvenlySpacedData ? spacing : _xAverageSpacing;
+            _xSpacing = HasEvenlySpacedData ? spacing : _xSpacing;
         }
 
         DetectNanAndBoundaries(yValues, xStartIndex, appendedCount);
@@ -147,7 +147,7 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         // Calculate MinXSpacing and distribution for newly inserted X indexes
         int endIndex = indexWhereInserted + insertedCount - 1;
 
-        double tolerance = _xAverageSpacing * Tolerance;
+        double tolerance = _xSpacing * Tolerance;
         double currentDist;
         double nextDist;
 
@@ -174,7 +174,7 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         
         if (xValues.Count > insertedCount &&
             insertedCount >= 2 &&
-            Math.Abs(_xAverageSpacing - spacingTotal) > tolerance)
+            Math.Abs(_xSpacing - spacingTotal) > tolerance)
             HasEvenlySpacedData = false;
 
 
@@ -191,11 +191,11 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
             }
             else
             {
-                if (Math.Abs(currentDist - _xAverageSpacing) > tolerance)
+                if (Math.Abs(currentDist - _xSpacing) > tolerance)
                     HasEvenlySpacedData = false;
             }
 
-            _xAverageSpacing = HasEvenlySpacedData ? currentDist : _xAverageSpacing;
+            _xSpacing = HasEvenlySpacedData ? currentDist : _xSpacing;
             MinXSpacing = (currentDist < MinXSpacing && currentDist != 0) ? currentDist : MinXSpacing;
         }
 
@@ -212,17 +212,17 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
             }
             else
             {
-                if (Math.Abs(nextDist - _xAverageSpacing) > tolerance)
+                if (Math.Abs(nextDist - _xSpacing) > tolerance)
                     HasEvenlySpacedData = false;
             }
 
-            _xAverageSpacing = HasEvenlySpacedData ? nextDist : _xAverageSpacing;
+            _xSpacing = HasEvenlySpacedData ? nextDist : _xSpacing;
             MinXSpacing = (nextDist < MinXSpacing && nextDist != 0) ? nextDist : MinXSpacing;
         }
 
         // Finish up by doing batch calculation of data distribution
         if (indexWhereInserted == 0 && endIndex >= xValues.Count - 1)
-            _xAverageSpacing = HasEvenlySpacedData ? spacingTotal : _xAverageSpacing;
+            _xSpacing = HasEvenlySpacedData ? spacingTotal : _xSpacing;
 
         DetectNanAndBoundaries(yValues, indexWhereInserted, insertedCount);
     }
@@ -330,9 +330,9 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
     private void OnRemoveCore(ISciList<byte> xValues, ISciList<sbyte> yValues)
     {
         double minSpacing;
-        double tolerance = _xAverageSpacing*Tolerance;
+        double tolerance = _xSpacing*Tolerance;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out minSpacing);
-        _xAverageSpacing = DataIsEvenlySpaced ? minSpacing : _xAverageSpacing;
+        _xSpacing = DataIsEvenlySpaced ? minSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
         // This overwrites MinXSpacing with the recomputed spacing rather than keeping a running
         // minimum.
@@ -369,7 +369,7 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         // These reset to the constructor's starting values, so the next append starts from a fresh
         // minimum and an average spacing of 1.0.
         MinXSpacing = double.MaxValue;
-        _xAverageSpacing = 1.0;
+        _xSpacing = 1.0;
     }
     #endregion
 

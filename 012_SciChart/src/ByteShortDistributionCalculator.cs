@@ -10,7 +10,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
 {
     private const double FLOAT_RELATIVE_EPSILON = 0.000125;
     private readonly bool _isXAxisReverse;
-    private double _minimumValue = 1;
+    private double _xSpacing = 1;
 
     /// <summary>
     /// Initializes a new instance of the <see cref="ByteShortDistributionCalculator"/> class.
@@ -34,7 +34,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
     /// </summary>
     public bool IsEvenlySpacedData { get { return DataIsEvenlySpaced; } set { DataIsEvenlySpaced = value; } }
 
-    internal double EvenSpacing => _minimumValue;
+    internal double EvenSpacing => _xSpacing;
 
 
     #region TriggerDataChanged and TriggerCalculations
@@ -61,7 +61,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
         var curStep = 1.0;
         // Spacing tolerance scales with the current even step: a step of 1 gives a tolerance of
         // 0.000125, so two steps that differ by more than that count as uneven.
-        var minValue = _minimumValue * FLOAT_RELATIVE_EPSILON;
+        var minValue = _xSpacing * FLOAT_RELATIVE_EPSILON;
         var evenStep = appendedCount == 1 || xValues.IsEvenlySpaced(startIdx, appendedCount, minValue, out curStep);
 
         if (appendedCount > 1)
@@ -77,11 +77,11 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (startIdx == 1 && appendedCount >= 2 && evenStep)
         {
-            _minimumValue = curStep;
+            _xSpacing = curStep;
         }
 
         // Check weather current step is different 
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_minimumValue - curStep) > minValue) 
+        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - curStep) > minValue) 
         {
             IsEvenlySpacedData = false;
         }
@@ -96,7 +96,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
             // two points, the gap just has to be non-zero.
             if (count > 2)
             {
-                if (Math.Abs(step - _minimumValue) > minValue)
+                if (Math.Abs(step - _xSpacing) > minValue)
                 {
                     IsEvenlySpacedData = false;
                 }
@@ -108,7 +108,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
 
             // The step is recorded only while the data is still even, so after the first uneven
             // gap it stays at the last even step.
-            _minimumValue = IsEvenlySpacedData ? step : _minimumValue;
+            _xSpacing = IsEvenlySpacedData ? step : _xSpacing;
             // A zero gap from a duplicate X is skipped, so MinXSpacing never drops to zero through
             // this path.
             MinXSpacing = (step < MinXSpacing && step != 0) ? step : MinXSpacing;
@@ -119,7 +119,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
         {
             // The series starts at this block, so the block's own internal step becomes the even
             // step. For a single point it stays at 1.0.
-            _minimumValue = IsEvenlySpacedData ? curStep : _minimumValue;
+            _xSpacing = IsEvenlySpacedData ? curStep : _xSpacing;
         }
 
         // This runs after the X checks and only looks at the new range of Y values.
@@ -153,7 +153,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
 
         // Compute spacing of points in added data
         var stepValue = 1.0;
-        var minValue = _minimumValue * FLOAT_RELATIVE_EPSILON;
+        var minValue = _xSpacing * FLOAT_RELATIVE_EPSILON;
         var evenStep = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, minValue, out stepValue);
         if (insertedCount > 1)
         {
@@ -166,7 +166,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
 
         // This is the same rule as for appends: an evenly spaced block whose step differs from the
         // stored step breaks even spacing.
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_minimumValue - stepValue) > minValue) // Make sure current step is the same
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - stepValue) > minValue) // Make sure current step is the same
         { 
             // special case: spacing of all points in input data can be the same but different with already added values. So IsEvenlySpacedData = false;
             IsEvenlySpacedData = false;
@@ -180,7 +180,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
             var step = ToDouble(xValues[indexWhereInserted]) - prevXAsDouble;
             if (xValues.Count > 2)
             {
-                if (Math.Abs(step - _minimumValue) > minValue)
+                if (Math.Abs(step - _xSpacing) > minValue)
                 {
                     IsEvenlySpacedData = false;
                 }
@@ -190,7 +190,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
                 IsEvenlySpacedData = false;
             }
 
-            _minimumValue = IsEvenlySpacedData ? step : _minimumValue;
+            _xSpacing = IsEvenlySpacedData ? step : _xSpacing;
 
             MinXSpacing = (step < MinXSpacing && step != 0) ? step : MinXSpacing;
         }
@@ -202,7 +202,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
             var step = ToDouble(xValues[endIdxExclusive + 1]) - xAsDouble;
             if (xValues.Count > 2)
             {
-                if (Math.Abs(step - _minimumValue) > minValue)
+                if (Math.Abs(step - _xSpacing) > minValue)
                 {
                     IsEvenlySpacedData = false;
                 }
@@ -213,14 +213,14 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
             }
 
             // Whichever gap was checked last, and was still even, decides the stored step.
-            _minimumValue = IsEvenlySpacedData ? step : _minimumValue;
+            _xSpacing = IsEvenlySpacedData ? step : _xSpacing;
             MinXSpacing = (step < MinXSpacing && step != 0) ? step : MinXSpacing;
         }
 
         // Update even spacing
         if (indexWhereInserted == 0 && endIdxExclusive >= xValues.Count - 1)
         {
-            _minimumValue = IsEvenlySpacedData ? stepValue : _minimumValue;
+            _xSpacing = IsEvenlySpacedData ? stepValue : _xSpacing;
         }
 
         UpdateRange(yValues, indexWhereInserted, insertedCount);
@@ -310,12 +310,12 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
     private void OnRemove(ISciList<byte> xValues, ISciList<short> yValues)
     {
         // Update even step flag
-        var step = _minimumValue * FLOAT_RELATIVE_EPSILON;
+        var step = _xSpacing * FLOAT_RELATIVE_EPSILON;
         // After removal, the spacing and the smallest step are recomputed over the whole X list.
         // Unlike append and insert, MinXSpacing is taken straight from this scan, not as a running
         // minimum.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, step, out var curStep);
-        _minimumValue = DataIsEvenlySpaced ? curStep : _minimumValue;
+        _xSpacing = DataIsEvenlySpaced ? curStep : _xSpacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = curStep;
 
@@ -343,7 +343,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
         base.Clear();
         // These go back to the starting values from the constructor. The sorted and evenly-spaced
         // flags are left to the base class Clear.
-        _minimumValue = 1;
+        _xSpacing = 1;
         MinXSpacing = double.MaxValue;
     }
     #endregion

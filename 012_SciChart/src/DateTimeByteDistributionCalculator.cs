@@ -22,7 +22,7 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
     /// Expected X gap in ticks, starting at 1 until real data gives one; it also scales the
     /// tolerance, e.g. a gap of 10,000,000 ticks allows drift of 1,250 ticks.
     /// </summary>
-    private double _cumulativeSpacing = 1;
+    private double _xSpacing = 1;
 
     /// <summary>
     /// When true, boundary-value flags for appended or inserted Y values are recomputed through the
@@ -43,7 +43,7 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
 
     public bool IsXSortedAscending { get => DataIsSortedAscending; set => DataIsSortedAscending = value; }
 
-    internal double XSpacing => _cumulativeSpacing;
+    internal double XSpacing => _xSpacing;
 
     public override void OnAppend(ISciList<DateTime> xValues, ISciList<byte> yValues, int appendedCount, bool acceptsUnsortedData)
     {
@@ -75,14 +75,14 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
         double spacing = 1;
         // Tolerance is relative to the current gap, so one fixed fraction suits both second-level
         // and day-level data.
-        double doublePrecision = _cumulativeSpacing * MinPrecision;
+        double doublePrecision = _xSpacing * MinPrecision;
 
         // A single appended point has no internal gap, so spacing keeps its placeholder of 1 and
         // only the joint check below can judge it.
         bool result = appendedCount == 1 || xValues.IsEvenlySpaced(i, appendedCount, doublePrecision, out spacing);
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (i == 1 && appendedCount >= 2 && result)
-            _cumulativeSpacing = spacing;
+            _xSpacing = spacing;
 
         if (appendedCount > 1)
         { MinXSpacing = spacing < MinXSpacing ? spacing : MinXSpacing; }
@@ -92,7 +92,7 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
 
         // A block of two or more appended to existing data must match the spacing already seen, or
         // the series stops being evenly spaced.
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_cumulativeSpacing - spacing) > doublePrecision)
+        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > doublePrecision)
         { IsXEvenlySpaced = false; }
 
         if (i > 0)
@@ -104,7 +104,7 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
             // is a zero gap.
             if (xValues.Count > 2)
             {
-                if (Math.Abs(newSpacing - _cumulativeSpacing) > doublePrecision)
+                if (Math.Abs(newSpacing - _xSpacing) > doublePrecision)
                 { IsXEvenlySpaced = false; }
             }
             else if (newSpacing == 0)
@@ -112,7 +112,7 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
 
             // Taking the newest gap only while still even keeps the reference at the last gap that
             // fit.
-            _cumulativeSpacing = IsXEvenlySpaced ? newSpacing : _cumulativeSpacing;
+            _xSpacing = IsXEvenlySpaced ? newSpacing : _xSpacing;
 
             // Zero gaps from repeated timestamps are ignored so the minimum stays usable as a
             // step.
@@ -122,7 +122,7 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
         // When the whole series was just appended, its internal spacing becomes the reference gap.
         if (i == 0)
         {
-            _cumulativeSpacing = (IsXEvenlySpaced ? spacing : _cumulativeSpacing);
+            _xSpacing = (IsXEvenlySpaced ? spacing : _xSpacing);
         }
 
         CalculateContainsBoundaryValues(yValues, i, appendedCount);
@@ -158,7 +158,7 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
         }
 
         spacing = 1;
-        double doublePrecision = _cumulativeSpacing * MinPrecision;
+        double doublePrecision = _xSpacing * MinPrecision;
         bool result = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, doublePrecision, out spacing);
 
         if (insertedCount > 1)
@@ -167,7 +167,7 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
         if (!result)
         { IsXEvenlySpaced = false; }
 
-        if (xValues.Count > insertedCount  && insertedCount >= 2 && Math.Abs(_cumulativeSpacing - spacing) > doublePrecision)
+        if (xValues.Count > insertedCount  && insertedCount >= 2 && Math.Abs(_xSpacing - spacing) > doublePrecision)
         { IsXEvenlySpaced = false; }
 
         if (indexWhereInserted > 0)
@@ -177,13 +177,13 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
 
             if (xValues.Count > 2)
             {
-                if (Math.Abs(newSpacing - _cumulativeSpacing) > doublePrecision)
+                if (Math.Abs(newSpacing - _xSpacing) > doublePrecision)
                 { IsXEvenlySpaced = false; }
             }
             else if (newSpacing == 0)
             { IsXEvenlySpaced = false; }
 
-            _cumulativeSpacing = IsXEvenlySpaced ? newSpacing : _cumulativeSpacing;
+            _xSpacing = IsXEvenlySpaced ? newSpacing : _xSpacing;
 
             MinXSpacing = newSpacing < MinXSpacing && newSpacing != 0 ? newSpacing : MinXSpacing;
         }
@@ -196,13 +196,13 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
 
             if (xValues.Count > 2)
             {
-                if (Math.Abs(newSpacing - _cumulativeSpacing) > doublePrecision)
+                if (Math.Abs(newSpacing - _xSpacing) > doublePrecision)
                 { IsXEvenlySpaced = false; }
             }
             else if (newSpacing == 0)
             { IsXEvenlySpaced = false; }
 
-            _cumulativeSpacing = IsXEvenlySpaced ? newSpacing : _cumulativeSpacing;
+            _xSpacing = IsXEvenlySpaced ? newSpacing : _xSpacing;
 
             MinXSpacing = newSpacing < MinXSpacing && newSpacing != 0 ? newSpacing : MinXSpacing;
         }
@@ -210,7 +210,7 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
         // Only when the insert covers the whole series does its internal spacing become the
         // reference gap.
         if (indexWhereInserted == 0 && indexOfLastInsert >= xValues.Count - 1)
-        { _cumulativeSpacing = IsXEvenlySpaced ? spacing : _cumulativeSpacing; }
+        { _xSpacing = IsXEvenlySpaced ? spacing : _xSpacing; }
 
         CalculateContainsBoundaryValues(yValues, indexWhereInserted, insertedCount);
     }
@@ -298,9 +298,9 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
     private void CalculateSpacingAndSorting(ISciList<DateTime> xValues, ISciList<byte> yValues)
     {
         double spacing = default(double);
-        double doublePrecision = _cumulativeSpacing * MinPrecision;
+        double doublePrecision = _xSpacing * MinPrecision;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, doublePrecision, out spacing);
-        _cumulativeSpacing = DataIsEvenlySpaced ? spacing : _cumulativeSpacing;
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
         MinXSpacing = spacing;
 
         if (!IsXSortedAscending)
@@ -332,7 +332,7 @@ internal sealed class DateTimeByteDistributionCalculator : BaseDataDistributionC
     public override void Clear()
     {
         base.Clear();
-        _cumulativeSpacing = 1d;
+        _xSpacing = 1d;
         MinXSpacing = double.MaxValue;
     }
 

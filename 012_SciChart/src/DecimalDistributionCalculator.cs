@@ -19,7 +19,7 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
     /// Reference spacing that new gaps are compared against. It starts at 1.0 so the tolerance is
     /// non-zero before any data arrives, and Clear restores it.
     /// </summary>
-    private double _highDataPointSpacing = 1.0;
+    private double _xSpacing = 1.0;
 
     public DecimalDistributionCalculator(bool isXWarping)
     {
@@ -41,7 +41,7 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
         set { DataIsEvenlySpaced = value; }
     }
 
-    internal double XSpacing => _highDataPointSpacing;
+    internal double XSpacing => _xSpacing;
 
     public override void OnAppend(ISciList<decimal> xValues, ISciList<decimal> yValues, int appendedCount, bool acceptsUnsortedData)
     {
@@ -71,7 +71,7 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
 
         // The tolerance scales with the reference spacing, so widely spaced data is not judged
         // against a fixed absolute gap.
-        double distance = 1.0, epsilon = _highDataPointSpacing * EPSILON_MULTIPLIER;
+        double distance = 1.0, epsilon = _xSpacing * EPSILON_MULTIPLIER;
         var dataIsEvenlySpaced = count == 1 || xValues.IsEvenlySpaced(startingIndex, count, epsilon, out distance);
 
         // A single point gives no internal spacing, so distance stays at its placeholder of 1.0
@@ -86,13 +86,13 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
         // reference spacing that the seam is then checked against.
         if (startingIndex == 1 && count >= 2)
         {
-            _highDataPointSpacing = distance;
-            epsilon = _highDataPointSpacing * EPSILON_MULTIPLIER;
+            _xSpacing = distance;
+            epsilon = _xSpacing * EPSILON_MULTIPLIER;
         }
 
         // A block of two or more points added to existing data must match the spacing already
         // recorded. Equally spaced data at a different step still breaks even spacing.
-        if (totalCount > count && count >= 2 && Math.Abs(_highDataPointSpacing - distance) > epsilon)
+        if (totalCount > count && count >= 2 && Math.Abs(_xSpacing - distance) > epsilon)
         {
             IsEvenlySpaced = false;
         }
@@ -111,7 +111,7 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
         // otherwise the existing or seam-derived reference is kept.
         if (startingIndex == 0)
         {
-            _highDataPointSpacing = IsEvenlySpaced ? distance : _highDataPointSpacing;
+            _xSpacing = IsEvenlySpaced ? distance : _xSpacing;
         }
 
         ScanDataPointFlags(yValues, startingIndex, count);
@@ -138,7 +138,7 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
                                 && (endIndex >= xValues.Count - 1 || xValues[endIndex] <= xValues[endIndex + 1]);
         }
 
-        double distance = 1.0, epsilon = _highDataPointSpacing * EPSILON_MULTIPLIER;
+        double distance = 1.0, epsilon = _xSpacing * EPSILON_MULTIPLIER;
         var dataIsEvenlySpaced = count == 1 || xValues.IsEvenlySpaced(startIndex, count, epsilon, out distance);
 
         if (count > 1)
@@ -147,7 +147,7 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
         if (!dataIsEvenlySpaced)
             IsEvenlySpaced = false;
 
-        if (xValues.Count > count && count >= 2 && Math.Abs(_highDataPointSpacing - distance) > epsilon)
+        if (xValues.Count > count && count >= 2 && Math.Abs(_xSpacing - distance) > epsilon)
         {
             IsEvenlySpaced = false;
         }
@@ -173,7 +173,7 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
         // Only an insert that makes up the entire series may reset the reference spacing.
         if (startIndex == 0 && endIndex >= xValues.Count - 1)
         {
-            _highDataPointSpacing = IsEvenlySpaced ? distance : _highDataPointSpacing;
+            _xSpacing = IsEvenlySpaced ? distance : _xSpacing;
         }
 
         ScanDataPointFlags(yValues, startIndex, count);
@@ -185,7 +185,7 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
         // breaks even spacing.
         if (totalCount > 2)
         {
-            if (Math.Abs(newSpacing - _highDataPointSpacing) > epsilon)
+            if (Math.Abs(newSpacing - _xSpacing) > epsilon)
                 IsEvenlySpaced = false;
         }
         else if (newSpacing == 0)
@@ -193,7 +193,7 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
             IsEvenlySpaced = false;
         }
 
-        _highDataPointSpacing = IsEvenlySpaced ? newSpacing : _highDataPointSpacing;
+        _xSpacing = IsEvenlySpaced ? newSpacing : _xSpacing;
         // Zero gaps (duplicate X) are never recorded as the minimum spacing.
         MinXSpacing = newSpacing < MinXSpacing && newSpacing != 0 ? newSpacing : MinXSpacing;
     }
@@ -263,11 +263,11 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
 
     public override void OnRemove(ISciList<decimal> xValues, ISciList<decimal> yValues, bool acceptsUnsortedData)
     {
-        var epsilon = _highDataPointSpacing * EPSILON_MULTIPLIER;
+        var epsilon = _xSpacing * EPSILON_MULTIPLIER;
         // Removal can change any gap, so spacing is recomputed over the whole series rather than
         // incrementally.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, epsilon, out var highestSpacing);
-        _highDataPointSpacing = DataIsEvenlySpaced ? highestSpacing : _highDataPointSpacing;
+        _xSpacing = DataIsEvenlySpaced ? highestSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
 
         MinXSpacing = highestSpacing;
@@ -297,7 +297,7 @@ internal sealed class DecimalDistributionCalculator : BaseDataDistributionCalcul
     public override void Clear()
     {
         base.Clear();
-        _highDataPointSpacing = 1.0;
+        _xSpacing = 1.0;
         MinXSpacing = double.MaxValue;
     }
 

@@ -7,7 +7,7 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
     private const double fixedAbsoluteSpacingTolerance = 0.000125;
 
     private readonly bool m_yValuesContainNaN;
-    private double m_averageXSpacing = 1.0;
+    private double _xSpacing = 1.0;
 
     public DoubleDecimalDistributionCalculator(bool yValuesContainNaN)
     {
@@ -21,7 +21,7 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
 
     public bool IsXSortedAscending { get { return DataIsSortedAscending; } set { DataIsSortedAscending = value; } }
     public bool IsXEvenlySpaced { get { return DataIsEvenlySpaced; } set { DataIsEvenlySpaced = value; } }
-    internal double CurrentXSpacing { get { return m_averageXSpacing; } }
+    internal double CurrentXSpacing { get { return _xSpacing; } }
 
     public override void OnAppend(ISciList<double> xValues, ISciList<decimal> yValues, int appendedCount, bool acceptsUnsortedData)
     {
@@ -49,7 +49,7 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
         var minSpacing = 1.0;
         // The tolerance scales with the current average spacing, so an average of 2.0 allows gaps
         // to differ by up to 2.0 * 0.000125 = 0.00025 and still count as even.
-        var absoluteSpacingTolerance = m_averageXSpacing * fixedAbsoluteSpacingTolerance;
+        var absoluteSpacingTolerance = _xSpacing * fixedAbsoluteSpacingTolerance;
         var valuesAreEvenlySpacedBetweenAppendedItems = (appendedCount == 1
             || xValues.IsEvenlySpaced(xValuesArrayStartIndex, appendedCount, absoluteSpacingTolerance, out minSpacing)
             );
@@ -62,12 +62,12 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (xValuesArrayStartIndex == 1 && appendedCount >= 2 && valuesAreEvenlySpacedBetweenAppendedItems)
         {
-            m_averageXSpacing = minSpacing;
+            _xSpacing = minSpacing;
         }
 
         // The spacing within the appended values alone cannot tell whether it matches the spacing of the existing data,
         // so compare it with the current average spacing as well.
-        if (xValuesArray > appendedCount && appendedCount >= 2 && Math.Abs(m_averageXSpacing - minSpacing) > absoluteSpacingTolerance)
+        if (xValuesArray > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - minSpacing) > absoluteSpacingTolerance)
         {
             IsXEvenlySpaced = false;
         }
@@ -88,14 +88,14 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
                     IsXEvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(diff - m_averageXSpacing) > absoluteSpacingTolerance)
+            else if (Math.Abs(diff - _xSpacing) > absoluteSpacingTolerance)
             {
                 IsXEvenlySpaced = false;
             }
 
             // While the data stays evenly spaced, the seam gap becomes the new average; once
             // uneven, the last average is kept unchanged.
-            m_averageXSpacing = (IsXEvenlySpaced) ? diff : m_averageXSpacing;
+            _xSpacing = (IsXEvenlySpaced) ? diff : _xSpacing;
             MinXSpacing = (diff < MinXSpacing && diff != 0.0) ? diff : MinXSpacing; // diff can be equal to 0 if 2 points have the same x-coordinates
         }
 
@@ -103,7 +103,7 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
         // the smallest gap found inside the range.
         if (xValuesArrayStartIndex == 0)
         {
-            m_averageXSpacing = (IsXEvenlySpaced) ? minSpacing : m_averageXSpacing;
+            _xSpacing = (IsXEvenlySpaced) ? minSpacing : _xSpacing;
         }
 
         // Y flags are updated last and only from the appended range, as the earlier values were
@@ -127,7 +127,7 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
         }
 
         var minSpacing = 1.0;
-        var absoluteSpacingTolerance = m_averageXSpacing * fixedAbsoluteSpacingTolerance;
+        var absoluteSpacingTolerance = _xSpacing * fixedAbsoluteSpacingTolerance;
         var valuesAreEvenlySpacedBetweenInsertedItems = (insertedCount == 1
             || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, absoluteSpacingTolerance, out minSpacing)
             );
@@ -137,7 +137,7 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
         if (!valuesAreEvenlySpacedBetweenInsertedItems)
             IsXEvenlySpaced = false;
 
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(m_averageXSpacing - minSpacing) > absoluteSpacingTolerance)
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - minSpacing) > absoluteSpacingTolerance)
         {
             IsXEvenlySpaced = false;
         }
@@ -152,12 +152,12 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
                 if (diff == 0.0)
                     IsXEvenlySpaced = false;
             }
-            else if (Math.Abs(diff - m_averageXSpacing) > absoluteSpacingTolerance)
+            else if (Math.Abs(diff - _xSpacing) > absoluteSpacingTolerance)
             {
                 IsXEvenlySpaced = false;
             }
 
-            m_averageXSpacing = (IsXEvenlySpaced) ? diff : m_averageXSpacing;
+            _xSpacing = (IsXEvenlySpaced) ? diff : _xSpacing;
             MinXSpacing = (diff < MinXSpacing && diff != 0.0) ? diff : MinXSpacing;
         }
 
@@ -173,12 +173,12 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
                 if (diff == 0.0)
                     IsXEvenlySpaced = false;
             }
-            else if (Math.Abs(diff - m_averageXSpacing) > absoluteSpacingTolerance)
+            else if (Math.Abs(diff - _xSpacing) > absoluteSpacingTolerance)
             {
                 IsXEvenlySpaced = false;
             }
 
-            m_averageXSpacing = (IsXEvenlySpaced) ? diff : m_averageXSpacing;
+            _xSpacing = (IsXEvenlySpaced) ? diff : _xSpacing;
             MinXSpacing = (diff < MinXSpacing && diff != 0.0) ? diff : MinXSpacing;
         }
 
@@ -186,7 +186,7 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
         // smallest gap, matching the append case.
         if (indexWhereInserted == 0 && lastInsertedIndex >= xValues.Count - 1)
         {
-            m_averageXSpacing = (IsXEvenlySpaced) ? minSpacing : m_averageXSpacing;
+            _xSpacing = (IsXEvenlySpaced) ? minSpacing : _xSpacing;
         }
 
         UpdateAllMemberVariablesForYValues(yValues, indexWhereInserted, insertedCount);
@@ -248,12 +248,12 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
     private void RecalculateAfterRemove(ISciList<double> xValues, ISciList<decimal> yValues)
     {
         double minSpacing;
-        var absoluteSpacingTolerance = m_averageXSpacing * fixedAbsoluteSpacingTolerance;
+        var absoluteSpacingTolerance = _xSpacing * fixedAbsoluteSpacingTolerance;
 
         // The tolerance still comes from the average before the removal; the average is updated
         // after the scan.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, absoluteSpacingTolerance, out minSpacing);
-        m_averageXSpacing = DataIsEvenlySpaced ? minSpacing : m_averageXSpacing;
+        _xSpacing = DataIsEvenlySpaced ? minSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = minSpacing;
 
@@ -318,7 +318,7 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
     public override void Clear()
     {
         base.Clear();
-        m_averageXSpacing = 1.0;
+        _xSpacing = 1.0;
         MinXSpacing = Double.MaxValue;
     }
 

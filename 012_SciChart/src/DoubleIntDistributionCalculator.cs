@@ -15,7 +15,7 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
     /// </summary>
     private const double MinXSpacingRelativeErrorThreshold = 0.000125;
 
-    private double _avgXSpacing = 1.0;
+    private double _xSpacing = 1.0;
     private readonly bool _contiguousDataRange;
 
     public DoubleIntDistributionCalculator(bool contiguousDataRange)
@@ -45,7 +45,7 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
     /// </summary>
     internal double XSpacing
     {
-        get { return _avgXSpacing; }
+        get { return _xSpacing; }
     }
 
     public override void OnAppend(ISciList<double> xValues, ISciList<int> yValues, int appendedCount, bool acceptsUnsortedData)
@@ -80,8 +80,8 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
         // Check even spacing on the appended array
         double evenXSpacing = 1.0;
 
-        // _avgXSpacing acts as a constant so we do an absolute error comparison
-        var xSpacingError = _avgXSpacing*MinXSpacingRelativeErrorThreshold;
+        // _xSpacing acts as a constant so we do an absolute error comparison
+        var xSpacingError = _xSpacing*MinXSpacingRelativeErrorThreshold;
 
         // A single point has no internal spacing, so only the join check below can decide
         // evenness.
@@ -100,11 +100,11 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (startIdx == 1 && appendedCount >= 2 && dataIsEvenlySpaced)
         {
-            _avgXSpacing = evenXSpacing;
+            _xSpacing = evenXSpacing;
         }
 
         // If data is evenly spaced already and has more than 1 value, but the new spacing is different, then we are no longer evenly spaced - if some of the ranges are different
-        if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(_avgXSpacing - evenXSpacing) > xSpacingError)
+        if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - evenXSpacing) > xSpacingError)
         {
             XIsEvenlySpaced = false;
         }
@@ -120,7 +120,7 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
             // so only a zero step (duplicate X) breaks evenness.
             if (xValues.Count > 2)
             {
-                if (Math.Abs(spacingJoin - _avgXSpacing) > xSpacingError)
+                if (Math.Abs(spacingJoin - _xSpacing) > xSpacingError)
                 {
                     XIsEvenlySpaced = false;
                 }
@@ -132,7 +132,7 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
 
             // The running spacing follows the join only while the data is still even; otherwise
             // the last known spacing is kept.
-            _avgXSpacing = XIsEvenlySpaced ? spacingJoin : _avgXSpacing;
+            _xSpacing = XIsEvenlySpaced ? spacingJoin : _xSpacing;
             // A zero step from duplicate X values is never taken as the minimum spacing.
             MinXSpacing = spacingJoin < MinXSpacing && spacingJoin != 0 ? spacingJoin : MinXSpacing;
         }
@@ -142,7 +142,7 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
         {
             // When nothing came before, the spacing of the appended range is the spacing of the
             // whole series.
-            _avgXSpacing = XIsEvenlySpaced ? evenXSpacing : _avgXSpacing;
+            _xSpacing = XIsEvenlySpaced ? evenXSpacing : _xSpacing;
         }
 
         CheckContainsNaNAndBoundaryValues(yValues, startIdx, appendedCount);
@@ -179,8 +179,8 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
         // Check even spacing on the inserted array
         double evenXSpacing = 1.0;
 
-        // _avgXSpacing acts as a constant so we do an absolute error comparison
-        var xSpacingError = _avgXSpacing*MinXSpacingRelativeErrorThreshold;
+        // _xSpacing acts as a constant so we do an absolute error comparison
+        var xSpacingError = _xSpacing*MinXSpacingRelativeErrorThreshold;
 
         // Note this method will not reliably determine IsEvenlySpaced because it only checks if the new range is evenly spaced. 
         // It does not check adjacent values, either side (see below).
@@ -197,7 +197,7 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
         }
 
         // If data is evenly spaced already and has more than 1 value, but the new spacing is different, then we are no longer evenly spaced - if some of the ranges are different
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_avgXSpacing - evenXSpacing) > xSpacingError)
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - evenXSpacing) > xSpacingError)
         {
             XIsEvenlySpaced = false;
         }
@@ -211,7 +211,7 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
 
             if (xValues.Count > 2)
             {
-                if (Math.Abs(spacingJoinLeft - _avgXSpacing) > xSpacingError)
+                if (Math.Abs(spacingJoinLeft - _xSpacing) > xSpacingError)
                 {
                     XIsEvenlySpaced = false;
                 }
@@ -221,7 +221,7 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
                 XIsEvenlySpaced = false;
             }
 
-            _avgXSpacing = XIsEvenlySpaced ? spacingJoinLeft : _avgXSpacing;
+            _xSpacing = XIsEvenlySpaced ? spacingJoinLeft : _xSpacing;
             MinXSpacing = spacingJoinLeft < MinXSpacing && spacingJoinLeft != 0 ? spacingJoinLeft : MinXSpacing;
         }
 
@@ -236,7 +236,7 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
 
             if (xValues.Count > 2)
             {
-                if (Math.Abs(spacingJoinRight - _avgXSpacing) > xSpacingError)
+                if (Math.Abs(spacingJoinRight - _xSpacing) > xSpacingError)
                 {
                     XIsEvenlySpaced = false;
                 }
@@ -246,7 +246,7 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
                 XIsEvenlySpaced = false;
             }
 
-            _avgXSpacing = XIsEvenlySpaced ? spacingJoinRight : _avgXSpacing;
+            _xSpacing = XIsEvenlySpaced ? spacingJoinRight : _xSpacing;
             MinXSpacing = spacingJoinRight < MinXSpacing && spacingJoinRight != 0 ? spacingJoinRight : MinXSpacing;
         }
 
@@ -254,7 +254,7 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
         if (indexWhereInserted == 0 && endIndex >= xValues.Count - 1)
         {
             // Use the XSpacing
-            _avgXSpacing = XIsEvenlySpaced ? evenXSpacing : _avgXSpacing;
+            _xSpacing = XIsEvenlySpaced ? evenXSpacing : _xSpacing;
         }
 
         CheckContainsNaNAndBoundaryValues(yValues, indexWhereInserted, insertedCount);
@@ -341,11 +341,11 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
     {
         // UpdateEvenlySpacedFromData
         var evenXSpacing = 1.0;
-        var xSpacingError = _avgXSpacing*MinXSpacingRelativeErrorThreshold;
+        var xSpacingError = _xSpacing*MinXSpacingRelativeErrorThreshold;
         // Evenness and sort order are recomputed over all remaining X values, because a removal
         // can make uneven or unsorted data even or sorted again.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xSpacingError, out evenXSpacing);
-        _avgXSpacing = DataIsEvenlySpaced ? evenXSpacing : _avgXSpacing;
+        _xSpacing = DataIsEvenlySpaced ? evenXSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
         // The minimum spacing is taken from this full scan rather than kept from before, because
         // the point pairs that set it may have been removed.
@@ -377,7 +377,7 @@ internal sealed class DoubleIntDistributionCalculator : BaseDataDistributionCalc
         base.Clear();
 
         // Restores the same starting values as the constructor.
-        _avgXSpacing = 1.0;
+        _xSpacing = 1.0;
         MinXSpacing = Double.MaxValue;
     }
 

@@ -5,7 +5,7 @@ using System;
 internal sealed class DoubleShortDistributionCalculator : BaseDataDistributionCalculator<double, short>
 {
     private bool _acceptsUnsortedData;
-    private double _medianPointDistance = 1;
+    private double _xSpacing = 1;
     private const double _notEvenlySpacedMagicValue = .000125;
 
     public DoubleShortDistributionCalculator(bool acceptsUnsortedData)
@@ -21,7 +21,7 @@ internal sealed class DoubleShortDistributionCalculator : BaseDataDistributionCa
 
     public bool KnownEvenlySpaced { get => DataIsEvenlySpaced; set => DataIsEvenlySpaced = value; }
 
-    internal double Spacing => _medianPointDistance;
+    internal double Spacing => _xSpacing;
 
     public override void OnAppend(ISciList<double> xValues, ISciList<short> yValues, int appendedCount, bool acceptsUnsortedData)
     {
@@ -55,7 +55,7 @@ internal sealed class DoubleShortDistributionCalculator : BaseDataDistributionCa
 
         // Tolerance scales with the current step, for example a step of 10 allows a deviation of
         // 0.00125 before the data counts as unevenly spaced.
-        var tolerance = _medianPointDistance * _notEvenlySpacedMagicValue;
+        var tolerance = _xSpacing * _notEvenlySpacedMagicValue;
 
         // for 1 point the 'IsEvenlySpaced' will return true
         var isEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(indexWhereUpdated, appendedCount, tolerance, out localXSpacing);
@@ -69,12 +69,12 @@ internal sealed class DoubleShortDistributionCalculator : BaseDataDistributionCa
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (indexWhereUpdated == 1 && appendedCount >= 2 && isEvenlySpaced)
         {
-            _medianPointDistance = localXSpacing;
+            _xSpacing = localXSpacing;
         }
 
         // A multi-point block can be evenly spaced within itself yet use a different step from the
         // existing data; this catches that case when earlier points exist.
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_medianPointDistance - localXSpacing) > tolerance)
+        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - localXSpacing) > tolerance)
         {
             KnownEvenlySpaced = false;
         }
@@ -91,7 +91,7 @@ internal sealed class DoubleShortDistributionCalculator : BaseDataDistributionCa
                 if (x == 0d)
                     KnownEvenlySpaced = false;
             }
-            else if (Math.Abs(x - _medianPointDistance) > tolerance)
+            else if (Math.Abs(x - _xSpacing) > tolerance)
             {
                 KnownEvenlySpaced = false;
             }
@@ -99,7 +99,7 @@ internal sealed class DoubleShortDistributionCalculator : BaseDataDistributionCa
             // The spacing is only replaced while the series is still evenly spaced, so once
             // evenness is lost the last known step stays as the reference for later tolerance
             // checks.
-            _medianPointDistance = KnownEvenlySpaced ? x : _medianPointDistance;
+            _xSpacing = KnownEvenlySpaced ? x : _xSpacing;
 
             // Zero gaps are skipped so duplicate X values never drive the minimum spacing to zero.
             MinXSpacing = x < MinXSpacing && x != 0d
@@ -109,7 +109,7 @@ internal sealed class DoubleShortDistributionCalculator : BaseDataDistributionCa
         // When the append started at index 0 the series holds only the new block, so its own step
         // becomes the reference spacing.
         if (indexWhereUpdated == 0)
-            _medianPointDistance = KnownEvenlySpaced ? localXSpacing : _medianPointDistance;
+            _xSpacing = KnownEvenlySpaced ? localXSpacing : _xSpacing;
 
         AnalyzeNewYDataArray(yValues, indexWhereUpdated, appendedCount);
     }
@@ -148,7 +148,7 @@ internal sealed class DoubleShortDistributionCalculator : BaseDataDistributionCa
 
         double localXSpacing = 1;
 
-        var tolerance = _medianPointDistance * _notEvenlySpacedMagicValue;
+        var tolerance = _xSpacing * _notEvenlySpacedMagicValue;
 
         // for 1 point the 'IsEvenlySpaced' will return true
         var isEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out localXSpacing);
@@ -159,7 +159,7 @@ internal sealed class DoubleShortDistributionCalculator : BaseDataDistributionCa
         if (!isEvenlySpaced)
             KnownEvenlySpaced = false;
 
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_medianPointDistance - localXSpacing) > tolerance)
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - localXSpacing) > tolerance)
         {
             KnownEvenlySpaced = false;
         }
@@ -174,12 +174,12 @@ internal sealed class DoubleShortDistributionCalculator : BaseDataDistributionCa
                 if (xSpacing == 0d)
                     KnownEvenlySpaced = false;
             }
-            else if (Math.Abs(xSpacing - _medianPointDistance) > tolerance)
+            else if (Math.Abs(xSpacing - _xSpacing) > tolerance)
             {
                 KnownEvenlySpaced = false;
             }
 
-            _medianPointDistance = KnownEvenlySpaced ? xSpacing : _medianPointDistance;
+            _xSpacing = KnownEvenlySpaced ? xSpacing : _xSpacing;
             MinXSpacing = xSpacing < MinXSpacing && xSpacing != 0d ? xSpacing : MinXSpacing;
         }
 
@@ -195,19 +195,19 @@ internal sealed class DoubleShortDistributionCalculator : BaseDataDistributionCa
                 if (nextSpacing == 0d)
                     KnownEvenlySpaced = false;
             }
-            else if (Math.Abs(nextSpacing - _medianPointDistance) > tolerance)
+            else if (Math.Abs(nextSpacing - _xSpacing) > tolerance)
             {
                 KnownEvenlySpaced = false;
             }
 
-            _medianPointDistance = KnownEvenlySpaced ? nextSpacing : _medianPointDistance;
+            _xSpacing = KnownEvenlySpaced ? nextSpacing : _xSpacing;
             MinXSpacing = nextSpacing < MinXSpacing && nextSpacing != 0d ? nextSpacing : MinXSpacing;
         }
 
         // Only when the insert covers the whole list is the block's own step taken as the
         // reference spacing.
         if (indexWhereInserted == 0 && lastInsertedIndex >= xValues.Count - 1)
-            _medianPointDistance = KnownEvenlySpaced ? localXSpacing : _medianPointDistance;
+            _xSpacing = KnownEvenlySpaced ? localXSpacing : _xSpacing;
 
         AnalyzeNewYDataArray(yValues, indexWhereInserted, insertedCount);
     }
@@ -299,12 +299,12 @@ internal sealed class DoubleShortDistributionCalculator : BaseDataDistributionCa
     {
         // It is fully processed array because for the remove can be unspecified X range
         double localXSpacing = default(double);
-        var tolerance = _medianPointDistance * _notEvenlySpacedMagicValue;
+        var tolerance = _xSpacing * _notEvenlySpacedMagicValue;
 
         // A removal gives no range, so spacing is recomputed over the whole remaining list, and
         // the minimum spacing is replaced rather than merged.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out localXSpacing);
-        _medianPointDistance = DataIsEvenlySpaced ? localXSpacing : _medianPointDistance;
+        _xSpacing = DataIsEvenlySpaced ? localXSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = localXSpacing;
 
@@ -333,7 +333,7 @@ internal sealed class DoubleShortDistributionCalculator : BaseDataDistributionCa
         base.Clear();
         // Restores the constructor's starting state so the next data is analysed as a fresh
         // series.
-        _medianPointDistance = 1;
+        _xSpacing = 1;
         MinXSpacing = double.MaxValue;
     }
 }

@@ -14,7 +14,7 @@ internal sealed class FloatUShortDistributionCalculator : BaseDataDistributionCa
 
     private bool m_isDoubleData;
 
-    private double m_averageXSpacing = 1.0;
+    private double _xSpacing = 1.0;
 
     public bool IsAscending
     {
@@ -44,7 +44,7 @@ internal sealed class FloatUShortDistributionCalculator : BaseDataDistributionCa
     {
         get
         {
-            return m_averageXSpacing;
+            return _xSpacing;
         }
     }
 
@@ -84,7 +84,7 @@ internal sealed class FloatUShortDistributionCalculator : BaseDataDistributionCa
         double spacing = 1.0;
         // The tolerance scales with the current spacing, so with a spacing of 2.0 two gaps count
         // as equal when they differ by at most 0.00025.
-        double tolerance = m_averageXSpacing * RelativeErrorAllowance;
+        double tolerance = _xSpacing * RelativeErrorAllowance;
         bool evenlySpaced = appendedCount == 1 || xSeries.IsEvenlySpaced(startIndex, appendedCount, tolerance, out spacing);
         if (appendedCount > 1)
         {
@@ -99,12 +99,12 @@ internal sealed class FloatUShortDistributionCalculator : BaseDataDistributionCa
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
         {
-            m_averageXSpacing = spacing;
+            _xSpacing = spacing;
         }
 
         // A batch that is evenly spaced within itself but at a different step from the existing
         // data makes the whole series uneven, e.g. existing step 1.0 and appended step 2.0.
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(m_averageXSpacing - spacing) > tolerance)
+        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
         {
             HasEvenSpacing = false;
         }
@@ -121,13 +121,13 @@ internal sealed class FloatUShortDistributionCalculator : BaseDataDistributionCa
                     HasEvenSpacing = false;
                 }
             }
-            else if (Math.Abs(joinSpacing - m_averageXSpacing) > tolerance)
+            else if (Math.Abs(joinSpacing - _xSpacing) > tolerance)
             {
                 HasEvenSpacing = false;
             }
             // While the series is still even, the join gap becomes the reference step for the next
             // append or insert.
-            m_averageXSpacing = (HasEvenSpacing ? joinSpacing : m_averageXSpacing);
+            _xSpacing = (HasEvenSpacing ? joinSpacing : _xSpacing);
             // Zero gaps from duplicate X values are kept out of the minimum spacing.
             MinXSpacing = ((joinSpacing < MinXSpacing && joinSpacing != 0.0) ? joinSpacing : MinXSpacing);
         }
@@ -135,7 +135,7 @@ internal sealed class FloatUShortDistributionCalculator : BaseDataDistributionCa
         // provided it was even.
         if (startIndex == 0)
         {
-            m_averageXSpacing = (HasEvenSpacing ? spacing : m_averageXSpacing);
+            _xSpacing = (HasEvenSpacing ? spacing : _xSpacing);
         }
         CheckOrUpdateValuesFlags(ySeries, startIndex, appendedCount);
     }
@@ -165,7 +165,7 @@ internal sealed class FloatUShortDistributionCalculator : BaseDataDistributionCa
         }
 
         double spacing = 1.0;
-        double tolerance = m_averageXSpacing * RelativeErrorAllowance;
+        double tolerance = _xSpacing * RelativeErrorAllowance;
         bool evenlySpaced = insertedCount == 1 || xSeries.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out spacing);
         if (insertedCount > 1)
         {
@@ -175,7 +175,7 @@ internal sealed class FloatUShortDistributionCalculator : BaseDataDistributionCa
         {
             HasEvenSpacing = false;
         }
-        if (xList.Count > insertedCount && insertedCount >= 2 && Math.Abs(m_averageXSpacing - spacing) > tolerance)
+        if (xList.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
         {
             HasEvenSpacing = false;
         }
@@ -190,11 +190,11 @@ internal sealed class FloatUShortDistributionCalculator : BaseDataDistributionCa
                     HasEvenSpacing = false;
                 }
             }
-            else if (Math.Abs(startSpacing - m_averageXSpacing) > tolerance)
+            else if (Math.Abs(startSpacing - _xSpacing) > tolerance)
             {
                 HasEvenSpacing = false;
             }
-            m_averageXSpacing = (HasEvenSpacing ? startSpacing : m_averageXSpacing);
+            _xSpacing = (HasEvenSpacing ? startSpacing : _xSpacing);
             MinXSpacing = ((startSpacing < MinXSpacing && startSpacing != 0.0) ? startSpacing : MinXSpacing);
         }
         // Inserting before existing points creates a second join, to the following point, which
@@ -210,18 +210,18 @@ internal sealed class FloatUShortDistributionCalculator : BaseDataDistributionCa
                     HasEvenSpacing = false;
                 }
             }
-            else if (Math.Abs(endSpacing - m_averageXSpacing) > tolerance)
+            else if (Math.Abs(endSpacing - _xSpacing) > tolerance)
             {
                 HasEvenSpacing = false;
             }
-            m_averageXSpacing = (HasEvenSpacing ? endSpacing : m_averageXSpacing);
+            _xSpacing = (HasEvenSpacing ? endSpacing : _xSpacing);
             MinXSpacing = ((endSpacing < MinXSpacing && endSpacing != 0.0) ? endSpacing : MinXSpacing);
         }
         // The batch's own step is adopted only when the insert covers the whole series, with no
         // neighbours to compare with.
         if (indexWhereInserted == 0 && lastIndex >= xList.Count - 1)
         {
-            m_averageXSpacing = (HasEvenSpacing ? spacing : m_averageXSpacing);
+            _xSpacing = (HasEvenSpacing ? spacing : _xSpacing);
         }
         CheckOrUpdateValuesFlags(ySeries, indexWhereInserted, insertedCount);
     }
@@ -302,11 +302,11 @@ internal sealed class FloatUShortDistributionCalculator : BaseDataDistributionCa
         IList<float> xList = xSeries;
         IList<ushort> yList = ySeries;
         double spacing;
-        double tolerance = m_averageXSpacing * RelativeErrorAllowance;
+        double tolerance = _xSpacing * RelativeErrorAllowance;
         // After a removal, spacing is recomputed over the whole series because the removed points
         // may have been the only irregular gaps.
         DataIsEvenlySpaced = xSeries.IsEvenlySpaced(0, xList.Count, tolerance, out spacing);
-        m_averageXSpacing = DataIsEvenlySpaced ? spacing : m_averageXSpacing;
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
         RecomputeSortedAscending(xSeries);
         MinXSpacing = spacing;
         if (DataContainsNaN && DataContainsBoundaryValues)
@@ -336,7 +336,7 @@ internal sealed class FloatUShortDistributionCalculator : BaseDataDistributionCa
     public override void Clear()
     {
         base.Clear();
-        m_averageXSpacing = 1.0;
+        _xSpacing = 1.0;
         MinXSpacing = double.MaxValue;
     }
 

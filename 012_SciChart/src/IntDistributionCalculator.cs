@@ -18,7 +18,7 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
     /// <summary>
     /// Starts at 1 so that the first tolerance is not zero before any spacing is known.
     /// </summary>
-    private double _medianXSpacing = 1;
+    private double _xSpacing = 1;
 
     public IntDistributionCalculator(bool treatDefaultValuesAsNaN)
     {
@@ -44,7 +44,7 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
 
     internal double CurrentSpacing
     {
-        get { return _medianXSpacing; }
+        get { return _xSpacing; }
     }
 
     public override void OnAppend(ISciList<int> xValues, ISciList<int> yValues, int appendedCount, bool acceptsUnsortedData)
@@ -75,7 +75,7 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
         }
 
         double differenceFromLast = 1;
-        double doubleComparisonValue = _medianXSpacing * DoubleComparisonFactor;
+        double doubleComparisonValue = _xSpacing * DoubleComparisonFactor;
         // A single item has no internal gap, so differenceFromLast keeps its default of 1 in that
         // case.
         var isEvenlySpaced = changedCount == 1 || xValues.IsEvenlySpaced(startIndex, changedCount, doubleComparisonValue, out differenceFromLast);
@@ -93,13 +93,13 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (startIndex == 1 && changedCount >= 2 && isEvenlySpaced)
         {
-            _medianXSpacing = differenceFromLast;
+            _xSpacing = differenceFromLast;
         }
 
         // if data belongs to same append operation then check that this is spaced with previous x-value separation
         if (xCount > changedCount && changedCount >= 2)
         {
-            var xvalueDiff = this._medianXSpacing - differenceFromLast;
+            var xvalueDiff = this._xSpacing - differenceFromLast;
             if (Math.Abs(xvalueDiff) > doubleComparisonValue)
             {
                 CachedEvenlySpaced = false;
@@ -115,7 +115,7 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
             // spacing.
             if (xValues.Count > 2)
             {
-                if (Math.Abs(xDiff - _medianXSpacing) > doubleComparisonValue) CachedEvenlySpaced = false;
+                if (Math.Abs(xDiff - _xSpacing) > doubleComparisonValue) CachedEvenlySpaced = false;
             }
             else if (xDiff == 0)
             {
@@ -123,7 +123,7 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
             }
             // Spacing is only taken over while the data is still evenly spaced; otherwise the last
             // good value stays.
-            _medianXSpacing = CachedEvenlySpaced ? xDiff : _medianXSpacing;
+            _xSpacing = CachedEvenlySpaced ? xDiff : _xSpacing;
             // Zero gaps from repeated x-values are ignored so MinXSpacing never becomes 0.
             MinXSpacing = xDiff < this.MinXSpacing && xDiff != 0 ? xDiff : this.MinXSpacing;
         }
@@ -131,7 +131,7 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
         // When the whole series came in this block, its internal gap becomes the spacing.
         if (startIndex == 0)
         {
-            _medianXSpacing = CachedEvenlySpaced ? differenceFromLast : _medianXSpacing;
+            _xSpacing = CachedEvenlySpaced ? differenceFromLast : _xSpacing;
         }
 
         ProcessY(yValues, startIndex, changedCount);
@@ -164,7 +164,7 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
         }
 
         double differenceFromLast = 1;
-        double doubleComparisonValue = _medianXSpacing * DoubleComparisonFactor;
+        double doubleComparisonValue = _xSpacing * DoubleComparisonFactor;
         var isEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, doubleComparisonValue, out differenceFromLast);
         //track the minimum spacing
         if (insertedCount > 1)
@@ -181,7 +181,7 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
         // if data belongs to same append operation then check that this is spaced with previous x-value separation
         if (xValues.Count > insertedCount && insertedCount >= 2)
         {
-            var xvalueDiff = this._medianXSpacing - differenceFromLast;
+            var xvalueDiff = this._xSpacing - differenceFromLast;
             if (Math.Abs(xvalueDiff) > doubleComparisonValue)
             {
                 CachedEvenlySpaced = false;
@@ -195,13 +195,13 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
             double xDiff = ToDouble(xValues[indexWhereInserted]) - previousXValue;
             if (xValues.Count > 2)
             {
-                if (Math.Abs(xDiff - _medianXSpacing) > doubleComparisonValue) CachedEvenlySpaced = false;
+                if (Math.Abs(xDiff - _xSpacing) > doubleComparisonValue) CachedEvenlySpaced = false;
             }
             else if (xDiff == 0)
             {
                 CachedEvenlySpaced = false;
             }
-            _medianXSpacing = CachedEvenlySpaced ? xDiff : _medianXSpacing;
+            _xSpacing = CachedEvenlySpaced ? xDiff : _xSpacing;
             MinXSpacing = xDiff < this.MinXSpacing && xDiff != 0 ? xDiff : this.MinXSpacing;
         }
 
@@ -214,13 +214,13 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
             double xDiff = ToDouble(xValues[endIndex + 1]) - xvalue;
             if (xValues.Count > 2)
             {
-                if (Math.Abs(xDiff - _medianXSpacing) > doubleComparisonValue) CachedEvenlySpaced = false;
+                if (Math.Abs(xDiff - _xSpacing) > doubleComparisonValue) CachedEvenlySpaced = false;
             }
             else if (xDiff == 0)
             {
                 CachedEvenlySpaced = false;
             }
-            _medianXSpacing = CachedEvenlySpaced ? xDiff : _medianXSpacing;
+            _xSpacing = CachedEvenlySpaced ? xDiff : _xSpacing;
             MinXSpacing = xDiff < this.MinXSpacing && xDiff != 0 ? xDiff : this.MinXSpacing;
         }
 
@@ -228,7 +228,7 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
         // spacing.
         if (indexWhereInserted == 0 && endIndex >= xValues.Count - 1)
         {
-            _medianXSpacing = CachedEvenlySpaced ? differenceFromLast : _medianXSpacing;
+            _xSpacing = CachedEvenlySpaced ? differenceFromLast : _xSpacing;
         }
 
         ProcessY(yValues, indexWhereInserted, insertedCount);
@@ -325,11 +325,11 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
     private void ProcessRemoved(ISciList<int> xValues, ISciList<int> yValues)
     {
         double xSpacing;
-        var doubleComparisonValue = _medianXSpacing * DoubleComparisonFactor;
+        var doubleComparisonValue = _xSpacing * DoubleComparisonFactor;
         // Removals can leave gaps anywhere, so spacing is checked again over the whole series and
         // MinXSpacing takes the spacing found.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, doubleComparisonValue, out xSpacing);
-        _medianXSpacing = DataIsEvenlySpaced ? xSpacing : _medianXSpacing;
+        _xSpacing = DataIsEvenlySpaced ? xSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
         this.MinXSpacing = xSpacing;
 
@@ -361,7 +361,7 @@ internal sealed class IntDistributionCalculator : BaseDataDistributionCalculator
     {
         base.Clear();
         this.MinXSpacing = double.MaxValue;
-        _medianXSpacing = 1;
+        _xSpacing = 1;
     }
 
     private static double ToDouble(int x)

@@ -7,7 +7,7 @@ internal sealed class LongByteDistributionCalculator : BaseDataDistributionCalcu
 {
     private const double DefaultRoundingErrorPercentage = 0.000125;
     private bool _isFortyEightBit;
-    private double _maxXSpacing = 1d;
+    private double _xSpacing = 1d;
 
     public LongByteDistributionCalculator(bool isUniformlySpaced)
     {
@@ -31,7 +31,7 @@ internal sealed class LongByteDistributionCalculator : BaseDataDistributionCalcu
 
     internal double CurrentSpacing
     {
-        get { return _maxXSpacing; }
+        get { return _xSpacing; }
     }
 
     #region DataDistributionCalculatorBase Implementation
@@ -70,7 +70,7 @@ internal sealed class LongByteDistributionCalculator : BaseDataDistributionCalcu
         // the appended section must: 
         // A) be evenly spaced on its own
         // B) be evenly spaced relative to any previous append 
-        var seriesRoundingError = _maxXSpacing * DefaultRoundingErrorPercentage;
+        var seriesRoundingError = _xSpacing * DefaultRoundingErrorPercentage;
 
         var internalDataIsEvenlySpaced = (appendCount == 1) || appendXValues.IsEvenlySpaced(oldestAppendIndex, appendCount, seriesRoundingError, out seriesSpacing);
 
@@ -87,11 +87,11 @@ internal sealed class LongByteDistributionCalculator : BaseDataDistributionCalcu
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (oldestAppendIndex == 1 && appendCount >= 2 && internalDataIsEvenlySpaced)
         {
-            _maxXSpacing = seriesSpacing;
+            _xSpacing = seriesSpacing;
         }
 
         // Data series is made of n > 1 sections, each of which are internally evenly spaced. If the difference between the sections is greater than the section spacing
-        if ((oldCount > appendCount && appendCount >= 2) && Math.Abs(_maxXSpacing - seriesSpacing) > seriesRoundingError)
+        if ((oldCount > appendCount && appendCount >= 2) && Math.Abs(_xSpacing - seriesSpacing) > seriesRoundingError)
         {
             DataIsEvenlySpaced = false;
         }
@@ -112,20 +112,20 @@ internal sealed class LongByteDistributionCalculator : BaseDataDistributionCalcu
                     DataIsEvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(diff - _maxXSpacing) > seriesRoundingError)
+            else if (Math.Abs(diff - _xSpacing) > seriesRoundingError)
             {
                 DataIsEvenlySpaced = false;
             }
             // The stored spacing follows the latest gap only while the data is still even; once
             // unevenness is found it is frozen and no longer used for judging.
-            _maxXSpacing = DataIsEvenlySpaced ? diff : _maxXSpacing;
+            _xSpacing = DataIsEvenlySpaced ? diff : _xSpacing;
             MinXSpacing = diff < MinXSpacing && diff != 0d ? diff : MinXSpacing; // as data points approach 0, float division rounds to 0, resulting in an infinitely wide data-point. Set a known bound
         }
         // For the first block there is no earlier gap, so its own measured spacing becomes the
         // reference for later appends.
         if (oldestAppendIndex == 0) // first in series
         {
-            _maxXSpacing = DataIsEvenlySpaced ? seriesSpacing : _maxXSpacing;
+            _xSpacing = DataIsEvenlySpaced ? seriesSpacing : _xSpacing;
         }
 
         SetDataBoundaries(appendYValues, oldestAppendIndex, appendCount);
@@ -187,7 +187,7 @@ internal sealed class LongByteDistributionCalculator : BaseDataDistributionCalcu
 
         // A) be evenly spaced on its own
         // B) be evenly spaced relative to any previous append 
-        var seriesRoundingError = _maxXSpacing * DefaultRoundingErrorPercentage;
+        var seriesRoundingError = _xSpacing * DefaultRoundingErrorPercentage;
         var internalDataIsEvenlySpaced = (insertCount == 1) || insertXValues.IsEvenlySpaced(insertIndex, insertCount, seriesRoundingError, out seriesSpacing);
 
         if (insertCount > 1)
@@ -201,7 +201,7 @@ internal sealed class LongByteDistributionCalculator : BaseDataDistributionCalcu
         }
 
         // Data series is made of n > 1 sections, each of which are internally evenly spaced. If the difference between the sections is greater than the section spacing
-        if ((insertXValues.Count > insertCount && insertCount >= 2) && Math.Abs(_maxXSpacing - seriesSpacing) > seriesRoundingError)
+        if ((insertXValues.Count > insertCount && insertCount >= 2) && Math.Abs(_xSpacing - seriesSpacing) > seriesRoundingError)
         {
             DataIsEvenlySpaced = false;
         }
@@ -222,11 +222,11 @@ internal sealed class LongByteDistributionCalculator : BaseDataDistributionCalcu
                     DataIsEvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(leftDiff - _maxXSpacing) > seriesRoundingError)
+            else if (Math.Abs(leftDiff - _xSpacing) > seriesRoundingError)
             {
                 DataIsEvenlySpaced = false;
             }
-            _maxXSpacing = DataIsEvenlySpaced ? leftDiff : _maxXSpacing;
+            _xSpacing = DataIsEvenlySpaced ? leftDiff : _xSpacing;
             MinXSpacing = leftDiff < MinXSpacing && leftDiff != 0d ? leftDiff : MinXSpacing; // as data points approach 0, float division rounds to 0, resulting in an infinitely wide data-point. Set a known bound
         }
         if (newDataThenLastIndex < insertXValues.Count - 1)
@@ -242,17 +242,17 @@ internal sealed class LongByteDistributionCalculator : BaseDataDistributionCalcu
                     DataIsEvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(rightDiff - _maxXSpacing) > seriesRoundingError)
+            else if (Math.Abs(rightDiff - _xSpacing) > seriesRoundingError)
             {
                 DataIsEvenlySpaced = false;
             }
-            _maxXSpacing = DataIsEvenlySpaced ? rightDiff : _maxXSpacing;
+            _xSpacing = DataIsEvenlySpaced ? rightDiff : _xSpacing;
             MinXSpacing = rightDiff < MinXSpacing && rightDiff != 0d ? rightDiff : MinXSpacing; // as data points approach 0, float division rounds to 0, resulting in an infinitely wide data-point. Set a known bound
         }
         // first data in series has no previous intervals to diff
         if (insertIndex == 0 && newDataThenLastIndex >= insertXValues.Count - 1)
         {
-            _maxXSpacing = DataIsEvenlySpaced ? seriesSpacing : _maxXSpacing;
+            _xSpacing = DataIsEvenlySpaced ? seriesSpacing : _xSpacing;
         }
 
         SetDataBoundaries(insertYValues, insertIndex, insertCount);
@@ -321,10 +321,10 @@ internal sealed class LongByteDistributionCalculator : BaseDataDistributionCalcu
         // Removing points can make the data even again, so spacing and evenness are recomputed
         // over all remaining X values rather than adjusted incrementally, and so is sort order.
         double spacing;
-        var seriesRoundingError = _maxXSpacing * DefaultRoundingErrorPercentage;
+        var seriesRoundingError = _xSpacing * DefaultRoundingErrorPercentage;
 
         DataIsEvenlySpaced = removeXValues.IsEvenlySpaced(0, removeXValues.Count, seriesRoundingError, out spacing);
-        _maxXSpacing = DataIsEvenlySpaced ? spacing : _maxXSpacing;
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
         RecomputeSortedAscending(removeXValues);
         // MinXSpacing here takes the spacing reported by the full scan, replacing any smaller
         // value seen before.
@@ -357,7 +357,7 @@ internal sealed class LongByteDistributionCalculator : BaseDataDistributionCalcu
         base.Clear();
 
         // Resets to the same state as the constructor so the next append starts a fresh series.
-        _maxXSpacing = 1.0;
+        _xSpacing = 1.0;
         MinXSpacing = double.MaxValue;
     }
     #endregion

@@ -12,7 +12,7 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
     private const double MinSpacingErrorFactor = 0.000125;
 
     private readonly bool _convertZeroNaN;
-    private double _minSpacing = 1.0;
+    private double _xSpacing = 1.0;
 
     public SByteULongDistributionCalculator(bool convertZeroNaN)
     {
@@ -37,7 +37,7 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
 
     internal double XSpacing
     {
-        get { return _minSpacing; }
+        get { return _xSpacing; }
     }
 
     public override void OnAppend(ISciList<sbyte> xValues, ISciList<ulong> yValues, int appendedCount, bool acceptsUnsortedData)
@@ -74,7 +74,7 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
         var localSpacing = 1.0;
         // Tolerance scales with the learned step, e.g. step 4 gives 4 * 0.000125 = 0.0005, so gaps
         // that are whole numbers apart always count as different.
-        var minSpacingErrorFactor = _minSpacing * MinSpacingErrorFactor;
+        var minSpacingErrorFactor = _xSpacing * MinSpacingErrorFactor;
 
         bool spacingEvenInRange = appendedCount == 1 || (xValues.IsEvenlySpaced(startIndex, appendedCount, minSpacingErrorFactor, out localSpacing));
 
@@ -93,11 +93,11 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (startIndex == 1 && appendedCount >= 2 && spacingEvenInRange)
         {
-            _minSpacing = localSpacing;
+            _xSpacing = localSpacing;
         }
 
         //  check spacing between appended block and previous points
-        if (xCount > appendedCount && appendedCount >= 2 && Math.Abs(_minSpacing - localSpacing) > minSpacingErrorFactor)
+        if (xCount > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - localSpacing) > minSpacingErrorFactor)
         {
             EvenlySpaced = false;
         }
@@ -117,14 +117,14 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
                     EvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(localMinSpacing - _minSpacing) > minSpacingErrorFactor)
+            else if (Math.Abs(localMinSpacing - _xSpacing) > minSpacingErrorFactor)
             {
                 EvenlySpaced = false;
             }
 
             // The learned step only moves while the data is still even, so after the first
             // irregular gap the old step stays as the reference for later error tolerances.
-            _minSpacing = EvenlySpaced ? localMinSpacing : _minSpacing;
+            _xSpacing = EvenlySpaced ? localMinSpacing : _xSpacing;
             // Zero gaps from duplicate X values are ignored, so MinXSpacing stays the smallest
             // non-zero gap.
             MinXSpacing = localMinSpacing < MinXSpacing && localMinSpacing != 0 ? localMinSpacing : MinXSpacing;
@@ -134,7 +134,7 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
         // the block becomes the reference.
         if (startIndex == 0)
         {
-            _minSpacing = EvenlySpaced ? localSpacing : _minSpacing;
+            _xSpacing = EvenlySpaced ? localSpacing : _xSpacing;
         }
 
         UpdateNanAndPosNegInfinityFlags(yValues, startIndex, appendedCount);
@@ -172,7 +172,7 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
         // Recalculate evenly spaced flag
 
         double minSpacing = 1.0;
-        var minSpacingErrorFactor = _minSpacing * MinSpacingErrorFactor;
+        var minSpacingErrorFactor = _xSpacing * MinSpacingErrorFactor;
 
         bool spacingEvenInRange = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, minSpacingErrorFactor, out minSpacing);
         if (insertedCount > 1)
@@ -186,7 +186,7 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
         }
 
         //  check spacing between inserted block and points afterwards
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_minSpacing - minSpacing) > minSpacingErrorFactor)
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - minSpacing) > minSpacingErrorFactor)
         {
             EvenlySpaced = false;
         }
@@ -205,12 +205,12 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
                     EvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(localMinSpacing - _minSpacing) > minSpacingErrorFactor)
+            else if (Math.Abs(localMinSpacing - _xSpacing) > minSpacingErrorFactor)
             {
                 EvenlySpaced = false;
             }
 
-            _minSpacing = EvenlySpaced ? localMinSpacing : _minSpacing;
+            _xSpacing = EvenlySpaced ? localMinSpacing : _xSpacing;
             MinXSpacing = localMinSpacing < MinXSpacing && localMinSpacing != 0 ? localMinSpacing : MinXSpacing;
             found = true;
         }
@@ -227,12 +227,12 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
                     EvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(localMinSpacing - _minSpacing) > minSpacingErrorFactor)
+            else if (Math.Abs(localMinSpacing - _xSpacing) > minSpacingErrorFactor)
             {
                 EvenlySpaced = false;
             }
 
-            _minSpacing = EvenlySpaced ? localMinSpacing : _minSpacing;
+            _xSpacing = EvenlySpaced ? localMinSpacing : _xSpacing;
             MinXSpacing = localMinSpacing < MinXSpacing && localMinSpacing != 0 ? localMinSpacing : MinXSpacing;
             found = true;
         }
@@ -241,7 +241,7 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
         // reference, as for a first append.
         if (!found)
         {
-            _minSpacing = EvenlySpaced ? minSpacing : _minSpacing;
+            _xSpacing = EvenlySpaced ? minSpacing : _xSpacing;
         }
 
         UpdateNanAndPosNegInfinityFlags(yValues, indexWhereInserted, insertedCount);
@@ -332,12 +332,12 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
     private void UpdateRemoveStatistics(ISciList<sbyte> xValues, ISciList<ulong> yValues)
     {
         double minSpacing;
-        var minSpacingErrorFactor = _minSpacing * MinSpacingErrorFactor;
+        var minSpacingErrorFactor = _xSpacing * MinSpacingErrorFactor;
 
         // Recompute Statistics
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, minSpacingErrorFactor, out minSpacing);
-        _minSpacing = DataIsEvenlySpaced ? minSpacing : _minSpacing;
+        _xSpacing = DataIsEvenlySpaced ? minSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = minSpacing;
 
@@ -371,7 +371,7 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
         MinXSpacing = double.MaxValue;
 
         // The reference step goes back to 1 so the next tolerance is 0.000125.
-        _minSpacing = 1.0;
+        _xSpacing = 1.0;
     }
 
     /// <summary>

@@ -16,7 +16,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
     /// <summary>
     /// The default of 1.0 is the tolerance base used until a real spacing has been measured.
     /// </summary>
-    private double _averageXSpacing = 1.0;
+    private double _xSpacing = 1.0;
 
     /// <summary>
     /// Creates an instance of the <see cref="ShortDoubleDistributionCalculator"/> class
@@ -52,7 +52,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
 
     internal double CurrentSpacing
     {
-        get { return _averageXSpacing; }
+        get { return _xSpacing; }
     }
 
     /// <summary>
@@ -91,7 +91,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         var returnVal = 1.0;
         // The tolerance scales with the current average spacing, so it is relative rather than
         // absolute. For example, a spacing of 10 gives 10 * 0.000125 = 0.00125.
-        var averageXSpacingTolerance = _averageXSpacing*AverageXSpacingTolerance;
+        var averageXSpacingTolerance = _xSpacing*AverageXSpacingTolerance;
         var dataIsEvenlySpacedAfterAppend = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, averageXSpacingTolerance, out returnVal);
 
         // A single appended value has no internal spacing, so only blocks of two or more can lower
@@ -104,10 +104,10 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
 
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (startIndex == 1 && appendedCount >= 2 && dataIsEvenlySpacedAfterAppend)
-            _averageXSpacing = returnVal;
+            _xSpacing = returnVal;
 
         // If all the data has been appended evenly, then check the first xValue segment against the others
-        if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(_averageXSpacing - returnVal) > averageXSpacingTolerance)    // Can't determine evenness on count 1
+        if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - returnVal) > averageXSpacingTolerance)    // Can't determine evenness on count 1
             IsXEvenlySpaced = false;
 
         // And if there was already a valid interval, then check that against this one
@@ -118,7 +118,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
             // 65535, stay exact.
             var newSpacing = ToDouble(xValues[startIndex]) - xValueSegment;
 
-            if (xValues.Count > 2 && Math.Abs(newSpacing - _averageXSpacing) > averageXSpacingTolerance) IsXEvenlySpaced = false;
+            if (xValues.Count > 2 && Math.Abs(newSpacing - _xSpacing) > averageXSpacingTolerance) IsXEvenlySpaced = false;
             // With only two points there is no earlier spacing to compare against, so the only
             // rule is that two equal X values are not evenly spaced.
             if (xValues.Count <= 2 && newSpacing == 0) IsXEvenlySpaced = false;    // Scatter Series case
@@ -126,7 +126,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
             // The average spacing only follows the newest gap while the series is still evenly
             // spaced. Once evenness is lost, the last good value is kept and used as the tolerance
             // base.
-            _averageXSpacing = (IsXEvenlySpaced ? newSpacing : _averageXSpacing);
+            _xSpacing = (IsXEvenlySpaced ? newSpacing : _xSpacing);
 
             // Zero spacing (repeated values) is ignored for the minimum spacing
             MinXSpacing = (newSpacing < MinXSpacing && newSpacing != 0 ? newSpacing : MinXSpacing);
@@ -135,7 +135,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         // On the first append there is no earlier gap, so the spacing measured inside the appended
         // block becomes the average. If only one value was appended, returnVal stays 1.0.
         if (startIndex == 0)
-            _averageXSpacing = (IsXEvenlySpaced ? returnVal : _averageXSpacing);
+            _xSpacing = (IsXEvenlySpaced ? returnVal : _xSpacing);
 
         CalculateDataInformation(yValues, startIndex, appendedCount);
     }
@@ -167,7 +167,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
             IsXSortedAscending = (insertedCount == 1 || xValues.IsSortedAscending(startIndex, insertedCount)) & (startIndex == 0 || xValues[startIndex] >= xValues[startIndex - 1]) & (endIndex >= xValues.Count-1 || xValues[endIndex] <= xValues[endIndex+1]);
 
         var spacing = 1.0;
-        var averageXSpacingTolerance = _averageXSpacing*AverageXSpacingTolerance;
+        var averageXSpacingTolerance = _xSpacing*AverageXSpacingTolerance;
         var dataIsEvenlySpacedAfterInsert = insertedCount == 1 || xValues.IsEvenlySpaced(startIndex, insertedCount, averageXSpacingTolerance, out spacing);
 
         if (insertedCount > 1)
@@ -177,7 +177,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
             IsXEvenlySpaced = false;
 
         // If all the data has been appended evenly, then check the first xValue segment against the others
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_averageXSpacing - spacing) > averageXSpacingTolerance)    // Can't determine evenness on count 1
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - spacing) > averageXSpacingTolerance)    // Can't determine evenness on count 1
             IsXEvenlySpaced = false;
 
         // And if there was already a valid interval, then check that against this one
@@ -185,10 +185,10 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         {
             var newSpacing = ToDouble(xValues[startIndex]) - ToDouble(xValues[startIndex-1]);
 
-            if (xValues.Count > 2 && Math.Abs(newSpacing - _averageXSpacing) > averageXSpacingTolerance) IsXEvenlySpaced = false;
+            if (xValues.Count > 2 && Math.Abs(newSpacing - _xSpacing) > averageXSpacingTolerance) IsXEvenlySpaced = false;
             if (xValues.Count <= 2 && newSpacing == 0) IsXEvenlySpaced = false;    // Scatter Series case
 
-            _averageXSpacing = (IsXEvenlySpaced ? newSpacing : _averageXSpacing);
+            _xSpacing = (IsXEvenlySpaced ? newSpacing : _xSpacing);
 
             // Zero spacing (repeated values) is ignored for the minimum spacing
             MinXSpacing = (newSpacing < MinXSpacing && newSpacing != 0 ? newSpacing : MinXSpacing);
@@ -199,10 +199,10 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         {
             var newSpacing = ToDouble(xValues[endIndex+1]) - ToDouble(xValues[endIndex]);
 
-            if (xValues.Count > 2 && Math.Abs(newSpacing - _averageXSpacing) > averageXSpacingTolerance) IsXEvenlySpaced = false;
+            if (xValues.Count > 2 && Math.Abs(newSpacing - _xSpacing) > averageXSpacingTolerance) IsXEvenlySpaced = false;
             if (xValues.Count <= 2 && newSpacing == 0) IsXEvenlySpaced = false;    // Scatter Series case
 
-            _averageXSpacing = (IsXEvenlySpaced ? newSpacing : _averageXSpacing);
+            _xSpacing = (IsXEvenlySpaced ? newSpacing : _xSpacing);
 
             // Zero spacing (repeated values) is ignored for the minimum spacing
             MinXSpacing = (newSpacing < MinXSpacing && newSpacing != 0 ? newSpacing : MinXSpacing);
@@ -211,7 +211,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         // The block spacing replaces the average only when the insert covers the whole series,
         // meaning there is no neighbour on either side to measure against.
         if (startIndex == 0 && endIndex >= xValues.Count - 1)
-            _averageXSpacing = (IsXEvenlySpaced ? spacing : _averageXSpacing);
+            _xSpacing = (IsXEvenlySpaced ? spacing : _xSpacing);
 
         CalculateDataInformation(yValues, startIndex, insertedCount);
     }
@@ -319,14 +319,14 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
 
     private void RecalculateInformationWithRemoval(ISciList<short> xValues, ISciList<double> yValues)
     {
-        var averageXSpacingTolerance = _averageXSpacing*AverageXSpacingTolerance;
+        var averageXSpacingTolerance = _xSpacing*AverageXSpacingTolerance;
 
         double minSpacing;
         // After a removal, spacing and evenness are measured again over all remaining values.
         // MinXSpacing is replaced outright, not lowered, because the smallest gap may have been
         // removed.
         bool dataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, averageXSpacingTolerance, out minSpacing);
-        _averageXSpacing = dataIsEvenlySpaced ? minSpacing : _averageXSpacing;
+        _xSpacing = dataIsEvenlySpaced ? minSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = minSpacing;
 
@@ -363,7 +363,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         base.Clear();
 
         MinXSpacing = double.MaxValue;
-        _averageXSpacing = 1.0;
+        _xSpacing = 1.0;
     }
 
     /// <summary>

@@ -9,7 +9,7 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
     private const double DoubleAbsDiffMax = 1.25e-4;
     private bool _ignoreANRP;
 
-    private double _minDiff = 1.0;
+    private double _xSpacing = 1.0;
 
     /// <summary>
     /// Creates a new instance of <see cref="TimeSpanUIntDistributionCalculator"/>
@@ -49,7 +49,7 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
     /// </summary>
     internal double CurrentSpacing
     {
-        get { return _minDiff; }
+        get { return _xSpacing; }
     }
 
     /// <summary>
@@ -84,9 +84,9 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
 
         double minSpacingLocal = 1.0;
         // The tolerance scales with the current gap: a 10,000-tick gap allows 1.25 ticks of drift.
-        // Before any gap is known _minDiff is 1.0, so the tolerance is 1.25e-4 ticks, which means
+        // Before any gap is known _xSpacing is 1.0, so the tolerance is 1.25e-4 ticks, which means
         // exact equality for whole-tick values.
-        double epsilon = _minDiff * DoubleAbsDiffMax;
+        double epsilon = _xSpacing * DoubleAbsDiffMax;
         bool isEvenlySpaced = appendedCount == 1 || newXValues.IsEvenlySpaced(startIndex, appendedCount, epsilon, out minSpacingLocal);
 
         if (appendedCount > 1)
@@ -103,12 +103,12 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (startIndex == 1 && appendedCount >= 2 && isEvenlySpaced)
         {
-            _minDiff = minSpacingLocal;
+            _xSpacing = minSpacingLocal;
         }
 
         // A multi-point batch can be evenly spaced within itself yet use a different step from the
         // existing data; this catches that case.
-        if (lastIndex > appendedCount && appendedCount >= 2 && Math.Abs(_minDiff - minSpacingLocal) > epsilon)
+        if (lastIndex > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - minSpacingLocal) > epsilon)
         {
             IsDataEvenlySpaced = false;
         }
@@ -125,7 +125,7 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
                 // gap (a duplicate X) breaks even spacing.
                 if (lastIndex > 2)
                 {
-                    if (Math.Abs(spacing - _minDiff) > epsilon)
+                    if (Math.Abs(spacing - _xSpacing) > epsilon)
                     {
                         IsDataEvenlySpaced = false;
                     }
@@ -136,9 +136,9 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
                 }
             }
 
-            // Once spacing is uneven, _minDiff keeps the last even gap instead of following the
+            // Once spacing is uneven, _xSpacing keeps the last even gap instead of following the
             // new one, so it stops updating until Clear resets it.
-            _minDiff = IsDataEvenlySpaced ? spacing : _minDiff;
+            _xSpacing = IsDataEvenlySpaced ? spacing : _xSpacing;
             // Zero gaps from duplicate X values are skipped so MinXSpacing never becomes zero.
             MinXSpacing = spacing < MinXSpacing && spacing != 0d ? spacing : MinXSpacing;
         }
@@ -147,7 +147,7 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
         {
             // When the batch forms the whole series, the gap measured inside the batch becomes the
             // reference step; with one point it stays 1.0.
-            _minDiff = IsDataEvenlySpaced ? minSpacingLocal : _minDiff;
+            _xSpacing = IsDataEvenlySpaced ? minSpacingLocal : _xSpacing;
         }
 
         AnalyzeData(newYValues, startIndex, appendedCount);
@@ -183,7 +183,7 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
         }
         
         double minSpacingLocal = 1.0;
-        double epsilon = _minDiff * DoubleAbsDiffMax;
+        double epsilon = _xSpacing * DoubleAbsDiffMax;
         bool isEvenlySpaced = insertedCount == 1 || newXValues.IsEvenlySpaced(startIndex, insertedCount, epsilon, out minSpacingLocal);
 
         if (insertedCount > 1)
@@ -197,7 +197,7 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
             IsDataEvenlySpaced = false;
         }
 
-        if (newXValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_minDiff - minSpacingLocal) > epsilon)
+        if (newXValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - minSpacingLocal) > epsilon)
         {
             IsDataEvenlySpaced = false;
         }
@@ -212,7 +212,7 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
             {
                 if (newXValues.Count > 2)
                 {
-                    if (Math.Abs(spacing - _minDiff) > epsilon)
+                    if (Math.Abs(spacing - _xSpacing) > epsilon)
                     {
                         IsDataEvenlySpaced = false;
                     }
@@ -223,7 +223,7 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
                 }
             }
 
-            _minDiff = IsDataEvenlySpaced ? spacing : _minDiff;
+            _xSpacing = IsDataEvenlySpaced ? spacing : _xSpacing;
             MinXSpacing = spacing < MinXSpacing && spacing != 0d ? spacing : MinXSpacing;
         }
         
@@ -238,7 +238,7 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
             {
                 if (newXValues.Count > 2)
                 {
-                    if (Math.Abs(spacing - _minDiff) > epsilon)
+                    if (Math.Abs(spacing - _xSpacing) > epsilon)
                     {
                         IsDataEvenlySpaced = false;
                     }
@@ -249,7 +249,7 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
                 }
             }
 
-            _minDiff = IsDataEvenlySpaced ? spacing : _minDiff;
+            _xSpacing = IsDataEvenlySpaced ? spacing : _xSpacing;
             MinXSpacing = spacing < MinXSpacing && spacing != 0d ? spacing : MinXSpacing;
         }
         
@@ -257,7 +257,7 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
         // reference step.
         if ((startIndex == 0) && (endIndex >= newXValues.Count-1))
         {
-            _minDiff = IsDataEvenlySpaced ? minSpacingLocal : _minDiff;
+            _xSpacing = IsDataEvenlySpaced ? minSpacingLocal : _xSpacing;
         }
 
 
@@ -351,11 +351,11 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
     void DoOnRemove(ISciList<TimeSpan> newXValues, ISciList<uint> newYValues)
     {
         double minSpacingLocal;
-        double epsilon = _minDiff * DoubleAbsDiffMax;
+        double epsilon = _xSpacing * DoubleAbsDiffMax;
         // Removal can leave gaps of any size, so spacing and MinXSpacing are recomputed over the
         // full series rather than patched, and so is sort order.
         IsDataEvenlySpaced = newXValues.IsEvenlySpaced(0, newXValues.Count, epsilon, out minSpacingLocal);
-        _minDiff = IsDataEvenlySpaced ? minSpacingLocal : _minDiff;
+        _xSpacing = IsDataEvenlySpaced ? minSpacingLocal : _xSpacing;
         RecomputeSortedAscending(newXValues);
         MinXSpacing = minSpacingLocal;
 
@@ -387,9 +387,9 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
     public override void Clear()
     {
         base.Clear();
-        // Clear resets _minDiff and MinXSpacing to the same starting values as a new instance, so
+        // Clear resets _xSpacing and MinXSpacing to the same starting values as a new instance, so
         // the next append behaves as on an empty series.
-        _minDiff = 1.0;
+        _xSpacing = 1.0;
         MinXSpacing = Double.MaxValue;
     }
 

@@ -10,7 +10,7 @@ internal sealed class ULongUIntDistributionCalculator : BaseDataDistributionCalc
 {
     private const double XTolerance = 0.000125;
     private bool _isStringSeries;
-    private double _averageSpacing = 1;
+    private double _xSpacing = 1;
     
     /// <summary>
     /// Creates an instance of the <see cref="ULongUIntDistributionCalculator"/> for observed collections
@@ -46,7 +46,7 @@ internal sealed class ULongUIntDistributionCalculator : BaseDataDistributionCalc
     /// </summary>
     internal double XSpacing
     {
-        get { return _averageSpacing; }
+        get { return _xSpacing; }
     }
 
     /// <summary>
@@ -81,7 +81,7 @@ internal sealed class ULongUIntDistributionCalculator : BaseDataDistributionCalc
         double spacing = 1;
         // The tolerance scales with the current spacing. Example: a spacing of 1000 gives an
         // allowed error of 1000 * 0.000125 = 0.125.
-        double toleranceAbs = _averageSpacing*XTolerance;
+        double toleranceAbs = _xSpacing*XTolerance;
         // A single value has no internal spacing, so it counts as evenly spaced and leaves spacing
         // at 1.
         bool isEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(from, appendedCount, toleranceAbs, out spacing);
@@ -94,13 +94,13 @@ internal sealed class ULongUIntDistributionCalculator : BaseDataDistributionCalc
         // A single earlier value gives no spacing yet, so an even batch sets it.
         if (from == 1 && appendedCount >= 2 && isEvenlySpaced)
         {
-            _averageSpacing = spacing;
+            _xSpacing = spacing;
         }
 
         // A batch appended to existing data must also match the running spacing; otherwise two
         // runs, each evenly spaced on its own but at different steps, would still count as evenly
         // spaced.
-        if (count > appendedCount && appendedCount >= 2 && System.Math.Abs(_averageSpacing - spacing) > toleranceAbs)
+        if (count > appendedCount && appendedCount >= 2 && System.Math.Abs(_xSpacing - spacing) > toleranceAbs)
         {
             EvenlySpaced = false;
         }
@@ -120,14 +120,14 @@ internal sealed class ULongUIntDistributionCalculator : BaseDataDistributionCalc
                 if (distance == 0)
                     EvenlySpaced = false;
             }
-            else if (System.Math.Abs(distance - _averageSpacing) > toleranceAbs)
+            else if (System.Math.Abs(distance - _xSpacing) > toleranceAbs)
             {
                 EvenlySpaced = false;
             }
 
             // The running spacing follows the latest seam distance while the data stays even; once
             // uneven, the last good value is kept.
-            _averageSpacing = EvenlySpaced ? distance : _averageSpacing;
+            _xSpacing = EvenlySpaced ? distance : _xSpacing;
 
             // A zero distance (duplicate X) is skipped so MinXSpacing never becomes 0.
             MinXSpacing = distance < MinXSpacing && distance != 0 ? distance : MinXSpacing;
@@ -137,7 +137,7 @@ internal sealed class ULongUIntDistributionCalculator : BaseDataDistributionCalc
         // spacing.
         if (from == 0)
         {
-            _averageSpacing = EvenlySpaced ? spacing : _averageSpacing;
+            _xSpacing = EvenlySpaced ? spacing : _xSpacing;
         }
 
         CheckDataDistribution(yValues, from, appendedCount);
@@ -172,7 +172,7 @@ internal sealed class ULongUIntDistributionCalculator : BaseDataDistributionCalc
         }
 
         double spacing = 1;
-        double toleranceAbs = _averageSpacing*XTolerance;
+        double toleranceAbs = _xSpacing*XTolerance;
         bool isEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, toleranceAbs, out spacing);
         if (insertedCount > 1 && spacing < MinXSpacing)
         {
@@ -182,7 +182,7 @@ internal sealed class ULongUIntDistributionCalculator : BaseDataDistributionCalc
 
         if (xValues.Count > insertedCount && insertedCount >= 2)
         {
-            if (System.Math.Abs(_averageSpacing - spacing) > toleranceAbs)
+            if (System.Math.Abs(_xSpacing - spacing) > toleranceAbs)
             {
                 EvenlySpaced = false;
             }
@@ -208,12 +208,12 @@ internal sealed class ULongUIntDistributionCalculator : BaseDataDistributionCalc
                 if (distance == 0)
                     EvenlySpaced = false;
             }
-            else if (System.Math.Abs(distance - _averageSpacing) > toleranceAbs)
+            else if (System.Math.Abs(distance - _xSpacing) > toleranceAbs)
             {
                 EvenlySpaced = false;
             }
 
-            _averageSpacing = EvenlySpaced ? distance : _averageSpacing;
+            _xSpacing = EvenlySpaced ? distance : _xSpacing;
 
             MinXSpacing = distance < MinXSpacing && distance != 0 ? distance : MinXSpacing;
         }
@@ -236,12 +236,12 @@ internal sealed class ULongUIntDistributionCalculator : BaseDataDistributionCalc
                 if (distance == 0)
                     EvenlySpaced = false;
             }
-            else if (System.Math.Abs(distance - _averageSpacing) > toleranceAbs)
+            else if (System.Math.Abs(distance - _xSpacing) > toleranceAbs)
             {
                 EvenlySpaced = false;
             }
 
-            _averageSpacing = EvenlySpaced ? distance : _averageSpacing;
+            _xSpacing = EvenlySpaced ? distance : _xSpacing;
 
             MinXSpacing = distance < MinXSpacing && distance != 0 ? distance : MinXSpacing;
         }
@@ -250,7 +250,7 @@ internal sealed class ULongUIntDistributionCalculator : BaseDataDistributionCalc
         // running spacing.
         if (indexWhereInserted == 0 && lastInserted >= xValues.Count - 1) // the whole list was inserted
         {
-            _averageSpacing = EvenlySpaced ? spacing : _averageSpacing;
+            _xSpacing = EvenlySpaced ? spacing : _xSpacing;
         }
 
         CheckDataDistribution(yValues, indexWhereInserted, insertedCount);
@@ -346,11 +346,11 @@ internal sealed class ULongUIntDistributionCalculator : BaseDataDistributionCalc
     private void RemoveValues(ISciList<ulong> xValues, ISciList<uint> yValues)
     {
         double spacing;
-        var minSpacing = _averageSpacing*XTolerance;
+        var minSpacing = _xSpacing*XTolerance;
         // After a removal, even spacing and the smallest spacing are worked out again from the
         // whole series, because removing points can change the gaps.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, minSpacing, out spacing);
-        _averageSpacing = DataIsEvenlySpaced ? spacing : _averageSpacing;
+        _xSpacing = DataIsEvenlySpaced ? spacing : _xSpacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = spacing;
 
@@ -385,7 +385,7 @@ internal sealed class ULongUIntDistributionCalculator : BaseDataDistributionCalc
         base.Clear();
         // These match the constructor defaults, so an empty calculator starts again with a spacing
         // of 1 and no smallest spacing yet.
-        _averageSpacing = 1;
+        _xSpacing = 1;
         MinXSpacing = double.MaxValue;
     }
 

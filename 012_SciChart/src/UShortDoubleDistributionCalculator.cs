@@ -20,7 +20,7 @@ internal sealed class UShortDoubleDistributionCalculator : BaseDataDistributionC
     /// Reference spacing used for the even-spacing test, separate from MinXSpacing; starts at 1.0
     /// so the first tolerance is 1.25e-4 rather than zero.
     /// </summary>
-    private double _minXSpacing = 1.0;
+    private double _xSpacing = 1.0;
 
     public UShortDoubleDistributionCalculator(bool isXAxisBoolean)
     {
@@ -47,7 +47,7 @@ internal sealed class UShortDoubleDistributionCalculator : BaseDataDistributionC
 
     internal double XSpacing
     {
-        get { return _minXSpacing; }
+        get { return _xSpacing; }
     }
 
     public override void OnAppend(ISciList<ushort> xValues, ISciList<double> yValues, int appendedCount, bool acceptsUnsortedData)
@@ -94,7 +94,7 @@ internal sealed class UShortDoubleDistributionCalculator : BaseDataDistributionC
 
         double inRangeSpacing = 1.0;
         // Tolerance is derived from the reference spacing as it stood before this append.
-        double tolerance = _minXSpacing * BoolDataSampleSize;
+        double tolerance = _xSpacing * BoolDataSampleSize;
 
         // inRangeSpacing keeps its default of 1.0 when one point is appended, since IsEvenlySpaced
         // is not called.
@@ -113,14 +113,14 @@ internal sealed class UShortDoubleDistributionCalculator : BaseDataDistributionC
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (startIndex == 1 && appendedCount >= 2 && detectedEvenlySpacedData)
         {
-            _minXSpacing = inRangeSpacing;
+            _xSpacing = inRangeSpacing;
         }
 
         // Only for appends to non-empty data: the new block must have the same spacing as existing
         // data, or it is not even.
         if (xValueListCount > appendedCount && appendedCount >= 2)
         {
-            if (Math.Abs(_minXSpacing - inRangeSpacing) > tolerance)
+            if (Math.Abs(_xSpacing - inRangeSpacing) > tolerance)
             {
                 HasEvenSpacing = false;
             }
@@ -141,13 +141,13 @@ internal sealed class UShortDoubleDistributionCalculator : BaseDataDistributionC
                     HasEvenSpacing = false;
                 }
             }
-            else if (Math.Abs(spacingOnBoundary - _minXSpacing) > tolerance)
+            else if (Math.Abs(spacingOnBoundary - _xSpacing) > tolerance)
             {
                 HasEvenSpacing = false;
             }
 
             // While still even, the boundary gap becomes the reference for later appends.
-            _minXSpacing = (HasEvenSpacing ? spacingOnBoundary : _minXSpacing);
+            _xSpacing = (HasEvenSpacing ? spacingOnBoundary : _xSpacing);
             // Zero gaps from duplicate X values are ignored so MinXSpacing never becomes zero.
             MinXSpacing = spacingOnBoundary < MinXSpacing && spacingOnBoundary != 0 ? spacingOnBoundary : MinXSpacing;
         }
@@ -156,7 +156,7 @@ internal sealed class UShortDoubleDistributionCalculator : BaseDataDistributionC
         {
             // On the first append the whole list is the new block, so its internal spacing becomes
             // the reference.
-            _minXSpacing = (HasEvenSpacing ? inRangeSpacing : _minXSpacing);
+            _xSpacing = (HasEvenSpacing ? inRangeSpacing : _xSpacing);
         }
 
         CalculateInternalsForAppendAndInsert(yValueList, startIndex, appendedCount);
@@ -240,7 +240,7 @@ internal sealed class UShortDoubleDistributionCalculator : BaseDataDistributionC
         #endregion
 
         double inRangeSpacing = 1.0;
-        double tolerance = _minXSpacing * BoolDataSampleSize;
+        double tolerance = _xSpacing * BoolDataSampleSize;
 
         bool detectedEvenlySpacedData = insertedCount == 1 || xValueList.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out inRangeSpacing);
 
@@ -254,7 +254,7 @@ internal sealed class UShortDoubleDistributionCalculator : BaseDataDistributionC
             HasEvenSpacing = false;
         }
 
-        if (xValueList.Count > insertedCount && insertedCount >= 2 && Math.Abs(_minXSpacing - inRangeSpacing) > tolerance)
+        if (xValueList.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - inRangeSpacing) > tolerance)
         {
             HasEvenSpacing = false;
         }
@@ -272,12 +272,12 @@ internal sealed class UShortDoubleDistributionCalculator : BaseDataDistributionC
                     HasEvenSpacing = false;
                 }
             }
-            else if (Math.Abs(leftSpacing - _minXSpacing) > tolerance)
+            else if (Math.Abs(leftSpacing - _xSpacing) > tolerance)
             {
                 HasEvenSpacing = false;
             }
 
-            _minXSpacing = HasEvenSpacing ? leftSpacing : _minXSpacing;
+            _xSpacing = HasEvenSpacing ? leftSpacing : _xSpacing;
             MinXSpacing = leftSpacing < MinXSpacing && leftSpacing != 0 ? leftSpacing : MinXSpacing;
         }
 
@@ -294,12 +294,12 @@ internal sealed class UShortDoubleDistributionCalculator : BaseDataDistributionC
                     HasEvenSpacing = false;
                 }
             }
-            else if (Math.Abs(rightSpacing - _minXSpacing) > tolerance)
+            else if (Math.Abs(rightSpacing - _xSpacing) > tolerance)
             {
                 HasEvenSpacing = false;
             }
 
-            _minXSpacing = HasEvenSpacing ? rightSpacing : _minXSpacing;
+            _xSpacing = HasEvenSpacing ? rightSpacing : _xSpacing;
             MinXSpacing = rightSpacing < MinXSpacing && rightSpacing != 0 ? rightSpacing : MinXSpacing;
         }
 
@@ -307,7 +307,7 @@ internal sealed class UShortDoubleDistributionCalculator : BaseDataDistributionC
         // becomes the reference.
         if (indexWhereInserted == 0 && lastInsertedIndex >= xValueList.Count - 1)
         {
-            _minXSpacing = HasEvenSpacing ? inRangeSpacing : _minXSpacing;
+            _xSpacing = HasEvenSpacing ? inRangeSpacing : _xSpacing;
         }
 
         CalculateInternalsForAppendAndInsert(yValueList, indexWhereInserted, insertedCount);
@@ -374,13 +374,13 @@ internal sealed class UShortDoubleDistributionCalculator : BaseDataDistributionC
 
     private void CalculateRangeOfValuesRemoved(ISciList<ushort> xValueList, ISciList<double> yValueList)
     {
-        double tolerance = _minXSpacing * BoolDataSampleSize;
+        double tolerance = _xSpacing * BoolDataSampleSize;
 
         double inRangeSpacing;
         // After removal, gaps can be anywhere, so spacing and sort order are recomputed over the
         // whole list.
         DataIsEvenlySpaced = xValueList.IsEvenlySpaced(0, xValueList.Count, tolerance, out inRangeSpacing);
-        _minXSpacing = DataIsEvenlySpaced ? inRangeSpacing : _minXSpacing;
+        _xSpacing = DataIsEvenlySpaced ? inRangeSpacing : _xSpacing;
         RecomputeSortedAscending(xValueList);
         MinXSpacing = inRangeSpacing;
 
@@ -410,7 +410,7 @@ internal sealed class UShortDoubleDistributionCalculator : BaseDataDistributionC
 
         // Restores the initial reference spacing so the first tolerance after clearing matches a
         // fresh instance.
-        _minXSpacing = 1.0;
+        _xSpacing = 1.0;
     }
 
     private static double GetXValueAsDouble(ushort xValue)

@@ -16,7 +16,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
     private const double SpacingTolerance = 1.25E-4;
     private bool _acceptsUnsortedData;
 
-    private double _smallestDelta = 1.0;
+    private double _xSpacing = 1.0;
 
     #region Constructor
 
@@ -48,7 +48,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
 
     internal double EvenSpacing
     {
-        get { return _smallestDelta; }
+        get { return _xSpacing; }
     }
 
     public override void OnAppend(ISciList<ulong> xValues, ISciList<ulong> yValues, int appendedCount, bool acceptsUnsortedData)
@@ -80,7 +80,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         double smallestDelta = 1.0;
         // Tolerance scales with the spacing seen so far, so with spacing 1.0 two gaps count as
         // equal when they differ by at most 0.000125; with spacing 1000 the allowance is 0.125.
-        double tolerance = _smallestDelta * SpacingTolerance;
+        double tolerance = _xSpacing * SpacingTolerance;
 
         bool appendedAreEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(index, appendedCount, tolerance, out smallestDelta);
         if (appendedCount > 1)
@@ -96,11 +96,11 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (index == 1 && appendedCount >= 2 && appendedAreEvenlySpaced)
         {
-            _smallestDelta = smallestDelta;
+            _xSpacing = smallestDelta;
         }
 
         // The appended values must keep the spacing of the values that were there before
-        if (totalCount > appendedCount && appendedCount >= 2 && Math.Abs(_smallestDelta - smallestDelta) > tolerance)
+        if (totalCount > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - smallestDelta) > tolerance)
         {
             IsDataEvenlySpaced = false;
         }
@@ -120,20 +120,20 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
                     IsDataEvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(smallestDeltaBefore - _smallestDelta) > tolerance)
+            else if (Math.Abs(smallestDeltaBefore - _xSpacing) > tolerance)
             {
                 IsDataEvenlySpaced = false;
             }
 
             // In this case smallest delta may be > 0 and smaller than the one already stored although data is not evenly spaced.
-            _smallestDelta = IsDataEvenlySpaced ? smallestDeltaBefore : _smallestDelta;
+            _xSpacing = IsDataEvenlySpaced ? smallestDeltaBefore : _xSpacing;
             MinXSpacing = smallestDeltaBefore < MinXSpacing && smallestDeltaBefore != 0.0 ? smallestDeltaBefore : MinXSpacing;
         }
         else if (index == 0)
         {
             // The appended block is the whole series, so its own spacing becomes the reference for
             // later appends.
-            _smallestDelta = IsDataEvenlySpaced ? smallestDelta : _smallestDelta;
+            _xSpacing = IsDataEvenlySpaced ? smallestDelta : _xSpacing;
         }
 
         ApplyFlags(yValues, index, appendedCount);
@@ -246,7 +246,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         }
 
         double smallestDelta = 1.0;
-        double tolerance = _smallestDelta * SpacingTolerance;
+        double tolerance = _xSpacing * SpacingTolerance;
 
         bool insertedAreEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out smallestDelta);
         if (insertedCount > 1)
@@ -260,7 +260,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         }
 
         // The inserted values must keep the spacing of the values that were there before
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_smallestDelta - smallestDelta) > tolerance)
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - smallestDelta) > tolerance)
         {
             IsDataEvenlySpaced = false;
         }
@@ -277,13 +277,13 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
                     IsDataEvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(smallestDeltaBefore - _smallestDelta) > tolerance)
+            else if (Math.Abs(smallestDeltaBefore - _xSpacing) > tolerance)
             {
                 IsDataEvenlySpaced = false;
             }
 
             // In this case smallest delta may be > 0 and smaller than the one already stored although data is not evenly spaced.
-            _smallestDelta = IsDataEvenlySpaced ? smallestDeltaBefore : _smallestDelta;
+            _xSpacing = IsDataEvenlySpaced ? smallestDeltaBefore : _xSpacing;
             MinXSpacing = smallestDeltaBefore < MinXSpacing && smallestDeltaBefore != 0.0 ? smallestDeltaBefore : MinXSpacing;
         }
 
@@ -301,20 +301,20 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
                     IsDataEvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(smallestDeltaAfter - _smallestDelta) > tolerance)
+            else if (Math.Abs(smallestDeltaAfter - _xSpacing) > tolerance)
             {
                 IsDataEvenlySpaced = false;
             }
 
             // In this case smallest delta may be > 0 and smaller than the one already stored although data is not evenly spaced.
-            _smallestDelta = IsDataEvenlySpaced ? smallestDeltaAfter : _smallestDelta;
+            _xSpacing = IsDataEvenlySpaced ? smallestDeltaAfter : _xSpacing;
             MinXSpacing = smallestDeltaAfter < MinXSpacing && smallestDeltaAfter != 0.0 ? smallestDeltaAfter : MinXSpacing;
         }
 
         // The inserted values are the whole series
         if (indexWhereInserted == 0 && lastInsertedIndex >= xValues.Count - 1)
         {
-            _smallestDelta = IsDataEvenlySpaced ? smallestDelta : _smallestDelta;
+            _xSpacing = IsDataEvenlySpaced ? smallestDelta : _xSpacing;
         }
 
         ApplyFlags(yValues, indexWhereInserted, insertedCount);
@@ -335,9 +335,9 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
     private void OnRemove(ISciList<ulong> xValues, ISciList<ulong> yValues)
     {
         double smallestDelta;
-        double tolerance = _smallestDelta * SpacingTolerance;
+        double tolerance = _xSpacing * SpacingTolerance;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out smallestDelta);
-        _smallestDelta = DataIsEvenlySpaced ? smallestDelta : _smallestDelta;
+        _xSpacing = DataIsEvenlySpaced ? smallestDelta : _xSpacing;
         RecomputeSortedAscending(xValues);
         this.MinXSpacing = smallestDelta;
 
@@ -371,7 +371,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
     {
         base.Clear();
 
-        this._smallestDelta = 1.0;
+        this._xSpacing = 1.0;
         this.MinXSpacing = double.MaxValue;
     }
 
