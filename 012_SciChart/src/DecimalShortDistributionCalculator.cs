@@ -11,10 +11,9 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
   private const double c_dInvertedMaxPrecisionErrorRatio = 125E-06;
   private bool m_bIsIntegerTypeX;
   /// <summary>
-  /// Despite its name, this holds the last known even X spacing, not an error; it starts at 1.0 and
-  /// returns to 1.0 on Clear.
+  /// Holds the last known even X spacing; it starts at 1.0 and returns to 1.0 on Clear.
   /// </summary>
-  private double m_dMaxPrecisionError = 1.0;
+  private double _xSpacing = 1.0;
   public DecimalShortDistributionCalculator(bool isIntegerTypeX)
   {
     this.SortedAscending = true;
@@ -48,7 +47,7 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
   {
     get
     {
-      return this.m_dMaxPrecisionError;
+      return this._xSpacing;
     }
   }
   public override void OnAppend(ISciList<decimal> xValues, ISciList<short> yValues, int appendedCount, bool acceptsUnsortedData)
@@ -72,7 +71,7 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
     var minXSpacingAppended = 1.0;
     // The tolerance scales with the current spacing: a spacing of 2.0 gives 2.0 * 125E-06 =
     // 0.00025, so gaps within that of the spacing still count as even.
-    var maxPrecisionError = this.m_dMaxPrecisionError * c_dInvertedMaxPrecisionErrorRatio;
+    var maxPrecisionError = this._xSpacing * c_dInvertedMaxPrecisionErrorRatio;
     var areValuesAppendedEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(xIndexAppendedFrom, appendedCount, maxPrecisionError, out minXSpacingAppended);
     if (appendedCount > 1)
       this.MinXSpacing = minXSpacingAppended < this.MinXSpacing ? minXSpacingAppended : this.MinXSpacing;
@@ -80,11 +79,11 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
       this.EvenlySpaced = false;
     // A single earlier point gives no spacing yet, so an even block sets it.
     if (xIndexAppendedFrom == 1 && appendedCount >= 2 && areValuesAppendedEvenlySpaced)
-      this.m_dMaxPrecisionError = minXSpacingAppended;
+      this._xSpacing = minXSpacingAppended;
 
     // A block appended to existing data must also match the spacing already recorded, not just be
     // even within itself.
-    if (xCount > appendedCount && appendedCount >= 2 && Math.Abs(this.m_dMaxPrecisionError - minXSpacingAppended) > maxPrecisionError)
+    if (xCount > appendedCount && appendedCount >= 2 && Math.Abs(this._xSpacing - minXSpacingAppended) > maxPrecisionError)
       this.EvenlySpaced = false;
     if (xIndexAppendedFrom > 0)
     {
@@ -97,17 +96,17 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
         if (spacingDiffWithPreviousToFirstAppended == 0.0)
           this.EvenlySpaced = false;
       }
-      else if (Math.Abs(spacingDiffWithPreviousToFirstAppended - this.m_dMaxPrecisionError) > maxPrecisionError)
+      else if (Math.Abs(spacingDiffWithPreviousToFirstAppended - this._xSpacing) > maxPrecisionError)
         this.EvenlySpaced = false;
       // The boundary gap becomes the new reference spacing only while the series is still even, so
       // the value from the last even state survives once evenness is lost.
-      this.m_dMaxPrecisionError = this.EvenlySpaced ? spacingDiffWithPreviousToFirstAppended : this.m_dMaxPrecisionError;
+      this._xSpacing = this.EvenlySpaced ? spacingDiffWithPreviousToFirstAppended : this._xSpacing;
       // Zero gaps from duplicate X values are skipped so MinXSpacing stays positive.
       this.MinXSpacing = spacingDiffWithPreviousToFirstAppended < this.MinXSpacing && spacingDiffWithPreviousToFirstAppended != 0.0 ? spacingDiffWithPreviousToFirstAppended : this.MinXSpacing;
     }
     // When the whole series was just appended, the block's own spacing becomes the reference.
     if (xIndexAppendedFrom == 0)
-      this.m_dMaxPrecisionError = this.EvenlySpaced ? minXSpacingAppended : this.m_dMaxPrecisionError;
+      this._xSpacing = this.EvenlySpaced ? minXSpacingAppended : this._xSpacing;
     this.calculateDataContainsNaNAndBoundariesFromYValues(yValues, xIndexAppendedFrom, appendedCount);
   }
   private void calculateDataContainsNaNAndBoundariesFromYValues(ISciList<short> yValues, int yStartIndex, int updatedCount)
@@ -173,7 +172,7 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
     if (this.SortedAscending)
       this.SortedAscending = (insertedCount == 1 || xValues.IsSortedAscending(xIndexFrom, insertedCount)) && (xIndexFrom == 0 || xValues[xIndexFrom] >= xValues[xIndexFrom - 1]) && (insertedEndXIndex >= xValues.Count - 1 || xValues[insertedEndXIndex] <= xValues[insertedEndXIndex + 1]);
     var minXSpacingInserted = 1.0;
-    var maxPrecisionError = this.m_dMaxPrecisionError * c_dInvertedMaxPrecisionErrorRatio;
+    var maxPrecisionError = this._xSpacing * c_dInvertedMaxPrecisionErrorRatio;
     var areValuesInsertedEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(xIndexFrom, insertedCount, maxPrecisionError, out minXSpacingInserted);
     if (insertedCount > 1)
       this.MinXSpacing = minXSpacingInserted < this.MinXSpacing ? minXSpacingInserted : this.MinXSpacing;
@@ -181,7 +180,7 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
       this.EvenlySpaced = false;
     if (xValues.Count > insertedCount && insertedCount >= 2)
     {
-      var absSpacingDiff = Math.Abs(this.m_dMaxPrecisionError - minXSpacingInserted);
+      var absSpacingDiff = Math.Abs(this._xSpacing - minXSpacingInserted);
       if (absSpacingDiff > maxPrecisionError)
         this.EvenlySpaced = false;
     }
@@ -194,9 +193,9 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
         if (spacingDiffXBeforeInsertedToFirstInserted == 0.0)
           this.EvenlySpaced = false;
       }
-      else if (Math.Abs(spacingDiffXBeforeInsertedToFirstInserted - this.m_dMaxPrecisionError) > maxPrecisionError)
+      else if (Math.Abs(spacingDiffXBeforeInsertedToFirstInserted - this._xSpacing) > maxPrecisionError)
         this.EvenlySpaced = false;
-      this.m_dMaxPrecisionError = this.EvenlySpaced ? spacingDiffXBeforeInsertedToFirstInserted : this.m_dMaxPrecisionError;
+      this._xSpacing = this.EvenlySpaced ? spacingDiffXBeforeInsertedToFirstInserted : this._xSpacing;
       this.MinXSpacing = spacingDiffXBeforeInsertedToFirstInserted < this.MinXSpacing && spacingDiffXBeforeInsertedToFirstInserted != 0.0 ? spacingDiffXBeforeInsertedToFirstInserted : this.MinXSpacing;
     }
     // Inserting before existing points also adds a gap on the right that must match the spacing.
@@ -209,14 +208,14 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
         if (spacingDiffLastInsertedToAfterInserted == 0.0)
           this.EvenlySpaced = false;
       }
-      else if (Math.Abs(spacingDiffLastInsertedToAfterInserted - this.m_dMaxPrecisionError) > maxPrecisionError)
+      else if (Math.Abs(spacingDiffLastInsertedToAfterInserted - this._xSpacing) > maxPrecisionError)
         this.EvenlySpaced = false;
-      this.m_dMaxPrecisionError = this.EvenlySpaced ? spacingDiffLastInsertedToAfterInserted : this.m_dMaxPrecisionError;
+      this._xSpacing = this.EvenlySpaced ? spacingDiffLastInsertedToAfterInserted : this._xSpacing;
       this.MinXSpacing = spacingDiffLastInsertedToAfterInserted < this.MinXSpacing && spacingDiffLastInsertedToAfterInserted != 0.0 ? spacingDiffLastInsertedToAfterInserted : this.MinXSpacing;
     }
     // Only when the inserted block is the whole series does its own spacing become the reference.
     if (xIndexFrom == 0 && insertedEndXIndex >= xValues.Count - 1)
-      this.m_dMaxPrecisionError = this.EvenlySpaced ? minXSpacingInserted : this.m_dMaxPrecisionError;
+      this._xSpacing = this.EvenlySpaced ? minXSpacingInserted : this._xSpacing;
     this.calculateDataContainsNaNAndBoundariesFromYValues(yValues, xIndexFrom, insertedCount);
   }
   public override void OnRemove(ISciList<decimal> xValues, ISciList<short> yValues, bool acceptsUnsortedData)
@@ -228,11 +227,11 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
   private void removingValuesHelper(ISciList<decimal> xValues, ISciList<short> yValues)
   {
     var minSpacing = 0.0;
-    var maxPrecisionError = this.m_dMaxPrecisionError * c_dInvertedMaxPrecisionErrorRatio;
+    var maxPrecisionError = this._xSpacing * c_dInvertedMaxPrecisionErrorRatio;
     // Removal can close gaps anywhere, so evenness and MinXSpacing are recomputed over all X
     // values, and so is sortedness.
     this.DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, maxPrecisionError, out minSpacing);
-    this.m_dMaxPrecisionError = this.DataIsEvenlySpaced ? minSpacing : this.m_dMaxPrecisionError;
+    this._xSpacing = this.DataIsEvenlySpaced ? minSpacing : this._xSpacing;
     RecomputeSortedAscending(xValues);
     this.MinXSpacing = minSpacing;
     if (this.DataContainsNaN && this.DataContainsBoundaryValues)
@@ -256,7 +255,7 @@ internal sealed class DecimalShortDistributionCalculator : BaseDataDistributionC
   {
     // Resets the spacing state to the same starting values as the constructor.
     base.Clear();
-    this.m_dMaxPrecisionError = 1.0;
+    this._xSpacing = 1.0;
     this.MinXSpacing = double.MaxValue;
   }
   private static double ToDouble(decimal value)

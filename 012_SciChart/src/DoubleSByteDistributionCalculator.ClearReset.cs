@@ -12,7 +12,7 @@ internal sealed partial class DoubleSByteDistributionCalculator
     {
         base.Clear();
 
-        _xDataDistributionWindow = 1.0d;
+        _xSpacing = 1.0d;
         MinXSpacing = double.MaxValue;
     }
 

@@ -44,7 +44,7 @@ internal sealed partial class DoubleSByteDistributionCalculator
         double step = 1d;
 
         // Update window tolerance
-        var tolerance = _xDataDistributionWindow * WindowTolerance;
+        var tolerance = _xSpacing * WindowTolerance;
 
         // With one appended value there is no internal step; step stays 1 and the chunk counts as
         // even.
@@ -65,12 +65,12 @@ internal sealed partial class DoubleSByteDistributionCalculator
         // A single earlier value gives no window yet, so an even chunk sets it.
         if (indexWhereAppended == 1 && appendedCount >= 2 && isEvenlyDistributed)
         {
-            _xDataDistributionWindow = step;
+            _xSpacing = step;
         }
 
         // A multi-value chunk added to existing data must also match the old window, e.g. window 1
         // and step 2 clear the flag.
-        if (xStopIndex > appendedCount && appendedCount >= 2 && Math.Abs(_xDataDistributionWindow - step) > tolerance)
+        if (xStopIndex > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - step) > tolerance)
         {
             DataIsEvenlySpaced = false;
         }
@@ -85,7 +85,7 @@ internal sealed partial class DoubleSByteDistributionCalculator
             // gap clears the flag.
             if (xValues.Count > 2)
             {
-                if (Math.Abs(diff - _xDataDistributionWindow) > tolerance)
+                if (Math.Abs(diff - _xSpacing) > tolerance)
                 {
                     DataIsEvenlySpaced = false;
                 }
@@ -97,7 +97,7 @@ internal sealed partial class DoubleSByteDistributionCalculator
 
             // The window only moves while the data are still even, so later checks compare against
             // the last good step.
-            _xDataDistributionWindow = DataIsEvenlySpaced ? diff : _xDataDistributionWindow;
+            _xSpacing = DataIsEvenlySpaced ? diff : _xSpacing;
             // A zero gap is ignored so duplicate X values never set MinXSpacing to 0.
             MinXSpacing = diff < MinXSpacing && diff != 0 ? diff : MinXSpacing;
         }
@@ -106,7 +106,7 @@ internal sealed partial class DoubleSByteDistributionCalculator
         if (indexWhereAppended == 0)
         {
             // With no earlier values, the chunk's own step becomes the window.
-            _xDataDistributionWindow = DataIsEvenlySpaced ? step : _xDataDistributionWindow;
+            _xSpacing = DataIsEvenlySpaced ? step : _xSpacing;
         }
 
         // Calculate the special values distribution

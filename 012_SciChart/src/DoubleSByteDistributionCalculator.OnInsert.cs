@@ -41,7 +41,7 @@ internal sealed partial class DoubleSByteDistributionCalculator
         }
 
         double step = 1d;
-        var tolerance = _xDataDistributionWindow * WindowTolerance;
+        var tolerance = _xSpacing * WindowTolerance;
 
         var isEvenlyDistributed = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out step);
 
@@ -58,7 +58,7 @@ internal sealed partial class DoubleSByteDistributionCalculator
         }
 
         // A multi-value chunk inserted among existing values must match the current window.
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xDataDistributionWindow - step) > tolerance)
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - step) > tolerance)
         {
             DataIsEvenlySpaced = false;
         }
@@ -71,7 +71,7 @@ internal sealed partial class DoubleSByteDistributionCalculator
 
             if (xValues.Count > 2)
             {
-                if (Math.Abs(diff - _xDataDistributionWindow) > tolerance)
+                if (Math.Abs(diff - _xSpacing) > tolerance)
                 {
                     DataIsEvenlySpaced = false;
                 }
@@ -82,7 +82,7 @@ internal sealed partial class DoubleSByteDistributionCalculator
             }
 
             // Like append, the window follows this gap only while the data remain even.
-            _xDataDistributionWindow = DataIsEvenlySpaced ? diff : _xDataDistributionWindow;
+            _xSpacing = DataIsEvenlySpaced ? diff : _xSpacing;
             MinXSpacing = diff < MinXSpacing && diff != 0 ? diff : MinXSpacing;
         }
 
@@ -94,7 +94,7 @@ internal sealed partial class DoubleSByteDistributionCalculator
 
             if (xValues.Count > 2)
             {
-                if (Math.Abs(diff - _xDataDistributionWindow) > tolerance)
+                if (Math.Abs(diff - _xSpacing) > tolerance)
                 {
                     DataIsEvenlySpaced = false;
                 }
@@ -106,14 +106,14 @@ internal sealed partial class DoubleSByteDistributionCalculator
 
             // This can overwrite the window just set from the leading gap; both are equal within
             // tolerance when still even.
-            _xDataDistributionWindow = DataIsEvenlySpaced ? diff : _xDataDistributionWindow;
+            _xSpacing = DataIsEvenlySpaced ? diff : _xSpacing;
             MinXSpacing = diff < MinXSpacing && diff != 0 ? diff : MinXSpacing;
         }
 
         // Update the window value when the series consists of the inserted values only
         if (indexWhereInserted == 0 && lastInsertedIndex >= xValues.Count - 1)
         {
-            _xDataDistributionWindow = DataIsEvenlySpaced ? step : _xDataDistributionWindow;
+            _xSpacing = DataIsEvenlySpaced ? step : _xSpacing;
         }
 
         // Calculate the special values distribution

@@ -27,12 +27,12 @@ internal sealed partial class DoubleSByteDistributionCalculator
     private void HandleRemove(ISciList<double> xValues, ISciList<sbyte> yValues)
     {
         // Update the data-distribution in terms of the validation window
-        var windowTolerance = _xDataDistributionWindow * WindowTolerance;
+        var windowTolerance = _xSpacing * WindowTolerance;
 
         // Removal can leave gaps anywhere, and can leave unsorted values sorted, so the whole list
         // is rescanned rather than patched.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, windowTolerance, out var minSpacing);
-        _xDataDistributionWindow = DataIsEvenlySpaced ? minSpacing : _xDataDistributionWindow;
+        _xSpacing = DataIsEvenlySpaced ? minSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
 
         // Update the min completly independently of the window

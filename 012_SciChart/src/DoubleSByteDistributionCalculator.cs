@@ -20,10 +20,10 @@ internal sealed partial class DoubleSByteDistributionCalculator : BaseDataDistri
     private readonly bool _useLinQ; 
 
     /// <summary>
-    /// Last X step accepted as even; it starts at 1 and scales the tolerance, so a window of 2
+    /// Last X step accepted as even; it starts at 1 and scales the tolerance, so a step of 2
     /// allows a deviation of 0.00025.
     /// </summary>
-    private double _xDataDistributionWindow = 1.0d; 
+    private double _xSpacing = 1.0d; 
 
     /// <summary>
     /// An empty series counts as sorted and evenly spaced, and MinXSpacing stays at double.MaxValue
@@ -55,7 +55,7 @@ internal sealed partial class DoubleSByteDistributionCalculator : BaseDataDistri
 
     internal double XSpacing
     {
-        get { return _xDataDistributionWindow; }
+        get { return _xSpacing; }
     }
 
     /// <summary>

@@ -7,7 +7,7 @@ internal sealed class LongDoubleDistributionCalculator : BaseDataDistributionCal
 {
     private const double _xToleranceFraction = 0.000125;
     private readonly bool _containsYBoundaryValues;
-    private double _xSpacingTolerance = 1.0;
+    private double _xSpacing = 1.0;
 
     public LongDoubleDistributionCalculator(bool containsYBoundaryValues)
     {
@@ -46,7 +46,7 @@ internal sealed class LongDoubleDistributionCalculator : BaseDataDistributionCal
     {
         get
         {
-            return _xSpacingTolerance;
+            return _xSpacing;
         }
     }
 
@@ -82,7 +82,7 @@ internal sealed class LongDoubleDistributionCalculator : BaseDataDistributionCal
         double _minSeparation = 1.0;
         // Tolerance scales with the current spacing, e.g. spacing 8 gives 8 * 0.000125 = 0.001
         // allowed deviation.
-        double _tolerance = _xSpacingTolerance * _xToleranceFraction;
+        double _tolerance = _xSpacing * _xToleranceFraction;
         bool _evenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(_firstIndex, appendedCount, _tolerance, out _minSeparation);
         if (appendedCount > 1)
         {
@@ -95,12 +95,12 @@ internal sealed class LongDoubleDistributionCalculator : BaseDataDistributionCal
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (_firstIndex == 1 && appendedCount >= 2 && _evenlySpaced)
         {
-            _xSpacingTolerance = _minSeparation;
+            _xSpacing = _minSeparation;
         }
 
         // A multi-point block appended to existing data must share the spacing already recorded,
         // else the series is no longer even.
-        if (_countOfElements > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacingTolerance - _minSeparation) > _tolerance)
+        if (_countOfElements > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - _minSeparation) > _tolerance)
         {
             IsDataEvenlySpaced = false;
         }
@@ -116,7 +116,7 @@ internal sealed class LongDoubleDistributionCalculator : BaseDataDistributionCal
         {
             // Only when the whole series came from this append does its internal spacing become
             // the reference spacing.
-            _xSpacingTolerance = IsDataEvenlySpaced ? _minSeparation : _xSpacingTolerance;
+            _xSpacing = IsDataEvenlySpaced ? _minSeparation : _xSpacing;
         }
 
         UpdateYFlagsForNewValues(yValues, _firstIndex, appendedCount);
@@ -151,7 +151,7 @@ internal sealed class LongDoubleDistributionCalculator : BaseDataDistributionCal
         }
 
         double _minSep = 1.0;
-        double _tolerance = _xSpacingTolerance * _xToleranceFraction;
+        double _tolerance = _xSpacing * _xToleranceFraction;
         bool _evenlySpacedInDataRange = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, _tolerance, out _minSep);
         if (insertedCount > 1)
         {
@@ -161,7 +161,7 @@ internal sealed class LongDoubleDistributionCalculator : BaseDataDistributionCal
         {
             IsDataEvenlySpaced = false;
         }
-        if (_x.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacingTolerance - _minSep) > _tolerance)
+        if (_x.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - _minSep) > _tolerance)
         {
             IsDataEvenlySpaced = false;
         }
@@ -185,7 +185,7 @@ internal sealed class LongDoubleDistributionCalculator : BaseDataDistributionCal
         // Reference spacing is replaced only when the insert covered the whole series.
         if (indexWhereInserted == 0 && _endIndex >= _x.Count - 1)
         {
-            _xSpacingTolerance = IsDataEvenlySpaced ? _minSep : _xSpacingTolerance;
+            _xSpacing = IsDataEvenlySpaced ? _minSep : _xSpacing;
         }
 
         UpdateYFlagsForNewValues(yValues, indexWhereInserted, insertedCount);
@@ -202,14 +202,14 @@ internal sealed class LongDoubleDistributionCalculator : BaseDataDistributionCal
                 IsDataEvenlySpaced = false;
             }
         }
-        else if (Math.Abs(xDiff - _xSpacingTolerance) > tolerance)
+        else if (Math.Abs(xDiff - _xSpacing) > tolerance)
         {
             IsDataEvenlySpaced = false;
         }
 
         // The reference spacing follows the latest neighbour gap while the data stays even, so
         // later appends compare against it.
-        _xSpacingTolerance = IsDataEvenlySpaced ? xDiff : _xSpacingTolerance;
+        _xSpacing = IsDataEvenlySpaced ? xDiff : _xSpacing;
         // Zero gaps from duplicate X are excluded so MinXSpacing stays a usable positive step.
         MinXSpacing = xDiff < MinXSpacing && xDiff != 0 ? xDiff : MinXSpacing;
     }
@@ -306,12 +306,12 @@ internal sealed class LongDoubleDistributionCalculator : BaseDataDistributionCal
         IList<long> _x = xValues;
         IList<double> _y = yValues;
         double _minSep;
-        double _tolerance = _xSpacingTolerance * _xToleranceFraction;
+        double _tolerance = _xSpacing * _xToleranceFraction;
 
         // Removal can leave any gap at the seam, so spacing and MinXSpacing are recomputed over
         // all X, discarding earlier values.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, _x.Count, _tolerance, out _minSep);
-        _xSpacingTolerance = DataIsEvenlySpaced ? _minSep : _xSpacingTolerance;
+        _xSpacing = DataIsEvenlySpaced ? _minSep : _xSpacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = _minSep;
 
@@ -342,7 +342,7 @@ internal sealed class LongDoubleDistributionCalculator : BaseDataDistributionCal
     {
         base.Clear();
         // Restores the constructor defaults so the next append starts from an empty-series state.
-        _xSpacingTolerance = 1.0;
+        _xSpacing = 1.0;
         MinXSpacing = double.MaxValue;
     }
 

@@ -16,7 +16,7 @@ internal sealed class LongFloatDistributionCalculator : BaseDataDistributionCalc
     private const double _cDdtError = 0.000125;
 
     private bool _forceConversion;
-    private double _xValueSpanError = 1;
+    private double _xSpacing = 1;
 
     public LongFloatDistributionCalculator(bool forceConversion)
     {
@@ -41,7 +41,7 @@ internal sealed class LongFloatDistributionCalculator : BaseDataDistributionCalc
 
     internal double CurrentSpacing
     {
-        get { return _xValueSpanError; }
+        get { return _xSpacing; }
     }
 
     ///<inheritdoc/>
@@ -79,7 +79,7 @@ internal sealed class LongFloatDistributionCalculator : BaseDataDistributionCalc
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (indexWhereAppended == 1 && appendedCount >= 2 && evenlySpaced)
         {
-            _xValueSpanError = attSpacing;
+            _xSpacing = attSpacing;
         }
 
         // A multi-point block whose own step differs from the step already recorded makes the
@@ -112,7 +112,7 @@ internal sealed class LongFloatDistributionCalculator : BaseDataDistributionCalc
 
             // Take the highest/lowest spacing appropriately
             if (IsSpacingUniform)
-                _xValueSpanError = newXSpacing;
+                _xSpacing = newXSpacing;
 
             // A zero gap from duplicate x values is never taken as the minimum spacing.
             if (newXSpacing < MinXSpacing && newXSpacing != 0)
@@ -125,7 +125,7 @@ internal sealed class LongFloatDistributionCalculator : BaseDataDistributionCalc
         {
             // Take the highest/lowest span appropriately
             if (IsSpacingUniform)
-                _xValueSpanError = attSpacing;
+                _xSpacing = attSpacing;
         }
 
         UpdateHasNaNsAndBoundaryValues(yValues, indexWhereAppended, appendedCount);
@@ -199,7 +199,7 @@ internal sealed class LongFloatDistributionCalculator : BaseDataDistributionCalc
 
             // Take the highest/lowest span appropriately
             if (IsSpacingUniform)
-                _xValueSpanError = newXSpacing;
+                _xSpacing = newXSpacing;
 
             if (newXSpacing < MinXSpacing && newXSpacing != 0)
                 MinXSpacing = newXSpacing;
@@ -226,7 +226,7 @@ internal sealed class LongFloatDistributionCalculator : BaseDataDistributionCalc
 
             // Take the highest/lowest span appropriately
             if (IsSpacingUniform)
-                _xValueSpanError = lastXSpacing;
+                _xSpacing = lastXSpacing;
 
             if (lastXSpacing < MinXSpacing && lastXSpacing != 0)
                 MinXSpacing = lastXSpacing;
@@ -238,7 +238,7 @@ internal sealed class LongFloatDistributionCalculator : BaseDataDistributionCalc
         {
             // Take the highest/lowest span appropriately
             if (IsSpacingUniform)
-                _xValueSpanError = attSpacing;
+                _xSpacing = attSpacing;
         }
 
         UpdateHasNaNsAndBoundaryValues(yValues, insertIndex, insertCount);
@@ -332,7 +332,7 @@ internal sealed class LongFloatDistributionCalculator : BaseDataDistributionCalc
         // Removal can change spacing anywhere, so evenness and minimum spacing are recomputed over
         // the whole list, using the tolerance from the step held before removal.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, spacingError, out attSpacing);
-        _xValueSpanError = DataIsEvenlySpaced ? attSpacing : _xValueSpanError;
+        _xSpacing = DataIsEvenlySpaced ? attSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = attSpacing;
 
@@ -366,7 +366,7 @@ internal sealed class LongFloatDistributionCalculator : BaseDataDistributionCalc
         // The recorded step returns to 1 and the minimum to double.MaxValue so that the first real
         // gap found replaces it.
         base.Clear();
-        _xValueSpanError = 1;
+        _xSpacing = 1;
         MinXSpacing = double.MaxValue;
     }
 

@@ -14,7 +14,7 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
     /// Holds the last accepted spacing between X values, which XSpacing exposes. It starts at 1.0
     /// and Clear resets it to 1.0.
     /// </summary>
-    private double _costantFloatCompareEpsilon = 1.0;
+    private double _xSpacing = 1.0;
 
     public SByteDecimalDistributionCalculator(bool throwIfBinarySeriesDataIsEmpty)
     {
@@ -38,7 +38,7 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
         set { DataIsEvenlySpaced = value; }
     }
 
-    internal double XSpacing { get { return _costantFloatCompareEpsilon; } }
+    internal double XSpacing { get { return _xSpacing; } }
 
     public override void OnAppend(ISciList<sbyte> xValues, ISciList<decimal> yValues, int appendedCount, bool acceptsUnsortedData)
     {
@@ -70,7 +70,7 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
         // The tolerance scales with the current spacing. For example, a spacing of 2 gives 2 *
         // 0.000125 = 0.00025. Because X values are whole numbers, any gap that differs from the
         // spacing by 1 or more fails the check.
-        double epsilon = _costantFloatCompareEpsilon * FloatCompareEpsilonMultiplier;
+        double epsilon = _xSpacing * FloatCompareEpsilonMultiplier;
 
         // Determine if the appended X values are evenly spaced
         double minXSpacing = 1.0;
@@ -89,12 +89,12 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
             HasEvenlySpacedX = false;
 
         // Make sure that spacing between new points is the same as spacing between old points
-        if (indexWhereModified >= 2 && appendedCount >= 2 && Math.Abs(_costantFloatCompareEpsilon - minXSpacing) > epsilon)
+        if (indexWhereModified >= 2 && appendedCount >= 2 && Math.Abs(_xSpacing - minXSpacing) > epsilon)
             HasEvenlySpacedX = false;
 
         // With a single old point there is no earlier spacing, so the spacing of the new block is used.
         if (indexWhereModified == 1 && appendedCount >= 2 && isEvenlySpaced)
-            _costantFloatCompareEpsilon = minXSpacing;
+            _xSpacing = minXSpacing;
 
         if (indexWhereModified > 0)
         {
@@ -109,7 +109,7 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
                 if (difference == 0d)
                     HasEvenlySpacedX = false;
             }
-            else if (Math.Abs(difference - _costantFloatCompareEpsilon) > epsilon)
+            else if (Math.Abs(difference - _xSpacing) > epsilon)
             {
                 HasEvenlySpacedX = false;
             }
@@ -117,7 +117,7 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
             // The spacing is adopted only while the series is still even, so the stored value
             // always describes a spacing that held across the data.
             if (HasEvenlySpacedX)
-                _costantFloatCompareEpsilon = difference;
+                _xSpacing = difference;
 
             // Zero gaps from duplicate X values are skipped. Otherwise MinXSpacing would drop to
             // 0.
@@ -127,7 +127,7 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
         {
             // All points are new, so use the spacing found inside them
             if (HasEvenlySpacedX)
-                _costantFloatCompareEpsilon = minXSpacing;
+                _xSpacing = minXSpacing;
         }
 
         OnYDataDistributionUpdate(yValues, indexWhereModified, appendedCount);
@@ -155,7 +155,7 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
                 && (lastInsertedIndex >= xList.Count - 1 || xList[lastInsertedIndex] <= xList[lastInsertedIndex + 1]);
         }
 
-        double epsilon = _costantFloatCompareEpsilon * FloatCompareEpsilonMultiplier;
+        double epsilon = _xSpacing * FloatCompareEpsilonMultiplier;
 
         double minXSpacing = 1.0;
         bool isEvenlySpaced = (insertedCount == 1)
@@ -167,7 +167,7 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
         if (!isEvenlySpaced)
             HasEvenlySpacedX = false;
 
-        if (xList.Count > insertedCount && insertedCount >= 2 && Math.Abs(_costantFloatCompareEpsilon - minXSpacing) > epsilon)
+        if (xList.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - minXSpacing) > epsilon)
             HasEvenlySpacedX = false;
 
         if (indexWhereInserted > 0)
@@ -181,13 +181,13 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
                 if (difference == 0d)
                     HasEvenlySpacedX = false;
             }
-            else if (Math.Abs(difference - _costantFloatCompareEpsilon) > epsilon)
+            else if (Math.Abs(difference - _xSpacing) > epsilon)
             {
                 HasEvenlySpacedX = false;
             }
 
             if (HasEvenlySpacedX)
-                _costantFloatCompareEpsilon = difference;
+                _xSpacing = difference;
 
             MinXSpacing = (difference < MinXSpacing && difference != 0d) ? difference : MinXSpacing;
         }
@@ -205,13 +205,13 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
                 if (difference == 0d)
                     HasEvenlySpacedX = false;
             }
-            else if (Math.Abs(difference - _costantFloatCompareEpsilon) > epsilon)
+            else if (Math.Abs(difference - _xSpacing) > epsilon)
             {
                 HasEvenlySpacedX = false;
             }
 
             if (HasEvenlySpacedX)
-                _costantFloatCompareEpsilon = difference;
+                _xSpacing = difference;
 
             MinXSpacing = (difference < MinXSpacing && difference != 0d) ? difference : MinXSpacing;
         }
@@ -222,7 +222,7 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
         {
             // All points are new, so use the spacing found inside them
             if (HasEvenlySpacedX)
-                _costantFloatCompareEpsilon = minXSpacing;
+                _xSpacing = minXSpacing;
         }
 
         OnYDataDistributionUpdate(yValues, indexWhereInserted, insertedCount);
@@ -308,7 +308,7 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
         IList<sbyte> xList = xValues;
         IList<decimal> yList = yValues;
 
-        double epsilon = FloatCompareEpsilonMultiplier * _costantFloatCompareEpsilon;
+        double epsilon = FloatCompareEpsilonMultiplier * _xSpacing;
 
         // Determine if the remaining X values are evenly spaced
         double minXSpacing = 0d;
@@ -316,7 +316,7 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
         // values sorted. Spacing, the minimum gap and sortedness are therefore recomputed over all
         // remaining points.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xList.Count, epsilon, out minXSpacing);
-        _costantFloatCompareEpsilon = DataIsEvenlySpaced ? minXSpacing : _costantFloatCompareEpsilon;
+        _xSpacing = DataIsEvenlySpaced ? minXSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
 
         this.MinXSpacing = minXSpacing;
@@ -349,7 +349,7 @@ internal sealed class SByteDecimalDistributionCalculator : BaseDataDistributionC
     {
         base.Clear();
 
-        this._costantFloatCompareEpsilon = 1.0;
+        this._xSpacing = 1.0;
         // Using the largest value means the first measured gap always becomes the minimum.
         this.MinXSpacing = double.MaxValue;
     }

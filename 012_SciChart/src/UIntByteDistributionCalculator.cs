@@ -10,7 +10,7 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
 {
     private const double SpacingPrecisionOnDistributionCalculation = 0.000125; //1/8000
     private bool _calcPropertiesForYAsWell;
-    private double _dataDistributionFromOpenRange = 1;
+    private double _xSpacing = 1;
 
     public UIntByteDistributionCalculator(bool calcPropertiesForYAsWell)
     {
@@ -34,7 +34,7 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
         set { DataIsEvenlySpaced = value; }
     }
 
-    internal double CurrentSpacing { get { return _dataDistributionFromOpenRange; } }
+    internal double CurrentSpacing { get { return _xSpacing; } }
 
     public override void OnAppend(ISciList<uint> xValues, ISciList<byte> yValues, int appendedCount, bool acceptsUnsortedData)
     {
@@ -54,7 +54,7 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
         var spacing = 1.0;
         // The tolerance scales with the current step, so a step of 8000 allows a deviation of 1
         // while a step of 1 allows only 0.000125.
-        var precision = _dataDistributionFromOpenRange * SpacingPrecisionOnDistributionCalculation;
+        var precision = _xSpacing * SpacingPrecisionOnDistributionCalculation;
 
         if (XValuesSortedAscending)
         {
@@ -79,13 +79,13 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (ignoreCount == 1 && affectedCount >= 2 && dataIsEvenlySpaced)
         {
-            _dataDistributionFromOpenRange = spacing;
+            _xSpacing = spacing;
         }
 
         // A new block can be evenly spaced internally but at a different step from the existing
         // data; e.g. existing step 10 and appended step 5 differ by more than 10 * 0.000125 =
         // 0.00125, so the series is no longer evenly spaced.
-        if ((totalCount > affectedCount) && (affectedCount >= 2) && Math.Abs(_dataDistributionFromOpenRange - spacing) > precision)
+        if ((totalCount > affectedCount) && (affectedCount >= 2) && Math.Abs(_xSpacing - spacing) > precision)
         {
             XValuesEvenlySpaced = false;
         }
@@ -100,7 +100,7 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
             // gap only breaks even spacing when it is zero.
             if (xValues.Count > 2)
             {
-                if (Math.Abs(valueDistance - _dataDistributionFromOpenRange) > precision)
+                if (Math.Abs(valueDistance - _xSpacing) > precision)
                 {
                     XValuesEvenlySpaced = false;
                 }
@@ -112,7 +112,7 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
 
             // The junction gap becomes the reference step only while the series is still evenly
             // spaced; otherwise the last good step is kept.
-            _dataDistributionFromOpenRange = XValuesEvenlySpaced ? valueDistance : _dataDistributionFromOpenRange;
+            _xSpacing = XValuesEvenlySpaced ? valueDistance : _xSpacing;
             // A zero gap between duplicate X values is not allowed to become the smallest spacing.
             MinXSpacing = valueDistance < MinXSpacing && valueDistance != 0 ? valueDistance : MinXSpacing;
         }
@@ -120,7 +120,7 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
         // Applying changes to data distribution range
         if (ignoreCount == 0)
         {
-            _dataDistributionFromOpenRange = XValuesEvenlySpaced ? spacing : _dataDistributionFromOpenRange;
+            _xSpacing = XValuesEvenlySpaced ? spacing : _xSpacing;
         }
 
         CalculatePropertiesFromY(yValues, ignoreCount, affectedCount);
@@ -241,7 +241,7 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
         }
         spacing = 1.0;
 
-        var precision = _dataDistributionFromOpenRange * SpacingPrecisionOnDistributionCalculation;
+        var precision = _xSpacing * SpacingPrecisionOnDistributionCalculation;
 
         var evenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, precision, out spacing);
         if (insertedCount > 1)
@@ -254,7 +254,7 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
             XValuesEvenlySpaced = false;
         }
 
-        if ((xValues.Count > insertedCount) && (insertedCount >= 2) && Math.Abs(_dataDistributionFromOpenRange - spacing) > precision)
+        if ((xValues.Count > insertedCount) && (insertedCount >= 2) && Math.Abs(_xSpacing - spacing) > precision)
         {
             XValuesEvenlySpaced = false;
         }
@@ -268,7 +268,7 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
 
             if (xValues.Count > 2)
             {
-                if (Math.Abs(valueDistance - _dataDistributionFromOpenRange) > precision)
+                if (Math.Abs(valueDistance - _xSpacing) > precision)
                 {
                     XValuesEvenlySpaced = false;
                 }
@@ -278,7 +278,7 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
                 XValuesEvenlySpaced = false;
             }
 
-            _dataDistributionFromOpenRange = XValuesEvenlySpaced ? valueDistance : _dataDistributionFromOpenRange;
+            _xSpacing = XValuesEvenlySpaced ? valueDistance : _xSpacing;
             MinXSpacing = valueDistance < MinXSpacing && valueDistance != 0 ? valueDistance : MinXSpacing;
         }
 
@@ -292,7 +292,7 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
 
             if (xValues.Count > 2)
             {
-                if (Math.Abs(valueDistance - _dataDistributionFromOpenRange) > precision)
+                if (Math.Abs(valueDistance - _xSpacing) > precision)
                 {
                     XValuesEvenlySpaced = false;
                 }
@@ -302,14 +302,14 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
                 XValuesEvenlySpaced = false;
             }
 
-            _dataDistributionFromOpenRange = XValuesEvenlySpaced ? valueDistance : _dataDistributionFromOpenRange;
+            _xSpacing = XValuesEvenlySpaced ? valueDistance : _xSpacing;
             MinXSpacing = valueDistance < MinXSpacing && valueDistance != 0 ? valueDistance : MinXSpacing;
         }
 
         // Applying changes to data distribution range
         if (indexWhereInserted == 0 && (lastIndex >= xValues.Count - 1))
         {
-            _dataDistributionFromOpenRange = XValuesEvenlySpaced ? spacing : _dataDistributionFromOpenRange;
+            _xSpacing = XValuesEvenlySpaced ? spacing : _xSpacing;
         }
 
         CalculatePropertiesFromY(yValues, indexWhereInserted, insertedCount);
@@ -332,14 +332,14 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
     private void CalculatePropertiesFromX(ISciList<uint> xValues, ISciList<byte> yValues)
     {
         double minXSpacing;
-        double precision = _dataDistributionFromOpenRange * SpacingPrecisionOnDistributionCalculation;
+        double precision = _xSpacing * SpacingPrecisionOnDistributionCalculation;
 
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, precision, out minXSpacing);
         RecomputeSortedAscending(xValues);
 
         if (DataIsEvenlySpaced && xValues.Count > 1)
         {
-            _dataDistributionFromOpenRange = minXSpacing;
+            _xSpacing = minXSpacing;
         }
 
         MinXSpacing = minXSpacing;
@@ -372,7 +372,7 @@ internal sealed class UIntByteDistributionCalculator : BaseDataDistributionCalcu
         base.Clear();
         // Clear resets the reference step to 1 and the minimum spacing to its "no gap seen" value,
         // matching the constructor.
-        _dataDistributionFromOpenRange = 1;
+        _xSpacing = 1;
         MinXSpacing = double.MaxValue;
     }
 

@@ -14,7 +14,7 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
     private const double XSpacingTolerance = 0.000125;
 
     private bool _xAlwaysIncreases;
-    private double _xSpacingMultiple = 1;
+    private double _xSpacing = 1;
 
     public UIntIntDistributionCalculator(bool xAlwaysIncreases)
     {
@@ -36,7 +36,7 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
         set { DataIsEvenlySpaced = value; }
     }
 
-    internal double TypicalXSpacing => _xSpacingMultiple;
+    internal double TypicalXSpacing => _xSpacing;
 
     public override void OnAppend(ISciList<uint> xValues, ISciList<int> yValues, int appendedCount, bool acceptsUnsortedData)
     {
@@ -51,7 +51,7 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
     {
         // The allowed spacing error scales with the current typical spacing, so a spacing of 10
         // tolerates a difference of 0.00125.
-        var spacingError = _xSpacingMultiple * XSpacingTolerance;
+        var spacingError = _xSpacing * XSpacingTolerance;
         int count = xValues.Count;
         int startIndex = count - appendedCount;
 
@@ -83,12 +83,12 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (startIndex == 1 && appendedCount >= 2 && evenlySpaced)
         {
-            _xSpacingMultiple = minimumXDelta;
+            _xSpacing = minimumXDelta;
         }
 
         // If we just added two items with a difference that differs from the current spacing
         // (within error), then the series isn't evenly spaced at all
-        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacingMultiple - minimumXDelta) > spacingError)
+        if (count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - minimumXDelta) > spacingError)
         {
             this.XValuesEvenlySpaced = false;
         }
@@ -102,7 +102,7 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
             // as uneven. With more points the gap must match the running spacing.
             if (xValues.Count > 2)
             {
-                if (Math.Abs(xspaceBefore - _xSpacingMultiple) > spacingError)
+                if (Math.Abs(xspaceBefore - _xSpacing) > spacingError)
                 {
                     XValuesEvenlySpaced = false;
                 }
@@ -114,7 +114,7 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
 
             // The typical spacing follows the latest gap only while the series is still even. Once
             // uneven, the last even value is kept.
-            _xSpacingMultiple = XValuesEvenlySpaced ? xspaceBefore : _xSpacingMultiple;
+            _xSpacing = XValuesEvenlySpaced ? xspaceBefore : _xSpacing;
             // A zero gap from duplicate X values is never taken as the minimum spacing.
             MinXSpacing = (xspaceBefore < this.MinXSpacing) && (xspaceBefore != 0) ? xspaceBefore : this.MinXSpacing;
         }
@@ -123,7 +123,7 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
         {
             // For a series that starts with this block, the spacing comes from inside the block. A
             // single first point leaves the default of 1.0.
-            _xSpacingMultiple = XValuesEvenlySpaced ? minimumXDelta : _xSpacingMultiple;
+            _xSpacing = XValuesEvenlySpaced ? minimumXDelta : _xSpacing;
         }
 
         FindSpecialValues(yValues, startIndex, appendedCount);
@@ -211,7 +211,7 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
 
     private void OnInsertRaw(ISciList<uint> xValues, ISciList<int> yValues, int indexWhereInserted, int insertedCount)
     {
-        var spacingError = _xSpacingMultiple * XSpacingTolerance;
+        var spacingError = _xSpacing * XSpacingTolerance;
 
         int lastIndex = indexWhereInserted + insertedCount - 1;
 
@@ -243,7 +243,7 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
 
         // If we just added two items with a difference that differs from the current spacing
         // (within error), then the series isn't evenly spaced at all
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacingMultiple - minimumXDelta) > spacingError)
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - minimumXDelta) > spacingError)
         {
             XValuesEvenlySpaced = false;
         }
@@ -256,7 +256,7 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
 
             if (xValues.Count > 2)
             {
-                if (Math.Abs(xSpacingBefore - _xSpacingMultiple) > spacingError)
+                if (Math.Abs(xSpacingBefore - _xSpacing) > spacingError)
                 {
                     XValuesEvenlySpaced = false;
                 }
@@ -266,7 +266,7 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
                 XValuesEvenlySpaced = false;
             }
 
-            _xSpacingMultiple = XValuesEvenlySpaced ? xSpacingBefore : this._xSpacingMultiple;
+            _xSpacing = XValuesEvenlySpaced ? xSpacingBefore : this._xSpacing;
 
             // xMin = same as before, unless we just put a new value at the front of the array
             MinXSpacing = (xSpacingBefore < this.MinXSpacing) && (xSpacingBefore != 0) ? xSpacingBefore : this.MinXSpacing;
@@ -281,7 +281,7 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
 
             if (xValues.Count > 2)
             {
-                if (Math.Abs(xSpacingAfter - _xSpacingMultiple) > spacingError)
+                if (Math.Abs(xSpacingAfter - _xSpacing) > spacingError)
                 {
                     XValuesEvenlySpaced = false;
                 }
@@ -291,7 +291,7 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
                 XValuesEvenlySpaced = false;
             }
 
-            _xSpacingMultiple = XValuesEvenlySpaced ? xSpacingAfter : _xSpacingMultiple;
+            _xSpacing = XValuesEvenlySpaced ? xSpacingAfter : _xSpacing;
 
             // xMin = same as before, unless we just put a new value at the front of the array
             MinXSpacing = (xSpacingAfter < this.MinXSpacing) && (xSpacingAfter != 0) ? xSpacingAfter : this.MinXSpacing;
@@ -301,7 +301,7 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
         // the block.
         if (indexWhereInserted == 0 && lastIndex >= xValues.Count - 1)
         {
-            _xSpacingMultiple = XValuesEvenlySpaced ? minimumXDelta : _xSpacingMultiple;
+            _xSpacing = XValuesEvenlySpaced ? minimumXDelta : _xSpacing;
         }
 
         FindSpecialValues(yValues, indexWhereInserted, insertedCount);
@@ -330,11 +330,11 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
     /// </summary>
     private void OnRemoveRaw(ISciList<uint> xValues, ISciList<int> yValues)
     {
-        double xSpaceError = _xSpacingMultiple * XSpacingTolerance;
+        double xSpaceError = _xSpacing * XSpacingTolerance;
 
         double minX;
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, xSpaceError, out minX);
-        _xSpacingMultiple = DataIsEvenlySpaced ? minX : _xSpacingMultiple;
+        _xSpacing = DataIsEvenlySpaced ? minX : _xSpacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = minX;
 
@@ -367,7 +367,7 @@ internal sealed class UIntIntDistributionCalculator : BaseDataDistributionCalcul
     public override void Clear()
     {
         base.Clear();
-        _xSpacingMultiple = 1;
+        _xSpacing = 1;
         MinXSpacing = double.MaxValue;
     }
 

@@ -11,7 +11,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
 {
     private const double DefaultTolerance = 0.000125;
 
-    private double _deltaRange = 1.0;
+    private double _xSpacing = 1.0;
     private bool _forceContainsNaN;
 
     public UshortDecimalDistributionCalculator(bool forceContainsNaN)
@@ -37,7 +37,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
 
     internal double XSpacing
     {
-        get { return _deltaRange; }
+        get { return _xSpacing; }
     }
 
     /// <summary>
@@ -91,7 +91,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
 
         // A single earlier point holds no spacing yet, so a multi-point block supplies the reference.
         if (indexWhereUpdated == 1 && count >= 2 && appendedPointsAreEvenlySpaced)
-            _deltaRange = deltaXOfAppendedPoints;
+            _xSpacing = deltaXOfAppendedPoints;
 
         // Compares the internal spacing of a multi-point block with the spacing already held. A
         // single appended point is checked only through the join below.
@@ -121,7 +121,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
 
             // The spacing is replaced only while the series is still evenly spaced. Once that flag
             // is false, the last good spacing stays as the reference for later tolerances.
-            _deltaRange = IsDataEvenlySpaced ? deltaX : _deltaRange;
+            _xSpacing = IsDataEvenlySpaced ? deltaX : _xSpacing;
             // Zero gaps from duplicate X values are kept out of MinXSpacing so that it stays a
             // positive step.
             MinXSpacing = deltaX < MinXSpacing && deltaX != 0.0 ? deltaX : MinXSpacing;
@@ -131,7 +131,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
         // spacing becomes the reference. For a single point this is the default 1.0.
         if (indexWhereUpdated == 0)
         {
-            _deltaRange = IsDataEvenlySpaced ? deltaXOfAppendedPoints : _deltaRange;
+            _xSpacing = IsDataEvenlySpaced ? deltaXOfAppendedPoints : _xSpacing;
         }
 
         CalculateNaNAndBoundaryValues(yValues, indexWhereUpdated, count);
@@ -229,7 +229,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
             }
             else if (Math.Abs(deltaX - XSpacing) > tolerance) IsDataEvenlySpaced = false;
 
-            _deltaRange = IsDataEvenlySpaced ? deltaX : _deltaRange;
+            _xSpacing = IsDataEvenlySpaced ? deltaX : _xSpacing;
             MinXSpacing = deltaX < MinXSpacing && deltaX != 0.0 ? deltaX : MinXSpacing;
         }
 
@@ -245,7 +245,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
             }
             else if (Math.Abs(deltaX - XSpacing) > tolerance) IsDataEvenlySpaced = false;
 
-            _deltaRange = IsDataEvenlySpaced ? deltaX : _deltaRange;
+            _xSpacing = IsDataEvenlySpaced ? deltaX : _xSpacing;
             MinXSpacing = deltaX < MinXSpacing && deltaX != 0.0 ? deltaX : MinXSpacing;
         }
 
@@ -253,7 +253,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
         // itself.
         if (indexWhereInserted == 0 && toIndex >= xValues.Count - 1)
         {
-            _deltaRange = IsDataEvenlySpaced ? deltaXOfInsertedPoints : _deltaRange;
+            _xSpacing = IsDataEvenlySpaced ? deltaXOfInsertedPoints : _xSpacing;
         }
 
         CalculateNaNAndBoundaryValues(yValues, indexWhereInserted, insertedCount);
@@ -340,7 +340,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
         RecomputeSortedAscending(xValues);
         MinXSpacing = minXSpacing;
         if (DataIsEvenlySpaced && xValues.Count >= 2)
-            _deltaRange = minXSpacing;
+            _xSpacing = minXSpacing;
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
@@ -374,7 +374,7 @@ internal sealed class UshortDecimalDistributionCalculator : BaseDataDistribution
         
         // These must match the constructor defaults. MinXSpacing at double.MaxValue lets the first
         // real gap always win the min comparison.
-        _deltaRange = 1.0;
+        _xSpacing = 1.0;
         MinXSpacing = double.MaxValue;
     }
 
