@@ -98,14 +98,14 @@ internal sealed class CalendarOhlcFilter<T> : OhlcFilterBase<DateTime, T>
 
         // Clearing and appending inside one suspend block makes the output change as a single
         // update.
-        using (Source.SuspendUpdates())
+        using (Destination.SuspendUpdates())
         {
-            Source.Clear(false);
+            Destination.Clear(false);
             // Append is skipped when no group completed, which happens when the source holds fewer
             // than _pointsAmount candles.
             if (list.Any())
             {
-                Source.Append(list.Select(oc => oc.Time), list.Select(oc => oc.Open), list.Select(oc => oc.High), list.Select(oc => oc.Low),
+                Destination.Append(list.Select(oc => oc.Time), list.Select(oc => oc.Open), list.Select(oc => oc.High), list.Select(oc => oc.Low),
                     list.Select(oc => oc.Close));
             }
         }

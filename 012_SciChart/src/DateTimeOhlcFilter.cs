@@ -132,10 +132,10 @@ internal sealed class DateTimeOhlcFilter<T> : OhlcFilterBase<DateTime, T>
             yClose.Add(_sourceSeriesInternal.CloseValues[i]);
         }
 
-        using (Source.SuspendUpdates())
+        using (Destination.SuspendUpdates())
         {
-            Source.Clear(false);
-            Source.Append(x, open, yHigh, yLow, yClose);
+            Destination.Clear(false);
+            Destination.Append(x, open, yHigh, yLow, yClose);
         }
     }
 

@@ -68,9 +68,9 @@ internal sealed class GroupedOhlcFilter<TX, T> : OhlcFilterBase<TX, T>
     {
         // Clearing both the output and the map and then appending from zero rebuilds every bar.
         // The map must be cleared too, or FilterOnAppend would resume after stale bars.
-        using (Source.SuspendUpdates())
+        using (Destination.SuspendUpdates())
         {
-            Source.Clear(false);
+            Destination.Clear(false);
             _sourceOffsetsMap.Clear();
             FilterOnAppend(0);
         }
@@ -120,13 +120,13 @@ internal sealed class GroupedOhlcFilter<TX, T> : OhlcFilterBase<TX, T>
         GetStartingByDestination(originalStartIndex, out sourceStart, out destinationStart);
 
         // Nothing is recomputed when the change falls past the last output bar.
-        if (destinationStart >= Source.Count)
+        if (destinationStart >= Destination.Count)
         {
             return;
         }
 
         // suspending updates to prevent drawing
-        using (Source.SuspendUpdates())
+        using (Destination.SuspendUpdates())
         {
             var high = YMath.MinValue;
             var low = YMath.MaxValue;
@@ -142,7 +142,7 @@ internal sealed class GroupedOhlcFilter<TX, T> : OhlcFilterBase<TX, T>
 
             var currentOpen = _sourceSeriesInternal.OpenValues[sourceStart];
             var close = _sourceSeriesInternal.CloseValues[count - 1];
-            Source.Update(destinationStart, currentOpen, high, low, close);
+            Destination.Update(destinationStart, currentOpen, high, low, close);
         }
     }
 
@@ -172,12 +172,12 @@ internal sealed class GroupedOhlcFilter<TX, T> : OhlcFilterBase<TX, T>
         // find last bar, that determines items count in first destination point
         GetStartingByDestination(originalStartIndex, out start, out end);
 
-        using (Source.SuspendUpdates())
+        using (Destination.SuspendUpdates())
         {
             // remove all items in a destination series, from finding point up
-            for (var i = Source.Count - end; i > 0; i--)
+            for (var i = Destination.Count - end; i > 0; i--)
             {
-                Source.RemoveAt(end);
+                Destination.RemoveAt(end);
                 _sourceOffsetsMap.Remove(end + i - 1);
             }
             FilterFrom(start, end);
@@ -226,7 +226,7 @@ internal sealed class GroupedOhlcFilter<TX, T> : OhlcFilterBase<TX, T>
         var low = YMath.MaxValue;
 
         // suspending updates to prevent drawing
-        using (Source.SuspendUpdates())
+        using (Destination.SuspendUpdates())
         {
             // iterate new source points, until we have PriceBarSize points, update destination series and go to next point
             for (var i = sourceStart; i < _sourceSeriesInternal.Count; i++)
@@ -290,17 +290,17 @@ internal sealed class GroupedOhlcFilter<TX, T> : OhlcFilterBase<TX, T>
         var close = _sourceSeriesInternal.CloseValues[sourcePointIndex];
 
         // update destination series
-        if (destinationPointIndex < Source.XValues.Count)
+        if (destinationPointIndex < Destination.XValues.Count)
         {
             // Replace this point
-            Source.RemoveAt(destinationPointIndex);
-            Source.Insert(destinationPointIndex, x, barOpen, barHigh, barLow, close);
+            Destination.RemoveAt(destinationPointIndex);
+            Destination.Insert(destinationPointIndex, x, barOpen, barHigh, barLow, close);
         }
 
         // else append new point
         else
         {
-            Source.Append(x, barOpen, barHigh, barLow, close);
+            Destination.Append(x, barOpen, barHigh, barLow, close);
         }
     }
     #endregion

@@ -5,7 +5,7 @@ using SciChart.Charting.Model.Filters;
 using SciChart.Data.Numerics.GenericMath;
 
 /// <summary>
-/// Base class for candle filters. Source is the output series written by derived filters, not the
+/// Base class for candle filters. Destination is the output series written by derived filters, not the
 /// input; derived classes keep their own reference to the input series.
 /// </summary>
 internal abstract class OhlcFilterBase<TX, T> : FilterBase
@@ -15,9 +15,9 @@ internal abstract class OhlcFilterBase<TX, T> : FilterBase
     #region Fields
 
     /// <summary>
-    /// Despite the name, this holds the destination series passed to the constructor.
+    /// The destination series passed to the constructor.
     /// </summary>
-    protected readonly IOhlcDataSeries<TX, T> Source;
+    protected readonly IOhlcDataSeries<TX, T> Destination;
     protected readonly IMath<TX> XMath;
     protected readonly IMath<T> YMath;
 
@@ -33,7 +33,7 @@ internal abstract class OhlcFilterBase<TX, T> : FilterBase
     protected OhlcFilterBase(IOhlcDataSeries<TX, T> sourceSeriesInternal, IOhlcDataSeries<TX, T> destinationSeriesInternal)
         : base(sourceSeriesInternal)
     {
-        Source = destinationSeriesInternal;
+        Destination = destinationSeriesInternal;
         FilteredDataSeries = destinationSeriesInternal;
         // Generic arithmetic helpers for the X and price types. They let the filters compute min,
         // max and midpoints without knowing the concrete numeric type.

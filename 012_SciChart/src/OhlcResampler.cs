@@ -102,13 +102,13 @@ internal sealed class OhlcResampler<U> : OhlcFilterBase<DateTime, U>
         }
 
         // Suspends updates so the clear and the append reach listeners as one change.
-        using (var suspender = Source.SuspendUpdates())
+        using (var suspender = Destination.SuspendUpdates())
         {
-            Source.Clear(false);
+            Destination.Clear(false);
 
             if (aggregatedPoints.Any())
             {
-                Source.Append(
+                Destination.Append(
                     aggregatedPoints.Select(ohlcPoint => ohlcPoint.Time),
                     aggregatedPoints.Select(ohlcPoint => ohlcPoint.Open),
                     aggregatedPoints.Select(ohlcPoint => ohlcPoint.High),

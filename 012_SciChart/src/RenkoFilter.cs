@@ -6,7 +6,7 @@ using SciChart.Charting.Model.Filters.AggregationFilters;
 using SciChart.Core.Extensions;
 
 /// <summary>
-/// Builds Renko bricks from the input series; every brick appended to Source has a matching entry
+/// Builds Renko bricks from the input series; every brick appended to Destination has a matching entry
 /// in _renkoIndexList holding the input index that produced it.
 /// </summary>
 internal sealed class RenkoFilter<T> : OhlcFilterBase<DateTime, T> 
@@ -22,7 +22,7 @@ internal sealed class RenkoFilter<T> : OhlcFilterBase<DateTime, T>
     private readonly Func<int, Tuple<T, T>> _getPrice;
     private readonly Func<int, int, IPointMetadata> _getMetadata;
     /// <summary>
-    /// Parallel to Source: entry n is the input index whose move created brick n, so bricks can be
+    /// Parallel to Destination: entry n is the input index whose move created brick n, so bricks can be
     /// rolled back per input point.
     /// </summary>
     private readonly List<int> _renkoIndexList = new List<int>();
@@ -65,7 +65,7 @@ internal sealed class RenkoFilter<T> : OhlcFilterBase<DateTime, T>
     
     public override void FilterAll()
     {
-        Source.Clear(false);
+        Destination.Clear(false);
         _lastIndex = -1;
         _renkoIndexList.Clear();
 
@@ -96,7 +96,7 @@ internal sealed class RenkoFilter<T> : OhlcFilterBase<DateTime, T>
 
         // Appends after the first resume one past the last input point that produced a brick;
         // points that moved less than a box are rescanned.
-        var startIndex = index == 0 ? index : (Source.Count > 0 ? _lastIndex + 1 : 0);
+        var startIndex = index == 0 ? index : (Destination.Count > 0 ? _lastIndex + 1 : 0);
 
         // Need to set highest and lowest values of the current Renko bar
         if (startIndex == 0)
@@ -112,8 +112,8 @@ internal sealed class RenkoFilter<T> : OhlcFilterBase<DateTime, T>
         {
             // Later runs continue from the last brick's range, so a new brick must clear its top
             // or bottom by a full box.
-            var openPrice = Source.OpenValues.Last();
-            var closePrice = Source.CloseValues.Last();
+            var openPrice = Destination.OpenValues.Last();
+            var closePrice = Destination.CloseValues.Last();
             low = YMath.Min(openPrice, closePrice);
             high = YMath.Max(openPrice, closePrice);
         }
@@ -152,7 +152,7 @@ internal sealed class RenkoFilter<T> : OhlcFilterBase<DateTime, T>
 
                     // Up bricks open at low and close at high; down bricks below open at high and
                     // close at low.
-                    Source.Append(xValue, low, high, low, high, metadata);
+                    Destination.Append(xValue, low, high, low, high, metadata);
                     _renkoIndexList.Add(i);
                 }
 
@@ -178,7 +178,7 @@ internal sealed class RenkoFilter<T> : OhlcFilterBase<DateTime, T>
 
                     var metadata = _getMetadata?.Invoke(_lastIndex, i + 1);
 
-                    Source.Append(xValue, high, high, low, low, metadata);
+                    Destination.Append(xValue, high, high, low, low, metadata);
                     _renkoIndexList.Add(i);
                 }
 
@@ -212,8 +212,8 @@ internal sealed class RenkoFilter<T> : OhlcFilterBase<DateTime, T>
 
         var resultIndex = Math.Min(indexOfFirstPointToRemove, index);
 
-        var dataSeriesCount = Source.Count;
-        Source.RemoveRange(indexOfLatestOHLCBar, dataSeriesCount - indexOfLatestOHLCBar);
+        var dataSeriesCount = Destination.Count;
+        Destination.RemoveRange(indexOfLatestOHLCBar, dataSeriesCount - indexOfLatestOHLCBar);
 
         _renkoIndexList.RemoveRange(indexOfLatestOHLCBar, dataSeriesCount - indexOfLatestOHLCBar);
         // With no bricks left this gives 0, and the caller then starts from index 0 anyway.

@@ -79,14 +79,14 @@ internal sealed class TimeBarFilter<T> : OhlcFilterBase<DateTime, T>
         }
 
         // Enqueue data to output buffer
-        var subscriber = Source.SuspendUpdates();
+        var subscriber = Destination.SuspendUpdates();
         try
         {
-            Source.Clear(false);
+            Destination.Clear(false);
 
             if (openCloseBars.Any())
             {
-                Source.Append(openCloseBars.Select(n => n.Time),
+                Destination.Append(openCloseBars.Select(n => n.Time),
                     openCloseBars.Select(n => n.Open),
                     openCloseBars.Select(n => n.High),
                     openCloseBars.Select(n => n.Low),
