@@ -139,8 +139,7 @@ internal sealed class LongUShortDistributionCalculator : BaseDataDistributionCal
 	private void UpdateInserted(ISciList<long> xValues, ISciList<ushort> yValues, int typedStartIndex, int insertCount)
 	{
 		IList<long> xList = xValues;
-		// Despite its name, this is the index of the last inserted point, not a count.
-		int allCount = typedStartIndex + insertCount - 1;
+		int lastIndex = typedStartIndex + insertCount - 1;
 
 		if (XSortedAscending)
 		{
@@ -148,7 +147,7 @@ internal sealed class LongUShortDistributionCalculator : BaseDataDistributionCal
 			// An insert must fit both neighbours: the point before the block and the point after
 			// it.
 			XSortedAscending = insertedSorted && (typedStartIndex == 0 || xList[typedStartIndex] >= xList[typedStartIndex - 1]) &&
-				(allCount >= xList.Count - 1 || xList[allCount] <= xList[allCount + 1]);
+				(lastIndex >= xList.Count - 1 || xList[lastIndex] <= xList[lastIndex + 1]);
 		}
 
 		double deltaX = 1d;
@@ -185,10 +184,10 @@ internal sealed class LongUShortDistributionCalculator : BaseDataDistributionCal
 
 		// When points follow the block, the step from its last point to the next one must match
 		// the spacing too.
-		if (allCount < xList.Count - 1)
+		if (lastIndex < xList.Count - 1)
 		{
-			double xEnd = ToDouble(xList[allCount]);
-			newXSpacing = ToDouble(xList[allCount + 1]) - xEnd;
+			double xEnd = ToDouble(xList[lastIndex]);
+			newXSpacing = ToDouble(xList[lastIndex + 1]) - xEnd;
 
 			if (xList.Count > 2)
 			{
@@ -206,7 +205,7 @@ internal sealed class LongUShortDistributionCalculator : BaseDataDistributionCal
 
 		// Only when the insert covers the whole series does its internal spacing replace the
 		// reference.
-		if (typedStartIndex == 0 && allCount >= xList.Count - 1)
+		if (typedStartIndex == 0 && lastIndex >= xList.Count - 1)
 			xDistance = YEvenlySpaced ? deltaX : xDistance;
 
 		UpdateNaNAndBoundaries(yValues, typedStartIndex, insertCount);
