@@ -257,10 +257,9 @@ internal sealed class SByteUIntDistributionCalculator : BaseDataDistributionCalc
         // Same as above for data-points after our insertion point
         if (endIndex < count - 1)
         {
-            // Despite its name, nextX is the last inserted X; the step measured is from it to the
-            // first old point after the block.
-            var nextX = ToDouble(xValues[endIndex]);
-            var newXGrad = ToDouble(xValues[endIndex + 1]) - nextX;
+            // The step measured is from the last inserted X to the first old point after the block.
+            var lastX = ToDouble(xValues[endIndex]);
+            var newXGrad = ToDouble(xValues[endIndex + 1]) - lastX;
             if (count <= 2)
             {
                 if (newXGrad == 0d)
