@@ -4,12 +4,12 @@ using SciChart.Charting2D.Interop;
 internal class PolarCoordinateCalculator : CoordinateCalculatorBase
 {
     /// <summary>
-    /// The scale spans 360 units for the whole data range, even though the name says per radian.
+    /// The scale spans 360 units for the whole data range.
     /// </summary>
-    private const double _degreesPerRadian = 360;
+    private const double _fullCircleDegrees = 360;
     private readonly double _minDataValue;
     private readonly double _maxDataValue;
-    private readonly double _inverseSizeOverOneHundredAndEighty;
+    private readonly double _dataUnitsPerDegree;
     private double _startAngle;
     public double StartAngle { get { return _startAngle; } private set { _startAngle = value; } }
     
@@ -26,7 +26,7 @@ internal class PolarCoordinateCalculator : CoordinateCalculatorBase
 
         // Data units per unit of output: with data range 0..720, each unit of output stands for 2
         // data units.
-        _inverseSizeOverOneHundredAndEighty = (_maxDataValue - _minDataValue) / _degreesPerRadian;
+        _dataUnitsPerDegree = (_maxDataValue - _minDataValue) / _fullCircleDegrees;
 
         StartAngle = startAngle;
     }
@@ -47,9 +47,9 @@ internal class PolarCoordinateCalculator : CoordinateCalculatorBase
     public override double GetCoordinate(double dataValue)
     {
         // Maps the data range onto 0..360; for example, a data value of 180 over 0..720 gives 90.
-        var scaledVal = ((dataValue - _minDataValue) / _inverseSizeOverOneHundredAndEighty);
+        var scaledVal = ((dataValue - _minDataValue) / _dataUnitsPerDegree);
         // When flipped, MirrorIndex mirrors the value using 361 as the size.
-        return MirrorIndex(HasFlippedCoordinates, scaledVal, _degreesPerRadian + 1);
+        return MirrorIndex(HasFlippedCoordinates, scaledVal, _fullCircleDegrees + 1);
     }
     
     public override sealed void GetCoordinates(double[] dataValues, double[] coordinates, int count, double offset)
@@ -60,17 +60,17 @@ internal class PolarCoordinateCalculator : CoordinateCalculatorBase
 
         for (int i = 0; i < count; i++)
         {
-            scaledVal = ((dataValues[i] - _minDataValue) / _inverseSizeOverOneHundredAndEighty);
-            coordinates[i] = MirrorIndex(HasFlippedCoordinates, scaledVal, _degreesPerRadian + 1) + screenSpaceOffset;
+            scaledVal = ((dataValues[i] - _minDataValue) / _dataUnitsPerDegree);
+            coordinates[i] = MirrorIndex(HasFlippedCoordinates, scaledVal, _fullCircleDegrees + 1) + screenSpaceOffset;
         }
     }
 
     public override double GetDataValue(double pixelCoordinate)
     {
         // The flip is undone first, so this is the exact inverse of GetCoordinate.
-        pixelCoordinate = MirrorIndex(HasFlippedCoordinates, pixelCoordinate, _degreesPerRadian + 1);
+        pixelCoordinate = MirrorIndex(HasFlippedCoordinates, pixelCoordinate, _fullCircleDegrees + 1);
 
-        return _minDataValue + pixelCoordinate * _inverseSizeOverOneHundredAndEighty;
+        return _minDataValue + pixelCoordinate * _dataUnitsPerDegree;
     }
 
     public override CoordinateCalculator ToNativeCalculator(eAxisType axisType, Type dataType)
