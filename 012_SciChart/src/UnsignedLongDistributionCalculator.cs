@@ -140,23 +140,22 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
     }
 
     /// <summary>
-    /// Despite the parameter name, the callers pass Y values; the NaN and boundary flags describe
-    /// the Y series.
+    /// The NaN and boundary flags describe the Y series.
     /// </summary>
-    private void ApplyFlags(ISciList<ulong> list, int startIndex, int count)
+    private void ApplyFlags(ISciList<ulong> yValues, int startIndex, int count)
     {
         // When unsorted data is accepted the flags are refreshed the same way as for an update of
         // the new range.
         if (_acceptsUnsortedData)
         {
-            OnUpdate(list, startIndex, count);
+            OnUpdate(yValues, startIndex, count);
             return;
         }
 
         // Both flags clear: one combined scan of the new range sets both.
         if (!this.DataContainsNaN && !this.DataContainsBoundaryValues)
         {
-            var flags = ValueScanner.ScanFlags<ulong>(list.ItemsArray, startIndex, count);
+            var flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, startIndex, count);
 
             this.DataContainsNaN = flags.ContainsNaN;
             this.DataContainsBoundaryValues = flags.ContainsBoundaryValues;
@@ -167,12 +166,12 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         // flag still clear is rechecked on the new range.
         if (!this.DataContainsNaN)
         {
-            this.DataContainsNaN = list.ContainsNaN(startIndex, count);
+            this.DataContainsNaN = yValues.ContainsNaN(startIndex, count);
         }
 
         if (!this.DataContainsBoundaryValues)
         {
-            this.DataContainsBoundaryValues = list.ContainsBoundaryValues(startIndex, count);
+            this.DataContainsBoundaryValues = yValues.ContainsBoundaryValues(startIndex, count);
         }
     }
 
