@@ -139,8 +139,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
 
     private void OnInsert(ISciList<byte> xValues, ISciList<short> yValues, int indexWhereInserted, int insertedCount)
     {
-        // In spite of its name, this is the index of the last inserted point, not one past it.
-        var endIdxExclusive = indexWhereInserted + insertedCount - 1;
+        var lastIndex = indexWhereInserted + insertedCount - 1;
 
         // Calculate IsAscendingSorted in the scope of added data
         if (IsAscendingSorted)
@@ -148,7 +147,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
             // The inserted block must be sorted inside itself and must also fit between its left
             // and right neighbours. The right-neighbour check is skipped when the block reaches
             // the end of the list.
-            IsAscendingSorted = (insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount)) && (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1]) && (endIdxExclusive >= xValues.Count - 1 || xValues[endIdxExclusive] <= xValues[endIdxExclusive + 1]);
+            IsAscendingSorted = (insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount)) && (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1]) && (lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1]);
         }
 
         // Compute spacing of points in added data
@@ -196,10 +195,10 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
         }
 
         // Check step between last point in added data and first point in already added data
-        if (endIdxExclusive < xValues.Count - 1)
+        if (lastIndex < xValues.Count - 1)
         {
-            var xAsDouble = ToDouble(xValues[endIdxExclusive]);
-            var step = ToDouble(xValues[endIdxExclusive + 1]) - xAsDouble;
+            var xAsDouble = ToDouble(xValues[lastIndex]);
+            var step = ToDouble(xValues[lastIndex + 1]) - xAsDouble;
             if (xValues.Count > 2)
             {
                 if (Math.Abs(step - _xSpacing) > minValue)
@@ -218,7 +217,7 @@ internal sealed class ByteShortDistributionCalculator : BaseDataDistributionCalc
         }
 
         // Update even spacing
-        if (indexWhereInserted == 0 && endIdxExclusive >= xValues.Count - 1)
+        if (indexWhereInserted == 0 && lastIndex >= xValues.Count - 1)
         {
             _xSpacing = IsEvenlySpacedData ? stepValue : _xSpacing;
         }

@@ -167,8 +167,8 @@ internal sealed class TimeSpanULongDistributionCalculator : BaseDataDistribution
     private void UpdateIndexSortedAndEvenlySpacedData(ISciList<TimeSpan> xValues, ISciList<ulong> yValues, int indexWhereInserted, int insertedCount)
     {
         double xSpacing;
-        // Index of the last inserted point, not a count. Inserting 3 points at index 5 gives 7.
-        var dataCountAfterInsert = indexWhereInserted + insertedCount - 1;
+        // Inserting 3 points at index 5 gives a last index of 7.
+        var lastIndex = indexWhereInserted + insertedCount - 1;
 
         if (DataSortedAscending == true)
         {
@@ -177,7 +177,7 @@ internal sealed class TimeSpanULongDistributionCalculator : BaseDataDistribution
             // The inserted block must fit between both neighbours: the point before the block and
             // the point after it.
             bool indexIsSortedAscending = (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1]) &&
-                                          (dataCountAfterInsert >= xValues.Count - 1 || xValues[dataCountAfterInsert] <= xValues[dataCountAfterInsert + 1]);
+                                          (lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1]);
 
             DataSortedAscending = dataIsSortedAscending && indexIsSortedAscending;
         }
@@ -229,10 +229,10 @@ internal sealed class TimeSpanULongDistributionCalculator : BaseDataDistribution
         }
 
         // A point follows the inserted block, so the gap on that side is checked too.
-        if (dataCountAfterInsert < xValues.Count - 1)
+        if (lastIndex < xValues.Count - 1)
         {
-            var x = ConvertTimeSpanToDoubleCoordinate(xValues[dataCountAfterInsert]);
-            var difference = ConvertTimeSpanToDoubleCoordinate(xValues[dataCountAfterInsert + 1]) - x;
+            var x = ConvertTimeSpanToDoubleCoordinate(xValues[lastIndex]);
+            var difference = ConvertTimeSpanToDoubleCoordinate(xValues[lastIndex + 1]) - x;
 
             // [IsEvenlySpaced - After]
             if (xValues.Count <= 2)
@@ -257,7 +257,7 @@ internal sealed class TimeSpanULongDistributionCalculator : BaseDataDistribution
 
         // The insert covered the whole list, so the step of the inserted block becomes the
         // reference.
-        if (indexWhereInserted == 0 && dataCountAfterInsert >= xValues.Count - 1)
+        if (indexWhereInserted == 0 && lastIndex >= xValues.Count - 1)
         {
             if (DataEvenlySpaced == true)
             {
