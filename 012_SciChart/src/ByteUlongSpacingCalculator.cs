@@ -150,8 +150,7 @@ internal sealed class ByteUlongSpacingCalculator : BaseDataDistributionCalculato
 
     private void CalculateAfterInsert(ISciList<byte> xValues, ISciList<ulong> yValues, int indexWhereInserted, int insertedCount)
     {
-        // This is the index of the last inserted point, not a position after the end.
-        int indexWhereAppended = indexWhereInserted + insertedCount - 1;
+        int lastIndex = indexWhereInserted + insertedCount - 1;
 
         // Check if the data is sorted after insert
         if (XSortedAscending)
@@ -161,7 +160,7 @@ internal sealed class ByteUlongSpacingCalculator : BaseDataDistributionCalculato
             XSortedAscending = (insertedCount == 1 ||
                 xValues.IsSortedAscending(indexWhereInserted, insertedCount)) &&
                 (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1]) &&
-                (indexWhereAppended >= xValues.Count - 1 || xValues[indexWhereAppended] <= xValues[indexWhereAppended + 1]);
+                (lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1]);
         }
 
         // Calculate if the x values are evenly spaced
@@ -203,10 +202,10 @@ internal sealed class ByteUlongSpacingCalculator : BaseDataDistributionCalculato
         }
 
         // Recalculate at the end of the inserted range
-        if (indexWhereAppended < xValues.Count - 1)
+        if (lastIndex < xValues.Count - 1)
         {
-            double prevX = ToDouble(xValues[indexWhereAppended]);
-            double minSpacing = ToDouble(xValues[indexWhereAppended + 1]) - prevX;
+            double prevX = ToDouble(xValues[lastIndex]);
+            double minSpacing = ToDouble(xValues[lastIndex + 1]) - prevX;
 
             if (xValues.Count <= 2)
             {
@@ -225,7 +224,7 @@ internal sealed class ByteUlongSpacingCalculator : BaseDataDistributionCalculato
 
         // When the insert makes up the whole series, the block's own step becomes the reference
         // step.
-        if (indexWhereInserted == 0 && indexWhereAppended >= xValues.Count - 1)
+        if (indexWhereInserted == 0 && lastIndex >= xValues.Count - 1)
         {
             _evenlySpacedValue = (XEvenlySpaced) ? spacing : _evenlySpacedValue;
         }

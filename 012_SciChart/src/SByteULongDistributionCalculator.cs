@@ -155,9 +155,7 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
 
     private void UpdateInsertStatistics(ISciList<sbyte> xValues, ISciList<ulong> yValues, int indexWhereInserted, int insertedCount)
     {
-        // This is the index of the last inserted point, not the first, so the checks below compare
-        // it with the point that follows the block.
-        int startIndex = indexWhereInserted + insertedCount - 1;
+        int lastIndex = indexWhereInserted + insertedCount - 1;
 
         // Recalculate sorted flag
         if (SortedAscending)
@@ -166,7 +164,7 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
             // neighbours.
             SortedAscending = (insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount)) &&
                 (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1]) &&
-                (startIndex >= xValues.Count - 1 || xValues[startIndex] <= xValues[startIndex + 1]);
+                (lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1]);
         }
 
         // Recalculate evenly spaced flag
@@ -215,10 +213,10 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
             found = true;
         }
 
-        if (startIndex < xValues.Count - 1)
+        if (lastIndex < xValues.Count - 1)
         {
-            var nextX = XToDouble(xValues[startIndex]);
-            var localMinSpacing = XToDouble(xValues[startIndex + 1]) - nextX;
+            var nextX = XToDouble(xValues[lastIndex]);
+            var localMinSpacing = XToDouble(xValues[lastIndex + 1]) - nextX;
 
             if (xValues.Count <= 2)
             {

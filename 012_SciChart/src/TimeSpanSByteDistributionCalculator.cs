@@ -163,7 +163,7 @@ internal sealed class TimeSpanSByteDistributionCalculator : BaseDataDistribution
         int insertedCount)
     {
         // Index of the last inserted value.
-        int next = indexWhereInserted + insertedCount - 1;
+        int lastIndex = indexWhereInserted + insertedCount - 1;
 
         if (SortedAscending)
         {
@@ -172,7 +172,7 @@ internal sealed class TimeSpanSByteDistributionCalculator : BaseDataDistribution
             // Inserts have two seams, before and after the new range; both must be ordered.
             var isAscending = indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1];
 
-            var isFollowingAscending = next >= xValues.Count - 1 || xValues[next] <= xValues[next + 1];
+            var isFollowingAscending = lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1];
 
             SortedAscending = isSorted && isAscending && isFollowingAscending;
         }
@@ -223,12 +223,12 @@ internal sealed class TimeSpanSByteDistributionCalculator : BaseDataDistribution
         }
         // Checks the gap from the last inserted value to the following existing one against the
         // step.
-        if (next < xValues.Count - 1)
+        if (lastIndex < xValues.Count - 1)
         {
             // Get the next X if it exists to calculate the difference between the nextNext and the last new value in the range
-            var prev = ConvertToDouble(xValues[next]);
+            var prev = ConvertToDouble(xValues[lastIndex]);
 
-            var nextDif = ConvertToDouble(xValues[next + 1]) - prev;
+            var nextDif = ConvertToDouble(xValues[lastIndex + 1]) - prev;
 
             if (xValues.Count <= 2)
             {
@@ -250,7 +250,7 @@ internal sealed class TimeSpanSByteDistributionCalculator : BaseDataDistribution
 
         // The insert covered the whole list, so no seam existed and the in-range step is the
         // reference.
-        if (indexWhereInserted == 0 && next >= xValues.Count - 1)
+        if (indexWhereInserted == 0 && lastIndex >= xValues.Count - 1)
         {
             _delta = DataIsEvenlySpaced ? difference : _delta;
         }

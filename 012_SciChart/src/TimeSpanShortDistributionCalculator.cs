@@ -182,7 +182,7 @@ internal sealed class TimeSpanShortDistributionCalculator : BaseDataDistribution
     {
         var nvalues = insertedCount;
         // Index of the last inserted point. For example, inserting 2 at index 4 gives 5.
-        var arrayIndex = indexWhereInserted + insertedCount - 1;
+        var lastIndex = indexWhereInserted + insertedCount - 1;
 
         // Determine if the data are sorted
         if (SortedAscending) // If it's already false, no need to check again
@@ -192,7 +192,7 @@ internal sealed class TimeSpanShortDistributionCalculator : BaseDataDistribution
             // neighbours. A range at either end skips that side's check.
             SortedAscending = dataIsSorted
                 && (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1])
-                && (arrayIndex >= xValues.Count - 1 || xValues[arrayIndex] <= xValues[arrayIndex + 1]);
+                && (lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1]);
         }
 
         double currentSampleSpacing = 1;
@@ -242,10 +242,10 @@ internal sealed class TimeSpanShortDistributionCalculator : BaseDataDistribution
             MinXSpacing = deltaX < MinXSpacing && deltaX != 0 ? deltaX : MinXSpacing;
         }
         // This block checks the gap to the point after the range, if there is one.
-        if (arrayIndex < xValues.Count - 1)
+        if (lastIndex < xValues.Count - 1)
         {
-            var last = CastToDouble(xValues[arrayIndex]);
-            var deltaX = CastToDouble(xValues[arrayIndex + 1]) - last;
+            var last = CastToDouble(xValues[lastIndex]);
+            var deltaX = CastToDouble(xValues[lastIndex + 1]) - last;
 
             if (xValues.Count > 2)
             {
@@ -263,7 +263,7 @@ internal sealed class TimeSpanShortDistributionCalculator : BaseDataDistribution
         }
 
         // If the inserted range is the whole series, use its spacing
-        if (indexWhereInserted == 0 && arrayIndex >= xValues.Count - 1)
+        if (indexWhereInserted == 0 && lastIndex >= xValues.Count - 1)
         {
             sampleSpacing = EvenlySpaced ? currentSampleSpacing : sampleSpacing;
         }

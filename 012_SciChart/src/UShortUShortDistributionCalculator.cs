@@ -156,7 +156,7 @@ internal sealed class UShortUShortDistributionCalculator : BaseDataDistributionC
     /// </summary>
     private void UpdateWithRange(ISciList<ushort> xValues, ISciList<ushort> yValues, int start, int count)
     {
-        var indexNextToStart = start + count - 1;
+        var lastIndex = start + count - 1;
 
         // Detect only the range edge that was inserted or appended, because the data outside the range
         // has been already detected.
@@ -164,7 +164,7 @@ internal sealed class UShortUShortDistributionCalculator : BaseDataDistributionC
         {
             XValuesSortedAscending = (count == 1 || xValues.IsSortedAscending(start, count)) &&
                                      (start == 0 || xValues[start] >= xValues[start - 1]) &&
-                                     (indexNextToStart >= xValues.Count - 1 || xValues[indexNextToStart] <= xValues[indexNextToStart + 1]);
+                                     (lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1]);
         }
 
         var xStep = 1.0;
@@ -212,12 +212,12 @@ internal sealed class UShortUShortDistributionCalculator : BaseDataDistributionC
 
         // Checks the gap from the last inserted point to the first point after it, which is the
         // same edge test as the one before start.
-        if (indexNextToStart < xValues.Count - 1)
+        if (lastIndex < xValues.Count - 1)
         {
-            var nextX = ConvertToDouble(xValues[indexNextToStart]);
+            var nextX = ConvertToDouble(xValues[lastIndex]);
 
             // Difference between this point and the one after it.
-            var distance = ConvertToDouble(xValues[indexNextToStart + 1]) - nextX;
+            var distance = ConvertToDouble(xValues[lastIndex + 1]) - nextX;
             if (xValues.Count > 2)
             {
                 if (Math.Abs(distance - _xSpacing) > floatingPointError)
@@ -237,7 +237,7 @@ internal sealed class UShortUShortDistributionCalculator : BaseDataDistributionC
         }
 
         // When the inserted range covers the whole series, take the spacing from the inserted range
-        if (start == 0 && indexNextToStart >= xValues.Count - 1)
+        if (start == 0 && lastIndex >= xValues.Count - 1)
         {
             _xSpacing = DataIsEvenlySpaced ? xStep : _xSpacing;
         }

@@ -138,13 +138,13 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 
 	private void CalcParams(ISciList<uint> xValues, ISciList<short> yValues, int indexWhereInserted, int insertedCount)
 	{
-		int i = indexWhereInserted + insertedCount - 1;
+		int lastIndex = indexWhereInserted + insertedCount - 1;
 		if (this.IsAscending)
 		{
 			bool isSortedAscending;
 			// An inserted block stays sorted only if it is sorted itself and fits between its left
 			// and right neighbours.
-			if ((insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount)) && (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1]) && (i >= xValues.Count - 1 || xValues[i] <= xValues[i + 1]))
+			if ((insertedCount == 1 || xValues.IsSortedAscending(indexWhereInserted, insertedCount)) && (indexWhereInserted == 0 || xValues[indexWhereInserted] >= xValues[indexWhereInserted - 1]) && (lastIndex >= xValues.Count - 1 || xValues[lastIndex] <= xValues[lastIndex + 1]))
 			{
 				isSortedAscending = true;
 			}
@@ -189,10 +189,10 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 		}
 		// The right seam is checked like the left one, because an insert splits an existing gap
 		// into two.
-		if (i < xValues.Count - 1)
+		if (lastIndex < xValues.Count - 1)
 		{
-			double leftX2 = GetNumXValue(xValues[i]);
-			double deltaAfter = GetNumXValue(xValues[i + 1]) - leftX2;
+			double leftX = GetNumXValue(xValues[lastIndex]);
+			double deltaAfter = GetNumXValue(xValues[lastIndex + 1]) - leftX;
 			if (xValues.Count <= 2)
 			{
 				if (deltaAfter == 0.0)
@@ -209,7 +209,7 @@ internal sealed class UintShortDistributionCalculator : BaseDataDistributionCalc
 		}
 		// The insert covered the whole series, so neither seam exists and the step comes from the
 		// block.
-		if (indexWhereInserted == 0 && i >= xValues.Count - 1)
+		if (indexWhereInserted == 0 && lastIndex >= xValues.Count - 1)
 		{
 			this._xStep = ((!this.IsEvenlySpaced) ? this._xStep : minSpacing);
 		}
