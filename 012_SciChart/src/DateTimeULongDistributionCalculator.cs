@@ -172,9 +172,9 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
         // never cleared by an append.
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
-            var res = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, appendIndex, count); // Optimize boundaries on the added items
-            DataContainsNaN = res.ContainsNaN;
-            DataContainsBoundaryValues = res.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, appendIndex, count); // Optimize boundaries on the added items
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -316,18 +316,18 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
             // Compute BoundaryValues and NaNValues from scratch because it's not possible to update the containsBoundaries and containsNaN flags when the value is updated
-            var res = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = res.ContainsNaN;
-            DataContainsBoundaryValues = res.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
         // Neither flag is set, so only the updated range can have added NaN or boundary entries.
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
-            var res = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = res.ContainsNaN;
-            DataContainsBoundaryValues = res.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -386,9 +386,9 @@ internal sealed class DateTimeULongDistributionCalculator : BaseDataDistribution
         // scanning the remaining items.
         if (DataContainsNaN && DataContainsBoundaryValues) // Optimize boundaries on the remaining items
         {
-            var res = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = res.ContainsNaN;
-            DataContainsBoundaryValues = res.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<ulong>(yValues.ItemsArray, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -277,9 +277,9 @@ internal sealed class FloatSByteDistributionCalculator : BaseDataDistributionCal
         }
         else if (DataContainsNaN == false && DataContainsBoundaryValues == false)
         {
-            RangeFlags res = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = res.ContainsNaN;
-            DataContainsBoundaryValues = res.ContainsBoundaryValues;
+            RangeFlags flags = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
         }
         else
         {

@@ -273,9 +273,9 @@ internal sealed class LongDataDistributionCalculator : BaseDataDistributionCalcu
         // With no flag set, one combined scan over the new range fills both flags.
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
-            var res = ValueScanner.ScanFlags<long>(yValues.ItemsArray, index, count);
-            DataContainsNaN = res.ContainsNaN;
-            DataContainsBoundaryValues = res.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, index, count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -317,18 +317,18 @@ internal sealed class LongDataDistributionCalculator : BaseDataDistributionCalcu
         // Both flags were set, so the updated data may have removed either of them: recalculate all
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            var res = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = res.ContainsNaN;
-            DataContainsBoundaryValues = res.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
         // Neither flag was set, so only the updated range has to be checked
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
-            var res = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = res.ContainsNaN;
-            DataContainsBoundaryValues = res.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -381,9 +381,9 @@ internal sealed class LongDataDistributionCalculator : BaseDataDistributionCalcu
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            var res = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = res.ContainsNaN;
-            DataContainsBoundaryValues = res.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

@@ -246,9 +246,9 @@ internal sealed class LongSByteDistributionCalculator : BaseDataDistributionCalc
         // While neither flag is set, one combined scan of the new range sets both.
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
-            RangeFlags stat = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, indexWhereInserted, insertedCount);
-            DataContainsNaN = stat.ContainsNaN;
-            DataContainsBoundaryValues = stat.ContainsBoundaryValues;
+            RangeFlags flags = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, indexWhereInserted, insertedCount);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -273,17 +273,17 @@ internal sealed class LongSByteDistributionCalculator : BaseDataDistributionCalc
         // rescanned.
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            RangeFlags stat = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = stat.ContainsNaN;
-            DataContainsBoundaryValues = stat.ContainsBoundaryValues;
+            RangeFlags flags = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
-            RangeFlags stat = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = stat.ContainsNaN;
-            DataContainsBoundaryValues = stat.ContainsBoundaryValues;
+            RangeFlags flags = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -325,9 +325,9 @@ internal sealed class LongSByteDistributionCalculator : BaseDataDistributionCalc
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            RangeFlags stat = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = stat.ContainsNaN;
-            DataContainsBoundaryValues = stat.ContainsBoundaryValues;
+            RangeFlags flags = ValueScanner.ScanFlags<sbyte>(yValues.ItemsArray, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

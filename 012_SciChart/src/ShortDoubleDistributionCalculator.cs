@@ -335,9 +335,9 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         // Removal can only clear flags, so only flags that are set are checked again
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            var calc = ValueScanner.ScanFlags<double>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = calc.ContainsNaN;
-            DataContainsBoundaryValues = calc.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<double>(yValues.ItemsArray, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 

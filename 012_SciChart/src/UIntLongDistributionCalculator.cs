@@ -148,9 +148,9 @@ internal sealed class UIntLongDistributionCalculator : BaseDataDistributionCalcu
         // When neither flag is set yet, one scan of the new range sets both at once.
         if (DataContainsNaN == false && DataContainsBoundaryValues == false)
         {
-            var calc = ValueScanner.ScanFlags<long>(yValues.ItemsArray, oldIndex, appendedCount);
-            DataContainsNaN = calc.ContainsNaN;
-            DataContainsBoundaryValues = calc.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, oldIndex, appendedCount);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -277,18 +277,18 @@ internal sealed class UIntLongDistributionCalculator : BaseDataDistributionCalcu
         // rescanned.
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            var calc = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = calc.ContainsNaN;
-            DataContainsBoundaryValues = calc.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
         // With neither flag set, only the updated range can bring in NaN or boundary values.
         if (DataContainsNaN == false && DataContainsBoundaryValues == false)
         {
-            var calc = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
-            DataContainsNaN = calc.ContainsNaN;
-            DataContainsBoundaryValues = calc.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, indexWhereUpdated, updatedCount);
+            DataContainsNaN = flags.ContainsNaN;
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
@@ -336,9 +336,9 @@ internal sealed class UIntLongDistributionCalculator : BaseDataDistributionCalcu
 
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            var calc = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
-            DataContainsNaN = calc.ContainsNaN; 
-            DataContainsBoundaryValues = calc.ContainsBoundaryValues;
+            var flags = ValueScanner.ScanFlags<long>(yValues.ItemsArray, 0, yValues.Count);
+            DataContainsNaN = flags.ContainsNaN; 
+            DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
         }
 
