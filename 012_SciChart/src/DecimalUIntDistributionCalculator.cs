@@ -281,8 +281,7 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
         // When neither flag is set, a single scan of the new range sets both at once.
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
-            var arr = yValues.ItemsArray;
-            var flags = ValueScanner.ScanFlags<uint>(arr, start, count);
+            var flags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, start, count);
 
             DataContainsNaN = flags.ContainsNaN;
             DataContainsBoundaryValues = flags.ContainsBoundaryValues;
@@ -326,8 +325,7 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
         // With both flags clear, a full scan of all Y values sets both together.
         if (!DataContainsNaN && !DataContainsBoundaryValues)
         {
-            var arr = yValues.ItemsArray;
-            var flags = ValueScanner.ScanFlags<uint>(arr, 0, yValues.Count);
+            var flags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = flags.ContainsNaN;
             DataContainsBoundaryValues = flags.ContainsBoundaryValues;
             return;
@@ -385,8 +383,7 @@ internal sealed class DecimalUIntDistributionCalculator : BaseDataDistributionCa
         // list; clear flags stay clear.
         if (DataContainsNaN && DataContainsBoundaryValues)
         {
-            var arr = yValues.ItemsArray;
-            var flags = ValueScanner.ScanFlags<uint>(arr, 0, yValues.Count);
+            var flags = ValueScanner.ScanFlags<uint>(yValues.ItemsArray, 0, yValues.Count);
             DataContainsNaN = flags.ContainsNaN;
             DataContainsBoundaryValues = flags.ContainsBoundaryValues;
         }
