@@ -136,8 +136,8 @@ internal sealed class ShortSByteDistributionCalculator : BaseDataDistributionCal
         }
         if (i > 0)
         {
-            var valAtId = ToDouble(xValues[i - 1]);
-            var spacing = ToDouble(xValues[i]) - valAtId;
+            var previous = ToDouble(xValues[i - 1]);
+            var spacing = ToDouble(xValues[i]) - previous;
 
             // With only two points there is no earlier step to compare against, so only a zero gap
             // (duplicate X) is treated as uneven.
@@ -312,8 +312,8 @@ internal sealed class ShortSByteDistributionCalculator : BaseDataDistributionCal
         // Checks the gap from the point before the inserted block to its first value.
         if (indexWhereInserted > 0)
         {
-            var valAtId = ToDouble(xValues[indexWhereInserted - 1]);
-            var spacing = ToDouble(xValues[indexWhereInserted]) - valAtId;
+            var previous = ToDouble(xValues[indexWhereInserted - 1]);
+            var spacing = ToDouble(xValues[indexWhereInserted]) - previous;
 
             if (xValues.Count > 2)
             {
@@ -334,8 +334,8 @@ internal sealed class ShortSByteDistributionCalculator : BaseDataDistributionCal
         // Checks the gap from the last inserted value to the point that followed the insertion.
         if (iEnd < xValues.Count - 1)
         {
-            var valAtId = ToDouble(xValues[iEnd]);
-            var spacing = ToDouble(xValues[iEnd + 1]) - valAtId;
+            var last = ToDouble(xValues[iEnd]);
+            var spacing = ToDouble(xValues[iEnd + 1]) - last;
 
             if (xValues.Count > 2)
             {

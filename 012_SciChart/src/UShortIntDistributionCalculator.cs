@@ -221,8 +221,8 @@ internal sealed class UShortIntDistributionCalculator : BaseDataDistributionCalc
 
         if (startingIndex > 0)
         {
-            double tempXValue = ConvertTo<ushort, double>(xValues[startingIndex - 1]);
-            minXSpacing = ConvertTo<ushort, double>(xValues[startingIndex]) - tempXValue;
+            double previous = ConvertTo<ushort, double>(xValues[startingIndex - 1]);
+            minXSpacing = ConvertTo<ushort, double>(xValues[startingIndex]) - previous;
 
             if (this.DataIsEvenlySpaced)
             {
@@ -305,8 +305,8 @@ internal sealed class UShortIntDistributionCalculator : BaseDataDistributionCalc
         // This checks the gap between the point before the block and the first inserted point.
         if (indexWhereInserted > 0)
         {
-            double tempXValue = ConvertTo<ushort, double>(xValues[indexWhereInserted - 1]);
-            minXSpacing = ConvertTo<ushort, double>(xValues[indexWhereInserted]) - tempXValue;
+            double previous = ConvertTo<ushort, double>(xValues[indexWhereInserted - 1]);
+            minXSpacing = ConvertTo<ushort, double>(xValues[indexWhereInserted]) - previous;
 
             if (xValues.Count <= 2)
             {
@@ -325,8 +325,8 @@ internal sealed class UShortIntDistributionCalculator : BaseDataDistributionCalc
         // This checks the gap between the last inserted point and the point after it.
         if (lastIndex < xValues.Count - 1)
         {
-            double tempXValue = ConvertTo<ushort, double>(xValues[lastIndex]);
-            minXSpacing = ConvertTo<ushort, double>(xValues[lastIndex + 1]) - tempXValue;
+            double last = ConvertTo<ushort, double>(xValues[lastIndex]);
+            minXSpacing = ConvertTo<ushort, double>(xValues[lastIndex + 1]) - last;
 
             if (xValues.Count <= 2)
             {
