@@ -106,8 +106,8 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
         // The gap across the join between the old data and the new block must also match the step.
         if (startIndex > 0)
         {
-            double previous = Cast_double_X(xList[startIndex - 1]);
-            delta = Cast_double_X(xList[startIndex]) - previous;
+            double previous = ToDouble(xList[startIndex - 1]);
+            delta = ToDouble(xList[startIndex]) - previous;
 
             if (count > 2)
             {
@@ -197,8 +197,8 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
 
         if (indexWhereInserted > 0)
         {
-            double previous = Cast_double_X(xList[indexWhereInserted - 1]);
-            deltaBefore = Cast_double_X(xList[indexWhereInserted]) - previous;
+            double previous = ToDouble(xList[indexWhereInserted - 1]);
+            deltaBefore = ToDouble(xList[indexWhereInserted]) - previous;
 
             if (xList.Count > 2)
             {
@@ -220,8 +220,8 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
         // before it.
         if (lastIndex < xList.Count - 1)
         {
-            double last = Cast_double_X(xList[lastIndex]);
-            deltaAfter = Cast_double_X(xList[lastIndex + 1]) - last;
+            double last = ToDouble(xList[lastIndex]);
+            deltaAfter = ToDouble(xList[lastIndex + 1]) - last;
 
             if (xList.Count > 2)
             {
@@ -386,8 +386,8 @@ internal sealed class DoubleLongDistributionCalculator : BaseDataDistributionCal
         this.MinXSpacing = double.MaxValue;
     }
 
-    private static double Cast_double_X(double doubleValue)
+    private static double ToDouble(double value)
     {
-        return doubleValue;
+        return value;
     }
 }

@@ -122,7 +122,7 @@ internal sealed class IntUIntDistributionCalculator : BaseDataDistributionCalcul
     {
         // The gap is taken as double so it can be compared with the tolerance and stored as the
         // spacing. For example, neighbours 10 and 14 give 4.0.
-        var delta = Int(xArray[index + 1]) - Int(xArray[index]);
+        var delta = ToDouble(xArray[index + 1]) - ToDouble(xArray[index]);
 
         // With only two points there is no earlier spacing to compare against, so only a zero gap
         // breaks even spacing here.
@@ -346,7 +346,7 @@ internal sealed class IntUIntDistributionCalculator : BaseDataDistributionCalcul
         MinXSpacing = Double.MaxValue;
     }
 
-    private static double Int(Int32 value)
+    private static double ToDouble(int value)
     {
         return value;
     }

@@ -116,8 +116,8 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
         // Calculate difference between new x and the previous x in spacing
         if (startIndex > 0)
         {
-            double xRef = GetNativeTimeSpan(newXValues[startIndex - 1]);
-            double spacing = GetNativeTimeSpan(newXValues[startIndex]) - xRef;
+            double xRef = ToDouble(newXValues[startIndex - 1]);
+            double spacing = ToDouble(newXValues[startIndex]) - xRef;
 
             if (IsDataEvenlySpaced)
             {
@@ -205,8 +205,8 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
         // Calculate difference between new x and the previous x in spacing
         if (startIndex > 0)
         {
-            double xRef = GetNativeTimeSpan(newXValues[startIndex - 1]);
-            double spacing = GetNativeTimeSpan(newXValues[startIndex]) - xRef;
+            double xRef = ToDouble(newXValues[startIndex - 1]);
+            double spacing = ToDouble(newXValues[startIndex]) - xRef;
 
             if (IsDataEvenlySpaced)
             {
@@ -231,8 +231,8 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
         // the same way as the gap to the preceding one.
         if (endIndex < newXValues.Count-1)
         {
-            double xRef = GetNativeTimeSpan(newXValues[endIndex]);
-            double spacing = GetNativeTimeSpan(newXValues[endIndex+1]) - xRef;
+            double xRef = ToDouble(newXValues[endIndex]);
+            double spacing = ToDouble(newXValues[endIndex+1]) - xRef;
 
             if (IsDataEvenlySpaced)
             {
@@ -396,10 +396,10 @@ internal sealed class TimeSpanUIntDistributionCalculator : BaseDataDistributionC
     /// <summary>
     /// Returns time value as double, required to get correct delta
     /// </summary>
-    private static double GetNativeTimeSpan(TimeSpan timeSpan)
+    private static double ToDouble(TimeSpan value)
     {
         // Ticks give an exact integer count, so the differences between X values stay exact in the
         // double arithmetic above.
-        return timeSpan.Ticks;
+        return value.Ticks;
     }
 }

@@ -114,8 +114,8 @@ internal sealed class ULongDoubleDistributionCalculator : BaseDataDistributionCa
             // The gap across the join between old data and the batch must match the running
             // spacing too, otherwise two evenly spaced parts with different steps would still
             // count as even.
-            double previousDouble = OneAndOnlyOne(xValues[start - 1]);
-            double previousSpacing = OneAndOnlyOne(xValues[start]) - previousDouble;
+            double previousDouble = ToDouble(xValues[start - 1]);
+            double previousSpacing = ToDouble(xValues[start]) - previousDouble;
 
             // With two or fewer points there is no earlier spacing to compare against, so only a
             // zero gap (duplicate X) breaks even spacing.
@@ -239,8 +239,8 @@ internal sealed class ULongDoubleDistributionCalculator : BaseDataDistributionCa
         // Check the spacing between the preceding value and the inserted batch
         if (index > 0)
         {
-            double previousDouble = OneAndOnlyOne(xValues[index - 1]);
-            double previousSpacing = OneAndOnlyOne(xValues[index]) - previousDouble;
+            double previousDouble = ToDouble(xValues[index - 1]);
+            double previousSpacing = ToDouble(xValues[index]) - previousDouble;
 
             if (xValues.Count <= 2)
             {
@@ -262,8 +262,8 @@ internal sealed class ULongDoubleDistributionCalculator : BaseDataDistributionCa
         // Check the spacing between the inserted batch and the following value
         if (lastIndex < xValues.Count - 1)
         {
-            double lastDouble = OneAndOnlyOne(xValues[lastIndex]);
-            double followingSpacing = OneAndOnlyOne(xValues[lastIndex + 1]) - lastDouble;
+            double lastDouble = ToDouble(xValues[lastIndex]);
+            double followingSpacing = ToDouble(xValues[lastIndex + 1]) - lastDouble;
 
             if (xValues.Count <= 2)
             {
@@ -407,8 +407,8 @@ internal sealed class ULongDoubleDistributionCalculator : BaseDataDistributionCa
     /// Widens a ulong X to double so that differences between neighbours can be negative or
     /// fractional instead of wrapping around as unsigned subtraction would.
     /// </summary>
-    private static double OneAndOnlyOne(ulong u)
+    private static double ToDouble(ulong value)
     {
-        return u;
+        return value;
     }
 }
