@@ -243,12 +243,12 @@ namespace SciChart.Data.Numerics.PointResamplers
             /// </summary>
             private void GetViewportBounds(IList<long> xValues, IndexRange indexRange, IRange visibleRange, out double min, out double max)
             {
-                var pMin = ConvertXToDouble(xValues[indexRange.Min]);
-                var num = ConvertXToDouble(xValues[indexRange.Max]);
+                var firstX = ConvertXToDouble(xValues[indexRange.Min]);
+                var lastX = ConvertXToDouble(xValues[indexRange.Max]);
                 if (visibleRange == null || visibleRange as IndexRange != null)
                 {
-                    min = pMin;
-                    max = num;
+                    min = firstX;
+                    max = lastX;
                 }
                 else
                 {

@@ -96,9 +96,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int count = 0;
                 for (int i = minIndex; i <= maxIndex; i++)
                 {
-                    double num = castYValues[i];
-                    min = (min < num) ? min : num;
-                    max = (max > num) ? max : num;
+                    double value = castYValues[i];
+                    min = (min < value) ? min : value;
+                    max = (max > value) ? max : value;
 
                     if (++count < intervalCount)
                     {
@@ -381,12 +381,12 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int count = 0;
                 for (int i = minIndex; i <= maxIndex; i++)
                 {
-                    double num = castYValues[i];
+                    double value = castYValues[i];
                     // Because of >=, a tie keeps the latest index.
-                    if (num >= max)
+                    if (value >= max)
                     {
                         currentMaxIndex = i;
-                        max = num;
+                        max = value;
                     }
 
                     // Only full intervals produce a point. A trailing remainder shorter than
@@ -428,11 +428,11 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int count = 0;
                 for (int i = minIndex; i <= maxIndex; i++)
                 {
-                    double num = castYValues[i];
+                    double value = castYValues[i];
                     // Because of <=, a tie keeps the latest index.
-                    if (num <= min)
+                    if (value <= min)
                     {
-                        min = num;
+                        min = value;
                         currentMinIndex = i;
                     }
 
@@ -472,9 +472,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                 int count = 0;
                 for (int i = minIndex; i <= maxIndex; i++)
                 {
-                    double num = castYValues[i];
-                    min = (min < num) ? min : num;
-                    max = (max > num) ? max : num;
+                    double value = castYValues[i];
+                    min = (min < value) ? min : value;
+                    max = (max > value) ? max : value;
 
                     if (++count < intervalCount)
                     {
