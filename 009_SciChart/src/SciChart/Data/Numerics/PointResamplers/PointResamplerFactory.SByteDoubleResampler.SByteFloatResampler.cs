@@ -285,7 +285,6 @@ namespace SciChart.Data.Numerics.PointResamplers
                 var pointRange = resamplingParams.PointRange;
                 var viewportWidth = resamplingParams.ViewportWidth;
 
-
                 // The series is emptied first, so every path below fills it from scratch. A mode
                 // not handled by the switch leaves it empty.
                 pointSeries.Clear(false);
