@@ -28,7 +28,7 @@ namespace SciChart.Drawing.DirectX
         /// </summary>
         private const int CACHE_SIZE_LIMIT = 1024 * 1024 * 64; // 64MB cache limit by default
         /// <summary>
-        /// This is a running byte total of all entries, not a count.
+        /// Running byte total of all entries.
         /// </summary>
         private int _currentCacheSize;
         private long _currentFrame;
