@@ -125,8 +125,8 @@ namespace SciChart.Charting3D.RenderableSeries
                         // Selected points take the marker's selected fill. If there is no point
                         // marker, this is 0.
                         _lastPointMarkerColors[i] = points.WValues[i].IsSelected 
-                            ? pmSelectedColor ?? 0 
-                            : points.WValues[i].VertexColor?.ToArgb() ?? 0;
+                            ? (pmSelectedColor ?? 0) 
+                            : (points.WValues[i].VertexColor?.ToArgb() ?? 0);
                     }
                     else
                     {
