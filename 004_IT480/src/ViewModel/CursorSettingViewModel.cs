@@ -831,9 +831,9 @@ namespace IT_480.ViewModel
         private int CalIndex(DateTime positionByTime)
         {
             int position = 0;
-            DateTime now = new DateTime(1, 1, 1, 0, 0, 0);
+            DateTime timeZero = new DateTime(1, 1, 1, 0, 0, 0);
 
-            if (this.oldest == now || positionByTime == now)
+            if (this.oldest == timeZero || positionByTime == timeZero)
             {
                 return position;
             }
@@ -850,7 +850,7 @@ namespace IT_480.ViewModel
             {
                 // Relative times are already offsets from 0001-01-01, so that date is the
                 // reference point.
-                compare = now;
+                compare = timeZero;
             }
             // Math.Round rounds to the nearest whole second, with ties going to the even number.
             // The seconds stay a double, so a difference of more than about 68 years cannot
