@@ -517,7 +517,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             }
         }
 
-        private ISprite2D CreateCachedBubbleSprite(IRenderContext2D nativeContext, uint argb)
+        private ISprite2D CreateCachedBubbleSprite(IRenderContext2D renderContext, uint argb)
         {
             if (_spritesCache == null)
             {
@@ -554,14 +554,14 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     });
                 }
 
-                bubbleFillSprite = new SmartDisposable<ISprite2D>(CreateBubbleFillSprite(nativeContext, fillBrush));
+                bubbleFillSprite = new SmartDisposable<ISprite2D>(CreateBubbleFillSprite(renderContext, fillBrush));
                 _spritesCache[argb] = bubbleFillSprite;
             }
 
             return bubbleFillSprite.Inner;
         }
 
-        private ISprite2D CreateBubbleFillSprite(IRenderContext2D nativeContext, Brush fillBrush)
+        private ISprite2D CreateBubbleFillSprite(IRenderContext2D renderContext, Brush fillBrush)
         {
             // The sprite is drawn at MaxBubbleSizeInPixels and is scaled down to each bubble's
             // bounds when drawn.
@@ -574,10 +574,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             };
 
             // On DirectX versions a texture is created
-            var requiresTexture = nativeContext is IVxRenderContext;
+            var requiresTexture = renderContext is IVxRenderContext;
             return requiresTexture
-                ? ((IVxRenderContext)nativeContext).CreateTexturedSprite(ellipse, TextureFiltering.Linear)
-                : nativeContext.CreateSprite(ellipse);
+                ? ((IVxRenderContext)renderContext).CreateTexturedSprite(ellipse, TextureFiltering.Linear)
+                : renderContext.CreateSprite(ellipse);
         }
 
         /// <summary>
@@ -588,7 +588,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         /// gathered as candidates. Only the single largest point overall is tested first; the rest
         /// go through SetMaxSize.
         /// </summary>
-        private IEnumerable<int> FillCoveredPointsIndexes(IRenderContext2D nativeContext, IRenderPassData renderpassdata)
+        private IEnumerable<int> FillCoveredPointsIndexes(IRenderContext2D renderContext, IRenderPassData renderpassdata)
         {
             var indexes = new List<int>();
             var excludeindexes = new List<int>();
@@ -600,7 +600,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var xValues = points.XValues;
             var yValues = points.YValues;
             IList<IComparable> zValues = points.ZPoints;
-            var viewportSize = nativeContext.ViewportSize;
+            var viewportSize = renderContext.ViewportSize;
 
             for (int i = 0; i < count; i++)
             {
@@ -645,7 +645,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                 var pointX = renderpassdata.XCoordinateCalculator.GetCoordinate(xValues[maxsizeindex]);
                 var pointY = renderpassdata.YCoordinateCalculator.GetCoordinate(yValues[maxsizeindex]);
                 var max = RenderableSeries.MaxBubbleSizeInPixels / 2d;
-                if (IsAtLeastOnePartiallyVisible(pointX, pointY, max, nativeContext.ViewportSize))
+                if (IsAtLeastOnePartiallyVisible(pointX, pointY, max, renderContext.ViewportSize))
                 {
                     RenderableSeries.MaxZValue = maxsize;
                 }
@@ -655,7 +655,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     // The excluded point is removed from the candidate list so SetMaxSize does not
                     // test it again.
                     indexes.Remove(maxsizeindex);
-                    RenderableSeries.MaxZValue = SetMaxSize(renderpassdata, indexes, excludeindexes, nativeContext.ViewportSize, maxZValue);
+                    RenderableSeries.MaxZValue = SetMaxSize(renderpassdata, indexes, excludeindexes, renderContext.ViewportSize, maxZValue);
                 }
             }
             return excludeindexes;
