@@ -518,7 +518,7 @@ namespace SciChart.Charting.ViewportManagers
             }
 
             // A clone keeps the concrete range type, such as DateRange, and leaves the axis's own
-            // range unchanged. It relies on every IRange here implementing ICloneable.
+            // range unchanged.
             IRange workingRange = (IRange)currentRange!.Clone();
             try
             {

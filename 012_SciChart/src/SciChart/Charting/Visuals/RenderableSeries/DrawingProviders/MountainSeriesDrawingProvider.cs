@@ -189,8 +189,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     processorArgs.m_bIsDigital = RenderableSeries.IsDigitalLine;
                     processorArgs.m_pXCalc = nativePointLineSeriesX;
                     processorArgs.m_pYCalc = nativePointLineSeriesY;
-                    // Assumes the data series implements IDataDistributionProvider, because this
-                    // cast throws otherwise.
                     processorArgs.m_bForceBoundaryValuesClamp = RenderableSeries.DataSeries.DataContainsBoundaryValues;
                     processorArgs.m_bCalculateOffsetsXY = doDashes;
                     processorArgs.m_bCalculateOffsetsXY1 = false;
