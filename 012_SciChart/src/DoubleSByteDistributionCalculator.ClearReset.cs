@@ -5,7 +5,7 @@ internal sealed partial class DoubleSByteDistributionCalculator
     #region BaseDataDistributionCalculator-overrides
 
     /// <summary>
-    /// Resets the window and minimum spacing to their starting values after the base flags are
+    /// Resets the X spacing and minimum spacing to their starting values after the base flags are
     /// cleared.
     /// </summary>
     public override void Clear()

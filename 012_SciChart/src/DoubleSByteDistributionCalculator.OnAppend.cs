@@ -43,8 +43,8 @@ internal sealed partial class DoubleSByteDistributionCalculator
 
         double step = 1d;
 
-        // Update window tolerance
-        var tolerance = _xSpacing * WindowTolerance;
+        // Update spacing tolerance
+        var tolerance = _xSpacing * SpacingTolerance;
 
         // With one appended value there is no internal step; step stays 1 and the chunk counts as
         // even.
@@ -62,26 +62,26 @@ internal sealed partial class DoubleSByteDistributionCalculator
             DataIsEvenlySpaced = false;
         }
 
-        // A single earlier value gives no window yet, so an even chunk sets it.
+        // A single earlier value gives no spacing yet, so an even chunk sets it.
         if (indexWhereAppended == 1 && appendedCount >= 2 && isEvenlyDistributed)
         {
             _xSpacing = step;
         }
 
-        // A multi-value chunk added to existing data must also match the old window, e.g. window 1
+        // A multi-value chunk added to existing data must also match the old spacing, e.g. spacing 1
         // and step 2 clear the flag.
         if (xStopIndex > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - step) > tolerance)
         {
             DataIsEvenlySpaced = false;
         }
 
-        // Compare the step between the last existing and the first appended value with the window
+        // Compare the step between the last existing and the first appended value with the X spacing
         if (indexWhereAppended > 0)
         {
             var oldXValue = GetX(xValues[indexWhereAppended - 1]);
             var diff = GetX(xValues[indexWhereAppended]) - oldXValue;
 
-            // With only two values there is no earlier window to compare against, so only a zero
+            // With only two values there is no earlier spacing to compare against, so only a zero
             // gap clears the flag.
             if (xValues.Count > 2)
             {
@@ -95,17 +95,17 @@ internal sealed partial class DoubleSByteDistributionCalculator
                 DataIsEvenlySpaced = false;
             }
 
-            // The window only moves while the data are still even, so later checks compare against
+            // The spacing only moves while the data are still even, so later checks compare against
             // the last good step.
             _xSpacing = DataIsEvenlySpaced ? diff : _xSpacing;
             // A zero gap is ignored so duplicate X values never set MinXSpacing to 0.
             MinXSpacing = diff < MinXSpacing && diff != 0 ? diff : MinXSpacing;
         }
 
-        // Update the window value when the series consists of the appended values only
+        // Update the spacing value when the series consists of the appended values only
         if (indexWhereAppended == 0)
         {
-            // With no earlier values, the chunk's own step becomes the window.
+            // With no earlier values, the chunk's own step becomes the spacing.
             _xSpacing = DataIsEvenlySpaced ? step : _xSpacing;
         }
 

@@ -41,7 +41,7 @@ internal sealed partial class DoubleSByteDistributionCalculator
         }
 
         double step = 1d;
-        var tolerance = _xSpacing * WindowTolerance;
+        var tolerance = _xSpacing * SpacingTolerance;
 
         var isEvenlyDistributed = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out step);
 
@@ -57,13 +57,13 @@ internal sealed partial class DoubleSByteDistributionCalculator
             DataIsEvenlySpaced = false;
         }
 
-        // A multi-value chunk inserted among existing values must match the current window.
+        // A multi-value chunk inserted among existing values must match the current spacing.
         if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - step) > tolerance)
         {
             DataIsEvenlySpaced = false;
         }
 
-        // Compare the step between the previous value and the first inserted value with the window
+        // Compare the step between the previous value and the first inserted value with the X spacing
         if (indexWhereInserted > 0)
         {
             var previousXValue = GetX(xValues[indexWhereInserted - 1]);
@@ -81,12 +81,12 @@ internal sealed partial class DoubleSByteDistributionCalculator
                 DataIsEvenlySpaced = false;
             }
 
-            // Like append, the window follows this gap only while the data remain even.
+            // Like append, the spacing follows this gap only while the data remain even.
             _xSpacing = DataIsEvenlySpaced ? diff : _xSpacing;
             MinXSpacing = diff < MinXSpacing && diff != 0 ? diff : MinXSpacing;
         }
 
-        // Compare the step between the last inserted value and the next value with the window
+        // Compare the step between the last inserted value and the next value with the X spacing
         if (lastInsertedIndex < xValues.Count - 1)
         {
             var lastXValue = GetX(xValues[lastInsertedIndex]);
@@ -104,13 +104,13 @@ internal sealed partial class DoubleSByteDistributionCalculator
                 DataIsEvenlySpaced = false;
             }
 
-            // This can overwrite the window just set from the leading gap; both are equal within
+            // This can overwrite the spacing just set from the leading gap; both are equal within
             // tolerance when still even.
             _xSpacing = DataIsEvenlySpaced ? diff : _xSpacing;
             MinXSpacing = diff < MinXSpacing && diff != 0 ? diff : MinXSpacing;
         }
 
-        // Update the window value when the series consists of the inserted values only
+        // Update the spacing value when the series consists of the inserted values only
         if (indexWhereInserted == 0 && lastInsertedIndex >= xValues.Count - 1)
         {
             _xSpacing = DataIsEvenlySpaced ? step : _xSpacing;

@@ -26,16 +26,16 @@ internal sealed partial class DoubleSByteDistributionCalculator
     // Handles removing from data series: updates the data-distribution and the special-values information
     private void HandleRemove(ISciList<double> xValues, ISciList<sbyte> yValues)
     {
-        // Update the data-distribution in terms of the validation window
-        var windowTolerance = _xSpacing * WindowTolerance;
+        // Update the data-distribution in terms of the X spacing
+        var tolerance = _xSpacing * SpacingTolerance;
 
         // Removal can leave gaps anywhere, and can leave unsorted values sorted, so the whole list
         // is rescanned rather than patched.
-        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, windowTolerance, out var minSpacing);
+        DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out var minSpacing);
         _xSpacing = DataIsEvenlySpaced ? minSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
 
-        // Update the min completly independently of the window
+        // Update the min completly independently of the spacing
         MinXSpacing = minSpacing;
 
         // Update the special-values information after a remove operation

@@ -14,7 +14,7 @@ internal sealed partial class DoubleSByteDistributionCalculator : BaseDataDistri
     // e.g. with the X-step 0.1 every time, due to roundoff errors while calculating the difference between the values,
     // it may happen that instead of 0.1, 0.10000001 is obtained, and then the data would be considered NOT evenly distributed,
     // what is wrong.
-    private const double WindowTolerance = 0.000125;
+    private const double SpacingTolerance = 0.000125;
 
     // When set, the special values are recalculated on append and insert in the same way as on update
     private readonly bool _useLinQ; 
