@@ -4,7 +4,7 @@ using SciChart.Charting.Model.DataSeries;
 using SciChart.Data.Model;
 
 /// <summary>
-/// Keeps sortedness, even spacing, minimum X gap and average X spacing up to date incrementally as
+/// Keeps sortedness, even spacing, minimum X gap and X spacing up to date incrementally as
 /// byte X / sbyte Y points are appended, inserted, updated or removed, so full rescans are needed
 /// only on remove or when a flag may have to be cleared.
 /// </summary>
@@ -67,7 +67,7 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         }
 
         double spacing = 1.0;
-        // The tolerance scales with the current average spacing: with spacing 4 the allowed
+        // The tolerance scales with the current spacing: with spacing 4 the allowed
         // deviation is 4 * 0.000125 = 0.0005, so byte gaps must match exactly.
         double tolerance = _xSpacing*Tolerance;
         bool isEvenlySpaced = appendedCount == 1 ||
@@ -98,7 +98,7 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         {
             double previousX = ToDouble(xValues[xStartIndex - 1]);
             double spacingDouble = ToDouble(xValues[xStartIndex]) - previousX;
-            // With only two points there is no established average to compare against, so only a
+            // With only two points there is no established spacing to compare against, so only a
             // zero gap counts as uneven.
             if (length <= 2)
             {
@@ -112,8 +112,8 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
                 HasEvenlySpacedData = false;
             }
 
-            // The average follows the junction gap only while data stays even; once uneven, the
-            // last good average is kept as the reference.
+            // The spacing follows the junction gap only while data stays even; once uneven, the
+            // last good spacing is kept as the reference.
             _xSpacing = HasEvenlySpacedData ? spacingDouble : _xSpacing;
             // Zero gaps (duplicate X) are excluded so MinXSpacing never collapses to zero.
             MinXSpacing = (spacingDouble < MinXSpacing && spacingDouble != 0d) ? spacingDouble : MinXSpacing;
@@ -200,7 +200,7 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         }
 
         // Checks the gap from the end of the inserted block to its right neighbour; this can
-        // overwrite the average set by the left-side check.
+        // overwrite the spacing set by the left-side check.
         if (endIndex < xValues.Count - 1)
         {
             double prev = ToDouble(xValues[endIndex]);
@@ -367,7 +367,7 @@ internal sealed class ByteSByteDataDistributionCalculator : BaseDataDistribution
         base.Clear();
 
         // These reset to the constructor's starting values, so the next append starts from a fresh
-        // minimum and an average spacing of 1.0.
+        // minimum and a spacing of 1.0.
         MinXSpacing = double.MaxValue;
         _xSpacing = 1.0;
     }

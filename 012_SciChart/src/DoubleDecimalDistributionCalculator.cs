@@ -47,7 +47,7 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
         }
 
         var minSpacing = 1.0;
-        // The tolerance scales with the current average spacing, so an average of 2.0 allows gaps
+        // The tolerance scales with the current spacing, so a spacing of 2.0 allows gaps
         // to differ by up to 2.0 * 0.000125 = 0.00025 and still count as even.
         var absoluteSpacingTolerance = _xSpacing * fixedAbsoluteSpacingTolerance;
         var valuesAreEvenlySpacedBetweenAppendedItems = (appendedCount == 1
@@ -66,20 +66,20 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
         }
 
         // The spacing within the appended values alone cannot tell whether it matches the spacing of the existing data,
-        // so compare it with the current average spacing as well.
+        // so compare it with the current spacing as well.
         if (xValuesArray > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - minSpacing) > absoluteSpacingTolerance)
         {
             IsXEvenlySpaced = false;
         }
 
         // The gap between the last existing point and the first appended one is the seam between
-        // old and new data, and it must match the average spacing too.
+        // old and new data, and it must match the spacing too.
         if (xValuesArrayStartIndex > 0)
         {
             var previousXValue = ConvertXToDoubleValue(xValues[xValuesArrayStartIndex - 1]);
             var diff = ConvertXToDoubleValue(xValues[xValuesArrayStartIndex]) - previousXValue;
 
-            // With two points or fewer there is no earlier average to compare against, so only a
+            // With two points or fewer there is no earlier spacing to compare against, so only a
             // zero gap (duplicate X) breaks even spacing.
             if (xValuesArray <= 2)
             {
@@ -93,13 +93,13 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
                 IsXEvenlySpaced = false;
             }
 
-            // While the data stays evenly spaced, the seam gap becomes the new average; once
-            // uneven, the last average is kept unchanged.
+            // While the data stays evenly spaced, the seam gap becomes the new spacing; once
+            // uneven, the last spacing is kept unchanged.
             _xSpacing = (IsXEvenlySpaced) ? diff : _xSpacing;
             MinXSpacing = (diff < MinXSpacing && diff != 0.0) ? diff : MinXSpacing; // diff can be equal to 0 if 2 points have the same x-coordinates
         }
 
-        // When the whole series was just appended there is no seam, so the average is taken from
+        // When the whole series was just appended there is no seam, so the spacing is taken from
         // the smallest gap found inside the range.
         if (xValuesArrayStartIndex == 0)
         {
@@ -182,7 +182,7 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
             MinXSpacing = (diff < MinXSpacing && diff != 0.0) ? diff : MinXSpacing;
         }
 
-        // Only when the insert covers the whole series does the average come from the inner
+        // Only when the insert covers the whole series does the spacing come from the inner
         // smallest gap, matching the append case.
         if (indexWhereInserted == 0 && lastInsertedIndex >= xValues.Count - 1)
         {
@@ -250,7 +250,7 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
         double minSpacing;
         var absoluteSpacingTolerance = _xSpacing * fixedAbsoluteSpacingTolerance;
 
-        // The tolerance still comes from the average before the removal; the average is updated
+        // The tolerance still comes from the spacing before the removal; the spacing is updated
         // after the scan.
         DataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, absoluteSpacingTolerance, out minSpacing);
         _xSpacing = DataIsEvenlySpaced ? minSpacing : _xSpacing;
@@ -312,7 +312,7 @@ internal sealed class DoubleDecimalDistributionCalculator : BaseDataDistribution
     }
 
     /// <summary>
-    /// The average returns to 1.0 and the minimum gap to MaxValue so the first later append starts
+    /// The spacing returns to 1.0 and the minimum gap to MaxValue so the first later append starts
     /// from the same state as a new instance.
     /// </summary>
     public override void Clear()

@@ -6,10 +6,10 @@ using SciChart.Data.Model;
 internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCalculator<short, double>
 {
     /// <summary>
-    /// This is a relative factor. Spacings that differ from the average by more than this fraction
+    /// This is a relative factor. Spacings that differ from the X spacing by more than this fraction
     /// of it count as uneven.
     /// </summary>
-    private const double AverageXSpacingTolerance = 0.000125;
+    private const double SpacingTolerance = 0.000125;
 
     private bool _useAverageXSpacingInCalcs;
 
@@ -89,10 +89,10 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         }
 
         var returnVal = 1.0;
-        // The tolerance scales with the current average spacing, so it is relative rather than
+        // The tolerance scales with the current spacing, so it is relative rather than
         // absolute. For example, a spacing of 10 gives 10 * 0.000125 = 0.00125.
-        var averageXSpacingTolerance = _xSpacing*AverageXSpacingTolerance;
-        var dataIsEvenlySpacedAfterAppend = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, averageXSpacingTolerance, out returnVal);
+        var tolerance = _xSpacing*SpacingTolerance;
+        var dataIsEvenlySpacedAfterAppend = appendedCount == 1 || xValues.IsEvenlySpaced(startIndex, appendedCount, tolerance, out returnVal);
 
         // A single appended value has no internal spacing, so only blocks of two or more can lower
         // MinXSpacing here.
@@ -107,7 +107,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
             _xSpacing = returnVal;
 
         // If all the data has been appended evenly, then check the first xValue segment against the others
-        if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - returnVal) > averageXSpacingTolerance)    // Can't determine evenness on count 1
+        if (xValues.Count > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - returnVal) > tolerance)    // Can't determine evenness on count 1
             IsXEvenlySpaced = false;
 
         // And if there was already a valid interval, then check that against this one
@@ -118,12 +118,12 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
             // 65535, stay exact.
             var newSpacing = ToDouble(xValues[startIndex]) - xValueSegment;
 
-            if (xValues.Count > 2 && Math.Abs(newSpacing - _xSpacing) > averageXSpacingTolerance) IsXEvenlySpaced = false;
+            if (xValues.Count > 2 && Math.Abs(newSpacing - _xSpacing) > tolerance) IsXEvenlySpaced = false;
             // With only two points there is no earlier spacing to compare against, so the only
             // rule is that two equal X values are not evenly spaced.
             if (xValues.Count <= 2 && newSpacing == 0) IsXEvenlySpaced = false;    // Scatter Series case
 
-            // The average spacing only follows the newest gap while the series is still evenly
+            // The spacing only follows the newest gap while the series is still evenly
             // spaced. Once evenness is lost, the last good value is kept and used as the tolerance
             // base.
             _xSpacing = (IsXEvenlySpaced ? newSpacing : _xSpacing);
@@ -133,7 +133,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         }
 
         // On the first append there is no earlier gap, so the spacing measured inside the appended
-        // block becomes the average. If only one value was appended, returnVal stays 1.0.
+        // block becomes the reference spacing. If only one value was appended, returnVal stays 1.0.
         if (startIndex == 0)
             _xSpacing = (IsXEvenlySpaced ? returnVal : _xSpacing);
 
@@ -167,8 +167,8 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
             IsXSortedAscending = (insertedCount == 1 || xValues.IsSortedAscending(startIndex, insertedCount)) & (startIndex == 0 || xValues[startIndex] >= xValues[startIndex - 1]) & (endIndex >= xValues.Count-1 || xValues[endIndex] <= xValues[endIndex+1]);
 
         var spacing = 1.0;
-        var averageXSpacingTolerance = _xSpacing*AverageXSpacingTolerance;
-        var dataIsEvenlySpacedAfterInsert = insertedCount == 1 || xValues.IsEvenlySpaced(startIndex, insertedCount, averageXSpacingTolerance, out spacing);
+        var tolerance = _xSpacing*SpacingTolerance;
+        var dataIsEvenlySpacedAfterInsert = insertedCount == 1 || xValues.IsEvenlySpaced(startIndex, insertedCount, tolerance, out spacing);
 
         if (insertedCount > 1)
             MinXSpacing = (spacing < MinXSpacing ? spacing : MinXSpacing);
@@ -177,7 +177,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
             IsXEvenlySpaced = false;
 
         // If all the data has been appended evenly, then check the first xValue segment against the others
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - spacing) > averageXSpacingTolerance)    // Can't determine evenness on count 1
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)    // Can't determine evenness on count 1
             IsXEvenlySpaced = false;
 
         // And if there was already a valid interval, then check that against this one
@@ -185,7 +185,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         {
             var newSpacing = ToDouble(xValues[startIndex]) - ToDouble(xValues[startIndex-1]);
 
-            if (xValues.Count > 2 && Math.Abs(newSpacing - _xSpacing) > averageXSpacingTolerance) IsXEvenlySpaced = false;
+            if (xValues.Count > 2 && Math.Abs(newSpacing - _xSpacing) > tolerance) IsXEvenlySpaced = false;
             if (xValues.Count <= 2 && newSpacing == 0) IsXEvenlySpaced = false;    // Scatter Series case
 
             _xSpacing = (IsXEvenlySpaced ? newSpacing : _xSpacing);
@@ -199,7 +199,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
         {
             var newSpacing = ToDouble(xValues[endIndex+1]) - ToDouble(xValues[endIndex]);
 
-            if (xValues.Count > 2 && Math.Abs(newSpacing - _xSpacing) > averageXSpacingTolerance) IsXEvenlySpaced = false;
+            if (xValues.Count > 2 && Math.Abs(newSpacing - _xSpacing) > tolerance) IsXEvenlySpaced = false;
             if (xValues.Count <= 2 && newSpacing == 0) IsXEvenlySpaced = false;    // Scatter Series case
 
             _xSpacing = (IsXEvenlySpaced ? newSpacing : _xSpacing);
@@ -208,7 +208,7 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
             MinXSpacing = (newSpacing < MinXSpacing && newSpacing != 0 ? newSpacing : MinXSpacing);
         }
 
-        // The block spacing replaces the average only when the insert covers the whole series,
+        // The block spacing replaces the X spacing only when the insert covers the whole series,
         // meaning there is no neighbour on either side to measure against.
         if (startIndex == 0 && endIndex >= xValues.Count - 1)
             _xSpacing = (IsXEvenlySpaced ? spacing : _xSpacing);
@@ -319,13 +319,13 @@ internal sealed class ShortDoubleDistributionCalculator : BaseDataDistributionCa
 
     private void RecalculateInformationWithRemoval(ISciList<short> xValues, ISciList<double> yValues)
     {
-        var averageXSpacingTolerance = _xSpacing*AverageXSpacingTolerance;
+        var tolerance = _xSpacing*SpacingTolerance;
 
         double minSpacing;
         // After a removal, spacing and evenness are measured again over all remaining values.
         // MinXSpacing is replaced outright, not lowered, because the smallest gap may have been
         // removed.
-        bool dataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, averageXSpacingTolerance, out minSpacing);
+        bool dataIsEvenlySpaced = xValues.IsEvenlySpaced(0, xValues.Count, tolerance, out minSpacing);
         _xSpacing = dataIsEvenlySpaced ? minSpacing : _xSpacing;
         RecomputeSortedAscending(xValues);
         MinXSpacing = minSpacing;
