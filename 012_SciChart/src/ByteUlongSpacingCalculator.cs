@@ -204,8 +204,8 @@ internal sealed class ByteUlongSpacingCalculator : BaseDataDistributionCalculato
         // Recalculate at the end of the inserted range
         if (lastIndex < xValues.Count - 1)
         {
-            double prevX = ToDouble(xValues[lastIndex]);
-            double minSpacing = ToDouble(xValues[lastIndex + 1]) - prevX;
+            double lastX = ToDouble(xValues[lastIndex]);
+            double minSpacing = ToDouble(xValues[lastIndex + 1]) - lastX;
 
             if (xValues.Count <= 2)
             {

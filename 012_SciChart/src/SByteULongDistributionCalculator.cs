@@ -215,8 +215,8 @@ internal sealed class SByteULongDistributionCalculator : BaseDataDistributionCal
 
         if (lastIndex < xValues.Count - 1)
         {
-            var nextX = XToDouble(xValues[lastIndex]);
-            var localMinSpacing = XToDouble(xValues[lastIndex + 1]) - nextX;
+            var lastX = XToDouble(xValues[lastIndex]);
+            var localMinSpacing = XToDouble(xValues[lastIndex + 1]) - lastX;
 
             if (xValues.Count <= 2)
             {

@@ -214,10 +214,10 @@ internal sealed class UShortUShortDistributionCalculator : BaseDataDistributionC
         // same edge test as the one before start.
         if (lastIndex < xValues.Count - 1)
         {
-            var nextX = ConvertToDouble(xValues[lastIndex]);
+            var lastX = ConvertToDouble(xValues[lastIndex]);
 
             // Difference between this point and the one after it.
-            var distance = ConvertToDouble(xValues[lastIndex + 1]) - nextX;
+            var distance = ConvertToDouble(xValues[lastIndex + 1]) - lastX;
             if (xValues.Count > 2)
             {
                 if (Math.Abs(distance - _xSpacing) > floatingPointError)
