@@ -77,15 +77,15 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
 
         // Stays 1.0 when a single point is appended, because IsEvenlySpaced is not called for one
         // value.
-        double smallestDelta = 1.0;
+        double spacing = 1.0;
         // Tolerance scales with the spacing seen so far, so with spacing 1.0 two gaps count as
         // equal when they differ by at most 0.000125; with spacing 1000 the allowance is 0.125.
         double tolerance = _xSpacing * SpacingTolerance;
 
-        bool appendedAreEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(index, appendedCount, tolerance, out smallestDelta);
+        bool appendedAreEvenlySpaced = appendedCount == 1 || xValues.IsEvenlySpaced(index, appendedCount, tolerance, out spacing);
         if (appendedCount > 1)
         {
-            MinXSpacing = smallestDelta < MinXSpacing ? smallestDelta : MinXSpacing;
+            MinXSpacing = spacing < MinXSpacing ? spacing : MinXSpacing;
         }
 
         if (!appendedAreEvenlySpaced)
@@ -96,11 +96,11 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         // A single earlier point gives no spacing yet, so an even block sets it.
         if (index == 1 && appendedCount >= 2 && appendedAreEvenlySpaced)
         {
-            _xSpacing = smallestDelta;
+            _xSpacing = spacing;
         }
 
         // The appended values must keep the spacing of the values that were there before
-        if (totalCount > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - smallestDelta) > tolerance)
+        if (totalCount > appendedCount && appendedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
         {
             IsDataEvenlySpaced = false;
         }
@@ -109,31 +109,31 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         if (index > 0)
         {
             double previous = ConvertToDouble(xValues[index - 1]);
-            double smallestDeltaBefore = ConvertToDouble(xValues[index]) - previous;
+            double deltaBefore = ConvertToDouble(xValues[index]) - previous;
 
             // With two points or fewer there is no earlier spacing to compare against, so only a
             // repeated X (zero gap) marks the data as uneven.
             if (xValues.Count <= 2)
             {
-                if (smallestDeltaBefore == 0.0)
+                if (deltaBefore == 0.0)
                 {
                     IsDataEvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(smallestDeltaBefore - _xSpacing) > tolerance)
+            else if (Math.Abs(deltaBefore - _xSpacing) > tolerance)
             {
                 IsDataEvenlySpaced = false;
             }
 
             // In this case smallest delta may be > 0 and smaller than the one already stored although data is not evenly spaced.
-            _xSpacing = IsDataEvenlySpaced ? smallestDeltaBefore : _xSpacing;
-            MinXSpacing = smallestDeltaBefore < MinXSpacing && smallestDeltaBefore != 0.0 ? smallestDeltaBefore : MinXSpacing;
+            _xSpacing = IsDataEvenlySpaced ? deltaBefore : _xSpacing;
+            MinXSpacing = deltaBefore < MinXSpacing && deltaBefore != 0.0 ? deltaBefore : MinXSpacing;
         }
         else if (index == 0)
         {
             // The appended block is the whole series, so its own spacing becomes the reference for
             // later appends.
-            _xSpacing = IsDataEvenlySpaced ? smallestDelta : _xSpacing;
+            _xSpacing = IsDataEvenlySpaced ? spacing : _xSpacing;
         }
 
         ApplyFlags(yValues, index, appendedCount);
@@ -244,13 +244,13 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
                 && (lastInsertedIndex >= xValues.Count - 1 || xValues[lastInsertedIndex] <= xValues[lastInsertedIndex + 1]);
         }
 
-        double smallestDelta = 1.0;
+        double spacing = 1.0;
         double tolerance = _xSpacing * SpacingTolerance;
 
-        bool insertedAreEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out smallestDelta);
+        bool insertedAreEvenlySpaced = insertedCount == 1 || xValues.IsEvenlySpaced(indexWhereInserted, insertedCount, tolerance, out spacing);
         if (insertedCount > 1)
         {
-            MinXSpacing = smallestDelta < MinXSpacing ? smallestDelta : MinXSpacing;
+            MinXSpacing = spacing < MinXSpacing ? spacing : MinXSpacing;
         }
 
         if (!insertedAreEvenlySpaced)
@@ -259,7 +259,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         }
 
         // The inserted values must keep the spacing of the values that were there before
-        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - smallestDelta) > tolerance)
+        if (xValues.Count > insertedCount && insertedCount >= 2 && Math.Abs(_xSpacing - spacing) > tolerance)
         {
             IsDataEvenlySpaced = false;
         }
@@ -267,23 +267,23 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         if (indexWhereInserted > 0)
         {
             double previous = ConvertToDouble(xValues[indexWhereInserted - 1]);
-            double smallestDeltaBefore = ConvertToDouble(xValues[indexWhereInserted]) - previous;
+            double deltaBefore = ConvertToDouble(xValues[indexWhereInserted]) - previous;
 
             if (xValues.Count <= 2)
             {
-                if (smallestDeltaBefore == 0.0)
+                if (deltaBefore == 0.0)
                 {
                     IsDataEvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(smallestDeltaBefore - _xSpacing) > tolerance)
+            else if (Math.Abs(deltaBefore - _xSpacing) > tolerance)
             {
                 IsDataEvenlySpaced = false;
             }
 
             // In this case smallest delta may be > 0 and smaller than the one already stored although data is not evenly spaced.
-            _xSpacing = IsDataEvenlySpaced ? smallestDeltaBefore : _xSpacing;
-            MinXSpacing = smallestDeltaBefore < MinXSpacing && smallestDeltaBefore != 0.0 ? smallestDeltaBefore : MinXSpacing;
+            _xSpacing = IsDataEvenlySpaced ? deltaBefore : _xSpacing;
+            MinXSpacing = deltaBefore < MinXSpacing && deltaBefore != 0.0 ? deltaBefore : MinXSpacing;
         }
 
         // Also checks the gap between the last inserted X and the value that followed the
@@ -291,29 +291,29 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
         if (lastInsertedIndex < xValues.Count - 1)
         {
             double last = ConvertToDouble(xValues[lastInsertedIndex]);
-            double smallestDeltaAfter = ConvertToDouble(xValues[lastInsertedIndex + 1]) - last;
+            double deltaAfter = ConvertToDouble(xValues[lastInsertedIndex + 1]) - last;
 
             if (xValues.Count <= 2)
             {
-                if (smallestDeltaAfter == 0.0)
+                if (deltaAfter == 0.0)
                 {
                     IsDataEvenlySpaced = false;
                 }
             }
-            else if (Math.Abs(smallestDeltaAfter - _xSpacing) > tolerance)
+            else if (Math.Abs(deltaAfter - _xSpacing) > tolerance)
             {
                 IsDataEvenlySpaced = false;
             }
 
             // In this case smallest delta may be > 0 and smaller than the one already stored although data is not evenly spaced.
-            _xSpacing = IsDataEvenlySpaced ? smallestDeltaAfter : _xSpacing;
-            MinXSpacing = smallestDeltaAfter < MinXSpacing && smallestDeltaAfter != 0.0 ? smallestDeltaAfter : MinXSpacing;
+            _xSpacing = IsDataEvenlySpaced ? deltaAfter : _xSpacing;
+            MinXSpacing = deltaAfter < MinXSpacing && deltaAfter != 0.0 ? deltaAfter : MinXSpacing;
         }
 
         // The inserted values are the whole series
         if (indexWhereInserted == 0 && lastInsertedIndex >= xValues.Count - 1)
         {
-            _xSpacing = IsDataEvenlySpaced ? smallestDelta : _xSpacing;
+            _xSpacing = IsDataEvenlySpaced ? spacing : _xSpacing;
         }
 
         ApplyFlags(yValues, indexWhereInserted, insertedCount);
