@@ -125,7 +125,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
                 IsDataEvenlySpaced = false;
             }
 
-            // In this case smallest delta may be > 0 and smaller than the one already stored although data is not evenly spaced.
+            // In this case deltaBefore may be > 0 and smaller than the one already stored although data is not evenly spaced.
             _xSpacing = IsDataEvenlySpaced ? deltaBefore : _xSpacing;
             MinXSpacing = deltaBefore < MinXSpacing && deltaBefore != 0.0 ? deltaBefore : MinXSpacing;
         }
@@ -281,7 +281,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
                 IsDataEvenlySpaced = false;
             }
 
-            // In this case smallest delta may be > 0 and smaller than the one already stored although data is not evenly spaced.
+            // In this case deltaBefore may be > 0 and smaller than the one already stored although data is not evenly spaced.
             _xSpacing = IsDataEvenlySpaced ? deltaBefore : _xSpacing;
             MinXSpacing = deltaBefore < MinXSpacing && deltaBefore != 0.0 ? deltaBefore : MinXSpacing;
         }
@@ -305,7 +305,7 @@ internal sealed class UnsignedLongDistributionCalculator : BaseDataDistributionC
                 IsDataEvenlySpaced = false;
             }
 
-            // In this case smallest delta may be > 0 and smaller than the one already stored although data is not evenly spaced.
+            // In this case deltaAfter may be > 0 and smaller than the one already stored although data is not evenly spaced.
             _xSpacing = IsDataEvenlySpaced ? deltaAfter : _xSpacing;
             MinXSpacing = deltaAfter < MinXSpacing && deltaAfter != 0.0 ? deltaAfter : MinXSpacing;
         }
