@@ -7,14 +7,14 @@ using System.Windows.Data;
 namespace SciChart.Charting.Common.Databinding
 {
     /// <summary>
-    /// Returns true when any bool among the inputs is false; inputs that are not bool are ignored,
-    /// so an empty or all-non-bool array yields false.
+    /// Returns true when every bool among the inputs is true; inputs that are not bool are ignored,
+    /// so an empty or all-non-bool array yields true.
     /// </summary>
     public class AllTrueMultiConverter : IMultiValueConverter
     {
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
-            return values.OfType<bool>().Any(b => !b);
+            return values.OfType<bool>().All(b => b);
         }
 
         public object[] ConvertBack(object value, Type[] targetTypes, object parameter, CultureInfo culture)
