@@ -272,11 +272,9 @@ namespace SciChart.Charting.ChartModifiers
 
         private void UpdateAxisLabel(ITernaryAxis axis, double value)
         {
-            var label = GetAxisLabelOnAxis(axis);
-            // The label is fetched before the null check on the axis, so GetAxisLabelOnAxis must
-            // cope with the axis it is given.
-            if (label == null) return;
             if (axis == null) return;
+            var label = GetAxisLabelOnAxis(axis);
+            if (label == null) return;
             var canvas = ((TernaryAxisBase)axis).ModifierAxisCanvas;
             AxisInfo info = null;
 
