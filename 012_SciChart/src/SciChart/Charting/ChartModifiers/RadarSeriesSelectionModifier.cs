@@ -108,6 +108,10 @@ namespace SciChart.Charting.ChartModifiers
                         }
                     }
 
+                    // Single selection spared the last hit series above; when the edge search
+                    // settles on another one, the spared series is deselected too.
+                    if (!AllowsMultiSelection && !ReferenceEquals(hoveredSeries, renderableSeries.Last())) { renderableSeries.Last().IsSelected = false; }
+
                     // Selection toggles, so a second click on the same series deselects it.
                     hoveredSeries.IsSelected = !hoveredSeries.IsSelected;
 
