@@ -109,8 +109,8 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
                 AddColoredVertex(lastLast);
 
                 mode = pen.Antialiased
-                               ? RenderingTechniqueIndex2D.Render_LinesStrip_AA
-                               : RenderingTechniqueIndex2D.Render_LinesStrip_NonAA;
+                               ? RenderingTechniqueIndex2D.Render_FatLineStrip_AA
+                               : RenderingTechniqueIndex2D.Render_FatLineStrip_NonAA;
                 pt = PrimitiveTopology.LineStripWithAdjacency;
             }
             else
@@ -122,8 +122,8 @@ namespace SciChart.Drawing.DirectX.Context.D3D11.RenderBuffers
                 AddColoredVertices(vertices, startIndex, count);
 
                 mode = pen.Antialiased
-                               ? RenderingTechniqueIndex2D.Render_FatLineStrip_AA
-                               : RenderingTechniqueIndex2D.Render_FatLineStrip_NonAA;
+                               ? RenderingTechniqueIndex2D.Render_LinesStrip_AA
+                               : RenderingTechniqueIndex2D.Render_LinesStrip_NonAA;
                 pt = PrimitiveTopology.LineStrip;
             }
 
