@@ -23,6 +23,13 @@ public class BRATETORLinesMesh : BRATETORMesh {
     return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
   }
 
+  protected override void Dispose(bool disposing) {
+    lock(this) {
+      swigCPtr = new HandleRef(null, IntPtr.Zero);
+      base.Dispose(disposing);
+    }
+  }
+
   /// <summary>
   /// The wrapper created here owns its native object. A native error raised during construction is
   /// rethrown before the caller receives the instance.
