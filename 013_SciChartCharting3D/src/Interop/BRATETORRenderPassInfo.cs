@@ -35,7 +35,7 @@ public partial class BRATETORRenderPassInfo : IDisposable {
 
   public virtual BRATETORCoordinateCalculator GetXCalc() {
     CheckHandle();
-    IntPtr cPtr = BrateZaEngine3DPINVOKE.BRATETORRenderPassInfo_GetXCalc(swigCPtr);
+    IntPtr cPtr = (SwigDerivedClassHasMethod("GetXCalc", swigMethodTypes0) ? BrateZaEngine3DPINVOKE.BRATETORRenderPassInfo_GetXCalcSwigExplicitBRATETORRenderPassInfo(swigCPtr) : BrateZaEngine3DPINVOKE.BRATETORRenderPassInfo_GetXCalc(swigCPtr));
     BRATETORCoordinateCalculator ret = (cPtr == global::System.IntPtr.Zero) ? null : new BRATETORCoordinateCalculator(cPtr, false);
     if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
     return ret;
@@ -43,7 +43,7 @@ public partial class BRATETORRenderPassInfo : IDisposable {
 
   public virtual BRATETORCoordinateCalculator GetYCalc() {
     CheckHandle();
-    IntPtr cPtr = BrateZaEngine3DPINVOKE.BRATETORRenderPassInfo_GetYCalc(swigCPtr);
+    IntPtr cPtr = (SwigDerivedClassHasMethod("GetYCalc", swigMethodTypes1) ? BrateZaEngine3DPINVOKE.BRATETORRenderPassInfo_GetYCalcSwigExplicitBRATETORRenderPassInfo(swigCPtr) : BrateZaEngine3DPINVOKE.BRATETORRenderPassInfo_GetYCalc(swigCPtr));
     BRATETORCoordinateCalculator ret = (cPtr == global::System.IntPtr.Zero) ? null : new BRATETORCoordinateCalculator(cPtr, false);
     if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
     return ret;
@@ -51,7 +51,7 @@ public partial class BRATETORRenderPassInfo : IDisposable {
 
   public virtual BRATETORCoordinateCalculator GetZCalc() {
     CheckHandle();
-    IntPtr cPtr = BrateZaEngine3DPINVOKE.BRATETORRenderPassInfo_GetZCalc(swigCPtr);
+    IntPtr cPtr = (SwigDerivedClassHasMethod("GetZCalc", swigMethodTypes2) ? BrateZaEngine3DPINVOKE.BRATETORRenderPassInfo_GetZCalcSwigExplicitBRATETORRenderPassInfo(swigCPtr) : BrateZaEngine3DPINVOKE.BRATETORRenderPassInfo_GetZCalc(swigCPtr));
     BRATETORCoordinateCalculator ret = (cPtr == global::System.IntPtr.Zero) ? null : new BRATETORCoordinateCalculator(cPtr, false);
     if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
     return ret;
@@ -59,7 +59,7 @@ public partial class BRATETORRenderPassInfo : IDisposable {
 
   public virtual bool GetHasChanges() {
     CheckHandle();
-    bool ret = BrateZaEngine3DPINVOKE.BRATETORRenderPassInfo_GetHasChanges(swigCPtr);
+    bool ret = (SwigDerivedClassHasMethod("GetHasChanges", swigMethodTypes3) ? BrateZaEngine3DPINVOKE.BRATETORRenderPassInfo_GetHasChangesSwigExplicitBRATETORRenderPassInfo(swigCPtr) : BrateZaEngine3DPINVOKE.BRATETORRenderPassInfo_GetHasChanges(swigCPtr));
     if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
     return ret;
   }

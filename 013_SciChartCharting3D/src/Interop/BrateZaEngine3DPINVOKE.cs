@@ -1284,12 +1284,20 @@ internal class BrateZaEngine3DPINVOKE : A.SwigPInvokeBase {
   public static extern IntPtr BRATETORRasterizerStates_GetWireframeState();
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORRenderPassInfo_GetHasChanges")]
   public static extern bool BRATETORRenderPassInfo_GetHasChanges(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORRenderPassInfo_GetHasChangesSwigExplicitBRATETORRenderPassInfo")]
+  public static extern bool BRATETORRenderPassInfo_GetHasChangesSwigExplicitBRATETORRenderPassInfo(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORRenderPassInfo_GetXCalc")]
   public static extern IntPtr BRATETORRenderPassInfo_GetXCalc(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORRenderPassInfo_GetXCalcSwigExplicitBRATETORRenderPassInfo")]
+  public static extern IntPtr BRATETORRenderPassInfo_GetXCalcSwigExplicitBRATETORRenderPassInfo(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORRenderPassInfo_GetYCalc")]
   public static extern IntPtr BRATETORRenderPassInfo_GetYCalc(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORRenderPassInfo_GetYCalcSwigExplicitBRATETORRenderPassInfo")]
+  public static extern IntPtr BRATETORRenderPassInfo_GetYCalcSwigExplicitBRATETORRenderPassInfo(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORRenderPassInfo_GetZCalc")]
   public static extern IntPtr BRATETORRenderPassInfo_GetZCalc(HandleRef arg0);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORRenderPassInfo_GetZCalcSwigExplicitBRATETORRenderPassInfo")]
+  public static extern IntPtr BRATETORRenderPassInfo_GetZCalcSwigExplicitBRATETORRenderPassInfo(HandleRef arg0);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORRenderPassInfo_director_connect")]
   public static extern void BRATETORRenderPassInfo_director_connect(HandleRef arg0, BRATETORRenderPassInfo.SwigDelegateBRATETORRenderPassInfo_0 arg1, BRATETORRenderPassInfo.SwigDelegateBRATETORRenderPassInfo_1 arg2, BRATETORRenderPassInfo.SwigDelegateBRATETORRenderPassInfo_2 arg3, BRATETORRenderPassInfo.SwigDelegateBRATETORRenderPassInfo_3 arg4);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORSceneEntityChildEntitiesObserver_OnObservableCollectionChanged")]
