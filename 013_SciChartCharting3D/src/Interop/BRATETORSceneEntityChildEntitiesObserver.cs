@@ -35,7 +35,8 @@ public partial class BRATETORSceneEntityChildEntitiesObserver : IDisposable {
       if (swigCMemOwn) throw new ObjectDisposedException("this");
       throw new NullReferenceException();
     }
-    BrateZaEngine3DPINVOKE.BRATETORSceneEntityChildEntitiesObserver_OnObservableCollectionChanged(swigCPtr, BRATETORSceneEntityObservableCollection.CollectionChangedArgs.getCPtr(_crArgs));
+    if (SwigDerivedClassHasMethod("OnObservableCollectionChanged", swigMethodTypes0)) BrateZaEngine3DPINVOKE.BRATETORSceneEntityChildEntitiesObserver_OnObservableCollectionChangedSwigExplicitBRATETORSceneEntityChildEntitiesObserver(swigCPtr, BRATETORSceneEntityObservableCollection.CollectionChangedArgs.getCPtr(_crArgs));
+    else BrateZaEngine3DPINVOKE.BRATETORSceneEntityChildEntitiesObserver_OnObservableCollectionChanged(swigCPtr, BRATETORSceneEntityObservableCollection.CollectionChangedArgs.getCPtr(_crArgs));
     // Rethrows errors the native call recorded, since they cannot cross the boundary directly.
     if (BrateZaEngine3DPINVOKE.SWIGPendingException.Pending) throw BrateZaEngine3DPINVOKE.SWIGPendingException.Retrieve();
   }

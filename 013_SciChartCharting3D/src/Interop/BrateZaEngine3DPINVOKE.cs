@@ -1302,6 +1302,8 @@ internal class BrateZaEngine3DPINVOKE : A.SwigPInvokeBase {
   public static extern void BRATETORRenderPassInfo_director_connect(HandleRef arg0, BRATETORRenderPassInfo.SwigDelegateBRATETORRenderPassInfo_0 arg1, BRATETORRenderPassInfo.SwigDelegateBRATETORRenderPassInfo_1 arg2, BRATETORRenderPassInfo.SwigDelegateBRATETORRenderPassInfo_2 arg3, BRATETORRenderPassInfo.SwigDelegateBRATETORRenderPassInfo_3 arg4);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORSceneEntityChildEntitiesObserver_OnObservableCollectionChanged")]
   public static extern void BRATETORSceneEntityChildEntitiesObserver_OnObservableCollectionChanged(HandleRef arg0, HandleRef arg1);
+  [DllImport("BrateZaEngine3D", EntryPoint="BRATETORSceneEntityChildEntitiesObserver_OnObservableCollectionChangedSwigExplicitBRATETORSceneEntityChildEntitiesObserver")]
+  public static extern void BRATETORSceneEntityChildEntitiesObserver_OnObservableCollectionChangedSwigExplicitBRATETORSceneEntityChildEntitiesObserver(HandleRef arg0, HandleRef arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORSceneEntityChildEntitiesObserver_director_connect")]
   public static extern void BRATETORSceneEntityChildEntitiesObserver_director_connect(HandleRef arg0, BRATETORSceneEntityChildEntitiesObserver.SwigDelegateBRATETORSceneEntityChildEntitiesObserver_0 arg1);
   [DllImport("BrateZaEngine3D", EntryPoint="BRATETORSceneEntityObservableCollection_Add__SWIG_0")]
