@@ -156,12 +156,22 @@ namespace DataAcquisition.Tests
         }
 
         [Fact]
-        public void AFileThatIsNotADataFileOpensAsNothing()
+        public void ASavedDataFileOpensAgainAndAFileOfAnyOtherKindOpensAsNothing()
         {
+            Record(new[] { 25.3, 25.4 }, new[] { Sample(30), Sample(1200, DataError.RangeOver) });
             string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".itb");
             try
             {
+                Assert.True(FileManager.SaveToBinaryFile(Manager.DataManager.Current, path));
+                var data = Assert.IsType<CurrentData>(FileManager.LoadFromBinaryFile(path));
+                Assert.Equal((DataError.RangeOver, Start.AddSeconds(1)), (data.ResData.SelectChannleData(2).ChData[1].Error, data.ResData.LatestDateTime));
+                Assert.Equal(("A2", 25.35), (data.ResData.DevInfoList[2].Id, data.DataList[0].Data.Ave));
+
                 File.WriteAllText(path, "not a data file");
+                Assert.Null(FileManager.LoadFromBinaryFile(path));
+
+                // A file holding any type but those of a data file is refused before that type is made.
+                Assert.True(FileManager.SaveToBinaryFile(new Version(1, 2), path));
                 Assert.Null(FileManager.LoadFromBinaryFile(path));
             }
             finally

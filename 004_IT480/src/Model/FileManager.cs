@@ -1,6 +1,10 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using IT_480.Properties;
 using IT_480.Common;
@@ -31,11 +35,52 @@ namespace IT_480.Model
 
         public string LoadedFileName { get; set; }
 
+        /// <summary>
+        /// Admits only the types a data file holds, CurrentData and what it is made of; a file that
+        /// names any other type is refused before that type is made.
+        /// </summary>
+        private sealed class DataFileBinder : SerializationBinder
+        {
+            private static readonly HashSet<Type> Allowed = new HashSet<Type>
+            {
+                typeof(object), typeof(int), typeof(DateTime), typeof(TimeSpan), EqualityComparer<int>.Default.GetType(),
+                typeof(Nullable<>), typeof(List<>), typeof(Dictionary<,>), typeof(KeyValuePair<,>), typeof(ObservableCollection<>),
+                typeof(ObservableCollection<>).GetNestedType("SimpleMonitor", BindingFlags.NonPublic),
+                typeof(CurrentData), typeof(ResultData), typeof(SoftwareInformation), typeof(StatisticalData), typeof(ChannelTableData),
+                typeof(ChannelData), typeof(ChannelData.DataSet), typeof(ChannelData.DataError), typeof(DevInfo),
+            };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                // Assemblies are matched by name alone, as the formatter does by default, so files
+                // saved by another build still load.
+                Type type = Type.GetType(typeName + ", " + assemblyName,
+                    name => Allowed.Select(t => t.Assembly).FirstOrDefault(a => a.GetName().Name == name.Name), null, false);
+                if (!IsAllowed(type))
+                {
+                    throw new SerializationException(typeName);
+                }
+
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type != null && type.IsArray)
+                {
+                    return IsAllowed(type.GetElementType());
+                }
+
+                return type != null && (Allowed.Contains(type)
+                    || (type.IsGenericType && Allowed.Contains(type.GetGenericTypeDefinition()) && type.GetGenericArguments().All(IsAllowed)));
+            }
+        }
+
         public static object LoadFromBinaryFile(string path)
         {
             object obj = null;
             FileStream fs = new FileStream(path, FileMode.Open, FileAccess.Read);
-            BinaryFormatter bf = new BinaryFormatter();
+            BinaryFormatter bf = new BinaryFormatter { Binder = new DataFileBinder() };
             try
             {
                 if (fs != null)
