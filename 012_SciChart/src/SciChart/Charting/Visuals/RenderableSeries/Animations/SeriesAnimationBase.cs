@@ -187,10 +187,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.Animations
         /// <param name="rpd">The rpd.</param>
         public IRenderPassData OnRender(IRenderPassData rpd)
         {
-            // Outside instant mode, a series that is not animating gets null back rather than its
-            // data. Instant mode is switched on by StartAnimation and off again when the
-            // storyboard completes.
-            var result = _isInstantMode ? rpd : null;
+            // A series that is not animating gets its data back unchanged, so it stays drawn
+            // before, between and after animations.
+            var result = rpd;
 
             // The finished flag gives exactly one more render after completion. That render uses
             // LastValue, so the series is drawn at the end state instead of at the NaN progress
@@ -198,7 +197,8 @@ namespace SciChart.Charting.Visuals.RenderableSeries.Animations
             if (IsRunning || _isFinished)
             {
                 result = Animate(rpd, _isFinished ? LastValue : CurrentProgress);
-                // The flag is cleared at once, so renders after that final one return null.
+                // The flag is cleared at once, so renders after that final one return the data
+                // unchanged.
                 _isFinished = false;
             }
             return result;
