@@ -47,11 +47,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             if(horCount<=0 || vertCount <=0)
                  return;
 
-            // The offsets and the texture are both built against this clipped rect, so it must be
-            // replaced before FillOffsets runs.
-            heatmapRect = new Rect(horMin, vertMin, horCount, vertCount);
-
+            // The offsets are built against the whole rect, so cells cut by the viewport edges keep
+            // their size and position; only the texture takes the clipped rect.
             FillOffsets(heatmapRect);
+
+            heatmapRect = new Rect(horMin, vertMin, horCount, vertCount);
 
             base.DrawHeatmapAsTexture(renderContext, heatmapRect,horCount,vertCount,false);
         }
