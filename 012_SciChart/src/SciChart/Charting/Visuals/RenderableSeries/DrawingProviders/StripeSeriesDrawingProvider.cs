@@ -138,12 +138,27 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
                     stripeSeriesVertexProcessorArgs.m_iCount = vertexCount;
                     stripeSeriesVertexProcessorArgs.m_iStartOffset = start;
+                    XyColumnVertex[] labelVertices = null;
 
                     using (BRATETORVertexTransform xyVtxTransform = BRATETORStripeVertexProcessor.ProcessStripeVertex(xValues, y1Values, pVertices, stripeSeriesVertexProcessorArgs))
                     {
                         if (strokePaletteProvider != null || fillPaletteProvider != null)
                         {
                             OverrideStripeVertexColors(pVertices, start, vertexCount, stripeSeries, strokePaletteProvider, fillPaletteProvider);
+                        }
+
+                        // Labels and templated content are drawn after the batch, when the mapped
+                        // vertices may no longer be read, so they take a copy made while locked.
+                        if (!stripeSeries.IsRawPoints && (stripeContentViewModel != null || RenderableSeries.PointLabelProvider != null))
+                        {
+                            labelVertices = new XyColumnVertex[vertexCount];
+                            unsafe
+                            {
+                                for (int i = 0; i < vertexCount; i++)
+                                {
+                                    labelVertices[i] = ((XyColumnVertex*)pVertices)[i];
+                                }
+                            }
                         }
 
                         // Colour overrides must be written into the mapped vertices before they
@@ -160,11 +175,11 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
                     {
                         if (stripeContentViewModel != null)
                         {
-                            DrawStripeContent(targetContext, stripeContentViewModel, stripeContentControl, start, vertexCount, pVertices, stripeSeries, stripeSeriesVertexProcessorArgs.m_bIsVerticalChart);
+                            DrawStripeContent(targetContext, stripeContentViewModel, stripeContentControl, start, vertexCount, labelVertices, stripeSeries, stripeSeriesVertexProcessorArgs.m_bIsVerticalChart);
                         }
                         else if (RenderableSeries.PointLabelProvider != null)
                         {
-                            DrawPointLabels(targetContext, start, vertexCount, pVertices, stripeSeries, stripeSeriesVertexProcessorArgs.m_bIsVerticalChart);
+                            DrawPointLabels(targetContext, start, vertexCount, labelVertices, stripeSeries, stripeSeriesVertexProcessorArgs.m_bIsVerticalChart);
                         }
                     }
 
@@ -180,7 +195,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             TemplatableControl control, 
             int verticesBatchStartIndex, 
             int verticesBatchSize, 
-            IntPtr vertices, 
+            XyColumnVertex[] vertices, 
             StripePointSeries stripeSeries,
             bool isVerticalChart)
         {
@@ -191,7 +206,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var metadataCollection = RenderableSeries.DataSeries.Metadata;
             var viewportSize = targetContext.ViewportSize.Width;
                     
-            var pVertices = (XyColumnVertex*)vertices;
+            var pVertices = vertices;
 
             for (int i = verticesBatchStartIndex; i < verticesBatchStartIndex + verticesBatchSize; i++)
             {
@@ -275,7 +290,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             }
         }
 
-        private unsafe void DrawPointLabels(IVxRenderContext targetContext, int verticesBatchStartIndex, int verticesBatchSize, IntPtr vertices, StripePointSeries stripeSeries, bool isVerticalChart)
+        private unsafe void DrawPointLabels(IVxRenderContext targetContext, int verticesBatchStartIndex, int verticesBatchSize, XyColumnVertex[] vertices, StripePointSeries stripeSeries, bool isVerticalChart)
         {
             var labelProvider = RenderableSeries.PointLabelProvider;
 
@@ -284,7 +299,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             bool hasMetadata = RenderableSeries.DataSeries.HasMetadata;
             var metadataCollection = RenderableSeries.DataSeries.Metadata;
                     
-            var pVertices = (XyColumnVertex*)vertices;
+            var pVertices = vertices;
 
             for (int i = verticesBatchStartIndex; i < verticesBatchStartIndex + verticesBatchSize; i++)
             {
