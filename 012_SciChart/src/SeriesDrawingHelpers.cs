@@ -77,11 +77,11 @@ internal class PolarDrawingHelper : ISeriesDrawingHelper
         {
             pathContext.MoveTo(rightBottom.X, leftTop.Y);
 
-            pathContext.MoveTo(leftTop.X, leftTop.Y);
-
             pathContext.MoveTo(rightBottom.X, rightBottom.Y);
 
             pathContext.MoveTo(leftTop.X, rightBottom.Y);
+
+            pathContext.MoveTo(leftTop.X, leftTop.Y);
         }
         finally
         {
@@ -96,11 +96,11 @@ internal class PolarDrawingHelper : ISeriesDrawingHelper
             {
                 outlineEffectEllipsePathContext.MoveTo(rightBottom.X, leftTop.Y);
 
-                outlineEffectEllipsePathContext.MoveTo(leftTop.X, leftTop.Y);
-
                 outlineEffectEllipsePathContext.MoveTo(rightBottom.X, rightBottom.Y);
 
                 outlineEffectEllipsePathContext.MoveTo(leftTop.X, rightBottom.Y);
+
+                outlineEffectEllipsePathContext.MoveTo(leftTop.X, leftTop.Y);
             }
             finally
             {
