@@ -25,9 +25,9 @@ internal class BarRangeCalculator
 
         var xIndices = rSeries.GetIndicesRange(range);
 
-        // Relative widths, log axes and index axes cannot be padded in data units directly, so the
-        // padding is done in pixels and converted back.
-        if (rSeries.DataPointWidthMode == DataPointWidthMode.Relative || yAxis.IsLogarithmicAxis || yAxis is IIndexAxis)
+        // Absolute (pixel) widths, log axes and index axes cannot be padded in data units directly, so
+        // the padding is done in pixels and converted back.
+        if (rSeries.DataPointWidthMode == DataPointWidthMode.Absolute || yAxis.IsLogarithmicAxis || yAxis is IIndexAxis)
         {
             yData = GetYDataForColumnSeries(yData, xIndices, rSeries, yAxis);
         }
