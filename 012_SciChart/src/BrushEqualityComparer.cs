@@ -145,8 +145,8 @@ internal class BrushEqualityComparer : IEqualityComparer<Brush>
     }
 
     /// <summary>
-    /// Mixes in CanFreeze and IsFrozen, which Equals ignores, so a frozen brush and an equal
-    /// unfrozen copy can hash differently.
+    /// Mixes in only what Equals compares, so a frozen brush and an equal unfrozen copy hash
+    /// alike.
     /// </summary>
     public int GetHashCode(Brush obj)
     {
@@ -154,8 +154,6 @@ internal class BrushEqualityComparer : IEqualityComparer<Brush>
         // Throws if either transform is null.
         hashCode = (hashCode * 397) ^ (obj.RelativeTransform.GetHashCode());
         hashCode = (hashCode * 397) ^ (obj.Transform.GetHashCode());
-        hashCode = (hashCode * 397) ^ (obj.CanFreeze.GetHashCode());
-        hashCode = (hashCode * 397) ^ (obj.IsFrozen.GetHashCode());
         hashCode = (hashCode * 397) ^ (obj.Opacity.GetHashCode());
         return hashCode;
     }
