@@ -58,11 +58,10 @@ internal sealed class DateTimeOhlcFilter<T> : OhlcFilterBase<DateTime, T>
     {
         T high, low, currentOpen;
 
-        // Before any candle starts, currentOpen is the type minimum. Any high then exceeds the
-        // threshold at once, so the first source point always closes a candle unless an earlier
-        // branch restarts it.
+        // Placeholders only: each candle takes its open, high and low from its first source bar.
         high = currentOpen = YMath.MinValue;
         low = YMath.MaxValue;
+        var isNewCandle = true;
         
         List<DateTime> x = new List<DateTime>();
         List<T> open = new List<T>();
@@ -87,8 +86,15 @@ internal sealed class DateTimeOhlcFilter<T> : OhlcFilterBase<DateTime, T>
             }
             else
             {
-                // Otherwise the bar extends the running candle. High and low are not reset after a
-                // candle is emitted, so the next candle inherits these extremes.
+                // Otherwise the bar opens a new candle after one was emitted, or extends the
+                // running candle.
+                if (isNewCandle)
+                {
+                    currentOpen = _sourceSeriesInternal.OpenValues[i];
+                    high = _sourceSeriesInternal.HighValues[i];
+                    low = _sourceSeriesInternal.LowValues[i];
+                    isNewCandle = false;
+                }
                 high = YMath.Max(high, _sourceSeriesInternal.HighValues[i]);
                 low = YMath.Min(_sourceSeriesInternal.LowValues[i], low);
 
@@ -99,6 +105,7 @@ internal sealed class DateTimeOhlcFilter<T> : OhlcFilterBase<DateTime, T>
                     yHigh.Add(high);
                     yLow.Add(low);
                     yClose.Add(_sourceSeriesInternal.CloseValues[i]);
+                    isNewCandle = true;
                     continue;
                 }
                 if (YMath.Abs(YMath.Subtract(low, currentOpen)).CompareTo(_pricePerBar) > 0)
@@ -108,6 +115,7 @@ internal sealed class DateTimeOhlcFilter<T> : OhlcFilterBase<DateTime, T>
                     yHigh.Add(high);
                     yLow.Add(low);
                     yClose.Add(_sourceSeriesInternal.CloseValues[i]);
+                    isNewCandle = true;
                     continue;
                 }
 
@@ -130,6 +138,7 @@ internal sealed class DateTimeOhlcFilter<T> : OhlcFilterBase<DateTime, T>
             yHigh.Add(high);
             yLow.Add(low);
             yClose.Add(_sourceSeriesInternal.CloseValues[i]);
+            isNewCandle = true;
         }
 
         using (Destination.SuspendUpdates())
