@@ -49,16 +49,10 @@ internal class RenderCallbackScheduler
     {
         if (_isRenderPending)
         {
-            try
-            {
-                _renderCallback?.Invoke();
-            }
-            finally
-            {
-                // The flag clears even when the callback throws, so a failing render is not
-                // retried every frame.
-                _isRenderPending = false;
-            }
+            // The flag clears before the callback runs, so a Suspend made while it runs flags
+            // another render, and a failing render is not retried every frame.
+            _isRenderPending = false;
+            _renderCallback?.Invoke();
         }
     }
 }
