@@ -359,7 +359,7 @@ namespace SciChart.Charting.ChartModifiers
         private void UpdateOverlayLinesOnAxes(double xVal, double yVal, double zVal)
         {
             // The three lines are always created and added together. ClearAll sets each field to
-            // null when it removes the line, so one missing line means the set is rebuilt here.
+            // null, so one missing line means the set is rebuilt here.
             if (lineX == null || lineY == null || lineZ == null)
             {
                 lineX = new Line { Style = LineOverlayStyle, IsHitTestVisible = false };
@@ -413,30 +413,29 @@ namespace SciChart.Charting.ChartModifiers
             {
                 if (lineX != null)
                 {
-                    // A field is set to null only when its line was actually found on the surface.
-                    // A line that is no longer a child keeps its reference, so
-                    // UpdateOverlayLinesOnAxes does not rebuild it.
+                    // The field is set to null even when the line is no longer a child, for example
+                    // after a detach or a new surface, so UpdateOverlayLinesOnAxes rebuilds and adds it.
                     if (ModifierSurface.Children.Contains(lineX))
                     {
                         ModifierSurface.Children.Remove(lineX);
-                        lineX = null;
                     }
+                    lineX = null;
                 }
                 if (lineY != null)
                 {
                     if (ModifierSurface.Children.Contains(lineY))
                     {
                         ModifierSurface.Children.Remove(lineY);
-                        lineY = null;
                     }
+                    lineY = null;
                 }
                 if (lineZ != null)
                 {
                     if (ModifierSurface.Children.Contains(lineZ))
                     {
                         ModifierSurface.Children.Remove(lineZ);
-                        lineZ = null;
                     }
+                    lineZ = null;
                 }
             }
             CleanupAxisInfoOverlay();
