@@ -231,9 +231,10 @@ namespace SciChart.Charting.Visuals.RenderableSeries
             double xBidAskCoordLeft;
             Point nextPointAsk;
 
-            // The bar has a fixed width of barThickness, starting at xLeft. Vertically it spans
-            // xAxisCoord ± xCoord. For example, 100 and 4 give 96 to 104.
-            xBidAskCoordLeft = xLeft + barThickness;
+            // The bar starts at xLeft and its width is the size of the difference times the
+            // per-unit scale of the larger side. Vertically it spans xAxisCoord ± xCoord. For
+            // example, 100 and 4 give 96 to 104.
+            xBidAskCoordLeft = xLeft + Math.Abs(bidAskDifference) * (bidAskDifference > 0 ? pixelsPerVolumeUnit : yPrice);
             nextPointAsk = new Point(xBidAskCoordLeft, barTop + drawStrokeOffset);
             Point nextPointBid = new Point(xLeft, barBottom - drawStrokeOffset);
 
