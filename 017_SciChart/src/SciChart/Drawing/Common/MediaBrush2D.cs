@@ -215,8 +215,8 @@ namespace SciChart.Drawing.Common
         }
 
         /// <summary>
-        /// Equality uses only opacity and colour; the inner brush is not compared, so gradient
-        /// wrappers with the same values are equal.
+        /// Equality uses opacity and colour; wrappers built from a brush leave the colour default,
+        /// so they are equal only when they hold the same inner brush.
         /// </summary>
         protected bool EqualsCore(MediaBrush2D other)
         {
@@ -227,14 +227,14 @@ namespace SciChart.Drawing.Common
             bool sameOpacity = this.Opacity.Equals(other.Opacity);
             if (sameOpacity)
             {
-                return this.Color.Equals(other.Color);
+                return this.Color.Equals(other.Color) && ((this.Color != default(Color)) || (this.InnerBrush == other.InnerBrush));
             }
             return false;
         }
 
         public override int GetHashCode()
         {
-            // Built from the same fields as EqualsCore so equal wrappers hash alike.
+            // Built from opacity and colour, which equal wrappers share, so they hash alike.
             return (this.Opacity.GetHashCode() * 397) ^ this.Color.GetHashCode();
         }
 
