@@ -6,7 +6,8 @@ using SciChart.Drawing.Common;
 
 namespace A {
     /// <summary>
-    /// Wraps a WPF brush with an opacity for drawing. It compares equal by Opacity and Color only.
+    /// Wraps a WPF brush with an opacity for drawing. It compares equal by Opacity and Color, and
+    /// wrappers built from a brush, whose Color stays default, also by their inner brush.
     /// </summary>
     internal class MediaBrush2D : IBrush2D, IPathColor, IDisposable, IEquatable<IPathColor> {
         // Fields
@@ -175,13 +176,13 @@ namespace A {
                 return false;
             }
             if (this.Opacity.Equals(other.Opacity)) {
-                return this.Color.Equals(other.Color);
+                return this.Color.Equals(other.Color) && (this.Color != default(Color) || this.InnerBrush == other.InnerBrush);
             }
             return false;
         }
 
         /// <summary>
-        /// Uses the same fields as EqualsCore, so objects that are equal always hash equally.
+        /// Uses Opacity and Color, which objects that are equal share, so they always hash equally.
         /// </summary>
         public override int GetHashCode() {
             return this.Opacity.GetHashCode() * 397 ^ this.Color.GetHashCode();
