@@ -7,8 +7,9 @@ using SciChart.Drawing.Common;
 namespace SciChart.Drawing.XamlRasterizer
 {
     /// <summary>
-    /// Wraps a WPF brush for the 2D renderer. Equality and hashing use only Opacity and Color, so
-    /// two gradient brushes with the same opacity compare equal whatever their gradients.
+    /// Wraps a WPF brush for the 2D renderer. Equality and hashing use Opacity and Color; wrappers
+    /// built from a brush leave Color default, so they are equal only when they hold the same
+    /// inner brush.
     /// </summary>
     internal class XamlBrush : IBrush2D
     {
@@ -166,7 +167,7 @@ namespace SciChart.Drawing.XamlRasterizer
                 return false;
             }
 
-            return Opacity.Equals(other.Opacity) && Color.Equals(other.Color);
+            return Opacity.Equals(other.Opacity) && Color.Equals(other.Color) && (Color != default(Color) || InnerBrush == other.InnerBrush);
         }
 
         public override int GetHashCode()
