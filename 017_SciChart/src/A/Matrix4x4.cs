@@ -645,25 +645,25 @@ namespace A
                 }
             }
         }
-        public void GetXAxis(KCC result)
+        public void GetXAxis(out KCC result)
         {
             result.D = Get(0, 0);
             result.I = Get(0, 1);
             result.J = Get(0, 2);
         }
-        public void GetYAxis(KCC result)
+        public void GetYAxis(out KCC result)
         {
             result.D = Get(1, 0);
             result.I = Get(1, 1);
             result.J = Get(1, 2);
         }
-        public void GetZAxis(KCC result)
+        public void GetZAxis(out KCC result)
         {
             result.D = Get(2, 0);
             result.I = Get(2, 1);
             result.J = Get(2, 2);
         }
-        public void GetTranslation(KCC result)
+        public void GetTranslation(out KCC result)
         {
             result.D = Get(3, 0);
             result.I = Get(3, 1);
