@@ -698,28 +698,28 @@ internal class Matrix4
         }
     }
 
-    public void ReadRow0(Vector3 v)
+    public void ReadRow0(out Vector3 v)
     {
         v.x = GetCell(0, 0);
         v.y = GetCell(0, 1);
         v.z = GetCell(0, 2);
     }
 
-    public void ReadRow1(Vector3 v)
+    public void ReadRow1(out Vector3 v)
     {
         v.x = GetCell(1, 0);
         v.y = GetCell(1, 1);
         v.z = GetCell(1, 2);
     }
 
-    public void ReadRow2(Vector3 v)
+    public void ReadRow2(out Vector3 v)
     {
         v.x = GetCell(2, 0);
         v.y = GetCell(2, 1);
         v.z = GetCell(2, 2);
     }
 
-    public void ReadRow3(Vector3 v)
+    public void ReadRow3(out Vector3 v)
     {
         v.x = GetCell(3, 0);
         v.y = GetCell(3, 1);
