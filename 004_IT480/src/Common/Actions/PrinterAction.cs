@@ -61,11 +61,8 @@ namespace IT_480.Common.Actions
                 // args.FilePath.
                 using (XpsDocument doc = new XpsDocument(args.FilePath, FileAccess.ReadWrite))
                 {
-                    // The sequence is taken before the package is closed; only it is handed to the
-                    // viewer.
+                    // The viewer loads pages lazily, so the package stays open until the preview closes.
                     FixedDocumentSequence docSeq = doc.GetFixedDocumentSequence();
-
-                    doc.Close();
 
                     // プリントプレビューの表示
                     var window = new View.PrintPreview();
@@ -82,6 +79,7 @@ namespace IT_480.Common.Actions
                     // centers on that window.
                     window.Owner = Window.GetWindow(AssociatedObject);
                     window.ShowDialog();
+                    doc.Close();
                 }
             }
         }
