@@ -122,6 +122,8 @@ namespace TreeSettingsModule.Views
 
         private void HaltTimeoutUpDown_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
+            // A cleared box is not written to the settings, so the last readout stays.
+            if (HaltTimeoutUpDown.Value == null) return;
             if (HaltTimeoutUpDown.Value == 0)
                 HaltTimeoutText.Text = "0: Never Halt";
             if ((double)HaltTimeoutUpDown.Value == 255)
@@ -135,6 +137,7 @@ namespace TreeSettingsModule.Views
 
         private void RDYTimeoutUpDown_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
+            if (RDYTimeoutUpDown.Value == null) return;
             // Each step is 0.64 ms, e.g. 100 shows "64ms".
             RDYTimeoutFinalVal.Text = ((double)RDYTimeoutUpDown.Value.Value * 0.64).ToString() + "ms";
         }
@@ -146,6 +149,7 @@ namespace TreeSettingsModule.Views
 
         private void LPPeriodUpDown_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
+            if (LPPeriodUpDown.Value == null) return;
             // 0 is shown as "Never LP". Other values are 16 ms steps, e.g. 10 shows "160 ms".
             if (LPPeriodUpDown.Value == 0)
                 LPPeriodFinalVal.Text = "Never LP";
@@ -155,6 +159,7 @@ namespace TreeSettingsModule.Views
 
         private void TouchThrCH0UpDown_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
+            if (TouchThrCH0UpDown.Value == null) return;
             // Shown as a fraction of 256, not 255, e.g. 64 gives 25% and 255 gives 99.61%. The
             // same holds for channels 1 to 6.
             TouchThrCH0FinalVal.Text = Math.Round(((double)TouchThrCH0UpDown.Value / 256 * 100), 2).ToString() + "%";
@@ -162,31 +167,37 @@ namespace TreeSettingsModule.Views
 
         private void TouchThrCH1UpDown_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
+            if (TouchThrCH1UpDown.Value == null) return;
             TouchThrCH1FinalVal.Text = Math.Round(((double)TouchThrCH1UpDown.Value / 256 * 100), 2).ToString() + "%";
         }
 
         private void TouchThrCH2UpDown_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
+            if (TouchThrCH2UpDown.Value == null) return;
             TouchThrCH2FinalVal.Text = Math.Round(((double)TouchThrCH2UpDown.Value / 256 * 100), 2).ToString() + "%";
         }
 
         private void TouchThrCH3UpDown_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
+            if (TouchThrCH3UpDown.Value == null) return;
             TouchThrCH3FinalVal.Text = Math.Round(((double)TouchThrCH3UpDown.Value / 256 * 100), 2).ToString() + "%";
         }
 
         private void TouchThrCH4UpDown_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
+            if (TouchThrCH4UpDown.Value == null) return;
             TouchThrCH4FinalVal.Text = Math.Round(((double)TouchThrCH4UpDown.Value / 256 * 100), 2).ToString() + "%";
         }
 
         private void TouchThrCH5UpDown_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
+            if (TouchThrCH5UpDown.Value == null) return;
             TouchThrCH5FinalVal.Text = Math.Round(((double)TouchThrCH5UpDown.Value / 256 * 100), 2).ToString() + "%";
         }
 
         private void TouchThrCH6UpDown_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
+            if (TouchThrCH6UpDown.Value == null) return;
             TouchThrCH6FinalVal.Text = Math.Round(((double)TouchThrCH6UpDown.Value / 256 * 100), 2).ToString() + "%";
         }
 
@@ -206,12 +217,14 @@ namespace TreeSettingsModule.Views
 
         private void TapTimerUpDown_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
+            if (TapTimerUpDown.Value == null) return;
             // Each step is 2 ms, e.g. 100 shows "200ms". The swipe timer uses the same scale.
             TapTimerFinalVal.Text = ((double)TapTimerUpDown.Value.Value * 2).ToString() + "ms";
         }
 
         private void SwipeTimerUpDown_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
+            if (SwipeTimerUpDown.Value == null) return;
             SwipeTimerFinalVal.Text = ((double)SwipeTimerUpDown.Value.Value * 2).ToString() + "ms";
         }
 
@@ -223,6 +236,7 @@ namespace TreeSettingsModule.Views
 
         private void ZoomTimeoutUpDown_ValueChanged(object sender, RoutedPropertyChangedEventArgs<object> e)
         {
+            if (ZoomTimeoutUpDown.Value == null) return;
             // Each step is 0.5 s, e.g. 30 shows "15s".
             ZoomTimeoutFinalVal.Text = ((double)ZoomTimeoutUpDown.Value.Value * .5).ToString() + "s";
         }
