@@ -1035,7 +1035,7 @@ internal class VxRenderContext : RenderContextBase, IVxRenderContext, IRenderCon
         public void End()
         {
             // Triangulate the outline, then draw it as a triangle list
-            if (_vertices.Count <= 3) return;
+            if (_vertices.Count < 3) return;
 
             PathTessellator tessellator = new PathTessellator();
             var points = new PathVertex[_vertices.Count];
