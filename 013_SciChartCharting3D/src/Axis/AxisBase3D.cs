@@ -484,9 +484,9 @@ namespace SciChart.Charting3D.Axis
 
             if (wpfStyle != null)
             {
-                // A style whose FontSize is 0 or less cannot be applied as it stands. Its setter
-                // is forced to 0.5 before measuring, and the text then gets size 0 and transparent
-                // colours, so it is hidden.
+                // A style whose FontSize is 0 or less cannot be applied as it stands. A style based
+                // on it with FontSize 0.5 is measured instead, leaving the user's style unchanged,
+                // and the text then gets size 0 and transparent colours, so it is hidden.
                 hasProperFontSize = IsFontSizeValid(wpfStyle);
                 if (hasProperFontSize)
                 {
@@ -499,9 +499,8 @@ namespace SciChart.Charting3D.Axis
                     // This setter is found by property name and assumed present. It is, because
                     // IsFontSizeValid returns false only when such a setter exists.
                     var fontSizeSetter = wpfStyle.Setters.OfType<Setter>().FirstOrDefault(x => x.Property.Name == FontSizeProperty.Name);
-                    fontSizeSetter.Value = 0.5;
                     _stylingTextBlock.DataContext = this;
-                    _stylingTextBlock.Style = wpfStyle;
+                    _stylingTextBlock.Style = new Style(wpfStyle.TargetType, wpfStyle) { Setters = { new Setter(fontSizeSetter.Property, 0.5) } };
                     _stylingTextBlock.MeasureArrange();
                 }
 
@@ -530,17 +529,16 @@ namespace SciChart.Charting3D.Axis
         }
 
         /// <summary>
-        /// Returns false only for a literal FontSize of 0 or less. A missing setter or a Binding
-        /// counts as valid, since its value is not known until the style is applied. A literal
-        /// value must parse as a double.
+        /// Returns false only for a literal FontSize of 0 or less. A missing setter, a Binding or a
+        /// resource reference counts as valid, since its value is not known until the style is applied.
         /// </summary>
         private bool IsFontSizeValid(Style wpfStyle)
         {
             var fontSizeSetter = wpfStyle.Setters.OfType<Setter>().FirstOrDefault(x => x.Property == FontSizeProperty);
             var fontSize = fontSizeSetter?.Value;
-            if (fontSize != null && fontSize.GetType() != typeof (Binding))
+            if (fontSize is double size)
             {
-                return !(double.Parse(fontSize.ToString()) <= 0);
+                return !(size <= 0);
             }
             return true;
         }
