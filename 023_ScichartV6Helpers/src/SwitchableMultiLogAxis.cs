@@ -67,6 +67,8 @@ namespace ScichartV6Helpers
 
                 (!value ? (UIElement)Y2AxisLog : Y2AxisNum).Visibility = Visibility.Collapsed;
 
+                OnPropertyChanged(nameof(IsY2Log));
+                OnPropertyChanged(nameof(Y2Axis));
             }
         }
 
