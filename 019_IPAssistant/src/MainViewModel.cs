@@ -230,10 +230,9 @@ namespace IPAssistant
         }
 
         /// <summary>
-        /// Contains no await, so it completes on the calling thread, which is a thread-pool thread
-        /// when called from FastTick.
+        /// Runs on the calling thread, which is a thread-pool thread when called from FastTick.
         /// </summary>
-        public async void FindAllAdapters()
+        public void FindAllAdapters()
         {
             var foundAdapters = EthIntefaceHelper.GetAllAdapters();
 
@@ -287,7 +286,7 @@ namespace IPAssistant
         /// <summary>
         /// Called from the slow timer, so OptimizationState is written from a thread-pool thread.
         /// </summary>
-        private async void DetectAdapterPowerSaving()
+        private void DetectAdapterPowerSaving()
         {
             // Works on a snapshot because the fast timer can change AvailableAdapters during the
             // loop.

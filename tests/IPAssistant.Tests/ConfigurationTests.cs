@@ -1,6 +1,8 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Threading;
 using EthInterfaces;
 using Newtonsoft.Json.Linq;
 using Xunit;
@@ -51,6 +53,35 @@ namespace IPAssistant.Tests
             var error = Assert.Throws<Exception>(() => new MainViewModel());
             Assert.Contains("configuration.json", error.Message);
             Assert.Equal("{ \"DeviceConfigurations\": [ ", File.ReadAllText(ConfigFile));
+        }
+
+        // Neither adapter scan runs here (no network list, no PowerShell), so each tick's call
+        // throws; the tick must catch it rather than hand it to the context, which on a timer
+        // thread is the thread pool and ends the process.
+        [Fact]
+        public void TimerTicksCatchTheirScanFailures()
+        {
+            if (Directory.Exists(Globals.ConfigurationFolder))
+                Directory.Delete(Globals.ConfigurationFolder, true);
+            var model = new MainViewModel();
+            model.Dispose();
+            model.AvailableAdapters.Add(new NetworkAdapter { Name = "Ethernet" });
+
+            var context = new PostCountingContext();
+            SynchronizationContext.SetSynchronizationContext(context);
+            try
+            {
+                foreach (var tick in new[] { "FastTick", "SlowTick" })
+                    typeof(MainViewModel).GetMethod(tick, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(model, new object[] { null });
+            }
+            finally { SynchronizationContext.SetSynchronizationContext(null); }
+            Assert.Equal(0, context.Posts);
+        }
+
+        private class PostCountingContext : SynchronizationContext
+        {
+            public int Posts;
+            public override void Post(SendOrPostCallback d, object state) => Posts++;
         }
     }
 }
