@@ -160,15 +160,15 @@ namespace EthInterfaces
 		}
 
 		/// <summary>
-		/// Both steps always run. True only if the read-back state is Optimized and the
-		/// power-management check passes.
+		/// Both steps always run. True only if the state read back after both (the second may
+		/// create LCPowerSaving) is Optimized and the power-management check passes.
 		/// </summary>
 		public static bool DisableAllPowerSavingFeatures(string adapterName, bool restartAfter)
 		{
-			var state = DisableNoAdminPowerSavingFeatures(adapterName);
+			DisableNoAdminPowerSavingFeatures(adapterName);
 			var success = DisableAutoPowerOff(adapterName, restartAfter);
 
-			return state == OptimizationState.Optimized && success;
+			return GetPowerSavingStateNoAdmin(adapterName) == OptimizationState.Optimized && success;
 		}
 
 		public static bool EnableAllPowerSavingFeatures(string adapterName, bool restartAfter)
