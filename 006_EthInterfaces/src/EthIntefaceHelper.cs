@@ -257,7 +257,7 @@ namespace EthInterfaces
 
 				var ipInfo = TryGetDefaultAddress(networkInterface);
 
-				var isDHCP = networkInterface.GetIPProperties().GetIPv4Properties().IsDhcpEnabled;
+				var isDHCP = networkInterface.Supports(System.Net.NetworkInformation.NetworkInterfaceComponent.IPv4) && networkInterface.GetIPProperties().GetIPv4Properties().IsDhcpEnabled;
 
 				list.Add(new NetworkAdapter()
 				{
