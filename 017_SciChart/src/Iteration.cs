@@ -64,12 +64,12 @@ internal static class Iteration
 
     public static bool HasUpper(ElementKind kind)
     {
-        return (kind & ElementKind.Lower) != 0;
+        return (kind & ElementKind.Upper) != 0;
     }
 
     public static bool HasLower(ElementKind kind)
     {
-        return (kind & ElementKind.Upper) != 0;
+        return (kind & ElementKind.Lower) != 0;
     }
 
     public static bool HasUpperOrLower(ElementKind kind)
