@@ -154,6 +154,10 @@ public sealed class CubicSpline
          }
          ComputeSecondDerivatives();
       }
+      else
+      {
+         count = 0;
+      }
       lastSegment = -1;
    }
    /// <summary>
