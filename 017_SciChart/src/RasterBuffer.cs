@@ -96,7 +96,7 @@ internal class RasterBuffer : Figure, IBitmap {
         return true;
     }
     public void SetAlphaChannel(byte alpha) {
-        if (Depth == 32) {
+        if (Depth == 128) {
             int numPixels = Width;
             float[] pixels = GetPixels();
 
