@@ -32,6 +32,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
         private Color _labelColor;
         private FontWeight _fontWeigth;
         private FontStyle _fontStyle;
+        private XyColumnVertex[] _labelVertices;
 
         private void DrawNative(IVxRenderContext targetContext, IRenderPassData renderPassData, StripePointSeries stripeSeries)
         {
@@ -149,9 +150,9 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
 
                         // Labels and templated content are drawn after the batch, when the mapped
                         // vertices may no longer be read, so they take a copy made while locked.
-                        if (!stripeSeries.IsRawPoints && (stripeContentViewModel != null || RenderableSeries.PointLabelProvider != null))
+                        if (!stripeSeries.IsRawPoints && (stripeContentViewModel != null || labelProvider != null))
                         {
-                            labelVertices = new XyColumnVertex[vertexCount];
+                            labelVertices = _labelVertices = GetVertexArray(_labelVertices, vertexCount);
                             unsafe
                             {
                                 for (int i = 0; i < vertexCount; i++)
@@ -189,7 +190,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             }
         }
 
-        private unsafe void DrawStripeContent(
+        private void DrawStripeContent(
             IRenderContext2D targetContext,
             IStripeContentViewModel viewModel, 
             TemplatableControl control, 
@@ -206,14 +207,12 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             var metadataCollection = RenderableSeries.DataSeries.Metadata;
             var viewportSize = targetContext.ViewportSize.Width;
                     
-            var pVertices = vertices;
-
             for (int i = verticesBatchStartIndex; i < verticesBatchStartIndex + verticesBatchSize; i++)
             {
                 // The vertex X is the stripe centre, so half the width is subtracted to get the
                 // left edge. For example, X = 100 and Width = 40 give a left edge at 80 spanning
                 // 80..120.
-                var vertex = pVertices[i - verticesBatchStartIndex];
+                var vertex = vertices[i - verticesBatchStartIndex];
 
                 var x = vertex.X - vertex.Width / 2f;
                 var y = vertex.Y;
@@ -290,7 +289,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             }
         }
 
-        private unsafe void DrawPointLabels(IVxRenderContext targetContext, int verticesBatchStartIndex, int verticesBatchSize, XyColumnVertex[] vertices, StripePointSeries stripeSeries, bool isVerticalChart)
+        private void DrawPointLabels(IVxRenderContext targetContext, int verticesBatchStartIndex, int verticesBatchSize, XyColumnVertex[] vertices, StripePointSeries stripeSeries, bool isVerticalChart)
         {
             var labelProvider = RenderableSeries.PointLabelProvider;
 
@@ -299,14 +298,12 @@ namespace SciChart.Charting.Visuals.RenderableSeries.DrawingProviders
             bool hasMetadata = RenderableSeries.DataSeries.HasMetadata;
             var metadataCollection = RenderableSeries.DataSeries.Metadata;
                     
-            var pVertices = vertices;
-
             for (int i = verticesBatchStartIndex; i < verticesBatchStartIndex + verticesBatchSize; i++)
             {
                 var index = stripeSeries.Indexes[i];
                 var metadata = hasMetadata ? metadataCollection[index] : null;
 
-                var pVertex = pVertices[i - verticesBatchStartIndex];
+                var pVertex = vertices[i - verticesBatchStartIndex];
 
                 float x = pVertex.X - pVertex.Width / 2f;
                 float y = pVertex.Y;
