@@ -43,7 +43,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries.Animations
         private readonly RoutedEventHandler _loadedHandler;
         private bool _isRunning;
         private bool _isFinished;
-        private bool _isInstantMode;
 
         #region Constructors
 
@@ -242,7 +241,6 @@ namespace SciChart.Charting.Visuals.RenderableSeries.Animations
                 // The second argument makes the storyboard controllable, which Stop,
                 // GetCurrentState and GetIsPaused need for this owner.
                 Storyboard.Begin(this, true);
-                _isInstantMode = true;
                 OnAnimationStarted();
             }
         }
@@ -265,7 +263,7 @@ namespace SciChart.Charting.Visuals.RenderableSeries.Animations
         {
             // Completion resets every run flag. CurrentProgress goes back to its NaN default, and
             // that change invalidates the surface once more.
-            _isInstantMode = IsRunning = false;
+            IsRunning = false;
             CurrentProgress = double.NaN;
             _isFinished = true;
             OnAnimationEnded();
