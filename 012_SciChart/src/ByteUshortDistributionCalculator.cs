@@ -2,7 +2,6 @@ using SciChart.Charting.Model.DataSeries;
 using SciChart.Core.Framework;
 using SciChart.Data.Model;
 using System;
-using System.Collections.Generic;
 
 internal sealed class ByteUshortDistributionCalculator : BaseDataDistributionCalculator<byte, ushort>
 {

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using SciChart.Charting.Model.DataSeries;
 using SciChart.Data.Model;
 

@@ -553,7 +553,6 @@ namespace CTManagerModule.Views
                 }
                 
 
-                DeviceDictionary.GetDevDict(1);
                 
                     // The call is not awaited, so the LED blinks while selection goes on.
                     ToggleLed();

@@ -259,8 +259,7 @@ namespace SciChart.Charting.Visuals.Axes
                 // current context's type. The old one is disposed first.
                 if (_axisBandsBrush == null || !renderContext.IsCompatibleType<IBrush2D>(_axisBandsBrush))
                 {
-                    if (_axisBandsBrush is IDisposable)
-                        _axisBandsBrush.Dispose();
+                    _axisBandsBrush?.Dispose();
                     _axisBandsBrush = renderContext.CreateBrush(AxisBandsFill, 1.0);
                 }
                 renderContext.Layers[RenderLayer.AxisBands].Enqueue(() => DrawBands(renderContext, _bandTickCoords.MajorTicks, _bandTickCoords.MajorTickCoordinates, _axisBandsBrush));
