@@ -856,7 +856,7 @@ internal class DirectXRenderContext2D : RenderContextBase, IDirectXRenderContext
             renderParams.ViewportWidth = (float)_context.ViewportSize.Width;
             renderParams.Width = (float)_width;
             renderParams.Height = (float)_height;
-            // The texture's pixel size goes in the Opacity field of the parameters, with X as
+            // The texture's pixel size goes in the TextureSize field of the parameters, with X as
             // width and Y as height.
             renderParams.TextureSize = textureSize;
 

@@ -40,7 +40,7 @@ internal class GeometryRenderer : VertexBatch
         ShaderResourceView shaderResourceView = bitmapSprite.GetShaderResourceView();
         Texture2D texture = bitmapSprite.GetTexture();
 
-        // The texture's pixel size goes to the shader through the Opacity field of the parameters.
+        // The texture's pixel size goes to the shader through the TextureSize field of the parameters.
         var textureSize = default(Vector4);
         textureSize.X = texture.Description.Width;
         textureSize.Y = texture.Description.Height;

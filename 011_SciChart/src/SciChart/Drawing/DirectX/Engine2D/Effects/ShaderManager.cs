@@ -10,7 +10,7 @@ namespace SciChart.Drawing.DirectX.Engine2D.Effects
     /// Singleton that loads every embedded shader once, when the type is first used; lookups after
     /// that are dictionary reads only.
     /// </summary>
-    internal class ShaderManager : IShaderCompiler
+    internal class ShaderManager : IShaderManager
     {
         private readonly IDictionary<string, ShaderBytecode> bytecodes = new Dictionary<string, ShaderBytecode>();
 
@@ -77,9 +77,9 @@ namespace SciChart.Drawing.DirectX.Engine2D.Effects
         /// <summary>
         /// Shader Manager instance
         /// </summary>
-        private static readonly IShaderCompiler instance = new ShaderManager();
+        private static readonly IShaderManager instance = new ShaderManager();
 
-        internal static IShaderCompiler Instance => instance;
+        internal static IShaderManager Instance => instance;
 
         /// <summary>
         /// Retrieves the effect with the specified name 
