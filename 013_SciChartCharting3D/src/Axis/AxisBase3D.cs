@@ -496,11 +496,8 @@ namespace SciChart.Charting3D.Axis
                 }
                 else
                 {
-                    // This setter is found by property name and assumed present. It is, because
-                    // IsFontSizeValid returns false only when such a setter exists.
-                    var fontSizeSetter = wpfStyle.Setters.OfType<Setter>().FirstOrDefault(x => x.Property.Name == FontSizeProperty.Name);
                     _stylingTextBlock.DataContext = this;
-                    _stylingTextBlock.Style = new Style(wpfStyle.TargetType, wpfStyle) { Setters = { new Setter(fontSizeSetter.Property, 0.5) } };
+                    _stylingTextBlock.Style = new Style(wpfStyle.TargetType, wpfStyle) { Setters = { new Setter(FontSizeProperty, 0.5) } };
                     _stylingTextBlock.MeasureArrange();
                 }
 
