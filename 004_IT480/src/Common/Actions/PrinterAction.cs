@@ -79,7 +79,6 @@ namespace IT_480.Common.Actions
                     // centers on that window.
                     window.Owner = Window.GetWindow(AssociatedObject);
                     window.ShowDialog();
-                    doc.Close();
                 }
             }
         }
