@@ -7,7 +7,8 @@ using SciChart.Drawing.Common;
 namespace A {
     /// <summary>
     /// Wraps a WPF brush with an opacity for drawing. It compares equal by Opacity and Color, and
-    /// wrappers built from a brush, whose Color stays default, also by their inner brush.
+    /// wrappers built from a brush, whose Color stays default and whose inner brush is their own
+    /// clone, are equal only to themselves.
     /// </summary>
     internal class MediaBrush2D : IBrush2D, IPathColor, IDisposable, IEquatable<IPathColor> {
         // Fields

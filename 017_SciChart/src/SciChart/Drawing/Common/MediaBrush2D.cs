@@ -215,8 +215,8 @@ namespace SciChart.Drawing.Common
         }
 
         /// <summary>
-        /// Equality uses opacity and colour; wrappers built from a brush leave the colour default,
-        /// so they are equal only when they hold the same inner brush.
+        /// Equality uses opacity and colour; wrappers built from a brush leave the colour default
+        /// and hold their own clone of it, so each is equal only to itself.
         /// </summary>
         protected bool EqualsCore(MediaBrush2D other)
         {

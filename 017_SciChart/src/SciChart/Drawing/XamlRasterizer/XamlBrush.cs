@@ -8,8 +8,8 @@ namespace SciChart.Drawing.XamlRasterizer
 {
     /// <summary>
     /// Wraps a WPF brush for the 2D renderer. Equality and hashing use Opacity and Color; wrappers
-    /// built from a brush leave Color default, so they are equal only when they hold the same
-    /// inner brush.
+    /// built from a brush leave Color default and hold their own clone of it, so each is equal
+    /// only to itself.
     /// </summary>
     internal class XamlBrush : IBrush2D
     {
