@@ -62,9 +62,9 @@ namespace SciChart.Data.Numerics.PointResamplers
                             break;
                         case ResamplingOperation.PartialResample:
                             var tmpPointSeries = new Point2DSeries(0);
-                            // In a partial resample the state's fields are reused for the native
-                            // args under different names. Viewport width takes StartIndex, the
-                            // start index takes EndIndex, and the end index takes PointCount.
+                            // In a partial resample the native args cover only the new points:
+                            // the viewport width takes NewPointsWidth, and the start and end index
+                            // take FirstNewIndex and LastNewIndex.
                             nativeArgs.ViewportWidth = state.NewPointsWidth;
                             nativeArgs.StartIndex = state.FirstNewIndex;
                             nativeArgs.EndIndex = state.LastNewIndex;
@@ -74,8 +74,8 @@ namespace SciChart.Data.Numerics.PointResamplers
                             var isPointSeriesCategory = xColumn is RingBuffer<TX>;
 
                             // The x interval of the newly resampled segment is read from the
-                            // column at OutputCount and Remainder. Both must be valid indices into
-                            // xColumn.
+                            // column at XRangeStartIndex and XRangeEndIndex. Both must be valid
+                            // indices into xColumn.
                             var interval = new DoubleRange(
                                 xColumn[state.XRangeStartIndex].ToDouble(),
                                 xColumn[state.XRangeEndIndex].ToDouble());
