@@ -63,6 +63,7 @@ internal class RasterBuffer : Figure, IBitmap {
     public void LoadRegion(Figure source, IFloatCodec codec, int step, int startOffset, int bitDepth) {
         int offset;
         float[] pixels;
+        pixelData = null;
         Configure(source.Width, source.Height, source.RowStride(), bitDepth, step);
         offset = source.GetPixelOffset(0, 0);
         pixels = source.GetPixels();
@@ -512,9 +513,9 @@ internal class RasterBuffer : Figure, IBitmap {
             return;
         }
 
-        // With uniform coverage, a cover value of exactly 1 selects a plain copy, and every other
-        // value blends using that single cover for the whole run.
-        if (covers[coverIndex] == 1) {
+        // With uniform coverage, a full cover of 255 selects a plain copy, and every other value
+        // blends using that single cover for the whole run.
+        if (covers[coverIndex] == 255) {
             do {
                 RasterOps.CopyColor(device, pixelData, offset, colors[colorIndex]);
                 offset += chunk;
