@@ -335,6 +335,29 @@ namespace Athena.Tests
             Assert.Equal(3, link.Drive.Registers[8195]);
             await Call(page, "PowerRestAsync");
             Assert.Equal(reboots + 1, link.Drive.Reboots);
+
+            // A scope that never finishes its capture ends the rotation with a timeout.
+            var stalled = true;
+            var stall = Task.Run(async () =>
+            {
+                while (stalled)
+                {
+                    link.Drive.Registers[12393] &= 0x7FFF;
+                    await Task.Delay(20);
+                }
+            });
+            try
+            {
+                var rotation = page.RotateWaveData();
+                Assert.Same(rotation, await Task.WhenAny(rotation, Task.Delay(30000)));
+                await Assert.ThrowsAsync<TimeoutException>(() => rotation);
+            }
+            finally
+            {
+                stalled = false;
+                await stall;
+                Array.Clear(link.Drive.Registers, 12292, 2);
+            }
         }
     }
 }

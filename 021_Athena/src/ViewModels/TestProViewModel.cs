@@ -372,14 +372,20 @@ public class TestProViewModel : BaseMainViewModel
         //等待2秒
         await Task.Run(async () =>
         {
+            // As in Antiphase, 10 allows 9 reads, about 18 s, before the timeout.
+            int tryNum = 10;
             string byteStr;
             do
             {
+                tryNum--;
+                if (tryNum <= 0)
+                {
+                    throw new TimeoutException(Resources.Message_Timeout);
+                }
                 //等待 
                 await Task.Delay(2000);
                 var result = await modbus.GetInstance().ReadHoldingRegistersAsync(1, 12393, 1);
-                // Only the top bit of the high byte is tested; the poll has no retry limit, so an
-                // unresponsive scope keeps this task waiting.
+                // Only the top bit of the high byte is tested.
                 byteStr = Convert.ToString(result.Data[0], 2).PadLeft(8, '0');
             }
             while (byteStr[0] != '1');
@@ -471,9 +477,15 @@ public class TestProViewModel : BaseMainViewModel
 
         await Task.Run(async () =>
         {
+            int tryNum = 10;
             string byteStr;
             do
             {
+                tryNum--;
+                if (tryNum <= 0)
+                {
+                    throw new TimeoutException(Resources.Message_Timeout);
+                }
                 await Task.Delay(2000);
                 var result = await modbus.GetInstance().ReadHoldingRegistersAsync(1, 12393, 1);
                 byteStr = Convert.ToString(result.Data[0], 2).PadLeft(8, '0');
